@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+using LANBEREL.CameralCheckModel.Entities.NO_TRAND_1_054_00_05_03_02;
+using LANBEREL.Tax.DAL.Entities;
+
+namespace FinancialAnalysis.LogicLayer.TaxAnalysis
+{
+    /// <summary>
+    /// Sums one figure over every filed return of this type; only format version 5.03 is
+    /// understood.
+    /// </summary>
+    internal class TrandCalculator
+    {
+        public int? Calculate(IEnumerable<IDocument> documents, ref List<string> errors)
+        {
+            if (documents.Any())
+            {
+                // Only the first document's version picks the parser, so all documents are read as
+                // that version.
+                var version = XmlConvert.ToString(documents.First().Version);
+                // Any other version falls out of the switch and yields null rather than zero.
+                switch (version)
+                {
+                    case "5.03":
+                        var trands = new List<NO_TRAND_1_054_00_05_03_02>();
+                        foreach (var document in documents)
+                        {
+                            var trand = NO_TRAND_1_054_00_05_03_02.Create(document.Content);
+                            var errors1 = new NO_TRAND_1_054_00_05_03_02_Validator().Validate(trand);
+                            if (!string.IsNullOrEmpty(errors1))
+                            {
+                                errors.Add(string.Format("В декларации по транспортному налогу обнаружены ошибки: {0}", errors1));
+                                // A faulty return is reported and left out, so the sum covers only
+                                // valid returns.
+                                continue;
+                            }
+                            trands.Add(trand);
+                        }
+                        // If every return failed validation the list is empty and the result is 0,
+                        // not null.
+                        return trands.Sum(r => r.Строка021Раздел1);
+                }
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,178 @@
+using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Prism.Modularity;
+using Microsoft.Practices.Prism.Regions;
+using Microsoft.Practices.Unity;
+using LANBEREL.Admin.DAL;
+using LANBEREL.Admin.DAL.Facade;
+using LANBEREL.Admin.DAL.Implimentation;
+using LANBEREL.Admin.DAL.Implimentation.Content.UoWFactory;
+using LANBEREL.Admin.LogicLayer.Activities;
+using LANBEREL.Admin.LogicLayer.Services;
+using LANBEREL.Admin.Module.Events;
+using LANBEREL.Admin.Module.Views;
+using LANBEREL.Admin.Transfer.Services;
+using LANBEREL.Admin.LogicLayer.Constants;
+using LANBEREL.Infrastructure.DAL;
+using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.DAL.Facade;
+using LANBEREL.Infrastructure.DAL.Implimentation;
+using LANBEREL.Infrastructure.DAL.Implimentation.Content.UoWFactory;
+using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.Infrastructure.Interface.Entities;
+using LANBEREL.Infrastructure.Interface.Services;
+using LANBEREL.Infrastructure.LogicLayer.Entities;
+using LANBEREL.Infrastructure.LogicLayer.Services;
+using LANBEREL.PresentationLibrary.UserDialogs;
+using LANBEREL.Utility.Extensions.Prism;
+using LANBEREL.Utility.Interactions;
+using LANBEREL.Utility.MVVM;
+using LANBEREL.Utility.Prism;
+using LANBEREL.Repository.Content.Repositories;
+using LANBEREL.Utility.Services;
+using LANBEREL.UnitOfWork;
+using System;
+using System.Collections.Generic;
+using LANBEREL.Admin.DAL.Facade.Repositories;
+using LANBEREL.Infrastructure.DAL.Facade.Repositories;
+using LANBEREL.Repository.DAL;
+using LANBEREL.Admin.DAL.Entities;
+
+namespace LANBEREL.Admin.Module
+{
+    [Module(ModuleName = ModuleName)]
+    public class AdminModule : IModule
+    {
+        #region Const
+
+        public const string ModuleName = "AdminModule";
+
+        #endregion
+
+        #region Fields
+       
+        private readonly IRegionManager _regionManager;
+        private readonly IUnityContainer _container;
+        private readonly IEventAggregator _eventAggregator;
+ 
+        #endregion
+
+        #region Constructors
+
+        public AdminModule(IUnityContainer container, IRegionManager regionManager, IEventAggregator eventAgregator)
+        {
+            _regionManager = regionManager;
+            _container = container;
+            _eventAggregator = eventAgregator;
+        } 
+
+        #endregion
+
+        #region IModule Members
+
+        public void Initialize()
+        { 
+            ConfigureContainer();
+            ConfigureEventHandling();
+            RegisterViews();
+         }
+
+        #endregion
+
+        #region Private methods
+
+        //------------------------------------
+        private void ConfigureContainer()
+        {
+            ConfigureContainerServices();
+            ConfigureContainerViewModels();
+
+        }
+
+        //----------------------------
+        private void ConfigureContainerViewModels()
+        {
+            _container.RegisterType<IHeaderNavigationViewModel, HeaderNavigationViewModel>();
+            _container.RegisterType<IMigrationSettingsViewModel, MigrationSettingsViewModel>(); 
+            _container.RegisterType<IAccessSettingsViewModel, AccessSettingsViewModel>();
+            _container.RegisterType<IAddUserDialogViewModel, AddUserDialogViewModel>();
+            _container.RegisterType<IImportCompaniesViewModel, ImportCompaniesViewModel>();   
+            _container.RegisterType<ISqlConnectionStringViewModel, SqlConnectionStringViewModel>();
+            _container.RegisterType<IDatabaseCleanupViewModel, DatabaseCleanupViewModel>();   
+            _container.RegisterType<ICopyRightsViewModel, CopyRightsViewModel>();
+            _container.RegisterType<IUserListViewModel, UserListViewModel>();
+            _container.RegisterType<IUserSettingsViewModel, UserSettingsViewModel>();
+
+        }
+
+        //----------------------------
+        private void ConfigureContainerServices()
+        {
+            // admin
+            _container.RegisterType<IAdminDalFacade, AdminDalFacade>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IAdminUoWFactory, AdminUoWFactory>();
+            _container.RegisterType<IAdminUoWService, AdminUoWService>(new ContainerControlledLifetimeManager());
+
+            // infrastructure
+
+            Dictionary<Type, object> ser = new Dictionary<Type, object>
+                                        {
+                                            { typeof(IEnumerable<DayOfWeek>), new LANBEREL.Infrastructure.DAL.SettingsConverters.DaysOfWeekSettingsConverter() }
+                                        };
+
+            _container.RegisterType<IApplicationSettingsService, ApplicationSettingsService>(new ContainerControlledLifetimeManager(),
+                                                                                            new InjectionConstructor(new ResolvedParameter<IInfrastructureUoWService>(),
+                                                                                                                    new ResolvedParameter<IInfrastructureDalFacade>(),
+                                                                                                                     ser));
+
+            _container.RegisterType<IApplicationDataState, ApplicationState>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IApplicationState, ApplicationState>(new ContainerControlledLifetimeManager());                                                       
+            _container.RegisterType<IViewModelErrorsInfo, ViewModelErrorsInfo>();
+            _container.RegisterType<BaseKeepAliveCanCloseContent, KeepAliveCanCloseContent>();
+
+            //---
+            _container.RegisterType<IInfrastructureDalFacade, InfrastructureDalFacade>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IInfrastructureUoWFactory, InfrastructureUoWFactory>();
+            _container.RegisterType<IInfrastructureUoWService, InfrastructureUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IInfrastructureDalFacade, InfrastructureDalFacade>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IHostContentFactory, HostContentFactory>(new ContainerControlledLifetimeManager());
+
+            // admin logic services
+            _container.RegisterType<IAdminActivitiesSet, AdminActivitiesSet>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<ITransferService, TransferService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<ICleanerService, CleanerService>(new ContainerControlledLifetimeManager());
+             
+            _container.RegisterType<IWindowsIdentifyService, WindowsIdentifyService>();
+            _container.RegisterType<IUserManager, UserManager>(); 
+        }
+
+        //------------------------------------
+        private void RegisterViews()
+        {
+            _container.RegisterView<HeaderNavigationView>();
+            _container.RegisterView<MigrationSettingsView>();
+            _container.RegisterView<AccessSettingsView>();
+            _container.RegisterView<AddUserDialogView>();
+            _container.RegisterView<ImportCompaniesView>();
+            _container.RegisterView<SqlConnectionStringView>();
+            _container.RegisterView<DatabaseCleanupView>();
+            _container.RegisterView<CopyRightsView>();
+            _container.RegisterView<UserListView>();
+            _container.RegisterView<UserSettingsView>();
+
+            _regionManager.RegisterViewWithRegion(RegionsNames.MAIN_REGION, () => _container.Resolve<HeaderNavigationView>());
+            _regionManager.RegisterViewWithRegion(RegionsNames.MIGRATION_SETTINGS_REGION, () => _container.Resolve<MigrationSettingsView>());
+            _regionManager.RegisterViewWithRegion(RegionsNames.ACCESS_SETTINGS_REGION, () => _container.Resolve<AccessSettingsView>());
+            _regionManager.RegisterViewWithRegion(RegionsNames.IMPORT_COMPANIES_REGION, () => _container.Resolve<ImportCompaniesView>());
+            _regionManager.RegisterViewWithRegion(RegionsNames.CLEANUP_DATABASE_REGION, () => _container.Resolve<DatabaseCleanupView>());
+            _regionManager.RegisterViewWithRegion(RegionsNames.USER_ACCESS_SETTINGS_REGION, () => _container.Resolve<UserListView>());
+        }
+
+        //--------------------------------------
+        private void ConfigureEventHandling()
+        {
+            _eventAggregator.GetEvent<ErrorLoginEvent>().Subscribe(_container.Resolve<ErrorLoginEventHandler>());
+        }
+
+        #endregion
+    }
+}

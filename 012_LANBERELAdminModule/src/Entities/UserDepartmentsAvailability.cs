@@ -1,0 +1,96 @@
+namespace LANBEREL.Admin.Module.Entities
+{
+  using System;
+  using System.Collections.Generic;
+  using Repository.Enums;
+  using Utility.WPF.Common;
+
+  /// <summary>
+  /// Доступность пользователя к системам
+  /// </summary>
+  internal class UserDepartmentsAvailability : PropertyChangedObject, IUserDepartmentsAvailability
+  {
+    /// <summary>
+    ///   Доступность ведомств
+    /// </summary>
+    public IDictionary<ModuleType, bool> DepartmentsAvailability { get; }
+
+    /// <summary>
+    /// Создает новый экземпляр
+    /// </summary>
+    /// <param name="departmentsAvailability">Доступность ведомств</param>
+    public UserDepartmentsAvailability(IDictionary<ModuleType, bool> departmentsAvailability)
+    {
+      // The dictionary is kept by reference, not copied, so the flag setters change the caller's
+      // dictionary directly.
+      DepartmentsAvailability = departmentsAvailability;
+    }
+
+    /// <summary>
+    /// Признак доступности ФСГС
+    /// </summary>
+    public bool IsFsgsAvailable
+    {
+      // Each getter indexes the dictionary, so a missing department key throws; the dictionary
+      // must contain all seven departments.
+      get { return DepartmentsAvailability[ModuleType.FSGS]; }
+      // The empty property name refreshes all bindings, so aggregate views such as the three-state
+      // selection update too.
+      set { DepartmentsAvailability[ModuleType.FSGS] = value; RaisePropertyChanged(String.Empty); }
+    }
+
+    /// <summary>
+    /// Признак доступности ФСРАР
+    /// </summary>
+    public bool IsFsrarAvailable
+    {
+      get { return DepartmentsAvailability[ModuleType.FSRAR]; }
+      set { DepartmentsAvailability[ModuleType.FSRAR] = value; RaisePropertyChanged(String.Empty); }
+    }
+
+    /// <summary>
+    /// Признак доступности ФСС
+    /// </summary>
+    public bool IsPribevioAvailable
+    {
+      get { return DepartmentsAvailability[ModuleType.PRIBEVIO]; }
+      set { DepartmentsAvailability[ModuleType.PRIBEVIO] = value; RaisePropertyChanged(String.Empty); }
+    }
+
+    /// <summary>
+    /// Признак доступности ПФР
+    /// </summary>
+    public bool IsPfrAvailable
+    {
+      get { return DepartmentsAvailability[ModuleType.PFR]; }
+      set { DepartmentsAvailability[ModuleType.PFR] = value; RaisePropertyChanged(String.Empty); }
+    }
+
+    /// <summary>
+    /// Признак доступности Рострудинспекция
+    /// </summary>
+    public bool IsCalviNiaAvailable
+    {
+      get { return DepartmentsAvailability[ModuleType.CalviNia]; }
+      set { DepartmentsAvailability[ModuleType.CalviNia] = value; RaisePropertyChanged(String.Empty); }
+    }
+
+    /// <summary>
+    /// Признак доступности РПН
+    /// </summary>
+    public bool IsTalrefenAvailable
+    {
+      get { return DepartmentsAvailability[ModuleType.Talrefen]; }
+      set { DepartmentsAvailability[ModuleType.Talrefen] = value; RaisePropertyChanged(String.Empty); }
+    }
+
+    /// <summary>
+    /// Признак доступности ФНС
+    /// </summary>
+    public bool IsTaxAvailable
+    {
+      get { return DepartmentsAvailability[ModuleType.TAX]; }
+      set { DepartmentsAvailability[ModuleType.TAX] = value; RaisePropertyChanged(String.Empty); }
+    }
+  }
+}

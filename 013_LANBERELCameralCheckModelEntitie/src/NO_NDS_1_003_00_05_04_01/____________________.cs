@@ -1,0 +1,30 @@
+namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01 {
+
+    /// <summary>
+    /// Taxpayer data for a person: the name plus a tax number, both written as child elements
+    /// because neither carries an attribute.
+    /// </summary>
+    public class ФайлДокументСвНПНПФЛ {
+        private ФИОТип фИОField;
+
+        private string иННФЛField;
+
+        public ФИОТип ФИО {
+            get {
+                return фИОField;
+            }
+            set {
+                фИОField = value;
+            }
+        }
+
+        public string ИННФЛ {
+            get {
+                return иННФЛField;
+            }
+            set {
+                иННФЛField = value;
+            }
+        }
+    }
+}

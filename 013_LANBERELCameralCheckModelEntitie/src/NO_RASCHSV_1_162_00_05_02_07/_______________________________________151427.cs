@@ -1,0 +1,141 @@
+namespace LANBEREL.CameralCheckModel.Entities.NO_RASCHSV_1_162_00_05_02_07 {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public partial class ФайлДокументРасчетСВОбязПлатСВПравТариф151427 {
+        
+        private ФайлДокументРасчетСВОбязПлатСВПравТариф151427СвРеестрОрг свРеестрОргField;
+        
+        private string срЧисл_9МПрField;
+        
+        private string срЧисл_ПерField;
+        
+        private string дох248_9МПрField;
+        
+        private string дох248_ПерField;
+        
+        private string дохКр12427_9МПрField;
+        
+        private string дохКр12427_ПерField;
+        
+        private decimal долДох12427_9МПрField;
+        
+        private bool долДох12427_9МПрFieldSpecified;
+        
+        private decimal долДох12427_ПерField;
+        
+        /// <remarks/>
+        public ФайлДокументРасчетСВОбязПлатСВПравТариф151427СвРеестрОрг СвРеестрОрг {
+            get {
+                return this.свРеестрОргField;
+            }
+            set {
+                this.свРеестрОргField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="integer")]
+        public string СрЧисл_9МПр {
+            get {
+                return this.срЧисл_9МПрField;
+            }
+            set {
+                this.срЧисл_9МПрField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="integer")]
+        public string СрЧисл_Пер {
+            get {
+                return this.срЧисл_ПерField;
+            }
+            set {
+                this.срЧисл_ПерField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="integer")]
+        public string Дох248_9МПр {
+            get {
+                return this.дох248_9МПрField;
+            }
+            set {
+                this.дох248_9МПрField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="integer")]
+        public string Дох248_Пер {
+            get {
+                return this.дох248_ПерField;
+            }
+            set {
+                this.дох248_ПерField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("ДохКр12.427_9МПр", DataType="integer")]
+        public string ДохКр12427_9МПр {
+            get {
+                return this.дохКр12427_9МПрField;
+            }
+            set {
+                this.дохКр12427_9МПрField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("ДохКр12.427_Пер", DataType="integer")]
+        public string ДохКр12427_Пер {
+            get {
+                return this.дохКр12427_ПерField;
+            }
+            set {
+                this.дохКр12427_ПерField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("ДолДох12.427_9МПр")]
+        public decimal ДолДох12427_9МПр {
+            get {
+                return this.долДох12427_9МПрField;
+            }
+            set {
+                this.долДох12427_9МПрField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ДолДох12427_9МПрSpecified {
+            get {
+                return this.долДох12427_9МПрFieldSpecified;
+            }
+            set {
+                this.долДох12427_9МПрFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("ДолДох12.427_Пер")]
+        public decimal ДолДох12427_Пер {
+            get {
+                return this.долДох12427_ПерField;
+            }
+            set {
+                this.долДох12427_ПерField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,1 @@
+using System.IO; using LANBEREL.Services.DAL.FinancialReporting.Entities; using LANBEREL.UnitOfWork; namespace LANBEREL.Services.DAL.FinancialReporting.Includes { internal class FinancialStatementIncludeContent : DecoratorInclude<IFinancialStatement> { protected override void Configurate() { _include.With<Stream>(e => e.Content); } } }

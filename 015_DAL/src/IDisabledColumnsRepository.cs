@@ -1,0 +1,1 @@
+using System; using LANBEREL.Services.DAL.Enums; namespace LANBEREL.Services.DAL.Repositories { public interface IDisabledColumnsRepository { bool IsColumnDisabled(ServiceColumns column); void SetDisabledColumn(ServiceColumns column, bool value); } }

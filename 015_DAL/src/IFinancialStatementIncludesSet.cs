@@ -1,0 +1,1 @@
+using LANBEREL.Services.DAL.FinancialReporting.Entities; using LANBEREL.UnitOfWork; namespace LANBEREL.Services.DAL.FinancialReporting.Includes { public interface IFinancialStatementIncludesSet { IInclude<IFinancialStatement> IncludeContent { get; } } }

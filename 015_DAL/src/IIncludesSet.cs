@@ -1,0 +1,1 @@
+using LANBEREL.Services.DAL.EGRUL.Includes; using LANBEREL.Services.DAL.FinancialReporting.Includes; namespace LANBEREL.Services.DAL.Includes { public interface IIncludesSet { IOrderStatementIncludesSet OrderStatementIncludes { get; } IFinancialStatementIncludesSet FinancialStatementIncludes { get; } } }

@@ -1,0 +1,1 @@
+using LANBEREL.Services.DAL.EGRUL.Entities; using LANBEREL.UnitOfWork; namespace LANBEREL.Services.DAL.EGRUL.Includes { public interface IOrderStatementIncludesSet { IInclude<IOrderedStatement> IncludeContent { get; } } }

@@ -1,0 +1,1 @@
+using LANBEREL.Services.DAL.Includes; using LANBEREL.Services.DAL.Repositories; namespace LANBEREL.Services.DAL { public interface IServicesDalFacade { IServicesRepositorySet Repositories { get; } IIncludesSet Includes { get; } } }

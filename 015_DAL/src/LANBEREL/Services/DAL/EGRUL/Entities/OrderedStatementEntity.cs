@@ -1,0 +1,1 @@
+namespace LANBEREL.Services.DAL.EGRUL.Entities { public class OrderedStatementEntity : AbstractOrderedStatement { public override byte[] Content { get { return _content; } set { _content = value; } } public override bool IsContentChanged { get { return true; } } public OrderedStatementEntity() { } } }

@@ -1,0 +1,1 @@
+namespace LANBEREL.Services.DAL.EGRUL.Includes { internal class OrderStatementIncludesSet : IOrderStatementIncludesSet { public UnitOfWork.IInclude<Entities.IOrderedStatement> IncludeContent { get { return new OrderStatementIncludeContent(); } } } }

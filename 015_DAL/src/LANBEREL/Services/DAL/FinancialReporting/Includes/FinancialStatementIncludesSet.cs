@@ -1,0 +1,1 @@
+namespace LANBEREL.Services.DAL.FinancialReporting.Includes { internal class FinancialStatementIncludesSet : IFinancialStatementIncludesSet { public UnitOfWork.IInclude<Entities.IFinancialStatement> IncludeContent { get { return new FinancialStatementIncludeContent(); } } } }

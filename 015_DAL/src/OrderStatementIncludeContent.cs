@@ -1,0 +1,1 @@
+using LANBEREL.Services.DAL.EGRUL.Entities; using LANBEREL.UnitOfWork; namespace LANBEREL.Services.DAL.EGRUL.Includes { internal class OrderStatementIncludeContent : DecoratorInclude<IOrderedStatement> { protected override void Configurate() { _include.With<byte[]>(e => e.Content); } } }

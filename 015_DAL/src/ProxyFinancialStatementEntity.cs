@@ -1,0 +1,1 @@
+using System; using System.IO; namespace LANBEREL.Services.DAL.FinancialReporting.Entities { public class ProxyFinancialStatementEntity : AbstractFinancialStatement { public ProxyFinancialStatementEntity(Action<Stream> getContent) : base(getContent) { } } }

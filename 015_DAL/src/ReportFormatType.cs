@@ -1,0 +1,1 @@
+using LANBEREL.Utility.Reflection; namespace LANBEREL.Services.DAL.Enums { public enum ReportFormatType { [EnumDescription("Экранная форма")] [StringValue("html")] Html = 0, [EnumDescription("Файл WORD")] [StringValue("docx")] Word = 1, [EnumDescription("Файл EXCEL")] [StringValue("xlsx")] Excel = 2 } }

@@ -1,0 +1,10 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace LANBEREL.Services.Module.Events
+{
+	/// <summary>
+	/// Событие ошибки запроса
+	/// </summary>
+	internal class EgrulRequestErrorEvent: CompositePresentationEvent<EgrulRequestArg>
+	{ }
+}

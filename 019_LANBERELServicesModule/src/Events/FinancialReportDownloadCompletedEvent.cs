@@ -1,0 +1,10 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace LANBEREL.Services.Module.Events
+{
+	/// <summary>
+	/// Событие загрузки документа
+	/// </summary>
+	internal class FinancialReportDownloadCompletedEvent : CompositePresentationEvent<FinancialReportDownloadCompletedEvent>
+	{ }
+}

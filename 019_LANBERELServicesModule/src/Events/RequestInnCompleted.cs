@@ -1,0 +1,10 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace LANBEREL.Services.Module.Events
+{
+	/// <summary>
+	/// Событие завершения запроса
+	/// </summary>
+	public class RequestInnCompleted : CompositePresentationEvent<object>
+	{ }
+}

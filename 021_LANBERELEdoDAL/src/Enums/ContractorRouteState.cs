@@ -1,0 +1,35 @@
+using LANBEREL.Utility.Reflection;
+
+namespace LANBEREL.Edo.DAL.Enums
+{
+    /// <summary>
+    /// Состояние маршрута обмена
+    /// </summary>
+    public enum ContractorRouteState
+    {
+        /// <summary>
+        /// Route connected. InviteSended and WaitingConfirm share the same display string, so the
+        /// two states look the same in the interface.
+        /// </summary>
+        [StringValue("Подключен")]
+        Active = 0,
+
+        /// <summary>
+        /// Приглашение к обмену отправлено
+        /// </summary>
+        [StringValue("Приглашение отправлено")]
+        InviteSended = 1,
+
+        /// <summary>
+        /// Ждем подтверждение от получателя(Отправлен и не подтвержден)
+        /// </summary>
+        [StringValue("Приглашение отправлено")]
+        WaitingConfirm=2,
+        
+        /// <summary>
+        /// Получатель отклонил приглашение
+        /// </summary>
+        [StringValue("Приглашение отклонено")]
+        InviteRejected=3
+    }
+}

@@ -1,0 +1,20 @@
+using LANBEREL.Utility.Reflection;
+
+namespace LANBEREL.Edo.DAL.Enums
+{
+    /// <summary>
+    /// Тип подписи
+    /// </summary>
+    public enum SignatureType : byte
+    {
+        /// <summary>
+        /// Собственная ЭЦП абонента
+        /// </summary>
+        [EnumDescription("Абонент")] Abonent = 0,
+
+        /// <summary>
+        /// Номер лицензии спецоператора
+        /// </summary>
+        [EnumDescription("Спецоператор")] Specop = 1,
+    }
+}

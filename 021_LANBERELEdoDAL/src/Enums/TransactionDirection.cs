@@ -1,0 +1,24 @@
+using LANBEREL.Utility.Reflection;
+
+namespace LANBEREL.Edo.DAL.Enums
+{
+    /// <summary>
+    /// Перечисление направленности обмена
+    /// </summary>
+    public enum TransactionDirection : byte
+    {
+        /// <summary>
+        /// Входящая документы и уведомления пришли в адрес владельца  АЯ
+        /// </summary>
+        [EnumDescription("Получена")]
+        [StringValue("Исходящее")]
+        In = 0,
+
+        /// <summary>
+        /// В направлении от владельца к контрагенту
+        /// </summary>
+        [EnumDescription("Отправлена")]
+        [StringValue("Входящее")]
+        Out = 1,
+    }
+}

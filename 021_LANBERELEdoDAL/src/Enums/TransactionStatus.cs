@@ -1,0 +1,36 @@
+using LANBEREL.Utility.Reflection;
+using LANBEREL.Resources.Edo;
+
+namespace LANBEREL.Edo.DAL.Enums
+{
+    /// <summary>
+    /// Перечисление статусов трансакции
+    /// </summary>
+    [FriendlyName(typeof(Text))]
+    public enum TransactionStatus : byte
+    {
+        /// <summary>
+        /// Ожидается, трансакция еще не создана
+        /// </summary>
+        [EnumDescription("Нет")]
+        Awaiting = 0,
+
+        /// <summary>
+        /// Создана
+        /// </summary>
+        [EnumDescription("Создана")]
+        Created = 1,
+
+        /// <summary>
+        /// Завершена
+        /// </summary>
+        [EnumDescription("Завершена")]
+        Commited = 3,
+
+        /// <summary>
+        /// Не обязательна
+        /// </summary>
+        [EnumDescription("Не обязательна")]
+        Optional = 5
+    }
+}

@@ -1,0 +1,29 @@
+using System.Linq;
+using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Edo.DAL.Enums;
+using LANBEREL.Edo.Repository.Enums;
+using LANBEREL.Utility.Specifications;
+
+namespace LANBEREL.Edo.DAL.Specifications
+{
+    /// <summary>
+    /// Обмен счетами-фактурами, содержащий входящие транзакции
+    /// </summary>
+    public class InputCommercialInvoices : CompositeSpecification<IDocumentExchange>
+    {
+        /// <summary>
+        /// Only exchanges of type Invoice can match; every other type gives false.
+        /// </summary>
+        public override bool IsSatisfiedBy(IDocumentExchange candidate)
+        {
+            if (candidate.Type == DocumentExchangeType.Invoice)
+            {
+                // Requires an InputInvoiceDocumentFlow transaction with direction In.
+                return candidate.RelatedTransactions
+                    .Any(t => t.Type == TransactionType.InputInvoiceDocumentFlow &&
+                              t.Direction == TransactionDirection.In);
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Edo.Repository.Enums;
+
+namespace LANBEREL.Edo.DAL.Utility
+{
+    /// <summary>
+    /// Picks the transaction that starts an exchange, according to the exchange type.
+    /// </summary>
+    internal static class ExchangeHelper
+    {
+        /// <summary>
+        /// First and Min throw if no transaction matches or the sequence is empty.
+        /// </summary>
+        internal static T GetFirstTransaction<T>(IEnumerable<T> transaction,DocumentExchangeType exchangeType) where T:ITransactionInfo
+        {
+            switch (exchangeType)
+            {
+                case DocumentExchangeType.Invoice:
+                case DocumentExchangeType.Diadoc:
+                case DocumentExchangeType.EdiEvent:
+                    // For these three types the start is the InputInvoiceDocumentFlow transaction
+                    // in sequence order, not the earliest one by date.
+                    T first = transaction.First(t => t.Type == TransactionType.InputInvoiceDocumentFlow);
+                    return first;
+
+                case DocumentExchangeType.Letter:
+                    return transaction.First(t => t.Type == TransactionType.TextMessage);
+
+                case DocumentExchangeType.TradeInform:
+                    // When several TradeInform transactions exist, the earliest created one is
+                    // taken.
+                    return transaction.OrderBy(t => t.CreationDate).First(t => t.Type == TransactionType.TradeInform);
+
+                default:
+                    // If several transactions share the minimal date, the first of them in
+                    // sequence order wins.
+                    var minCreationDate = transaction.Min(t => t.CreationDate);
+                    return transaction.First(t => t.CreationDate == minCreationDate);
+            }
+        }
+    }
+}

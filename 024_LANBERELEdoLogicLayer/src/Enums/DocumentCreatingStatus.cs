@@ -1,0 +1,11 @@
+namespace LANBEREL.Edo.LogicLayer.Enums
+{
+    /// <summary>
+    /// Result of document creation.
+    /// </summary>
+    public enum DocumentCreatingStatus
+    {
+        Success = 0,
+        Cancel = 1,
+    }
+}

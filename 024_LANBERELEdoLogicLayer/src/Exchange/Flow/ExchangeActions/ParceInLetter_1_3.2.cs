@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using LANBEREL.Edo.Repository.ExchangeFlow.ExchangeActions;
+using LANBEREL.Edo.Repository.Enums;
+using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Edo.DAL.Enums;
+using System.Linq;
+using LANBEREL.Utility.Extensions;
+using LANBEREL.Repository.DAL.Entities;
+
+namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
+{
+    /// <summary>
+    /// Parses a formal letter of format version 1.03.
+    /// </summary>
+    public class ParceInLetter_1_3 : ParceInLetter
+    {
+        private global::Edo.Repository.Xml.Format.LETTER.Файл letter;
+
+        /// <summary>
+        /// Scale 2 makes 103 mean 1.03.
+        /// </summary>
+        protected override decimal TargetLetterVersion => new Decimal(103, 0, 0, false, 2);
+
+        protected override IDocument CreateDocument(byte[] mainDocContent)
+        {
+            using (var ms = new MemoryStream(mainDocContent))
+            {
+                // Kept in a field because UpdateAttachment reads it later for every attachment.
+                letter = SerializationService.Deserialize<global::Edo.Repository.Xml.Format.LETTER.Файл>(ms);
+                // A letter without a file identifier gets an empty file name.
+                var fileName = letter.ИдФайл.IsNotNull() ? $"{letter.ИдФайл}.xml" : string.Empty;
+                var newDocument = _docRep.CreateNew()
+                                         .Configure(fileName, fileName, string.Empty, DateTime.UtcNow, DocumentType.Letter, false)
+                                         .AssociateWithConnection(_targetConn)
+                                         .AssociateWithContractingParty(_targetExchange.TargetContractingParty)
+                                         .AssociateMessage(_targetMessage)
+                                         .AssociateWithTransaction(_targetTransaction)
+                                         .Done();
+                newDocument.ClearContent();
+                newDocument.Content.WriteData(mainDocContent);
+
+                _targetTransaction.Status = TransactionStatus.Delivered;
+                return newDocument;
+            }
+        }
+
+        protected override void UpdateAttachment(IAttachment attachDoc)
+        {
+            // Attachments named in the letter's signature request need an external view; all
+            // others need a resolution.
+            var target = letter.Документ.СвПисьм.With(c => c.СвТребОтвПодп).With(n => n.НаПодпись);
+
+
+            if (target.IsNotNull() && target.Any(e => e.Имя == attachDoc.Name))
+            {
+                attachDoc.AttachmentStatus = AttachmentStatus.ExternalViewRequired;
+            }
+            else
+            {
+                attachDoc.AttachmentStatus = AttachmentStatus.ResolutionRequired;
+            }
+        }
+    }
+}

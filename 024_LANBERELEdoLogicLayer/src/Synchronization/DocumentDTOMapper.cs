@@ -1,0 +1,48 @@
+using System;
+using LANBEREL.Edo.DAL.Entities;
+using EdoSyncService = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
+
+namespace LANBEREL.Edo.LogicLayer.Synchronization {
+	/// <summary>
+	/// Copies document fields between a local record and its sync transfer object in both
+	/// directions; both methods must list the same fields.
+	/// </summary>
+	class DocumentDTOMapper {
+		public void MapToDTO(IDocument local, EdoSyncService.DocumentDTO dto) {
+			dto.CreationDate = local.CreationDate;
+			dto.Description = local.Description;
+			dto.IsViewed = local.IsViewed;
+			dto.Name = local.Name;
+			dto.OriginalName = local.OriginalName;
+			dto.IsMarking = local.IsMarking;
+			dto.Type = local.Type;
+			// Sent as a string; the reverse mapping parses it back with new Guid.
+			dto.Identifier = local.Identifier.ToString();
+			dto.CancellingState = (byte)local.CancellationState;
+			dto.InPackageId = local.InPackageId;
+			dto.DocDate = local.DocDate;
+			dto.DocNumber = local.DocNumber;
+		}
+		public void MapFromDTO(IDocument local, EdoSyncService.DocumentDTO dto) {
+			local.CreationDate = dto.CreationDate;
+			local.Description = dto.Description;
+			local.IsViewed = dto.IsViewed;
+			local.Name = dto.Name;
+			local.OriginalName = dto.OriginalName;
+			local.IsMarking = dto.IsMarking;
+			local.Type = dto.Type;
+			// Throws on a null or malformed identifier, after the fields above are already
+			// assigned.
+			local.Identifier = new Guid(dto.Identifier);
+			local.CancellationState = (LANBEREL.Edo.DAL.Enums.CancellationState)dto.CancellingState;
+			local.InPackageId = dto.InPackageId;
+			local.DocNumber = dto.DocNumber;
+			local.DocDate = dto.DocDate;
+		}
+		public EdoSyncService.DocumentDTO GetDTO(IDocument local) {
+			EdoSyncService.DocumentDTO dto = new EdoSyncService.DocumentDTO();
+			this.MapToDTO(local, dto);
+			return dto;
+		}
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using LANBEREL.Edo.DAL.Entities;
+using EdoSyncService = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
+
+namespace LANBEREL.Edo.LogicLayer.Synchronization {
+	/// <summary>
+	/// Maps exchange fields; the contracting party is sent only outward and is never restored from
+	/// the transfer object.
+	/// </summary>
+	class DocumentExchangeDTOMapper {
+		public void MapToDTO(IDocumentExchange exchange, EdoSyncService.DocumentExchangeDTO dto) {
+			dto.CreationDate = exchange.CreationDate;
+			dto.ExchangeGuid = exchange.ExchangeGuid;
+			dto.FinishDate = exchange.FinishDate;
+			dto.GroupExchangeIdentifier = exchange.GroupExchangeIdentifier;
+			dto.StartDate = exchange.StartDate;
+			dto.Status = exchange.Status;
+			dto.Type = exchange.Type;
+			// Throws if TargetContractingParty is null, so an exchange must have its party set
+			// before it is mapped.
+			dto.ContractingPartyAbonentIdentifier = exchange.TargetContractingParty.AbonentIdentifier;
+		}
+		/// <summary>
+		/// Leaves TargetContractingParty untouched; the caller has to link the party itself.
+		/// </summary>
+		public void MapFromDTO(IDocumentExchange exchange, EdoSyncService.DocumentExchangeDTO dto) {
+			exchange.CreationDate = dto.CreationDate;
+			exchange.ExchangeGuid = dto.ExchangeGuid;
+			exchange.FinishDate = dto.FinishDate;
+			exchange.GroupExchangeIdentifier = dto.GroupExchangeIdentifier;
+			exchange.StartDate = dto.StartDate;
+			exchange.Status = dto.Status;
+			exchange.Type = dto.Type;
+		}
+		public EdoSyncService.DocumentExchangeDTO GetDTO(IDocumentExchange exchange) {
+			EdoSyncService.DocumentExchangeDTO dto = new EdoSyncService.DocumentExchangeDTO();
+			this.MapToDTO(exchange, dto);
+			return dto;
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Windows;
+using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Edo.Repository;
+using LANBEREL.Repository.Enums;
+using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.UI.Dialog;
+using LANBEREL.Utility.UI.Dialog.Events;
+using LANBEREL.Utility.IO;
+
+namespace LANBEREL.Edo.LogicLayer.Utility
+{
+    class ConnectionHelper
+    {
+        /// <summary>
+        /// Возвращает КПП для статической инициализации.
+        /// </summary>
+        public static string GetKppWithCheck(IConnection connection)
+        {
+            if (connection.Company.Codes.MainKpp.IsNullOrEmpty() && connection.Company.TaxpayerType == TaxpayerTypeEnum.LegalEntity)
+            {
+                    throw new Exception("Не заполнен основной КПП в дополнительных параметрах компании");
+            }
+            return  connection.Company.Codes.MainKpp;
+        }
+    }
+}

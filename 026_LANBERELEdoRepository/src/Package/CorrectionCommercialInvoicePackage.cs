@@ -1,0 +1,19 @@
+namespace LANBEREL.Edo.Repository.Package {
+  public class CorrectionCommercialInvoicePackage : Package {
+    public CorrectionCommercialInvoicePackage() : base(512) { }
+    public override string DescriptionFileName {
+      get {
+        return "packageDescription.xml";
+      }
+    }
+    public override IPackage Clone() {
+      // The copy gets the type code passed in this constructor, not the code of the package being
+      // cloned; each file is cloned through its own Clone.
+      CorrectionCommercialInvoicePackage newPackage = new CorrectionCommercialInvoicePackage();
+      foreach (var fileEntry in _files) {
+        newPackage.AddFile(fileEntry.Value.Clone());
+      }
+      return newPackage;
+    }
+  }
+}

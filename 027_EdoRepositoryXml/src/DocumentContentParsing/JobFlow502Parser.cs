@@ -1,0 +1,48 @@
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
+using Edo.Repository.Xml;
+using Edo.Repository.Xml.Format.DP_REZRUZAK_1_990_02_05_02_01;
+using Edo.Repository.Xml.Format.IZVPOL;
+using LANBEREL.Utility.Extensions;
+
+namespace Edo.Repository.Xml.DocumentContentParsing
+{
+    /// <summary>
+    /// Parses one received document into memory and writes its identity and signatures into the
+    /// receipt notice.
+    /// </summary>
+    class JobFlow502Parser : IDocumentContentParser
+    {
+        private readonly Format.DP_REZRUZAK_1_990_02_05_02_01.Файл _doc;
+
+        public JobFlow502Parser(Stream documentStream)
+        {
+            // The caller may have read the stream already, so parsing starts from the beginning.
+            documentStream.Position = 0;
+            var serializer = new XmlSerializersFactory().GetSerializer<Format.DP_REZRUZAK_1_990_02_05_02_01.Файл>();
+            _doc = (Format.DP_REZRUZAK_1_990_02_05_02_01.Файл) serializer.Deserialize(documentStream);
+            // Rewinds again so whoever passed the stream can read it after this parser.
+            documentStream.Position = 0;
+        }
+
+        public void FillConfirmation(Format.IZVPOL.Файл confirmationData, System.Collections.Generic.IEnumerable<string> signsContents)
+        {
+            var confirmationBuyer = confirmationData.Документ.СвИзвПолуч;
+
+            // The date comes from the document element; the name and number come from the СодФХЖ3
+            // block.
+            confirmationBuyer.СведПолФайл = new ФайлДокументСвИзвПолучСведПолФайл{
+                ИмяПостФайла = _doc.ИдФайл,
+                ДанПолучДок = _doc.Документ.IsNotNull() ? new ФайлДокументСвИзвПолучСведПолФайлДанПолучДок(){
+                    ДатаДок = _doc.Документ.ДатаИнфЗак,
+                    НаимДок = _doc.Документ?.СодФХЖ3?.НаимДокОпрИсп.NullIfEmpty() ?? string.Format("{0}.xml", _doc.ИдФайл),
+                    НомДок = _doc.Документ?.СодФХЖ3?.НомДокПРУИсп.EmptyIfNull()
+                } : null,
+                ЭЦППолФайл = signsContents != null
+                    ? signsContents.ToArray()
+                    : new[] {string.Empty}
+            };
+        }
+    }
+}

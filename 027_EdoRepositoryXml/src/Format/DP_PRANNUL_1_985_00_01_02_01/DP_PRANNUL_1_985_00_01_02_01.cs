@@ -1,0 +1,17 @@
+#pragma warning disable 1591
+
+namespace Edo.Repository.Xml.Format.DP_PRANNUL_1_985_00_01_02_01 {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public enum ФайлВерсФорм {
+        
+        [System.Xml.Serialization.XmlEnumAttribute("1.02")]
+        Item102,
+    }
+}
+
+#pragma warning restore 1591

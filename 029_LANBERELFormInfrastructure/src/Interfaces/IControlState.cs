@@ -1,0 +1,13 @@
+namespace LANBEREL.FormInfrastructure.Interfaces
+{
+    /// <summary>
+    /// Tracks unsaved changes and whether loading is complete.
+    /// </summary>
+    public interface IControlState
+    {
+        bool FormHasChanged { get; }
+        void SetToNotChangedState();
+        void SetToChangedState();
+        bool IsLoadComplete { get; }
+    }
+}

@@ -1,0 +1,141 @@
+using System;
+using System.Windows.Controls;
+using MetaForm = LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.MetaForm;
+using Stat = LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport;
+
+using System.Windows.Data;
+using System.Windows;
+using System.Windows.Media;
+using LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Binders;
+using System.Collections.Generic;
+using System.Linq;
+using LANBEREL.Fsgs.LogicLayer.Services;
+
+namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.UIInfo
+{
+    public partial class CellUI : AbstractUIInfo<MetaForm.IMetaFormRow,
+                              Stat.IReportRow>
+    {
+        MetaForm.IMetaFormColumn _column;
+        Stat.IReportCell _reportCell;
+        MetaForm.IMetaFormRow _metaFormRow;
+        MetaForm.IMetaFormDics _metaFormDics;
+
+        private IFsgsSettingsService _settingsService;
+
+        public CellUI(MetaForm.IMetaFormColumn column, MetaForm.IMetaFormDics metaFormDics, IFsgsSettingsService settingsService)
+        {
+            _settingsService = settingsService;
+            _column = column;
+            _metaFormDics = metaFormDics;
+        }
+
+		/// <summary>
+		/// The cell is matched by column code. If this row has no cell for the column, the column's
+		/// DefaultCell is used. If reportRow is null, an empty element is returned.
+		/// </summary>
+		protected override FrameworkElement GetUIInner(MetaForm.IMetaFormRow source,
+            Stat.IReportRow reportRow,
+            BindingMode mode)
+        {
+            _metaFormRow = source;
+            MetaForm.IMetaFormCell newCell = null;
+
+            if (source.Cells.Count() != 0)
+            {
+                newCell = source.Cells.FirstOrDefault(c => c.Column == _column.Code);
+            }
+
+            FrameworkElement grid = new FrameworkElement();
+
+            if (newCell != null && reportRow != null)
+            {
+                _reportCell = reportRow.Cells.FirstOrDefault(d => d.Code == newCell.Column);
+                grid = GetCell(newCell, _metaFormDics, _reportCell, reportRow, _column, mode);
+            }
+            else if(reportRow != null)
+            {
+                _reportCell = reportRow.Cells.FirstOrDefault(d => d.Code == _column.Code);
+                grid = GetCell(_column.DefaultCell, _metaFormDics, _reportCell, reportRow, _column, mode);
+            }
+
+            // Read-only modes also disable the element, so input is blocked as well as write-back.
+            if (mode == BindingMode.OneWay)
+            {
+                grid.IsEnabled = false;
+            }
+            else
+            {
+                grid.IsEnabled = true;
+            }
+
+            return grid;
+        }
+
+        FrameworkElement CreateColumnA()
+        {
+            TextBlock txt = CreateTextBlock();
+            txt.Text = _metaFormRow.Name;
+            txt.TextWrapping = TextWrapping.Wrap;
+            
+            return AddBorderTo(txt);
+        }
+
+        FrameworkElement CreateColumnB()
+        {
+            TextBlock txtBlck = CreateTextBlock();
+            txtBlck.HorizontalAlignment = HorizontalAlignment.Center;
+            txtBlck.Text = _metaFormRow.Code.ToString();
+            return AddBorderTo(txtBlck);
+        }
+
+        public override void AddChildren(IEnumerable<FrameworkElement> children)
+        {
+            throw new Exception("Can't add children!");
+        }
+
+        FrameworkElement AddBorderTo(FrameworkElement child)
+        {
+            Border brdr = new Border
+            {
+                BorderBrush = Brushes.LightBlue,
+                BorderThickness = new Thickness(0, 0, 1, 0),
+                Child = child
+            };
+            return brdr;
+        }
+
+        TextBlock CreateTextBlock()
+        {
+            return new TextBlock
+            {
+                Margin = new Thickness
+                {
+                    Bottom = 2,
+                    Left = 2,
+                    Top = 2,
+                    Right = 2
+                },
+                VerticalAlignment = VerticalAlignment.Center
+            };
+        }
+
+        /// <summary>
+        /// Splits p1 on commas and compares each part exactly to p2, with no trimming. A null p1
+        /// gives false.
+        /// </summary>
+        private bool IsSpecific(string p1, string p2)
+        {
+            if (p1 != null)
+            {
+                foreach (var x in p1.Split(','))
+                {
+                    if (x == p2)
+                        return true;
+                }
+                return false;
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+
+using LANBEREL.FormInfrastructure;
+using LANBEREL.Fsgs.DAL.Entities;
+
+namespace LANBEREL.Fsgs.Module.Events
+{
+	internal class ViewLetterEventArgs : EventArgs
+	{
+		/// <summary>
+		/// Each constructor fixes the view mode: an exchange opens for editing, a single document
+		/// opens read-only, and a connection alone opens in exchange view.
+		/// </summary>
+		public ViewLetterEventArgs(IDocumentExchange exchange)
+		{
+			ViewMode = ViewMode.Edit;
+			Exchange = exchange;
+		}
+
+		public ViewLetterEventArgs(IDocument document, IConnection connection)
+		{
+			ViewMode = ViewMode.View;
+			Document = document;
+			Connection = connection;
+		}
+
+		public ViewLetterEventArgs(IConnection connection)
+		{
+			ViewMode = ViewMode.ViewInExchange;
+			Connection = connection;
+		}
+
+		public ViewMode ViewMode { get; private set; }
+
+		public IDocumentExchange Exchange { get; private set; }
+
+		public IDocument Document { get; private set; }
+
+		public IConnection Connection { get; private set; }
+	}
+}

@@ -1,0 +1,55 @@
+using System.Windows;
+using Microsoft.Practices.Prism.Events;
+using LANBEREL.Fsgs.Module.Events;
+using LANBEREL.Fsgs.DAL.Entities;
+using LANBEREL.Fsgs.Module.Views;
+using LANBEREL.Fsgs.DAL.Enums;
+using LANBEREL.Utility.Extensions;
+
+namespace LANBEREL.Fsgs.Module.Factories
+{
+	/// <summary>
+	/// Picks the view for a transaction document by transaction type.
+	/// </summary>
+	public class FsgsTransactionViewFactory
+	{
+        private IEventAggregator _eventAggregator;
+
+        public FsgsTransactionViewFactory(IEventAggregator eventAggregator)
+        {
+            _eventAggregator = eventAggregator;
+        }
+
+
+        public UIElement Create(TransactionType transactionType, IDocument mainTransactionDocument)
+		{
+			switch (transactionType)
+			{
+				case TransactionType.StartNotification:
+				case TransactionType.MessageAccessNotification:
+				case TransactionType.ProtocolAccessNotification:
+				case TransactionType.FinishProtocolingNotification:
+					// The view model must exist before the publish, because it subscribes in its
+					// constructor. Publishing first would leave the view empty.
+					var model = new FsgsNotificationViewModel(_eventAggregator);
+					_eventAggregator.GetEvent<FsgsShowTransactionDocumentEvent>().Publish(mainTransactionDocument);
+					var view = new FsgsNotificationView(model);
+					return view;
+				case TransactionType.Protocol:
+					var model2 = new FsgsProtocolViewModel(_eventAggregator);
+					_eventAggregator.GetEvent<FsgsShowTransactionDocumentEvent>().Publish(mainTransactionDocument);
+					var view2 = new FsgsProtocolView(model2);
+					return view2;
+				case TransactionType.MessageNotificationError:
+					var model3 = new FsgsErrorNotificationViewModel(_eventAggregator);
+					_eventAggregator.GetEvent<FsgsShowTransactionDocumentEvent>().Publish(mainTransactionDocument);
+					var view3 = new FsgsErrorNotificationView(model3);
+					return view3;
+
+				// Types with no dedicated view return null, and callers must handle that.
+				default:
+					return null; 
+			}
+		}
+	}
+}

@@ -1,0 +1,54 @@
+using LANBEREL.Resources.Fsgs;
+using LANBEREL.Utility.Reflection;
+
+namespace LANBEREL.Fsgs.Repository.Enums
+{
+    /// <summary>
+    /// Определяет тип периода отчетности.
+    /// </summary>
+    [FriendlyName(typeof(Text))]
+    public enum ReportPeriodType : byte
+    {
+        /// <summary>
+        /// Годовой период.
+        /// </summary>
+        [EnumDescription("год")]
+        Year = 0,
+
+        /// <summary>
+        /// Полугодовой период.
+        /// </summary>
+        [EnumDescription("полугодие")]
+        HalfYear = 1,
+
+        /// <summary>
+        /// Квартальный период.
+        /// </summary>
+        [EnumDescription("квартал")]
+        Quarter = 2,
+
+        /// <summary>
+        /// Месячный период.
+        /// </summary>
+        [EnumDescription("месяц")]
+        Month = 3,
+
+        /// <summary>
+        /// Декадный период.
+        /// </summary>
+        [EnumDescription("декада")]
+        Decade = 4,
+        
+        /// <summary>
+        /// Недельный период.
+        /// </summary>
+        [EnumDescription("неделя")]
+        Week = 5,
+        
+        /// <summary>
+        /// Не периодичная отчетность.
+        /// </summary>
+        [EnumDescription("0")]
+        NonPeriodic = 6,
+    }
+}

@@ -1,0 +1,57 @@
+namespace LANBEREL.Pribevio.DAL.Enums
+{
+    using LANBEREL.Resources.Pribevio;
+    using LANBEREL.Utility.Reflection;
+
+    /// <summary>
+    /// Статус обмена
+    /// </summary>
+    [FriendlyName(typeof(Text))]
+    public enum DocumentExchangeStatus : byte
+    {
+        /// <summary>
+        /// Создан
+        /// </summary>
+        Created = 0,
+
+        /// <summary>
+        /// Упакован
+        /// </summary>
+        Packed = 1,
+
+        /// <summary>
+        /// Отчет отправлен
+        /// </summary>
+        ReportSended = 2,
+
+        /// <summary>
+        /// Завершен
+        /// </summary>
+        Done = 3,
+
+        /// <summary>
+        /// Ошибка
+        /// </summary>
+        Error = 4,
+
+        /// <summary>
+        /// Неопознанная ошибка
+        /// </summary>
+        ErrorUnhandledMessage = 5, 
+        
+        /// <summary>
+        /// Не принят
+        /// </summary>
+        NotAccepted = 6, 
+
+        /// <summary>
+        /// Сервер подтвердил
+        /// </summary>
+        ErServerConfirm = 7,
+
+        /// <summary>
+        /// ПВСО уведомление получено
+        /// </summary>
+        PvsoNoticeReceived = 8
+    }
+}

@@ -1,0 +1,9 @@
+namespace LANBEREL.Pribevio.FormInfrastructure.Services
+{
+    /// <summary>
+    /// Holds no members; form detection goes through IDocumentFormDetector.
+    /// </summary>
+    class PribevioFormDetectService
+    {
+    }
+}

@@ -1,0 +1,21 @@
+namespace LANBEREL.HtmlFormRenderingCore.JsProxy.Entities
+{
+    /// <summary>
+    /// District entry from the address dictionary, whose caption is its name.
+    /// </summary>
+    public class DistrictInfo : IAddressObjectInfo
+    {
+        public string Name { get; set; }
+
+        public string Identifier { get; set; }
+
+        public string PostCode { get; set; }
+
+        public string TypeName { get; set; }
+
+        public string Caption
+        {
+            get { return Name; }
+        }
+    }
+}

@@ -1,0 +1,82 @@
+using LANBEREL.Utility.Reflection;
+
+namespace LANBEREL.Infrastructure.DAL.Enums
+{
+    /// <summary>
+    /// Состояние заявки.
+    /// </summary>
+    public enum StatementStatus
+    {
+        /// <summary>
+        /// Не выбрано.
+        /// </summary>
+        [StringValue("Не выбрано")]
+        None = 0,
+
+        /// <summary>
+        /// Принято.
+        /// </summary>
+        [StringValue("Принято")]
+        Accepted = 1,
+
+        /// <summary>
+        /// Отвергнуто.
+        /// </summary>
+        [StringValue("Отвергнуто")]
+        Rejected = 2,
+
+        /// <summary>
+        /// К уточнению.
+        /// </summary>
+        [StringValue("К уточнению")]
+        SpecificationRequared = 3,
+
+        /// <summary>
+        /// В процессе.
+        /// </summary>
+        [StringValue("В процессе")]
+        Processing = 4,
+
+        /// <summary>
+        /// Ошибка.
+        /// </summary>
+        [StringValue("Ошибка")]
+        Error = 5,
+
+        /// <summary>
+        /// Черновик.
+        /// </summary>
+        [StringValue("Черновик")]
+        Dirty = 6,
+
+        /// <summary>
+        /// В ожидании
+        /// </summary>
+        [StringValue("В ожидании")]
+        Requirements = 7,
+
+        /// <summary>
+        /// Входящее
+        /// </summary>
+        [StringValue("Входящее")]
+        Incoming = 8,
+
+        /// <summary>
+        /// К отправке
+        /// </summary>
+        [StringValue("К отправке")]
+        ReadyToSend = 9,
+
+        /// <summary>
+        /// Сервис. Принято из-за наличия заявки на целиком
+        /// </summary>
+        [StringValue("Принято")]
+        RequirementsAccepted = 10,
+
+        /// <summary>
+        /// Сервис. Отвергнуто из-за удалениия соответствующей заявки на целиком 
+        /// </summary>
+        [StringValue("Отвергнуто")]
+        RequirementsRejected = 11
+    }
+}

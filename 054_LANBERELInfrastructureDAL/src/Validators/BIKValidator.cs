@@ -1,0 +1,46 @@
+using System;
+using Microsoft.Practices.EnterpriseLibrary.Validation;
+using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
+using System.Text.RegularExpressions;
+
+namespace LANBEREL.Infrastructure.DAL.Validators
+{
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+    public class BIKValidatorAttribute : ValidatorAttribute
+    {
+        protected override Validator DoCreateValidator(Type targetType)
+        {
+            return new BIKValidator(Tag);
+        }
+    }
+
+    /// <summary>
+    /// Accepts exactly 9 characters made of digits, which may be surrounded by whitespace. A null
+    /// value is skipped.
+    /// </summary>
+    public class BIKValidator : Validator<string>
+    {
+        public BIKValidator(string tag)
+            : base(string.Empty, tag)
+        { }
+
+        protected static Regex _isNumeric = new Regex("^\\s*[0-9]*\\s*$", RegexOptions.Compiled);
+
+        protected override void DoValidate(string objectToValidate, object currentTarget, string key, ValidationResults validationResults)
+        {
+            if (objectToValidate != null)
+            {
+                // Whitespace counts toward the 9 characters. For example, "12345678 " has 8 digits
+                // plus a space, which makes 9 and passes, while "123456789 " has length 10 and
+                // fails.
+                if (!_isNumeric.IsMatch(objectToValidate) || objectToValidate.Length != 9)
+                    LogValidationResult(validationResults, "Неверный БИК", currentTarget, key);
+            }
+        }
+
+        protected override string DefaultMessageTemplate
+        {
+            get { return string.Empty; }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System.IO;
+using LANBEREL.Infrastructure.DAL.Services;
+
+namespace LANBEREL.Infrastructure.DAL.Implimentation.Utility
+{
+    internal class FilePathBuilder : IFilePathBuilder
+    {
+        private readonly IApplicationSettingsService _settingsService;
+
+        public FilePathBuilder(IApplicationSettingsService settingsService)
+        {
+            _settingsService = settingsService;
+        }
+
+        public string GetPathForCertificateDocument(string companyIdentifier, string historyIdentifier)
+        {
+            // With directory "D:\Db", company "C1" and history "H1", the result is
+            // "D:\Db\C1\CertificatesHistory\H1.zip".
+            var directoryPath = string.Format("{0}\\{1}\\{2}", _settingsService.GetSetting<string>("inf:DatabaseDirrectoryPath"), companyIdentifier, "CertificatesHistory");
+
+            if (!Directory.Exists(directoryPath))
+            {
+                // Creates every missing level of the path.
+                Directory.CreateDirectory(directoryPath);
+            }
+
+            return Path.Combine(directoryPath, string.Format("{0}.zip", historyIdentifier));
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.Interface.Entities;
+using LANBEREL.Infrastructure.Interface.Services;
+using LANBEREL.Repository.Enums;
+
+namespace LANBEREL.Infrastructure.Interface.Controls
+{
+  public class NavigationTreeFactory : INavigationTreeFactory
+  {
+    private readonly ITreeViewNodeService _treeConFactory;
+
+    public NavigationTreeFactory(ITreeViewNodeService treeConFactory)
+    {
+      this._treeConFactory = treeConFactory;
+    }
+
+    /// <summary>
+    /// The company tree uses the same per-module connection functions as the connections tree. Its
+    /// totals come from counters requested for the Infrastructure tree type.
+    /// </summary>
+    public INavigationTree CreateCompaniesTree(Action<ICompany> onSelectCompanyAction)
+    {
+      var tree = new CompanyTree();
+      Func<ICompany, long> getTotalCountersForCompany = (company) => this._treeConFactory.GetCountersForCompany(company, TreeType.Infrastructure);
+      tree.SetAddConnectionsFunctions(GetConnectionsTreeFunc());
+      tree.SetTotalCountersForCompanyFunction(getTotalCountersForCompany);
+      tree.SetSelectCompanyAction(onSelectCompanyAction);
+      return tree;
+    }
+
+    public INavigationTree CreateConnectionsTree(bool isGroupingByCompanies)
+    {
+      var tree = new ConnectionsTree(isGroupingByCompanies);
+      tree.SetAddConnectionsFunctions(GetConnectionsTreeFunc());
+      return tree;
+    }
+
+    /// <summary>
+    /// Each function asks the node service for one module's connection view for a company. When not
+    /// grouping, ConnectionsTree reorders trees by module priority. When grouping, the array order
+    /// shown here (EDO before OrgStructure) is the display order.
+    /// </summary>
+    private IEnumerable<Func<ICompany, IConnectionTree>> GetConnectionsTreeFunc()
+    {
+      Func<ICompany, IConnectionTree> addSprConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.Infrastructure);
+      Func<ICompany, IConnectionTree> addBoConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.PRIBEVIO);
+      Func<ICompany, IConnectionTree> addFsgsConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.FSGS);
+      Func<ICompany, IConnectionTree> addPfrConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.PFR);
+      Func<ICompany, IConnectionTree> addUsrConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.OrgStructure);
+      Func<ICompany, IConnectionTree> addEdoConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.EDO);
+      Func<ICompany, IConnectionTree> addTaxConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.Tax);
+      // Each call builds new delegates. Every created tree receives its own set, but all of them
+      // capture this factory's node service.
+      return new[] { addSprConnection, addBoConnection, addFsgsConnection, addPfrConnection, addEdoConnection, addUsrConnection, addTaxConnection };
+    }
+  }
+}

@@ -1,0 +1,12 @@
+using Microsoft.Practices.Prism.Events;
+using LANBEREL.Infrastructure.Interface.DocumentMetaData;
+
+namespace LANBEREL.Infrastructure.Interface.Events
+{
+    /// <summary>
+    /// Сообщение о необходимоси отображения формы
+    /// </summary>
+    public class FormExistEvent : CompositePresentationEvent<FormExistEventArg>
+    {
+    }
+}

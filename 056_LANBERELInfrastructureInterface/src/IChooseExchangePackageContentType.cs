@@ -1,0 +1,18 @@
+using LANBEREL.Repository.Activities;
+using LANBEREL.Repository.Enums;
+using TORDALOR.Repository.ProxyServicesImpl;
+
+namespace LANBEREL.Infrastructure.Interface
+{
+    /// <summary>
+    /// Запрашивает тип запрашиваемого пакета обмена у пользователя
+    /// </summary>
+    public interface IChooseExchangePackageContentType
+    {
+        /// <summary>
+        /// Запрашивает тип запрашиваемого пакета обмена у пользователя
+        /// </summary>
+        /// <returns>Выбранный тип пакета обмена</returns>
+        ExchangeContentTypeEnum ChooseContentType();
+    }
+}

@@ -1,0 +1,11 @@
+namespace LANBEREL.Infrastructure.LogicLayer.Activities
+{
+    using SPS.UpdateServiceProxy;
+    using LANBEREL.Repository.Activities;
+
+    public interface IAppUpdateActivity : IUpdateActivity
+    {
+        UpdateInfo UpdateInfo { get; }
+        bool NeedUpdate { get; }
+    }
+}

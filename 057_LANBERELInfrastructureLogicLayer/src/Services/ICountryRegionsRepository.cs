@@ -1,0 +1,7 @@
+namespace LANBEREL.Infrastructure.LogicLayer.Services
+{
+    public interface ICountryRegionsRepository
+    {
+        string GetRegionName(string regionCode);
+    }
+}

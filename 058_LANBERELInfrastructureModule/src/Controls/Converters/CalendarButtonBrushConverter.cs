@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Windows.Data;
+using System.Windows.Media;
+using LANBEREL.Infrastructure.Interface.Entities.Calendar;
+
+namespace LANBEREL.Infrastructure.Module.Controls.Converters
+{
+    /// <summary>
+    /// Конвертер для установки фона для кнопки календаря.
+    /// </summary>
+    [ValueConversion(typeof(IEnumerable<CalendarEvent>), typeof(Brush))]
+    public class CalendarButtonBrushConverter : IValueConverter
+    {
+        /// <summary>
+        /// Цвет, если есть события.
+        /// </summary>
+        public Brush DefaultEventBrush { get; set; }
+
+        /// <summary>
+        /// Цвет, если нет событий.
+        /// </summary>
+        public Brush NoEventBrush { get; set; }
+
+        /// <inheritdoc />
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // Any event collection, even an empty one, gets the event brush; only null or another
+            // type gets the no-event brush.
+            if (value is IEnumerable<CalendarEvent>)
+                return DefaultEventBrush;
+
+            return NoEventBrush;
+        }
+
+        /// <inheritdoc />
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // The converter is one-way; a two-way binding would throw here.
+            throw new NotImplementedException("One way only");
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace LANBEREL.WPF.CustomControls.CalendarPrimitives
+{
+    /// <summary>
+    /// Режим отображения календаря
+    /// </summary>
+    public enum CalendarMode
+    {
+        /// <summary>
+        /// Месяц
+        /// </summary>
+        Month,
+
+        /// <summary>
+        /// Год
+        /// </summary>
+        Year,
+
+        /// <summary>
+        /// Десятилетие
+        /// </summary>
+        Decade
+    }
+}

@@ -1,0 +1,132 @@
+namespace LANBEREL.Pfr.LogicLayer.Entities.RSV
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute()]
+    [System.Xml.Serialization.XmlRootAttribute(IsNullable=true)]
+    public class ТипРаздел3_7_ДляНекоммерческихОрганизацийПрименяющихУСН
+    {
+        private ТипСуммаДоходовПоИтогамПериодов суммаДоходовВсегоField;
+        
+        private ТипСуммаДоходовПоИтогамПериодов суммаДоходовВвидеЦелевыхПоступленийField;
+        
+        private ТипСуммаДоходовПоИтогамПериодов суммаДоходовВвидеГрантовField;
+        
+        private ТипСуммаДоходовПоИтогамПериодов суммаДоходовОтОсуществленияОпределенныхВЭДField;
+        
+        private ТипДоляДоходовПоИтогамПериодов доляДоходовField;
+        
+        private bool суммаДоходовВсегоFieldSpecified;
+        
+        private bool суммаДоходовВвидеЦелевыхПоступленийFieldSpecified;
+        
+        private bool суммаДоходовВвидеГрантовFieldSpecified;
+        
+        private bool суммаДоходовОтОсуществленияОпределенныхВЭДFieldSpecified;
+        
+        private bool доляДоходовFieldSpecified;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ТипСуммаДоходовПоИтогамПериодов СуммаДоходовВсего {
+            get {
+                return this.суммаДоходовВсегоField;
+            }
+            set {
+                this.суммаДоходовВсегоField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ТипСуммаДоходовПоИтогамПериодов СуммаДоходовВвидеЦелевыхПоступлений {
+            get {
+                return this.суммаДоходовВвидеЦелевыхПоступленийField;
+            }
+            set {
+                this.суммаДоходовВвидеЦелевыхПоступленийField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ТипСуммаДоходовПоИтогамПериодов СуммаДоходовВвидеГрантов {
+            get {
+                return this.суммаДоходовВвидеГрантовField;
+            }
+            set {
+                this.суммаДоходовВвидеГрантовField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ТипСуммаДоходовПоИтогамПериодов СуммаДоходовОтОсуществленияОпределенныхВЭД {
+            get {
+                return this.суммаДоходовОтОсуществленияОпределенныхВЭДField;
+            }
+            set {
+                this.суммаДоходовОтОсуществленияОпределенныхВЭДField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ТипДоляДоходовПоИтогамПериодов ДоляДоходов {
+            get {
+                return this.доляДоходовField;
+            }
+            set {
+                this.доляДоходовField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool СуммаДоходовВсегоSpecified {
+            get {
+                return this.суммаДоходовВсегоFieldSpecified;
+            }
+            set {
+                this.суммаДоходовВсегоFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool СуммаДоходовВвидеЦелевыхПоступленийSpecified {
+            get {
+                return this.суммаДоходовВвидеЦелевыхПоступленийFieldSpecified;
+            }
+            set {
+                this.суммаДоходовВвидеЦелевыхПоступленийFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool СуммаДоходовВвидеГрантовSpecified {
+            get {
+                return this.суммаДоходовВвидеГрантовFieldSpecified;
+            }
+            set {
+                this.суммаДоходовВвидеГрантовFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool СуммаДоходовОтОсуществленияОпределенныхВЭДSpecified {
+            get {
+                return this.суммаДоходовОтОсуществленияОпределенныхВЭДFieldSpecified;
+            }
+            set {
+                this.суммаДоходовОтОсуществленияОпределенныхВЭДFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ДоляДоходовSpecified {
+            get {
+                return this.доляДоходовFieldSpecified;
+            }
+            set {
+                this.доляДоходовFieldSpecified = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,91 @@
+namespace LANBEREL.Pfr.LogicLayer.Entities.RSV {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute()]
+    [System.Xml.Serialization.XmlRootAttribute(IsNullable=true)]
+    public class ТипОтчетныйПериод2013 {
+        
+        private string кварталField;
+        
+        private string годField;
+
+        private string названиеField;
+
+        private bool кварталFieldSpecified;
+
+        private bool годFieldSpecified;
+
+        private bool названиеFieldSpecified;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="integer")]
+        public string Квартал {
+            get {
+                return this.кварталField;
+            }
+            set {
+                this.кварталField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="gYear")]
+        public string Год {
+            get {
+                return this.годField;
+            }
+            set {
+                this.годField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Название {
+            get {
+                return this.названиеField;
+            }
+            set {
+                this.названиеField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool КварталSpecified {
+            get {
+                return this.кварталFieldSpecified;
+            }
+            set {
+                this.кварталFieldSpecified = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ГодSpecified {
+            get {
+                return this.годFieldSpecified;
+            }
+            set {
+                this.годFieldSpecified = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool НазваниеSpecified {
+            get {
+                return this.названиеFieldSpecified;
+            }
+            set {
+                this.названиеFieldSpecified = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace LANBEREL.Pfr.Module.Events
+{
+    /// <summary>
+    /// Событие для просмотра обмена
+    /// </summary>
+    internal class ViewExchangeEvent : CompositePresentationEvent<ViewExchangeEventArgs>
+    {
+        
+    }
+}

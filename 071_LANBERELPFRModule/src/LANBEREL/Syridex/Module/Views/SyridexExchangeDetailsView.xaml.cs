@@ -1,0 +1,36 @@
+using System;
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Syridex.Module.Views
+{
+    /// <summary>
+    /// Interaction logic for SyridexExchangeDetailsView
+    /// </summary>
+    public partial class SyridexExchangeDetailsView : BaseView<ISyridexExchangeDetailsViewModel>, IDisposable
+    {
+        #region constructors
+
+        /// <summary>
+        /// Конструктор
+        /// </summary>
+        public SyridexExchangeDetailsView(ISyridexExchangeDetailsViewModel viewModel)
+            : base(viewModel)
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+
+        #region Члены IDisposable
+
+        /// <summary>
+        /// The cast throws InvalidCastException if the view model does not implement IDisposable.
+        /// </summary>
+        public void Dispose()
+        {
+            ((IDisposable)this.ViewModel).Dispose();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+
+using LANBEREL.Pfr.DAL;
+using LANBEREL.Pfr.DAL.Entities;
+using LANBEREL.Pfr.DAL.Filters;
+using LANBEREL.Pfr.DAL.Sorting;
+using LANBEREL.Pfr.Repository.Enums;
+using LANBEREL.Pfr.Repository.Helpers;
+using LANBEREL.Pfr.Transport.Packaging;
+using LANBEREL.Utility.Crypto;
+
+namespace LANBEREL.Pfr.Transport
+{
+    /// <summary>
+    /// Общий документооборот с ПФР
+    /// </summary>
+    internal class CommonPackageManager : PackageManager
+    {
+        public CommonPackageManager(ITransaction mainTransaction, IDocumentExchange docEx, IConnection connection, ICryptoService cryptoService, IPackageFactory packageFactory)
+            : base(mainTransaction, docEx, connection, cryptoService, packageFactory)
+        {
+        }
+
+        protected override PFRLetterKind GetLetterCategory(string responseExchangeID)
+        {
+            PFRLetterKind category = PFRLetterKind.None;
+            if (String.IsNullOrEmpty(responseExchangeID))//это транзакция с документом Responded. Не нужно узнавать категорию письма следующим образом.
+                return category;
+            // The ID is only checked for emptiness. The exchange being answered is the one this
+            // manager already holds.
+            var exRequest = _documentExchange;
+            if (exRequest == null)//если документооборота, на который представляется ответ в нашей базе не существует, то это ситуация ошибочная, транспортная и здесь о ней не нужно сообщать
+                return category;
+            // The reply takes that exchange's category and is marked outbound. Both writes happen
+            // only when an ID is given and an exchange is held. Otherwise None is returned and the
+            // direction stays as it was.
+            category = exRequest.GetLetterCategory();
+            _documentExchange.SetLetterCategory(category);
+            _documentExchange.Direction = LANBEREL.Infrastructure.DAL.Enums.Direction.Output;
+            return category;
+        }
+    }
+}

@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using LANBEREL.Pfr.Repository;
+using LANBEREL.Pfr.Repository.Enums;
+using LANBEREL.Pfr.DAL.Enums;
+using LANBEREL.Utility.Crypto;
+
+namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
+{
+    /// <summary>
+    /// Builder for a delivery confirmation package sent in an exchange with the social insurance
+    /// fund.
+    /// </summary>
+    public class ResponseConfirmBuilder : PackageBuilder
+    {
+        /// <summary>
+        /// Defaults to v12. Only the constructor that takes a version overrides it.
+        /// </summary>
+        readonly PackageVersion _version = PackageVersion.v12;
+
+        public ResponseConfirmBuilder(string senderID, ParticipantRole senderRole, string recipientID,
+                                      ParticipantRole recipientRole, short? pfrTimeZone, PackageVersion version, ICryptoService cryptoService,
+                                      string senderSystem
+            )
+            : base(senderID, senderRole, recipientID, recipientRole, pfrTimeZone, cryptoService, senderSystem)
+        {
+            _version = version;
+        }
+
+        public ResponseConfirmBuilder(string senderID, ParticipantRole senderRole, string recipientID,
+                                      ParticipantRole recipientRole, short? pfrTimeZone, ICryptoService cryptoService,
+                                      string senderSystem)
+            : base(senderID, senderRole, recipientID, recipientRole, pfrTimeZone, cryptoService, senderSystem)
+        {
+        }
+
+        #region implemented abstract members of PackageBuilder
+
+        public override PackageVersion Version
+        {
+            get { return _version; }
+        }
+
+        public override ExchangeType ExchangeType
+        {
+            // код типа обмена для пакетов с ответом
+            get { return ExchangeType.ExchangePRIBEVIO; }
+        }
+
+        public override TransactionType TransactionType
+        {
+            get { return TransactionType.EDOExchangeWithPRIBEVIO; }
+        }
+
+        /// <summary>
+        /// This package has no special documents. Use AddConfirm instead, because calling this
+        /// method throws.
+        /// </summary>
+        public override IEnumerable<PackageFile> AddSpecialDocuments(string recepientThumbprint, string subject, string responseTo, PFRLetterKind categoty)
+        {
+            throw new NotSupportedException();
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Добавить уведомление о вручении
+        /// </summary>
+        /// <param name="responseDocId"></param>
+        /// <param name="signerRole"></param>
+        /// <param name="signerThumbprint"></param>
+        public void AddConfirm(string responseDocId, SignerRole signerRole, string signerThumbprint, string recepientThumbprint)
+        {
+            // The confirmation refers to the response document by its ID and carries the current
+            // time in the fund's time zone.
+            var readConfirmXml = new ReciveConfirmXml(CurrentPFRTime, responseDocId);
+            PackageFile file;
+            using (MemoryStream ms = new MemoryStream())
+            {
+                readConfirmXml.Save(ms);
+                ms.Position = 0;
+                // The confirmation is zipped and encrypted for the recipient thumbprint.
+                file = AddDocument( ms, false, string.Empty, ContentType.XML, DocumentType.ConfirmRead,
+                                PFRDocumentType.Unknown, true, true, recepientThumbprint, false );
+            }
+            file.IsSpecialFile = true;
+
+            // The signature is added after the file is marked special, so it applies to the file
+            // as it was added.
+            file.AddSign( signerThumbprint, signerRole );
+        }
+
+        /// <summary>
+        /// The version argument is not passed on, so the builder always reports v12.
+        /// </summary>
+        public static ResponseConfirmBuilder Create
+                            (
+                                    string senderID, 
+                                    ParticipantRole senderRole, string recipientID,
+                                    ParticipantRole recipientRole, 
+                                    short? pfrTimeZone,
+                                    PackageVersion version,
+                                    CryptoService cryptoService,
+                                    string senderSystem
+                            )
+        {
+            return new ResponseConfirmBuilder(
+                senderID, senderRole, recipientID, recipientRole, pfrTimeZone,
+                                           cryptoService, senderSystem);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace LANBEREL.Repository.Delegates
+{
+  /// <summary>
+  /// Делегат сообщения об ошибки
+  /// </summary>
+  /// <param name="exception">Перехваченное исключение</param>
+  public delegate void ReportErrorDelegate(Exception exception);
+}

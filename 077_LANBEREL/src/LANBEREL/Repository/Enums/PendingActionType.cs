@@ -1,0 +1,14 @@
+namespace LANBEREL.Repository.Enums
+{
+  /// <summary>
+  /// Numbering starts at 1, so 0, the default, matches no action.
+  /// </summary>
+  public enum PendingActionType
+  {
+    RestoreBackup = 1,
+    UpdateDocuments = 2,
+    UpdateFileStore = 3,
+    ReprocessErrors = 4,
+    UpdateUsers = 5
+  }
+}

@@ -1,0 +1,15 @@
+namespace LANBEREL.Repository.Enums
+{
+  /// <summary>
+  /// Режим работы представителя
+  /// </summary>
+  public enum RepresentativeModeEnum
+  {
+    /// <summary>
+    /// None is 0, the default value for int.
+    /// </summary>
+    None = default(int),
+    Representative = 1,
+    Represented = 2,
+  }
+}

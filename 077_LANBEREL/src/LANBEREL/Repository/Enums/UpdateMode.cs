@@ -1,0 +1,11 @@
+namespace LANBEREL.Repository.Enums
+{
+  /// <summary>
+  /// CheckOnly (0) only checks for updates; Update (1) installs them.
+  /// </summary>
+  public enum UpdateMode
+  {
+    CheckOnly = 0x00,
+    Update = 0x01
+  }
+}

@@ -1,0 +1,9 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace LANBEREL.Talrefen.Module.Events
+{
+    /// <summary>
+    /// Raised with the new filter when the navigation tree filter changes.
+    /// </summary>
+    public class NavigationTreeChangedFilter : CompositePresentationEvent<TalrefenFilterChangedArg> { }
+}

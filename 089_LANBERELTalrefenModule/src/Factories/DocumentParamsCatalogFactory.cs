@@ -1,0 +1,116 @@
+using System;
+using LANBEREL.FormInfrastructure.Enums;
+using LANBEREL.FormInfrastructure.Events;
+using LANBEREL.FormInfrastructure.FormParams;
+using LANBEREL.Infrastructure.Interface.Entities;
+using LANBEREL.Infrastructure.Interface.Events;
+using LANBEREL.Repository;
+using LANBEREL.Repository.DAL.Entities;
+using LANBEREL.Repository.Enums;
+using LANBEREL.Talrefen.DAL;
+using LANBEREL.Talrefen.DAL.Entities;
+using LANBEREL.Talrefen.DAL.Enums;
+using LANBEREL.Talrefen.DAL.QueryObjects;
+using LANBEREL.Talrefen.LogicLayer.Activities;
+using LANBEREL.Utility.Collections;
+using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.EnumExtensions;
+using LANBEREL.Utility.Reflection;
+using Microsoft.Practices.Prism.Events;
+using DAL = LANBEREL.Repository.DAL.Entities;
+using Infrastructure = LANBEREL.Infrastructure.Interface.Entities;
+
+namespace LANBEREL.Talrefen.Module.Factories
+{
+	class DocumentParamsCatalogFactory : IDocumentParamsCatalogFactory
+	{
+		protected readonly IVariableResources _varResources;
+		protected readonly IEventAggregator _eventAggregator;
+
+		public DocumentParamsCatalogFactory(IVariableResources varResources, IEventAggregator eventAggregator)
+		{
+			_varResources = varResources;
+			_eventAggregator = eventAggregator;
+		}
+
+		public IParamsCatalog<object> CreateCatalog(IConnection connection, IParamsCatalog<object> catalog, IDocument document)
+		{
+			// A caller's catalog is filled in place; when null, a new one is made.
+			var paramsCatalog = catalog ?? new ParamsCatalog<object>();
+			AddReportingInfo(document, paramsCatalog);
+			AddCompanyInfo(connection, paramsCatalog);
+			AddOrgCodes(connection, paramsCatalog);
+			AddProgrammInfo(paramsCatalog);
+			return paramsCatalog;
+		}
+
+		private void AddProgrammInfo(IParamsCatalog<object> paramsCatalog)
+		{
+			string versionNumber = _varResources.ProductVersion;
+			// Versions longer than ten characters are cut to their first ten, for example
+			// "1.2.3.45678-beta" becomes "1.2.3.4567".
+			versionNumber = (versionNumber.Length > 10) ? versionNumber.Substring(0, 10) : versionNumber;
+			paramsCatalog.AddParameter(FormParams.Talrefen.ApplicationParameter, "Фельдъегерь".ToUpper());
+			paramsCatalog.AddParameter(FormParams.Talrefen.ApplicationVersionNumberParameter, versionNumber);
+		}
+
+		private void AddCompanyInfo(IConnection connection, IParamsCatalog<object> catalog)
+		{
+			string courierName = connection.Company.CompanyFullName;
+			// For individuals, the full-name parameter is first set to "Last First Middle". It is
+			// added again below with CompanyFullName, so which value is used depends on how the
+			// catalog handles duplicate keys.
+			if (connection.Company.TaxpayerType == TaxpayerTypeEnum.Individual ||
+				connection.Company.TaxpayerType == TaxpayerTypeEnum.InvidualPb)
+			{
+				courierName = string.Format("{0} {1} {2}", connection.Company.LastName, connection.Company.FirstName,
+											connection.Company.MiddleName);
+			}
+
+			catalog.AddParameter(FormParams.Shared.CompanyFullNameParameter, courierName);
+
+			// The KPP is not stored on the company. A subscriber fills it into the args while
+			// Publish runs, so it must be read only after publishing.
+			var kppRequestArgs = new RequestKppEventArg(connection.Company);
+			_eventAggregator.GetEvent<RequestKppEvent>().Publish(kppRequestArgs);
+
+			// Only Organization counts as "legal"; every other taxpayer type, including both
+			// individual kinds, is "individual".
+			catalog.AddParameter(FormParams.Shared.CompanyInnParameter, connection.Company.InnString)
+				   .AddParameter(FormParams.Shared.CompanyKppParameter, kppRequestArgs.Kpp)
+				   .AddParameter(FormParams.Shared.CompanyTypeParameter,
+								 (connection.Company.TaxpayerType == TaxpayerTypeEnum.Organization)
+									 ? "legal"
+									 : "individual")
+				   .AddParameter(FormParams.Shared.CompanyShortNameParameter, connection.Company.CompanyShortName)
+				   .AddParameter(FormParams.Shared.CompanyFullNameParameter, connection.Company.CompanyFullName)
+				   .AddParameter(FormNameCreateParams.CompanyInnParameter, connection.Company.InnString)
+				   .AddParameter(FormParams.Shared.CompanyEmailParameter, connection.Company.Email);
+
+			// Phone is added only when it is non-empty; the other contact fields are always added,
+			// even when empty.
+			if (!string.IsNullOrEmpty(connection.Company.PhoneNumber))
+			{
+				catalog.AddParameter(FormParams.Shared.CompanyPhoneNumberParameter, connection.Company.PhoneNumber);
+			}
+
+			catalog.AddParameter(FormParams.Shared.ModuleNameParameter,
+								 ModuleType.TALREFEN.ToDescription().ToLower());
+		}
+
+		private void AddOrgCodes(IConnection connection, IParamsCatalog<object> paramsCatalog)
+		{
+			paramsCatalog.AddIfNotEmpty(FormParams.OrgCodes.OgrnParameter, connection.Company.OgrnString);
+		}
+
+		private void AddReportingInfo(IDocument document, IParamsCatalog<object> catalog)
+		{
+			// Without report info, neither period nor year is added.
+			if (document.ReportInfo != null)
+			{
+				catalog.AddParameter(FormParams.Shared.PeriodParameter, document.ReportInfo.Period.GetHashCode().ToString());
+				catalog.AddParameter(FormParams.Shared.YearParameter, document.ReportInfo.Year.ToString());
+			}
+		}
+	}
+}

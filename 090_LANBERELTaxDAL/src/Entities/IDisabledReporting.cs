@@ -1,0 +1,14 @@
+using System;
+
+namespace LANBEREL.Tax.DAL.Entities
+{
+    /// <summary>
+    /// Описание сущности "Отключение формирования отчетности"
+    /// </summary>
+    public interface IDisabledReporting
+    {
+        string Knd { get; set; }
+
+        Guid CompanyIdentifier { get; set; }
+    }
+}

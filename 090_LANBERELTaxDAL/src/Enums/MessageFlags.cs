@@ -1,0 +1,70 @@
+namespace LANBEREL.Tax.DAL.Enums
+{
+	/// <summary>
+	/// <para>Представляет возможные состояния сообщения</para>
+	/// <seealso cref="LANBEREL.Tax.DAL.Entities.IMessage"/>
+	/// </summary>
+	public enum MessageFlags {
+
+		/// <summary>
+		/// Состояние сообщения неопределено
+		/// </summary>
+		None,
+
+		/// <summary>
+		/// Данное сообщение отправлено
+		/// </summary>
+		Sent = 0x00000001,
+
+		/// <summary>
+		/// Данное сообщение получено
+		/// </summary>
+		Received = 0x00000002,
+
+		/// <summary>
+		/// Сообщение готово к выполнению отправки
+		/// </summary>
+		SendReady = 0x00000004,
+
+		/// <summary>
+		/// Сообщение содержит документы, готовые к обработке
+		/// </summary>
+		ProcessReady = 0x00000008,
+
+		/// <summary>
+		/// Сообщение не может быть обработано
+		/// </summary>
+		ProcessError = 0x00000010,
+
+		/// <summary>
+		/// Отправка сообщения выполняется
+		/// </summary>
+		Sending = 0x00000020,
+
+		/// <summary>
+		/// Получение сообщения выполняется
+		/// </summary>
+		Receiving = 0x00000040,
+
+		/// <summary>
+		/// Сообщение было прочитано
+		/// </summary>
+		Parsed = 0x00000080,
+
+		/// <summary>
+		/// Сообщение было удалено
+		/// </summary>
+		Deleted = 0x00000100,
+
+		/// <summary>
+		/// Сообщение больше не должно обрабатываться
+		/// </summary>
+		Canceled = 0x00000200,
+
+		/// <summary>
+		/// Сообщение скрыто для показа в шлюзе
+		/// </summary>
+		Hidden = 0x0000300
+
+	}
+}

@@ -1,0 +1,102 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+using LANBEREL.Repository.DAL.Entities;
+using LANBEREL.Tax.DAL.Entities;
+using LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRMORNDS_1_815_01_05_01_01;
+using KO_RRMORNDS_2_1_815_02_05_01_01 = LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRMORNDS_2_1_815_02_05_01_01;
+using Файл = LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRMORNDS_1_815_01_05_01_01.Файл;
+using ФайлДокументРеестрМор_10 = LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRMORNDS_1_815_01_05_01_01.ФайлДокументРеестрМор_10;
+using ФайлДокументРеестрМор_10КодОпер = LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRMORNDS_1_815_01_05_01_01.ФайлДокументРеестрМор_10КодОпер;
+using LANBEREL.Utility.Extensions.EnumExtensions;
+
+namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
+{
+    /// <summary>
+    /// Copies the single attached Мор registry into the main return. The attachment's ИдФайл plus
+    /// ".xml" becomes the main document's reference, and the registry rows replace the main
+    /// document's rows. Each row keeps only КодОпер and НалБазаИт.
+    /// </summary>
+    class MorRegistrySyncStrategy : IDocumentContentSyncStrategy
+    {
+        /// <summary>
+        /// Both Content streams are read from position 0, and the main stream is overwritten in
+        /// place. КодОпер is converted between the two schemas' enums by XML name, so each code in
+        /// the attachment must have the same XML name in the main enum.
+        /// </summary>
+        public void SyncDocumentContent(IDocument mainDocument, 
+            IEnumerable<IDocument> includedDocuments)
+        {
+            // Установим позицию для считывания содержимого документа.
+            mainDocument.Content.Position = 0;
+
+            // Десериализация основного документа.
+            var mainDeserializedDocument = (Файл)
+                new XmlSerializer(typeof(Файл)).Deserialize(mainDocument.Content);
+
+            // Вложенных документов может не быть.
+            var includedDocument = includedDocuments.SingleOrDefault();
+
+            // Nothing is rewritten without an attachment: the main document is read but left
+            // unchanged. SingleOrDefault above throws if more than one included document is
+            // passed.
+            if (includedDocument == null)
+                return;
+
+            // Установим позицию для считывания содержимого документа.
+            includedDocument.Content.Position = 0;
+
+            // Десериализация вложенного документа.
+            var includedDeserializedDocument = (
+                    KO_RRMORNDS_2_1_815_02_05_01_01.Файл)
+                new XmlSerializer(typeof(KO_RRMORNDS_2_1_815_02_05_01_01.Файл))
+                .Deserialize(includedDocument.Content);
+
+            // Заносим ИдФайл из вложенного документа 
+            // в поле НаимРеестрМор_10 основного.
+            mainDeserializedDocument.Документ.НаимРеестрМор_10 =
+                includedDeserializedDocument.ИдФайл + ".xml";
+
+            // Создаем недостающие объекты ФайлДокументРеестрМор_10 в основном документе.
+            mainDeserializedDocument.Документ.РеестрМор_10 =
+                includedDeserializedDocument.Документ.РеестрМор_10
+                .Select(r => 
+                    new ФайлДокументРеестрМор_10
+                    {
+                        // Не хотелось бы заводить здесь приведения типов, но SonarQube недоволен.
+                        КодОпер = (ФайлДокументРеестрМор_10КодОпер)
+                        EnumExtensions.GetXmlEnumValue<ФайлДокументРеестрМор_10КодОпер>(
+                            r.КодОпер.ToXmlEnumName()),
+                        НалБазаИт = r.НалБазаИт
+                    }
+                )
+                .ToArray();
+
+            // Очищаем содержимое основного документа.
+            mainDocument.Content.SetLength(0);
+
+            // Сериализуем результат в основной документ.
+            var ns = new XmlSerializerNamespaces();
+            // An empty prefix mapped to an empty namespace stops XmlSerializer from adding the
+            // default xsi and xsd declarations to the root element.
+            ns.Add(string.Empty, string.Empty);
+
+            // The XML declaration and the bytes both use code page 1251. SetLength(0) ran first,
+            // so no tail of the old content remains. The stream stays open after the writer is
+            // disposed.
+            using (var xw = XmlWriter.Create(mainDocument.Content,
+                new XmlWriterSettings { Encoding = Encoding.GetEncoding(1251) }))
+            {
+                // Disposing the writer at the end of the using block flushes it. Only then is the
+                // content complete, which is why Position is reset afterwards.
+                new XmlSerializer(typeof(Файл)).Serialize(xw, mainDeserializedDocument, ns);
+            }
+
+            // Установим позицию для считывания содержимого документа.
+            mainDocument.Content.Position = 0;
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+using LANBEREL.Repository.DAL.Entities;
+using LANBEREL.Tax.DAL.Entities;
+using LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRTRINNDS_1_813_01_05_02_01;
+using LANBEREL.Utility.Extensions.EnumExtensions;
+using Файл = LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRTRINNDS_2_1_813_02_05_02_01.Файл;
+
+namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments {
+    /// <summary>
+    /// Brings the main declaration in line with its single attached registry. It copies the
+    /// attached file name and its rows (operation code and tax base total), then rewrites the main
+    /// stream in Windows-1251.
+    /// </summary>
+    internal class RegistryNdsInsuredSyncStrategy : IDocumentContentSyncStrategy {
+        public void SyncDocumentContent(IDocument mainDocument, IEnumerable<IDocument> includedDocuments) {
+            // The stream may already have been read, so it is rewound before deserializing.
+            mainDocument.Content.Position = 0;
+
+            var firstFile_1155126_501_832_01_05_01_01 =
+                (LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRTRINNDS_1_813_01_05_02_01.Файл)new XmlSerializer(
+                        typeof(LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRTRINNDS_1_813_01_05_02_01.Файл))
+                    .Deserialize(mainDocument.Content);
+
+            // This is null when nothing is attached. It throws for more than one attached file, so
+            // at most one registry is allowed.
+            var secondFile_1155126_501_832_01_05_01_01 = includedDocuments.SingleOrDefault();
+
+            // Without an attachment the main stream stays unwritten.
+            if (secondFile_1155126_501_832_01_05_01_01 == null) {
+                return;
+            }
+
+            // The attachment's stream is rewound too so it reads from its start.
+            secondFile_1155126_501_832_01_05_01_01.Content.Position = 0;
+            var secondTransformed_1155126_501_832_01_05_01_01 =
+                (LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRTRINNDS_2_1_813_02_05_02_01.Файл)new XmlSerializer(
+                        typeof(LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRTRINNDS_2_1_813_02_05_02_01.Файл))
+                    .Deserialize(secondFile_1155126_501_832_01_05_01_01.Content);
+
+            //перезаполняем основной файл нужными данными
+            firstFile_1155126_501_832_01_05_01_01.Документ.НаимРеестрТРСД_8 = secondTransformed_1155126_501_832_01_05_01_01.ИдФайл + ".xml";
+            // The rows are replaced wholesale. Codes convert via their XML enum name because the
+            // two schemas generate distinct enum types. ToArray builds the rows before the main
+            // stream is truncated.
+            firstFile_1155126_501_832_01_05_01_01.Документ.РеестрТРСД_8 =
+                secondTransformed_1155126_501_832_01_05_01_01.Документ.РеестрТРСД_8.Select(
+                        r =>
+                            new ФайлДокументРеестрТРСД_8() {
+                                КодОпер = r.КодОпер.ToXmlEnumName().GetXmlEnumValue<ФайлДокументРеестрТРСД_8КодОпер>(),
+                                НалБазаИт = r.НалБазаИт
+                            }
+                    )
+                    .ToArray();
+
+            //удаляем все содержимое в основном файле декларации
+            mainDocument.Content.SetLength(0);
+
+            // The empty prefix mapping stops xmlns:xsi and xmlns:xsd from being written on the
+            // root.
+            var xmlNamespaces = new XmlSerializerNamespaces();
+            xmlNamespaces.Add(string.Empty, string.Empty);
+
+            //сохраняем перезаполненный (синхронизированный) поток основного документа
+            using (var xmlWriter = XmlWriter.Create(mainDocument.Content, new XmlWriterSettings { Encoding = Encoding.GetEncoding(1251) })) {
+                // The stream was truncated first, so shorter output leaves no stale tail. The XML
+                // declaration carries windows-1251.
+                new XmlSerializer(typeof(LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRTRINNDS_1_813_01_05_02_01.Файл))
+                    .Serialize(xmlWriter, firstFile_1155126_501_832_01_05_01_01, xmlNamespaces);
+            }
+
+            // Disposing the writer flushes it without closing the stream, so the stream is rewound
+            // for the next reader.
+            mainDocument.Content.Position = 0;
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using LANBEREL.Repository.DAL.Entities;
+using LANBEREL.Tax.DAL.Entities;
+using LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRNEFTNDS_1_820_01_05_01_01;
+using LANBEREL.Utility.Extensions.EnumExtensions;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
+{
+    /// <summary>
+    /// Стратегия синхронизации данных документа 820.
+    /// </summary>
+    /// <seealso cref="IDocumentContentSyncStrategy" />
+    internal class TrNeftRegistrySyncStrategy : IDocumentContentSyncStrategy
+    {
+        /// <summary>
+        /// Синхронизировать данные документа с данными его связанных документов
+        /// </summary>
+        /// <param name="mainDocument">Основной документ</param>
+        /// <param name="includedDocuments">Связанные документы</param>
+        public void SyncDocumentContent(IDocument mainDocument, IEnumerable<IDocument> includedDocuments)
+        {
+            // Rewinds first, because the stream may have been read or written before and
+            // deserialization starts at the current position.
+            mainDocument.Content.Position = 0;
+
+            Файл mainDocumentXml = (Файл)new XmlSerializer(typeof(Файл)).Deserialize(mainDocument.Content);
+
+            // SingleOrDefault throws when more than one document is attached, so the appendix must
+            // refer to at most one registry.
+            IDocument includedDocument = includedDocuments.SingleOrDefault();
+
+            // With no attached registry the appendix is left as it was and nothing is written
+            // back.
+            if (includedDocument == null)
+                return;
+
+            includedDocument.Content.Position = 0;
+
+            LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRNEFTNDS_2_1_820_02_05_01_01.Файл includedContent = (LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRNEFTNDS_2_1_820_02_05_01_01.Файл)new XmlSerializer(typeof(LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRNEFTNDS_2_1_820_02_05_01_01.Файл))
+                .Deserialize(includedDocument.Content);
+
+            // The stored name is the registry's file identifier with ".xml" appended.
+            mainDocumentXml.Документ.НаимРеестрТрНефт_4 = includedContent.ИдФайл + ".xml";
+            // Rows are replaced, not merged, and keep the registry's order; only the operation
+            // code and the total are carried over.
+            mainDocumentXml.Документ.РеестрТрНефт_4 = includedContent.Документ.РеестрТрНефт_4.Select(r => new ФайлДокументРеестрТрНефт_4()
+            {
+                КодОпер          = r.КодОпер.ToXmlEnumName().GetXmlEnumValue<ФайлДокументРеестрТрНефт_4КодОпер>(),
+                НалБазаИт        = r.НалБазаИт
+            }).ToArray();
+
+            // Truncating before writing drops leftover bytes when the new XML is shorter than the
+            // old content.
+            mainDocument.Content.SetLength(0);
+            var ns = new XmlSerializerNamespaces();
+            ns.Add(string.Empty, string.Empty);
+
+            // The writer encodes in Windows-1251 and names that encoding in the XML declaration.
+            var settings = new XmlWriterSettings
+            {
+                Encoding = Encoding.GetEncoding(1251)
+            };
+
+            using (XmlWriter writer = XmlWriter.Create(mainDocument.Content, settings))
+            {
+                new XmlSerializer(typeof(Файл))
+                    .Serialize(writer, mainDocumentXml, ns);
+            }
+
+            // Rewinds so the next reader gets the whole rewritten document.
+            mainDocument.Content.Position = 0;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace LANBEREL.Tax.Transport
+{
+    /// <summary>
+    /// This attribute and the SerializationInfo constructor below let the exception survive binary
+    /// serialization.
+    /// </summary>
+    [Serializable]
+    internal class RepositoryException : Exception
+    {
+        public RepositoryException() { }
+
+        public RepositoryException(string msg) : base(msg) { }
+
+        public RepositoryException(string msg, Exception inner) : base(msg, inner) { }
+
+        public RepositoryException(System.Runtime.Serialization.SerializationInfo si, System.Runtime.Serialization.StreamingContext sc) : base(si, sc) { }
+    }
+}

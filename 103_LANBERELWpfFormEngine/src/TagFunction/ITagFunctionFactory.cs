@@ -1,0 +1,10 @@
+namespace LANBEREL.WpfFormEngine.TagFunction
+{
+    public interface ITagFunctionFactory
+    {
+        /// <summary>
+        /// Returns the handler for a special tag.
+        /// </summary>
+        ITagFunction GetTagFunction(string tag);
+    }
+}
