@@ -79,6 +79,7 @@ namespace TALMETRA.Etalon
       if (fix)
       {
         outputWriter = new StreamWriter(output, Encoding.GetEncoding(codePage));
+        outputWriter.NewLine = "\r\n"; // NextLine reads CR LF line ends on every platform
       }
 
       NextLine();
@@ -94,7 +95,7 @@ namespace TALMETRA.Etalon
         emptyString = null;
         emptyDate = null;
         valueUpperCase = false;
-        CheckBySchema(dataRoot + "Format\\201\\master.xml");
+        CheckBySchema(dataRoot + "format\\201\\master.xml");
       }
       else if (formatKnd == "ОТЧЕТНОСТЬНП" && formatVer == "3.00")
       {
@@ -102,7 +103,7 @@ namespace TALMETRA.Etalon
         emptyString = "-";
         emptyDate = "00.00.0000";
         valueUpperCase = true;
-        CheckBySchema(dataRoot + "Format\\300\\master.xml");
+        CheckBySchema(dataRoot + "format\\300\\master.xml");
       }
       else if (formatKnd == "1152014" ||
         formatKnd == "1152020" ||
@@ -116,7 +117,7 @@ namespace TALMETRA.Etalon
         emptyString = null;
         emptyDate = null;
         valueUpperCase = true;
-        CheckBySchema(dataRoot + "Format\\alko\\master302.xml");
+        CheckBySchema(dataRoot + "format\\alko\\master302.xml");
       }
       else
       {
@@ -1035,7 +1036,7 @@ namespace TALMETRA.Etalon
       code.AppendLine("}");
 
       var cp = new CompilerParameters();
-      cp.ReferencedAssemblies.Add("system.dll");
+      cp.ReferencedAssemblies.Add("System.dll");
       cp.ReferencedAssemblies.Add(Assembly.GetExecutingAssembly().Location);
       cp.GenerateExecutable = false;
       cp.GenerateInMemory = true;
