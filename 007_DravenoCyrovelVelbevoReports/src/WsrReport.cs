@@ -922,12 +922,12 @@ namespace Draveno.Cyrovel.Velbevo.Reports
 
 						foreach (var col in row.Cols)
 						{
-							// Cells whose template input type is None are not validated. Only
+							// Cells whose template input type is Optional (not entered) are not validated. Only
 							// input cells with a value mark the report as non-empty.
-							if (col.TemplateCell == null || col.TemplateCell.InputType != WsrtSectionColumnInputType.None)
+							if (col.TemplateCell == null || col.TemplateCell.InputType != WsrtInputType.Optional)
 							{
 								string error = col.Validate();
-								if (col.TemplateCell != null && col.TemplateCell.InputType != WsrtSectionColumnInputType.None &&
+								if (col.TemplateCell != null && col.TemplateCell.InputType != WsrtInputType.Optional &&
 										!String.IsNullOrEmpty(col.Value))
 								{
 									notEmpty = true;

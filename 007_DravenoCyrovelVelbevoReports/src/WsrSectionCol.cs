@@ -615,7 +615,7 @@ namespace Draveno.Cyrovel.Velbevo.Reports
 			// display-only cells do not trigger row handling.
 			if(_ownerRow != null
 				&& _templateCell != null
-				&& _templateCell.InputType != Templates.WsrtSectionColumnInputType.None)
+				&& _templateCell.InputType != Templates.WsrtInputType.Optional)
 			{
 				_ownerRow.NotifyValueChanged(this, retValue);
 			}
@@ -721,13 +721,13 @@ namespace Draveno.Cyrovel.Velbevo.Reports
 		{
 			get
 			{
-				// The check is true for cells with a non-empty value, no input-type None, and a
+				// The check is true for cells with a non-empty value, no input type Optional, and a
 				// column that is not a value or view column, or no template column at all.
 				return (this.TemplateColumn == null
 					|| (this.TemplateColumn.ColumnType != WsrtSectionColumnType.Value
 					&& this.TemplateColumn.ColumnType != WsrtSectionColumnType.View))
 					&& (this.TemplateCell == null
-					|| this.TemplateCell.InputType != Templates.WsrtSectionColumnInputType.None)
+					|| this.TemplateCell.InputType != Templates.WsrtInputType.Optional)
 					&& string.IsNullOrEmpty(this.Value) == false;
 			}
 		}

@@ -325,7 +325,7 @@ namespace Draveno.Cyrovel.Velbevo.Reports
                     {
                         if (templColumn != null)
                         {
-                            var templColumnDefCell = TemplateRow.Cells.GetByCode(templColumn.Code);
+                            WsrtSectionColumnDefaultCell templColumnDefCell = TemplateRow.Cells.GetByCode(templColumn.Code);
 
                             // A cell with no default of its own falls back to its column's default
                             // cell.
@@ -554,7 +554,7 @@ namespace Draveno.Cyrovel.Velbevo.Reports
                          && TemplateRow.RowType == WsrtSectionRowType.MultipleInput
                          && col.TemplateColumn != null)
                         {
-                            var templCell = TemplateRow.Cells.GetByCode(col.Code);
+                            WsrtSectionColumnDefaultCell templCell = TemplateRow.Cells.GetByCode(col.Code);
                             // Same default lookup as FullCode: the cell's own default first, then
                             // its column's default cell.
                             if (templCell != null && templCell.DefaultValue == null)
@@ -621,7 +621,7 @@ namespace Draveno.Cyrovel.Velbevo.Reports
                 {
                     if (templCol != null)
                     {
-                        var templCell = _templateRow.Cells.GetByCode(templCol.Code);
+                        WsrtSectionColumnDefaultCell templCell = _templateRow.Cells.GetByCode(templCol.Code);
                         if (templCell != null && templCell.DefaultValue == null)
                             templCell = templCell.Column.DefaultCell;
                         if (templCell != null && !String.IsNullOrEmpty(templCell.DefaultValue))

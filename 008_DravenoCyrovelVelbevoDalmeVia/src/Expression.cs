@@ -43,8 +43,8 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia
         /// <summary>
         /// Keyed by section; each set holds row codes joined with commas.
         /// </summary>
-        private readonly Dictionary<int, Irony.Parsing.HashSet<string>> _resultRows = new Dictionary<int, Irony.Parsing.HashSet<string>>();
-        private readonly Dictionary<int, Irony.Parsing.HashSet<string>> _affectedRows = new Dictionary<int, Irony.Parsing.HashSet<string>>();
+        private readonly Dictionary<int, HashSet<string>> _resultRows = new Dictionary<int, HashSet<string>>();
+        private readonly Dictionary<int, HashSet<string>> _affectedRows = new Dictionary<int, HashSet<string>>();
         /// <summary>
         /// Guards only the affected-rows writes made through PutValues.
         /// </summary>
@@ -221,7 +221,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia
                                 if (exprRuleResult.Section == 0 || !(exprRuleResult.Rows[0][0] != "_"))
                                     break;
                                 if (!_resultRows.ContainsKey(exprRuleResult.Section))
-                                    _resultRows[exprRuleResult.Section] = new Irony.Parsing.HashSet<string>();
+                                    _resultRows[exprRuleResult.Section] = new HashSet<string>();
                                 // Rows whose first code is "_" are never recorded as failed rows.
                                 if (exprRuleResult.Rows[row][0] != "_")
                                     _resultRows[exprRuleResult.Section].Add(string.Join(",", exprRuleResult.Rows[row]));
@@ -243,7 +243,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia
                                 if (exprRuleResult[row, col] == false)
                                 {
                                     if (!_resultRows.ContainsKey(exprRuleResult.Section))
-                                        _resultRows[exprRuleResult.Section] = new Irony.Parsing.HashSet<string>();
+                                        _resultRows[exprRuleResult.Section] = new HashSet<string>();
                                     if (exprRuleResult.Rows[row][0] != "_")
                                         _resultRows[exprRuleResult.Section].Add(string.Join(",", exprRuleResult.Rows[row]));
                                 }
@@ -289,7 +289,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia
                 lock (_valuesLock)
                 {
                     if (!_affectedRows.ContainsKey(section))
-                        _affectedRows[section] = new Irony.Parsing.HashSet<string>();
+                        _affectedRows[section] = new HashSet<string>();
                     foreach (var row in matrix.Rows)
                     {
                         _affectedRows[section].Add(string.Join(",", row));

@@ -10,7 +10,6 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Protocol
     using System.Xml.Serialization;
     using System.IO;
     using System.Text;
-    using Draveno.Cyrovel.Velbevo.Reports.Core.Extensions;
     using Draveno.Cyrovel.Velbevo.Reports.Templates;
     using Draveno.Cyrovel.Velbevo.Reports.Templates.Exchange;
     using Draveno.Cyrovel.Velbevo.Reports.Validation.Reports;

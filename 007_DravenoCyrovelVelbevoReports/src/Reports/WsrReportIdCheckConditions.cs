@@ -10,6 +10,6 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Reports
     {
         None = 0,
 
-        NotCheckPeriod = 1
+        EmptyPeriodNumberAllowed = 1
     }
 }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Draveno.Cyrovel.Velbevo.DalmeVia;
 using System.ComponentModel;
-using Draveno.Cyrovel.VelbeVo.DataAccess;
 
 namespace Draveno.Cyrovel.Velbevo.Reports.Templates
 {

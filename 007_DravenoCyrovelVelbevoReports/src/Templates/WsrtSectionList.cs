@@ -4,7 +4,6 @@ using System.Linq;
 
 using System.Xml.Serialization;
 using Draveno.Cyrovel.Velbevo.DalmeVia;
-using Draveno.Cyrovel.VelbeVo.DataAccess;
 
 namespace Draveno.Cyrovel.Velbevo.Reports.Templates
 {

@@ -4,7 +4,6 @@ using System.Linq;
 
 using System.Xml.Serialization;
 using Draveno.Cyrovel.Velbevo.DalmeVia;
-using Draveno.Cyrovel.VelbeVo.DataAccess;
 
 namespace Draveno.Cyrovel.Velbevo.Reports.Templates
 {
@@ -277,7 +276,7 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Templates
             {
                 // Step one starts from every section column; step two can only remove codes, so a
                 // cell never adds a column the column rules have excluded.
-                if (column.ColumnType != WsrtSectionColumnType.Locked && isInputColumn(column, periodSource))
+                if (column.ColumnType != WsrtSectionColumnType.Header && isInputColumn(column, periodSource))
                     resultList.Add(column.Code);
             }
 
@@ -296,11 +295,11 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Templates
         /// </summary>
         private bool isInputColumn(WsrtSectionColumn col, PeriodCheckSource periodSource)
         {
-            // Order: Locked, column pr_inp, default-cell InputType, then Specific membership in
+            // Order: Header (locked) column, column pr_inp, default-cell InputType, then Specific membership in
             // the row's grv list.
             bool isValid = true;
 
-            if (col.ColumnType == WsrtSectionColumnType.Locked)
+            if (col.ColumnType == WsrtSectionColumnType.Header)
                 return false;
 
             // Проверка columnclause(это дефолтные значения ячеек в строке. если оно есть, то не вводимая), 
@@ -384,7 +383,7 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Templates
             /*Этап 1 - Отбираем колонки в пред проверкой InactiveClause и InputType*/
             foreach (var column in OwnerSection.Columns)
             {
-                if (column.ColumnType != WsrtSectionColumnType.Locked
+                if (column.ColumnType != WsrtSectionColumnType.Header
                     && isInputColumn(column, periodSource)
                     && column.DefaultCell != null && column.DefaultCell.Dictionary != null)
                 {

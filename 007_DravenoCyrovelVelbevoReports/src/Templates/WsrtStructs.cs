@@ -1104,8 +1104,8 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Templates
                         _valueRows = new List<WsrtTermId>();
                         foreach (WsrtSectionRow row in Rows)
                         {
-                            // Only rows with a type other than None and a code are counted.
-                            if (row.RowType != WsrtSectionRowType.None && row.Code.HasValue)
+                            // Only rows with a type other than ReadOnly and a code are counted.
+                            if (row.RowType != WsrtSectionRowType.ReadOnly && row.Code.HasValue)
                             {
                                 _valueRows.Add(new WsrtTermId(row.Code.ToString()));
                             }
