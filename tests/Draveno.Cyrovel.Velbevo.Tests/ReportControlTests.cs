@@ -1,8 +1,7 @@
-using System.IO;
+using System;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using System.Xml.Serialization;
 using Draveno.Cyrovel.Velbevo.DalmeVia;
 using Draveno.Cyrovel.Velbevo.Reports;
 using Draveno.Cyrovel.Velbevo.Reports.Templates;
@@ -18,7 +17,12 @@ namespace Draveno.Cyrovel.Velbevo.Tests
     {
         public static WsrtTemplate Template(params string[] controls)
         {
-            var xml =
+            return WsrtTemplate.LoadFromBytes(Encoding.UTF8.GetBytes(Xml(controls)));
+        }
+
+        public static string Xml(params string[] controls)
+        {
+            return
                 "<metaForm code='1' idf='1' idp='4' name='Test' obj='okpo' OKUD='0601001' version='01-01-2023' shifr='t'>" +
                 "<settings><sign>false</sign><validation>always</validation><notEmpty>true</notEmpty></settings>" +
                 "<title><item field='okpo' name='ОКПО'/></title>" +
@@ -30,13 +34,6 @@ namespace Draveno.Cyrovel.Velbevo.Tests
                 "<row code='4' type='F' name='c' pr_inp='&amp;NP in (1, 2)'/>" +
                 "</rows></section></sections>" +
                 "<controls>" + string.Concat(controls) + "</controls><dics/></metaForm>";
-            // WsrtLoader_2010 checks the file against its XSD resource first, then does these two steps.
-            using (var reader = XmlReader.Create(new StringReader(xml)))
-            {
-                var template = (WsrtTemplate)new XmlSerializer(typeof(WsrtTemplate)).Deserialize(reader);
-                template.UpdateInternalLinks();
-                return template;
-            }
         }
 
         public static string Control(int id, string rule, string condition = "", string periodClause = "", string fault = null)
@@ -90,6 +87,18 @@ namespace Draveno.Cyrovel.Velbevo.Tests
             Assert.Equal(10d, error.Left);
             Assert.Equal(9d, error.Right);
             Assert.Equal(1d, error.Delta);
+        }
+    }
+
+    public class TemplateLoadTests
+    {
+        [Fact]
+        public void CellWithoutColumn_IsRejectedByTheSchemaCheck()
+        {
+            var xml = Forms.Xml().Replace("<row code='2' type='F' name='a'/>", "<row code='2' type='F' name='a'><cell format='N(10,2)'/></row>");
+
+            var error = Assert.Throws<FormatException>(() => WsrtTemplate.LoadFromBytes(Encoding.UTF8.GetBytes(xml)));
+            Assert.StartsWith("Ошибки при проверке формата шаблона", error.Message);
         }
     }
 
