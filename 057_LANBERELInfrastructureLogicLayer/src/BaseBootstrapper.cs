@@ -4,7 +4,7 @@ namespace LANBEREL.Infrastructure.LogicLayer
     using Microsoft.Practices.Prism.Modularity;
     using Microsoft.Practices.Prism.UnityExtensions;
     using Microsoft.Practices.Unity;
-    using SPS.Crypto.Properties;
+    using TORDALOR.Crypto.Properties;
     using TORDALOR.Utility.SOAP;
     using LANBEREL.Infrastructure.Interface;
     using LANBEREL.Repository;

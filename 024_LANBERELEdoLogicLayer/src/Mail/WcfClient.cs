@@ -4,7 +4,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 
 using SPS.MsgServiceProxy;
-using SPS.Net;
+using TORDALOR.Net;
 using TORDALOR.Utility.Misc;
 
 using LANBEREL.Edo.LogicLayer.Mail;

@@ -1,5 +1,5 @@
 using System.Security.Cryptography.X509Certificates;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 using LANBEREL.Utility.WPF.Common;
 
 namespace LANBEREL.Infrastructure.Interface.Services

@@ -6,7 +6,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
 
     using Org.BouncyCastle.X509;
 
-    using SPS.Crypto;
+    using TORDALOR.Crypto;
     using SPS.UpdateServiceProxy;
     using TORDALOR.Utility.Misc;
 

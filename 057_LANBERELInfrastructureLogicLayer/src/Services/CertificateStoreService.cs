@@ -1,5 +1,5 @@
 using Microsoft.Practices.Prism.Logging;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Resources.Common;
@@ -58,10 +58,10 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
             X509Store store = null;
             try
             {
-                // The store location comes from the SPS.Crypto settings, not from the caller.
+                // The store location comes from the TORDALOR.Crypto settings, not from the caller.
                 store = new X509Store(
                     storeName,
-                    global::SPS.Crypto.Properties.Settings.Default.StoreLocation);
+                    global::TORDALOR.Crypto.Properties.Settings.Default.StoreLocation);
 
                 store.Open(OpenFlags.ReadOnly);
 

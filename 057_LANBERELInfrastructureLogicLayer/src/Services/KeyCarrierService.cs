@@ -1,5 +1,5 @@
 using Microsoft.Practices.Prism.Logging;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Resources.Common;

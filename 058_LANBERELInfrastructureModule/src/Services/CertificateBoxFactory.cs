@@ -1,6 +1,6 @@
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Enums;
-using SPS.Crypto.Helpers;
+using LANBEREL.Utility.Crypto.Extensions;
 using System.Security.Cryptography.X509Certificates;
 using LANBEREL.Utility.Crypto.Extensions;
 using LANBEREL.Utility.Extensions;
@@ -54,7 +54,7 @@ namespace LANBEREL.Infrastructure.Module.Services
         {
             // The store location comes from application settings, not from the caller; only the
             // store name follows storeType.
-            return X509CertificateExtentions.FindCertificate(thumbprint, storeType.ToStringValue(), SPS.Crypto.Properties.Settings.Default.StoreLocation);
+            return X509CertificateExtentions.FindCertificate(thumbprint, storeType.ToStringValue(), TORDALOR.Crypto.Properties.Settings.Default.StoreLocation);
         }
     }
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Services;
 

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.Module.Constants;
 using LANBEREL.Repository.Enums;
@@ -445,7 +445,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                                 {
                                     // Counterparty certificates go to the AddressBook store, at
                                     // the location taken from the crypto settings.
-                                    store = new X509Store(StoreName.AddressBook, SPS.Crypto.Properties.Settings.Default.StoreLocation);
+                                    store = new X509Store(StoreName.AddressBook, TORDALOR.Crypto.Properties.Settings.Default.StoreLocation);
                                     store.Open(OpenFlags.ReadWrite);
                                     store.Add(cert);
                                     store.Close();

@@ -1,5 +1,5 @@
 using System.Linq.Expressions;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Repository.Enums;

@@ -31,7 +31,7 @@ using LANBEREL.Repository.Constants;
 using LANBEREL.PresentationLibrary;
 using LANBEREL.Infrastructure.Module.Constants;
 using Microsoft.Practices.Prism.Regions.Behaviors;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Services;

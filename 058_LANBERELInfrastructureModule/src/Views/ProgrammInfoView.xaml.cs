@@ -13,7 +13,7 @@ using LANBEREL.Infrastructure.DAL.FormSelectionRuleParams;
 using LANBEREL.Repository.Extentions;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Collections;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 using LANBEREL.Infrastructure.Module.ViewModels;
 
 namespace LANBEREL.Infrastructure.Module.Views

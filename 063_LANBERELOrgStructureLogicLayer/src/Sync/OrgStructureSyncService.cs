@@ -3,7 +3,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Services;
-using SPS.Crypto.Cryptography;
+using TORDALOR.Crypto;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.OrgStructure.DAL;
 using LANBEREL.OrgStructure.DAL.Entities;

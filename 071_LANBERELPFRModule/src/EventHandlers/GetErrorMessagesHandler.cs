@@ -7,7 +7,7 @@ namespace LANBEREL.Pfr.Module.EventHandlers
     using System.Linq;
     using System.Net.Mail;
     using System.Windows.Forms;
-    using SPS.Net.MIME;
+    using TORDALOR.Net.MIME;
     using LANBEREL.Infrastructure.DAL.Entities;
     using LANBEREL.Infrastructure.Interface.Entities;
     using LANBEREL.Infrastructure.Interface.Enums;

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using SPS.Net.MIME;
+using TORDALOR.Net.MIME;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Utility.Common;
 using LANBEREL.Infrastructure.DAL.Enums;

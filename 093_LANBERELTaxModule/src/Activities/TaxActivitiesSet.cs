@@ -2,7 +2,7 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 using SPS.Data.Helpers;
 using TORDALOR.Tax.DAL.Helpers;
 using TORDALOR.Utility.Misc;

@@ -11,7 +11,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Xml;
 using System.Xml.Linq;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 using LANBEREL.FormInfrastructure.Forms.CommonFormData;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;

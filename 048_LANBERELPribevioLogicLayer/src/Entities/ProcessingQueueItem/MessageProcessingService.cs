@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SPS.Net.MIME;
+using TORDALOR.Net.MIME;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.DAL.Enums;

@@ -7,8 +7,8 @@ using LANBEREL.Tax.LogicLayer.Procuration.ProcurationUpdateTransforms;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Converting;
 using LANBEREL.Utility.Transforms;
-using SPS.Crypto;
-using SPS.Crypto.FZ63;
+using TORDALOR.Crypto;
+using TORDALOR.Crypto.FZ63;
 using System.Security.Cryptography.X509Certificates;
 using System.Text.RegularExpressions;
 

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 using System.IO;
 using LANBEREL.Utility;
 using System.Xml;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 
 namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContract
 {

@@ -4,7 +4,7 @@ using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.Interactions;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 
 namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContract
 {
@@ -73,8 +73,8 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
 
             // Quotes are stripped from the subject's name parts for display only; the requisite
             // itself is passed on unchanged.
-            _fio = SPS.Crypto.Helper.GetFioFromNameComponent(requisite.Subject).Replace("\"", "");
-            _user = SPS.Crypto.Helper.GetNameComponent(requisite.Subject, "CN").Replace("\"", "");
+            _fio = TORDALOR.Crypto.Helper.GetFioFromNameComponent(requisite.Subject).Replace("\"", "");
+            _user = TORDALOR.Crypto.Helper.GetNameComponent(requisite.Subject, "CN").Replace("\"", "");
 
             _requisite = requisite;
             _onOk = onOk;

@@ -14,7 +14,7 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 using TORDALOR.Utility.Misc;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Services;

@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
-using SPS.Crypto;
+using TORDALOR.Crypto;
 using TORDALOR.Utility.Misc;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Entities;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using TORDALOR.FSGS.DAL.Enums;
 using TORDALOR.FSGS.LogicLayer;
-using SPS.Net.MIME;
+using TORDALOR.Net.MIME;
 using LANBEREL.FSGS.DAL.Enums;
 using LANBEREL.Pribevio.LogicLayer.Entities;
 using LANBEREL.Fsgs.DAL;
