@@ -5,6 +5,8 @@ using System.Runtime.InteropServices;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 
+namespace LANBEREL.CameralLangEngine
+{
 public static partial class Cameral
 {
     public abstract partial class Value : IEquatable<Value>, IStructuralEquatable
@@ -655,4 +657,5 @@ public static partial class Cameral
             return ((relationOp != null) && this.Equals(relationOp));
         }
     }
+}
 }

@@ -6,6 +6,8 @@ using System.Runtime.CompilerServices;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 
+namespace LANBEREL.CameralLangEngine
+{
 public static partial class Cameral
 {
   public abstract partial class Operator : IEquatable<Operator>, IStructuralEquatable
@@ -521,4 +523,5 @@ public static partial class Cameral
       }
     }
   }
+}
 }

@@ -3,6 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using Microsoft.FSharp.Core;
 
+namespace LANBEREL.CameralLangEngine
+{
 public static partial class Cameral
 {
     
@@ -764,7 +766,7 @@ public static partial class Cameral
         [global::System.Runtime.CompilerServices.SpecialName]
         [global::System.Diagnostics.DebuggerTypeProxyAttribute(typeof(ArithmeticExpression.HighExpressionView))]
         [global::System.Diagnostics.DebuggerDisplayAttribute("{__DebugDisplay(),nq}")]
-        public class HighExpression : ArithmeticExpression {
+        public partial class HighExpression : ArithmeticExpression {
             
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             internal readonly Cameral.HighExpression item;
@@ -779,4 +781,5 @@ public static partial class Cameral
             }
         }
     }
+}
 }

@@ -9,6 +9,8 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 
 
+namespace LANBEREL.CameralLangEngine
+{
 [CompilationMapping(SourceConstructFlags.Module)]
 public static partial class Cameral
 {
@@ -78,7 +80,7 @@ public static partial class Cameral
     {
       // The debugger text comes from the structured printf format, so it shows the case name and
       // the element kind.
-      return PrintfModule.PrintFormatToString<FSharpFunc<CameralType, string>>(new PrintfFormat<FSharpFunc<CameralType, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+      return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CameralType, string>>(new PrintfFormat<FSharpFunc<CameralType, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
     }
 
     public int CompareTo(CameralType obj)
@@ -527,7 +529,7 @@ public static partial class Cameral
     [DebuggerNonUserCode]
     internal object __DebugDisplay()
     {
-      return PrintfModule.PrintFormatToString<FSharpFunc<SingleCameralType, string>>(new PrintfFormat<FSharpFunc<SingleCameralType, string>, Unit, string, string>("%+0.8A")).Invoke(this);
+      return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<SingleCameralType, string>>(new PrintfFormat<FSharpFunc<SingleCameralType, string>, Unit, string, string>("%+0.8A")).Invoke(this);
     }
 
     public int CompareTo(SingleCameralType obj)
@@ -663,4 +665,5 @@ public static partial class Cameral
       return new Cameral.Value.CollectionValue(item);
     }
   }
+}
 }

@@ -4,6 +4,8 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Core;
 
+namespace LANBEREL.CameralLangEngine
+{
 public static partial class Cameral
 {
     public abstract partial class BoolOperand : IEquatable<BoolOperand>, IStructuralEquatable
@@ -430,10 +432,6 @@ public static partial class Cameral
         }
     }
 
-    [Serializable]
-    [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
-    [DebuggerDisplay("{__DebugDisplay(),nq}")]
-    [CompilationMapping(SourceConstructFlags.SumType)]
     public abstract partial class HighExpression : IEquatable<HighExpression>, IStructuralEquatable
     {
         /// <summary>
@@ -614,4 +612,5 @@ public static partial class Cameral
             }
         }
     }
+}
 }

@@ -6,6 +6,8 @@ using LANBEREL.CameralCheckModel.Entities;
 using LANBEREL.Utility;
 using Cameral;
 
+namespace LANBEREL.CameralLangEngine
+{
 [CompilationMapping(SourceConstructFlags.Module)]
 public static class InnerFunctions
 {
@@ -237,7 +239,7 @@ public static class InnerFunctions
   {
     get
     {
-      return Cameral.Lexing.BuiltinFunctions.FunctionTable;
+      return global::Cameral.Lexing.BuiltinFunctions.FunctionTable;
     }
   }
 
@@ -246,7 +248,8 @@ public static class InnerFunctions
   {
     get
     {
-      return Cameral.Lexing.BuiltinFunctions.FunctionExists;
+      return global::Cameral.Lexing.BuiltinFunctions.FunctionExists;
     }
   }
+}
 }

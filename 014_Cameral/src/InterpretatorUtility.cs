@@ -5,18 +5,19 @@ using System.Diagnostics;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
-using Cameral;
+using static LANBEREL.CameralLangEngine.Cameral;
 using Cameral.Lexing;
 using LANBEREL.CameralCheckModel.Entities;
 using LANBEREL.Utility.Extensions.Converting;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
-using Microsoft.FSharp.Math;
 using Microsoft.FSharp.Reflection;
 using Microsoft.FSharp.Linq;
 using Microsoft.FSharp.Quotations;
 
+namespace LANBEREL.CameralLangEngine
+{
 public static partial class InterpretatorUtility
 {
     /// <summary>
@@ -208,7 +209,7 @@ public static partial class InterpretatorUtility
                     
                     default:
                         return TypeCastResult.NewError(
-                            PrintfModule.PrintFormatToString(
+                            ExtraTopLevelOperators.PrintFormatToString(
                                 new PrintfFormat<FSharpFunc<string, string>, Unit, string, string, string>("Для типа '%s' не поддерживается преобразование в коллекцию")
                                 ).Invoke(((SingleCameralType)vType).ToString())
                             );
@@ -1476,4 +1477,5 @@ public static partial class InterpretatorUtility
                 return false;
         }
     }
+}
 }

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using Microsoft.FSharp.Core;
 
 
+namespace LANBEREL.CameralLangEngine
+{
 public static partial class Cameral
 {
   public abstract partial class GetDocumentExpression : global::System.IEquatable<GetDocumentExpression>, global::System.Collections.IStructuralEquatable, global::System.IComparable<GetDocumentExpression>, global::System.IComparable, global::System.Collections.IStructuralComparable
@@ -19,7 +21,7 @@ public static partial class Cameral
         this._obj = obj;
       }
       
-      [global::System.Runtime.CompilerServices.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 1, 0)]
+      [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 1, 0)]
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
       public string Item
       {
@@ -34,7 +36,7 @@ public static partial class Cameral
   
   [global::System.Serializable]
   [global::System.Diagnostics.DebuggerDisplayAttribute("{__DebugDisplay(),nq}")]
-  [global::System.Runtime.CompilerServices.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
+  [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
   [global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto, CharSet = global::System.Runtime.InteropServices.CharSet.Auto)]
   public abstract class CallingExpression : global::System.IEquatable<CallingExpression>, global::System.Collections.IStructuralEquatable
   {
@@ -47,7 +49,7 @@ public static partial class Cameral
     /// Factory for a reference to a named variable. The name is stored as given, and null is not
     /// rejected.
     /// </summary>
-    [global::System.Runtime.CompilerServices.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 0)]
+    [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 0)]
     public static Cameral.CallingExpression NewVarNameExpression(global::System.String item)
     {
       return new Cameral.CallingExpression.VarNameExpression(item);
@@ -68,7 +70,7 @@ public static partial class Cameral
     /// Factory for a call. The tuple holds the function name and its argument expressions in call
     /// order, and it is stored without being copied.
     /// </summary>
-    [global::System.Runtime.CompilerServices.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 1)]
+    [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 1)]
     public static Cameral.CallingExpression NewFuncCallExpression(global::System.Tuple<global::System.String, global::Microsoft.FSharp.Collections.FSharpList<Cameral.Expression>> item)
     {
       return new Cameral.CallingExpression.FuncCallExpression(item);
@@ -313,7 +315,7 @@ public static partial class Cameral
         this.item = item;
       }
 
-      [global::System.Runtime.CompilerServices.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0, 0)]
+      [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0, 0)]
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
       public global::System.String Item
       {
@@ -340,7 +342,7 @@ public static partial class Cameral
         this.item = item;
       }
 
-      [global::System.Runtime.CompilerServices.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 1, 0)]
+      [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 1, 0)]
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
       public global::System.Tuple<global::System.String, global::Microsoft.FSharp.Collections.FSharpList<Expression>> Item
       {
@@ -366,7 +368,7 @@ public static partial class Cameral
         this._obj = obj;
       }
       
-      [global::System.Runtime.CompilerServices.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0, 0)]
+      [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0, 0)]
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
       public string Item
       {
@@ -393,7 +395,7 @@ public static partial class Cameral
         this._obj = obj;
       }
       
-      [global::System.Runtime.CompilerServices.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 1, 0)]
+      [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 1, 0)]
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
       public global::System.Tuple<string, global::Microsoft.FSharp.Collections.FSharpList<Expression>> Item
       {
@@ -408,7 +410,7 @@ public static partial class Cameral
   
   [global::System.Serializable]
   [global::System.Diagnostics.DebuggerDisplayAttribute("{__DebugDisplay(),nq}")]
-  [global::System.Runtime.CompilerServices.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
+  [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
   [global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto, CharSet = global::System.Runtime.InteropServices.CharSet.Auto)]
   public abstract partial class Expression : global::System.IEquatable<Expression>, global::System.Collections.IStructuralEquatable
   {
@@ -425,7 +427,7 @@ public static partial class Cameral
       this._tag = _tag;
     }
     
-    [global::System.Runtime.CompilerServices.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 0)]
+    [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 0)]
     public static Cameral.Expression NewArithmExpression(Cameral.ArithmeticExpression item)
     {
       return new Cameral.Expression.ArithmExpression(item);
@@ -442,7 +444,7 @@ public static partial class Cameral
       }
     }
     
-    [global::System.Runtime.CompilerServices.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 1)]
+    [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 1)]
     public static Cameral.Expression NewBoolExpression(Cameral.BooleanExpression item)
     {
       return new Cameral.Expression.BoolExpression(item);
@@ -459,7 +461,7 @@ public static partial class Cameral
       }
     }
     
-    [global::System.Runtime.CompilerServices.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 2)]
+    [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 2)]
     public static Cameral.Expression NewCastExpression(Cameral.Expression item1, Cameral.CameralType item2)
     {
       return new Cameral.Expression.CastExpression(item1, item2);
@@ -476,7 +478,7 @@ public static partial class Cameral
       }
     }
     
-    [global::System.Runtime.CompilerServices.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 3)]
+    [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 3)]
     public static Cameral.Expression NewDeclExpression(Cameral.DeclarationExpression item)
     {
       return new Cameral.Expression.DeclExpression(item);
@@ -493,7 +495,7 @@ public static partial class Cameral
       }
     }
     
-    [global::System.Runtime.CompilerServices.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 4)]
+    [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 4)]
     public static Cameral.Expression NewCallExpression(Cameral.CallingExpression item)
     {
       return new Cameral.Expression.CallExpression(item);
@@ -510,7 +512,7 @@ public static partial class Cameral
       }
     }
     
-    [global::System.Runtime.CompilerServices.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 5)]
+    [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 5)]
     public static Cameral.Expression NewParamExpression(Cameral.ParameterExpression item)
     {
       return new Cameral.Expression.ParamExpression(item);
@@ -701,4 +703,5 @@ public static partial class Cameral
       }
     }
   }
+}
 }

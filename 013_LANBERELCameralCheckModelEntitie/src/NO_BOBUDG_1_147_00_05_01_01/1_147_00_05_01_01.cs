@@ -1,5 +1,4 @@
 using LANBEREL.CameralCheckModel.Attributes;
-using LANBEREL.Tax.DAL.Entities;
 
 namespace LANBEREL.CameralCheckModel.Entities.NO_BOBUDG_1_147_00_05_01_01
 {

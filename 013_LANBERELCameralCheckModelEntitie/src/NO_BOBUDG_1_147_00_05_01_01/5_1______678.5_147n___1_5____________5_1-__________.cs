@@ -1,6 +1,4 @@
-using LANBEREL.BusinessLogic.DAL;
 using LANBEREL.CameralCheckModel.Attributes;
-using LANBEREL.XmlFormat.Entities.NO_BOBUDG_1_147_00_08_03_01;
 
 namespace LANBEREL.CameralCheckModel.Entities.NO_BOBUDG_1_147_00_05_01_01
 {

@@ -1,6 +1,4 @@
 using LANBEREL.CameralCheckModel.Attributes;
-using LANBEREL.Utility.Excel;
-using LANBEREL.Utility.Excel.XLR0;
 
 namespace LANBEREL.CameralCheckModel.Entities.NO_BOBUDG_1_147_00_05_01_01
 {

@@ -1,4 +1,3 @@
-using LANBEREL.Tax.DAL;
 using LANBEREL.CameralCheckModel.Attributes;
 namespace LANBEREL.CameralCheckModel.Entities.NO_BOBUDG_1_147_00_05_01_01
 {

@@ -1,5 +1,4 @@
 using LANBEREL.CameralCheckModel.Attributes;
-using LANBEREL.FormInfrastructure;
 using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.CameralCheckModel.Entities.NO_BOUCHR1_1_129_00_05_02_01

@@ -1,9 +1,5 @@
 using LANBEREL.CameralCheckModel.Attributes;
-using LANBEREL.FormInfrastructure.Commands.Interfaces;
-using LANBEREL.Tax.DAL.Entities.NO_BUHOTCH_1_105_00_05_05_01;
-using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
-using File = global::LANBEREL.Tax.DAL.Entities.NO_BUHOTCH_1_105_00_05_05_01.NO_BUHOTCH_1_105_00_05_05_01;
 
 namespace LANBEREL.CameralCheckModel.Entities.NO_BUHOTCH_1_105_00_05_05_01
 {

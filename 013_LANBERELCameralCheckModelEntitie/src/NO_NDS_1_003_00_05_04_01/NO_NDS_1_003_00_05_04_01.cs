@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 using LANBEREL.CameralCheckModel.Attributes;
-using LANBEREL.CameralCheckModel.Entities.Base;
-using LANBEREL.Tax.DAL;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.UnitOfWork;
 
 namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01
 {

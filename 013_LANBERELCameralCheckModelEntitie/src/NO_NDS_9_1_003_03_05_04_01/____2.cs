@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using LANBEREL.UnitOfWork;
 using LANBEREL.CameralCheckModel.Attributes;
-using LANBEREL.CameralCheckModel.Helpers;
-using LANBEREL.CameralCheckModel.Interfaces;
 
 namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_04_01
 {

@@ -2,7 +2,8 @@ using System;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using LANBEREL.CameralCheckModel.Entities;
-using BuiltinFunction = Microsoft.FSharp.Core.FSharpFunc<LANBEREL.CameralCheckModel.Entities.IEnviroment, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Cameral.Value>, Cameral.Value>>;
+using BuiltinFunction = Microsoft.FSharp.Core.FSharpFunc<LANBEREL.CameralCheckModel.Entities.IEnviroment, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<LANBEREL.CameralLangEngine.Cameral.Value>, LANBEREL.CameralLangEngine.Cameral.Value>>;
+using LANBEREL.CameralLangEngine;
 
 namespace Cameral.Lexing
 {

@@ -10,6 +10,8 @@ using Microsoft.FSharp.Text.Lexing;
 
 
 [assembly: AssemblyVersion("1.0.13.0")]
+namespace LANBEREL.CameralLangEngine
+{
 public static partial class Cameral
 {
   public abstract partial class ParsingResult : IEquatable<ParsingResult>, IStructuralEquatable
@@ -304,10 +306,11 @@ public static class DictionaryExtensions
     }
   }
 }
+}
 
 namespace Cameral.Lexing
 {
-  internal static class LexingData
+  internal static partial class LexingData
   {
     /// <summary>
     /// Maps reserved words to their parser tokens, so the scanner can tell keywords from plain

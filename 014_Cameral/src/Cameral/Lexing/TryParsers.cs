@@ -1,3 +1,5 @@
+using LANBEREL.CameralLangEngine;
+
 namespace Cameral.Lexing {
     /// <summary>
     /// Converters are built once into static fields, so every check shares the same function

@@ -8,8 +8,9 @@ using Microsoft.FSharp.Collections;
 using Operators = Microsoft.FSharp.Core.Operators;
 using LANBEREL.CameralCheckModel;
 
-[assembly: AssemblyVersionAttribute("1.0.13.0")]
 
+namespace LANBEREL.CameralLangEngine
+{
 public static partial class Cameral
 {
     public partial class ListOp : IEquatable<Cameral.ListOp>, IStructuralEquatable
@@ -493,4 +494,5 @@ public static partial class Cameral
                 new PrintfFormat<FSharpFunc<Cameral.BoolOperand, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
         }
     }
+}
 }

@@ -4,6 +4,8 @@ using System.Diagnostics;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 
+namespace LANBEREL.CameralLangEngine
+{
 public static partial class Cameral
 {
     public abstract partial class Expression
@@ -420,4 +422,5 @@ public static partial class Cameral
             return ExtraTopLevelOperators.PrintFormatToString(format).Invoke(this);
         }
     }
+}
 }

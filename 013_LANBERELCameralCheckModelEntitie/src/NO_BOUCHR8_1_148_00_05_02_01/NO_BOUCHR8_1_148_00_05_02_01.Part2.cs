@@ -1,7 +1,5 @@
 using System.Linq;
 using LANBEREL.CameralCheckModel.Attributes;
-using LANBEREL.Utility.Attributes;
-using LANBEREL.Utility.Enums;
 using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.CameralCheckModel.Entities.NO_BOUCHR8_1_148_00_05_02_01

@@ -8,6 +8,8 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Reflection;
 
+namespace LANBEREL.CameralLangEngine
+{
 public static partial class Cameral
 {
 	public abstract partial class DeclarationExpression
@@ -513,4 +515,5 @@ public static partial class Cameral
 			internal GetDocumentById _obj;
 		}
 	}
+}
 }

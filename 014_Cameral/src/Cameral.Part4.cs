@@ -3,6 +3,8 @@ using System.Collections;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 
+namespace LANBEREL.CameralLangEngine
+{
 public static partial class Cameral
 {
     public abstract partial class HighBooleanExpression : IEquatable<HighBooleanExpression>, IStructuralEquatable
@@ -400,4 +402,5 @@ public static partial class Cameral
             }
         }
     }
+}
 }

@@ -1,6 +1,8 @@
 using System;
 using Microsoft.FSharp.Core;
 
+namespace LANBEREL.CameralLangEngine
+{
 public static partial class Cameral
 {
     public abstract partial class ArithmeticExpression : System.IEquatable<Cameral.ArithmeticExpression>, System.Collections.IStructuralEquatable
@@ -719,4 +721,5 @@ public static partial class Cameral
             return false;
         }
     }
+}
 }

@@ -1,0 +1,114 @@
+// Classes of the format's XML schema and the check views that the entity classes of this folder
+// use and the first commit lacked, written from their use here: scalar values are XML attributes
+// read as text, repeated elements are arrays or lists.
+namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_13_01
+{
+    public enum ФайлВерсФорм
+    {
+        [System.Xml.Serialization.XmlEnumAttribute("5.13")] Item513,
+    }
+
+    public enum ФайлДокументКНД
+    {
+    }
+
+    public class ФайлДокументНДФЛ3ВычСоцИнв219
+    {
+    }
+
+    public enum ФайлДокументНДФЛ3ВычСоцИнв219РасчПенсВзносРасчПСВВычСведДогНПОВидДоговор
+    {
+    }
+
+    public enum ФайлДокументНДФЛ3ДохОперЦБВидОпер
+    {
+    }
+
+    public enum ФайлДокументНДФЛ3ДохОперЦБПризУчетУбыт
+    {
+    }
+
+    public class ФайлДокументНДФЛ3ДохОперЦБУчетУбыт
+    {
+    }
+
+    public enum ФайлДокументНДФЛ3ДоходИстИноРасчДохНалИноКодВидДох
+    {
+    }
+
+    public enum ФайлДокументНДФЛ3ДоходИстИноРасчДохНалИноПорядПрибКИК
+    {
+    }
+
+    public enum ФайлДокументНДФЛ3ДоходИстРФВидДоход
+    {
+    }
+
+    public enum ФайлДокументНДФЛ3ДоходПредпрПрофНалВычИстДоход
+    {
+    }
+
+    public enum ФайлДокументНДФЛ3ДоходПредпрРасчВидДеятВидДеят
+    {
+    }
+
+    public class ФайлДокументНДФЛ3ИмущНалВычНов
+    {
+    }
+
+    public enum ФайлДокументНДФЛ3ИмущНалВычНовРасчИмущВычСвОбъектРасхКодНаимОб
+    {
+    }
+
+    public enum ФайлДокументНДФЛ3ИмущНалВычНовРасчИмущВычСвОбъектРасхПризнакНП
+    {
+    }
+
+    public class ФайлДокументНДФЛ3ИмущНалВычНовРасчИмущВычСвОбъектРасхСведОбъект
+    {
+    }
+
+    public class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычПрдСр
+    {
+    }
+
+    public class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычПродУК
+    {
+    }
+
+    public class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычУмСтУК
+    {
+    }
+
+    public class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычУстПрав
+    {
+    }
+
+    public enum ФайлДокументНДФЛ3НалБазаВидДоход
+    {
+    }
+
+    public enum ФайлДокументНДФЛ3СумНалПуПрУплВозв
+    {
+    }
+
+    public enum ФайлДокументПериод
+    {
+    }
+
+    public class ФайлДокументПодписант
+    {
+    }
+
+    public class ФайлДокументСвНП
+    {
+    }
+
+    public enum ФайлДокументСвНПНПФЛ3ДокПредст
+    {
+    }
+
+    public enum ФайлДокументСвНПНПФЛ3Статус
+    {
+    }
+}

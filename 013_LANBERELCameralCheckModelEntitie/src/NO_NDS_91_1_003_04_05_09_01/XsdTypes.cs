@@ -1,0 +1,29 @@
+// Classes of the format's XML schema and the check views that the entity classes of this folder
+// use and the first commit lacked, written from their use here: scalar values are XML attributes
+// read as text, repeated elements are arrays or lists.
+namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_09_01
+{
+    public class ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер
+    {
+    }
+}
+
+namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_09_01
+{
+    public enum ФайлВерсФорм
+    {
+        [System.Xml.Serialization.XmlEnumAttribute("5.09")] Item509,
+    }
+
+    public enum ФайлДокументИндекс
+    {
+    }
+
+    public class ФайлДокументКнигаПокупКнПокСтр
+    {
+    }
+
+    public enum ФайлДокументПризнСвед8
+    {
+    }
+}

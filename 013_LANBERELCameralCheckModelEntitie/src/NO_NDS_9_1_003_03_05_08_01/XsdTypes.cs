@@ -1,0 +1,17 @@
+// Classes of the format's XML schema and the check views that the entity classes of this folder
+// use and the first commit lacked, written from their use here: scalar values are XML attributes
+// read as text, repeated elements are arrays or lists.
+namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_08_01
+{
+    public enum ФайлДокументИндекс
+    {
+    }
+
+    public class ФайлДокументКнигаПродКнПродСтрКодВидОпер
+    {
+    }
+
+    public enum ФайлДокументПризнСвед9
+    {
+    }
+}
