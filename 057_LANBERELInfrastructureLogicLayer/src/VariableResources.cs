@@ -6,7 +6,6 @@ namespace LANBEREL.Infrastructure.LogicLayer
     using System.Reflection;
     using System.Security.Cryptography.X509Certificates;
     using System.Windows;
-    using TORDALOR.Utility.Extensions;
     using TORDALOR.Utility.Misc;
     using LANBEREL.Repository;
     using LANBEREL.Utility.Extensions;

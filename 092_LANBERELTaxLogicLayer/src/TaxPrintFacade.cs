@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows;
-using TORDALOR.Xml;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.PrintDocuments;
 using LANBEREL.PrintDocuments.Infrastructure;

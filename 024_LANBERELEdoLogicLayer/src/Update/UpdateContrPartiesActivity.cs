@@ -5,7 +5,6 @@ using System.Security.Cryptography.X509Certificates;
 using TORDALOR.Crypto;
 using TORDALOR.Net.FiasLibProxy.FiasServiceReference;
 using TORDALOR.Net.FiasLibProxy;
-using TORDALOR.Utility.Mapping;
 using TORDALOR.Utility.Misc;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;

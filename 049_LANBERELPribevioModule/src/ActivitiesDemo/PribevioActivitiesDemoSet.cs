@@ -32,7 +32,6 @@ using LANBEREL.Utility.IO;
 using LANBEREL.Utility.Services;
 using Pribevio.FormInfrastructure.TALMETRA;
 using TORDALOR.Utility.SOAP;
-using TORDALOR.Utility.Crypto;
 using GostCryptography.Services;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;

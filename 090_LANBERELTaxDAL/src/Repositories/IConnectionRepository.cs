@@ -5,7 +5,6 @@ namespace LANBEREL.Tax.DAL.Repositories {
 	using LANBEREL.UnitOfWork.Infrastructure;
 	using LANBEREL.UnitOfWork;
 	using TORDALOR.Utility;
-	using TORDALOR.Utility.Exceptions;
 	using TORDALOR.Utility.Misc;
 
 	using LANBEREL.Tax.DAL.Entities;

@@ -1,5 +1,4 @@
 using System;
-using SPS.FormatServices;
 using LANBEREL.FormInfrastructure;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
 using LANBEREL.Tax.DAL;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Windows.Threading;
 using Microsoft.Practices.Prism.Events;
 using Newtonsoft.Json;
-using TORDALOR.Utility.UI;
 using LANBEREL.FormInfrastructure;
 using LANBEREL.Infrastructure.Interface.Controls;
 using LANBEREL.Infrastructure.Interface.Events;

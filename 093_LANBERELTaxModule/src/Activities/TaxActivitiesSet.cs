@@ -3,7 +3,6 @@ using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using TORDALOR.Crypto;
-using SPS.Data.Helpers;
 using TORDALOR.Tax.DAL.Helpers;
 using TORDALOR.Utility.Misc;
 using LANBEREL.CameralCheckModel;

@@ -10,7 +10,6 @@ using LANBEREL.Tax.Transport.Packages.Xml;
 using TORDALOR.Tax.RepositoryXml;
 using LANBEREL.Resources.Tax;
 using LANBEREL.Tax.Transport.Misc;
-using TORDALOR.Xml;
 using LANBEREL.FormInfrastructure.Tax;
 using LANBEREL.Infrastructure.Interface.ReportingStatistic;
 using LANBEREL.FormInfrastructure.SearchParamEngine;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using TORDALOR.Xml;
 using TORDALOR.Tax.RepositoryXml;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
 using LANBEREL.FormInfrastructure.Tax;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TORDALOR.Xml;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
 using LANBEREL.FormInfrastructure.Tax;
 using LANBEREL.Repository;

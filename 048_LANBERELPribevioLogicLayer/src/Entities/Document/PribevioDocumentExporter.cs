@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using TORDALOR.Utility.Interfaces;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.LogicLayer.Services;
 using LANBEREL.Infrastructure.Interface.DocumentExport;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
 using Excel;
-using SPS.UpdateServiceProxy.Common.Misc;
+using TORDALOR.Utility.Misc;
 using LANBEREL.HtmlFormRenderingCore.JsProxy;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Resources.Tax;

@@ -25,7 +25,6 @@ using LANBEREL.Utility.Common;
 using LANBEREL.Utility.Crypto.Extensions;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.ListExtensions;
-using TORDALOR.Xml;
 using LANBEREL.Repository.PackageRepository;
 using LANBEREL.Utility.Common.Exceptions;
 using LANBEREL.Utility.Extensions.EnumExtensions;

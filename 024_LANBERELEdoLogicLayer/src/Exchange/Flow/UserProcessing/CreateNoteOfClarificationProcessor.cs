@@ -30,8 +30,6 @@ using LANBEREL.Utility.Crypto.Extensions;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.ListExtensions;
 using TORDALOR.Net;
-using TORDALOR.Xml;
-using TORDALOR.Xml.Validation;
 using ExchangeFlowSettings = LANBEREL.Edo.LogicLayer.Utility.ExchangeFlowSettings;
 using LANBEREL.Repository.PackageRepository;
 using EdoRepository = LANBEREL.Edo.Repository;

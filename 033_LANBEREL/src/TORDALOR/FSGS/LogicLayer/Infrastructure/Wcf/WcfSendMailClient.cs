@@ -8,7 +8,6 @@ using LANBEREL.Utility.Extensions;
 using TORDALOR.EM.Model;
 using TORDALOR.Mailer.Model;
 using TORDALOR.Mailer.Model.Consts;
-using TORDALOR.Utility.Exceptions;
 using System.IO;
 using System.Security.Cryptography;
 
