@@ -20,7 +20,7 @@ namespace LANBEREL.TalmetraCore
             return string.Empty;
         }
 
-        public static string GetAnnatationText(XmlSchemaAnnotation annatation)
+        public static string GetAnnatationText(this XmlSchemaAnnotation annatation)
         {
             if (annatation == null)
                 return string.Empty;
@@ -188,7 +188,7 @@ namespace LANBEREL.TalmetraCore
         /// <summary>
         /// Проверяет IXmlSchemaInfo на пустоту ( из ClearSchemaInfo )
         /// </summary>
-        public static bool IsEmptySchema(IXmlSchemaInfo schemaInfo)
+        public static bool IsEmptySchema(this IXmlSchemaInfo schemaInfo)
         {
             // ContentType is not compared, so this also returns true for info that was not
             // produced by ClearSchemaInfo, as long as every other field matches the cleared

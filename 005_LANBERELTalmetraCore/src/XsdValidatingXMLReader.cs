@@ -156,7 +156,8 @@ namespace LANBEREL.TalmetraCore
             // The resource key is mapped onto ValidationErrorType through its string-value
             // attributes. A key with no matching attribute yields null and is recorded as a
             // generic error, with no path or tags.
-            ValidationErrorType? errorType = StringValueAttribute.TryGetFromStringValue<ValidationErrorType>((string)e.Exception.GetType().GetProperty("GetRes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(e.Exception, null));
+            ValidationErrorType? errorType = GetResourceKeys((string)e.Exception.GetType().GetProperty("GetRes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(e.Exception, null))
+                .Select(key => StringValueAttribute.TryGetFromStringValue<ValidationErrorType>(key)).FirstOrDefault(type => type != null);
             if (errorType != null)
             {
                 // Errors raised while resolving schema details, such as a bad argument index, the
@@ -350,7 +351,7 @@ namespace LANBEREL.TalmetraCore
                 case ValidationErrorType.IncompleteElementContent:
                     // Names from the message arrive quoted and escaped, so the quotes, backslashes
                     // and spaces are removed before the schema lookup.
-                    tag = tag.Replace("\"", "").Replace("\\", "").Trim();
+                    tag = tag.Replace("\"", "").Replace("'", "").Replace("\\", "").Trim();
                     XmlSchemaElement currentTagSchema = null;
                     // On an element node the current Path already ends in that element's name, so
                     // the expected child is looked up in the parent's schema type. On an end
@@ -393,7 +394,7 @@ namespace LANBEREL.TalmetraCore
                     return tagInfo;
                 case ValidationErrorType.RequiredChildElementNotFound:
                     string parentPath = Path.Remove(Path.LastIndexOf(PathSeparator));
-                    tag = tag.Replace("\"", "").Replace("\\", "").Trim();
+                    tag = tag.Replace("\"", "").Replace("'", "").Replace("\\", "").Trim();
                     tagInfo.ErrorPath = parentPath + PathSeparator + tag;
                     tagInfo.ErrorType = errorType;
                     XmlSchemaElement currentElementInSchema = XmlSchemaHelper.FindElementInside(tag, CurrentTagProgress.GetTagProgressForPath(parentPath).SchemaType);
@@ -444,7 +445,7 @@ namespace LANBEREL.TalmetraCore
 
                         string parentPath2 = Path.Remove(Path.LastIndexOf(PathSeparator));
                         tagInfo.ErrorPath = Path;
-                        XmlSchemaElement element = XmlSchemaHelper.FindElementInside(tag.Replace("\"", "").Replace("\\", "").Trim(), CurrentTagProgress.GetTagProgressForPath(parentPath2).SchemaType);
+                        XmlSchemaElement element = XmlSchemaHelper.FindElementInside(tag.Replace("\"", "").Replace("'", "").Replace("\\", "").Trim(), CurrentTagProgress.GetTagProgressForPath(parentPath2).SchemaType);
                         if (element != null)
                         {
                             tagInfo.ErrorType = ValidationErrorType.InvalidElementContent_KnownExtraCount;
@@ -498,6 +499,27 @@ namespace LANBEREL.TalmetraCore
             }
             // Error types not handled above produce null.
             return null;
+        }
+
+        /// <summary>
+        /// The runtime's resource key first; Mono keeps the message text in its place, so the names
+        /// of the System.Xml resource constants holding that text follow.
+        /// </summary>
+        private static IEnumerable<string> GetResourceKeys(string resource)
+        {
+            yield return resource;
+            Type resourceType = typeof(XmlReader).Assembly.GetType("System.Xml.Res");
+            if (resourceType == null)
+            {
+                yield break;
+            }
+            foreach (FieldInfo field in resourceType.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
+            {
+                if (field.IsLiteral && (field.GetValue(null) as string) == resource)
+                {
+                    yield return field.Name;
+                }
+            }
         }
 
         /// <summary>

@@ -154,3 +154,48 @@ public class TagType {
         }
     }
 }
+
+/// <remarks/>
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/SchemaDescription.xsd")]
+[System.SerializableAttribute()]
+public class SchematronCheckType {
+    
+    private string contextField;
+    
+    private string pathField;
+    
+    private string descriptionField;
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string Context {
+        get {
+            return this.contextField;
+        }
+        set {
+            this.contextField = value;
+        }
+    }
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string Path {
+        get {
+            return this.pathField;
+        }
+        set {
+            this.pathField = value;
+        }
+    }
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string Description {
+        get {
+            return this.descriptionField;
+        }
+        set {
+            this.descriptionField = value;
+        }
+    }
+}

@@ -14,9 +14,9 @@ namespace LANBEREL.Pribevio.ControlRelationships
 
 	internal class ElnControlCheckResult : ControlCheckResult, IElnControlCheckResult
 	{
-		public ElnControlCheckResult(bool forEmployer)
+		public ElnControlCheckResult(bool isEmplControl)
 		{
-			ForEmployer = forEmployer;
+			ForEmployer = isEmplControl;
 		}
 
 		public bool ForEmployer { get; }

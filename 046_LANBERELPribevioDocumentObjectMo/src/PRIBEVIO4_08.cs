@@ -218,4 +218,28 @@ namespace LANBEREL.Pribevio.DocumentObjectModel
 
         #endregion
     }
+
+    /// <summary>
+    /// Title page figures that the control relations read.
+    /// </summary>
+    public interface ТитульныйЛистТип
+    {
+        int? ИзНихЖенщин { get; }
+        int? ЧисленностьРаботников { get; }
+        string ШифрСтрахователяЧ1 { get; }
+        string ШифрСтрахователяЧ2 { get; }
+        string Период { get; }
+        int? КалендарныйГод { get; }
+    }
+
+    /// <summary>
+    /// СКЕ section (F4DECODE); the checks only test whether it is present.
+    /// </summary>
+    public interface СКЕТип
+    {
+    }
+
+    public class СКЕ : BaseXmlObject, СКЕТип
+    {
+    }
 }

@@ -1176,4 +1176,204 @@ namespace LANBEREL.Pribevio.DocumentObjectModel
         }
         #endregion
     }
+
+    /// <summary>
+    /// Section one figures that the control relations read.
+    /// </summary>
+    public interface Раздел1Тип
+    {
+        string Т1кодПоОКВЭД { get; }
+        double? Т1стр1гр3 { get; }
+        double? Т1стр2гр1НачРасП { get; }
+        double? Т1стр2гр11мес { get; }
+        double? Т1стр2гр12мес { get; }
+        double? Т1стр2гр13мес { get; }
+        double? Т1стр3гр1НачОтП { get; }
+        double? Т1стр3гр11мес { get; }
+        double? Т1стр3гр12мес { get; }
+        double? Т1стр3гр13мес { get; }
+        double? Т1стр4гр3 { get; }
+        double? Т1стр5гр1НачОтП { get; }
+        double? Т1стр5гр11мес { get; }
+        double? Т1стр5гр12мес { get; }
+        double? Т1стр5гр13мес { get; }
+        double? Т1стр6гр1НачОтП { get; }
+        double? Т1стр6гр11мес { get; }
+        double? Т1стр6гр12мес { get; }
+        double? Т1стр6гр13мес { get; }
+        double? Т1стр7гр3 { get; }
+        double? Т1стр9гр3 { get; }
+        double? Т1стр11гр3 { get; }
+        double? Т1стр12гр3 { get; }
+        double? Т1стр14гр3 { get; }
+        double? Т1стр15гр3НачОтП { get; }
+        double? Т1стр15гр31мес { get; }
+        double? Т1стр15гр32мес { get; }
+        double? Т1стр15гр33мес { get; }
+        double? Т1стр16гр3НачОтП { get; }
+        double? Т1стр16гр31мес { get; }
+        double? Т1стр16гр32мес { get; }
+        double? Т1стр16гр33мес { get; }
+        double? Т1стр17гр3 { get; }
+        double? Т1стр19гр3 { get; }
+        double? Т1стр20гр3 { get; }
+        double? Т2стр1гр1 { get; }
+        double? Т2стр1гр3 { get; }
+        double? Т2стр1гр4 { get; }
+        double? Т2стр1гр5 { get; }
+        double? Т2стр2гр1 { get; }
+        double? Т2стр2гр3 { get; }
+        double? Т2стр2гр4 { get; }
+        double? Т2стр2гр5 { get; }
+        double? Т2стр3гр1 { get; }
+        double? Т2стр3гр3 { get; }
+        double? Т2стр3гр4 { get; }
+        double? Т2стр4гр1 { get; }
+        double? Т2стр4гр3 { get; }
+        double? Т2стр4гр4 { get; }
+        double? Т2стр5гр1 { get; }
+        double? Т2стр5гр3 { get; }
+        double? Т2стр5гр4 { get; }
+        double? Т2стр5гр5 { get; }
+        double? Т2стр6гр1 { get; }
+        double? Т2стр6гр3 { get; }
+        double? Т2стр6гр4 { get; }
+        double? Т2стр6гр5 { get; }
+        double? Т2стр9гр1 { get; }
+        double? Т2стр10гр1 { get; }
+        double? Т2стр10гр5 { get; }
+        double? Т2стр11гр1 { get; }
+        double? Т2стр11гр5 { get; }
+        double? Т2стр12гр5 { get; }
+        double? Т2стр13гр5 { get; }
+        double? Т3стр1гр3 { get; }
+        double? Т3стр1гр4 { get; }
+        double? Т3стр2гр3 { get; }
+        double? Т3стр2гр4 { get; }
+        double? Т3стр3гр3 { get; }
+        double? Т3стр3гр4 { get; }
+        double? Т3стр1гр5 { get; }
+        double? Т3стр2гр5 { get; }
+        double? Т3стр3гр5 { get; }
+        double? Т3стр1гр6 { get; }
+        double? Т3стр2гр6 { get; }
+        double? Т3стр3гр6 { get; }
+        double? Т3стр5гр3 { get; }
+        double? Т3стр5гр4 { get; }
+        double? Т3стр5гр5 { get; }
+        double? Т3стр5гр6 { get; }
+        double? Т3стр6гр3 { get; }
+        double? Т3стр6гр4 { get; }
+        double? Т3стр6гр5 { get; }
+        double? Т3стр6гр6 { get; }
+        double? Т3стр7гр3 { get; }
+        double? Т3стр7гр4 { get; }
+        double? Т3стр7гр5 { get; }
+        double? Т3стр7гр6 { get; }
+        double? Т3стр8гр3 { get; }
+        double? Т3стр8гр4 { get; }
+        double? Т3стр8гр5 { get; }
+        double? Т3стр8гр6 { get; }
+        Таблица31Тип Табл31 { get; }
+        double? Т4стр1гр3 { get; }
+        double? Т4стр1гр4 { get; }
+        double? Т4стр2гр3 { get; }
+        double? Т4стр2гр4 { get; }
+        double? Т4стр3гр3 { get; }
+        double? Т4стр3гр4 { get; }
+        DateTime? Т4стр5гр3 { get; }
+        double? Т4стр5гр4 { get; }
+        double? Т41стр1гр3 { get; }
+        double? Т41стр2гр3 { get; }
+        double? Т42стр1гр3 { get; }
+        double? Т42стр1гр4 { get; }
+        double? Т42стр2гр3 { get; }
+        double? Т42стр2гр4 { get; }
+        double? Т42стр3гр3 { get; }
+        double? Т42стр3гр4 { get; }
+        double? Т42стр4гр3 { get; }
+        double? Т42стр4гр4 { get; }
+        Таблица43Тип Табл43 { get; }
+    }
+
+    /// <summary>
+    /// Table 3.1 (F4INOST).
+    /// </summary>
+    public interface Таблица31Тип
+    {
+        double? Т31стр1гр5 { get; }
+    }
+
+    public class Табл31 : BaseXmlObject, Таблица31Тип
+    {
+        [XmlAttribute("T31R1C5")]
+        public string _т31стр1гр5 { get; set; }
+
+        public double? Т31стр1гр5
+        {
+            get { return GetDoubleFromString(_т31стр1гр5); }
+            set { _т31стр1гр5 = ToString(value); }
+        }
+    }
+
+    /// <summary>
+    /// Table 4.3 (F4PAT): the period of columns 4 and 5 and the month sums of columns 7 to 9.
+    /// The dates read like Т4стр5гр3 of section one.
+    /// </summary>
+    public interface Таблица43Тип
+    {
+        DateTime? Т43гр4 { get; }
+        DateTime? Т43гр5 { get; }
+        double? Т43гр7 { get; }
+        double? Т43гр8 { get; }
+        double? Т43гр9 { get; }
+    }
+
+    public class Табл43 : BaseXmlObject, Таблица43Тип
+    {
+        [XmlAttribute("T43C4")]
+        public string _т43гр4 { get; set; }
+
+        [XmlAttribute("T43C5")]
+        public string _т43гр5 { get; set; }
+
+        [XmlAttribute("T43C7")]
+        public string _т43гр7 { get; set; }
+
+        [XmlAttribute("T43C8")]
+        public string _т43гр8 { get; set; }
+
+        [XmlAttribute("T43C9")]
+        public string _т43гр9 { get; set; }
+
+        public DateTime? Т43гр4
+        {
+            get { return Convert.ToDateTime(_т43гр4); }
+            set { _т43гр4 = ToString(value); }
+        }
+
+        public DateTime? Т43гр5
+        {
+            get { return Convert.ToDateTime(_т43гр5); }
+            set { _т43гр5 = ToString(value); }
+        }
+
+        public double? Т43гр7
+        {
+            get { return GetDoubleFromString(_т43гр7); }
+            set { _т43гр7 = ToString(value); }
+        }
+
+        public double? Т43гр8
+        {
+            get { return GetDoubleFromString(_т43гр8); }
+            set { _т43гр8 = ToString(value); }
+        }
+
+        public double? Т43гр9
+        {
+            get { return GetDoubleFromString(_т43гр9); }
+            set { _т43гр9 = ToString(value); }
+        }
+    }
 }

@@ -2121,4 +2121,81 @@ namespace LANBEREL.Pribevio.DocumentObjectModel
 				return null;
 		}
 	}
+
+	/// <summary>
+	/// Section two figures that the control relations read.
+	/// </summary>
+	public interface Раздел2Тип
+	{
+		double? Т5стр1гр8 { get; }
+		double? Т5стр1гр11 { get; }
+		double? Т5стр1гр14 { get; }
+		double? Т5стр1гр17 { get; }
+		double? Т5стр1гр20 { get; }
+		double? Т5стр2гр8 { get; }
+		double? Т5стр2гр11 { get; }
+		double? Т5стр2гр17 { get; }
+		double? Т5стр2гр20 { get; }
+		double? Т5стр3гр6 { get; }
+		double? Т5стр3гр9 { get; }
+		double? Т5стр3гр15 { get; }
+		double? Т5стр4гр6 { get; }
+		double? Т5стр4гр8 { get; }
+		double? Т5стр4гр9 { get; }
+		double? Т5стр4гр11 { get; }
+		double? Т5стр4гр15 { get; }
+		double? Т5стр4гр17 { get; }
+		double? Т5стр5гр6 { get; }
+		double? Т5стр5гр8 { get; }
+		double? Т5стр5гр9 { get; }
+		double? Т5стр5гр11 { get; }
+		double? Т5стр5гр15 { get; }
+		double? Т5стр5гр16 { get; }
+		double? Т5стр5гр17 { get; }
+		double? Т5стр6гр5 { get; }
+		double? Т5стр7гр5 { get; }
+		string Т6кодПоОКВЭД { get; }
+		int? Т6числРабИнвалид { get; }
+		int? Т6числРабОпасПрФакт { get; }
+		double? Т6стр2гр3 { get; }
+		double? Т6стр2гр4 { get; }
+		double? Т6стр2гр5 { get; }
+		double? Т6стр2гр6 { get; }
+		double? Т6стр3гр3 { get; }
+		double? Т6стр3гр4 { get; }
+		double? Т6стр3гр5 { get; }
+		double? Т6стр3гр6 { get; }
+		double? Т6стр4гр3 { get; }
+		double? Т6стр4гр4 { get; }
+		double? Т6стр4гр5 { get; }
+		double? Т6стр4гр6 { get; }
+		double? Т6стр5 { get; }
+		double? Т7стр2гр3НачОтПер { get; }
+		double? Т7стр11гр3 { get; }
+		double? Т7стр14гр3 { get; }
+		double? Т7стр15НачОтчПер { get; }
+		double? Т7стр15Мес1 { get; }
+		double? Т7стр15Мес2 { get; }
+		double? Т7стр15Мес3 { get; }
+		double? Т7стр16НачОтчПер { get; }
+		double? Т7стр16Мес1 { get; }
+		double? Т7стр16Мес2 { get; }
+		double? Т7стр16Мес3 { get; }
+		double? Т7стр19гр3 { get; }
+		double? Т7стр20гр3 { get; }
+		double? Т8стр1гр4 { get; }
+		double? Т8стр4гр4 { get; }
+		double? Т8стр7гр4 { get; }
+		double? Т8стр9гр4 { get; }
+		double? Т9стр1гр3 { get; }
+		double? Т9стр2гр3 { get; }
+		double? Т9стр3гр3 { get; }
+		double? Т9стр5гр3 { get; }
+		double? Т10стр1гр3 { get; }
+		double? Т10стр1гр4 { get; }
+		double? Т10стр1гр5 { get; }
+		double? Т10стр1гр6 { get; }
+		double? Т10стр2гр7 { get; }
+		double? Т10стр2гр8 { get; }
+	}
 }

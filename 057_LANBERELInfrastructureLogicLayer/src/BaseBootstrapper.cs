@@ -11,7 +11,6 @@ namespace LANBEREL.Infrastructure.LogicLayer
     using LANBEREL.Utility.Crypto;
     using LANBEREL.Utility.IO;
     using LANBEREL.Utility.Services;
-    using LANBEREL.Utility.UI.WPF;
     using LANBEREL.Utility.WorkWithImageService;
 
     /// <summary>

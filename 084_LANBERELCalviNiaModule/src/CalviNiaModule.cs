@@ -39,7 +39,6 @@ using LANBEREL.Utility;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.Extensions.Prism;
 using LANBEREL.Utility.Prism;
-using LANBEREL.Utility.UI;
 
 namespace LANBEREL.CalviNia.Module
 {

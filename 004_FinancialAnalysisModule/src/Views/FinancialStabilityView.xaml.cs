@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using LANBEREL.Utility.UI.Utils;
 using LANBEREL.Utility.MVVM;
 
 namespace FinancialAnalysis.Module.Views

@@ -42,6 +42,14 @@ namespace LANBEREL.TalmetraCore.Enums
 		InvalidElementContent_UnknownExtraCount,
 
 		[StringValue("Sch_UndeclaredElement")]
-		UndeclaredElement
+		UndeclaredElement,
+
+		ElementNotAllowed,
+
+		AttributeNotAllowed,
+
+		UnexpectedValueFound,
+
+		FatalError
 	}
 }

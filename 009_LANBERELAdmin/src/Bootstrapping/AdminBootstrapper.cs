@@ -17,8 +17,6 @@ using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.App;
-using LANBEREL.Utility.WPF.Controls.Chart;
-using LANBEREL.Utility.WPF.Controls;
 using LANBEREL.Utility.Temp;
 using LANBEREL.Infrastructure.LogicLayer;
 using LANBEREL.Repository;

@@ -7,7 +7,6 @@ using LANBEREL.Repository.Enums;
 
 using LANBEREL.Utility.MVVM;
 
-using LANBEREL.Utility.UI.Services;
 
 namespace LANBEREL.Services.Module.Views
 {

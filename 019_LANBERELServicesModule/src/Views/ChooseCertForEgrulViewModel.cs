@@ -20,7 +20,6 @@ using LANBEREL.Utility.Microsoft.Practices;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
-using LANBEREL.Utility.WPF.Extensions;
 using LANBEREL.Contractors.DAL.Entities;
 
 namespace LANBEREL.Services.Module.Views {

@@ -18,7 +18,6 @@ using LANBEREL.Resources.Common;
 using LANBEREL.Resources.Edo;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.UI.Actions;
 using Microsoft.Practices.Prism.Logging;
 
 namespace LANBEREL.Edo.LogicLayer.Mail

@@ -8,7 +8,6 @@ using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources.Edo;
-using LANBEREL.Utility.UI;
 
 namespace LANBEREL.Edo.LogicLayer.Synchronization
 {

@@ -22,7 +22,6 @@ using LANBEREL.Utility.Comparers;
 using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.ZipUtility;
-using LANBEREL.Utility.UI.Forms;
 using LANBEREL.InfoService.Proxy.InfoServiceHost;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Comparers;

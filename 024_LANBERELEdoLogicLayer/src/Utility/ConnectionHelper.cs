@@ -4,8 +4,6 @@ using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.Repository;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.UI.Dialog;
-using LANBEREL.Utility.UI.Dialog.Events;
 using LANBEREL.Utility.IO;
 
 namespace LANBEREL.Edo.LogicLayer.Utility

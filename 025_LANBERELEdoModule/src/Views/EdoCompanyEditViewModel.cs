@@ -37,7 +37,6 @@ namespace LANBEREL.Edo.Module.Views {
     using Utility.Interactions;
     using Utility.MVVM;
     using Utility.Rss;
-    using Utility.UI.Extensions.Prism;
     using Utility.WPF;
     using LANBEREL.Infrastructure.Interface.Events;
     using LANBEREL.Infrastructure.Interface.Entities;

@@ -23,7 +23,6 @@ using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.UI.Extensions.Prism;
 using LANBEREL.UnitOfWork;
 
 using LANBEREL.Repository;using LANBEREL.Resources;

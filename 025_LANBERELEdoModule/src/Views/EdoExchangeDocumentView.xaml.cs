@@ -2,7 +2,6 @@ using System.Windows.Controls;
 using LANBEREL.Resources.Icons;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.UI.ValueConverters;
 using System.Windows;
 
 namespace LANBEREL.Edo.Module.Views

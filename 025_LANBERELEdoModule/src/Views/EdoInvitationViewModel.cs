@@ -20,8 +20,6 @@ using LANBEREL.Repository.DAL.Specification;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.UI.Extensions.Prism;
-using LANBEREL.Utility.WPF.ViewModels;
 
 namespace LANBEREL.Edo.Module.Views
 {

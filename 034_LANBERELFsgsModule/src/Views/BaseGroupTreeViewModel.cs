@@ -19,7 +19,6 @@ using LANBEREL.Repository.Enums;
 using LANBEREL.Resources.ContentStrings;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.WPF;
-using LANBEREL.Utility.WPF.Extensions;
 using System.Text;
 using LANBEREL.Fsgs.LogicLayer.Enums;
 using LANBEREL.Resources.Managers;

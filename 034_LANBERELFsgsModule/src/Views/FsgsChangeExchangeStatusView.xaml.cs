@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using LANBEREL.Utility.MVVM;
 
-using LANBEREL.Utility.WPF.Behaviors;
 
 namespace LANBEREL.Fsgs.Module.Views
 {

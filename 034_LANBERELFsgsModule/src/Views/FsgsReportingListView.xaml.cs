@@ -6,8 +6,6 @@ using LANBEREL.Fsgs.Repository.Constants;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.WPF.Controls;
-using LANBEREL.Utility.WPF.Extensibility;
 
 namespace LANBEREL.Fsgs.Module.Views
 {

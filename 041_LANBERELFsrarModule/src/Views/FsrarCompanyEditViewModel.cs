@@ -29,11 +29,7 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Validation;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.UI.Extensions.Prism;
-using LANBEREL.Utility.UI.Prism.Commands;
 using LANBEREL.Utility.WPF.Commands;
-using LANBEREL.Utility.WPF.Converters.DateTime;
-using LANBEREL.Utility.WPF.Validation;
 // ReSharper disable PartialTypeWithSinglePart
 #endregion
 

@@ -899,4 +899,87 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.PRIBEVIO4_094
 			}
 		}
 	}
+
+	/// <remarks/>
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+	[System.SerializableAttribute()]
+	[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://fz122.pribevio.ru")]
+	public enum TitleTypeQUART_NUM {
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("3")]
+		Item3,
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("6")]
+		Item6,
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("9")]
+		Item9,
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("12")]
+		Item12,
+	}
+
+
+	/// <remarks/>
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+	[System.SerializableAttribute()]
+	[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://fz122.pribevio.ru")]
+	public enum TitleTypeLIKV {
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("0")]
+		Item0,
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("1")]
+		Item1,
+	}
+
+
+	/// <remarks/>
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+	[System.SerializableAttribute()]
+	[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://fz122.pribevio.ru")]
+	public enum TitleTypeUpoln {
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("1")]
+		Item1,
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("2")]
+		Item2,
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("3")]
+		Item3,
+	}
+
+
+	/// <remarks/>
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+	[System.SerializableAttribute()]
+	[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://fz122.pribevio.ru")]
+	public enum TitleTypeBO_IF {
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("1")]
+		Item1,
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("2")]
+		Item2,
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("3")]
+		Item3,
+
+		/// <remarks/>
+		[System.Xml.Serialization.XmlEnumAttribute("4")]
+		Item4,
+	}
 }

@@ -181,4 +181,264 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.Sedo
             }
         }
     }
+
+    /// <summary>
+    /// СНИЛС
+    /// </summary>
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "urn:ru:pribevio:integration:types:proactive:benefit1:v01")]
+    public partial class Benefit1ApproveTypeInsuredInfoSnils
+    {
+        public Benefit1ApproveTypeInsuredInfoSnils()
+        {
+            this.editable = true;
+            this.required = true;
+        }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool editable { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool editableSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool required { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool requiredSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlTextAttribute()]
+        public string Value { get; set; }
+    }
+
+    /// <summary>
+    /// ИНН
+    /// </summary>
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "urn:ru:pribevio:integration:types:proactive:benefit1:v01")]
+    public partial class Benefit1ApproveTypeInsuredInfoInn
+    {
+        public Benefit1ApproveTypeInsuredInfoInn()
+        {
+            this.editable = true;
+            this.required = true;
+        }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool editable { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool editableSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool required { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool requiredSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlTextAttribute()]
+        public string Value { get; set; }
+    }
+
+    /// <summary>
+    /// Пол
+    /// </summary>
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "urn:ru:pribevio:integration:types:proactive:benefit1:v01")]
+    public partial class Benefit1ApproveTypeInsuredInfoGender
+    {
+        public Benefit1ApproveTypeInsuredInfoGender()
+        {
+            this.editable = true;
+            this.required = true;
+        }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool editable { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool editableSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool required { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool requiredSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlTextAttribute()]
+        public string Value { get; set; }
+    }
+
+    /// <summary>
+    /// Гражданство: элементы выбора переносятся как есть
+    /// </summary>
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "urn:ru:pribevio:integration:types:proactive:benefit1:v01")]
+    public partial class Benefit1ApproveTypeInsuredInfoTaxpayer
+    {
+        public Benefit1ApproveTypeInsuredInfoTaxpayer()
+        {
+            this.editable = true;
+            this.required = true;
+        }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool editable { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool editableSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool required { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool requiredSpecified { get; set; }
+
+        /// <remarks/>
+        public string taxpayerStatus { get; set; }
+
+        /// <remarks/>
+        public string countryCode { get; set; }
+
+        /// <remarks/>
+        [XmlAnyElementAttribute()]
+        public System.Xml.XmlElement[] Items { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public string[] ItemsElementName { get; set; }
+    }
+
+    /// <summary>
+    /// Документ, удостоверяющий личность
+    /// </summary>
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "urn:ru:pribevio:integration:types:proactive:benefit1:v01")]
+    public partial class Benefit1ApproveTypeInsuredInfoID
+    {
+        public Benefit1ApproveTypeInsuredInfoID()
+        {
+            this.editable = true;
+            this.required = true;
+        }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool editable { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool editableSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool required { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool requiredSpecified { get; set; }
+
+        /// <remarks/>
+        public string type { get; set; }
+
+        /// <remarks/>
+        public string series { get; set; }
+
+        /// <remarks/>
+        public string num { get; set; }
+
+        /// <remarks/>
+        [XmlElementAttribute(DataType = "date")]
+        public System.DateTime issueDate { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool issueDateSpecified { get; set; }
+
+        /// <remarks/>
+        public string dept { get; set; }
+
+        /// <remarks/>
+        [XmlElementAttribute(DataType = "date")]
+        public System.DateTime endDate { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool endDateSpecified { get; set; }
+    }
+
+    /// <summary>
+    /// Трудовой договор
+    /// </summary>
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "urn:ru:pribevio:integration:types:proactive:benefit1:v01")]
+    public partial class Benefit1ApproveTypeInsuredInfoWorkContract
+    {
+        public Benefit1ApproveTypeInsuredInfoWorkContract()
+        {
+            this.editable = true;
+            this.required = true;
+        }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool editable { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool editableSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool required { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool requiredSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlElementAttribute(DataType = "date")]
+        public System.DateTime begin { get; set; }
+
+        /// <remarks/>
+        [XmlElementAttribute(DataType = "date")]
+        public System.DateTime end { get; set; }
+    }
 }

@@ -101,4 +101,14 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.Sedo
             }
         }
     }
+
+    /// <summary>
+    /// Категория застрахованного (значения в программе не используются)
+    /// </summary>
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("xsd", "4.6.1055.0")]
+    [XmlType(Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+    public enum InsuredCategoriesType
+    {
+    }
 }

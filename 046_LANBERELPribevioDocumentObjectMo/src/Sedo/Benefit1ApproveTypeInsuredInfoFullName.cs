@@ -85,4 +85,24 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.Sedo
             }
         }
     }
+
+    /// <summary>
+    /// ФИО
+    /// </summary>
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [XmlType(Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+    public partial class FullName
+    {
+        /// <remarks/>
+        public string lastName { get; set; }
+
+        /// <remarks/>
+        public string firstName { get; set; }
+
+        /// <remarks/>
+        public string middleName { get; set; }
+    }
 }

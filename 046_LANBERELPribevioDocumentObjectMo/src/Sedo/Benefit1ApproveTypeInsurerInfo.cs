@@ -156,4 +156,88 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.Sedo
             }
         }
     }
+
+    /// <summary>
+    /// Регистрационный номер страхователя
+    /// </summary>
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "urn:ru:pribevio:integration:types:proactive:benefit1:v01")]
+    public partial class Benefit1ApproveTypeInsurerInfoRegNum
+    {
+        public Benefit1ApproveTypeInsurerInfoRegNum()
+        {
+            this.editable = true;
+            this.required = true;
+        }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool editable { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool editableSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool required { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool requiredSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlTextAttribute()]
+        public string Value { get; set; }
+    }
+
+    /// <summary>
+    /// Код подчиненности
+    /// </summary>
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "urn:ru:pribevio:integration:types:proactive:benefit1:v01")]
+    public partial class Benefit1ApproveTypeInsurerInfoParentNo
+    {
+        public Benefit1ApproveTypeInsurerInfoParentNo()
+        {
+            this.editable = true;
+            this.required = true;
+        }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool editable { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool editableSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+        public bool required { get; set; }
+
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool requiredSpecified { get; set; }
+
+        /// <remarks/>
+        [XmlTextAttribute()]
+        public string Value { get; set; }
+    }
+
+    /// <summary>
+    /// Вид работы (значения в программе не используются)
+    /// </summary>
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("xsd", "4.6.1055.0")]
+    [XmlType(Namespace = "urn:ru:pribevio:integration:types:proactive:v01")]
+    public enum PartTimeType
+    {
+    }
 }

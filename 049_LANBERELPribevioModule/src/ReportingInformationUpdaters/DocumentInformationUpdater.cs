@@ -32,7 +32,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Extensions.Prism;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.UI;
 using LANBEREL.Utility.WPF;
 
 namespace LANBEREL.Pribevio.Module.ReportingInformationUpdaters

@@ -35,7 +35,6 @@ using LANBEREL.UnitOfWork;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
-using LANBEREL.Utility.UI;
 using LANBEREL.Utility.WPF;
 using System.Collections.Generic;
 

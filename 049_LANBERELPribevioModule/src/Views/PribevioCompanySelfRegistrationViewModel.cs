@@ -15,7 +15,6 @@ using LANBEREL.Repository;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions.Validation;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.UI.Extensions.Prism;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
 using Common = LANBEREL.Resources.Common;
@@ -30,7 +29,6 @@ using Pribevio = LANBEREL.Resources.Pribevio;
 using LANBEREL.Repository.DAL.Extensions;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Utility.WPF.Interfaces;
 using LANBEREL.InfoServiceProxy;
 
 namespace LANBEREL.Pribevio.Module.Views

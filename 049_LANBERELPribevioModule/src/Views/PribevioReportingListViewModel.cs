@@ -26,7 +26,6 @@ using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Reflection;
 using LANBEREL.Utility.TPL;
-using LANBEREL.Utility.UI;
 using LANBEREL.Utility.WPF;
 using LANBEREL.UnitOfWork;
 

@@ -32,7 +32,6 @@ namespace LANBEREL.Pribevio.Module.Views
 	using LANBEREL.Pribevio.Module.Views.PribevioDisabilitySheets;
 	using LANBEREL.Pribevio.Module.Events;
 	using LANBEREL.Utility.WPF.Commands;
-	using LANBEREL.Utility.WPF.Composite.Region;
 	using LANBEREL.Pribevio.LogicLayer.Services;
 	using LANBEREL.Pribevio.LogicLayer.Activities;
 	using LANBEREL.UnitOfWork;

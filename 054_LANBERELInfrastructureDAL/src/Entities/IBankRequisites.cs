@@ -18,25 +18,25 @@ namespace LANBEREL.Infrastructure.DAL.Entities
         /// <summary>
         /// БИК
         /// </summary>
-        [StringLengthNullableValidator(9, 9, isNeedIncrease: true)]
+        [StringLengthNullableValidator(9, 9, isLowerNotNeed: true)]
         string BIK { get; set; }
 
         /// <summary>
         /// Наименование банка
         /// </summary>
-        [StringLengthNullableValidator(1, 1000, isNeedIncrease: true)]
+        [StringLengthNullableValidator(1, 1000, isLowerNotNeed: true)]
         string BankName { get; set; }
 
         /// <summary>
         /// Расчетный счет
         /// </summary>
-        [StringLengthNullableValidator(1, 20, isNeedIncrease: true)]
+        [StringLengthNullableValidator(1, 20, isLowerNotNeed: true)]
         string Account { get; set; }
 
         /// <summary>
         /// Корреспондентский счет
         /// </summary>
-        [StringLengthNullableValidator(1, 20, isNeedIncrease: true)]
+        [StringLengthNullableValidator(1, 20, isLowerNotNeed: true)]
         string KorrAccount { get; set; }
 
         /// <summary>

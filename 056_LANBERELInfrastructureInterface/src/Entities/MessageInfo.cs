@@ -6,7 +6,6 @@ using LANBEREL.Infrastructure.Interface.Enums;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.WPF.Common;
-using LANBEREL.Utility.WPF.Interface;
 
 namespace LANBEREL.Infrastructure.Interface.Entities
 {

@@ -17,7 +17,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
-using LANBEREL.Utility.WPF.Interactions;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {

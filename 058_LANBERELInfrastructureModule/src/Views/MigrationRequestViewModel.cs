@@ -17,7 +17,6 @@ using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
-using LANBEREL.Utility.WPF.FileWriters;
 using TalmetraCore;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;

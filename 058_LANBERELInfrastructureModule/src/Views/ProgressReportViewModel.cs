@@ -22,8 +22,6 @@ using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
 using Microsoft.Practices.Prism.Commands;
-using LANBEREL.Utility.WPF.Validation;
-using LANBEREL.Utility.WPF.Wizard;
 using LANBEREL.Resources.Common;
 using LANBEREL.Repository;
 using Microsoft.Practices.Prism.Regions;

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Media.Animation;
 using LANBEREL.Utility.Extensions.Prism;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.WPF.AttachedEventTrigger;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {

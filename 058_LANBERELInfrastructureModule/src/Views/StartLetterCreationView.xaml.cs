@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using LANBEREL.Infrastructure.Interface.Modules;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.UI;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {

@@ -33,7 +33,6 @@ using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Extensions.ObjectExtensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.UI;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Colletions;
 

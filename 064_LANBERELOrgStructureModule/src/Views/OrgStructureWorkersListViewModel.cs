@@ -28,7 +28,6 @@ namespace LANBEREL.OrgStructure.Module.Views {
   using LANBEREL.Utility.Interactions;
   using LANBEREL.Utility.MVVM;
   using LANBEREL.Utility.WPF;
-  using LANBEREL.Utility.WPF.Controls.Library.LabeledListView;
   using LANBEREL.UnitOfWork;
 
   internal class OrgStructureWorkersListViewModel : DelayBusyViewModel, IOrgStructureWorkersListViewModel {

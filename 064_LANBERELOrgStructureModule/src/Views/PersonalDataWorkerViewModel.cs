@@ -35,9 +35,7 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Validation;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.UI.Validation;
 using LANBEREL.Utility.WPF;
-using LANBEREL.Utility.WPF.ViewModel;
 using LANBEREL.WpfFormEngine.VOC;
 
 namespace LANBEREL.OrgStructure.Module.Views

@@ -13,7 +13,6 @@ using LANBEREL.OrgStructure.Module.Enums;
 using LANBEREL.Repository.Constants;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.WPF.Interactions;
 using LANBEREL.OrgStructure.Module.Events;
 using System.Collections.Generic;
 using System.Threading.Tasks;

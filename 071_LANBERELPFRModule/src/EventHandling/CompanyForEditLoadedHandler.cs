@@ -14,7 +14,6 @@ namespace LANBEREL.Pfr.Module.EventHandling
     using LANBEREL.Utility.WPF;
 	using LANBEREL.Pfr.Module.Constants;
     using ViewNames = Constants.ViewNames;
-	using MessageBoxButton = LANBEREL.Utility.UI.MessageBoxButton;
 
 	/// <summary>
 	/// Обработчик загрузки компаний

@@ -39,8 +39,6 @@ using LANBEREL.Utility.Extensions.Validation;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.Misc;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.UI.Classes;
-using LANBEREL.Utility.UI.ViewModels;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
 using System.Windows;

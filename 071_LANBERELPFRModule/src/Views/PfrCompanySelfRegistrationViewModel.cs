@@ -48,7 +48,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Microsoft.Practices.Prism;
 using LANBEREL.Utility.Extensions.Validation;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.UI.Extensions.Prism;
 using LANBEREL.Utility.WCF;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;

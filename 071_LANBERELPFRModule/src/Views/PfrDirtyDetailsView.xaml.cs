@@ -1,5 +1,4 @@
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.WPF.IView;
 
 namespace LANBEREL.Pfr.Module.Views{
     /// <summary>

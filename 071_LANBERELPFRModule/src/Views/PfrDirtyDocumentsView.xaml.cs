@@ -7,8 +7,6 @@ using System;
 using LANBEREL.PresentationLibrary;
 using LANBEREL.Utility;
 using System.Windows.Controls;
-using LANBEREL.Utility.WPF.Filter;
-using LANBEREL.Utility.WPF.Infrastructure.BindingHelpers;
 using System.Windows;
 using Microsoft.Practices.Prism.Commands;
 using LANBEREL.Pfr.FormInfrastructure.ReportingPeriod;

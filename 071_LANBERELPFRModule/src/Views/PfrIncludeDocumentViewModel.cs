@@ -37,7 +37,6 @@ using LANBEREL.FormInfrastructure.FormParams;
 using LANBEREL.Pfr.Module.Views;
 using System.Threading;
 using System.Threading.Tasks;
-using LANBEREL.Utility.WPF.EventsArgs;
 using LANBEREL.PrintDocuments;
 using LANBEREL.PrintDocuments.PDFService;
 

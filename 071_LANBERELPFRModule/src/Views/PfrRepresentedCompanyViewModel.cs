@@ -28,7 +28,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Validation;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
-using LANBEREL.Utility.WPF.IView;
 
 namespace LANBEREL.Pfr.Module.Views
 {

@@ -24,7 +24,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Extensions.Linq;
-using LANBEREL.Utility.UI.Extensions.Prism;
 
 namespace LANBEREL.CalviNia.Module.Views
 {

@@ -34,7 +34,6 @@ using LANBEREL.Utility.Common;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Converting;
 using LANBEREL.Utility.Services;
-using LANBEREL.Utility.UI.WPF.BusyOperation;
 using LANBEREL.Utility.XmlWork;
 using LANBEREL.Repository.DAL.Not_Orm.Writer;
 using LANBEREL.Tax.LogicLayer.Activities.Documents.Import.DocumentsGroupImport.NDS.Utility;
@@ -48,7 +47,6 @@ using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Sign.Exceptions;
 using LANBEREL.Tax.Repository.FileNames;
 using LANBEREL.Tax.Repository.Utils;
 using LANBEREL.Utility.Collections;
-using LANBEREL.Utility.UI.WPF.MessageBoxSystem;
 
 namespace LANBEREL.Tax.LogicLayer.Activities
 {

@@ -54,7 +54,6 @@ using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.IO;
 using LANBEREL.Utility.Misc;
 using LANBEREL.Utility.Services;
-using LANBEREL.Utility.UI.Controllers;
 using LANBEREL.Utility.WPF;
 using LANBEREL.WpfFormEngine;
 using System;

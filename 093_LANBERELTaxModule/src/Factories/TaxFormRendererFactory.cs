@@ -33,7 +33,6 @@ using LANBEREL.Utility;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.Services;
-using LANBEREL.Utility.UI;
 using LANBEREL.WpfFormEngine.Infrastructure.FormRendering;
 
 namespace LANBEREL.Tax.Module.Factories

@@ -12,7 +12,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Value;
 
 using LANBEREL.Utility.WPF.Common;
-using LANBEREL.Utility.WPF.BaseInfrastructure;
 using LANBEREL.Tax.DAL.Entities;
 
 namespace LANBEREL.Tax.Module.Views

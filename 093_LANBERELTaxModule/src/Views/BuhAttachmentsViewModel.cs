@@ -20,7 +20,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF.Commands;
-using LANBEREL.Utility.WPF.NotifyPropertyChanged;
 
 namespace LANBEREL.Tax.Module.Views
 {

@@ -24,7 +24,6 @@ using Microsoft.Practices.Prism.Events;
 using LANBEREL.Tax.FormInfrastructure.Forms;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Utility.Formatters;
-using Controls = LANBEREL.Utility.WPF.Controls;
 using LANBEREL.Tax.DAL.TaxEntities;
 
 namespace LANBEREL.Tax.Module.Views

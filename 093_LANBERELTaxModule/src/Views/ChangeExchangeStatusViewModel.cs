@@ -26,7 +26,6 @@ using LANBEREL.Utility.Validation;
 using LANBEREL.Infrastructure.DAL.Enums;
 using Microsoft.Practices.Prism.Events;
 using LANBEREL.Tax.FormInfrastructure.Forms;
-using Controls = LANBEREL.Utility.WPF.Controls;
 
 namespace LANBEREL.Tax.Module.Views
 {

@@ -12,7 +12,6 @@ using LANBEREL.Tax.Module.Services;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF.Common;
-using LANBEREL.Utility.WPF.Util;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 

@@ -3,7 +3,6 @@ using LANBEREL.Tax.Module.Views.Utility;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using System.Collections.ObjectModel;
-using LANBEREL.Utility.UI.BaseFluentValidation;
 using System.ComponentModel;
 
 namespace LANBEREL.Tax.Module.Views

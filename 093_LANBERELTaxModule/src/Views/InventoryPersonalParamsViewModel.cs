@@ -10,7 +10,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF.Commands;
-using LANBEREL.Utility.WPF.CommandsCollection;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

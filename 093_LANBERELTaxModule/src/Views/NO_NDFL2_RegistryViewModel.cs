@@ -47,7 +47,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.FormInfrastructure.Tax;
 using LANBEREL.Tax.FormInfrastructure.NameCreators;
 using LANBEREL.Tax.UI.Interactions;
-using LANBEREL.Utility.WPF.BaseInfrastructure;
 
 namespace LANBEREL.Tax.Module.Views
 {

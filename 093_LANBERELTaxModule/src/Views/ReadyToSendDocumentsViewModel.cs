@@ -47,7 +47,6 @@ using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Reflection;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
-using LANBEREL.Utility.WPF.Converters;
 
 namespace LANBEREL.Tax.Module.Views
 {

@@ -16,7 +16,6 @@ using LANBEREL.Utility.MVVM;
 using LANBEREL.Repository;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
-using LANBEREL.Utility.WPF.DialogService.Interfaces;
 using LANBEREL.Utility.Interactions;
 
 using LANBEREL.Tax.LogicLayer.Activities;
@@ -34,7 +33,6 @@ using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
 using LANBEREL.Tax.FormInfrastructure.Reporting;
 using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.Module.Constants;
-using LANBEREL.Utility.WPF.DialogService;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using LANBEREL.Infrastructure.LogicLayer.Services;
 using LANBEREL.Tax.FormInfrastructure.ReportingPeriod;

@@ -12,7 +12,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF.Commands;
 
-using LANBEREL.Utility.WPF.BaseInfrastructure;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.Exceptions;
 

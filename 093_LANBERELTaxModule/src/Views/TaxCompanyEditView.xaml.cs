@@ -7,7 +7,6 @@ using LANBEREL.PresentationLibrary;
 using LANBEREL.Tax.Module.Interface.Views;
 using LANBEREL.Tax.Module.ViewModels.TaxCompanyEdit;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.WPF.Helpers;
 
 namespace LANBEREL.Tax.Module.Views
 {

@@ -35,7 +35,6 @@ using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Validation;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.UI.Extensions.Prism;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
 using LANBEREL.Infrastructure.DAL.Services;

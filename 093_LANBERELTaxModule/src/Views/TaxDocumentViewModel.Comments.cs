@@ -71,7 +71,6 @@ using LANBEREL.Utility.FormsUtility;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.Validation;
 using LANBEREL.Utility.WPF;
-using LANBEREL.Utility.WPF.Navigation.Attributes;
 
 namespace LANBEREL.Tax.Module.Views
 {

@@ -64,7 +64,6 @@ using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.PublicPanelManagement;
 using LANBEREL.Utility.Validation;
 using LANBEREL.Utility.WPF;
-using LANBEREL.Utility.WPF.Navigation.Attributes;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Enums;
 using Text = LANBEREL.Resources.Tax.Text;

@@ -29,7 +29,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF.Commands;
-using LANBEREL.Utility.WPF.Presentation;
 using DelegateCommand = Microsoft.Practices.Prism.Commands.DelegateCommand;
 
 namespace LANBEREL.Tax.Module.Views

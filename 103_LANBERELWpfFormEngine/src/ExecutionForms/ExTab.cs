@@ -7,7 +7,6 @@ using LANBEREL.Infrastructure.UI.Interfaces;
 using LANBEREL.Repository.Classes.Structs;
 using LANBEREL.Repository.Classes.Xsd;
 using LANBEREL.Utility;
-using LANBEREL.Utility.UI;
 using LANBEREL.Utility.WPF;
 
 namespace LANBEREL.WpfFormEngine.ExecutionForms

@@ -94,7 +94,7 @@ namespace LANBEREL.TalmetraTranslation
 
             // Only schema (XSD) errors are handled; errors from any other source yield an empty
             // list rather than passing through untranslated.
-            if (error.TalmetraErrorSource != TalmetraErrorSource.XsdCheck)
+            if (error.TalmetraErrorSource != TalmetraErrorSource.CommonByXSD)
             {
                 return talmetraErrors;
             }

@@ -69,12 +69,12 @@ namespace LANBEREL.TalmetraTranslation
 
             // Business errors are never translated; Schematron errors are matched against checks;
             // every other source falls through to XSD handling below.
-            if (error.TalmetraErrorSource == TalmetraCore.Enums.TalmetraErrorSource.Business)
+            if (error.TalmetraErrorSource == TalmetraCore.Enums.TalmetraErrorSource.Custom)
             {
                 return talmetraErrors;
             }
 
-            if (error.TalmetraErrorSource == TalmetraCore.Enums.TalmetraErrorSource.Schematron)
+            if (error.TalmetraErrorSource == TalmetraCore.Enums.TalmetraErrorSource.BySchematron)
             {
                 var schematronError = error as ISchematronTalmetraError;
                 // The first check wins where the error context contains the check's context as a

@@ -1,7 +1,6 @@
 using System;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
-using LANBEREL.Utility.UI.Controls.Dialogs;
 
 namespace LANBEREL.Edo.LogicLayer.Credentials.ExecutionRights
 {

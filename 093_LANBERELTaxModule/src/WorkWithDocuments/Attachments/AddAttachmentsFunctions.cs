@@ -12,7 +12,6 @@ using LANBEREL.Tax.Module.Events;
 using LANBEREL.Tax.Module.Views;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.UI;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -31,7 +31,6 @@ using LANBEREL.Resources.Edo;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Extensions.XmlExtensions;
-using LANBEREL.Utility.UI.ProgressStatus;
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 {
     /// <summary>

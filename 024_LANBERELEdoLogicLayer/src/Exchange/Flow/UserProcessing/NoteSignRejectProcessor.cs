@@ -19,7 +19,6 @@ using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Crypto.Extensions;
 using LANBEREL.Utility.Misc;
-using LANBEREL.Utility.UI.VMWorkItem.Extension;
 using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Utility.Common;
 using LANBEREL.Utility.Extensions;

@@ -17,7 +17,6 @@ using LANBEREL.Fsgs.DAL.Builders;
 using LANBEREL.Fsgs.DAL.Enums;
 using TORDALOR.Crypto.Services.CertificateProviders;
 using LANBEREL.Fsgs.DAL.Facade;
-using LANBEREL.Utility.UI;
 namespace LANBEREL.Fsgs.LogicLayer.Activities
 {
     /// <summary>

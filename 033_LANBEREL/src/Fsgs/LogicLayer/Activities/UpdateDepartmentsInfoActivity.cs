@@ -17,7 +17,6 @@ using LANBEREL.Fsgs.DAL.Builders;
 using TORDALOR.FSGS.DAL.Enums;
 using Microsoft.Practices.Prism.Logging;
 using LANBEREL.UnitOfWork;
-using LANBEREL.Utility.UI;
 using TORDALOR.Crypto.Services.CertificateProviders;
 using TORDALOR.Crypto.Services.CertificateSignatureProviders.PrivateKey;
 using TORDALOR.FSGS.LogicLayer.Services.Clients;

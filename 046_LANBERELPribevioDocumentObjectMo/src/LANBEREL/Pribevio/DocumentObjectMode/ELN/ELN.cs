@@ -698,6 +698,37 @@ namespace LANBEREL.Pribevio.DocumentObjectMode.ELN {
             }
         }
     }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ru/ibs/pribevio/ln/ws/FileOperationsLn.wsdl")]
+    public class INFO {
+        
+        private INFOROW[] rOWField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ROW")]
+        public INFOROW[] ROW {
+            get {
+                return this.rOWField;
+            }
+            set {
+                this.rOWField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://ru/ibs/pribevio/ln/ws/FileOperationsLn.wsdl")]
+    public class INFOROWERROR {
+    }
 }
 
 #pragma warning restore 1591
