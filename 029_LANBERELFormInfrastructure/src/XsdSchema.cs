@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.FormInfrastructure.Data.XSDRepository;
+using XSDSchema = LANBEREL.FormInfrastructure.Data.XSDRepository.XSDSchema;
 
 namespace LANBEREL.FormInfrastructure
 {

@@ -98,7 +98,7 @@ namespace LANBEREL.FormInfrastructure.SearchParamEngine
             try
             {
                 var isTxtStream = stream.IsTxt();
-                var groupType = isTxtStream ? TaxGroupNames.TAX_TXT : TaxGroupNames.TAX;
+                var groupType = isTxtStream ? TaxGroupNames.TXT : TaxGroupNames.XML;
 
                 IEnumerable<string> kndPath = Config.GetAllPathes(groupType, TaxParamNames.KND);
                 IEnumerable<string> versionPath = Config.GetAllPathes(groupType, TaxParamNames.FormVersion);
@@ -144,7 +144,7 @@ namespace LANBEREL.FormInfrastructure.SearchParamEngine
 
                 var isTxtStream = fileStream.IsTxt();
 
-                var groupType = isTxtStream ? TaxGroupNames.TAX_TXT : TaxGroupNames.TAX;
+                var groupType = isTxtStream ? TaxGroupNames.TXT : TaxGroupNames.XML;
 
                 IEnumerable<string> kndPath = Config.GetAllPathes(groupType, TaxParamNames.KND);
 

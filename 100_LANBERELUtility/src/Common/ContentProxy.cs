@@ -6,11 +6,14 @@ namespace LANBEREL.Utility.Common
 {
     /// <summary>
     /// Loads the content into a temporary stream with the fill action the first time it is asked for,
-    /// and keeps that stream for later reads.
+    /// and keeps that stream for later reads. The temporary file stream may be wrapped by the caller;
+    /// a kept stream that can no longer be read is reported and loaded anew.
     /// </summary>
     public class ContentProxy : IContentProxy
     {
         private readonly Action<Stream> _fillAction;
+        private readonly Func<FileStream, Stream> _wrapTempStreamFunc;
+        private readonly Action _onCantReadAction;
         private Stream _stream;
 
         public ContentProxy(Action<Stream> fillAction)
@@ -18,17 +21,30 @@ namespace LANBEREL.Utility.Common
             _fillAction = fillAction;
         }
 
+        public ContentProxy(Action<Stream> fillAction, Func<FileStream, Stream> wrapTempStreamFunc, Action onCantReadAction)
+            : this(fillAction)
+        {
+            _wrapTempStreamFunc = wrapTempStreamFunc;
+            _onCantReadAction = onCantReadAction;
+        }
+
         public Stream Stream
         {
             get
             {
+                if (_stream != null && !_stream.CanRead)
+                {
+                    if (_onCantReadAction != null)
+                        _onCantReadAction();
+                    _stream = null;
+                }
                 if (_stream == null)
                 {
                     var stream = StreamLocator.GetTempStream();
                     if (_fillAction != null)
                         _fillAction(stream);
                     stream.Position = 0;
-                    _stream = stream;
+                    _stream = _wrapTempStreamFunc != null ? _wrapTempStreamFunc((FileStream)stream) : stream;
                 }
                 return _stream;
             }

@@ -47,6 +47,14 @@ namespace LANBEREL.Utility.Reflection
         }
 
         /// <summary>
+        /// The member one of whose StringValues equals the text, see <see cref="StringValueAttribute.GetFromStringValue{T}"/>.
+        /// </summary>
+        public static T GetFromStringValue<T>(this string stringValue) where T : struct
+        {
+            return StringValueAttribute.GetFromStringValue<T>(stringValue);
+        }
+
+        /// <summary>
         /// Display text of the member (EnumDescription), see <see cref="EnumDescriptionAttribute.GetEnumDescriptionFrom"/>.
         /// </summary>
         public static string GetEnumDescriptionFrom(this Enum value)

@@ -11,6 +11,7 @@ using LANBEREL.Edo.FormInfrastructure.Entities;
 using LANBEREL.Edo.FormInfrastructure.Forms;
 using LANBEREL.Edo.FormInfrastructure.Properties;
 using LANBEREL.Edo.FormInfrastructure.SearchParam;
+using LANBEREL.FormInfrastructure;
 using LANBEREL.FormInfrastructure.Data;
 using LANBEREL.FormInfrastructure.Services;
 using LANBEREL.FormInfrastructure.SearchParamEngine;

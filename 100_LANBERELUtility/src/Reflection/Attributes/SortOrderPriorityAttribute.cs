@@ -3,9 +3,9 @@ using System;
 namespace LANBEREL.Utility.Reflection.Attributes
 {
     /// <summary>
-    /// Display and processing order of an enum member.
+    /// Display and processing order of an enum member (or of a view class).
     /// </summary>
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Class, AllowMultiple = false)]
     public class SortOrderPriorityAttribute : Attribute
     {
         public SortOrderPriorityAttribute(int priority)

@@ -1,4 +1,3 @@
-using TORDALOR.Repository.CommonTypes.InnImplementation;
 using LANBEREL.Repository.Enums;
 using System;
 

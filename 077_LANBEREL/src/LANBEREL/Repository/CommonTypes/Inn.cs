@@ -2,7 +2,7 @@ namespace LANBEREL.Repository.CommonTypes
 {
     using System;
     using LANBEREL.Repository.Enums;
-    using Resources = LANBEREL.Utility.Resources;
+    using Resources = LANBEREL.Repository.Resources;
 
     /// <summary>
     /// Represents the general class for <c>Inn</c>.

@@ -2,7 +2,7 @@ namespace LANBEREL.Repository.CommonTypes
 {
     using System.Text.RegularExpressions;
     using LANBEREL.Repository.Enums;
-    using Resources = LANBEREL.Utility.Resources;
+    using Resources = LANBEREL.Repository.Resources;
 
 	/// <summary>
 	/// Recognises a tax number: ten digits for legal entities, twelve for individuals.

@@ -2,7 +2,7 @@ namespace LANBEREL.Repository.CommonTypes
 {
     using System.Text.RegularExpressions;
     using LANBEREL.Repository.Enums;
-    using Resources = LANBEREL.Utility.Resources;
+    using Resources = LANBEREL.Repository.Resources;
 
 	/// <summary>
 	/// Recognises a registration number: fifteen digits for individuals, thirteen for legal

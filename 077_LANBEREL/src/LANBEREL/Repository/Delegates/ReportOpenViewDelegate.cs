@@ -1,4 +1,3 @@
-using LANBEREL.Repository.Commands;
 
 namespace LANBEREL.Repository.Delegates
 {

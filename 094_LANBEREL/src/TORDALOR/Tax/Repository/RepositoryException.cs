@@ -1,13 +1,13 @@
 using System;
 
-namespace LANBEREL.Tax.Transport
+namespace TORDALOR.Tax.Repository
 {
     /// <summary>
     /// This attribute and the SerializationInfo constructor below let the exception survive binary
     /// serialization.
     /// </summary>
     [Serializable]
-    internal class RepositoryException : Exception
+    public class RepositoryException : Exception
     {
         public RepositoryException() { }
 

@@ -7,13 +7,10 @@ using LANBEREL.Tax.Repository.Enums;
 using LANBEREL.Tax.Transport.Packages.Xml;
 using LANBEREL.Tax.Transport.Repository.Properties;
 using LANBEREL.Tax.Transport.Xml;
-using LANBEREL.Utility.Crypto.Pki;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Misc;
-using LANBEREL.Utility.Misc.Persistence.SerializeHelper;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Security.Cryptography.X509Certificates;
-using LANBEREL.Tax.Repository.Model;
 
 
 namespace LANBEREL.Tax.Transport

@@ -1,3 +1,5 @@
+using TORDALOR.Tax.Repository;
+
 namespace LANBEREL.Tax.Transport
 {
     public static class TaxTransportException

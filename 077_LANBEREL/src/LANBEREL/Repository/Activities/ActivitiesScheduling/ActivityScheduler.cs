@@ -94,15 +94,17 @@ namespace LANBEREL.Repository.Activities.ActivitiesScheduling
         }
 
         /// <summary>
-        /// The flag is set after queueing, so two quick calls from different threads can both queue
-        /// a worker.
+        /// The flag is set before queueing, so a worker that finishes at once cannot be followed by
+        /// a stale true; a stop signal left from an earlier run is dropped. Two quick calls from
+        /// different threads can still both queue a worker.
         /// </summary>
         public void Start()
         {
             if (!_isActive)
             {
-                ThreadPool.QueueUserWorkItem(ExecutionThreadRoutine);
+                _stopEvent.Reset();
                 _isActive = true;
+                ThreadPool.QueueUserWorkItem(ExecutionThreadRoutine);
             }
 
         }

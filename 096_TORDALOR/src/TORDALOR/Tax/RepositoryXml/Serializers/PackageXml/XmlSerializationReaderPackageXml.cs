@@ -470,15 +470,15 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
         LANBEREL.Tax.Repository.Enums.SignerRole Read7_SignerRole(string s) {
             switch (s) {
                 case @"нет данных":
-                    return LANBEREL.Tax.Repository.Enums.SignerRole.Empty;
+                    return LANBEREL.Tax.Repository.Enums.SignerRole.Unknown;
                 case @"абонент":
-                    return LANBEREL.Tax.Repository.Enums.SignerRole.Sender;
+                    return LANBEREL.Tax.Repository.Enums.SignerRole.Abonent;
                 case @"налоговыйОрган":
-                    return LANBEREL.Tax.Repository.Enums.SignerRole.Revenue;
+                    return LANBEREL.Tax.Repository.Enums.SignerRole.Tax;
                 case @"спецоператор":
                     return LANBEREL.Tax.Repository.Enums.SignerRole.SpecOp;
                 case @"доверенныйУЦ":
-                    return LANBEREL.Tax.Repository.Enums.SignerRole.Ca;
+                    return LANBEREL.Tax.Repository.Enums.SignerRole.CA;
                 case @"банк":
                     return LANBEREL.Tax.Repository.Enums.SignerRole.Bank;
                 default:
@@ -552,8 +552,7 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
         
         /// <summary>
         /// Maps типСодержимого tokens to ContentType. Only lower case matches, so "PDF" throws.
-        /// Keep this table in step with Write5_ContentType; the Signature member uses the token
-        /// "sgn", not its own name.
+        /// Keep this table in step with Write5_ContentType.
         /// </summary>
         LANBEREL.Tax.Repository.Enums.ContentType Read5_ContentType(string s) {
             switch (s) {
@@ -576,19 +575,19 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
                 case @"jpeg":
                     return LANBEREL.Tax.Repository.Enums.ContentType.Jpeg;
                 case @"ms-word":
-                    return LANBEREL.Tax.Repository.Enums.ContentType.MSWord;
+                    return LANBEREL.Tax.Repository.Enums.ContentType.MsWord;
                 case @"ms-excel":
-                    return LANBEREL.Tax.Repository.Enums.ContentType.MSExcel;
+                    return LANBEREL.Tax.Repository.Enums.ContentType.MsExcel;
                 case @"odf-text":
-                    return LANBEREL.Tax.Repository.Enums.ContentType.ODFText;
+                    return LANBEREL.Tax.Repository.Enums.ContentType.OdfText;
                 case @"odf-spreadsheet":
-                    return LANBEREL.Tax.Repository.Enums.ContentType.ODFSpreadsheet;
+                    return LANBEREL.Tax.Repository.Enums.ContentType.OdfSpreadsheet;
                 case @"oxml-word":
-                    return LANBEREL.Tax.Repository.Enums.ContentType.OXMLWord;
+                    return LANBEREL.Tax.Repository.Enums.ContentType.OxmlWord;
                 case @"oxml-spreadsheet":
-                    return LANBEREL.Tax.Repository.Enums.ContentType.OXMLSpreadsheet;
+                    return LANBEREL.Tax.Repository.Enums.ContentType.OxmlSpreadsheet;
                 case @"sgn":
-                    return LANBEREL.Tax.Repository.Enums.ContentType.Signature;
+                    return LANBEREL.Tax.Repository.Enums.ContentType.Sgn;
                 case @"png":
                     return LANBEREL.Tax.Repository.Enums.ContentType.Png;
                 default:
@@ -722,22 +721,21 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
         }
         
         /// <summary>
-        /// Uses the same tokens as Read7_SignerRole but a different enum, with Participant and
-        /// TrustedCa in place of Sender and Ca. A change to one table does not carry over to the
-        /// other.
+        /// Uses the same tokens as Read7_SignerRole but a different enum. A change to one table
+        /// does not carry over to the other.
         /// </summary>
         LANBEREL.Tax.Repository.Enums.ParticipantRole Read1_ParticipantRole(string s) {
             switch (s) {
                 case @"нет данных":
-                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.Empty;
+                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.Unknown;
                 case @"абонент":
-                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.Participant;
+                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.Abonent;
                 case @"налоговыйОрган":
-                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.Revenue;
+                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.Tax;
                 case @"спецоператор":
                     return LANBEREL.Tax.Repository.Enums.ParticipantRole.SpecOp;
                 case @"доверенныйУЦ":
-                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.TrustedCa;
+                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.CA;
                 case @"банк":
                     return LANBEREL.Tax.Repository.Enums.ParticipantRole.Bank;
                 default:

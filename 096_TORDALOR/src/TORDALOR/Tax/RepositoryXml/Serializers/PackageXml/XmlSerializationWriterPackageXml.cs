@@ -94,7 +94,7 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
             this.WriteAttribute("идентификаторДокумента", "", ((string)(o.@Guid)));
             this.WriteAttribute("исходноеИмяФайла", "", ((string)(o.@OriginalFileName)));
             this.WriteAttribute("кодТипаДокумента", "", ((string)(o.@DocumentTypeCodeStr)));
-            // The content type is written as a lowercase token, for example ContentType.MS_Word
+            // The content type is written as a lowercase token, for example ContentType.MsWord
             // becomes "ms-word". A value outside the enum throws before anything else of this
             // document is written.
             this.WriteAttribute("типСодержимого", "", this.Write5_ContentType(o.@ContentType));
@@ -149,16 +149,16 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
                 case global::LANBEREL.Tax.Repository.Enums.SignerRole.Unknown:
                     s = "нет данных";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.SignerRole.Client:
+                case global::LANBEREL.Tax.Repository.Enums.SignerRole.Abonent:
                     s = "абонент";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.SignerRole.Sono:
+                case global::LANBEREL.Tax.Repository.Enums.SignerRole.Tax:
                     s = "налоговыйОрган";
                     break;
                 case global::LANBEREL.Tax.Repository.Enums.SignerRole.SpecOp:
                     s = "спецоператор";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.SignerRole.Cc:
+                case global::LANBEREL.Tax.Repository.Enums.SignerRole.CA:
                     s = "доверенныйУЦ";
                     break;
                 case global::LANBEREL.Tax.Repository.Enums.SignerRole.Bank:
@@ -221,46 +221,46 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
                 case global::LANBEREL.Tax.Repository.Enums.ContentType.Plain1251:
                     s = "plain1251";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.XML:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.Xml:
                     s = "xml";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.HTML:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.Html:
                     s = "html";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.PDF:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.Pdf:
                     s = "pdf";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.RTF:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.Rtf:
                     s = "rtf";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.TIFF:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.Tiff:
                     s = "tiff";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.JPEG:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.Jpeg:
                     s = "jpeg";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.PNG:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.Png:
                     s = "png";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.MS_Word:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.MsWord:
                     s = "ms-word";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.MS_Excel:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.MsExcel:
                     s = "ms-excel";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.ODF_Text:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.OdfText:
                     s = "odf-text";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.ODF_Spreadsheet:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.OdfSpreadsheet:
                     s = "odf-spreadsheet";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.OXML_Word:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.OxmlWord:
                     s = "oxml-word";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.OXML_Spreadsheet:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.OxmlSpreadsheet:
                     s = "oxml-spreadsheet";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ContentType.SGN:
+                case global::LANBEREL.Tax.Repository.Enums.ContentType.Sgn:
                     s = "sgn";
                     break;
                 default:
@@ -275,7 +275,7 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
         /// Writes the extra-data container. Its contents are arbitrary XmlElements and are not
         /// checked against any schema.
         /// </summary>
-        private void Write4_AdditionalDataXml(string n, string ns, global::TORDALOR.Tax.RepositoryXml.Serializers.PackageXml.AdditionalDataXml o, bool isNullable, bool needType) {
+        private void Write4_AdditionalDataXml(string n, string ns, global::TORDALOR.Tax.RepositoryXml.AdditionalDataXml o, bool isNullable, bool needType) {
             if ((o == null)) {
                 if (isNullable) {
                     this.WriteNullTagLiteral(n, ns);
@@ -283,7 +283,7 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
                 return;
             }
             if (((needType == false) 
-                        && (o.GetType() != typeof(global::TORDALOR.Tax.RepositoryXml.Serializers.PackageXml.AdditionalDataXml)))) {
+                        && (o.GetType() != typeof(global::TORDALOR.Tax.RepositoryXml.AdditionalDataXml)))) {
                 throw this.CreateUnknownTypeException(o);
             }
             this.WriteStartElement(n, ns, o, false, null);
@@ -313,7 +313,7 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
         /// Writes one correspondence party as its identifier and its participant role. A null
         /// identifier leaves out the "идентификаторСубъекта" attribute.
         /// </summary>
-        private void Write3_СorrespondencePartyXml(string n, string ns, global::TORDALOR.Tax.RepositoryXml.Serializers.PackageXml.СorrespondencePartyXml o, bool isNullable, bool needType) {
+        private void Write3_СorrespondencePartyXml(string n, string ns, global::TORDALOR.Tax.RepositoryXml.СorrespondencePartyXml o, bool isNullable, bool needType) {
             if ((o == null)) {
                 if (isNullable) {
                     this.WriteNullTagLiteral(n, ns);
@@ -321,7 +321,7 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
                 return;
             }
             if (((needType == false) 
-                        && (o.GetType() != typeof(global::TORDALOR.Tax.RepositoryXml.Serializers.PackageXml.СorrespondencePartyXml)))) {
+                        && (o.GetType() != typeof(global::TORDALOR.Tax.RepositoryXml.СorrespondencePartyXml)))) {
                 throw this.CreateUnknownTypeException(o);
             }
             this.WriteStartElement(n, ns, o, false, null);
@@ -339,16 +339,16 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
                 case global::LANBEREL.Tax.Repository.Enums.ParticipantRole.Unknown:
                     s = "нет данных";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ParticipantRole.Client:
+                case global::LANBEREL.Tax.Repository.Enums.ParticipantRole.Abonent:
                     s = "абонент";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ParticipantRole.Sono:
+                case global::LANBEREL.Tax.Repository.Enums.ParticipantRole.Tax:
                     s = "налоговыйОрган";
                     break;
                 case global::LANBEREL.Tax.Repository.Enums.ParticipantRole.SpecOp:
                     s = "спецоператор";
                     break;
-                case global::LANBEREL.Tax.Repository.Enums.ParticipantRole.Cc:
+                case global::LANBEREL.Tax.Repository.Enums.ParticipantRole.CA:
                     s = "доверенныйУЦ";
                     break;
                 case global::LANBEREL.Tax.Repository.Enums.ParticipantRole.Bank:
