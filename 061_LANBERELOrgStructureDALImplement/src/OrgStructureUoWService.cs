@@ -6,7 +6,6 @@ using LANBEREL.OrgStructure.DAL.Implementation.Repositories;
 using LANBEREL.OrgStructure.DAL.Repositories;
 using LANBEREL.OrgStructure.DAL.UoW;
 using LANBEREL.UnitOfWork;
-using LANBEREL.UnitOfWork.Linq2Sql.PerRequestInfrasctructure;
 
 namespace LANBEREL.OrgStructure.DAL.Implementation
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using LANBEREL.DictionaryRepository;
-using LANBEREL.Infrastructure.DAL.Builders;
+using LANBEREL.UnitOfWork;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.OrgStructure.DAL;
 using LANBEREL.OrgStructure.DAL.Builders;
@@ -132,7 +132,7 @@ namespace LANBEREL.OrgStructureInteraction
         /// <param name="workerInfo">Информация о сотруднике.</param>
         public void UpdateWorker(IWorkerInfo workerInfo)
         {
-            using (var scope = _uowService.GetScope(WcfUnitOfWorkScopeTransactionOptions.Transactional))
+            using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Required))
             {
                 // If no worker matches the identifier, FirstOrDefault yields null and
                 // FillWorkerInfo fails on the first assignment, rolling back the scope.
@@ -165,7 +165,7 @@ namespace LANBEREL.OrgStructureInteraction
             
             worker = FillWorkerInfo(worker, workerInfo);
 
-            using (var scope = _uowService.GetScope(WcfUnitOfWorkScopeTransactionOptions.Transactional))
+            using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Required))
             {
                 _dalFacade.Repositories.WorkerRepository.Save(worker);
 
@@ -241,7 +241,7 @@ namespace LANBEREL.OrgStructureInteraction
         {
             IList<IWorkerInfo> list = new List<IWorkerInfo>();
 
-            using (_uowService.GetScope(WcfUnitOfWorkScopeTransactionOptions.Transactional))
+            using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.Required))
             {
                 var workers = _dalFacade.Repositories.WorkerRepository.Query(workerQuery).ToList();
                 // Обновление адресов сотрудников для заполнения кода КЛАДР
@@ -276,7 +276,7 @@ namespace LANBEREL.OrgStructureInteraction
         {
             if(!_variableResource.IsDemoMode)
             {
-                using (var scope = _uowService.GetScope(WcfUnitOfWorkScopeTransactionOptions.Transactional))
+                using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Required))
                 {
                     foreach (var item in workers)
                     {
@@ -298,7 +298,7 @@ namespace LANBEREL.OrgStructureInteraction
         {
             IList<IShortWorkerInfo> list = new List<IShortWorkerInfo>();
 
-            using (_uowService.GetScope(WcfUnitOfWorkScopeTransactionOptions.Transactional))
+            using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.Required))
             {
                 var query = new WorkerQueryParam
                 {

@@ -10,5 +10,10 @@ namespace LANBEREL.TalmetraCheck
     public interface ICheckStrategy
     {
         IEnumerable<ITalmetraError> Check(Stream data);
+
+        /// <summary>
+        /// Whether the errors found can be put into the user's words by the schema translators.
+        /// </summary>
+        bool CanTranslate { get; }
     }
 }

@@ -32,7 +32,7 @@ namespace LANBEREL.Services.DAL.ImplementationDemo.Mappers
 			{
 				// Entities that are not new are attached to the context, so their store reference
 				// can be loaded explicitly.
-				if (IsNotNewEntity(sEntity))
+				if (this.IsNotNewEntity(sEntity))
 				{
 					sEntity.Egrul_StoreReference.Load();
 				}
@@ -52,26 +52,26 @@ namespace LANBEREL.Services.DAL.ImplementationDemo.Mappers
 		{
 			// Enum and Guid members need explicit conversions to the storage types long and
 			// string. All other unmatched members are ignored.
-			var result = Mapper.CreateProfile("inf:SearchStatementToStorage")
+			AutoMapperProfiles.Add("inf:SearchStatementToStorage", profile => profile
 							   .CreateMap<IFinancialStatement, FinancialStatement>()
 							   .ForMember(x => x.FormatType, y => y.MapFrom(v => (long)v.FormatType))
 							   .ForMember(x => x.Identifier, y => y.MapFrom(v => v.Identifier.ToString()))
 							   .IgnoreAllNonExisting()
-							   ;
+							   );
 
 			// Fails at setup rather than during the first mapping if the profile is incomplete.
-			Mapper.AssertConfigurationIsValid("inf:SearchStatementToStorage");
+			Mapper.Configuration.AssertConfigurationIsValid("inf:SearchStatementToStorage");
 		}
 
 		protected override void InitStorageToBusinesAutoMapping()
 		{            
-			var result = Mapper.CreateProfile("inf:SearchStatementToBusiness")
+			AutoMapperProfiles.Add("inf:SearchStatementToBusiness", profile => profile
 							   .CreateMap<FinancialStatement, IFinancialStatement>()
 							   .ForMember(x => x.FormatType, y => y.MapFrom(v => (ReportFormatType)v.FormatType))
 							   .ForMember(x => x.Identifier, y => y.MapFrom(v => new Guid(v.Identifier)))
 							   .IgnoreAllNonExisting()
-							   ;
-			Mapper.AssertConfigurationIsValid("inf:SearchStatementToBusiness");
+							   );
+			Mapper.Configuration.AssertConfigurationIsValid("inf:SearchStatementToBusiness");
 		}
 
 		protected override void ContinueMapBusinesToStorage(IFinancialStatement bEntity, FinancialStatement sEntity)

@@ -1,4 +1,3 @@
-using LANBEREL.Edo.Repository.Exceptions;
 using LANBEREL.Utility.Reflection;
 
 namespace LANBEREL.Edo.Repository.Enums {

@@ -9,7 +9,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using LANBEREL.TalmetraCheck;
 using LANBEREL.FormInfrastructure.Interfaces;
-using LANBEREL.Repository.Extensions;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Log;
 using LANBEREL.Utility.Extensions;

@@ -104,9 +104,9 @@ namespace LANBEREL.Pribevio.DAL.Entities
         {
             get
             {
-                // This is the first non-Confirmation document in insertion order. It is null when
+                // This is the first document that is not a server confirmation in insertion order. It is null when
                 // the list is empty or holds only confirmations.
-                return _documents.FirstOrDefault(d => d.Type != DocumentType.Confirmation);
+                return _documents.FirstOrDefault(d => d.Type != DocumentType.ErServerConfirmation);
             }
         }
 

@@ -5,7 +5,7 @@ namespace LANBEREL.Pribevio.DAL.Entities
 {
 	/// <summary>
 	/// A fund connection. A new instance starts with both parameters and exchanges marked as not
-	/// synced.
+	/// synced (None).
 	/// </summary>
 	public class ConnectionEntity : ConnectionWithSync, IConnection
 	{
@@ -13,12 +13,12 @@ namespace LANBEREL.Pribevio.DAL.Entities
 		protected string _regNumber;
 		public ConnectionEntity()
 		{
-			// Both sync states start as NotSynced, so a newly created connection is picked up by
+			// Both sync states start as None (not synced), so a newly created connection is picked up by
 			// the first synchronization.
 			SyncInfo = new ConnectionSyncInfo()
 						{
-							ParametersSyncState = Infrastructure.DAL.Enums.SyncStates.NotSynced,
-							ExchangesSyncState = Infrastructure.DAL.Enums.SyncStates.NotSynced
+							ParametersSyncState = Infrastructure.DAL.Enums.SyncStates.None,
+							ExchangesSyncState = Infrastructure.DAL.Enums.SyncStates.None
 						};
 		}
 		public ICompany Company

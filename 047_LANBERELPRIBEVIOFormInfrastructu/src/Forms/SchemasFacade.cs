@@ -195,57 +195,58 @@ namespace LANBEREL.Pribevio.FormInfrastructure.Forms
         {
             get
             {
-                // Maps each form type to the document type stored for it. Several form types share
-                // F2ndflApplication. A form type added to the enum must get a case here, or this
+                // Maps each form type to the document type stored for it. All the registers share
+                // RegistryInfo. A form type added to the enum must get a case here, or this
                 // getter throws for it.
                 switch (this.FormType)
                 {
-                    case Repository.Enums.FormType.f2ndfl_first:
-                    case Repository.Enums.FormType.f2ndfl_second:
-                        return Repository.Enums.DocumentType.F2ndfl;
-                    case Repository.Enums.FormType.f2ndfl_applic31:
-                    case Repository.Enums.FormType.f2ndfl_application:
-                    case Repository.Enums.FormType.f2ndfl_certificate:
-                    case Repository.Enums.FormType.f2ndfl_refusal:
-                    case Repository.Enums.FormType.f2ndfl_temporary:
-                    case Repository.Enums.FormType.f2ndfl_uniapp:
-                    case Repository.Enums.FormType.f2ndfl_annAppObl:
-                    case Repository.Enums.FormType.fregister:
-                        return Repository.Enums.DocumentType.F2ndflApplication;
-                    case Repository.Enums.FormType.foktmo:
-                        return Repository.Enums.DocumentType.Foktmo;
-                    case Repository.Enums.FormType.f6ndflcalc:
-                        return Repository.Enums.DocumentType.F6ndflCalc;
-                    case Repository.Enums.FormType.f6ndflpers:
-                        return Repository.Enums.DocumentType.F6ndflPerson;
-                    case Repository.Enums.FormType.primaryaccountingdocument:
-                        return Repository.Enums.DocumentType.PrimaryAccountingDocument;
-                    case Repository.Enums.FormType.primaryaccountingdocumentcancelled:
-                        return Repository.Enums.DocumentType.PrimaryAccountingDocumentCancelled;
-                    case Repository.Enums.FormType.primaryaccountingdocumentcancellation:
-                        return Repository.Enums.DocumentType.PrimaryAccountingDocumentCancellation;
-                    case Repository.Enums.FormType.primaryaccountingdocumentcorrection:
-                        return Repository.Enums.DocumentType.PrimaryAccountingDocumentCorrection;
-                    case Repository.Enums.FormType.primaryaccountingdocumentcorrectioninitial:
-                        return Repository.Enums.DocumentType.PrimaryAccountingDocumentCorrectionInitial;
-                    case Repository.Enums.FormType.primaryaccountingdocumentquotationcases:
-                        return Repository.Enums.DocumentType.PrimaryAccountingDocumentQuotationCases;
-                    case Repository.Enums.FormType.primaryaccountingdocumentversion2:
-                        return Repository.Enums.DocumentType.PrimaryAccountingDocumentVersion2;
-                    case Repository.Enums.FormType.primaryaccountingdocumentversion2cancelled:
-                        return Repository.Enums.DocumentType.PrimaryAccountingDocumentVersion2Cancelled;
-                    case Repository.Enums.FormType.primaryaccountingdocumentversion2cancellation:
-                        return Repository.Enums.DocumentType.PrimaryAccountingDocumentVersion2Cancellation;
-                    case Repository.Enums.FormType.primaryaccountingdocumentversion2correction:
-                        return Repository.Enums.DocumentType.PrimaryAccountingDocumentVersion2Correction;
-                    case Repository.Enums.FormType.primaryaccountingdocumentversion2correctioninitial:
-                        return Repository.Enums.DocumentType.PrimaryAccountingDocumentVersion2CorrectionInitial;
-                    case Repository.Enums.FormType.primaryaccountingdocumentversion2quotationcases:
-                        return Repository.Enums.DocumentType.PrimaryAccountingDocumentVersion2QuotationCases;
-                    case Repository.Enums.FormType.f2ndfl_package:
-                        return Repository.Enums.DocumentType.F2ndflPackage;
-                    case Repository.Enums.FormType.f6ndfl_other:
-                        return Repository.Enums.DocumentType.F6ndflOther;
+                    case FormType.Pribevio4:
+                        return DocumentType.Pribevio4;
+                    case FormType.ReestrBirthOfChild:
+                    case FormType.ReestrCareOfChild:
+                    case FormType.ReestrTemporaryDisability:
+                    case FormType.ReestrPregnancyAndChildbirth:
+                    case FormType.ReestrEarlyPregnancy:
+                    case FormType.ReestrProfTrauma:
+                        return DocumentType.RegistryInfo;
+                    case FormType.POVED:
+                        return DocumentType.POVED;
+                    case FormType.IncentivePayments:
+                        return DocumentType.IncentivePayments;
+                    case FormType.PvsoNotice:
+                        return DocumentType.PvsoNotice;
+                    case FormType.ReestrPosobPoPogr:
+                        return DocumentType.ReestrPosobPoPogr;
+                    case FormType.ReestrDopOp4Day:
+                        return DocumentType.ReestrDopOp4Day;
+                    case FormType.InsuredPerson:
+                        return DocumentType.InsuredPerson;
+                    case FormType.MismatchInfo:
+                        return DocumentType.MismatchInfo;
+                    case FormType.ConfirmationRequest:
+                        return DocumentType.ConfirmationRequest;
+                    case FormType.PaymentStatusNotice:
+                        return DocumentType.PaymentStatusNotice;
+                    case FormType.ChangeElnNotice:
+                        return DocumentType.ChangeElnNotice;
+                    case FormType.InsuredPersonResponse:
+                        return DocumentType.InsuredPersonResponse;
+                    case FormType.EventLife:
+                        return DocumentType.EventLife;
+                    case FormType.EventLifeResult:
+                        return DocumentType.EventLifeResult;
+                    case FormType.ApproveSocialAssist:
+                        return DocumentType.ApproveSocialAssist;
+                    case FormType.ApproveSocialAssistResult:
+                        return DocumentType.ApproveSocialAssistResult;
+                    case FormType.PaymentStatusRequest:
+                        return DocumentType.PaymentStatusRequest;
+                    case FormType.PaymentStatusResponse:
+                        return DocumentType.PaymentStatusResponse;
+                    case FormType.NoticeTerminationRequest:
+                        return DocumentType.NoticeTerminationRequest;
+                    case FormType.NoticeTerminationResponse:
+                        return DocumentType.NoticeTerminationResponse;
                     default:
                         // Any form type without a case ends up here, so reading DocumentType on
                         // such a schema always throws rather than returning a default.

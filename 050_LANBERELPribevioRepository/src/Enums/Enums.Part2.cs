@@ -96,7 +96,32 @@ namespace LANBEREL.Pribevio.Repository.Enums
 		NoticeTerminationRequest,
 		/// <remarks/>
 		[StringValue("Результат обработки уведомления о прекращении отпуска по уходу за ребенком до полутора лет")]
-		NoticeTerminationResponse
+		NoticeTerminationResponse,
+		// Реестры обмена (код DOC_TYPE реестра 1-8)
+		/// <remarks/>
+		[StringValue("Реестр ПФР для ФСС")]
+		PfrToPRIBEVIO,
+		/// <remarks/>
+		[StringValue("Реестр ФСС для ПФР")]
+		PRIBEVIOToPfr,
+		/// <remarks/>
+		[StringValue("Реестр ФСС для СЗВ")]
+		PribevioToSzv,
+		/// <remarks/>
+		[StringValue("Реестр для ИИФ")]
+		ForIif,
+		/// <remarks/>
+		[StringValue("Реестр от ИИФ")]
+		FromIif,
+		/// <remarks/>
+		[StringValue("Реестр СЗВ для ФСС")]
+		SZVToPRIBEVIO,
+		/// <remarks/>
+		[StringValue("Реестр СЗВ для ПФР")]
+		SzvToPfr,
+		/// <remarks/>
+		[StringValue("Реестр ФСС для ЕДВ")]
+		PribevioToEdv
 	}
 
 	/// <summary>   

@@ -63,8 +63,51 @@ namespace LANBEREL.Pribevio.Repository.Enums
         /// <summary>
         /// Отправлен запрос в ФСС
         /// </summary>
-        [StringValue("Запрос ЭЛН")] Request
-       
+        [StringValue("Запрос ЭЛН")] Request,
+
+        // Состояния ЭЛН 2.0, по которым проверяются поля листка: те же коды ФСС, что и выше
+        // (010 открыт, 020 продлен, 030 закрыт, 040 направлен на МСЭ, 050 дополнен МСЭ,
+        // 060 заполнен страхователем).
+        [StringValue("Открыт")] OpenFirst = Open,
+        [StringValue("Продлен")] OpenDouble = Extended,
+        [StringValue("Закрыт")] CloseTreat = Closed,
+        [StringValue("Направление на МСЭ")] OpenContinue = ReferralMSE,
+        [StringValue("Дополнен МСЭ")] OpenContinueDouble = UpdatedMSE,
+        [StringValue("Заполнен Страхователем")] CloseEmployer = Filled,
+
+        // Состояния листка в программе (черновики, отправка, подписание, ответы ФСС)
+        [StringValue("Черновик")] Draft = Request + 1,
+        [StringValue("Сохранен")] Saved,
+        [StringValue("Создан")] Created,
+        [StringValue("Новый")] New,
+        [StringValue("Демо")] Demo,
+        [StringValue("Записан")] Recorded,
+        [StringValue("Дополнен")] Appended,
+        [StringValue("Номер уже присвоен")] AlreadyNumbered,
+        [StringValue("Для МЛ")] ForMl,
+        [StringValue("Отправлен для МЛ")] SentForMl,
+        [StringValue("МЛ не создан")] MlNotCreated,
+        [StringValue("Ошибка отправки")] SendError,
+        [StringValue("Запрос исправления")] RequestCorrection,
+        [StringValue("Отправлен")] Completed,
+        [StringValue("Аннулирован")] Canceled,
+        [StringValue("Недействителен")] Void,
+        [StringValue("Повторная нетрудоспособность")] RepeatedIncapacitance,
+        [StringValue("Временно нетрудоспособен")] TemporarilyInvalid,
+        [StringValue("Смена ухода за ребенком")] ShiftCareOfChild,
+        [StringValue("Ожидает подписания")] WaitingForSigning,
+        [StringValue("Ошибка подписи")] HasSignError,
+        [StringValue("Ошибка сервера")] ServerError,
+        [StringValue("Ошибка повторного запроса")] RequestAgainError,
+        [StringValue("Требует повторной корректировки")] NeedReCorrecting,
+        [StringValue("Создается")] InCreating,
+        [StringValue("Зарегистрирован")] Registred,
+        [StringValue("Предварительная проверка на сервере")] PreServerCheck,
+        [StringValue("Предварительное решение врача")] PreMedicalDecision,
+        [StringValue("Есть решение врача")] HasMedicalDecision,
+        [StringValue("Ошибка проверки обоснованности")] HasReasonablenessCheckError,
+        [StringValue("Закрыт успешно")] ClosedSuccesfull,
+        [StringValue("Закрыт (ЭСТД)")] ESTDClosed
     }
 
     /// <summary>

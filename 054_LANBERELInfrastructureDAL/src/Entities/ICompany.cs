@@ -85,7 +85,7 @@ namespace LANBEREL.Infrastructure.DAL.Entities
         /// <summary>
         /// ИНН
         /// </summary>
-        [InnValidator]
+        [Validators.InnValidator]
         string InnString { get; set; }
 
         /// <summary>

@@ -60,8 +60,8 @@ namespace LANBEREL.Infrastructure.DAL.Entities
                 if (!string.IsNullOrEmpty(CompanyShortName)) return CompanyShortName;
                 switch (TaxpayerType)
                 {
-                    case TaxpayerTypeEnum.IndividualEntrepreneur:
-                    case TaxpayerTypeEnum.NaturalPerson:
+                    case TaxpayerTypeEnum.IndividualWithoutWorkers:
+                    case TaxpayerTypeEnum.IndividualWithWorkers:
                         // Person names are in "Last First Middle" order; a missing part leaves a
                         // doubled or trailing space.
                         return string.Format("{0} {1} {2}", LastName, FirstName, MiddleName);

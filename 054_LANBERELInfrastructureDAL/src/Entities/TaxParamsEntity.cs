@@ -70,8 +70,8 @@ namespace LANBEREL.Infrastructure.DAL.Entities
         }
 
         /// <summary>
-        /// Replaces all three sequences with the default set: NDSEnum.None, VehicleTax and
-        /// CommonRegime. These are the same values as TaxSystem.FillEmptyTaxSystem, so keep both in
+        /// Replaces all three sequences with the default set: NDSEnum.None, Transport and
+        /// Overall. These are the same values as TaxSystem.FillEmptyTaxSystem, so keep both in
         /// step.
         /// </summary>
         public void CreateEmptyTaxParams()
@@ -80,10 +80,10 @@ namespace LANBEREL.Infrastructure.DAL.Entities
             ndsTypes.Add(NDSEnum.None);
 
             var otherTaxesTypes = new List<OtherTaxesEnum>();
-            otherTaxesTypes.Add(OtherTaxesEnum.VehicleTax);
+            otherTaxesTypes.Add(OtherTaxesEnum.Transport);
 
             var taxSystemTypes = new List<TaxationSystemEnum>();
-            taxSystemTypes.Add(TaxationSystemEnum.CommonRegime);
+            taxSystemTypes.Add(TaxationSystemEnum.Overall);
 
             NDSTaxesTypes = ndsTypes;
             OtherTaxesTypes = otherTaxesTypes;
@@ -210,8 +210,8 @@ namespace LANBEREL.Infrastructure.DAL.Entities
         public void FillEmptyTaxSystem()
         {
             AddNDSTax(NDSEnum.None);
-            AddOtherTax(OtherTaxesEnum.VehicleTax);
-            AddTaxationSystems(TaxationSystemEnum.CommonRegime);
+            AddOtherTax(OtherTaxesEnum.Transport);
+            AddTaxationSystems(TaxationSystemEnum.Overall);
         }
     }
 }

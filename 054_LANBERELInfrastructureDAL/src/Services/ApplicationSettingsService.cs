@@ -5,7 +5,6 @@ using LANBEREL.UnitOfWork;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Repositories;
-using LANBEREL.Infrastructure.DAL.Query;
 using LANBEREL.Infrastructure.DAL.SettingsConverters;
 
 using System;
@@ -90,13 +89,13 @@ namespace LANBEREL.Infrastructure.DAL.Services
 		}
 
 		/// <summary> Возвращает Scope настроек </summary>
-		protected virtual SettingsScope SettingsScope { get {return SettingsScope.General; } }
+		protected virtual SettingsScope SettingsScope { get {return SettingsScope.Application; } }
 
 		/// <summary> Возвращает true, если требуется использовать настройки пользователей </summary>
 		protected virtual Boolean UseUserSettings { get { return true; } }
 
 		/// <summary> Возвращает объединённый Scope для поиска настроек </summary>
-		SettingsScope CollectScope { get { return SettingsScope.General | SettingsScope; } }
+		SettingsScope CollectScope { get { return SettingsScope.Application | SettingsScope; } }
 
 		#endregion
 
@@ -179,7 +178,7 @@ namespace LANBEREL.Infrastructure.DAL.Services
 			{
 				// Every conversion failure, including a bad converter cast, is reported as one
 				// string-to-T cast error. The original exception is not kept.
-				throw new InvalidOperationException(Text.InvalidSettingsCast.ApplyParams(typeof(string).Name, typeof(T).Name));
+				throw new InvalidOperationException(Text.InvalidSettingsCast.SetParams(typeof(string).Name, typeof(T).Name));
 			}
 		}
 
@@ -241,7 +240,7 @@ namespace LANBEREL.Infrastructure.DAL.Services
 			{
 				// Failures here are reported as T-to-string. This is the opposite direction from
 				// the message used when reading.
-				throw new InvalidOperationException(Text.InvalidSettingsCast.ApplyParams(typeof(T).Name, typeof(string).Name));
+				throw new InvalidOperationException(Text.InvalidSettingsCast.SetParams(typeof(T).Name, typeof(string).Name));
 			}
 
 			return fillFunc.Invoke(typeName, settingValue);
@@ -261,7 +260,7 @@ namespace LANBEREL.Infrastructure.DAL.Services
 		void ValidateSettingScope(ISetting cacheSetting)
 		{
 			if (cacheSetting.Scope != SettingsScope)
-				throw new InvalidOperationException(Text.OutOfScopeSetting.ApplyParams(cacheSetting.Name));
+				throw new InvalidOperationException(Text.OutOfScopeSetting.SetParams(cacheSetting.Name));
 		}
 
 		/// <summary>
@@ -287,7 +286,7 @@ namespace LANBEREL.Infrastructure.DAL.Services
 			if (setting.IsNotNull() && _userSettings.ContainsKey(setting))
 			{
 				// Saving requires exact scope equality, which is stricter than the subset match
-				// used for reading. A General setting read through a derived service with another
+				// used for reading. An Application setting read through a derived service with another
 				// scope cannot be saved through that service.
 				ValidateSettingScope(setting);
 				// The local configuration is written first, and the cached setting is updated only
@@ -325,14 +324,14 @@ namespace LANBEREL.Infrastructure.DAL.Services
 				// если нашли - перезаписываем значение
 				if (newSetting.IsNotNull())
 				{
-					// A row found by the scoped query can still carry General while this service's
+					// A row found by the scoped query can still carry Application while this service's
 					// scope is narrower. The strict check rejects writing it from here.
 					ValidateSettingScope(newSetting);
 					newSetting = UpdateSetting(newSetting, value);
 				}
 				// следующая попытка взять - проверка на не валидный скоуп
 				else if (repository.QueryCount(new SettingsQuery {Name = name}) > 0)
-					throw new InvalidOperationException(Text.OutOfScopeSetting.ApplyParams(name));
+					throw new InvalidOperationException(Text.OutOfScopeSetting.SetParams(name));
 				// создаём новое
 				else
 					newSetting = CreateSetting(name, value);
@@ -373,7 +372,7 @@ namespace LANBEREL.Infrastructure.DAL.Services
 		{
 			// A setting matches only when its name is equal and its scope flags are a subset of
 			// CollectScope. For a derived service whose SettingsScope is X, CollectScope is
-			// General | X, so settings scoped General, X or General | X all match, while a setting
+			// Application | X, so settings scoped Application, X or Application | X all match, while a setting
 			// scoped to some other flag Y does not.
 			return setting.Name == name && (setting.Scope & CollectScope) == setting.Scope;
 		}

@@ -36,7 +36,7 @@ namespace LANBEREL.Infrastructure.DAL.Services
 				throw new FileNotFoundException();
 			}
 
-			return Kladr.Create(kladrFileName, KladrOptions.SetKladrNames);
+			return Kladr.Create(kladrFileName, KladrOptions.ChacheAbbreviations);
 		}
 
 		/// <summary>

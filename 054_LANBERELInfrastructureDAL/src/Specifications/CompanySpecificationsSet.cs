@@ -60,10 +60,10 @@ namespace LANBEREL.Infrastructure.DAL.Specifications
 		{
 			get
 			{
-				// This reads as (None OR SignatureOnBlank) AND not archived AND available. And
+				// This reads as (None OR Representative) AND not archived AND available. And
 				// applies to the whole Or chain.
 				return new GetByRepresentativeModeSpecification(RepresentativeModeEnum.None)
-					.Or(new GetByRepresentativeModeSpecification(RepresentativeModeEnum.SignatureOnBlank))
+					.Or(new GetByRepresentativeModeSpecification(RepresentativeModeEnum.Representative))
 					.And(IsNotArchiveAvailable);
 			}
 		}
@@ -71,7 +71,7 @@ namespace LANBEREL.Infrastructure.DAL.Specifications
 
         public ISpecification<ICompany> IsRepresentativeAvailable
 		{
-			get { return new GetByRepresentativeModeSpecification(RepresentativeModeEnum.SignatureOnBlank).And(IsAvailable); }
+			get { return new GetByRepresentativeModeSpecification(RepresentativeModeEnum.Representative).And(IsAvailable); }
 		}
 
 

@@ -25,8 +25,8 @@ namespace LANBEREL.Infrastructure.DAL.Validators
 				return;
 			}
 
-			if ((company.TaxpayerType != Repository.Enums.TaxpayerTypeEnum.Entrepreneur) &&
-                (company.TaxpayerType != Repository.Enums.TaxpayerTypeEnum.Other))
+			if ((company.TaxpayerType != Repository.Enums.TaxpayerTypeEnum.IndividualWithoutWorkers) &&
+                (company.TaxpayerType != Repository.Enums.TaxpayerTypeEnum.IndividualWithWorkers))
 			{
 				return;
 			}

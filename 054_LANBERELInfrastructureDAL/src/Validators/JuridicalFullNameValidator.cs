@@ -25,7 +25,7 @@ namespace LANBEREL.Infrastructure.DAL.Validators
 				return;
 			}
 
-			if (company.TaxpayerType != Repository.Enums.TaxpayerTypeEnum.Juridical)
+			if (company.TaxpayerType != Repository.Enums.TaxpayerTypeEnum.Organization)
 			{
 				return;
 			}

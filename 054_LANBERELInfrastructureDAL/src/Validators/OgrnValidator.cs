@@ -42,7 +42,7 @@ namespace LANBEREL.Infrastructure.DAL.Validators
 
             switch (company.TaxpayerType)
 			{
-				case Repository.Enums.TaxpayerTypeEnum.Juridical:
+				case Repository.Enums.TaxpayerTypeEnum.Organization:
                    
                     if (!_isNumeric.IsMatch(objectToValidate) || objectToValidate.Length != 13)
                     {
@@ -52,8 +52,8 @@ namespace LANBEREL.Infrastructure.DAL.Validators
                     break;
 
 
-				case Repository.Enums.TaxpayerTypeEnum.Entrepreneur:
-                case Repository.Enums.TaxpayerTypeEnum.Other:
+				case Repository.Enums.TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case Repository.Enums.TaxpayerTypeEnum.IndividualWithWorkers:
                     if (!_isNumeric.IsMatch(objectToValidate) || objectToValidate.Length != 15)
                     {
                         LogValidationResult(validationResults, "Некорректный формат поля \"ОГРНИП\"", currentTarget, key);

@@ -6,7 +6,6 @@ using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Entities.Company;
 using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Infrastructure.DAL.Implimentation.Content.DataContext;
-using LANBEREL.Infrastructure.DAL.Implimentation.Linq2SqlHelpers;
 using LANBEREL.UnitOfWork;
 using LANBEREL.UnitOfWork.Linq2Sql;
 using LANBEREL.Utility.Extensions;
@@ -54,7 +53,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Mappers
             sEntity.Company.CompanyNameComment = bEntity.Comment;
             sEntity.Company.Identifier = bEntity.Identifier.ToString();
             sEntity.Company.Inn = bEntity.InnString;
-            sEntity.Company.SetFlags(CompanyFlags.Archive, bEntity.IsArchive);
+            sEntity.Company.SetFlags(CompanyFlags.IsArchive, bEntity.IsArchive);
             sEntity.Company.Ogrn = bEntity.OgrnString;
             sEntity.Company.TaxpayerType = (int)bEntity.TaxpayerType;
             sEntity.Company.CanAutoExchangeMail = bEntity.CanAutoExchangeMail;
@@ -143,8 +142,8 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Mappers
             sEntity.Company.HeadOrgRegNumber = bEntity.Codes.HeadOrgRegNumber; // Рег. номер ФСС головной ПБОЮЛ/ОПФ
             // Both flags come from one mode value, so at most one of them is set here. A mode
             // matching neither value clears both.
-            sEntity.Company.SetFlags(CompanyFlags.Representative, bEntity.RepresentativeMode == Repository.Enums.RepresentativeModeEnum.OperationSupport);
-            sEntity.Company.SetFlags(CompanyFlags.PersonalDataProvider, bEntity.RepresentativeMode == Repository.Enums.RepresentativeModeEnum.Representation);
+            sEntity.Company.SetFlags(CompanyFlags.IsRepresentative, bEntity.RepresentativeMode == Repository.Enums.RepresentativeModeEnum.Representative);
+            sEntity.Company.SetFlags(CompanyFlags.IsRepresented, bEntity.RepresentativeMode == Repository.Enums.RepresentativeModeEnum.Represented);
             sEntity.Company.SetFlags(CompanyFlags.AnalysisAvaible, bEntity.AnalysisAvaible);
             sEntity.Company.SyncState = (int)bEntity.SyncState;
             sEntity.Company.SyncIdentifier = bEntity.SyncIdentifier;
@@ -237,7 +236,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Mappers
             // throws.
             bEntity.Identifier = new Guid(sEntity.Company.Identifier); // Идентификатор
             bEntity.InnString = sEntity.Company.Inn; // ИНН
-            bEntity.IsArchive = sEntity.Company.GetFlags(CompanyFlags.Archive);
+            bEntity.IsArchive = sEntity.Company.GetFlags(CompanyFlags.IsArchive);
             bEntity.OgrnString = sEntity.Company.Ogrn;
             bEntity.TaxpayerType = (Repository.Enums.TaxpayerTypeEnum)sEntity.Company.TaxpayerType;
             bEntity.PhoneNumber = sEntity.Company.PhoneNumber;
@@ -278,16 +277,16 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Mappers
             };
             bEntity.CanAutoExchangeMail = sEntity.Company.CanAutoExchangeMail;
 
-            // If both flags are set, Representation wins because it is applied last. If neither is
+            // If both flags are set, Represented wins because it is applied last. If neither is
             // set, the existing mode on the object is left unchanged.
-            if (sEntity.Company.GetFlags(CompanyFlags.Representative))
+            if (sEntity.Company.GetFlags(CompanyFlags.IsRepresentative))
             {
-                bEntity.RepresentativeMode = Repository.Enums.RepresentativeModeEnum.OperationSupport;
+                bEntity.RepresentativeMode = Repository.Enums.RepresentativeModeEnum.Representative;
             }
 
-            if (sEntity.Company.GetFlags(CompanyFlags.PersonalDataProvider))
+            if (sEntity.Company.GetFlags(CompanyFlags.IsRepresented))
             {
-                bEntity.RepresentativeMode = Repository.Enums.RepresentativeModeEnum.Representation;
+                bEntity.RepresentativeMode = Repository.Enums.RepresentativeModeEnum.Represented;
             }
 
             bEntity.AnalysisAvaible = sEntity.Company.GetFlags(CompanyFlags.AnalysisAvaible);

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Implimentation.Content.DataContext;
-using LANBEREL.Infrastructure.DAL.Implimentation.Linq2SqlHelpers;
 using LANBEREL.UnitOfWork;
 using LANBEREL.UnitOfWork.Linq2Sql;
 using LANBEREL.Utility.Extensions;

@@ -10,6 +10,7 @@ using LANBEREL.UnitOfWork;
 using LANBEREL.UnitOfWork.Linq2Sql;
 using LANBEREL.Infrastructure.DAL.Repositories;
 using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Infrastructure.DAL.Implimentation.Content.DataContext;
 
 namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
@@ -190,6 +191,73 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
             string id = bEntity.Identifier.ToString();
 
             return GetCompaniesWithRepresentative(DataContext.Companies).FirstOrDefault(e => e.Company.Identifier == id);
+        }
+
+        /// <summary>
+        /// Each set field of the query narrows the companies; the flags are read from Company.Flags.
+        /// Available companies are those the current user may see when the restrictions are on, and
+        /// every company when they are off.
+        /// </summary>
+        protected override IQueryable<CompanyWithRepresentative> ExecuteQuery(InfrastructureDataContext context, CompanyQueryParam query)
+        {
+            IQueryable<Company> companies = context.Companies;
+
+            if (query.Identifiers != null)
+            {
+                var identifiers = query.Identifiers.Select(i => i.ToString()).ToArray();
+                companies = companies.Where(c => identifiers.Contains(c.Identifier));
+            }
+
+            if (!string.IsNullOrEmpty(query.Inn))
+            {
+                var inn = query.Inn;
+                companies = companies.Where(c => c.Inn == inn);
+            }
+
+            if (!string.IsNullOrEmpty(query.RepresentativeIdentifier))
+            {
+                var representative = query.RepresentativeIdentifier;
+                companies = companies.Where(c => c.RepresentedByIdentifier == representative);
+            }
+
+            if (!string.IsNullOrEmpty(query.SyncIdentifier))
+            {
+                var syncIdentifier = query.SyncIdentifier;
+                companies = companies.Where(c => c.SyncIdentifier == syncIdentifier);
+            }
+
+            companies = WhereFlag(companies, CompanyFlags.IsArchive, query.IsArchive);
+            companies = WhereFlag(companies, CompanyFlags.IsRepresentative, query.IsRepresentative);
+            companies = WhereFlag(companies, CompanyFlags.IsRepresented, query.IsRepresented);
+            companies = WhereFlag(companies, CompanyFlags.AnalysisAvaible, query.IsAnalysisAvaible);
+
+            if (query.IsAvailable.HasValue)
+            {
+                var isAvailable = query.IsAvailable.Value;
+                if (_appState != null && _appState.UseCurrentUserRestrictions)
+                {
+                    var available = _appState.CompaniesAvailableForCurrentUser.Select(c => c.Identifier.ToString()).ToArray();
+                    companies = companies.Where(c => available.Contains(c.Identifier) == isAvailable);
+                }
+                else if (!isAvailable)
+                {
+                    companies = companies.Where(c => false);
+                }
+            }
+
+            return GetCompaniesWithRepresentative(companies);
+        }
+
+        private static IQueryable<Company> WhereFlag(IQueryable<Company> companies, CompanyFlags flag, bool? value)
+        {
+            if (!value.HasValue)
+            {
+                return companies;
+            }
+
+            var mask = (long)flag;
+            var isSet = value.Value;
+            return companies.Where(c => ((c.Flags & mask) != 0) == isSet);
         }
 
         private IQueryable<CompanyWithRepresentative> GetCompaniesWithRepresentative(IQueryable<Company> companies)

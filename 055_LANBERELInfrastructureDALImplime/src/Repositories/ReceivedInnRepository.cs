@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Implimentation.Content.DataContext;
-using LANBEREL.Infrastructure.DAL.Implimentation.QueryParams;
 using LANBEREL.Infrastructure.DAL.Repositories;
 using LANBEREL.UnitOfWork.Linq2Sql;
 using LANBEREL.Repository;

@@ -51,12 +51,12 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
         public List<string> GetCompaniesWithNotViewed()
         {
             // Unviewed rows are selected from every status except Draft and every module except
-            // CL.
+            // ContractorsCheck.
             var res = ExecuteQuery(DataContext, new ReportingInformationQueryParam
             {
                 Viewed = false,
-                Statuses = Enum.GetValues(typeof (StatementStatus)).Cast<StatementStatus>().Where(s => s != StatementStatus.Draft).ToList()
-                , ForModules = Enum.GetValues(typeof(ModuleType)).Cast<ModuleType>().Where(s => s != ModuleType.CL).ToList()
+                Statuses = Enum.GetValues(typeof (StatementStatus)).Cast<StatementStatus>().Where(s => s != StatementStatus.Dirty).ToList()
+                , ForModules = Enum.GetValues(typeof(ModuleType)).Cast<ModuleType>().Where(s => s != ModuleType.ContractorsCheck).ToList()
             });
             // Grouping by company makes each company identifier appear only once.
             return res.GroupBy(r => r.CompanyIdentifier).Select(r => r.Key).ToList();
@@ -232,7 +232,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
             if (query.Viewed != null)
                 res = res.Where(c => c.Viewed == query.Viewed);
             if (query.IsShowDirty == false)
-                res = res.Where(c => c.Status != (int) StatementStatus.Draft);
+                res = res.Where(c => c.Status != (int) StatementStatus.Dirty);
             if (query.ExcludedTypes != null && query.ExcludedTypes.Any())
             {
                 // The exclusion starts from true. For each module it drops the rows of that module
@@ -255,7 +255,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
                 // excluded list are dropped.
                 Expression<Func<GetReportingInformationResult, bool>> withoutCategory = c => c.Category == null;
                 Expression<Func<GetReportingInformationResult, bool>> exclCutformsType =
-                    exclCutegory.BuildContainsExpression(query.ExcludedPfrCategories);
+                    ExpressionExtensions.BuildContainsExpression(exclCutegory, query.ExcludedPfrCategories);
                 res = res.Where(withoutCategory.Or(exclCutformsType.Not()));
             }
 
@@ -291,7 +291,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
             // Unless archived companies are asked for, rows whose CompFlag has the Archived bit
             // set are dropped.
             if (query.ShowArchived == null || query.ShowArchived == false)
-                res = res.Where(c => ((CompanyFlags)((CompanyFlags)c.CompFlag & CompanyFlags.Archived)) != CompanyFlags.Archived);
+                res = res.Where(c => ((CompanyFlags)((CompanyFlags)c.CompFlag & CompanyFlags.IsArchive)) != CompanyFlags.IsArchive);
             if (query.OrderByCreationDate.HasValue)
                 res = query.OrderByCreationDate.Value == OrderBy.Asc
                     ? res.OrderBy(x => x.CreationDate)

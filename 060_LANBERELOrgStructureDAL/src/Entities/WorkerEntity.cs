@@ -168,7 +168,7 @@ namespace LANBEREL.OrgStructure.DAL.Entities
 		/// </summary>
 		public Boolean? IsFired
 		{
-			get { return TerminationOrderDate.HasValue || !StringExtensions.IsNullEmptyOrWhiteSpace(NumberOfTerminationOrder) ? true : false; }
+			get { return TerminationOrderDate.HasValue || !StringExtension.IsNullEmptyOrWhiteSpace(NumberOfTerminationOrder) ? true : false; }
 		}
 
 		/// <summary>

@@ -35,7 +35,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
 			// through new Guid, so a stored value Guid cannot accept fails the mapping. The stored
 			// address type is cast straight to the enum, so a number outside the enum passes
 			// through unchecked.
-			Mapper.CreateProfile("OS:AddressToBusiness")
+			AutoMapperProfiles.Add("OS:AddressToBusiness", profile => profile
 			.CreateMap<OS_Address, IAddress>()
 			.ForMember(b => b.Identifier, a => a.MapFrom(v => new Guid(v.Identifier)))
 
@@ -52,17 +52,17 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
 			.ForMember(b => b.Region, a => a.MapFrom(v => v.Region))
 			.ForMember(b => b.InhabitedLocality, a => a.MapFrom(v => v.InhabitedLocality))
 			.ForMember(b => b.Street, a => a.MapFrom(v => v.Street))
-			.ForMember(b => b.PlanningStructure, a => a.MapFrom(v => v.PlanningStructure));
+			.ForMember(b => b.PlanningStructure, a => a.MapFrom(v => v.PlanningStructure)));
 
 			// проверяем корректность маппинга
-			Mapper.AssertConfigurationIsValid("OS:AddressToBusiness");
+			Mapper.Configuration.AssertConfigurationIsValid("OS:AddressToBusiness");
 		}
 
 		protected override void InitBusinesToStorageAutoMapping() {
 			// The business address type goes into the storage field as a nullable long via int.
 			// Storage members not listed here fall under IgnoreAllNonExisting, so the check at the
 			// end passes for them and they keep their current values.
-			Mapper.CreateProfile("OS:AddressToStorage")
+			AutoMapperProfiles.Add("OS:AddressToStorage", profile => profile
 
 			// маппинг полей
 			.CreateMap<IAddress, OS_Address>()
@@ -82,9 +82,9 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
 			.ForMember(b => b.InhabitedLocality, a => a.MapFrom(v => v.InhabitedLocality))
 			.ForMember(b => b.Street, a => a.MapFrom(v => v.Street))
 			.ForMember(b => b.PlanningStructure, a => a.MapFrom(v => v.PlanningStructure))
-			.IgnoreAllNonExisting();
+			.IgnoreAllNonExisting());
 			// проверяем корректность маппинга
-			Mapper.AssertConfigurationIsValid("OS:AddressToStorage");
+			Mapper.Configuration.AssertConfigurationIsValid("OS:AddressToStorage");
 		}
 	}
 }

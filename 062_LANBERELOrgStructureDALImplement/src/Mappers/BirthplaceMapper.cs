@@ -49,18 +49,18 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
         {
             // The storage row keeps the identifier in a form that the Guid constructor parses; a
             // null, empty or malformed value throws here instead of yielding an empty Guid.
-            Mapper.CreateProfile("OS:BirthplaceToBusiness")
+            AutoMapperProfiles.Add("OS:BirthplaceToBusiness", profile => profile
                 .CreateMap<OS_Birthplace, IBirthplace>()
                 .ForMember(b => b.Identifier, a => a.MapFrom(v => new System.Guid(v.Identifier)))
                 .ForMember(b => b.City, a => a.MapFrom(v => v.City))
                 .ForMember(b => b.Country, a => a.MapFrom(v => v.Country))
                 .ForMember(b => b.District, a => a.MapFrom(v => v.District))
                 .ForMember(b => b.Region, a => a.MapFrom(v => v.Region))
-                ;
+                );
 
             // Validation runs right after the profile is built, so an unmapped business member
             // fails at startup and not on the first row read.
-            Mapper.AssertConfigurationIsValid("OS:BirthplaceToBusiness");
+            Mapper.Configuration.AssertConfigurationIsValid("OS:BirthplaceToBusiness");
         }
 
         /// <summary>
@@ -70,18 +70,18 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
         {
             // The Guid is assigned to the storage identifier as it is, with no string formatting,
             // so the two directions are not symmetric conversions.
-            Mapper.CreateProfile("OS:BirthplaceToStorage")
+            AutoMapperProfiles.Add("OS:BirthplaceToStorage", profile => profile
                 .CreateMap<IBirthplace, OS_Birthplace>()
                 .ForMember(b => b.Identifier, a => a.MapFrom(v => v.Identifier))
                 .ForMember(b => b.City, a => a.MapFrom(v => v.City))
                 .ForMember(b => b.Country, a => a.MapFrom(v => v.Country))
                 .ForMember(b => b.District, a => a.MapFrom(v => v.District))
                 .ForMember(b => b.Region, a => a.MapFrom(v => v.Region))
-                .IgnoreAllNonExisting();
+                .IgnoreAllNonExisting());
 
             // Storage columns not named in this profile are ignored, so only the listed members
             // are checked and written; other columns keep whatever the base mapper leaves in them.
-            Mapper.AssertConfigurationIsValid("OS:BirthplaceToStorage");
+            Mapper.Configuration.AssertConfigurationIsValid("OS:BirthplaceToStorage");
         }
     }
 }

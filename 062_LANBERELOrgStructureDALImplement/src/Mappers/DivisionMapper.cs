@@ -57,29 +57,29 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
         {
             // The stored Identifier is converted with new Guid, so a value that is not a valid
             // Guid string throws during mapping.
-            AM.Mapper.CreateProfile("OS:DivisionToBusiness")
+            AutoMapperProfiles.Add("OS:DivisionToBusiness", profile => profile
                 .CreateMap<OS_Division, IDivision>()
                 .ForMember(b => b.Identifier, a => a.MapFrom(v => new Guid(v.Identifier)))
                 .ForMember(b => b.DivisionTitle, a => a.MapFrom(v => v.DivisionTitle))
                 .ForMember(b => b.Email, a => a.MapFrom(v => v.Email))
                 .ForMember(b => b.Manager, a => a.MapFrom(v => v.Manager))
                 .ForMember(b => b.PhoneNumber, a => a.MapFrom(v => v.PhoneNumber))
-                ;
-            AM.Mapper.AssertConfigurationIsValid("OS:DivisionToBusiness");
+                );
+            AM.Mapper.Configuration.AssertConfigurationIsValid("OS:DivisionToBusiness");
         }
 
         protected override void InitBusinesToStorageAutoMapping()
         {
-            AM.Mapper.CreateProfile("OS:DivisionToStorage")
+            AutoMapperProfiles.Add("OS:DivisionToStorage", profile => profile
                 .CreateMap<IDivision, OS_Division>()
                 .ForMember(b => b.Identifier, a => a.MapFrom(v => v.Identifier))
                 .ForMember(b => b.DivisionTitle, a => a.MapFrom(v => v.DivisionTitle))
                 .ForMember(b => b.Email, a => a.MapFrom(v => v.Email))
                 .ForMember(b => b.Manager, a => a.MapFrom(v => v.Manager))
                 .ForMember(b => b.PhoneNumber, a => a.MapFrom(v => v.PhoneNumber))
-                .IgnoreAllNonExisting();
+                .IgnoreAllNonExisting());
 
-            AM.Mapper.AssertConfigurationIsValid("OS:DivisionToStorage");
+            AM.Mapper.Configuration.AssertConfigurationIsValid("OS:DivisionToStorage");
 
         }
 

@@ -51,18 +51,18 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
         {
             // The contract type and probation type are stored as numbers and cast straight to the
             // enums; an unknown stored number still becomes an enum value without any error.
-            Mapper.CreateProfile("OS:EmploymentContractToBusiness")
+            AutoMapperProfiles.Add("OS:EmploymentContractToBusiness", profile => profile
                 .CreateMap<OS_EmploymentContract, IEmploymentContract>()
                 .ForMember(b => b.Identifier, a => a.MapFrom(v => new Guid(v.Identifier)))
                 .ForMember(b => b.ContractDate, a => a.MapFrom(v => v.ContractDate))
                 .ForMember(b => b.ContractNumber, a => a.MapFrom(v => v.ContractNumber))
                 .ForMember(b => b.ContractType, a => a.MapFrom(v => (ContractType)v.ContractType))
                 .ForMember(b => b.ProbationPeriod, a => a.MapFrom(v => (ProbationPeriod)v.ProbationPeriod))
-                ;
+                );
 
             // This check covers only the business direction; a business member left unmapped makes
             // it throw when the mapper is initialised.
-            Mapper.AssertConfigurationIsValid("OS:EmploymentContractToBusiness");
+            Mapper.Configuration.AssertConfigurationIsValid("OS:EmploymentContractToBusiness");
         }
 
         /// <summary>
@@ -72,18 +72,18 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
         {
             // Every enum value has to fit in a byte because of the byte casts below; a value above
             // 255 would be truncated without any error.
-            Mapper.CreateProfile("OS:EmploymentContractToStorage")
+            AutoMapperProfiles.Add("OS:EmploymentContractToStorage", profile => profile
                 .CreateMap<IEmploymentContract, OS_EmploymentContract>()
                 .ForMember(b => b.Identifier, a => a.MapFrom(v => v.Identifier))
                 .ForMember(b => b.ContractDate, a => a.MapFrom(v => v.ContractDate))
                 .ForMember(b => b.ContractNumber, a => a.MapFrom(v => v.ContractNumber))
                 .ForMember(b => b.ContractType, a => a.MapFrom(v => (byte)v.ContractType))
                 .ForMember(b => b.ProbationPeriod, a => a.MapFrom(v => (byte)v.ProbationPeriod))
-                .IgnoreAllNonExisting();
+                .IgnoreAllNonExisting());
 
             // Since non-existing members are ignored, only the members listed here are checked,
             // and other storage columns are never written by this profile.
-            Mapper.AssertConfigurationIsValid("OS:EmploymentContractToStorage");
+            Mapper.Configuration.AssertConfigurationIsValid("OS:EmploymentContractToStorage");
         }
     }
 }

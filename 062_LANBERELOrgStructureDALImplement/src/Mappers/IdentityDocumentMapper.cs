@@ -39,7 +39,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
         {
             // Identifier is rebuilt with new Guid, which throws if the stored value is null or not
             // a valid GUID form, so one bad row fails the whole mapping of that record.
-            Mapper.CreateProfile("OS:IdentityDocumentToBusiness")
+            AutoMapperProfiles.Add("OS:IdentityDocumentToBusiness", profile => profile
                 .CreateMap<TStorageEntity, TBusinesEntity>()
                     .ForMember(b => b.Identifier, a => a.MapFrom(v => new Guid(v.Identifier)))
 
@@ -49,10 +49,10 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
                     .ForMember(b => b.ReceiptDate, a => a.MapFrom(v => v.ReceiptDate))
                     .ForMember(b => b.SerialNumber, a => a.MapFrom(v => v.SerialNumber))
                     .ForMember(b => b.SeriesPart1, a => a.MapFrom(v => v.SeriesPart1))
-                    .ForMember(b => b.SeriesPart2, a => a.MapFrom(v => v.SeriesPart2));
+                    .ForMember(b => b.SeriesPart2, a => a.MapFrom(v => v.SeriesPart2)));
             // Checking here makes an unmapped or mistyped member fail when the mapping is set up
             // rather than on the first query; the profile name must match the one created above.
-            Mapper.AssertConfigurationIsValid("OS:IdentityDocumentToBusiness");
+            Mapper.Configuration.AssertConfigurationIsValid("OS:IdentityDocumentToBusiness");
         }
 
         //функция инициализации сопоставления полей при сохранении
@@ -60,7 +60,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
         {
             // Members are listed one by one in both directions, so a field added to one direction
             // must also be added to the other.
-            Mapper.CreateProfile("OS:IdentityDocumentToStorage")
+            AutoMapperProfiles.Add("OS:IdentityDocumentToStorage", profile => profile
                 .CreateMap<TBusinesEntity, TStorageEntity>()
                     .ForMember(b => b.Identifier, a => a.MapFrom(v => v.Identifier))
 
@@ -72,10 +72,10 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
                     .ForMember(b => b.SeriesPart1, a => a.MapFrom(v => v.SeriesPart1))
                     .ForMember(b => b.SeriesPart2, a => a.MapFrom(v => v.SeriesPart2))
 
-                    .IgnoreAllNonExisting();
+                    .IgnoreAllNonExisting());
             // Same setup-time check for the saving direction, under its own profile name so the
             // two directions stay separate.
-            Mapper.AssertConfigurationIsValid("OS:IdentityDocumentToStorage");
+            Mapper.Configuration.AssertConfigurationIsValid("OS:IdentityDocumentToStorage");
         }
     }
 }

@@ -49,23 +49,23 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
 
         protected override void InitStorageToBusinesAutoMapping()
         {
-            AM.Mapper.CreateProfile("OS:PostToBusiness")
+            AutoMapperProfiles.Add("OS:PostToBusiness", profile => profile
                 .CreateMap<OS_Post, IPost>()
                 .ForMember(b => b.Identifier, a => a.MapFrom(v => new Guid(v.Identifier)))
-                .ForMember(b => b.PostTitle, a => a.MapFrom(v => v.PostTitle));
+                .ForMember(b => b.PostTitle, a => a.MapFrom(v => v.PostTitle)));
 
-            AM.Mapper.AssertConfigurationIsValid("OS:PostToBusiness");
+            AM.Mapper.Configuration.AssertConfigurationIsValid("OS:PostToBusiness");
         }
 
         protected override void InitBusinesToStorageAutoMapping()
         {
-            AM.Mapper.CreateProfile("OS:PostToStorage")
+            AutoMapperProfiles.Add("OS:PostToStorage", profile => profile
                 .CreateMap<IPost, OS_Post>()
                 .ForMember(b => b.Identifier, a => a.MapFrom(v => v.Identifier))
                 .ForMember(b => b.PostTitle, a => a.MapFrom(v => v.PostTitle))
-                .IgnoreAllNonExisting();
+                .IgnoreAllNonExisting());
 
-            AM.Mapper.AssertConfigurationIsValid("OS:PostToStorage");
+            AM.Mapper.Configuration.AssertConfigurationIsValid("OS:PostToStorage");
 
         }
 

@@ -171,7 +171,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
             {
                 // The old value is looked up only for a worker already stored. A new worker has no
                 // linked row that could be deleted.
-                if (IsNotNewEntity(sEntity))
+                if (this.IsNotNewEntity(sEntity))
                 {
                     //загрузка текущего значения
                     sEntity.OS_Address2Reference.Load();
@@ -206,7 +206,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
             {
                 // On a stored worker, clearing the registration address deletes the row it pointed
                 // to.
-                if (IsNotNewEntity(sEntity))
+                if (this.IsNotNewEntity(sEntity))
                 {
                     //загрузка текущего значения
                     sEntity.OS_Address1Reference.Load();
@@ -236,7 +236,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
             }
             else
             {
-                if (IsNotNewEntity(sEntity))
+                if (this.IsNotNewEntity(sEntity))
                 {
                     //загрузка текущего значения
                     sEntity.OS_AddressReference.Load();
@@ -294,7 +294,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
             {
                 // On a stored worker, clearing the birthplace deletes its row after loading the
                 // current value.
-                if (IsNotNewEntity(sEntity))
+                if (this.IsNotNewEntity(sEntity))
                 {
                     //загрузка текущего значения
                     sEntity.OS_BirthplaceReference.Load();
@@ -316,7 +316,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
             {
                 // On a stored worker, clearing the contract deletes its row after loading the
                 // current value.
-                if (IsNotNewEntity(sEntity))
+                if (this.IsNotNewEntity(sEntity))
                 {
                     //загрузка текущего значения
                     sEntity.OS_EmploymentContractReference.Load();
@@ -348,7 +348,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
             else
             {
                 // On a stored worker, clearing the identity document deletes its row.
-                if (IsNotNewEntity(sEntity))
+                if (this.IsNotNewEntity(sEntity))
                 {
                     //загрузка текущего значения
                     sEntity.OS_IdentityDocumentReference.Load();
@@ -377,7 +377,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
         /// </summary>
         protected override void InitStorageToBusinesAutoMapping()
         {
-            IProfileExpression profile = Mapper.CreateProfile("OS:WorkerToBusiness");
+            AutoMapperProfiles.Add("OS:WorkerToBusiness", profile =>
             // new Guid throws on an Identifier that is not in Guid format.
             profile.CreateMap<OS_Worker, IWorker>()
                 .ForMember(b => b.Identifier,
@@ -425,10 +425,10 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
                 .ForMember(b => b.WorkType,
                            a => a.MapFrom(v => (WorkType)v.WorkType.Value))
                 .IgnoreAllNonExisting()
-                ;
+                );
             // Checks the profile as soon as it is built, so a property left unmapped fails at
             // set-up rather than while data is being mapped.
-            Mapper.AssertConfigurationIsValid("OS:WorkerToBusiness");
+            Mapper.Configuration.AssertConfigurationIsValid("OS:WorkerToBusiness");
         }
 
         /// <summary>
@@ -436,7 +436,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
         /// </summary>
         protected override void InitBusinesToStorageAutoMapping()
         {
-            IProfileExpression profile = Mapper.CreateProfile("OS:WorkerToStorage");
+            AutoMapperProfiles.Add("OS:WorkerToStorage", profile =>
             // Navigation properties are excluded here because ContinueMapBusinesToStorage sets
             // them against the context. Letting AutoMapper write them would attach objects the
             // context does not track.
@@ -494,10 +494,10 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
 			    .Ignore(c => c.OS_IdentityDocument)
 			    .Ignore(c => c.OS_Post)
 			    .IgnoreAllNonExisting()
-			    ;
+			    );
             // Checks the profile as soon as it is built, so a property left unmapped fails at
             // set-up rather than while data is being mapped.
-            Mapper.AssertConfigurationIsValid("OS:WorkerToStorage");
+            Mapper.Configuration.AssertConfigurationIsValid("OS:WorkerToStorage");
         }
 
         #endregion

@@ -60,9 +60,9 @@ namespace LANBEREL.OrgStructureInteraction.Builders
                 info.ContractDate = worker.EmploymentContract.ContractDate;
                 info.ContractNumber = worker.EmploymentContract.ContractNumber;
                 info.ContractType = worker.EmploymentContract.ContractType;
-                // The No value is never copied, so a worker without probation leaves
-                // ProbationPeriod at the WorkerInfo default instead of No.
-                if (worker.EmploymentContract.ProbationPeriod != LANBEREL.Repository.Enums.ProbationPeriod.No)
+                // The Unknown value is never copied, so a worker without probation leaves
+                // ProbationPeriod at the WorkerInfo default instead of Unknown.
+                if (worker.EmploymentContract.ProbationPeriod != LANBEREL.Repository.Enums.ProbationPeriod.Unknown)
                 {
                     info.ProbationPeriod = worker.EmploymentContract.ProbationPeriod;
                 }
@@ -119,7 +119,7 @@ namespace LANBEREL.OrgStructureInteraction.Builders
                 info.RegAdr_GUID = worker.RegistrationAddress.FiasIdentifier;
             }
             // Unknown gender is skipped, leaving the WorkerInfo default; the same pattern applies
-            // to Status.No, WorkingConditions.Unknown and WorkType.Unknown below.
+            // to Status.Unknown, WorkingConditions.Unknown and WorkType.Unknown below.
             if (worker.Gender != LANBEREL.Repository.Enums.Gender.Unknown)
             {
                 info.Gender = worker.Gender;
@@ -152,7 +152,7 @@ namespace LANBEREL.OrgStructureInteraction.Builders
             info.RegNumberForForeignPerson = worker.RegNumberForForeignPerson;
             info.ReqiusiteOfDocumentForStatusConfirm = worker.ReqiusiteOfDocumentForStatusConfirm;
             info.SNILS = worker.SNILS;
-            if (worker.Status != LANBEREL.Repository.Enums.Status.No)
+            if (worker.Status != LANBEREL.Repository.Enums.Status.Unknown)
             {
                 info.Status = worker.Status;
             }

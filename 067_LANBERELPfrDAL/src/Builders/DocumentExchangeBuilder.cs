@@ -21,7 +21,7 @@ namespace LANBEREL.Pfr.DAL.Builders
     public DocumentExchangeBuilder(IDocumentExchange document) : base(document)
     {
       document.Status = DocumentExchangeStatus.Created;
-      document.FeatureEnum = PFRVersionFeature.Dots;
+      document.FeatureEnum = PFRVersionFeature.Combined;
     }
 
     public IDocumentExchangeBuilder ForConnection(IConnection relatedConnection)

@@ -84,10 +84,10 @@ namespace LANBEREL.Pfr.DAL.Entities
         // lists.
         return Documents
           .Where(d =>
-                 d.ExchangeDocType == Repository.Enums.DocumentType.AttachedApp
-                 || d.ExchangeDocType == Repository.Enums.DocumentType.Delivery48Protocol
-                 || d.ExchangeDocType == Repository.Enums.DocumentType.InventoryInventoriesApp
-                 || d.ExchangeDocType == Repository.Enums.DocumentType.InventorySZVKorrApp)
+                 d.ExchangeDocType == Repository.Enums.DocumentType.AbonentInformationAttachment
+                 || d.ExchangeDocType == Repository.Enums.DocumentType.ProtocolAttachment
+                 || d.ExchangeDocType == Repository.Enums.DocumentType.ResponseAttachment
+                 || d.ExchangeDocType == Repository.Enums.DocumentType.LetterAttachment)
           .ToList();
       }
     }

@@ -342,16 +342,16 @@ namespace LANBEREL.Pfr.DAL.Entities
             this.Content = newContent;
         }
         /// <summary>
-        /// Only adds a flag and never clears the flags already set. UnknownCategory, and any kind
+        /// Only adds a flag and never clears the flags already set. None, and any kind
         /// not listed here, leaves Categories unchanged.
         /// </summary>
         public void SetLetterCategory(PFRLetterKind category)
         {
             switch (category)
             {
-                case PFRLetterKind.UnknownCategory:
+                case PFRLetterKind.None:
                     return;
-                case PFRLetterKind.EVDLayout:
+                case PFRLetterKind.LayotEDV:
                     Categories = Categories.SetFlag(DocumentExchangeCategories.EVDLayout);
                     break;
                 case PFRLetterKind.ConcessionalProfessions:
@@ -363,7 +363,7 @@ namespace LANBEREL.Pfr.DAL.Entities
                 case PFRLetterKind.RetroConvertion:
                     Categories = Categories.SetFlag(DocumentExchangeCategories.RetroConvertion);
                     break;
-                case PFRLetterKind.PFRMailing:
+                case PFRLetterKind.PfrMailing:
                     Categories = Categories.SetFlag(DocumentExchangeCategories.PFRMailing);
                     break;
                 case PFRLetterKind.WorkerStateRequest:
@@ -381,11 +381,11 @@ namespace LANBEREL.Pfr.DAL.Entities
         {
             if (this.Categories.HasFlag(DocumentExchangeCategories.PFRMailing))
             {
-                return PFRLetterKind.PFRMailing;
+                return PFRLetterKind.PfrMailing;
             }
             if (this.Categories.HasFlag(DocumentExchangeCategories.EVDLayout))
             {
-                return PFRLetterKind.EVDLayout;
+                return PFRLetterKind.LayotEDV;
             }
             if (this.Categories.HasFlag(DocumentExchangeCategories.ConcessionalProfessions))
             {
@@ -403,7 +403,7 @@ namespace LANBEREL.Pfr.DAL.Entities
             {
                 return PFRLetterKind.RetroConvertion;
             }
-            return PFRLetterKind.UnknownCategory;
+            return PFRLetterKind.None;
         }
         public ITransaction GetLastTransactionOfType(TransactionType transactionType, bool throwOnError)
         {

@@ -1,6 +1,5 @@
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.UnitOfWork;
-using LANBEREL.UnitOfWork.Includes;
 
 namespace LANBEREL.Pfr.DAL.Includes
 {

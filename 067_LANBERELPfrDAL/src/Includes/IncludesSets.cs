@@ -38,7 +38,7 @@ namespace LANBEREL.Pfr.DAL.Includes
 		{
 			get 
 			{
-				return new Repository.DAL.Includes.IncludeContent<IProcessingQueueItem>();
+				return new LANBEREL.Repository.DAL.Includes.IncludeContent<IProcessingQueueItem>();
 			}
 		}
 	}

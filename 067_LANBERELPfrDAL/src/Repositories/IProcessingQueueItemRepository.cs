@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using LANBEREL.Pfr.DAL.Builders;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.UnitOfWork;
-using LANBEREL.UnitOfWork.Includes;
 
 namespace LANBEREL.Pfr.DAL.Repositories
 {

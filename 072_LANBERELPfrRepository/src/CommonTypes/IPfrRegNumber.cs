@@ -1,6 +1,5 @@
 using System;
 using LANBEREL.Repository;
-using LANBEREL.Repository.Filters;
 
 namespace LANBEREL.Pfr.Repository.CommonTypes
 {

@@ -1,6 +1,5 @@
 using System;
 using LANBEREL.Repository;
-using LANBEREL.Repository.Filters;
 using LANBEREL.Resources.Pfr;
 using System.Text.RegularExpressions;
 

@@ -213,4 +213,247 @@ namespace LANBEREL.Pfr.Repository.Enums
         CheckXML,
         CheckXMLPfr
     }
+
+    /// <summary>
+    /// Numeric values are fixed explicitly so that stored or exchanged values keep their meaning;
+    /// append new kinds at the end rather than renumbering.
+    /// </summary>
+    [FriendlyName(typeof(Resources.Pfr.Text))]
+    public enum PFRDocumentType
+    {
+        /// <summary>
+        /// Using in PFRDocument and PFRDocumentProxy classes.
+        ///  Do not use it in other cases.
+        /// </summary>
+        [StringValue("None")]
+        None = 0,
+
+        /// <summary>
+        /// EnumDescription holds the code used in exchanged files and StringValue the internal
+        /// name; both must stay unique across members for lookups to be unambiguous.
+        /// </summary>
+        [EnumDescription("ИС_СЗВ-4-1"), StringValue("SZV_4_1")]
+        SZV_4_1 = 1,
+
+        [EnumDescription("ИС_СЗВ-4-2"), StringValue("SZV_4_2")]
+        SZV_4_2 = 2,
+        
+        /// <summary>
+        /// These older forms keep their numbers so previously stored documents still resolve to the
+        /// same member.
+        /// </summary>
+        [EnumDescription("СТАРЫЕ_ИС_СЗВ-1"), StringValue("SZV_1")]
+        SZV_1 = 3,
+
+        [EnumDescription("СТАРЫЕ_ИС_СЗВ-3"), StringValue("SZV_3")]
+        SZV_3 = 4,
+
+        [EnumDescription("АНКЕТА_ЗЛ"), StringValue("ADV_1")]
+        ADV_1 = 5,
+
+        [EnumDescription("ЗАЯВЛЕНИЕ_ОБ_ОБМЕНЕ"), StringValue("ADV_2")]
+        ADV_2 = 6,
+
+        [EnumDescription("ЗАЯВЛЕНИЕ_О_ДУБЛИКАТЕ"), StringValue("ADV_3")]
+        ADV_3 = 7,
+
+        [EnumDescription("СВОДНАЯ_ВЕДОМОСТЬ"), StringValue("ADV_10")]
+        ADV_10 = 8,
+
+        [EnumDescription("ВЕДОМОСТЬ_УПЛАТЫ"), StringValue("ADV_11")]
+        ADV_11 = 9,
+
+        /// <summary>
+        /// The description is long because it must match the exchanged code exactly, so keep it
+        /// verbatim.
+        /// </summary>
+        [EnumDescription("ЗАЯВЛЕНИЕ_О_ДОБРОВОЛЬНОМ_ВСТУПЛЕНИИ_В_ПРАВООТНОШЕНИЯ_В_ЦЕЛЯХ_УПЛАТЫ_ДСВ")]
+        [StringValue("DSV_pack")]
+        DSV_pack = 10,
+
+        [EnumDescription("РЕЕСТР_ДСВ_РАБОТОДАТЕЛЬ"), StringValue("DSV_reestr")]
+        DSV_reestr = 11,
+
+        [EnumDescription("ЗАЯВЛЕНИЕ_О_ВЫБОРЕ_УК"), StringValue("ZVUK")]
+        ZVUK = 12,
+
+        [EnumDescription("ЗАЯВЛЕНИЕ_О_ВЫБОРЕ_НПФ"), StringValue("ZPF_SELECT_NPF")]
+        ZPF_SELECT_NPF = 13,
+
+        /// <summary>
+        /// Letter and attachment kinds have no EnumDescription, so looking them up by exchange code
+        /// finds nothing.
+        /// </summary>
+        [StringValue("Letter")]
+        Letter = 14,
+
+        [StringValue("LetterAttachment")]
+        LetterAttachment = 15,
+
+        [StringValue("AbonentInformationAttachment")]
+        AbonentInformationAttachment = 16,
+
+        [EnumDescription("запрос"), StringValue("Request")]
+        Request = 17,
+
+        [EnumDescription("КОНВЕРТАЦИЯ")]
+        [StringValue("SZV_K")]
+        SZV_K = 18,
+
+        /// <summary>
+        /// MultipleEnumDescription maps several exchange codes to one member, so any of these codes
+        /// resolves to RSV_1.
+        /// </summary>
+        [MultipleEnumDescription("РАСЧЕТ_ПО_СТРАХОВЫМ_ВЗНОСАМ_НА_ОПС_И_ОМС_ПЛАТЕЛЬЩИКАМИ_ПРОИЗВОДЯЩИМИ_ВЫПЛАТЫ_ФЛ")]
+        [MultipleEnumDescription("РАСЧЕТ_ПО_СТРАХОВЫМ_ВЗНОСАМ_НА_ОПС_И_ОМС_ПЛАТЕЛЬЩИКАМИ_СВ_ПРОИЗВОДЯЩИМИ_ВЫПЛАТЫ_ФЛ_НАЧИНАЯ_С_2012_ГОДА")]
+        [StringValue("RSV_1")]
+        RSV_1 = 19,
+
+        [EnumDescription("СВЕДЕНИЯ_О_СМЕРТИ"), StringValue("ADV_8")]
+        ADV_8 = 20,
+
+        [EnumDescription("ОПИСЬ_СВЕДЕНИЙ_ПЕРЕДАВАЕМЫХ_СТРАХОВАТЕЛЕМ"), StringValue("ADV_6_2")]
+        ADV_6_2 = 21,
+
+        [EnumDescription("ВХОДЯЩАЯ_ОПИСЬ_ПО_СТРАХОВЫМ_ВЗНОСАМ"), StringValue("ADV_6_3")]
+        ADV_6_3 = 22,
+
+        [StringValue("SZV_6_1")]
+        SZV_6_1 = 23,
+
+        [StringValue("SZV_6_2")]
+        SZV_6_2 = 24,
+
+        [EnumDescription("СВЕДЕНИЯ_О_СУММЕ_ВЫПЛАТ_И_ВОЗНАГРАЖДЕНИЙ"), StringValue("SZV_6_3_ADV_6_4")]
+        SZV_6_3_ADV_6_4 = 25,
+
+        [StringValue("SPV_1")]
+        SPV_1 = 26,
+
+        /// <summary>
+        /// Four codes, short and long forms alike, all map to RSV_2.
+        /// </summary>
+        [MultipleEnumDescription("РАСЧЕТ_ПО_СТРАХОВЫМ_ВЗНОСАМ_НА_ОПС_И_ОМС_ПЛАТЕЛЬЩИКАМИ_НЕ_ПРОИЗВОДЯЩИМИ_ВЫПЛАТЫ_ФЛ")]
+        [MultipleEnumDescription("РАСЧЕТ_ПО_СТРАХОВЫМ_ВЗНОСАМ_НА_ОПС_И_ОМС_ГЛАВАМИ_КФХ")]
+        [MultipleEnumDescription("РСВ2_2014")]
+        [MultipleEnumDescription("РСВ-2")]
+        [StringValue("RSV_2")]
+        RSV_2 = 27,
+        
+        [MultipleEnumDescription("РАСЧЕТ_ПО_ВЗНОСАМ_НА_ДОПОЛНИТЕЛЬНОЕ_СОЦИАЛЬНОЕ_ОБЕСПЕЧЕНИЕ")]
+        [MultipleEnumDescription("РВ-3")]
+        [StringValue("RV_3")]
+        RV_3 = 28,
+
+        [EnumDescription("СВЕДЕНИЯ_О_СУММЕ_ВЫПЛАТ_О_СТРАХОВЫХ_ВЗНОСАХ_И_СТРАХОВОМ_СТАЖЕ_ЗЛ")]
+        [StringValue("SZV_6_4_ADV_6_5")]
+        SZV_6_4_ADV_6_5 = 29,
+
+        [EnumDescription("РАСЧЕТ_ПО_СТРАХОВЫМ_ВЗНОСАМ_НА_ОПС_И_ОМС_ПЛАТЕЛЬЩИКАМИ_СВ_ПРОИЗВОДЯЩИМИ_ВЫПЛАТЫ_ФЛ_НАЧИНАЯ_С_2013_ГОДА")]
+        [StringValue("RSV_1_2013")]
+        RSV_1_2013 = 30,
+        
+        [EnumDescription("СВЕДЕНИЯ_О_СТРАХОВОМ_СТАЖЕ_ЗЛ_ДЛЯ_УСТАНОВЛЕНИЯ_ПЕНСИИ")]
+        [StringValue("SPV_2")]
+        SPV_2 = 31,
+
+        [EnumDescription("РАСЧЕТ_ПО_СТРАХОВЫМ_ВЗНОСАМ_НА_ОПС_И_ОМС_ПЛАТЕЛЬЩИКАМИ_ПРОИЗВОДЯЩИМИ_ВЫПЛАТЫ_ФЛ_2014")]
+        [StringValue("RSV_1_2014")]
+        RSV_1_2014 = 32,
+
+        /// <summary>
+        /// This description is the same as the one on RSV_1_2015_Part6, so a lookup by this code
+        /// alone cannot tell the two apart.
+        /// </summary>
+        [EnumDescription("СВЕДЕНИЯ_О_СУММЕ_ВЫПЛАТ_И_СТРАХОВОМ_СТАЖЕ_ЗЛ")]
+        [StringValue("RSV_1_2014_Part6")]
+        RSV_1_2014_Part6 = 33,
+
+        [EnumDescription("РАСЧЕТ_ПО_СТРАХОВЫМ_ВЗНОСАМ_НА_ОПС_И_ОМС_ПЛАТЕЛЬЩИКАМИ_ПРОИЗВОДЯЩИМИ_ВЫПЛАТЫ_ФЛ_2015")]
+        [StringValue("RSV_1_2015")]
+        RSV_1_2015 = 34,
+
+        [EnumDescription("СВЕДЕНИЯ_О_СУММЕ_ВЫПЛАТ_И_СТРАХОВОМ_СТАЖЕ_ЗЛ")]
+        [StringValue("RSV_1_2015_Part6")]
+        RSV_1_2015_Part6 = 35,
+
+        [EnumDescription("СЗВ-М"), StringValue("SZV_M")]
+        SZV_M = 36,
+        
+        [EnumDescription("СЗВ-СТАЖ"), StringValue("SZV_STAGE")]
+        SZV_STAGE = 37,
+
+        [EnumDescription("СЗВ-КОРР"), StringValue("SZV_KOR")]
+        SZV_KOR = 38,
+
+        [EnumDescription("СЗВ-ИСХ"), StringValue("SZV_ISH")]
+        SZV_ISH = 39,
+        
+        [EnumDescription("ОДВ-1"), StringValue("ODV_1")]
+        ODV_1 = 40,
+
+        /// <summary>
+        /// Запрос получателя пенсии о формировании и передаче выплатных документов территориальному органу ПФР 
+        /// </summary>
+        [EnumDescription("ЗППВ"), StringValue("PreRetirementRequest")]
+        PreRetirementRequest = 41,
+
+        /// <summary>
+        /// Сведения о способах получения пенсии их получателем через территориальный орган ПФР 
+        /// </summary>
+        [EnumDescription("СППВ"), StringValue("PreRetirementResponse")]
+        PreRetirementResponse = 42,
+
+        /// <summary>
+        /// Сведения о трудовой деятельности зарегистрированного лица
+        /// </summary>
+        [EnumDescription("СЗВ-ТД"), StringValue("SZV-ETD")]
+        SZV_TD = 43,
+
+        [EnumDescription("Подтверждение_сервера"), StringValue("ServerConfirm")]
+        ServerConfirm = 44,
+
+        /// <summary>
+        /// These StringValues are padded with leading zeros to a fixed width; keep the padding when
+        /// comparing.
+        /// </summary>
+        [EnumDescription("УОД"), StringValue("00UOD")]
+        DeliveryNotice = 45,
+
+        [EnumDescription("УОПП"), StringValue("0UOPP")]
+        RejectionNotice = 46,
+
+        [EnumDescription("УУОН-ПУ"), StringValue("NTFC_TO_INS")]
+        FixErrorNotice = 47,
+
+        [EnumDescription("УППО"), StringValue("UPP")]
+        UnifiedVerificationProtocol = 48,
+
+        [EnumDescription("ЗПЭД"), StringValue("0ZPED")]
+        ConnectStatement = 49,
+
+        [EnumDescription("УОРР"), StringValue("0UORR")]
+        ReviewResult = 50,
+
+        [EnumDescription("ЗОЭД"), StringValue("0ZOED")]
+        DisconnectStatement = 51,
+
+        [EnumDescription("УПУП"), StringValue("0UPUP")]
+        AuthorityNotification = 52,
+
+        [EnumDescription("УПРУП"), StringValue("UPRUP")]
+        CancelAuthorityNotification = 53,
+
+        /// <summary>
+        /// The three SIo kinds also appear in PFRLetterKind with the same descriptions.
+        /// </summary>
+        [EnumDescription("СИоЗП"), StringValue("SIOZP")]
+        SIoZP = 54,
+
+        [EnumDescription("СИоВМР"), StringValue("SIOVMR")]
+        SIoVMR = 55,
+
+        [EnumDescription("СИоРУН"), StringValue("SIoRUN")]
+        SIoRUN = 56
+    }
 }

@@ -4,14 +4,13 @@ using System.Linq;
 
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Tax.Repository.Exceptions;
 
 namespace LANBEREL.Tax.DAL.Attributes
 {
     /// <summary>
     /// AllowMultiple lets one property list parameter sets for several inventory document codes.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Property, AllowMultiple = true, Inherited = true)]
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true, Inherited = true)]
     public class OptionalDocCodeParamsAttribute : DocCodeParamsAttribute
     {
         public OptionalDocCodeParamsAttribute(InventoryDocumentCodes docCode, params AttachmentParam[] attParams) : base()

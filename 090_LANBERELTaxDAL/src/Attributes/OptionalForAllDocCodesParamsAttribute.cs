@@ -4,7 +4,6 @@ using System.Linq;
 
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Tax.Repository.Exceptions;
 
 namespace LANBEREL.Tax.DAL.Attributes
 {
@@ -12,7 +11,7 @@ namespace LANBEREL.Tax.DAL.Attributes
     /// A property carries at most one of these; the derived attribute class stays visible through
     /// inheritance.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Property, AllowMultiple = false, Inherited = true)]
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = false, Inherited = true)]
     public class OptionalForAllDocCodesParamsAttribute : ForAllDocCodesParamsAttribute
     {
         public OptionalForAllDocCodesParamsAttribute(params AttachmentParam[] attParams) : base()

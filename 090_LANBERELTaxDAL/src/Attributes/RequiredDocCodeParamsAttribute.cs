@@ -4,14 +4,13 @@ using System.Linq;
 
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Tax.Repository.Exceptions;
 
 namespace LANBEREL.Tax.DAL.Attributes
 {
     /// <summary>
     /// Repeatable so each inventory document code can get its own required parameter set.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Property, AllowMultiple = true, Inherited = true)]
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true, Inherited = true)]
     public class RequiredDocCodeParamsAttribute : DocCodeParamsAttribute
     {
         public RequiredDocCodeParamsAttribute(InventoryDocumentCodes docCode, params AttachmentParam[] attParams) : base()

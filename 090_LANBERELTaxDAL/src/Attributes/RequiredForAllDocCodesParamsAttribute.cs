@@ -4,14 +4,13 @@ using System.Linq;
 
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Tax.Repository.Exceptions;
 
 namespace LANBEREL.Tax.DAL.Attributes
 {
     /// <summary>
     /// Only one per property, so a required set for all codes is declared once.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Property, AllowMultiple = false, Inherited = true)]
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = false, Inherited = true)]
     public class RequiredForAllDocCodesParamsAttribute : ForAllDocCodesParamsAttribute
     {
         public RequiredForAllDocCodesParamsAttribute(params AttachmentParam[] attParams) : base()

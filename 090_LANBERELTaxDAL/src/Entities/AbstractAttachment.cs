@@ -9,7 +9,7 @@ namespace LANBEREL.Tax.DAL.Entities
     using Microsoft.Practices.Prism.Logging;
     using LANBEREL.Utility.Extensions;
     using LANBEREL.Utility.Streams;
-    using Tax.Repository.Enums;
+    using LANBEREL.Tax.Repository.Enums;
 
     /// <summary>
     /// Класс "Вложение"

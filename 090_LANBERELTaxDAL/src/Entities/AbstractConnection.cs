@@ -38,7 +38,7 @@ namespace LANBEREL.Tax.DAL.Entities
         public AbstractConnection(Action<Stream> fillContentAction)
 		{
             _routes = new List<ITaxRoute>();
-			SyncInfo = new ConnectionSyncInfo { ExchangesSyncState = SyncStates.NotSync, ParametersSyncState = SyncStates.NotSync };
+			SyncInfo = new ConnectionSyncInfo { ExchangesSyncState = SyncStates.None, ParametersSyncState = SyncStates.None };
 			_sysDocsSignBy = SignerRole.Ceo;
 		    _contentProxy = new ContentProxy(fillContentAction);
         }
@@ -178,7 +178,7 @@ namespace LANBEREL.Tax.DAL.Entities
 					_accountantCertificateThumbprint = value;
 					// Setting the thumbprint looks the certificate up in the personal store, so
 					// the two fields stay paired.
-					_accountantCertificate = _accountantCertificateThumbprint.FindCertificate(StoreType.Personal.ToStringValue());
+					_accountantCertificate = _accountantCertificateThumbprint.FindCertificate(StoreType.Private.ToStringValue());
 				}
 			}
 		}
@@ -257,7 +257,7 @@ namespace LANBEREL.Tax.DAL.Entities
 			{
 				// Individuals get "LastName F.M.", or "LastName F." when there is no middle name.
 				// FirstName must be non-empty or indexing throws.
-				if (_company.TaxpayerType == TaxpayerTypeEnum.Legal)
+				if (_company.TaxpayerType == TaxpayerTypeEnum.Organization)
 				{
 					return _company.CompanyFullName;
 				}

@@ -1,5 +1,4 @@
 using LANBEREL.Resources.Tax;
-using LANBEREL.Tax.Repository.Extensions;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Reflection;
 

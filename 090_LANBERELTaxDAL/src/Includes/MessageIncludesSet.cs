@@ -1,5 +1,4 @@
 using LANBEREL.Repository.DAL.Includes;
-using LANBEREL.Repository.DAL.Ios;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.UnitOfWork;
 

@@ -2,7 +2,6 @@ namespace LANBEREL.Tax.DAL.Repositories {
 	using System;
 	using System.Collections.Generic;
 
-	using LANBEREL.UnitOfWork.Infrastructure;
 	using LANBEREL.UnitOfWork;
 	using TORDALOR.Utility;
 	using TORDALOR.Utility.Misc;

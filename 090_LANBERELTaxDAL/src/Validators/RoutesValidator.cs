@@ -50,7 +50,7 @@ namespace LANBEREL.Tax.DAL.Validators
             else
             {
                 var routes = validatedRoutes.ToList();
-                if (company.TaxpayerType == TaxpayerTypeEnum.Corporate)
+                if (company.TaxpayerType == TaxpayerTypeEnum.Organization)
                 {
                     // Соединение от юридического лица не должно содержать маршруты от одной ИФНС к одному КПП
                     if (routes.GroupBy(x => new KeyValuePair<string, string>(x.KppString, x.TaxCode))

@@ -11,7 +11,6 @@ using LANBEREL.UnitOfWork;
 using LANBEREL.UnitOfWork.Linq2Sql;
 using LANBEREL.Utility.Extensions.ObjectExtensions;
 using LANBEREL.Utility.Extensions.StreamExtensions;
-using LANBEREL.Utility.Extensions.TypeExtensions;
 
 namespace LANBEREL.Tax.DAL.Implementation.Mappers
 {

@@ -14,9 +14,6 @@ using System.Data.Linq;
 using LANBEREL.Utility.Extensions;
 using System.IO;
 using LANBEREL.Utility;
-using LANBEREL.UnitOfWork.Utility;
-using LANBEREL.UnitOfWork.Utility.Queries;
-using LANBEREL.UnitOfWork.Utility.Filters;
 
 namespace LANBEREL.Tax.DAL.Implementation.Mappers
 {

@@ -9,9 +9,6 @@ using System.IO;
 using LANBEREL.UnitOfWork.Linq2Sql;
 using LANBEREL.Utility.Streams;
 using LANBEREL.Utility;
-using LANBEREL.UnitOfWork.Utility;
-using LANBEREL.UnitOfWork.Utility.Queries;
-using LANBEREL.UnitOfWork.Utility.Filters;
 
 namespace LANBEREL.Tax.DAL.Implementation.Mappers
 {

@@ -6,7 +6,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Tax.DAL.Entities;
 using Microsoft.Practices.Prism.Logging;
 using LANBEREL.UnitOfWork;
-using LANBEREL.Tax.DAL.Entities.Internal;
 using LANBEREL.Infrastructure.DAL.Enums;
 
 namespace LANBEREL.Tax.DAL.Implementation.Mappers

@@ -1,6 +1,5 @@
 using System.IO;
 using LANBEREL.Tax.DAL.Entities;
-using LANBEREL.Tax.DAL.Entities.Internal;
 using LANBEREL.Tax.DAL.Implementation.Content.DataContext;
 using LANBEREL.Tax.DAL.Implementation.Utility;
 using LANBEREL.UnitOfWork;

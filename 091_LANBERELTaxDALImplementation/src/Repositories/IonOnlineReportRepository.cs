@@ -5,7 +5,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
     using System.Linq;
     using System.Linq.Expressions;
     using System.Data.Linq.SqlClient;
-    using Builders;
+    using LANBEREL.Tax.DAL.Builders;
     using Content.DataContext;
     using Entities;
     using LANBEREL.Tax.DAL.Repositories;

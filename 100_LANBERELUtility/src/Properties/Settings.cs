@@ -7,7 +7,7 @@ namespace LANBEREL.Utility.Properties
     /// Пользовательские настройки библиотеки: цветовая схема и параметры оформления, которые
     /// сохраняются в конфигурации пользователя (Save).
     /// </summary>
-    public sealed class Settings : ApplicationSettingsBase
+    public sealed partial class Settings : ApplicationSettingsBase
     {
         private static readonly Settings DefaultInstance = (Settings)Synchronized(new Settings());
 

@@ -2,8 +2,8 @@ using System;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
 
-using Microsoft.Practices.ObjectBuilder;
-using Microsoft.Practices.CompositeUI.Utility;
+using Microsoft.Practices.Unity;
+using Microsoft.Practices.Unity.Utility;
 
 // Crypto
 using TORDALOR.Crypto;
@@ -25,7 +25,7 @@ namespace LANBEREL.Edo.Repository.Services.PackageFileServices
   public class PackageFileCryptoService : IPackageFileCryptoService
   {
     /// <summary>
-    /// Parameterless constructor marked for ObjectBuilder so the container can create the service
+    /// Parameterless constructor marked for Unity so the container can create the service
     /// without dependencies.
     /// </summary>
     [InjectionConstructor]

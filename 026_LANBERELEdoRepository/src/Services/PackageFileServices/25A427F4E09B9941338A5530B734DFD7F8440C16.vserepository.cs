@@ -1,7 +1,7 @@
 using ICSharpCode.SharpZipLib.Zip;
 
-using Microsoft.Practices.CompositeUI.Utility;
-using Microsoft.Practices.ObjectBuilder;
+using Microsoft.Practices.Unity.Utility;
+using Microsoft.Practices.Unity;
 
 using LANBEREL.Edo.Repository.Package;
 
@@ -15,7 +15,7 @@ namespace LANBEREL.Edo.Repository.Services.PackageFileServices
   public class PackageFileZipService : IPackageFileZipService
   {
     /// <summary>
-    /// Parameterless constructor marked for ObjectBuilder so the container can create the service.
+    /// Parameterless constructor marked for Unity so the container can create the service.
     /// </summary>
     [InjectionConstructor]
     public PackageFileZipService() 

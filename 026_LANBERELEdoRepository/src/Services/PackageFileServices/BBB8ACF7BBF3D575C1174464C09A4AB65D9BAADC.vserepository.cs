@@ -1,4 +1,4 @@
-using Microsoft.Practices.ObjectBuilder;
+using Microsoft.Practices.Unity;
 
 // Crypto
 using TORDALOR.Crypto;

@@ -10,14 +10,14 @@ namespace LANBEREL.Tax.FormInfrastructure.Forms.Configuration {
     [System.Xml.Serialization.XmlRootAttribute("Configuration", Namespace="http://www.vendor.example/Schema/tax/configuration", IsNullable=false)]
     public partial class Configuration {
         
-        private ConfigurationDefaultConfiguration defaultConfigurationField;
+        private DefaultConfiguration defaultConfigurationField;
         
         private ReportingInfo[] reportingInfosField;
         
         private ConfigurationSchemas schemasField;
         
         /// <remarks/>
-        public ConfigurationDefaultConfiguration DefaultConfiguration {
+        public DefaultConfiguration DefaultConfiguration {
             get {
                 return this.defaultConfigurationField;
             }

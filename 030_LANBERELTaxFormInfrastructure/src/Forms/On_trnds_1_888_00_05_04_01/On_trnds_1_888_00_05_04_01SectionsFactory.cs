@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using CheckKnd;
-using CheckKndTaxComputational;
 using TALMETRA.Etalon;
-using LANBEREL.FormInfrastructure.Core;
 using LANBEREL.FormInfrastructure.Xml.Checking;
 using LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_TRNDS_1_888_00_05_04_01;
 

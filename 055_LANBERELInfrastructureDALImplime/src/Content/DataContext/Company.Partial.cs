@@ -20,5 +20,21 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Content.DataContext
             // gives false.
             return (Flags & (long)flags) != 0;
         }
+
+        /// <summary>
+        /// Получить состояние флага
+        /// </summary>
+        public bool GetFlags(CompanyFlags flags)
+        {
+            return GetFlags(flags, true);
+        }
+
+        /// <summary>
+        /// Установить или снять флаги
+        /// </summary>
+        public void SetFlags(CompanyFlags flags, bool value)
+        {
+            Flags = value ? Flags | (long)flags : Flags & ~(long)flags;
+        }
     }
 }

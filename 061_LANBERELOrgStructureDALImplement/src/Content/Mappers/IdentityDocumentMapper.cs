@@ -1,4 +1,3 @@
-using LANBEREL.OrgStructure.DAL.Entities.Repositories;
 using LANBEREL.OrgStructure.DAL.Implementation.Content.DataContext;
 using LANBEREL.OrgStructure.DAL.Entities;
 using LANBEREL.UnitOfWork.Linq2Sql;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using LANBEREL.OrgStructure.DAL.Entities.Repositories;
 using LANBEREL.OrgStructure.DAL.Implementation.Content.DataContext;
 using LANBEREL.OrgStructure.DAL.Entities;
 using LANBEREL.UnitOfWork;

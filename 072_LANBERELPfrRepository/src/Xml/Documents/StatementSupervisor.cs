@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using LANBEREL.Pfr.Repository.Xml.Documents.Common;
 
 namespace LANBEREL.Pfr.Repository.Xml.Documents
 {

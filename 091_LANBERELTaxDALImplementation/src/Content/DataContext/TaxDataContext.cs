@@ -10,11 +10,9 @@ namespace LANBEREL.Tax.DAL.Implementation.Content.DataContext {
     using System.Data.Linq.Mapping;
     using System.Data.Linq.Provider;
     using LANBEREL.UnitOfWork.Linq2Sql;
-    using LANBEREL.Tax.DAL.Implementation.Content.Class;
     using LANBEREL.Tax.DAL.Enums;
     using LANBEREL.Infrastructure.DAL.Enums;
     using LANBEREL.Infrastructure.DAL.Services;
-    using LANBEREL.Infrastructure.DAL.Content.Class;
     using LANBEREL.Tax.DAL.Implementation.Utility;
 
 	[global::System.Data.Linq.Mapping.DatabaseAttribute(Name="LANBEREL.DB")]

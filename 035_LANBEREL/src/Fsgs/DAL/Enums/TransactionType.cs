@@ -107,5 +107,12 @@ namespace LANBEREL.Fsgs.DAL.Enums
         [TransactionCode(1)]
         [StringValue("Рассылка шаблонов")]
         TemplateMailing,
+
+        /// <summary>
+        /// Документооборот завершен.
+        /// </summary>
+        [EnumDescription("документооборотЗавершен")]
+        [StringValue("Документооборот завершен")]
+        ExchangeDone,
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 using LANBEREL.Utility.Extensions;
 
@@ -8,12 +9,6 @@ using TALMETRA_CE = LANBEREL.TalmetraCore.Entities;
 using TALMETRA_E = LANBEREL.TalmetraCore.Enums;
 
 using LANBEREL.TalmetraCheck;
-using LANBEREL.TalmetraCheck.ErrorTranslators;
-using LANBEREL.TalmetraCheck.ErrorTranslators.Interfaces;
-using LANBEREL.TalmetraCheck.TranslateHandlers;
-using LANBEREL.TalmetraCheck.TranslateHandlers.Concretes;
-using LANBEREL.TalmetraCheck.TranslateHandlers.Interfaces;
-using LANBEREL.TalmetraCheck.Resources;
 
 using LANBEREL.Pribevio.FormInfrastructure.TALMETRA.CheckStrategies;
 using LANBEREL.Pribevio.FormInfrastructure.Forms;
@@ -58,7 +53,7 @@ namespace Pribevio.FormInfrastructure.TALMETRA
 			IEnumerable<TALMETRA_CE.ITalmetraError> results = checkStrategy.Check(data);
 			data.Position = position;
 
-			return Translate(new TALMETRA_CE.TalmetraResult(results), allXsdSchemas, pribevioFormInfo.Version,
+			return Translate(new TALMETRA_CE.TalmetraResult(results), allXsdSchemas.FirstOrDefault(), pribevioFormInfo.Version,
 				pribevioFormInfo.DescriptionSchema,
 				pribevioFormInfo.TalmetraTranslationTypes);
 		}

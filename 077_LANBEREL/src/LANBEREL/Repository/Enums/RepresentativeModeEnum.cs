@@ -11,5 +11,9 @@ namespace LANBEREL.Repository.Enums
     None = default(int),
     Representative = 1,
     Represented = 2,
+    /// <summary>
+    /// The connection is being deleted; its routes are no longer validated.
+    /// </summary>
+    Deleting = 3,
   }
 }

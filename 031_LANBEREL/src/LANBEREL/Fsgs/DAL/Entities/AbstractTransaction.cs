@@ -7,7 +7,6 @@ using LANBEREL.Fsgs.DAL.Enums;
 using LANBEREL.Fsgs.Repository.Enums;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Utility.Common;
-using LANBEREL.Utility.Extensions.DataContract;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 
 namespace LANBEREL.Fsgs.DAL.Entities
@@ -166,18 +165,9 @@ namespace LANBEREL.Fsgs.DAL.Entities
                 // Returns the first document in list order whose type is in this set, or null if
                 // none matches. If several match, insertion order decides which one is main.
                 return _documents.FirstOrDefault(d => d.Type == DocumentType.Letter ||
-                    d.Type == DocumentType.SimpleDocument ||
-                    d.Type == DocumentType.PamForIMNS ||
-                    d.Type == DocumentType.PamForServcom ||
-                    d.Type == DocumentType.PamForChangeInn ||
-                    d.Type == DocumentType.PamForRegPing ||
-                    d.Type == DocumentType.PamForReRegPing ||
-                    d.Type == DocumentType.PamForPingChange ||
-                    d.Type == DocumentType.Message ||
-                    d.Type == DocumentType.Claim ||
-                    d.Type == DocumentType.Invitation ||
-                    d.Type == DocumentType.KvitForIMNS ||
-                    d.Type == DocumentType.KvitOs
+                    d.Type == DocumentType.Report ||
+                    d.Type == DocumentType.AccountantReport ||
+                    d.Type == DocumentType.Mailing
                     );
             }
         }

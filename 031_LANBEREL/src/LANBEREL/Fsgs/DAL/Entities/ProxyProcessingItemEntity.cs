@@ -3,7 +3,6 @@ using TORDALOR.FSGS.DAL.Enums;
 using LANBEREL.Fsgs.DAL.Enums;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Utility.Common;
-using LANBEREL.Utility.Extensions.DataContract;
 using System.IO;
 
 namespace LANBEREL.Fsgs.DAL.Entities

@@ -44,7 +44,7 @@ namespace LANBEREL.Fsgs.Repository.Packaging.Builders
             description.ResponseTo = responseTo;
             // The description is added as an XML document with flags true/false and encrypted for
             // recipientCerts. It is then marked special, so package_content is not sent into it.
-            var file = AddDocument(description.ToBytes(), ContentType.XmlDocument, DocumentType.LetterDescription, true, false, recipientCerts);
+            var file = AddDocument(description.ToBytes(), ContentType.Xml, DocumentType.LetterDescription, true, false, recipientCerts);
             file.IsSpecialFile = true;
         }
     }

@@ -90,7 +90,7 @@ namespace LANBEREL.Fsgs.Repository.Packaging.Builders
 
             // Добавляем честно в архив, а не помечаем описание архивом
             // (для упрощения работы со статистикой)
-            var file = AddDocument(description.ToBytes(), ContentType.XmlDocument, DocumentType.ReportDescription, true, false, recipientCerts);
+            var file = AddDocument(description.ToBytes(), ContentType.Xml, DocumentType.ReportDecription, true, false, recipientCerts);
             // Marked special so that no package_content description is sent into this file.
             file.IsSpecialFile = true;
         }

@@ -39,7 +39,7 @@ namespace LANBEREL.Fsgs.Repository.Packaging.Builders
             var errorDecr = new ErrorDescriptionXml() { Description = errorText, FileName = errorFile };
             // Null is passed for recipient certificates. Unlike the letter and report
             // descriptions, the error description is not marked special.
-            AddDocument(errorDecr.ToBytes(), ContentType.XmlDocument, DocumentType.ErrorDescription, true, false, null);
+            AddDocument(errorDecr.ToBytes(), ContentType.Xml, DocumentType.ErrorDescription, true, false, null);
         }
     }
 }

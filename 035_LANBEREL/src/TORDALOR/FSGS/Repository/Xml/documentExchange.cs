@@ -117,7 +117,7 @@ namespace TORDALOR.FSGS.Repository.Xml
                 .FirstOrDefault();
             if (exchangeElement == null)
             {
-                throw new Infrastructure.FsgsException("DocumentExchange not found in xml file documentExchange.xml");
+                throw new LANBEREL.Fsgs.Repository.Infrastructure.FsgsException("DocumentExchange not found in xml file documentExchange.xml");
             }
 
             var s = new XmlSerializer(typeof(DocumentExchangeInfo));

@@ -15,7 +15,7 @@ namespace TORDALOR.Repository.KLADR.Entities {
 
     public Domain(ulong code, string name, uint postIndex, byte abbreviationPosition,
                   uint streetsPosition, ushort streetsCount, uint housesPosition, ushort housesCount) {
-      Code = code;
+      Code = new DomainCode(code);
       Name = name;
       PostIndex = postIndex;
       _abbreviationPosition = abbreviationPosition;
@@ -30,7 +30,19 @@ namespace TORDALOR.Repository.KLADR.Entities {
     /// <summary>
     /// Classifier code without the actuality sign (region, district, city, locality).
     /// </summary>
-    public ulong Code { get; private set; }
+    public DomainCode Code { get; private set; }
+    /// <summary>
+    /// The deepest non-zero part of the code: a domain with a locality number is a locality, and
+    /// so on up to the region.
+    /// </summary>
+    public DomainLevel Level {
+      get {
+        return Code.LocalityCode != 0 ? DomainLevel.Locality
+          : Code.CityCode != 0 ? DomainLevel.City
+          : Code.DistrictCode != 0 ? DomainLevel.District
+          : DomainLevel.Region;
+      }
+    }
     public string Name { get; private set; }
     /// <summary>
     /// 0 when the domain has no post index of its own.

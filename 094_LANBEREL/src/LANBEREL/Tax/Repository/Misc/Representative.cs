@@ -1,4 +1,3 @@
-using LANBEREL.Utility.Extensions.IOHelper;
 using LANBEREL.Utility.Extensions.XPath;
 using System;
 using LANBEREL.Utility.Extensions;

@@ -49,7 +49,7 @@ namespace LANBEREL.Tax.Transport.Packages
                 var file = GetFile(name);
                 if (file == null)
                 {
-                    TaxTransportException.RaiseException(Resources.Context_SearchDescription, string.Format(Resources.ErrFileNotFoundInPacket, name), null);
+                    TaxTransportException.RaiseException(Resources.Context_SearchDescription, string.Format(Resources.ErrFileNotFoundInPacket, name, PackageFileNames.DescriptionFileName), null);
                 }
                 return file;
             }
@@ -182,7 +182,7 @@ namespace LANBEREL.Tax.Transport.Packages
             {
                 if (GetFile(name) == null)
                 {
-                    TaxTransportException.RaiseException(Resources.Context_ValidatePackage, string.Format(Resources.ErrFileNotFoundInPacket, name), null);
+                    TaxTransportException.RaiseException(Resources.Context_ValidatePackage, string.Format(Resources.ErrFileNotFoundInPacket, name, PackageFileNames.DescriptionFileName), null);
                 }
             }
 
@@ -310,7 +310,7 @@ namespace LANBEREL.Tax.Transport.Packages
                 var large = entries.FirstOrDefault(e => MaxFileSize > 0 && e.Size > MaxFileSize);
                 if (large != null)
                 {
-                    TaxTransportException.RaiseException(Resources.Context_ValidatePackage, string.Format(Resources.ErrFileSizeInContainerExceeded, large.Name), null);
+                    TaxTransportException.RaiseException(Resources.Context_ValidatePackage, string.Format(Resources.ErrFileSizeInContainerExceeded, large.Size, MaxFileSize), null);
                 }
             }
             zip.Position = position;

@@ -2,6 +2,7 @@ using System.Data.Linq;
 
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Implementation.Content.DataContext;
 using LANBEREL.Tax.DAL.Implementation.Repositories;

@@ -1,0 +1,48 @@
+using LANBEREL.Edo.Repository.Enums;
+
+namespace LANBEREL.Edo.Repository
+{
+    public static class Constants
+    {
+        /// <summary>
+        /// Типы первичных документов, которыми открывается документооборот (главный документ
+        /// первой транзакции), в порядке выбора главного документа пакета. Ответные документы
+        /// (титулы покупателя, извещения, подтверждения, уведомления) сюда не входят.
+        /// </summary>
+        public static readonly DocumentType[] InitialDocumentsTypes =
+        {
+            DocumentType.CommercialInvoice,
+            DocumentType.CorrectionCommercialInvoice,
+            DocumentType.SellerDocument,
+            DocumentType.CorrectionSellerDocument,
+            DocumentType.TitleBuer,
+            DocumentType.DOPSeller,
+            DocumentType.DIS,
+            DocumentType.DisSeller,
+            DocumentType.BailmentExecutor,
+            DocumentType.JobFlowExecutor,
+            DocumentType.AktTitleExecutor,
+            DocumentType.PriemMaterialChen,
+            DocumentType.PriemMateralChenDop,
+            DocumentType.SvRK,
+            DocumentType.SvZK,
+            DocumentType.SvISZK,
+            DocumentType.SvISRK,
+            DocumentType.TN,
+            DocumentType.TTN,
+            DocumentType.Act,
+            DocumentType.AktSv,
+            DocumentType.KC1,
+            DocumentType.KC2,
+            DocumentType.KC3,
+            DocumentType.Statement,
+            DocumentType.PaymentOrder,
+            DocumentType.Contract,
+            DocumentType.Order,
+            DocumentType.StructureData,
+            DocumentType.Nonformal,
+            DocumentType.Letter,
+            DocumentType.Invitation
+        };
+    }
+}

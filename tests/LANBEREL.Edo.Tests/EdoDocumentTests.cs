@@ -1,0 +1,137 @@
+using System;
+using System.IO;
+using System.Text;
+using Edo.Repository.Xml;
+using Edo.Repository.Xml.DocumentContentParsing;
+using Edo.Repository.Xml.Services;
+using LANBEREL.Edo.FormInfrastructure.SearchParam;
+using Xunit;
+using IZVPOL = Edo.Repository.Xml.Format.IZVPOL;
+using SFAKT = Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01;
+
+namespace LANBEREL.Edo.Tests
+{
+    public class EdoDocumentTests
+    {
+        static readonly Encoding Windows1251 = Encoding.GetEncoding(1251);
+        static readonly XmlSerializationService Serialization = new XmlSerializationService(new XmlSerializersFactory());
+        static readonly DocumentContentParserFactory Parsers = new DocumentContentParserFactory(new EdoSearchParamEngineService());
+
+        static MemoryStream Of(string xml)
+        {
+            return new MemoryStream(Windows1251.GetBytes("<?xml version='1.0' encoding='windows-1251'?>" + xml));
+        }
+
+        // The receipt notice as the exchange builds it before the parser fills in the received file.
+        static IZVPOL.Файл Notice()
+        {
+            return new IZVPOL.Файл
+            {
+                ИдФайл = "DP_IZVPOL_A_B_20240201_N1",
+                ВерсПрог = "P1",
+                Документ = new IZVPOL.ФайлДокумент
+                {
+                    УчастЭДО = new IZVPOL.ФайлДокументУчастЭДО { ИдУчастЭДО = "A", Item = new IZVPOL.ЮЛТип { НаимОрг = "Org", ИННЮЛ = "7700000000", КПП = "770001001" } },
+                    СвИзвПолуч = new IZVPOL.ФайлДокументСвИзвПолуч { ДатаПол = "01.02.2024", ВремяПол = "10.00.00" }
+                }
+            };
+        }
+
+        static IZVPOL.ФайлДокументСвИзвПолучСведПолФайл ReceivedFile(Stream document, params string[] signs)
+        {
+            var notice = Notice();
+            Parsers.GetParser(document).FillConfirmation(notice, signs.Length == 0 ? null : signs);
+            return notice.Документ.СвИзвПолуч.СведПолФайл;
+        }
+
+        [Fact]
+        public void Invoice_ItsXmlIsBuiltAndItsReceiptNoticeIsFilledFromIt()
+        {
+            var invoice = new SFAKT.Файл
+            {
+                ИдФайл = "ON_SFAKT_A_B_20240131_F1",
+                ВерсПрог = "P1",
+                ВерсФорм = SFAKT.ФайлВерсФорм.Item502,
+                Документ = new SFAKT.ФайлДокумент
+                {
+                    КНД = SFAKT.ФайлДокументКНД.Item1115101,
+                    СвСчФакт = new SFAKT.ФайлДокументСвСчФакт
+                    {
+                        НомерСчФ = "42", ДатаСчФ = "31.01.2024", КодОКВ = "643",
+                        ИспрСчФ = new SFAKT.ФайлДокументСвСчФактИспрСчФ { НомИспрСчФ = "1", ДатаИспрСчФ = "01.02.2024" }
+                    }
+                }
+            };
+
+            using (Stream xml = Serialization.Serialize(invoice, Windows1251))
+            {
+                var text = Windows1251.GetString(((MemoryStream)xml).ToArray());
+                Assert.Contains("encoding=\"windows-1251\"", text);
+                Assert.Contains("ВерсФорм=\"5.02\"", text);
+                Assert.Contains("КНД=\"1115101\"", text);
+
+                var notice = Notice();
+                Parsers.GetParser(xml).FillConfirmation(notice, new[] { "SIGN1", "SIGN2" });
+                Assert.Equal(0, xml.Position);
+
+                // The filled notice goes out and comes back through the format's own serializer.
+                using (Stream noticeXml = Serialization.Serialize(notice, Windows1251))
+                {
+                    var received = Serialization.Deserialize<IZVPOL.Файл>(noticeXml).Документ.СвИзвПолуч.СведПолФайл;
+                    Assert.Equal("ON_SFAKT_A_B_20240131_F1", received.ИмяПостФайла);
+                    Assert.Equal(new[] { "SIGN1", "SIGN2" }, received.ЭЦППолФайл);
+                    Assert.Equal("ON_SFAKT_A_B_20240131_F1.xml", received.ДанПолучДок.НаимДок);
+                    Assert.Equal("42", received.ДанПолучДок.НомДок);
+                    Assert.Equal("31.01.2024", received.ДанПолучДок.ДатаДок);
+                    Assert.Equal("1", received.ДанПолучДок.НомИспрСФ);
+                    Assert.Equal("01.02.2024", received.ДанПолучДок.ДатаИспрСФ);
+                }
+            }
+        }
+
+        [Fact]
+        public void TransferDocument_TheNoticeNamesItByItsOwnNameOrElseByItsFile()
+        {
+            const string named = "<Файл ИдФайл='ON_NSCHFDOPPR_A_B_1' ВерсФорм='5.01' ВерсПрог='P'><Документ КНД='1115131' ДатаИнфПр='31.01.2024' НаимДокОпр='Счет-фактура и документ об отгрузке'><СвСчФакт НомерСчФ='7' ДатаСчФ='31.01.2024'/></Документ></Файл>";
+            var file = ReceivedFile(Of(named));
+            Assert.Equal("Счет-фактура и документ об отгрузке", file.ДанПолучДок.НаимДок);
+            Assert.Equal("7", file.ДанПолучДок.НомДок);
+            Assert.Equal("31.01.2024", file.ДанПолучДок.ДатаДок);
+            // Without signatures the notice still carries one (empty) signature element.
+            Assert.Equal(new[] { string.Empty }, file.ЭЦППолФайл);
+
+            const string unnamed = "<Файл ИдФайл='ON_NSCHFDOPPR_A_B_2' ВерсФорм='5.01'><Документ КНД='1115131' ДатаИнфПр='01.02.2024'/></Файл>";
+            file = ReceivedFile(Of(unnamed), "S");
+            Assert.Equal("ON_NSCHFDOPPR_A_B_2.xml", file.ДанПолучДок.НаимДок);
+            Assert.Null(file.ДанПолучДок.НомДок);
+        }
+
+        [Fact]
+        public void Correction_TheNoticeCarriesTheCorrectionNumbersNotTheInvoiceOnes()
+        {
+            const string correction = "<Файл ИдФайл='ON_KORSFAKT_A_B_3' ВерсФорм='5.02'><Документ КНД='1115108'>"
+                + "<СвКСчФ НомерКСчФ='5' ДатаКСчФ='02.02.2024' НомерСчФ='42' ДатаСчФ='31.01.2024'><ИспрКСчФ НомИспрКСчФ='2' ДатаИспрКСчФ='03.02.2024'/></СвКСчФ>"
+                + "</Документ></Файл>";
+            var doc = ReceivedFile(Of(correction), "S").ДанПолучДок;
+            Assert.Equal("5", doc.НомКСФ);
+            Assert.Equal("02.02.2024", doc.ДатаКСФ);
+            Assert.Equal("2", doc.НомИспрКСФ);
+            Assert.Equal("03.02.2024", doc.ДатаИспрКСФ);
+            Assert.Null(doc.НомДок);
+            Assert.Null(doc.ДатаДок);
+        }
+
+        [Fact]
+        public void Parsing_AnUnknownFormAVersionItLacksOrADocumentWithoutFormCodeIsRejected()
+        {
+            var unknown = Assert.Throws<ApplicationException>(() => Parsers.GetParser(Of("<Файл ИдФайл='X' ВерсФорм='5.01'><Документ КНД='9999999'/></Файл>")));
+            Assert.Contains("КНД 9999999", unknown.Message);
+
+            var version = Assert.Throws<ApplicationException>(() => Parsers.GetParser(Of("<Файл ИдФайл='X' ВерсФорм='5.01'><Документ КНД='1115101'/></Файл>")));
+            Assert.Contains("5.01", version.Message);
+
+            var noCode = Assert.Throws<ApplicationException>(() => Parsers.GetParser(Of("<Файл ИдФайл='X' ВерсФорм='5.02'/>")));
+            Assert.Equal("В документе не найдена КНД или версия", noCode.Message);
+        }
+    }
+}

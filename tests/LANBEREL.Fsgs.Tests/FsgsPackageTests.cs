@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Security.Cryptography.Pkcs;
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Cryptography.Xml;
+using System.Text;
+using ICSharpCode.SharpZipLib.Zip;
+using LANBEREL.Fsgs.DAL.Enums;
+using LANBEREL.Fsgs.Repository;
+using LANBEREL.Fsgs.Repository.Enums;
+using LANBEREL.Fsgs.Repository.Infrastructure;
+using LANBEREL.Fsgs.Repository.Packaging;
+using LANBEREL.Fsgs.Repository.Xml;
+using LANBEREL.Utility.Crypto;
+using Xunit;
+
+namespace LANBEREL.Fsgs.Tests
+{
+    public class FsgsPackageTests
+    {
+        private const string Respondent = "srv.12345678";
+        private const string Department = "045-001";
+        private static readonly byte[] Report = Encoding.UTF8.GetBytes("<report okpo=\"12345678\"><row n=\"1\">42</row></report>");
+
+        private static byte[] BuildReportPackage(FakeCrypto crypto, out string exchangeId)
+        {
+            var facade = new PackageFacade(new PackageBuilderParams
+            {
+                ExchangeType = ExchangeType.Report,
+                TransactionType = TransactionType.Report,
+                SenderRole = ParticipantRole.Respondent,
+                SenderIdentificator = Respondent,
+                SenderCertThumbprint = "CEO",
+                RecipientRole = ParticipantRole.FsgsDepartment,
+                RecipientIdentificator = Department,
+                RecipientCertThumbprints = new List<string> { "TOGS" },
+                SenderSystem = "srv",
+                CryptoService = crypto,
+                ReportInfo = new ReportInfo { FormName = "П-1", FormIdentifier = "0601009", Year = "2024", PeriodType = ReportPeriodType.Month, PeriodNumber = "3", Type = ReportType.Statistical }
+            });
+            var file = facade.AddDocument(new MemoryStream(Report), "P1.xml", ContentType.Xml, DocumentType.Report);
+            facade.AddSign(file);
+            var package = facade.GetPackage();
+            exchangeId = package.ExchangeID;
+            using (var stream = new MemoryStream())
+            {
+                package.SaveZip(stream);
+                return stream.ToArray();
+            }
+        }
+
+        private static Package Read(byte[] zip, FakeCrypto crypto)
+        {
+            string exchangeGuid;
+            return Package.Load(new MemoryStream(zip), true, out exchangeGuid, crypto, null);
+        }
+
+        [Fact]
+        public void ReportPackage_BuiltAndReadBack_KeepsReportSignatureAndDescription()
+        {
+            var crypto = new FakeCrypto();
+            string exchangeId;
+            var zip = BuildReportPackage(crypto, out exchangeId);
+
+            var read = Read(zip, crypto);
+
+            Assert.Equal(exchangeId, read.ExchangeID);
+            Assert.Equal(ExchangeType.Report, read.ExchangeType);
+            Assert.Equal(TransactionType.Report, read.TransactionType);
+            Assert.Equal(Respondent, read.SenderID);
+            Assert.Equal(ParticipantRole.FsgsDepartment, read.RecipientRole);
+            var report = read.GetFileByOriginalName("p1.xml");
+            Assert.Equal(Report, report.Content);
+            Assert.Equal(DocumentType.Report, report.DocumentType);
+            // The sender's signature covers the plain report, before zipping and encryption.
+            var signature = Assert.Single(report.Signatures);
+            Assert.Equal(ParticipantRole.Respondent, signature.Signer);
+            Assert.Equal(FakeCrypto.Sign(Report), signature.Content);
+            var description = read.FirstDocumentOfType<ReportDescriptionXml>(DocumentType.ReportDecription);
+            Assert.Equal("0601009", description.Form.Identificator);
+            Assert.Equal("месяц", description.PeriodType);
+            Assert.Equal("статистический", description.ReportType);
+        }
+
+        [Fact]
+        public void ReportPackage_GetsItsNameFromTheExchangeAndTransactionCodes_AndIsReturnedOnce()
+        {
+            var facade = new PackageFacade(new PackageBuilderParams
+            {
+                ExchangeType = ExchangeType.Report, TransactionType = TransactionType.Report, SenderIdentificator = Respondent,
+                RecipientIdentificator = Department, RecipientCertThumbprints = new List<string>(), CryptoService = new FakeCrypto(),
+                ReportInfo = new ReportInfo { Type = ReportType.Statistical }
+            });
+
+            Assert.Equal("STAT_srv.12345678_045-001_abc_4_1.zip", facade.GetPackageName("abc"));
+            facade.GetPackage();
+            Assert.Throws<FsgsException>(() => facade.GetPackage());
+        }
+
+        [Theory]
+        [InlineData("missing entry")]
+        [InlineData("truncated")]
+        [InlineData("no description")]
+        public void DamagedPackage_IsRefused(string damage)
+        {
+            var crypto = new FakeCrypto();
+            string exchangeId;
+            var zip = BuildReportPackage(crypto, out exchangeId);
+            byte[] damaged;
+            if (damage == "truncated")
+                damaged = zip.Take(zip.Length / 2).ToArray();
+            else
+                damaged = Rezip(zip, damage == "missing entry" ? (Func<string, bool>)(n => n.EndsWith(".bin")) : n => n == "packageDescription.xml");
+
+            Assert.Throws<FsgsException>(() => Read(damaged, crypto));
+        }
+
+        private static byte[] Rezip(byte[] zip, Func<string, bool> dropFirst)
+        {
+            var dropped = false;
+            using (var output = new MemoryStream())
+            {
+                using (var input = new ZipInputStream(new MemoryStream(zip)))
+                using (var writer = new ZipOutputStream(output))
+                {
+                    ZipEntry entry;
+                    while ((entry = input.GetNextEntry()) != null)
+                    {
+                        var content = new MemoryStream();
+                        input.CopyTo(content);
+                        if (!dropped && dropFirst(entry.Name))
+                        {
+                            dropped = true;
+                            continue;
+                        }
+                        writer.PutNextEntry(new ZipEntry(entry.Name));
+                        writer.Write(content.ToArray(), 0, (int)content.Length);
+                    }
+                }
+                Assert.True(dropped);
+                return output.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Test double for the GOST crypto device: "encrypts" by reversing the bytes behind a marker
+        /// and "signs" with a SHA-256 digest.
+        /// </summary>
+        private class FakeCrypto : CryptoService
+        {
+            private static readonly byte[] Marker = Encoding.ASCII.GetBytes("ENC");
+
+            public FakeCrypto() : base(new Locator()) { }
+
+            public static byte[] Sign(byte[] data)
+            {
+                using (var sha = SHA256.Create())
+                    return sha.ComputeHash(data);
+            }
+
+            public override void Encrypt(Stream sourceStream, Stream cryptedStream, string[] certThumbprints, AlgorithmIdentifier encodeAlgorithm)
+            {
+                var data = new MemoryStream();
+                sourceStream.CopyTo(data);
+                var bytes = Marker.Concat(data.ToArray().Reverse()).ToArray();
+                cryptedStream.Write(bytes, 0, bytes.Length);
+            }
+
+            public override void DecryptWithPriority(Stream sourceStream, Stream decryptedStream, IEnumerable<X509Certificate2> priorityCerts)
+            {
+                var data = new MemoryStream();
+                sourceStream.CopyTo(data);
+                var bytes = data.ToArray();
+                if (!bytes.Take(Marker.Length).SequenceEqual(Marker))
+                    throw new CryptographicException("not encrypted");
+                var plain = bytes.Skip(Marker.Length).Reverse().ToArray();
+                decryptedStream.Write(plain, 0, plain.Length);
+            }
+
+            public override byte[] GetSign(Stream data, string signerThumbprint, Oid digestAlgorithmOid)
+            {
+                var content = new MemoryStream();
+                data.CopyTo(content);
+                return Sign(content.ToArray());
+            }
+
+            public override void Decrypt(Stream sourceStream, Stream decryptedStream, string decryptThumbprint) { throw new NotSupportedException(); }
+            public override void Decrypt(Stream sourceStream, Stream decryptedStream) { throw new NotSupportedException(); }
+            public override byte[] AddSign(Stream data, byte[] signedCms, string signerThumbprint, Oid digestAlgorithmOid) { throw new NotSupportedException(); }
+            public override void VerifySign(Stream data, Stream signature, ref X509Certificate2 signatureCert) { throw new NotSupportedException(); }
+            public override byte[] ComputeHash(byte[] content, Oid digestAlgorithmOid) { throw new NotSupportedException(); }
+            public override byte[] GetSignByHash(byte[] originalDataHash, string certThumbprint, Oid digestAlgorithmOid, Oid signatureAlgorithmOid) { throw new NotSupportedException(); }
+            public override X509Certificate2[] GetCertsFromSign(Stream sign) { throw new NotSupportedException(); }
+        }
+
+        private class Locator : CertificateLocator
+        {
+            public override X509Certificate2 FindMyCert(string thumbprint) { return new X509Certificate2(); }
+            public override X509Certificate2 FindAddressBookCert(string thumbprint) { return null; }
+            public override X509Certificate2 FindAddressBookCert(X509IssuerSerial issuerSerial) { return null; }
+            public override X509Certificate2 FindMyCert(X509IssuerSerial issuerSerial, bool throwIfMoreThanOne = true) { return null; }
+            public override void PutCertificateIntoStore(X509Certificate2 cert, string storeName, StoreLocation storeLocation) { throw new NotSupportedException(); }
+        }
+    }
+}
