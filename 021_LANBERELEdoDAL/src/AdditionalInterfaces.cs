@@ -1,12 +1,10 @@
 using LANBEREL.Edo.DAL.Enums;
-using LANBEREL.Edo.DAL.Infrastructure;
 using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Repository.DAL.Builders;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Repositories;
-using LANBEREL.UnitOfWork.Notification;
 using LANBEREL.Edo.DAL.Specifications;
 using LANBEREL.Edo.DAL.Includes;
 

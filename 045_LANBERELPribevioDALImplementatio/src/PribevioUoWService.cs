@@ -1,5 +1,4 @@
 using LANBEREL.Pribevio.DAL.Implimentation.Content.UoWFactory;
-using LANBEREL.Pribevio.LogicLayer.Services;
 using LANBEREL.UnitOfWork;
 
 namespace LANBEREL.Pribevio.DAL.Implementation

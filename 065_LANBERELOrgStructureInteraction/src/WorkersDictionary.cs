@@ -8,6 +8,7 @@ using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.OrgStructure.DAL;
 using LANBEREL.OrgStructure.DAL.Builders;
 using LANBEREL.OrgStructure.DAL.Entities;
+using IAddress = LANBEREL.OrgStructure.DAL.Entities.IAddress;
 using LANBEREL.OrgStructure.DAL.UoW;
 using LANBEREL.OrgStructureInteraction.Builders;
 using FiasProxy;
@@ -217,7 +218,7 @@ namespace LANBEREL.OrgStructureInteraction
             {
                 // A non-null postcode is the trigger for replacing the registration address; a new
                 // part is built each time, so its KLADR code starts empty.
-                worker.RegistrationAddress = _workerPartBuilder.GetAddressEntity(AddressType.Registration);
+                worker.RegistrationAddress = _workerPartBuilder.GetAddressEntity(AddressType.RU);
                 worker.RegistrationAddress.Country = workerInfo.RegAdr_Country;
                 worker.RegistrationAddress.District = workerInfo.RegAdr_District;
                 worker.RegistrationAddress.City = workerInfo.RegAdr_City;

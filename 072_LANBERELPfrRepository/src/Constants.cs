@@ -10,12 +10,17 @@ namespace LANBEREL.Pfr.Repository
         /// <summary>
         /// Имя файла описания пакета
         /// </summary>
-        public const string PackageDescriptionFileName = "packageDescription.xml";
+        public const string PackageDescriptionFileName = "!description.xml";
 
         /// <summary>
         /// Имя файла подписи описания пакета
         /// </summary>
-        public const string PackageDescriptionSignFileName = "packageDescription.sig";
+        public const string PackageDescriptionSignFileName = "!description.sig";
+
+        /// <summary>
+        /// Идентификатор системы-отправителя пакетов
+        /// </summary>
+        public const string DefaultSenderSystemName = "LANBEREL";
 
         /// <summary>
         /// Шаблон имени файла пакета: {0} - идентификатор в формате ПФР

@@ -2,8 +2,6 @@ using System;
 
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
-using LANBEREL.Pfr.DAL.Filters;
-using LANBEREL.Pfr.DAL.Sorting;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Pfr.Repository.Helpers;
 using LANBEREL.Pfr.Transport.Packaging;
@@ -36,7 +34,7 @@ namespace LANBEREL.Pfr.Transport
             // direction stays as it was.
             category = exRequest.GetLetterCategory();
             _documentExchange.SetLetterCategory(category);
-            _documentExchange.Direction = LANBEREL.Infrastructure.DAL.Enums.Direction.Output;
+            _documentExchange.Direction = LANBEREL.Infrastructure.DAL.Enums.Direction.Outgoing;
             return category;
         }
     }

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
-using LANBEREL.Pfr.DAL.Filters;
-using LANBEREL.Pfr.DAL.Sorting;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Pfr.Repository.Helpers;
 using LANBEREL.Pfr.Transport.Packaging;
@@ -37,7 +35,7 @@ namespace LANBEREL.Pfr.Transport
             return packageBuilder.AddDocument(signature.Content, true, doc.FileName,
                 DocumentTypeClass.GetDocumentTypeContent(exchangeDocType, doc.FileName), exchangeDocType,
                 doc.DocumentType,
-                onlyDBCrypt: true, compressWithoutEncryption: true, cryptThumbprint: cryptThumbprint, storeOnlyHashOfOriginalData: storeOnlyHashOfOriginalData);
+                zip: true, crypt: false, cryptThumbprint: cryptThumbprint, storeOriginalDataHashOnly: storeOnlyHashOfOriginalData);
         }
     }
 }

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.Repository;
 using LANBEREL.Pfr.Repository.Enums;
-using LANBEREL.Pfr.Repository.Interfaces;
 using LANBEREL.Pfr.Repository.Properties;
 using LANBEREL.Pfr.Transport.Packaging;
 using LANBEREL.Utility.Common;
@@ -256,11 +255,11 @@ namespace LANBEREL.Pfr.Transport
 
 			// "1.1" is deliberately mapped to v1_0, so it is matched before the v1_1 description
 			// check.
-			if (version == PackageVersion.v1_0.ToDescription() || version == "1.1")
-				return PackageVersion.v1_0;
+			if (version == PackageVersion.Ver_1_0.ToDescription() || version == "1.1")
+				return PackageVersion.Ver_1_0;
 
-			if (version == PackageVersion.v1_1.ToDescription())
-				return PackageVersion.v1_1;
+			if (version == PackageVersion.Ver_1_2.ToDescription())
+				return PackageVersion.Ver_1_2;
 
 			throw new NotSupportedException("Package version \"" + version + "\" is not supported");
 		}

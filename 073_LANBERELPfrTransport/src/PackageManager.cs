@@ -89,7 +89,7 @@ namespace LANBEREL.Pfr.Transport
             // The remote department must be present in additionalInfo; it is cast and dereferenced
             // at once, so a missing or wrong-typed entry fails here before any package work
             // starts.
-            var remotePfrDep = (IPFRDepartment)additionalInfo.GetValueWithKey(AdditionalDocFlowParams.RemotePfrDep);
+            var remotePfrDep = (IPFRDepartment)additionalInfo.GetValueWithKey(AdditionalDocFlowParams.PFRDepartment);
 
             var exchangeType = _documentExchange.Type;
 
@@ -100,10 +100,10 @@ namespace LANBEREL.Pfr.Transport
             // Legal entities (UL) are described with the OKPO code from additionalInfo and the
             // company title; any other taxpayer type is described by personal name, and no OKPO
             // entry is read.
-            var company = _connection.Company.TaxpayerType == TaxpayerTypeEnum.UL ? 
+            var company = _connection.Company.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.Organization ? 
                 PfrCompanyInfo.GetOrgCompany(
                     _connection.Company.InnString,
-                    (string) additionalInfo[AdditionalDocFlowParams.OrgOKPOCode],
+                    (string) additionalInfo[AdditionalDocFlowParams.MainKPP],
                     _connection.RegistrationNumber,
                     _connection.Company.Title
                     ) :
@@ -125,7 +125,7 @@ namespace LANBEREL.Pfr.Transport
                     company,                                                    //Страхователь
                     ParticipantRole.PFR,                                        //Sender
                     remotePfrDep.PFRCode,                                       //Receiver
-                    ParticipantRole.Insurer,
+                    ParticipantRole.Abonent,
                     remotePfrDep.TimeZone,
                     _connection.MainPfrDepartment.PackageVersion,                                      //Версия пакета
                     Constants.DefaultSenderSystemName
@@ -134,7 +134,7 @@ namespace LANBEREL.Pfr.Transport
             // The first thumbprint is the encryption certificate; every other thumbprint goes to
             // ExtraPFRCertThumbprints. First() throws if the sequence is empty, so at least one
             // certificate is required.
-            var cert1 = (IEnumerable<string>)additionalInfo.GetValueWithKey(AdditionalDocFlowParams.AdditionalCertThumbprints);
+            var cert1 = (IEnumerable<string>)additionalInfo.GetValueWithKey(AdditionalDocFlowParams.TargetCErtificatesThumbprints);
             var cryptThumbprint = cert1.First();
             packageBuilder.ExtraPFRCertThumbprints.AddRange(cert1.Except(new[] {cryptThumbprint}));
 
@@ -186,29 +186,29 @@ namespace LANBEREL.Pfr.Transport
                 cryptThumbprint,
                 storeOnlyHashOfOriginalData);
 
-            // A signature of type PRIBEVIO marks the document as double-signed; that signature is not
+            // A signature of type PFRRepresentative marks the document as double-signed; that signature is not
             // re-signed but passed as the second signature.
-            var exAsDoubleSigned = doc.Signatures.Any(s => s.Type == SignerRole.PRIBEVIO);
+            var exAsDoubleSigned = doc.Signatures.Any(s => s.Type == SignerRole.PFRRepresentative);
 
-            foreach (var signature in doc.Signatures.Where(s => s.Type != SignerRole.PRIBEVIO))
+            foreach (var signature in doc.Signatures.Where(s => s.Type != SignerRole.PFRRepresentative))
             {
-                // For LpStatment exchanges a signature with no role takes the signer's role, so
+                // For PreRetirementRequest exchanges a signature with no role takes the signer's role, so
                 // the package never carries a None role there.
-                if (_documentExchange.Type == ExchangeType.LpStatment &&
-                    signature.Type == SignerRole.None)
+                if (_documentExchange.Type == ExchangeType.PreRetirementRequest &&
+                    signature.Type == SignerRole.Unknown)
                 {
                     signature.Type = signerRole;
                 }
 
-                // Every non-PRIBEVIO signature is stamped with the current signer thumbprint, replacing
+                // Every non-PFRRepresentative signature is stamped with the current signer thumbprint, replacing
                 // whatever thumbprint it had.
                 signature.CertThumbprint = signerThumbprint;
 
-                // In the double-signed case only the first non-PRIBEVIO signature is used, then the
+                // In the double-signed case only the first non-PFRRepresentative signature is used, then the
                 // loop stops, and the signature content is not written back.
                 if (exAsDoubleSigned)
                 {
-                    var extAsSignature = doc.Signatures.First(s => s.Type == SignerRole.PRIBEVIO);
+                    var extAsSignature = doc.Signatures.First(s => s.Type == SignerRole.PFRRepresentative);
                     packageFile.AddDoubleSign(signature.CertThumbprint, signature.Type, doc.Content.ReadAllBytes(), extAsSignature.Content.ReadAllBytes());
                     break;
                 }
@@ -247,14 +247,14 @@ namespace LANBEREL.Pfr.Transport
             IPackageFactory packageFactory,
             IDictionary<AdditionalDocFlowParams, object> additionalInfo)
         {
-            if (docEx.Type == ExchangeType.Edo)
+            if (docEx.Type == ExchangeType.EDO)
                 return new EDOPackageManager(mainTransaction, docEx, connection, cryptoService, packageFactory);
 
             if (additionalInfo.IsNull())
                 return new CommonPackageManager(mainTransaction, docEx, connection, cryptoService, packageFactory);
 
             //определяем необходлимость создания специализированного менеджера
-            var letterKind = additionalInfo.GetValueWithKey(AdditionalDocFlowParams.LetterType);
+            var letterKind = additionalInfo.GetValueWithKey(AdditionalDocFlowParams.PFRLetterKind);
 
             // A missing entry or a value of another type is treated as a plain, non-letter
             // exchange.
@@ -265,12 +265,12 @@ namespace LANBEREL.Pfr.Transport
 
             switch (lk)
             {
-                case PFRLetterKind.InfoLetter:
-                case PFRLetterKind.Answer:
-                case PFRLetterKind.Communication:
-                case PFRLetterKind.Internal:
-                case PFRLetterKind.External:
-                case PFRLetterKind.Request:
+                case PFRLetterKind.LayotEDV:
+                case PFRLetterKind.ConcessionalProfessions:
+                case PFRLetterKind.PensionAssignment:
+                case PFRLetterKind.RetroConvertion:
+                case PFRLetterKind.PfrMailing:
+                case PFRLetterKind.WorkerStateRequest:
                     return new LetterPackageManager(mainTransaction, docEx, connection, cryptoService, packageFactory, lk);
                 default:
                     return new CommonPackageManager(mainTransaction, docEx, connection, cryptoService, packageFactory);
@@ -305,9 +305,9 @@ namespace LANBEREL.Pfr.Transport
 
         public static bool IsNoEmptyTagOn(int flags)
         {
-            // The department mode is a flag set; only the NoEmpty_12 bit matters here, other bits
+            // The department mode is a flag set; only the NoTagIfNoDocuments bit matters here, other bits
             // are ignored.
-            return ((PFRMode)flags).Contains(PFRMode.NoEmpty_12);
+            return EnumExtensions.Contains((PFRMode)flags, PFRMode.NoTagIfNoDocuments);
         }
     }
 }

@@ -1,4 +1,3 @@
-using LANBEREL.Pfr.ExtData;
 using LANBEREL.Pfr.Repository;
 using LANBEREL.Pfr.Repository.CommonTypes;
 using LANBEREL.Pfr.Repository.Enums;
@@ -8,7 +7,6 @@ using LANBEREL.Utility.Extensions.EnumExtensions;
 
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Utils = LANBEREL.Pfr.Repository.CommonTypes.Utils;
 
 namespace LANBEREL.Pfr.Transport
 {

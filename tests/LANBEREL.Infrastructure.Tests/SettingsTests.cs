@@ -43,8 +43,8 @@ namespace LANBEREL.Infrastructure.Tests
             var week = new[] { DayOfWeek.Monday, DayOfWeek.Tuesday, DayOfWeek.Wednesday, DayOfWeek.Thursday, DayOfWeek.Friday, DayOfWeek.Saturday, DayOfWeek.Sunday };
 
             Assert.Equal("1;2;3;4;5;6;7", converter.ConvertBack(week));
-            Assert.Equal(week, converter.Convert(converter.ConvertBack(week)));
-            Assert.Equal(new[] { DayOfWeek.Monday, DayOfWeek.Sunday }, converter.Convert("1;;7;x;0"));
+            Assert.Equal(week.ToList(), converter.Convert(converter.ConvertBack(week)));
+            Assert.Equal(new List<DayOfWeek> { DayOfWeek.Monday, DayOfWeek.Sunday }, converter.Convert("1;;7;x;0"));
             Assert.Empty(converter.Convert(null));
         }
 
@@ -66,7 +66,7 @@ namespace LANBEREL.Infrastructure.Tests
         [Fact]
         public void Saving_WritesThroughTheConverterAndCommits_ThenUpdatesTheSameRow()
         {
-            IEnumerable<DayOfWeek> days = new[] { DayOfWeek.Monday, DayOfWeek.Sunday };
+            IEnumerable<DayOfWeek> days = new List<DayOfWeek> { DayOfWeek.Monday, DayOfWeek.Sunday };
             _service.SaveSetting("test:ExchangeDays", days);
 
             var row = _facade.Settings.Rows.Single();
@@ -76,10 +76,10 @@ namespace LANBEREL.Infrastructure.Tests
             Assert.Equal(1, _factory.Contexts.Last().Submits);
             Assert.Equal(days, _service.GetSetting<IEnumerable<DayOfWeek>>("test:ExchangeDays"));
 
-            _service.SaveSetting("test:ExchangeDays", (IEnumerable<DayOfWeek>)new[] { DayOfWeek.Friday });
+            _service.SaveSetting("test:ExchangeDays", (IEnumerable<DayOfWeek>)new List<DayOfWeek> { DayOfWeek.Friday });
             Assert.Same(row, _facade.Settings.Rows.Single());
             Assert.Equal("5", row.Value);
-            Assert.Equal(new[] { DayOfWeek.Friday }, _service.GetSetting<IEnumerable<DayOfWeek>>("test:ExchangeDays"));
+            Assert.Equal(new List<DayOfWeek> { DayOfWeek.Friday }, _service.GetSetting<IEnumerable<DayOfWeek>>("test:ExchangeDays"));
 
             _service.SaveSetting("test:Port", 8080);
             Assert.Equal("8080", _facade.Settings.Rows.Single(r => r.Name == "test:Port").Value);

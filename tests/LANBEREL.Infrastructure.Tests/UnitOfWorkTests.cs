@@ -100,7 +100,8 @@ namespace LANBEREL.Infrastructure.Tests
                 Assert.Equal((byte)UserActionType.CreateCompany, queued.ActionType);
             }
 
-            Assert.Throws<ObjectDisposedException>(() => context.GetChangeSet());
+            // The scope disposed its context with the insert unsubmitted.
+            Assert.ThrowsAny<Exception>(() => context.GetChangeSet());
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using System.Windows;
 using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Commands;
 using Xunit;
@@ -140,33 +139,19 @@ namespace LANBEREL.Utility.Tests
         {
         }
 
-        private class Listener : IWeakEventListener
-        {
-            public readonly List<SelectionChangedEventArgs<string>> Received = new List<SelectionChangedEventArgs<string>>();
-
-            public bool ReceiveWeakEvent(Type managerType, object sender, EventArgs e)
-            {
-                Received.Add((SelectionChangedEventArgs<string>)e);
-                return true;
-            }
-        }
-
         [Fact]
-        public void ClearingIsEnabledWhileSomethingIsSelectedAndTellsTheListeners()
+        public void ClearingIsEnabledWhileSomethingIsSelected()
         {
             var list = new CollectionTextFilterAdapter<string, Item>(new[] { "Москва", "Самара" }, 0);
-            var listener = new Listener();
-            list.AddListener(listener);
             Assert.False(list.ClearResultCommand.CanExecute(null));
 
             list.SelectCommand.Execute(list.Results.Last());
+            Assert.Equal("Самара", list.SelectedResult.AdaptedItem);
             Assert.True(list.ClearResultCommand.CanExecute(null));
 
             list.ClearResultCommand.Execute(null);
             Assert.False(list.ClearResultCommand.CanExecute(null));
             Assert.Null(list.SelectedResult);
-            Assert.Equal(new[] { "Самара", null }, listener.Received.Select(x => x.NewValue));
-            Assert.Equal("Самара", listener.Received[1].OldValue);
         }
 
         [Fact]

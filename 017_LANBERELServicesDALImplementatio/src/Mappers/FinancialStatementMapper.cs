@@ -4,7 +4,6 @@ using AutoMapper;
 using LANBEREL.Repository.DAL;
 using LANBEREL.Services.DAL.Enums;
 using LANBEREL.Services.DAL.FinancialReporting.Entities;
-using LANBEREL.Services.DAL.FinancialReporting.Entities.Base;
 using LANBEREL.Services.DAL.ImplementationDemo.EntityDataModel;
 using LANBEREL.UnitOfWork.EntityFramework.Mappers;
 using LANBEREL.Utility.Extensions;

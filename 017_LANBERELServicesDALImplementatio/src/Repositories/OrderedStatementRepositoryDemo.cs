@@ -116,7 +116,7 @@ namespace LANBEREL.Services.DAL.ImplementationDemo.Repositories
 
 			if (query.OrderByCreationDate.HasValue)
 			{
-				orderedQuery = query.OrderByCreationDate.Value == OrderBy.Ascending ? orderedQuery.OrderBy(x => x.CreationDate)
+				orderedQuery = query.OrderByCreationDate.Value == OrderBy.Asc ? orderedQuery.OrderBy(x => x.CreationDate)
 															: orderedQuery.OrderByDescending(x => x.CreationDate);
 			}
 

@@ -4,6 +4,7 @@ using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Repository.DAL.Builders;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Infrastructure.DAL.Entities;
 
 namespace LANBEREL.Edo.DAL.Builders
 {

@@ -26,7 +26,7 @@ namespace LANBEREL.Edo.DAL.Entities
         /// <summary>
         /// Адрес владельца абонентского ящика. См. <see cref="ICompany"/>
         /// </summary>
-        IAddress Address { get; }
+        LANBEREL.Infrastructure.DAL.Entities.IAddress Address { get; }
         
         /// <summary>
         /// Режим работы

@@ -6,7 +6,6 @@ using LANBEREL.Repository;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Edo.DAL.Utility;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Edo.DAL.Infrastructure;
 using TORDALOR.Crypto;
 using LANBEREL.Edo.DAL.Enums;
 
@@ -71,6 +70,11 @@ namespace LANBEREL.Edo.DAL.Entities
         /// подписи, вложенные в документ
         /// </summary>
         IEnumerable<ISignature> DocumentSignatures { get; set; }
+
+        /// <summary>
+        /// Были ли изменения подписей
+        /// </summary>
+        bool IsSignaturesChanged { get; }
 
         /// <summary>
         /// маркирован ли документ/вложение

@@ -84,7 +84,7 @@ namespace LANBEREL.Edo.DAL.Specifications
         }
 
         /// <summary>
-        /// Only outgoing commercial invoices that also have a committed outgoing SendSchet
+        /// Only outgoing commercial invoices that also have a committed outgoing NoteOfClarification
         /// transaction are selected.
         /// </summary>
         public ISpecification<IDocumentExchange> GetRefinementExchanges()

@@ -12,15 +12,15 @@ namespace LANBEREL.Edo.DAL.Specifications
     public class InputCommercialInvoices : CompositeSpecification<IDocumentExchange>
     {
         /// <summary>
-        /// Only exchanges of type Invoice can match; every other type gives false.
+        /// Only exchanges of type CommercialInvoice can match; every other type gives false.
         /// </summary>
         public override bool IsSatisfiedBy(IDocumentExchange candidate)
         {
-            if (candidate.Type == DocumentExchangeType.Invoice)
+            if (candidate.Type == DocumentExchangeType.CommercialInvoice)
             {
-                // Requires an InputInvoiceDocumentFlow transaction with direction In.
+                // Requires an Invoice transaction with direction In.
                 return candidate.RelatedTransactions
-                    .Any(t => t.Type == TransactionType.InputInvoiceDocumentFlow &&
+                    .Any(t => t.Type == TransactionType.Invoice &&
                               t.Direction == TransactionDirection.In);
             }
             return false;

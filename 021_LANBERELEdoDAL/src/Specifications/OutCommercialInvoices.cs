@@ -12,16 +12,16 @@ namespace LANBEREL.Edo.DAL.Specifications
     public class OutCommercialInvoices : CompositeSpecification<IDocumentExchange>
     {
         /// <summary>
-        /// Only exchanges of type Invoice can match; every other type gives false.
+        /// Only exchanges of type CommercialInvoice can match; every other type gives false.
         /// </summary>
         public override bool IsSatisfiedBy(IDocumentExchange candidate)
         {
-            if (candidate.Type == DocumentExchangeType.Invoice)
+            if (candidate.Type == DocumentExchangeType.CommercialInvoice)
             {
                 // Uses the same transaction type as the input variant and differs only in
                 // requiring direction Out.
                 return candidate.RelatedTransactions
-                    .Any(t => t.Type == TransactionType.InputInvoiceDocumentFlow &&
+                    .Any(t => t.Type == TransactionType.Invoice &&
                               t.Direction == TransactionDirection.Out);
             }
             return false;

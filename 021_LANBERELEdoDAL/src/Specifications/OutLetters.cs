@@ -17,7 +17,7 @@ namespace LANBEREL.Edo.DAL.Specifications
 
 		public override bool IsSatisfiedBy(IDocumentExchange candidate)
 		{
-			if(candidate.Type==DocumentExchangeType.LetterExchange)
+			if(candidate.Type==DocumentExchangeType.Letter)
 			{
 				return candidate.RelatedTransactions.Any(t => t.Type==TransactionType.Letter && t.Direction==TransactionDirection.Out);
 			}

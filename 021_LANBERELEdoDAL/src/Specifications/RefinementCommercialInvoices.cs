@@ -9,7 +9,7 @@ using LANBEREL.Utility.Specifications;
 namespace LANBEREL.Edo.DAL.Specifications
 {
     /// <summary>
-    /// Matches exchanges that have a committed outgoing SendSchet transaction.
+    /// Matches exchanges that have a committed outgoing NoteOfClarification transaction.
     /// </summary>
     public class RefinementCommercialInvoices : CompositeSpecification<IDocumentExchange>
     {
@@ -20,7 +20,7 @@ namespace LANBEREL.Edo.DAL.Specifications
             return candidate.RelatedTransactions.Any(
                    t =>
                    t.Direction == TransactionDirection.Out &&
-                   t.Type == TransactionType.SendSchet &&
+                   t.Type == TransactionType.NoteOfClarification &&
                    t.Status == TransactionStatus.Commited);
         }
     }

@@ -18,21 +18,21 @@ namespace LANBEREL.Edo.DAL.Specifications
 
 		public override bool IsSatisfiedBy(IDocumentExchange candidate)
 		{
-			if(candidate.Type!=DocumentExchangeType.LetterExchange)
+			if(candidate.Type!=DocumentExchangeType.Letter)
 			{
 				return false;
 			}
 
-			// Only the first RejectLetter transaction is inspected; later ones are ignored even if
+			// Only the first ResignRejected transaction is inspected; later ones are ignored even if
 			// they carry a rejection.
-			var transaction = candidate.RelatedTransactions.FirstOrDefault(t=>t.Type==TransactionType.RejectLetter);
+			var transaction = candidate.RelatedTransactions.FirstOrDefault(t=>t.Type==TransactionType.ResignRejected);
 
 			if(transaction.IsNull())
 			{
 				return false;
 			}
 
-			return transaction.RelatedDocuments.Any(d=>d.Type==DocumentType.SignatureRejection);
+			return transaction.RelatedDocuments.Any(d=>d.Type==DocumentType.NoteSignReject);
 		}
 
 		#endregion

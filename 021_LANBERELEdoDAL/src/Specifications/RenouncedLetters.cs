@@ -17,21 +17,21 @@ namespace LANBEREL.Edo.DAL.Specifications
 
 		public override bool IsSatisfiedBy(IDocumentExchange candidate)
 		{
-			if(candidate.Type!=DocumentExchangeType.LetterExchange)
+			if(candidate.Type!=DocumentExchangeType.Letter)
 			{
 				return false;
 			}
 
-			// Only the first incoming RejectLetter transaction is inspected; outgoing ones are
+			// Only the first incoming ResignRejected transaction is inspected; outgoing ones are
 			// skipped entirely.
-			var transaction = candidate.RelatedTransactions.FirstOrDefault(t => t.Type == TransactionType.RejectLetter && t.Direction==TransactionDirection.In);
+			var transaction = candidate.RelatedTransactions.FirstOrDefault(t => t.Type == TransactionType.ResignRejected && t.Direction==TransactionDirection.In);
 
 			if(transaction.IsNull())
 			{
 				return false;
 			}
 
-			return transaction.RelatedDocuments.Any(d => d.Type == DocumentType.SignatureRejection);
+			return transaction.RelatedDocuments.Any(d => d.Type == DocumentType.NoteSignReject);
 		}
 
 		#endregion

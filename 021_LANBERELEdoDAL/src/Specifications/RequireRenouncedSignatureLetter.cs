@@ -16,13 +16,13 @@ namespace LANBEREL.Edo.DAL.Specifications
 
 		public override bool IsSatisfiedBy(IDocumentExchange candidate)
 		{
-			if(candidate.Type!=DocumentExchangeType.LetterExchange)
+			if(candidate.Type!=DocumentExchangeType.Letter)
 			{
 				return false;
 			}
 
 			// All three conditions must hold on the same transaction.
-			return candidate.RelatedTransactions.Any(t => t.Type==TransactionType.RejectLetter && t.Direction==TransactionDirection.Out && t.Status==TransactionStatus.Awaiting);
+			return candidate.RelatedTransactions.Any(t => t.Type==TransactionType.ResignRejected && t.Direction==TransactionDirection.Out && t.Status==TransactionStatus.Awaiting);
 		}
 
 		#endregion

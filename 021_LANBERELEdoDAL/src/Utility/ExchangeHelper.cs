@@ -14,25 +14,25 @@ namespace LANBEREL.Edo.DAL.Utility
         /// <summary>
         /// First and Min throw if no transaction matches or the sequence is empty.
         /// </summary>
-        internal static T GetFirstTransaction<T>(IEnumerable<T> transaction,DocumentExchangeType exchangeType) where T:ITransactionInfo
+        internal static T GetFirstTransaction<T>(this IEnumerable<T> transaction,DocumentExchangeType exchangeType) where T:ITransactionInfo
         {
             switch (exchangeType)
             {
-                case DocumentExchangeType.Invoice:
-                case DocumentExchangeType.Diadoc:
-                case DocumentExchangeType.EdiEvent:
-                    // For these three types the start is the InputInvoiceDocumentFlow transaction
+                case DocumentExchangeType.CommercialInvoice:
+                case DocumentExchangeType.OuterCommercialInvoice:
+                case DocumentExchangeType.CorrectionCommercialInvoice:
+                    // For these three types the start is the Invoice transaction
                     // in sequence order, not the earliest one by date.
-                    T first = transaction.First(t => t.Type == TransactionType.InputInvoiceDocumentFlow);
+                    T first = transaction.First(t => t.Type == TransactionType.Invoice);
                     return first;
 
                 case DocumentExchangeType.Letter:
-                    return transaction.First(t => t.Type == TransactionType.TextMessage);
+                    return transaction.First(t => t.Type == TransactionType.Letter);
 
-                case DocumentExchangeType.TradeInform:
-                    // When several TradeInform transactions exist, the earliest created one is
+                case DocumentExchangeType.OuterTorg:
+                    // When several TorgDoc transactions exist, the earliest created one is
                     // taken.
-                    return transaction.OrderBy(t => t.CreationDate).First(t => t.Type == TransactionType.TradeInform);
+                    return transaction.OrderBy(t => t.CreationDate).First(t => t.Type == TransactionType.TorgDoc);
 
                 default:
                     // If several transactions share the minimal date, the first of them in

@@ -55,7 +55,7 @@ namespace LANBEREL.Edo.DAL.Validators
             }
 
             // For any other taxpayer type the value is not checked, so null or empty passes.
-            if (((IConnection)currentTarget).Company.TaxpayerType == TaxpayerTypeEnum.Ul)
+            if (((IConnection)currentTarget).Company.TaxpayerType == TaxpayerTypeEnum.Organization)
             {
                 if (objectToValidate == null || !(_kppRE.IsMatch(objectToValidate)))
                 {

@@ -5,7 +5,6 @@ using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Builders;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Implementation.Content.DataContext;
-using LANBEREL.Edo.DAL.Implementation.Mappers;
 using LANBEREL.Edo.DAL.Repositories;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Repository.DAL.Repositories;

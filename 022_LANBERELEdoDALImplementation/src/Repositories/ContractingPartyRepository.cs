@@ -8,7 +8,6 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
     using LANBEREL.Edo.DAL.QueryObjects;
     using LANBEREL.Edo.DAL.Repositories;
     using LANBEREL.Repository.DAL.Repositories;
-    using LANBEREL.Repository.DAL.ValueObjects;
     using LANBEREL.Repository.Enums;
     using LANBEREL.Utility.Extensions;
     using LANBEREL.Edo.DAL.Enums;

@@ -13,25 +13,25 @@ namespace LANBEREL.Tax.FormInfrastructure.ReportingPeriod
     {
         private static readonly IReportingPeriod[] Periods =
         {
-            new TaxReportingPeriod("21", "I квартал"),
-            new TaxReportingPeriod("22", "II квартал"),
-            new TaxReportingPeriod("23", "III квартал"),
-            new TaxReportingPeriod("24", "IV квартал"),
-            new TaxReportingPeriod("31", "полугодие"),
-            new TaxReportingPeriod("33", "9 месяцев"),
-            new TaxReportingPeriod("34", "год"),
-            new TaxReportingPeriod("01", "январь"),
-            new TaxReportingPeriod("02", "февраль"),
-            new TaxReportingPeriod("03", "март"),
-            new TaxReportingPeriod("04", "апрель"),
-            new TaxReportingPeriod("05", "май"),
-            new TaxReportingPeriod("06", "июнь"),
-            new TaxReportingPeriod("07", "июль"),
-            new TaxReportingPeriod("08", "август"),
-            new TaxReportingPeriod("09", "сентябрь"),
-            new TaxReportingPeriod("10", "октябрь"),
-            new TaxReportingPeriod("11", "ноябрь"),
-            new TaxReportingPeriod("12", "декабрь")
+            new LANBEREL.Repository.ReportingPeriod("21", "I квартал"),
+            new LANBEREL.Repository.ReportingPeriod("22", "II квартал"),
+            new LANBEREL.Repository.ReportingPeriod("23", "III квартал"),
+            new LANBEREL.Repository.ReportingPeriod("24", "IV квартал"),
+            new LANBEREL.Repository.ReportingPeriod("31", "полугодие"),
+            new LANBEREL.Repository.ReportingPeriod("33", "9 месяцев"),
+            new LANBEREL.Repository.ReportingPeriod("34", "год"),
+            new LANBEREL.Repository.ReportingPeriod("01", "январь"),
+            new LANBEREL.Repository.ReportingPeriod("02", "февраль"),
+            new LANBEREL.Repository.ReportingPeriod("03", "март"),
+            new LANBEREL.Repository.ReportingPeriod("04", "апрель"),
+            new LANBEREL.Repository.ReportingPeriod("05", "май"),
+            new LANBEREL.Repository.ReportingPeriod("06", "июнь"),
+            new LANBEREL.Repository.ReportingPeriod("07", "июль"),
+            new LANBEREL.Repository.ReportingPeriod("08", "август"),
+            new LANBEREL.Repository.ReportingPeriod("09", "сентябрь"),
+            new LANBEREL.Repository.ReportingPeriod("10", "октябрь"),
+            new LANBEREL.Repository.ReportingPeriod("11", "ноябрь"),
+            new LANBEREL.Repository.ReportingPeriod("12", "декабрь")
         };
 
         public IEnumerable<IReportingPeriod> AllPeriods
@@ -42,24 +42,6 @@ namespace LANBEREL.Tax.FormInfrastructure.ReportingPeriod
         public IEnumerable<IReportingPeriod> PeriodsByCondition(Predicate<IReportingPeriod> predicate)
         {
             return Periods.Where(p => predicate(p));
-        }
-
-        private sealed class TaxReportingPeriod : IReportingPeriod
-        {
-            public TaxReportingPeriod(string periodCode, string description)
-            {
-                PeriodCode = periodCode;
-                Description = description;
-            }
-
-            public string PeriodCode { get; private set; }
-
-            public string Description { get; private set; }
-
-            public override string ToString()
-            {
-                return Description;
-            }
         }
     }
 }

@@ -60,7 +60,7 @@ namespace LANBEREL.Pribevio.ControlRelationships.Services {
         {
             // This uses the enum name via ToString, while documents use ToStringValue, so the XML
             // DocumentType must match each spelling.
-            string docType = FormType.DisabilitySheetMseForm.ToString();
+            string docType = FormType.ELN.ToString();
             if (!_config.HasCheckFor(docType, disabiltySheet.Version))
             {
                 return Enumerable.Empty<IControlCheckResult>();

@@ -5,7 +5,7 @@ namespace LANBEREL.Pribevio.DAL.Entities
 {
 	/// <summary>
 	/// A fund connection. A new instance starts with both parameters and exchanges marked as not
-	/// synced (None).
+	/// synced.
 	/// </summary>
 	public class ConnectionEntity : ConnectionWithSync, IConnection
 	{

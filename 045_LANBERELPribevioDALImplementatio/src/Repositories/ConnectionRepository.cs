@@ -37,7 +37,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
         {
             // Company identifiers are stored as strings, so the Guids are compared in string form.
             var companiesIdentifiersToString = companiesIdentifiers.Select(i => i.ToString()).ToArray();
-            IList<Guid> result = new List<Guid>();
+            var result = new List<Guid>();
             var take = 2000;
             var skip = 0;
             do
@@ -86,6 +86,93 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
             var disabilities = DataContext.DisabiltySheets.Where(i => i.Store != null && i.Store.Connection != null && i.Store.Connection.Identifier == connectionIdentifier).ToList();
             DataContext.DisabiltySheets.DeleteAllOnSubmit(disabilities);
             DataContext.Stores.DeleteAllOnSubmit(disabilities.Select(d => d.Store).ToList());
+        }
+
+        /// <summary>
+        /// Each set field of the query narrows the connections; company fields are read from the
+        /// connection's company. Available connections are those of the companies the current user
+        /// may see when the restrictions are on, and every connection when they are off.
+        /// </summary>
+        protected override IQueryable<Content.Connection> ExecuteQuery(Content.PribevioDataContext context, PribevioConnectionQueryParam query)
+        {
+            IQueryable<Content.Connection> connections = context.Connections;
+
+            if (!string.IsNullOrEmpty(query.Identifier))
+            {
+                var identifier = query.Identifier;
+                connections = connections.Where(c => c.Identifier == identifier);
+            }
+
+            if (query.CompanyIdentifier.HasValue)
+            {
+                var company = query.CompanyIdentifier.Value.ToString();
+                connections = connections.Where(c => c.Company.Identifier == company);
+            }
+
+            if (query.CompanyIdentifiers != null)
+            {
+                var identifiers = query.CompanyIdentifiers.Select(i => i.ToString()).ToArray();
+                connections = connections.Where(c => identifiers.Contains(c.Company.Identifier));
+            }
+
+            if (query.ForArchiveCompany.HasValue)
+            {
+                var mask = (long)LANBEREL.Infrastructure.DAL.Enums.CompanyFlags.IsArchive;
+                var isArchive = query.ForArchiveCompany.Value;
+                connections = connections.Where(c => ((c.Company.Flags & mask) != 0) == isArchive);
+            }
+
+            if (query.CanExchangeMail.HasValue)
+            {
+                var canExchangeMail = query.CanExchangeMail.Value;
+                connections = connections.Where(c => c.CanExchangeMail == canExchangeMail);
+            }
+
+            if (query.IsAvailable.HasValue)
+            {
+                var isAvailable = query.IsAvailable.Value;
+                if (_appState != null && _appState.UseCurrentUserRestrictions)
+                {
+                    var available = _appState.CompaniesAvailableForCurrentUser.Select(c => c.Identifier.ToString()).ToArray();
+                    connections = connections.Where(c => available.Contains(c.Company.Identifier) == isAvailable);
+                }
+                else if (!isAvailable)
+                {
+                    connections = connections.Where(c => false);
+                }
+            }
+
+            if (query.AllowSync.HasValue)
+            {
+                var allowSync = query.AllowSync.Value;
+                connections = connections.Where(c => c.Company.IsAllowSync == allowSync);
+            }
+
+            if (!string.IsNullOrEmpty(query.RegNumber))
+            {
+                var regNumber = query.RegNumber;
+                connections = connections.Where(c => c.RegNumber == regNumber);
+            }
+
+            if (!string.IsNullOrEmpty(query.Email))
+            {
+                var email = query.Email;
+                connections = connections.Where(c => c.Email == email);
+            }
+
+            if (query.RepresentedForCompanyIdentifier.HasValue)
+            {
+                var representative = query.RepresentedForCompanyIdentifier.Value.ToString();
+                connections = connections.Where(c => c.Company.RepresentedByIdentifier == representative);
+            }
+
+            if (query.CanSedoRequest.HasValue)
+            {
+                var canSedoRequest = query.CanSedoRequest.Value;
+                connections = connections.Where(c => c.CanSedoRequest == canSedoRequest);
+            }
+
+            return connections;
         }
 
         protected override IConnectionBuilder GetBuilder(IConnection entity)

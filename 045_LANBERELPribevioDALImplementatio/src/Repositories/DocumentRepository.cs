@@ -149,7 +149,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
             // requested.
             var orderedRes = res.OrderBy(x => x.ID);
             if (query.OrderByCreationDate.HasValue)
-                orderedRes = query.OrderByCreationDate.Value == OrderBy.Ascending
+                orderedRes = query.OrderByCreationDate.Value == OrderBy.Asc
                     ? orderedRes.OrderBy(x => x.CreationDate)
                     : orderedRes.OrderByDescending(x => x.CreationDate);
                     

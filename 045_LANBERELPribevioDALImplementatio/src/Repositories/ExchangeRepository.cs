@@ -40,6 +40,17 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
 			return DataContext.DocumentExchanges.Where(e => identifiers.Contains(e.Identifier)).Select(e => e.Identifier);
 		}
 
+		/// <summary>
+		/// Exchanges holding a document linked to one of the workers, each listed once.
+		/// </summary>
+		public IEnumerable<string> GetExchangesByWorkersIdentifiers(IEnumerable<string> identifiers)
+		{
+			return DataContext.EmploeeDocuments
+				.Where(w => identifiers.Contains(w.WorkerIdentifier) && w.Document.Transaction != null)
+				.Select(w => w.Document.Transaction.DocumentExchange.Identifier)
+				.Distinct();
+		}
+
 		public void SetViewed(PribevioExchangeQueryParam query)
 		{
 			var exchanges = ExecuteQuery(DataContext, query);
@@ -227,8 +238,8 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
 			}
 			if (query.GetReadyToSend.HasValue)
 			{
-				var tranState = (byte)TransactionStatus.ReadyToSend;
-				var tranDirection = (byte)TransactionDirection.Forward;
+				var tranState = (byte)TransactionStatus.Ready;
+				var tranDirection = (byte)TransactionDirection.Out;
 				result = result.Where(e => (e.Transactions.Any(t => (t.Status == tranState && t.Direction == tranDirection)) == query.GetReadyToSend));
 			}
 			if (!string.IsNullOrEmpty(query.ExchangeId))
@@ -255,7 +266,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
 			}
 			if (query.IsNotice.HasValue)
 			{
-				result = result.Where(e => e.Transactions.Any(t => t.Documents.Any(d => d.DocumentType == (byte)PribevioDocumentTypes.Notice)) == query.IsNotice);
+				result = result.Where(e => e.Transactions.Any(t => t.Documents.Any(d => d.DocumentType == (byte)Pribevio.Repository.Enums.DocumentType.pribevioUnregisterNotice)) == query.IsNotice);
 			}
 			if (!string.IsNullOrEmpty(query.UserLogin))
 			{
@@ -275,7 +286,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
 			var orderedResult = result.OrderBy(x => x.ID);
 			if (query.OrderByCreationDate.HasValue)
 			{
-				orderedResult = query.OrderByCreationDate.Value == OrderBy.Ascending ? orderedResult.OrderBy(x => x.CreateDate) : orderedResult.OrderByDescending(x => x.CreateDate);
+				orderedResult = query.OrderByCreationDate.Value == OrderBy.Asc ? orderedResult.OrderBy(x => x.CreateDate) : orderedResult.OrderByDescending(x => x.CreateDate);
 			}
 
 			// фильтр запроса - постраничная выборка

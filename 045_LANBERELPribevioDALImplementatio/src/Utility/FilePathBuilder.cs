@@ -49,7 +49,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Utility
             var dirName = "{0}_{1}".SetParams(creationDate.Month, creationDate.Year);
 
             string dirPath = ((string)"{0}\\{1}\\{2}\\Documents\\{3}")
-                .SetParams(DbRootDir, companyName, LANBEREL.Repository.Enums.ModuleType.PribevioModule.ToDescription(), dirName);
+                .SetParams(DbRootDir, companyName, LANBEREL.Repository.Enums.ModuleType.Pribevio.ToDescription(), dirName);
             // Invalid path characters are stripped from the whole path, including the company
             // name. Separators are valid path characters and survive.
             dirPath = CleanDirectoryName(dirPath);
@@ -69,7 +69,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Utility
             var dirName = "{0}_{1}".SetParams(creationDate.Month, creationDate.Year);
 
             string dirPath = ((string)"{0}\\{1}\\{2}\\Signatures\\{3}")
-                .SetParams(DbRootDir, companyName, LANBEREL.Repository.Enums.ModuleType.PribevioModule.ToDescription(), dirName);
+                .SetParams(DbRootDir, companyName, LANBEREL.Repository.Enums.ModuleType.Pribevio.ToDescription(), dirName);
             dirPath = CleanDirectoryName(dirPath);
 
             if (!System.IO.Directory.Exists(dirPath))
@@ -97,7 +97,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Utility
             // document.
             var dirName = "{0}_{1}".SetParams(topDocCreationDate.Month, topDocCreationDate.Year);
             string dirPath = ((string)"{0}\\{1}\\{2}\\Documents\\{3}")
-                .SetParams(DbRootDir, companyIdentifier, LANBEREL.Repository.Enums.ModuleType.PribevioModule.ToDescription(), dirName);
+                .SetParams(DbRootDir, companyIdentifier, LANBEREL.Repository.Enums.ModuleType.Pribevio.ToDescription(), dirName);
             dirPath = CleanDirectoryName(dirPath);
             
             if (!System.IO.Directory.Exists(dirPath))
@@ -120,7 +120,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Utility
             if (!IsPlainFileName(fileName) || fullPath.Length > LANBEREL.Repository.Constants.GlobalConstants.MAX_FILE_PATH_LENGTH) {
                 // Будем использовать в качестве имени файла hash,
                 // так как имя было взято из сообщения-рассылки от его отправителя.
-                var newFileName = BitConverter.ToString(fileName.GetStringHashCodeBytes()).Replace("-", string.Empty);
+                var newFileName = BitConverter.ToString(HashCodeForCheckUpdate.GetStringHashCodeBytes(fileName)).Replace("-", string.Empty);
                 fullPath = string.Format("{0}\\{1}", directoryName, newFileName);
             }
             return fullPath;
@@ -149,7 +149,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Utility
             var dirName = "{0}_{1}".SetParams(creationDate.Month, creationDate.Year);
             // Messages are split into separate folders by direction, then by month.
             string dirPath = ((string)"{0}\\{1}\\{2}\\Messages_{3}\\{4}")
-                .SetParams(DbRootDir, companyName, LANBEREL.Repository.Enums.ModuleType.PribevioModule.ToDescription(),
+                .SetParams(DbRootDir, companyName, LANBEREL.Repository.Enums.ModuleType.Pribevio.ToDescription(),
                     direction.ToDescription(), dirName);
             dirPath = CleanDirectoryName(dirPath);
 

@@ -311,6 +311,13 @@ namespace LANBEREL.Pribevio.Repository.Enums
         /// </summary>
         [EnumDescription("Ошибка запроса")]
         [StringValue("ProactiveError")]
-        ProactiveError
+        ProactiveError,
+
+        /// <summary>
+        /// Уведомление о снятии с учета
+        /// </summary>
+        [EnumDescription("Уведомление о снятии с учета")]
+        [StringValue("pribevioUnregisterNotice")]
+        pribevioUnregisterNotice
     }
 }

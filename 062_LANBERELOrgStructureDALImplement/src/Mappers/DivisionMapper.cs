@@ -64,6 +64,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
                 .ForMember(b => b.Email, a => a.MapFrom(v => v.Email))
                 .ForMember(b => b.Manager, a => a.MapFrom(v => v.Manager))
                 .ForMember(b => b.PhoneNumber, a => a.MapFrom(v => v.PhoneNumber))
+                .Ignore(b => b.RelatedCompanyIdentifier)
                 );
             AM.Mapper.Configuration.AssertConfigurationIsValid("OS:DivisionToBusiness");
         }

@@ -52,7 +52,8 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
             AutoMapperProfiles.Add("OS:PostToBusiness", profile => profile
                 .CreateMap<OS_Post, IPost>()
                 .ForMember(b => b.Identifier, a => a.MapFrom(v => new Guid(v.Identifier)))
-                .ForMember(b => b.PostTitle, a => a.MapFrom(v => v.PostTitle)));
+                .ForMember(b => b.PostTitle, a => a.MapFrom(v => v.PostTitle))
+                .Ignore(b => b.RelatedCompanyIdentifier));
 
             AM.Mapper.Configuration.AssertConfigurationIsValid("OS:PostToBusiness");
         }

@@ -168,8 +168,8 @@ namespace LANBEREL.Pfr.Transport.Packaging
         {
             switch (contentType)
             {
-                case ContentType.CyrillicPlainText:
-                case ContentType.LatinPlainText:
+                case ContentType.Plain1251:
+                case ContentType.Plain866:
                     return "text/plain";
 
                 case ContentType.Xml:

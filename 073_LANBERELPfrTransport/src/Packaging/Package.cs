@@ -327,9 +327,9 @@ namespace LANBEREL.Pfr.Transport.Packaging
 
                 // A personal-data document of this type with an unreadable content type in a
                 // receiving exchange is treated as XML.
-                if (package.ExchangeType == ExchangeType.Receiving
-                    && package.TransactionType == TransactionType.PersonalData
-                    && packageFile.DocumentType == DocumentType.PersonalWithCoord
+                if (package.ExchangeType == ExchangeType.PaymentsClarification
+                    && package.TransactionType == TransactionType.Response
+                    && packageFile.DocumentType == DocumentType.Response
                     && packageFile.ContentType == ContentType.Unknown)
                 {
                     packageFile.ContentType = ContentType.Xml;
@@ -351,7 +351,7 @@ namespace LANBEREL.Pfr.Transport.Packaging
 
         private static SignerRole GetSignerRole(PackageVersion version)
         {
-            return SignerRole.PFR;
+            return SignerRole.PFRRepresentative;
         }
 
         private static SignerRole GetSignerRole(string role)
@@ -360,7 +360,7 @@ namespace LANBEREL.Pfr.Transport.Packaging
             // SignerRole description.
             if (role.Equals("PFR", StringComparison.CurrentCultureIgnoreCase))
             {
-                return SignerRole.PFR;
+                return SignerRole.PFRRepresentative;
             }
             return role.FromDescription<SignerRole>(StringComparison.CurrentCultureIgnoreCase);
         }

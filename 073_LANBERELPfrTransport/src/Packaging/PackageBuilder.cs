@@ -6,13 +6,11 @@ using LANBEREL.Utility.Extensions.DateTimeExtensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Extensions.StreamExtensions;
 using LANBEREL.Utility.Streams;
-using LANBEREL.Utility.Zip.Extensions;
 using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Linq;
-using LANBEREL.Infrastructure.DAL.Interface;
 using LANBEREL.Repository;
 
 namespace LANBEREL.Pfr.Transport.Packaging
@@ -153,7 +151,7 @@ namespace LANBEREL.Pfr.Transport.Packaging
 			{
 				ExchangeType = ExchangeType.ToDescription(),
 				TransactionType = TransactionType.ToDescription(),
-				SenderSystem = new SenderRecipientXml { ID = this.SenderSystem, Role = ParticipantRole.Operator.ToDescription() },
+				SenderSystem = new SenderRecipientXml { ID = this.SenderSystem, Role = ParticipantRole.Provider.ToDescription() },
 				Sender = new SenderRecipientXml { ID = SenderID, Role = SenderRole.ToDescription() },
 				Recipient = new SenderRecipientXml { ID = RecipientID, Role = RecipientRole.ToDescription() },
                 CryptoSystem = new CryptoSystemXml()
@@ -193,8 +191,8 @@ namespace LANBEREL.Pfr.Transport.Packaging
 			var descFile = Description.ToPackageFile(CryptoService);
 
 			descFile.IsSpecialFile = true;
-			descFile.ContentType = ContentType.TextXml;
-			descFile.DocumentType = DocumentType.DescriptionFile;
+			descFile.ContentType = ContentType.Xml;
+			descFile.DocumentType = DocumentType.PackageDescription;
 
 			// The description file is added to the package before it is signed, so it is not
 			// listed in its own description.

@@ -26,41 +26,41 @@ namespace LANBEREL.Pfr.Transport.Packaging
         /// </summary>
         public IPackageBuilder GetBuilder(ExchangeType exchangeType, TransactionType transactionType, PfrCompanyInfo sender, ParticipantRole senderRole, string recipientID, ParticipantRole recipientRole, short? pfrTimeZone, PackageVersion version, string senderSystem)
         {
-            if (exchangeType == ExchangeType.Sending && transactionType == TransactionType.AbonentInformationLoad)
+            if (exchangeType == ExchangeType.Information && transactionType == TransactionType.Information)
                 return AbonentInformationInfoBuilder.Create(sender.RegNumber, senderRole, recipientID, recipientRole, pfrTimeZone, version, _cryptoService, senderSystem);
 
             // A correspondence exchange with any transaction other than letters or letter answers
             // leaves the switch and drops through to the later checks.
-            if (exchangeType == ExchangeType.SendingCorresp)
+            if (exchangeType == ExchangeType.Letter)
             {
                 switch (transactionType)
                 {
-                    case TransactionType.Letters:
+                    case TransactionType.Letter:
                         return LetterBuilder.Create(sender.RegNumber, senderRole, recipientID, recipientRole, pfrTimeZone, version, _cryptoService, senderSystem);
                         
-                    case TransactionType.LetterAnswers:
+                    case TransactionType.LetterConfirm:
                         return LetterConfirmBuilder.Create(sender.RegNumber, senderRole, recipientID, recipientRole, pfrTimeZone, version, _cryptoService, senderSystem);
                 }
             }
 
-            if (exchangeType == ExchangeType.CoordFIOandSNILS && transactionType == TransactionType.QueryPayments)
+            if (exchangeType == ExchangeType.CoordinationFIOandSNILS && transactionType == TransactionType.Request)
             {
                 return new CoordFIOandSNILSBuilder(sender.RegNumber, senderRole, recipientID, recipientRole, pfrTimeZone, _cryptoService, senderSystem);
             }
-            if (exchangeType == ExchangeType.Receiving && transactionType == TransactionType.QueryPayments)
+            if (exchangeType == ExchangeType.PaymentsClarification && transactionType == TransactionType.Request)
             {
                 return new QueryPaymentsBuilder(sender.RegNumber, senderRole, recipientID, recipientRole, pfrTimeZone, _cryptoService, senderSystem);
             }
-            if (exchangeType == ExchangeType.ElectronicDocuments && transactionType == TransactionType.CertificateInfo)
+            if (exchangeType == ExchangeType.CertificateRegistration && transactionType == TransactionType.CertificateRegistration)
             {
                 return CertificateInfoBuilder.Create(sender.RegNumber, senderRole, recipientID, recipientRole, pfrTimeZone, version, _cryptoService, senderSystem);
             }
             
-            if (exchangeType == ExchangeType.PreRetirementRequest && transactionType == TransactionType.QueryPayments)
+            if (exchangeType == ExchangeType.PreRetirementRequest && transactionType == TransactionType.Request)
             {
                 return new PreRetirementRequestBuilder(sender.RegNumber, senderRole, recipientID, recipientRole, pfrTimeZone, _cryptoService, senderSystem);
             }
-            if (exchangeType == ExchangeType.EDO && transactionType == TransactionType.AbonentInformationLoad)
+            if (exchangeType == ExchangeType.EDO && transactionType == TransactionType.Information)
             {
                 // This builder takes the whole sender record and the transaction kind, not the
                 // registration number and roles the other builders get.

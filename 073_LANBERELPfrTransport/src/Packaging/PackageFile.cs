@@ -12,7 +12,6 @@ using LANBEREL.Utility.Extensions.StreamExtensions;
 using LANBEREL.Utility.Streams;
 using LANBEREL.Resources;
 using System.Text;
-using LANBEREL.Utility.Zip.Extensions;
 using ICSharpCode.SharpZipLib.Zip;
 using System.IO.Compression;
 
@@ -483,7 +482,7 @@ namespace LANBEREL.Pfr.Transport.Packaging
 		{
 			if (certificate == null)
 			{
-			    throw new Exception(Common.Text.CompanyCertNotFound);
+			    throw new Exception(Resources.Common.Text.CompanyCertNotFound);
 			}
 		}
 

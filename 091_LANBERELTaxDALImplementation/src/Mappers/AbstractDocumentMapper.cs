@@ -346,7 +346,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Mappers
         {
           // Dictionary.Add throws ArgumentException if two stored properties share the same
           // parameter.
-          result.Add((AttachmentParam)prop.AttachmentParam, prop.Data);
+          result.Add(prop.Type, prop.Data);
         }
         return result;
       }

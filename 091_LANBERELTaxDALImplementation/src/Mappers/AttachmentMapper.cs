@@ -90,8 +90,8 @@ namespace LANBEREL.Tax.DAL.Implementation.Mappers
             bEntity.CreationDate = sEntity.CreationDate;
             bEntity.Knd = sEntity.Knd;
             bEntity.Version = sEntity.Version;
-            // A null AttachmentType in the database maps to AttachmentType.Regular.
-            bEntity.Type = sEntity.AttachmentType.HasValue ? (AttachmentType)sEntity.AttachmentType.Value : AttachmentType.Regular;
+            // A null AttachmentType in the database maps to AttachmentType.Nonformal.
+            bEntity.Type = sEntity.AttachmentType.HasValue ? (AttachmentType)sEntity.AttachmentType.Value : AttachmentType.Nonformal;
             // Identifier must hold a valid Guid string, otherwise the Guid constructor throws.
             bEntity.Identifier = new Guid(sEntity.Identifier);
             bEntity.ContentType = (Repository.Enums.ContentType)sEntity.Order693ContentType;

@@ -36,7 +36,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Mappers
                            IRepositoryMapper<IAttachment, Document> attachMapper,
                            IRepositoryMapper<ITaxRoute, TaxRoute> routeMapper,
                            IRepositoryMapper<ISignature, Signature> signatureMapper,
-                           IRepositoryMapper<ITax, Tax> taxMapper,
+                           IRepositoryMapper<ITax, Content.DataContext.Tax> taxMapper,
                            Func<TaxDataContext> context,
                            ILoggerFacade logger)
       : base(messageMapper, attachMapper, routeMapper, signatureMapper, taxMapper, context, logger)

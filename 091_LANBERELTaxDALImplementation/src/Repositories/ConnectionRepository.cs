@@ -7,6 +7,8 @@ using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.DAL.Repositories;
 using LANBEREL.UnitOfWork.Linq2Sql;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.ExpressionExtensions;
+using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Tax.DAL.Builders;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.QueryObjects;
@@ -48,8 +50,8 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
 		/// </summary>
 		public List<string> GetRepresentativeConnectionsWithErrors()
 		{
-			int errorFlagCode = ((int)MessageFlag.Error);
-			long representativeFlagCode = ((long)CompanyFlag.Representative);
+			int errorFlagCode = ((int)LANBEREL.Tax.DAL.Enums.MessageFlags.ProcessError);
+			long representativeFlagCode = ((long)CompanyFlags.IsRepresentative);
 			return
 				(from m in DataContext.Messages
 				 where (m.Flags & errorFlagCode) != 0
@@ -95,7 +97,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
 		{
 			// Порциями. Иначе падает mssql.
 			var companiesIds = companiesIdentifiers.Select(i => i.ToString()).ToArray();
-			IList<Guid> result = new List<Guid>();
+			List<Guid> result = new List<Guid>();
 			// Batches of 2000 keep the Contains list, which LINQ to SQL turns into one SQL
 			// parameter per item, under the server's parameter limit; 4500 companies run as 2000,
 			// 2000 and 500.
@@ -192,6 +194,67 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
 		}
 
 		#endregion IConnectionRepository Members
+
+		/// <summary>
+		/// Each filter that is set narrows the connections; unset filters are ignored. Identifiers
+		/// are compared as the strings the tables store.
+		/// </summary>
+		protected override IQueryable<Connection> ExecuteQuery(TaxDataContext context, ConnectionQueryParam query)
+		{
+			IQueryable<Connection> result = context.Connections;
+
+			if (query.ConnectionIdentifiers != null)
+			{
+				var identifiers = query.ConnectionIdentifiers.Select(i => i.ToString());
+				result = result.Where(ExpressionExtensions.BuildContainsExpression<Connection, string>(c => c.Identifier, identifiers));
+			}
+			if (query.CompanyIdentifiers != null)
+			{
+				var identifiers = query.CompanyIdentifiers.Select(i => i.ToString());
+				result = result.Where(ExpressionExtensions.BuildContainsExpression<Connection, string>(c => c.Company.Identifier, identifiers));
+			}
+			if (query.CompanyIdentifier.HasValue)
+			{
+				var identifier = query.CompanyIdentifier.Value.ToString();
+				result = result.Where(c => c.Company.Identifier == identifier);
+			}
+			if (query.Email != null)
+				result = result.Where(c => c.Email == query.Email);
+			if (query.ForArchiveCompany.HasValue)
+			{
+				var archive = (long)CompanyFlags.IsArchive;
+				var isArchive = query.ForArchiveCompany.Value;
+				result = result.Where(c => ((c.Company.Flags & archive) != 0) == isArchive);
+			}
+			if (query.CanExchangeMail.HasValue)
+				result = result.Where(c => c.CanExchangeMail == query.CanExchangeMail.Value);
+			if (query.IsAvailable.HasValue)
+				result = result.Where(c => c.ConnectionRegistered == query.IsAvailable.Value);
+			if (query.AllowSync.HasValue)
+				result = result.Where(c => c.Company.IsAllowSync == query.AllowSync.Value);
+			if (query.Inn != null)
+				result = result.Where(c => c.Company.Inn == query.Inn);
+			if (query.Kpp != null)
+				result = result.Where(c => c.TaxRoutes.Any(r => r.Kpp == query.Kpp));
+			if (query.RouteIdentifier != null)
+				result = result.Where(c => c.TaxRoutes.Any(r => r.Identifier == query.RouteIdentifier));
+			if (query.IsRepresentative.HasValue)
+			{
+				var representative = (long)CompanyFlags.IsRepresentative;
+				var isRepresentative = query.IsRepresentative.Value;
+				result = result.Where(c => ((c.Company.Flags & representative) != 0) == isRepresentative);
+			}
+			if (query.IsRepresented.HasValue)
+			{
+				var represented = (long)CompanyFlags.IsRepresented;
+				var isRepresented = query.IsRepresented.Value;
+				result = result.Where(c => ((c.Company.Flags & represented) != 0) == isRepresented);
+			}
+			if (query.RepresentativeCompanyIdentifier != null)
+				result = result.Where(c => c.Company.RepresentedByIdentifier == query.RepresentativeCompanyIdentifier);
+
+			return result;
+		}
 
 		protected override IConnectionBuilder GetBuilder(IConnection entity)
 		{

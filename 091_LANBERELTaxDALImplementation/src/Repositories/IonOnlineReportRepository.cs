@@ -132,7 +132,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
             // Order with queryParam
             if (query.OrderByCreationDate.HasValue)
             {
-                resultOrder = query.OrderByCreationDate.Value == OrderBy.Ascending 
+                resultOrder = query.OrderByCreationDate.Value == OrderBy.Asc 
                     ? resultOrder.ThenBy(x => x.CreationDate) 
                     : resultOrder.ThenByDescending(x => x.CreationDate);
             }

@@ -131,7 +131,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
             if (query.MessageIdParam.IsNotNull())
             {
                 // Any operation type other than NotEqual is treated as equality.
-                if (query.MessageIdParam.OperationType != Enums.OperationType.NotEqual)
+                if (query.MessageIdParam.OperationType != LANBEREL.Tax.DAL.Enums.OperationType.NotEqual)
                     q = q.Where(m => m.MessageID == query.MessageIdParam.MessageId);
                 else
                     q = q.Except(q.Where(m => m.MessageID == query.MessageIdParam.MessageId));
@@ -163,7 +163,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
             var orderedQuery = q.OrderBy(x => x.ID);
 
             if (query.OrderByCreationDate.HasValue)
-                orderedQuery = (query.OrderByCreationDate.Value == Repository.Enums.OrderBy.Ascending)
+                orderedQuery = (query.OrderByCreationDate.Value == LANBEREL.Repository.Enums.OrderBy.Asc)
                     ? orderedQuery.ThenBy(x => x.Date)
                     : orderedQuery.ThenByDescending(x => x.Date);
 

@@ -88,7 +88,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
         {
             ITransfer entity = ( ( IEntityBuilder<ITransfer> )( this as IRepository<ITransfer, ITransferBuilder> ).CreateNew().ForConnection( connection ) ).Done();
             entity.Date = DateTime.Now;
-            entity.Direction = Direction.In;
+            entity.Direction = Direction.Incoming;
             // An incoming transfer starts with empty addresses, not null ones.
             entity.RecipientEmail = entity.SenderEmail = String.Empty;
 
@@ -99,7 +99,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
         {
             ITransfer entity = ( ( IEntityBuilder<ITransfer> )( this as IRepository<ITransfer, ITransferBuilder> ).CreateNew().ForConnection( msg.RelatedConnection ) ).Done();
             entity.Date = DateTime.Now;
-            entity.Direction = Direction.Out;
+            entity.Direction = Direction.Outgoing;
             entity.RecipientEmail = msg.ToEmail;
             entity.SenderEmail = msg.FromEmail;
             entity.RelatedMessageIdentifier = msg.Identifier;

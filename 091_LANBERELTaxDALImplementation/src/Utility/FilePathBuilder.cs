@@ -9,6 +9,7 @@ using LANBEREL.Repository.Enums;
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Extensions.StringExtensions;
+using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.Tax.DAL.Implementation.Utility
 {

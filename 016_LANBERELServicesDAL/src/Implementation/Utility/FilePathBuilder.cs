@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using System;
-using LANBEREL.Services.DAL.Utility;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Extensions.EnumExtensions;
@@ -30,7 +29,7 @@ namespace LANBEREL.Services.DAL.Implementation.Utility
 
             var path = "{0}\\{1}\\Documents\\{2}".SetParams(
                 dirrectoryPath,
-                ModuleType.SpsContractors.ToDescription(),
+                ModuleType.ContractorsCheck.ToDescription(),
                 innerDirrectoryNameFromDate);
 
             // Only the folder part is cleaned. The document name is appended unchanged.
@@ -56,7 +55,7 @@ namespace LANBEREL.Services.DAL.Implementation.Utility
 
             var path = "{0}\\{1}\\Documents\\{2}".SetParams(
                 dirrectoryPath,
-                ModuleType.SpsContractors.ToDescription(),
+                ModuleType.ContractorsCheck.ToDescription(),
                 innerDirrectoryNameFromDate);
 
             path = CleanDirectoryName(path);

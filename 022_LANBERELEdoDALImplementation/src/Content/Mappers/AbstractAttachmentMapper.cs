@@ -21,7 +21,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
 		private IRepositoryMapper<ISignature, Signature> _signatureMapper;
 		private IRepositoryMapper<IMessage, Message> _messageMapper;
 		private IRepositoryMapper<IContractingParty, Edo_ContractingParty> _contractingPartyMapper;
-		private IRepositoryMapper<IConnection, DataContext.Connection> _connectionMapper;
+		private IRepositoryMapper<IConnection, Connection> _connectionMapper;
 
 		/// <summary>
 		/// ctor
@@ -32,7 +32,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
 		/// <param name="connectionMapper"></param>
 		/// <param name="context"></param>
 		public AbstractAttachmentMapper(IRepositoryMapper<ISignature, Signature> signatureMapper, IRepositoryMapper<IMessage, Message> messageMapper,
-			IRepositoryMapper<IContractingParty, Edo_ContractingParty> contractingPartyMapper, IRepositoryMapper<IConnection, DataContext.Connection> connectionMapper,
+			IRepositoryMapper<IContractingParty, Edo_ContractingParty> contractingPartyMapper, IRepositoryMapper<IConnection, Connection> connectionMapper,
 			Func<EdoDataContext> context)
 			: base(context)
 		{

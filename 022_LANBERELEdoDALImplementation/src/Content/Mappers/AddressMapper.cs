@@ -2,7 +2,6 @@ using System;
 using LANBEREL.Edo.DAL.Entities;
 using Microsoft.Practices.ServiceLocation;
 using LANBEREL.Edo.DAL.Implementation.Content.DataContext;
-using LANBEREL.Edo.Repository.DAL.Implementation;
 using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.UnitOfWork.Linq2Sql;
 

@@ -2,7 +2,6 @@ using System.IO;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Edo.DAL.Implementation.Utility;
-using LANBEREL.Edo.DAL.Exceptions;
 using LANBEREL.Edo.DAL.Implementation.Content.DataContext;
 
 namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers

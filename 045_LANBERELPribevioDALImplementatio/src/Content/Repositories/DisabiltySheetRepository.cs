@@ -8,7 +8,6 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Content.Repositories
     using LANBEREL.Pribevio.DAL.Entities;
     using LANBEREL.Pribevio.DAL.Entities.DisabiltySheet;
     using LANBEREL.Pribevio.DAL.Implementation.Content.DataContext;
-    using LANBEREL.Pribevio.DAL.Implementation.Content.Filtes;
     using LANBEREL.Pribevio.DAL.Repositories;
     using LANBEREL.Pribevio.Repository.Enums;
     using LANBEREL.Repository.DAL.Repositories;
@@ -171,7 +170,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Content.Repositories
 
             if (query.OrderByID.HasValue)
             {
-                sheets = query.OrderByID.Value == OrderBy.Ascending ?
+                sheets = query.OrderByID.Value == OrderBy.Asc ?
                 sheets.OrderBy(x => x.ID) : sheets.OrderByDescending(x => x.ID);
             }
 

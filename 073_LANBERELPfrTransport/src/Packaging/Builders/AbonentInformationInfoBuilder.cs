@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml;
 using LANBEREL.Pfr.DAL.Enums;
 using LANBEREL.Pfr.Repository.Enums;
-using LANBEREL.Pfr.Repository.Xml.Packets;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
 
@@ -17,7 +16,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
     {
         /// <summary>
         /// Version 1.0 builder for the abonent information documents package; Create picks the 1.2
-        /// subclass for Version1.
+        /// subclass for Ver_1_2.
         /// </summary>
         public AbonentInformationInfoBuilder(string senderID, ParticipantRole senderRole, string recipientID, ParticipantRole recipientRole,
             short? pfrTimeZone, ICryptoService cryptoService, string senderSystem)
@@ -26,17 +25,17 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
         
         public override PackageVersion Version
         {
-            get { return PackageVersion.Version0; }
+            get { return PackageVersion.Ver_1_0; }
         }
 
         public override ExchangeType ExchangeType
         {
-            get { return ExchangeType.Documents; }
+            get { return ExchangeType.Information; }
         }
 
         public override TransactionType TransactionType
         {
-            get { return TransactionType.LKAbonentInformation; }
+            get { return TransactionType.Information; }
         }
 
         public override IEnumerable<PackageFile> AddSpecialDocuments(string recepientThumbprint, string subject, string responseTo, 
@@ -58,8 +57,8 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 xmlStream.Seek(0, SeekOrigin.Begin);
                 // The description is both zipped and encrypted for the recipient, unlike the
                 // letter description, which is only zipped.
-                result = AddDocument(xmlStream, false, string.Empty, ContentType.Xml, DocumentType.DescriptionFile,
-                    PFRDocumentType.NONE, true, true, recepientThumbprint);
+                result = AddDocument(xmlStream, false, string.Empty, ContentType.Xml, DocumentType.Description,
+                    PFRDocumentType.None, true, true, recepientThumbprint);
             }
             result.IsSpecialFile = true;
             return new List<PackageFile> { result };
@@ -71,15 +70,15 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
         public static AbonentInformationInfoBuilder Create(string senderID, ParticipantRole senderRole, string recipientID,
             ParticipantRole recipientRole, short? pfrTimeZone, PackageVersion version, ICryptoService cryptoService, string senderSystem)
         {
-            // Only Version0 and Version1 are supported; any other version throws instead of
+            // Only Ver_1_0 and Ver_1_2 are supported; any other version throws instead of
             // falling back.
             switch (version)
             {
-                case PackageVersion.Version0:
+                case PackageVersion.Ver_1_0:
                     return new AbonentInformationInfoBuilder(senderID, senderRole, recipientID, recipientRole, 
                         pfrTimeZone, cryptoService, senderSystem);
 
-                case PackageVersion.Version1:
+                case PackageVersion.Ver_1_2:
                     return new AbonentInformationInfoBuilder_1_2(senderID, senderRole, recipientID, recipientRole, 
                         pfrTimeZone, cryptoService, senderSystem);
 

@@ -1,13 +1,11 @@
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Utility.Crypto;
-using AbonentDocument;
 using LANBEREL.Utility.Extensions.StreamExtensions;
 using System;
 using System.IO;
 using LANBEREL.Pfr.Repository.Extensions;
 using System.Collections.Generic;
 using LANBEREL.Pfr.Repository;
-using LANBEREL.Pfr.DAL.DbModel;
 using LANBEREL.Utility.Extensions.DateTimeExtensions;
 
 
@@ -22,7 +20,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
 
         public override PackageVersion Version
         {
-            get { return PackageVersion.ABONENT_DOCUMENT_1_2; }
+            get { return PackageVersion.Ver_1_2; }
         }
 
         public override IEnumerable<PackageFile> AddSpecialDocuments(string recepientThumbprint, string subject, string responseTo, PFRLetterKind category)
@@ -39,7 +37,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 {
                     descriptionXml.Packs.Add(new PackItemXml(packFile.ID, packFile.OriginalName));
                 }
-                else if (packFile.DocumentType == DocumentType.Attachment)
+                else if (packFile.DocumentType == DocumentType.AbonentInformationAttachment)
                 {
                     descriptionXml.AttachmentDescriptions.Add(new PackItemXml(packFile.ID, packFile.OriginalName));
                 }
@@ -58,7 +56,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 // The description is compressed and encrypted for the recipient like any other
                 // document; the stream is not closed by AddDocument and is disposed by the using
                 // block.
-                firstAttachment = AddDocument(ms, false, string.Empty, ContentType.TextXml, DocumentType.Description, PFRDocumentType.Unknown, true, true, recepientThumbprint);
+                firstAttachment = AddDocument(ms, false, string.Empty, ContentType.Xml, DocumentType.Description, PFRDocumentType.None, true, true, recepientThumbprint);
             }
 
             firstAttachment.IsSpecialFile = true;

@@ -5,7 +5,6 @@ using System.Xml;
 using LANBEREL.Pfr.DAL.Enums;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Pfr.Repository.Xml;
-using LANBEREL.Pfr.Repository.Xml.CertificateInfo;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
 
@@ -27,17 +26,17 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
         
         public override PackageVersion Version
         {
-            get { return PackageVersion.Version0; }
+            get { return PackageVersion.Ver_1_0; }
         }
 
         public override ExchangeType ExchangeType
         {
-            get { return ExchangeType.DataSynchronizationAddInfo; }
+            get { return ExchangeType.CertificateRegistration; }
         }
 
         public override TransactionType TransactionType
         {
-            get { return TransactionType.CertificateInfo; }
+            get { return TransactionType.CertificateRegistration; }
         }
 
         public override IEnumerable<PackageFile> AddSpecialDocuments(string recepientThumbprint, string subject, string responseTo, 
@@ -61,14 +60,14 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
             providerCertThumbprint.ThrowIfNull("providerCertThumbprint");
             pfrDepCertThumbprint.ThrowIfNull("pfrDepCertThumbprint");
 
-            var xmlDoc = new RegistrationInformationXml(CurrentPFRTime);
-            var subjXml = new RegistrationSubjectXml(abRegNumber, ParticipantRole.ABonent);
+            var xmlDoc = new RegistrationInformationXml_1_2(CurrentPFRTime);
+            var subjXml = new RegistrationSubjectXml_1_2(abRegNumber, ParticipantRole.Abonent, null);
 
-            var accCertsXml = new RegistrationCertificateListXml(SignerRole.Accountant);
-            accCertsXml.Certificates.Add(new RegistrationCertificateXml(accountantCertData, true));
+            var accCertsXml = new RegistrationCertificateListXml_1_2(SignerRole.Accountant);
+            accCertsXml.Certificates.Add(new RegistrationCertificateXml_1_2(accountantCertData, true));
 
-            var ceoCertsXml = new RegistrationCertificateListXml(SignerRole.CEO);
-            ceoCertsXml.Certificates.Add(new RegistrationCertificateXml(ceoCertData, true));
+            var ceoCertsXml = new RegistrationCertificateListXml_1_2(SignerRole.CEO);
+            ceoCertsXml.Certificates.Add(new RegistrationCertificateXml_1_2(ceoCertData, true));
 
             // The accountant list is added before the CEO list, which fixes their order in the
             // XML.
@@ -83,8 +82,8 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 xmlStream.Seek(0, SeekOrigin.Begin);
 
                 // 1 файл пакета - запрос на регистрацию
-                f = AddDocument(xmlStream, false, string.Empty, ContentType.Xml, DocumentType.RegistrationRequest,
-                    PFRDocumentType.NONE, true, true, pfrDepCertThumbprint);
+                f = AddDocument(xmlStream, false, string.Empty, ContentType.Xml, DocumentType.RegistrationInfo,
+                    PFRDocumentType.None, true, true, pfrDepCertThumbprint);
             }
             // The request is encrypted for the fund department but signed with the provider
             // certificate, whatever role the sender has.
@@ -103,11 +102,11 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
             signatureCertThumb.ThrowIfNull("signatureCertThumb");
             pfrDepCertThumbprint.ThrowIfNull("pfrDepCertThumbprint");
 
-            var xmlDoc = new RegistrationInformationXml(CurrentPFRTime);
-            var subjXml = new RegistrationSubjectXml(providerName, ParticipantRole.InformationProvider);
+            var xmlDoc = new RegistrationInformationXml_1_2(CurrentPFRTime);
+            var subjXml = new RegistrationSubjectXml_1_2(providerName, ParticipantRole.Provider, null);
 
-            var provCertsXml = new RegistrationCertificateListXml(SignerRole.Provider);
-            provCertsXml.Certificates.Add(new RegistrationCertificateXml(provCertData, true));
+            var provCertsXml = new RegistrationCertificateListXml_1_2(SignerRole.Provider);
+            provCertsXml.Certificates.Add(new RegistrationCertificateXml_1_2(provCertData, true));
 
             subjXml.CertificatesNode.Add(provCertsXml);
             xmlDoc.SubjectsNode.Subjects.Add(subjXml);
@@ -119,8 +118,8 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 xmlStream.Seek(0, SeekOrigin.Begin);
 
                 // 1 файл пакета - запрос на регистрацию
-                f = AddDocument(xmlStream, false, string.Empty, ContentType.Xml, DocumentType.RegistrationRequest,
-                    PFRDocumentType.NONE, true, true, pfrDepCertThumbprint);
+                f = AddDocument(xmlStream, false, string.Empty, ContentType.Xml, DocumentType.RegistrationInfo,
+                    PFRDocumentType.None, true, true, pfrDepCertThumbprint);
             }
             // The signature uses the provider role even though any thumbprint may be passed.
             f.AddSign(signatureCertThumb, SignerRole.Provider);
@@ -132,15 +131,15 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
         public static CertificateInfoBuilder Create(string senderID, ParticipantRole senderRole, string recipientID, 
             ParticipantRole recipientRole, short? pfrTimeZone, PackageVersion version, ICryptoService cryptoService, string senderSystem)
         {
-            // Version1 yields CertificateInfoBuilder_1_2, whose main document omits the accountant
+            // Ver_1_2 yields CertificateInfoBuilder_1_2, whose main document omits the accountant
             // certificate.
             switch (version)
             {
-                case PackageVersion.Version0:
+                case PackageVersion.Ver_1_0:
                     return new CertificateInfoBuilder(senderID, senderRole, recipientID, recipientRole, 
                         pfrTimeZone, cryptoService, senderSystem);
 
-                case PackageVersion.Version1:
+                case PackageVersion.Ver_1_2:
                     return new CertificateInfoBuilder_1_2(senderID, senderRole, recipientID, recipientRole, 
                         pfrTimeZone, cryptoService, senderSystem);
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using LANBEREL.Pfr.Repository.Enums;
-using LANBEREL.Pfr.Repository.Xml.CertificateInfo;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
 
@@ -25,7 +24,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
 
         public override PackageVersion Version
         {
-            get { return PackageVersion.Version1; }
+            get { return PackageVersion.Ver_1_2; }
         }
 
         /// <summary>
@@ -48,7 +47,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
             pfrDepCertThumbprint.ThrowIfNull("pfrDepCertThumbprint");
 
             var xmlDoc = new RegistrationInformationXml_1_2(CurrentPFRTime);
-            var subjXml = new RegistrationSubjectXml_1_2(abRegNumber, ParticipantRole.ABonent, orgName);
+            var subjXml = new RegistrationSubjectXml_1_2(abRegNumber, ParticipantRole.Abonent, orgName);
 
             // Only the CEO certificate list is written, unlike the 1.0 builder, which also adds an
             // accountant list.
@@ -65,8 +64,8 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 xmlStream.Seek(0, SeekOrigin.Begin);
 
                 // 1 файл пакета - запрос на регистрацию
-                f = AddDocument(xmlStream, false, string.Empty, ContentType.Xml, DocumentType.RegistrationRequest,
-                    PFRDocumentType.NONE, true, true, pfrDepCertThumbprint);
+                f = AddDocument(xmlStream, false, string.Empty, ContentType.Xml, DocumentType.RegistrationInfo,
+                    PFRDocumentType.None, true, true, pfrDepCertThumbprint);
             }
             // The signature is added after the stream is disposed, so AddDocument must have copied
             // the content before it returned.

@@ -1,6 +1,5 @@
 using LANBEREL.Pfr.DAL.Enums;
 using LANBEREL.Pfr.Repository.Enums;
-using LANBEREL.Pfr.Repository.Xml.Packets;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
 using System;
@@ -31,19 +30,19 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
 
         public override PackageVersion Version
         {
-            get { return PackageVersion.Version1; }
+            get { return PackageVersion.Ver_1_2; }
         }
 
         public override ExchangeType ExchangeType
         {
-            get { return Repository.Enums.ExchangeType.AbonentCommonDataSet; }
+            get { return Repository.Enums.ExchangeType.PreRetirementRequest; }
         }
 
         public override TransactionType TransactionType
         {
             // It uses the same transaction type as PreRetirementRequestBuilder, so the two
             // packages are told apart only by their contents.
-            get { return TransactionType.LKPreRetirementRequest; }
+            get { return TransactionType.Request; }
         }
 
         public override IEnumerable<PackageFile> AddSpecialDocuments(string recepientThumbprint, string subject,
@@ -62,7 +61,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 // The stream is rewound because Save leaves the position at the end.
                 xmlStream.Position = 0;
                 result = AddDocument(xmlStream, false, string.Empty, ContentType.Xml,
-                    DocumentType.PackDescription, PFRDocumentType.NONE,
+                    DocumentType.RequestDescription, PFRDocumentType.None,
                     true, true, recepientThumbprint);
             }
             result.IsSpecialFile = true;

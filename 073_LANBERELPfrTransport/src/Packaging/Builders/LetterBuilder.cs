@@ -44,7 +44,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
 
         public override PackageVersion Version
         {
-            get { return PackageVersion.v01; }
+            get { return PackageVersion.Ver_1_0; }
         }
 
         public override ExchangeType ExchangeType
@@ -72,7 +72,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
             // before this method is called, or the attachment list comes out empty.
             foreach (var file in _package.GetPrimaryFiles())
             {
-                letter.AttachmentListNode.Attachments.Add(new LetterAttachmentXML(file.ID, file.OriginalName));
+                letter.AttachmentListNode.Attachments.Add(new PackItemXml(file.ID, file.OriginalName));
             }
 
             PackageFile p;
@@ -85,8 +85,8 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 ms.Seek(0, SeekOrigin.Begin);
                 // The description is added with zip and crypt both true and encrypted for the
                 // recipient thumbprint.
-                p = AddDocument(ms, false, string.Empty, ContentType.XML, DocumentType.LetterDescription
-                         , PFRDocumentType.Unknown, true, true, recepientThumbprint, false);
+                p = AddDocument(ms, false, string.Empty, ContentType.Xml, DocumentType.LetterDescription
+                         , PFRDocumentType.None, true, true, recepientThumbprint, false);
             }
             // The flag is set only after AddDocument returns, so the file is marked as a special
             // document and not as a primary file.
@@ -105,8 +105,8 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 ms.Seek(0, SeekOrigin.Begin);
                 // Transport information is added with crypt set to false and no thumbprint, so it
                 // travels without encryption for the recipient.
-                transInfoFile = AddDocument(ms, false, string.Empty, ContentType.XML, DocumentType.TransportInformation
-                         , PFRDocumentType.Unknown, true, false, string.Empty, false);
+                transInfoFile = AddDocument(ms, false, string.Empty, ContentType.Xml, DocumentType.LetterTransportInfo
+                         , PFRDocumentType.None, true, false, string.Empty, false);
             }
             transInfoFile.IsSpecialFile = true;
             ret.Add(transInfoFile);
@@ -117,7 +117,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
         #endregion
 
         /// <summary>
-        /// Picks the builder class by package version. Only v01 and v12 are supported, and any
+        /// Picks the builder class by package version. Only Ver_1_0 and Ver_1_2 are supported, and any
         /// other version throws InvalidOperationException.
         /// </summary>
         public static LetterBuilder Create
@@ -134,10 +134,10 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
         {
             switch (version)
             {
-                case PackageVersion.v01: // старая версия пакета 
+                case PackageVersion.Ver_1_0: // старая версия пакета 
                     return new LetterBuilder( senderID, senderRole, recipientID, recipientRole, pfrTimeZone,
                                               cryptoService, senderSystem );
-                case PackageVersion.v12: return new LetterBuilder_1_2(
+                case PackageVersion.Ver_1_2: return new LetterBuilder_1_2(
                     senderID, senderRole, recipientID, recipientRole, pfrTimeZone,
                     cryptoService,
                     senderSystem

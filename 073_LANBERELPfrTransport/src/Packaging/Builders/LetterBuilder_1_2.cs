@@ -4,7 +4,6 @@ using System.IO;
 using LANBEREL.Pfr.Repository.Attributes;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Pfr.Repository.Xml;
-using LANBEREL.Pfr.Repository.Xml.Letters;
 using LANBEREL.Utility.Crypto;
 
 namespace LANBEREL.Pfr.Transport.Packaging.Builders
@@ -21,7 +20,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
         
         public override PackageVersion Version
         {
-            get { return PackageVersion.Version1; }
+            get { return PackageVersion.Ver_1_2; }
         }
 
         /// <summary>
@@ -45,13 +44,13 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
 
             // The category is written only for these kinds; for any other kind the description
             // leaves the category unset.
-            bool need2Save = categoty == PFRLetterKind.ChargeProtocols ||
-                categoty == PFRLetterKind.Broker ||
-                categoty == PFRLetterKind.BrokerReport ||
-                categoty == PFRLetterKind.CachProtocol ||
-                categoty == PFRLetterKind.EDO ||
-                categoty == PFRLetterKind.PressRelease ||
-                categoty == PFRLetterKind.Relocation;
+            bool need2Save = categoty == PFRLetterKind.LayotEDV ||
+                categoty == PFRLetterKind.ConcessionalProfessions ||
+                categoty == PFRLetterKind.PensionAssignment ||
+                categoty == PFRLetterKind.RetroConvertion ||
+                categoty == PFRLetterKind.WorkerStateRequest ||
+                categoty == PFRLetterKind.PfrMailing ||
+                categoty == PFRLetterKind.SIoZP;
 
             if (need2Save)
             {
@@ -65,7 +64,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
             foreach (var f in _package.GetPrimaryFiles())
             {
                 // для документа
-                if (f.DocumentType == DocumentType.StatementDocument)
+                if (f.DocumentType == DocumentType.Letter)
                 {
                     xmlDescr.LetterBody.LetterDocumentId = f.ID;
                     foreach (var s in f.Signatures)
@@ -75,7 +74,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 }
 
                 // для файла перевода
-                if (f.DocumentType == DocumentType.TransliterationFile)
+                if (f.DocumentType == DocumentType.LetterAttachment)
                 {
                     var xmlAttach = new LetterAttachmentXml_1_2(f.ID, f.OriginalName);
 
@@ -95,7 +94,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 // The description is zipped but not encrypted, even though the recipient
                 // thumbprint is passed.
                 info = AddDocument(xmlStream, false, string.Empty, ContentType.Xml, DocumentType.LetterDescription,
-                    PFRDocumentType.NONE, true, false, recepientThumbprint);
+                    PFRDocumentType.None, true, false, recepientThumbprint);
             }
             info.IsSpecialFile = true;
             #endregion
@@ -113,7 +112,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 xmlTransportInfo.Save(xmlStream);
                 xmlStream.Seek(0, SeekOrigin.Begin);
                 receiptFile = AddDocument(xmlStream, false, string.Empty, ContentType.Xml,
-                    DocumentType.TransportPackageReceipt, PFRDocumentType.NONE, true, false, string.Empty);
+                    DocumentType.LetterTransportInfo, PFRDocumentType.None, true, false, string.Empty);
             }
             // Both files are marked special so they are kept apart from the primary files that the
             // description enumerates.

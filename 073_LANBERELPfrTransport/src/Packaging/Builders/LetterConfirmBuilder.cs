@@ -41,7 +41,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
 
         public override PackageVersion Version
         {
-            get { return PackageVersion.v01; }
+            get { return PackageVersion.Ver_1_0; }
         }
 
         public override ExchangeType ExchangeType
@@ -51,7 +51,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
 
         public override TransactionType TransactionType
         {
-            get { return TransactionType.LetterResponse; }
+            get { return TransactionType.LetterConfirm; }
         }
 
         /// <summary>
@@ -76,12 +76,12 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
         {
             // The confirmation refers to the letter by its document ID and carries the current
             // time. The letterBody and attachments parameters are not used in this version.
-            var readConfirmXml = new ReciveConfirmXml(CurrentPFRTime, letterDocumentID);
+            var readConfirmXml = new LetterReceiveConfirmXml_1_2(CurrentPFRTime, letterDocumentID);
             byte[] decrypted = MiscUtil.XmlToByteArray(readConfirmXml);
 
             // The confirmation is encrypted for the department certificate and then signed with
             // the signer's certificate in the given role.
-            AddDocument(decrypted, ContentType.XML, DocumentType.ConfirmRead, 
+            AddDocument(decrypted, ContentType.Xml, DocumentType.ReceiveConfirm, 
                         true, true, pfrDepCertThumbprint, false
                        ).AddSign(signerCertThumbprint, role);
         }
@@ -110,16 +110,16 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                       string senderSystem
                 )
         {
-            // Only v01 and v12 are supported. Any other version throws InvalidOperationException.
+            // Only Ver_1_0 and Ver_1_2 are supported. Any other version throws InvalidOperationException.
             switch (version)
             {
-                case PackageVersion.v01: // старая версия пакета 
+                case PackageVersion.Ver_1_0: // старая версия пакета 
                     return new LetterConfirmBuilder
                         (
                         senderID, senderRole, recipientID, recipientRole, pfrTimeZone, 
                         cryptoService, senderSystem
                         );
-                case PackageVersion.v12:
+                case PackageVersion.Ver_1_2:
                     return new LetterConfirmBuilder_1_2(senderID, senderRole, recipientID, recipientRole, pfrTimeZone,
                                                         cryptoService, senderSystem);
                 default:

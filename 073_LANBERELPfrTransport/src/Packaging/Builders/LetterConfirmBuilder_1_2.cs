@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Pfr.Repository.Xml;
-using LANBEREL.Pfr.Repository.Xml.Letters;
 using LANBEREL.Utility.Crypto;
 
 namespace LANBEREL.Pfr.Transport.Packaging.Builders
@@ -22,7 +21,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
         
         public override PackageVersion Version
         {
-            get { return PackageVersion.Version1; }
+            get { return PackageVersion.Ver_1_2; }
         }
 
         /// <summary>
@@ -45,7 +44,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
 
             // 1 файл пакета - документ-подтверждение приёма письма
             PackageFile confirm = AddDocument(MiscUtil.XmlToByteArray(doc), ContentType.Xml, 
-                DocumentType.LetterReceiveConfirm, true, true, pfrDepCertThumbprint);
+                DocumentType.ReceiveConfirm, true, true, pfrDepCertThumbprint);
             // The confirmation is encrypted for the fund department and then signed with the given
             // role.
             confirm.AddSign(signerCertThumbprint, role);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using LANBEREL.Pfr.Repository.Enums;
-using LANBEREL.Pfr.Repository.Xml.Packets;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Pfr.DAL.Enums;
@@ -26,17 +25,17 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
         
         public override PackageVersion Version
         {
-            get { return PackageVersion.Version1; }
+            get { return PackageVersion.Ver_1_2; }
         }
 
         public override ExchangeType ExchangeType
         {
-            get { return ExchangeType.AbonentCommonDataSet; }
+            get { return ExchangeType.PreRetirementRequest; }
         }
 
         public override TransactionType TransactionType
         {
-            get { return TransactionType.LKPreRetirementRequest; }
+            get { return TransactionType.Request; }
         }
 
         public override IEnumerable<PackageFile> AddSpecialDocuments(string recepientThumbprint, string subject,
@@ -56,7 +55,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 // The stream is rewound so that AddDocument reads the XML from the start.
                 xmlStream.Position = 0;
                 result = AddDocument(xmlStream, false, string.Empty, ContentType.Xml,
-                    DocumentType.PackDescription, PFRDocumentType.NONE,
+                    DocumentType.RequestDescription, PFRDocumentType.None,
                     true, true, recepientThumbprint);
             }
             // Marked special so it stays apart from the primary request file.

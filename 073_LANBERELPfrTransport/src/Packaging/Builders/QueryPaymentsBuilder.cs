@@ -15,7 +15,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
     public class QueryPaymentsBuilder : PackageBuilder
     {
         /// <summary>
-        /// Builder for a payment request package. It always reports v12 and an exchange with the
+        /// Builder for a payment request package. It always reports Ver_1_2 and an exchange with the
         /// social insurance fund.
         /// </summary>
         public QueryPaymentsBuilder(
@@ -43,17 +43,17 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
 
         public override PackageVersion Version
         {
-            get { return PackageVersion.v12;}
+            get { return PackageVersion.Ver_1_2;}
         }
 
         public override ExchangeType ExchangeType
         {
-            get { return ExchangeType.ExchangePRIBEVIO;}
+            get { return ExchangeType.PaymentsClarification;}
         }
 
         public override TransactionType TransactionType
         {
-            get { return TransactionType.QueryPayments; }
+            get { return TransactionType.Request; }
         }
         /// <summary>
         /// В запросе не требуется сопроводительных документов
@@ -87,8 +87,8 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
                 ms.Position = 0;
                 // The description is zipped and encrypted for the recipient thumbprint, and the
                 // subject, responseTo and category are ignored.
-                file = AddDocument(ms, false, String.Empty, ContentType.XML, DocumentType.RequestDescription,
-                        PFRDocumentType.Unknown, true, true, recepientThumbprint, false);
+                file = AddDocument(ms, false, String.Empty, ContentType.Xml, DocumentType.RequestDescription,
+                        PFRDocumentType.None, true, true, recepientThumbprint, false);
             }
             file.IsSpecialFile = true;
             return new List<PackageFile>() {file}; 
@@ -97,7 +97,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders
         #endregion 
 
         /// <summary>
-        /// The version argument is ignored, so the builder always reports v12.
+        /// The version argument is ignored, so the builder always reports Ver_1_2.
         /// </summary>
         public static QueryPaymentsBuilder Create(
                         string senderID, 

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using LANBEREL.Contractors.DAL.Implementation.Properties;
 using LANBEREL.Infrastructure.DAL.Services;
-using LANBEREL.Services.DAL.Utility;
+using LANBEREL.Services.DAL.Implementation.Utility;
 using LANBEREL.UnitOfWork.Linq2Sql;
 
 namespace LANBEREL.Services.DAL.Implementation.Content.DataContext

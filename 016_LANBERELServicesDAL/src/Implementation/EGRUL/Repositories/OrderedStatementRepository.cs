@@ -99,7 +99,7 @@ namespace LANBEREL.Services.DAL.Implementation.EGRUL.Repositories
             var orderedQuery = selectQuery.OrderBy(x => x.Identifier);
             if (query.OrderByCreationDate.HasValue)
             {
-                orderedQuery = query.OrderByCreationDate.Value == OrderBy.Ascending
+                orderedQuery = query.OrderByCreationDate.Value == OrderBy.Asc
                     ? orderedQuery.OrderBy(x => x.CreationDate)
                     : orderedQuery.OrderByDescending(x => x.CreationDate);
             }

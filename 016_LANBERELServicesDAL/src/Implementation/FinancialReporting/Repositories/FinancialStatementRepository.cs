@@ -137,30 +137,30 @@ namespace LANBEREL.Services.DAL.Implementation.FinancialReporting.Repositories
             {
                 if (query.OrderByCreationDate.HasValue)
                 {
-                    orderedResult = query.OrderByCreationDate.Value == OrderBy.Ascending ? orderedResult.OrderBy(x => x.CreationDate) : orderedResult.OrderByDescending(x => x.CreationDate);
+                    orderedResult = query.OrderByCreationDate.Value == OrderBy.Asc ? orderedResult.OrderBy(x => x.CreationDate) : orderedResult.OrderByDescending(x => x.CreationDate);
                 }
                 if (query.OrderByInn.HasValue)
                 {
-                    orderedResult = query.OrderByInn.Value == OrderBy.Ascending ? orderedResult.ThenBy(x => x.Inn) : orderedResult.ThenByDescending(x => x.Inn);
+                    orderedResult = query.OrderByInn.Value == OrderBy.Asc ? orderedResult.ThenBy(x => x.Inn) : orderedResult.ThenByDescending(x => x.Inn);
                 }
                 if (query.OrderByFormatType.HasValue)
                 {
-                    orderedResult = query.OrderByFormatType.Value == OrderBy.Ascending ? orderedResult.ThenBy(x => x.FormatType) : orderedResult.ThenByDescending(x => x.FormatType);
+                    orderedResult = query.OrderByFormatType.Value == OrderBy.Asc ? orderedResult.ThenBy(x => x.FormatType) : orderedResult.ThenByDescending(x => x.FormatType);
                 }
             }
             else
             {
                 if (query.OrderByCreationDate.HasValue)
                 {
-                    orderedResult = query.OrderByCreationDate.Value == OrderBy.Ascending ? orderedResult.OrderBy(x => x.CreationDate) : orderedResult.OrderByDescending(x => x.CreationDate);
+                    orderedResult = query.OrderByCreationDate.Value == OrderBy.Asc ? orderedResult.OrderBy(x => x.CreationDate) : orderedResult.OrderByDescending(x => x.CreationDate);
                 }
                 if (query.OrderByInn.HasValue)
                 {
-                    orderedResult = query.OrderByInn.Value == OrderBy.Ascending ? orderedResult.OrderBy(x => x.Inn) : orderedResult.OrderByDescending(x => x.Inn);
+                    orderedResult = query.OrderByInn.Value == OrderBy.Asc ? orderedResult.OrderBy(x => x.Inn) : orderedResult.OrderByDescending(x => x.Inn);
                 }
                 if (query.OrderByFormatType.HasValue)
                 {
-                    orderedResult = query.OrderByFormatType.Value == OrderBy.Ascending ? orderedResult.OrderBy(x => x.FormatType) : orderedResult.OrderByDescending(x => x.FormatType);
+                    orderedResult = query.OrderByFormatType.Value == OrderBy.Asc ? orderedResult.OrderBy(x => x.FormatType) : orderedResult.OrderByDescending(x => x.FormatType);
                 }
             }
 

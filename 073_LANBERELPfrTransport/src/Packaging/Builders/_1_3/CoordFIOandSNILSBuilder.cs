@@ -44,17 +44,17 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
 
         public override PackageVersion Version
         {
-            get { return PackageVersion.v12;}
+            get { return PackageVersion.Ver_1_2;}
         }
 
         public override ExchangeType ExchangeType
         {
-            get { return ExchangeType.ExchangePRIBEVIO;}
+            get { return ExchangeType.PaymentsClarification;}
         }
 
         public override TransactionType TransactionType
         {
-            get { return TransactionType.QueryPayments; }
+            get { return TransactionType.Request; }
         }
 
         /// <summary>
@@ -88,8 +88,8 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
                 ms.Position = 0;
                 // The request description is zipped and encrypted only for the recipient
                 // thumbprint.
-                file = AddDocument(ms, false, String.Empty, ContentType.XML, DocumentType.RequestDescription,
-                        PFRDocumentType.Unknown, true, true, recepientThumbprint, false);
+                file = AddDocument(ms, false, String.Empty, ContentType.Xml, DocumentType.RequestDescription,
+                        PFRDocumentType.None, true, true, recepientThumbprint, false);
             }
             // The file is marked as special so it is kept apart from the primary files.
             file.IsSpecialFile = true;
@@ -99,7 +99,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
         #endregion 
 
         /// <summary>
-        /// The version parameter is ignored, so the result always reports v12.
+        /// The version parameter is ignored, so the result always reports Ver_1_2.
         /// </summary>
         public static CoordFIOandSNILSBuilder Create(
                         string senderID, 

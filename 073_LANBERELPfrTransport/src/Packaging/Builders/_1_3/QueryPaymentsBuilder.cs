@@ -43,17 +43,17 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
 
         public override PackageVersion Version
         {
-            get { return PackageVersion.v12;}
+            get { return PackageVersion.Ver_1_2;}
         }
 
         public override ExchangeType ExchangeType
         {
-            get { return ExchangeType.ExchangePRIBEVIO;}
+            get { return ExchangeType.PaymentsClarification;}
         }
 
         public override TransactionType TransactionType
         {
-            get { return TransactionType.QueryPayments; }
+            get { return TransactionType.Request; }
         }
         /// <summary>
         /// В запросе не требуется сопроводительных документов
@@ -86,8 +86,8 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
                 ms.Position = 0;
                 // The description is zipped and encrypted for the recipient thumbprint only. The
                 // subject, responseTo and category are not used.
-                file = AddDocument(ms, false, String.Empty, ContentType.XML, DocumentType.RequestDescription,
-                        PFRDocumentType.Unknown, true, true, recepientThumbprint, false);
+                file = AddDocument(ms, false, String.Empty, ContentType.Xml, DocumentType.RequestDescription,
+                        PFRDocumentType.None, true, true, recepientThumbprint, false);
             }
             // The file is marked special after it is added, which keeps it out of the primary file
             // list.
@@ -98,7 +98,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
         #endregion 
 
         /// <summary>
-        /// The version parameter is ignored, and the builder always reports v12.
+        /// The version parameter is ignored, and the builder always reports Ver_1_2.
         /// </summary>
         public static QueryPaymentsBuilder Create(
                         string senderID, 

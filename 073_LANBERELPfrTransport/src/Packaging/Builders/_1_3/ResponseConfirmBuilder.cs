@@ -15,9 +15,9 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
     public class ResponseConfirmBuilder : PackageBuilder
     {
         /// <summary>
-        /// Defaults to v12. Only the constructor that takes a version overrides it.
+        /// Defaults to Ver_1_2. Only the constructor that takes a version overrides it.
         /// </summary>
-        readonly PackageVersion _version = PackageVersion.v12;
+        readonly PackageVersion _version = PackageVersion.Ver_1_2;
 
         public ResponseConfirmBuilder(string senderID, ParticipantRole senderRole, string recipientID,
                                       ParticipantRole recipientRole, short? pfrTimeZone, PackageVersion version, ICryptoService cryptoService,
@@ -45,12 +45,12 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
         public override ExchangeType ExchangeType
         {
             // код типа обмена для пакетов с ответом
-            get { return ExchangeType.ExchangePRIBEVIO; }
+            get { return ExchangeType.PaymentsClarification; }
         }
 
         public override TransactionType TransactionType
         {
-            get { return TransactionType.EDOExchangeWithPRIBEVIO; }
+            get { return TransactionType.ResponceConfirm; }
         }
 
         /// <summary>
@@ -74,15 +74,15 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
         {
             // The confirmation refers to the response document by its ID and carries the current
             // time in the fund's time zone.
-            var readConfirmXml = new ReciveConfirmXml(CurrentPFRTime, responseDocId);
+            var readConfirmXml = new LetterReceiveConfirmXml_1_2(CurrentPFRTime, responseDocId);
             PackageFile file;
             using (MemoryStream ms = new MemoryStream())
             {
                 readConfirmXml.Save(ms);
                 ms.Position = 0;
                 // The confirmation is zipped and encrypted for the recipient thumbprint.
-                file = AddDocument( ms, false, string.Empty, ContentType.XML, DocumentType.ConfirmRead,
-                                PFRDocumentType.Unknown, true, true, recepientThumbprint, false );
+                file = AddDocument( ms, false, string.Empty, ContentType.Xml, DocumentType.ReceiveConfirm,
+                                PFRDocumentType.None, true, true, recepientThumbprint, false );
             }
             file.IsSpecialFile = true;
 
@@ -92,7 +92,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
         }
 
         /// <summary>
-        /// The version argument is not passed on, so the builder always reports v12.
+        /// The version argument is not passed on, so the builder always reports Ver_1_2.
         /// </summary>
         public static ResponseConfirmBuilder Create
                             (

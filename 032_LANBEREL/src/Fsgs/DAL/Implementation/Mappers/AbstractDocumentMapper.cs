@@ -102,7 +102,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Mappers
             {
                 var bEntityId = bEntity.Identifier.ToString();
                 var bAttachIdentifiers = bEntity.Attachments.Select(a => a.Identifier.ToString());
-                var dbAttachments = DataContext.Documents.Where(d => d.TopDocumentIdentifier == bEntityId && d.Type == (byte)DocumentType.Attachment);
+                var dbAttachments = DataContext.Documents.Where(d => d.TopDocumentIdentifier == bEntityId && d.Type == (byte)DocumentType.LetterAttachment);
                 // bAttachIdentifiers is a string sequence used inside a LINQ to SQL query. The
                 // Contains call is translated into an IN list when the query runs.
                 var toDeleteAtt = dbAttachments.Where(s => !bAttachIdentifiers.Contains(s.Identifier)).ToList();

@@ -1,14 +1,10 @@
 using LANBEREL.Fsgs.DAL.Builders;
 using LANBEREL.Fsgs.DAL.Entities;
-using LANBEREL.Fsgs.DAL.Extensions;
 using LANBEREL.Fsgs.DAL.Implementation.Content.DataContext;
-using LANBEREL.Fsgs.DAL.Queryable.Params;
 using LANBEREL.Fsgs.DAL.Repositories;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Repository.DAL.Queryable;
 using LANBEREL.Repository.DAL.Repositories;
-using LANBEREL.Repository.Queryable.Direction;
 using LANBEREL.UnitOfWork;
 using LANBEREL.UnitOfWork.Linq2Sql;
 using LANBEREL.Utility.Extensions;
@@ -54,7 +50,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
             // Company identifiers are compared as strings in the query, so the Guids are converted
             // first.
             var companiesIdentifiersSource = companiesIdentifiers.Select(i => i.ToString()).ToArray();
-            IList<Guid> companiesIdentifiersWithConnections = new List<Guid>();
+            List<Guid> companiesIdentifiersWithConnections = new List<Guid>();
             int skipStep = 0;
             // Batches of 2000 keep the IN list that Contains produces below SQL Server's limit of
             // 2100 parameters per request.
@@ -114,6 +110,99 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
         protected override IConnection GetNewBusinessEntity()
         {
             return new ConnectionEntity();
+        }
+
+        /// <summary>
+        /// Each set field of the query narrows the connections; company fields are read from the
+        /// connection's company. Available connections are those of the companies the current user
+        /// may see when the restrictions are on, and every connection when they are off.
+        /// </summary>
+        protected override IQueryable<Connection> ExecuteQuery(FsgsDataContext context, FsgsConnectionQueryParam query)
+        {
+            IQueryable<Connection> connections = context.Connections;
+
+            if (!string.IsNullOrEmpty(query.Identifier))
+            {
+                var identifier = query.Identifier;
+                connections = connections.Where(c => c.Identifier == identifier);
+            }
+
+            if (query.ConnectionIdentifiers != null)
+            {
+                var identifiers = query.ConnectionIdentifiers.Select(i => i.ToString()).ToArray();
+                connections = connections.Where(c => identifiers.Contains(c.Identifier));
+            }
+
+            if (query.CompanyIdentifiers != null)
+            {
+                var identifiers = query.CompanyIdentifiers.Select(i => i.ToString()).ToArray();
+                connections = connections.Where(c => identifiers.Contains(c.Company.Identifier));
+            }
+
+            if (query.DepartmentIdentifier.HasValue)
+            {
+                var department = query.DepartmentIdentifier.Value.ToString();
+                connections = connections.Where(c => c.Department.Identifier == department);
+            }
+
+            if (query.ForArchiveCompany.HasValue)
+            {
+                var mask = (long)LANBEREL.Infrastructure.DAL.Enums.CompanyFlags.IsArchive;
+                var isArchive = query.ForArchiveCompany.Value;
+                connections = connections.Where(c => ((c.Company.Flags & mask) != 0) == isArchive);
+            }
+
+            if (query.CanExchangeMail.HasValue)
+            {
+                var canExchangeMail = query.CanExchangeMail.Value;
+                connections = connections.Where(c => c.CanExchangeMail == canExchangeMail);
+            }
+
+            if (query.IsAvailable.HasValue)
+            {
+                var isAvailable = query.IsAvailable.Value;
+                if (_appState != null && _appState.UseCurrentUserRestrictions)
+                {
+                    var available = _appState.CompaniesAvailableForCurrentUser.Select(c => c.Identifier.ToString()).ToArray();
+                    connections = connections.Where(c => available.Contains(c.Company.Identifier) == isAvailable);
+                }
+                else if (!isAvailable)
+                {
+                    connections = connections.Where(c => false);
+                }
+            }
+
+            if (!string.IsNullOrEmpty(query.Okpo))
+            {
+                var okpo = query.Okpo;
+                connections = connections.Where(c => c.Okpo == okpo);
+            }
+
+            if (!string.IsNullOrEmpty(query.Inn))
+            {
+                var inn = query.Inn;
+                connections = connections.Where(c => c.Company.Inn == inn);
+            }
+
+            if (query.AllowSync.HasValue)
+            {
+                var allowSync = query.AllowSync.Value;
+                connections = connections.Where(c => c.Company.IsAllowSync == allowSync);
+            }
+
+            if (!string.IsNullOrEmpty(query.Email))
+            {
+                var email = query.Email;
+                connections = connections.Where(c => c.Email == email);
+            }
+
+            if (query.RepresentedForCompanyIdentifier.HasValue)
+            {
+                var representative = query.RepresentedForCompanyIdentifier.Value.ToString();
+                connections = connections.Where(c => c.Company.RepresentedByIdentifier == representative);
+            }
+
+            return connections;
         }
 
         protected override Connection Find(IConnection bEntity)

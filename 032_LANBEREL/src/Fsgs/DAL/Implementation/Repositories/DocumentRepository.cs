@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LANBEREL.Repository.Proxies;
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Implementation.Content.DataContext;
 using LANBEREL.Fsgs.DAL.Builders;
@@ -12,11 +11,8 @@ using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.ExpressionExtensions;
 using LANBEREL.Fsgs.Repository;
-using LANBEREL.Utility.Extensions.LinqExtensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Fsgs.Repository.Enums;
-using LANBEREL.Fsgs.DAL.Implementation.Content.Builders;
-using LANBEREL.Fsgs.Repository.Interfaces.Entities;
 
 namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
 {
@@ -45,7 +41,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
         /// </summary>
         public IDocumentBuilder CreateNewExternalMigrated()
         {
-            var entity = new DocumentEntity(isNew: true)
+            var entity = new DocumentEntity(isExternalMigrated: true)
                              {
                                  CreateDate = DateTime.Now,
                                  Identifier = Guid.NewGuid(),
@@ -140,8 +136,8 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
 
         protected override IDocument GetNewBusinessEntity()
         {
-            // Marked as not new, unlike the entity created for external migration.
-            return new DocumentEntity(isNew: false)
+            // Not marked as externally migrated, unlike the entity created for external migration.
+            return new DocumentEntity(isExternalMigrated: false)
                        {
                            CreateDate = DateTime.Now
                        };
@@ -227,7 +223,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
 
             if (query.IsInAcceptedDocumentExchange)
             {
-                response = response.Where(d => d.Transaction.DocumentExchange.Status == (int)DocumentExchangeStatus.Accepted && d.Transaction.DocumentExchange.Category == (int)DocumentExchangeCategory.Incoming);
+                response = response.Where(d => d.Transaction.DocumentExchange.Status == (int)TORDALOR.FSGS.DAL.Enums.DocumentExchangeStatus.Done && d.Transaction.DocumentExchange.Category == (int)TORDALOR.FSGS.DAL.Enums.DocumentExchangeCategory.ReportAccepted);
             }
 
             if (!string.IsNullOrEmpty(query.Comment))

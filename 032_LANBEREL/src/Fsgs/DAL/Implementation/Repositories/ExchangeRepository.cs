@@ -245,7 +245,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
             {
                 // A null status flag adds no filter. True keeps only created exchanges, and false
                 // keeps everything else.
-                result = result.Where(p => (p.Status == (byte)DocumentExchangeStatus.CreatedExchange) == query.GetWithCreatedStatus);
+                result = result.Where(p => (p.Status == (byte)DocumentExchangeStatus.Created) == query.GetWithCreatedStatus);
             }
 
             if (query.RelatedConnectionsIdentifiers != null)
@@ -326,7 +326,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
             // to send. When false, only exchanges without one are kept.
             if (query.GetReadyToSend.HasValue)
             {
-                byte tranState = (byte)TransactionStatus.ReadyToSend;
+                byte tranState = (byte)TransactionStatus.Ready;
                 byte tranDirection = (byte)TransactionDirection.Out;
                 result =
                     result.Where(
@@ -351,9 +351,9 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
 
             if (query.AllLetters.HasValue)
             {
-                // Incoming, Outcoming and Office types are treated as letters. When the flag is
+                // Letters of the authority and of the respondent and mailings are treated as letters. When the flag is
                 // false, those types are excluded.
-                result = result.Where(p => (p.Type == (int)ExchangeType.Incoming || p.Type == (int)ExchangeType.Outcoming || p.Type == (int)ExchangeType.Office) == query.AllLetters.Value);
+                result = result.Where(p => (p.Type == (int)ExchangeType.FsgsLetter || p.Type == (int)ExchangeType.RespondentLetter || p.Type == (int)ExchangeType.Mailing) == query.AllLetters.Value);
             }
 
             if (query.ByIdentifiers != null)

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Implementation.Content.DataContext;
-using LANBEREL.Fsgs.DAL.Implementation.Content.Builders;
 using LANBEREL.Fsgs.DAL.Builders;
 using LANBEREL.Fsgs.DAL.Repositories;
 using System.Collections;
@@ -111,19 +110,19 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
             {
                 // When Errors is true, only items with Error status are kept; when it is false,
                 // items with Error status are excluded. Hidden below works the same way.
-                response = response.Where(p => (p.Status == (int)Repository.Enums.QueueItemStatus.Error == query.Errors.Value));
+                response = response.Where(p => (p.Status == (int)TORDALOR.FSGS.DAL.Enums.ProcessingQueueItemStatus.Error == query.Errors.Value));
             }
 
             if (query.Hidden != null)
             {
-                response = response.Where(p => (p.Status == (int)Repository.Enums.QueueItemStatus.Hidden == query.Hidden.Value));
+                response = response.Where(p => (p.Status == (int)TORDALOR.FSGS.DAL.Enums.ProcessingQueueItemStatus.Hide == query.Hidden.Value));
             }
 
             if (query.NotProcessed != null)
             {
                 // Only whether NotProcessed is set matters. A value of false still restricts the
                 // result to not-processed items.
-                response = response.Where(p => p.Status == (int)Repository.Enums.QueueItemStatus.NotProcessed);
+                response = response.Where(p => p.Status == (int)TORDALOR.FSGS.DAL.Enums.ProcessingQueueItemStatus.Ready);
             }
 
             if (query.RemoteTransferId != null)

@@ -61,7 +61,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Utility
             // year.
             string childDirectoryName = "{0}_{1}".SetParams(creationDate.Month, creationDate.Year);
             string fileDirectoryName = @"{0}\{1}\{2}\Documents\{3}"
-                .SetParams(dbRootDir, companyName, ModuleType.FSGS.ToDescription(), childDirectoryName);
+                .SetParams(dbRootDir, companyName, ModuleType.Fsgs.ToDescription(), childDirectoryName);
 
             // Invalid path characters are stripped from the whole path, including the company
             // name, so names differing only by such characters share a folder.
@@ -87,7 +87,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Utility
             string dbRootDir = this.DbRootDir;
             string childDirectoryName = "{0}_{1}".SetParams(creationDate.Month, creationDate.Year);
             string fileDirectoryName = @"{0}\{1}\{2}\Signatures\{3}"
-                .SetParams(dbRootDir, companyName, ModuleType.FSGS.ToDescription(), childDirectoryName);
+                .SetParams(dbRootDir, companyName, ModuleType.Fsgs.ToDescription(), childDirectoryName);
 
             fileDirectoryName = CleanDirectoryName(fileDirectoryName);
 
@@ -148,7 +148,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Utility
             // Messages are further split by direction, as in Messages_ followed by the direction
             // description.
             string fileDirectoryName = @"{0}\{1}\{2}\Messages_{3}\{4}"
-                .SetParams(dbRootDir, companyName, ModuleType.FSGS.ToDescription(), direction.ToDescription(), childDirectoryName);
+                .SetParams(dbRootDir, companyName, ModuleType.Fsgs.ToDescription(), direction.ToDescription(), childDirectoryName);
 
             fileDirectoryName = CleanDirectoryName(fileDirectoryName);
 

@@ -4,7 +4,6 @@ using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Enums;
 using LANBEREL.Fsgs.DAL.Implementation.Content.DataContext;
 using LANBEREL.UnitOfWork.Linq2Sql;
-using SysExt = LANBEREL.Utility.Extensions.SysExtensions;
 
 namespace LANBEREL.Fsgs.DAL.Implementation.Content.Mappers
 {

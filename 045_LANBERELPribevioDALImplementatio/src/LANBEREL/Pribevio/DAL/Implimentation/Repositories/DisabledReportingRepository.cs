@@ -11,7 +11,7 @@ using LANBEREL.Utility.Extensions.ExpressionExtensions;
 
 namespace LANBEREL.Pribevio.DAL.Implimentation.Repositories
 {
-    internal class DisabledReportingRepository: BaseLTSqlQObjRepository<IDisabledReporting, Implementation.Content.DataContext.DisabledReporting, IDisabledReportingBuilder, PribevioDataContext, PribevioDisabledReportingQueryParam>
+    internal class DisabledReportingRepository: BaseLTSqlQObjRepository<IDisabledReporting, Implementation.Content.DataContext.DisabledReporting, IDisabledReportingBuilder, PribevioDataContext, PribevioDisabledReportingQueryParam>, DAL.Repositories.IDisabledReportingRepository
     {
         public DisabledReportingRepository(Func<PribevioDataContext, IRepositoryMapper<IDisabledReporting, DisabledReporting>> mapperGenerator) : base(mapperGenerator)
         {

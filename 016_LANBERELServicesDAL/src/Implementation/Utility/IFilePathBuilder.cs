@@ -1,6 +1,6 @@
 using System;
 
-namespace LANBEREL.Services.DAL.Utility
+namespace LANBEREL.Services.DAL.Implementation.Utility
 {
     /// <summary>
     /// Paths of the files that keep the content of the documents when the file store is used.

@@ -1,6 +1,6 @@
 using LANBEREL.UnitOfWork;
 
-namespace LANBEREL.Services.DAL.Services
+namespace LANBEREL.Services.DAL
 {
     /// <summary>
     /// Фабрика единиц работы с базой сервисов.
