@@ -10,6 +10,8 @@ using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Repository.DAL.Repositories;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.ExpressionExtensions;
+using LANBEREL.Infrastructure.DAL.Enums;
 using Document = LANBEREL.Edo.DAL.Implementation.Content.DataContext.Document;
 
 namespace LANBEREL.Edo.DAL.Implementation.Repositories
@@ -70,6 +72,53 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
             // messages are deleted too.
             DataContext.Stores.DeleteAllOnSubmit(messages.Where(d => d.MimeStore != null).Select(d => d.MimeStore).ToList());
             DataContext.Stores.DeleteAllOnSubmit(messages.Where(d => d.ZipStore != null).Select(d => d.ZipStore).ToList());
+        }
+
+        /// <summary>
+        /// Each set field of the query narrows the connections; IsAvailable keeps the connections of
+        /// the companies the current user may see (or, when restrictions are off, all of them).
+        /// </summary>
+        protected override IQueryable<Connection> ExecuteQuery(EdoDataContext context, EdoConnectionQueryParam query)
+        {
+            IQueryable<Connection> result = context.Connections;
+
+            if (query.Identifier.HasValue)
+            {
+                var identifier = query.Identifier.Value.ToString();
+                result = result.Where(c => c.Identifier == identifier);
+            }
+            if (query.CompanyIdentifiers != null)
+            {
+                var identifiers = query.CompanyIdentifiers.Select(i => i.ToString());
+                result = result.Where(ExpressionExtensions.BuildContainsExpression<Connection, string>(c => c.Company.Identifier, identifiers));
+            }
+            if (query.Inn != null)
+                result = result.Where(c => c.Company.Inn == query.Inn);
+            if (query.IsArchive.HasValue)
+            {
+                var archive = (long)CompanyFlags.IsArchive;
+                var isArchive = query.IsArchive.Value;
+                result = result.Where(c => ((c.Company.Flags & archive) != 0) == isArchive);
+            }
+            if (query.IsAllowSync.HasValue)
+                result = result.Where(c => c.Company.IsAllowSync == query.IsAllowSync.Value);
+            if (query.IsFullMode.HasValue)
+                result = result.Where(c => c.ConnectionWorkMode == query.IsFullMode.Value);
+            if (query.IsAvailable.HasValue)
+            {
+                var isAvailable = query.IsAvailable.Value;
+                if (_appState != null && _appState.UseCurrentUserRestrictions)
+                {
+                    var available = _appState.CompaniesAvailableForCurrentUser.Select(c => c.Identifier.ToString()).ToArray();
+                    result = result.Where(c => available.Contains(c.Company.Identifier) == isAvailable);
+                }
+                else if (!isAvailable)
+                {
+                    result = result.Where(c => false);
+                }
+            }
+
+            return result;
         }
 
         protected override IConnectionBuilder GetBuilder(IConnection entity)

@@ -179,7 +179,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
                 string INN = "", KPP = "", OGRN = "";
                 query.ConsistParameters.TryGetValue(UniqueParameters.INN, out INN);
                 query.ConsistParameters.TryGetValue(UniqueParameters.KPP, out KPP);
-                query.ConsistParameters.TryGetValue(UniqueParameters.OGRN, out OGRN);
+                query.ConsistParameters.TryGetValue(UniqueParameters.OGRN_IP, out OGRN);
                 // A partner matches when any one of INN, KPP or OGRN is equal, not all of them. A
                 // key absent from the dictionary compares to null, which LINQ to SQL turns into IS
                 // NULL, so partners with an empty value in that column match too.
@@ -206,7 +206,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
             var ordedQuery = resultQuery.OrderBy(x => x.Identifier);
             if (query.OrderByName.HasValue)
             {
-                ordedQuery = query.OrderByName.Value == OrderBy.IN_ASCENDING_ORDER
+                ordedQuery = query.OrderByName.Value == OrderBy.Asc
                             ? ordedQuery.OrderBy(x => x.Edo_LegalInfo.OrganizationName)
                             : ordedQuery.OrderByDescending(x => x.Edo_LegalInfo.OrganizationName);
             }  

@@ -78,7 +78,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
             if (query.OrderByGroupName.HasValue)
             {
                 // Ordering by GroupName replaces the Identifier order instead of refining it.
-                ordedQuery = query.OrderByGroupName.Value == Repository.Enums.OrderBy.IN_ASCENDING_ORDER
+                ordedQuery = query.OrderByGroupName.Value == LANBEREL.Repository.Enums.OrderBy.Asc
                             ? ordedQuery.OrderBy(x => x.GroupName)
                             : ordedQuery.OrderByDescending(x => x.GroupName);
             }

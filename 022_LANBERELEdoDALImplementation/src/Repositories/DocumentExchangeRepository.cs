@@ -73,6 +73,33 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
                 identifier);
         }
 
+        /// <summary>
+        /// Exchanges whose Identifier is in <paramref name="identifiers"/>, with their transactions
+        /// and, for each transaction, its documents and the identifiers of their attachments.
+        /// </summary>
+        public IEnumerable<ExchangeShortInfo> GetExchangesWithDocuments(IEnumerable<string> identifiers)
+        {
+            var exchanges = Table.Where(ExpressionExtensions.BuildContainsExpression<DocumentExchange, string>(e => e.Identifier, identifiers)).ToList();
+            return exchanges.Select(e => new ExchangeShortInfo
+            {
+                Identifier = e.Identifier,
+                Type = (Repository.Enums.DocumentExchangeType)e.Type,
+                RelatedTransactions = e.Transactions.Select(t => new TransactionShortInfo
+                {
+                    CreationDate = t.CreateDate,
+                    Type = (Repository.Enums.TransactionType)t.Type,
+                    Direction = (TransactionDirection)t.Direction,
+                    Status = (TransactionStatus)t.Status,
+                    RelatedDocuments = t.Documents.Select(d => new DocumentShortInfo
+                    {
+                        Identifier = d.Identifier,
+                        Type = (Repository.Enums.DocumentType)d.DocumentType,
+                        AttachmentsIdentifiers = d.RelatedDocuments.Select(a => a.Identifier).ToList()
+                    }).ToList()
+                }).ToList()
+            }).ToList();
+        }
+
 		#endregion
 
 		#region Repository Members

@@ -611,7 +611,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
             // tie-breaker.
             var orderedQuery = qry.OrderBy(x => x.ID);
             if (query.OrderByCreationDate != null)
-                orderedQuery = query.OrderByCreationDate == LANBEREL.Repository.Enums.OrderBy.Ascending ? orderedQuery.OrderBy(x => x.CreationDate) : orderedQuery.OrderByDescending(x => x.CreationDate);
+                orderedQuery = query.OrderByCreationDate == LANBEREL.Repository.Enums.OrderBy.Asc ? orderedQuery.OrderBy(x => x.CreationDate) : orderedQuery.OrderByDescending(x => x.CreationDate);
 
             var secondQry = query.SkipCount != null && query.SkipCount > 0 ? orderedQuery.Skip(query.SkipCount.Value) : orderedQuery;
             var resultQry = secondQry;

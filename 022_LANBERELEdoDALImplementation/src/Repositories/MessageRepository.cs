@@ -165,7 +165,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
             {
                 // This OrderBy replaces the ID ordering rather than adding a tie-break, so rows
                 // with equal CreateDate have no guaranteed order.
-                result = query.OrderByCreationDate.Value == OrderBy.Ascending
+                result = query.OrderByCreationDate.Value == OrderBy.Asc
                              ? result.OrderBy(x => x.CreateDate)
                              : result.OrderByDescending(x => x.CreateDate);
 

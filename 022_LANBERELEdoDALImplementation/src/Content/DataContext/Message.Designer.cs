@@ -484,16 +484,16 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.DataContext {
 		{
 			get
 			{
-				if (GetFlags(LANBEREL.Edo.DAL.Enums.MessageFlags.Processing, true)) return Enums.MessageSendingStatus.Processing;
-				if (GetFlags(LANBEREL.Edo.DAL.Enums.MessageFlags.NotSended, true)) return Enums.MessageSendingStatus.NotSended;
-				if (GetFlags(LANBEREL.Edo.DAL.Enums.MessageFlags.Retry, true)) return Enums.MessageSendingStatus.Retry;
-				return Enums.MessageSendingStatus.Idle;
+				if (GetFlags(LANBEREL.Edo.DAL.Enums.MessageFlags.Sent, true)) return Enums.MessageSendingStatus.Sent;
+				if (GetFlags(LANBEREL.Edo.DAL.Enums.MessageFlags.Received, true)) return Enums.MessageSendingStatus.Received;
+				if (GetFlags(LANBEREL.Edo.DAL.Enums.MessageFlags.SendReady, true)) return Enums.MessageSendingStatus.SendReady;
+				return Enums.MessageSendingStatus.None;
 			}
 			set
 			{
-				SetFlags(LANBEREL.Edo.DAL.Enums.MessageFlags.Processing, value == LANBEREL.Edo.DAL.Enums.MessageSendingStatus.Processing);
-				SetFlags(LANBEREL.Edo.DAL.Enums.MessageFlags.NotSended, value == LANBEREL.Edo.DAL.Enums.MessageSendingStatus.NotSended);
-				SetFlags(LANBEREL.Edo.DAL.Enums.MessageFlags.Retry, value == LANBEREL.Edo.DAL.Enums.MessageSendingStatus.Retry);
+				SetFlags(LANBEREL.Edo.DAL.Enums.MessageFlags.Sent, value == LANBEREL.Edo.DAL.Enums.MessageSendingStatus.Sent);
+				SetFlags(LANBEREL.Edo.DAL.Enums.MessageFlags.Received, value == LANBEREL.Edo.DAL.Enums.MessageSendingStatus.Received);
+				SetFlags(LANBEREL.Edo.DAL.Enums.MessageFlags.SendReady, value == LANBEREL.Edo.DAL.Enums.MessageSendingStatus.SendReady);
 			}
 		}
 		public void SetFlags(Enums.MessageFlags flags, bool set)

@@ -47,10 +47,10 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
             sEntity.FromEmail = bEntity.FromMail;
             sEntity.FromName = bEntity.FromName;
             sEntity.SendingStatus = bEntity.SendingStatus;
-            sEntity.SetFlags(Enums.MessageFlags.IsParsed, bEntity.IsParsed);
-            sEntity.SetFlags(Enums.MessageFlags.IsProcessed, bEntity.IsProcessed);
-            sEntity.SetFlags(Enums.MessageFlags.IsError, bEntity.IsError);
-            sEntity.SetFlags(Enums.MessageFlags.IsHidden, bEntity.IsHidden);
+            sEntity.SetFlags(Enums.MessageFlags.Parsed, bEntity.IsParsed);
+            sEntity.SetFlags(Enums.MessageFlags.Processed, bEntity.IsProcessed);
+            sEntity.SetFlags(Enums.MessageFlags.Error, bEntity.IsError);
+            sEntity.SetFlags(Enums.MessageFlags.Hiden, bEntity.IsHidden);
 
             // Content goes last so the identifier, direction and creation date it may depend on
             // are already set on the record.
@@ -76,10 +76,10 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
             bEntity.SendingStatus = sEntity.SendingStatus;
             // Each flag is read with a default of true, which is what the business entity gets
             // when the flag cannot be read from the record.
-            bEntity.IsParsed = sEntity.GetFlags(Enums.MessageFlags.IsParsed, true);
-            bEntity.IsProcessed = sEntity.GetFlags(Enums.MessageFlags.IsProcessed, true);
-            bEntity.IsError = sEntity.GetFlags(Enums.MessageFlags.IsError, true);
-            bEntity.IsHidden = sEntity.GetFlags(Enums.MessageFlags.IsHidden, true);
+            bEntity.IsParsed = sEntity.GetFlags(Enums.MessageFlags.Parsed, true);
+            bEntity.IsProcessed = sEntity.GetFlags(Enums.MessageFlags.Processed, true);
+            bEntity.IsError = sEntity.GetFlags(Enums.MessageFlags.Error, true);
+            bEntity.IsHidden = sEntity.GetFlags(Enums.MessageFlags.Hiden, true);
             if (sEntity.TopMessageID.HasValue)
             {
                 // Top messages are mapped recursively through the overload below, so each level of

@@ -29,9 +29,9 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
             // the row throws FormatException.
             sEntity.Identifier = bEntity.Identifier.ToString();
             sEntity.AbonentIdentifire = bEntity.AbonentIdentifier;
-            // The column is a bool, so only UniformTobacco survives the round trip; any other mode
-            // reads back as Default.
-            sEntity.ConnectionWorkMode = bEntity.Mode == ConnectionWorkMode.UniformTobacco;
+            // The column is a bool, so only Full survives the round trip; any other mode
+            // reads back as Limited.
+            sEntity.ConnectionWorkMode = bEntity.Mode == ConnectionWorkMode.Full;
             sEntity.Email = bEntity.Email;
 
             sEntity.CanExchangeMail = bEntity.CanExchangeMail;
@@ -63,7 +63,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
             bEntity.Identifier = new Guid(sEntity.Identifier);
             bEntity.AbonentIdentifier = sEntity.AbonentIdentifire;
             bEntity.Email = sEntity.Email;
-            bEntity.Mode = sEntity.ConnectionWorkMode ? ConnectionWorkMode.UniformTobacco : ConnectionWorkMode.Default;
+            bEntity.Mode = sEntity.ConnectionWorkMode ? ConnectionWorkMode.Full : ConnectionWorkMode.Limited;
 
             bEntity.CanExchangeMail = sEntity.CanExchangeMail;
 
