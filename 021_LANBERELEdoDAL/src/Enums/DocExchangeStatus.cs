@@ -204,6 +204,12 @@ namespace LANBEREL.Edo.DAL.Enums
         /// </summary>
         [StringValue("Аннулировано")]
         [EnumDescription("Аннулировано")]
-        Cancelled = 19
+        Cancelled = 19,
+        /// <summary>
+        /// Торговый документ отклонен (титул не принят).
+        /// </summary>
+        [StringValue("Отклонено")]
+        [EnumDescription("Отклонено")]
+        Rejected = 20
     }
 }

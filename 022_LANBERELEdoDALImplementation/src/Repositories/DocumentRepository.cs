@@ -383,23 +383,23 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
                 Expression<Func<Content.DataContext.Document, bool>> filter = d => true;
                 switch (query.Status.Value)
                 {
-                    case EdoStatementStatus.Draft:
+                    case EdoStatementStatus.Dirty:
                         // A draft is a document with no transaction of its own, or an attachment
                         // whose main document has none.
                         filter = d => d.MainDocument == null && d.Transaction == null || d.MainDocument != null && d.MainDocument.Transaction == null;
                         break;
-                    case EdoStatementStatus.Received:
+                    case EdoStatementStatus.Accepted:
                         filter = IsInvioce.And(InvoiceFromMeInactive.And(InvoiceIsReceived))
                             .Or(IsLetterOrRelated.And(InvoiceInactive.And(InvoiceIsNotSend)))
                             .Or(IsTorging.And(IsConfirmTorgDoc.And(IsTorgingFromMe)));
                         break;
-                    case EdoStatementStatus.Sent:
+                    case EdoStatementStatus.ReadyToSend:
                         // A document counts as sent when bit 4 is set on its own message or on its
                         // main document's message. The same bit is written by SetViewed on
                         // document flags.
                         filter = HasSendFlag;
                         break;
-                    case EdoStatementStatus.Confirmed:
+                    case EdoStatementStatus.DeliveredAfterReceiptNoticeRecipient:
                         const int noneSignState = 0;
                         // AttachmentStatus 0 means nothing is waiting to be signed. The sign-state
                         // cases further down compare it with 1 to 4.
@@ -418,37 +418,37 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
                         ;
 
                         break;
-                    case EdoStatementStatus.InvitationPositive:
+                    case EdoStatementStatus.InviteConfirmed:
                         //Принятие инвентеризации
                         filter = IsInvintation.And(IsInvintationAccepted)
                                     .And(IsInvintationRejected.Not());
 
                         break;
-                    case EdoStatementStatus.InvitationNegative:
+                    case EdoStatementStatus.InviteRejected:
                         //Отказ инвентеризации
                         filter = IsInvintation.And(IsInvintationAccepted.Not())
                                     .And(IsInvintationRejected);
 
                         break;
-                    case EdoStatementStatus.InvitationNegativeByPartner:
+                    case EdoStatementStatus.InviteDeleted:
                         filter = IsInvintation.And(IsInvintationAccepted)
                                     .And(IsInvintationRejected);
                         break;
 
-                    case EdoStatementStatus.Invintation:
+                    case EdoStatementStatus.InviteWaiting:
                         //Запросы инвентеризации
                         filter = IsInvintation.And(IsInvintationAccepted.Not())
                                     .And(IsInvintationRejected.Not())
                                     .And(IsRequestInvintation);
                         break;
 
-                    case EdoStatementStatus.InvintationInProgress:
+                    case EdoStatementStatus.InviteSended:
                         filter = IsInvintation.And(IsInvintationAccepted.Not())
                             .And(IsInvintationRejected.Not())
                             .And(IsRequestInvintation.Not());
                         break;
 
-                    case EdoStatementStatus.ToConfirm:
+                    case EdoStatementStatus.Processed:
                         #region
                         // На подтверждении
                         #endregion
@@ -459,18 +459,18 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
                         ;
                         break;
 
-                    case EdoStatementStatus.ToSign:
+                    case EdoStatementStatus.ForSignature:
                         #region
                         // На подписании
                         #endregion
                         const int toSignState = 4;
                         filter = d => d.AttachmentStatus == toSignState;
                         break;
-                    case EdoStatementStatus.InSign:
+                    case EdoStatementStatus.WaitingSignature:
                         const int waitSignState = 1;
                         filter = d => d.AttachmentStatus == waitSignState;
                         break;
-                    case EdoStatementStatus.SignFail:
+                    case EdoStatementStatus.DeniedSign:
                         #region
                         // не подписано
                         #endregion
@@ -484,14 +484,14 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
                         const int signState = 3;
                         filter = d => d.AttachmentStatus == signState;
                         break;
-                    case EdoStatementStatus.SentBack:
+                    case EdoStatementStatus.RequestedClarification:
                         #region
                         // Возвращено
                         #endregion
                         filter = IsInvioce.And(IsConfirmingClarTran).And(InvoiceIsReceived);
                         break;
 
-                    case EdoStatementStatus.ChangeRequired:
+                    case EdoStatementStatus.RequiresClarification:
                         #region
                         // Требуется измениение
                         #endregion

@@ -11,7 +11,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Utility
 {
     /// <summary>
     /// Builds paths of the form root\company\module\folder\month_year\name and creates the folder
-    /// as a side effect. The module part is always BasicPurchase.
+    /// as a side effect. The module part is always Edo.
     /// </summary>
     public class FilePathBuilder: IFilePathBuilder
     {
@@ -53,7 +53,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Utility
             // The month is not zero-padded: a March date gives "3_" plus the year, and a November
             // date gives "11_" plus the year.
             var creationDateKey = "{0}_{1}".SetParams(creationDate.Month, creationDate.Year);
-            var filePath = "{0}\\{1}\\{2}\\Documents\\{3}".SetParams(DbRootDir, companyName, ModuleType.BasicPurchase.ToDescription(), creationDateKey);
+            var filePath = "{0}\\{1}\\{2}\\Documents\\{3}".SetParams(DbRootDir, companyName, ModuleType.Edo.ToDescription(), creationDateKey);
             // Only the folder path is cleaned; the file name appended below keeps its characters.
             filePath = CleanDirectoryName(filePath);
             if (!Directory.Exists(filePath))
@@ -67,7 +67,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Utility
         public string GetPathForSignature(string companyName, string signatureName, DateTime creationDate)
         {
             var creationDateKey = "{0}_{1}".SetParams(creationDate.Month, creationDate.Year);
-            var filePath = "{0}\\{1}\\{2}\\Signatures\\{3}".SetParams(DbRootDir, companyName, ModuleType.BasicPurchase.ToDescription(), creationDateKey);
+            var filePath = "{0}\\{1}\\{2}\\Signatures\\{3}".SetParams(DbRootDir, companyName, ModuleType.Edo.ToDescription(), creationDateKey);
             filePath = CleanDirectoryName(filePath);
             if (!Directory.Exists(filePath))
             {
@@ -101,7 +101,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Utility
             var creationDateKey = "{0}_{1}".SetParams(creationDate.Month, creationDate.Year);
             // The direction description follows "Messages_", which gives each direction its own
             // folder per month.
-            var filePath = "{0}\\{1}\\{2}\\Messages_{3}\\{4}".SetParams(DbRootDir, companyName, ModuleType.BasicPurchase.ToDescription(), direction.ToDescription(), creationDateKey);
+            var filePath = "{0}\\{1}\\{2}\\Messages_{3}\\{4}".SetParams(DbRootDir, companyName, ModuleType.Edo.ToDescription(), direction.ToDescription(), creationDateKey);
             filePath = CleanDirectoryName(filePath);
             if (!Directory.Exists(filePath))
             {

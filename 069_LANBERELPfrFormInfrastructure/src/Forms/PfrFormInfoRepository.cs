@@ -6,14 +6,11 @@ using System.Xml;
 using System.Xml.Serialization;
 using LANBEREL.FormInfrastructure;
 using LANBEREL.FormInfrastructure.Entities;
-using LANBEREL.FormInfrastructure.Forms;
 using LANBEREL.FormInfrastructure.Interfaces;
 using LANBEREL.Pfr.FormInfrastructure.Properties;
 using LANBEREL.Repository.Entities;
-using LANBEREL.Utility.Extensions.BoolExtensions;
 using LANBEREL.Utility.Extensions.DictionaryExtensions;
 using LANBEREL.Utility.Extensions.ObjectExtensions;
-using LANBEREL.Repository.Enums.NameTranslation;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Pfr.Repository.Enums;
 

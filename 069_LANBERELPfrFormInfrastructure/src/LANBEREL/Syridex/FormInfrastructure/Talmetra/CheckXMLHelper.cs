@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Threading;
-using LANBEREL.Syridex.Repository;
+using LANBEREL.Pfr.FormInfrastructure.Talmetra;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Log.Log4Net;
 using LANBEREL.Utility.WPF;
@@ -13,7 +13,7 @@ namespace LANBEREL.Syridex.FormInfrastructure.Talmetra
 {
 	public class CheckXMLHelper :IChecker,IDisposable
 	{
-        private static readonly Log4Net.ILog log = Log4Net.Logger.GetLog(typeof(CheckXMLHelper));
+        private static readonly ILog log = Logger.GetLog(typeof(CheckXMLHelper));
         #region Real checkxml delegates 
 
         private static string _dllName = "CPSNXML.dll";
