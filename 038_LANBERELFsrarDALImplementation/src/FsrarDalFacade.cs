@@ -1,7 +1,6 @@
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Fsrar.DAL.Implementation.Repositories;
-using LANBEREL.Fsrar.DAL.Implementation.Settings;
 using LANBEREL.Fsrar.DAL.Includes;
 using LANBEREL.Fsrar.DAL.Repositories;
 

@@ -2,18 +2,12 @@ using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows;
 using Microsoft.Practices.Prism.Logging;
-using TORDALOR.Repository.ProxyServicesImpl;
-using LANBEREL.Client.Services.ServiceHelper;
-using LANBEREL.Client.Services.ServicesImpl;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Enums;
-using LANBEREL.Infrastructure.Interface.AppDomains;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.Helpers;
 using LANBEREL.Utility;
-using LANBEREL.Presentation.ControlViews;
 
 namespace LANBEREL.Infrastructure.Interface
 {

@@ -1,5 +1,3 @@
-using LANBEREL.Client.Services.ServiceHelper;
-using LANBEREL.Client.Services.ServicesImpl;
 
 namespace LANBEREL.Infrastructure.Interface
 {

@@ -1,6 +1,5 @@
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
-using TORDALOR.Repository.ProxyServicesImpl;
 
 namespace LANBEREL.Infrastructure.Interface
 {

@@ -1,15 +1,10 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
 using LANBEREL.Infrastructure.DAL;
-using TORDALOR.Repository.ProxyServicesImpl;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.ProgressReport;
-using LANBEREL.Repository.Helpers;
 using LANBEREL.Repository;
-using TORDALOR.Repository.SPS.ChannelProxy.ProxyServices;
 using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Client.Services.ServicesImpl;
-using LANBEREL.Client.Services.ServiceHelper;
 using LANBEREL.Resources.Common;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Enums;

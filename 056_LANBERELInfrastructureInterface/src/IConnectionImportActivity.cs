@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
 using LANBEREL.Repository.Activities;
 using Microsoft.Practices.Prism.EventAggregation;
-using TORDALOR.Repository.ProxyServicesImpl;
-using TORDALOR.Repository.SPS.ChannelProxy.ProxyServices;
 
 
 namespace LANBEREL.Infrastructure.Interface

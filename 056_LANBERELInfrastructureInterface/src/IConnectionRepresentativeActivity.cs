@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
 using LANBEREL.Repository.Activities;
 using Microsoft.Practices.Prism.EventAggregation;
-using TORDALOR.Repository.ProxyServicesImpl;
-using TORDALOR.Repository.SPS.ChannelProxy.ProxyServices;
-using Microsoft.Practices.Prism.UnityExtensions;
-using LANBEREL.Infrastructure.Interface.EventAggregators;
 using Microsoft.Practices.Unity;
-using LANBEREL.UnitOfWork.Enums;
 
 namespace LANBEREL.Infrastructure.Interface
 {

@@ -10,13 +10,13 @@ namespace LANBEREL.Admin.DAL.Constants
         /// </summary>
         public static readonly IEnumerable<ModuleType> ALL_DEPARTMENTS = new[]
         {                       
-            ModuleType.Operative,
-            ModuleType.Economy,
-            ModuleType.Payroll,
-            ModuleType.Manufacturing,
-            ModuleType.Reporting,
-            ModuleType.Budget,
-            ModuleType.ExpertiseOfDocuments,
+            ModuleType.Tax,
+            ModuleType.Pfr,
+            ModuleType.Pribevio,
+            ModuleType.Fsgs,
+            ModuleType.Fsrar,
+            ModuleType.CalviNia,
+            ModuleType.Talrefen,
         };
     }
 }

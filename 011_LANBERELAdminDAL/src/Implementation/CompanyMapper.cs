@@ -140,10 +140,10 @@ namespace LANBEREL.Admin.DAL.Implementation
 
             // The two representative-mode bits are set from one enum value, so at most one is on
             // after a save; any other mode clears both.
-            sEntity.SetFlags(CompanyFlags.IsRepresentativeModeAllowParentCompanyDocuments, bEntity.RepresentativeMode == RepresentativeModeEnum.AllowParentCompanyDocuments);
-            sEntity.SetFlags(CompanyFlags.IsRepresentativeModeStrict, bEntity.RepresentativeMode == RepresentativeModeEnum.Strict);
+            sEntity.SetFlags(CompanyFlags.IsRepresentative, bEntity.RepresentativeMode == RepresentativeModeEnum.Representative);
+            sEntity.SetFlags(CompanyFlags.IsRepresented, bEntity.RepresentativeMode == RepresentativeModeEnum.Represented);
 
-            sEntity.SetFlags(CompanyFlags.IsAnalysisAvailable, bEntity.AnalysisAvaible);
+            sEntity.SetFlags(CompanyFlags.AnalysisAvaible, bEntity.AnalysisAvaible);
         }
 
         public override void MapStorageToBusines(Company sEntity, ICompany bEntity)
@@ -225,19 +225,19 @@ namespace LANBEREL.Admin.DAL.Implementation
                 OKDP = sEntity.OKDP
             };
 
-            // If both bits are set, Strict wins because it is checked last. If neither is set,
+            // If both bits are set, Represented wins because it is checked last. If neither is set,
             // RepresentativeMode keeps its existing or default value.
-            if (sEntity.GetFlags(CompanyFlags.IsRepresentativeModeAllowParentCompanyDocuments))
+            if (sEntity.GetFlags(CompanyFlags.IsRepresentative))
             {
-                bEntity.RepresentativeMode = RepresentativeModeEnum.AllowParentCompanyDocuments;
+                bEntity.RepresentativeMode = RepresentativeModeEnum.Representative;
             }
 
-            if (sEntity.GetFlags(CompanyFlags.IsRepresentativeModeStrict))
+            if (sEntity.GetFlags(CompanyFlags.IsRepresented))
             {
-                bEntity.RepresentativeMode = RepresentativeModeEnum.Strict;
+                bEntity.RepresentativeMode = RepresentativeModeEnum.Represented;
             }
 
-            bEntity.AnalysisAvaible = sEntity.GetFlags(CompanyFlags.IsAnalysisAvailable);
+            bEntity.AnalysisAvaible = sEntity.GetFlags(CompanyFlags.AnalysisAvaible);
         }
     }
 }

@@ -5,7 +5,6 @@ using LANBEREL.Admin.DAL.Implementation.Content.DataContext;
 using LANBEREL.Admin.DAL.Implimentation;
 using LANBEREL.Admin.DAL.Repositories;
 using LANBEREL.Infrastructure.DAL;
-using LANBEREL.Infrastructure.DAL.Content;
 
 namespace LANBEREL.Admin.DAL.Implimentation
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Microsoft.Practices.Prism.Logging;
-using SPS.UpdateServiceProxy.UpdateServiceReference;
+using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
 using TORDALOR.Utility.Misc;
 using LANBEREL.EgrulServiceProxy.EgrulServiceReference;
 using LANBEREL.Infrastructure.DAL;
@@ -360,7 +360,7 @@ namespace LANBEREL.Services.LogicLayer.EGRUL
         {
           using (IWCFProxyHelper<UpdateServiceClient, IUpdateService> proxy = _wcfFactory.CreateUpdateServiceProxy())
           {
-            SPS.UpdateServiceProxy.UpdateServiceReference.CompanyData retVal = proxy.Proxy.GetCompanyInfoFromStatement(inn);
+            TORDALOR.UpdateServiceProxy.UpdateServiceReference.CompanyData retVal = proxy.Proxy.GetCompanyInfoFromStatement(inn);
             // A null reply from the update service yields null rather than an empty CompanyData; a
             // null TaxRoutes likewise stays null.
             return retVal != null

@@ -245,7 +245,8 @@ namespace LANBEREL.FormInfrastructure.FormParams
             VGTRKTitle,
             VGTRKName,
             CorrectionNumber,
-            documentNumber
+            documentNumber,
+            medoAbonent
         }
 
         public enum WorkerDictionaryParams

@@ -5,7 +5,6 @@ namespace LANBEREL.Fsrar.DAL.Implementation.Mappers
 	using DataContext;
 	using Enums;
 	using LANBEREL.Repository.Enums;
-	using LANBEREL.Infrastructure.DAL.Entities;
 	using UnitOfWork;
 	using UnitOfWork.Linq2Sql;
 	

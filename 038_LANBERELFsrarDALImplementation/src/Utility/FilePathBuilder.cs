@@ -4,8 +4,6 @@ using TORDALOR.Utility.Misc;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Repository.Constants;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.Extensions;
-using LANBEREL.Repository.Utility;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using System.IO;

@@ -89,12 +89,12 @@ namespace LANBEREL.HtmlFormRenderingCore.FormRenderer
 
                     // The parameter is removed before it is added, so the fresh name replaces any
                     // earlier one.
-                    if (_formParams.Contains(FormParams.Shared.FormName))
+                    if (_formParams.Contains(FormParams.Shared.documentid))
                     {
-                        _formParams.RemoveParameter(FormParams.Shared.FormName);
+                        _formParams.RemoveParameter(FormParams.Shared.documentid);
                     }
 
-                    _formParams.AddParameter(FormParams.Shared.FormName, docName);
+                    _formParams.AddParameter(FormParams.Shared.documentid, docName);
                     _webBrowserView.SetDocumentName(docName);
                 }
                 
@@ -200,16 +200,16 @@ namespace LANBEREL.HtmlFormRenderingCore.FormRenderer
         }
 
         /// <summary>
-        /// In view modes the form name is stored before the page loads, so scripts can read it
-        /// through the parameters proxy.
+        /// In View and CreateNew modes the form name is stored before the page loads, so scripts
+        /// can read it through the parameters proxy.
         /// </summary>
         private void Init(string htmlResourceName)
         {
-            if (_viewMode == ViewMode.View || _viewMode == ViewMode.PartialView)
+            if (_viewMode == ViewMode.View || _viewMode == ViewMode.CreateNew)
             {
-                if (!_formParams.Contains(FormParams.Shared.FormName))
+                if (!_formParams.Contains(FormParams.Shared.documentid))
                 {
-                    _formParams.AddParameter(FormParams.Shared.FormName, GetDocumentName());
+                    _formParams.AddParameter(FormParams.Shared.documentid, GetDocumentName());
                 }
             }
 

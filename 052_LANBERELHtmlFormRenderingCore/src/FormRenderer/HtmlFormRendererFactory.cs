@@ -44,7 +44,7 @@ namespace LANBEREL.HtmlFormRenderingCore.FormRenderer
         }
 
         /// <summary>
-        /// Creates a form with no opened document in PartialView mode.
+        /// Creates a form with no opened document in CreateNew mode.
         /// </summary>
         public IFormRenderer CreateRenderer(
             IFormNameCreator formNameCreator,
@@ -63,7 +63,7 @@ namespace LANBEREL.HtmlFormRenderingCore.FormRenderer
                 _formNameParamsFactory,
                 htmlFileName,
                 null,
-                ViewMode.PartialView,
+                ViewMode.CreateNew,
                 externalActions,
                 _resourceService);
         }

@@ -21,7 +21,7 @@ namespace LANBEREL.HtmlFormRenderingCore.FormRenderer
 
         /// <summary>
         /// Use this overload to open a document in a chosen mode. The other overload always uses
-        /// PartialView with no document.
+        /// CreateNew with no document.
         /// </summary>
         IFormRenderer CreateRenderer(
             IFormNameCreator formNameCreator,

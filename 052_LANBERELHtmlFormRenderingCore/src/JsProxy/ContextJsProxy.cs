@@ -37,10 +37,10 @@ namespace LANBEREL.HtmlFormRenderingCore.JsProxy
             {
                 case ViewMode.View:
                     return "view";
-                case ViewMode.Create:
-                case ViewMode.CreateFromOriginalApp:
+                case ViewMode.CreateNew:
+                case ViewMode.GenerateNew:
                     return "create";
-                case ViewMode.Modify:
+                case ViewMode.Edit:
                     return "edit";
                 default:
                     // Any view mode added to the enum must get a case here, otherwise the page

@@ -87,7 +87,7 @@ namespace LANBEREL.HtmlFormRenderingCore.JsProxy
                     Key = e.Key,
                     Value = e.Label,
                     PathToElement = !string.IsNullOrEmpty(selectedKeyPath) ? string.Format("{0}{1}{2}", selectedKeyPath, PathDelimiter, e.Key) : e.Key,
-                    Abbreviation = e[DictionaryPartKey.Title]
+                    Abbreviation = e[DictionaryPartKey.Abbriviation]
                 }).ToArray():null});
         }
 

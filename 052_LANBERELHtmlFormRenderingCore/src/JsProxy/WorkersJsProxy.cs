@@ -55,11 +55,11 @@ namespace LANBEREL.HtmlFormRenderingCore.JsProxy
         /// </summary>
         public string GetSelectedWorkers()
         {
-            if (_paramsCatalog.Contains(FormParams.Shared.WorkersFillingListParamName))
+            if (_paramsCatalog.Contains(FormParams.Shared.dictionaryWorkers))
             {
                 // The cast throws if the parameter holds anything other than a sequence of
                 // IShortWorkerInfo.
-                var selectedWorkersInfo = (IEnumerable<IShortWorkerInfo>) _paramsCatalog.GetParameter(FormParams.Shared.WorkersFillingListParamName);
+                var selectedWorkersInfo = (IEnumerable<IShortWorkerInfo>) _paramsCatalog.GetParameter(FormParams.Shared.dictionaryWorkers);
 
                 var workersInfo = _workersDictionary.GetWorkersInfo(new WorkersDictionaryQueryParam
                 {

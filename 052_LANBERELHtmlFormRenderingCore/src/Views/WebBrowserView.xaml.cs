@@ -289,13 +289,13 @@ namespace LANBEREL.HtmlFormRenderingCore.Views
         /// </summary>
         public void RecalcFunctions(RecalcFormFunctionsMode mode)
         {
-            // Recalc passes true to the script and Read passes false. Any other mode throws.
+            // All passes true to the script and OnlyIfOn passes false. Any other mode throws.
             switch (mode)
             {
-                case RecalcFormFunctionsMode.Recalc:
+                case RecalcFormFunctionsMode.All:
                     WebView.EvaluateScript("recalcСells(true)");
                     break;
-                case RecalcFormFunctionsMode.Read:
+                case RecalcFormFunctionsMode.OnlyIfOn:
                     WebView.EvaluateScript("recalcСells(false)");
                     break;
                 default:

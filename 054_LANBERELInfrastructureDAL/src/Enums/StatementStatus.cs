@@ -77,6 +77,12 @@ namespace LANBEREL.Infrastructure.DAL.Enums
         /// Сервис. Отвергнуто из-за удалениия соответствующей заявки на целиком 
         /// </summary>
         [StringValue("Отвергнуто")]
-        RequirementsRejected = 11
+        RequirementsRejected = 11,
+
+        /// <summary>
+        /// Просмотрено
+        /// </summary>
+        [StringValue("Просмотрено")]
+        Viewed = 12
     }
 }

@@ -45,11 +45,11 @@ namespace LANBEREL.Infrastructure.Interface.Controls
     private IEnumerable<Func<ICompany, IConnectionTree>> GetConnectionsTreeFunc()
     {
       Func<ICompany, IConnectionTree> addSprConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.Infrastructure);
-      Func<ICompany, IConnectionTree> addBoConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.PRIBEVIO);
-      Func<ICompany, IConnectionTree> addFsgsConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.FSGS);
-      Func<ICompany, IConnectionTree> addPfrConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.PFR);
+      Func<ICompany, IConnectionTree> addBoConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.Pribevio);
+      Func<ICompany, IConnectionTree> addFsgsConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.Fsgs);
+      Func<ICompany, IConnectionTree> addPfrConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.Pfr);
       Func<ICompany, IConnectionTree> addUsrConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.OrgStructure);
-      Func<ICompany, IConnectionTree> addEdoConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.EDO);
+      Func<ICompany, IConnectionTree> addEdoConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.Edo);
       Func<ICompany, IConnectionTree> addTaxConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.Tax);
       // Each call builds new delegates. Every created tree receives its own set, but all of them
       // capture this factory's node service.

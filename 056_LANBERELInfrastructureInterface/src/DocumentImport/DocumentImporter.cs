@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
 using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Infrastructure.Interface.Exceptions.DocumentImport;
 using LANBEREL.Infrastructure.Intreface;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.ProgressReport;

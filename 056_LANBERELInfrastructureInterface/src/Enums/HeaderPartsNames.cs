@@ -1,5 +1,7 @@
 namespace LANBEREL.Infrastructure.Interface.Enums
 {
+    using Utility = LANBEREL.Utility;
+
     /// <summary>
     /// Части верхненго «ленточного» меню главного окна
     /// </summary>

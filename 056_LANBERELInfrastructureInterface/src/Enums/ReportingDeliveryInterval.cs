@@ -12,7 +12,7 @@ namespace LANBEREL.Infrastructure.Interface.Enums
         /// <summary>
         /// Ежеквартально
         /// </summary>
-        Quater = 1,
+        Quarter = 1,
         /// <summary>
         /// Годовой
         /// </summary>

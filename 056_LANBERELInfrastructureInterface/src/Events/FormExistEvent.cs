@@ -1,5 +1,4 @@
 using Microsoft.Practices.Prism.Events;
-using LANBEREL.Infrastructure.Interface.DocumentMetaData;
 
 namespace LANBEREL.Infrastructure.Interface.Events
 {

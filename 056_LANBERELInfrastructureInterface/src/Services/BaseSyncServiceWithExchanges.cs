@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Practices.Prism.Events;
-using SPS.Update;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.DAL.SyncBlocking;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
 using LANBEREL.Repository.Activities;
 
 namespace LANBEREL.Infrastructure.Interface.Services

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
 using LANBEREL.Repository.Enums;
 
 namespace LANBEREL.Infrastructure.Interface.Services

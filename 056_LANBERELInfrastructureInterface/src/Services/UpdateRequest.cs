@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using SPS.Update;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Microsoft.Practices.Prism.Events;
-using SPS.Update;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;

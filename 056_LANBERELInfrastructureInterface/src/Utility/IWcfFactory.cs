@@ -1,7 +1,6 @@
 using TORDALOR.Utility.Misc;
 using System.ServiceModel;
 using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
-using LANBEREL.Infrastructure.Utility;
 using LANBEREL.InfoServiceProxy.MsgService;
 using LANBEREL.InfoServiceProxy.InfoService;
 using LANBEREL.InfoServiceProxy.EDOServiceReference;
@@ -14,8 +13,9 @@ using LANBEREL.InfrastructureSyncServiceProxy.InfrastructureSyncService;
 using LANBEREL.PfrSyncServiceProxy.PfrSyncService;
 using LANBEREL.TaxSyncServiceProxy.TaxSyncService;
 using LANBEREL.InfoServiceProxy.PFRAuthenticateInfoService;
-using TORDALORClientServiceProxy.TORDALORClientServiceReference;
+using SPSClientServiceProxy.SPSClientServiceReference;
 using LANBEREL.TechnicalSupportServiceProxy.TechnicalSupportServiceReference;
+using CERepEntityType = LANBEREL.InfoServiceProxy.AbonentRegService.CERepEntityType;
 
 namespace LANBEREL.Infrastructure.Interface.Utility
 {
@@ -165,7 +165,7 @@ namespace LANBEREL.Infrastructure.Interface.Utility
         /// <param name="host">Адрес сервиса</param>
         /// <param name="port">Номер порта сервиса</param>
         /// <returns>Экземпляр <see cref="IWCFProxyHelper"/> связанный с экземляляром прокси для работы с конкретным WCF-сервисом</returns>
-        IWCFProxyHelper<TORDALORClientServiceSoapClient, TORDALORClientServiceSoap> CreateTORDALORClientServiceProxy(string host, int port);
+        IWCFProxyHelper<SPSClientServiceSoapClient, SPSClientServiceSoap> CreateSPSClientServiceProxy(string host, int port);
 
         /// <summary>
         /// Создание экземпляра прокси для работы с сервисом технической поддержки

@@ -6,8 +6,6 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Configuration;
 using SPS.AbonentRegServiceProxy;
 using SPS.Channels;
-using SPS.Channels.ChunkingChannel;
-using SPS.Channels.CustomConfig;
 using TORDALOR.Utility.Misc;
 using LANBEREL.DictionaryRepository;
 using LANBEREL.EdoSyncServiceProxy.EdoSyncService;
@@ -20,7 +18,7 @@ using LANBEREL.InfoServiceProxy.MsgService;
 using LANBEREL.InfoServiceProxy.PFRAuthenticateInfoService;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.InfrastructureSyncServiceProxy.InfrastructureSyncService;
-using SPS.UpdateServiceProxy.UpdateServiceReference;
+using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
 using LANBEREL.OrgStructureSyncServiceProxy.OrgStructureWcfSyncService;
 using LANBEREL.PfrSyncServiceProxy.PfrSyncService;
 using LANBEREL.Resources;
@@ -28,6 +26,7 @@ using LANBEREL.TaxSyncServiceProxy.TaxSyncService;
 using LANBEREL.TechnicalSupportServiceProxy.TechnicalSupportServiceReference;
 using LANBEREL.Utility.Extensions;
 using SPSClientServiceProxy.SPSClientServiceReference;
+using CERepEntityType = LANBEREL.InfoServiceProxy.AbonentRegService.CERepEntityType;
 
 namespace LANBEREL.Infrastructure.Interface.Utility
 {

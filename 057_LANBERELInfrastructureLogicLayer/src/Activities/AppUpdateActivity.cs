@@ -5,7 +5,7 @@ using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Activities.Enums;
 using LANBEREL.Repository.Enums;
-using SPS.UpdateServiceProxy;
+using TORDALOR.UpdateServiceProxy;
 using LANBEREL.Infrastructure.Interface.Enums;
 using LANBEREL.Infrastructure.Interface.Services;
 using TORDALOR.Utility.Misc;

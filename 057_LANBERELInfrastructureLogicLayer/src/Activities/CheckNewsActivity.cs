@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using SPS.UpdateServiceProxy;
+using TORDALOR.UpdateServiceProxy;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Infrastructure.DAL.Services;

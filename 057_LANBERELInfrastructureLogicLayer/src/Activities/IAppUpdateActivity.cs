@@ -1,6 +1,6 @@
 namespace LANBEREL.Infrastructure.LogicLayer.Activities
 {
-    using SPS.UpdateServiceProxy;
+    using TORDALOR.UpdateServiceProxy;
     using LANBEREL.Repository.Activities;
 
     public interface IAppUpdateActivity : IUpdateActivity

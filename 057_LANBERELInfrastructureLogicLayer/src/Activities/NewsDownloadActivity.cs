@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using SPS.UpdateServiceProxy;
+using TORDALOR.UpdateServiceProxy;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;

@@ -7,7 +7,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
 
     using ICSharpCode.SharpZipLib.Zip;
 
-    using SPS.UpdateServiceProxy.UpdateServiceReference;
+    using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
 
     using LANBEREL.DictionaryRepository;
     using LANBEREL.Infrastructure.DAL;

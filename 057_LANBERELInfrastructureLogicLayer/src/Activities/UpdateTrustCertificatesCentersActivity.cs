@@ -7,7 +7,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
     using Org.BouncyCastle.X509;
 
     using TORDALOR.Crypto;
-    using SPS.UpdateServiceProxy;
+    using TORDALOR.UpdateServiceProxy;
     using TORDALOR.Utility.Misc;
 
     using LANBEREL.Infrastructure.DAL;

@@ -4,8 +4,8 @@ namespace LANBEREL.Infrastructure.LogicLayer.Work
     using System.Reflection;
     using System.ServiceModel;
     using Microsoft.Practices.Prism.Logging;
-    using SPS.UpdateServiceProxy;
-    using SPS.UpdateServiceProxy.UpdateServiceReference;
+    using TORDALOR.UpdateServiceProxy;
+    using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
     using TORDALOR.Utility.Misc;
     using LANBEREL.Infrastructure.DAL.Services;
     using LANBEREL.Infrastructure.Interface.Entities;

@@ -10,8 +10,8 @@ using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using TORDALOR.Crypto;
-using SPS.UpdateServiceProxy;
-using SPS.UpdateServiceProxy.Common;
+using TORDALOR.UpdateServiceProxy;
+using TORDALOR.UpdateServiceProxy.Common;
 using TORDALOR.Utility.Misc;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
@@ -43,8 +43,8 @@ using LANBEREL.Utility.Streams;
 using LANBEREL.UnitOfWork;
 using TORDALOR.Crypto;
 using TORDALOR.Utility.Misc;
-using SPS.UpdateServiceProxy;
-using SPS.UpdateServiceProxy.Common;
+using TORDALOR.UpdateServiceProxy;
+using TORDALOR.UpdateServiceProxy.Common;
 using System.Security.Cryptography.X509Certificates;
 
 #endregion

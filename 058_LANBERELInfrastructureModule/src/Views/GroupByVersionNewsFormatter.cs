@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using SPS.UpdateServiceProxy;
+using TORDALOR.UpdateServiceProxy;
 using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.Infrastructure.Module.Views

@@ -10,7 +10,7 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using TORDALOR.Utility.Misc;
-using SPS.UpdateServiceProxy.UpdateServiceReference;
+using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Utility;

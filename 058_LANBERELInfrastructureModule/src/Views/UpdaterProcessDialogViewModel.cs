@@ -19,7 +19,7 @@ using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
 using LANBEREL.Utility.WPF.Common;
 using TORDALOR.Utility.Misc;
-using SPS.UpdateServiceProxy.UpdateServiceReference;
+using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Interactions;

@@ -54,9 +54,9 @@ namespace LANBEREL.Pfr.FormInfrastructure.Forms {
         public override bool HasReportingPeriod {
             get {
                 switch (FormType) {
-                    case FormType.ToDisableScreen:
-                    case FormType.ArchiveReport:
-                    case FormType.LostAndReissued:
+                    case FormType.ConcessionalProfessions:
+                    case FormType.MaketEVD:
+                    case FormType.PensionAssignment:
                         return false;
                 }
                 return Periods != null && Periods.Any();
@@ -182,16 +182,16 @@ namespace LANBEREL.Pfr.FormInfrastructure.Forms {
         public bool CanUseWorkersData {
             get {
                 switch (_type) {
-                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.DPV:
-                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.DopPFR:
-                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SPD:
-                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SZV:
-                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SZV3:
-                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SZV5:
-                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SZVM:
-                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.VPFG:
-                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.DSVFormsPackage:
-                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SPA:
+                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SZV_ISH:
+                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.ODV_1:
+                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SZV_TD:
+                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SZV_STAGE:
+                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SZV_3:
+                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SZV_KOR:
+                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SZV_M:
+                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SZV_6_3_ADV_6_4:
+                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.DSV_reestr:
+                    case LANBEREL.Pfr.Repository.Enums.PFRDocumentType.SZV_6_4_ADV_6_5:
                         return true;
                 }
                 return false;

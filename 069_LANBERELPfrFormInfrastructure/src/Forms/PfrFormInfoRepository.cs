@@ -64,13 +64,13 @@ namespace LANBEREL.Pfr.FormInfrastructure.Forms
 
         /// <summary>
         /// A form is offered for creating when it has reporting info and either has no end date,
-        /// ends after now, or has document type Unknow, which is offered regardless of its end
+        /// ends after now, or has document type None, which is offered regardless of its end
         /// date. Distinct removes the repeats that occur when several schemas share one reporting
         /// info.
         /// </summary>
         public IEnumerable<IPfrReportingInfo> GetAllInfosForCreating()
         {
-            return GetAll().Where(f => f.ReportingInfo != null && (!f.End.HasValue || f.End.Value > DateTime.Now || f.DocumentType == PFRDocumentType.Unknow)).Select(i => i.ReportingInfo).Distinct();
+            return GetAll().Where(f => f.ReportingInfo != null && (!f.End.HasValue || f.End.Value > DateTime.Now || f.DocumentType == PFRDocumentType.None)).Select(i => i.ReportingInfo).Distinct();
         }
 
         protected override Stream FormInfoXmlStream
@@ -108,16 +108,16 @@ namespace LANBEREL.Pfr.FormInfrastructure.Forms
                         case FormType.ConcessionalProfessions:
                         case FormType.MaketEVD:
                         case FormType.PensionAssignment:
-                            schema.SetType(PFRDocumentType.ConcessionalProfessionsSchema);
+                            schema.SetType(PFRDocumentType.LetterAttachment);
                             break;
                         case FormType.SioZp:
-                            schema.SetType(PFRDocumentType.SioZp);
+                            schema.SetType(PFRDocumentType.SIoZP);
                             break;
                         case FormType.SIoVMR:
                             schema.SetType(PFRDocumentType.SIoVMR);
                             break;
                         case FormType.SIoRUN:
-                            schema.SetType(PFRDocumentType.SioRUN);
+                            schema.SetType(PFRDocumentType.SIoRUN);
                             break;
                     }
                 }
@@ -138,19 +138,19 @@ namespace LANBEREL.Pfr.FormInfrastructure.Forms
                         case FormType.Report:
                             schema.SetType(reportingInfo.Identifier.FromStringValue<PFRDocumentType>());
                             break;
-                        // Unlike Schema, the HTML variant maps these three form types to SioZp,
-                        // not ConcessionalProfessionsSchema.
+                        // Unlike Schema, the HTML variant maps these three form types to SIoZP,
+                        // not LetterAttachment.
                         case FormType.ConcessionalProfessions:
                         case FormType.MaketEVD:
                         case FormType.PensionAssignment:
                         case FormType.SioZp:
-                            schema.SetType(PFRDocumentType.SioZp);
+                            schema.SetType(PFRDocumentType.SIoZP);
                             break;
                         case FormType.SIoVMR:
                             schema.SetType(PFRDocumentType.SIoVMR);
                             break;
                         case FormType.SIoRUN:
-                            schema.SetType(PFRDocumentType.SioRUN);
+                            schema.SetType(PFRDocumentType.SIoRUN);
                             break;
                     }
                 }

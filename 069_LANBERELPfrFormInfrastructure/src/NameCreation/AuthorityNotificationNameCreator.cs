@@ -95,7 +95,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.NameCreation
                 // The date is written as eight digits: year, month, day.
                 string wCurrentDateAsString = ((DateTime)currentDate).ToString("yyyyMMdd");
 
-                return StringExtensions.SetParams("Pens_{0}_{1}_{2}_{3}_{4}_{5}", wCurrentYear, wPFRRegNumber,
+                return StringFormatExtension.SetParams("Pens_{0}_{1}_{2}_{3}_{4}_{5}", wCurrentYear, wPFRRegNumber,
                     wSnils.ToString(false, true), wCurrentDateAsString, wStaegAsString, wLetterNumber);
             }
 
@@ -106,7 +106,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.NameCreation
                 string wLetterNumber = Convert.ToString(letterNumber);
 
                 // This name has no ".xml" extension, unlike the other creators.
-                return StringExtensions.SetParams("Заявление_о_назначении_пенсии_{0}_{1}_{2}_{3}", wCurrentYear,
+                return StringFormatExtension.SetParams("Заявление_о_назначении_пенсии_{0}_{1}_{2}_{3}", wCurrentYear,
                     wPFRRegNumber, wSnils.ToString(false, true), wLetterNumber);
             }
 

@@ -6,7 +6,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
 
     using LANBEREL.Pfr.Repository;
     using LANBEREL.Utility.Extensions.EnumExtensions;
-    using LANBEREL.Utility.Extensions.StringExtensions;
+    using LANBEREL.Utility.Extensions;
 
     /// <summary>
     /// Сервис разбора пакетов с PFR-отчётностью.
@@ -30,7 +30,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
             // falls back to the generic PFRFileName check.
             switch (parsedData.Type)
             {
-                case PFRDocumentType.PFRPrimaryPackageFormatRV3:
+                case PFRDocumentType.RV_3:
                     // RV-3 uses its own message because its name starts with the office code
                     // rather than the registration number.
                     if (!new RV3_FileName(parsedData.FileName).IsValid)
@@ -71,7 +71,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
 
                     break;
 
-                case PFRDocumentType.Calculate_Tariff_New_Response:
+                case PFRDocumentType.ODV_1:
                     {
                         var odv1Fn = new ODV1_FileName(parsedData.FileName);
                         if (!odv1Fn.IsValid)
@@ -129,7 +129,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
                         throw new DocumentValidatorException(szvErrorTemplate.SetParams(parsedData.FileName, parsedData.Type.ToDescription()));
                     break;
 
-                case PFRDocumentType.SioZP:
+                case PFRDocumentType.SIoZP:
                     {
                         var sioZPFn = new SioZP_FileName(parsedData.FileName);
                         if (!sioZPFn.IsValid)
@@ -145,7 +145,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
                     }
 
 
-                case PFRDocumentType.SioVMR:
+                case PFRDocumentType.SIoVMR:
                     {
                         var sioVMRFn = new SIoVMR_FileName(parsedData.FileName);
                         if (!sioVMRFn.IsValid)
@@ -157,7 +157,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
                         break;
                     }
 
-                case PFRDocumentType.SioRUN:
+                case PFRDocumentType.SIoRUN:
                     {
                         var sioRunFn = new SIoRUN_FileName(parsedData.FileName);
                         if (!sioRunFn.IsValid)

@@ -104,22 +104,22 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
             {
                 Year = GetPackYear(pfrDocument);
             }
-            // Runs before the SZV4_1/SZV_ISH switch below, so the period code is chosen from the
+            // Runs before the SZV_4_1/SZV_ISH switch below, so the period code is chosen from the
             // type as first detected.
             PeriodCode = GetPeriodCode(pfrDocument);
             if (!string.IsNullOrEmpty(Year))
             {
-                // Runs after Year is read, so the year alone picks between SZV4_1 and SZV_ISH for
-                // either detected type. For example, Year "2014" gives SZV4_1 and "2015" gives
+                // Runs after Year is read, so the year alone picks between SZV_4_1 and SZV_ISH for
+                // either detected type. For example, Year "2014" gives SZV_4_1 and "2015" gives
                 // SZV_ISH. The final Type then drives GetFormatVersion and the reg-number searcher
                 // below, so this step must stay ahead of both.
-                if (Type == PFRDocumentType.SZV4_1 || Type == PFRDocumentType.SZV_ISH)
+                if (Type == PFRDocumentType.SZV_4_1 || Type == PFRDocumentType.SZV_ISH)
                 {
                     // int.Parse throws on a non-numeric year. Year is only non-empty here because
                     // Type.HasYear() was true.
                     if (int.Parse(Year) < 2015)
                     {
-                        Type = PFRDocumentType.SZV4_1;
+                        Type = PFRDocumentType.SZV_4_1;
                     }
                     else
                     {
@@ -151,16 +151,16 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
             var version = default(decimal);
             switch (Type)
             {
-                case PFRDocumentType.SZVM:
+                case PFRDocumentType.SZV_M:
                     version = GetSZVMVersion(pfrDocument);
                     break;
-                case PFRDocumentType.SZVISH:
+                case PFRDocumentType.SZV_ISH:
                     version = GetSZVISHVersion(pfrDocument);
                     break;
-                case PFRDocumentType.SZVKORR:
+                case PFRDocumentType.SZV_KOR:
                     version = GetSZVKORRVersion(pfrDocument);
                     break;
-                case PFRDocumentType.SZVSTAGE:
+                case PFRDocumentType.SZV_STAGE:
                     version = GetSZVSTAGEVersion(pfrDocument);
                     break;
                 // Requests and responses share a single namespace-date table.
@@ -168,7 +168,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
                 case PFRDocumentType.PreRetirementResponse:
                     version = GetPreRetirementRequestVersion(pfrDocument);
                     break;
-                case PFRDocumentType.SZVTD:
+                case PFRDocumentType.SZV_TD:
                     version = GetSzvTdVersion(pfrDocument);
                     break;
                 case PFRDocumentType.ConnectStatement:
@@ -488,7 +488,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
                 return PFRDocumentType.RV_3;
 
             if (IsPack_SZV6_4_ADV_6_5(pfrDocument))
-                return PFRDocumentType.SZV6_4_ADV_6_5;
+                return PFRDocumentType.SZV_6_4_ADV_6_5;
 
             if (IsPack_SPV_2(pfrDocument))
                 return PFRDocumentType.SPV_2;
@@ -500,25 +500,25 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
                 return PFRDocumentType.RSV_1_2015;
 
             if (IsPack_SZV_M(pfrDocument))
-                return PFRDocumentType.SZVM;
+                return PFRDocumentType.SZV_M;
 
             if (IsPack_SZV_STAGE(pfrDocument))
-                return PFRDocumentType.SZVSTAGE;
+                return PFRDocumentType.SZV_STAGE;
 
             if (IsPack_SZV_KOR(pfrDocument))
-                return PFRDocumentType.SZVKORR;
+                return PFRDocumentType.SZV_KOR;
 
             if (IsPack_SZV_ISH(pfrDocument))
-                return PFRDocumentType.SZVISH;
+                return PFRDocumentType.SZV_ISH;
 
             if (IsPack_DSV_Reestr(pfrDocument))
-                return PFRDocumentType.DSV_Reestr;
+                return PFRDocumentType.DSV_reestr;
 
             if (IsPack_ODV_1(pfrDocument))
                 return PFRDocumentType.ODV_1;
 
             if (IsCoordinationFioAndSnils(pfrDocument))
-                return PFRDocumentType.ReportInvalidFIO;
+                return PFRDocumentType.Request;
 
             if (IsPreRetirementRequest(pfrDocument))
                 return PFRDocumentType.PreRetirementRequest;
@@ -527,7 +527,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
                 return PFRDocumentType.PreRetirementResponse;
 
             if (IsPack_SZV_TD(pfrDocument))
-                return PFRDocumentType.SZVTD;
+                return PFRDocumentType.SZV_TD;
 
             if (IsPack_ConnectStatement(pfrDocument))
                 return PFRDocumentType.ConnectStatement;
@@ -551,7 +551,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
                 return PFRDocumentType.SIoRUN;
 
             // This check either returns true with a concrete type or throws. It never returns true
-            // with Undefined.
+            // with None.
             PFRDocumentType type;
             if (IsPack_SZV6_Or_SPV1(pfrDocument, out type))
                 return type;
@@ -588,12 +588,12 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
         }
 
         /// <summary>
-        /// The month is required for every type except SZVTD, where a missing node gives null.
+        /// The month is required for every type except SZV_TD, where a missing node gives null.
         /// </summary>
         private string GetMonth(XElement pfrDocument)
         {
             var monthNode = pfrDocument.DescendantsByLocalName(MONTH_NODE_NAME).FirstOrDefault();
-            if (Type != PFRDocumentType.SZVTD)
+            if (Type != PFRDocumentType.SZV_TD)
             {
                 ThrowIfNullNode(monthNode, MONTH_NODE_NAME);
             }
@@ -615,7 +615,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
                 return GetMonth(pfrDocument);
             }
 
-            if (Type == PFRDocumentType.SZVSTAGE || Type == PFRDocumentType.SZVKORR || Type == PFRDocumentType.SZVISH || Type == PFRDocumentType.ODV_1)
+            if (Type == PFRDocumentType.SZV_STAGE || Type == PFRDocumentType.SZV_KOR || Type == PFRDocumentType.SZV_ISH || Type == PFRDocumentType.ODV_1)
             {
                 // If either node is missing the result is null rather than an error.
                 var szvStageMonthNode = pfrDocument.DescendantsByLocalName(PERIOD_NODE_NAME).FirstOrDefault()?.DescendantsByLocalName(PERIOD_CODE_NODE_NAME).FirstOrDefault();
@@ -629,8 +629,8 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
 
         /// <summary>
         /// The node name is chosen by later checks overriding earlier ones. "Год" serves both the
-        /// SZV6 group and the SZVSTAGE group, and "КалендарныйГод" serves RSV, SZVM and SZVTD. The
-        /// first matching descendant is used, and it must exist except for SZVTD.
+        /// SZV6 group and the SZV_STAGE group, and "КалендарныйГод" serves RSV, SZV_M and SZV_TD. The
+        /// first matching descendant is used, and it must exist except for SZV_TD.
         /// </summary>
         private string GetPackYear(XElement pfrDocument)
         {
@@ -639,32 +639,32 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
             {
                 calclulatedPeriodNodeStr = RSV_YEAR_NODE;
             }
-            if (Type == PFRDocumentType.SZV6_1 || Type == PFRDocumentType.SZV6_2 || Type == PFRDocumentType.ADV_6_2 || Type == PFRDocumentType.SZV6_4_ADV_6_5 || Type == PFRDocumentType.SZV4_1 || Type == PFRDocumentType.SZV_ISH || Type == PFRDocumentType.DSV_Reestr)
+            if (Type == PFRDocumentType.SZV_6_1 || Type == PFRDocumentType.SZV_6_2 || Type == PFRDocumentType.ADV_6_2 || Type == PFRDocumentType.SZV_6_4_ADV_6_5 || Type == PFRDocumentType.SZV_4_1 || Type == PFRDocumentType.SZV_ISH || Type == PFRDocumentType.DSV_reestr)
             {
                 calclulatedPeriodNodeStr = SZV6_YEAR_NODE;
             }
 
-            if (Type == PFRDocumentType.SZV6_3)
+            if (Type == PFRDocumentType.SZV_6_3_ADV_6_4)
             {
                 calclulatedPeriodNodeStr = SZV6_3_YEAR_NODE;
             }
 
-            if (Type == PFRDocumentType.SZVM)
+            if (Type == PFRDocumentType.SZV_M)
             {
                 calclulatedPeriodNodeStr = SZV_M_YEAR_NODE;
             }
 
-            if (Type == PFRDocumentType.SZVTD)
+            if (Type == PFRDocumentType.SZV_TD)
             {
                 calclulatedPeriodNodeStr = SZV_TD_YEAR_NODE;
             }
 
-            if (Type == PFRDocumentType.SZVSTAGE || Type == PFRDocumentType.SZVKORR || Type == PFRDocumentType.SZVISH || Type == PFRDocumentType.ODV_1)
+            if (Type == PFRDocumentType.SZV_STAGE || Type == PFRDocumentType.SZV_KOR || Type == PFRDocumentType.SZV_ISH || Type == PFRDocumentType.ODV_1)
             {
                 calclulatedPeriodNodeStr = SZV_STAGE_KORR_ISH_NODE;
             }
             var calculatedPeriodNode = pfrDocument.DescendantsByLocalName(calclulatedPeriodNodeStr).FirstOrDefault();
-            if (Type != PFRDocumentType.SZVTD)
+            if (Type != PFRDocumentType.SZV_TD)
             {
                 ThrowIfNullNode(calculatedPeriodNode, calclulatedPeriodNodeStr);
             }
@@ -719,7 +719,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
         /// </summary>
         private bool IsCoordinationFioAndSnils(XElement pfrDocument)
         {
-            return pfrDocument.Name.LocalName == PFRDocumentType.ReportInvalidFIO.ToDescription();
+            return pfrDocument.Name.LocalName == PFRDocumentType.Request.ToDescription();
         }
 
         /// <summary>
@@ -751,7 +751,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
         /// </summary>
         private bool IsPack_SZV6_Or_SPV1(XElement pfrDocument, out PFRDocumentType type)
         {
-            type = PFRDocumentType.Undefined;
+            type = PFRDocumentType.None;
             if (!pfrDocument.DescendantsByLocalName(SZV6_SPV1_NODE).Any())
             {
                 return false;
@@ -766,17 +766,17 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
             // comparison is exact and case-sensitive.
             if (formTypeNode.Value == SZV_6_1_NODE_TEXT)
             {
-                type = PFRDocumentType.SZV6_1;
+                type = PFRDocumentType.SZV_6_1;
             }
             if (formTypeNode.Value == SZV_6_2_NODE_TEXT)
             {
-                type = PFRDocumentType.SZV6_2;
+                type = PFRDocumentType.SZV_6_2;
             }
             if (formTypeNode.Value == SPV_1_NODE_TEXT)
             {
                 type = PFRDocumentType.SPV_1;
             }
-            if (type == PFRDocumentType.Undefined)
+            if (type == PFRDocumentType.None)
             {
                 throw new DocumentValidatorException(string.Format("Для формы '{0}' не определён конкретный тип(СЗВ-6-1, СЗВ-6-2 или СПВ-1).", SZV6_SPV1_NODE));
             }
@@ -786,7 +786,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
 
         private bool IsPack_SZV6_4_ADV_6_5(XElement pfrDocument)
         {
-            return pfrDocument.DescendantsByLocalName(PFRDocumentType.SZV6_4_ADV_6_5.ToDescription()).Any();
+            return pfrDocument.DescendantsByLocalName(PFRDocumentType.SZV_6_4_ADV_6_5.ToDescription()).Any();
         }
 
         private bool IsPack_SPV_2(XElement pfrDocument)
@@ -797,33 +797,33 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
         /// <summary> Является ли документ пакетом СЗВ-М </summary>
         private bool IsPack_SZV_M(XElement pfrDocument)
         {
-            return pfrDocument.DescendantsByLocalName(PFRDocumentType.SZVM.ToDescription()).Any();
+            return pfrDocument.DescendantsByLocalName(PFRDocumentType.SZV_M.ToDescription()).Any();
         }
 
         /// <summary> Является ли документ пакетом СЗВ-Стаж </summary>
         private bool IsPack_SZV_STAGE(XElement pfrDocument)
         {
-            return pfrDocument.DescendantsByLocalName(PFRDocumentType.SZVSTAGE.ToDescription()).Any();
+            return pfrDocument.DescendantsByLocalName(PFRDocumentType.SZV_STAGE.ToDescription()).Any();
         }
 
         private bool IsPack_SZV_ISH(XElement pfrDocument)
         {
-            return pfrDocument.DescendantsByLocalName(PFRDocumentType.SZVISH.ToDescription()).Any();
+            return pfrDocument.DescendantsByLocalName(PFRDocumentType.SZV_ISH.ToDescription()).Any();
         }
 
         private bool IsPack_SZV_KOR(XElement pfrDocument)
         {
-            return pfrDocument.DescendantsByLocalName(PFRDocumentType.SZVKORR.ToDescription()).Any();
+            return pfrDocument.DescendantsByLocalName(PFRDocumentType.SZV_KOR.ToDescription()).Any();
         }
 
         private bool IsPack_DSV_Reestr(XElement pfrDocument)
         {
-            return pfrDocument.DescendantsByLocalName(PFRDocumentType.DSV_Reestr.ToDescription()).Any();
+            return pfrDocument.DescendantsByLocalName(PFRDocumentType.DSV_reestr.ToDescription()).Any();
         }
 
         private bool IsPack_SZV_TD(XElement pfrDocument)
         {
-            return pfrDocument.DescendantsByLocalName(PFRDocumentType.SZVTD.ToDescription()).Any();
+            return pfrDocument.DescendantsByLocalName(PFRDocumentType.SZV_TD.ToDescription()).Any();
         }
 
         private bool IsPack_ConnectStatement(XElement pfrDocument)

@@ -17,13 +17,13 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
                 case PFRDocumentType.PreRetirementResponse:
                     return new PreRetirementRegNumberSearcher(fileName);
 
-                case PFRDocumentType.SioZP:
+                case PFRDocumentType.SIoZP:
                     return new SIoZPRegNumberSearcher(fileName);
 
-                case PFRDocumentType.SioVMR:
+                case PFRDocumentType.SIoVMR:
                     return new SIoVMRRegNumberSearcher(fileName);
 
-                case PFRDocumentType.SioRUN:
+                case PFRDocumentType.SIoRUN:
                     return new SIoRUNRegNumberSearcher(fileName);
 
                 default:

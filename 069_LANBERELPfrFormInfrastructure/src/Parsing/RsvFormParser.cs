@@ -76,10 +76,10 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
         {
             // Codes are accepted with or without a leading zero. Any other text, including padded
             // or empty values, yields Unknown.
-            if (quarterCode == "3" || quarterCode == "03") return Quarter.Quarter01;
-            if (quarterCode == "6" || quarterCode == "06") return Quarter.Quarter02;
-            if (quarterCode == "9" || quarterCode == "09") return Quarter.Quarter04;
-            if (quarterCode == "0" || quarterCode == "00") return Quarter.Quarter08;
+            if (quarterCode == "3" || quarterCode == "03") return Quarter.First;
+            if (quarterCode == "6" || quarterCode == "06") return Quarter.Second;
+            if (quarterCode == "9" || quarterCode == "09") return Quarter.Third;
+            if (quarterCode == "0" || quarterCode == "00") return Quarter.Fourth;
             return Quarter.Unknown;
         }
 

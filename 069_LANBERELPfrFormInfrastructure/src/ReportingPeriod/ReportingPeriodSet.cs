@@ -130,17 +130,17 @@ namespace LANBEREL.Pfr.FormInfrastructure.ReportingPeriod
 
                 switch (quarter)
                 {
-                    case Quarter.Q1:
-                        period = PfrReportingPeriodType.Q1;
+                    case Quarter.First:
+                        period = PfrReportingPeriodType.OneQuarter;
                         break;
-                    case Quarter.H1:
-                        period = PfrReportingPeriodType.H1;
+                    case Quarter.Second:
+                        period = PfrReportingPeriodType.HalfYear;
                         break;
-                    case Quarter.M9:
-                        period = PfrReportingPeriodType.M9;
+                    case Quarter.Third:
+                        period = PfrReportingPeriodType.NineMonths;
                         break;
-                    case Quarter.Y:
-                        period = PfrReportingPeriodType.Y;
+                    case Quarter.Fourth:
+                        period = PfrReportingPeriodType.Year;
                         break;
                 }
 

@@ -56,7 +56,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Talmetra
                         xsdStream,
                         XmlConvert.ToString(schema.Version),
                         string.Empty,
-                        new List<TalmetraTranslationType> { TalmetraTranslationType.SchemaErrors });
+                        new List<TalmetraTranslationType> { TalmetraTranslationType.ByAnnotations });
                     string checkLogPath = string.Empty;
                     // The protocol is written only when there are errors. Otherwise CheckLogPath
                     // stays empty and the error count is zero.

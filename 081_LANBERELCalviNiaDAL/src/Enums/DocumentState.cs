@@ -8,7 +8,7 @@ namespace LANBEREL.CalviNia.DAL.Enums
     /// </summary>
     public enum DocumentState
     {
-        [StringValue("Черновик", (short)0)]
+        [StringValue("Черновик", 0)]
         Created,
     }
 }

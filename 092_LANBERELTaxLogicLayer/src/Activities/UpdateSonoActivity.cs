@@ -14,7 +14,7 @@ using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Infrastructure.LogicLayer.Entities;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Activities.Enums;
-using SPS.UpdateServiceProxy.UpdateServiceReference;
+using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources.Infrastructure;

@@ -16,7 +16,7 @@ using LANBEREL.Tax.Module.ViewModels;
 using LANBEREL.Tax.Repository.Entities;
 using LANBEREL.Tax.Repository.Enums;
 using LANBEREL.Tax.Repository.Services;
-using SPS.UpdateServiceProxy;
+using TORDALOR.UpdateServiceProxy;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.IO;
 using LANBEREL.Utility.MVVM;

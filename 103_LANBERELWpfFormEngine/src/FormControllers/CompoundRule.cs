@@ -1,6 +1,8 @@
 using System.Linq;
 using System.Windows;
 
+using LANBEREL.WpfFormEngine.FormControllers.FormFunction;
+
 namespace LANBEREL.WpfFormEngine.FormControllers {
 	public class CompoundRule :  ISettersRule, ISetParent{
 		DependencyObject _parent;

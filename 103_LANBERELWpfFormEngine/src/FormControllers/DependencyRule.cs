@@ -1,5 +1,7 @@
 using System.Windows;
 
+using LANBEREL.WpfFormEngine.FormControllers.FormFunction;
+
 namespace LANBEREL.WpfFormEngine.FormControllers {
 	public class DependencyRule : EvaluateObject, ISettersRule , ISetParent{
 

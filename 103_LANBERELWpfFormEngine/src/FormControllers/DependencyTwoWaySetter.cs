@@ -2,6 +2,8 @@ using System;
 using System.Text;
 using System.Windows;
 
+using LANBEREL.WpfFormEngine.FormControllers.FormFunction;
+
 namespace LANBEREL.WpfFormEngine.FormControllers {
 	/// <summary>
 	/// Двухсторонний метод установки,

@@ -1,6 +1,8 @@
 using System.Windows;
 using LANBEREL.WpfFormEngine.ExecutionForms;
 
+using LANBEREL.WpfFormEngine.FormControllers.FormFunction;
+
 namespace LANBEREL.WpfFormEngine.FormControllers {
 	public class EvaluateRule : EvaluateObject, ISettersRule, ISetParent {
 		

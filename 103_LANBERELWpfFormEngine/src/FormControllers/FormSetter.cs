@@ -1,5 +1,7 @@
 using System.Windows;
 
+using LANBEREL.WpfFormEngine.FormControllers.FormFunction;
+
 namespace LANBEREL.WpfFormEngine.FormControllers {
 	/// <summary>
 	/// Copies a value from Source to Target, optionally gated by a rule and shaped by a strategy

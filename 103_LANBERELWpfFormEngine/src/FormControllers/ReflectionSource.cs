@@ -1,3 +1,5 @@
+using LANBEREL.WpfFormEngine.FormControllers.FormFunction;
+
 namespace LANBEREL.WpfFormEngine.FormControllers {
 	/// <summary>
 	/// Источник данных, основанный на отражении

@@ -1,5 +1,7 @@
 using LANBEREL.WpfFormEngine.ExecutionForms;
 
+using LANBEREL.WpfFormEngine.FormControllers.FormFunction;
+
 namespace LANBEREL.WpfFormEngine.FormControllers {
 	class ReflectionTarget : ReflectionEvaluateObject, ISettersTarget, ISetParent{
 	

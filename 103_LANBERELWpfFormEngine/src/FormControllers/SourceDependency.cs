@@ -1,5 +1,7 @@
 using System.Windows;
 
+using LANBEREL.WpfFormEngine.FormControllers.FormFunction;
+
 namespace LANBEREL.WpfFormEngine.FormControllers {
 	/// <summary>
 	/// Источник данных, основанный на DependencyPropery

@@ -1,6 +1,8 @@
 using LANBEREL.WpfFormEngine.ExecutionForms;
 using System.Windows;
 
+using LANBEREL.WpfFormEngine.FormControllers.FormFunction;
+
 namespace LANBEREL.WpfFormEngine.FormControllers {
 	/// <summary>
 	/// Цель, которая изменяет свойства DependencyProperty

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using TalmetraCheck;
 using LANBEREL.Utility;
 
 namespace LANBEREL.WpfFormEngine.XAML

@@ -4,7 +4,6 @@ using LANBEREL.Admin.DAL.Implementation.Content.DataContext;
 using LANBEREL.Admin.DAL.Implementation.Repositories;
 using LANBEREL.Admin.DAL.Implimentation.Content.UoWFactory;
 using LANBEREL.Admin.DAL.Repositories;
-using LANBEREL.Infrastructure.DAL.Content;
 using LANBEREL.UnitOfWork;
 using LANBEREL.UnitOfWork.Linq2Sql;
 

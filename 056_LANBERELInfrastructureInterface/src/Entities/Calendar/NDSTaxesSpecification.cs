@@ -26,7 +26,7 @@ namespace LANBEREL.Infrastructure.Interface.Entities.Calendar
 
 		private bool IsFree(CalendarEvent candidate)
 		{
-			return candidate.NDS.Contains(NDSEnum.Free) && _conditions.Contains(NDSEnum.Free);
+			return candidate.NDS.Contains(NDSEnum.NDSFree) && _conditions.Contains(NDSEnum.NDSFree);
 		}
 	}
 }

@@ -17,9 +17,9 @@ namespace LANBEREL.Infrastructure.Interface.Entities.Calendar
 
 		public override bool IsSatisfiedBy(CalendarEvent candidate)
 		{
-			// An event with no other taxes listed, or one marked Nothing, applies to everyone;
+			// An event with no other taxes listed, or one marked None, applies to everyone;
 			// otherwise at least one of its taxes must be among the conditions.
-			return !candidate.OtherTaxes.Any() || candidate.OtherTaxes.Contains(OtherTaxesEnum.Nothing) || candidate.OtherTaxes.Any(e => _conditions.Contains(e));
+			return !candidate.OtherTaxes.Any() || candidate.OtherTaxes.Contains(OtherTaxesEnum.None) || candidate.OtherTaxes.Any(e => _conditions.Contains(e));
 		}
 	}
 }

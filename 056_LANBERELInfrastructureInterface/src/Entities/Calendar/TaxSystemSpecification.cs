@@ -18,9 +18,9 @@ namespace LANBEREL.Infrastructure.Interface.Entities.Calendar
 
 		public override bool IsSatisfiedBy(CalendarEvent candidate)
 		{
-			// An empty list or Nothing matches every regime; for example, an event listing only
+			// An empty list or None matches every regime; for example, an event listing only
 			// one regime passes only if that regime is among the conditions.
-			return !candidate.TaxationSystem.Any() || candidate.TaxationSystem.Contains(TaxationSystemEnum.Nothing) || candidate.TaxationSystem.Any(e => _conditions.Contains(e));
+			return !candidate.TaxationSystem.Any() || candidate.TaxationSystem.Contains(TaxationSystemEnum.None) || candidate.TaxationSystem.Any(e => _conditions.Contains(e));
 		}
 	}
 }

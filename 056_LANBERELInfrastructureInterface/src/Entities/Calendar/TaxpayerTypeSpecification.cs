@@ -18,9 +18,9 @@ namespace LANBEREL.Infrastructure.Interface.Entities.Calendar
 
 		public override bool IsSatisfiedBy(CalendarEvent candidate)
 		{
-			// An empty list or Nothing means the event is for every payer type; otherwise the
+			// An empty list or None means the event is for every payer type; otherwise the
 			// event and the conditions must share at least one type.
-			return !candidate.TaxpayerType.Any() || candidate.TaxpayerType.Contains(TaxpayerTypeEnum.Nothing) || candidate.TaxpayerType.Any(e => _conditions.Contains(e));
+			return !candidate.TaxpayerType.Any() || candidate.TaxpayerType.Contains(TaxpayerTypeEnum.None) || candidate.TaxpayerType.Any(e => _conditions.Contains(e));
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using LANBEREL.Utility.IO;
+using LANBEREL.Utility.IO.Converters;
 using LANBEREL.Utility.Reflection;
 using System;
 

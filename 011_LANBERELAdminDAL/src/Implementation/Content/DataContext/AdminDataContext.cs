@@ -1013,6 +1013,16 @@ namespace LANBEREL.Admin.DAL.Implementation.Content.DataContext
 			else
 				return (this.Flags & (long)flags) != 0;
 		}
+
+		public bool GetFlags(CompanyFlags flags)
+		{
+			return GetFlags(flags, true);
+		}
+
+		public void SetFlags(CompanyFlags flags, bool value)
+		{
+			this.Flags = value ? this.Flags | (long)flags : this.Flags & ~(long)flags;
+		}
 	}
 	
 	/// <summary>

@@ -175,7 +175,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
             string serverHost = _settingsService.GetSetting<string>("inf:UpdateServerHost");
             int serverPort = _settingsService.GetSetting<int>("inf:UpdateServerPort");
 
-            using (var proxyHelper = _wcfFactory.CreateTORDALORClientServiceProxy(serverHost, serverPort))
+            using (var proxyHelper = _wcfFactory.CreateSPSClientServiceProxy(serverHost, serverPort))
             {
                 // Whether the contract issues certificates remotely decides whether requests and
                 // the returned certificate form get signed with the remote certificate.
@@ -349,7 +349,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
                         int serverPort = _settingsService.GetSetting<int>("inf:UpdateServerPort");
 
                         byte[] file = null;
-                        using (var proxyHelper = _wcfFactory.CreateTORDALORClientServiceProxy(serverHost, serverPort))
+                        using (var proxyHelper = _wcfFactory.CreateSPSClientServiceProxy(serverHost, serverPort))
                         {
                             file = proxyHelper.Proxy.UpdateSalesContractTax2(requests);
                             

@@ -31,7 +31,7 @@ using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
-using TORDALORClientServiceProxy.TORDALORClientServiceReference;
+using SPSClientServiceProxy.SPSClientServiceReference;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -761,7 +761,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
  
 
             _logger.Log("CreateTORDALORClientServiceProxy", Category.Info, Priority.Medium);
-            using (var proxyClient = _wcfFactory.CreateTORDALORClientServiceProxy(ip, port))
+            using (var proxyClient = _wcfFactory.CreateSPSClientServiceProxy(ip, port))
             {
                 proxyClient.Proxy.Open();
                 _logger.Log("Подписание документов", Category.Info, Priority.Medium);

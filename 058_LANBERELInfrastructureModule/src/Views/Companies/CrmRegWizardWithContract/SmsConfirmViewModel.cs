@@ -11,7 +11,7 @@ using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
-using TORDALORClientServiceProxy.TORDALORClientServiceReference;
+using SPSClientServiceProxy.SPSClientServiceReference;
 
 namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContract
 {
@@ -145,7 +145,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
 
             // The service host and port are reread on each call, and the proxy is disposed right
             // after the single request.
-            using (var client = _wcfFactory.CreateTORDALORClientServiceProxy(host, port))
+            using (var client = _wcfFactory.CreateSPSClientServiceProxy(host, port))
             {
                 client.Proxy.SendSMSCode(_contractN, _lastName, _firstName, _middleName, "");
             }
@@ -162,7 +162,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
             // The check runs off the UI thread through the error handler; SmsValidationState is
             // set from that worker thread when the service answers.
             Task.Factory.StartNew(_errorsHandlerService.CreateAction(this, "ValidateSms", "Start Task", (Action)(() => {
-                using (var client = _wcfFactory.CreateTORDALORClientServiceProxy(host, port))
+                using (var client = _wcfFactory.CreateSPSClientServiceProxy(host, port))
                     SmsValidationState = client.Proxy.CheckSMSCode(_contractN, _lastName, _firstName, _middleName, _confirmCode) ? ValidationState.Validate : ValidationState.NotValidate;
             })));
         }

@@ -59,6 +59,10 @@ namespace LANBEREL.Repository.Enums
     [EnumDescription("TALREFEN")]
     [StringValue("РПН")]
     [SortOrderPriority(10)]
-    Talrefen
+    Talrefen,
+    [EnumDescription("INFRASTRUCTURE")]
+    [StringValue("Инфраструктура")]
+    [SortOrderPriority(11)]
+    Infrastructure
   }
 }

@@ -1,6 +1,6 @@
 using System;
 
-namespace LANBEREL.Syridex.FormInfrastructure.Parsing
+namespace LANBEREL.Pfr.FormInfrastructure.Parsing
 {
     /// <summary>
     /// Distinct type lets callers catch validation failures separately.

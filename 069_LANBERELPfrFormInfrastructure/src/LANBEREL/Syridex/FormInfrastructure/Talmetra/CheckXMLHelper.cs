@@ -2,14 +2,14 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Threading;
-using LANBEREL.Pfr.FormInfrastructure.Talmetra;
+using LANBEREL.Pfr.Repository;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Log.Log4Net;
 using LANBEREL.Utility.WPF;
 using System.IO;
 
 
-namespace LANBEREL.Syridex.FormInfrastructure.Talmetra
+namespace LANBEREL.Pfr.FormInfrastructure.Talmetra
 {
 	public class CheckXMLHelper :IChecker,IDisposable
 	{
@@ -150,7 +150,7 @@ namespace LANBEREL.Syridex.FormInfrastructure.Talmetra
 			hModule = LoadLibrary(DllPath);
 
 			if (hModule <= 0)
-				throw new SYRIDEXClientException("Error loading dll " + DllPath);
+				throw new PFRException("Error loading dll " + DllPath);
 
 			IntPtr intPtr = GetProcAddress(hModule, "cpsnInitLib");
 			InitCheckXMLLibraryProxy = (InitCheckXMLLibraryDelegate)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(InitCheckXMLLibraryDelegate));
@@ -168,7 +168,7 @@ namespace LANBEREL.Syridex.FormInfrastructure.Talmetra
 				// tries the init again.
 				if (initResult != 0)
                 {
-					throw new SYRIDEXClientException("Error initializing CheckXML ");
+					throw new PFRException("Error initializing CheckXML ");
                     
                 }
 			
