@@ -9,14 +9,11 @@ using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.Noun;
 using LANBEREL.Utility.Reflection;
-using LANBEREL.Utility.Resources;
 using LANBEREL.Edo.DAL.Builders;
 using LANBEREL.Edo.Repository;
 using System.Security.Cryptography;
 using LANBEREL.Utility.IO;
-using LANBEREL.Utility.Extensions.Collections;
 using LANBEREL.UnitOfWork;
 using IO = System.IO;
 

@@ -163,9 +163,9 @@ namespace LANBEREL.Tax.Transport {
 
         private static SignerRole TaxSignerRoleByXmlSignerRole(LANBEREL.Tax.Repository.Enums.SignerRole role) {
             switch (role) {
-                case LANBEREL.Tax.Repository.Enums.SignerRole.SignerAbonent:
+                case LANBEREL.Tax.Repository.Enums.SignerRole.Abonent:
                     return SignerRole.SignerSiA;
-                case LANBEREL.Tax.Repository.Enums.SignerRole.SignerSitax:
+                case LANBEREL.Tax.Repository.Enums.SignerRole.SpecOp:
                     return SignerRole.SignerSitax;
                 default:
                     // 255 is a role with no name, so SaveSignatures takes the unknown-signer

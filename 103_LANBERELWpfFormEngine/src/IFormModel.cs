@@ -7,9 +7,8 @@ using System.Linq.Expressions;
 using LANBEREL.WpfFormEngine.FormControllers;
 using LANBEREL.FormInfrastructure;
 using LANBEREL.Utility.Collections;
-using LANBEREL.WpfFormEngine.FormControllers.NameController;
+//HLREMOVED using LANBEREL.WpfFormEngine.FormControllers.NameController;
 using LANBEREL.FormInfrastructure.Interfaces;
-using FormType = LANBEREL.WpfFormEngine.Model.FormType;
 
 namespace LANBEREL.WpfFormEngine {
   /// <summary>

@@ -5,7 +5,6 @@ using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.LogicLayer.Package;
 using LANBEREL.Edo.Repository.Package;
 using LANBEREL.Edo.LogicLayer.Services;
-using LANBEREL.FormInfrastructure.Misc;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Utility.Extensions;

@@ -5,7 +5,6 @@ using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.Repository.Package;
 using LANBEREL.Edo.Repository.Services;
-using LANBEREL.Edo.Repository.Services.EdoPackageServices;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources.Edo;

@@ -1,11 +1,8 @@
-using LANBEREL.Repository.DAL.SpecificationMove;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
-using LANBEREL.Edo.LogicLayer.Extensions;
 using LANBEREL.Edo.LogicLayer.Mail.MailLock;
 using LANBEREL.Edo.Repository.Enums;
-using LANBEREL.Edo.Repository.Extensions;
 using LANBEREL.Infrastructure.DAL.MailLock;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources.Infrastructure;

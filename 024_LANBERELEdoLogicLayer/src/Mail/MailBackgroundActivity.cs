@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Practices.Prism.Events;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
-using LANBEREL.Edo.DAL.Helpers;
 using LANBEREL.Edo.LogicLayer.ActivitiesSet;
 using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.LogicLayer.Update;

@@ -1,9 +1,7 @@
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
-using LANBEREL.Edo.LogicLayer.Extensions;
 using LANBEREL.Edo.Repository.Enums;
-using LANBEREL.Edo.Repository.Extensions;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.MailLock;
 using LANBEREL.Infrastructure.Interface;

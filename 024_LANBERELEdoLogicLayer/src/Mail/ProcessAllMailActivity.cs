@@ -7,7 +7,6 @@ using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.Package;
 using LANBEREL.Edo.LogicLayer.ReportingStatistic;
 using LANBEREL.Edo.LogicLayer.Services;
-using LANBEREL.Edo.Repository.Extensions;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.MailLock;

@@ -7,7 +7,6 @@ using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Builders;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
-using LANBEREL.Edo.DAL.Misc;
 using LANBEREL.Edo.DAL.Repositories;
 using LANBEREL.Edo.LogicLayer.Credentials.ExecutionRights;
 using LANBEREL.Edo.LogicLayer.Enums;

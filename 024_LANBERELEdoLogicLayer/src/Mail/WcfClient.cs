@@ -3,7 +3,6 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 
-using SPS.MsgServiceProxy;
 using TORDALOR.Net;
 using TORDALOR.Utility.Misc;
 

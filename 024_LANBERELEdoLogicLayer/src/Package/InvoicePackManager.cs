@@ -9,7 +9,6 @@ using LANBEREL.Edo.Repository.PackageBuilder;
 using LANBEREL.Repository;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
-using LANBEREL.Utility.Extensions.NameValueCollectionExtensions;
 using LANBEREL.Utility.Streams;
 using TORDALOR.Utility.Misc;
 using Microsoft.Practices.Prism.Events;

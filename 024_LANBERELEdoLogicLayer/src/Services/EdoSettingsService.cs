@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Edo.LogicLayer.Properties;
 
 namespace LANBEREL.Edo.LogicLayer.Services
 {

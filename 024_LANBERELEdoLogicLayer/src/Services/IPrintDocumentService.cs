@@ -1,12 +1,8 @@
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.Repository.Enums;
-using LANBEREL.Edo.Resources;
 using LANBEREL.FormInfrastructure;
-using LANBEREL.FormInfrastructure.Aggregation;
-using LANBEREL.FormInfrastructure.DAL.Entities;
 using LANBEREL.FormInfrastructure.Enums;
-using LANBEREL.Repository.XmlSchemaValidator;
 using LANBEREL.Utility.Collections;
 
 namespace LANBEREL.Edo.LogicLayer.Services

@@ -2,7 +2,6 @@ using System;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.SyncBlocking;
-using LANBEREL.Infrastructure.Interface.Settings;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;

@@ -1,8 +1,6 @@
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.SyncBlocking;
-using LANBEREL.Infrastructure.DAL.Units;
-using LANBEREL.Infrastructure.Interface.Settings;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;

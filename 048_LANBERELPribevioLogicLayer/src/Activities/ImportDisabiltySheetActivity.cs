@@ -17,7 +17,6 @@ using LANBEREL.Repository;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.UnitOfWork;
-using LANBEREL.Utility.EnumHelpers;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Utility.IO;

@@ -20,13 +20,10 @@ using LANBEREL.Resources.Infrastructure;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Pribevio.DAL.Builders;
-using LANBEREL.Pribevio.LogicLayer.Entities.Service.ChangesTracking;
 using LANBEREL.Pribevio.LogicLayer.Extensions;
 using LANBEREL.Repository.DAL;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Pribevio.LogicLayer.Activities.Infrastructure;
 using LANBEREL.Pribevio.LogicLayer.ReportingStatistic;
-using LANBEREL.Pribevio.LogicLayer.UserHistory;
 
 namespace LANBEREL.Pribevio.LogicLayer.Activities
 {

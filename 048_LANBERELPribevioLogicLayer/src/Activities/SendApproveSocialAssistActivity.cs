@@ -8,7 +8,6 @@ using TORDALOR.Utility.SOAP;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.DAL.Enums;
-using LANBEREL.Pribevio.DocumentObjectModel.Dzv;
 using LANBEREL.Pribevio.DocumentObjectModel.Sedo;
 using LANBEREL.Pribevio.LogicLayer.DocumentExchanges;
 using LANBEREL.Pribevio.LogicLayer.Extensions;
@@ -22,7 +21,6 @@ using LANBEREL.UnitOfWork;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Exceptions;
-using LANBEREL.Utility.Extensions.Reflection;
 using LANBEREL.Utility.Streams;
 
 namespace LANBEREL.Pribevio.LogicLayer.Activities

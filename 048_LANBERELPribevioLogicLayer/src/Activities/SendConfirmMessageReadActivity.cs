@@ -7,7 +7,6 @@ using TORDALOR.Utility.SOAP;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.DAL.Enums;
-using LANBEREL.Pribevio.DAL.Factories;
 using LANBEREL.Pribevio.DocumentObjectModel.Sedo;
 using LANBEREL.Pribevio.LogicLayer.Extensions;
 using LANBEREL.Pribevio.LogicLayer.Services;

@@ -1,6 +1,5 @@
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
-using LANBEREL.Pribevio.DAL.Factories;
 using LANBEREL.Pribevio.LogicLayer.Extensions;
 using LANBEREL.Pribevio.LogicLayer.Services;
 using LANBEREL.Pribevio.LogicLayer.Update;
@@ -14,7 +13,6 @@ using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility;
-using LANBEREL.Utility.Extensions.Reflection;
 
 namespace LANBEREL.Pribevio.LogicLayer.Activities
 {

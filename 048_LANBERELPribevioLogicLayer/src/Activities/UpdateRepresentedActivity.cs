@@ -1,7 +1,6 @@
 using System;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
-using LANBEREL.Pribevio.DAL.Factories;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Utility;

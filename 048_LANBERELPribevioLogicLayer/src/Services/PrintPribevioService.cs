@@ -5,7 +5,6 @@ using System.Xml;
 using System.Xml.Linq;
 using GostCryptography.Base;
 using LANBEREL.Pribevio.DAL.Entities;
-using LANBEREL.Pribevio.LogicLayer.CertificateService;
 using LANBEREL.Pribevio.LogicLayer.Pribevio4Print;
 using LANBEREL.Pribevio.LogicLayer.NotificationPrint;
 using LANBEREL.Pribevio.LogicLayer.ProactivePrint;

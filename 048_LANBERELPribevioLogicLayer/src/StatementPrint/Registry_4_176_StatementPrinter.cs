@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using OfficeOpenXml;
 using LANBEREL.Pribevio.DocumentObjectModel.RegistryInfo_1_7_6;
 using LANBEREL.FormInfrastructure.FormParams;
-using LANBEREL.Pribevio.LogicLayer.StatementPrint.Print;
 using LANBEREL.Utility.Collections;
 
 namespace LANBEREL.Pribevio.LogicLayer.StatementPrint

@@ -2,18 +2,15 @@ using System;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.PribevioSyncServiceProxy;
 using LANBEREL.PribevioSyncServiceProxy.PribevioSyncService;
-using LANBEREL.Pribevio.LogicLayer.UnitOfWorks;
 using LANBEREL.Infrastructure.DAL.SyncBlocking;
 using LANBEREL.InfoServiceProxy;
 using LANBEREL.Repository.Activities;
-using LANBEREL.Repository.Criterion;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources.Pribevio;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Crypto;
-using LANBEREL.Utility.Log4net;
 using LANBEREL.Pribevio.LogicLayer.Properties;
 
 namespace LANBEREL.Pribevio.LogicLayer.Synchronization

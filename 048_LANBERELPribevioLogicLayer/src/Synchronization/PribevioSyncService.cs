@@ -27,8 +27,6 @@ using LANBEREL.Repository.ProgressReport;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Exceptions;
-using LANBEREL.Utility.Extensions.Types;
-using LANBEREL.Pribevio.LogicLayer.Helpers;
 
 namespace LANBEREL.Pribevio.LogicLayer.Synchronization
 {

@@ -5,7 +5,6 @@ using System.Xml;
 using System.Xml.Linq;
 using LANBEREL.Pribevio.DAL.Enums;
 using LANBEREL.Pribevio.FormInfrastructure.Forms;
-using LANBEREL.Pribevio.FormInfrastructure.JuridicalDocuments;
 using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Resources.Pribevio;
 using LANBEREL.Utility.Extensions;

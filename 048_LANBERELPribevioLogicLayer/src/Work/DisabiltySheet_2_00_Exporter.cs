@@ -3,7 +3,6 @@ using LANBEREL.Pribevio.DocumentObjectMode.ELN_2_00;
 using LANBEREL.Pribevio.FormInfrastructure.Forms;
 using LANBEREL.FormInfrastructure.Enums;
 using LANBEREL.Repository.ProgressReport;
-using LANBEREL.Utility.Catalogs;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.Extensions.ObjectExtensions;
 using LANBEREL.Utility.Extensions.StreamExtensions;

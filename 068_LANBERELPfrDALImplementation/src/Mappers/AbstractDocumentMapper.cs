@@ -27,7 +27,7 @@ namespace LANBEREL.Pfr.DAL.Implementation.Mappers {
         static AbstractDocumentMapper() {
             _typesNames = new Dictionary<PFRDocumentType, string>();
             foreach (var d in Enum.GetValues(typeof(PFRDocumentType))) {
-                _typesNames.Add((PFRDocumentType)d, StringValueAttribute.GetStringValueFrom(d));
+                _typesNames.Add((PFRDocumentType)d, StringValueAttribute.GetStringValueFrom((PFRDocumentType)d));
             }
         }
 

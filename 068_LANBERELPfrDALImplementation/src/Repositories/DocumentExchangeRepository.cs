@@ -8,17 +8,12 @@ using TORDALOR.Utility.Misc;
 using LANBEREL.Pfr.DAL.Builders;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Enums;
-using LANBEREL.Pfr.DAL.Exceptions;
-using LANBEREL.Pfr.DAL.Filters;
 using LANBEREL.Pfr.DAL.Implementation.Content.DataContext;
-using LANBEREL.Pfr.DAL.Implementation.Exceptions;
-using LANBEREL.Pfr.DAL.Indicators;
 using LANBEREL.Pfr.DAL.Repositories;
 using LANBEREL.Pfr.Repository;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Pfr.Repository.Helpers;
 using LANBEREL.Repository;
-using LANBEREL.Repository.DAL.Exceptions;
 using LANBEREL.Repository.Enums;
 using LANBEREL.UnitOfWork;
 using LANBEREL.UnitOfWork.Linq2Sql;
@@ -236,9 +231,9 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories
 
 			if (query.GetSpecifications != null)
 			{
-				var coord = (byte)DocumentExchangeType.PfrCoordLetter;
-				var payments = (byte)DocumentExchangeType.PfrPayments;
-				var preretirement = (byte)DocumentExchangeType.PfrPreRetirement;
+				var coord = (byte)ExchangeType.CoordinationFIOandSNILS;
+				var payments = (byte)ExchangeType.PaymentsClarification;
+				var preretirement = (byte)ExchangeType.PreRetirementRequest;
 
 				// Comparing the type test with the flag lets the same filter include or exclude
 				// specification types. The list of three types is repeated in
@@ -250,7 +245,7 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories
 
 			if (query.GetLetters != null)
 			{
-				var letterType = (byte)DocumentExchangeType.PfrLetter;
+				var letterType = (byte)ExchangeType.Letter;
 
 				result = result.Where(e => (e.Type == letterType) == query.GetLetters);
 			}
@@ -321,13 +316,13 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories
 				// actualPeriod is computed from the enum hash codes (for enums this is the
 				// underlying value) but never used; the filter compares PeriodCode directly.
 				var actualPeriod = new LANBEREL.Pfr.Repository.Enums.Quarter();
-				if ((PfrReportingPeriodType.Quarter1.GetHashCode().ToString() == query.Period.PeriodCode))
+				if ((PfrReportingPeriodType.OneQuarter.GetHashCode().ToString() == query.Period.PeriodCode))
 					actualPeriod = Quarter.First;
-				if ((PfrReportingPeriodType.Quarter2.GetHashCode().ToString() == query.Period.PeriodCode))
+				if ((PfrReportingPeriodType.HalfYear.GetHashCode().ToString() == query.Period.PeriodCode))
 					actualPeriod = Quarter.Second;
-				if ((PfrReportingPeriodType.Quarter3.GetHashCode().ToString() == query.Period.PeriodCode))
+				if ((PfrReportingPeriodType.NineMonths.GetHashCode().ToString() == query.Period.PeriodCode))
 					actualPeriod = Quarter.Third;
-				if ((PfrReportingPeriodType.Annually.GetHashCode().ToString() == query.Period.PeriodCode))
+				if ((PfrReportingPeriodType.Year.GetHashCode().ToString() == query.Period.PeriodCode))
 					actualPeriod = Quarter.Fourth;
 
 				result = result.Where(e =>
@@ -352,7 +347,7 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories
 
 			if (query.GetReadyToSend != null)
 			{
-				var tranState = (byte)TransactionStatus.ReadyForSend;
+				var tranState = (byte)TransactionStatus.SendReady;
 
 				result = result.Where(e => (e.Transactions.Any(t => t.Status == tranState) == query.GetReadyToSend));
 			}
@@ -375,10 +370,10 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories
 
 			if (query.GetLettersAndSpecifications != null)
 			{
-				var coord = (byte)DocumentExchangeType.PfrCoordLetter;
-				var payments = (byte)DocumentExchangeType.PfrPayments;
-				var letterType = (byte)DocumentExchangeType.PfrLetter;
-				var preretirement = (byte)DocumentExchangeType.PfrPreRetirement;
+				var coord = (byte)ExchangeType.CoordinationFIOandSNILS;
+				var payments = (byte)ExchangeType.PaymentsClarification;
+				var letterType = (byte)ExchangeType.Letter;
+				var preretirement = (byte)ExchangeType.PreRetirementRequest;
 
 				result = result.Where(e =>
 					((e.Type == coord || e.Type == payments || e.Type == letterType || e.Type == preretirement)
@@ -487,10 +482,10 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories
 		public IEnumerable<string> GetSendedReports(IEnumerable<TORDALOR.Utility.Misc.Tuple<string, DateTime>> reportsToFind, string connectionIdentifier)
 		{
 			var createdState = (byte)DocumentExchangeStatus.Created;
-			var coordType = (byte)DocumentExchangeType.PfrCoordLetter;
-			var paymentsType = (byte)DocumentExchangeType.PfrPayments;
-			var letterType = (byte)DocumentExchangeType.PfrLetter;
-			var preretirement = (byte)DocumentExchangeType.PfrPreRetirement;
+			var coordType = (byte)ExchangeType.CoordinationFIOandSNILS;
+			var paymentsType = (byte)ExchangeType.PaymentsClarification;
+			var letterType = (byte)ExchangeType.Letter;
+			var preretirement = (byte)ExchangeType.PreRetirementRequest;
 			// Only reports are considered: exchanges that left the Created state on the given
 			// connection, with letter and specification types excluded.
 			Expression<Func<DocumentExchange, bool>> exPred =
@@ -521,6 +516,30 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories
 			// the document that matched. One name can appear more than once.
 			var result = DataContext.DocumentExchanges.Where(exPred.And(validReports)).Select(e => e.Transactions.First().Documents.First().DocumentType);
 			return result;
+		}
+
+		/// <summary>
+		/// For each connection, the names of the reports (of the pairs given) that it sent after the
+		/// date paired with each; connections that sent none of them are left out.
+		/// </summary>
+		public IDictionary<string, IEnumerable<string>> GetSendedReports(IEnumerable<TORDALOR.Utility.Misc.Tuple<string, DateTime>> reportsToFind)
+		{
+			var pairs = reportsToFind.ToList();
+			return DataContext.Connections.Select(c => c.Identifier).ToList()
+				.Select(c => new { Connection = c, Reports = GetSendedReports(pairs, c).Distinct().ToList() })
+				.Where(r => r.Reports.Count > 0)
+				.ToDictionary(r => r.Connection, r => (IEnumerable<string>)r.Reports);
+		}
+
+		/// <summary>
+		/// Names of the document types in the transactions of the exchange, each once.
+		/// </summary>
+		public IEnumerable<string> GetExchangeDocumentTypes(Guid exchangeIdentifier)
+		{
+			var identifier = exchangeIdentifier.ToString();
+			return DataContext.DocumentExchanges.Where(e => e.Identifier == identifier)
+				.SelectMany(e => e.Transactions).SelectMany(t => t.Documents)
+				.Select(d => d.DocumentType).Distinct().ToList();
 		}
 
 		/// <summary>

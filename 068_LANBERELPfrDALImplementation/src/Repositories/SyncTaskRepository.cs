@@ -17,7 +17,7 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories {
             get {
                 // Throws InvalidCastException if the current unit of work is not a
                 // LinqToSqlUnitOfWork over PfrDataContext.
-                return ((LinqToSqlUnitOfWork<PfrDataContext>)UnitOfWork.Current).Context; 
+                return ((LinqToSqlUnitOfWork<PfrDataContext>)UnitOfWork.UnitOfWork.Current).Context; 
             }
         }
 

@@ -6,7 +6,7 @@ using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Repository.Constants;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Extensions.EnumExtensions;
-using LANBEREL.Utility.Extensions.StringExtensions;
+using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.Pfr.DAL.Implementation.Utility
 {

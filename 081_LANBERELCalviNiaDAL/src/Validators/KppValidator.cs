@@ -31,7 +31,7 @@ namespace LANBEREL.CalviNia.DAL.Validators
             }
             // Only legal entities must carry the code; for other taxpayer types any value,
             // including null, passes.
-            if (((IConnection)currentTarget).Company.TaxpayerType == TaxpayerTypeEnum.Legal)
+            if (((IConnection)currentTarget).Company.TaxpayerType == TaxpayerTypeEnum.Organization)
             {
                 // Null fails explicitly here rather than being handed to the regex.
                 if (objectToValidate == null || !_kppRE.IsMatch(objectToValidate))

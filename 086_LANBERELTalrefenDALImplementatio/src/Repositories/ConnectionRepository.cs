@@ -72,6 +72,63 @@ namespace LANBEREL.Talrefen.DAL.Implementation.Repositories
 
         #region  override
 
+        /// <summary>
+        /// Each set field narrows the connections; company fields are read from the connection's
+        /// company. Available connections are those of the companies the current user may see
+        /// when the restrictions are on, and every connection when they are off.
+        /// </summary>
+        protected override IQueryable<DataContext.Connection> ExecuteQuery(TalrefenDataContext context, TalrefenConnectionQueryParam query)
+        {
+            IQueryable<DataContext.Connection> connections = context.Connections;
+
+            if (query.Identifier.HasValue)
+            {
+                var identifier = query.Identifier.Value.ToString();
+                connections = connections.Where(c => c.Identifier == identifier);
+            }
+            if (query.Identifiers != null)
+            {
+                var identifiers = query.Identifiers.Select(i => i.ToString()).ToArray();
+                connections = connections.Where(c => identifiers.Contains(c.Identifier));
+            }
+            if (query.CompanyIdentifier.HasValue)
+            {
+                var company = query.CompanyIdentifier.Value.ToString();
+                connections = connections.Where(c => c.Company.Identifier == company);
+            }
+            if (query.CompanyIdentifiers != null)
+            {
+                var companies = query.CompanyIdentifiers.Select(i => i.ToString()).ToArray();
+                connections = connections.Where(c => companies.Contains(c.Company.Identifier));
+            }
+            if (query.CompanyInn != null)
+            {
+                var inn = query.CompanyInn;
+                connections = connections.Where(c => c.Company.Inn == inn);
+            }
+            if (query.IsArchive.HasValue)
+            {
+                var mask = (long)Infrastructure.DAL.Enums.CompanyFlags.IsArchive;
+                var isArchive = query.IsArchive.Value;
+                connections = connections.Where(c => ((c.Company.Flags & mask) != 0) == isArchive);
+            }
+            if (query.IsAvailable.HasValue)
+            {
+                var isAvailable = query.IsAvailable.Value;
+                if (_appState != null && _appState.UseCurrentUserRestrictions)
+                {
+                    var available = _appState.CompaniesAvailableForCurrentUser.Select(c => c.Identifier.ToString()).ToArray();
+                    connections = connections.Where(c => available.Contains(c.Company.Identifier) == isAvailable);
+                }
+                else if (!isAvailable)
+                {
+                    connections = connections.Where(c => false);
+                }
+            }
+
+            return connections;
+        }
+
         protected override void AdditionalActionsWhenDeleting(IConnection entity)
         {
 

@@ -73,8 +73,8 @@ namespace LANBEREL.Talrefen.DAL.Implementation.Repositories
             if (query.IsDirty != null)
             {
                 // GetHashCode on an enum returns its underlying integer, which is what State
-                // holds. IsDirty false keeps every state except Dirty.
-                var dirtyState = DocState.Dirty.GetHashCode();
+                // holds. A draft (Created) is dirty; IsDirty false keeps every other state.
+                var dirtyState = LANBEREL.Talrefen.DAL.Enums.DocumentState.Created.GetHashCode();
                 dbResult = dbResult.Where(c => (c.State == dirtyState) == query.IsDirty.Value); 
             }
 
@@ -131,7 +131,7 @@ namespace LANBEREL.Talrefen.DAL.Implementation.Repositories
             if (query.OrderByCreationDate is OrderBy)
             {
 
-                orderedResult = query.OrderByCreationDate.Value == OrderBy.ByAscending
+                orderedResult = query.OrderByCreationDate.Value == OrderBy.Asc
                                     ? orderedResult.OrderBy(x => x.CreationDate)
                                     : orderedResult.OrderByDescending(x => x.CreationDate);
             }

@@ -3,6 +3,7 @@ using System.IO;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Talrefen.DAL.Implementation.DataContext;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.Constants;
 
@@ -46,7 +47,7 @@ namespace LANBEREL.Talrefen.DAL.Implementation.Utility
         public string GetPathForDocument(string companyIdentifier, string documentIdentifier, System.DateTime creationDate)
         {
             string dateString = "{0}_{1}".SetParams(creationDate.Month, creationDate.Year);
-            string result = "{0}\\{1}\\{2}\\Documents\\{3}".SetParams(DbRootDir, companyIdentifier, ModuleType.Reporting.ToDescription(), dateString);
+            string result = "{0}\\{1}\\{2}\\Documents\\{3}".SetParams(DbRootDir, companyIdentifier, ModuleType.Talrefen.ToDescription(), dateString);
             result = CleanDirectoryName(result);
             if (!Directory.Exists(result))
             {
@@ -64,7 +65,7 @@ namespace LANBEREL.Talrefen.DAL.Implementation.Utility
         {
             string dateString = "{0}_{1}".SetParams(topDocCreationDate.Month, topDocCreationDate.Year);
             string result = "{0}\\{1}\\{2}\\Documents\\{3}"
-                    .SetParams(DbRootDir, companyIdentifier, ModuleType.Reporting.ToDescription(), dateString);
+                    .SetParams(DbRootDir, companyIdentifier, ModuleType.Talrefen.ToDescription(), dateString);
             result = CleanDirectoryName(result);
             if (!Directory.Exists(result))
             {

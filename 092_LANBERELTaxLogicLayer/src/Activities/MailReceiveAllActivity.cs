@@ -233,7 +233,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                         _reportingStatisctic.IncrementCounter(
                             connection.Company,
                             null,
-                            Tax.Repository.Enums.CounterType.DocumentsReceived);
+                            Tax.LogicLayer.Enums.CounterType.DocumentsReceived);
                 }
                 catch (Exception)
                 {

@@ -100,7 +100,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			{
 				packageXml.SpecOp = new СorrespondencePartyXml ();
 				packageXml.SpecOp.ID = specOpId;
-				packageXml.SpecOp.Role = ParticipantRole.SpecOperator;
+				packageXml.SpecOp.Role = ParticipantRole.SpecOp;
 			}
 		}
 

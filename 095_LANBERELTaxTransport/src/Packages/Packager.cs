@@ -181,7 +181,7 @@ namespace LANBEREL.Tax.Transport.Packages
             bu.SetupVersions("ФНС:1.0", TaxInfo.XTaxSystem);
             // The tax office code is padded to four digits, so 77 becomes "0077". The operator id
             // is passed only for SOS operators; otherwise null.
-            bu.SetupParticipants(ParticipantRole.PackageSender, conn.Order693Guid, ParticipantRole.PackageRecipient,
+            bu.SetupParticipants(ParticipantRole.Abonent, conn.Order693Guid, ParticipantRole.Tax,
                                  taxCode.ToString("0000"), SOS.IsSOS(conn.OperatorId) ? conn.OperatorId : null);
             bu.PackDescription();
         }

@@ -158,7 +158,7 @@ namespace LANBEREL.Tax.Transport.Processing
 						// A sender in the NO_SFR role puts its numeric code directly in the sender
 						// ID, so the file name is not consulted; Convert.ToInt32 throws if the ID
 						// is not numeric.
-						if (bu.PackageXml.Sender.Role == ParticipantRole.NO_SFR)
+						if (bu.PackageXml.Sender.Role == ParticipantRole.Tax)
 							taxCode = Convert.ToInt32(bu.PackageXml.Sender.ID);
 						else
 						{
@@ -212,7 +212,7 @@ namespace LANBEREL.Tax.Transport.Processing
 
 				default:
 					Helper.RaiseException(LANBEREL.Resources.Tax.Text.Context_Dispatch,
-						string.Format(LANBEREL.Resources.Tax.Text.ErrUnknownExchange, exchangeType));
+						string.Format(LANBEREL.Resources.Tax.Text.ErrUnknownExchange, exchangeType), null);
 					break;
 			}
 			// This point is reached only with a non-null doc, because the default branch and
@@ -312,7 +312,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			if (xmlInfo == null)
 			{
 				var message = string.Format(LANBEREL.Resources.Tax.Text.ErrNoPrimeFile, docType);
-				Helper.RaiseException(LANBEREL.Resources.Tax.Text.Context_Processing, message);
+				Helper.RaiseException(LANBEREL.Resources.Tax.Text.Context_Processing, message, null);
 			}
 			return xmlInfo;
 		}
@@ -368,7 +368,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			var taxCode = 0;
 			if (senderId == null || !int.TryParse(senderId, out taxCode))
 				Helper.RaiseException(LANBEREL.Resources.Tax.Text.Context_Dispatch,
-					string.Format(LANBEREL.Resources.Tax.Text.ErrCantParseTaxCode, senderId));
+					string.Format(LANBEREL.Resources.Tax.Text.ErrCantParseTaxCode, senderId), null);
 			return taxCode;
 		}
 	}

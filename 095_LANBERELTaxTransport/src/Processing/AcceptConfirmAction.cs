@@ -66,7 +66,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			var docInfo = bu.PackageXml.FindDocumentByType("извещениеОПолучении");
 			if (docInfo == null)
 			{
-				Helper.RaiseException(Text.Context_Processing, string.Format(Text.ErrCantFindFileDocByType, "извещениеОПолучении"));
+				Helper.RaiseException(Text.Context_Processing, string.Format(Text.ErrCantFindFileDocByType, "извещениеОПолучении"), null);
 			}
 			// The date of the confirmation note becomes the top document's tax department
 			// confirmation date.

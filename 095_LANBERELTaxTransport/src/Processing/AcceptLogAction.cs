@@ -117,7 +117,7 @@ namespace LANBEREL.Tax.Transport.Processing
 				docInfo = bu.PackageXml.FindDocumentByType("квитанцияОПриеме");
 				if (docInfo == null)
 				{
-					Helper.RaiseException(Text.Context_Processing, string.Format(Text.ErrCantFindFileDocByType, "квитанцияОПриеме"));
+					Helper.RaiseException(Text.Context_Processing, string.Format(Text.ErrCantFindFileDocByType, "квитанцияОПриеме"), null);
 				}
 				contDoc = TaxTransportHelper.SaveIncomingDocument(bu.Package, docInfo, topDoc, message, db, DocumentContentType.ИзвещениеОДоступности);
 				var param = new TaxDocumentQueryParam

@@ -339,7 +339,7 @@ namespace LANBEREL.Tax.Transport.Processing
 					rep == null ? _connection.Routes.First().KppString : rep.Kpp,
 					inputPackageBuilder.PackageXml.Sender.ID, inputPackageBuilder.PackageXml.Sender.ID, knownPrefix);
 			}
-			else if (inputPackageBuilder.PackageXml.Sender.Role == ParticipantRole.RO && inputPackageBuilder.PackageXml.ExchangeTypeCode == 5)
+			else if (inputPackageBuilder.PackageXml.Sender.Role == ParticipantRole.Tax && inputPackageBuilder.PackageXml.ExchangeTypeCode == 5)
 			{
 				// Matches whole names like "XX_1234_..." only; the lazy prefix stops at the first
 				// underscore followed by four or more digits, so "AB_CD_0001_x" gives prefix
@@ -402,7 +402,7 @@ namespace LANBEREL.Tax.Transport.Processing
 				}
 				if (!docFileNameParts.Valid())
 				{
-					TORDALOR.Tax.RepositoryXml.Helper.RaiseException(Text.Context_AcceptNoteGeneration, string.Format(Text.ErrCantExtractFileParts, docInfoXml.OriginalFileName));
+					TORDALOR.Tax.RepositoryXml.Helper.RaiseException(Text.Context_AcceptNoteGeneration, string.Format(Text.ErrCantExtractFileParts, docInfoXml.OriginalFileName), null);
 				}
 			}
 
@@ -412,17 +412,17 @@ namespace LANBEREL.Tax.Transport.Processing
 			if (IsFromSOS())
 			{
 				outputPackageBuilder.SetupParticipants(
-					senderRole: ParticipantRole.UFNS,
+					senderRole: ParticipantRole.Abonent,
 					senderId: _connection.Order693Guid,
-					recipientRole: ParticipantRole.SOS,
+					recipientRole: ParticipantRole.SpecOp,
 					recipientId: SOS.IsSOS(_connection.OperatorId) ? _connection.OperatorId : null);
 			}
 			else
 			{
 				outputPackageBuilder.SetupParticipants(
-					senderRole: ParticipantRole.UFNS,
+					senderRole: ParticipantRole.Abonent,
 					senderId: _connection.Order693Guid,
-					recipientRole: ParticipantRole.RO,
+					recipientRole: ParticipantRole.Tax,
 					recipientId: docFileNameParts.RelayTaxCode,
 					thirdPartyId: SOS.IsSOS(_connection.OperatorId) ? _connection.OperatorId : null);
 			}
@@ -696,7 +696,7 @@ namespace LANBEREL.Tax.Transport.Processing
 		private bool IsFromSOS()
 		{
 			var packageXml = _context.InputBuilder.PackageXml;
-			return packageXml.Sender != null && packageXml.Sender.Role == ParticipantRole.SOS;
+			return packageXml.Sender != null && packageXml.Sender.Role == ParticipantRole.SpecOp;
 		}
 
 		private bool NeedChangeKNDAndVersion()

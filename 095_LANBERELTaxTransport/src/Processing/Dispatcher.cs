@@ -105,7 +105,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			{
 				string errorMessage = "Не найден сертификат для расшифровки сообщения. Отпечаток: {0}.".SetParams(certThumbprint);
 
-				RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation, errorMessage);
+				RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation, errorMessage, null);
 			}
 
 			IPackage package = ParsePackage(zipContent, true, certificates.First());
@@ -203,13 +203,13 @@ namespace LANBEREL.Tax.Transport.Processing
 			// - сообщение должно содержать идентификатор
 			if (string.IsNullOrEmpty(message.MessageID))
 			{
-				RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation, Text.Err_NoMessageID);
+				RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation, Text.Err_NoMessageID, null);
 			}
 
 			// - сообщение должно содержать идентификатор для ключа ассоциации
 			if (string.IsNullOrEmpty(message.XMessageID))
 			{
-				RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation, Text.Err_NoXMessageID);
+				RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation, Text.Err_NoXMessageID, null);
 			}
 
 			// - идентификатор по ключу ассоциации должен быть уникален в пределах подключения и операции
@@ -232,7 +232,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			if (msgRep.QueryCount(param) > 1) // найдена исходная транзакция с этим xmessageid
 			{
 				RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation,
-				                                    string.Format(Text.Err_MoreThenOneTopXMessageID, message.XMessageID));
+				                                    string.Format(Text.Err_MoreThenOneTopXMessageID, message.XMessageID), null);
 			}
 		}
 	}

@@ -38,7 +38,7 @@ namespace LANBEREL.Tax.Transport.Processing
             var errorXml = cntx.InputBuilder.PackageXml.FindDocumentByType("сообщениеОбОшибке");
             if (errorXml == null)
             {
-                Helper.RaiseException(Text.Context_FindDocumentInPackage, string.Format(Text.ErrDocumentNotFoundByType, "сообщениеОбОшибке"));
+                Helper.RaiseException(Text.Context_FindDocumentInPackage, string.Format(Text.ErrDocumentNotFoundByType, "сообщениеОбОшибке"), null);
             }
 
             // A known top document means the error answers an existing exchange; a missing one

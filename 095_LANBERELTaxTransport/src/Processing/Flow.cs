@@ -39,7 +39,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			{
 				// RaiseException is expected to throw; if it returned, the next line would
 				// dereference a null Exchange.
-				Helper.RaiseException(Text.Context_PackageParse, string.Format(Text.ErrUnknownExchange, inputXml.ExchangeType, inputXml.ExchangeTypeCode));
+				Helper.RaiseException(Text.Context_PackageParse, string.Format(Text.ErrUnknownExchange, inputXml.ExchangeType, inputXml.ExchangeTypeCode), null);
 			}
 
 			// Same rule as for exchanges: code and type string must both match, searched only
@@ -47,7 +47,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			environment.TransactionRule = environment.Exchange.Transactions.FirstOrDefault(t => t.TypeCode == inputXml.TransactionCode && t.TypeString == inputXml.TransactionType);
 			if (environment.TransactionRule == null)
 			{
-				Helper.RaiseException(Text.Context_PackageParse, string.Format(Text.ErrUnknownTransaction, inputXml.TransactionType, inputXml.TransactionCode));
+				Helper.RaiseException(Text.Context_PackageParse, string.Format(Text.ErrUnknownTransaction, inputXml.TransactionType, inputXml.TransactionCode), null);
 			}
 			// When the "Direct" flag is set, rules marked sosOnly are skipped entirely, including
 			// their actions.

@@ -167,7 +167,7 @@ namespace LANBEREL.Tax.Transport.Processing
                 // returns.
                 default:
                     Helper.RaiseException(Text.Context_Dispatch,
-                        string.Format(Text.ErrUnknownDocument, docXml.DocumentType, docXml.DocumentTypeCode));
+                        string.Format(Text.ErrUnknownDocument, docXml.DocumentType, docXml.DocumentTypeCode), null);
                     break;
             }
 

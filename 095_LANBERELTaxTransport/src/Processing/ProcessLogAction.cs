@@ -180,7 +180,7 @@ namespace LANBEREL.Tax.Transport.Processing
                 default:
                     // Unknown types are expected to raise here. Any path that continues past this
                     // leaves document null for SaveSignatures.
-                    Helper.RaiseException(Text.Context_Dispatch, string.Format(Text.ErrUnknownDocument, docInfo.DocumentType, docInfo.DocumentTypeCode));
+                    Helper.RaiseException(Text.Context_Dispatch, string.Format(Text.ErrUnknownDocument, docInfo.DocumentType, docInfo.DocumentTypeCode), null);
                     break;
             }
 

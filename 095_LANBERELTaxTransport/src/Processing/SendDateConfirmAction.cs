@@ -101,7 +101,7 @@ namespace LANBEREL.Tax.Transport.Processing
             {
                 // When mainDoc is empty, the error message is built with an empty type name.
                 Helper.RaiseException(Text.Context_Processing,
-                                      string.Format(Text.ErrCantFindFileDocByType, mainDoc));
+                                      string.Format(Text.ErrCantFindFileDocByType, mainDoc), null);
             }
 
             PackageFile file = bu.Package[docInfo.File.Name];

@@ -444,7 +444,7 @@ namespace LANBEREL.Tax.Transport.UserDrivenProcessing
             var taxCode = (Document.RelayTaxDepartmentCode != 0 ? Document.RelayTaxDepartmentCode : Document.TaxCode).ToString("0000");
             var operatorId = SOS.IsSOS(Connection.OperatorId) ? Connection.OperatorId : null;
 
-            pkgBuilder.SetupParticipants(ParticipantRole.Zayavitel, Connection.Order693Guid, ParticipantRole.Nalogovik,
+            pkgBuilder.SetupParticipants(ParticipantRole.Applicant, Connection.Order693Guid, ParticipantRole.Tax,
                                          Connection.OneWindowTaxCode.IsNullEmpty() ? taxCode : Connection.OneWindowTaxCode, operatorId);
             // The reply reuses the exchange identifier of the message the document arrived in,
             // which ties it to the same exchange.

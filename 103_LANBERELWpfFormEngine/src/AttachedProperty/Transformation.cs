@@ -9,10 +9,9 @@ using File = System.IO.File;
 using System.Windows.Interactivity;
 using Microsoft.Practices.ObjectBuilder2;
 using LANBEREL.FormInfrastructure;
-using LANBEREL.Repository.Factory;
-using LANBEREL.Repository.Factory.Workers;
+//HLREMOVED using LANBEREL.Repository.Factory;
+//HLREMOVED using LANBEREL.Repository.Factory.Workers;
 using LANBEREL.WpfFormEngine.Axe;
-using FormType = LANBEREL.WpfFormEngine.Model.FormType;
 
 namespace LANBEREL.WpfFormEngine.AttachedProperty {
 	/// <summary>

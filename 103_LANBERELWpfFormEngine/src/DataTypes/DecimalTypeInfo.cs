@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using System.Text.RegularExpressions;
 
+using LANBEREL.WpfFormEngine.FormControllers.FormFunction;
 using LANBEREL.WpfFormEngine.Services;
 using LANBEREL.WpfFormEngine.XSD;
 

@@ -1,7 +1,7 @@
 using System;
 using LANBEREL.WpfFormEngine.ExecutionForms;
 using System.Windows;
-using LANBEREL.WpfFormEngine.ExecutionForms.Controls;
+//HLREMOVED using LANBEREL.WpfFormEngine.ExecutionForms.Controls;
 
 namespace LANBEREL.WpfFormEngine.Events {
 	/// <summary>

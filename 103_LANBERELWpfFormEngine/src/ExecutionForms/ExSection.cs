@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using LANBEREL.WpfFormEngine.CommonControls;
-using LANBEREL.WpfFormEngine.DesignForms;
-using LANBEREL.WpfFormEngine.Interfaces;
+//HLREMOVED using LANBEREL.WpfFormEngine.CommonControls;
+//HLREMOVED using LANBEREL.WpfFormEngine.DesignForms;
+//HLREMOVED using LANBEREL.WpfFormEngine.Interfaces;
 
 namespace LANBEREL.WpfFormEngine.ExecutionForms
 {

@@ -3,9 +3,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 
-using LANBEREL.Infrastructure.UI.Interfaces;
-using LANBEREL.Repository.Classes.Structs;
-using LANBEREL.Repository.Classes.Xsd;
+//HLREMOVED using LANBEREL.Infrastructure.UI.Interfaces;
+//HLREMOVED using LANBEREL.Repository.Classes.Structs;
+//HLREMOVED using LANBEREL.Repository.Classes.Xsd;
 using LANBEREL.Utility;
 using LANBEREL.Utility.WPF;
 

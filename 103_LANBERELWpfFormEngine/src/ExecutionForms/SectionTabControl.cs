@@ -9,7 +9,7 @@ using LANBEREL.FormInfrastructure;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Repository;
 using LANBEREL.Repository.DAL;
-using LANBEREL.Repository.UI.Internal;
+//HLREMOVED using LANBEREL.Repository.UI.Internal;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Common;

@@ -1,6 +1,6 @@
 using System.Security.Cryptography.X509Certificates;
 
-using LANBEREL.Repository.Classes.Structs;
+//HLREMOVED using LANBEREL.Repository.Classes.Structs;
 
 namespace LANBEREL.WpfFormEngine.ExecutionForms
 {

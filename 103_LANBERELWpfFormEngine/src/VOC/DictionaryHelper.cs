@@ -1,6 +1,6 @@
 using LANBEREL.DictionaryRepository;
-using LANBEREL.Index;
-using LANBEREL.WpfFormEngine.RKK.ViewModel;
+//HLREMOVED using LANBEREL.Index;
+//HLREMOVED using LANBEREL.WpfFormEngine.RKK.ViewModel;
 using LANBEREL.WpfFormEngine.Services;
 using LANBEREL.WpfFormEngine.VOC.Repository;
 using LANBEREL.WpfFormEngine.VOC.Templates;

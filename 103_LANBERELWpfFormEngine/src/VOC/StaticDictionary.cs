@@ -1,6 +1,6 @@
 using LANBEREL.DictionaryRepository;
-using LANBEREL.WpfFormEngine.Annotations;
-using LANBEREL.WpfFormEngine.RKK.ViewModel;
+//HLREMOVED using LANBEREL.WpfFormEngine.Annotations;
+//HLREMOVED using LANBEREL.WpfFormEngine.RKK.ViewModel;
 using LANBEREL.WpfFormEngine.Services;
 using LANBEREL.WpfFormEngine.VOC.Repository;
 using LANBEREL.WpfFormEngine.VOC.Templates;

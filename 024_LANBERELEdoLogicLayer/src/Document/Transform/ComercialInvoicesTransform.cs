@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
-using LANBEREL.Edo.LogicLayer.Document.Checkers;
 using LANBEREL.Edo.LogicLayer.Enums;
 using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.Repository.Services;
@@ -14,7 +13,6 @@ using Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_01_01;
 using LANBEREL.Edo.LogicLayer.Utility;
 using System.Linq.Expressions;
 using System.Linq;
-using LANBEREL.Edo.LogicLayer.Document.Reports.Models.CHECKERINFO;
 
 namespace LANBEREL.Edo.LogicLayer.Document.Transform
 {

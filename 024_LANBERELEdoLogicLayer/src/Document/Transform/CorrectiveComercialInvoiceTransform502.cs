@@ -3,7 +3,6 @@ using System.IO;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.LogicLayer.Enums;
-using LANBEREL.Edo.LogicLayer.Extensions;
 using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.LogicLayer.Utility;
 using LANBEREL.Edo.Repository.Services;

@@ -11,7 +11,6 @@ using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.Repository.Services;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.Utility;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Utility.Extensions;

@@ -2,8 +2,6 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
-using Edo.Common;
-using Edo.Repository.Attached;
 using Edo.Repository.Xml;
 using Edo.Repository.Xml.Format;
 using Edo.Repository.Xml.Format.DP_REZRUISP_1_990_01_05_01_02;

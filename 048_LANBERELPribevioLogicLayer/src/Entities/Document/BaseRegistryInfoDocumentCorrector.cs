@@ -1,9 +1,7 @@
 using System;
 
-using LANBEREL.Pribevio.Repository.Validation;
 using LANBEREL.Utility.Streams;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Pribevio.Repository.Entities;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.LogicLayer.Services;
 using LANBEREL.Pribevio.DAL.Enums;

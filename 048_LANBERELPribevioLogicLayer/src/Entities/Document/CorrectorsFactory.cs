@@ -5,16 +5,11 @@ using LANBEREL.Pribevio.DAL.Enums;
 using LANBEREL.Pribevio.LogicLayer.Services;
 using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.PrintDocuments;
-using LANBEREL.PrintDocuments.PrintObjectModel;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Utility.Streams;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Pribevio.FormInfrastructure.Forms;
 using LANBEREL.Pribevio.Repository;
-using LANBEREL.Pribevio.Repository.Converter;
-using LANBEREL.Pribevio.Repository.Entities;
-using LANBEREL.Pribevio.Repository.Entities.Declaration;
-using LANBEREL.Pribevio.Repository.Views;
 using LANBEREL.UnitOfWork;
 using TORDALOR.Crypto;
 

@@ -5,7 +5,6 @@ using Microsoft.Practices.Prism.Logging;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.DAL.Enums;
-using LANBEREL.Pribevio.FormInfrastructure.FormBuilder;
 using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Utility.Crypto;

@@ -4,7 +4,6 @@ using TORDALOR.Net.MIME;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.DAL.Enums;
 using LANBEREL.Pribevio.LogicLayer.Services;
-using LANBEREL.Pribevio.LogicLayer.Services.Log;
 using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Resources.Pribevio;
 using LANBEREL.Utility.Extensions;

@@ -7,7 +7,6 @@ using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.DAL.Enums;
 using LANBEREL.Pribevio.DocumentObjectModel.IncentivePayments;
-using LANBEREL.Pribevio.DocumentObjectModel.Poved;
 using LANBEREL.Pribevio.DocumentObjectModel.Sedo;
 
 namespace LANBEREL.Pribevio.LogicLayer.Entities.DocumentExchange

@@ -4,7 +4,6 @@ using TORDALOR.Net.MIME;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.DAL.Enums;
-using LANBEREL.Pribevio.DocumentObjectModel.EntityInitializer;
 using LANBEREL.Pribevio.LogicLayer.Enums;
 using LANBEREL.Pribevio.LogicLayer.Entities.ProcessingQueueItem.Processors;
 using LANBEREL.Pribevio.LogicLayer.ReportingStatistic;

@@ -11,11 +11,33 @@ namespace LANBEREL.Pfr.DAL.Implementation.Content.DataContext
 	internal class Company
 	{
 		private EntitySet<Connection> _Connections = new EntitySet<Connection>();
+		private EntityRef<Address> _CompanyAddress;
 
 		[Column(AutoSync=AutoSync.OnInsert, DbType="BigInt NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public long ID { get; set; }
 		[Column(DbType="NVarChar(50) NOT NULL", CanBeNull=false)]
 		public string Identifier { get; set; }
+		[Column(DbType="BigInt NOT NULL")]
+		public long Flags { get; set; }
+		[Column(DbType="Int NOT NULL")]
+		public int TaxpayerType { get; set; }
+		[Column(DbType="Bit NOT NULL")]
+		public bool IsAllowSync { get; set; }
+		[Column(DbType="NVarChar(50)")]
+		public string RepresentedByIdentifier { get; set; }
+		[Column(DbType="BigInt")]
+		public long? Address { get; set; }
+
+		[Association(Name="Address_Company", Storage="_CompanyAddress", ThisKey="Address", OtherKey="ID", IsForeignKey=true)]
+		public Address CompanyAddress
+		{
+			get { return _CompanyAddress.Entity; }
+			set
+			{
+				_CompanyAddress.Entity = value;
+				Address = value != null ? value.ID : default(long?);
+			}
+		}
 
 		[Association(Name="Company_Connection", Storage="_Connections", ThisKey="ID", OtherKey="CompanyID")]
 		public EntitySet<Connection> Connections
@@ -64,6 +86,24 @@ namespace LANBEREL.Pfr.DAL.Implementation.Content.DataContext
 		public long? TransactionID { get; set; }
 		[Column(DbType="BigInt NOT NULL")]
 		public long StoreID { get; set; }
+		[Column(DbType="DateTime NOT NULL")]
+		public System.DateTime CreationDate { get; set; }
+		[Column(DbType="NVarChar(50) NOT NULL", CanBeNull=false)]
+		public string DocumentType { get; set; }
+		[Column(DbType="NVarChar(10)")]
+		public string DocumentVersion { get; set; }
+		[Column(DbType="NVarChar(256)")]
+		public string FileName { get; set; }
+		[Column(DbType="TinyInt NOT NULL")]
+		public byte ContentType { get; set; }
+		[Column(DbType="NVarChar(50)")]
+		public string DocFlowID { get; set; }
+		[Column(DbType="Int NOT NULL")]
+		public int ExchangeDocType { get; set; }
+		[Column(DbType="Bit NOT NULL")]
+		public bool Viewed { get; set; }
+		[Column(DbType="NVarChar(MAX)")]
+		public string Theme { get; set; }
 
 		[Association(Name="Transaction_Document", Storage="_Transaction", ThisKey="TransactionID", OtherKey="ID", IsForeignKey=true)]
 		public Transaction Transaction
@@ -124,6 +164,14 @@ namespace LANBEREL.Pfr.DAL.Implementation.Content.DataContext
 		public long DocumentID { get; set; }
 		[Column(DbType="BigInt NOT NULL")]
 		public long StoreID { get; set; }
+		[Column(DbType="NChar(40)")]
+		public string CertThumbprint { get; set; }
+		[Column(DbType="TinyInt NOT NULL")]
+		public byte Type { get; set; }
+		[Column(DbType="NVarChar(256)")]
+		public string FileName { get; set; }
+		[Column(DbType="Bit NOT NULL")]
+		public bool Verified { get; set; }
 
 		[Association(Name="Document_Signature", Storage="_Document", ThisKey="DocumentID", OtherKey="ID", IsForeignKey=true)]
 		public Document Document
@@ -173,6 +221,26 @@ namespace LANBEREL.Pfr.DAL.Implementation.Content.DataContext
 		public long ConnectionID { get; set; }
 		[Column(DbType="BigInt")]
 		public long? StoreID { get; set; }
+		[Column(DbType="DateTime NOT NULL")]
+		public System.DateTime Date { get; set; }
+		[Column(DbType="NVarChar(36)")]
+		public string ExchangeIdentifier { get; set; }
+		[Column(DbType="NVarChar(256)")]
+		public string From { get; set; }
+		[Column(DbType="NVarChar(256)")]
+		public string To { get; set; }
+		[Column(DbType="NVarChar(MAX)")]
+		public string Subject { get; set; }
+		[Column(DbType="Bit NOT NULL")]
+		public bool IsNew { get; set; }
+		[Column(DbType="NVarChar(MAX)")]
+		public string Note { get; set; }
+		[Column(DbType="NVarChar(MAX)")]
+		public string TopNote { get; set; }
+		[Column(DbType="BigInt")]
+		public long? RemoteTransferID { get; set; }
+		[Column(DbType="TinyInt NOT NULL")]
+		public byte Status { get; set; }
 
 		[Association(Name="Connection_ProcessingQueueItem", Storage="_Connection", ThisKey="ConnectionID", OtherKey="ID", IsForeignKey=true)]
 		public Connection Connection
@@ -216,6 +284,10 @@ namespace LANBEREL.Pfr.DAL.Implementation.Content.DataContext
 		public long ID { get; set; }
 		[Column(DbType="BigInt NOT NULL")]
 		public long ConnectionID { get; set; }
+		[Column(DbType="NVarChar(50) NOT NULL", CanBeNull=false)]
+		public string Identifier { get; set; }
+		[Column(DbType="TinyInt NOT NULL")]
+		public byte Type { get; set; }
 
 		[Association(Name="Connection_SyncTask", Storage="_Connection", ThisKey="ConnectionID", OtherKey="ID", IsForeignKey=true)]
 		public Connection Connection
@@ -246,6 +318,14 @@ namespace LANBEREL.Pfr.DAL.Implementation.Content.DataContext
 
 		[Column(AutoSync=AutoSync.OnInsert, DbType="BigInt NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public long ID { get; set; }
+		[Column(DbType="Int NOT NULL")]
+		public int ParametersSyncState { get; set; }
+		[Column(DbType="Int NOT NULL")]
+		public int ExchangesSyncState { get; set; }
+		[Column(DbType="DateTime")]
+		public System.DateTime? LastParametersSyncDate { get; set; }
+		[Column(DbType="DateTime")]
+		public System.DateTime? LastExchangesSyncDate { get; set; }
 
 		[Association(Name="SyncInfo_Connection", Storage="_Connections", ThisKey="ID", OtherKey="SyncInfoID")]
 		public EntitySet<Connection> Connections
@@ -266,6 +346,18 @@ namespace LANBEREL.Pfr.DAL.Implementation.Content.DataContext
 		public long ID { get; set; }
 		[Column(DbType="NVarChar(50) NOT NULL", CanBeNull=false)]
 		public string Identifier { get; set; }
+		[Column(DbType="NVarChar(256)")]
+		public string Name { get; set; }
+		[Column(DbType="NVarChar(256)")]
+		public string Email { get; set; }
+		[Column(DbType="Int")]
+		public int? Flags { get; set; }
+		[Column(DbType="TinyInt NOT NULL")]
+		public byte PackageVersion { get; set; }
+		[Column(DbType="SmallInt")]
+		public short? TimeZone { get; set; }
+		[Column(DbType="NVarChar(14)")]
+		public string RegistrationNumber { get; set; }
 
 		[Association(Name="PFRDepartment_Connection", Storage="_Connections", ThisKey="ID", OtherKey="PFRDepartmentID")]
 		public EntitySet<Connection> Connections
@@ -332,6 +424,14 @@ namespace LANBEREL.Pfr.DAL.Implementation.Content.DataContext
 		public long ID { get; set; }
 		[Column(DbType="BigInt NOT NULL")]
 		public long ExchangeID { get; set; }
+		[Column(DbType="NVarChar(50) NOT NULL", CanBeNull=false)]
+		public string Identifier { get; set; }
+		[Column(DbType="DateTime NOT NULL")]
+		public System.DateTime Date { get; set; }
+		[Column(DbType="TinyInt NOT NULL")]
+		public byte Action { get; set; }
+		[Column(DbType="NVarChar(MAX) NOT NULL", CanBeNull=false)]
+		public string Details { get; set; }
 
 		[Association(Name="DocumentExchange_DocumentExchangeHistoryRecord", Storage="_DocumentExchange", ThisKey="ExchangeID", OtherKey="ID", IsForeignKey=true)]
 		public DocumentExchange DocumentExchange
@@ -390,6 +490,10 @@ namespace LANBEREL.Pfr.DAL.Implementation.Content.DataContext
 	{
 		[Column(AutoSync=AutoSync.OnInsert, DbType="BigInt NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public long ID { get; set; }
+		[Column(DbType="Int NOT NULL")]
+		public int Node { get; set; }
+		[Column(DbType="Int NOT NULL")]
+		public int Column { get; set; }
 	}
 
 	[Table(Name="dbo.CompanyUser")]

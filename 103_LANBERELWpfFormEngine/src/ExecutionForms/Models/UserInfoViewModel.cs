@@ -7,7 +7,7 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using LANBEREL.Repository.UI;
 using LANBEREL.Infrastructure.Interface.WorkerManagement;
-using LANBEREL.Repository.Workers;
+//HLREMOVED using LANBEREL.Repository.Workers;
 using LANBEREL.WpfFormEngine.Services;
 using LANBEREL.OrgStructureInteraction;
 using LANBEREL.Infrastructure;
@@ -15,7 +15,7 @@ using LANBEREL.OrgStructureInteraction.Entities;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Repository;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Styles.ViewModel;
+//HLREMOVED using LANBEREL.Styles.ViewModel;
 
 namespace LANBEREL.WpfFormEngine.ExecutionForms.Models {
 	public class UserInfoViewModel : ConfirmChangesModel, IWeakEventListener {

@@ -1,4 +1,4 @@
-using LANBEREL.Styles.ViewModel;
+//HLREMOVED using LANBEREL.Styles.ViewModel;
 
 namespace LANBEREL.WpfFormEngine.ExecutionForms.Models {
     /// <summary>

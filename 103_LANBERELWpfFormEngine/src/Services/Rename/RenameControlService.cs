@@ -27,6 +27,22 @@ namespace LANBEREL.WpfFormEngine.Services.Rename
             return XamlHelper.GetDependencyFromString(oldElement.ToString(SaveOptions.DisableFormatting)) as UIElement;
         }
 
+        /// <summary>
+        /// A live control cannot be renamed through its markup: only renamed copies are made, by
+        /// RenameByParentAndPosition.
+        /// </summary>
+        public void RenameCurrentByParentAndPosition(UIElement item, string parentName, string position)
+        {
+            throw new System.NotSupportedException("Переименование элемента на месте не поддерживается");
+        }
+
+        public UIElement RenameByPosition(UIElement item, string position)
+        {
+            var oldElement = XamlHelper.GetElementFromString(XamlWriter.Save(item));
+            oldElement = _renameXElement.RenameByPosition(oldElement, position);
+            return oldElement == null ? null : XamlHelper.GetDependencyFromString(oldElement.ToString(SaveOptions.DisableFormatting)) as UIElement;
+        }
+
         #endregion
     }
 }

@@ -7,10 +7,10 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.WpfFormEngine.ExecutionForms;
 using LANBEREL.WpfFormEngine.Fabrics;
 using LANBEREL.WpfFormEngine.Fabrics.Utils;
-using LANBEREL.WpfFormEngine.Interfaces;
-using LANBEREL.WpfFormEngine.Interfaces.XsdInfo;
+//HLREMOVED using LANBEREL.WpfFormEngine.Interfaces;
+//HLREMOVED using LANBEREL.WpfFormEngine.Interfaces.XsdInfo;
 using LANBEREL.WpfFormEngine.XAML;
-using LANBEREL.WpfFormEngine.XsdInfo;
+//HLREMOVED using LANBEREL.WpfFormEngine.XsdInfo;
 
 namespace LANBEREL.WpfFormEngine.Services.Rename
 {

@@ -7,11 +7,11 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
     using LANBEREL.FormInfrastructure.FormParams;
     using LANBEREL.OrgStructureInteraction;
     using LANBEREL.OrgStructureInteraction.Entities;
-    using LANBEREL.UI.Wpf.FormHelpers;
+//HLREMOVED     using LANBEREL.UI.Wpf.FormHelpers;
     using LANBEREL.Utility.Collections;
     using Microsoft.Practices.Unity;
     using LANBEREL.Utility.Extensions;
-    using LANBEREL.WpfFormEngine.Common;
+//HLREMOVED     using LANBEREL.WpfFormEngine.Common;
     using LANBEREL.WpfFormEngine.ExecutionForms;
     using LANBEREL.WpfFormEngine.FormBuild;
 

@@ -1,7 +1,7 @@
 using System.Linq;
 using LANBEREL.FormInfrastructure.FormParams;
 using LANBEREL.OrgStructureInteraction.Entities;
-using LANBEREL.PresentationLibrary.FormParams;
+//HLREMOVED using LANBEREL.PresentationLibrary.FormParams;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.Extensions;

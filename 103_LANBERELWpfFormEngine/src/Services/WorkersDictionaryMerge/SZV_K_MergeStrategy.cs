@@ -1,6 +1,6 @@
 using LANBEREL.FormInfrastructure.FormParams;
 using LANBEREL.OrgStructureInteraction.Entities;
-using LANBEREL.PresentationLibrary.FormParams;
+//HLREMOVED using LANBEREL.PresentationLibrary.FormParams;
 using LANBEREL.Utility.Collections;
 using WorkerDictionaryParams = LANBEREL.FormInfrastructure.FormParams.FormParams.WorkerDictionaryParams;
 

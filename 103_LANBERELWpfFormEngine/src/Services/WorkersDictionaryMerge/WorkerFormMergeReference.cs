@@ -7,14 +7,14 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
     using LANBEREL.OrgStructureInteraction;
     using LANBEREL.OrgStructureInteraction.Entities;
     using LANBEREL.Repository.Enums;
-    using LANBEREL.UI.Wpf.FormHelpers;
+//HLREMOVED     using LANBEREL.UI.Wpf.FormHelpers;
     using LANBEREL.Utility.Collections;
     using Microsoft.Practices.Unity;
     using LANBEREL.Utility.Extensions;
-    using LANBEREL.WpfFormEngine.Common;
+//HLREMOVED     using LANBEREL.WpfFormEngine.Common;
     using LANBEREL.WpfFormEngine.ExecutionForms;
     using LANBEREL.WpfFormEngine.FormBuild;
-    using LANBEREL.UI.Wpf.Helpers;
+//HLREMOVED     using LANBEREL.UI.Wpf.Helpers;
 
     /// <summary>
     /// Стратегия предоставляющая подстановку данных для формы ПЕРСОНИФИЦИРОВАННЫЙ УЧЕТ - ИНФОРМАЦИЯ О ЗАСТРАХОВАННОМ ЛИЦЕ

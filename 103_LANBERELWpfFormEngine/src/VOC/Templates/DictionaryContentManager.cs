@@ -1,4 +1,4 @@
-using LANBEREL.UI.FormEngine;
+//HLREMOVED using LANBEREL.UI.FormEngine;
 using LANBEREL.Utility.Reflection;
 using LANBEREL.WpfFormEngine.Services;
 using System;

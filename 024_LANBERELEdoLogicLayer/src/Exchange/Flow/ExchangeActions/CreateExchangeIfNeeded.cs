@@ -11,7 +11,6 @@ using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.DAL.QueryObjects;
 using LANBEREL.Edo.FormInfrastructure;
 using LANBEREL.Edo.LogicLayer.Enums;
-using LANBEREL.Edo.LogicLayer.Extensions;
 using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Edo.Repository.ExchangeFlow.ExchangeActions;

@@ -8,7 +8,6 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
     using Edo.Repository.Enums;
     using Edo.Repository.ExchangeFlow;
     using Edo.LogicLayer.Enums;
-    using Edo.LogicLayer.Exchange.Flow;
     using Edo.LogicLayer.Utility;
     using System.Linq;
     using LANBEREL.Utility.Extensions;

@@ -3,19 +3,15 @@ using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 using Edo.Repository.Xml.Format.PDPOL;
-using Edo.Repository.Xml.Format.TechnologicalReceipt;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
 using LANBEREL.Edo.LogicLayer.Enums;
-using LANBEREL.Edo.LogicLayer.Extensions;
 using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Edo.Repository.ExchangeFlow.ExchangeActions;
 using LANBEREL.Edo.Repository.Services;
-using LANBEREL.Repository.Configurator;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.Global;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 {

@@ -2,14 +2,11 @@ using System.Collections.Generic;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.FormInfrastructure.SearchParam;
-using LANBEREL.Edo.FormInfrastructure.SearchParam.Infrastructure;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
 using LANBEREL.Edo.LogicLayer.Enums;
 using LANBEREL.Edo.LogicLayer.Package;
-using LANBEREL.Edo.LogicLayer.Package.Creating;
 using LANBEREL.Edo.Repository.Services;
 using LANBEREL.FormInfrastructure.Enums;
-using LANBEREL.Infrastructure.BizInterface.UserLogging;
 using LANBEREL.Utility.Transforms;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing

@@ -3,18 +3,10 @@ using System.Linq;
 using Edo.Repository.Xml.DocumentContentParsing;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
-using LANBEREL.Edo.DAL.Entities.FilterExtensions;
-using LANBEREL.Edo.DAL.Expressions;
 using LANBEREL.Edo.FormInfrastructure.SearchParam;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
 using LANBEREL.Edo.LogicLayer.Enums;
-using LANBEREL.Edo.LogicLayer.Extensions;
 using LANBEREL.Edo.LogicLayer.Package;
-using LANBEREL.Edo.LogicLayer.PostService.ClarificationPost;
-using LANBEREL.Edo.LogicLayer.PostService.ExchangeDataPost;
-using LANBEREL.Edo.LogicLayer.PostService.Invitation;
-using LANBEREL.Edo.LogicLayer.PostService.SellerTitleCustomerCreditNote;
-using LANBEREL.Edo.LogicLayer.PostService.UserSignPost;
 using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.Repository;
 using LANBEREL.Edo.Repository.Enums;
@@ -24,13 +16,11 @@ using LANBEREL.Edo.Repository.Services;
 using LANBEREL.Edo.Repository.Services.PackageFileServices;
 using LANBEREL.Edo.Repository.Utility;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
-using LANBEREL.Infrastructure.BizInterface.UserLogging;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Resources.Edo;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
-using LANBEREL.Utility.Extensions.XmlExtensions;
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 {
     /// <summary>

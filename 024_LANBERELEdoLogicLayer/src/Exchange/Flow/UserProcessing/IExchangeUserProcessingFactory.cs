@@ -2,8 +2,6 @@ using TORDALOR.EDO.LogicLayer.Utility;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
-using LANBEREL.Edo.DAL.Utility.Query;
-using LANBEREL.Edo.DAL.Utility.Visitors;
 using LANBEREL.Edo.LogicLayer.Package;
 using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Edo.Repository.Package;
@@ -14,7 +12,6 @@ using LANBEREL.Edo.LogicLayer.Document.Transform;
 using LANBEREL.FormInfrastructure.Enums;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Edo.LogicLayer.Document;
-using LANBEREL.Repository.DAL.Utility.Query;
 using LANBEREL.Edo.LogicLayer.Credentials.ExecutionRights;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing

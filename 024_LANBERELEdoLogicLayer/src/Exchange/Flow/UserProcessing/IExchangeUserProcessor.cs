@@ -5,7 +5,6 @@ using LANBEREL.Repository.DAL.Builders;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Edo.LogicLayer.Credentials.ExecutionRights;
-using LANBEREL.Edo.DAL.Credentials;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 {

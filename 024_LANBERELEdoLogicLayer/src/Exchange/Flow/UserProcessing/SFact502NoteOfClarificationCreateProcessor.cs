@@ -5,7 +5,6 @@ using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
 using LANBEREL.Edo.LogicLayer.Enums;
-using LANBEREL.Edo.Repository.Extensions;
 using LANBEREL.Edo.Repository.Package;
 using LANBEREL.Edo.Repository.PackageBuilder;
 using LANBEREL.Edo.Repository.Services;

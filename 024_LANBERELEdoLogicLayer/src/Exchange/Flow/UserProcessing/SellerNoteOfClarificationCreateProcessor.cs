@@ -6,7 +6,6 @@ using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
 using LANBEREL.Edo.LogicLayer.Enums;
 using LANBEREL.Edo.Repository.Enums;
-using LANBEREL.Edo.Repository.Extensions;
 using LANBEREL.Edo.Repository.Package;
 using LANBEREL.Edo.Repository.Services;
 using LANBEREL.Repository;

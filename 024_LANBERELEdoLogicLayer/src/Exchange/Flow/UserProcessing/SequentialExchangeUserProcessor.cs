@@ -1,6 +1,4 @@
 using LANBEREL.Edo.DAL.Entities;
-using LANBEREL.Edo.LogicLayer.Extensions;
-using LANBEREL.Infrastructure.BizInterface.UserLogging;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 {

@@ -13,7 +13,6 @@ using TORDALOR.Net.MIME;
 
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
-using LANBEREL.Pribevio.DAL.Filters;
 using LANBEREL.Pribevio.LogicLayer.Entities.DocumentExchange;
 using LANBEREL.Pribevio.LogicLayer.Extensions;
 using LANBEREL.Pribevio.LogicLayer.ReportingStatistic;

@@ -196,19 +196,19 @@ namespace LANBEREL.Tax.Transport.Processing.Serializers.Flow {
         private string Write1_ParticipantRole(LANBEREL.Tax.Repository.Enums.ParticipantRole v) {
             string s = null;
             switch (v) {
-                case LANBEREL.Tax.Repository.Enums.ParticipantRole.NotDefined:
+                case LANBEREL.Tax.Repository.Enums.ParticipantRole.Unknown:
                     s = "нет данных";
                     break;
-                case LANBEREL.Tax.Repository.Enums.ParticipantRole.Subscriber:
+                case LANBEREL.Tax.Repository.Enums.ParticipantRole.Abonent:
                     s = "абонент";
                     break;
-                case LANBEREL.Tax.Repository.Enums.ParticipantRole.TaxAuthority:
+                case LANBEREL.Tax.Repository.Enums.ParticipantRole.Tax:
                     s = "налоговыйОрган";
                     break;
-                case LANBEREL.Tax.Repository.Enums.ParticipantRole.SpecialOperator:
+                case LANBEREL.Tax.Repository.Enums.ParticipantRole.SpecOp:
                     s = "спецоператор";
                     break;
-                case LANBEREL.Tax.Repository.Enums.ParticipantRole.TrustedCA:
+                case LANBEREL.Tax.Repository.Enums.ParticipantRole.CA:
                     s = "доверенныйУЦ";
                     break;
                 case LANBEREL.Tax.Repository.Enums.ParticipantRole.Bank:
@@ -792,15 +792,15 @@ namespace LANBEREL.Tax.Transport.Processing.Serializers.Flow {
         private LANBEREL.Tax.Repository.Enums.ParticipantRole Read1_ParticipantRole(string s) {
             switch (s) {
                 case "нет данных":
-                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.NotDefined;
+                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.Unknown;
                 case "абонент":
-                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.Subscriber;
+                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.Abonent;
                 case "налоговыйОрган":
-                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.TaxAuthority;
+                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.Tax;
                 case "спецоператор":
-                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.SpecialOperator;
+                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.SpecOp;
                 case "доверенныйУЦ":
-                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.TrustedCA;
+                    return LANBEREL.Tax.Repository.Enums.ParticipantRole.CA;
                 case "банк":
                     return LANBEREL.Tax.Repository.Enums.ParticipantRole.Bank;
                 default:

@@ -3,7 +3,6 @@ using TORDALOR.EDO.LogicLayer.Utility;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
-using LANBEREL.Edo.DAL.Utility.Query;
 using LANBEREL.Edo.LogicLayer.Enums;
 using LANBEREL.Edo.LogicLayer.Update;
 using LANBEREL.Edo.Repository.Enums;

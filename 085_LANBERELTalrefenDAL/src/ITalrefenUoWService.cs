@@ -1,0 +1,11 @@
+using LANBEREL.UnitOfWork;
+
+namespace LANBEREL.Talrefen.DAL
+{
+    /// <summary>
+    /// Сервис единиц работы с базой отчетности Росприроднадзора.
+    /// </summary>
+    public interface ITalrefenUoWService : IUnitOfWorkService
+    {
+    }
+}

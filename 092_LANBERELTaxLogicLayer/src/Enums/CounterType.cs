@@ -1,0 +1,55 @@
+namespace LANBEREL.Tax.LogicLayer.Enums
+{
+    /// <summary>
+    /// Типы счетчиков документооборота с налоговыми органами
+    /// </summary>
+    public enum CounterType
+    {
+        Accepted,
+        AcquireTaxReportProtocols,
+        AwaitingAcceptation,
+        CreateDekl,
+        DeferredMessages,
+        Denied,
+        Dirty,
+        DispatchListNoticeDocument,
+        DocumentReceive,
+        DocumentsInProcessing,
+        DocumentsReceived,
+        ErrorMessagesCount,
+        ImportedDocsCount,
+        InboxDeferred,
+        InboxDrafts,
+        InboxForAction,
+        InboxMessages,
+        InboxNotUploadedIfnsRequest,
+        InboxNotUploadedXmlPackage,
+        InboxUnviewed,
+        Input,
+        NeedToSign,
+        Normal,
+        NotAcceptedIfnsLetters,
+        NotPackedDocuments,
+        NotSend,
+        NotifyAcquireTaxDeclaration,
+        NotifyComplaints,
+        NotifyRequirements,
+        Outbox,
+        OutboxProcessing,
+        OutboxReadyToSend,
+        PackedDocuments,
+        RejectedIfnsLetters,
+        Sent,
+        SentForReceivingData,
+        ToSend,
+        TransportComplaints,
+        UnprocessedMessagesCount,
+        UnviewedAnnullingPacket,
+        UnviewedDocuments,
+        UnviewedInformationRequests,
+        UnviewedInformationResponse,
+        UnviewedInvoiceCancellationRequest,
+        UnviewedQueryTransaction,
+        Waiting
+    }
+}
