@@ -20,9 +20,6 @@ using LANBEREL.Edo.DAL.QueryObjects;
 using LANBEREL.Edo.Repository;
 using TORDALOR.Utility.Helpers;
 using LANBEREL.UnitOfWork;
-using FiasCodSearch = TORDALOR.Net.FiasLibProxy.FiasServiceReference.Search;
-using FiasApartmentSearch = TORDALOR.Net.FiasLibProxy.FiasServiceReference.SearchApartment;
-using FiasContractor = TORDALOR.Net.FiasLibProxy.FiasServiceReference.Contractor;
 
 namespace LANBEREL.Edo.LogicLayer
 {

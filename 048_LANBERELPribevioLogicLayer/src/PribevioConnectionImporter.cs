@@ -43,7 +43,7 @@ namespace LANBEREL.Pribevio.LogicLayer
 		/// <summary>
 		/// Возвращает активити для импорта 
 		/// </summary>
-		public Infrastructure.Interface.IConnectionImportActivity ImportActivity
+		public LANBEREL.Infrastructure.Interface.IConnectionImportActivity ImportActivity
 		{ get { return _importActivity; } }
 
 		/// <summary>

@@ -149,7 +149,7 @@ namespace LANBEREL.Tax.LogicLayer
                         IsXmlQuery = false,
                         IsDirty = false,
                         Viewed = false,
-                        Direction = Infrastructure.DAL.Enums.Direction.Out,
+                        Direction = Infrastructure.DAL.Enums.Direction.Outgoing,
                         ByTaxRoutesIdentifiers = routeIdentifiers.ToArray()
                     }));
 
@@ -220,7 +220,7 @@ namespace LANBEREL.Tax.LogicLayer
                     new TaxDocumentQueryParam
                     {
                         DocumentContentTypes = new[] { D.Enums.DocumentContentType.NotifyAcquireTaxDeclaration },
-                        Direction = Infrastructure.DAL.Enums.Direction.In,
+                        Direction = Infrastructure.DAL.Enums.Direction.Incoming,
                         Viewed = false,
                         ByTaxRoutesIdentifiers = routeIdentifiers.ToArray()
                     }));
@@ -236,7 +236,7 @@ namespace LANBEREL.Tax.LogicLayer
                             DocumentContentType.TaxReportSuspendRequest,
                             DocumentContentType.TaxReportSuspendRequestRejection
                         },
-                        Direction = Infrastructure.DAL.Enums.Direction.In,
+                        Direction = Infrastructure.DAL.Enums.Direction.Incoming,
                         Viewed = false,
                         ByTaxRoutesIdentifiers = routeIdentifiers.ToArray()
                     }));

@@ -7,6 +7,21 @@ namespace TORDALOR.UpdateServiceProxy.UpdateServiceReference {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/Ping", ReplyAction="http://tempuri.org/IUpdateService/PingResponse")]
         void Ping();
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetUpdateInfoRTM", ReplyAction="http://tempuri.org/IUpdateService/GetUpdateInfoRTMResponse")]
+        TORDALOR.UpdateServiceProxy.UpdateInfo GetUpdateInfoRTM(string productName, System.Version rtmVersion);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetCriticalVersion", ReplyAction="http://tempuri.org/IUpdateService/GetCriticalVersionResponse")]
+        string GetCriticalVersion(string productName);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetUpdateContent", ReplyAction="http://tempuri.org/IUpdateService/GetUpdateContentResponse")]
+        TORDALOR.UpdateServiceProxy.UpdateContent GetUpdateContent(string productName, TORDALOR.UpdateServiceProxy.UpdateInfo updateInfo, long offset);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetCertificates", ReplyAction="http://tempuri.org/IUpdateService/GetCertificatesResponse")]
+        TORDALOR.UpdateServiceProxy.CertificateList GetCertificates(TORDALOR.UpdateServiceProxy.CertificateList requested);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/WhatNewByDate", ReplyAction="http://tempuri.org/IUpdateService/WhatNewByDateResponse")]
+        TORDALOR.UpdateServiceProxy.NewsItem[] WhatNewByDate(string productName, System.DateTime date);
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -20,5 +35,15 @@ namespace TORDALOR.UpdateServiceProxy.UpdateServiceReference {
         }
         
         public void Ping() { base.Channel.Ping(); }
+        
+        public TORDALOR.UpdateServiceProxy.UpdateInfo GetUpdateInfoRTM(string productName, System.Version rtmVersion) { return base.Channel.GetUpdateInfoRTM(productName, rtmVersion); }
+        
+        public string GetCriticalVersion(string productName) { return base.Channel.GetCriticalVersion(productName); }
+        
+        public TORDALOR.UpdateServiceProxy.UpdateContent GetUpdateContent(string productName, TORDALOR.UpdateServiceProxy.UpdateInfo updateInfo, long offset) { return base.Channel.GetUpdateContent(productName, updateInfo, offset); }
+        
+        public TORDALOR.UpdateServiceProxy.CertificateList GetCertificates(TORDALOR.UpdateServiceProxy.CertificateList requested) { return base.Channel.GetCertificates(requested); }
+        
+        public TORDALOR.UpdateServiceProxy.NewsItem[] WhatNewByDate(string productName, System.DateTime date) { return base.Channel.WhatNewByDate(productName, date); }
     }
 }

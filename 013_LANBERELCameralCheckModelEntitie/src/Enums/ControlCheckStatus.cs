@@ -10,6 +10,8 @@ namespace LANBEREL.CameralCheckModel.Enums
         Error,
         NotPerformed,
         ParsingError,
-        InterpretationError
+        InterpretationError,
+
+        Warning
     }
 }

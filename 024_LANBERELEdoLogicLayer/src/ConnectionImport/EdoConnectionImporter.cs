@@ -6,8 +6,8 @@ namespace LANBEREL.Edo.LogicLayer.ConnectionImport
 	using ActivitiesSet;
 	using Activities;
 	using Infrastructure.Interface;
-	using Utility.Extensions;
-	using Utility.Weak;
+	using LANBEREL.Utility.Extensions;
+	using LANBEREL.Utility.Weak;
 
 	/// <summary>
 	/// ИМпортер файла приглашения для ЭДО

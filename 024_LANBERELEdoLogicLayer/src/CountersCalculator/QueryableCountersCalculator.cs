@@ -6,7 +6,7 @@ namespace LANBEREL.Edo.LogicLayer.CountersCalculator
 	using Edo.DAL.Entities;
 	using Edo.LogicLayer.Enums;
 	using UnitOfWork;
-	using Utility.Extensions;
+	using LANBEREL.Utility.Extensions;
 
 	/// <summary>
 	/// Для использования по месту вызова

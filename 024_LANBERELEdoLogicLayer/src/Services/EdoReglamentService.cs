@@ -18,9 +18,6 @@ using LANBEREL.Utility.Extensions;
 using TORDALOR.Utility.Misc;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Resources;
-using XmlUtils = LANBEREL.Edo.FormInfrastructure.Utils.XmlUtils;
-using XmlContentLoader = LANBEREL.Edo.FormInfrastructure.Loaders.XmlContentLoader;
-using EdoXmlDocument = LANBEREL.Edo.FormInfrastructure.Documents.XmlDocument;
 
 
 namespace LANBEREL.Edo.LogicLayer.Services

@@ -248,7 +248,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                                 {
                                         entity.JuridicalAddress = _partBuilder.GetAddressEntity();
                                         entity.JuridicalAddress.AddressType = (party.Address.AddressType == AddressType.Foreigner) ?
-                                                                              Enums.AddressType.Foreign : Enums.AddressType.Russian;
+                                                                              DAL.Enums.AddressType.Foreign : DAL.Enums.AddressType.Russian;
                                         entity.JuridicalAddress.Apartment = party.Address.Apartment.IsNull() ? null : party.Address.Apartment.ToString();
                                         entity.JuridicalAddress.Area = party.Address.Area;
                                         entity.JuridicalAddress.City = party.Address.City;
@@ -791,12 +791,12 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                 /// Only the two known address types map across; any other value throws, which fails
                 /// the calling operation.
                 /// </summary>
-                private AddressType AddressTypeConvert(Enums.AddressType localType)
+                private AddressType AddressTypeConvert(DAL.Enums.AddressType localType)
                 {
                         switch (localType)
                         {
-                                case Enums.AddressType.Russian: return AddressType.Russian;
-                                case Enums.AddressType.Foreign: return AddressType.Foreigner;
+                                case DAL.Enums.AddressType.Russian: return AddressType.Russian;
+                                case DAL.Enums.AddressType.Foreign: return AddressType.Foreigner;
                                 default: throw new Exception("Неизвестный тип адреса");
                         }
                 }
@@ -804,12 +804,12 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                 /// <summary>
                 /// Only these two local party types map across; any other value throws.
                 /// </summary>
-                private LawType PartyTypeConvert(Enums.LawType partyLawType)
+                private LawType PartyTypeConvert(DAL.Enums.LawType partyLawType)
                 {
                         switch (partyLawType)
                         {
-                                case Enums.LawType.JuridicalIPPerson: return LawType.Juridical;
-                                case Enums.LawType.Individual: return LawType.Individual;
+                                case DAL.Enums.LawType.Legal: return LawType.Juridical;
+                                case DAL.Enums.LawType.Individual: return LawType.Individual;
                                 default: throw new Exception("Неизвестный тип контрагента");
                         }
                 }

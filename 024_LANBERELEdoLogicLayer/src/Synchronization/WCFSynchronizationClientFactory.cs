@@ -21,14 +21,14 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
 
         private IApplicationSettingsService _settings;
 
-        private Repository.IVariableResources _varRes;
+        private LANBEREL.Repository.IVariableResources _varRes;
 
         private IWcfFactory _wcfFactory;
 
         protected readonly DAL.IContractorPartBuilder _partBuilder;
 
         public WCFSynchronizationClientFactory(DAL.IEdoUoWService uowService, DAL.IEdoDalFacade dalFacade, ReportingStatistic.IEdoReportingStatisticRepository reportingStatistic,
-            IApplicationSettingsService settings, Repository.IVariableResources varRes, IWcfFactory wcfFactory, DAL.IContractorPartBuilder partBuilder)
+            IApplicationSettingsService settings, LANBEREL.Repository.IVariableResources varRes, IWcfFactory wcfFactory, DAL.IContractorPartBuilder partBuilder)
         {
             _uowService = uowService;
             _dalFacade = dalFacade;

@@ -21,7 +21,6 @@ using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Infrastructure.Interface.Events;
 using System.ServiceModel;
 using Microsoft.Practices.Prism.Events;
-using CounterAgentEntity = TORDALOR.Repository.EDO.CounterAgent;
 using LANBEREL.InfoServiceProxy.EDOServiceReference;
 using LANBEREL.EdoSyncServiceProxy;
 using TORDALOR.Repository.EDO;
@@ -32,7 +31,6 @@ using System.Security.Cryptography;
 using LANBEREL.Utility.Extensions;
 using System.Collections.Generic;
 using LANBEREL.Edo.Repository;
-using TransactionCode = TORDALOR.Repository.EDO.TransactionSignatureCode;
 using LANBEREL.InfoServiceProxy;
 using LANBEREL.UnitOfWork;
 

@@ -13,7 +13,6 @@ using System.Xml.Linq;
 using static LANBEREL.Utility.Extensions.EnumExtensions.EnumExtensions;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.LogicLayer.Services;
-using static LANBEREL.Edo.DAL.Entities.FlowType;
 
 namespace LANBEREL.Edo.LogicLayer.Utility
 {

@@ -34,6 +34,8 @@ namespace LANBEREL.Pribevio.DAL.Enums
         /// Esl is 9, the highest value. A new member added after it without a number would take 10.
         /// </summary>
         [EnumDescription(".esl")]
-        Esl = 9
+        Esl = 9,
+        [EnumDescription(".tar")]
+        Tar = 10
     }
 }

@@ -3,7 +3,6 @@ using System.Linq;
 
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
-using LANBEREL.Pribevio.LogicLayer.Entities.Exporters.DisabiltySheets;
 using LANBEREL.Pribevio.LogicLayer.Factories;
 using LANBEREL.Pribevio.LogicLayer.Services;
 using LANBEREL.Repository.Activities;

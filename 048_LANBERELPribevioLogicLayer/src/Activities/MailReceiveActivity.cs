@@ -28,7 +28,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 	/// Receives all pending transfers for one connection into the processing queue. A run with no
 	/// new messages returns early and writes no session record.
 	/// </summary>
-	internal sealed class MailReceiveActivity : Repository.Activities.Activity, IMailReceiveActivity
+	internal sealed class MailReceiveActivity : LANBEREL.Repository.Activities.Activity, IMailReceiveActivity
 	{
 		private readonly IExchangeStatusService _statusService;
 	    private readonly IMailClientSet _mailClientSet;

@@ -26,7 +26,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 	/// Sends the ready transactions of one document exchange, resuming uploads that were already
 	/// started where possible.
 	/// </summary>
-	internal class MailSendActivity : Repository.Activities.Activity
+	internal class MailSendActivity : LANBEREL.Repository.Activities.Activity
 	{
 		private readonly IExchangeStatusService _statusService;
 		private IProgressReport _progressNotifier;

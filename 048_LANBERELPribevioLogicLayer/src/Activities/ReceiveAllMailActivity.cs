@@ -26,7 +26,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
     /// Runs a receive for every eligible connection, or only for the connections of the company
     /// given through ForCompany.
     /// </summary>
-    public class ReceiveAllMailActivity : Repository.Activities.Activity, IMailReceiveForCompanyActivity  
+    public class ReceiveAllMailActivity : LANBEREL.Repository.Activities.Activity, IMailReceiveForCompanyActivity  
     {
         protected readonly IPribevioDalFacade _dalFacade;
         protected readonly IPribevioUoWService _uowService;

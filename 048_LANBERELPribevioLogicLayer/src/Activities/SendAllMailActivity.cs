@@ -22,7 +22,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 	/// <summary>
 	/// Sends ready exchanges for every eligible connection, or for one company's connections.
 	/// </summary>
-	public class SendAllMailActivity: Repository.Activities.Activity, IForCompanyActivity
+	public class SendAllMailActivity: LANBEREL.Repository.Activities.Activity, IForCompanyActivity
 	{
         protected readonly IPribevioDalFacade _dalFacade;
         protected readonly IPribevioUoWService _uowService;

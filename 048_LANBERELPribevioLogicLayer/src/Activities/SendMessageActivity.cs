@@ -13,6 +13,7 @@ using LANBEREL.Pribevio.LogicLayer.Extensions;
 using LANBEREL.Pribevio.LogicLayer.Services;
 using LANBEREL.Pribevio.LogicLayer.Update;
 using LANBEREL.Pribevio.Repository.Enums;
+using LANBEREL.Repository;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.ProgressReport;

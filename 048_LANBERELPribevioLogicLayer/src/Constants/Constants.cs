@@ -96,7 +96,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Constants
     /// Setting keys carry the "pribevio:" prefix; some key values differ from their constant names, so
     /// change values carefully since stored settings are looked up by them.
     /// </summary>
-    public class PribevioSettingsNames : Infrastructure.DAL.SettingsNames
+    public class PribevioSettingsNames : LANBEREL.Infrastructure.DAL.SettingsNames
     {
         public const string AskConfirmationOnSigning = "pribevio:AskConfirmationOnSigning";
         public const string CheckPribevioDepartmentCertOnSigning = "pribevio:CheckPribevioDepartmentCertOnSigning";

@@ -305,12 +305,12 @@ namespace LANBEREL.Pribevio.LogicLayer.ReportingStatistic
 
 		protected override void SubscribeEvents()
 		{
-			_eventAggregator.GetEvent<Infrastructure.Interface.Events.CompanyImportedEvent>().Subscribe(CompanyChangeHandle);
-			_eventAggregator.GetEvent<Infrastructure.Interface.Events.CompanyEditCompleteEvent>().Subscribe(CompanyEditCompleteHandle);
-			_eventAggregator.GetEvent<Infrastructure.Interface.Events.CompanyArchiveStateChangedEvent>().Subscribe(CompanyArchiveStateChangedHandle);
+			_eventAggregator.GetEvent<LANBEREL.Infrastructure.Interface.Events.CompanyImportedEvent>().Subscribe(CompanyChangeHandle);
+			_eventAggregator.GetEvent<LANBEREL.Infrastructure.Interface.Events.CompanyEditCompleteEvent>().Subscribe(CompanyEditCompleteHandle);
+			_eventAggregator.GetEvent<LANBEREL.Infrastructure.Interface.Events.CompanyArchiveStateChangedEvent>().Subscribe(CompanyArchiveStateChangedHandle);
 			// Refreshing recalculates every company, so it runs on a background thread rather than
 			// the publisher's thread.
-			_eventAggregator.GetEvent<Infrastructure.Interface.Events.RefreshCountersCacheEvent>()
+			_eventAggregator.GetEvent<LANBEREL.Infrastructure.Interface.Events.RefreshCountersCacheEvent>()
 				.Subscribe(RefreshCountersCacheHandle, ThreadOption.BackgroundThread);
 		}
 
@@ -474,7 +474,7 @@ namespace LANBEREL.Pribevio.LogicLayer.ReportingStatistic
 			}
 		}
 
-		protected void CompanyEditCompleteHandle(Infrastructure.Interface.Events.CompanyEditCompleteEventArgs arg)
+		protected void CompanyEditCompleteHandle(LANBEREL.Infrastructure.Interface.Events.CompanyEditCompleteEventArgs arg)
 		{
 			CompanyChangeHandle(arg.Company);
 		}

@@ -74,7 +74,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Work
 					{
 						new XmlSerializer(typeof(Envelope)).Serialize(w, envelop, namespaces);
 					}
-					var form = _pribevioFormInfoFacade.GetFormByTypeAndVersion(LANBEREL.Pribevio.Repository.Enums.FormType.DisabiltySheet, disability.Version);
+					var form = _pribevioFormInfoFacade.GetFormByTypeAndVersion(LANBEREL.Pribevio.Repository.Enums.FormType.ELN, disability.Version);
 					// A single sheet is written to the given path; with several, names are built
 					// in its folder, numbered from 00001 in five digits, e.g. the third sheet gets
 					// 00003.

@@ -125,9 +125,9 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
             // with no mapping throws instead of sending an invalid value.
             switch (company.RepresentativeMode)
             {
-                case LANBEREL.Repository.Enums.RepresentativeModeEnum.Mode_1: return RepresentativeModeEnum.Mode_1;
-                case LANBEREL.Repository.Enums.RepresentativeModeEnum.Mode_2: return RepresentativeModeEnum.Mode_2;
-                case LANBEREL.Repository.Enums.RepresentativeModeEnum.Mode_3: return RepresentativeModeEnum.Mode_3;
+                case LANBEREL.Repository.Enums.RepresentativeModeEnum.Representative: return RepresentativeModeEnum.Mode_1;
+                case LANBEREL.Repository.Enums.RepresentativeModeEnum.Represented: return RepresentativeModeEnum.Mode_2;
+                case LANBEREL.Repository.Enums.RepresentativeModeEnum.Deleting: return RepresentativeModeEnum.Mode_3;
                 default: throw new ArgumentException(String.Format("Недопустимый тип УП: {0}", company.RepresentativeMode.ToString()));
             }
         }
@@ -143,10 +143,9 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
             // ArgumentException.
             switch (company.TaxpayerType)
             {
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.LegalPerson: return TaxpayerTypeEnum.LegalPerson;
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.PhysicalPerson: return TaxpayerTypeEnum.PhysicalPerson;
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualEntrepreneur: return TaxpayerTypeEnum.IndividualEntrepreneur;
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Foiv: return TaxpayerTypeEnum.Foiv;
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Organization: return TaxpayerTypeEnum.LegalPerson;
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithoutWorkers: return TaxpayerTypeEnum.IndividualEntrepreneur;
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithWorkers: return TaxpayerTypeEnum.IndividualEntrepreneur;
                 default: throw new ArgumentException(String.Format("Недопустимый тип компании: {0}", company.TaxpayerType.ToString()));
             }
         }

@@ -20,7 +20,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Utility.Misc;
-using LANBEREL.Utility.Crypto.GostCrypto;
 using SPSClientServiceProxy.SPSClientServiceReference;
 using X509Certificate = System.Security.Cryptography.X509Certificates.X509Certificate;
 using CertHelper = TORDALOR.Crypto.Helper;

@@ -1,5 +1,4 @@
 using Microsoft.Practices.Prism.Logging;
-using TORDALOR.Repository.AttestatCategory;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Enums;

@@ -11,8 +11,7 @@ using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.LogicLayer.Entities;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Exceptions;
-using LANBEREL.Utility.Extensions.Text;
-using ExceptionsExtensions = LANBEREL.Utility.Extensions.Exceptions.ExceptionsExtensions;
+using ExceptionsExtensions = LANBEREL.Utility.Extensions.Exceptions.ExceptionExtension;
 
 namespace LANBEREL.Infrastructure.LogicLayer.Services
 {

@@ -1,26 +1,17 @@
 using Microsoft.Practices.Prism.Logging;
-using LANBEREL.Infrastructure.Contracts;
-using LANBEREL.Infrastructure.Contracts.Commands;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.LogicLayer.Services.Migration.Utility;
-using LANBEREL.PrintDocuments.Savers;
-using LANBEREL.PrintDocuments.Signer;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Activities;
-using LANBEREL.Repository.ActivityReport;
-using LANBEREL.Repository.Audit;
 using LANBEREL.Repository.Entities;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.Event;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources.Common;
-using LANBEREL.UnitOfWork.Contracts;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Temp;
-using Sevices.Proxy.ServiceModel;
 using System.ComponentModel.DataAnnotations;
 
 namespace LANBEREL.Infrastructure.LogicLayer.Services

@@ -224,7 +224,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     else
                     {
                         // Documents without a related message, and incoming messages, are skipped.
-                        IMessage[] messages = _toSendDocuments.Select(p => p.RelatedMessage).Where(m => m != null && m.Direction == Direction.Outcoming).ToArray();
+                        IMessage[] messages = _toSendDocuments.Select(p => p.RelatedMessage).Where(m => m != null && m.Direction == Direction.Outgoing).ToArray();
 
                         ICollection<ITransfer> transfers = new List<ITransfer>();
                         int batchSize = 2000;
@@ -237,7 +237,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                             transfers.AddRange(transferRepository.Query(new TaxTransferQueryParam
                             {
                                     ForMessages = portion.Select(m => m.Identifier).ToArray()
-                            }, _dalFacade.Includes.TransferIncludes.IncludeContent).Where(x => x.Direction == Direction.Outcoming));
+                            }, _dalFacade.Includes.TransferIncludes.IncludeContent).Where(x => x.Direction == Direction.Outgoing));
 
                             pos += portion.Count();
                         }

@@ -130,7 +130,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
             // Only incoming authority-signature documents that are linked to this return and are
             // not attachments are searched.
-            foreach (var zendatraDoc in _dalFacade.Repositories.DocumentRepository.Query(zendatraQuery).Where(d => d.ContentType == DocumentContentType.SignDocByFSE && d.Direction == Direction.Income))
+            foreach (var zendatraDoc in _dalFacade.Repositories.DocumentRepository.Query(zendatraQuery).Where(d => d.ContentType == DocumentContentType.SignDocByFSE && d.Direction == Direction.Incoming))
             {
                 try
                 {

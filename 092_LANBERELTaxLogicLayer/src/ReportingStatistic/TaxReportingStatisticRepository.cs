@@ -67,7 +67,7 @@ namespace LANBEREL.Tax.LogicLayer.ReportingStatistic
             }
             else if (doc.IsInfoRequest)
             {
-                if (doc.Direction == Direction.Income)
+                if (doc.Direction == Direction.Incoming)
                 {
                     counters.Add(CounterType.UnviewedInformationRequests);
 
@@ -184,7 +184,7 @@ namespace LANBEREL.Tax.LogicLayer.ReportingStatistic
 
                 if (doc.IsInfoRequest && !doc.Viewed)
                 {
-                    if (doc.Direction == Direction.Income)
+                    if (doc.Direction == Direction.Incoming)
                     {
                         if (doc.ContentType == DocumentContentType.NotificationOutRed)
                         {

@@ -78,9 +78,9 @@ namespace LANBEREL.Tax.Transport.Packages
             IDocumentRepository docRepo = _dalFacade.Repositories.DocumentRepository;
             // Three inbox placeholders wait for the expected replies, one of them an error ticket.
             // Each is saved separately.
-            var attribRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitAttribRai, Direction.Inbox);
-            var ticketRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitTicketRai, Direction.Inbox);
-            var errTicketDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.TicketError, Direction.Inbox);
+            var attribRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitAttribRai, Direction.Incoming);
+            var ticketRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitTicketRai, Direction.Incoming);
+            var errTicketDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.TicketError, Direction.Incoming);
 
             docRepo.Save(attribRaiDoc);
             docRepo.Save(ticketRaiDoc);

@@ -75,9 +75,9 @@ namespace LANBEREL.Tax.Transport.Packages
             //Создаем отдельные документы для обращений, которые записываем в очередь UT буфера
             IDocumentRepository docRepo = _dalFacade.Repositories.DocumentRepository;
             // Three inbox placeholders wait for the expected replies, including an error ticket.
-            var attribRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitAttribRai, Direction.Inbox);
-            var ticketRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitTicketRai, Direction.Inbox);
-            var errTicketDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.TicketError, Direction.Inbox);
+            var attribRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitAttribRai, Direction.Incoming);
+            var ticketRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitTicketRai, Direction.Incoming);
+            var errTicketDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.TicketError, Direction.Incoming);
 
             docRepo.Save(attribRaiDoc);
             docRepo.Save(ticketRaiDoc);

@@ -79,17 +79,17 @@ namespace LANBEREL.Tax.Transport.Packages
             // placeholder. Either way a ticket placeholder follows, so exactly two are saved.
             if (SOS.IsSOS(conn.OperatorId))
             {
-                var libttRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitAttribRai, Direction.Inbox);
+                var libttRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitAttribRai, Direction.Incoming);
 
                 docRepo.Save(libttRaiDoc);
             }
             else
             {
-                var libttRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitLetterTicket, Direction.Inbox);
+                var libttRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitLetterTicket, Direction.Incoming);
 
                 docRepo.Save(libttRaiDoc);
             }
-            var ticketRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitTicketRai, Direction.Inbox);
+            var ticketRaiDoc = docRepo.CreateWaitingFakeDocument(doc, DocumentContentType.WaitTicketRai, Direction.Incoming);
 
             docRepo.Save(ticketRaiDoc);
         }

@@ -317,7 +317,7 @@ namespace LANBEREL.Tax.Transport.Packages
             string packageName = Packages.Package.NewPackageName(bu.PackageXml, docXml.DocumentTypeCode);
 
             // формируем сообщение.
-            IMessage msg = CreateMessage(conn, Direction.Out);
+            IMessage msg = CreateMessage(conn, Direction.Outgoing);
             msg.FromEmail = conn.Email;
             msg.FromName = conn.LegalName;
             msg.FromThumbprint = conn.CeoCertificate.Thumbprint;

@@ -446,7 +446,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			// FirstOrDefault throws here if the input package has no documents.
 			newAccepteNote.Description = GetDescription(inputPackageBuilder.PackageXml.Documents.FirstOrDefault().DocumentType);
 			newAccepteNote.ContentType = DocumentContentType.AcceptNote;
-			newAccepteNote.Direction = Direction.Outbox;
+			newAccepteNote.Direction = Direction.Outgoing;
 			newAccepteNote.TaxDepartmentCode = _topDocument.TaxDepartmentCode;
 			newAccepteNote.RelayTaxDepartmentCode = _topDocument.RelayTaxDepartmentCode;
 			newAccepteNote.TopDocument = _topDocument;

@@ -167,7 +167,7 @@ namespace LANBEREL.Tax.Transport.Processing
                         replayDocument.Name = "СообщениеОбОшибке.txt";
                         replayDocument.OriginalName = "СообщениеОбОшибке.txt";
                         replayDocument.ContentType = DocumentContentType.InformationMessageAboutError;
-                        replayDocument.Direction = LANBEREL.Infrastructure.DAL.Enums.Direction.Inbox;
+                        replayDocument.Direction = LANBEREL.Infrastructure.DAL.Enums.Direction.Incoming;
                         replayDocument.TaxDepartmentCode = topDocument.TaxDepartmentCode;
                         replayDocument.RelayTaxDepartmentCode = topDocument.RelayTaxDepartmentCode;
                         replayDocument.Viewed = false;

@@ -13,7 +13,6 @@ using LANBEREL.Pribevio.LogicLayer.Services;
 using TORDALOR.UpdateServiceProxy;
 using LANBEREL.Pribevio.LogicLayer.Update;
 using LANBEREL.UnitOfWork;
-using Validate;
 using LANBEREL.Resources.Pribevio;
 using LANBEREL.Utility.Extensions;
 

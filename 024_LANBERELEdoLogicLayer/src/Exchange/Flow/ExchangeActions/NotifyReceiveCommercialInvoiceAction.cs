@@ -7,8 +7,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 	using Enums;
 	using Repository;
 	using Repository.PackageBuilder;
-	using Repository.Parsers;
-	using Repository.Xml;
+	using global::Edo.Repository.Xml;
 	using LANBEREL.Repository;
 	using LANBEREL.Repository.DAL.Entities;
 	using LANBEREL.Utility.Common;

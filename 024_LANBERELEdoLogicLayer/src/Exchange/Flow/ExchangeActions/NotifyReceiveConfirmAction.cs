@@ -6,7 +6,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 	using global::Edo.Repository.Xml.Format.IZVPOL;
 	using Enums;
 	using Repository;
-	using Repository.Xml;
+	using global::Edo.Repository.Xml;
 	using LANBEREL.Repository;
 	using LANBEREL.Repository.DAL.Entities;
 	using LANBEREL.Utility.Common;

@@ -7,7 +7,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
     using DAL.Enums;
     using Repository.Enums;
     using Repository.ExchangeFlow.ExchangeActions;
-    using Utility.Extensions;
+    using LANBEREL.Utility.Extensions;
 
     /// <summary>
     /// Действие разбора документа-ошибки.

@@ -9,7 +9,7 @@ using LANBEREL.Edo.Repository.ExchangeFlow.ExchangeActions;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 {
-    using Utility.Extensions;
+    using LANBEREL.Utility.Extensions;
 
     /// <summary>
     /// Действие разбора титула продавца.

@@ -12,8 +12,8 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
     using Repository.Enums;
     using Repository.ExchangeFlow.ExchangeActions;
     using Repository.Package;
-    using Utility.Extensions;
-    using Utility.Streams;
+    using LANBEREL.Utility.Extensions;
+    using LANBEREL.Utility.Streams;
     
     /// <summary>
     /// Действие разбора уведомления о получении документа.

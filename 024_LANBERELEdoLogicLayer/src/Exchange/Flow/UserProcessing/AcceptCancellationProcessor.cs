@@ -9,14 +9,11 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
     using LANBEREL.Edo.LogicLayer.Enums;
     using LANBEREL.Edo.LogicLayer.Package;
     using LANBEREL.Edo.LogicLayer.Services;
-    using LANBEREL.Edo.LogicLayer.Transform.Info;
     using LANBEREL.Edo.LogicLayer.Utility;
-    using LANBEREL.Edo.Repository.Builders;
     using LANBEREL.Edo.Repository.Enums;
     using LANBEREL.Edo.Repository.Package;
     using LANBEREL.Edo.Repository.PackageBuilder;
     using LANBEREL.Edo.Repository.Services;
-    using LANBEREL.Edo.Repository.Xml.Helpers;
     using LANBEREL.Repository;
     using LANBEREL.Utility.Extensions.EnumExtensions;
     using LANBEREL.Utility.Extensions.StreamExtensions;

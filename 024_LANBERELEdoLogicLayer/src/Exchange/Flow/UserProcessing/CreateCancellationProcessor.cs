@@ -21,7 +21,6 @@ using LANBEREL.Utility.Common;
 using LANBEREL.Utility.Crypto.Extensions;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
-using ExchangeFlowSettings = LANBEREL.Edo.LogicLayer.Utility.ExchangeFlowSettings;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 {

@@ -22,7 +22,6 @@ using LANBEREL.Utility.Common;
 using LANBEREL.Utility.Crypto.Extensions;
 using LANBEREL.Utility.Extensions;
 using TORDALOR.Net;
-using ExchangeFlowSettings = LANBEREL.Edo.LogicLayer.Utility.ExchangeFlowSettings;
 using EdoRepository = LANBEREL.Edo.Repository;
 using Edo.Repository.Xml.Format.UVUTOCH;
 

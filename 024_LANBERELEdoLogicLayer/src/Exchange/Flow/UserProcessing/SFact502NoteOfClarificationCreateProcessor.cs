@@ -1,6 +1,6 @@
-using Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03;
-using Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01;
-using Edo.Repository.Xml.Format.UVUTOCH;
+using global::Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03;
+using global::Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01;
+using global::Edo.Repository.Xml.Format.UVUTOCH;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
@@ -12,9 +12,9 @@ using LANBEREL.Repository;
 using LANBEREL.Utility.Extensions;
 using System.Linq;
 using Edo.Repository.Xml;
-using ДанПолучДок = Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПолучДок;
-using ДанПол = Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПол;
-using Файл = Edo.Repository.Xml.Format.UVUTOCH.Файл;
+using ДанПолучДок = global::Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПолучДок;
+using ДанПол = global::Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПол;
+using Файл = global::Edo.Repository.Xml.Format.UVUTOCH.Файл;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 {
@@ -24,7 +24,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 	/// Builds a clarification notice for an invoice in the ON_SFAKT format, always answering the
 	/// Redefinition document of the exchange.
 	/// </summary>
-	internal sealed class SFact502NoteOfClarificationCreateProcessor : NoteOfClarificationCreateProcessor<Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01.Файл>
+	internal sealed class SFact502NoteOfClarificationCreateProcessor : NoteOfClarificationCreateProcessor<global::Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01.Файл>
 	{
 		public SFact502NoteOfClarificationCreateProcessor(IEdoDalFacade dalFacade, IVariableResources varResources, ISerializationService serializationService, IDocumentTransformFactory docNameFactory, string rejectionReason)
 			: base(dalFacade, varResources, serializationService, docNameFactory, rejectionReason)
@@ -38,7 +38,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			return docExchange.RelatedTransactions.SelectMany(t => t.RelatedDocuments).FirstOrDefault(d => d.Type == DocumentType.Redefinition);
 		}
 
-		public override void BodyOfDocument(Файл noteBody, Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01.Файл invoiceDocObjRep)
+		public override void BodyOfDocument(Файл noteBody, global::Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01.Файл invoiceDocObjRep)
 		{
 			// Overwrites the notice's received-document block with the invoice file id, date and
 			// number.

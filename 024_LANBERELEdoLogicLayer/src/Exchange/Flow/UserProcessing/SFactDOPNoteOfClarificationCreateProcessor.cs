@@ -1,7 +1,7 @@
 using System.Linq;
 using Edo.Repository.Xml;
-using Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03;
-using Edo.Repository.Xml.Format.UVUTOCH;
+using global::Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03;
+using global::Edo.Repository.Xml.Format.UVUTOCH;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
@@ -12,9 +12,9 @@ using LANBEREL.Edo.Repository.Services;
 using LANBEREL.Repository;
 using LANBEREL.Utility.Extensions;
 
-using Файл = Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03.Файл;
-using ДанПолучДок = Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПолучДок;
-using ДанПол = Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПол;
+using Файл = global::Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03.Файл;
+using ДанПолучДок = global::Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПолучДок;
+using ДанПол = global::Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПол;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 {
@@ -41,7 +41,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			return docExchange.RelatedTransactions.SelectMany(t => t.RelatedDocuments).FirstOrDefault(d => d.Type == _documentType);
 		}
 
-		public override void BodyOfDocument(Edo.Repository.Xml.Format.UVUTOCH.Файл noteBody, Файл invoiceDocObjRep)
+		public override void BodyOfDocument(global::Edo.Repository.Xml.Format.UVUTOCH.Файл noteBody, Файл invoiceDocObjRep)
 		{
 			// Replaces any earlier received-document data on the notice, so this must run after
 			// the base has created the notice body.

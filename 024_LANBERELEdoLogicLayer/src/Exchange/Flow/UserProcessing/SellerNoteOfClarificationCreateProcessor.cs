@@ -1,6 +1,6 @@
 using Edo.Repository.Xml;
-using Edo.Repository.Xml.Format.ON_SCHFDOPPR_1_995_01_05_01_05;
-using Edo.Repository.Xml.Format.UVUTOCH;
+using global::Edo.Repository.Xml.Format.ON_SCHFDOPPR_1_995_01_05_01_05;
+using global::Edo.Repository.Xml.Format.UVUTOCH;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
@@ -11,16 +11,16 @@ using LANBEREL.Edo.Repository.Services;
 using LANBEREL.Repository;
 using LANBEREL.Utility.Extensions;
 using System.Linq;
-using ДанПолучДок = Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПолучДок;
-using ДанПол = Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПол;
-using Файл = Edo.Repository.Xml.Format.UVUTOCH.Файл;
+using ДанПолучДок = global::Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПолучДок;
+using ДанПол = global::Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПол;
+using Файл = global::Edo.Repository.Xml.Format.UVUTOCH.Файл;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 {
 	/// <summary>
 	/// Builds a clarification notice for the seller's title in the ON_SCHFDOPPR format.
 	/// </summary>
-	internal sealed class SellerNoteOfClarificationCreateProcessor : NoteOfClarificationCreateProcessor<Edo.Repository.Xml.Format.ON_SCHFDOPPR_1_995_01_05_01_05.Файл>
+	internal sealed class SellerNoteOfClarificationCreateProcessor : NoteOfClarificationCreateProcessor<global::Edo.Repository.Xml.Format.ON_SCHFDOPPR_1_995_01_05_01_05.Файл>
 	{
 		public SellerNoteOfClarificationCreateProcessor(IEdoDalFacade dalFacade, IVariableResources varResources, ISerializationService serializationService, IDocumentTransformFactory docNameFactory, string rejectionReason)
 			: base(dalFacade, varResources, serializationService, docNameFactory, rejectionReason)
@@ -34,7 +34,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			return docExchange.RelatedTransactions.SelectMany(t => t.RelatedDocuments).FirstOrDefault(d => d.Type == DocumentType.SellerTitle);
 		}
 
-		public override void BodyOfDocument(Файл noteBody, Edo.Repository.Xml.Format.ON_SCHFDOPPR_1_995_01_05_01_05.Файл invoiceDocObjRep)
+		public override void BodyOfDocument(Файл noteBody, global::Edo.Repository.Xml.Format.ON_SCHFDOPPR_1_995_01_05_01_05.Файл invoiceDocObjRep)
 		{
 			// The file id names the document; date and number come from the invoice section and
 			// stay null when that section is absent.

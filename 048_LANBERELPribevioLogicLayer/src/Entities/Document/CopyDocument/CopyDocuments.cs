@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.DAL.Repositories;
 using LANBEREL.Pribevio.LogicLayer.Services;

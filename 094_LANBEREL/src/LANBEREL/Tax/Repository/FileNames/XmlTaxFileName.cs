@@ -39,6 +39,23 @@ namespace LANBEREL.Tax.Repository.FileNames
         public string Guid { get; private set; }
         public bool IsIndividual { get; private set; }
 
+        /// <summary>
+        /// Справка 2-НДФЛ (тип NO, подтип NDFL2).
+        /// </summary>
+        public bool IsNdfl2
+        {
+            get { return TaxType == "NO" && TaxSubtype == "NDFL2"; }
+        }
+
+        /// <summary>
+        /// Имя файла раздела (приложения) декларации по НДС: тип NO, подтип NDS.N (NDS.8, NDS.81, NDS.9, ...).
+        /// </summary>
+        public static bool IsNdsPart(string fileName)
+        {
+            var name = TryParse(fileName);
+            return name != null && name.TaxType == "NO" && name.TaxSubtype.StartsWith("NDS.");
+        }
+
         public static XmlTaxFileName Parse(string fileName)
         {
             var name = TryParse(fileName);

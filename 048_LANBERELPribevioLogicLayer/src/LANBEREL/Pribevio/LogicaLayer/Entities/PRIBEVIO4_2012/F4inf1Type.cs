@@ -1,4 +1,5 @@
 namespace LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2012 {
+    using LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2013;
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.33440")]

@@ -1,4 +1,5 @@
 namespace LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2013 {
+    using TitleTypeUpoln = LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2012.TitleTypeUpoln;
     using System.Xml.Serialization;
     using LANBEREL.Utility.Extensions;
 

@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2014 {
+    using LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2013;
     using System.Xml.Serialization;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.33440")]
     [System.SerializableAttribute()]

@@ -1,4 +1,7 @@
 namespace LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2014 {
+    using LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2013;
+    using F4infoTypeIS_INV = LANBEREL.Pribevio.DocumentObjectModel.PRIBEVIO4_094.F4infoTypeIS_INV;
+    using F4infoTypeIS_BUDJET = LANBEREL.Pribevio.DocumentObjectModel.PRIBEVIO4_094.F4infoTypeIS_BUDJET;
     using System.Xml.Serialization;
     using System;
     

@@ -1,5 +1,7 @@
 namespace LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2014
 {
+    using LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2013;
+    using TitleTypeUpoln = LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2012.TitleTypeUpoln;
     using System.Xml.Serialization;
     using LANBEREL.Utility.Extensions;
 

@@ -1,4 +1,5 @@
 namespace LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2015 {
+    using LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2013;
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.81.0")]

@@ -1,5 +1,7 @@
 namespace LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2015
 {
+    using LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2013;
+    using TitleTypeUpoln = LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2012.TitleTypeUpoln;
     using LANBEREL.CameralCheckModel.Entities;
     using LANBEREL.Utility.Extensions;
     using System;

@@ -1,0 +1,7 @@
+namespace LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2014 {
+
+    /// <remarks>Table 4.3 rows (F4PAT); no reader of this form version uses their values.</remarks>
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public partial class F4patType {
+    }
+}
