@@ -14,6 +14,25 @@ namespace LANBEREL.FormInfrastructure
         [StringValue("Edit")]
         Edit,
         [StringValue("GenerateNew")]
-        GenerateNew
+        GenerateNew,
+        /// <summary>
+        /// Modes the form engine opens forms in: no mode given, built for a service (no user),
+        /// built for an executor, data written into the form, an activity added, user input,
+        /// printing.
+        /// </summary>
+        [StringValue("Undefined")]
+        Undefined,
+        [StringValue("Service")]
+        Service,
+        [StringValue("Executor")]
+        Executor,
+        [StringValue("Write")]
+        Write,
+        [StringValue("AddActivity")]
+        AddActivity,
+        [StringValue("Inputting")]
+        Inputting,
+        [StringValue("Print")]
+        Print
     }
 }

@@ -78,14 +78,14 @@ namespace LANBEREL.Infrastructure.LogicLayer
             // если операция останавливаться, то больше ничего не делаем.
             if (_companyImportActivity.IsHalted)
             {
-                importResultAction(ImportCompanyStatus.ImportStoped, null);
+                importResultAction(ImportCompanyStatus.NoCompanyForImport, null);
                 return;
             }
 
             // если операция закончилась неудачей, то запрещаем выбор модуля и компании
             if (_companyImportActivity.Company == null)
             {
-                importResultAction(ImportCompanyStatus.ImportFailed, null);
+                importResultAction(ImportCompanyStatus.Error, null);
                 return;
             }
 
@@ -126,7 +126,7 @@ namespace LANBEREL.Infrastructure.LogicLayer
             // проверяем получили ли мы хоть какие-нибудь данные для доступа к ведомству.
             if (hasParameters)
             {
-                importResultAction(ImportCompanyStatus.ImportSuccess, _companyImportActivity.CompositCompanyAndModul);
+                importResultAction(ImportCompanyStatus.Success, _companyImportActivity.CompositCompanyAndModul);
             }
             else
             {
@@ -135,7 +135,7 @@ namespace LANBEREL.Infrastructure.LogicLayer
                 if (CompanyDataFromCRM == null)
                 {
                     progressReport.ReportError("Для компании не найдено ведомств для импорта.");
-                    importResultAction(ImportCompanyStatus.ImportFailed, null);
+                    importResultAction(ImportCompanyStatus.Error, null);
                 }
             }
         }

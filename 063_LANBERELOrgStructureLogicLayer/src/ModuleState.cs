@@ -3,7 +3,6 @@ using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.OrgStructure.DAL.UoW;
 using LANBEREL.OrgStructure.DAL;
 using LANBEREL.OrgStructure.DAL.Entities;
-using LANBEREL.OrgStructure.LogicLayer.Synchronization;
 using LANBEREL.Infrastructure.DAL.Services;
 
 namespace LANBEREL.OrgStructure.LogicLayer

@@ -22,7 +22,7 @@ using TT = LANBEREL.Tax.Repository.Entities;
 using C = LANBEREL.Tax.Repository.Enums;
 using D = LANBEREL.Tax.DAL;
 using T = LANBEREL.Tax.DAL.QueryObjects;
-using CounterType = LANBEREL.Tax.LogicLayer.Enums.CounterType;
+using CounterType = LANBEREL.Tax.Repository.Enums.CounterType;
 
 namespace LANBEREL.Tax.LogicLayer
 {

@@ -74,9 +74,9 @@ namespace LANBEREL.WpfFormEngine
 
                     // The document id is stored as a delegate so it is computed when read, after
                     // name parameters have been registered.
-                    if (!formParams.Contains(FormParams.Shared.DocumentId))
+                    if (!formParams.Contains(FormParams.Shared.documentid))
                     {
-                        formParams.AddParameter(FormParams.Shared.DocumentId, new Func<object>(GetDocumentId));
+                        formParams.AddParameter(FormParams.Shared.documentid, new Func<object>(GetDocumentId));
                     }
                     
                     var document = _formModel.GetXAMLDocument(nameXaml);
@@ -87,7 +87,7 @@ namespace LANBEREL.WpfFormEngine
                         .CreateXmlLoader(_xsdDocuments, ViewMode.Service)
                         .PrepareWithRename(document);
 
-                    using (var stream = new XElementToStreamConverter(System.Text.Encoding.UTF8).Convert(document.Root))
+                    using (var stream = new XElementToStreamConverter().Convert(document.Root))
                     {
                       
                         var formCompiler = new AsyncFormCompiler(stream, _formBuilder);
@@ -123,9 +123,9 @@ namespace LANBEREL.WpfFormEngine
                     // dispatcher-bound element.
                     UIThreadDispatcher.Instance.Invoke(() => FormParamsSetter.Instance.SetFormParams(form, formParams));
 
-                    if (formParams.Contains(FormParams.Shared.WorkersInfoList))
+                    if (formParams.Contains(FormParams.Shared.dictionaryWorkers))
                     {
-                        SetWorkersInfo(formParams.GetParameter(FormParams.Shared.WorkersInfoList) as IList<IShortWorkerInfo>, form, ViewMode.Service);
+                        SetWorkersInfo(formParams.GetParameter(FormParams.Shared.dictionaryWorkers) as IList<IShortWorkerInfo>, form, ViewMode.Service);
                     }
 
                     // The form is cached with no content, so content is rebuilt from the form the
@@ -166,7 +166,7 @@ namespace LANBEREL.WpfFormEngine
                         loader.Load(document, data);
                         
 
-                        using (var stream = new XElementToStreamConverter(System.Text.Encoding.UTF8).Convert(document.Root))
+                        using (var stream = new XElementToStreamConverter().Convert(document.Root))
                         {
 
                             // The size check is on the filled XAML stream, not the input; it can
@@ -226,9 +226,9 @@ namespace LANBEREL.WpfFormEngine
                         FormParamsSetter.Instance.SetFormParams(form, formParams, mode);
                     });
 
-                    if (formParams.Contains(FormParams.Shared.WorkersInfoList))
+                    if (formParams.Contains(FormParams.Shared.dictionaryWorkers))
                     {
-                        SetWorkersInfo(formParams.GetParameter(FormParams.Shared.WorkersInfoList) as IList<IShortWorkerInfo>, form, mode);
+                        SetWorkersInfo(formParams.GetParameter(FormParams.Shared.dictionaryWorkers) as IList<IShortWorkerInfo>, form, mode);
                     }
 
                     // Caches the input xml as the form content, so GetDocumentContent returns it
@@ -335,13 +335,13 @@ namespace LANBEREL.WpfFormEngine
         private void UpdateDocumentId(UIElement form)
         {
             string value = GetDocumentId();
-            if (_formParams.Contains(FormParams.Shared.DocumentId))
+            if (_formParams.Contains(FormParams.Shared.documentid))
             {
-                _formParams.RemoveParameter(FormParams.Shared.DocumentId);
+                _formParams.RemoveParameter(FormParams.Shared.documentid);
             }
-            _formParams.AddParameter(FormParams.Shared.DocumentId, value);
+            _formParams.AddParameter(FormParams.Shared.documentid, value);
 
-            FormParamsSetter.Instance.SetFormParam(FormParams.Shared.DocumentId, form, _formParams);
+            FormParamsSetter.Instance.SetFormParam(FormParams.Shared.documentid, form, _formParams);
         }
     }
 }

@@ -28,16 +28,16 @@ namespace LANBEREL.WpfFormEngine
         {
             RegistrateParams(xsdShemas, nameXaml, formParams);
 
-            if (!formParams.Contains(FormParams.Shared.DocumentId))
+            if (!formParams.Contains(FormParams.Shared.documentid))
             {
-                formParams.AddParameter(FormParams.Shared.DocumentId, new Func<object>(GetDocumentId));
+                formParams.AddParameter(FormParams.Shared.documentid, new Func<object>(GetDocumentId));
             }
             
             UIElement form = _formModel.CreateForm(_xsdDocuments, nameXaml, formParams);
 
-            if (formParams.Contains(FormParams.Shared.WorkersInfoList))
+            if (formParams.Contains(FormParams.Shared.dictionaryWorkers))
             {
-                SetWorkersInfo(formParams.GetParameter(FormParams.Shared.WorkersInfoList) as IList<IShortWorkerInfo>, form, ViewMode.Service);
+                SetWorkersInfo(formParams.GetParameter(FormParams.Shared.dictionaryWorkers) as IList<IShortWorkerInfo>, form, ViewMode.Service);
             }
 
             SetCacheParams(form, DisplayStyle.Transformed, null, ViewMode.Service);
@@ -62,9 +62,9 @@ namespace LANBEREL.WpfFormEngine
 
                 if (formParams != null)
                 {
-                    if (formParams.Contains(FormParams.Shared.WorkersInfoList) && mode != ViewMode.Undefined)
+                    if (formParams.Contains(FormParams.Shared.dictionaryWorkers) && mode != ViewMode.Undefined)
                     {
-                        SetWorkersInfo(formParams.GetParameter(FormParams.Shared.WorkersInfoList) as IList<IShortWorkerInfo>, form, mode);
+                        SetWorkersInfo(formParams.GetParameter(FormParams.Shared.dictionaryWorkers) as IList<IShortWorkerInfo>, form, mode);
                     }
                 }
 

@@ -30,7 +30,15 @@ namespace LANBEREL.WpfFormEngine {
     /// <summary>
     /// Отображает превью формы.
     /// </summary>
-    PreView
+    PreView,
+    /// <summary>
+    /// Отображает исходный документ.
+    /// </summary>
+    Original,
+    /// <summary>
+    /// Способ отображения не задан.
+    /// </summary>
+    Default
   }
 
   /// <summary>

@@ -22,6 +22,15 @@ namespace TORDALOR.UpdateServiceProxy.UpdateServiceReference {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/WhatNewByDate", ReplyAction="http://tempuri.org/IUpdateService/WhatNewByDateResponse")]
         TORDALOR.UpdateServiceProxy.NewsItem[] WhatNewByDate(string productName, System.DateTime date);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetTaxAllDepartmentCodes", ReplyAction="http://tempuri.org/IUpdateService/GetTaxAllDepartmentCodesResponse")]
+        TORDALOR.UpdateServiceProxy.UpdateServiceReference.SonoDictionaryElement[] GetTaxAllDepartmentCodes();
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetDictionaryHash", ReplyAction="http://tempuri.org/IUpdateService/GetDictionaryHashResponse")]
+        string GetDictionaryHash(string dictionaryName);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetDictionaryContent", ReplyAction="http://tempuri.org/IUpdateService/GetDictionaryContentResponse")]
+        byte[] GetDictionaryContent(string dictionaryName);
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -45,5 +54,11 @@ namespace TORDALOR.UpdateServiceProxy.UpdateServiceReference {
         public TORDALOR.UpdateServiceProxy.CertificateList GetCertificates(TORDALOR.UpdateServiceProxy.CertificateList requested) { return base.Channel.GetCertificates(requested); }
         
         public TORDALOR.UpdateServiceProxy.NewsItem[] WhatNewByDate(string productName, System.DateTime date) { return base.Channel.WhatNewByDate(productName, date); }
+        
+        public TORDALOR.UpdateServiceProxy.UpdateServiceReference.SonoDictionaryElement[] GetTaxAllDepartmentCodes() { return base.Channel.GetTaxAllDepartmentCodes(); }
+        
+        public string GetDictionaryHash(string dictionaryName) { return base.Channel.GetDictionaryHash(dictionaryName); }
+        
+        public byte[] GetDictionaryContent(string dictionaryName) { return base.Channel.GetDictionaryContent(dictionaryName); }
     }
 }

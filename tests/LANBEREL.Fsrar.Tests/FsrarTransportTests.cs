@@ -131,7 +131,7 @@ namespace LANBEREL.Fsrar.Tests
         /// <summary>
         /// A self-signed RSA certificate with its private key.
         /// </summary>
-        private static X509Certificate2 Rsa(string subject)
+        internal static X509Certificate2 Rsa(string subject)
         {
             var random = new SecureRandom();
             var keys = new RsaKeyPairGenerator();

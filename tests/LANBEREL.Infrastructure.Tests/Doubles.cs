@@ -146,7 +146,7 @@ namespace LANBEREL.Infrastructure.Tests
         public ISessionRepository SessionRepository { get { throw new NotSupportedException(); } }
         public IPendingActionRepository PendingActionRepository { get { throw new NotSupportedException(); } }
         public IReportingInformationRepository ReportingInfoRepository { get { throw new NotSupportedException(); } }
-        public IBackupLockRepository BackupLockRepository { get { throw new NotSupportedException(); } }
+        public IBackupLockRepository BackupLockRepository { get; set; }
         public IUpdateLockRepository UpdateLockRepository { get { throw new NotSupportedException(); } }
         public IReportingDisabledColumnsRepository ReportingDisabledColumnsRepository { get { throw new NotSupportedException(); } }
         public IUserActionsRepository UserActionsRepository { get { throw new NotSupportedException(); } }

@@ -16,6 +16,7 @@ using LANBEREL.Repository.CommonTypes;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Services.LogicLayer.EGRUL.Enums;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.ObjectExtensions;
 using LANBEREL.Utility.Weak;
 using EgrulQueryStatus = LANBEREL.EgrulServiceProxy.EgrulServiceReference.EgrulQueryStatus;
 using OgrnType = LANBEREL.Repository.Enums.OgrnType;
@@ -293,7 +294,7 @@ namespace LANBEREL.Services.LogicLayer.EGRUL
             string queryIdentifier = Guid.NewGuid().ToString();
             // Unlike search jobs, this action has no try/catch, so a failure in RunDownload or in
             // the handler is not reported to error subscribers and ends the download thread.
-            Action handleAction = () => { resultsHandler(RunDownload(ogrn.StringRepresentation, format, ogrn.Type == OgrnType.IP, clientCert)); };
+            Action handleAction = () => { resultsHandler(RunDownload(ogrn.StringRepresentation, format, ogrn.Type == OgrnType.Individual, clientCert)); };
 
             _downloadQueue.Enqueue(new KeyValuePair<string, Action>(queryIdentifier, handleAction));
             return queryIdentifier;
@@ -309,7 +310,7 @@ namespace LANBEREL.Services.LogicLayer.EGRUL
                 if (Inn.Length == 10)
                     OGRN_type = OgrnType.Legal;
                 else
-                    OGRN_type = OgrnType.IP;
+                    OGRN_type = OgrnType.Individual;
 
                 // The search runs synchronously on the caller's thread and polls every two seconds
                 // until the service leaves the Processing state; only the download itself is
@@ -326,7 +327,7 @@ namespace LANBEREL.Services.LogicLayer.EGRUL
                 string ogrn_Inn_search = info.Ogrn;
 
                 string queryIdentifier = Guid.NewGuid().ToString();
-                Action handleAction = (() => { resultsHandler(RunDownload(ogrn_Inn_search, format, (OGRN_type == OgrnType.IP), clientCert)); });
+                Action handleAction = (() => { resultsHandler(RunDownload(ogrn_Inn_search, format, (OGRN_type == OgrnType.Individual), clientCert)); });
 
                 _downloadQueue.Enqueue(new KeyValuePair<string, Action>(queryIdentifier, handleAction));
                 return queryIdentifier;
@@ -480,11 +481,11 @@ namespace LANBEREL.Services.LogicLayer.EGRUL
         {
             switch (format)
             {
-              case OrderedStatementFormat.RTF:
-                  return InfoFormat.RTF;
-              case OrderedStatementFormat.PDF:
+              case OrderedStatementFormat.Html:
+                  return InfoFormat.Html;
+              case OrderedStatementFormat.Pdf:
                   return InfoFormat.PDF;
-              // Any format other than RTF is requested as PDF.
+              // Any format other than Html is requested as PDF.
               default:
                   return InfoFormat.PDF;
             }

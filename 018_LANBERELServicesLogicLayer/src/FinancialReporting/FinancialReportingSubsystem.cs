@@ -149,9 +149,9 @@ namespace LANBEREL.Services.LogicLayer.FinancialReporting
             service.Url = "https://{0}:{1}/{2}".SetParams(serverName, serverPort, serviceDirectoryName);
 
             // The setting is stored as an integer and cast to ProxyUsage; any value other than
-            // ProxyServer leaves the client's default proxy in place.
+            // UseCustom leaves the client's default proxy in place.
             ProxyUsage proxyUsage = (ProxyUsage)_settings.GetSetting<Int32>("inf:ProxyUsage");
-            if (proxyUsage == ProxyUsage.ProxyServer)
+            if (proxyUsage == ProxyUsage.UseCustom)
             {
                 var serverHost = _settings.GetSetting<String>("inf:ProxyServerHost");
                 var proxyPort = _settings.GetSetting<Int32>("inf:ProxyServerPort");
@@ -311,9 +311,9 @@ namespace LANBEREL.Services.LogicLayer.FinancialReporting
         {
             switch (clientFormatType)
             {
-                case ReportFormatType.ExcelXML: return FRFormatType.ExcelXML;
-                case ReportFormatType.PDF: return FRFormatType.PDF;
-                case ReportFormatType.XML: return FRFormatType.XML;
+                case ReportFormatType.Excel: return FRFormatType.ExcelXML;
+                case ReportFormatType.Word: return FRFormatType.PDF;
+                case ReportFormatType.Html: return FRFormatType.XML;
                 default: throw new Exception("Указанный формат ответа не поддерживается сервером.");
             }
         }

@@ -110,8 +110,8 @@ namespace LANBEREL.Edo.LogicLayer.Activities
                             {
                                 Ид = _contractor.AbonentIdentifier,
                                 ИНН = _contractor.LegalInfo.Inn,
-                                КПП = _contractor.LegalInfo.PartyLawType == LawType.Ul ? _contractor.LegalInfo.Kpp : null,
-                                НаимОрг = _contractor.LegalInfo.PartyLawType == LawType.Ul
+                                КПП = _contractor.LegalInfo.PartyLawType == LawType.Legal ? _contractor.LegalInfo.Kpp : null,
+                                НаимОрг = _contractor.LegalInfo.PartyLawType == LawType.Legal
                                     ? _contractor.LegalInfo.OrganizationName
                                     : new FioEntity(_contractor.LegalInfo.LastName, _contractor.LegalInfo.FirstName,
                                         _contractor.LegalInfo.MiddleName).ToString()

@@ -85,14 +85,14 @@ namespace LANBEREL.Edo.LogicLayer.CountersCalculator
 				var qparamCountIncoming = new Edo.DAL.EdoDocumentQueryParam
 				{
 					RelatedConnectionsIdentifiers = relatedConnections,
-					Direction = Edo.DAL.Enums.TransactionDirection.Incoming,
+					Direction = Edo.DAL.Enums.TransactionDirection.In,
 					ShownDocuments = true
 				};
 
 				var qparamCountOutgoing = new Edo.DAL.EdoDocumentQueryParam
 				{
 					RelatedConnectionsIdentifiers = relatedConnections,
-					Direction = Edo.DAL.Enums.TransactionDirection.Outgoing,
+					Direction = Edo.DAL.Enums.TransactionDirection.Out,
 					ShownDocuments = true,
 					GetDirty = false
 				};

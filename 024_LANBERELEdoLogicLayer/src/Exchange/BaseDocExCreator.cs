@@ -29,7 +29,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
 
             var newExchange =
                 docExchangeRepo.CreateNew()
-                    .Configure(DocumentExchangeStatus.New, CreatedExchangeType, Guid.NewGuid().ToString("N"))
+                    .Configure(DocumentExchangeStatus.Created, CreatedExchangeType, Guid.NewGuid().ToString("N"))
                     .AssociateWithConnection(connection)
                     .Done();
 

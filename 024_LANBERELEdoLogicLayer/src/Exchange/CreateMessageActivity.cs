@@ -38,7 +38,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
         protected override void InnerRun(IProgressReport progress)
         {
 
-            if (_docEchange.Status==DocumentExchangeStatus.New)
+            if (_docEchange.Status==DocumentExchangeStatus.Created)
 			{
 				var builder = _packageBuildService.GetPackager(_docEchange);
 				// A missing packager for this exchange is fatal, since there is no other way to
@@ -69,7 +69,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                     }
 			
                     var ToCompanyName = "";
-                    if (contractingParty.LegalInfo.PartyLawType == LawType.NaturalPerson)
+                    if (contractingParty.LegalInfo.PartyLawType == LawType.Individual)
                     {
                         ToCompanyName = contractingParty.LegalInfo.FirstName + " " + contractingParty.LegalInfo.MiddleName + " " + contractingParty.LegalInfo.LastName;
                     }

@@ -22,31 +22,31 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
 
             //1) Основной документ
             IDocExTransaction mainDoc = newDocEx.AddTransaction(conn.Email, _contrParty.Email, string.Empty, string.Empty,
-                TransactionDirection.Incoming, TransactionStatus.Sent, TransactionType.TorgMainDocument,
+                TransactionDirection.In, TransactionStatus.Sent, TransactionType.TorgMainDocument,
                 (byte)TransactionType.TorgMainDocument);
 
             //2) -> Уведомление о доставке
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.Confirm, (byte)TransactionType.Confirm);
+                TransactionDirection.In, TransactionStatus.NA, TransactionType.Confirm, (byte)TransactionType.Confirm);
 
             //3) -> Подтверждение о доставке
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Outgoing, TransactionStatus.NA, TransactionType.TorgDeliveryConfirm,
+                TransactionDirection.Out, TransactionStatus.NA, TransactionType.TorgDeliveryConfirm,
                 (byte)TransactionType.TorgDeliveryConfirm);
 
             //4) Отклонение
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Outgoing, TransactionStatus.Delivered, TransactionType.TorgReject,
+                TransactionDirection.Out, TransactionStatus.Delivered, TransactionType.TorgReject,
                 (byte)TransactionType.TorgReject);
 
             //5) Подтверждение
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Outgoing, TransactionStatus.Delivered, TransactionType.ApprovedOrgDoc,
+                TransactionDirection.Out, TransactionStatus.Delivered, TransactionType.ApprovedOrgDoc,
                 (byte)TransactionType.ApprovedOrgDoc);
 
             //6) Приглашение
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Outgoing, TransactionStatus.Delivered, TransactionType.PersonalInvitation,
+                TransactionDirection.Out, TransactionStatus.Delivered, TransactionType.PersonalInvitation,
                 (byte)TransactionType.PersonalInvitation);
 
             // All documents are attached to the main document step. An empty sequence leaves that
@@ -73,12 +73,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.Confirm:
                     //Уведомление о доставке
                     return newDocEx.AddTransaction(string.Empty, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.Confirm, (byte) TransactionType.Confirm);
+                        TransactionDirection.In, TransactionStatus.NA, TransactionType.Confirm, (byte) TransactionType.Confirm);
 
                 case TransactionType.TorgDeliveryConfirm:
                     //Подтверждение о доставке
                     return newDocEx.AddTransaction(string.Empty, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.Outgoing, TransactionStatus.NA, TransactionType.TorgDeliveryConfirm, (byte)TransactionType.TorgDeliveryConfirm);
+                        TransactionDirection.Out, TransactionStatus.NA, TransactionType.TorgDeliveryConfirm, (byte)TransactionType.TorgDeliveryConfirm);
 
                 // Reject, confirmation, invitation, supplementary delivery and invitation change
                 // all reuse the counterparty-to-organisation layout, marked Outgoing and
@@ -89,19 +89,19 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.SupplementaryDelivery:
                 case TransactionType.PersonalInvitationChanges:
                     return newDocEx.AddTransaction(contEmail, orgEmail, string.Empty, string.Empty,
-                        TransactionDirection.Outgoing, TransactionStatus.Delivered, TransType,
+                        TransactionDirection.Out, TransactionStatus.Delivered, TransType,
                         (byte)TransType);
                 // Direct delivery annulment uses the same addresses as the case above but is
                 // marked Incoming.
                 case TransactionType.DirectDeliveryAnnulment:
                     return newDocEx.AddTransaction(contEmail, orgEmail, string.Empty, string.Empty,
-                        TransactionDirection.Incoming, TransactionStatus.Delivered, TransactionType.DirectDeliveryAnnulment,
+                        TransactionDirection.In, TransactionStatus.Delivered, TransactionType.DirectDeliveryAnnulment,
                         (byte)TransactionType.DirectDeliveryAnnulment);
                 // Cancellation keeps the organisation-to-counterparty order, which is the reverse
                 // of the other steps that need no reply.
                 case TransactionType.CancellationDoc:
                     return newDocEx.AddTransaction(orgEmail, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.CancellationDoc,
+                        TransactionDirection.In, TransactionStatus.NA, TransactionType.CancellationDoc,
                         (byte)TransactionType.CancellationDoc);
             }
             #endregion

@@ -38,7 +38,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             fromEmail: sender,
                                             action: string.Empty,
                                             reason: string.Empty,
-                                            direction: TransactionDirection.Incoming,
+                                            direction: TransactionDirection.In,
                                             status: TransactionStatus.Ok,
                                             TransType: TransactionType.APPROVE,
                                             actionState: (byte)TransactionType.APPROVE);
@@ -47,7 +47,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             fromEmail: sender,
                                             action: string.Empty,
                                             reason: string.Empty,
-                                            direction: TransactionDirection.Incoming,
+                                            direction: TransactionDirection.In,
                                             status: TransactionStatus.Ok,
                                             TransType: TransactionType.REJECT,
                                             actionState: (byte)TransactionType.REJECT);
@@ -56,7 +56,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             fromEmail: sender,
                                             action: string.Empty,
                                             reason: string.Empty,
-                                            direction: TransactionDirection.Incoming,
+                                            direction: TransactionDirection.In,
                                             status: TransactionStatus.Ok,
                                             TransType: TransactionType.SENTED,
                                             actionState: (byte)TransactionType.SENTED);
@@ -65,7 +65,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             fromEmail: sender,
                                             action: string.Empty,
                                             reason: string.Empty,
-                                            direction: TransactionDirection.Incoming,
+                                            direction: TransactionDirection.In,
                                             status: TransactionStatus.Ok,
                                             TransType: TransactionType.DELIVERED,
                                             actionState: (byte)TransactionType.DELIVERED);
@@ -74,7 +74,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             fromEmail: sender,
                                             action: string.Empty,
                                             reason: string.Empty,
-                                            direction: TransactionDirection.Incoming,
+                                            direction: TransactionDirection.In,
                                             status: TransactionStatus.Ok,
                                             TransType: TransactionType.AUTOREJECT,
                                             actionState: (byte)TransactionType.AUTOREJECT);
@@ -98,7 +98,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                                        fromEmail: string.Empty,
                                                        action: string.Empty,
                                                        reason: string.Empty,
-                                                       direction: TransactionDirection.Outgoing,
+                                                       direction: TransactionDirection.Out,
                                                        status: TransactionStatus.Unknown,
                                                        TransType: TransactionType.APPROVE,
                                                        actionState: (byte)TransactionType.APPROVE);
@@ -107,7 +107,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                     fromEmail: conn.Email,
                                     action: string.Empty,
                                     reason: string.Empty,
-                                    direction: TransactionDirection.Incoming,
+                                    direction: TransactionDirection.In,
                                     status: TransactionStatus.Ok,
                                     TransType: TransactionType.SENTED,
                                     actionState: (byte)TransactionType.SENTED);
@@ -118,7 +118,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                     fromEmail: conn.Email,
                                     action: string.Empty,
                                     reason: string.Empty,
-                                    direction: TransactionDirection.Incoming,
+                                    direction: TransactionDirection.In,
                                     status: TransactionStatus.Ok,
                                     TransType: TransactionType.REJECT,
                                     actionState: (byte)TransactionType.REJECT);

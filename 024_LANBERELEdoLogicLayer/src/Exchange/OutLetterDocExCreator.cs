@@ -27,19 +27,19 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
         protected override void AddTransactions(IDocumentExchange newDocEx, IConnection conn, System.Collections.Generic.IEnumerable<LANBEREL.Edo.DAL.Entities.IDocument> documents)
         {
             IDocExTransaction txOutLetter = newDocEx.AddTransaction(conn.Email, _contrParty.Email, string.Empty, string.Empty, 
-                Edo.DAL.Enums.TransactionDirection.Input,
+                Edo.DAL.Enums.TransactionDirection.In,
                 Edo.DAL.Enums.TransactionStatus.Lost,
                 Repository.Enums.TransactionType.SentNotification, (byte)Repository.Enums.TransactionType.SentNotification);
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
-                Edo.DAL.Enums.TransactionDirection.Output,
+                Edo.DAL.Enums.TransactionDirection.Out,
                 Edo.DAL.Enums.TransactionStatus.Ok,
                 Repository.Enums.TransactionType.SendConfirmationRequest, (byte)Repository.Enums.TransactionType.SendConfirmationRequest);
             newDocEx.AddTransaction(conn.Email, string.Empty, string.Empty, string.Empty,
-                Edo.DAL.Enums.TransactionDirection.Input,
+                Edo.DAL.Enums.TransactionDirection.In,
                 Edo.DAL.Enums.TransactionStatus.Ok,
                 Repository.Enums.TransactionType.SendConfirmation, (byte)Repository.Enums.TransactionType.SendConfirmation);
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                Edo.DAL.Enums.TransactionDirection.Output,
+                Edo.DAL.Enums.TransactionDirection.Out,
                 Edo.DAL.Enums.TransactionStatus.Ok,
                 Repository.Enums.TransactionType.ReceiveConfirmationNotification, (byte)Repository.Enums.TransactionType.ReceiveConfirmationNotification);
 
@@ -49,11 +49,11 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             if (ReqRespSignForAttach(documents.FirstOrDefault(d => Repository.Constants.LetterDocTypes.Contains(d.Type))))
             {
                 newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                Edo.DAL.Enums.TransactionDirection.Output,
+                Edo.DAL.Enums.TransactionDirection.Out,
                 Edo.DAL.Enums.TransactionStatus.Ok,
                 Repository.Enums.TransactionType.SignatureRequest, (byte)Repository.Enums.TransactionType.SignatureRequest);
                 newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                Edo.DAL.Enums.TransactionDirection.Output,
+                Edo.DAL.Enums.TransactionDirection.Out,
                 Edo.DAL.Enums.TransactionStatus.Pending,
                 Repository.Enums.TransactionType.Answered, (byte)Repository.Enums.TransactionType.Answered);
             }
@@ -79,49 +79,49 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             {
                 case TransactionType.SendConfirmationRequest:
                     return newDocEx.AddTransaction(string.Empty, toEmail, string.Empty, string.Empty,
-                        Edo.DAL.Enums.TransactionDirection.Output,
+                        Edo.DAL.Enums.TransactionDirection.Out,
                         Edo.DAL.Enums.TransactionStatus.Ok,
                         TransactionType.SendConfirmationRequest, (byte)TransactionType.SendConfirmationRequest);
                 case TransactionType.SendConfirmation:
                     return newDocEx.AddTransaction(toEmail, string.Empty, string.Empty, string.Empty,
-                        Edo.DAL.Enums.TransactionDirection.Input,
+                        Edo.DAL.Enums.TransactionDirection.In,
                         Edo.DAL.Enums.TransactionStatus.Ok,
                         TransactionType.SendConfirmation, (byte)TransactionType.SendConfirmation);
                 case TransactionType.ReceiveConfirmationNotification:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
-                        Edo.DAL.Enums.TransactionDirection.Output,
+                        Edo.DAL.Enums.TransactionDirection.Out,
                         Edo.DAL.Enums.TransactionStatus.Ok,
                         TransactionType.ReceiveConfirmationNotification, (byte)TransactionType.ReceiveConfirmationNotification);
                 case TransactionType.SignatureRequest:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
-                        Edo.DAL.Enums.TransactionDirection.Output,
+                        Edo.DAL.Enums.TransactionDirection.Out,
                         Edo.DAL.Enums.TransactionStatus.Ok,
                         TransactionType.SignatureRequest, (byte)TransactionType.SignatureRequest);
                 case TransactionType.Answered:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
-                        Edo.DAL.Enums.TransactionDirection.Output,
+                        Edo.DAL.Enums.TransactionDirection.Out,
                         Edo.DAL.Enums.TransactionStatus.Ok,
                         TransactionType.Answered, (byte)TransactionType.Answered);
                 // Unlike the other notices, the addresses are swapped here. The printed notice
                 // runs from the counterparty back to the connection.
                 case TransactionType.PrintedNotification:
                     return newDocEx.AddTransaction(toEmail, fromEmail, string.Empty, string.Empty,
-                        Edo.DAL.Enums.TransactionDirection.Output,
+                        Edo.DAL.Enums.TransactionDirection.Out,
                         Edo.DAL.Enums.TransactionStatus.Ok,
                         TransactionType.PrintedNotification, (byte)TransactionType.PrintedNotification);
                 case TransactionType.ProcessingNotification:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
-                        Edo.DAL.Enums.TransactionDirection.Output,
+                        Edo.DAL.Enums.TransactionDirection.Out,
                         Edo.DAL.Enums.TransactionStatus.Ok,
                         TransactionType.ProcessingNotification, (byte)TransactionType.ProcessingNotification);
                 case TransactionType.SignedNotification:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
-                        Edo.DAL.Enums.TransactionDirection.Output,
+                        Edo.DAL.Enums.TransactionDirection.Out,
                         Edo.DAL.Enums.TransactionStatus.Ok,
                         TransactionType.SignedNotification, (byte)TransactionType.SignedNotification);
                 case TransactionType.DeletedNotification:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
-                        Edo.DAL.Enums.TransactionDirection.Output,
+                        Edo.DAL.Enums.TransactionDirection.Out,
                         Edo.DAL.Enums.TransactionStatus.Ok,
                         TransactionType.DeletedNotification, (byte)TransactionType.DeletedNotification);
             }

@@ -24,28 +24,28 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
 
             //2) Основной участник -> Основной документ
             IDocExTransaction mainDoc = newDocEx.AddTransaction(conn.Email, _contrParty.Email, string.Empty, string.Empty,
-                TransactionDirection.Outgoing, TransactionStatus.Sent, TransactionType.MainDocument,
+                TransactionDirection.Out, TransactionStatus.Sent, TransactionType.MainDocument,
                 (byte) TransactionType.MainDocument);
             
             //3) -> Уведомление о доставке
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.DeliveryNotice, (byte) TransactionType.DeliveryNotice);
+                TransactionDirection.In, TransactionStatus.NA, TransactionType.DeliveryNotice, (byte) TransactionType.DeliveryNotice);
 
             //4) Подтверждение на транспортном уровне -> Основной документ
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.ApprovedEU,
+                TransactionDirection.In, TransactionStatus.NA, TransactionType.ApprovedEU,
                 (byte) TransactionType.ApprovedEU);
 
             //5) Приглашение ->  Подтверждение на транспортном уровне
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Incoming, TransactionStatus.Delivered, TransactionType.PersonalInvitation,
+                TransactionDirection.In, TransactionStatus.Delivered, TransactionType.PersonalInvitation,
                 (byte) TransactionType.PersonalInvitation);
             // The counterparty's confirmation step is expected only when a seller invoice is among
             // the documents.
             if (documents.Any(d => DocumentHelper.IsSellerInvoice(d.Type)))
             {
                 newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                    TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.ApprovedOrgDoc,
+                    TransactionDirection.In, TransactionStatus.NA, TransactionType.ApprovedOrgDoc,
                     (byte)TransactionType.ApprovedOrgDoc);
             }
             // The documents are attached to the main document step after the whole chain is built.
@@ -74,23 +74,23 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                     // The delivery notice is addressed to contEmail, the main document's
                     // recipient. The sender is left empty.
                     return newDocEx.AddTransaction(string.Empty, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.DeliveryNotice, (byte) TransactionType.DeliveryNotice);
+                        TransactionDirection.In, TransactionStatus.NA, TransactionType.DeliveryNotice, (byte) TransactionType.DeliveryNotice);
 
                 case TransactionType.ApprovedEU:
                     //Подтверждение на транспортном уровне
                     return newDocEx.AddTransaction(orgEmail, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.ApprovedEU, (byte)TransactionType.ApprovedEU);
+                        TransactionDirection.In, TransactionStatus.NA, TransactionType.ApprovedEU, (byte)TransactionType.ApprovedEU);
 
                 //приглашение
                 case TransactionType.PersonalInvitation:
                     return newDocEx.AddTransaction(orgEmail, contEmail, string.Empty, string.Empty,
-           TransactionDirection.Incoming, TransactionStatus.Delivered, TransactionType.PersonalInvitation, (byte)TransactionType.PersonalInvitation);
+           TransactionDirection.In, TransactionStatus.Delivered, TransactionType.PersonalInvitation, (byte)TransactionType.PersonalInvitation);
 
                 // A cancellation swaps the addresses, so it runs from the counterparty to the
                 // organisation.
                 case TransactionType.CancellationDoc:
                     return newDocEx.AddTransaction(contEmail, orgEmail, string.Empty, string.Empty,
-                        TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.CancellationDoc,
+                        TransactionDirection.In, TransactionStatus.NA, TransactionType.CancellationDoc,
                         (byte)TransactionType.CancellationDoc);
 
                 case TransactionType.DirectDeliveryAnnulment:
@@ -105,7 +105,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.AnnulmentConfirm:
                 case TransactionType.AnnulmentDeny:
                     return newDocEx.AddTransaction(orgEmail, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.Incoming, TransactionStatus.NA, TransType,
+                        TransactionDirection.In, TransactionStatus.NA, TransType,
                         (byte) TransType);
             }
             #endregion

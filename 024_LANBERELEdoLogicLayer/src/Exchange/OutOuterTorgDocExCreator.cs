@@ -23,31 +23,31 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             //1) Основной участник -> Основной документ
 
             IDocExTransaction mainDoc = newDocEx.AddTransaction(conn.Email, _contrParty.Email, string.Empty, string.Empty,
-                TransactionDirection.Outgoing, TransactionStatus.Sent, TransactionType.TorgMainDocument,
+                TransactionDirection.Out, TransactionStatus.Sent, TransactionType.TorgMainDocument,
                 (byte)TransactionType.TorgMainDocument);
 
             //2) Уведомление о доставке
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.Confirm, (byte)TransactionType.Confirm);
+                TransactionDirection.In, TransactionStatus.NA, TransactionType.Confirm, (byte)TransactionType.Confirm);
 
             //3) Подтверждение о доставке
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.TorgDeliveryConfirm,
+                TransactionDirection.In, TransactionStatus.NA, TransactionType.TorgDeliveryConfirm,
                 (byte)TransactionType.TorgDeliveryConfirm);
 
             //4) Контрагент -> Отклонение
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Incoming, TransactionStatus.Delivered, TransactionType.TorgReject,
+                TransactionDirection.In, TransactionStatus.Delivered, TransactionType.TorgReject,
                 (byte)TransactionType.TorgReject);
 
             //5) Контрагент -> Подтверждение
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Incoming, TransactionStatus.Delivered, TransactionType.ApprovedOrgDoc,
+                TransactionDirection.In, TransactionStatus.Delivered, TransactionType.ApprovedOrgDoc,
                 (byte)TransactionType.ApprovedOrgDoc);
 
             //6) Контрагент -> Приглашение
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Incoming, TransactionStatus.Delivered, TransactionType.PersonalInvitation,
+                TransactionDirection.In, TransactionStatus.Delivered, TransactionType.PersonalInvitation,
                 (byte)TransactionType.PersonalInvitation);
 
             // All documents are attached to the main step, so every later step refers back to them
@@ -75,12 +75,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.Confirm:
                     //Уведомление о доставке
                     return newDocEx.AddTransaction(string.Empty, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.Confirm, (byte) TransactionType.Confirm);
+                        TransactionDirection.In, TransactionStatus.NA, TransactionType.Confirm, (byte) TransactionType.Confirm);
 
                 case TransactionType.TorgDeliveryConfirm:
                     //Подтверждение о доставке
                     return newDocEx.AddTransaction(string.Empty, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.TorgDeliveryConfirm, (byte)TransactionType.TorgDeliveryConfirm);
+                        TransactionDirection.In, TransactionStatus.NA, TransactionType.TorgDeliveryConfirm, (byte)TransactionType.TorgDeliveryConfirm);
 
                 // Counterparty replies are stored from contEmail to orgEmail, as Incoming and
                 // Delivered.
@@ -89,7 +89,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.PersonalInvitation:
                 case TransactionType.DirectDeliveryAnnulment:
                     return newDocEx.AddTransaction(contEmail, orgEmail, string.Empty, string.Empty,
-                        TransactionDirection.Incoming, TransactionStatus.Delivered, TransType,
+                        TransactionDirection.In, TransactionStatus.Delivered, TransType,
                         (byte) TransType);
 
                 // Supplementary delivery and invitation change use the same addresses as the
@@ -97,13 +97,13 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.SupplementaryDelivery:
                 case TransactionType.PersonalInvitationChanges:
                     return newDocEx.AddTransaction(contEmail, orgEmail, string.Empty, string.Empty,
-                        TransactionDirection.Outgoing, TransactionStatus.Delivered, TransType,
+                        TransactionDirection.Out, TransactionStatus.Delivered, TransType,
                         (byte) TransType);
                 // A cancellation is Incoming with status NA, unlike the other replies, which are
                 // Delivered.
                 case TransactionType.CancellationDoc:
                     return newDocEx.AddTransaction(contEmail, orgEmail, string.Empty, string.Empty,
-                        TransactionDirection.Incoming, TransactionStatus.NA, TransactionType.CancellationDoc,
+                        TransactionDirection.In, TransactionStatus.NA, TransactionType.CancellationDoc,
                         (byte) TransactionType.CancellationDoc);
             }
             #endregion

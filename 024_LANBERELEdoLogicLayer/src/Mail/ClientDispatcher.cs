@@ -339,7 +339,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
                         var exchange = context.GetData<IDocumentExchange>((ExchangeActionsContextParams.TargetExchange.ToStringValue()));
 
                         var orgEmail = exchange.TargetContractingParty.Email;
-                        var orgName = exchange.TargetContractingParty.LegalInfo.PartyLawType == LawType.Person
+                        var orgName = exchange.TargetContractingParty.LegalInfo.PartyLawType == LawType.Individual
                             ? string.Format("{0} {1} {2}", exchange.TargetContractingParty.LegalInfo.FirstName,
                                             exchange.TargetContractingParty.LegalInfo.MiddleName,
                                             exchange.TargetContractingParty.LegalInfo.LastName)
@@ -371,7 +371,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
                                 ).SetTopMessage(message).Done();
                             // Replies are only queued here; they are saved with the InQueue status
                             // and sent elsewhere.
-                            resultmessage.SendingStatus = MessageSendingStatus.InQueue;
+                            resultmessage.SendingStatus = MessageSendingStatus.SendReady;
 
                             //пишем всё в сообщение
                             _packagingService.PackageToMessage(resultBuilder.GetResult(), resultmessage);
@@ -396,7 +396,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
                         // may have set them.
                         message.IsError = false;
                         //статус сообщения - доставлено
-                        message.SendingStatus = MessageSendingStatus.Delivered;
+                        message.SendingStatus = MessageSendingStatus.Received;
                         //сбрасываем сообщение об исключении, если на предыдущих итерациях оно было. 
                         message.BodyText = string.Empty;
                         _dalFacade.Repositories.DocumentExchangeRepository.Save(exchange);

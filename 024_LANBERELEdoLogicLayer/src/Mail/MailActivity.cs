@@ -60,10 +60,10 @@ namespace LANBEREL.Edo.LogicLayer.Mail
                 case MailExchangeMode.Receive:
                     strModeDescription = "Прием почты...";
                     break;
-                case MailExchangeMode.Full:
+                case MailExchangeMode.Both:
                     strModeDescription = "Обмен почтой...";
                     break;
-                case MailExchangeMode.GetMailCount:
+                case MailExchangeMode.CheckNew:
                     strModeDescription = "Проверка почты...";
                     break;
                 default:

@@ -144,7 +144,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
 						_mailLockSvc,
 						_dalFacade,
 						_uowService,
-						MailExchangeMode.receive,
+						MailExchangeMode.Receive,
 						_connIsJoinedToReglament,
 						_registerSessionService,
 						_logger,

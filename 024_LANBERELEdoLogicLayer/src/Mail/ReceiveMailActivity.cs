@@ -217,7 +217,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
         /// </summary>
         private void UpdateMessageStatus(IMessage message)
         {
-            message.SendingStatus = MessageSendingStatus.NotSend;
+            message.SendingStatus = MessageSendingStatus.None;
             message.IsProcessed = false;
             message.IsParsed = false;
             message.IsError = false;

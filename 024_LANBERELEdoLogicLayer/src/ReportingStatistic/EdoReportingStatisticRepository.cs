@@ -68,7 +68,7 @@ namespace LANBEREL.Edo.LogicLayer.ReportingStatistic
 				                 		RelatedConnectionsIdentifiers = connections.Select(c => c.Identifier.ToString()).ToList(),
 				                 		TakeCount = 20,
 				                 		OrderByCreationDate = OrderBy.Desc,
-				                 		Direction = TransactionDirection.Incoming,
+				                 		Direction = TransactionDirection.In,
 				                 		GetDirty = false,
 				                 		ForLetterWithoutAttachments = false
 				                 	};

@@ -143,7 +143,7 @@ namespace LANBEREL.Edo.LogicLayer.Services
                                         byte[] sign = _cryptoService.GetSign(msReglament, cert.Thumbprint);
 
                                         _logger.Log("Подклчюение к серверу...", Category.Info, Priority.Low);
-                                        using (var wrapper = _wcfFactory.CreateAbonentRegServiceProxy(edoHost, edoPort, cert.Thumbprint, prThumbprint))
+                                        using (var wrapper = _wcfFactory.CreateAbonentRegServiceProxy(edoHost, edoPort, cert.Thumbprint, prThumbprint, false, LANBEREL.InfoServiceProxy.AbonentRegService.CERepEntityType.EDO))
                                         {
                                             var wcfSign = wrapper.Proxy;
                                             _logger.Log("Отправка регламента на сервер...", Category.Info, Priority.Low);

@@ -1,6 +1,6 @@
 using System;
 using LANBEREL.Edo.DAL.Entities;
-using EdoSyncService = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
+using EdoSyncProxy = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
 
 namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	/// <summary>
@@ -9,7 +9,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	/// trip.
 	/// </summary>
 	class AttachmentDTOMapper {
-		public void MapToDTO(IAttachment local, EdoSyncService.AttachmentDTO dto) {
+		public void MapToDTO(IAttachment local, EdoSyncProxy.AttachmentDTO dto) {
 			dto.AttachmentStatus = local.AttachmentStatus;
 			dto.Comment = local.Comment;
 			dto.CreationDate = local.CreationDate;
@@ -28,7 +28,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			dto.DocDate = local.DocDate;
 			dto.DocNumber = local.DocNumber;
 		}
-		public void MapFromDTO(IAttachment local, EdoSyncService.AttachmentDTO dto) {
+		public void MapFromDTO(IAttachment local, EdoSyncProxy.AttachmentDTO dto) {
 			local.AttachmentStatus = dto.AttachmentStatus;
 			local.Comment = dto.Comment;
 			local.CreationDate = dto.CreationDate;
@@ -46,8 +46,8 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			local.DocNumber = dto.DocNumber;
 			local.DocDate = dto.DocDate;
 		}
-		public EdoSyncService.AttachmentDTO GetDTO(IAttachment local) {
-			EdoSyncService.AttachmentDTO dto = new EdoSyncService.AttachmentDTO();
+		public EdoSyncProxy.AttachmentDTO GetDTO(IAttachment local) {
+			EdoSyncProxy.AttachmentDTO dto = new EdoSyncProxy.AttachmentDTO();
 			this.MapToDTO(local, dto);
 			return dto;
 		}

@@ -1,16 +1,16 @@
 using LANBEREL.Edo.DAL.Entities;
-using EdoSyncService = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
+using EdoSyncProxy = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
 namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	/// <summary>
 	/// Maps connection details; the transfer field is spelled AbonentIdentifire and must stay that
 	/// way to match the service proxy.
 	/// </summary>
 	class ConnectionInfoMapper {
-		public void MapConnectionToInfo(IConnection connection, EdoSyncService.ConnectionInfoDTO info) {
+		public void MapConnectionToInfo(IConnection connection, EdoSyncProxy.ConnectionInfoDTO info) {
 			info.AbonentIdentifire = connection.AbonentIdentifier;
 			info.Email = connection.Email;
 		}
-		public void MapInfoToConnection(IConnection connection, EdoSyncService.ConnectionInfoDTO info) {
+		public void MapInfoToConnection(IConnection connection, EdoSyncProxy.ConnectionInfoDTO info) {
 			connection.AbonentIdentifier = info.AbonentIdentifire;
 			connection.Email = info.Email;
 		}

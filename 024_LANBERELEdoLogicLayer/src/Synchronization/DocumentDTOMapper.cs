@@ -1,6 +1,6 @@
 using System;
 using LANBEREL.Edo.DAL.Entities;
-using EdoSyncService = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
+using EdoSyncProxy = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
 
 namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	/// <summary>
@@ -8,7 +8,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	/// directions; both methods must list the same fields.
 	/// </summary>
 	class DocumentDTOMapper {
-		public void MapToDTO(IDocument local, EdoSyncService.DocumentDTO dto) {
+		public void MapToDTO(IDocument local, EdoSyncProxy.DocumentDTO dto) {
 			dto.CreationDate = local.CreationDate;
 			dto.Description = local.Description;
 			dto.IsViewed = local.IsViewed;
@@ -23,7 +23,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			dto.DocDate = local.DocDate;
 			dto.DocNumber = local.DocNumber;
 		}
-		public void MapFromDTO(IDocument local, EdoSyncService.DocumentDTO dto) {
+		public void MapFromDTO(IDocument local, EdoSyncProxy.DocumentDTO dto) {
 			local.CreationDate = dto.CreationDate;
 			local.Description = dto.Description;
 			local.IsViewed = dto.IsViewed;
@@ -39,8 +39,8 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			local.DocNumber = dto.DocNumber;
 			local.DocDate = dto.DocDate;
 		}
-		public EdoSyncService.DocumentDTO GetDTO(IDocument local) {
-			EdoSyncService.DocumentDTO dto = new EdoSyncService.DocumentDTO();
+		public EdoSyncProxy.DocumentDTO GetDTO(IDocument local) {
+			EdoSyncProxy.DocumentDTO dto = new EdoSyncProxy.DocumentDTO();
 			this.MapToDTO(local, dto);
 			return dto;
 		}

@@ -1,6 +1,6 @@
 using System;
 using LANBEREL.Edo.DAL.Entities;
-using EdoSyncService = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
+using EdoSyncProxy = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
 
 namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	/// <summary>
@@ -8,7 +8,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	/// the transfer object.
 	/// </summary>
 	class DocumentExchangeDTOMapper {
-		public void MapToDTO(IDocumentExchange exchange, EdoSyncService.DocumentExchangeDTO dto) {
+		public void MapToDTO(IDocumentExchange exchange, EdoSyncProxy.DocumentExchangeDTO dto) {
 			dto.CreationDate = exchange.CreationDate;
 			dto.ExchangeGuid = exchange.ExchangeGuid;
 			dto.FinishDate = exchange.FinishDate;
@@ -23,7 +23,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 		/// <summary>
 		/// Leaves TargetContractingParty untouched; the caller has to link the party itself.
 		/// </summary>
-		public void MapFromDTO(IDocumentExchange exchange, EdoSyncService.DocumentExchangeDTO dto) {
+		public void MapFromDTO(IDocumentExchange exchange, EdoSyncProxy.DocumentExchangeDTO dto) {
 			exchange.CreationDate = dto.CreationDate;
 			exchange.ExchangeGuid = dto.ExchangeGuid;
 			exchange.FinishDate = dto.FinishDate;
@@ -32,8 +32,8 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			exchange.Status = dto.Status;
 			exchange.Type = dto.Type;
 		}
-		public EdoSyncService.DocumentExchangeDTO GetDTO(IDocumentExchange exchange) {
-			EdoSyncService.DocumentExchangeDTO dto = new EdoSyncService.DocumentExchangeDTO();
+		public EdoSyncProxy.DocumentExchangeDTO GetDTO(IDocumentExchange exchange) {
+			EdoSyncProxy.DocumentExchangeDTO dto = new EdoSyncProxy.DocumentExchangeDTO();
 			this.MapToDTO(exchange, dto);
 			return dto;
 		}

@@ -554,7 +554,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                                 {
                                     if (edoRelatedDocuments.Type.ShowInUI())
                                     {
-                                        if (transaction.Direction == TransactionDirection.Incoming)
+                                        if (transaction.Direction == TransactionDirection.In)
                                         {
                                             _reportingStatistic.IncrementCounter(connection.Company, CounterType.Incoming);
                                         }
@@ -572,7 +572,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                                     {
                                         if (edoAttachment.Type.ShowInUI())
                                         {
-                                            if (transaction.Direction == TransactionDirection.Incoming)
+                                            if (transaction.Direction == TransactionDirection.In)
                                             {
                                                 _reportingStatistic.IncrementCounter(connection.Company, CounterType.Incoming);
                                             }
@@ -590,7 +590,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                                 // Only incoming transactions that DocumentHelper allows to show
                                 // for this exchange are added to the statistic's list of incoming
                                 // transactions.
-                                if (transaction.Direction == TransactionDirection.Incoming && DocumentHelper.CanShowIncomingDocFor(exchange))
+                                if (transaction.Direction == TransactionDirection.In && DocumentHelper.CanShowIncomingDocFor(exchange))
                                 {
                                     _reportingStatistic.AddIncomingTransaction(connection.Company, transaction);
                                 }

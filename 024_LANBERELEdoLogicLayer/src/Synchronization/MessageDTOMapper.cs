@@ -1,7 +1,7 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
 using LANBEREL.Edo.DAL.Entities;
-using EdoSyncService = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
+using EdoSyncProxy = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
 
 namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	/// <summary>
@@ -12,7 +12,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 		public MessageDTOMapper( Func<string, X509Certificate2> getCertFunc) {
 			this._getCertFunc = getCertFunc;
 		}
-		public void MapToDTO(IMessage local, EdoSyncService.MessageDTO dto) {
+		public void MapToDTO(IMessage local, EdoSyncProxy.MessageDTO dto) {
 			dto.BodyText = local.BodyText;
 			dto.ContentDispositionFileName = local.ContentDispositionFileName;
 			dto.CreateDate = local.CreateDate;
@@ -38,7 +38,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 		/// TopMessage is not restored here, so replies must be relinked by the caller from
 		/// TopMessageIdentifier.
 		/// </summary>
-		public void MapFromDTO(IMessage local, EdoSyncService.MessageDTO dto) {
+		public void MapFromDTO(IMessage local, EdoSyncProxy.MessageDTO dto) {
 			local.BodyText = dto.BodyText;
 			local.ContentDispositionFileName = dto.ContentDispositionFileName;
 			local.CreateDate = dto.CreateDate;
@@ -60,8 +60,8 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			local.ToName = dto.ToName;
 			local.XMessageID = dto.XMessageID;
 		}
-		public EdoSyncService.MessageDTO GetDTO(IMessage local) {
-			EdoSyncService.MessageDTO dto = new EdoSyncService.MessageDTO();
+		public EdoSyncProxy.MessageDTO GetDTO(IMessage local) {
+			EdoSyncProxy.MessageDTO dto = new EdoSyncProxy.MessageDTO();
 			this.MapToDTO(local, dto);
 			return dto;
 		}

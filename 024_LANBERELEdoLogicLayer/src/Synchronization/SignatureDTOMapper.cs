@@ -1,7 +1,7 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
 using LANBEREL.Edo.DAL.Entities;
-using EdoSyncService = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
+using EdoSyncProxy = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
 
 namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	/// <summary>
@@ -13,7 +13,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 		public SignatureDTOMapper( Func<string, X509Certificate2> getCertFunc) {
 			this._getCertFunc = getCertFunc;
 		}
-		public void MapToDTO(ISignature local, EdoSyncService.SignatureDTO dto) {
+		public void MapToDTO(ISignature local, EdoSyncProxy.SignatureDTO dto) {
 			// The thumbprint is the only link to the certificate, so it must survive the round
 			// trip unchanged.
 			dto.CertificateThumbprint = local.CertificateThumbprint;
@@ -23,7 +23,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			dto.ReasonIncorrect = local.ReasonIncorrect;
 			dto.Type = local.Type;
 		}
-		public void MapFromDTO(ISignature local, EdoSyncService.SignatureDTO dto) {
+		public void MapFromDTO(ISignature local, EdoSyncProxy.SignatureDTO dto) {
 			local.CertificateThumbprint = dto.CertificateThumbprint;
 			local.CheckDate = dto.CheckDate;
 			local.IsCorrect = dto.IsCorrect;
@@ -31,8 +31,8 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			local.ReasonIncorrect = dto.ReasonIncorrect;
 			local.Type = dto.Type;
 		}
-		public EdoSyncService.SignatureDTO GetDTO(ISignature local) {
-			EdoSyncService.SignatureDTO dto = new EdoSyncService.SignatureDTO();
+		public EdoSyncProxy.SignatureDTO GetDTO(ISignature local) {
+			EdoSyncProxy.SignatureDTO dto = new EdoSyncProxy.SignatureDTO();
 			this.MapToDTO(local, dto);
 			return dto;
 		}

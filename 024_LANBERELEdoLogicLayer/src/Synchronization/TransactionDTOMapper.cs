@@ -1,6 +1,6 @@
 using System;
 using LANBEREL.Edo.DAL.Entities;
-using EdoSyncService = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
+using EdoSyncProxy = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
 
 namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	/// <summary>
@@ -8,7 +8,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	/// through without any Guid conversion.
 	/// </summary>
 	class TransactionDTOMapper {
-		public void MapToDTO(IDocExTransaction transaction, EdoSyncService.TransactionDTO dto) {
+		public void MapToDTO(IDocExTransaction transaction, EdoSyncProxy.TransactionDTO dto) {
 			dto.CreationDate = transaction.CreationDate;
 			dto.Direction = transaction.Direction;
 			dto.FromEmail = transaction.FromEmail;
@@ -28,7 +28,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 		/// Overwrites every listed field, including Identifier, so pass only the DTO that belongs
 		/// to this transaction.
 		/// </summary>
-		public void MapFromDTO(IDocExTransaction transaction, EdoSyncService.TransactionDTO dto) {
+		public void MapFromDTO(IDocExTransaction transaction, EdoSyncProxy.TransactionDTO dto) {
 			transaction.CreationDate = dto.CreationDate;
 			transaction.Direction = dto.Direction;
 			transaction.FromEmail = dto.FromEmail;
@@ -42,8 +42,8 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			transaction.Warning = dto.Warning;
 			transaction.Identifier = dto.Identifier;
 		}
-		public EdoSyncService.TransactionDTO GetDTO(IDocExTransaction transaction) {
-			EdoSyncService.TransactionDTO dto = new EdoSyncService.TransactionDTO();
+		public EdoSyncProxy.TransactionDTO GetDTO(IDocExTransaction transaction) {
+			EdoSyncProxy.TransactionDTO dto = new EdoSyncProxy.TransactionDTO();
 			this.MapToDTO(transaction, dto);
 			return dto;
 		}

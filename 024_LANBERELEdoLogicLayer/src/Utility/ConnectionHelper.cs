@@ -8,12 +8,12 @@ using LANBEREL.Utility.IO;
 
 namespace LANBEREL.Edo.LogicLayer.Utility
 {
-    class ConnectionHelper
+    static class ConnectionHelper
     {
         /// <summary>
         /// Возвращает КПП для статической инициализации.
         /// </summary>
-        public static string GetKppWithCheck(IConnection connection)
+        public static string GetKppWithCheck(this IConnection connection)
         {
             if (connection.Company.Codes.MainKpp.IsNullOrEmpty() && connection.Company.TaxpayerType == TaxpayerTypeEnum.LegalEntity)
             {

@@ -2,3 +2,4 @@ using System.Runtime.CompilerServices;
 
 // The implementation of the store builds the internal entity classes of this assembly.
 [assembly: InternalsVisibleTo("LANBEREL.Fsrar.DAL.Implementation")]
+[assembly: InternalsVisibleTo("LANBEREL.Fsrar.Tests")]

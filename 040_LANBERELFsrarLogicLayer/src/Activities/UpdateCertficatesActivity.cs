@@ -45,7 +45,7 @@ namespace LANBEREL.Fsrar.LogicLayer.Activities
             IUpdateLockRepository updateLockRepository)
             : base(StringValueAttribute.GetStringValueFrom(UpdateRequestNames.FsrarCertificate),
             mode,
-            UpdateActivityGroupName.FsrarUpdates,
+            UpdateActivityGroupName.CertAndSettings,
             UpdateRequestNames.FsrarCertificate)
                    
         {
@@ -66,7 +66,7 @@ namespace LANBEREL.Fsrar.LogicLayer.Activities
                 {
                     // If another holder has the lock the run halts quietly; updatelock stays null
                     // so finally releases nothing.
-                    if (!_updateLockRepository.GraspLock(FsrarParamsLifetime_Seconds, UpdateLockType.FsrarParametrs, out updatelock))
+                    if (!_updateLockRepository.GraspLock(FsrarParamsLifetime_Seconds, UpdateLockType.FsrarConnectionParams, out updatelock))
                     {
                         Halt();
                         return;
@@ -139,7 +139,7 @@ namespace LANBEREL.Fsrar.LogicLayer.Activities
                         !IsCertificateInstall(authorityCertThumbprint, StoreName.AddressBook);
 
                     // Check mode only counts, from 0 to 2, and changes nothing.
-                    if (UpdateMode.Check == UpdateMode)
+                    if (UpdateMode.CheckOnly == UpdateMode)
                     {
                         if (needUpdateFsrarCert)
                         {

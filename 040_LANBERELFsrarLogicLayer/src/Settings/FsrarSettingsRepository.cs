@@ -23,11 +23,11 @@ namespace LANBEREL.Fsrar.LogicLayer.Settings
         #region Overrides of ApplicationSettingsService
 
         /// <summary>
-        /// Settings are stored per user, so each user keeps their own certificate thumbprints.
+        /// The settings are kept in the FSRAR scope, apart from the other modules' settings.
         /// </summary>
         protected override SettingsScope SettingsScope
         {
-            get { return SettingsScope.UserSpecified; }
+            get { return SettingsScope.FSRAR; }
         }
 
         /// <summary>

@@ -13,7 +13,6 @@ using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Utility.Extensions.StreamExtensions;
 using LANBEREL.Utility.IO;
-using LANBEREL.Utility.Resources;
 using LANBEREL.Utility.Services;
 using LANBEREL.Utility.Streams;
 

@@ -21,6 +21,9 @@ namespace LANBEREL.InfoServiceProxy.MsgService
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         GNIVC = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Edo = 4,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

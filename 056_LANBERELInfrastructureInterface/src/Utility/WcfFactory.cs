@@ -629,9 +629,7 @@ namespace LANBEREL.Infrastructure.Interface.Utility
 
                 this.SetupProxy(result);
 
-                // The fourth argument is passed as the constant false, not as
-                // buildServerCertChain.
-                AbRegServiceAuthHelper.AuthenticateEx(result, authCertThumbprint, postServerThumbprint, false, abType);
+                AbRegServiceAuthHelper.AuthenticateEx(result, authCertThumbprint, postServerThumbprint, buildServerCertChain, abType);
 
                 return new WCFProxyHelper<AbonentRegServiceClient, IAbonentRegService>(result);
             }

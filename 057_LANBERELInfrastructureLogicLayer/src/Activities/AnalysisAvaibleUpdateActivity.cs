@@ -47,7 +47,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                                               IInfrastructureDalFacade dalFacade,
                                               IUpdateLockRepository updateLockRepository,
                                               Microsoft.Practices.Prism.Logging.ILoggerFacade logger)
-            : base(UpdateRequestNames.GetCompanyAnalysisAvailable.ToStringValue(), updateMode, UpdateActivityGroupName.LicenseChanges, UpdateRequestNames.GetCompanyAnalysisAvailable)
+            : base(UpdateRequestNames.GetCompanyAnalysisAvailable.ToStringValue(), updateMode, UpdateActivityGroupName.CertAndSettings, UpdateRequestNames.GetCompanyAnalysisAvailable)
         {               
             _appState = appState;
             _wcfFactory = wcfFactory;
@@ -123,7 +123,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
 
                 Action<ICompany, bool> setAnalitycsIfUpdateIsBeingMade = (company, avaible) =>
                     {
-                        if (UpdateMode == UpdateMode.SetValue)
+                        if (UpdateMode == UpdateMode.Update)
                         {
                             company.AnalysisAvaible = avaible;
                         }
@@ -160,7 +160,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                 progress.ReportProgress(Text.FoundUpdates + updateCompanies.Count);
                 if (updateCompanies.Count > 0)
                 {
-                    if (UpdateMode == UpdateMode.CheckValue)
+                    if (UpdateMode == UpdateMode.CheckOnly)
                     {
                         //Проверка обновлений и выход
                         UpdatesCount = updateCompanies.Count;

@@ -52,7 +52,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                                  LANBEREL.Infrastructure.DAL.IUpdateLockRepository updateLockRepository,
                                  IInfrastructureUoWService uowService,
                                  TORDALOR.Utility.Misc.ProductInfo productInfo)
-            : base(StringValueAttribute.GetStringValueFrom(UpdateRequestNames.AppUpdate), updateMode, UpdateActivityGroupName.SelfUpdate, UpdateRequestNames.AppUpdate)
+            : base(StringValueAttribute.GetStringValueFrom(UpdateRequestNames.AppUpdate), updateMode, UpdateActivityGroupName.Application, UpdateRequestNames.AppUpdate)
         {
             _settingsService = settingsService;
             _wcfFactory = wcfFactory;
@@ -81,7 +81,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                 //Пытаемся установить блокировку на обновление ПО
                 using (var scope = _uowService.GetReadWriteScope())
                 {
-                    if (_updateLockRepository.GraspLock(600, UpdateLockType.ProductUpdate,  out _updateLock))
+                    if (_updateLockRepository.GraspLock(600, UpdateLockType.Application,  out _updateLock))
                     {
                         scope.Commit();
                     }
@@ -94,7 +94,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                 }
                 #endregion
 
-                if (UpdateMode == UpdateMode.CheckValue)
+                if (UpdateMode == UpdateMode.CheckOnly)
                     RunInCheckMode(progress);
                 else
                     RunInUpdateMode(progress);
@@ -155,7 +155,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                 else
                 {
                     UpdatesCount++;
-                    _notifierFactory.CreateNotifyBuilder().Status(NotifyIconStatus.Info).Message(Text.AppUpdate_HasNew).Notify();
+                    _notifierFactory.CreateNotifyBuilder().Status(NotifyIconStatus.Update).Message(Text.AppUpdate_HasNew).Notify();
                 }
             }
             progress.ReportProgress(Text.AppUpdateCompleted);

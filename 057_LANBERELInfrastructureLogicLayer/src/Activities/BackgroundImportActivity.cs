@@ -43,7 +43,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                         //выставляем делегаты для пакетного импорта
                         commonImportActivity.SetGroupImportViewAction((object view) => { });
 
-                        commonImportActivity.SetContinueUserConfirm((successDocs, errorDocs) => ImportAnswer.No);
+                        commonImportActivity.SetContinueUserConfirm((successDocs, errorDocs) => ImportAnswer.Cancel);
                         commonImportActivity.SetCompleteAction((doc, isValid) => { });
                         commonImportActivity.SetChooseCompanyFunc((companies) => null);
 

@@ -26,7 +26,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
         {
             // Checked only for a company acting through a representative or in unauthenticated
             // representative mode; in IsCERepMode no package limit applies.
-            if (_company.RepresentedBy != null || _company.RepresentativeMode==Repository.Enums.RepresentativeModeEnum.UnAuth)
+            if (_company.RepresentedBy != null || _company.RepresentativeMode==Repository.Enums.RepresentativeModeEnum.Represented)
             {
                 if (!_settings.GetSetting<Boolean>("inf:IsCERepMode"))
                 {
@@ -39,7 +39,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                     // the result is read from the same object afterwards.
                     _eventAggregator.GetEvent<RequestRepresentativePackagesInfoEvent>()
                                     .Publish(requestCountArg);
-                    var countRemainingPackages = requestCountArg.CountRemainingPackages;
+                    long countRemainingPackages = requestCountArg.CountRemainingPackages;
 
                     //если невозможно запросить из поставщика услуг кол-во оплаченных пакетов, берем из локального
                     if (requestCountArg.IsError)

@@ -228,10 +228,10 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
             // collection.
             if(importInfos.Count() == 2
                 && importInfos.All(i => i.Module != null)
-                && importInfos.FirstOrDefault(i => i.Module == ModuleType.AdvanceInform) != null
-                && importInfos.FirstOrDefault(i => i.Module == ModuleType.EMPSO) != null)
+                && importInfos.FirstOrDefault(i => i.Module == ModuleType.Pfr) != null
+                && importInfos.FirstOrDefault(i => i.Module == ModuleType.Pribevio) != null)
             {
-                return importInfos.FirstOrDefault(i => i.Module == ModuleType.AdvanceInform);
+                return importInfos.FirstOrDefault(i => i.Module == ModuleType.Pfr);
             }
 
             return

@@ -74,7 +74,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
             var proxyUsage = _settings.GetSetting<int>("inf:ProxyUsage");
             // The proxy is set only when the setting matches UseProxySettings; otherwise the
             // client keeps its default proxy behavior.
-            if (proxyUsage == (int)LANBEREL.Repository.Enums.ProxySettingsEnum.UseProxySettings)
+            if (proxyUsage == (int)LANBEREL.Infrastructure.Interface.Enums.ProxyUsageType.UseCustom)
             {
                 var proxyHost = _settings.GetSetting<string>("inf:ProxyServerHost");
                 var proxyPort = _settings.GetSetting<int>("inf:ProxyServerPort");

@@ -133,20 +133,20 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                         // present.
                         if (companyInDb.InnString.Length == 10)
                         {
-                            companyInDb.TaxpayerType = TaxpayerTypeEnum.LegalEntity;
+                            companyInDb.TaxpayerType = TaxpayerTypeEnum.Organization;
                             // Only this branch sets CompositCompanyAndModul.TaxpayerType early,
                             // but both branches have it overwritten at the end from companyInDb.
-                            this.CompositCompanyAndModul.TaxpayerType = TaxpayerTypeEnum.LegalEntity;
+                            this.CompositCompanyAndModul.TaxpayerType = TaxpayerTypeEnum.Organization;
                         }
                         else
                         {
                             if (!string.IsNullOrEmpty(data.PRIBEVIOReestrNumber))
                             {
-                                companyInDb.TaxpayerType = CompanyDataFromCRM.TaxpayerType = TaxpayerTypeEnum.IndividualWorking;
+                                companyInDb.TaxpayerType = CompanyDataFromCRM.TaxpayerType = TaxpayerTypeEnum.IndividualWithWorkers;
                             }
                             else
                             {
-                                companyInDb.TaxpayerType = TaxpayerTypeEnum.IndividualNotWorking;
+                                companyInDb.TaxpayerType = TaxpayerTypeEnum.IndividualWithoutWorkers;
                             }
                             CompanyDataFromCRM.TaxpayerType = companyInDb.TaxpayerType;
                         }
@@ -231,7 +231,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                             companyInDb = _dalFacade.Repositories.CompaniesRepository.CreateNew()
                                 .SetRequiredParams(inn, CertHelper.GetSubjectComponentBouncyCastle(_certificate, Oids.OGRN.Id))
                                 .SetFullName(fullName).Done();
-                            companyInDb.TaxpayerType = TaxpayerTypeEnum.LegalEntity;
+                            companyInDb.TaxpayerType = TaxpayerTypeEnum.Organization;
                         }
                         else
                         {
@@ -241,7 +241,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                             var fio = new FioEntity(CertHelper.GetFioFromNameComponent(_certificate.Subject));
                             companyInDb = _dalFacade.Repositories.CompaniesRepository.CreateNew().SetRequiredParams(inn, CertHelper.GetSubjectComponentBouncyCastle(_certificate, Oids.OGRNIP.Id))
                                 .SetFullName(string.Format("ИП {0}", fio)).Done();
-                            companyInDb.TaxpayerType = TaxpayerTypeEnum.IndividualWorking;
+                            companyInDb.TaxpayerType = TaxpayerTypeEnum.IndividualWithWorkers;
                             companyInDb.FirstName = fio.Имя;
                             companyInDb.MiddleName = fio.Отчество;
                             companyInDb.LastName = fio.Фамилия;

@@ -136,8 +136,8 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
         /// <returns>Активность обновления доступности аналитик</returns>
         public virtual IUpdateActivity GetUpdateAnalysisAvaibleActivityForCompany(ICompany company)
         {
-            // Always uses UpdateMode.Simple, narrowed to the one company.
-            var activity = new AnalysisAvaibleUpdateActivity(UpdateMode.Simple, _appState, _wcfFactory, _settings, _uowService, _dalFacade, _dalFacade.Repositories.UpdateLockRepository, _logger);
+            // Always uses UpdateMode.Update, narrowed to the one company.
+            var activity = new AnalysisAvaibleUpdateActivity(UpdateMode.Update, _appState, _wcfFactory, _settings, _uowService, _dalFacade, _dalFacade.Repositories.UpdateLockRepository, _logger);
             activity.ForCompany(company);
             return activity;
         }

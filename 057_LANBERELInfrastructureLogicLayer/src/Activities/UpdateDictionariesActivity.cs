@@ -67,7 +67,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
             : base(
                 UpdateRequestNames.GetComputer.GetStringValueFrom(),
                 updateMode,
-                UpdateActivityGroupName.DictionariesUpdate,
+                UpdateActivityGroupName.Dictionaries,
                 UpdateRequestNames.GetComputer)
         {
             this._wcfFactory = wcfFactory;
@@ -110,7 +110,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                 using (var scope = this._uowService.GetReadWriteScope(false))
                 {
                     if (!this._updateLockRepository.GraspLock(
-                        LockLifetime_Seconds, UpdateLockType.InfrastructureDictionaries, out updateLock))
+                        LockLifetime_Seconds, UpdateLockType.Dictionaries, out updateLock))
                     {
                         progress.ReportProgress("В данный момент уже выполняется обновление справочников.");
                         this.Halt();
@@ -173,7 +173,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
             {
                 this.UpdatesCount++;
                 progress.ReportProgress(Resources.Infrastructure.Text.Update_Dictionaries_HasUpdates);
-                if (this.UpdateMode == UpdateMode.Execute)
+                if (this.UpdateMode == UpdateMode.Update)
                 {
                     progress.ReportProgress(string.Format(Resources.Infrastructure.Text.Update_Dictionaries_Starting, dictionaryName));
                     var tempFileName = Path.GetTempFileName();

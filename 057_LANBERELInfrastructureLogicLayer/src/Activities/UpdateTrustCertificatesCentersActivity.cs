@@ -73,7 +73,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
 			: base(
 				UpdateRequestNames.GetCertificates.GetStringValueFrom(),
 				updateMode,
-				UpdateActivityGroupName.GetCertificates,
+				UpdateActivityGroupName.CertAndSettings,
 				UpdateRequestNames.GetCertificates)
 		{
             this._wcfFactory = wcfFactory;
@@ -99,7 +99,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
 				{
 					if (!this._updateLockRepository.GraspLock(
 						InfrastructureConnectionParamsLifetime_Seconds,
-						UpdateLockType.CertificateTrialCentersAndInputChains,
+						UpdateLockType.InfrastructureConnectionParams,
 						out updateLock))
 					{
 						Halt();
@@ -156,7 +156,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                 var list = proxyHelper.Proxy.GetCertificates(null);
                 progress.ReportProgress(Resources.Infrastructure.Text.GetInstalledSertificatesList);
                 list = this.GetNotInstalledCertificates(list);
-                if (this.UpdateMode == UpdateMode.Check)
+                if (this.UpdateMode == UpdateMode.CheckOnly)
                 {
                     this.UpdatesCount = list.Certificates.Count();
                     var thumbs = list.Certificates.Select(c => c.Thumbprint);

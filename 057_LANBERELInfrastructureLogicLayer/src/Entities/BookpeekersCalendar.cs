@@ -118,15 +118,15 @@ namespace LANBEREL.Infrastructure.LogicLayer.Entities
 			switch (department)
 			{
 				case DepartmentType.ФНС:
-					return ModuleType.Declaration;
+					return ModuleType.Tax;
 				case DepartmentType.ПФР:
-					return ModuleType.Reports;
+					return ModuleType.Fsgs;
 				case DepartmentType.ФСС:
-					return ModuleType.PRIBEVIO;
+					return ModuleType.Pribevio;
 				case DepartmentType.ФСРАР:
-					return ModuleType.FSRAR;
+					return ModuleType.Fsrar;
 				case DepartmentType.РПН:
-					return ModuleType.TALREFEN;
+					return ModuleType.Talrefen;
 				default:
 					throw new Exception(string.Format("Неизвестное значение DepartmentType {0}", department));
 			}

@@ -12,7 +12,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Entities
 		public ProtocolMessage(string message)
 		{
 			Message = message;
-			Status = ProtocolMessageStatus.Simple;
+			Status = ProtocolMessageStatus.Info;
 		}
 
 		public ProtocolMessage(string message, ProtocolMessageStatus status)
@@ -32,7 +32,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Entities
 		{
 			// Non-simple messages get a prefix of day/month/year and time with hundredths; "/" is
 			// replaced by the current culture's date separator.
-			return Status == ProtocolMessageStatus.Simple ? Message : string.Format("{0} : {1}", ReceiveTime.ToString("dd/MM/yyyy HH:mm:ss.ff"), Message);
+			return Status == ProtocolMessageStatus.Info ? Message : string.Format("{0} : {1}", ReceiveTime.ToString("dd/MM/yyyy HH:mm:ss.ff"), Message);
 		}
 	}
 }

@@ -33,7 +33,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
         {
             // If reading the setting throws, the checker falls back to NoCheck. Under that policy
             // a chain is still built, but revocation is not checked.
-            var policy = CertificateCheckPolicy.NoCheck;
+            var policy = CertificateCheckPolicy.DateTimeOnly;
             try
             {
                 policy = LANBEREL.Infrastructure.Interface.Properties.Settings.Default.CertificateCheckPolicy2;
@@ -70,7 +70,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
 
             // DateOnly compares only the validity period against local time. Every other policy
             // builds the chain, and ChainValidation and FullCheck also check revocation online.
-            if (_policy == CertificateCheckPolicy.DateOnly)
+            if (_policy == CertificateCheckPolicy.DateTimeOnly)
             {
                 DateTime now = DateTime.Now;
                 if (((now < cert.NotBefore) 
@@ -144,11 +144,10 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
         {
             switch (policy)
             {
-                case CertificateCheckPolicy.DateOnly:
-                case CertificateCheckPolicy.NoCheck:
+                case CertificateCheckPolicy.DateTimeOnly:
                     return X509RevocationMode.NoCheck;
-                case CertificateCheckPolicy.ChainValidation:
-                case CertificateCheckPolicy.FullCheck:
+                case CertificateCheckPolicy.Chain:
+                case CertificateCheckPolicy.ChainWithRevocationOnline:
                 // Any policy value not listed here defaults to online revocation checking.
                 default:
                     return X509RevocationMode.Online;

@@ -13,7 +13,6 @@ using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.LogicLayer.Entities.Report;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.Reports;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Resources.Infrastructure;
 using LANBEREL.UnitOfWork;
@@ -238,7 +237,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
                     // written in that code page.
                     writer = new HtmlReportWriter(Encodings.Windows1251);
                     break;
-                case ReportFormat.Excel:
+                case ReportFormat.Xls:
                     writer = new ExcelReportWriter();
                     break;
             }
@@ -263,7 +262,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
             ReportFormat format)
         {
             //строим полноту имени компании 
-            var companyName = forCompany.TaxpayerType == TaxpayerTypeEnum.UL
+            var companyName = forCompany.TaxpayerType == TaxpayerTypeEnum.Organization
                 ? forCompany.CompanyFullName
                 : $"{forCompany.LastName} {forCompany.FirstName} {forCompany.MiddleName}.";
 
@@ -348,7 +347,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
                 case ReportFormat.Html:
                     writer = new HtmlReportWriter(Encodings.Windows1251);
                     break;
-                case ReportFormat.Excel:
+                case ReportFormat.Xls:
                     writer = new ExcelReportWriter();
                     break;
             }

@@ -216,17 +216,17 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
         {
             switch (notifyIconStatus)
             {                
-                case NotifyIconStatus.Waiting:
-                case NotifyIconStatus.New:
-                case NotifyIconStatus.Report:
-                case NotifyIconStatus.Enterprise:
-                case NotifyIconStatus.Qualification:
-                case NotifyIconStatus.Events:
-                case NotifyIconStatus.EditCivilRank:
+                case NotifyIconStatus.Exchanging:
+                case NotifyIconStatus.Recieved:
+                case NotifyIconStatus.HaveNewMessages:
+                case NotifyIconStatus.Update:
+                case NotifyIconStatus.News:
+                case NotifyIconStatus.EventCalendar:
+                case NotifyIconStatus.UserResponsibility:
                     return BalloonIcon.Info;
-                case NotifyIconStatus.Message:
+                case NotifyIconStatus.Error:
                     return BalloonIcon.Error;
-                case NotifyIconStatus.Unknown:
+                case NotifyIconStatus.Main:
                 default:
                     return BalloonIcon.None;
             }

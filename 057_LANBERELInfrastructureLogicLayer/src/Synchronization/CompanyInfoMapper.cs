@@ -80,7 +80,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Synchronization
             
             // Assigned first because the thumbprint check below reads it from the company.
             company.RepresentativeMode = info.RepresentativeMode;
-            if (company.RepresentativeMode != LANBEREL.Repository.Enums.RepresentativeModeEnum.FirstFace)
+            if (company.RepresentativeMode != LANBEREL.Repository.Enums.RepresentativeModeEnum.None)
             {
                 company.CeoCertificateThumbprint = info.CeoThumbprint;                
             }

@@ -64,7 +64,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Work
                 // notification so the background work does not crash.
                 _logger.Log(ex.Message, Category.Exception, Priority.High);
                 notifierFactory.CreateNotifyBuilder()
-                    .Status(NotifyIconStatus.DescributedActionInfo)
+                    .Status(NotifyIconStatus.UserResponsibility)
                     .Message(ex.Message)
                     .Notify();
             }
@@ -93,7 +93,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Work
                 if (updInfo.Version > _productInfo.RTMVersion)
                 {
                     notifierFactory.CreateNotifyBuilder()
-                        .Status(NotifyIconStatus.HasUpdate)
+                        .Status(NotifyIconStatus.Update)
                         .Message(Text.AppUpdate_HasNew)
                         .Notify();
                 }

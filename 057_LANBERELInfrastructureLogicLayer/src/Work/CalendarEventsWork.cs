@@ -88,7 +88,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Work
                             // The list is limited to companies the current user can access.
                             var companies = _appState.CompaniesAvailableForCurrentUser.Where(c => companiesIdentifiers.Contains(c.Identifier)).ToList();
                             notifierFactory.CreateNotifyBuilder()
-                                .Status(NotifyIconStatus.CalendarEvent)
+                                .Status(NotifyIconStatus.EventCalendar)
                                 .CompanyGroup(companies)
                                 .Message(string.Format(Text.DescriptionCalendarEvent, calendarevent.Description, calendarevent.Date.ToString("dd.MM.yy")))
                                 .Notify();
@@ -101,7 +101,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Work
                 // Failures become a notification rather than an exception. Unlike AppUpdateWork,
                 // nothing is logged here.
                 notifierFactory.CreateNotifyBuilder()
-                    .Status(NotifyIconStatus.DescributedActionInfo)
+                    .Status(NotifyIconStatus.UserResponsibility)
                     .Message(ex.Message)
                     .Notify();
             }

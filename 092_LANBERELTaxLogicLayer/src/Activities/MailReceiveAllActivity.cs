@@ -233,7 +233,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                         _reportingStatisctic.IncrementCounter(
                             connection.Company,
                             null,
-                            Tax.LogicLayer.Enums.CounterType.DocumentsReceived);
+                            Tax.Repository.Enums.CounterType.DocumentsReceived);
                 }
                 catch (Exception)
                 {

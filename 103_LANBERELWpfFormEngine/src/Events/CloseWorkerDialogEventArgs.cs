@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using LANBEREL.WpfFormEngine.ExecutionForms;
 using LANBEREL.OrgStructureInteraction.Entities;
-using LANBEREL.Infrastructure.Interface.WorkerManagement;
+//HLREMOVED using LANBEREL.Infrastructure.Interface.WorkerManagement;
 
 namespace LANBEREL.WpfFormEngine.Events {
 	/// <summary>

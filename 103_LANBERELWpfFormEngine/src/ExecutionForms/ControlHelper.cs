@@ -215,7 +215,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
         /// Get Short Name of Element that setted by developer.
         /// Getting the prefix before the symbol "_"
         /// </summary>
-        public static string GetShortName(FrameworkElement element)
+        public static string GetShortName(this FrameworkElement element)
         {
             var longName = GetStringName(element);
             if (longName == null) return null;         
@@ -228,7 +228,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
         /// <summary>
         /// If Name contains symbol '_', return all that before the first '_'
         /// </summary>
-        public static string GetOnlyName(string fullName)
+        public static string GetOnlyName(this string fullName)
         {
             // "Addr_2" gives "Addr"; a name without '_' is returned unchanged.
             var result = fullName;

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Markup;
 
 namespace LANBEREL.WpfFormEngine.ExecutionForms
 {
@@ -40,7 +39,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
         /// </summary>
         public void AddEmptyRow()
         {
-            Items.Add(XamlReader.Parse(XamlWriter.Save(RowTemplate)));
+            Items.Add(ControlHelper.CloneDependencyObject(RowTemplate));
         }
     }
 }

@@ -92,7 +92,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms {
 
                 // A section without its own position stays enabled only in SECT mode.
                 if (sectioninfo.Position == null || sectioninfo.Position == 0)
-                    if (sectioninfo.Mode != SectionMarkType.SECT)
+                    if (sectioninfo.Mode != SectionMode.Static)
                         IsEnabled = false;
 
             }

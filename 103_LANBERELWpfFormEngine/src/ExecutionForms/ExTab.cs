@@ -118,7 +118,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
 
         public ExTab()
         {
-            this.SetTheme();
+            ResourceManagerDesigner.SetTheme(this);
             // This is a local value, so a style setter cannot override it. Every new tab starts
             // with MakePath true.
             this.SetValue(MakePathProperty, true);

@@ -48,7 +48,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
 
                         // && binds tighter than ||. The section is hidden only when its mode is
                         // not EditOrViewChoice, its Tag is set and it has no Position.
-                        if (section.Mode == FormMode.EditOrViewChoice || section.Position.HasValue && section.Tag != null || section.Tag == null)
+                        if (section.Mode == SectionMode.Static || section.Position.HasValue && section.Tag != null || section.Tag == null)
                         {
                             InitTabs(section.Items);
                         }

@@ -16,6 +16,10 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
         /// <summary>
         /// Информация о схеме включается в форму.
         /// </summary>
-        Xsd
+        Xsd,
+        /// <summary>
+        /// Секция не повторяется и не связана со схемой.
+        /// </summary>
+        None
     }
 }

@@ -123,7 +123,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
                         // A section is descended into when it is in delete mode, has no Tag, or
                         // has both a Tag and a Position; a tagged section without a Position is
                         // hidden along with everything under it.
-                        if (section.Mode == TabMode.Delete || (section.Position.HasValue && section.Tag != null) || section.Tag == null)
+                        if (section.Mode == SectionMode.Static || (section.Position.HasValue && section.Tag != null) || section.Tag == null)
                         {
                             InitSections(section.Items);
                         }

@@ -1,4 +1,5 @@
 using Microsoft.Practices.Unity;
+using LANBEREL.WpfFormEngine.Services;
 
 namespace LANBEREL.WpfFormEngine.ExecutionForms
 {
@@ -9,7 +10,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
         /// </summary>
         public static WorkerSelectionView GetWorkerSelectionView()
         {
-            return IoC.Container.Resolve<WorkerSelectionView>();
+            return ServiceProvider.Get<WorkerSelectionView>();
         }
     }
 }

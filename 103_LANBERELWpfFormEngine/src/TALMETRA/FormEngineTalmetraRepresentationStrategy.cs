@@ -5,6 +5,7 @@ using LANBEREL.TalmetraCheck;
 using LANBEREL.TalmetraCore.Entities;
 using LANBEREL.TalmetraCore.Enums;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.WPF;
 using LANBEREL.WpfFormEngine.Extensions;
 using EXMODEL = LANBEREL.WpfFormEngine.ExecutionForms;
 
@@ -67,7 +68,7 @@ namespace LANBEREL.WpfFormEngine.TALMETRA
             {
                 // Only XSD errors are mapped to controls; errors from other sources are ignored
                 // here and get no navigation action.
-                var xsdErrors = talmetraErrors.Where(e => e.TalmetraErrorSource == TalmetraErrorSource.Xsd).ToList();
+                var xsdErrors = talmetraErrors.Where(e => e.TalmetraErrorSource == TalmetraErrorSource.CommonByXSD).ToList();
                 // если ошибок ФЛК нет - выходим из метода
                 if (xsdErrors == null || xsdErrors.Count == 0)
                 {
@@ -568,7 +569,7 @@ namespace LANBEREL.WpfFormEngine.TALMETRA
             IList<ErrorInfo> errorInfos = new List<ErrorInfo>();
             // Assumes every XSD error implements IXsdTalmetraError; otherwise Cast throws when
             // enumerated.
-            foreach (var xsdError in talmetraErrors.Where(e => e.TalmetraErrorSource == TalmetraErrorSource.Xsd).Cast<IXsdTalmetraError>())
+            foreach (var xsdError in talmetraErrors.Where(e => e.TalmetraErrorSource == TalmetraErrorSource.CommonByXSD).Cast<IXsdTalmetraError>())
             {
                 foreach (var tag in xsdError.TagPathes)
                 {

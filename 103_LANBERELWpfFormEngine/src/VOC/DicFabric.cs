@@ -141,7 +141,7 @@ namespace LANBEREL.WpfFormEngine.VOC
             var attribute = element.Attribute("StoreType");
             // With no StoreType attribute, the default store is used. Otherwise the value is
             // matched against the enum descriptions, ignoring case.
-            if (attribute == null) return DictionaryStoreType.Default;
+            if (attribute == null) return DictionaryStoreType.Resource;
             return attribute.Value.FromDescription<DictionaryStoreType>(StringComparison.CurrentCultureIgnoreCase);
         }
 
@@ -271,7 +271,7 @@ namespace LANBEREL.WpfFormEngine.VOC
             var realName = dicName + _ext;
             // The default store goes through GetDictionary. Any other store type reads a file. The
             // stream is disposed once the document is parsed.
-            using (var stream = storeType != DictionaryStoreType.Default
+            using (var stream = storeType != DictionaryStoreType.Resource
                 ? _DRep.GetDictionaryFromFile(realName, storeType)
                 : _DRep.GetDictionary(realName))
             {

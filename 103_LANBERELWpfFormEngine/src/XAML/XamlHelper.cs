@@ -234,7 +234,7 @@ namespace LANBEREL.WpfFormEngine.XAML
 		/// This only acts when the element sits directly inside a resources block. It then cleans
 		/// the block's owner.
 		/// </summary>
-		public static void CleanThisResource(XElement element)
+		public static void CleanThisResource(this XElement element)
 		{
 			if (element.Parent != null && element.Parent.Name.LocalName.EndsWith(XamlNamespace.XAML_RES_INDICATOR))
 			{
@@ -561,7 +561,7 @@ namespace LANBEREL.WpfFormEngine.XAML
 			}
 		}
 
-		public static string GetAttributeNameValue(XElement xaml)
+		public static string GetAttributeNameValue(this XElement xaml)
 		{
             string name = null;
 			XAttribute xNameAtr = GetNameAttribute(xaml);
@@ -572,7 +572,7 @@ namespace LANBEREL.WpfFormEngine.XAML
 			return name;
 		}
 
-		public static XAttribute GetNameAttribute(XElement xaml)
+		public static XAttribute GetNameAttribute(this XElement xaml)
 		{
 			XAttribute xNameAtr = null;
 			XAttribute xsAtr = xaml.Attribute(XamlNamespace.XAML_ATR_NAME);
@@ -605,7 +605,7 @@ namespace LANBEREL.WpfFormEngine.XAML
 		/// Each content control is replaced by a renamed copy of the resource it links to.
 		/// Afterwards, references to the old names in that copy are pointed at the new names.
 		/// </summary>
-		public static void ReplaceContentControls(XElement xElement)
+		public static void ReplaceContentControls(this XElement xElement)
 		{
             List<XElement> contentControls = XamlParsing.GetAllChildContetControls(xElement);
             List<XElement> foundedResources = new List<XElement>();
@@ -668,7 +668,7 @@ namespace LANBEREL.WpfFormEngine.XAML
 		/// Grid under Window gives "Window/Grid/StackPanel[2]". This path is used as the namescope
 		/// key.
 		/// </summary>
-		public static string GetXPath(XElement xe)
+		public static string GetXPath(this XElement xe)
 		{
 			IEnumerable<XElement> ancestors  = xe.AncestorsAndSelf().Reverse();
 			return ancestors.Skip(1).Aggregate(new StringBuilder(NameWithPredicate(ancestors.First())),
@@ -719,7 +719,7 @@ namespace LANBEREL.WpfFormEngine.XAML
         /// from properties that PropertyUsingElementName.Find marks as name-valued. Name attributes
         /// themselves are excluded.
         /// </summary>
-        internal static IEnumerable<PropertyUsingElementName> GetPropertiesUsingName(XElement element)
+        internal static IEnumerable<PropertyUsingElementName> GetPropertiesUsingName(this XElement element)
         {
             XElement documentElement = element;
             if (element.Document != null)

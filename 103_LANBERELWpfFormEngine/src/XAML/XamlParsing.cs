@@ -14,13 +14,13 @@ namespace LANBEREL.WpfFormEngine.XAML
         #region [ Parsing tags and attributes ]
 
         //Деревья 
-        public static List<XElement> GetXamlRoots(XDocument xamlDoc)
+        public static List<XElement> GetXamlRoots(this XDocument xamlDoc)
         {
             return GetXamlRoots(xamlDoc.Root);             
         }
 
         //деревья 
-        public static List<XElement> GetXamlRoots(XElement root)
+        public static List<XElement> GetXamlRoots(this XElement root)
         {
             List<XElement> targets = new List<XElement>();
             XName atrKey = XamlNamespace.XAML_NAMESPACE + XamlNamespace.XAML_NAME_KEY;
@@ -35,7 +35,7 @@ namespace LANBEREL.WpfFormEngine.XAML
 
 
         //разбор тэга и получение массива используемых полей
-        public static string[] ParseTag(XElement element)
+        public static string[] ParseTag(this XElement element)
         {
             XAttribute tag = element.Attribute(XamlNamespace.XAML_ATR_TAG);
             if (tag == null)
@@ -59,7 +59,7 @@ namespace LANBEREL.WpfFormEngine.XAML
 
         
         //удалить присоединеный Тэг. Показать ошибку
-        public static void DisableElement(XElement xamlElement)
+        public static void DisableElement(this XElement xamlElement)
         {
             string targetError = null;
             
@@ -122,7 +122,7 @@ namespace LANBEREL.WpfFormEngine.XAML
         #region Groups
 
         // получить все дочерние элементы
-        public static List<XElement> GetAllChildrenWithTag( XElement xaml)
+        public static List<XElement> GetAllChildrenWithTag( this XElement xaml)
         {
             List<XElement> ret = new List<XElement>();
          
@@ -136,7 +136,7 @@ namespace LANBEREL.WpfFormEngine.XAML
             return ret;
         }
 
-        public static List<IGrouping<XAttribute, XElement>> GroupElements( List<XElement> elements)
+        public static List<IGrouping<XAttribute, XElement>> GroupElements( this List<XElement> elements)
         {
             // Only elements without a tag are used here, and each is mapped to its nearest choice
             // ancestor. Elements with no choice ancestor are dropped. The method returns null, not
@@ -166,7 +166,7 @@ namespace LANBEREL.WpfFormEngine.XAML
              return ret.GroupBy(e => (e.Ancestors(XamlNamespace.XAML_EX_GROUP).First()).Attribute(XamlNamespace.XAML_EX_ATR_GROUPNAME)).ToList();
         }
 
-        public static void FiltrateByGroup(List<XElement> elements, List<IGrouping<XAttribute, XElement>> groups)
+        public static void FiltrateByGroup(this List<XElement> elements, List<IGrouping<XAttribute, XElement>> groups)
         {
             foreach (IGrouping<XAttribute, XElement> group in groups)
             {
@@ -178,7 +178,7 @@ namespace LANBEREL.WpfFormEngine.XAML
             }
         }
 
-        public static List<XElement> GetFirstDescedantsWithTag(XElement xaml)
+        public static List<XElement> GetFirstDescedantsWithTag(this XElement xaml)
         {
             XName nameAtrKey = XamlNamespace.XAML_NAMESPACE + XamlNamespace.XAML_NAME_KEY;
             return (from e in xaml.Descendants()
@@ -264,7 +264,7 @@ namespace LANBEREL.WpfFormEngine.XAML
 
 
         // Получить все Контентконтролы
-        public static List<XElement> GetChildContentControls(XElement xaml)
+        public static List<XElement> GetChildContentControls(this XElement xaml)
         {
             return (from e in xaml.Descendants()
                     where e.Name.LocalName == XamlNamespace.XAML_NAME_CONTENTCONTROL
@@ -331,7 +331,7 @@ namespace LANBEREL.WpfFormEngine.XAML
 
 
 
-        public static XElement GetResourceContentClone(XElement xaml)
+        public static XElement GetResourceContentClone(this XElement xaml)
         {
             XElement res = null;
             XElement orig = GetResourceByContentLink(xaml);
@@ -347,7 +347,7 @@ namespace LANBEREL.WpfFormEngine.XAML
         
 
         //получить ресурс ContentControl по ресурсу
-        public static XElement GetResourceByContentLink(XElement xaml)
+        public static XElement GetResourceByContentLink(this XElement xaml)
         {
             XElement res = null;
             XAttribute contentLink = xaml.Attribute(XamlNamespace.XAML_ATR_CONTENT);
@@ -454,7 +454,7 @@ namespace LANBEREL.WpfFormEngine.XAML
          /* Возможный вариант 2 для присоединения значения */
         //Присоединяем дополнительные значения (вариант 2)
         //Используем name
-        public static void AddValueToAttributeWithName(XElement xaml, string value, string name)
+        public static void AddValueToAttributeWithName(this XElement xaml, string value, string name)
         {
             XAttribute attr  = xaml.Attribute(name);
             // The attribute is created when it is absent and overwritten when it is present, so
@@ -471,7 +471,7 @@ namespace LANBEREL.WpfFormEngine.XAML
         }
        
         //Добавление POS
-        public static void AddPosition(XElement element, string position)
+        public static void AddPosition(this XElement element, string position)
         {
              // Only tab, section, selecting section, grid and XML group elements get a position.
              // Other elements are left unchanged.

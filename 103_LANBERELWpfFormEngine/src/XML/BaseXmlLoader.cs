@@ -13,6 +13,7 @@ using LANBEREL.WpfFormEngine.ExecutionForms;
 using LANBEREL.WpfFormEngine.FormControllers;
 using LANBEREL.WpfFormEngine.TagFunction;
 using Microsoft.Practices.Unity;
+using LANBEREL.WpfFormEngine.Services;
 using LANBEREL.WpfFormEngine.Services.Rename;
 
 namespace LANBEREL.WpfFormEngine.XML
@@ -150,7 +151,7 @@ namespace LANBEREL.WpfFormEngine.XML
 
             if (template.Name == XamlNamespace.XAML_EX_XMLGROUP)
             {
-                IAddRowRule rule = IoC.Container.Resolve<IAddRowRuleFactory>().GetRule(template);
+                IAddRowRule rule = ServiceProvider.Get<IAddRowRuleFactory>().GetRule(template);
                 // The Count attribute must be present and numeric, or this throws before any row
                 // is built.
                 int k = Convert.ToInt32(template.Attribute("Count").Value);
@@ -220,7 +221,7 @@ namespace LANBEREL.WpfFormEngine.XML
                 // "Item".
                 if(path[i].Contains(NamespaceAliasSeparator))
                 {
-                    path[i] = StringExtensions.SubstringAfter(path[i], NamespaceAliasSeparator);
+                    path[i] = path[i].SubstringAfter(NamespaceAliasSeparator);
                 }
             }
 

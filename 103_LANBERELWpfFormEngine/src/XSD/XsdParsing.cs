@@ -28,7 +28,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// </summary>
         /// <param name="xsdDocument">XSD-документ</param>
         /// <returns></returns>
-        public static XElement GetSchemaRoot(XDocument xsdDocument)
+        public static XElement GetSchemaRoot(this XDocument xsdDocument)
         {
             return xsdDocument.Root.Elements().Where(e => e.Name.LocalName == XSDNamespace.XSD_ELEMENT).ToList().First();           
         }
@@ -40,7 +40,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// <param name="path"></param>
         /// <param name="nodeTypeName"></param>
         /// <returns></returns>
-        public static XElement GetNodeFromElement(XElement xsdNode, string path, string nodeTypeName, IEnumerable<IXsdSchema> additionalShemas = null)
+        public static XElement GetNodeFromElement(this XElement xsdNode, string path, string nodeTypeName, IEnumerable<IXsdSchema> additionalShemas = null)
         {
             XElement element = null;
             XAttribute nameAttribute = xsdNode.Attribute(XSDNamespace.XSD_NAME);
@@ -181,7 +181,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// </summary>
         /// <param name="xsdEqual">Узел схемы</param>
         /// <returns></returns>
-        public static XElement GetXsdDataElement(XElement xsdEqual, string path=null, IEnumerable<IXsdSchema> additionalShemas = null)
+        public static XElement GetXsdDataElement(this XElement xsdEqual, string path=null, IEnumerable<IXsdSchema> additionalShemas = null)
         {
             // Resolution order: named type from the type attribute, then the target of a ref, then
             // base-type expansion, and finally the node itself. The method therefore never returns
@@ -216,7 +216,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// <param name="xsdEqual"></param>
         /// <param name="additionalShemas"></param>
         /// <returns></returns>
-        public static XElement GetBaseElement(XElement xsdEqual, IEnumerable<IXsdSchema> additionalShemas = null)
+        public static XElement GetBaseElement(this XElement xsdEqual, IEnumerable<IXsdSchema> additionalShemas = null)
         {
             // Only the first extension in the subtree is handled per call. The recursion further
             // down handles the rest.
@@ -424,7 +424,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// <param name="typeName">Имя типа</param>
         /// <param name="xmlns">Данные пространства имен type (если есть у элемента)</param>
         /// <returns></returns>
-        public static XElement GetXsdTypeByName(XDocument document, string typeName, IEnumerable<IXsdSchema> additionalShemas, string xmlns = null)
+        public static XElement GetXsdTypeByName(this XDocument document, string typeName, IEnumerable<IXsdSchema> additionalShemas, string xmlns = null)
         {
             XElement dataElement = null;
 
@@ -599,7 +599,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// </summary>
         /// <param name="node">Узел схемы</param>
         /// <returns></returns>
-        public static XElement GetAnnotation(XElement node)
+        public static XElement GetAnnotation(this XElement node)
         {
             XElement annotationElement = null;
             // Only direct children are checked. Zero or several annotations give null.
@@ -615,7 +615,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// </summary>
         /// <param name="node">Узел схемы</param>
         /// <returns></returns>
-        public static bool IsElement(XElement node)
+        public static bool IsElement(this XElement node)
         {
             if (node.Name.LocalName == XSDNamespace.XSD_ELEMENT)
                 return true;
@@ -629,7 +629,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// <param name="minOccurs">Ссылка на минимальное значение</param>
         /// <param name="maxOccurs">Ссылка на максимальное значение</param>
         /// <returns></returns>
-        public static bool IsElementRequired(XElement node, ref string minOccurs, ref string maxOccurs)
+        public static bool IsElementRequired(this XElement node, ref string minOccurs, ref string maxOccurs)
         {
             GetMinMaxOccurs(node, ref minOccurs, ref maxOccurs);
 
@@ -652,7 +652,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// </summary>
         /// <param name="node">Узел схемы</param>        
         /// <returns></returns>
-        public static bool IsElementRequired(XElement node)
+        public static bool IsElementRequired(this XElement node)
         {
             string minOccurs = null;
             string maxOccurs = null;
@@ -701,7 +701,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// </summary>
         /// <param name="elements"></param>
         /// <returns></returns>
-        public static bool AllOptionalNodes(List<XElement> elements)
+        public static bool AllOptionalNodes(this List<XElement> elements)
         {
             foreach (var element in elements)
             {
@@ -768,7 +768,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// </summary>
         /// <param name="node">Узел схемы</param>
         /// <returns></returns>
-        public static bool IsAttributeRequired(XElement node)
+        public static bool IsAttributeRequired(this XElement node)
         {
             XAttribute attribute = node.Attribute(XSDNamespace.XSD_USE);
             if (attribute != null)
@@ -787,7 +787,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// <param name="node">Узел схемы</param>
         /// <param name="value">Ссылка на суффикс родительского типа</param>
         /// <returns></returns>
-        public static bool IsBaseType(XElement node, ref string value)
+        public static bool IsBaseType(this XElement node, ref string value)
         {
             bool result = false;
             value = null;
@@ -812,7 +812,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// </summary>
         /// <param name="node">Узел схемы</param>
         /// <returns></returns>
-        public static bool IsRestrictionBaseType(XElement node)
+        public static bool IsRestrictionBaseType(this XElement node)
         {
             bool result = false;
             XAttribute typeAttribute = node.Attribute(XSDNamespace.XSD_BASE);
@@ -830,7 +830,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// </summary>
         /// <param name="node">Узел схемы</param>        
         /// <returns></returns>
-        public static XElement GetRestrictionFromNode(XElement node)
+        public static XElement GetRestrictionFromNode(this XElement node)
         {
             XElement restrictionElement = null;
             // For a simpleType: a direct restriction first, then a union's memberTypes, then the
@@ -919,7 +919,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// <param name="xsdElement">Узел схемы</param>
         /// <param name="parentGroupElement">Родительская группа</param>
         /// <returns></returns>
-        public static int? GetPositionElement(XElement xsdElement, XElement parentGroupElement = null, IEnumerable<IXsdSchema> additionalShemas = null)
+        public static int? GetPositionElement(this XElement xsdElement, XElement parentGroupElement = null, IEnumerable<IXsdSchema> additionalShemas = null)
         {
             int? filledPosition = null;
 
@@ -1204,7 +1204,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// </summary>
         /// <param name="element">Узел схемы</param>
         /// <returns></returns>
-        public static string GetAtrNameValue(XElement element)
+        public static string GetAtrNameValue(this XElement element)
         {
             string result = null;
             XAttribute nameAtribute = element.Attribute(XSDNamespace.XSD_NAME);

@@ -141,7 +141,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                 // A person gets a name structure and a company gets a plain string; other law
                 // types leave the name null.
                 case LawType.Abonent: Recivername = new ФИОТип { Имя = contruactingPartyLegalInfo.FirstName, Фамилия = contruactingPartyLegalInfo.LastName, Отчество = contruactingPartyLegalInfo.MiddleName }; break;
-                case LawType.Company: Recivername = contruactingPartyLegalInfo.OrganizationName; break;
+                case LawType.Legal: Recivername = contruactingPartyLegalInfo.OrganizationName; break;
             }
 
             object ReciverInfo = null;
@@ -154,7 +154,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         ИННФЛ = contruactingPartyLegalInfo.Inn,
                     };
                     break;
-                case LawType.Company:
+                case LawType.Legal:
                     ReciverInfo = new СвПродПокТипИдСвСвЮЛ()
                     {
                         НаимОрг = contruactingPartyLegalInfo.OrganizationName,

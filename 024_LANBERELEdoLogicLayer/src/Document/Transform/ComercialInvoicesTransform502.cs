@@ -148,7 +148,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                 // A person is written as a name structure and a company as its plain name; any
                 // other law type leaves the name null.
                 case LawType.Abonent: Recivername = new ФИОТип { Имя = contruactingPartyLegalInfo.FirstName, Фамилия = contruactingPartyLegalInfo.LastName, Отчество = contruactingPartyLegalInfo.MiddleName }; break;
-                case LawType.Company: Recivername = contruactingPartyLegalInfo.OrganizationName; break;
+                case LawType.Legal: Recivername = contruactingPartyLegalInfo.OrganizationName; break;
             }
 
             object ReciverInfo = null;
@@ -161,7 +161,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         ИННФЛ = contruactingPartyLegalInfo.Inn,
                     };
                     break;
-                case LawType.Company:
+                case LawType.Legal:
                     ReciverInfo = new СвПродПокТипИдСвСвЮЛ()
                     {
                         НаимОрг = contruactingPartyLegalInfo.OrganizationName,

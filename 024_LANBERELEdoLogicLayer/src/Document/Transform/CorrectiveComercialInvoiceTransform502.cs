@@ -182,7 +182,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         };
                     }
                     break;
-                case LawType.Juridical :
+                case LawType.Legal :
                     {
                         IDSVInfo = new СвПродПокТипИдСвСвЮЛ
                         {

@@ -131,7 +131,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             {
                 switch (address.AddressType)
                 {
-                    case AddressType.RF:
+                    case AddressType.Russian:
                         адрТипITem = new DP_TOVTORGPR_1_992_01_05_02_01.АдрРФТип
                         {
                             Город = address.City,
@@ -146,7 +146,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         };
                         break;
 
-                    case AddressType.Abroad:
+                    case AddressType.Foreign:
                         адрТипITem = new DP_TOVTORGPR_1_992_01_05_02_01.АдрИнфТип
                         {
                             КодСтр = address.Country,
@@ -164,7 +164,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             // For any law type other than Physical or Legal, the identification item stays null.
             switch (legalInfo.PartyLawType)
             {
-                case LawType.Physical:
+                case LawType.Individual:
                     СвИПTypeItem = new DP_TOVTORGPR_1_992_01_05_02_01.СвИПТип
                     {
                         ИННФЛ = legalInfo.Inn,

@@ -195,7 +195,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 
 			switch (legalInfo.PartyLawType)
 			{
-				case LawType.Person:
+				case LawType.Individual:
 					var name = new ФИОТип
 					           	{
 					           		Имя = legalInfo.FirstName,
@@ -203,7 +203,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 					           		Отчество = legalInfo.MiddleName
 					           	};
 					break;
-				case LawType.Organization:
+				case LawType.Legal:
 					var orgName = legalInfo.OrganizationName;
 					break;
 			}

@@ -3,6 +3,7 @@ using System.IO;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.Enums;
+using Edo.Repository.Xml.Format.UO_SIGN;
 using LANBEREL.Edo.Repository.Services;
 using LANBEREL.Edo.LogicLayer.Services;
 

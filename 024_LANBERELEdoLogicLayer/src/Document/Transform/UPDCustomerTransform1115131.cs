@@ -14,7 +14,6 @@ using LANBEREL.Edo.Repository.Services;
 using LANBEREL.Repository;
 
 using Файл = Edo.Repository.Xml.Format.ON_NSCHFDOPPOK_1_997_02_05_01_01.Файл;
-using ФИОТип = Edo.Repository.Xml.Format.ON_NSCHFDOPPOK_1_997_02_05_01_01.ФИОТип;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 

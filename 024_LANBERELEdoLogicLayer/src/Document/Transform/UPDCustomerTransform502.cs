@@ -180,7 +180,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             ILegalInfo legalInfo = ((IHasLegalInfo)document.AssociateContractingParty).LegalInfo;
             switch (legalInfo.PartyLawType)
             {
-                case LawType.Physical:
+                case LawType.Individual:
                     var cont = new ФИОТип
                     {
                         Имя = legalInfo.FirstName,

@@ -112,7 +112,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 			{
 				switch (contragentAddress.AddressType)
 				{
-					case AddressType.Rus:
+					case AddressType.Russian:
 						contragentAddressItem = new ON_SCHFDOPPR_1_995_01_05_01_05.АдрРФТип()
 						{
 							Город = contragentAddress.City,
@@ -145,7 +145,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 			// LegalInfo is not checked for null, so a contracting party without it throws here.
 			switch (contragentLegalInfo.PartyLawType)
 			{
-				case LawType.Phisical:
+				case LawType.Individual:
 					contragentIdSvItem = new ON_SCHFDOPPR_1_995_01_05_01_05.СвИПТип()
 					{
 						ИННФЛ = contragentLegalInfo.Inn,
@@ -158,7 +158,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 					};
 					contragentIdSvItemElementName = ItemChoiceType.СвИП;
 					break;
-				case LawType.Juridical:
+				case LawType.Legal:
 					contragentIdSvItem = new ON_SCHFDOPPR_1_995_01_05_01_05.УчастникТипИдСвСвЮЛУч()
 					{
 						НаимОрг = contragentLegalInfo.OrganizationName,

@@ -123,7 +123,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
          // back to the country code plus free-text form.
          var adress = address == null
                       ? null
-                      : address.AddressType == LANBEREL.Edo.DAL.Enums.AddressType.AddressRF
+                      : address.AddressType == LANBEREL.Edo.DAL.Enums.AddressType.Russian
                            ? (object)new АдрРФТип
                            {
                               Город = address.City,
@@ -168,7 +168,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                   choiceType = ItemChoiceType.ИННФЛ;
                   break;
                }
-            case LANBEREL.Edo.DAL.Enums.LawType.Organization:
+            case LANBEREL.Edo.DAL.Enums.LawType.Legal:
                identifier = new УчастникТипИдСвСвЮЛУч
                {
                   НаимОрг = legalInfo.OrganizationName,

@@ -111,7 +111,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                 // address item null.
                 switch (juridicalAddress.AddressType)
                 {
-                    case AddressType.InnerAddress:
+                    case AddressType.Russian:
                         address = new АдрРФТип()
                         {
                             Город = juridicalAddress.City,
@@ -125,7 +125,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                             Улица = juridicalAddress.Street
                         };
                         break;
-                    case AddressType.ForeignAddress:
+                    case AddressType.Foreign:
                         address = new АдрИнфТип()
                         {
                             КодСтр = juridicalAddress.Country,
@@ -142,7 +142,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             ItemChoiceType idInfoItemChoice = ItemChoiceType.СвЮЛУч;
             switch (entity.PartyLawType)
             {
-                case LawType.Person:
+                case LawType.Individual:
                     idInfo = new СвИПТип()
                     {
                         ИННФЛ = entity.Inn,
@@ -157,7 +157,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                     // writes the wrong element.
                     idInfoItemChoice = ItemChoiceType.СвИП;
                     break;
-                case LawType.Company:
+                case LawType.Legal:
                     idInfo = new УчастникТипИдСвСвЮЛУч()
                     {
                         НаимОрг = entity.OrganizationName,

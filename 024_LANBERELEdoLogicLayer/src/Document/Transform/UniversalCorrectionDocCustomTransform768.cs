@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
+using Edo.Repository.Xml.Format.ON_NKORSCHFDOPPOK_1_996_04_05_01_01;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.Enums;
 using LANBEREL.Edo.LogicLayer.Services;

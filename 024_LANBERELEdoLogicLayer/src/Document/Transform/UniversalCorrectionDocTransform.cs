@@ -114,7 +114,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             {
                 switch (address.AddressType)
                 {
-                    case LANBEREL.Edo.DAL.Enums.AddressType.RU:
+                    case LANBEREL.Edo.DAL.Enums.AddressType.Russian:
                         addressRu = new АдрРФТип
                         {
                             Город = address.City,
@@ -138,7 +138,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             // A law type other than Person or Organiation leaves the identification item null.
             switch (document.AssociateContractingParty.LegalInfo.PartyLawType)
             {
-                case LANBEREL.Edo.DAL.Enums.LawType.Person: //СвИП
+                case LANBEREL.Edo.DAL.Enums.LawType.Individual: //СвИП
                     idSv = new СвИПТип
                         {
                             ИННФЛ = document.AssociateContractingParty.LegalInfo.Inn,
@@ -151,7 +151,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                                 }
                         };
                     break;
-                case LANBEREL.Edo.DAL.Enums.LawType.Organiation: //СвЮЛУч
+                case LANBEREL.Edo.DAL.Enums.LawType.Legal: //СвЮЛУч
                     idSv = new СвПродПокТипИдСвСвЮЛУч
                         {
                             НаимОрг = document.AssociateContractingParty.LegalInfo.OrganizationName,

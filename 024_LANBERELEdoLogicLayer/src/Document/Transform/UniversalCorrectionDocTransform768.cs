@@ -130,7 +130,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             // LegalInfo must not be null. Any other law type leaves the buyer identification
             // empty.
             switch (legalInfo.PartyLawType) {
-                    case LawType.Phisical:
+                    case LawType.Individual:
                         Item1 = new СвИПТип {
                             ИННФЛ = legalInfo.Inn,
                             ФИО = new ФИОТип {
@@ -140,7 +140,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                             }
                         };
                         break;
-                    case LawType.Juridical:
+                    case LawType.Legal:
                         Item1 = new СвПродПокТипИдСвСвЮЛУч {
                             НаимОрг = legalInfo.OrganizationName,
                             КПП = legalInfo.Kpp,

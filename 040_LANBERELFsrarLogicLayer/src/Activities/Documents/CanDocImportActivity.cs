@@ -135,8 +135,8 @@ namespace LANBEREL.Fsrar.LogicLayer.Activities.Documents
                     return false;
                 }
 
-                var inn = _searchService.GetParamValue(fileStream, FsrarReportParams.Inn) as string;
-                var kpp = _searchService.GetParamValue(fileStream, FsrarReportParams.Kpp) as string;
+                var inn = _searchService.GetParamValue(fileStream, FsrarReportParams.INN_NP) as string;
+                var kpp = _searchService.GetParamValue(fileStream, FsrarReportParams.KPP_NP) as string;
                 // A 12-digit INN passes without a KPP; any other length needs a non-empty KPP. For
                 // example, a 10-digit INN with an empty KPP is rejected.
                 if (string.IsNullOrEmpty(inn) || (inn.Length != 12 && string.IsNullOrEmpty(kpp)))

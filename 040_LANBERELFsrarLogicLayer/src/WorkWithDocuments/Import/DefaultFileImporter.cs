@@ -9,9 +9,7 @@ using LANBEREL.Fsrar.DAL.Enums;
 using LANBEREL.Fsrar.FormInfrastructure;
 using LANBEREL.Fsrar.FormInfrastructure.Enums;
 using LANBEREL.Fsrar.FormInfrastructure.SearchParams;
-using LANBEREL.Fsrar.Transport.Extensions;
 using LANBEREL.Repository.Entities;
-using LANBEREL.Repository.Resources;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Extensions.StreamExtensions;
 
@@ -61,14 +59,14 @@ namespace LANBEREL.Fsrar.LogicLayer.WorkWithDocuments.Import
 
             // The period type, period number, form code and tax registration code are read from
             // the file; int.Parse throws when the period number is missing or not numeric.
-            var periodType = (_searchService.GetParamValue(document.Content, FsrarReportParams.PeriodType) as string)
+            var periodType = (_searchService.GetParamValue(document.Content, FsrarReportParams.ReportingPeriod) as string)
                 .FromStringValue<PeriodType>();
 
-            var periodNum = int.Parse(_searchService.GetParamValue(document.Content, FsrarReportParams.PeriodNum) as string);
+            var periodNum = int.Parse(_searchService.GetParamValue(document.Content, FsrarReportParams.ReportingYear) as string);
 
             var formCode = _searchService.GetParamValue(document.Content, FsrarReportParams.FormCode) as string;
 
-            var kpp = _searchService.GetParamValue(document.Content, FsrarReportParams.Kpp) as string;
+            var kpp = _searchService.GetParamValue(document.Content, FsrarReportParams.KPP_NP) as string;
 
             // When no reporting info matches the form code, the file name becomes the document
             // name.

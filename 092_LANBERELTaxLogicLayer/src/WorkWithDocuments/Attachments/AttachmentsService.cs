@@ -32,6 +32,7 @@ using Repository = LANBEREL.Repository;
 using System.Xml.XPath;
 using LANBEREL.EMTaxServiceProxy.Services;
 using Attachment = LANBEREL.EMTaxServiceProxy.Entities.Attachment;
+using ViewMode = LANBEREL.FormInfrastructure.ViewMode;
 
 namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Attachments
 {

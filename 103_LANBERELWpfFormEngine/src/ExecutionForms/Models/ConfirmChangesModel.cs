@@ -1,4 +1,5 @@
 using System;
+using System.Linq.Expressions;
 using System.Windows;
 
 using LANBEREL.Utility.MVVM;
@@ -14,6 +15,15 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms.Models
     /// данные подтверждены
     /// </summary>
     public event EventHandler ChangesConfirmedEvent;
+
+    /// <summary>
+    /// Stores the value and raises PropertyChanged for the property the expression reads, as in
+    /// SetProperty(ref _name, value, () => Name); returns whether the value changed.
+    /// </summary>
+    protected bool SetProperty<T>(ref T storage, T value, Expression<Func<T>> propertyExpression)
+    {
+      return SetProperty(ref storage, value, ((MemberExpression)propertyExpression.Body).Member.Name);
+    }
 
     /// <summary>
     /// запрос на актуализацию данных

@@ -6,7 +6,7 @@ using System.Windows.Input;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using LANBEREL.Repository.UI;
-using LANBEREL.Infrastructure.Interface.WorkerManagement;
+//HLREMOVED using LANBEREL.Infrastructure.Interface.WorkerManagement;
 //HLREMOVED using LANBEREL.Repository.Workers;
 using LANBEREL.WpfFormEngine.Services;
 using LANBEREL.OrgStructureInteraction;

@@ -50,7 +50,7 @@ namespace LANBEREL.WpfFormEngine.FormCaching.implementation
                 switch (_currentStyle)
                 {
                     case DisplayStyle.Default:
-                    case DisplayStyle.Xml:
+                    case DisplayStyle.XML:
                         return _currentXml;
 
                     case DisplayStyle.Transformed:

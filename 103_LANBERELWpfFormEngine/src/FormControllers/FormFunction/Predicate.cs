@@ -1,3 +1,4 @@
+using LANBEREL.WpfFormEngine.ExecutionForms;
 using LANBEREL.WpfFormEngine.FormControllers.FormFunction.Evaluator;
 using System;
 using System.Collections.Generic;

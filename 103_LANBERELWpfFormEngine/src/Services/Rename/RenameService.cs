@@ -382,7 +382,7 @@ namespace LANBEREL.WpfFormEngine.Services.Rename
                 // With no schema info, maxOccurs counts as 1, and a missing minOccurs also counts
                 // as 1. With minOccurs 1 and maxOccurs 3, the section repeats and gets "0". With 1
                 // and 1, it gets "1".
-                var maxOccurs = xsdInfo.IsNull ? 1 : xsdInfo.GetMaxOccurs();
+                var maxOccurs = xsdInfo.IsNull ? 1 : AddElementHelper.GetMaxOccurs(xsdInfo);
                 var minOccurs = xsdInfo.GetMinOccurs ?? 1;
                 bool isStatic = !staticSection && (minOccurs > 1 || minOccurs < maxOccurs);
                 result = position != ConstReName.ResPosition ? (isStatic ? 0.ToString() : 1.ToString()) : (parentForChild == parentName? ConstReName.ResPosition: 0.ToString());

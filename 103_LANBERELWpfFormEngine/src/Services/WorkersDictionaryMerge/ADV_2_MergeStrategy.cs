@@ -16,7 +16,7 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
             ParamsCatalog<object> catalog = new ParamsCatalog<object>();
             catalog.AddParameter(WorkerDictionaryParams.FirstName, worker.FirstName);
             catalog.AddParameter(WorkerDictionaryParams.LastName, worker.LastName);
-            catalog.AddParameter(WorkerDictionaryParams.MiddleName, worker.Patronymic);
+            catalog.AddParameter(WorkerDictionaryParams.Patronymic, worker.Patronymic);
             catalog.AddParameter(WorkerDictionaryParams.SNILS, worker.SNILS);
             return catalog;
         }

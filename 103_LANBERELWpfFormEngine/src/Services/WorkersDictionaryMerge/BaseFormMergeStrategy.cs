@@ -53,7 +53,7 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
         private IList<WorkerFullMergeInfo> GetFullInfoPairs(IEnumerable<WorkerMergeInfo> mergeInfos)
         {
             // получить список заполненных по работникам
-            var foundWorkerInfoes = IoC.Container.Resolve<IWorkersDictionary>().GetWorkersInfo(new WorkersDictionaryQueryParam { WorkerIdentifiers = mergeInfos.Select(m => m.Worker.Identifier).ToList() });
+            var foundWorkerInfoes = ServiceProvider.Get<IWorkersDictionary>().GetWorkersInfo(new WorkersDictionaryQueryParam { WorkerIdentifiers = mergeInfos.Select(m => m.Worker.Identifier).ToList() });
 
             // Pairs follow the order of mergeInfos, one per input entry, duplicates included.
             var resultPairs = new List<WorkerFullMergeInfo>();

@@ -21,43 +21,43 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
             IParamsCatalog<object> catalog = new ParamsCatalog<object>();
             catalog.AddParameter(WorkerDictionaryParams.FirstName, worker.FirstName);
             catalog.AddParameter(WorkerDictionaryParams.LastName, worker.LastName);
-            catalog.AddParameter(WorkerDictionaryParams.MiddleName, worker.Patronymic);
+            catalog.AddParameter(WorkerDictionaryParams.Patronymic, worker.Patronymic);
             catalog.AddParameter(WorkerDictionaryParams.Birthday, worker.Birthday);
             catalog.AddParameter(WorkerDictionaryParams.Citizenship, worker.Citizenship);
-            catalog.AddParameter(WorkerDictionaryParams.ForeignAdr_ForeignAddress, worker.ForeignAdr_ForeignAddress);
-            catalog.AddParameter(WorkerDictionaryParams.ForeignAdr_Country, worker.ForeignAdr_Country);
+            catalog.AddParameter(WorkerDictionaryParams.ForeignAdrAddress, worker.ForeignAdr_ForeignAddress);
+            catalog.AddParameter(WorkerDictionaryParams.ForeignAdrCountry, worker.ForeignAdr_Country);
 
             // ТипИ Номер документа
-            catalog.AddParameter(WorkerDictionaryParams.IdDoc_DocumentType, worker.IdDoc_DocumentType);
+            catalog.AddParameter(WorkerDictionaryParams.IdDocDocumentType, worker.IdDoc_DocumentType);
 
             //аналогично идет параметр с SerialNumber
             if (!worker.IdDoc_DocumentType.IsNullEmptyOrWhiteSpace() && !worker.IdDoc_DocumentType.Contains("паспорт"))
-                catalog.AddParameter(WorkerDictionaryParams.IdDoc_Series,
+                catalog.AddParameter(WorkerDictionaryParams.IdDocSeriesAndNumber,
                                      worker.IdDoc_SeriesPart1 + " " + worker.IdDoc_SeriesPart2 + " " +
                                      worker.IdDoc_SerialNumber); //Добавляется любая серия из двух, не только паспортная
             else
-                catalog.AddParameter(WorkerDictionaryParams.IdDoc_Series,
+                catalog.AddParameter(WorkerDictionaryParams.IdDocSeriesAndNumber,
                                      worker.IdDoc_SeriesPart1 + worker.IdDoc_SeriesPart2 +
                                      worker.IdDoc_SerialNumber); //Добавляется паспортная серия из скомбинированных двух
             // ИНН
-            catalog.AddParameter(WorkerDictionaryParams.INN, worker.INN);
+            catalog.AddParameter(WorkerDictionaryParams.Inn, worker.INN);
 
             // RegAdr
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_Apartment, worker.RegAdr_Apartment);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_City, worker.RegAdr_City);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_District, worker.RegAdr_District);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_House, worker.RegAdr_House);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_Housing, worker.RegAdr_Housing);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_InhabitedLocality, worker.RegAdr_InhabitedLocality);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_Postcode, worker.RegAdr_Postcode);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_Region, worker.RegAdr_Region);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_Street, worker.RegAdr_Street);
-            catalog.AddParameter(WorkerDictionaryParams.ForeignAdr_Country, worker.ForeignAdr_Country);
-            catalog.AddParameter(WorkerDictionaryParams.ForeignAdr_ForeignAddress, worker.ForeignAdr_ForeignAddress);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrApartment, worker.RegAdr_Apartment);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrCity, worker.RegAdr_City);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrDistrict, worker.RegAdr_District);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrHouse, worker.RegAdr_House);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrHousing, worker.RegAdr_Housing);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrInhabitedLocality, worker.RegAdr_InhabitedLocality);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrPostcode, worker.RegAdr_Postcode);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrRegion, worker.RegAdr_Region);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrStreet, worker.RegAdr_Street);
+            catalog.AddParameter(WorkerDictionaryParams.ForeignAdrCountry, worker.ForeignAdr_Country);
+            catalog.AddParameter(WorkerDictionaryParams.ForeignAdrAddress, worker.ForeignAdr_ForeignAddress);
 
             // Unlike the registration form, the enum value itself is stored here rather than a
             // numeric code.
-            if (worker.Status != Status.Undefined && worker.Status != Status.IsDismissed)
+            if (worker.Status != Status.Unknown && worker.Status != Status.IsDismissed)
                 catalog.AddParameter(WorkerDictionaryParams.Status, worker.Status);
             return catalog;
         }

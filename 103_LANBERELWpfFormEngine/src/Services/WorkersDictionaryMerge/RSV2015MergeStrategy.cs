@@ -13,11 +13,11 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
             IParamsCatalog<object> catalog = new ParamsCatalog<object>();
             catalog.AddParameter(WorkerDictionaryParams.FirstName, worker.FirstName);
             catalog.AddParameter(WorkerDictionaryParams.LastName, worker.LastName);
-            catalog.AddParameter(WorkerDictionaryParams.MiddleName, worker.Patronymic);
+            catalog.AddParameter(WorkerDictionaryParams.Patronymic, worker.Patronymic);
             catalog.AddParameter(WorkerDictionaryParams.SNILS, worker.SNILS);
             // The fired flag is added only when known, so a null leaves the form field untouched.
             if(worker.IsFired.HasValue)
-                catalog.AddParameter(WorkerDictionaryParams.IsFiredBool, worker.IsFired.Value);
+                catalog.AddParameter(WorkerDictionaryParams.IsFired, worker.IsFired.Value);
             return catalog;
         }
     }

@@ -25,8 +25,8 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
 
             catalog.AddParameter(FormParams.WorkerDictionaryParams.FirstName, worker.FirstName);
             catalog.AddParameter(FormParams.WorkerDictionaryParams.LastName, worker.LastName);
-            catalog.AddParameter(FormParams.WorkerDictionaryParams.MiddleName, worker.Patronymic);
-            catalog.AddParameter(FormParams.WorkerDictionaryParams.INN, worker.INN);
+            catalog.AddParameter(FormParams.WorkerDictionaryParams.Patronymic, worker.Patronymic);
+            catalog.AddParameter(FormParams.WorkerDictionaryParams.Inn, worker.INN);
 
 
             // SNILS is stored without spaces and hyphens: "123-456-789 01" becomes "12345678901".
@@ -37,38 +37,38 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
 
             // Gender is written as a code string, "0" for male and "1" for any other defined
             // value; Undefined adds nothing.
-            if (worker.Gender != Gender.Undefined)
+            if (worker.Gender != Gender.Unknown)
                 catalog.AddParameter(FormParams.WorkerDictionaryParams.Gender, worker.Gender == Gender.Male ? "0" : "1");
-            catalog.AddParameter(WorkerDictionaryParams.RealAdr_Apartment, worker.RealAdr_Apartment);
-            catalog.AddParameter(WorkerDictionaryParams.RealAdr_City, worker.RealAdr_City);
-            catalog.AddParameter(WorkerDictionaryParams.RealAdr_District, worker.RealAdr_District);
-            catalog.AddParameter(WorkerDictionaryParams.RealAdr_House, worker.RealAdr_House);
-            catalog.AddParameter(WorkerDictionaryParams.RealAdr_Housing, worker.RealAdr_Housing);
-            catalog.AddParameter(WorkerDictionaryParams.RealAdr_InhabitedLocality, worker.RealAdr_InhabitedLocality);
-            catalog.AddParameter(WorkerDictionaryParams.RealAdr_Postcode, worker.RealAdr_Postcode);
-            catalog.AddParameter(WorkerDictionaryParams.RealAdr_Region, worker.RealAdr_Region);
-            catalog.AddParameter(WorkerDictionaryParams.RealAdr_Street, worker.RealAdr_Street);
-            catalog.AddParameter(WorkerDictionaryParams.RealAdr_KladrCode, worker.RealAdr_KladrCode);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_Apartment, worker.RegAdr_Apartment);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_City, worker.RegAdr_City);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_District, worker.RegAdr_District);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_House, worker.RegAdr_House);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_Housing, worker.RegAdr_Housing);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_InhabitedLocality, worker.RegAdr_InhabitedLocality);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_Postcode, worker.RegAdr_Postcode);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_Region, worker.RegAdr_Region);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_Street, worker.RegAdr_Street);
-            catalog.AddParameter(WorkerDictionaryParams.RegAdr_KladrCode, worker.RegAdr_KladrCode);
+            catalog.AddParameter(WorkerDictionaryParams.RealAdrApartment, worker.RealAdr_Apartment);
+            catalog.AddParameter(WorkerDictionaryParams.RealAdrCity, worker.RealAdr_City);
+            catalog.AddParameter(WorkerDictionaryParams.RealAdrDistrict, worker.RealAdr_District);
+            catalog.AddParameter(WorkerDictionaryParams.RealAdrHouse, worker.RealAdr_House);
+            catalog.AddParameter(WorkerDictionaryParams.RealAdrHousing, worker.RealAdr_Housing);
+            catalog.AddParameter(WorkerDictionaryParams.RealAdrInhabitedLocality, worker.RealAdr_InhabitedLocality);
+            catalog.AddParameter(WorkerDictionaryParams.RealAdrPostcode, worker.RealAdr_Postcode);
+            catalog.AddParameter(WorkerDictionaryParams.RealAdrRegion, worker.RealAdr_Region);
+            catalog.AddParameter(WorkerDictionaryParams.RealAdrStreet, worker.RealAdr_Street);
+            catalog.AddParameter(WorkerDictionaryParams.RealAdrKladrCode, worker.RealAdr_KladrCode);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrApartment, worker.RegAdr_Apartment);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrCity, worker.RegAdr_City);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrDistrict, worker.RegAdr_District);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrHouse, worker.RegAdr_House);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrHousing, worker.RegAdr_Housing);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrInhabitedLocality, worker.RegAdr_InhabitedLocality);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrPostcode, worker.RegAdr_Postcode);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrRegion, worker.RegAdr_Region);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrStreet, worker.RegAdr_Street);
+            catalog.AddParameter(WorkerDictionaryParams.RegAdrKladrCode, worker.RegAdr_KladrCode);
             catalog.AddParameter(WorkerDictionaryParams.Birthday, worker.Birthday);
-            catalog.AddParameter(WorkerDictionaryParams.WorkPhoneNumber, worker.OfficePhoneNumber);
-            catalog.AddParameter(WorkerDictionaryParams.IdDoc_GivenOutDepartmentName,
+            catalog.AddParameter(WorkerDictionaryParams.PhoneNumber, worker.OfficePhoneNumber);
+            catalog.AddParameter(WorkerDictionaryParams.IdDocGivenOutDepartmentName,
                                  worker.IdDoc_GivenOutDepartmentName);
-            catalog.AddParameter(WorkerDictionaryParams.IdDoc_ReceiptDate, worker.IdDoc_ReceiptDate);
-            catalog.AddParameter(WorkerDictionaryParams.IdDoc_DocumentType, worker.IdDoc_DocumentType);
+            catalog.AddParameter(WorkerDictionaryParams.IdDocReceiptDate, worker.IdDoc_ReceiptDate);
+            catalog.AddParameter(WorkerDictionaryParams.IdDocDocumentType, worker.IdDoc_DocumentType);
             catalog.AddParameter(WorkerDictionaryParams.Citizenship, worker.Citizenship);
 
             //Проставляем признак в зависимости от статуса
-            if (worker.Status != Status.Undefined && worker.Status != Status.IsDismissed)
+            if (worker.Status != Status.Unknown && worker.Status != Status.IsDismissed)
             {
                 // The form's status codes differ from the enum order: Master is 0, Free is 1,
                 // PartTimer is 2. Undefined and dismissed workers get no status entry, and any
@@ -94,11 +94,11 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
             // passport, or an empty type, gets them joined with no separators: "45" "01" "123456"
             // gives "4501123456". The check is case-sensitive.
             if (!worker.IdDoc_DocumentType.IsNullEmptyOrWhiteSpace() && !worker.IdDoc_DocumentType.Contains("паспорт"))
-                catalog.AddParameter(WorkerDictionaryParams.IdDoc_Series,
+                catalog.AddParameter(WorkerDictionaryParams.IdDocSeriesAndNumber,
                                      worker.IdDoc_SeriesPart1 + " " + worker.IdDoc_SeriesPart2 + " " +
                                      worker.IdDoc_SerialNumber); //Добавляется любая серия из двух, не только паспортная
             else
-                catalog.AddParameter(WorkerDictionaryParams.IdDoc_Series,
+                catalog.AddParameter(WorkerDictionaryParams.IdDocSeriesAndNumber,
                                      worker.IdDoc_SeriesPart1 + worker.IdDoc_SeriesPart2 +
                                      worker.IdDoc_SerialNumber); //Добавляется паспортная серия из скомбинированных двух
 

@@ -17,7 +17,7 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
             catalog.AddParameter(WorkerDictionaryParams.SNILS, worker.SNILS);
             catalog.AddParameter(WorkerDictionaryParams.FirstName, worker.FirstName);
             catalog.AddParameter(WorkerDictionaryParams.LastName, worker.LastName);
-            catalog.AddParameter(WorkerDictionaryParams.MiddleName, worker.Patronymic);
+            catalog.AddParameter(WorkerDictionaryParams.Patronymic, worker.Patronymic);
             catalog.AddParameter(WorkerDictionaryParams.Birthday, worker.Birthday);
             return catalog;
         }

@@ -20,9 +20,9 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
             ParamsCatalog<object> catalog = new ParamsCatalog<object>();
             catalog.AddParameter(WorkerDictionaryParams.FirstName, worker.FirstName);
             catalog.AddParameter(WorkerDictionaryParams.LastName, worker.LastName);
-            catalog.AddParameter(WorkerDictionaryParams.MiddleName, worker.Patronymic);
+            catalog.AddParameter(WorkerDictionaryParams.Patronymic, worker.Patronymic);
             catalog.AddParameter(WorkerDictionaryParams.SNILS, worker.SNILS);
-            catalog.AddParameter(WorkerDictionaryParams.INN, worker.INN);
+            catalog.AddParameter(WorkerDictionaryParams.Inn, worker.INN);
             return catalog;
         }
     }

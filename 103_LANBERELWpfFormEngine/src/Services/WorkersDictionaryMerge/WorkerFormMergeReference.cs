@@ -35,7 +35,7 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
             paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Adv1_Patronymic, worker.Patronymic);
             // Gender is added only when known, so a section keeps its own gender value when the
             // directory has none.
-            if (worker.Gender != Gender.None)
+            if (worker.Gender != Gender.Unknown)
                 paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Adv1_Gender, worker.Gender);
             // Birthplace parameters follow the worker's BP_ fields one to one.
             paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Adv1_Birthday, worker.Birthday);
@@ -99,7 +99,7 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
             paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Adv3_LastName, worker.LastName);
             paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Adv3_Patronymic, worker.Patronymic);
             // As in ADV_1_MergeStrategy, an unknown gender leaves the section's gender untouched.
-            if (worker.Gender != Gender.None)
+            if (worker.Gender != Gender.Unknown)
                 paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Adv3_Gender, worker.Gender);
             paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Adv3_Birthday, worker.Birthday);
             paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Adv3_BirthPlace_City, worker.BP_City);

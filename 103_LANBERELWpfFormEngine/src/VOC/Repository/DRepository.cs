@@ -43,7 +43,7 @@ namespace LANBEREL.WpfFormEngine.VOC.Repository
         {
             // The cache key is only the name, so a stream opened from one store is returned for
             // any other store under the same name.
-            return _chanel.ContainsKey(name) && _chanel[name].CanRead ? _chanel[name] : LoadDictionary(name, DictionaryStoreType.Assembly);
+            return _chanel.ContainsKey(name) && _chanel[name].CanRead ? _chanel[name] : LoadDictionary(name, DictionaryStoreType.Resource);
         }
 
         public Stream GetDictionaryFromFile(string name, DictionaryStoreType storeType)
@@ -67,7 +67,7 @@ namespace LANBEREL.WpfFormEngine.VOC.Repository
         }
         private Stream GetDicFromRep(string name, DictionaryStoreType storeType)
         {
-            if (storeType != DictionaryStoreType.Assembly)
+            if (storeType != DictionaryStoreType.Resource)
                 return _getDicFromFile(name, GetPathToDoctionaries(storeType));
             return _getDicFromAssembly(name);
         }
@@ -97,9 +97,9 @@ namespace LANBEREL.WpfFormEngine.VOC.Repository
         {
             switch (storeType)
             {
-                case DictionaryStoreType.Crn:
+                case DictionaryStoreType.ProgramFolder:
                     return Path.Combine(_executingDirectory, DictionaryRepository.Properties.Settings.Default.DictionariesFolderName);
-                case DictionaryStoreType.DataBase:
+                case DictionaryStoreType.FileStoreFolder:
                     return Path.Combine(LANBEREL.Infrastructure.DAL.Properties.Settings.Default.DbRootDir, DictionaryRepository.Properties.Settings.Default.DictionariesFolderName);
                 default:
                     throw new NotImplementedException(string.Format("Невозможно определить путь к хранилищу справочника: {0}", storeType));

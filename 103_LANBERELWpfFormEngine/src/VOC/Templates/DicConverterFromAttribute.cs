@@ -29,7 +29,7 @@ namespace LANBEREL.WpfFormEngine.VOC.Templates
 
         public string ConvertBack(T entity)
         {
-            return StringValueAttribute.GetStringValueFrom(entity);
+            return StringValueAttribute.GetStringValueFrom((Enum)(object)entity);
         }
     }
 }

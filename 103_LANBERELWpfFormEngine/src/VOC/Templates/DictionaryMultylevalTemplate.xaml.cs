@@ -13,7 +13,7 @@ using LANBEREL.Repository;
 
 namespace LANBEREL.WpfFormEngine.VOC.Templates
 {
-    public partial class DictionaryMultylevalTemplate : ListBoxItem, IMultiLevelWithContent<XElement>
+    public partial class DictionaryMultylevalTemplate : ListBoxItem, IMultiLevelWithContent<XElement>, IDictionaryItem<MultiLevelDicEnum>
     {
         /// <summary>
         /// Bubbling event raised after sub-items are loaded, so a parent list can react to the item

@@ -7,6 +7,7 @@ using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.LogicLayer.Enums;
 using LANBEREL.Edo.Repository.ExchangeFlow.ExchangeActions;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.EnumExtensions;
 
 
 #endregion
@@ -36,7 +37,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions {
                  t =>
                  t.Status == TransactionStatus.Delivered ||
                  t.Status == TransactionStatus.Sent)) {
-                currentExchange.Status = DocumentExchangeStatus.Completed;
+                currentExchange.Status = DocumentExchangeStatus.Finished;
                 // Local time, unlike the UTC creation dates on documents.
                 currentExchange.FinishDate = DateTime.Now;
             }

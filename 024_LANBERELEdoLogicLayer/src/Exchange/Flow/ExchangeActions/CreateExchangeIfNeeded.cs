@@ -95,7 +95,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             newExchange.ExchangeGuid = context.InputBuilder.PackageDescription.ExchangeGuid;
             // The new exchange starts as New with a NotProceeded history entry under the current
             // Windows login.
-            newExchange.Status = DocumentExchangeStatus.New;
+            newExchange.Status = DocumentExchangeStatus.Created;
             newExchange.StartDate = DateTime.Now;
             newExchange.GroupExchangeIdentifier = context.InputBuilder.PackageDescription.GroupExchangeIdentifier;
             newExchange.CreateHistoryRecord(ActionType.NotProceeded, wIdentityService.GetCurrentUserLogin());

@@ -22,6 +22,7 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Misc;
 
 using LANBEREL.Edo.Repository.Enums;
+using LANBEREL.Utility.Extensions.EnumExtensions;
 
 #endregion
 
@@ -138,7 +139,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             var result = exCreator.For(targetEntity).Create(new List<IDocument>());
             result.AssociatedConnection = targetConn;
             result.ExchangeGuid = context.InputBuilder.PackageDescription.ExchangeGuid;
-            result.Status = DocumentExchangeStatus.Active;
+            result.Status = DocumentExchangeStatus.Started;
             result.StartDate = DateTime.Now;
 			result.GroupExchangeIdentifier = context.InputBuilder.PackageDescription.GroupExchangeIdentifier;
             return result;

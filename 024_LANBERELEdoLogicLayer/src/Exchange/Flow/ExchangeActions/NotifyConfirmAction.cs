@@ -225,7 +225,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                         signInfo.ReasonIncorrect = String.Empty;
                         break;
 
-                    case Enums.SignatureValidationResult.Failed:
+                    case Enums.SignatureValidationResult.Error:
                         signInfo.IsCorrect = false;
                         // Errors are folded newest first: for errors A, B, C the text is "C ; B ;
                         // A". Aggregate throws when a failed result carries no errors.

@@ -15,6 +15,7 @@ using LANBEREL.Edo.Repository.Services;
 using LANBEREL.Repository;
 using LANBEREL.Utility.Common;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.EnumExtensions;
 
 #endregion
 

@@ -11,6 +11,7 @@ using LANBEREL.Edo.Repository.Services;
 using LANBEREL.Repository;
 using LANBEREL.Utility.Common;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.EnumExtensions;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions {
     /// <summary>

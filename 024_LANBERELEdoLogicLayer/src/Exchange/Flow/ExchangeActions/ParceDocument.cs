@@ -119,7 +119,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             // Set unconditionally, including on a newly added transaction, so every parsed package
             // leaves its transaction delivered and incoming.
             _targetTransaction.Status = TransactionStatus.Delivered;
-            _targetTransaction.Direction = TransactionDirection.Incoming;
+            _targetTransaction.Direction = TransactionDirection.In;
 
             var mainPackageDocumentInfo = context.InputBuilder.PackageDescription.AnyFirstDocumentByType(context.Environment.TransactionRule.MainDocuments); ;
             var inputPackage = context.InputBuilder.GetResult();
@@ -280,11 +280,11 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                     // ReasonIncorrect untouched.
                     switch (verifyingReseult.Status)
                     {
-                        case SignatureValidationResult.Correct:
+                        case SignatureValidationResult.Success:
                             signEntity.IsCorrect = true;
                             signEntity.ReasonIncorrect = string.Empty;
                             break;
-                        case SignatureValidationResult.Incorrect:
+                        case SignatureValidationResult.Error:
                             signEntity.IsCorrect = false;
                             // Errors are joined newest first, e.g. errors A, B, C give "C ; B ;
                             // A"; an empty list makes Aggregate throw.

@@ -1,7 +1,6 @@
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 {
     using Edo.DAL.Entities;
-    using global::Edo.Repository.Xml.Format.LETTER_OLD;
     using Edo.Repository.Enums;
     using Edo.Repository.ExchangeFlow.ExchangeActions;
     using System;

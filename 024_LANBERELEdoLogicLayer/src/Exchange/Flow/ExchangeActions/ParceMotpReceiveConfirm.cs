@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 using Edo.Repository.Xml.Format.PDPOL;
+using Edo.Repository.Xml.Format.TechnologicalReceipt;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.Document.Transform;

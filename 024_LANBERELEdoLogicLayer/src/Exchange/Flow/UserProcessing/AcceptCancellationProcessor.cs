@@ -105,7 +105,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             if (tran == null)
             {
                 tran = docExchange.AddTransaction(conn.Email, party.Email, string.Empty,
-                    string.Empty, TransactionDirection.Incoming, TransactionStatus.None,
+                    string.Empty, TransactionDirection.In, TransactionStatus.None,
                     TransactionType.ConfirmationCancellation,
                     (byte)TransactionType.ConfirmationCancellation);
             }
@@ -129,7 +129,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             IActEntity entity = _docSummaryService.GetCancellingDocument(_cancellationDoc, docExchange);
             // Marks the cancelled document as Confirmed here, before the package is sent, so the
             // state changes even if a later step fails.
-            entity.CancellationState = CancellationState.Confirmed;
+            entity.CancellationState = CancellationState.Accepted;
 
             creatingStatus = DocumentCreatingStatus.Success;
 

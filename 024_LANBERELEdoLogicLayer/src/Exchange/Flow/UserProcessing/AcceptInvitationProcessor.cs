@@ -72,11 +72,11 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 				docExchange.RelatedTransactions.FirstOrDefault(t => t.Type == newTransactionType && t.Status != TransactionStatus.Successful);
 			if (newTransaction == null)
 				newTransaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty,
-					TransactionDirection.Outgoing, TransactionStatus.New, newTransactionType, (byte)newTransactionType);
+					TransactionDirection.Out, TransactionStatus.New, newTransactionType, (byte)newTransactionType);
 
 			// Marked Successful before sending; no rollback is done here if packaging fails later.
 			newTransaction.Status = TransactionStatus.Successful;
-			newTransaction.Direction = TransactionDirection.Outgoing;
+			newTransaction.Direction = TransactionDirection.Out;
 
 			var documents = new List<IDocument>();
 
@@ -102,8 +102,8 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
                 {
                     Ид = party.AbonentIdentifier,
                     ИНН = party.LegalInfo.Inn,
-                    КПП = party.LegalInfo.PartyLawType == LawType.Entity ? party.LegalInfo.Kpp : null,
-                    НаимОрг = party.LegalInfo.PartyLawType == LawType.Entity ? party.LegalInfo.OrganizationName : new FioEntity(party.LegalInfo.LastName, party.LegalInfo.FirstName, party.LegalInfo.MiddleName).ToString(),
+                    КПП = party.LegalInfo.PartyLawType == LawType.Legal ? party.LegalInfo.Kpp : null,
+                    НаимОрг = party.LegalInfo.PartyLawType == LawType.Legal ? party.LegalInfo.OrganizationName : new FioEntity(party.LegalInfo.LastName, party.LegalInfo.FirstName, party.LegalInfo.MiddleName).ToString(),
                 }
             };
 

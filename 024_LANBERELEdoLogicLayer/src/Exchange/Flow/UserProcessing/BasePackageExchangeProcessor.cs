@@ -94,7 +94,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 
             var receiverName = string.Empty;
 
-            if (party.LegalInfo.PartyLawType == DAL.Enums.LawType.FizLico)
+            if (party.LegalInfo.PartyLawType == DAL.Enums.LawType.Individual)
             {
                 receiverName = party.LegalInfo.FirstName
                                + " " + party.LegalInfo.MiddleName
@@ -205,11 +205,11 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
                 // ReasonIncorrect at whatever AddSignature set.
                 switch (verifyResult.Status)
                 {
-                    case SignatureValidationResult.Valid:
+                    case SignatureValidationResult.Success:
                         sign.IsCorrect = true;
                         sign.ReasonIncorrect = String.Empty;
                         break;
-                    case SignatureValidationResult.InValid:
+                    case SignatureValidationResult.Error:
                         sign.IsCorrect = false;
                         // Aggregate folds the errors in reverse order, so with errors A, B, C the
                         // result is "C ; B ; A". It throws if the error list is empty.

@@ -91,8 +91,8 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
                 // The outbound cancellation (conn to party) and the inbound synchronization (party
                 // to conn) are created together, and only when no cancellation transaction exists
                 // yet. A later call reuses the outbound one and adds no further synchronization.
-                transaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty, TransactionDirection.Outbound, TransactionStatus.Initialized, TransactionType.Cancellation);
-                docExchange.AddTransaction(party.Email, conn.Email, string.Empty, string.Empty, TransactionDirection.Inbound, TransactionStatus.Initialized, TransactionType.Syncronization);
+                transaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty, TransactionDirection.Out, TransactionStatus.Initialized, TransactionType.Cancellation);
+                docExchange.AddTransaction(party.Email, conn.Email, string.Empty, string.Empty, TransactionDirection.In, TransactionStatus.Initialized, TransactionType.Syncronization);
             }
 
             // The status is set to Undefined on every call. This also overrides the Initialized

@@ -24,6 +24,7 @@ using LANBEREL.Utility.Crypto.Extensions;
 using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Utility.Common;
 using LANBEREL.Edo.FormInfrastructure.SearchParam;
+using LANBEREL.Utility.Extensions.EnumExtensions;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 {
@@ -114,7 +115,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			if (transaction == null)
 			{
 				transaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty,
-												 TransactionDirection.Inbound, TransactionStatus.New,
+												 TransactionDirection.In, TransactionStatus.New,
 												 Repository.Enums.TransactionType.NoteConfirm, (byte) Repository.Enums.TransactionType.NoteConfirm);
 			}
 			transaction.Status = TransactionStatus.Confirmed;

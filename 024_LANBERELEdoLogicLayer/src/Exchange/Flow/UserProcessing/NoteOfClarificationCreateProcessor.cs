@@ -228,7 +228,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             // Note the branch: a party that is not LawType.Organization gets the legal-entity
             // block with INN, KPP and name, and an Organization gets the individual block with a
             // personal name.
-            return abn.PartyLawType != LawType.Organization
+            return abn.PartyLawType != LawType.Legal
                        ? (object)
                          new СвУчастЭДОЮЛ
                          {

@@ -93,7 +93,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing {
 			// rejection does not add a second transaction.
 			var uvutochTransaction = docExchange.RelatedTransactions.FirstOrDefault(t => t.Type == TransactionType.CLARIFYING_NOTE_TO_DOCUMENT && t.Status == TransactionStatus.New);
 			if (uvutochTransaction == null) {
-				uvutochTransaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty, TransactionDirection.Outgoing, TransactionStatus.New, TransactionType.CLARIFYING_NOTE_TO_DOCUMENT, 9);
+				uvutochTransaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty, TransactionDirection.Out, TransactionStatus.New, TransactionType.CLARIFYING_NOTE_TO_DOCUMENT, 9);
 			}
 			// Marked Delivered at once, which lets CheckExchangeStatusAction count it as finished
 			// when it decides whether to close the exchange.

@@ -112,7 +112,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             if (tran == null)
             {
                 tran = docExchange.AddTransaction(conn.Email, party.Email, string.Empty,
-                    string.Empty, TransactionDirection.Incoming, TransactionStatus.None,
+                    string.Empty, TransactionDirection.In, TransactionStatus.None,
                     TransactionType.RejectCancellation,
                     (byte)TransactionType.RejectCancellation);
             }

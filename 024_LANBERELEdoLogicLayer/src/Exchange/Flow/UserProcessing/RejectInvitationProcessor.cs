@@ -68,12 +68,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 					t => t.Type == TransactionType.ResultInvitationReject && t.Status != TransactionStatus.Successful);
 			if (newTransaction == null)
 				newTransaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty,
-					TransactionDirection.Outgoing, TransactionStatus.New, TransactionType.ResultInvitationReject, (byte)TransactionType.ResultInvitationReject);
+					TransactionDirection.Out, TransactionStatus.New, TransactionType.ResultInvitationReject, (byte)TransactionType.ResultInvitationReject);
 
 			// Marked Successful before the package is built, so a later call no longer finds it as
 			// unfinished.
 			newTransaction.Status = TransactionStatus.Successful;
-			newTransaction.Direction = TransactionDirection.Outgoing;
+			newTransaction.Direction = TransactionDirection.Out;
 
 			var oldTransaction =
 				docExchange.RelatedTransactions.FirstOrDefault(
@@ -107,8 +107,8 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
                 {
                     Ид = party.AbonentIdentifier,
                     ИНН = party.LegalInfo.Inn,
-                    КПП = party.LegalInfo.PartyLawType == LawType.Entity ? party.LegalInfo.Kpp : null,
-                    НаимОрг = party.LegalInfo.PartyLawType == LawType.Entity ? party.LegalInfo.OrganizationName : new FioEntity(party.LegalInfo.LastName, party.LegalInfo.FirstName, party.LegalInfo.MiddleName).ToString(),
+                    КПП = party.LegalInfo.PartyLawType == LawType.Legal ? party.LegalInfo.Kpp : null,
+                    НаимОрг = party.LegalInfo.PartyLawType == LawType.Legal ? party.LegalInfo.OrganizationName : new FioEntity(party.LegalInfo.LastName, party.LegalInfo.FirstName, party.LegalInfo.MiddleName).ToString(),
                 }
             };
 

@@ -1,6 +1,6 @@
-using global::Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03;
-using global::Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01;
-using global::Edo.Repository.Xml.Format.UVUTOCH;
+using Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03;
+using Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01;
+using Edo.Repository.Xml.Format.UVUTOCH;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
@@ -12,9 +12,8 @@ using LANBEREL.Repository;
 using LANBEREL.Utility.Extensions;
 using System.Linq;
 using Edo.Repository.Xml;
-using ДанПолучДок = global::Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПолучДок;
-using ДанПол = global::Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПол;
-using Файл = global::Edo.Repository.Xml.Format.UVUTOCH.Файл;
+using ДанПолучДок = Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПолучДок;
+using Файл = Edo.Repository.Xml.Format.UVUTOCH.Файл;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 {

@@ -1,6 +1,6 @@
 using Edo.Repository.Xml;
-using global::Edo.Repository.Xml.Format.ON_SCHFDOPPR_1_995_01_05_01_05;
-using global::Edo.Repository.Xml.Format.UVUTOCH;
+using Edo.Repository.Xml.Format.ON_SCHFDOPPR_1_995_01_05_01_05;
+using Edo.Repository.Xml.Format.UVUTOCH;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
@@ -11,9 +11,8 @@ using LANBEREL.Edo.Repository.Services;
 using LANBEREL.Repository;
 using LANBEREL.Utility.Extensions;
 using System.Linq;
-using ДанПолучДок = global::Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПолучДок;
-using ДанПол = global::Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПол;
-using Файл = global::Edo.Repository.Xml.Format.UVUTOCH.Файл;
+using ДанПолучДок = Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументСвУведУточДанПолучДок;
+using Файл = Edo.Repository.Xml.Format.UVUTOCH.Файл;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 {

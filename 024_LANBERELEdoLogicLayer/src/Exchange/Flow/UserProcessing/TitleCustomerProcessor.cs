@@ -105,7 +105,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			if (transaction == null)
 			{
 				transaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty,
-								TransactionDirection.Inbound, TransactionStatus.New, Repository.Enums.TransactionType.SendResponse,
+								TransactionDirection.In, TransactionStatus.New, Repository.Enums.TransactionType.SendResponse,
 								(byte)Repository.Enums.TransactionType.SendResponse);
 			}
 			// The transaction is confirmed before HandleAnswer runs. HandleAnswer reads its

@@ -32,6 +32,18 @@ namespace LANBEREL.Repository.Enums
     /// Value 6: a foreign citizen who works for hire under a patent.
     /// </summary>
     [EnumDescription("6 - налогоплательщик - иностранный гражданин осуществляет трудовую деятельность по найму в РФ на основании патента")]
-    ForeignCitizenWorker = 6
+    ForeignCitizenWorker = 6,
+    /// <summary>
+    /// Employment statuses of a worker, used by the registry forms: main job, free-lance, part-time
+    /// job, dismissed.
+    /// </summary>
+    [EnumDescription("Основное место работы")]
+    Master = 7,
+    [EnumDescription("Внештатный")]
+    Free = 8,
+    [EnumDescription("Совместитель")]
+    PartTimer = 9,
+    [EnumDescription("Уволен")]
+    IsDismissed = 10
   }
 }

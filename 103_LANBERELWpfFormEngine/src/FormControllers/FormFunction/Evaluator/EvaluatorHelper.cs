@@ -176,7 +176,7 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction.Evaluator
         /// 1.5; with NumberStyles.Number a thousands separator is also allowed. Types not listed
         /// give null.
         /// </summary>
-        public static double? ObjectToDouble(object value)
+        public static double? ObjectToDouble(this object value)
         {
             if (value == null)
                 return null;
@@ -362,7 +362,7 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction.Evaluator
         /// Turns any exception from the conversion, such as an IEvaluate value that is not numeric,
         /// into false.
         /// </summary>
-        public static bool IsDouble(object value)
+        public static bool IsDouble(this object value)
         {
             double? d = null;
             try

@@ -25,8 +25,8 @@ namespace TORDALOR.EDO.LogicLayer.Utility {
             if (lastDelivered != null && lastDelivered.Type == TransactionType.ExchangeTermination) return EdoStatementStatus.ExchangeTerminated;
 
             switch (document.CancellationState) {
-                case CancellationState.Requested:
-                    return EdoStatementStatus.CancellationRequested;
+                case CancellationState.Waiting:
+                    return EdoStatementStatus.Cancelling;
                 case CancellationState.Cancelled:
                     return EdoStatementStatus.Cancelled;
             }
@@ -40,15 +40,15 @@ namespace TORDALOR.EDO.LogicLayer.Utility {
             if (exchange.Type == DocumentExchangeType.Invitation) return GetInvitationStatus(exchange);
             if (first.Type == TransactionType.UniversalDocument) return GetUniversalDocumentStatus(exchange, first);
 
-            return EdoStatementStatus.Unknown;
+            return EdoStatementStatus.None;
         }
 
         private static EdoStatementStatus GetDocumentStatus(ExchangeShortInfo exchange, TransactionShortInfo first) {
             switch (first.Direction) {
-                case TransactionDirection.Incoming: {
+                case TransactionDirection.In: {
                     // For an incoming document our own replies are what matter; a rejection we
                     // sent outranks everything else.
-                    var replies = ActiveTransactions(exchange, TransactionDirection.Outgoing);
+                    var replies = ActiveTransactions(exchange, TransactionDirection.Out);
                     if (replies.Any(t => t.Type == TransactionType.Rejection)) return EdoStatementStatus.RejectedByUs;
                     // Completed only when every related transaction is delivered or failed; a
                     // single sent or pending one keeps the exchange in progress. An empty list
@@ -56,23 +56,23 @@ namespace TORDALOR.EDO.LogicLayer.Utility {
                     if (!exchange.RelatedTransactions.Any(t => t.Status != TransactionStatus.Delivered && t.Status != TransactionStatus.Failed)) return EdoStatementStatus.Completed;
                     return EdoStatementStatus.InProgress;
                 }
-                case TransactionDirection.Outgoing: {
+                case TransactionDirection.Out: {
                     if (IsAwaitingDelivery(exchange, first)) return EdoStatementStatus.Sending;
-                    var replies = ActiveTransactions(exchange, TransactionDirection.Incoming);
+                    var replies = ActiveTransactions(exchange, TransactionDirection.In);
                     // Rejection is checked before signature, so a counterparty that both signed
                     // and rejected shows as rejected.
-                    if (replies.Any(t => t.Type == TransactionType.Rejection)) return EdoStatementStatus.RejectedByCounterparty;
+                    if (replies.Any(t => t.Type == TransactionType.Rejection)) return EdoStatementStatus.Rejected;
                     if (replies.Any(t => t.Type == TransactionType.Signature)) return EdoStatementStatus.CompletedByCounterparty;
                     return EdoStatementStatus.InProgress;
                 }
                 default:
-                    return EdoStatementStatus.Unknown;
+                    return EdoStatementStatus.None;
             }
         }
 
         private static EdoStatementStatus GetLetterStatus(ExchangeShortInfo exchange, TransactionShortInfo first, AttachmentStatus attachStatus) {
             switch (first.Direction) {
-                case TransactionDirection.Incoming:
+                case TransactionDirection.In:
                     switch (attachStatus) {
                         case AttachmentStatus.Processing:
                             return EdoStatementStatus.AttachmentsProcessing;
@@ -86,7 +86,7 @@ namespace TORDALOR.EDO.LogicLayer.Utility {
                             if (exchange.RelatedTransactions.All(t => t.Status == TransactionStatus.Delivered || t.Type == TransactionType.DeliveryNotice || t.Type == TransactionType.ReadNotice)) return EdoStatementStatus.Completed;
                             return EdoStatementStatus.InProgress;
                     }
-                case TransactionDirection.Outgoing:
+                case TransactionDirection.Out:
                     // Delivery is checked before attachment state, so attachment statuses appear
                     // only once the letter itself has moved past sent.
                     if (IsAwaitingDelivery(exchange, first)) return EdoStatementStatus.Sending;
@@ -102,7 +102,7 @@ namespace TORDALOR.EDO.LogicLayer.Utility {
                             return EdoStatementStatus.InProgress;
                     }
                 default:
-                    return EdoStatementStatus.Unknown;
+                    return EdoStatementStatus.None;
             }
         }
 
@@ -126,45 +126,45 @@ namespace TORDALOR.EDO.LogicLayer.Utility {
             // same moment give InvitationAccepted.
             if (acceptance != null && acceptance.CreationDate >= invitation.CreationDate
                 && (rejection == null || rejection.CreationDate <= acceptance.CreationDate)) {
-                return EdoStatementStatus.InvitationAccepted;
+                return EdoStatementStatus.InviteConfirmed;
             }
 
             if (rejection != null && rejection.CreationDate >= invitation.CreationDate
                 && (acceptance == null || acceptance.CreationDate <= rejection.CreationDate)) {
                 // A rejection that follows an earlier acceptance means the exchange was revoked,
                 // not refused.
-                return acceptance == null ? EdoStatementStatus.InvitationRejected : EdoStatementStatus.InvitationRevoked;
+                return acceptance == null ? EdoStatementStatus.InviteRejected : EdoStatementStatus.InviteDeleted;
             }
 
             switch (invitation.Direction) {
-                case TransactionDirection.Incoming:
+                case TransactionDirection.In:
                     return EdoStatementStatus.InvitationReceived;
-                case TransactionDirection.Outgoing:
-                    return EdoStatementStatus.InvitationSent;
+                case TransactionDirection.Out:
+                    return EdoStatementStatus.InviteSended;
                 default:
-                    return EdoStatementStatus.Unknown;
+                    return EdoStatementStatus.None;
             }
         }
 
         private static EdoStatementStatus GetUniversalDocumentStatus(ExchangeShortInfo exchange, TransactionShortInfo first) {
             switch (first.Direction) {
-                case TransactionDirection.Incoming: {
-                    var replies = ActiveTransactions(exchange, TransactionDirection.Outgoing);
+                case TransactionDirection.In: {
+                    var replies = ActiveTransactions(exchange, TransactionDirection.Out);
                     // Unlike the plain document branch, our own rejection here returns
                     // RejectedByCounterparty.
-                    if (replies.Any(t => t.Type == TransactionType.Rejection)) return EdoStatementStatus.RejectedByCounterparty;
+                    if (replies.Any(t => t.Type == TransactionType.Rejection)) return EdoStatementStatus.Rejected;
                     if (replies.Any(t => t.Type == TransactionType.UniversalDocumentSignature)) return EdoStatementStatus.Completed;
                     return EdoStatementStatus.InProgress;
                 }
-                case TransactionDirection.Outgoing: {
+                case TransactionDirection.Out: {
                     if (IsAwaitingDelivery(exchange, first)) return EdoStatementStatus.Sending;
-                    var replies = ActiveTransactions(exchange, TransactionDirection.Incoming);
-                    if (replies.Any(t => t.Type == TransactionType.Rejection)) return EdoStatementStatus.RejectedByCounterparty;
+                    var replies = ActiveTransactions(exchange, TransactionDirection.In);
+                    if (replies.Any(t => t.Type == TransactionType.Rejection)) return EdoStatementStatus.Rejected;
                     if (replies.Any(t => t.Type == TransactionType.UniversalDocumentSignature)) return EdoStatementStatus.CompletedByCounterparty;
                     return EdoStatementStatus.InProgress;
                 }
                 default:
-                    return EdoStatementStatus.Unknown;
+                    return EdoStatementStatus.None;
             }
         }
 

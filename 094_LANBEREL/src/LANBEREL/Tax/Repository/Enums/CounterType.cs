@@ -1,4 +1,4 @@
-namespace LANBEREL.Tax.LogicLayer.Enums
+namespace LANBEREL.Tax.Repository.Enums
 {
     /// <summary>
     /// Типы счетчиков документооборота с налоговыми органами
