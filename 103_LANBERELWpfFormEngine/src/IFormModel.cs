@@ -7,7 +7,6 @@ using System.Linq.Expressions;
 using LANBEREL.WpfFormEngine.FormControllers;
 using LANBEREL.FormInfrastructure;
 using LANBEREL.Utility.Collections;
-//HLREMOVED using LANBEREL.WpfFormEngine.FormControllers.NameController;
 using LANBEREL.FormInfrastructure.Interfaces;
 
 namespace LANBEREL.WpfFormEngine {

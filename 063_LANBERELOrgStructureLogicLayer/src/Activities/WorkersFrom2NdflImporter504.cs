@@ -149,7 +149,7 @@ namespace LANBEREL.OrgStructure.LogicLayer.Activities
                             }
                             if (doc.ПолучДох.АдрМЖРФ != null)
                             {
-                                w.RegistrationAddress = _workerPartBuilder.GetAddressEntity(AddressType.Registration);
+                                w.RegistrationAddress = _workerPartBuilder.GetAddressEntity(AddressType.RU);
                                 // The registration address is always in Russia, so its country is
                                 // looked up by the fixed code 643 rather than read from the file.
                                 w.RegistrationAddress.Country = dicOKCM.EntriesCollection.FirstOrDefault(

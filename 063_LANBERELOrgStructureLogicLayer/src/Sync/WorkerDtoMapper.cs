@@ -50,7 +50,7 @@ namespace LANBEREL.OrgStructure.LogicLayer.Sync
             worker.Birthday = dto.Birthday;
             worker.FirstName = dto.FirstName;
             worker.Citizenship = dto.Citizenship;
-            worker.Gender = dto.Gender;
+            worker.Gender = (Gender)dto.Gender;
             // new Guid throws when dto.Identifier is null or not in a Guid format. This happens
             // before any other part is touched, so the scalar fields above are already overwritten
             // when it fails.
@@ -67,11 +67,11 @@ namespace LANBEREL.OrgStructure.LogicLayer.Sync
             worker.RegNumberForForeignPerson = dto.RegNumberForForeignPerson;
             worker.ReqiusiteOfDocumentForStatusConfirm = dto.ReqiusiteOfDocumentForStatusConfirm;
             worker.SNILS = dto.SNILS;
-            worker.Status = dto.Status;
+            worker.Status = (Status)dto.Status;
             worker.TerminationDate = dto.TerminationDate;
             worker.TerminationOrderDate = dto.TerminationOrderDate;
-            worker.WorkingConditions = dto.WorkingConditions;
-            worker.WorkType = dto.WorkType;
+            worker.WorkingConditions = (WorkingConditions)dto.WorkingConditions;
+            worker.WorkType = (WorkType)dto.WorkType;
             // An empty or null post identifier leaves the current Post as it is. The nested parts
             // below are handled differently: when the DTO omits them, they are cleared. Whatever
             // _getPostFunc returns is assigned as is, null included.
@@ -120,8 +120,8 @@ namespace LANBEREL.OrgStructure.LogicLayer.Sync
                 }
                 worker.EmploymentContract.ContractDate = dto.EmploymentContract.ContractDate;
                 worker.EmploymentContract.ContractNumber = dto.EmploymentContract.ContractNumber;
-                worker.EmploymentContract.ContractType = dto.EmploymentContract.ContractType;
-                worker.EmploymentContract.ProbationPeriod = dto.EmploymentContract.ProbationPeriod;
+                worker.EmploymentContract.ContractType = (ContractType)dto.EmploymentContract.ContractType;
+                worker.EmploymentContract.ProbationPeriod = (ProbationPeriod)dto.EmploymentContract.ProbationPeriod;
             }
             else
             {
@@ -132,10 +132,10 @@ namespace LANBEREL.OrgStructure.LogicLayer.Sync
             {
                 if (worker.ForeignAddress == null)
                 {
-                    // The foreign address is always built with the ForeighPassport type.
+                    // The foreign address is always built with the Foreign type.
                     // MapAddressFromDto then overwrites AddressType with the value from the DTO,
                     // so the stored type ends up being whatever the DTO carries.
-                    worker.ForeignAddress = _workerPartBuilder.GetAddressEntity(AddressType.ForeighPassport);
+                    worker.ForeignAddress = _workerPartBuilder.GetAddressEntity(LANBEREL.Repository.Enums.AddressType.Foreign);
                     worker.ForeignAddress.Identifier = Guid.NewGuid();
                 }
                 MapAddressFromDto(worker.ForeignAddress, dto.ForeignAddress);
@@ -173,7 +173,7 @@ namespace LANBEREL.OrgStructure.LogicLayer.Sync
                 {
                     // The real address is built with the type sent in the DTO, and line 252 sets
                     // that same value again.
-                    worker.RealAddress = _workerPartBuilder.GetAddressEntity(dto.RealAddress.AddressType);
+                    worker.RealAddress = _workerPartBuilder.GetAddressEntity((LANBEREL.Repository.Enums.AddressType)dto.RealAddress.AddressType);
                     worker.RealAddress.Identifier = Guid.NewGuid();
                 }
                 MapAddressFromDto(worker.RealAddress, dto.RealAddress);
@@ -188,7 +188,7 @@ namespace LANBEREL.OrgStructure.LogicLayer.Sync
                 {
                     // Same pattern as the real address: create on first sync with the DTO's
                     // address type, then copy every field.
-                    worker.RegistrationAddress = _workerPartBuilder.GetAddressEntity(dto.RegistrationAddress.AddressType);
+                    worker.RegistrationAddress = _workerPartBuilder.GetAddressEntity((LANBEREL.Repository.Enums.AddressType)dto.RegistrationAddress.AddressType);
                     worker.RegistrationAddress.Identifier = Guid.NewGuid();
                 }
                 MapAddressFromDto(worker.RegistrationAddress, dto.RegistrationAddress);
@@ -228,12 +228,12 @@ namespace LANBEREL.OrgStructure.LogicLayer.Sync
                                                  {
                                                      ContractDate = worker.EmploymentContract.ContractDate,
                                                      ContractNumber = worker.EmploymentContract.ContractNumber,
-                                                     ContractType = worker.EmploymentContract.ContractType,
-                                                     ProbationPeriod = worker.EmploymentContract.ProbationPeriod
+                                                     ContractType = (int)worker.EmploymentContract.ContractType,
+                                                     ProbationPeriod = (int)worker.EmploymentContract.ProbationPeriod
                                                  },
                     FirstName = worker.FirstName,
                     ForeignAddress = MapAddressToDto(worker.ForeignAddress),
-                    Gender = worker.Gender,
+                    Gender = (int)worker.Gender,
                     Identifier = worker.Identifier.ToString(),
                     IdentityDocument = worker.IdentityDocument == null
                                            ? null
@@ -262,11 +262,11 @@ namespace LANBEREL.OrgStructure.LogicLayer.Sync
                     RegNumberForForeignPerson = worker.RegNumberForForeignPerson,
                     ReqiusiteOfDocumentForStatusConfirm = worker.ReqiusiteOfDocumentForStatusConfirm,
                     SNILS = worker.SNILS,
-                    Status = worker.Status,
+                    Status = (int)worker.Status,
                     TerminationDate = worker.TerminationDate,
                     TerminationOrderDate = worker.TerminationOrderDate,
-                    WorkingConditions = worker.WorkingConditions,
-                    WorkType = worker.WorkType
+                    WorkingConditions = (int)worker.WorkingConditions,
+                    WorkType = (int)worker.WorkType
                 };
         }
 
@@ -279,7 +279,7 @@ namespace LANBEREL.OrgStructure.LogicLayer.Sync
         {
             // AddressType is copied too. For a part that already exists, this can change its type
             // to the one in the DTO.
-            address.AddressType = dto.AddressType;
+            address.AddressType = (LANBEREL.Repository.Enums.AddressType)dto.AddressType;
             address.Apartment = dto.Apartment;
             address.City = dto.City;
             address.Country = dto.Country;
@@ -307,7 +307,7 @@ namespace LANBEREL.OrgStructure.LogicLayer.Sync
                        ? null
                        : new AddressDto
                            {
-                               AddressType = address.AddressType,
+                               AddressType = (LANBEREL.OrgStructureSyncServiceProxy.OrgStructureWcfSyncService.AddressType)address.AddressType,
                                Apartment = address.Apartment,
                                City = address.City,
                                Country = address.Country,

@@ -225,7 +225,7 @@ namespace LANBEREL.CalviNia.LogicLayer.WorkWithDocuments
 
         private byte[] GetXlsTemplateContent()
         {
-            return Resources.Форма_1;
+            return Properties.Resources.Форма_1;
         }
 
         /// <summary>

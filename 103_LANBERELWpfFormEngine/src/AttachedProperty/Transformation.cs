@@ -9,8 +9,6 @@ using File = System.IO.File;
 using System.Windows.Interactivity;
 using Microsoft.Practices.ObjectBuilder2;
 using LANBEREL.FormInfrastructure;
-//HLREMOVED using LANBEREL.Repository.Factory;
-//HLREMOVED using LANBEREL.Repository.Factory.Workers;
 using LANBEREL.WpfFormEngine.Axe;
 
 namespace LANBEREL.WpfFormEngine.AttachedProperty {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LANBEREL.WpfFormEngine.ExecutionForms;
 using LANBEREL.OrgStructureInteraction.Entities;
-//HLREMOVED using LANBEREL.Infrastructure.Interface.WorkerManagement;
 
 namespace LANBEREL.WpfFormEngine.Events {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using LANBEREL.WpfFormEngine.ExecutionForms;
 using System.Windows;
-//HLREMOVED using LANBEREL.WpfFormEngine.ExecutionForms.Controls;
 
 namespace LANBEREL.WpfFormEngine.Events {
 	/// <summary>

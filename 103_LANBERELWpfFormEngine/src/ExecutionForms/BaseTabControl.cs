@@ -12,7 +12,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
     /// Общая часть вкладочных элементов формы: строка кнопок вкладок (PART_TabButtonHost), выбор
     /// вкладки по кнопке, режим отображения формы и навигация по блокам формы.
     /// </summary>
-    public abstract class BaseTabControl : TabControl
+    public abstract class BaseTabControl : TabControl, ISectionInfo
     {
         /// <summary>
         /// Inherited, so every element of the form sees the form's mode.
@@ -20,6 +20,9 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
         public static readonly DependencyProperty ViewModeProperty =
             DependencyProperty.Register("ViewMode", typeof(ViewMode), typeof(BaseTabControl),
                 new FrameworkPropertyMetadata(ViewMode.View, FrameworkPropertyMetadataOptions.Inherits));
+
+        public static readonly DependencyProperty xsdEqualProperty =
+            ExControl.xsdEqualProperty.AddOwner(typeof(BaseTabControl));
 
         public static readonly DependencyProperty NavigationProperty =
             DependencyProperty.Register("Navigation", typeof(INavigationLink), typeof(BaseTabControl), new PropertyMetadata(null));
@@ -50,6 +53,44 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
             get { return (INavigationLink)GetValue(NavigationProperty); }
             set { SetValue(NavigationProperty, value); }
         }
+
+        #region ISectionInfo
+
+        public string xsdEqual
+        {
+            get { return (string)GetValue(xsdEqualProperty); }
+            set { SetValue(xsdEqualProperty, value); }
+        }
+
+        public int MinOccurs { get; set; }
+
+        public int MaxOccurs { get; set; }
+
+        public int? Position { get; set; }
+
+        public bool IsLoadedData { get; set; }
+
+        /// <summary>
+        /// The form itself is neither repeated nor tied to a schema element.
+        /// </summary>
+        public SectionMode Mode
+        {
+            get { return SectionMode.None; }
+            set { }
+        }
+
+        public bool IsDynamic
+        {
+            get { return ControlHelper.IsDynamic(this); }
+        }
+
+        public void Hide()
+        {
+            IsLoadedData = false;
+            Visibility = Visibility.Collapsed;
+        }
+
+        #endregion
 
         protected bool DesignMode
         {

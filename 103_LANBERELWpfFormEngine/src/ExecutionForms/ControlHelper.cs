@@ -9,9 +9,6 @@ using LANBEREL.WpfFormEngine.Fabrics;
 using LANBEREL.WpfFormEngine.XAML;
 using LANBEREL.WpfFormEngine.Extensions;
 using LANBEREL.Resources;
-//HLREMOVED using LANBEREL.Utility.Logger;
-//HLREMOVED using LANBEREL.SystemServices.Logger;
-//HLREMOVED using LANBEREL.WpfFormEngine.StubControls;
 using LANBEREL.WpfFormEngine.FormControllers.FormFunction;
 
 namespace LANBEREL.WpfFormEngine.ExecutionForms

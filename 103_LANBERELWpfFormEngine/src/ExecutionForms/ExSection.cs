@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-//HLREMOVED using LANBEREL.WpfFormEngine.CommonControls;
-//HLREMOVED using LANBEREL.WpfFormEngine.DesignForms;
-//HLREMOVED using LANBEREL.WpfFormEngine.Interfaces;
 
 namespace LANBEREL.WpfFormEngine.ExecutionForms
 {

@@ -3,9 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 
-//HLREMOVED using LANBEREL.Infrastructure.UI.Interfaces;
-//HLREMOVED using LANBEREL.Repository.Classes.Structs;
-//HLREMOVED using LANBEREL.Repository.Classes.Xsd;
 using LANBEREL.Utility;
 using LANBEREL.Utility.WPF;
 

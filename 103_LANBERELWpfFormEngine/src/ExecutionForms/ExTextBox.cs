@@ -1,15 +1,17 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
+using LANBEREL.WpfFormEngine.FormControllers.FormFunction;
 using LANBEREL.WpfFormEngine.Services;
 
 namespace LANBEREL.WpfFormEngine.ExecutionForms
 {
     /// <summary>
     /// Текстовое поле формы: текст проверяется по ограничениям схемы из xsdEqual при каждом
-    /// изменении, результат проверки хранится в IsValid.
+    /// изменении, результат проверки хранится в IsValid. Поле участвует в формулах: значение его
+    /// функции - текст поля, а поле с формулой показывает результат формулы.
     /// </summary>
-    public class ExTextBox : TextBox, IEqualXSD
+    public class ExTextBox : TextBox, IEqualXSD, IEvaluate
     {
         public static readonly DependencyProperty xsdEqualProperty;
         public static readonly DependencyProperty ViewModeProperty;
@@ -42,6 +44,36 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
             set { SetValue(ViewModeProperty, value); }
         }
 
+        public bool CreateMode { get; set; }
+
+        /// <summary>
+        /// Формула поля; без выражения функция хранит текст поля.
+        /// </summary>
+        public IEvaluatorFunction Function { get; set; }
+
+        /// <summary>
+        /// A field without a function gets one. A formula is calculated from this field, and each
+        /// new result is written into the text; otherwise the function takes the text.
+        /// </summary>
+        public void InitFunction()
+        {
+            if (Function == null)
+                Function = new EvaluatorFunction();
+            if (_functionInitialized)
+                return;
+            _functionInitialized = true;
+            Function.ViewMode = ViewMode;
+            if (string.IsNullOrEmpty(Function.Expression))
+            {
+                Function.Value = Text;
+                return;
+            }
+            Function.IsValueChanged += (sender, e) => Text = Function.GetStringValue();
+            Function.Parent = this;
+            Text = Function.GetStringValue();
+        }
+        private bool _functionInitialized;
+
         public bool IsValid
         {
             get { return (bool)GetValue(IsValidProperty); }
@@ -65,6 +97,8 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
         {
             // An empty text is always valid; requiredness is not checked here.
             IsValid = _validator == null || string.IsNullOrEmpty(Text) || _validator.Validate(Text);
+            if (_functionInitialized && string.IsNullOrEmpty(Function.Expression))
+                Function.Value = Text;
             RaiseEvent(new RoutedEventArgs(ExControl.FormDataChangedEvent, this));
         }
     }

@@ -9,7 +9,6 @@ using LANBEREL.FormInfrastructure;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Repository;
 using LANBEREL.Repository.DAL;
-//HLREMOVED using LANBEREL.Repository.UI.Internal;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Common;

@@ -1,6 +1,5 @@
 using System.Security.Cryptography.X509Certificates;
 
-//HLREMOVED using LANBEREL.Repository.Classes.Structs;
 
 namespace LANBEREL.WpfFormEngine.ExecutionForms
 {

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Microsoft.Practices.Prism.Commands;
 using LANBEREL.OrgStructureInteraction;
-//HLREMOVED using LANBEREL.Resources.Message;
-//HLREMOVED using LANBEREL.Utility.Exceptions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.OrgStructureInteraction.Entities;

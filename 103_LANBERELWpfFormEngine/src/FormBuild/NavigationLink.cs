@@ -38,7 +38,7 @@ namespace LANBEREL.WpfFormEngine.FormBuild
             InitCommands();
         }
 
-        public NavigationLink(ExTabControl tabControl)
+        public NavigationLink(BaseTabControl tabControl)
         {
             _info = tabControl;
         }

@@ -19,6 +19,7 @@ namespace LANBEREL.WpfFormEngine.SyntaxTree
     {
         private const string OPEN_BRACKET = "(";
         private const string CLOSE_BRACKET = ")";
+        private const string UNARY_MINUS = "-";
 
         /// <summary>
         /// Operators grouped from the right: assignment, the separator and the conditional ones.
@@ -30,6 +31,7 @@ namespace LANBEREL.WpfFormEngine.SyntaxTree
         private NodeStack<IEvaluatedNode> _operands;
         private NodeStack<ExpTreeNode> _operators;
         private HashSet<IEvaluatedNode> _unary;
+        private List<IEvaluatedNode> _invalid;
 
         public IEvaluatedNode ParcingExpression(string expression)
         {
@@ -38,6 +40,7 @@ namespace LANBEREL.WpfFormEngine.SyntaxTree
             _operands = new NodeStack<IEvaluatedNode>();
             _operators = new NodeStack<ExpTreeNode>();
             _unary = new HashSet<IEvaluatedNode>();
+            _invalid = new List<IEvaluatedNode>();
 
             // True where an operand (or an opening bracket, or a unary operator) is expected.
             bool expectOperand = true;
@@ -55,7 +58,7 @@ namespace LANBEREL.WpfFormEngine.SyntaxTree
                     case Token.Const:
                     case Token.String:
                         if (!expectOperand)
-                            _operands.Push(CreateNode(TreeNodeType.InValid, text, text));
+                            _operands.Push(CreateInvalid(text));
                         _operands.Push(CreateOperand(token, text));
                         expectOperand = false;
                         afterOpen = false;
@@ -89,7 +92,7 @@ namespace LANBEREL.WpfFormEngine.SyntaxTree
                         break;
 
                     default:
-                        _operands.Push(CreateNode(TreeNodeType.InValid, text, text));
+                        _operands.Push(CreateInvalid(text));
                         expectOperand = false;
                         afterOpen = false;
                         break;
@@ -102,23 +105,21 @@ namespace LANBEREL.WpfFormEngine.SyntaxTree
                 {
                     // An opening bracket that is never closed.
                     var open = _operators.Pop();
-                    _operands.Push(CreateNode(TreeNodeType.InValid, open.Symbol, open.Symbol));
+                    _operands.Push(CreateInvalid(open.Symbol));
                     continue;
                 }
                 Reduce();
             }
 
             var root = _operands.Pop();
-            // Operands left over are parts of the formula that no operator joins; they are
-            // searched for invalid elements together with the tree.
-            var trees = new List<IEvaluatedNode> { root };
-            while (!_operands.IsEmpty)
-                trees.Add(_operands.Pop());
-
             if (root == null)
                 throw new EvaluatorException(string.Format("Пустое выражение '{0}'", _expression), null);
 
-            var invalid = trees.Where(t => t != null).SelectMany(t => EvaluatedNodeService.GetNodes(t, TreeNodeType.InValid)).FirstOrDefault();
+            // Operands left over are parts of the formula that no operator joins.
+            if (!_operands.IsEmpty)
+                CreateInvalid(Convert.ToString(_operands.Pop()));
+
+            var invalid = _invalid.FirstOrDefault();
             if (invalid != null)
                 throw new EvaluatorException(string.Format("Ошибка в выражении '{0}': недопустимый элемент '{1}'", _expression, invalid.Symbol), invalid);
 
@@ -129,7 +130,12 @@ namespace LANBEREL.WpfFormEngine.SyntaxTree
         {
             if (unary)
             {
-                // Nothing stands to the left, so the operator takes only a right operand.
+                // Nothing stands to the left: only a minus takes a right operand alone.
+                if (node.Symbol != UNARY_MINUS)
+                {
+                    _operands.Push(CreateInvalid(node.Symbol));
+                    return;
+                }
                 _unary.Add(node);
                 _operators.Push(node);
                 return;
@@ -156,7 +162,7 @@ namespace LANBEREL.WpfFormEngine.SyntaxTree
             if (_operators.IsEmpty || _operators.Top.NodeType != TreeNodeType.Operator)
             {
                 // A closing bracket without an opening one.
-                _operands.Push(CreateNode(TreeNodeType.InValid, CLOSE_BRACKET, CLOSE_BRACKET));
+                _operands.Push(CreateInvalid(CLOSE_BRACKET));
                 return;
             }
 
@@ -170,17 +176,29 @@ namespace LANBEREL.WpfFormEngine.SyntaxTree
             }
             else if (emptyBrackets)
             {
-                _operands.Push(CreateNode(TreeNodeType.InValid, OPEN_BRACKET + CLOSE_BRACKET, OPEN_BRACKET + CLOSE_BRACKET));
+                _operands.Push(CreateInvalid(OPEN_BRACKET + CLOSE_BRACKET));
             }
         }
 
+        /// <summary>
+        /// Joins the top operator with its operands; an operator short of an operand is invalid.
+        /// </summary>
         private void Reduce()
         {
             var node = _operators.Pop();
             node.RightBrunch = _operands.Pop();
             if (!_unary.Contains(node))
                 node.LeftBrunch = _operands.Pop();
+            if (node.RightBrunch == null || (!_unary.Contains(node) && node.LeftBrunch == null))
+                CreateInvalid(node.Symbol);
             _operands.Push(node);
+        }
+
+        private ExpTreeNode CreateInvalid(string text)
+        {
+            var node = CreateNode(TreeNodeType.InValid, text, text);
+            _invalid.Add(node);
+            return node;
         }
 
         private static bool IsBracketOrFunction(ExpTreeNode node)

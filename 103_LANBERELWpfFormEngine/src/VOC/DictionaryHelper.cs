@@ -1,6 +1,4 @@
 using LANBEREL.DictionaryRepository;
-//HLREMOVED using LANBEREL.Index;
-//HLREMOVED using LANBEREL.WpfFormEngine.RKK.ViewModel;
 using LANBEREL.WpfFormEngine.Services;
 using LANBEREL.WpfFormEngine.VOC.Repository;
 using LANBEREL.WpfFormEngine.VOC.Templates;

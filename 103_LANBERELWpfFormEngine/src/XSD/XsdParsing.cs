@@ -500,7 +500,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// <param name="names">Список событий, которые должны быть выбраны</param>
         /// <param name="currentXsd">Узел схемы</param>
         /// <returns></returns>
-        public static XElement GetChoiceElement(List<string> names, XElement currentXsd)
+        public static XElement GetChoiceElement(this List<string> names, XElement currentXsd)
         {
             XName choice = XSDNamespace.XSD_NAMESPACE + XSDNamespace.XSD_CHOICE;
             // Collects the children of every choice whose nearest named ancestor is currentXsd, so

@@ -8,7 +8,6 @@ using Microsoft.Practices.Prism.Commands;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Entities;
-//HLREMOVED using LANBEREL.Utility.CustomCommand;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.WpfFormEngine.Services;
 

@@ -6,8 +6,6 @@ using System.Windows.Input;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using LANBEREL.Repository.UI;
-//HLREMOVED using LANBEREL.Infrastructure.Interface.WorkerManagement;
-//HLREMOVED using LANBEREL.Repository.Workers;
 using LANBEREL.WpfFormEngine.Services;
 using LANBEREL.OrgStructureInteraction;
 using LANBEREL.Infrastructure;
@@ -15,7 +13,6 @@ using LANBEREL.OrgStructureInteraction.Entities;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Repository;
 using LANBEREL.Utility.Extensions;
-//HLREMOVED using LANBEREL.Styles.ViewModel;
 
 namespace LANBEREL.WpfFormEngine.ExecutionForms.Models {
 	public class UserInfoViewModel : ConfirmChangesModel, IWeakEventListener {

@@ -1,4 +1,3 @@
-//HLREMOVED using LANBEREL.Styles.ViewModel;
 
 namespace LANBEREL.WpfFormEngine.ExecutionForms.Models {
     /// <summary>

@@ -7,10 +7,7 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.WpfFormEngine.ExecutionForms;
 using LANBEREL.WpfFormEngine.Fabrics;
 using LANBEREL.WpfFormEngine.Fabrics.Utils;
-//HLREMOVED using LANBEREL.WpfFormEngine.Interfaces;
-//HLREMOVED using LANBEREL.WpfFormEngine.Interfaces.XsdInfo;
 using LANBEREL.WpfFormEngine.XAML;
-//HLREMOVED using LANBEREL.WpfFormEngine.XsdInfo;
 
 namespace LANBEREL.WpfFormEngine.Services.Rename
 {

@@ -7,11 +7,9 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
     using LANBEREL.FormInfrastructure.FormParams;
     using LANBEREL.OrgStructureInteraction;
     using LANBEREL.OrgStructureInteraction.Entities;
-//HLREMOVED     using LANBEREL.UI.Wpf.FormHelpers;
     using LANBEREL.Utility.Collections;
     using Microsoft.Practices.Unity;
     using LANBEREL.Utility.Extensions;
-//HLREMOVED     using LANBEREL.WpfFormEngine.Common;
     using LANBEREL.WpfFormEngine.ExecutionForms;
     using LANBEREL.WpfFormEngine.FormBuild;
 

@@ -1,6 +1,5 @@
 using LANBEREL.FormInfrastructure.FormParams;
 using LANBEREL.OrgStructureInteraction.Entities;
-//HLREMOVED using LANBEREL.PresentationLibrary.FormParams;
 using LANBEREL.Utility.Collections;
 using WorkerDictionaryParams = LANBEREL.FormInfrastructure.FormParams.FormParams.WorkerDictionaryParams;
 

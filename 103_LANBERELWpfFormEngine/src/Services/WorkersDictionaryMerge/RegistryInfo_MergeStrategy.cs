@@ -1,7 +1,6 @@
 using System.Linq;
 using LANBEREL.FormInfrastructure.FormParams;
 using LANBEREL.OrgStructureInteraction.Entities;
-//HLREMOVED using LANBEREL.PresentationLibrary.FormParams;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.Extensions;

@@ -7,14 +7,11 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
     using LANBEREL.OrgStructureInteraction;
     using LANBEREL.OrgStructureInteraction.Entities;
     using LANBEREL.Repository.Enums;
-//HLREMOVED     using LANBEREL.UI.Wpf.FormHelpers;
     using LANBEREL.Utility.Collections;
     using Microsoft.Practices.Unity;
     using LANBEREL.Utility.Extensions;
-//HLREMOVED     using LANBEREL.WpfFormEngine.Common;
     using LANBEREL.WpfFormEngine.ExecutionForms;
     using LANBEREL.WpfFormEngine.FormBuild;
-//HLREMOVED     using LANBEREL.UI.Wpf.Helpers;
 
     /// <summary>
     /// Стратегия предоставляющая подстановку данных для формы ПЕРСОНИФИЦИРОВАННЫЙ УЧЕТ - ИНФОРМАЦИЯ О ЗАСТРАХОВАННОМ ЛИЦЕ

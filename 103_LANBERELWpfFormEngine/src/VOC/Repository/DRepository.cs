@@ -91,7 +91,7 @@ namespace LANBEREL.WpfFormEngine.VOC.Repository
             return null;
         }       
         /// <summary>
-        /// Only Crn and DataBase have a folder; any other non-assembly store type throws.
+        /// Only ProgramFolder and FileStoreFolder have a folder; any other non-assembly store type throws.
         /// </summary>
         private string GetPathToDoctionaries(DictionaryStoreType storeType)
         {

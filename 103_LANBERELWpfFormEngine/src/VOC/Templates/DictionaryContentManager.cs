@@ -1,4 +1,3 @@
-//HLREMOVED using LANBEREL.UI.FormEngine;
 using LANBEREL.Utility.Reflection;
 using LANBEREL.WpfFormEngine.Services;
 using System;
