@@ -20,7 +20,7 @@ namespace LANBEREL.OrgStructure.Module
 	using LANBEREL.OrgStructureInteraction.Builders;
 	using LANBEREL.Repository;
 	using LANBEREL.Repository.Enums;
-	using LANBEREL.Resources.OrgStructure;
+	using Text = LANBEREL.Resources.Infrastructure.Text;
 	using LANBEREL.Utility.Extensions.Prism;
 	using LANBEREL.WpfFormEngine.VOC;
 
@@ -120,7 +120,7 @@ namespace LANBEREL.OrgStructure.Module
 		{
 			_container.RegisterType<IWorkerInfoBuilder, WorkerInfoBuilder>();
 			_container.RegisterType<IWorkerPartBuilder, WorkerPartBuilder>(new ContainerControlledLifetimeManager());
-			_container.RegisterType<IModuleState, ModuleState>(new ContainerControlledLifetimeManager());
+			_container.RegisterType<IModuleState, LANBEREL.OrgStructure.LogicLayer.ModuleState>(new ContainerControlledLifetimeManager());
 			_container.RegisterType<IZodiacRepository, ZodiacRepository>(new ContainerControlledLifetimeManager());
 			_container.RegisterType<IDictionaryFabric, DicFabric>(new ContainerControlledLifetimeManager());
 			_container.RegisterType<IOrgStructureActivitiesSet, OrgStructureActivitiesSet>(new ContainerControlledLifetimeManager());

@@ -21,8 +21,6 @@ using LANBEREL.Talrefen.DAL;
 using LANBEREL.Talrefen.DAL.Entities;
 using LANBEREL.Talrefen.DAL.Implementation;
 using LANBEREL.Talrefen.DAL.Implementation.UoWFactory;
-using LANBEREL.Talrefen.DAL.ImplementationDemo;
-using LANBEREL.Talrefen.DAL.ImplementationDemo.UoWFactory;
 using LANBEREL.Talrefen.DAL.QueryObjects;
 using LANBEREL.Talrefen.FormInfrastructure;
 using LANBEREL.Talrefen.FormInfrastructure.Forms;

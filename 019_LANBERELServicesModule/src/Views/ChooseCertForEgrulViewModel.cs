@@ -7,20 +7,16 @@ using System.Windows;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Unity;
-using LANBEREL.Contractors.LogicLayer;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.PresentationLibrary;
-using LANBEREL.Resources.Resources2;
 using LANBEREL.Services.Module.Events;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
-using LANBEREL.Utility.Microsoft.Practices;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
-using LANBEREL.Contractors.DAL.Entities;
 
 namespace LANBEREL.Services.Module.Views {
 	/// <summary>

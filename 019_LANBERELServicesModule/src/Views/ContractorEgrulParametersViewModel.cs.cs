@@ -1,4 +1,4 @@
-using Microsoft.Practices.Prism.Commands;
+﻿using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 using System;
@@ -87,7 +87,24 @@ namespace LANBEREL.Services.Module.Views
 			}
 		}
 
-        
+        public void Setup(Func<IContractorInfo> getContractorFunc, Action<Action> addCancelAction, Action<Action> addSaveAction)
+        {
+            _getContractorFunc = getContractorFunc;
+            ConfigureCommands();
+            _egrulSubSystem.SubscribeToError(OnEgrulSubSystemError);
+
+            EgrulStatements.Clear();
+            var contractor = _getContractorFunc();
+            using (_uowService.GetReadonlyScope())
+            {
+                foreach (var statement in _dalFacade.Repositories.OrderedStatementRepository.Query(new DocumentQueryParam { ContractorIdentifier = contractor.Identifier }).ToArray())
+                    EgrulStatements.Add(new EgrulStatementAdapter(statement));
+            }
+            RaisePropertyChanged(() => IsJuridical);
+
+            addCancelAction(_egrulSubSystem.StopDownloads);
+            addSaveAction(OnNavigatedFrom);
+        }
 
         private void ConfigureCommands()
         {

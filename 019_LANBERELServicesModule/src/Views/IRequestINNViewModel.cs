@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using LANBEREL.GetInnServiceProxy.Utils;
 using LANBEREL.Repository;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;

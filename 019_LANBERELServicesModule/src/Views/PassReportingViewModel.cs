@@ -1,16 +1,12 @@
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Services.DAL.EGRUL.Entities;
-using LANBEREL.Services.DAL.EGRUL.Enums;
-using LANBEREL.Services.DAL.EGRUL.Services;
 using LANBEREL.Services.DAL.Services;
-using LANBEREL.Services.Module.Helpers;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
 
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.Commands;
-using LANBEREL.Repository.Parameters;
 using LANBEREL.Repository.CommonTypes;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Repository.Enums;

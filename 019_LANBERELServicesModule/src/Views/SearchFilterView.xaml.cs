@@ -3,7 +3,6 @@ namespace LANBEREL.Services.Module.Views
     using System.Windows;
     using System.Windows.Controls;
 
-    using Contractors.Module.ViewModels;
     using Utility.MVVM;
 
     using LANBEREL.Services.LogicLayer.EGRUL.Enums;

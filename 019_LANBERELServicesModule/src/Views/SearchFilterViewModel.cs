@@ -31,7 +31,7 @@ using LANBEREL.Utility.WPF.Commands;
 
 namespace LANBEREL.Services.Module.Views
 {
-    public class SearchFilterViewModel : WithCommandsViewModel, ISearchFilterViewModel
+    public class SearchFilterViewModel : WithCommandsViewModel, ISearchFilterViewModel, IDataErrorInfo
     {
         public CanCloseUserDialogRequestt CertDialogRequest { get; } = new CanCloseUserDialogRequestt();
 

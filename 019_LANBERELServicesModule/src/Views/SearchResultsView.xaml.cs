@@ -1,8 +1,6 @@
 namespace LANBEREL.Services.Module.Views {
     using System.Windows;
     using System.Windows.Controls;
-    using Contractors.Module.ViewModels;
-    using LANBEREL.UnitOfWork.Entities;
     using Utility.MVVM;
 
     public partial class SearchResultsView {

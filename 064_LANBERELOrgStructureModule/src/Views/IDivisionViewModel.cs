@@ -2,7 +2,6 @@ using System.ComponentModel;
 using LANBEREL.OrgStructure.DAL.Entities;
 using LANBEREL.Repository.UI;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.Validation;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Unity;
 using Microsoft.Practices.Prism.Regions;

@@ -4,14 +4,11 @@ using System.ComponentModel;
 using LANBEREL.OrgStructure.DAL.Entities;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Constants;
-using LANBEREL.Repository.Interface;
 using LANBEREL.Repository.UI;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.Validation;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Unity;
 using Microsoft.Practices.Prism.Events;
-using LANBEREL.Repository.UI.Events;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.OrgStructure.Module.Views;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
@@ -19,11 +16,8 @@ using LANBEREL.Repository.Enums;
 using LANBEREL.OrgStructure.Module.Events;
 using LANBEREL.OrgStructure.Module.Constants;
 using LANBEREL.Utility.Interactions;
-using LANBEREL.Repository.UI.Views;
-using LANBEREL.Repository.Exceptions;
 using System.Windows.Controls;
 using System.Windows;
-using LANBEREL.Resources.Resources;
 using LANBEREL.Utility;
 
 namespace LANBEREL.OrgStructure.Module.Views

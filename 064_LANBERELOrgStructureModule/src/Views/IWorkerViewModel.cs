@@ -1,9 +1,7 @@
 using System;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.OrgStructure.DAL.Entities;
-using LANBEREL.Repository.Interface;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.Commands;
@@ -13,7 +11,6 @@ using System.Runtime.Remoting.Contexts;
 using LANBEREL.OrgStructure.Module.Events;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.OrgStructure.Module.Enums;
-using LANBEREL.Resources.Resources;
 
 namespace LANBEREL.OrgStructure.Module.Views
 {

@@ -146,14 +146,14 @@ namespace LANBEREL.OrgStructure.Module.Views
 		#region Methods
 
 		/// <summary>
-		/// Commands are rebuilt on every tab selection. Outside MainTab the command set stays
+		/// Commands are rebuilt on every tab selection. Outside Edit mode the command set stays
 		/// empty, so add, edit and delete are unavailable.
 		/// </summary>
 		private void ConfigureCommands()
 		{
 			Commands.Clear();
 
-			if (_workMode == WorkMode.MainTab)
+			if (_workMode == WorkMode.Edit)
 			{
 				Commands["SwitchFilterExpand"] = new DelegateCommand(() => { HandleSwitchFilterExpand(); });
 

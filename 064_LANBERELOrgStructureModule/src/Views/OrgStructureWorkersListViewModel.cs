@@ -259,12 +259,12 @@ namespace LANBEREL.OrgStructure.Module.Views {
       }
 
       /// <summary>
-      /// Commands exist only in ModuleWorkers mode. In any other mode the collection is left empty.
+      /// Commands exist only in Edit mode. In any other mode the collection is left empty.
       /// </summary>
       private void ConfigureCommands() {
         this.Commands.Clear();
 
-        if (this._workMode == WorkMode.ModuleWorkers) {
+        if (this._workMode == WorkMode.Edit) {
           this._commands["SwitchFilterExpand"] = new DelegateCommand(this.HandleSwitchFilterExpand);
 
           this._commands["AddWorker"] = new DelegateCommand(() => {

@@ -16,7 +16,6 @@ using Microsoft.Practices.Prism.Regions;
 
 using LANBEREL.GetInnServiceProxy.Entities;
 using LANBEREL.GetInnServiceProxy.Services;
-using LANBEREL.GetInnServiceProxy.Utils;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
@@ -25,7 +24,6 @@ using LANBEREL.OrgStructure.DAL.Builders;
 using LANBEREL.OrgStructure.DAL.Entities;
 using LANBEREL.OrgStructure.LogicLayer.Zodiac;
 using LANBEREL.OrgStructure.Module.Events;
-using LANBEREL.OrgStructure.Module.Properties;
 using LANBEREL.Repository;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.Enums;
@@ -300,7 +298,7 @@ namespace LANBEREL.OrgStructure.Module.Views
                     // The foreign address entity is created lazily on first input and always has
                     // the Foreigner type.
                     if (_worker.ForeignAddress == null)
-                        _worker.ForeignAddress = _workerPartBuilder.GetAddressEntity(AddressType.Foreigner);
+                        _worker.ForeignAddress = _workerPartBuilder.GetAddressEntity(AddressType.Foreign);
                     _worker.ForeignAddress.Country = value.Value;
                 }
                 else
@@ -323,7 +321,7 @@ namespace LANBEREL.OrgStructure.Module.Views
             set
             {
                 if (_worker.ForeignAddress == null)
-                    _worker.ForeignAddress = _workerPartBuilder.GetAddressEntity(AddressType.Foreigner);
+                    _worker.ForeignAddress = _workerPartBuilder.GetAddressEntity(AddressType.Foreign);
                 _worker.ForeignAddress.ForeignAddress = value;
 
                 _errorsInfo.ClearDataFor(() => ForeignAddress);
@@ -780,7 +778,7 @@ namespace LANBEREL.OrgStructure.Module.Views
         /// </summary>
         private void RememberInn(IReceivedInn receivedInn)
         {
-            using (var unitOfWork = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.CreateNew))
+            using (var unitOfWork = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiresNew))
             {
                 _dalFacade.Repositories.ReceivedInnRepository.AddReseivedInn(receivedInn);
                 unitOfWork.Commit();
@@ -1000,8 +998,8 @@ namespace LANBEREL.OrgStructure.Module.Views
                         if (_worker.RegistrationAddress == null)
                             _worker.RegistrationAddress =
                                 _workerPartBuilder.GetAddressEntity(eventArgs.NewValue.CountryCode == 643
-                                    ? AddressType.Registration
-                                    : AddressType.Foreigner);
+                                    ? AddressType.RU
+                                    : AddressType.Foreign);
                         FillAddress(_worker.RegistrationAddress, eventArgs.NewValue, RegistarationAddress.Text);
                         if (IsAddressesEqual)
                         {
@@ -1012,8 +1010,8 @@ namespace LANBEREL.OrgStructure.Module.Views
                             if (_worker.RealAddress == null)
                                 _worker.RealAddress =
                                     _workerPartBuilder.GetAddressEntity(eventArgs.NewValue.CountryCode == 643
-                                        ? AddressType.Registration
-                                        : AddressType.Foreigner);
+                                        ? AddressType.RU
+                                        : AddressType.Foreign);
                             FillAddress(_worker.RealAddress, eventArgs.NewValue, ActualAddress.Text);
                             RaisePropertyChanged(() => RealAddressCode);
                         }
@@ -1037,8 +1035,8 @@ namespace LANBEREL.OrgStructure.Module.Views
                         if (_worker.RealAddress == null)
                             _worker.RealAddress =
                                 _workerPartBuilder.GetAddressEntity(eventArgs.NewValue.CountryCode == 643
-                                    ? AddressType.Registration
-                                    : AddressType.Foreigner);
+                                    ? AddressType.RU
+                                    : AddressType.Foreign);
                         FillAddress(_worker.RealAddress, eventArgs.NewValue, ActualAddress.Text);
                         RaisePropertyChanged(() => RealAddressCode);
                     }
@@ -1055,9 +1053,9 @@ namespace LANBEREL.OrgStructure.Module.Views
         /// Copies the box data onto the entity. Every field is overwritten, including with nulls,
         /// so stale values from an earlier selection never remain.
         /// </summary>
-        private void FillAddress(IAddress address, IAddressData addressData, string foreignAddress)
+        private void FillAddress(LANBEREL.OrgStructure.DAL.Entities.IAddress address, IAddressData addressData, string foreignAddress)
         {
-            address.AddressType = addressData.CountryCode == 643 ? AddressType.Registration : AddressType.Foreigner;
+            address.AddressType = addressData.CountryCode == 643 ? AddressType.RU : AddressType.Foreign;
             // The postcode is padded to six digits, so 1234 is stored as "001234".
             address.Postcode = addressData.PostIndex.HasValue ? addressData.PostIndex.Value.ToString("D6") : null;
             address.Country = addressData.Country;
@@ -1080,7 +1078,7 @@ namespace LANBEREL.OrgStructure.Module.Views
             // The free-text foreign address is kept only for Foreigner addresses and is cleared
             // for all others.
             address.ForeignAddress = null;
-            if (address.AddressType == AddressType.Foreigner)
+            if (address.AddressType == AddressType.Foreign)
                 address.ForeignAddress = foreignAddress;
             address.KladrCode = addressData.KladrCode;
             address.FiasIdentifier = addressData.FiasIdentifier;
@@ -1092,7 +1090,7 @@ namespace LANBEREL.OrgStructure.Module.Views
         /// non-numeric region goes into Region as text instead. ForeignAddress has no counterpart
         /// in the box data.
         /// </summary>
-        private IAddressData MapAddress(IAddress address)
+        private IAddressData MapAddress(LANBEREL.OrgStructure.DAL.Entities.IAddress address)
         {
             var result = new AddressData();
             uint postIndex;

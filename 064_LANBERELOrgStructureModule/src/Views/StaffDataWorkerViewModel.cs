@@ -17,6 +17,7 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Validation;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
+using LANBEREL.UnitOfWork;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.OrgStructure.DAL;
 using LANBEREL.OrgStructure.DAL.Entities;
@@ -410,7 +411,7 @@ namespace LANBEREL.OrgStructure.Module.Views
                         IsEditingPost = false;
                         // The save runs in its own new transaction, apart from any ambient one, so
                         // the post is committed even if the worker itself is not saved.
-                        using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.SuppressAmbientAndStartNewTransaction))
+                        using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiresNew))
                         {
                             _dalFacade.Repositories.PostRepository.Save(_editingPost);
                             scope.Commit();
@@ -508,7 +509,7 @@ namespace LANBEREL.OrgStructure.Module.Views
         {
             // Loads posts in a separate new unit of work; the list is materialized with ToList
             // before the scope is disposed.
-            using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequireNew))
+            using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiresNew))
             {
                 var qParam = new PostQueryParam { ForCompany = _company };
                 _posts = _dalFacade.Repositories.PostRepository.Query(qParam).OrderBy(p => p.PostTitle).ToList();
@@ -532,8 +533,8 @@ namespace LANBEREL.OrgStructure.Module.Views
                 // keeps it, and the others are then checked.
                 if (!contract.ContractDate.HasValue
                     && contract.ContractNumber.IsNullEmptyOrWhiteSpace()
-                    && contract.ContractType == Repository.Enums.ContractType.Undefined
-                    && contract.ProbationPeriod == ProbationPeriod.Undefined)
+                    && contract.ContractType == Repository.Enums.ContractType.Unknown
+                    && contract.ProbationPeriod == ProbationPeriod.Unknown)
                 {
                     _worker.EmploymentContract = null;
                 }

@@ -5,8 +5,6 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
-using LANBEREL.Infrastructure.DAL.Implementation;
-using LANBEREL.Infrastructure.Interface.Interface;
 using LANBEREL.OrgStructure.DAL.Entities;
 using LANBEREL.OrgStructure.Module.Constants;
 using LANBEREL.OrgStructure.Module.Enums;
@@ -18,7 +16,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Linq.Expressions;
 using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Resources.Resources;
 using LANBEREL.Utility;
 
 namespace LANBEREL.OrgStructure.Module.Views

@@ -22,7 +22,7 @@ namespace LANBEREL.Talrefen.Module.EventHandling
         {
             // Other module types are ignored so that only one module navigates the creation
             // region.
-            if (parameter == ModuleType.TALREFEN)
+            if (parameter == ModuleType.Talrefen)
             {
                 _regionManager.RequestNavigate("inf:ReportingCreationRegion", ViewNames.TalrefenReportCreationParamsView);
             }

@@ -34,7 +34,7 @@ namespace LANBEREL.Talrefen.Module.EventHandling
                 // Only company keys are passed in, so an empty request adds nothing.
                 foreach (var company in _dalFacade.Repositories.ConnectionRepository.FilterCompaniesByExistConnections(parameter.CompaniesModules.Select(c => c.Key)))
                 {
-                    parameter.AddModule(company, ModuleType.TALREFEN);
+                    parameter.AddModule(company, ModuleType.Talrefen);
                 }
             }
         }

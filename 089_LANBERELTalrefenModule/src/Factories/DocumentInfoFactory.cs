@@ -56,13 +56,13 @@ namespace LANBEREL.Talrefen.Module.Factories
             return new Infrastructore.DocumentInfo(document.CreationDate,
                                                 (document.ReportInfo != null) ? document.ReportInfo.FormName : document.FileName,
                                                 document.Identifier.ToString(),
-                                                Repository.Enums.ModuleType.TALREFEN,
+                                                LANBEREL.Repository.Enums.ModuleType.Talrefen,
                                                 connection.Company,
                                                 (document.State == DocumentState.Signed ? StatementStatus.Signed : StatementStatus.UnSigned),
                                                 string.Empty,
                                                 string.Empty,
                                                 (document.ReportInfo != null)
-                                                    ? new Repository.ReportingPeriod(document.ReportInfo.Period.GetHashCode().ToString(),
+                                                    ? new LANBEREL.Repository.ReportingPeriod(document.ReportInfo.Period.GetHashCode().ToString(),
                                                                                 document.ReportInfo.Period.ToDescription())
                                                     : null,
                                                 new OpenDocumentInfoDelegate((action, isView, callback) => openDocumentAction.Invoke(document,

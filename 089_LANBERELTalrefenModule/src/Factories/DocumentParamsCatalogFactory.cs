@@ -1,6 +1,5 @@
 using System;
 using LANBEREL.FormInfrastructure.Enums;
-using LANBEREL.FormInfrastructure.Events;
 using LANBEREL.FormInfrastructure.FormParams;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Events;
@@ -95,7 +94,7 @@ namespace LANBEREL.Talrefen.Module.Factories
 			}
 
 			catalog.AddParameter(FormParams.Shared.ModuleNameParameter,
-								 ModuleType.TALREFEN.ToDescription().ToLower());
+								 ModuleType.Talrefen.ToDescription().ToLower());
 		}
 
 		private void AddOrgCodes(IConnection connection, IParamsCatalog<object> paramsCatalog)

@@ -1,3 +1,4 @@
+using Category = Microsoft.Practices.Prism.Logging.Category;
 using System;
 using System.Collections.Generic;
 using System.Windows.Threading;
@@ -15,7 +16,6 @@ using LANBEREL.Talrefen.DAL.QueryObjects;
 using LANBEREL.Talrefen.LogicLayer.Activities;
 using LANBEREL.Talrefen.LogicLayer.WorkWithDocuments;
 using LANBEREL.Talrefen.Module.Events;
-using LANBEREL.Talrefen.Module.Extensions;
 using LANBEREL.Talrefen.Module.Views;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
@@ -102,7 +102,7 @@ namespace LANBEREL.Talrefen.Module.ReportingInformationUpdaters
 		/// </summary>
 		public bool CanUpdate(IReportingInformation reportingInfo)
 		{
-			return reportingInfo.ModuleType == Repository.Enums.ModuleType.TALREFEN;
+			return reportingInfo.ModuleType == LANBEREL.Repository.Enums.ModuleType.Talrefen;
 		}
 
 		/// <summary>

@@ -3,7 +3,6 @@ namespace LANBEREL.Talrefen.Module.Views
     using System;
     using System.Windows;
     using LANBEREL.Talrefen.DAL.Entities;
-    using LANBEREL.Repository.Services;
     using LANBEREL.Utility.Interactions;
     using LANBEREL.Utility.MVVM;
 

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -56,6 +56,16 @@ namespace LANBEREL.Talrefen.Module.Views
     internal class TalrefenDocumentViewModel : UIFreezeIndicatorViewModel, ITalrefenDocumentViewModel
     {
         #region Поля
+        /// <summary>
+        /// Команды представления
+        /// </summary>
+        protected readonly ICommandCollection _commands = new CommandCollection();
+
+        /// <summary>
+        /// Команды представления
+        /// </summary>
+        public ICommandCollection Commands { get { return _commands; } }
+
         // -> контейнер для зависимостей
         /// <summary>
         /// Шина событий
@@ -240,7 +250,6 @@ namespace LANBEREL.Talrefen.Module.Views
             _regionManager = regionManager;
             _activities = activities;
             _reportingStatistic = reportingStatistic;
-            _dispatcherService = dispatcherService;
             _windowsIdentifyService = windowsIdentifyService;
             _logger = logger;
             _pdfService = pdfService;
@@ -371,7 +380,7 @@ namespace LANBEREL.Talrefen.Module.Views
             // The header switches back to its base part on the UI thread before closing is
             // allowed. Closing in turn unsubscribes events and disposes the renderer.
             _dispatcherService.ExecuteInUIThread(
-                () => _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Base, true)));
+                () => _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.MainPart, true)));
             CanCloseDialog = true;
         }
 
@@ -484,7 +493,7 @@ namespace LANBEREL.Talrefen.Module.Views
                 // Counters are recalculated for the company of this document's connection after
                 // every successful save.
                 _eventAggregator.GetEvent<RecalcTreeCounters>().Publish(_connection.Company);
-                if (_viewMode == ViewMode.Create)
+                if (_viewMode == ViewMode.CreateNew)
                 {
                     // Only after creating a document is a null company published, so that the list
                     // selection is refreshed and picks up the new document.
@@ -534,7 +543,7 @@ namespace LANBEREL.Talrefen.Module.Views
                     // The counter rises only on the first successful save of a newly created
                     // document. Later saves of the same screen find _isSaved already true and skip
                     // it, so repeated Save clicks count one event.
-                    if (_viewMode == ViewMode.Create && _isSaved == false)
+                    if (_viewMode == ViewMode.CreateNew && _isSaved == false)
                     {
                         _reportingStatistic.IncrementCounter(_connection.Company, CounterType.EventSctGnivPeriod);
                     }
@@ -691,7 +700,7 @@ namespace LANBEREL.Talrefen.Module.Views
 
             switch (_viewMode)
             {
-                case ViewMode.Create:
+                case ViewMode.CreateNew:
                     // Create needs a selected form description. Without one, the view is unfrozen,
                     // an error is shown and closing is allowed.
                     if (this._formInfo == null)
@@ -737,7 +746,7 @@ namespace LANBEREL.Talrefen.Module.Views
             // bound to the final document instance.
             this._docUpdater = this._documentUpdaterFactory.GetUpdater(this._document);
 
-            _logger.Log(string.Format("{0} документа {1}", _viewMode == ViewMode.Create ? "Создание" : "Открытие", _document.FileName),
+            _logger.Log(string.Format("{0} документа {1}", _viewMode == ViewMode.CreateNew ? "Создание" : "Открытие", _document.FileName),
                     Category.Info, Priority.Low);
         }
 
@@ -859,7 +868,7 @@ namespace LANBEREL.Talrefen.Module.Views
         {
             switch (_viewMode)
             {
-                case ViewMode.Create:
+                case ViewMode.CreateNew:
                     return this._formRendererFactory.CreateRenderer(this._formInfo, this._paramsCatalog);
                 case ViewMode.Edit:
                     return this._formRendererFactory.CreateRenderer(this._formInfo, this._paramsCatalog, ViewMode.Edit,

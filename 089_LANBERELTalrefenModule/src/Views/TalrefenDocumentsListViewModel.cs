@@ -529,7 +529,7 @@ namespace LANBEREL.Talrefen.Module.Views
                 TotalItemsCount = (int)repo.QueryCount(query);
               }
 
-              query.OrderByCreationDate = Repository.Enums.OrderBy.Ascending;
+              query.OrderByCreationDate = LANBEREL.Repository.Enums.OrderBy.Asc;
 
               query.TakeCount = ItemsPerPage;
               // The page number is one-based. For example, page 3 with 10 items per page skips 20

@@ -13,24 +13,18 @@ using Microsoft.Practices.Prism.ViewModel;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Entities;
-using LANBEREL.Infrastructure.Interface.EventArgs;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Factory;
-using LANBEREL.Infrastructure.Interface.NavigationConfiguringService;
 using LANBEREL.Infrastructure.Interface.Services;
-using LANBEREL.Infrastructure.Interface.Views;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.DAL.Repositories;
 using LANBEREL.Repository.Enums;
-using LANBEREL.PresentationLibrary.Services;
 using LANBEREL.Talrefen.DAL;
 using LANBEREL.Talrefen.DAL.QueryObjects;
 using LANBEREL.Talrefen.LogicLayer.Enums;
 using LANBEREL.Talrefen.LogicLayer.ReportingStatistic;
-using LANBEREL.Talrefen.Module.Common.Views;
 using LANBEREL.Talrefen.Module.Enums;
 using LANBEREL.Talrefen.Module.Events;
-using LANBEREL.Talrefen.Module.Interfaces;
 using LANBEREL.Talrefen.Repository.Enums;
 using LANBEREL.Utility;
 using LANBEREL.Utility.MVVM;
@@ -334,7 +328,7 @@ namespace LANBEREL.Talrefen.Module.Views
 
 		private void Setup()
 		{
-			_dirtyCount = _reportingStatistic.GetCounter( _company, CounterType.DirtyDocumentsCounter);
+			_dirtyCount = _reportingStatistic.GetCounter( _company, CounterType.Dirty);
 			// Attention count currently equals the dirty count.
 			_attentionDocumentsCount = _dirtyCount;
 		}

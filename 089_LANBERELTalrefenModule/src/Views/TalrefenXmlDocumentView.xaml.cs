@@ -1,4 +1,3 @@
-using LANBEREL.Talrefen.Module.Interfaces;
 using LANBEREL.Utility.MVVM;
 
 namespace LANBEREL.Talrefen.Module.Views

@@ -8,7 +8,6 @@ using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.ViewModel;
 using LANBEREL.FormInfrastructure;
 using LANBEREL.PrintDocuments.PDFService;
-using LANBEREL.Talrefen.Module.Interfaces;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
@@ -18,10 +17,6 @@ using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Streams;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
-using LANBEREL.WpfFormEngine.Document;
-using LANBEREL.WpfFormEngine.Document.Changes;
-using LANBEREL.WpfFormEngine.RenderingForm.ExceptionList;
-using LANBEREL.WpfFormEngine.Transport;
 
 namespace LANBEREL.Talrefen.Module.Views
 {

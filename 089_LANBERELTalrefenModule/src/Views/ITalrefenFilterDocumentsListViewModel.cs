@@ -1,0 +1,11 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Talrefen.Module.Views
+{
+  /// <summary>
+  /// ViewModel для фильтра документов.
+  /// </summary>
+  public interface ITalrefenFilterDocumentsListViewModel : IViewModel
+  {
+  }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Talrefen.Module.Views
+{
+  /// <summary>
+  /// Представление фильтра списка документов РПН.
+  /// </summary>
+  internal class TalrefenFilterDocumentsListView : BaseView<ITalrefenFilterDocumentsListViewModel>
+  {
+    public TalrefenFilterDocumentsListView(ITalrefenFilterDocumentsListViewModel viewModel)
+    : base(viewModel)
+    {
+    }
+  }
+}
