@@ -34,14 +34,14 @@ namespace LANBEREL.Services.Module.EventHandling
 		{
 			// Each view is navigated into its region before its view model is fetched, because the
 			// region can only provide a view model once it holds a view.
-			_regionManager.RequestNavigate(LANBEREL.Infrastructure.Interface.Constants.RegionMembers.EditContractorEgrulRegion, ViewNames.ContractorEgrulParametersView);
-			_regionManager.GetViewModel<IContractorEgrulParametersViewModel>(LANBEREL.Infrastructure.Interface.Constants.RegionMembers.EditContractorEgrulRegion)
+			_regionManager.RequestNavigate(LANBEREL.Infrastructure.Interface.RegionsNames.EDIT_CONTRACTOR_EGRUL_REGION, ViewNames.ContractorEgrulParametersView);
+			_regionManager.GetViewModel<IContractorEgrulParametersViewModel>(LANBEREL.Infrastructure.Interface.RegionsNames.EDIT_CONTRACTOR_EGRUL_REGION)
 				.Setup(parameter.GetContractorFunc, parameter.AddCancelAction, parameter.AddSaveAction);
 
 			// Both panels receive the same contractor accessor and the same cancel and save hooks,
 			// so one card save or cancel reaches both.
-			_regionManager.RequestNavigate(LANBEREL.Infrastructure.Interface.Constants.RegionMembers.EditContractorAccountBalanceRegion, ViewNames.ContractorFinParametersView);
-			_regionManager.GetViewModel<IContractorFinParametersViewModel>(LANBEREL.Infrastructure.Interface.Constants.RegionMembers.EditContractorAccountBalanceRegion)
+			_regionManager.RequestNavigate(LANBEREL.Infrastructure.Interface.RegionsNames.EDIT_CONTRACTOR_ACCOUNT_BALANCE_REGION, ViewNames.ContractorFinParametersView);
+			_regionManager.GetViewModel<IContractorFinParametersViewModel>(LANBEREL.Infrastructure.Interface.RegionsNames.EDIT_CONTRACTOR_ACCOUNT_BALANCE_REGION)
 				.Setup(parameter.GetContractorFunc, parameter.AddCancelAction, parameter.AddSaveAction);
 		}
 

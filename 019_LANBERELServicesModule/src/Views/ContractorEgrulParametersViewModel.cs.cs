@@ -1,5 +1,6 @@
 ﻿using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Logging;
+using Category = Microsoft.Practices.Prism.Logging.Category;
 using Microsoft.Practices.Prism.Regions;
 using System;
 using System.Collections.Generic;
@@ -156,9 +157,9 @@ namespace LANBEREL.Services.Module.Views
 							        {
 							            // Prepared means the extract is not ready yet; the row
 							            // stays as it is so the user can check again later.
-							            case EgrulQueryStatus.Prepared:
+							            case EgrulQueryStatus.InProcess:
 							                break;
-							            case EgrulQueryStatus.Complete:
+							            case EgrulQueryStatus.Success:
 							                // This download runs synchronously on the continuation
 							                // thread, after IsBusy has already been cleared above.
 							                var statement = _egrulSubSystem.DownloadStatementWithSignaturesPDF(queryId, certForEgrul);
@@ -167,12 +168,12 @@ namespace LANBEREL.Services.Module.Views
 							                    adapter.Status = ReportStatus.Error;
 							                    break;
 							                }
-							                SaveEgrulStatement(statement, OrderedStatementFormat.PDF, adapter, isSignedStatement:true);
+							                SaveEgrulStatement(statement, OrderedStatementFormat.Pdf, adapter, isSignedStatement:true);
 							                break;
 							            case EgrulQueryStatus.Error:
 							                adapter.Status = ReportStatus.Error;
 							                break;
-							            case EgrulQueryStatus.NotFound:
+							            case EgrulQueryStatus.Deleted:
 							                // NotFound drops the row from the list instead of
 							                // marking it, so it will also be removed from storage
 							                // on the next save.
@@ -207,7 +208,7 @@ namespace LANBEREL.Services.Module.Views
 
             ChooseCertForEgrul(certForEgrul =>
                 {
-                    var newStatement = new EgrulStatementAdapter(ReportStatus.Waiting, DateTime.Now.Date, true);
+                    var newStatement = new EgrulStatementAdapter(ReportStatus.InProcess, DateTime.Now.Date, true);
 
                     _dispatcherService.ExecuteInUIThread(() => EgrulStatements.Add(newStatement));
                     try
@@ -265,7 +266,7 @@ namespace LANBEREL.Services.Module.Views
 			ChooseCertForEgrul(certForEgrul =>
 				{
 					var contractor = _getContractorFunc();
-					var newStatement = new EgrulStatementAdapter(ReportStatus.Waiting, DateTime.Now.Date, false);
+					var newStatement = new EgrulStatementAdapter(ReportStatus.InProcess, DateTime.Now.Date, false);
 
 					try
 					{
@@ -326,7 +327,7 @@ namespace LANBEREL.Services.Module.Views
 			}
             // The OGRN from the search result is used even when the search ran by INN, so the
             // download always targets a registration number.
-            _egrulSubSystem.DownloadStatementAsync(_ogrnFactory.Parce(results.First().Ogrn), OrderedStatementFormat.PDF, content => SaveEgrulStatement(content, OrderedStatementFormat.PDF, statement, isSignedStatement:false), certForEgrul);
+            _egrulSubSystem.DownloadStatementAsync(_ogrnFactory.Parce(results.First().Ogrn), OrderedStatementFormat.Pdf, content => SaveEgrulStatement(content, OrderedStatementFormat.Pdf, statement, isSignedStatement:false), certForEgrul);
 		}
 
 		private void OnSearchIPReturnResult(IEnumerable<ISearchIPInfo> results, EgrulStatementAdapter statement, X509Certificate2 certForEgrul)
@@ -343,7 +344,7 @@ namespace LANBEREL.Services.Module.Views
             }
 		    // Sole proprietor results are downloaded the same way as organisations, by the OGRN of
 		    // the first match.
-		    _egrulSubSystem.DownloadStatementAsync(_ogrnFactory.Parce(results.First().Ogrn), OrderedStatementFormat.PDF, content => SaveEgrulStatement(content, OrderedStatementFormat.PDF, statement, isSignedStatement: false), certForEgrul);
+		    _egrulSubSystem.DownloadStatementAsync(_ogrnFactory.Parce(results.First().Ogrn), OrderedStatementFormat.Pdf, content => SaveEgrulStatement(content, OrderedStatementFormat.Pdf, statement, isSignedStatement: false), certForEgrul);
 		}
 
 

@@ -1,6 +1,7 @@
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
+using Category = Microsoft.Practices.Prism.Logging.Category;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.CommonTypes;
@@ -166,7 +167,7 @@ namespace LANBEREL.Services.Module.Views
             RequestRequisite = requisiteValue;
             // The state is set to InProgress before any search starts, so the view shows progress
             // at once.
-            RequestState = EgrulQueryStatus.InProgress;
+            RequestState = EgrulQueryStatus.InProcess;
 
             RaisePropertyChanged(() => IsRequestByInn);
             RaisePropertyChanged(() => RequestRequisite);
@@ -177,7 +178,7 @@ namespace LANBEREL.Services.Module.Views
                 // The parsed number's type decides between a legal-entity search and a sole-trader
                 // search; the OGRN branch below does the same.
                 var inn = _innFactory.Parce(RequestRequisite);
-                if (inn.Type == InnType.Org)
+                if (inn.Type == InnType.Legal)
                     _subSystem.StartSearchQueryAsync(inn, String.Empty, String.Empty,
                         r => OnSearchOrgSuccess(r, certForEgrul), certForEgrul);
                 else
@@ -187,7 +188,7 @@ namespace LANBEREL.Services.Module.Views
             else
             {
                 var ogrn = _ogrnFactory.Parce(RequestRequisite);
-                if (ogrn.Type == OgrnType.Org)
+                if (ogrn.Type == OgrnType.Legal)
                     _subSystem.StartSearchQueryAsync(ogrn, String.Empty, String.Empty,
                         r => OnSearchOrgSuccess(r, certForEgrul), certForEgrul);
                 else
@@ -296,14 +297,14 @@ namespace LANBEREL.Services.Module.Views
 
                         // Any status other than InProgress ends polling. Only Ok downloads a
                         // statement; other statuses end with no dialog.
-                        while (RequestState == (EgrulQueryStatus.InProgress))
+                        while (RequestState == (EgrulQueryStatus.InProcess))
                         {
                             Thread.Sleep(secondsBetweenCheckState * 1000); // ждать заданный интервал времени
 
                             RequestState = _subSystem.GetQueryStatus(orderId, cert);
                         }
 
-                        if (RequestState == (EgrulQueryStatus.Ok))
+                        if (RequestState == (EgrulQueryStatus.Success))
                         {
                             // загружаем выписку
                             byte[] content = _subSystem.DownloadStatementWithSignaturesPDF(orderId, cert);

@@ -249,40 +249,40 @@ namespace LANBEREL.Services.Module.Views
         /// </summary>
         public Boolean IsShowDate
         {
-            get { return GetDisableColumn(ServiceColumns.IsOrderStatement_CreateDate); }
+            get { return GetDisableColumn(ServiceColumns.OrderStatements_Date); }
             set 
             { 
-                SetDisableColumn(ServiceColumns.IsOrderStatement_CreateDate, value);
+                SetDisableColumn(ServiceColumns.OrderStatements_Date, value);
                 RaisePropertyChanged(() => IsShowDate);
             }
         }
 
         public Boolean IsShowOgrn
         {
-            get { return GetDisableColumn(ServiceColumns.IsEgrulOrderStatement_Ogrn); }
+            get { return GetDisableColumn(ServiceColumns.OrderStatements_Ogrn); }
             set 
             {
-                SetDisableColumn(ServiceColumns.IsEgrulOrderStatement_Ogrn, value);
+                SetDisableColumn(ServiceColumns.OrderStatements_Ogrn, value);
                 RaisePropertyChanged(() => IsShowOgrn);
             }
         }
 
         public Boolean IsShowName
         {
-            get { return GetDisableColumn(ServiceColumns.IsEgrulOrderStatement_CompanyName); }
+            get { return GetDisableColumn(ServiceColumns.OrderStatements_Name); }
             set 
             {
-                SetDisableColumn(ServiceColumns.IsEgrulOrderStatement_CompanyName, value);
+                SetDisableColumn(ServiceColumns.OrderStatements_Name, value);
                 RaisePropertyChanged(() => IsShowName);
             }
         }
 
         public Boolean IsShowInn
         {
-            get { return GetDisableColumn(ServiceColumns.IsEgrulOrderStatement_Inn); }
+            get { return GetDisableColumn(ServiceColumns.OrderStatements_Inn); }
             set 
             {
-                SetDisableColumn(ServiceColumns.IsEgrulOrderStatement_Inn, value);
+                SetDisableColumn(ServiceColumns.OrderStatements_Inn, value);
                 RaisePropertyChanged(() => IsShowInn);
             }
         }
@@ -362,7 +362,7 @@ namespace LANBEREL.Services.Module.Views
 
                         // The server order is always newest first. Example: page 3 with 20 items
                         // per page skips 40 rows and takes 20.
-                        _lastQuery.OrderByCreationDate = OrderBy.Descending;
+                        _lastQuery.OrderByCreationDate = OrderBy.Desc;
                         _lastQuery.TakeCount = ItemsPerPage;
                         _lastQuery.SkipCount = (CurrentPageNumber-1) * ItemsPerPage;
 

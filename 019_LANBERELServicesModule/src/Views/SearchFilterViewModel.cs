@@ -118,14 +118,14 @@ namespace LANBEREL.Services.Module.Views
             switch (_currentSearchType)
             {
                 case EgrulSearchType.ByRequisites:
-                case EgrulSearchType.OrgRequisitesIP:
+                case EgrulSearchType.ByRequisitesIP:
                     return ValidateRequisites();
                 case EgrulSearchType.ByName:
                     return ValidateName();
                 case EgrulSearchType.ByIndividuals:
                     return ValidateIndividualInfo();
                 case EgrulSearchType.WithSignOrg:
-                case EgrulSearchType.WithSignIP:
+                case EgrulSearchType.WithSignIp:
                     return ValidateWithSignInfo();
                 default:
                     return ValidateFIOIPInfo();
@@ -292,11 +292,11 @@ namespace LANBEREL.Services.Module.Views
                         case EgrulSearchType.ByIndividuals:
                             SearchByIndividual(certForEgrul);
                             break;
-                        case EgrulSearchType.OrgRequisitesIP:
+                        case EgrulSearchType.ByRequisitesIP:
                             SearchByRequisitesIP(certForEgrul);
                             break;
                         case EgrulSearchType.WithSignOrg:
-                        case EgrulSearchType.WithSignIP:
+                        case EgrulSearchType.WithSignIp:
                             // The signed-statement search does not query from here. It opens its
                             // own view and hands over the INN-or-OGRN choice, the number and the
                             // certificate. The view model is read from the region right after
@@ -320,11 +320,11 @@ namespace LANBEREL.Services.Module.Views
             switch (_currentSearchType)
             {
                 case EgrulSearchType.ByRequisites:
-                case EgrulSearchType.OrgRequisitesIP:
+                case EgrulSearchType.ByRequisitesIP:
                     RaisePropertyChanged(() => OrgInfo);
                     break;
                 case EgrulSearchType.WithSignOrg:
-                case EgrulSearchType.WithSignIP:
+                case EgrulSearchType.WithSignIp:
                     RaisePropertyChanged(() => RequisiteForRequestWithSign);
                     break;
                 case EgrulSearchType.ByName:
@@ -351,7 +351,7 @@ namespace LANBEREL.Services.Module.Views
             //открываем вкладку с результатами
             NavigateView("services:SearchResultRegion", ViewNames.SearchResultsView);
             //нужно начать узнавать о результатах поиска
-            _requestEvent.Publish(new EgrulRequestArg(_currentSearchType == EgrulSearchType.OrgRequisitesIP || _currentSearchType==EgrulSearchType.ByFIOIP, certForEgrul));
+            _requestEvent.Publish(new EgrulRequestArg(_currentSearchType == EgrulSearchType.ByRequisitesIP || _currentSearchType==EgrulSearchType.ByFIOIP, certForEgrul));
         }
 
         private void SearchByIndividual(System.Security.Cryptography.X509Certificates.X509Certificate2 certForEgrul)
@@ -538,7 +538,7 @@ namespace LANBEREL.Services.Module.Views
             UIThreadDispatcher.Instance.Invoke(() => UserRequest.Raise(ex.Message), DispatcherPriority.Normal);
             // The flag mirrors the one sent by PrepareSearch: true only for OrgRequisitesIP and
             // ByFIOIP, so listeners can tell the sole-trader result type from the company one.
-            _requestErrorEvent.Publish(new EgrulRequestArg(_currentSearchType == EgrulSearchType.OrgRequisitesIP || _currentSearchType == EgrulSearchType.ByFIOIP, requestCert));
+            _requestErrorEvent.Publish(new EgrulRequestArg(_currentSearchType == EgrulSearchType.ByRequisitesIP || _currentSearchType == EgrulSearchType.ByFIOIP, requestCert));
         }
         #endregion
 
@@ -716,13 +716,13 @@ namespace LANBEREL.Services.Module.Views
             _commands["ByNameCommand"] =
                 new DelegateCommand(() => CurrentSearchType = EgrulSearchType.ByName);
             _commands["ByRequisitesIPCommand"] =
-                new DelegateCommand(() => CurrentSearchType = EgrulSearchType.OrgRequisitesIP);
+                new DelegateCommand(() => CurrentSearchType = EgrulSearchType.ByRequisitesIP);
             _commands["ByFIOIPCommand"] =
                 new DelegateCommand(() => CurrentSearchType = EgrulSearchType.ByFIOIP);
             _commands["WithSignOrgCommand"] =
                 new DelegateCommand(() => CurrentSearchType = EgrulSearchType.WithSignOrg);
             _commands["WithSignIPCommand"] =
-                new DelegateCommand(() => CurrentSearchType = EgrulSearchType.WithSignIP);
+                new DelegateCommand(() => CurrentSearchType = EgrulSearchType.WithSignIp);
             // Only Search goes through the auto can-execute wrapper; the type-switch commands are
             // plain delegates.
             _commands["Search"] = new AutoCanExecuteCommandWrapper(new DelegateCommand(Search));

@@ -17,6 +17,7 @@ using LANBEREL.Services.LogicLayer.EGRUL;
 using LANBEREL.Services.Module.Constants;
 using LANBEREL.Services.Module.Enums;
 using LANBEREL.Services.Module.Events;
+using RequestType = LANBEREL.Services.Module.Events.RequestType;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions;
@@ -323,26 +324,26 @@ namespace LANBEREL.Services.Module.Views
 
 		public bool IsShowDate
 		{
-			get { return GetDisableColumn(ServiceColumns.Date); }
-			set { SetDisableColumn(ServiceColumns.Date, value); RaisePropertyChanged(() => IsShowDate); }
+			get { return GetDisableColumn(ServiceColumns.OrderStatementSearch_Date); }
+			set { SetDisableColumn(ServiceColumns.OrderStatementSearch_Date, value); RaisePropertyChanged(() => IsShowDate); }
 		}
 
 		public bool IsShowOgrn
 		{
-			get { return GetDisableColumn(ServiceColumns.Ogrn); }
-			set { SetDisableColumn(ServiceColumns.Ogrn, value); RaisePropertyChanged(() => IsShowOgrn); }
+			get { return GetDisableColumn(ServiceColumns.OrderStatementSearch_Ogrn); }
+			set { SetDisableColumn(ServiceColumns.OrderStatementSearch_Ogrn, value); RaisePropertyChanged(() => IsShowOgrn); }
 		}
 
 		public bool IsShowName
 		{
-			get { return GetDisableColumn(ServiceColumns.Name); }
-			set { SetDisableColumn(ServiceColumns.Name, value); RaisePropertyChanged(() => IsShowName); }
+			get { return GetDisableColumn(ServiceColumns.OrderStatementSearch_Name); }
+			set { SetDisableColumn(ServiceColumns.OrderStatementSearch_Name, value); RaisePropertyChanged(() => IsShowName); }
 		}
 
 		public bool IsShowInn
 		{
-			get { return GetDisableColumn(ServiceColumns.Inn); }
-			set { SetDisableColumn(ServiceColumns.Inn, value); RaisePropertyChanged(() => IsShowInn); }
+			get { return GetDisableColumn(ServiceColumns.OrderStatementSearch_Inn); }
+			set { SetDisableColumn(ServiceColumns.OrderStatementSearch_Inn, value); RaisePropertyChanged(() => IsShowInn); }
 		}
 		#endregion
 

@@ -14,6 +14,7 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Validation;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
+using LANBEREL.GetInnServiceProxy.Utils;
 
 namespace LANBEREL.OrgStructure.Module.Views
 {

@@ -15,6 +15,7 @@ using Microsoft.Practices.EnterpriseLibrary.Validation;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.OrgStructure.Module.Constants;
 using LANBEREL.Utility;
+using LANBEREL.GetInnServiceProxy.Utils;
 
 namespace LANBEREL.OrgStructure.Module.Views
 {

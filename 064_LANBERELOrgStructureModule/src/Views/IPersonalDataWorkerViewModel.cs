@@ -19,6 +19,7 @@ using LANBEREL.Utility.Interactions;
 using System.Windows.Controls;
 using System.Windows;
 using LANBEREL.Utility;
+using LANBEREL.GetInnServiceProxy.Utils;
 
 namespace LANBEREL.OrgStructure.Module.Views
 {

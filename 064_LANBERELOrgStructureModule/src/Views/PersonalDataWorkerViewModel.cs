@@ -16,6 +16,7 @@ using Microsoft.Practices.Prism.Regions;
 
 using LANBEREL.GetInnServiceProxy.Entities;
 using LANBEREL.GetInnServiceProxy.Services;
+using LANBEREL.GetInnServiceProxy.Utils;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;

@@ -411,7 +411,7 @@ namespace LANBEREL.OrgStructure.Module.Views
                         IsEditingPost = false;
                         // The save runs in its own new transaction, apart from any ambient one, so
                         // the post is committed even if the worker itself is not saved.
-                        using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiresNew))
+                        using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Suppress))
                         {
                             _dalFacade.Repositories.PostRepository.Save(_editingPost);
                             scope.Commit();
