@@ -39,8 +39,7 @@ namespace LANBEREL.Utility.Extensions
         /// </summary>
         public static TValue GetValueWithKey<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key)
         {
-            TValue value;
-            return dictionary.TryGetValue(key, out value) ? value : default(TValue);
+            return DictionaryExtensions.DictionaryExtensions.GetValueWithKey(dictionary, key);
         }
 
         /// <summary>
