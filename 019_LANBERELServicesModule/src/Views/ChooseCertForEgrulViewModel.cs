@@ -12,6 +12,7 @@ using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.PresentationLibrary;
 using LANBEREL.Services.Module.Events;
 using LANBEREL.Utility;
+using LANBEREL.Utility.Crypto.Extensions;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;

@@ -60,10 +60,11 @@ namespace LANBEREL.Services.Module.Views
             // WithCommandsViewModel.
             _commands = new CommandCollection();
 
-            // Publishes a header navigation request for the side part with the flag set to true.
+            // Publishes a header navigation request for the contractors check part with the flag set
+            // to true.
             // Navigation itself is handled by the subscribers.
             _commands["ToContractorsCheckPart"] =
-                new DelegateCommand(() => _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Side, true)));
+                new DelegateCommand(() => _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.ContractorsCheckPart, true)));
         }
         #endregion
     }

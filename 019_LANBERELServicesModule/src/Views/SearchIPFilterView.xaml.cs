@@ -17,9 +17,9 @@ namespace LANBEREL.Services.Module.Views
 			: base(viewModel)
 		{
 			InitializeComponent();
-			// Every time this view is built, the view model's search type is set to ByHeadName,
+			// Every time this view is built, the view model's search type is set to ByFIOIP,
 			// replacing any earlier value.
-			base.ViewModel.CurrentSearchType = EgrulSearchType.ByHeadName;
+			base.ViewModel.CurrentSearchType = EgrulSearchType.ByFIOIP;
 		}
 	}
 }

@@ -24,5 +24,7 @@ namespace LANBEREL.Edo.DAL.Enums
         /// </summary>
         [StringValue("Принятие")]
         Acceptance = 2,
+
+        NotProceeded = 3
     }
 }

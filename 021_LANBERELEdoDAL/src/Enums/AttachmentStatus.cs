@@ -34,6 +34,30 @@ namespace LANBEREL.Edo.DAL.Enums
         /// На подпись
         /// </summary>
 		[EnumDescription("На подпись")]
-		ToSign = 4
+		ToSign = 4,
+
+		Accepted = 5,
+
+		ConfirmationRequired = 6,
+
+		ExternalViewRequired = 7,
+
+		Failed = 8,
+
+		NeedsAttention = 9,
+
+		Processing = 10,
+
+		Receiving = 11,
+
+		Requested = 12,
+
+		ResolutionRequired = 13,
+
+		Sending = 14,
+
+		Unknown = 15,
+
+		UnnecessaryConfirmation = 16
 	}
 }

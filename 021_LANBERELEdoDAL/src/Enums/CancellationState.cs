@@ -23,6 +23,12 @@ namespace LANBEREL.Edo.DAL.Enums
         /// <summary>
         /// Cancellation was rejected.
         /// </summary>
-        Rejected = 3
+        Rejected = 3,
+
+        Cancelled = 4,
+
+        NoticePlacedInPackage = 5,
+
+        Получен = 6
     }
 }

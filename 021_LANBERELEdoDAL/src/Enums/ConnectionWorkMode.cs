@@ -13,6 +13,8 @@ namespace LANBEREL.Edo.DAL.Enums
         /// <summary>
         /// Функциональность документооборота полная
         /// </summary>
-        Full
+        Full,
+
+        PingError = 2
     }
 }

@@ -30,6 +30,24 @@ namespace LANBEREL.Edo.DAL.Enums
         /// Получатель отклонил приглашение
         /// </summary>
         [StringValue("Приглашение отклонено")]
-        InviteRejected=3
+        InviteRejected=3,
+
+        Accepted = 4,
+
+        Broken = 5,
+
+        Confirmed = 6,
+
+        InvalidRate3Drop = 7,
+
+        InviteNotReceived = 8,
+
+        NoMyCertificate = 9,
+
+        NotRequested = 10,
+
+        ОжиданиеПодтверждОтключения = 11,
+
+        Остановлен = 12
     }
 }

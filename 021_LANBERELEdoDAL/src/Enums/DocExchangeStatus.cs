@@ -26,7 +26,11 @@ namespace LANBEREL.Edo.DAL.Enums
         /// Окончен
         /// </summary>
         [EnumDescription("Окончен")]
-        Finished = 3
+        Finished = 3,
+
+        Error = 4,
+
+        Posted = 5
     }
 
     /// <summary>
@@ -210,6 +214,32 @@ namespace LANBEREL.Edo.DAL.Enums
         /// </summary>
         [StringValue("Отклонено")]
         [EnumDescription("Отклонено")]
-        Rejected = 20
+        Rejected = 20,
+
+        AttachmentsFailed = 21,
+
+        AttachmentsProcessing = 22,
+
+        AttachmentsReceiving = 23,
+
+        AttachmentsSending = 24,
+
+        Completed = 25,
+
+        CompletedByCounterparty = 26,
+
+        ExchangeTerminated = 27,
+
+        InProgress = 28,
+
+        InvitationReceived = 29,
+
+        NotSent = 30,
+
+        Processing = 31,
+
+        RejectedByUs = 32,
+
+        Sending = 33
     }
 }

@@ -17,6 +17,10 @@ namespace LANBEREL.Edo.DAL.Enums
         /// Legal entity, shown as "ЮЛ".
         /// </summary>
         [StringValue("ЮЛ")]
-        Legal = 1
+        Legal = 1,
+
+        Abonent = 2,
+
+        UnIndividual = 3
     }
 }

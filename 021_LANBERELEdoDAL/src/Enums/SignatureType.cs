@@ -16,5 +16,15 @@ namespace LANBEREL.Edo.DAL.Enums
         /// Номер лицензии спецоператора
         /// </summary>
         [EnumDescription("Спецоператор")] Specop = 1,
+
+    ClientSign = 2,
+
+    Default = 3,
+
+    EmployeSign = 4,
+
+    Seller = 5,
+
+    Контрагента = 6
     }
 }

@@ -20,5 +20,9 @@ namespace LANBEREL.Edo.DAL.Enums
         [EnumDescription("Отправлена")]
         [StringValue("Входящее")]
         Out = 1,
+
+        Internal = 2,
+
+        Unknown = 3
     }
 }

@@ -31,6 +31,42 @@ namespace LANBEREL.Edo.DAL.Enums
         /// Не обязательна
         /// </summary>
         [EnumDescription("Не обязательна")]
-        Optional = 5
+        Optional = 5,
+
+        /// <summary>
+        /// Отправлена
+        /// </summary>
+        [EnumDescription("Отправлена")]
+        Sent = 2,
+
+        /// <summary>
+        /// Доставлена
+        /// </summary>
+        [EnumDescription("Доставлена")]
+        Delivered = 4,
+
+        /// <summary>
+        /// Ошибка
+        /// </summary>
+        [EnumDescription("Ошибка")]
+        Failed = 6,
+
+        /// <summary>
+        /// Утеряна
+        /// </summary>
+        [EnumDescription("Утеряна")]
+        Lost = 7,
+
+        /// <summary>
+        /// Выполняется
+        /// </summary>
+        [EnumDescription("Выполняется")]
+        InAction = 8,
+
+        /// <summary>
+        /// Создана самим абонентом
+        /// </summary>
+        [EnumDescription("Создана абонентом")]
+        SelfCreated = 9
     }
 }

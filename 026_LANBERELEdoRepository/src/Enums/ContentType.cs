@@ -39,6 +39,16 @@ namespace LANBEREL.Edo.Repository.Enums {
     [StringValueAttribute("oxml-word")]
     OxmlWord,
     [StringValueAttribute("oxml-spreadsheet")]
-    OxmlSpreadsheet
+    OxmlSpreadsheet,
+
+    Additional = 15,
+
+    Bailment = 16,
+
+    Document = 17,
+
+    Main = 18,
+
+    WithoutBodyAndWithSign = 19
   }
 }

@@ -41,6 +41,22 @@ namespace LANBEREL.Edo.Repository.Enums {
 
     [XmlEnum("Приглашение")]
     [EnumDescription("Приглашение")]
-    Invitation = 0x40
+    Invitation = 0x40,
+
+    Amendmant = 3,
+
+    Normal = 5,
+
+    Outgoing = 6,
+
+    Providing2 = 7,
+
+    RoamingInvoice = 9,
+
+    TorgSOrDEInvitRequest = 10,
+
+    UniversalXml = 11,
+
+    Xml = 12
   }
 }

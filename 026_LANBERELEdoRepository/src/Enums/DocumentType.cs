@@ -288,6 +288,185 @@ namespace LANBEREL.Edo.Repository.Enums
         [UIFilter]
         SvISRK = 235,
 
+        Acceptance = 33554433,
+
+        ActStorno = 33554434,
+
+        ActVypPrivatConsumer = 33554435,
+
+        Bill = 33554436,
+
+        BillOnEmployeeDefinition = 33554437,
+
+        BillOnProduct = 33554438,
+
+        BusinessCard = 33554439,
+
+        CDDA = 33554440,
+
+        CancellationPT = 33554441,
+
+        ConfirmationCancellation = 33554442,
+
+        CorInvoiceContr = 33554443,
+
+        CorrectPiDocument = 33554444,
+
+        CorrectionInvoice = 33554445,
+
+        CorrectionInvoiceVAT2019 = 33554446,
+
+        CorrectionUAV2019 = 33554447,
+
+        CustomerInvoice = 33554448,
+
+        CustomerInvoiceADopxXml = 33554449,
+
+        CustomerInvoiceRevision1 = 33554450,
+
+        Debtor = 33554451,
+
+        DkvKkorFormN = 33554452,
+
+        DkvKkorFormT = 33554453,
+
+        DkvVip = 33554454,
+
+        DkvVipFormN = 33554455,
+
+        DkvVipFormT = 33554456,
+
+        DocNonformalized_nt = 33554457,
+
+        DocReceivedServicesWorksRights = 33554458,
+
+        EXTENSION_MOTP = 33554459,
+
+        ErrorDocSchfactTitle = 33554460,
+
+        FACTURAPG = 33554461,
+
+        FileError = 33554462,
+
+        INVOICE = 33554463,
+
+        ImproveEstimateParnterInfo = 33554464,
+
+        ImprovementOfEstimatedUPDInvoiceCorrection = 33554465,
+
+        Invoice = 33554466,
+
+        InvoiceCorrectionRevision = 33554467,
+
+        InvoiceCustomer = 33554468,
+
+        InvoiceSeller = 33554469,
+
+        InvoiceVAT = 33554470,
+
+        InvoiceVAT2019 = 33554471,
+
+        InvoiceVAT2021 = 33554472,
+
+        InvoiceVAT5128 = 33554473,
+
+        InvoiceVATCorrection2021 = 33554474,
+
+        IzvKor = 33554475,
+
+
+        KorActStorno = 33554477,
+
+        KorDkvVipFormN = 33554478,
+
+        KorDkvVipFormT = 33554479,
+
+        KorSchetStornoKc = 33554480,
+
+        LetterAnnulmentInvoice = 33554481,
+
+        LetterCancel = 33554482,
+
+        NoteClarificationOfDocument = 33554483,
+
+
+
+
+        Redefinition = 33554487,
+
+        RejectCancellation = 33554488,
+
+        SChFakt = 33554489,
+
+        SFakt = 33554490,
+
+        SchetStorno = 33554491,
+
+        SchetStornoKc = 33554492,
+
+        SellerCorrectionDocument = 33554493,
+
+        SellerInvoice = 33554494,
+
+        SellerInvoiceADopxXml = 33554495,
+
+        SellerInvoiceRevision1 = 33554496,
+
+        SellerTitle = 33554497,
+
+        SellerTitleToBuyerStatement = 33554498,
+
+        SellerUPDCorrectionDocument = 33554499,
+
+        SfDop = 33554500,
+
+        SfDopSchfActExecutor = 33554501,
+
+        Torg12XmlINVEDX = 33554502,
+
+        Torg12XmlSchfDopEDX = 33554503,
+
+        Tovtorgpr = 33554504,
+
+        UNSTRUCTURED_DOCUMENT = 33554505,
+
+        UPD = 33554506,
+
+        UPDCustomer = 33554507,
+
+        UPDSeller = 33554508,
+
+        UPD_1175014_501 = 33554509,
+
+        UPD_1175015_501 = 33554510,
+
+        UniversalCorrectionDocument = 33554511,
+
+        UniversalTransferDocument = 33554512,
+
+        UniversalUPDCorrectionDocument = 33554513,
+
+        XmlInvBuyerAddInfRev1_995 = 33554514,
+
+        XmlInvBuyerRev1_995 = 33554515,
+
+        XmlInvBuyerRev1_995MChD = 33554516,
+
+        XmlInvBuyerRev2_995 = 33554517,
+
+        XmlInvSellerAddInfRev1_995 = 33554518,
+
+        XmlInvSellerAddInfRev2_995 = 33554519,
+
+        XmlInvSellerRev1_995 = 33554520,
+
+        XmlInvSellerRev1_995MChD = 33554521,
+
+        XmlInvSellerRev2_995 = 33554522,
+
+        XmlInvSellerRev2_995MChD = 33554523,
+
+        ДокументПолученияУведомленияПеречняУточнения = 33554524
     }
 
     /// <summary>

@@ -16,6 +16,14 @@ namespace LANBEREL.Edo.Repository.Enums
         /// <summary>
         /// 0x7 is Send | Receive | CheckNew. SendNoteOfClarification (0x8) is not included.
         /// </summary>
-        Both = 0x7
+        Both = 0x7,
+
+        Api = 0x10,
+
+        Emulation = 0x20,
+
+        Reply = 0x40,
+
+        SendOnly = 0x80
     }
 }

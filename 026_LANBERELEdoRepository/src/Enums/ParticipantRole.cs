@@ -43,6 +43,22 @@ namespace LANBEREL.Edo.Repository.Enums
         /// не являющийся участником СТЭ.
         /// </summary>
         [StringValue("внешнийАбонент")]
-        OuterAbonent = 0x04
+        OuterAbonent = 0x04,
+
+        Buyer = 5,
+
+        Org = 6,
+
+        OutSideSeller = 7,
+
+        Owner = 8,
+
+        Recipient = 9,
+
+        Seller = 10,
+
+        Sender = 11,
+
+        Supplier = 12
     }
 }

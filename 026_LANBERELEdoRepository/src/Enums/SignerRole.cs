@@ -34,6 +34,16 @@ namespace LANBEREL.Edo.Repository.Enums
         /// Шифровальщик - роль, которая встречается только при формировании конвертов.
         /// </summary>
         [StringValue("шифровальщик")]
-        Crypter = 0x04
+        Crypter = 0x04,
+
+        CEO = 5,
+
+        ExchangeParticipant = 6,
+
+        Producer = 7,
+
+        Sender = 8,
+
+        Signer = 9
     }
 }

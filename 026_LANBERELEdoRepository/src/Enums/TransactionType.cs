@@ -304,5 +304,211 @@ namespace LANBEREL.Edo.Repository.Enums
         [EnumDescription("Подтверждение отправки (Титул покупателя)")]
         [StringValue("подтверждениеОтправкиТитул")]
         SendConfirmTitleCustomer = 57,
+
+        APPROVE = 58,
+
+        AUTOREJECT = 59,
+
+        AcknowledgedNoteOfClarification = 60,
+
+        AnnulmentConfirm = 61,
+
+        AnnulmentDeny = 62,
+
+        AnnulmentRequest = 63,
+
+        Answered = 64,
+
+        ApprovedEU = 65,
+
+        ApprovedOrgDoc = 66,
+
+        CLARIFYING_NOTE_TO_DOCUMENT = 67,
+
+        CancellationDeclination = 68,
+
+        CancellationDoc = 69,
+
+        CancellationProposed = 70,
+
+        CertificationError = 71,
+
+        Certified = 72,
+
+        Confirm = 73,
+
+        ConfirmationCancellation = 74,
+
+        CreateInLetterFormal1_2 = 75,
+
+        CreateNoteClarificationOfDocument = 76,
+
+        DELIVERED = 77,
+
+        DeletedNotification = 78,
+
+        DeliveryDept = 79,
+
+        DeliveryNotice = 80,
+
+        DirectDeliveryAnnulment = 81,
+
+        Document = 82,
+
+        DocumentByRecipientError = 83,
+
+        DocumentBySenderError = 84,
+
+        DocumentConfirm = 85,
+
+        DocumentExchangeRejected = 86,
+
+        DocumentList = 87,
+
+        DocumentListQuery = 88,
+
+        DocumentListQueryAnswer = 89,
+
+        ExchangePreparingError = 90,
+
+        ExchangeTermination = 91,
+
+        InvitationAcceptance = 92,
+
+        InvitationRejection = 93,
+
+        JointNotice = 94,
+
+        KPrinVnUTOCH = 95,
+
+        LetterReceipt = 96,
+
+        MainDocument = 97,
+
+        MemberDeny = 98,
+
+        MemberСorrigendum = 99,
+
+        NaznIzm = 100,
+
+        NoteConfirmReceipt = 101,
+
+        NoticeOnAnnulment = 102,
+
+        OBLIGATORY_CONFIRMATION = 103,
+
+        OperatorConfirmation = 104,
+
+        OperatorInvitation = 105,
+
+        OperatorSignConfirmation = 106,
+
+        OperatorSignConfirmationRequest = 107,
+
+        Original = 108,
+
+        Outgoing = 109,
+
+        PartlyRejected = 110,
+
+        PersonalInvitation = 111,
+
+        PersonalInvitationChanges = 112,
+
+        PrintedNotification = 113,
+
+        ProcessingNotification = 114,
+
+        REJECT = 115,
+
+        ReadNotice = 116,
+
+        RearrangementAccepted = 117,
+
+        ReceiptCertified = 118,
+
+        ReceiptNotice = 119,
+
+        ReceiveConfirmation = 120,
+
+        ReceiveConfirmationNotification = 121,
+
+        ReceiveConfirmationRequest = 122,
+
+        ReceiverCreateTorgS = 123,
+
+        ReceiverUpdateSf = 124,
+
+        RejectCancellation = 125,
+
+        Rejected = 126,
+
+        Rejection = 127,
+
+        RestrictedSend = 128,
+
+        ResultInvitationAccept = 129,
+
+        ResultInvitationReject = 130,
+
+        ResultInvitationRequest = 131,
+
+        SENTED = 132,
+
+        SendConfirmation = 133,
+
+        SendConfirmationRequest = 134,
+
+        SendInvite = 135,
+
+        SendOutLetterFormal1_2 = 136,
+
+        SendReady = 137,
+
+        SendReceipt = 138,
+
+        SendResponse = 139,
+
+        SentNotification = 140,
+
+        Signature = 141,
+
+        SignatureRequest = 142,
+
+        Signed = 143,
+
+        SignedDocumentAccepted = 144,
+
+        SignedNotification = 145,
+
+        SupplementaryDelivery = 146,
+
+        Syncronization = 147,
+
+        TorgDeliveryConfirm = 148,
+
+        TorgMainDocument = 149,
+
+        TorgReject = 150,
+
+        UPD = 151,
+
+        UVUTOCH = 152,
+
+        UniversalDocument = 153,
+
+        UniversalDocumentSignature = 154,
+
+        ЗапросНаУточнениеОстованиеОтвержения = 155,
+
+        ЗапросТитулаПокупателя = 156,
+
+        ЗапросТитулаПродавца = 157,
+
+        ОтветНаОстованиеОтвержения = 158,
+
+        ОтветСОтвержениемПОА = 159,
+
+        ПродлениеСрокаПредоставленияПоДокументу = 160
     }
 }

@@ -23,6 +23,9 @@ namespace LANBEREL.InfoServiceProxy.MsgService
         GNIVC = 2,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
+        Fsgs = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
         Edo = 4,
     }
     

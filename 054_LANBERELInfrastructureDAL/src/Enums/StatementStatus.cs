@@ -83,6 +83,66 @@ namespace LANBEREL.Infrastructure.DAL.Enums
         /// Просмотрено
         /// </summary>
         [StringValue("Просмотрено")]
-        Viewed = 12
+        Viewed = 12,
+
+        /// <summary>
+        /// Подписано
+        /// </summary>
+        [StringValue("Подписано")]
+        Signed = 13,
+
+        /// <summary>
+        /// Не подписано
+        /// </summary>
+        [StringValue("Не подписано")]
+        UnSigned = 14,
+
+        /// <summary>
+        /// Не проверено
+        /// </summary>
+        [StringValue("Не проверено")]
+        NotCheck = 15,
+
+        /// <summary>
+        /// Проверено
+        /// </summary>
+        [StringValue("Проверено")]
+        Check = 16,
+
+        /// <summary>
+        /// Ошибки проверки
+        /// </summary>
+        [StringValue("Ошибки проверки")]
+        CheckError = 17,
+
+        /// <summary>
+        /// Предупреждения проверки
+        /// </summary>
+        [StringValue("Предупреждения проверки")]
+        CheckWarning = 18,
+
+        /// <summary>
+        /// Подпись недействительна
+        /// </summary>
+        [StringValue("Подпись недействительна")]
+        SignatureIsInvalid = 19,
+
+        /// <summary>
+        /// Проверка подписи
+        /// </summary>
+        [StringValue("Проверка подписи")]
+        SignatureVerification = 20,
+
+        /// <summary>
+        /// Консолидировано
+        /// </summary>
+        [StringValue("Консолидировано")]
+        Konsolidated = 21,
+
+        /// <summary>
+        /// Ожидает проверки
+        /// </summary>
+        [StringValue("Ожидает проверки")]
+        ToBeChecked = 22
     }
 }

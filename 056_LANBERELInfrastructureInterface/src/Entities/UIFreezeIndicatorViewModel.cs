@@ -8,7 +8,7 @@ namespace LANBEREL.Infrastructure.Interface.Entities
     /// <summary>
     /// Базовая модель представления, которая замораживает UI на время длительной работы.
     /// </summary>
-    public abstract class UIFreezeIndicatorViewModel : BaseViewModel
+    public abstract class UIFreezeIndicatorViewModel : WithCommandsViewModel
     {
         /// <summary>
         /// Индикатор замораживания UI

@@ -17,6 +17,8 @@ namespace LANBEREL.Infrastructure.Interface.Modules
     {
         protected readonly IUnityContainer _container;
 
+        private IModuleLoadInfo _loadInfo;
+
         protected BusinessModule(IUnityContainer container)
         {
             _container = container;
@@ -40,6 +42,17 @@ namespace LANBEREL.Infrastructure.Interface.Modules
         }
 
         /// <summary>
+        /// Shows the step of the module's loading in its load info, if it has one.
+        /// </summary>
+        protected void ReportProgress(string progress)
+        {
+            if (_loadInfo != null)
+            {
+                _loadInfo.ReportProgress(progress);
+            }
+        }
+
+        /// <summary>
         /// Whether InnerInitialize runs on a thread of its own instead of the caller's.
         /// </summary>
         protected virtual bool UseSeparateThread
@@ -49,7 +62,7 @@ namespace LANBEREL.Infrastructure.Interface.Modules
 
         public void Initialize()
         {
-            var loadInfo = _container.IsRegistered(typeof(IModuleLoadInfo), GetType().Name)
+            var loadInfo = _loadInfo = _container.IsRegistered(typeof(IModuleLoadInfo), GetType().Name)
                 ? _container.Resolve<IModuleLoadInfo>(GetType().Name)
                 : null;
 

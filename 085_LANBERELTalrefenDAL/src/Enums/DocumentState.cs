@@ -5,9 +5,15 @@ namespace LANBEREL.Talrefen.DAL.Enums
     public enum DocumentState
     {
         /// <summary>
-        /// Created is the only state, and its string value is the display label.
+        /// Черновик (не подписан); строковое значение служит подписью при показе.
         /// </summary>
         [StringValue("Черновик")]
         Created,
+
+        /// <summary>
+        /// Подписан
+        /// </summary>
+        [StringValue("Подписан")]
+        Signed,
     }
 }

@@ -34,7 +34,7 @@ namespace LANBEREL.Talrefen.Module.EventHandling
 						IsAvailable = true
 					}) > 0)
 				{
-					parameter.AddModuleInfo(new ModuleReportingInfo(ModuleType.Talrefen));
+					parameter.AddModuleInfo(new ModuleReportingInfo(ModuleType.Talrefen, false, false));
 				}
 			}
 		}

@@ -66,7 +66,7 @@ namespace LANBEREL.Talrefen.Module.Factories
                                                                                 document.ReportInfo.Period.ToDescription())
                                                     : null,
                                                 new OpenDocumentInfoDelegate((action, isView, callback) => openDocumentAction.Invoke(document,
-                                                                                (document.State == DocumentState.NotSigned ? ViewMode.Edit : ViewMode.View),
+                                                                                (document.State == DocumentState.Created ? ViewMode.Edit : ViewMode.View),
                                                                                 connection, action, isView)),
 							document.Viewed);
         }
@@ -81,7 +81,7 @@ namespace LANBEREL.Talrefen.Module.Factories
             {
 	            var document = GetDocumentFor(repInfo);
 				var connection = GetConnectionFor(document);
-                OpenDocument(document, (document.State == DocumentState.NotSigned)
+                OpenDocument(document, (document.State == DocumentState.Created)
                                     ? ViewMode.Edit
                                     : ViewMode.View, connection, openAction, isView);
             };

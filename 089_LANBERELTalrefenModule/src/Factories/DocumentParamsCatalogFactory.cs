@@ -49,8 +49,8 @@ namespace LANBEREL.Talrefen.Module.Factories
 			// Versions longer than ten characters are cut to their first ten, for example
 			// "1.2.3.45678-beta" becomes "1.2.3.4567".
 			versionNumber = (versionNumber.Length > 10) ? versionNumber.Substring(0, 10) : versionNumber;
-			paramsCatalog.AddParameter(FormParams.Talrefen.ApplicationParameter, "Фельдъегерь".ToUpper());
-			paramsCatalog.AddParameter(FormParams.Talrefen.ApplicationVersionNumberParameter, versionNumber);
+			paramsCatalog.AddParameter(FormParams.Talrefen.programmName, "Фельдъегерь".ToUpper());
+			paramsCatalog.AddParameter(FormParams.Talrefen.programmVersion, versionNumber);
 		}
 
 		private void AddCompanyInfo(IConnection connection, IParamsCatalog<object> catalog)
@@ -59,14 +59,14 @@ namespace LANBEREL.Talrefen.Module.Factories
 			// For individuals, the full-name parameter is first set to "Last First Middle". It is
 			// added again below with CompanyFullName, so which value is used depends on how the
 			// catalog handles duplicate keys.
-			if (connection.Company.TaxpayerType == TaxpayerTypeEnum.Individual ||
-				connection.Company.TaxpayerType == TaxpayerTypeEnum.InvidualPb)
+			if (connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithoutWorkers ||
+				connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers)
 			{
 				courierName = string.Format("{0} {1} {2}", connection.Company.LastName, connection.Company.FirstName,
 											connection.Company.MiddleName);
 			}
 
-			catalog.AddParameter(FormParams.Shared.CompanyFullNameParameter, courierName);
+			catalog.AddParameter(FormParams.Shared.abonentfullname, courierName);
 
 			// The KPP is not stored on the company. A subscriber fills it into the args while
 			// Publish runs, so it must be read only after publishing.
@@ -75,31 +75,31 @@ namespace LANBEREL.Talrefen.Module.Factories
 
 			// Only Organization counts as "legal"; every other taxpayer type, including both
 			// individual kinds, is "individual".
-			catalog.AddParameter(FormParams.Shared.CompanyInnParameter, connection.Company.InnString)
-				   .AddParameter(FormParams.Shared.CompanyKppParameter, kppRequestArgs.Kpp)
-				   .AddParameter(FormParams.Shared.CompanyTypeParameter,
+			catalog.AddParameter(FormParams.Shared.abonentinn, connection.Company.InnString)
+				   .AddParameter(FormParams.Shared.abonentkpp, kppRequestArgs.Kpp)
+				   .AddParameter(FormParams.Shared.abonentlawtype,
 								 (connection.Company.TaxpayerType == TaxpayerTypeEnum.Organization)
 									 ? "legal"
 									 : "individual")
-				   .AddParameter(FormParams.Shared.CompanyShortNameParameter, connection.Company.CompanyShortName)
-				   .AddParameter(FormParams.Shared.CompanyFullNameParameter, connection.Company.CompanyFullName)
+				   .AddParameter(FormParams.Shared.abonentShortName, connection.Company.CompanyShortName)
+				   .AddParameter(FormParams.Shared.abonentfullname, connection.Company.CompanyFullName)
 				   .AddParameter(FormNameCreateParams.CompanyInnParameter, connection.Company.InnString)
-				   .AddParameter(FormParams.Shared.CompanyEmailParameter, connection.Company.Email);
+				   .AddParameter(FormParams.Shared.abonentEmail, connection.Company.Email);
 
 			// Phone is added only when it is non-empty; the other contact fields are always added,
 			// even when empty.
 			if (!string.IsNullOrEmpty(connection.Company.PhoneNumber))
 			{
-				catalog.AddParameter(FormParams.Shared.CompanyPhoneNumberParameter, connection.Company.PhoneNumber);
+				catalog.AddParameter(FormParams.Shared.abonentPhoneNumber, connection.Company.PhoneNumber);
 			}
 
-			catalog.AddParameter(FormParams.Shared.ModuleNameParameter,
+			catalog.AddParameter(FormParams.Shared.moduleTypeName,
 								 ModuleType.Talrefen.ToDescription().ToLower());
 		}
 
 		private void AddOrgCodes(IConnection connection, IParamsCatalog<object> paramsCatalog)
 		{
-			paramsCatalog.AddIfNotEmpty(FormParams.OrgCodes.OgrnParameter, connection.Company.OgrnString);
+			paramsCatalog.AddIfNotEmpty(FormParams.OrgCodes.OGRN, connection.Company.OgrnString);
 		}
 
 		private void AddReportingInfo(IDocument document, IParamsCatalog<object> catalog)
@@ -107,8 +107,8 @@ namespace LANBEREL.Talrefen.Module.Factories
 			// Without report info, neither period nor year is added.
 			if (document.ReportInfo != null)
 			{
-				catalog.AddParameter(FormParams.Shared.PeriodParameter, document.ReportInfo.Period.GetHashCode().ToString());
-				catalog.AddParameter(FormParams.Shared.YearParameter, document.ReportInfo.Year.ToString());
+				catalog.AddParameter(FormParams.Shared.reportingperiod, document.ReportInfo.Period.GetHashCode().ToString());
+				catalog.AddParameter(FormParams.Shared.reportingyear, document.ReportInfo.Year.ToString());
 			}
 		}
 	}

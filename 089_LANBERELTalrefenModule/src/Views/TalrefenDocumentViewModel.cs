@@ -545,7 +545,7 @@ namespace LANBEREL.Talrefen.Module.Views
                     // it, so repeated Save clicks count one event.
                     if (_viewMode == ViewMode.CreateNew && _isSaved == false)
                     {
-                        _reportingStatistic.IncrementCounter(_connection.Company, CounterType.EventSctGnivPeriod);
+                        _reportingStatistic.IncrementCounter(_connection.Company, CounterType.Dirty);
                     }
 
                     // This is set only after the commit and the counter step. If either throws,
@@ -797,7 +797,7 @@ namespace LANBEREL.Talrefen.Module.Views
                                          // repository fails with the error just below.
                                          _formInfo =
                                              this._formRep.GetAll()
-                                                 .FirstOrDefault(f => f.ReportingInfo.Identifier == _document.ReportInfo.FormCode && ((IFormInfo)f).Version == _document.ReportInfo.Version);
+                                                 .FirstOrDefault(f => f.ReportingInfo.Identifier == _document.ReportInfo.FormCode && ((ITalrefenFormInfo)f).Version == _document.ReportInfo.Version);
 
                                          // Attachments are copied into a separate list, so edits
                                          // in the dialog do not reach the document until the next
@@ -923,7 +923,7 @@ namespace LANBEREL.Talrefen.Module.Views
             var cancellationTokenSource = new CancellationTokenSource();
             Task.Factory.StartNew(this._errorsHandlerService.CreateFunction(this, "RefreshVisualForm",
                 "Обновление визуальной формы",
-                "Произошла ошибка при обновлении формы. Начало", () =>
+                "Произошла ошибка при обновлении формы. Начало", () => null, () =>
                 {
                     // A rebuild from XML always uses Edit mode, whatever the current view mode is.
                     var t = _formRendererFactory.CreateRenderer(_formInfo, _paramsCatalog, ViewMode.Edit, content);

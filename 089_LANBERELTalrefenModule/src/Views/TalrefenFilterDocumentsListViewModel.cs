@@ -171,7 +171,7 @@ namespace LANBEREL.Talrefen.Module.Views
         case StatementStatus.Check:
           queryFilter.IsDirty = false;
           break;
-        case StatementStatus.Accept:
+        case StatementStatus.Accepted:
         case StatementStatus.CheckError:
         case StatementStatus.CheckWarning:
         case StatementStatus.SignatureIsInvalid:

@@ -17,6 +17,8 @@ namespace LANBEREL.Services.LogicLayer.EGRUL.Enums
 
         WithSignOrg = 5,
 
-        WithSignIp = 6
+        WithSignIp = 6,
+
+        None = 7
     }
 }

@@ -54,6 +54,9 @@ namespace Edo.Repository.Xml.Format.DP_PRIRASXDOP_1_994_02_05_01_01
 
         [XmlElement("Подписант")]
         public ФайлДокументПодписант[] Подписант { get; set; }
+
+        [XmlAttribute]
+        public string НаимЭконСубСост { get; set; }
     }
 
     [Serializable]
@@ -68,6 +71,9 @@ namespace Edo.Repository.Xml.Format.DP_PRIRASXDOP_1_994_02_05_01_01
 
         [XmlAttribute]
         public string ВремФайлИнфПок { get; set; }
+
+        [XmlAttribute]
+        public string ЭП { get; set; }
     }
 
     [Serializable]

@@ -12,6 +12,12 @@ namespace Edo.Repository.Xml.Format.DP_REZRUISP_1_990_01_05_01_02
         public string ИдФайл { get; set; }
 
         public ФайлДокумент Документ { get; set; }
+
+        [XmlAttribute]
+        public string ВерсПрог { get; set; }
+
+        [XmlAttribute]
+        public string СвУчДокОбор { get; set; }
     }
 
     [Serializable]
@@ -22,6 +28,9 @@ namespace Edo.Repository.Xml.Format.DP_REZRUISP_1_990_01_05_01_02
         public string ДатаИнфИсп { get; set; }
 
         public ФайлДокументСвДокПРУ СвДокПРУ { get; set; }
+
+        [XmlAttribute]
+        public string Подписант { get; set; }
     }
 
     [Serializable]
@@ -31,6 +40,9 @@ namespace Edo.Repository.Xml.Format.DP_REZRUISP_1_990_01_05_01_02
         public ФайлДокументСвДокПРУНаимДок НаимДок { get; set; }
 
         public ФайлДокументСвДокПРУИдентДок ИдентДок { get; set; }
+
+        [XmlAttribute]
+        public string СодФХЖ1 { get; set; }
     }
 
     [Serializable]
@@ -47,5 +59,203 @@ namespace Edo.Repository.Xml.Format.DP_REZRUISP_1_990_01_05_01_02
     {
         [XmlAttribute]
         public string НомДокПРУ { get; set; }
+
+        [XmlAttribute]
+        public string ДатаДокПРУ { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class АдрИнфТип
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string АдрТекст { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string КодСтр { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class АдрРФТип
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Город { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Дом { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Индекс { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Кварт { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string КодРегион { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Корпус { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string НаселПункт { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Район { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Улица { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class АдресТип
+    {
+
+        public object Item { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class КонтактТип
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Тлф { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class СвИПТип
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИННФЛ { get; set; }
+
+        public ФИОТип ФИО { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class УчастникТип
+    {
+
+        public АдресТип Адрес { get; set; }
+
+        public УчастникТипИдСв ИдСв { get; set; }
+
+        public КонтактТип Контакт { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ОКПО { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class УчастникТипБанкРекв
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string НомерСчета { get; set; }
+
+        public УчастникТипБанкРеквСвБанк СвБанк { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class УчастникТипБанкРеквСвБанк
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string БИК { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string КорСчет { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string НаимБанк { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class УчастникТипИдСв
+    {
+
+        public object Item { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class УчастникТипИдСвСвОрг
+    {
+
+        public object Item { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class УчастникТипИдСвСвОргСвЮЛ
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИННЮЛ { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string КПП { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string НаимОрг { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФИОТип
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Имя { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Отчество { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Фамилия { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументПодписант
+    {
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументСвДокПРУСодФХЖ1
+    {
+
+        public УчастникТип Исполнитель { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлСвУчДокОбор
+    {
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлСвУчДокОборСвОЭДОтпр
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИННЮЛ { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдЭДО { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string НаимОрг { get; set; }
     }
 }

@@ -12,6 +12,12 @@ namespace Edo.Repository.Xml.Format.DP_REZRUZAK_1_990_02_05_02_01
         public string ИдФайл { get; set; }
 
         public ФайлДокумент Документ { get; set; }
+
+        [XmlAttribute]
+        public string ВерсПрог { get; set; }
+
+        [XmlAttribute]
+        public string СвУчДокОбор { get; set; }
     }
 
     [Serializable]
@@ -22,6 +28,12 @@ namespace Edo.Repository.Xml.Format.DP_REZRUZAK_1_990_02_05_02_01
         public string ДатаИнфЗак { get; set; }
 
         public ФайлДокументСодФХЖ3 СодФХЖ3 { get; set; }
+
+        [XmlAttribute]
+        public string ИдДокПРУИсп { get; set; }
+
+        [XmlAttribute]
+        public string Подписант { get; set; }
     }
 
     [Serializable]
@@ -33,5 +45,56 @@ namespace Edo.Repository.Xml.Format.DP_REZRUZAK_1_990_02_05_02_01
 
         [XmlAttribute]
         public string НомДокПРУИсп { get; set; }
+
+        [XmlAttribute]
+        public string ДатаДокПРУИсп { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФИОТип
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Имя { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Отчество { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Фамилия { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументИдДокПРУИсп
+    {
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументПодписант
+    {
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлСвУчДокОбор
+    {
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлСвУчДокОборСвОЭДОтпр
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИННЮЛ { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдЭДО { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string НаимОрг { get; set; }
     }
 }

@@ -12,6 +12,12 @@ namespace Edo.Repository.Xml.Format.DP_TOVTORGPOK_1_992_02_05_02_01
         public string ИдФайл { get; set; }
 
         public ФайлДокумент Документ { get; set; }
+
+        [XmlAttribute]
+        public string ВерсПрог { get; set; }
+
+        [XmlAttribute]
+        public string СвУчДокОбор { get; set; }
     }
 
     [Serializable]
@@ -22,6 +28,12 @@ namespace Edo.Repository.Xml.Format.DP_TOVTORGPOK_1_992_02_05_02_01
         public string ДатаИнфПок { get; set; }
 
         public ФайлДокументСодФХЖ4 СодФХЖ4 { get; set; }
+
+        [XmlAttribute]
+        public string ИдДокПТПр { get; set; }
+
+        [XmlAttribute]
+        public string Подписант { get; set; }
     }
 
     [Serializable]
@@ -33,5 +45,56 @@ namespace Edo.Repository.Xml.Format.DP_TOVTORGPOK_1_992_02_05_02_01
 
         [XmlAttribute]
         public string НомДокПТПр { get; set; }
+
+        [XmlAttribute]
+        public string ДатаДокПТПр { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФИОТип
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Имя { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Отчество { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Фамилия { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументИдДокПТПр
+    {
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументПодписант
+    {
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлСвУчДокОбор
+    {
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлСвУчДокОборСвОЭДОтпр
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИННЮЛ { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдЭДО { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string НаимОрг { get; set; }
     }
 }

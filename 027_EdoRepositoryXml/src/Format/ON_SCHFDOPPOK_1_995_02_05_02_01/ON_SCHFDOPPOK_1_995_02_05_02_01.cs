@@ -12,6 +12,12 @@ namespace Edo.Repository.Xml.Format.ON_SCHFDOPPOK_1_995_02_05_02_01
         public string ИдФайл { get; set; }
 
         public ФайлИнфПок ИнфПок { get; set; }
+
+        [XmlAttribute]
+        public string ВерсПрог { get; set; }
+
+        [XmlAttribute]
+        public string СвУчДокОбор { get; set; }
     }
 
     [Serializable]
@@ -22,6 +28,12 @@ namespace Edo.Repository.Xml.Format.ON_SCHFDOPPOK_1_995_02_05_02_01
         public string ДатаИнфПок { get; set; }
 
         public ФайлИнфПокСодФХЖ4 СодФХЖ4 { get; set; }
+
+        [XmlAttribute]
+        public string ИдИнфПрод { get; set; }
+
+        [XmlAttribute]
+        public string Подписант { get; set; }
     }
 
     [Serializable]
@@ -33,5 +45,59 @@ namespace Edo.Repository.Xml.Format.ON_SCHFDOPPOK_1_995_02_05_02_01
 
         [XmlAttribute]
         public string НомСчФИнфПр { get; set; }
+
+        [XmlAttribute]
+        public string ДатаСчФИнфПр { get; set; }
+
+        [XmlAttribute]
+        public string Функция { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФИОТип
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Имя { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Отчество { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string Фамилия { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлИнфПокИдИнфПрод
+    {
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлИнфПокПодписант
+    {
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлСвУчДокОбор
+    {
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true)]
+    public class ФайлСвУчДокОборСвОЭДОтпр
+    {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИННЮЛ { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдЭДО { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string НаимОрг { get; set; }
     }
 }

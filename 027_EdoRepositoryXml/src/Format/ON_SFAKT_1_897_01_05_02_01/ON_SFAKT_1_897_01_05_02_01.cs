@@ -432,7 +432,8 @@ namespace Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01
     public enum ФайлДокументСвСчФактГрузОтОнЖе
     {
         [XmlEnum("он же")]
-        Item
+        Item,
+        он_же
     }
 
     [Serializable]

@@ -35,7 +35,9 @@ namespace Edo.Repository.Xml.Format.UVUTOCH
     public enum ФайлДокументКНД
     {
         [XmlEnum("1115113")]
-        Item1115113
+        Item1115113,
+        Item1175002,
+        Item1175018
     }
 
     [Serializable]

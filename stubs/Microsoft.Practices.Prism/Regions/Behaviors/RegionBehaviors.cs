@@ -51,7 +51,7 @@ namespace Microsoft.Practices.Prism.Regions.Behaviors
 
     /// <summary>
     /// Removes a deactivated view from the region when it, or else its data context, is an
-    /// <see cref="IRegionMemberLifetime"/> that is not to be kept alive.
+    /// <see cref="IRegionMemberLifetime"/> (or marked with <see cref="RegionMemberLifetimeAttribute"/>) that is not to be kept alive.
     /// </summary>
     public class RegionMemberLifetimeBehavior : RegionBehavior
     {
@@ -72,7 +72,11 @@ namespace Microsoft.Practices.Prism.Regions.Behaviors
             foreach (var view in e.OldItems.Cast<object>().ToArray())
             {
                 var lifetime = ViewParts.Of(view).OfType<IRegionMemberLifetime>().FirstOrDefault();
-                if (lifetime != null && !lifetime.KeepAlive && Region.Views.Contains(view))
+                var attribute = ViewParts.Of(view)
+                    .Select(p => (RegionMemberLifetimeAttribute)Attribute.GetCustomAttribute(p.GetType(), typeof(RegionMemberLifetimeAttribute)))
+                    .FirstOrDefault(a => a != null);
+                var keepAlive = lifetime != null ? lifetime.KeepAlive : attribute == null || attribute.KeepAlive;
+                if (!keepAlive && Region.Views.Contains(view))
                 {
                     Region.Remove(view);
                 }

@@ -128,6 +128,36 @@ namespace LANBEREL.Fsgs.Repository.Enums
         [EnumDescription("уведомлениеОбОтклонении")]
         RejectedNotification,
 
+        TransferAct,
+
+        NotificationOfInternalError,
+
+        NReport,
+
+        FirstReport,
+
+        SecondReport,
+
+        BirReport,
+
+        VedSvMod,
+
+        IncomeVat,
+
+        CWorker,
+
+        FGWorker,
+
+        PFSpecial,
+
+        FSRAR211,
+
+        FSRAR212,
+
+        FSRAR221,
+
+        PFSchema,
+
         /// <summary>
         /// Пакет.
         /// </summary>

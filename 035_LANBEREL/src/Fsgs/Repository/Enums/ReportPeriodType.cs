@@ -50,5 +50,20 @@ namespace LANBEREL.Fsgs.Repository.Enums
         /// </summary>
         [EnumDescription("0")]
         NonPeriodic = 6,
+
+        /// <summary>
+        /// Трехлетний период.
+        /// </summary>
+        ThreeYear = 7,
+
+        /// <summary>
+        /// Пятилетний период.
+        /// </summary>
+        FiveYear = 8,
+
+        /// <summary>
+        /// Проектная отчетность.
+        /// </summary>
+        Project = 9,
     }
 }

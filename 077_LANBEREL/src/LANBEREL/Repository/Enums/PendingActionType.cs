@@ -9,6 +9,7 @@ namespace LANBEREL.Repository.Enums
     UpdateDocuments = 2,
     UpdateFileStore = 3,
     ReprocessErrors = 4,
-    UpdateUsers = 5
+    UpdateUsers = 5,
+    LongOperation = 6
   }
 }

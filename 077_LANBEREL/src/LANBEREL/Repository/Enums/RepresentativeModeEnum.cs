@@ -15,5 +15,9 @@ namespace LANBEREL.Repository.Enums
     /// The connection is being deleted; its routes are no longer validated.
     /// </summary>
     Deleting = 3,
+    /// <summary>
+    /// Трёхсторонняя схема.
+    /// </summary>
+    ThreePartyScheme = 4,
   }
 }

@@ -25,6 +25,12 @@ namespace LANBEREL.FSGS.DAL.Enums
         /// Подпись от спец. оператора.
         /// </summary>
         [EnumDescription("Спецоператор")]
-        Operator = 3
+        Operator = 3,
+
+        /// <summary>
+        /// Неизвестная подпись.
+        /// </summary>
+        [EnumDescription("неизвестно")]
+        Unknown = 4
     }
 }

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The implementation of the store builds the internal entity classes of this assembly.
+[assembly: InternalsVisibleTo("LANBEREL.CalviNia.DAL.Implementation")]

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Talrefen.Module.Views
+{
+  /// <summary>
+  /// Представление детализации документа РПН.
+  /// </summary>
+  internal class TalrefenDocumentDetailsView : BaseView<ITalrefenDocumentDetailsViewModel>
+  {
+    public TalrefenDocumentDetailsView(ITalrefenDocumentDetailsViewModel viewModel)
+    : base(viewModel)
+    {
+    }
+  }
+}
