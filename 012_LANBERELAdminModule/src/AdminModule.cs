@@ -27,13 +27,10 @@ using LANBEREL.Utility.Extensions.Prism;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Prism;
-using LANBEREL.Repository.Content.Repositories;
 using LANBEREL.Utility.Services;
 using LANBEREL.UnitOfWork;
 using System;
 using System.Collections.Generic;
-using LANBEREL.Admin.DAL.Facade.Repositories;
-using LANBEREL.Infrastructure.DAL.Facade.Repositories;
 using LANBEREL.Repository.DAL;
 using LANBEREL.Admin.DAL.Entities;
 

@@ -67,5 +67,8 @@ namespace LANBEREL.Infrastructure.Interface
         [StringValue("Интерфейс")]
         UISettingsPart,
 
+        [StringValue("Состояние приложения")]
+        ApplicationState,
+
     }
 }

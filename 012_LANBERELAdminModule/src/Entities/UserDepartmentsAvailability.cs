@@ -33,10 +33,10 @@ namespace LANBEREL.Admin.Module.Entities
     {
       // Each getter indexes the dictionary, so a missing department key throws; the dictionary
       // must contain all seven departments.
-      get { return DepartmentsAvailability[ModuleType.FSGS]; }
+      get { return DepartmentsAvailability[ModuleType.Fsgs]; }
       // The empty property name refreshes all bindings, so aggregate views such as the three-state
       // selection update too.
-      set { DepartmentsAvailability[ModuleType.FSGS] = value; RaisePropertyChanged(String.Empty); }
+      set { DepartmentsAvailability[ModuleType.Fsgs] = value; RaisePropertyChanged(String.Empty); }
     }
 
     /// <summary>
@@ -44,8 +44,8 @@ namespace LANBEREL.Admin.Module.Entities
     /// </summary>
     public bool IsFsrarAvailable
     {
-      get { return DepartmentsAvailability[ModuleType.FSRAR]; }
-      set { DepartmentsAvailability[ModuleType.FSRAR] = value; RaisePropertyChanged(String.Empty); }
+      get { return DepartmentsAvailability[ModuleType.Fsrar]; }
+      set { DepartmentsAvailability[ModuleType.Fsrar] = value; RaisePropertyChanged(String.Empty); }
     }
 
     /// <summary>
@@ -53,8 +53,8 @@ namespace LANBEREL.Admin.Module.Entities
     /// </summary>
     public bool IsPribevioAvailable
     {
-      get { return DepartmentsAvailability[ModuleType.PRIBEVIO]; }
-      set { DepartmentsAvailability[ModuleType.PRIBEVIO] = value; RaisePropertyChanged(String.Empty); }
+      get { return DepartmentsAvailability[ModuleType.Pribevio]; }
+      set { DepartmentsAvailability[ModuleType.Pribevio] = value; RaisePropertyChanged(String.Empty); }
     }
 
     /// <summary>
@@ -62,8 +62,8 @@ namespace LANBEREL.Admin.Module.Entities
     /// </summary>
     public bool IsPfrAvailable
     {
-      get { return DepartmentsAvailability[ModuleType.PFR]; }
-      set { DepartmentsAvailability[ModuleType.PFR] = value; RaisePropertyChanged(String.Empty); }
+      get { return DepartmentsAvailability[ModuleType.Pfr]; }
+      set { DepartmentsAvailability[ModuleType.Pfr] = value; RaisePropertyChanged(String.Empty); }
     }
 
     /// <summary>
@@ -89,8 +89,8 @@ namespace LANBEREL.Admin.Module.Entities
     /// </summary>
     public bool IsTaxAvailable
     {
-      get { return DepartmentsAvailability[ModuleType.TAX]; }
-      set { DepartmentsAvailability[ModuleType.TAX] = value; RaisePropertyChanged(String.Empty); }
+      get { return DepartmentsAvailability[ModuleType.Tax]; }
+      set { DepartmentsAvailability[ModuleType.Tax] = value; RaisePropertyChanged(String.Empty); }
     }
   }
 }

@@ -73,7 +73,7 @@ namespace LANBEREL.Admin.Module.Events
       {
         // Message must be set by the publisher; the text uses the account name of the current
         // login.
-        parameter.Message($"Пользователь {currentUser.SamAccountName} не имеет доступа к администрированию");
+        parameter.Message($"Пользователь {currentUser.Login} не имеет доступа к администрированию");
       }
 
     }

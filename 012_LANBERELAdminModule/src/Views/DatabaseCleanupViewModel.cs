@@ -14,7 +14,6 @@ namespace LANBEREL.Admin.Module.Views
     using LANBEREL.Repository.ProgressReport;
     using LANBEREL.Repository.ProgressReport.Enums;
     using LANBEREL.Utility;
-    using LANBEREL.Utility.Extensions.Infrastructure;
     using LANBEREL.Utility.Interactions;
     using LANBEREL.Utility.MVVM;
     using LANBEREL.Utility.WPF;

@@ -16,7 +16,6 @@ namespace LANBEREL.Admin.Module.Views
     using global::LANBEREL.Infrastructure.Interface.Services;
     using global::LANBEREL.Infrastructure.LogicLayer.Entities;
     using global::LANBEREL.Utility;
-    using global::LANBEREL.Utility.Extensions.Infrastructure;
     using global::LANBEREL.Utility.Extensions.Prism;
     using global::LANBEREL.Utility.Interactions;
     using global::LANBEREL.Utility.MVVM;

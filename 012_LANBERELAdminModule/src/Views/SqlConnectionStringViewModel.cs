@@ -278,7 +278,7 @@ namespace LANBEREL.Admin.Module.Views
 			ConnectionString = connectionString;
 			// The login choice follows the incoming string. Setting it also clears credentials
 			// when the string uses Windows login.
-			AuthenticationType = ConnectionString == null || ConnectionString.IntegratedSecurity ? AuthenticationType.Windows : AuthenticationType.Sql;
+			AuthenticationType = ConnectionString == null || ConnectionString.IntegratedSecurity ? AuthenticationType.Windows : AuthenticationType.SQLServer;
 		}
 
 		#endregion

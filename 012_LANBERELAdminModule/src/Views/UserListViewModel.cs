@@ -8,7 +8,6 @@ using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Admin.DAL;
 using LANBEREL.Admin.DAL.Entities;
 using LANBEREL.Admin.DAL.Facade;
-using LANBEREL.Admin.Module.Contracts;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.DAL.Specifications;

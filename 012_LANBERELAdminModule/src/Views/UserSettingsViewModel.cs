@@ -6,6 +6,7 @@ namespace LANBEREL.Admin.Module.Views
   using System.Linq;
   using DAL;
   using DAL.Constants;
+  using DAL.Entities;
   using DAL.Facade;
   using Entities;
   using Enums;

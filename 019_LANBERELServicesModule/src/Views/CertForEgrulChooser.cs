@@ -39,13 +39,22 @@ namespace LANBEREL.Services.Module.Views
             }
             else
             {
-                var regionContainerHost = hostFactory.CreateHost();
-                certDialogRequest.Raise(regionContainerHost);
-                regionManager.RequestNavigate(regionContainerHost.RegionName, ViewNames.ChooseCertForEgrulView);
-
-                var currentView = regionManager.Regions[regionContainerHost.RegionName].ActiveViews.Single();
-                ((IView<IChooseCertForEgrulViewModel>)currentView).ViewModel.Configure(callback);
+                ChooseInDialog(hostFactory, regionManager, certDialogRequest, callback);
             }
+        }
+
+        /// <summary>
+        /// Показывает диалог выбора сертификата; выбранный сертификат передается в callback.
+        /// </summary>
+        private static void ChooseInDialog(IHostContentFactory hostFactory, IRegionManager regionManager,
+            CanCloseUserDialogRequestt certDialogRequest, Action<X509Certificate2> callback)
+        {
+            var regionContainerHost = hostFactory.CreateHost();
+            certDialogRequest.Raise(regionContainerHost);
+            regionManager.RequestNavigate(regionContainerHost.RegionName, ViewNames.ChooseCertForEgrulView);
+
+            var currentView = regionManager.Regions[regionContainerHost.RegionName].ActiveViews.Single();
+            ((IView<IChooseCertForEgrulViewModel>)currentView).ViewModel.Configure(callback);
         }
     }
 }

@@ -72,6 +72,8 @@ namespace LANBEREL.FormInfrastructure.FormParams
             sendDate,
             registerNumberForToday,
             isTicket,
+
+            OrgCodes,
         }
 
         public enum OrgCodes

@@ -52,6 +52,39 @@ namespace LANBEREL.Pribevio.DAL.Enums
         /// <summary>
         /// ПВСО уведомление получено
         /// </summary>
-        PvsoNoticeReceived = 8
+        PvsoNoticeReceived = 8,
+
+        Accepted,
+        Cancelled,
+        Confirmed,
+        Declined,
+        Delivered,
+        DispatchError,
+        Failed,
+        FileCreated,
+        Handling,
+        InProgress,
+        Insert,
+        New,
+        NotConfirmed,
+        ReadyForCryptAndSign,
+        ReadyForSent,
+        ReadyToAppoint,
+        ReceiptError,
+        ReceiveResolution,
+        Received,
+        Report,
+        SendError,
+        Sended,
+        Sent,
+        Signed,
+        SignedDocumentSent,
+        StatusRejected,
+        TransformError,
+        WaitForAck,
+        WaitForAppointment,
+        WaitForResponse,
+        WaitResponse,
+        WaitTransaction,
     }
 }

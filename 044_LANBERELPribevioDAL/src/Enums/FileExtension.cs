@@ -36,6 +36,20 @@ namespace LANBEREL.Pribevio.DAL.Enums
         [EnumDescription(".esl")]
         Esl = 9,
         [EnumDescription(".tar")]
-        Tar = 10
+        Tar = 10,
+
+        [EnumDescription(".xls")]
+        Xls,
+        [EnumDescription(".xlsx")]
+        Xlsx,
+
+        DescriptionOpisAck,
+        DescriptionOpisX,
+        Electronic,
+        Information,
+        Packet,
+        PacketList,
+        RegistryInfo,
+        Zero,
     }
 }

@@ -17,7 +17,12 @@ namespace LANBEREL.Pribevio.DAL.Enums
         /// Error and Hide are fixed at 2 and 3 because the type is stored as a byte.
         /// </summary>
         Error = 2,
-        Hide = 3
+        Hide = 3,
+
+        New,
+        Processed,
+        ProcessingFail,
+        Temporary,
     }
 
 }

@@ -12,6 +12,8 @@ namespace LANBEREL.Pribevio.DAL.Enums
         [EnumDescription("Орган ФСС")]
         Pribevio,
         [EnumDescription("Страхователь ФСС")]
-        Abonent
+        Abonent,
+
+        Verified,
     }
 }

@@ -13,6 +13,10 @@ namespace LANBEREL.Pribevio.DAL.Enums
         /// Moving Mime before Document would swap their stored values.
         /// </summary>
         Mime,
-        Packet
+        Packet,
+
+        LinkedPackage,
+        OutDirectory,
+        PackagesDirectory,
     }
 }

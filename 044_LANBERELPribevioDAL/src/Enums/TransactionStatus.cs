@@ -33,6 +33,14 @@ namespace LANBEREL.Pribevio.DAL.Enums
         /// <summary>
         /// транзакция успешно доставлена и получены все необходимые ответы, транзакция закрыта
         /// </summary>
-        Commited
+        Commited,
+
+        AwaitConfirmationOfSave,
+        Completed,
+        MimeBuilded,
+        Processed,
+        Sended,
+        Sent,
+        Signed,
     }
 }

@@ -121,7 +121,23 @@ namespace LANBEREL.Pribevio.Repository.Enums
 		SzvToPfr,
 		/// <remarks/>
 		[StringValue("Реестр ФСС для ЕДВ")]
-		PribevioToEdv
+		PribevioToEdv,
+
+		Amend,
+		AmendInitializing,
+		Form4Pribevio,
+		FormClarificationExplanation,
+		FormClarificationRequest,
+		FormIncentive,
+		FormPoved,
+		FormProactiveCancellation,
+		FormProactivePayout,
+		FormProactiveRejectedPaymentOrder,
+		Individual,
+		Initial,
+		Initializing,
+		Payment,
+		Report_4_PRIBEVIO,
 	}
 
 	/// <summary>   

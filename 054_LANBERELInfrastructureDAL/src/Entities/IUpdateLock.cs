@@ -59,6 +59,9 @@ namespace LANBEREL.Infrastructure.DAL.Entities
         Application = 12,
 
         #endregion
+
+        ForPribevioCertificate,
+        PRIBEVIOPostServer,
     }
 
     /// <summary>

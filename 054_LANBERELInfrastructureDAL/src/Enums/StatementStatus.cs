@@ -143,6 +143,27 @@ namespace LANBEREL.Infrastructure.DAL.Enums
         /// Ожидает проверки
         /// </summary>
         [StringValue("Ожидает проверки")]
-        ToBeChecked = 22
+        ToBeChecked = 22,
+
+        [StringValue("Текущие")]
+        Current = 23,
+
+        [StringValue("Не отправлено")]
+        NotSent = 24,
+
+        [StringValue("Отправлено")]
+        Sent = 25,
+
+        [StringValue("Принято")]
+        Adopted = 26,
+
+        [StringValue("Приостановлено")]
+        Paused = 27,
+
+        NoFile,
+        FileCreated,
+        NotControled,
+        NotDefined,
+        Impossible,
     }
 }

@@ -50,6 +50,8 @@ namespace LANBEREL.Infrastructure.Interface.Enums
         /// <summary>
         /// Уведомление календаря фискальных и иных событий
         /// </summary>
-        EventCalendar
+        EventCalendar,
+
+        Warning,
     }
 }

@@ -23,6 +23,11 @@ namespace LANBEREL.Infrastructure.Interface.Enums
         /// <summary>
         /// Ошибка
         /// </summary>
-        Error
+        Error,
+
+        /// <summary>
+        /// Исключение
+        /// </summary>
+        Exception
     }
 }

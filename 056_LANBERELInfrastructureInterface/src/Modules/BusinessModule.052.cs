@@ -7,8 +7,8 @@ namespace LANBEREL.Infrastructure.Interface.Modules
 {
     /// <summary>
     /// Base of the program's modules. A module that may not run is skipped; otherwise it
-    /// registers its parts (InnerInitialize) and reports its state to the load info registered in
-    /// the container under the module type's name, by default on a thread of its own. AfterLoad
+    /// registers its parts (InnerInitialize) and reports its state to its load info in the module
+    /// catalog (a <see cref="ModuleCatalogWithLoadInfo"/>), by default on a thread of its own. AfterLoad
     /// runs once every module has loaded, through the load info's AfterLoadAction. A module
     /// without load info has nobody following it: it runs on the caller's thread, and AfterLoad
     /// right after InnerInitialize.
@@ -62,9 +62,10 @@ namespace LANBEREL.Infrastructure.Interface.Modules
 
         public void Initialize()
         {
-            var loadInfo = _loadInfo = _container.IsRegistered(typeof(IModuleLoadInfo), GetType().Name)
-                ? _container.Resolve<IModuleLoadInfo>(GetType().Name)
+            var catalog = _container.IsRegistered(typeof(IModuleCatalog), null)
+                ? _container.Resolve<IModuleCatalog>() as ModuleCatalogWithLoadInfo
                 : null;
+            var loadInfo = _loadInfo = catalog != null ? catalog.GetLoadInfo(GetType().Name) : null;
 
             if (!CanRunModule())
             {

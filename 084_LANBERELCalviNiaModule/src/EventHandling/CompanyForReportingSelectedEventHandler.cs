@@ -1,7 +1,6 @@
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Prism;
-using LANBEREL.Utility.Validation;
 using LANBEREL.CalviNia.DAL.Entities;
 
 namespace LANBEREL.CalviNia.Module.EventHandling

@@ -34,7 +34,7 @@ namespace LANBEREL.CalviNia.Module.EventHandling
 
         private void FillInfoForCompany(ICompany company, GetReportingCountEventArg parameter)
         {
-            var documentCount = _reportingStatistic.GetCounter(company, CounterType.Document);
+            var documentCount = _reportingStatistic.GetCounter(company, CounterType.Dirty);
             // The same document count is added as both dirty and total.
             parameter.AddDirty(documentCount);
             parameter.AddTotal(documentCount);

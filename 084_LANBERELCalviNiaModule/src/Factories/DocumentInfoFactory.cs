@@ -63,25 +63,24 @@ namespace LANBEREL.CalviNia.Module.Factories
             var connection = GetConnectionFor(document);
 
             return new DocumentInfo(
-                 dateCreated: document.CreationDate,
-                 name: document.ReportInfo != null ? document.ReportInfo.FormName : document.FileName,
-                 identifier: document.Identifier.ToString(),
-                 moduleType: ModuleType.CalviNiaReporting,
+                 creationDate: document.CreationDate,
+                 description: document.ReportInfo != null ? document.ReportInfo.FormName : document.FileName,
+                 docId: document.Identifier.ToString(),
+                 moduleType: ModuleType.CalviNia,
                  company: connection.Company,
-                 status: document.State == DocumentState.Incomplete ? StatementStatus.InPrepare : StatementStatus.Completed,
-                 number: string.Empty,
-                 typeName: string.Empty,
-                 taxperiod: document.ReportInfo != null ? new ReportingPeriod(document.ReportInfo.Period.GetHashCode().ToString(), document.ReportInfo.Period.ToDescription()) : null,
-                 openDocumentAction: (action, isView, callback) =>
+                 status: document.State == DocumentState.Created ? StatementStatus.Dirty : StatementStatus.ReadyToSend,
+                 documentType: string.Empty,
+                 topDocumentIdentifier: string.Empty,
+                 period: document.ReportInfo != null ? new ReportingPeriod(document.ReportInfo.Period.GetHashCode().ToString(), document.ReportInfo.Period.ToDescription()) : null,
+                 openAction: (action, isView, callback) =>
                      openDocumentAction(
                          document,
-                         document.State == DocumentState.Incomplete ? ViewMode.Update : ViewMode.View,
+                         document.State == DocumentState.Created ? ViewMode.Edit : ViewMode.View,
                          connection,
                          action,
                          isView),
                  // Viewed
-                 viewed: document.Viewed,
-                 deleteActivities: null);
+                 viewed: document.Viewed);
         }
 
         public Action<Action<string>> GetOpenAction(IReportingInformation repInfo, bool isView)
@@ -94,7 +93,7 @@ namespace LANBEREL.CalviNia.Module.Factories
                             IConnection connection = GetConnectionFor(document);
                             OpenDocument(
                                 document,
-                                document.State == DocumentState.Incomplete ? ViewMode.Update : ViewMode.View,
+                                document.State == DocumentState.Created ? ViewMode.Edit : ViewMode.View,
                                 connection,
                                 openAction,
                                 isView);

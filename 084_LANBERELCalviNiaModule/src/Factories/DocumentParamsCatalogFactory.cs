@@ -53,10 +53,10 @@ namespace LANBEREL.CalviNia.Module.Factories
         {
             var companyNameCurrent = connection.Company.CompanyFullName;
 
-            // For FL and IP taxpayers the name is built from the person's parts, e.g. "Last First
+            // For individual entrepreneurs the name is built from the person's parts, e.g. "Last First
             // Middle"; a null part leaves an extra space.
-            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.FL ||
-                connection.Company.TaxpayerType == TaxpayerTypeEnum.IP)
+            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithoutWorkers ||
+                connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers)
             {
                 companyNameCurrent = string.Format("{0} {1} {2}",
                                                               connection.Company.LastName,
@@ -64,32 +64,32 @@ namespace LANBEREL.CalviNia.Module.Factories
                                                               connection.Company.MiddleName);
             }
 
-            catalog.AddParameter(FormParams.Shared.CompanyName, companyNameCurrent);
+            catalog.AddParameter(FormParams.Shared.abonentfullname, companyNameCurrent);
 
             // The KPP is not read from the company; it is taken from whichever subscriber fills
             // kppEvent.Kpp during the synchronous Publish, so the publish must stay before the
             // read.
             var kppEvent = new RequestKppEventArg(connection.Company);
             _eventAggregator.GetEvent<RequestKppEvent>().Publish(kppEvent);
-            catalog.AddParameter(FormParams.Shared.Inn, connection.Company.InnString)
-                   .AddParameter(FormParams.Shared.KPP, kppEvent.Kpp)
-                   .AddParameter(FormParams.Shared.CompanyType,
-                                 connection.Company.TaxpayerType == TaxpayerTypeEnum.ООО
+            catalog.AddParameter(FormParams.Shared.abonentinn, connection.Company.InnString)
+                   .AddParameter(FormParams.Shared.abonentkpp, kppEvent.Kpp)
+                   .AddParameter(FormParams.Shared.abonentlawtype,
+                                 connection.Company.TaxpayerType == TaxpayerTypeEnum.Organization
                                      ? "legal"
                                      : "individual");
             // Telephone is added only when present, so forms must tolerate its absence.
-            if (!string.IsNullOrEmpty(connection.Company.PhoneNumber)) catalog.AddParameter(FormParams.Shared.Telephone, connection.Company.PhoneNumber);
-            catalog.AddParameter(FormParams.Shared.ProductId, ModuleType.CalviNia.ToDescription().ToLower());
+            if (!string.IsNullOrEmpty(connection.Company.PhoneNumber)) catalog.AddParameter(FormParams.Shared.abonentPhoneNumber, connection.Company.PhoneNumber);
+            catalog.AddParameter(FormParams.Shared.moduleTypeName, ModuleType.CalviNia.ToDescription().ToLower());
         }
 
         /// <summary>
-        /// When ReportInfo is null, neither Quarter nor Year is added.
+        /// When ReportInfo is null, neither the period nor the year is added.
         /// </summary>
         private void AddReportingInfo(IDocument document, IParamsCatalog<object> catalog)
         {
             if (document.ReportInfo != null)
-                catalog.AddParameter(FormParams.Shared.Quarter, document.ReportInfo.Period.GetHashCode().ToString())
-                       .AddParameter(FormParams.Shared.Year, document.ReportInfo.Year.ToString());
+                catalog.AddParameter(FormParams.Shared.reportingperiod, document.ReportInfo.Period.GetHashCode().ToString())
+                       .AddParameter(FormParams.Shared.reportingyear, document.ReportInfo.Year.ToString());
         }
         #endregion
     }

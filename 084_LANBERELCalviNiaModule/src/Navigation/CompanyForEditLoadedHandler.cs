@@ -44,7 +44,7 @@ namespace LANBEREL.CalviNia.Module.Navigation
             // NONE are skipped, so the region keeps its current view.
             if (handledEvent.Company.IsNull() ||
                 handledEvent.IsSelfRegistrationCompany ||
-                handledEvent.Company.RepresentativeMode == RepresentativeModeEnum.NONE) return;
+                handledEvent.Company.RepresentativeMode == RepresentativeModeEnum.None) return;
 
             // The region is deactivated before navigating so a fresh view and view model are
             // created.

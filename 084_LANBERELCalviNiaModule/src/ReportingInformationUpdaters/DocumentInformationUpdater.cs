@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Threading;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
+using Category = Microsoft.Practices.Prism.Logging.Category;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.Interface.Entities.ReportingInformationUpdate;
@@ -22,7 +23,6 @@ using LANBEREL.CalviNia.LogicLayer.WorkWithDocuments;
 using LANBEREL.CalviNia.Module.Views;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Extensions.ObjectExtensions;
-using LANBEREL.Utility.Extensions.ThreadExtensions;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.CalviNia.LogicLayer.ReportingStatistic;
@@ -133,7 +133,7 @@ namespace LANBEREL.CalviNia.Module.ReportingInformationUpdaters
         public bool CanUpdate(IReportingInformation reportingInfo)
         {
             // Only entries of the CalviNia reporting module are handled by this updater.
-            return reportingInfo.ModuleType == ModuleType.CalviNiaReporting;
+            return reportingInfo.ModuleType == ModuleType.CalviNia;
         }
 
         private void OpenDocument(IReportingInformation reportingInfo, Action<string> openAction, bool isView)

@@ -4,26 +4,21 @@ using System.ComponentModel;
 using System.Linq;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
-using LANBEREL.Infrastructure.DAL.Common.DalCommonInterface;
 using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Infrastructure.DAL.Repositories.QueryObjects;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
-using LANBEREL.Infrastructure.Interface.ViewModels;
 using LANBEREL.Repository.Constants;
 using LANBEREL.Repository.Enums;
 using LANBEREL.CalviNia.DAL;
 using LANBEREL.CalviNia.DAL.Entities;
 using LANBEREL.CalviNia.DAL.QueryObjects;
-using LANBEREL.CalviNia.Module.Engine.Common;
 using LANBEREL.CalviNia.Module.Events;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.Extensions.Linq;
 
 namespace LANBEREL.CalviNia.Module.Views
 {

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.FormInfrastructure;
-using LANBEREL.Infrastructure.DAL.Common.DalCommonInterface;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.DocumentExport;
 using LANBEREL.Infrastructure.Interface.Events;
@@ -12,7 +12,6 @@ using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Constants;
 using LANBEREL.Repository.DAL.Entities;
-using LANBEREL.Repository.DAL.Enums;
 using LANBEREL.CalviNia.DAL;
 using LANBEREL.CalviNia.DAL.Enums;
 using LANBEREL.CalviNia.DAL.QueryObjects;
@@ -23,7 +22,6 @@ using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.CalviNia.DAL.Entities;
-using LANBEREL.Utility.Extensions.Linq;
 
 namespace LANBEREL.CalviNia.Module.Views
 {
@@ -94,9 +92,9 @@ namespace LANBEREL.CalviNia.Module.Views
         /// </summary>
         private void ConfigureCommands(IDocument document)
         {
-            _commands["ViewDocumentCommand"] = new DelegateCommand(() => OpenDocument(false, ViewMode.Read));
+            _commands["ViewDocumentCommand"] = new DelegateCommand(() => OpenDocument(false, ViewMode.View));
             _commands["EditDocumentCommand"] = new DelegateCommand(() => OpenDocument(false, ViewMode.Edit));
-            if (document.State == DocumentState.InProcess)
+            if (document.State == DocumentState.Created)
             {
                 _commands["RemoveDocumentCommand"] = new DelegateCommand(RemoveHandler);
             }

@@ -125,7 +125,6 @@ namespace LANBEREL.CalviNia.Module.Views
             _activities = activities;
             _reportingStatistic = reportingStatistic;
 
-            _dispatcherService = dispatcherService;
             _windowsIdentifyService = windowsIdentifyService;
             _logger = logger;
             _pdfService = pdfService;
@@ -152,7 +151,7 @@ namespace LANBEREL.CalviNia.Module.Views
 
             switch (_viewMode)
             {
-                case ViewMode.Edit: case ViewMode.ReadOnly:
+                case ViewMode.Edit: case ViewMode.View:
                         // A stored document without report info cannot be matched to a form, so
                         // the view closes with an error instead of loading.
                         if (_document.ReportInfo.IsNull())
@@ -167,7 +166,7 @@ namespace LANBEREL.CalviNia.Module.Views
                         }
                         LoadDocument();
                     break;
-                case ViewMode.Create:
+                case ViewMode.CreateNew:
                     // Создание запрещено если невыбрана форма
                     if (_formInfo.IsNull())
                     {
@@ -189,7 +188,7 @@ namespace LANBEREL.CalviNia.Module.Views
             // _document.
             this.ConfigurateParamsCatalog();
             _logger.Log(
-                        string.Format("{0} документа {1}", _viewMode == ViewMode.Create ? "Создание" : "Открытие", _document.FileName),
+                        string.Format("{0} документа {1}", _viewMode == ViewMode.CreateNew ? "Создание" : "Открытие", _document.FileName),
                         Category.Info, Priority.Low);
         }
 
@@ -294,14 +293,14 @@ namespace LANBEREL.CalviNia.Module.Views
         {
             switch (_viewMode)
             {
-                case ViewMode.Create:
+                case ViewMode.CreateNew:
                     return _formRendererFactory.CreateRenderer(_formInfo, _paramsCatalog);
                 case ViewMode.Edit:
                     // Edit and read-only modes render the stored bytes; create mode starts from an
                     // empty form.
                     return _formRendererFactory.CreateRenderer(_formInfo, _paramsCatalog, ViewMode.Edit, _document.Content.ReadAllBytes());
-                case ViewMode.ReadOnly:
-                    return _formRendererFactory.CreateRenderer(_formInfo, _paramsCatalog, ViewMode.ReadOnly, _document.Content.ReadAllBytes());
+                case ViewMode.View:
+                    return _formRendererFactory.CreateRenderer(_formInfo, _paramsCatalog, ViewMode.View, _document.Content.ReadAllBytes());
                 default:
                     // An unknown mode returns null, and Task.WaitAll would then throw.
                     return null;
@@ -348,12 +347,13 @@ namespace LANBEREL.CalviNia.Module.Views
             Task.Factory.StartNew<IFormRenderer>(_errorsHandlerService.CreateFunction(this, "RefreshVisualForm",
                                                     "Обновление визуальной формы",
                                                     "Произошла ошибка при обновлении формы. Начало",
+                                                    () => null,
                                                     () =>
                                                         {
                                                             content.Position = 0;
                                                             var taskRen = _formRendererFactory.CreateRenderer(this._formInfo,
                                                                                                               _paramsCatalog,
-                                                                                                              ViewMode.ReadOnly, 
+                                                                                                              ViewMode.View, 
                                                                                                               ((Stream)_document.Content).ReadAllBytes());
                                                             Task.WaitAll(taskRen);
                                                             return taskRen.Result;
@@ -481,7 +481,7 @@ namespace LANBEREL.CalviNia.Module.Views
         private void Close()
         {
             _dispatcherService.ExecuteInUIThread(() => _eventAggregator.GetEvent<HeaderNavigationEvent>()
-                                                          .Publish(new HeaderNavigationEventArg(LANBEREL.Infrastructure.Interface.Enums.HeaderPartsNames.DocumentBack, true)));
+                                                          .Publish(new HeaderNavigationEventArg(LANBEREL.Infrastructure.Interface.Enums.HeaderPartsNames.MainPart, true)));
             CanCloseDialog = true;
         }
 
@@ -498,7 +498,7 @@ namespace LANBEREL.CalviNia.Module.Views
             _commands["Save"] = new DelegateCommand(() => { HandleSave(false); }, CanSave);
             _commands["Close"] = new DelegateCommand(() =>
             {
-                if(_viewMode != ViewMode.ReadOnly)
+                if(_viewMode != ViewMode.View)
                 {
                    // A form with unsaved changes asks the user first. OK saves and closes; Cancel
                    // closes without saving and without sending DocumentBack.
@@ -521,7 +521,7 @@ namespace LANBEREL.CalviNia.Module.Views
 
         private bool CanUpload()
         {
-            return _viewMode != ViewMode.ReadOnly;
+            return _viewMode != ViewMode.View;
         }
 
         private void HandleUpload()
@@ -550,7 +550,7 @@ namespace LANBEREL.CalviNia.Module.Views
 
         private bool CanSave()
         {
-            return _viewMode != ViewMode.ReadOnly;
+            return _viewMode != ViewMode.View;
         }
 
         /// <summary>
@@ -563,7 +563,7 @@ namespace LANBEREL.CalviNia.Module.Views
             this.SaveDocument(() =>
             {
                   _eventAggregator.GetEvent<RecalcTreeCounters>().Publish(this._connection.Company);
-                  if (_viewMode == ViewMode.Create)
+                  if (_viewMode == ViewMode.CreateNew)
                   {
                       this._eventAggregator.GetEvent<SelectedCompanyChangedEvent>().Publish(null);
                   }
@@ -608,10 +608,10 @@ namespace LANBEREL.CalviNia.Module.Views
                                                      // The created-document counter is raised only on the
                                                      // first successful save of a new document; later
                                                      // saves do not count twice.
-                                                     if (_viewMode == ViewMode.Create && !_isSaved)
+                                                     if (_viewMode == ViewMode.CreateNew && !_isSaved)
                                                      {
                                                          _reportingStatistic.IncrementCounter(_connection.Company,
-                                                                                              LANBEREL.CalviNia.LogicLayer.Enums.CounterType.DocumentsCount);
+                                                                                              LANBEREL.CalviNia.LogicLayer.Enums.CounterType.Dirty);
                                                      }
                                                      _isSaved = true;
                                                  })).ContinueWith(t =>
@@ -695,7 +695,7 @@ namespace LANBEREL.CalviNia.Module.Views
         /// </summary>
         private byte[] GetActualData()
         {
-            if (_viewMode != ViewMode.ReadOnly && VisualReportForm != null)
+            if (_viewMode != ViewMode.View && VisualReportForm != null)
             {
                 var task  = _formRenderer.GetDocumentContent(true);
                 Task.WaitAll(task);

@@ -5,7 +5,6 @@ namespace LANBEREL.CalviNia.Module.Views
     using Microsoft.Practices.Prism.Regions;
     using LANBEREL.Infrastructure.DAL.Services;
     using LANBEREL.Infrastructure.Interface.ControlViews;
-    using LANBEREL.Repository.DAL.Enums;
     using LANBEREL.CalviNia.DAL.Enums;
     using LANBEREL.CalviNia.DAL.QueryObjects;
     using LANBEREL.CalviNia.Module.Events;

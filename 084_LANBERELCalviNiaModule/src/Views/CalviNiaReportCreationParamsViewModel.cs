@@ -205,7 +205,7 @@ namespace LANBEREL.CalviNia.Module.Views
                 _eventAggregator.GetEvent<CalviNiaOpenDocumentEvent>().Publish(
                     new CalviNiaOpenDocumentEventArg()
                         {
-                            Mode = LANBEREL.FormInfrastructure.ViewMode.Create,
+                            Mode = LANBEREL.FormInfrastructure.ViewMode.CreateNew,
                             SelectedFormInfo = formInfo,
                             SelectedPeriod = SelectedPeriod.Value,
                             SelectedYear = SelectedYear.Value,

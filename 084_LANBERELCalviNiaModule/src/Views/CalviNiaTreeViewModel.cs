@@ -358,7 +358,7 @@ namespace LANBEREL.CalviNia.Module.Views
 
         private void Setup()
         {        
-            _dirtyCount = _reportingStatistic.GetCounter(_company, CounterType.DirtyCount);
+            _dirtyCount = _reportingStatistic.GetCounter(_company, CounterType.Dirty);
             // Both counters come from the DirtyCount statistic, so the attention count and
             // ReportsCount always equal DirtyCount.
             _attentionDocumentsCount = _dirtyCount;

@@ -70,5 +70,8 @@ namespace LANBEREL.Tax.DAL.Enums
         /// </summary>
         [StringValue("IsZipped", 0)]
         IsZipped,
+
+        [StringValue("ContentFileName", 0)]
+        ContentFileName,
     }
 }

@@ -166,5 +166,17 @@ namespace LANBEREL.Tax.DAL.Enums
 		/// примечания к 2-НДФЛ ФЛ-я
 		/// </summary>
 		PrimechStr = 11,
+
+		Xsd = 12,
+
+		Format = 13,
+
+		ExcelMatrix = 14,
+
+		SignRoaming = 15,
+
+		Inventory = 16,
+
+		Common = 17,
 	}
 }

@@ -241,5 +241,321 @@ namespace LANBEREL.Tax.DAL.Enums
 		/// </summary>
 		Complaint = 44,
 
+		A1151001Declaration = 45,
+
+		A1162011Bankruptcy = 46,
+
+		AcceptConf = 47,
+
+		All = 48,
+
+		Answer = 49,
+
+		AnswerForQuery = 50,
+
+		Arepd = 51,
+
+		AssignRequest = 52,
+
+		AttachRequest = 53,
+
+		BooksSelling = 54,
+
+		CadastralDeclaration = 55,
+
+		Clarification = 56,
+
+		ClarificationRequestInfoIFTS = 57,
+
+		ClarificationRequestInfoInventory = 58,
+
+		Confirmation = 59,
+
+		ConfirmationDoc = 60,
+
+		ConfirmationDocDecoded = 61,
+
+		ConfirmationOfTheReceiver = 62,
+
+		ControlMeasuresRequirement = 63,
+
+		DataEnterComplete = 64,
+
+		DecisionRequestForRevision = 65,
+
+		Declaration = 66,
+
+		Declaration2NduProtocol = 67,
+
+		DeclarationAttachment = 68,
+
+		DeclarationForZENDATRA = 69,
+
+		DispatchListNoticeDocument = 70,
+
+		DistributionAnswer = 71,
+
+		DistributionTrueFalseAnswer = 72,
+
+		DocNalNalogPlatOsuUvedPropis = 73,
+
+		DocNalNalogPlatOsuUvedSign = 74,
+
+		DocNalNalogPlatOtm = 75,
+
+		DocRequirementResponse = 76,
+
+		Edited = 77,
+
+		ElectronicMail = 78,
+
+		EmployeeRequestDoc = 79,
+
+		Explanation = 80,
+
+		GroupFlatInventoryDoc = 81,
+
+		GroupInventoryDoc = 82,
+
+		GroupMultItemInventoryDoc = 83,
+
+		IUObrNP = 84,
+
+		IUZapr = 85,
+
+		IncomingAttachment = 86,
+
+		IncomingBroadcast = 87,
+
+		IncomingConvert = 88,
+
+		IncomingConvertInfo = 89,
+
+		IncomingGroupBroadcast = 90,
+
+		IncomingNARequest = 91,
+
+		IncomingNOLetter = 92,
+
+		IncomingNORequest = 93,
+
+		IncomingSOUN = 94,
+
+		InconsistenciesMessage = 95,
+
+		InfSoob = 96,
+
+		InfoInsufficient = 97,
+
+		InformationMessageAboutError = 98,
+
+		InformationNotice = 99,
+
+		InventoryDoc = 100,
+
+		InvoiceCancellationRequest = 101,
+
+		InvoiceCancellationRequestAfter = 102,
+
+		InvoiceDescriptionChange = 103,
+
+		Iop = 104,
+
+		Iov = 105,
+
+		Ivs = 106,
+
+		Journal = 107,
+
+		Kop = 108,
+
+		KvitBriefNoteMessage = 109,
+
+		KvitNoticeOfDocAcceptFromVelratro = 110,
+
+		KvitNoticeOfDocRefusalFromVelratro = 111,
+
+		KvitNoticeOfRefusalOfMarkFromVelratro = 112,
+
+		KvitSendDateConfirm = 113,
+
+		KvitTimeOfReceiptConfirm = 114,
+
+		LetterSOS = 115,
+
+		MessageAboutVerification = 116,
+
+		MessageOnCheck = 117,
+
+		MessageResult = 118,
+
+		MonthlyReport = 119,
+
+		NalogNakladnaya = 120,
+
+		NalogNakladnayaSfer = 121,
+
+		Ndfl2 = 122,
+
+		Ndfl2AcceptProtocolHtml = 123,
+
+		Ndfl2RegistryProcessedDocuments = 124,
+
+		Ndfl6 = 125,
+
+		NdsRegistry = 126,
+
+		Notification = 127,
+
+		NotificationDelivery = 128,
+
+		NotificationMessage = 129,
+
+		NotificationOfConcretization = 130,
+
+		NotificationOfConcretizationRequest = 131,
+
+		NotificationOfRefusal = 132,
+
+		NotificationOutRed = 133,
+
+		NotifyAcquireTaxDeclaration = 134,
+
+		OperatorDistribution = 135,
+
+		Other = 136,
+
+		Packet = 137,
+
+		Pdo = 138,
+
+		PersonalCard = 139,
+
+		Precisation = 140,
+
+		ProtokolInfSoobError = 141,
+
+		PutReceiver = 142,
+
+		QueryData = 143,
+
+		QueryHeader = 144,
+
+		QuitancionAccept = 145,
+
+		RealtyDeclaration = 146,
+
+		Reestr = 147,
+
+		RefusalNotification = 148,
+
+		Registry = 149,
+
+		Reply = 150,
+
+		ReportDeliveryNoticeProtocol = 151,
+
+		ReportingAttachmentPart = 152,
+
+		Request4Attach = 153,
+
+		RequestDoc = 154,
+
+		RequestDoc32 = 155,
+
+		RequestForAnnul = 156,
+
+		RequestForCertificatesReceived = 157,
+
+		Requirement = 158,
+
+		RequirementDoc1184002 = 159,
+
+		RequirementNC = 160,
+
+		RequirementRejection = 161,
+
+		ResponseOnRequest = 162,
+
+		RevokeStatement = 163,
+
+		SSOUPO_Ack_KvitOtpr = 164,
+
+		SSOUPO_Transmit_Protocol = 165,
+
+		SignDocByFSE = 166,
+
+		Statement = 167,
+
+		StatusInfo = 168,
+
+		Tax = 169,
+
+		TaxReportRecodeErrorProtocol = 170,
+
+		TaxReportSuspendRequest = 171,
+
+		TaxReportSuspendRequestRejection = 172,
+
+		TaxRequirement = 173,
+
+		TicketError = 174,
+
+		Transport = 175,
+
+		TtnInoOlOD = 176,
+
+		UnmatchedMessage = 177,
+
+		UpdateDocument = 178,
+
+		UpdateReceiver = 179,
+
+		UsnNotice = 180,
+
+		WaitAttribRai = 181,
+
+		WaitLetterTicket = 182,
+
+		WaitTicketRai = 183,
+
+		XmlConsolidatedGroup = 184,
+
+		XmlConsolidatedGroupUpdate = 185,
+
+		XmlDeclarationAttachment = 186,
+
+		XmlExceptionResult = 187,
+
+		XmlGroup = 188,
+
+		XmlGroupDistribution = 189,
+
+		XmlGroupDistributionUpdate = 190,
+
+		XmlTextDocument = 191,
+
+		ZENDATRACancellationCertificate = 192,
+
+		ZENDATRAFormalizedNotification = 193,
+
+		ZENDATRAReport = 194,
+
+		ИзвещениеОДоступности = 195,
+
+		ИзвещениеОНеобходимостиУплаты = 196,
+
+		ИзвещениеОНепрохожденииКонтроля = 197,
+
+		ИзвещениеОПриеме = 198,
+
+		СообщениеОВыставлениеСчета = 199,
+
+		СообщениеОПодтверждении = 200,
+
+		СообщениеОбОтзывеЗаявления = 201,
+
+		ФайлПодтвержденияАдресаЮЛ = 202
+
 	}
 }

@@ -64,7 +64,11 @@ namespace LANBEREL.Tax.DAL.Enums
 		/// <summary>
 		/// Сообщение скрыто для показа в шлюзе
 		/// </summary>
-		Hidden = 0x0000300
+		Hidden = 0x0000300,
+
+		NotViewed = 0x00000400,
+
+		Suspended = 0x00000800
 
 	}
 }

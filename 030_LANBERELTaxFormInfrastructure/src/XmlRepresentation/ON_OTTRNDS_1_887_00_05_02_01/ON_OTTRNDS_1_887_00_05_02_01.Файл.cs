@@ -16,6 +16,12 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_OTTRNDS_1_887_00_
         
         private string версПрогField;
         
+        private string версФормField;
+        
+        public Файл() {
+            this.версФормField = "5.02";
+        }
+        
         /// <remarks/>
         public ФайлДокумент Документ {
             get {
@@ -34,6 +40,17 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_OTTRNDS_1_887_00_
             }
             set {
                 this.идФайлField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ВерсФорм {
+            get {
+                return this.версФормField;
+            }
+            set {
+                this.версФормField = value;
             }
         }
         

@@ -183,7 +183,7 @@ namespace LANBEREL.Utility.Extensions.EnumExtensions
         /// <summary>
         /// True when every bit of <paramref name="flag"/> is set in <paramref name="value"/>.
         /// </summary>
-        public static bool Contains<T>(T value, T flag) where T : struct
+        public static bool Contains<T>(this T value, T flag) where T : struct
         {
             var flagBits = Convert.ToInt64(flag);
             return (Convert.ToInt64(value) & flagBits) == flagBits;

@@ -19,7 +19,7 @@ namespace LANBEREL.Fsgs.Repository.Utility
     /// </summary>
     public static class Utils
     {
-        public static T PackageFileToXml<T>(PackageFile file) 
+        public static T PackageFileToXml<T>(this PackageFile file) 
             where T: class
         {
             if(file==null)

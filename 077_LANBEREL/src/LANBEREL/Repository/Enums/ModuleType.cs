@@ -63,6 +63,8 @@ namespace LANBEREL.Repository.Enums
     [EnumDescription("INFRASTRUCTURE")]
     [StringValue("Инфраструктура")]
     [SortOrderPriority(11)]
-    Infrastructure
+    Infrastructure,
+
+    PribevioAndPfr,
   }
 }

@@ -6,6 +6,9 @@ namespace LANBEREL.Repository.Enums
   public enum UpdateMode
   {
     CheckOnly = 0x00,
-    Update = 0x01
+    Update = 0x01,
+
+    Manual = 0x02,
+    FromDownload2Base = 0x04,
   }
 }

@@ -14,6 +14,8 @@ namespace LANBEREL.Pribevio.DocumentObjectMode.ELN {
 
         public string SNILS { get; set; }
 
+        public string INN_PERSON { get; set; }
+
         public string SURNAME { get; set; }
 
         public string NAME { get; set; }

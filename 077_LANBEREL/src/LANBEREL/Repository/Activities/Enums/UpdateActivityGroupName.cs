@@ -52,6 +52,9 @@ namespace LANBEREL.Repository.Activities.Enums
     /// Обновление словарей
     /// </summary>
     [SortOrderPriority(6)]
-    Dictionaries = 1 << 6
+    Dictionaries = 1 << 6,
+
+    Connection = 1 << 7,
+    ConnectionParams = 1 << 8,
   }
 }

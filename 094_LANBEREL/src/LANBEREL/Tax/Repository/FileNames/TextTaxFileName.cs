@@ -35,6 +35,26 @@ namespace LANBEREL.Tax.Repository.FileNames
         public int Counter { get; private set; }
         public bool IsIndividual { get; private set; }
 
+        /// <summary>
+        /// Часть имени до порядкового номера файла.
+        /// </summary>
+        public string Prefix
+        {
+            get
+            {
+                return string.Format(CultureInfo.InvariantCulture, "{0}{1}_{2:0000}_{3:0000}_{4:0000}_",
+                    Inn, IsIndividual ? string.Empty : Kpp, RelayTaxCode, TargetTaxCode, Year);
+            }
+        }
+
+        /// <summary>
+        /// Часть имени после порядкового номера файла.
+        /// </summary>
+        public string Suffix
+        {
+            get { return ".txt"; }
+        }
+
         public static TextTaxFileName Parse(string fileName)
         {
             var name = TryParse(fileName);

@@ -1,0 +1,22 @@
+using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.Interface.Controls;
+using LANBEREL.Repository.Enums;
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.CalviNia.Module.Views
+{
+    /// <summary>
+    /// Представление узла дерева навигации Роструда для одной компании.
+    /// </summary>
+    public class CalviNiaTreeView : BaseView<ICalviNiaTreeViewModel>, IConnectionTree
+    {
+        public CalviNiaTreeView(ICalviNiaTreeViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+
+        public ICompany Company { get { return ViewModel.Company; } }
+
+        public ModuleType Module { get { return ModuleType.CalviNia; } }
+    }
+}

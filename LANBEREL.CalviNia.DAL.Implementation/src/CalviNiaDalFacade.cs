@@ -1,0 +1,39 @@
+using LANBEREL.Infrastructure.DAL;
+using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.CalviNia.DAL.Implementation.Repositories;
+using LANBEREL.CalviNia.DAL.Includes;
+using LANBEREL.CalviNia.DAL.Repositories;
+namespace LANBEREL.CalviNia.DAL.Implementation
+{
+    public class CalviNiaDalFacade : ICalviNiaDalFacade
+    {
+        protected IApplicationSettingsService _settingsSvc;
+        protected IApplicationDataState _appState;
+
+        public CalviNiaDalFacade (IApplicationSettingsService settingsSvc, IApplicationDataState appState)
+        {
+            _settingsSvc = settingsSvc;
+            _appState = appState;
+        }
+
+        /// <summary>
+        /// Each read builds a new RepositorySet, so the file-store setting is read again and
+        /// callers never share repository instances.
+        /// </summary>
+        public IRepositorySet Repositories
+        {
+            get
+            {
+                return new RepositorySet(_settingsSvc, _appState);
+            }
+        }
+
+        public IIncludesSets Includes
+        {
+            get
+            {
+                return new IncludesSets();
+            }
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using LANBEREL.Infrastructure.DAL;
+using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.CalviNia.DAL.Entities;
+using LANBEREL.CalviNia.DAL.Implementation.DataContext;
+using LANBEREL.CalviNia.DAL.Implementation.Mappers;
+using LANBEREL.CalviNia.DAL.Implementation.Utility;
+using LANBEREL.CalviNia.DAL.Repositories;
+using LANBEREL.UnitOfWork;
+using LANBEREL.UnitOfWork.Linq2Sql;
+
+namespace LANBEREL.CalviNia.DAL.Implementation.Repositories
+{
+    internal class RepositorySet : IRepositorySet
+    {
+        bool _useFileStore;
+        IApplicationSettingsService _settings;
+        IApplicationDataState _appState;
+        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState)
+        {
+            // The flag is read once per set. The facade creates a set on every access, so a
+            // changed setting applies to the next access.
+            _useFileStore = settingsSvc.GetSetting<bool>("inf:UseFileStore");
+            _settings = settingsSvc;
+            _appState = appState;
+
+        }
+
+        public IConnectionRepository ConnectionRepository
+        {
+            get
+            {
+                return new ConnectionRepository(
+                    d =>
+                    {
+                        return new ConnectionMapper(_appState, d);
+                    }, _appState);
+            }
+        }
+
+
+
+        public IDocumentRepository DocumentRepository
+        {
+            get {
+
+                // The mapper is built per data context. With the file store, contents go to files
+                // placed by FilePathBuilder; otherwise they stay in the database.
+                GetMapperDelegate<CalviNiaDataContext, IDocument, DataContext.Document> getMapper = context =>
+                {
+                    if (_useFileStore)
+                    { 
+                        var pathBuilder = new FilePathBuilder(_settings);
+
+                        return new FilestoreDocumentMapper(pathBuilder, context);
+                    }
+                    return new DatabaseDocumentMapper(context);
+                };
+                
+                return new DocumentRepository(getMapper); 
+            }
+        }
+    }
+}
