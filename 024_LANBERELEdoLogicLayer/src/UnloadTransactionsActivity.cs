@@ -127,7 +127,7 @@ namespace LANBEREL.Edo.LogicLayer
 		            //  3. Сохраняем их в папку, куда пользователь захочет
 		            //  4. Помечаем выгруженный документ как выгруженный
 		            IList<IDocument> launchedDocuments = exchanges.
-                            SelectMany(e => e.RelatedTransactions.Where(tr => tr.Status == LANBEREL.Edo.DAL.Enums.TransactionStatus.Successfull && tr != e.FirstTransaction && !_notUnloadedTransactions.Contains(tr.Type))).
+                            SelectMany(e => e.RelatedTransactions.Where(tr => tr.Status == LANBEREL.Edo.DAL.Enums.TransactionStatus.Commited && tr != e.FirstTransaction && !_notUnloadedTransactions.Contains(tr.Type))).
 		                    SelectMany(tr => tr.RelatedDocuments). 
 		                    Where(d => !LANBEREL.Utility.Reflection.UIFilterAttribute.GetAllWithAttribute<DocumentType>().Contains(d.Type)).ToList();
 

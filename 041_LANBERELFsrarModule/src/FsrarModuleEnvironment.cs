@@ -1,4 +1,3 @@
-using LANBEREL.Fsrar.FormInfrastructure.ChangeManagers;
 using LANBEREL.Utility.Collections;
 
 namespace LANBEREL.Fsrar.Module

@@ -14,7 +14,7 @@ namespace LANBEREL.Fsrar.Module
         {
             // The Contains check keeps FSRAR from being listed twice when the same query passes
             // through more than once.
-            if (!query.ForModules.Contains(ModuleType.FSRAR)) query.ForModules.Add(ModuleType.FSRAR);
+            if (!query.ForModules.Contains(ModuleType.Fsrar)) query.ForModules.Add(ModuleType.Fsrar);
             // The query is changed in place and returned as the same object.
             return query;
         }

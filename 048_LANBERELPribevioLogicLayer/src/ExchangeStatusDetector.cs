@@ -30,15 +30,15 @@ namespace LANBEREL.Pribevio.LogicLayer
 				case DocumentExchangeStatus.FileCreated:
 					return StatementStatus.FileCreated;
 				case DocumentExchangeStatus.Received:
-					return StatementStatus.SentOk;
+					return StatementStatus.Sent;
 				case DocumentExchangeStatus.Insert:
 					// An inserted exchange maps to NotControled rather than SentOk.
 					return StatementStatus.NotControled;
 				case DocumentExchangeStatus.Report:
-					return StatementStatus.SentOk; 
+					return StatementStatus.Sent; 
 				case DocumentExchangeStatus.ReceiptError:
 				case DocumentExchangeStatus.TransformError:
-					return StatementStatus.SentOk; //ok, потому оператор не может исправить ошибки на сервере.
+					return StatementStatus.Sent; //ok, потому оператор не может исправить ошибки на сервере.
 				case DocumentExchangeStatus.SendError:
 				case DocumentExchangeStatus.DispatchError:
 					// Send and dispatch errors are the only states that map to NotSent.

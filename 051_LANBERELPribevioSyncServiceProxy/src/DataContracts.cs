@@ -48,7 +48,7 @@ namespace LANBEREL.PribevioSyncServiceProxy.PribevioSyncService {
         [System.Runtime.Serialization.DataMemberAttribute()] public bool IsSignaturesOk { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<LANBEREL.PribevioSyncServiceProxy.PribevioSyncService.PribevioReportingPeriodType> Quart { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<System.DateTime> StartDate { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public DocumentExchangeStatus Status { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Pribevio.DAL.Enums.DocumentExchangeStatus Status { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public bool Viewed { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<int> Year { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<long> SerialNumber { get; set; }
@@ -58,7 +58,7 @@ namespace LANBEREL.PribevioSyncServiceProxy.PribevioSyncService {
     [System.Runtime.Serialization.DataContractAttribute(Name="HistoryRecordDTO", Namespace="http://schemas.datacontract.org/2004/07/FESync.Pribevio.LogicLayer.DTO")]
     public partial class HistoryRecordDTO : object, System.Runtime.Serialization.IExtensibleDataObject {
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public DocumentHistoryAction Action { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Pribevio.DAL.Enums.DocumentHistoryAction Action { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.DateTime Date { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Details { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Identifier { get; set; }
@@ -69,7 +69,7 @@ namespace LANBEREL.PribevioSyncServiceProxy.PribevioSyncService {
     public partial class TransactionDTO : object, System.Runtime.Serialization.IExtensibleDataObject {
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.DateTime CreateDate { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public TransactionDirection Direction { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Pribevio.DAL.Enums.TransactionDirection Direction { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string FromEmail { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string FromRegNumber { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Identifier { get; set; }
@@ -78,11 +78,11 @@ namespace LANBEREL.PribevioSyncServiceProxy.PribevioSyncService {
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<System.DateTime> ReceiveDate { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public long RemoteTransferId { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<System.DateTime> SendDate { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public TransactionStatus Status { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Pribevio.DAL.Enums.TransactionStatus Status { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Subject { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string ToEmail { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string ToRegNumber { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public TransactionType Type { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Pribevio.DAL.Enums.TransactionType Type { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public bool Viewed { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<long> SerialNumber { get; set; }
     }
@@ -91,12 +91,12 @@ namespace LANBEREL.PribevioSyncServiceProxy.PribevioSyncService {
     [System.Runtime.Serialization.DataContractAttribute(Name="DocumentDTO", Namespace="http://schemas.datacontract.org/2004/07/FESync.Pribevio.LogicLayer.DTO")]
     public partial class DocumentDTO : object, System.Runtime.Serialization.IExtensibleDataObject {
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public CheckDocumentState CheckState { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Repository.Enums.CheckDocumentState CheckState { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.DateTime CreationDate { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string FileName { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Identifier { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<LANBEREL.PribevioSyncServiceProxy.PribevioSyncService.PribevioReportingPeriodType> Quart { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public DocumentType Type { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Pribevio.Repository.Enums.DocumentType Type { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Version { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public bool Viewed { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<int> Year { get; set; }

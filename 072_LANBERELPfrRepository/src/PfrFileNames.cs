@@ -23,6 +23,7 @@ namespace LANBEREL.Pfr.Repository
             if (IsValid)
             {
                 RegistrationNumber = match.Groups["reg"].Value;
+                TargetDepartment = match.Groups["dep"].Value;
                 Identifier = match.Groups["guid"].Value;
             }
         }
@@ -33,6 +34,11 @@ namespace LANBEREL.Pfr.Repository
         /// Регистрационный номер страхователя, как он записан в имени
         /// </summary>
         public string RegistrationNumber { get; private set; }
+
+        /// <summary>
+        /// Код подразделения ПФР, которому адресован документ
+        /// </summary>
+        public string TargetDepartment { get; private set; }
 
         /// <summary>
         /// GUID файла
@@ -214,18 +220,72 @@ namespace LANBEREL.Pfr.Repository
     public class PFRFileName
     {
         private static readonly Regex Pattern = new Regex(
-            @"^PFR-700-Y-\d{4}-ORG-\d{3}-\d{3}-\d{6}-DCK-\d{5}-DPT-\d{6}-DCK-\d{5}\.XML$", RegexOptions.IgnoreCase);
+            @"^PFR-700-Y-(?<year>\d{4})-ORG-(?<reg>\d{3}-\d{3}-\d{6})-DCK-(?<pack>\d{5})-DPT-(?<dpt>\d{6})-DCK-(?<org>\d{5})\.XML$", RegexOptions.IgnoreCase);
 
         public PFRFileName(string fileName)
         {
-            Valid = Pattern.IsMatch(fileName ?? string.Empty);
+            var match = Pattern.Match(fileName ?? string.Empty);
+            Valid = match.Success;
+            if (Valid)
+            {
+                Year = match.Groups["year"].Value;
+                RegistrationNumber = match.Groups["reg"].Value;
+                PackDepartmentNumber = match.Groups["pack"].Value;
+                DepartmentCode = match.Groups["dpt"].Value;
+                OrganizationDepartment = match.Groups["org"].Value;
+            }
         }
 
         public bool Valid { get; private set; }
 
+        public string Year { get; private set; }
+
+        public string RegistrationNumber { get; private set; }
+
+        /// <summary>
+        /// Number of the package (the first DCK part)
+        /// </summary>
+        public string PackDepartmentNumber { get; private set; }
+
+        /// <summary>
+        /// The DPT part
+        /// </summary>
+        public string DepartmentCode { get; private set; }
+
+        /// <summary>
+        /// Number of the document (the last DCK part)
+        /// </summary>
+        public string OrganizationDepartment { get; private set; }
+
         public static string BuildBy(string year, string regNumber, int subDivZip, int numberInYear, int subDivNumber)
         {
             return string.Format("PFR-700-Y-{0}-ORG-{1}-DCK-{2:00000}-DPT-{3:000000}-DCK-{4:00000}.XML", year, regNumber, numberInYear, subDivZip, subDivNumber);
+        }
+    }
+
+    /// <summary>
+    /// Имя файла ЭВД: код органа ПФР стоит в части DPT
+    /// </summary>
+    public class EvdLayoutPFRFileName : PFRFileName
+    {
+        public EvdLayoutPFRFileName(string fileName) : base(fileName)
+        {
+        }
+
+        public string CodePFRAgency
+        {
+            get { return DepartmentCode; }
+        }
+    }
+
+    /// <summary>
+    /// Имя файла одной из форм СЗВ (СЗВ-М, СЗВ-СТАЖ, СЗВ-КОРР, СЗВ-ИСХ)
+    /// </summary>
+    public class BaseSZV_FileName : PfrFormFileName
+    {
+        public BaseSZV_FileName(string fileName)
+            : base(fileName, "(?<reg>[\\d-]+)_(?<dep>[\\d-]+)_(?:" + Code(PFRDocumentType.SZV_M) + "|" + Code(PFRDocumentType.SZV_STAGE) + "|" + Code(PFRDocumentType.SZV_KOR) + "|" + Code(PFRDocumentType.SZV_ISH) + ")")
+        {
         }
     }
 }

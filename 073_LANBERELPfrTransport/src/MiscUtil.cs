@@ -136,7 +136,7 @@ namespace LANBEREL.Pfr.Transport
 		/// <typeparam name="T"></typeparam>
 		/// <param name="file"></param>
 		/// <returns></returns>
-		public static T PackageFileToXml<T>(IPackageFile file) where T : class
+		public static T PackageFileToXml<T>(this IPackageFile file) where T : class
 		{
 			if (file == null)
 				return null;

@@ -16,12 +16,12 @@ namespace LANBEREL.Pfr.Transport
 
         public PackItemXml(string documentID, string fileName)
         {
-            ID = documentID;
+            DocumentID = documentID;
             FileName = fileName;
         }
 
         [XmlElement("идентификаторДокумента")]
-        public string ID { get; set; }
+        public string DocumentID { get; set; }
 
         [XmlElement("имяФайла")]
         public string FileName { get; set; }

@@ -275,6 +275,8 @@ namespace LANBEREL.Talrefen.Module
             // With no ThreadOption given, Prism delivers on the publisher's thread.
             _eventAggregator.GetEvent<RequestActiveModulesForCompanyEvent>().Subscribe(_container.Resolve<RequestActiveModulesForCompanyEventHandler>());
 
+            _eventAggregator.GetEvent<GetReportingCountEvent>().Subscribe(_container.Resolve<GetReportingCountEventHandler>());
+
             // индивидуальный запрос модулей для компании
             _eventAggregator.GetEvent<RequestCompaniesModulesEvent>()
                 .Subscribe(_container.Resolve<RequestCompaniesModulesEventHandler>(), ThreadOption.BackgroundThread);

@@ -18,7 +18,7 @@ namespace TORDALOR.Crypto
     /// Значения из строки имени возвращаются как записаны (кавычки не снимаются); отсутствующий
     /// компонент - пустая строка.
     /// </summary>
-    public static class Helper
+    public static partial class Helper
     {
         private static readonly string[] SurnameKeys = { "SN", "SURNAME" };
         private static readonly string[] GivenNameKeys = { "G", "GN", "GIVENNAME" };

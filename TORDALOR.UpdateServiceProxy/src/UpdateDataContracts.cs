@@ -65,7 +65,7 @@ namespace TORDALOR.UpdateServiceProxy
     /// Новость
     /// </summary>
     [DataContract]
-    public class NewsItem
+    public partial class NewsItem
     {
         [DataMember]
         public DateTime ExpirationDateUTC { get; set; }

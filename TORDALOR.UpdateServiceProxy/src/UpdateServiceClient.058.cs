@@ -1,8 +1,10 @@
-// Client side of the update server's operation that hands out the news of the versions in a range
-// (the server is a host we lack): a contract of the same service, reached on the client's endpoint.
+// Client side of the update server's operations that hand out the news (of the versions in a range,
+// or a page of them) and take a certificate request (the server is a host we lack): a contract of the same service, reached on the client's endpoint.
 using System;
+using System.IO;
 using System.Runtime.Serialization;
 using System.ServiceModel;
+using System.Xml.Serialization;
 
 namespace TORDALOR.UpdateServiceProxy
 {
@@ -20,9 +22,44 @@ namespace TORDALOR.UpdateServiceProxy
         [DataMember] public string Title { get; set; }
         [DataMember] public string Text { get; set; }
     }
+
+    public partial class NewsItem
+    {
+        [DataMember] public string Title { get; set; }
+        [DataMember] public string Text { get; set; }
+        [DataMember] public DateTime PublishDate { get; set; }
+    }
+
+    /// <summary>
+    /// Контактные данные с запросом на сертификат
+    /// </summary>
+    [DataContract]
+    public class ContactInfo
+    {
+        [DataMember] public string Person { get; set; }
+        [DataMember] public string Phone { get; set; }
+        [DataMember] public byte[] Request { get; set; }
+
+        /// <summary>
+        /// Записывает контактные данные в поток в виде xml.
+        /// </summary>
+        public void SerializeToStream(Stream stream)
+        {
+            new XmlSerializer(typeof(ContactInfo)).Serialize(stream, this);
+        }
+    }
 }
 
 namespace TORDALOR.UpdateServiceProxy.UpdateServiceReference {
+    
+    /// <summary>
+    /// Страница новостей и общее число новостей
+    /// </summary>
+    [DataContract]
+    public class NewsInfo {
+        [DataMember] public TORDALOR.UpdateServiceProxy.NewsItem[] NewsItems { get; set; }
+        [DataMember] public int TotalCount { get; set; }
+    }
     
     [ServiceContract(Name = "IUpdateService", ConfigurationName = "UpdateServiceReference.IUpdateService")]
     public interface IWhatNewByVersionService {
@@ -31,6 +68,12 @@ namespace TORDALOR.UpdateServiceProxy.UpdateServiceReference {
         IAsyncResult BeginWhatNewByVersionEx(string productName, Version fromVersion, Version toVersion, AsyncCallback callback, object asyncState);
         
         TORDALOR.UpdateServiceProxy.NewsItemEx[] EndWhatNewByVersionEx(IAsyncResult result);
+        
+        [OperationContract(Action = "http://tempuri.org/IUpdateService/WhatNewByDatePaged", ReplyAction = "http://tempuri.org/IUpdateService/WhatNewByDatePagedResponse")]
+        NewsInfo WhatNewByDatePaged(string productName, DateTime fromDate, int skip, int take, DateTime? toDate);
+        
+        [OperationContract(Action = "http://tempuri.org/IUpdateService/PushCertRequest2", ReplyAction = "http://tempuri.org/IUpdateService/PushCertRequest2Response")]
+        void PushCertRequest2(Stream request);
     }
     
     public partial class UpdateServiceClient {
@@ -49,6 +92,14 @@ namespace TORDALOR.UpdateServiceProxy.UpdateServiceReference {
         
         public TORDALOR.UpdateServiceProxy.NewsItemEx[] EndWhatNewByVersionEx(IAsyncResult result) {
             return WhatNewByVersion.EndWhatNewByVersionEx(result);
+        }
+        
+        public NewsInfo WhatNewByDatePaged(string productName, DateTime fromDate, int skip, int take, DateTime? toDate) {
+            return WhatNewByVersion.WhatNewByDatePaged(productName, fromDate, skip, take, toDate);
+        }
+        
+        public void PushCertRequest2(Stream request) {
+            WhatNewByVersion.PushCertRequest2(request);
         }
     }
 }

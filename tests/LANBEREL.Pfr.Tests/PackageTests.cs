@@ -98,7 +98,7 @@ namespace LANBEREL.Pfr.Tests
             var inventory = MiscUtil.PackageFileToXml<DocumentsDescriptionXml>(package.FirstDocumentOfType(DocumentType.Description));
             Assert.Equal(RegNumber, inventory.OrganizationNumber);
             var pack = Assert.Single(inventory.Packs);
-            Assert.Equal(report.ID, pack.ID);
+            Assert.Equal(report.ID, pack.DocumentID);
             Assert.Equal("PFR-700-Y-2024.XML", pack.FileName);
         }
 

@@ -71,7 +71,7 @@ namespace LANBEREL.Edo.LogicLayer.Activities
                      {
                          ContractorIdentifier = _contractor.Identifier.ToString(),
                          RelatedConnectionsIdentifiers = new List<string> {_connection.Identifier.ToString()},
-                         Types = new List<DocumentExchangeType>{DocumentExchangeType.Invite},
+                         Types = new List<DocumentExchangeType>{DocumentExchangeType.Invitation},
                      })
                      .FirstOrDefault();
 
@@ -93,7 +93,7 @@ namespace LANBEREL.Edo.LogicLayer.Activities
                     var d = new Приглашение
                     {
                         ДатаОтправки = DateTime.UtcNow,
-                        Тип = ТипЗапроса.New,
+                        Тип = ТипЗапроса.Запрос,
                         ОргОтпр =
                             new Организация
                             {
@@ -101,7 +101,7 @@ namespace LANBEREL.Edo.LogicLayer.Activities
                                 ИНН = _connection.Company.InnString,
                                 НаимОрг = _connection.Company.Title,
                                 КПП =
-                                    _connection.Company.TaxpayerType == TaxpayerTypeEnum.Ul
+                                    _connection.Company.TaxpayerType == TaxpayerTypeEnum.Organization
                                         ? ConnectionHelper.GetKppWithCheck(_connection)
                                         : null
                             },
@@ -124,9 +124,9 @@ namespace LANBEREL.Edo.LogicLayer.Activities
                         .CreateNew()
                         .Configure("description.xml",
                             "description.xml",
-                            DocumentType.Invite.ToDescription(),
+                            DocumentType.Invitation.ToDescription(),
                             d.ДатаОтправки,
-                            DocumentType.Invite, true)
+                            DocumentType.Invitation, true)
                         .AssociateWithConnection(_connection)
                         .AssociateWithContractingParty(_contractor)
                         .Done();

@@ -67,8 +67,8 @@ namespace LANBEREL.Edo.LogicLayer.Activities
 				throw new Exception("Не найден маршрут для приглашения");
 			}
 
-			// A route in Normal state is already active, so re-inviting it is refused.
-			if (route.State == ContractorRouteState.Normal)
+			// A route already in Active state is not re-invited.
+			if (route.State == ContractorRouteState.Active)
 			{
 				throw new Exception("Маршрут уже настроен");
 			}
@@ -113,7 +113,7 @@ namespace LANBEREL.Edo.LogicLayer.Activities
 				this._dalFacade.Repositories.DocumentExchangeRepository.Save(invite);
 
 				// изменение состояния маршрута
-				route.State = route.State == ContractorRouteState.Broken ? ContractorRouteState.Normal : ContractorRouteState.NoMyCertificate;
+				route.State = route.State == ContractorRouteState.Broken ? ContractorRouteState.Active : ContractorRouteState.NoMyCertificate;
 				this._dalFacade.Repositories.ContractingPartyRepository.Save(this._contractor);
 
 				// The signed invite and the new route state are committed in one scope.

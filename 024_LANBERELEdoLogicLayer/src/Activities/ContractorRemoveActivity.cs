@@ -92,7 +92,7 @@ namespace LANBEREL.Edo.LogicLayer.Activities
 
 					// The first route that fails or halts stops the removal; routes broken before
 					// it stay broken and the contractor is not deleted.
-					if ((dropInviteActivity.IsHalted) || (dropInviteActivity.RunningStatus != ActivityRunningStatus.Succeeded))
+					if ((dropInviteActivity.IsHalted) || (dropInviteActivity.RunningStatus != ActivityRunningStatus.Completed))
 					{
 						this.Halt();
 						return;

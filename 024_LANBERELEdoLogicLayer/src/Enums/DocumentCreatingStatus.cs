@@ -7,5 +7,7 @@ namespace LANBEREL.Edo.LogicLayer.Enums
     {
         Success = 0,
         Cancel = 1,
+
+        Continue = 2
     }
 }

@@ -16,7 +16,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
         {
             get
             {
-                return DocumentExchangeType.Invoice;
+                return DocumentExchangeType.CommercialInvoice;
             }
         }
     }
@@ -36,20 +36,20 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             newDocEx.AddTransaction(conn.Email, _contrParty.Email, enTransactionDirection: DAL.Enums.TransactionDirection.Out, TransType: TransactionType.Signed, order: 6);
             // Certification steps (53, 54) have an empty sender and unknown direction and status,
             // as they are not exchanged between the two parties.
-            newDocEx.AddTransaction(string.Empty, conn.Email, TransType: TransactionType.Certified, order: 53, enTransactionStatus: DAL.Enums.TransactionStatus.Unknown, enTransactionDirection: DAL.Enums.TransactionDirection.Unknown);
+            newDocEx.AddTransaction(string.Empty, conn.Email, TransType: TransactionType.Certified, order: 53, enTransactionStatus: DAL.Enums.TransactionStatus.Awaiting, enTransactionDirection: DAL.Enums.TransactionDirection.Unknown);
 
             newDocEx.AddTransaction(conn.Email, _contrParty.Email, enTransactionDirection: DAL.Enums.TransactionDirection.Out, 
-                enTransactionStatus: DAL.Enums.TransactionStatus.ErrorOccurred, TransType: TransactionType.ExchangePreparingError, order: 9);
-            newDocEx.AddTransaction(string.Empty, conn.Email, TransType: TransactionType.CertificationError, order: 54, enTransactionStatus: DAL.Enums.TransactionStatus.ErrorOccurred, enTransactionDirection: DAL.Enums.TransactionDirection.Unknown);
+                enTransactionStatus: DAL.Enums.TransactionStatus.Failed, TransType: TransactionType.ExchangePreparingError, order: 9);
+            newDocEx.AddTransaction(string.Empty, conn.Email, TransType: TransactionType.CertificationError, order: 54, enTransactionStatus: DAL.Enums.TransactionStatus.Failed, enTransactionDirection: DAL.Enums.TransactionDirection.Unknown);
 
             // Cancellation steps are only added when at least one document is a seller invoice.
             if (documents.Any(d => Utility.DocumentHelper.IsSellerInvoice(d.Type)))
             {
                 newDocEx.AddTransaction(conn.Email, _contrParty.Email, enTransactionDirection: DAL.Enums.TransactionDirection.Out,
-                enTransactionStatus: DAL.Enums.TransactionStatus.Unknown, TransType: TransactionType.CancellationProposed, order: 42);
+                enTransactionStatus: DAL.Enums.TransactionStatus.Awaiting, TransType: TransactionType.CancellationProposed, order: 42);
 
                 newDocEx.AddTransaction(string.Empty, conn.Email, enTransactionDirection: DAL.Enums.TransactionDirection.Unknown,
-    enTransactionStatus: DAL.Enums.TransactionStatus.Unknown, TransType: TransactionType.Cancellation, order: 56);
+    enTransactionStatus: DAL.Enums.TransactionStatus.Awaiting, TransType: TransactionType.Cancellation, order: 56);
             }
 
         }
@@ -80,7 +80,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.ExchangePreparingError:
                     return newDocEx.AddTransaction(sendingSideContractor, rcvSide, 
                         enTransactionDirection: DAL.Enums.TransactionDirection.Out,
-                        enTransactionStatus: DAL.Enums.TransactionStatus.ErrorOccurred, 
+                        enTransactionStatus: DAL.Enums.TransactionStatus.Failed, 
                         TransType: TransactionType.ExchangePreparingError,
                         order: 9);
                 case TransactionType.DocumentExchangeRejected:
@@ -125,25 +125,25 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
         /// </summary>
         protected override void AddTransactions(IDocumentExchange newDocEx, IConnection conn, IEnumerable<IDocument> documents)
         {
-            var firstTransation = newDocEx.AddTransaction(conn.Email, _contrParty.Email, enTransactionDirection: DAL.Enums.TransactionDirection.Out, enTransactionStatus: DAL.Enums.TransactionStatus.Outoing, TransType: TransactionType.Outgoing, order: 1);
+            var firstTransation = newDocEx.AddTransaction(conn.Email, _contrParty.Email, enTransactionDirection: DAL.Enums.TransactionDirection.Out, enTransactionStatus: DAL.Enums.TransactionStatus.Sent, TransType: TransactionType.Outgoing, order: 1);
             newDocEx.AddTransaction(string.Empty, conn.Email, TransType: TransactionType.OperatorConfirmation, order: 2);
             // Counterparty actions such as signing run from them to us, mirroring the incoming
             // creator.
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, TransType: TransactionType.Signed, order: 6);
             newDocEx.AddTransaction(string.Empty, conn.Email, TransType: TransactionType.ReceiptCertified, order: 7);
             newDocEx.AddTransaction(_contrParty.Email, conn.Email,
-                enTransactionStatus: DAL.Enums.TransactionStatus.ErrorOccurred, TransType: TransactionType.ExchangePreparingError, order: 9);
+                enTransactionStatus: DAL.Enums.TransactionStatus.Failed, TransType: TransactionType.ExchangePreparingError, order: 9);
 
             if (documents.Any(d => Utility.DocumentHelper.IsSellerInvoice(d.Type)))
             {
                 newDocEx.AddTransaction(_contrParty.Email, conn.Email, TransType: TransactionType.CancellationProposed, order: 42);
                 newDocEx.AddTransaction(string.Empty, conn.Email,
-                    enTransactionStatus: DAL.Enums.TransactionStatus.Unknown, TransType: TransactionType.CancellationDeclination, order: 57);
+                    enTransactionStatus: DAL.Enums.TransactionStatus.Awaiting, TransType: TransactionType.CancellationDeclination, order: 57);
             }
 
             // RestrictedSend (55) is added for every outgoing exchange with status ErrorOccurred,
             // but UpdateTransactions adds it with status Unknown.
-            newDocEx.AddTransaction(string.Empty, conn.Email, TransType: TransactionType.RestrictedSend, enTransactionStatus: DAL.Enums.TransactionStatus.ErrorOccurred, order: 55);
+            newDocEx.AddTransaction(string.Empty, conn.Email, TransType: TransactionType.RestrictedSend, enTransactionStatus: DAL.Enums.TransactionStatus.Failed, order: 55);
 
             foreach (var doc in documents)
             {
@@ -169,7 +169,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                     return newDocEx.AddTransaction(sendingSideContractor, rcvSide, TransType: TransactionType.Signed, order: 6);
                 case TransactionType.ExchangePreparingError:
                     return newDocEx.AddTransaction(sendingSideContractor, rcvSide,
-                        enTransactionStatus: DAL.Enums.TransactionStatus.ErrorOccurred,
+                        enTransactionStatus: DAL.Enums.TransactionStatus.Failed,
                         TransType: TransactionType.ExchangePreparingError,
                         order: 9);
                 case TransactionType.ReceiptCertified:
@@ -195,7 +195,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.RestrictedSend:
                     return newDocEx.AddTransaction(sendingSideContractor, rcvSide,
                         enTransactionStatus:
-                        DAL.Enums.TransactionStatus.Unknown,
+                        DAL.Enums.TransactionStatus.Awaiting,
                         TransType: TransactionType.RestrictedSend,
                         order: 55);
                 case TransactionType.CancellationDeclination:

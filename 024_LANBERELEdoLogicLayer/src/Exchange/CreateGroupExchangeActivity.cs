@@ -127,7 +127,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             progress.ReportProgress(Text.CreateExchangeActivity_Start);
             // Only letter document types can head a group; anything else reports an error and
             // stops without touching the quota server.
-            if (Constants.LetterDocTypes.Contains(_mainDocument.Type) == false)
+            if (Repository.Constants.LetterDocTypes.Contains(_mainDocument.Type) == false)
             {
                 progress.ReportError(new Exception(Text.ErrCreateGroupDocumentExchange));
                 return;
@@ -173,7 +173,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                     .Where(a => DocumentHelper.IsSellerInvoice(a.Type) || a.Type == DocumentType.INVOICE || a.Type == DocumentType.FACTURAPG).ToArray();
 
                 var torgAttachments = _mainDocument.Attachments
-                    .Where(a => Constants.TorgDocumentsTypes.Contains(a.Type)).ToArray();
+                    .Where(a => Repository.Constants.TorgDocumentsTypes.Contains(a.Type)).ToArray();
 
                 var groupId = Guid.NewGuid().ToString();
                 _isInnerContractor = _contractorsService.IsInnerContractor(_mainDocument.AssociateContractingParty);

@@ -59,7 +59,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                     var FromCompanyName = "";
                     // Any taxpayer type other than Legal is named from the person's first, middle
                     // and last names; missing parts leave extra spaces.
-                    if (connection.Company.TaxpayerType != LANBEREL.Repository.Enums.TaxpayerTypeEnum.Legal)
+                    if (connection.Company.TaxpayerType != LANBEREL.Repository.Enums.TaxpayerTypeEnum.Organization)
                     {
                         FromCompanyName = connection.Company.FirstName + " " + connection.Company.MiddleName + " " + connection.Company.LastName;
                     }
@@ -102,7 +102,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                       .Configure(connection,MessageDirection.Out, string.Empty, FromCompanyName, connection.Email,ToCompanyName,  toEmailAddress, DateTime.UtcNow,string.Empty)
 						.IsTopMessage()
 						.Done();
-					message.SendingStatus = MessageSendingStatus.PrepareSending;
+					message.SendingStatus = MessageSendingStatus.SendReady;
                     _packageBuildService.PackageToMessage(package, message); 
                     _dalFacade.Repositories.MessageRepository.Save(message);//создание главного сообщения
 					
@@ -116,7 +116,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
   				}
 				// Set only after the message is saved, so a failure above leaves the exchange New
 				// and it can be run again.
-				_docEchange.Status = DocumentExchangeStatus.Sending;
+				_docEchange.Status = DocumentExchangeStatus.Started;
 			}
         }
     }

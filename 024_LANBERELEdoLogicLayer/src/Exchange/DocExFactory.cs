@@ -54,7 +54,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
 
                 // Stays Uknown for any type not matched below, which matches no case in the
                 // switch, so the caller gets null.
-                DocumentExchangeType exType = DocumentExchangeType.Uknown;
+                DocumentExchangeType exType = DocumentExchangeType.Unknown;
 
                 // исходящие и входящие счета-фактуры попадают под исходящие и входящие внешние обмены, а не обычные
                 DocumentType docType = doc.Type;
@@ -63,12 +63,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 // service, so it needs a working connection.
                 if( DocumentHelper.IsSellerInvoice(docType) || docType == DocumentType.BillOnProduct || docType == DocumentType.BillOnEmployeeDefinition )
                     exType = _contractorsService.IsInnerContractor(doc.AssociateContractingParty) ? DocumentExchangeType.CommercialInvoice : DocumentExchangeType.OuterCommercialInvoice;
-                else if( Constants.LetterDocTypes.Contains( docType ) )
+                else if( Repository.Constants.LetterDocTypes.Contains( docType ) )
                     exType = DocumentExchangeType.Letter;
                 else if(docType == DocumentType.Invitation)
                     exType = DocumentExchangeType.Invitation;
-                else if ( Constants.TorgDocumentsTypes.Contains( docType ) )
-                    exType = DocumentExchangeType.OuterTorgDocuments;
+                else if ( Repository.Constants.TorgDocumentsTypes.Contains( docType ) )
+                    exType = DocumentExchangeType.OuterTorg;
 
                 // The type and connection of the single document decide the package builder for
                 // the whole batch.
@@ -128,7 +128,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                     else
                         exCreator = new InOuterCommercialInvoiceDocExCreator(_dalFacade);
                     break;
-                case DocumentExchangeType.OuterTorgDocuments:
+                case DocumentExchangeType.OuterTorg:
                     if( isOutput )
                         exCreator = new OutOuterTorgDocExCreator( _dalFacade );
                     else

@@ -17,7 +17,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
 
         protected override DocumentExchangeType CreatedExchangeType
         {
-            get { return DocumentExchangeType.INVITATION; }
+            get { return DocumentExchangeType.Invitation; }
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             action: string.Empty,
                                             reason: string.Empty,
                                             direction: TransactionDirection.Out,
-                                            status: TransactionStatus.Ok,
+                                            status: TransactionStatus.Commited,
                                             TransType: TransactionType.APPROVE,
                                             actionState: (byte)TransactionType.APPROVE);
                 case TransactionType.REJECT:
@@ -48,7 +48,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             action: string.Empty,
                                             reason: string.Empty,
                                             direction: TransactionDirection.Out,
-                                            status: TransactionStatus.Ok,
+                                            status: TransactionStatus.Commited,
                                             TransType: TransactionType.REJECT,
                                             actionState: (byte)TransactionType.REJECT);
                 case TransactionType.SENTED:
@@ -57,7 +57,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             action: string.Empty,
                                             reason: string.Empty,
                                             direction: TransactionDirection.In,
-                                            status: TransactionStatus.Ok,
+                                            status: TransactionStatus.Commited,
                                             TransType: TransactionType.SENTED,
                                             actionState: (byte)TransactionType.SENTED);
                 case TransactionType.DELIVERED:
@@ -68,7 +68,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             action: string.Empty,
                                             reason: string.Empty,
                                             direction: TransactionDirection.In,
-                                            status: TransactionStatus.Ok,
+                                            status: TransactionStatus.Commited,
                                             TransType: TransactionType.DELIVERED,
                                             actionState: (byte)TransactionType.DELIVERED);
                 case TransactionType.AUTOREJECT:
@@ -77,7 +77,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             action: string.Empty,
                                             reason: string.Empty,
                                             direction: TransactionDirection.Out,
-                                            status: TransactionStatus.Ok,
+                                            status: TransactionStatus.Commited,
                                             TransType: TransactionType.AUTOREJECT,
                                             actionState: (byte)TransactionType.AUTOREJECT);
                 // Unhandled transaction types add nothing and return null, which callers must
@@ -102,7 +102,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                                        action: string.Empty,
                                                        reason: string.Empty,
                                                        direction: TransactionDirection.In,
-                                                       status: TransactionStatus.Unknown,
+                                                       status: TransactionStatus.Awaiting,
                                                        TransType: TransactionType.APPROVE,
                                                        actionState: (byte)TransactionType.APPROVE);
 
@@ -111,7 +111,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                     action: string.Empty,
                                     reason: string.Empty,
                                     direction: TransactionDirection.In,
-                                    status: TransactionStatus.Ok,
+                                    status: TransactionStatus.Commited,
                                     TransType: TransactionType.SENTED,
                                     actionState: (byte)TransactionType.SENTED);
 
@@ -120,7 +120,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                     action: string.Empty,
                                     reason: string.Empty,
                                     direction: TransactionDirection.Out,
-                                    status: TransactionStatus.Ok,
+                                    status: TransactionStatus.Commited,
                                     TransType: TransactionType.REJECT,
                                     actionState: (byte)TransactionType.REJECT);
             // Documents attach only to the APPROVE transaction, which UpdateTransactions later

@@ -29,28 +29,28 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
         {
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty, 
                 Edo.DAL.Enums.TransactionDirection.Out,
-                Edo.DAL.Enums.TransactionStatus.Ok,
+                Edo.DAL.Enums.TransactionStatus.Commited,
                 Repository.Enums.TransactionType.SentNotification, (byte)Repository.Enums.TransactionType.SentNotification);
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
                 Edo.DAL.Enums.TransactionDirection.Out,
-                Edo.DAL.Enums.TransactionStatus.Ok,
+                Edo.DAL.Enums.TransactionStatus.Commited,
                 Repository.Enums.TransactionType.ReceiveConfirmationRequest, (byte)Repository.Enums.TransactionType.ReceiveConfirmationRequest);
             newDocEx.AddTransaction(conn.Email, string.Empty, string.Empty, string.Empty,
                 Edo.DAL.Enums.TransactionDirection.In,
-                Edo.DAL.Enums.TransactionStatus.Ok,
+                Edo.DAL.Enums.TransactionStatus.Commited,
                 Repository.Enums.TransactionType.ReceiveConfirmation, (byte)Repository.Enums.TransactionType.ReceiveConfirmation);
             newDocEx.AddTransaction(conn.Email, _contrParty.Email, string.Empty, string.Empty,
                 Edo.DAL.Enums.TransactionDirection.In,
-                Edo.DAL.Enums.TransactionStatus.Ok,
+                Edo.DAL.Enums.TransactionStatus.Commited,
                 Repository.Enums.TransactionType.ReceiveConfirmationNotification, (byte)Repository.Enums.TransactionType.ReceiveConfirmationNotification);
 
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
                 Edo.DAL.Enums.TransactionDirection.Out,
-                Edo.DAL.Enums.TransactionStatus.Ok,
+                Edo.DAL.Enums.TransactionStatus.Commited,
                 Repository.Enums.TransactionType.OperatorSignConfirmationRequest, (byte)Repository.Enums.TransactionType.OperatorSignConfirmationRequest);
             newDocEx.AddTransaction(conn.Email, string.Empty, string.Empty, string.Empty,
                 Edo.DAL.Enums.TransactionDirection.In,
-                Edo.DAL.Enums.TransactionStatus.Ok,
+                Edo.DAL.Enums.TransactionStatus.Commited,
                 Repository.Enums.TransactionType.OperatorSignConfirmation, (byte)Repository.Enums.TransactionType.OperatorSignConfirmation);
 
             // The signature pair is added only when the first document with a letter type asks for
@@ -59,13 +59,13 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             {
                 newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
                 Edo.DAL.Enums.TransactionDirection.In,
-                Edo.DAL.Enums.TransactionStatus.Ok,
+                Edo.DAL.Enums.TransactionStatus.Commited,
                 Repository.Enums.TransactionType.SignatureRequest, (byte)Repository.Enums.TransactionType.SignatureRequest);
                 // Answered starts as Pending here; UpdateTransactions later adds a separate
                 // Answered entry with status Ok.
                 newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
                 Edo.DAL.Enums.TransactionDirection.In,
-                Edo.DAL.Enums.TransactionStatus.Pending,
+                Edo.DAL.Enums.TransactionStatus.Awaiting,
                 Repository.Enums.TransactionType.Answered, (byte)Repository.Enums.TransactionType.Answered);
 
             }
@@ -89,59 +89,59 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.ReceiveConfirmationRequest:
                     return newDocEx.AddTransaction(string.Empty, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.ReceiveConfirmationRequest, (byte)TransactionType.ReceiveConfirmationRequest);
                 case TransactionType.ReceiveConfirmation:
                     return newDocEx.AddTransaction(toEmail, string.Empty, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.In,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.ReceiveConfirmation, (byte)TransactionType.ReceiveConfirmation);
                 case TransactionType.ReceiveConfirmationNotification:
                     return newDocEx.AddTransaction(toEmail, fromEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.In,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.ReceiveConfirmationNotification, (byte)TransactionType.ReceiveConfirmationNotification);
                 case TransactionType.OperatorSignConfirmationRequest:
                     return newDocEx.AddTransaction(string.Empty, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.OperatorSignConfirmationRequest, (byte)TransactionType.OperatorSignConfirmationRequest);
                 case TransactionType.OperatorSignConfirmation:
                     return newDocEx.AddTransaction(toEmail, string.Empty, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.In,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.OperatorSignConfirmation, (byte)TransactionType.OperatorSignConfirmation);
                 case TransactionType.SignatureRequest:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.In,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.SignatureRequest, (byte)TransactionType.SignatureRequest);
                 case TransactionType.Answered:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.In,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.Answered, (byte)TransactionType.Answered);
                 // The printed, processing, signed and deleted notices are not part of the initial
                 // chain. They run from the counterparty to the connection with direction Output.
                 case TransactionType.PrintedNotification:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.PrintedNotification, (byte)TransactionType.PrintedNotification);
                 case TransactionType.ProcessingNotification:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.ProcessingNotification, (byte)TransactionType.ProcessingNotification);
                 case TransactionType.SignedNotification:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.SignedNotification, (byte)TransactionType.SignedNotification);
                 case TransactionType.DeletedNotification:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.DeletedNotification, (byte)TransactionType.DeletedNotification);
             }
             // Any other type adds nothing and returns null, including SentNotification itself, so

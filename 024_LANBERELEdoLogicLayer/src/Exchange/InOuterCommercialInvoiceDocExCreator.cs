@@ -28,15 +28,15 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
 
             //Контрагент -> Основной документ
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.In, TransactionStatus.NA, TransactionType.MainDocument, (byte) TransactionType.MainDocument);
+                TransactionDirection.In, TransactionStatus.Optional, TransactionType.MainDocument, (byte) TransactionType.MainDocument);
 
             //Уведомление о доставке
             newDocEx.AddTransaction(conn.Email, string.Empty, string.Empty, string.Empty,
-                TransactionDirection.In, TransactionStatus.NA, TransactionType.Confirm, (byte) TransactionType.Confirm);
+                TransactionDirection.In, TransactionStatus.Optional, TransactionType.Confirm, (byte) TransactionType.Confirm);
 
             //Подтверждение на транспортном уровне
             newDocEx.AddTransaction(conn.Email, _contrParty.Email, string.Empty, string.Empty,
-                TransactionDirection.Out, TransactionStatus.NA, TransactionType.ApprovedEU, (byte) TransactionType.ApprovedEU);
+                TransactionDirection.Out, TransactionStatus.Optional, TransactionType.ApprovedEU, (byte) TransactionType.ApprovedEU);
 
             //Приглашение
             newDocEx.AddTransaction(conn.Email, _contrParty.Email, string.Empty, string.Empty,
@@ -48,7 +48,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 // The main participant's confirmation step is added only when at least one
                 // document is a seller invoice. If documents is empty, no such step is added.
                 newDocEx.AddTransaction(conn.Email, _contrParty.Email, string.Empty, string.Empty,
-                    TransactionDirection.Out, TransactionStatus.NA, TransactionType.ApprovedOrgDoc,
+                    TransactionDirection.Out, TransactionStatus.Optional, TransactionType.ApprovedOrgDoc,
                     (byte)TransactionType.ApprovedOrgDoc);
             }
             #endregion
@@ -74,12 +74,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.Confirm:
                     // Уведомление о доставке
                     return newDocEx.AddTransaction(orgEmail, string.Empty, string.Empty, string.Empty,
-                        TransactionDirection.In, TransactionStatus.NA, TransactionType.Confirm, (byte)TransactionType.Confirm);
+                        TransactionDirection.In, TransactionStatus.Optional, TransactionType.Confirm, (byte)TransactionType.Confirm);
 
                 case TransactionType.ApprovedEU:
                     //Подтверждение на транспортном уровне
                     return newDocEx.AddTransaction(orgEmail, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.Out, TransactionStatus.NA, TransactionType.ApprovedEU, (byte)TransactionType.ApprovedEU);
+                        TransactionDirection.Out, TransactionStatus.Optional, TransactionType.ApprovedEU, (byte)TransactionType.ApprovedEU);
 
                 case TransactionType.PersonalInvitation:
                     //Приглашение
@@ -97,7 +97,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.ApprovedOrgDoc:
                     //Подтверждение основного участника
                     return newDocEx.AddTransaction(orgEmail, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.Out, TransactionStatus.NA, TransactionType.ApprovedOrgDoc,
+                        TransactionDirection.Out, TransactionStatus.Optional, TransactionType.ApprovedOrgDoc,
                         (byte)TransactionType.ApprovedOrgDoc);
                 // All of these types share one incoming layout, and each is stored with its own
                 // type and byte code.
@@ -111,7 +111,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.AnnulmentConfirm:
                 case TransactionType.AnnulmentDeny:
                     return newDocEx.AddTransaction(orgEmail, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.In, TransactionStatus.NA, TransType,
+                        TransactionDirection.In, TransactionStatus.Optional, TransType,
                         (byte)TransType);
             }
             #endregion

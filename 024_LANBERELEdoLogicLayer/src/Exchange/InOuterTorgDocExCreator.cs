@@ -27,11 +27,11 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
 
             //2) -> Уведомление о доставке
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.In, TransactionStatus.NA, TransactionType.Confirm, (byte)TransactionType.Confirm);
+                TransactionDirection.In, TransactionStatus.Optional, TransactionType.Confirm, (byte)TransactionType.Confirm);
 
             //3) -> Подтверждение о доставке
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.Out, TransactionStatus.NA, TransactionType.TorgDeliveryConfirm,
+                TransactionDirection.Out, TransactionStatus.Optional, TransactionType.TorgDeliveryConfirm,
                 (byte)TransactionType.TorgDeliveryConfirm);
 
             //4) Отклонение
@@ -73,12 +73,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.Confirm:
                     //Уведомление о доставке
                     return newDocEx.AddTransaction(string.Empty, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.In, TransactionStatus.NA, TransactionType.Confirm, (byte) TransactionType.Confirm);
+                        TransactionDirection.In, TransactionStatus.Optional, TransactionType.Confirm, (byte) TransactionType.Confirm);
 
                 case TransactionType.TorgDeliveryConfirm:
                     //Подтверждение о доставке
                     return newDocEx.AddTransaction(string.Empty, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.Out, TransactionStatus.NA, TransactionType.TorgDeliveryConfirm, (byte)TransactionType.TorgDeliveryConfirm);
+                        TransactionDirection.Out, TransactionStatus.Optional, TransactionType.TorgDeliveryConfirm, (byte)TransactionType.TorgDeliveryConfirm);
 
                 // Reject, confirmation, invitation, supplementary delivery and invitation change
                 // all reuse the counterparty-to-organisation layout, marked Outgoing and
@@ -101,7 +101,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 // of the other steps that need no reply.
                 case TransactionType.CancellationDoc:
                     return newDocEx.AddTransaction(orgEmail, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.In, TransactionStatus.NA, TransactionType.CancellationDoc,
+                        TransactionDirection.In, TransactionStatus.Optional, TransactionType.CancellationDoc,
                         (byte)TransactionType.CancellationDoc);
             }
             #endregion

@@ -17,7 +17,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
 
         protected override DocumentExchangeType CreatedExchangeType
         {
-            get { return DocumentExchangeType.INVITATION; }
+            get { return DocumentExchangeType.Invitation; }
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             action: string.Empty,
                                             reason: string.Empty,
                                             direction: TransactionDirection.In,
-                                            status: TransactionStatus.Ok,
+                                            status: TransactionStatus.Commited,
                                             TransType: TransactionType.APPROVE,
                                             actionState: (byte)TransactionType.APPROVE);
                 case TransactionType.REJECT:
@@ -48,7 +48,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             action: string.Empty,
                                             reason: string.Empty,
                                             direction: TransactionDirection.In,
-                                            status: TransactionStatus.Ok,
+                                            status: TransactionStatus.Commited,
                                             TransType: TransactionType.REJECT,
                                             actionState: (byte)TransactionType.REJECT);
                 case TransactionType.SENTED:
@@ -57,7 +57,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             action: string.Empty,
                                             reason: string.Empty,
                                             direction: TransactionDirection.In,
-                                            status: TransactionStatus.Ok,
+                                            status: TransactionStatus.Commited,
                                             TransType: TransactionType.SENTED,
                                             actionState: (byte)TransactionType.SENTED);
                 case TransactionType.DELIVERED:
@@ -66,7 +66,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             action: string.Empty,
                                             reason: string.Empty,
                                             direction: TransactionDirection.In,
-                                            status: TransactionStatus.Ok,
+                                            status: TransactionStatus.Commited,
                                             TransType: TransactionType.DELIVERED,
                                             actionState: (byte)TransactionType.DELIVERED);
                 case TransactionType.AUTOREJECT:
@@ -75,7 +75,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                             action: string.Empty,
                                             reason: string.Empty,
                                             direction: TransactionDirection.In,
-                                            status: TransactionStatus.Ok,
+                                            status: TransactionStatus.Commited,
                                             TransType: TransactionType.AUTOREJECT,
                                             actionState: (byte)TransactionType.AUTOREJECT);
                 // Other transaction types add nothing and return null.
@@ -99,7 +99,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                                        action: string.Empty,
                                                        reason: string.Empty,
                                                        direction: TransactionDirection.Out,
-                                                       status: TransactionStatus.Unknown,
+                                                       status: TransactionStatus.Awaiting,
                                                        TransType: TransactionType.APPROVE,
                                                        actionState: (byte)TransactionType.APPROVE);
 
@@ -108,7 +108,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                     action: string.Empty,
                                     reason: string.Empty,
                                     direction: TransactionDirection.In,
-                                    status: TransactionStatus.Ok,
+                                    status: TransactionStatus.Commited,
                                     TransType: TransactionType.SENTED,
                                     actionState: (byte)TransactionType.SENTED);
 
@@ -119,7 +119,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                                     action: string.Empty,
                                     reason: string.Empty,
                                     direction: TransactionDirection.In,
-                                    status: TransactionStatus.Ok,
+                                    status: TransactionStatus.Commited,
                                     TransType: TransactionType.REJECT,
                                     actionState: (byte)TransactionType.REJECT);
             // Documents hang only on the APPROVE transaction; an empty collection leaves it with

@@ -32,15 +32,15 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 Repository.Enums.TransactionType.SentNotification, (byte)Repository.Enums.TransactionType.SentNotification);
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
                 Edo.DAL.Enums.TransactionDirection.Out,
-                Edo.DAL.Enums.TransactionStatus.Ok,
+                Edo.DAL.Enums.TransactionStatus.Commited,
                 Repository.Enums.TransactionType.SendConfirmationRequest, (byte)Repository.Enums.TransactionType.SendConfirmationRequest);
             newDocEx.AddTransaction(conn.Email, string.Empty, string.Empty, string.Empty,
                 Edo.DAL.Enums.TransactionDirection.In,
-                Edo.DAL.Enums.TransactionStatus.Ok,
+                Edo.DAL.Enums.TransactionStatus.Commited,
                 Repository.Enums.TransactionType.SendConfirmation, (byte)Repository.Enums.TransactionType.SendConfirmation);
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
                 Edo.DAL.Enums.TransactionDirection.Out,
-                Edo.DAL.Enums.TransactionStatus.Ok,
+                Edo.DAL.Enums.TransactionStatus.Commited,
                 Repository.Enums.TransactionType.ReceiveConfirmationNotification, (byte)Repository.Enums.TransactionType.ReceiveConfirmationNotification);
 
             // The signature pair is added only when the first document with a letter type asks for
@@ -50,11 +50,11 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             {
                 newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
                 Edo.DAL.Enums.TransactionDirection.Out,
-                Edo.DAL.Enums.TransactionStatus.Ok,
+                Edo.DAL.Enums.TransactionStatus.Commited,
                 Repository.Enums.TransactionType.SignatureRequest, (byte)Repository.Enums.TransactionType.SignatureRequest);
                 newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
                 Edo.DAL.Enums.TransactionDirection.Out,
-                Edo.DAL.Enums.TransactionStatus.Pending,
+                Edo.DAL.Enums.TransactionStatus.Awaiting,
                 Repository.Enums.TransactionType.Answered, (byte)Repository.Enums.TransactionType.Answered);
             }
             // documents is enumerated twice, first by FirstOrDefault above and then here, so it
@@ -80,49 +80,49 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.SendConfirmationRequest:
                     return newDocEx.AddTransaction(string.Empty, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.SendConfirmationRequest, (byte)TransactionType.SendConfirmationRequest);
                 case TransactionType.SendConfirmation:
                     return newDocEx.AddTransaction(toEmail, string.Empty, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.In,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.SendConfirmation, (byte)TransactionType.SendConfirmation);
                 case TransactionType.ReceiveConfirmationNotification:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.ReceiveConfirmationNotification, (byte)TransactionType.ReceiveConfirmationNotification);
                 case TransactionType.SignatureRequest:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.SignatureRequest, (byte)TransactionType.SignatureRequest);
                 case TransactionType.Answered:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.Answered, (byte)TransactionType.Answered);
                 // Unlike the other notices, the addresses are swapped here. The printed notice
                 // runs from the counterparty back to the connection.
                 case TransactionType.PrintedNotification:
                     return newDocEx.AddTransaction(toEmail, fromEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.PrintedNotification, (byte)TransactionType.PrintedNotification);
                 case TransactionType.ProcessingNotification:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.ProcessingNotification, (byte)TransactionType.ProcessingNotification);
                 case TransactionType.SignedNotification:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.SignedNotification, (byte)TransactionType.SignedNotification);
                 case TransactionType.DeletedNotification:
                     return newDocEx.AddTransaction(fromEmail, toEmail, string.Empty, string.Empty,
                         Edo.DAL.Enums.TransactionDirection.Out,
-                        Edo.DAL.Enums.TransactionStatus.Ok,
+                        Edo.DAL.Enums.TransactionStatus.Commited,
                         TransactionType.DeletedNotification, (byte)TransactionType.DeletedNotification);
             }
             return null;

@@ -29,11 +29,11 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             
             //3) -> Уведомление о доставке
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.In, TransactionStatus.NA, TransactionType.DeliveryNotice, (byte) TransactionType.DeliveryNotice);
+                TransactionDirection.In, TransactionStatus.Optional, TransactionType.DeliveryNotice, (byte) TransactionType.DeliveryNotice);
 
             //4) Подтверждение на транспортном уровне -> Основной документ
             newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.In, TransactionStatus.NA, TransactionType.ApprovedEU,
+                TransactionDirection.In, TransactionStatus.Optional, TransactionType.ApprovedEU,
                 (byte) TransactionType.ApprovedEU);
 
             //5) Приглашение ->  Подтверждение на транспортном уровне
@@ -45,7 +45,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             if (documents.Any(d => DocumentHelper.IsSellerInvoice(d.Type)))
             {
                 newDocEx.AddTransaction(_contrParty.Email, conn.Email, string.Empty, string.Empty,
-                    TransactionDirection.In, TransactionStatus.NA, TransactionType.ApprovedOrgDoc,
+                    TransactionDirection.In, TransactionStatus.Optional, TransactionType.ApprovedOrgDoc,
                     (byte)TransactionType.ApprovedOrgDoc);
             }
             // The documents are attached to the main document step after the whole chain is built.
@@ -74,12 +74,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                     // The delivery notice is addressed to contEmail, the main document's
                     // recipient. The sender is left empty.
                     return newDocEx.AddTransaction(string.Empty, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.In, TransactionStatus.NA, TransactionType.DeliveryNotice, (byte) TransactionType.DeliveryNotice);
+                        TransactionDirection.In, TransactionStatus.Optional, TransactionType.DeliveryNotice, (byte) TransactionType.DeliveryNotice);
 
                 case TransactionType.ApprovedEU:
                     //Подтверждение на транспортном уровне
                     return newDocEx.AddTransaction(orgEmail, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.In, TransactionStatus.NA, TransactionType.ApprovedEU, (byte)TransactionType.ApprovedEU);
+                        TransactionDirection.In, TransactionStatus.Optional, TransactionType.ApprovedEU, (byte)TransactionType.ApprovedEU);
 
                 //приглашение
                 case TransactionType.PersonalInvitation:
@@ -90,7 +90,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 // organisation.
                 case TransactionType.CancellationDoc:
                     return newDocEx.AddTransaction(contEmail, orgEmail, string.Empty, string.Empty,
-                        TransactionDirection.In, TransactionStatus.NA, TransactionType.CancellationDoc,
+                        TransactionDirection.In, TransactionStatus.Optional, TransactionType.CancellationDoc,
                         (byte)TransactionType.CancellationDoc);
 
                 case TransactionType.DirectDeliveryAnnulment:
@@ -105,7 +105,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.AnnulmentConfirm:
                 case TransactionType.AnnulmentDeny:
                     return newDocEx.AddTransaction(orgEmail, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.In, TransactionStatus.NA, TransType,
+                        TransactionDirection.In, TransactionStatus.Optional, TransType,
                         (byte) TransType);
             }
             #endregion

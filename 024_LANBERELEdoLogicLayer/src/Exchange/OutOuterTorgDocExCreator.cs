@@ -28,11 +28,11 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
 
             //2) Уведомление о доставке
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.In, TransactionStatus.NA, TransactionType.Confirm, (byte)TransactionType.Confirm);
+                TransactionDirection.In, TransactionStatus.Optional, TransactionType.Confirm, (byte)TransactionType.Confirm);
 
             //3) Подтверждение о доставке
             newDocEx.AddTransaction(string.Empty, conn.Email, string.Empty, string.Empty,
-                TransactionDirection.In, TransactionStatus.NA, TransactionType.TorgDeliveryConfirm,
+                TransactionDirection.In, TransactionStatus.Optional, TransactionType.TorgDeliveryConfirm,
                 (byte)TransactionType.TorgDeliveryConfirm);
 
             //4) Контрагент -> Отклонение
@@ -75,12 +75,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 case TransactionType.Confirm:
                     //Уведомление о доставке
                     return newDocEx.AddTransaction(string.Empty, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.In, TransactionStatus.NA, TransactionType.Confirm, (byte) TransactionType.Confirm);
+                        TransactionDirection.In, TransactionStatus.Optional, TransactionType.Confirm, (byte) TransactionType.Confirm);
 
                 case TransactionType.TorgDeliveryConfirm:
                     //Подтверждение о доставке
                     return newDocEx.AddTransaction(string.Empty, contEmail, string.Empty, string.Empty,
-                        TransactionDirection.In, TransactionStatus.NA, TransactionType.TorgDeliveryConfirm, (byte)TransactionType.TorgDeliveryConfirm);
+                        TransactionDirection.In, TransactionStatus.Optional, TransactionType.TorgDeliveryConfirm, (byte)TransactionType.TorgDeliveryConfirm);
 
                 // Counterparty replies are stored from contEmail to orgEmail, as Incoming and
                 // Delivered.
@@ -103,7 +103,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 // Delivered.
                 case TransactionType.CancellationDoc:
                     return newDocEx.AddTransaction(contEmail, orgEmail, string.Empty, string.Empty,
-                        TransactionDirection.In, TransactionStatus.NA, TransactionType.CancellationDoc,
+                        TransactionDirection.In, TransactionStatus.Optional, TransactionType.CancellationDoc,
                         (byte) TransactionType.CancellationDoc);
             }
             #endregion

@@ -66,7 +66,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 // which would sign empty or partial data.
                 using (
                     Stream signatureStream =
-                        _packFileService.CreateSignatureFile(string.Empty, relatedDoc.Content, _signCertificate).ContentAsStream)
+                        _packFileService.CreateSignatureFile(string.Empty, relatedDoc.Content, _signCertificate, null).ContentAsStream)
                 {
                     // The signature is stored with the certificate thumbprint, so it can later be
                     // matched to the signer's certificate.
@@ -84,7 +84,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                     attach.Content.Position = 0;
                     using (
                     Stream signatureStream =
-                        _packFileService.CreateSignatureFile(string.Empty, attach.Content, _signCertificate).ContentAsStream)
+                        _packFileService.CreateSignatureFile(string.Empty, attach.Content, _signCertificate, null).ContentAsStream)
                     {
                         ISignature sign = attach.AddSignature(signatureStream, _signCertificate.Thumbprint);
                         sign.Type = SignatureType.Seller;

@@ -127,7 +127,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
             if (parties.Count() > 0)
             {
                 //запускаем активность обновления контрагентов
-                var updateActivity = new UpdateContrPartiesActivity(UpdateMode.New, _settingsSvc, _dalFacade, _uowService, _wcfFactory,
+                var updateActivity = new UpdateContrPartiesActivity(UpdateMode.Update, _settingsSvc, _dalFacade, _uowService, _wcfFactory,
                     _uowInfrastructureService, _updateLockRepository, _eventAggregator, _contractorsService, parties);
                 updateActivity.Run(progress);
 

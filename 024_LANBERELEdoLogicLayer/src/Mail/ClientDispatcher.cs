@@ -362,7 +362,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
 
                             var resultmessage = _dalFacade.Repositories.MessageRepository.CreateNew().Configure(
                                 message.Connection,
-                                MessageDirection.Outgoing,
+                                MessageDirection.Out,
                                 string.Empty,
                                 message.ToName, message.ToMail,
                                 fromName, fromMail,

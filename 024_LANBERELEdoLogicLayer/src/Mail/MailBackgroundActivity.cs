@@ -76,24 +76,24 @@ namespace LANBEREL.Edo.LogicLayer.Mail
                 if (autoExchangeMail && conn.Company.CanAutoExchangeMail)
                 {
                     //принимаем почту
-                    _activitiesSet.GetMailActivityBy(conn, MailExchangeMode.Receive, MailExchangeInitiator.Auto).Run(progress);
+                    _activitiesSet.GetMailActivityBy(conn, MailExchangeMode.Receive, MailExchangeInitiator.BackGround).Run(progress);
 
                     //обрабатываем принятые сообщения
                     _activitiesSet.GetMailProcessActivity(conn).Run(progress);
                     
                     //отправляем почту
-                    _activitiesSet.GetMailActivityBy(conn, MailExchangeMode.Send, MailExchangeInitiator.Auto).Run(progress);
+                    _activitiesSet.GetMailActivityBy(conn, MailExchangeMode.Send, MailExchangeInitiator.BackGround).Run(progress);
                 }
                 else
                 {
                     // Without auto exchange only the server count is checked and the user notified
                     // when it is positive.
-                    var checkActivity = _activitiesSet.GetCheckMailActivity(conn, MailExchangeInitiator.Auto);
+                    var checkActivity = _activitiesSet.GetCheckMailActivity(conn, MailExchangeInitiator.BackGround);
                     checkActivity.Run(progress);
                     if (checkActivity.NewMessagesCount > 0)
                     {
                         _notifierFactory.CreateNotifyBuilder()
-                            .Status(Infrastructure.Interface.Enums.NotifyIconStatus.Notify)
+                            .Status(Infrastructure.Interface.Enums.NotifyIconStatus.HaveNewMessages)
                             .Company(conn.Company)
                             .Module(ModuleType.Edo)
                             .Message(Text.HasNewMail)

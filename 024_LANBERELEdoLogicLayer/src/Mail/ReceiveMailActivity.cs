@@ -164,7 +164,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
                     // On error the message holds only the exception text, not the number already
                     // received.
                     string oldMessage, message = lastException == null ? oldMessage = Resources.Edo.Text.MailExchange_MessageReceiveFinished.SetParams(_connection.Company.TitleWithComment, ReceivedMessagesCount) : oldMessage = string.Format(Resources.Common.Text.ErrorText, lastException.Message);
-                    _registerSessionService.Registrate(start, DateTime.Now, _activeConnection.Company.Identifier, message, ModuleType.Edo, SessionMode.Import);
+                    _registerSessionService.Registrate(start, DateTime.Now, _activeConnection.Company.Identifier, message, ModuleType.Edo, SessionMode.Receive);
                 }
             }
         }
@@ -184,7 +184,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
                 if (message.IsNull())
                 {
                     message = messageRepository.CreateNew().
-                        Configure(_activeConnection, MessageDirection.Income, string.Empty, string.Empty, string.Empty, string.Empty, 
+                        Configure(_activeConnection, MessageDirection.In, string.Empty, string.Empty, string.Empty, string.Empty, 
                         string.Empty, DateTime.UtcNow, string.Empty).IsTopMessage().
                         Done();
                     message.RemoteMessageId = messageToReceiveID;

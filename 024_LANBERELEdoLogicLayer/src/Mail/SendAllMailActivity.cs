@@ -130,7 +130,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
                     // server. This throw is caught below, so the error is reported and the next
                     // connection is still tried.
                     if (connection.Company.CeoCertificateThumbprint.IsNullEmptyOrWhiteSpace())
-                        throw new Exception(Common.Text.CompanyCertNotFound);
+                        throw new Exception(LANBEREL.Resources.Common.Text.CompanyCertNotFound);
 
                     // The client factory is wrapped in a delegate so the base mail activity can
                     // create the client itself, for the mode it runs in, with this connection's

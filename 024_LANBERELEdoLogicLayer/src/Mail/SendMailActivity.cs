@@ -148,7 +148,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
             {
                 // The session record gets the error text. The exception is still rethrown to the
                 // caller.
-                message = string.Format(Common.Text.ErrorText, ex.Message);
+                message = string.Format(LANBEREL.Resources.Common.Text.ErrorText, ex.Message);
                 throw;    
             }
             finally
@@ -156,7 +156,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
                 // The send session is always registered, on success, on error or on a halt inside
                 // the loop. On a halt, message is still null.
                 _registerSessionService.Registrate(startTime, System.DateTime.Now, _activeConnection.Company.Identifier,
-                    message, ModuleType.TransportService, SessionMode.Send);
+                    message, ModuleType.Edo, SessionMode.Send);
             }
             progress.ReportProgress(LANBEREL.Resources.Infrastructure.Text.EndMailSend);
             }
@@ -180,7 +180,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
                 // First() throws if no exchange is linked to the message. The database stays
                 // unchanged because nothing has been committed yet.
                 var exchange = exchRepo.Query(queryParam).First();
-                if (exchange.FirstTransaction.Status == TransactionStatus.Sending)
+                if (exchange.FirstTransaction.Status == TransactionStatus.Sent)
                 {
                     exchange.FirstTransaction.Status = TransactionStatus.Sent;
                     isFirstTransactionFinished = true;
@@ -223,7 +223,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
             MailLock.ConnectionMailLockKey conLockKey = MailLock.ConnectionMailLockKey.Create(_activeConnection);
             // Extends the connection's mail lock after each message by 120 units, so a long batch
             // keeps holding the lock.
-            _mailLockService.ProlongLock(ModuleType.TransportService, conLockKey, 120);
+            _mailLockService.ProlongLock(ModuleType.Edo, conLockKey, 120);
         }
 
     }

@@ -62,7 +62,7 @@ namespace LANBEREL.Edo.LogicLayer.Package
 					docFile.Second.OriginalFileName = doc.OriginalName;
 					docFile.Second.DocumentUserDescription = doc.Description;
 					// Seller invoices are flagged as needing to be signed again.
-					docFile.Second.ResignRequired = doc.Type.IsSellerInvoice();
+					docFile.Second.ResignRequired = Utility.DocumentHelper.IsSellerInvoice(doc.Type);
 					// Writes the in-package file Guid back to the document, so later steps can
 					// match the file to that document.
 					doc.InPackageId = new System.Guid(docFile.Second.Guid);

@@ -137,7 +137,7 @@ namespace LANBEREL.Edo.LogicLayer.Package
             var builder = _packBuildSvc.GetBuilderBy(docEx.Type);
             switch (docEx.Type)
             {
-                case DocumentExchangeType.Invoice:
+                case DocumentExchangeType.CommercialInvoice:
                     return new InvoicePackManager(builder, _dalFacade, _varResources, _eventAggregator);
                 case DocumentExchangeType.Letter:
                     return new LetterPackManager(builder, _dalFacade, _varResources, _eventAggregator, _roleDetector);

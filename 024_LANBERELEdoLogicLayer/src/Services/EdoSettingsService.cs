@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Repository.Enums;
+using LANBEREL.Edo.LogicLayer.Properties;
 
 namespace LANBEREL.Edo.LogicLayer.Services
 {

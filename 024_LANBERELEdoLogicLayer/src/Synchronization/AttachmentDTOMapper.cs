@@ -10,7 +10,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	/// </summary>
 	class AttachmentDTOMapper {
 		public void MapToDTO(IAttachment local, EdoSyncProxy.AttachmentDTO dto) {
-			dto.AttachmentStatus = local.AttachmentStatus;
+			dto.AttachmentStatus = (int)local.AttachmentStatus;
 			dto.Comment = local.Comment;
 			dto.CreationDate = local.CreationDate;
 			dto.Description = local.Description;
@@ -18,7 +18,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			dto.Name = local.Name;
 			dto.OriginalName = local.OriginalName;
 			dto.IsMarking = local.IsMarking;
-			dto.Type = local.Type;
+			dto.Type = (global::LANBEREL.EdoSyncServiceProxy.EdoSyncService.DocumentType)local.Type;
 			// The identifier travels as a string; Guid.ToString() gives the 32 hex digits with
 			// hyphens, which new Guid parses back.
 			dto.Identifier = local.Identifier.ToString();
@@ -29,7 +29,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			dto.DocNumber = local.DocNumber;
 		}
 		public void MapFromDTO(IAttachment local, EdoSyncProxy.AttachmentDTO dto) {
-			local.AttachmentStatus = dto.AttachmentStatus;
+			local.AttachmentStatus = (global::LANBEREL.Edo.DAL.Enums.AttachmentStatus)dto.AttachmentStatus;
 			local.Comment = dto.Comment;
 			local.CreationDate = dto.CreationDate;
 			local.Description = dto.Description;
@@ -37,7 +37,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			local.Name = dto.Name;
 			local.OriginalName = dto.OriginalName;
 			local.IsMarking = dto.IsMarking;
-			local.Type = dto.Type;
+			local.Type = (global::LANBEREL.Edo.Repository.Enums.DocumentType)dto.Type;
 			// Throws on a null or malformed identifier string, leaving the fields assigned above
 			// already overwritten.
 			local.Identifier = new Guid(dto.Identifier);

@@ -15,7 +15,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			dto.Name = local.Name;
 			dto.OriginalName = local.OriginalName;
 			dto.IsMarking = local.IsMarking;
-			dto.Type = local.Type;
+			dto.Type = (global::LANBEREL.EdoSyncServiceProxy.EdoSyncService.DocumentType)local.Type;
 			// Sent as a string; the reverse mapping parses it back with new Guid.
 			dto.Identifier = local.Identifier.ToString();
 			dto.CancellingState = (byte)local.CancellationState;
@@ -30,7 +30,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			local.Name = dto.Name;
 			local.OriginalName = dto.OriginalName;
 			local.IsMarking = dto.IsMarking;
-			local.Type = dto.Type;
+			local.Type = (global::LANBEREL.Edo.Repository.Enums.DocumentType)dto.Type;
 			// Throws on a null or malformed identifier, after the fields above are already
 			// assigned.
 			local.Identifier = new Guid(dto.Identifier);

@@ -14,8 +14,8 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			dto.FinishDate = exchange.FinishDate;
 			dto.GroupExchangeIdentifier = exchange.GroupExchangeIdentifier;
 			dto.StartDate = exchange.StartDate;
-			dto.Status = exchange.Status;
-			dto.Type = exchange.Type;
+			dto.Status = (global::LANBEREL.EdoSyncServiceProxy.EdoSyncService.DocumentExchangeStatus)exchange.Status;
+			dto.Type = (global::LANBEREL.EdoSyncServiceProxy.EdoSyncService.DocumentExchangeType)exchange.Type;
 			// Throws if TargetContractingParty is null, so an exchange must have its party set
 			// before it is mapped.
 			dto.ContractingPartyAbonentIdentifier = exchange.TargetContractingParty.AbonentIdentifier;
@@ -29,8 +29,8 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			exchange.FinishDate = dto.FinishDate;
 			exchange.GroupExchangeIdentifier = dto.GroupExchangeIdentifier;
 			exchange.StartDate = dto.StartDate;
-			exchange.Status = dto.Status;
-			exchange.Type = dto.Type;
+			exchange.Status = (global::LANBEREL.Edo.DAL.Enums.DocumentExchangeStatus)dto.Status;
+			exchange.Type = (global::LANBEREL.Edo.Repository.Enums.DocumentExchangeType)dto.Type;
 		}
 		public EdoSyncProxy.DocumentExchangeDTO GetDTO(IDocumentExchange exchange) {
 			EdoSyncProxy.DocumentExchangeDTO dto = new EdoSyncProxy.DocumentExchangeDTO();

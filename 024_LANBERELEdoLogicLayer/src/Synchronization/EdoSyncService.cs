@@ -38,6 +38,7 @@ using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Utility.Reflection;
 using LANBEREL.Utility.WPF;
 using LANBEREL.UnitOfWork;
+using Category = Microsoft.Practices.Prism.Logging.Category;
 
 namespace LANBEREL.Edo.LogicLayer.Synchronization
 {
@@ -181,7 +182,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                         else
                         {
                             newConnection.SyncInfo.LastParametersSyncDate = DateTime.Now;
-                            newConnection.SyncInfo.ParametersSyncState = SyncStates.Ok;
+                            newConnection.SyncInfo.ParametersSyncState = SyncStates.Success;
                             _dalFacade.Repositories.ConnectionRepository.Save(newConnection);
                             scope.Commit();
                         }
@@ -240,7 +241,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                         {
                             if (authenticatedSyncClient.SetCompanyInfo(connection).IsSuccess)
                             {
-                                connection.SyncInfo.ParametersSyncState = SyncStates.Ok;
+                                connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                                 connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                             }
                             else { connection.SyncInfo.ParametersSyncState = SyncStates.Error; }
@@ -292,7 +293,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                             }
                             else
                             {
-                                connection.SyncInfo.ParametersSyncState = SyncStates.Ok;
+                                connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                                 connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                                 progress.ReportProgress("Синхронизация подключения ЭДО завершена.");
                             }
@@ -362,7 +363,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                 // sets the Error state and keeps the previous date.
                 if (exchangeSyncResult)
                 {
-                    connection.SyncInfo.ExchangesSyncState = SyncStates.Ok;
+                    connection.SyncInfo.ExchangesSyncState = SyncStates.Success;
                     connection.SyncInfo.LastExchangesSyncDate = DateTime.Now;
                 }
                 else
@@ -534,8 +535,8 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                             {
                                 var transaction = exchange.AddTransaction(
                                 transactionDTO.Key.FromEmail, transactionDTO.Key.ToEmail, transactionDTO.Key.Subject,
-                                transactionDTO.Key.Warning, transactionDTO.Key.Direction, transactionDTO.Key.Status,
-                                transactionDTO.Key.Type, transactionDTO.Key.SerialNumber);
+                                transactionDTO.Key.Warning, (global::LANBEREL.Edo.DAL.Enums.TransactionDirection)transactionDTO.Key.Direction, (global::LANBEREL.Edo.DAL.Enums.TransactionStatus)transactionDTO.Key.Status,
+                                (global::LANBEREL.Edo.Repository.Enums.TransactionType)transactionDTO.Key.Type, transactionDTO.Key.SerialNumber);
                                 // The server identifier replaces the one given by AddTransaction,
                                 // so the duplicate check above matches this transaction on the
                                 // next run.
@@ -707,7 +708,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                             }).ToList();
                 }
                 //суммируем транзакции
-                var countOfTransactions = exchanges.SelectMany(e => e.RelatedTransactions.Where(t => !t.IsSynchronized && t.Status == TransactionStatus.Finished)).Count();
+                var countOfTransactions = exchanges.SelectMany(e => e.RelatedTransactions.Where(t => !t.IsSynchronized && t.Status == TransactionStatus.Commited)).Count();
                 int synceSendTransactionCounter = 0;
                 progress.ReportProgress(string.Format("ЭДО. Транзакций для отправки {0}", countOfTransactions));
                 foreach (var exchange in exchanges)
@@ -717,7 +718,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                         // The exchange is reloaded inside its write scope with document includes,
                         // so SendTransaction sees the attachments and signatures.
                         var currentExchange = _dalFacade.Repositories.DocumentExchangeRepository.Reload(exchange, exchangeIncludes);
-                        foreach (var transactionToSend in currentExchange.RelatedTransactions.Where(t => !t.IsSynchronized && t.Status == TransactionStatus.Finished))
+                        foreach (var transactionToSend in currentExchange.RelatedTransactions.Where(t => !t.IsSynchronized && t.Status == TransactionStatus.Commited))
                         {
                             // A halt here returns before Save and Commit, so the current
                             // exchange's scope is left without committing.
@@ -833,7 +834,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                 if (addedContractors.Any())
                 {
                     var updateContractingpartyActivity = _getActivitiesSetFunc()
-                        .GetUpdateContrPartiesActivity(UpdateMode.AppendOnly, addedContractors.ToArray());
+                        .GetUpdateContrPartiesActivity(UpdateMode.Update, addedContractors.ToArray());
                     updateContractingpartyActivity.Run(progress);
                 }
 

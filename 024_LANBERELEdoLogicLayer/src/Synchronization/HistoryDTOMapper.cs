@@ -8,12 +8,12 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	/// </summary>
 	class HistoryDTOMapper {
 		public void MapToDTO(IHistoryRecord local, EdoSyncProxy.HistoryActionDTO dto) {
-			dto.Action = local.Action;
+			dto.Action = (byte)local.Action;
 			dto.CreationDate = local.CreationDate;
 			dto.Details = local.Details;
 		}
 		public void MapFromDTO(IHistoryRecord local, EdoSyncProxy.HistoryActionDTO dto) {
-			local.Action = dto.Action;
+			local.Action = (global::LANBEREL.Edo.DAL.Enums.ActionType)dto.Action;
 			local.CreationDate = dto.CreationDate;
 			local.Details = dto.Details;
 		}

@@ -16,7 +16,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			dto.BodyText = local.BodyText;
 			dto.ContentDispositionFileName = local.ContentDispositionFileName;
 			dto.CreateDate = local.CreateDate;
-			dto.Direction = local.Direction;
+			dto.Direction = (byte)local.Direction;
 			dto.FromMail = local.FromMail;
 			dto.FromName = local.FromName;
 			dto.IsCanceled = local.IsCanceled;
@@ -26,7 +26,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			dto.IsViewed = local.IsViewed;
 			dto.Messageidentifier = local.Identifier.ToString();
 			dto.RemoteMessageId = local.RemoteMessageId;
-			dto.SendingStatus = local.SendingStatus;
+			dto.SendingStatus = (global::LANBEREL.EdoSyncServiceProxy.EdoSyncService.MessageSendingStatus)local.SendingStatus;
 			dto.Subject = local.Subject;
 			dto.ToMail = local.ToMail;
 			dto.ToName = local.ToName;
@@ -42,7 +42,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			local.BodyText = dto.BodyText;
 			local.ContentDispositionFileName = dto.ContentDispositionFileName;
 			local.CreateDate = dto.CreateDate;
-			local.Direction = dto.Direction;
+			local.Direction = (global::LANBEREL.Edo.DAL.Enums.MessageDirection)dto.Direction;
 			local.FromMail = dto.FromMail;
 			local.FromName = dto.FromName;
 			local.IsCanceled = dto.IsCanceled;
@@ -54,7 +54,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			// assigned.
 			local.Identifier = new Guid(dto.Messageidentifier);
 			local.RemoteMessageId = dto.RemoteMessageId;
-			local.SendingStatus = dto.SendingStatus;
+			local.SendingStatus = (global::LANBEREL.Edo.DAL.Enums.MessageSendingStatus)dto.SendingStatus;
 			local.Subject = dto.Subject;
 			local.ToMail = dto.ToMail;
 			local.ToName = dto.ToName;

@@ -35,7 +35,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
             {
                 // The lock lifetime is the sum of the receive and send limits, because this run
                 // does both phases under one lock.
-                if (_syncLockRepository.GraspLock(ModuleType.EdoSync, _connection.Company.SyncIdentifier,
+                if (_syncLockRepository.GraspLock(ModuleType.Edo, _connection.Company.SyncIdentifier,
                     Properties.Settings.Default.SyncLockReceiveMinutes +
                     Properties.Settings.Default.SyncLockSendMinutes))
                 {
@@ -55,7 +55,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                     }
                     finally
                     {
-                        _syncLockRepository.ReleaseLock(ModuleType.EdoSync, _connection.Company.SyncIdentifier);
+                        _syncLockRepository.ReleaseLock(ModuleType.Edo, _connection.Company.SyncIdentifier);
                     }
                 }
                 else

@@ -31,7 +31,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
             if (_connection.Company.IsAllowSync && !string.IsNullOrEmpty(_connection.Company.SyncIdentifier))
             {
                 // Only the send limit is used here, because no receive phase runs.
-                if (_syncLockRepository.GraspLock(ModuleType.EdoSync, _connection.Company.SyncIdentifier, Properties.Settings.Default.SyncLockSendMinutes))
+                if (_syncLockRepository.GraspLock(ModuleType.Edo, _connection.Company.SyncIdentifier, Properties.Settings.Default.SyncLockSendMinutes))
                 {
                     try
                     {
@@ -41,7 +41,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                     }
                     finally
                     {
-                        _syncLockRepository.ReleaseLock(ModuleType.EdoSync, _connection.Company.SyncIdentifier);
+                        _syncLockRepository.ReleaseLock(ModuleType.Edo, _connection.Company.SyncIdentifier);
                     }
                 }
                 else

@@ -21,7 +21,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			dto.IsCorrect = local.IsCorrect;
 			dto.Name = local.Name;
 			dto.ReasonIncorrect = local.ReasonIncorrect;
-			dto.Type = local.Type;
+			dto.Type = (byte)local.Type;
 		}
 		public void MapFromDTO(ISignature local, EdoSyncProxy.SignatureDTO dto) {
 			local.CertificateThumbprint = dto.CertificateThumbprint;
@@ -29,7 +29,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 			local.IsCorrect = dto.IsCorrect;
 			local.Name = dto.Name;
 			local.ReasonIncorrect = dto.ReasonIncorrect;
-			local.Type = dto.Type;
+			local.Type = (global::LANBEREL.Edo.DAL.Enums.SignatureType)dto.Type;
 		}
 		public EdoSyncProxy.SignatureDTO GetDTO(ISignature local) {
 			EdoSyncProxy.SignatureDTO dto = new EdoSyncProxy.SignatureDTO();

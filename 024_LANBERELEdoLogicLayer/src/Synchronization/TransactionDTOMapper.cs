@@ -10,15 +10,15 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 	class TransactionDTOMapper {
 		public void MapToDTO(IDocExTransaction transaction, EdoSyncProxy.TransactionDTO dto) {
 			dto.CreationDate = transaction.CreationDate;
-			dto.Direction = transaction.Direction;
+			dto.Direction = (byte)transaction.Direction;
 			dto.FromEmail = transaction.FromEmail;
 			dto.ReceiveDate = transaction.ReceiveDate;
 			dto.SendDate = transaction.SendDate;
 			dto.SerialNumber = transaction.SerialNumber;
-			dto.Status = transaction.Status;
+			dto.Status = (byte)transaction.Status;
 			dto.Subject = transaction.Subject;
 			dto.ToEmail = transaction.ToEmail;
-			dto.Type = transaction.Type;
+			dto.Type = (global::LANBEREL.EdoSyncServiceProxy.EdoSyncService.TransactionType)transaction.Type;
 			dto.Warning = transaction.Warning;
 			// Copied as is; both directions must keep it unchanged so the server and client refer
 			// to the same transaction.
@@ -30,15 +30,15 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization {
 		/// </summary>
 		public void MapFromDTO(IDocExTransaction transaction, EdoSyncProxy.TransactionDTO dto) {
 			transaction.CreationDate = dto.CreationDate;
-			transaction.Direction = dto.Direction;
+			transaction.Direction = (global::LANBEREL.Edo.DAL.Enums.TransactionDirection)dto.Direction;
 			transaction.FromEmail = dto.FromEmail;
 			transaction.ReceiveDate = dto.ReceiveDate;
 			transaction.SendDate = dto.SendDate;
 			transaction.SerialNumber = dto.SerialNumber;
-			transaction.Status = dto.Status;
+			transaction.Status = (global::LANBEREL.Edo.DAL.Enums.TransactionStatus)dto.Status;
 			transaction.Subject = dto.Subject;
 			transaction.ToEmail = dto.ToEmail;
-			transaction.Type = dto.Type;
+			transaction.Type = (global::LANBEREL.Edo.Repository.Enums.TransactionType)dto.Type;
 			transaction.Warning = dto.Warning;
 			transaction.Identifier = dto.Identifier;
 		}

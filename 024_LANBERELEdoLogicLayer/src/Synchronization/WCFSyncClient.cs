@@ -336,7 +336,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                                 // Only transactions in Completed status are sent. The list is
                                 // materialised so the same set is used for the document upload
                                 // further down.
-                                var transactions = exchange.RelatedTransactions.Where(t => t.Status == Enums.TransactionStatus.Completed).ToList();
+                                var transactions = exchange.RelatedTransactions.Where(t => t.Status == LANBEREL.Edo.DAL.Enums.TransactionStatus.Commited).ToList();
                                 foreach (var transaction in transactions)
                                 {
                                         _wcfClient.Proxy.AddTransactionToExchange(exchange.AssociatedConnection.Company.SyncIdentifier,
@@ -511,7 +511,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                                 var histories = _wcfClient.Proxy.GetHistoryRecordsForExchange(serialNumber);
                                 foreach (var history in histories)
                                 {
-                                        var h = exchange.CreateHistoryRecord(history.Action, history.Details);
+                                        var h = exchange.CreateHistoryRecord((global::LANBEREL.Edo.DAL.Enums.ActionType)history.Action, history.Details);
                                         _historyMapper.MapFromDTO(h, history);
                                 }
                                 exchange.IsSynchronized = true;

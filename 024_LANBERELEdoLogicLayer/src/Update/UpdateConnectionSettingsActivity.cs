@@ -57,7 +57,7 @@ namespace LANBEREL.Edo.LogicLayer.Update
             : base(
                 UpdateRequestNames.UpdateConnectionSettingsActivity.GetStringValueFrom(),
                 mode,
-                UpdateActivityGroupName.Settings, UpdateRequestNames.UpdateConnectionSettingsActivity)
+                UpdateActivityGroupName.CertAndSettings, UpdateRequestNames.UpdateConnectionSettingsActivity)
         {
             _dalFacade = dalFacade;
             _settingsService = settingsService;
@@ -184,7 +184,7 @@ namespace LANBEREL.Edo.LogicLayer.Update
                             // опрашиваем сервер и устанавливаем состояние соединения
                             bool isAccess = cl.Proxy.CanSendData(connection.Company.CeoCertificateThumbprint);
                             connection.Mode = isAccess
-                                ? ConnectionWorkMode.Working
+                                ? ConnectionWorkMode.Full
                                 : ConnectionWorkMode.PingError;
                             //сохранить соединение...
                             _dalFacade.Repositories.ConnectionRepository.Save(connection);

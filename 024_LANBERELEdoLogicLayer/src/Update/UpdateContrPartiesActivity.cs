@@ -85,7 +85,7 @@ namespace LANBEREL.Edo.LogicLayer.Update
 
         public UpdateContrPartiesActivity(UpdateMode mode, IEdoSettingsService settingsSvc, IEdoDalFacade dalFacade,
             IEdoUoWService uowService, IWcfFactory wcfFactory, IInfrastructureUoWService uowInfrastructureService, IUpdateLockRepository updateLockRepository, IEventAggregator eventAggregator, ICounterAgentWcfService contractorsService)
-            : base(UpdateRequestNames.UpdateContractingParty.GetStringValueFrom(), mode, UpdateActivityGroupName.Edo, UpdateRequestNames.UpdateContractingParty)
+            : base(UpdateRequestNames.UpdateContractingParty.GetStringValueFrom(), mode, UpdateActivityGroupName.CertAndSettings, UpdateRequestNames.UpdateContractingParty)
         {
             _settingsService = settingsSvc;
             _dalFacade = dalFacade;
@@ -116,7 +116,7 @@ namespace LANBEREL.Edo.LogicLayer.Update
 				{
 					// If the lock cannot be obtained, the activity halts without syncing; syncLock
 					// stays null, so the finally block releases nothing.
-					if (!_updateLockRepository.GraspLock(EdoConnectionParamsLifetime_Seconds, UpdateLockType.EdoSync, out syncLock))
+					if (!_updateLockRepository.GraspLock(EdoConnectionParamsLifetime_Seconds, UpdateLockType.EdoConnectionParams, out syncLock))
 					{
 						Halt();
 						return;
@@ -253,14 +253,14 @@ namespace LANBEREL.Edo.LogicLayer.Update
 					var abonentsToUpdate = check.IdentifiersAbonentsToUpdate;
 					switch (UpdateMode)
 					{
-						case UpdateMode.Check:
+						case UpdateMode.CheckOnly:
 							// Check mode only counts and reports pending updates, without fetching
 							// or saving anything.
 							UpdatesCount += abonentsToUpdate.Count();
 							progress.ReportProgress("ЭДО. Найдено обновлений: {0}".SetParams(abonentsToUpdate.Count()));
 							break;
 
-						case UpdateMode.Install:
+						case UpdateMode.Update:
 							foreach (string abonentCode in abonentsToUpdate)
 							{
 								//Обновление данных о контрагенте__________________________________________________________

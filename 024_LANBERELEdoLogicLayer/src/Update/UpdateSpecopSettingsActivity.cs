@@ -65,7 +65,7 @@ namespace LANBEREL.Edo.LogicLayer.Update
             : base(
                 UpdateRequestNames.UpdateSpecopSettingsActivity.GetStringValueFrom(),
                 mode,
-                UpdateActivityGroupName.Settings, UpdateRequestNames.UpdateSpecopSettingsActivity)
+                UpdateActivityGroupName.CertAndSettings, UpdateRequestNames.UpdateSpecopSettingsActivity)
         {
             _settings = settingsSvc;
             _uowService = uowService;
@@ -183,12 +183,12 @@ namespace LANBEREL.Edo.LogicLayer.Update
 
                 switch (this.UpdateMode)
                 {
-                    case UpdateMode.Read:
+                    case UpdateMode.CheckOnly:
                         // Read mode changes nothing and only raises the count of available
                         // updates.
                         this.UpdatesCount++;
                         break;
-                    case UpdateMode.Write:
+                    case UpdateMode.Update:
                         progress.ReportProgress(Text.UpdateSpecopSettingsActivity_Execute);
 
                         using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadOnly))

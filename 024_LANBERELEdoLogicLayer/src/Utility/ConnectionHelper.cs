@@ -15,7 +15,7 @@ namespace LANBEREL.Edo.LogicLayer.Utility
         /// </summary>
         public static string GetKppWithCheck(this IConnection connection)
         {
-            if (connection.Company.Codes.MainKpp.IsNullOrEmpty() && connection.Company.TaxpayerType == TaxpayerTypeEnum.LegalEntity)
+            if (connection.Company.Codes.MainKpp.IsNullEmpty() && connection.Company.TaxpayerType == TaxpayerTypeEnum.Organization)
             {
                     throw new Exception("Не заполнен основной КПП в дополнительных параметрах компании");
             }

@@ -44,5 +44,35 @@ namespace LANBEREL.Edo.Repository
             DocumentType.Letter,
             DocumentType.Invitation
         };
+
+        /// <summary>
+        /// Типы документов, которые пересылаются письмом, и вложения письма
+        /// </summary>
+        public static readonly DocumentType[] LetterDocTypes =
+        {
+            DocumentType.Letter,
+            DocumentType.Attachment,
+            DocumentType.Nonformal
+        };
+
+        /// <summary>
+        /// Титулы формализованных документов о передаче товаров и результатов работ
+        /// </summary>
+        public static readonly DocumentType[] TorgDocumentsTypes =
+        {
+            DocumentType.TitleBuer,
+            DocumentType.TitleCustomer,
+            DocumentType.BailmentExecutor,
+            DocumentType.Bailment,
+            DocumentType.AktTitleExecutor,
+            DocumentType.AktTitleCustomer,
+            DocumentType.JobFlowExecutor,
+            DocumentType.JobFlow
+        };
+
+        /// <summary>
+        /// Наибольший размер вложения, не являющегося xml (10 Мб)
+        /// </summary>
+        public const long MaxNoXmlAttachmentSizeInBytes = 10 * 1024 * 1024;
     }
 }

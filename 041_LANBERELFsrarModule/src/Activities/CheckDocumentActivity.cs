@@ -100,9 +100,9 @@ namespace LANBEREL.Fsrar.Module.Activities
                 // catch below, which leaves IsDocumentValid as null.
                 var talmetraResult = _talmetraService.Check(_document.Content);
 
-                // Only ValidatingFailure counts as invalid; every other status, including ones not
+                // Only Error counts as invalid; every other status, including ones not
                 // listed here, marks the document valid.
-                if (talmetraResult.Status == TalmetraStatus.ValidatingFailure)
+                if (talmetraResult.Status == TalmetraStatus.Error)
                 {
                     IsDocumentValid = false;
                     progress.ReportValidationError(String.Format("В документе {0} обнаружены ошибки ФЛК", _document.FileName));
@@ -163,7 +163,7 @@ namespace LANBEREL.Fsrar.Module.Activities
             // Установка состояния проверки документу
             if (IsDocumentValid == true)
             {
-                _document.CheckState = CheckDocumentState.OK;
+                _document.CheckState = CheckDocumentState.Validate;
             }
             else if (IsDocumentValid == false)
             {
@@ -171,7 +171,7 @@ namespace LANBEREL.Fsrar.Module.Activities
             }
             else
             {
-                _document.CheckState = CheckDocumentState.Unchecked;
+                _document.CheckState = CheckDocumentState.None;
             }
 
             // Saving runs outside the try, so a save failure propagates to the caller instead of

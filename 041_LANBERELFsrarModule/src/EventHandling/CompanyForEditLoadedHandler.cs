@@ -43,7 +43,7 @@ namespace LANBEREL.Fsrar.Module.EventHandling
                 return;
 
             //Не имеет смысла пытаться добавить в связанную компанию связанного контрагента, если она не имеет подключения в модуле
-            if (handledEvent.Company.RepresentativeMode == RepresentativeModeEnum.TiedCompany)
+            if (handledEvent.Company.RepresentativeMode == RepresentativeModeEnum.Represented)
                 if (!HasConenctionForCompany(handledEvent.Company))
                     return;
 

@@ -36,7 +36,7 @@ namespace LANBEREL.Fsrar.Module.EventHandling
         private void FillInfoForCompany(ICompany company, GetReportingCountEventArg parameter)
         {
             var dirty = _reportingStatistic.GetCounter(company, CounterType.Dirty);
-            var processing = _reportingStatistic.GetCounter(company, CounterType.Processing);
+            var processing = _reportingStatistic.GetCounter(company, CounterType.Unloaded);
             parameter.AddDirty(dirty);
             parameter.AddProcessing(processing);
             // Total is dirty plus processing, so 3 dirty and 2 processing add 5.

@@ -35,7 +35,7 @@ namespace LANBEREL.Fsrar.Module.EventHandling
                     });
                 if (connectionsCount > 0)
                 {
-                    parameter.AddModuleInfo(new ModuleReportingInfo(ModuleType.Fsrar, isAvailable: true, isRfb: false));
+                    parameter.AddModuleInfo(new ModuleReportingInfo(ModuleType.Fsrar, true, false));
                 }
             }
         }

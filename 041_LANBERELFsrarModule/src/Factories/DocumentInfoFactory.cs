@@ -53,7 +53,7 @@ namespace LANBEREL.Fsrar.Module.Factories
 
         /// <summary>
         /// The title is the form name when report info exists, and otherwise the file name. Only
-        /// Created documents map to New and open in Edit mode; every other state maps to Removed
+        /// Created documents map to Dirty and open in Edit mode; every other state maps to ReadyToSend
         /// and opens in View mode.
         /// </summary>
         public IDocumentInfo GetInfoAbout(
@@ -67,7 +67,7 @@ namespace LANBEREL.Fsrar.Module.Factories
                 ((IEntity)document).Identifier.ToString(),
                 ModuleType.Fsrar,
                 connection.Company,
-                document.State == DocumentState.Created ? StatementStatus.New : StatementStatus.Removed,
+                document.State == DocumentState.Created ? StatementStatus.Dirty : StatementStatus.ReadyToSend,
                 string.Empty,
                 string.Empty,
                 (document.ReportInfo != null

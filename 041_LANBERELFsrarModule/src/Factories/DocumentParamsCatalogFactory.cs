@@ -12,7 +12,6 @@ using Shared = LANBEREL.FormInfrastructure.FormParams.FormParams.Shared;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.Extensions;
 using TORDALOR.Crypto;
 
 namespace LANBEREL.Fsrar.Module.Factories
@@ -59,9 +58,9 @@ namespace LANBEREL.Fsrar.Module.Factories
             if (document.ReportInfo != null)
             {
                 catalog
-                    .AddParameter(FormParams.Fsrar.ReportFormCode, document.ReportInfo.FormCode)
-                    .AddParameter(Shared.ReportingPeriodConstant, document.ReportInfo.Period.GetHashCode().ToString())
-                    .AddParameter(Shared.ReportingYearConstant, document.ReportInfo.Year.ToString());
+                    .AddParameter(FormParams.Fsrar.formCode, document.ReportInfo.FormCode)
+                    .AddParameter(Shared.reportingperiod, document.ReportInfo.Period.GetHashCode().ToString())
+                    .AddParameter(Shared.reportingyear, document.ReportInfo.Year.ToString());
             }
         }
 
@@ -72,7 +71,7 @@ namespace LANBEREL.Fsrar.Module.Factories
         private void AddActivityAreas(IConnection connection, IParamsCatalog<object> paramsCatalog)
         {
             paramsCatalog
-                .AddParameter(FormParams.Fsrar.ActivityAreas, connection.ActivityAreas
+                .AddParameter(FormParams.Fsrar.activityAreas, connection.ActivityAreas
                     .Select(a =>
                         new ActivityAreaInfo()
                         {
@@ -91,7 +90,7 @@ namespace LANBEREL.Fsrar.Module.Factories
         private void AddLicenses(IConnection connection, IParamsCatalog<object> paramsCatalog)
         {
             paramsCatalog
-                .AddParameter(FormParams.Fsrar.Licenses, connection.Licenses
+                .AddParameter(FormParams.Fsrar.licenses, connection.Licenses
                     .Select(l =>
                         new LicenseInfo()
                         {
@@ -113,8 +112,8 @@ namespace LANBEREL.Fsrar.Module.Factories
             productVersion = productVersion.Length > 10 ? productVersion.Substring(0, 10) : productVersion;
             
             paramsCatalog
-                .AddParameter(FormParams.Fsrar.UserSettingsCompanyName, "Фельдъегерь".ToUpper())
-                .AddParameter(FormParams.Fsrar.UserSettingsVersion, productVersion);
+                .AddParameter(FormParams.Fsrar.programmName, "Фельдъегерь".ToUpper())
+                .AddParameter(FormParams.Fsrar.programmVersion, productVersion);
         }
         
         /// <summary>
@@ -127,11 +126,11 @@ namespace LANBEREL.Fsrar.Module.Factories
             // For sole traders and individuals, the name is "Last First Middle" built from the
             // person's name parts instead of the full company name. A missing part leaves an extra
             // space.
-            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.PrivatePractice || connection.Company.TaxpayerType == TaxpayerTypeEnum.Individual)
+            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers || connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithoutWorkers)
             {
                 organizationName = string.Format("{0} {1} {2}", connection.Company.LastName, connection.Company.FirstName, connection.Company.MiddleName);
             }
-            catalog.AddParameter(Shared.OrganizationName, organizationName);
+            catalog.AddParameter(Shared.abonentfullname, organizationName);
 
             // The KPP is not on the company, so it is requested through RequestKppEvent. Publish
             // must run before Kpp is read, because a subscriber fills it on the argument.
@@ -139,22 +138,22 @@ namespace LANBEREL.Fsrar.Module.Factories
             _eventAggregator.GetEvent<RequestKppEvent>().Publish(kppEventArg);
 
             catalog
-                .AddParameter(Shared.Inn, connection.Company.InnString)
-                .AddParameter(Shared.Kpp, kppEventArg.Kpp)
-                .AddParameter(Shared.UserType, connection.Company.TaxpayerType == TaxpayerTypeEnum.Legal ?
+                .AddParameter(Shared.abonentinn, connection.Company.InnString)
+                .AddParameter(Shared.abonentkpp, kppEventArg.Kpp)
+                .AddParameter(Shared.abonentlawtype, connection.Company.TaxpayerType == TaxpayerTypeEnum.Organization ?
                     "legal" : "individual");
 
             if (!string.IsNullOrEmpty(connection.Company.PhoneNumber))
             {
-                catalog.AddParameter(Shared.UserPhone, connection.Company.PhoneNumber);
+                catalog.AddParameter(Shared.abonentPhoneNumber, connection.Company.PhoneNumber);
             }
             if (!string.IsNullOrEmpty(connection.Company.Email))
             {
-                catalog.AddParameter(Shared.UserEmail, connection.Company.Email);
+                catalog.AddParameter(Shared.abonentEmail, connection.Company.Email);
             }
             if (connection.Company.Address.IsNotNull())
             {
-                catalog.AddParameter(Shared.UserInfoAddress, connection.Company.Address);
+                catalog.AddParameter(Shared.address, connection.Company.Address);
             }
             if (connection.Company.CeoCertificate != null)
             {
@@ -162,23 +161,23 @@ namespace LANBEREL.Fsrar.Module.Factories
                 // and are upper-cased. A missing part stays null.
                 var fio = new FioEntity(Helper.GetFioFromNameComponent(connection.Company.CeoCertificate.Subject));
                 catalog
-                    .AddParameter(Shared.Surname, fio.Фамилия?.ToUpper())
-                    .AddParameter(Shared.FirstName, fio.Имя?.ToUpper())
-                    .AddParameter(Shared.Patronimyc, fio.Отчество?.ToUpper());
+                    .AddParameter(Shared.ceoLastName, fio.Фамилия?.ToUpper())
+                    .AddParameter(Shared.ceoFirstName, fio.Имя?.ToUpper())
+                    .AddParameter(Shared.ceoPatronymic, fio.Отчество?.ToUpper());
             }
-            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.Individual || connection.Company.TaxpayerType == TaxpayerTypeEnum.PrivatePractice)
+            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithoutWorkers || connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers)
             {
                 if (!string.IsNullOrEmpty(connection.Company.FirstName))
                 {
-                    catalog.AddParameter(Shared.IndividualFirstName, connection.Company.FirstName);
+                    catalog.AddParameter(Shared.individualFirstName, connection.Company.FirstName);
                 }
                 if (!string.IsNullOrEmpty(connection.Company.LastName))
                 {
-                    catalog.AddParameter(Shared.IndividualLastName, connection.Company.LastName);
+                    catalog.AddParameter(Shared.individualLastName, connection.Company.LastName);
                 }
                 if (!string.IsNullOrEmpty(connection.Company.MiddleName))
                 {
-                    catalog.AddParameter(Shared.IndividualPatronimyc, connection.Company.MiddleName);
+                    catalog.AddParameter(Shared.individualPatronymic, connection.Company.MiddleName);
                 }
             }
             // The head accountant's name fills the signing person fields, and the CEO's name below
@@ -186,20 +185,20 @@ namespace LANBEREL.Fsrar.Module.Factories
             if (connection.Company.HeadAccountantName.IsNotNullEmptyOrWhiteSpace())
             {
                 var fioEntity = new FioEntity(connection.Company.HeadAccountantName);
-                catalog.AddParameter(Shared.SigningPersonFirstName, fioEntity.Имя);
-                catalog.AddParameter(Shared.SigningPersonLastName, fioEntity.Фамилия);
-                catalog.AddParameter(Shared.SigningPersonPatronimyc, fioEntity.Отчество);
+                catalog.AddParameter(Shared.accountantFirstName, fioEntity.Имя);
+                catalog.AddParameter(Shared.accountantLastName, fioEntity.Фамилия);
+                catalog.AddParameter(Shared.accountantPatronymic, fioEntity.Отчество);
             }
             if (connection.Company.CeoName.IsNotNullEmptyOrWhiteSpace())
             {
                 var fioEntity = new FioEntity(connection.Company.CeoName);
-                catalog.AddParameter(Shared.DocumentSignatoryFirstName, fioEntity.Имя);
-                catalog.AddParameter(Shared.DocumentSignatoryLastName, fioEntity.Фамилия);
-                catalog.AddParameter(Shared.DocumentSignatoryPatronymic, fioEntity.Отчество);
+                catalog.AddParameter(Shared.signerFirstName, fioEntity.Имя);
+                catalog.AddParameter(Shared.signerLastName, fioEntity.Фамилия);
+                catalog.AddParameter(Shared.signerPatronymic, fioEntity.Отчество);
             }
 
             // The value is the lower-cased description of ModuleType.Fsrar.
-            catalog.AddParameter(Shared.ReggedProductUnitsCheckFsrar,
+            catalog.AddParameter(Shared.moduleTypeName,
               ModuleType.Fsrar.ToDescription().ToLower());
         }
     }

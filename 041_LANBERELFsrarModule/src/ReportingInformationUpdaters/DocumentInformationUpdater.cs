@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Practices.Prism.Logging;
+using Category = Microsoft.Practices.Prism.Logging.Category;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Fsrar.DAL;
@@ -33,7 +34,6 @@ using LANBEREL.Utility.Reflection;
 using LANBEREL.Utility.Extensions.Prism;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
-using LANBEREL.Fsrar.Module.UserControls.CheckDocument;
 using System.Windows.Threading;
 
 namespace LANBEREL.Fsrar.Module.ReportingInformationUpdaters
@@ -167,12 +167,12 @@ namespace LANBEREL.Fsrar.Module.ReportingInformationUpdaters
             return checkActivity;
         }
         /// <summary>
-        /// Returns null for any status other than New, so the caller gets no delete action. The
+        /// Returns null for any status other than Dirty, so the caller gets no delete action. The
         /// returned delegate ignores confirmAction and does the lookup only when it is invoked.
         /// </summary>
         private Func<ReportConfirmViewDelegate, IActivity> RemoveDocument(IReportingInformation reportingInfo)
         {
-            if (reportingInfo.Status != StatementStatus.New)
+            if (reportingInfo.Status != StatementStatus.Dirty)
             {
                 return null;
             }
@@ -208,7 +208,7 @@ namespace LANBEREL.Fsrar.Module.ReportingInformationUpdaters
 
         /// <summary>
         /// Toggles the read flag rather than setting it, so calling this twice restores the
-        /// previous state. Only documents in the Recieved state are changed or counted.
+        /// previous state. Only documents in the Unloaded state are changed or counted.
         /// </summary>
         private void SetViewed(IReportingInformation reportingInfo)
         {
@@ -233,9 +233,9 @@ namespace LANBEREL.Fsrar.Module.ReportingInformationUpdaters
                                 new FsrarConnectionQueryParam() {Identifier = document.ConnectionIdentifier})
                                 .First();
 
-                            // The save and commit happen only for received documents; any other
+                            // The save and commit happen only for unloaded documents; any other
                             // state leaves the scope uncommitted and nothing is written.
-                            if (document.State == DocumentState.Recieved)
+                            if (document.State == DocumentState.Unloaded)
                             {
                                 document.Viewed = !document.Viewed;
                                 _dalFacade.Repositories.DocumentRepository.Save(document);
@@ -246,17 +246,17 @@ namespace LANBEREL.Fsrar.Module.ReportingInformationUpdaters
                         // The counter follows the new value: marking as read decrements the unread
                         // count, and marking as unread increments it. This runs after the scope
                         // has closed, so it takes place only once the commit has been done.
-                        if (document.State == DocumentState.Recieved)
+                        if (document.State == DocumentState.Unloaded)
                         {
                             if (document.Viewed)
                             {
                                 _reportingStatistic.DecrementCounter(connection.Company,
-                                                                     CounterType.Document);
+                                                                     CounterType.Unloaded);
                             }
                             else
                             {
                                 _reportingStatistic.IncrementCounter(connection.Company,
-                                                                     CounterType.Document);
+                                                                     CounterType.Unloaded);
                             }
 
                             _eventAggregator

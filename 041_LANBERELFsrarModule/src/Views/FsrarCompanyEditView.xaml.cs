@@ -1,8 +1,6 @@
-using LANBEREL.Fsrar.Module.Views.ViewModels;
 using LANBEREL.Utility.MVVM;
 using System.Windows;
 using System.Windows.Controls;
-using LANBEREL.Fsrar.Module.Views.ViewModels.Info;
 
 namespace LANBEREL.Fsrar.Module.Views
 {

@@ -8,29 +8,18 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 
-using LANBEREL.Infrastructure.Interface.Interactions;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.FormInfrastructure.Interfaces;
 using LANBEREL.FormInfrastructure.Services;
-using LANBEREL.PrintDocuments.Providers;
-using LANBEREL.PrintDocuments.PrintForms;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.TalmetraCore.Entities;
-using LANBEREL.Transport.Entities;
-using LANBEREL.Transport.Services;
 using LANBEREL.Fsrar.LogicLayer;
-using LANBEREL.Fsrar.DAL.Entities.Knowledge;
 using LANBEREL.Fsrar.DAL.Entities;
 using LANBEREL.Fsrar.Transport;
-using LANBEREL.WpfFormEngine.Scripting;
-using LANBEREL.WpfFormEngine.Rendering;
-using LANBEREL.WpfFormEngine.Rendering.Controllers;
-using LANBEREL.Repository.UI.Services.CitiRepository;
-using LANBEREL.Fsrar.Crypto;
 using LANBEREL.Fsrar.FormInfrastructure.Talmetra;
 
 namespace LANBEREL.Fsrar.Module.Views

@@ -22,8 +22,6 @@ using LANBEREL.Fsrar.FormInfrastructure.SearchParams;
 using LANBEREL.Fsrar.LogicLayer.Activities;
 using LANBEREL.Fsrar.LogicLayer.Enums;
 using LANBEREL.Fsrar.LogicLayer.ReportingStatistic;
-using LANBEREL.Fsrar.LogicLayer.Reports;
-using LANBEREL.Fsrar.LogicLayer.Services;
 using LANBEREL.Fsrar.LogicLayer.WorkWithDocuments;
 using LANBEREL.Fsrar.Module.Events;
 using LANBEREL.Fsrar.Module.Factories;
@@ -32,11 +30,7 @@ using LANBEREL.FormInfrastructure;
 using LANBEREL.FormInfrastructure.Data;
 using LANBEREL.FormInfrastructure.FormParams;
 using LANBEREL.FormInfrastructure.FormRendering;
-using LANBEREL.FormInfrastructure.FormRendering.ParsingValidation;
-using LANBEREL.FormInfrastructure.FormRendering.Search;
-using LANBEREL.FormInfrastructure.Implementation;
 using LANBEREL.FormInfrastructure.Interfaces;
-using LANBEREL.HtmlFormRenderingCore.Rendering;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Entities;
@@ -51,7 +45,6 @@ using LANBEREL.Repository.Constants;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.UI.OrderOfFilling;
-using LANBEREL.SqlProvider;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Collections;
@@ -63,7 +56,6 @@ using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Streams;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
-using LANBEREL.WpfFormEngine.Print;
 using Task = System.Threading.Tasks.Task;
 
 namespace LANBEREL.Fsrar.Module.Views
@@ -220,7 +212,7 @@ namespace LANBEREL.Fsrar.Module.Views
 		{
 			_dispatcherService.ExecuteInUIThread(() =>
 				_eventAggregator.GetEvent<HeaderNavigationEvent>()
-									.Publish(new HeaderNavigationEventArg(HeaderPartsNames.ShowReports, true)));
+									.Publish(new HeaderNavigationEventArg(HeaderPartsNames.ReportingPart, true)));
 
 			CanCloseDialog = true;
 		}
@@ -233,9 +225,9 @@ namespace LANBEREL.Fsrar.Module.Views
 				HandleSave(true), CanSave));
             _commands["Save"] = new AutoCanExecuteCommandWrapper(new DelegateCommand(() =>
 				HandleSave(false), CanSave));
-			// EditModeOn exists only for an existing document in ViewForm mode. OnEditMode calls
+			// EditModeOn exists only for an existing document in View mode. OnEditMode calls
 			// this method again to rebuild the set without it.
-			if (_document.IsNotNull() && _viewMode == ViewMode.ViewForm)
+			if (_document.IsNotNull() && _viewMode == ViewMode.View)
 				_commands["EditModeOn"] = new DelegateCommand(OnEditMode);
 			_commands["XmlView"] = new DelegateCommand(HandleXmlView);
 			_commands["ExportToFile"] = new DelegateCommand(HandleExportToFile);
@@ -247,7 +239,7 @@ namespace LANBEREL.Fsrar.Module.Views
 			{
 				// Confirmation is asked only when the form can be edited and has changed. Choosing
 				// OK saves and closes, and Cancel closes without saving.
-				if (_viewMode != ViewMode.ViewForm && _formRenderer.FormHasChanged)
+				if (_viewMode != ViewMode.View && _formRenderer.FormHasChanged)
 				{
 					ConfirmCloseDialog.Raise(
 						CommandInfo.GetInfo("utility:OKCommand", () => HandleSave(true)),
@@ -265,7 +257,7 @@ namespace LANBEREL.Fsrar.Module.Views
 
 		private bool CanUpload()
 		{
-			return _viewMode != ViewMode.ViewForm;
+			return _viewMode != ViewMode.View;
 		}
 
 
@@ -305,7 +297,7 @@ namespace LANBEREL.Fsrar.Module.Views
                                 if (!uploadActivity.IsHalted)
                                 {
                                     //меняем состояние на "отправлен"
-                                    _document.State = DocumentState.Send;
+                                    _document.State = DocumentState.Unloaded;
                                     using (var unitOfWorkScope = _uowService.GetScope())
                                     {
                                         _dalFacade.Repositories.DocumentRepository.Save(_document);
@@ -313,8 +305,8 @@ namespace LANBEREL.Fsrar.Module.Views
                                     }
                                     //Не забываем пересчитывать счетчики отредактированных и отправленных документов
                                     _reportingStatistic.DecrementCounter(_connection.Company,
-                                        CounterType.CountForFilling);
-                                    _reportingStatistic.IncrementCounter(_connection.Company, CounterType.CountSent);
+                                        CounterType.Dirty);
+                                    _reportingStatistic.IncrementCounter(_connection.Company, CounterType.Unloaded);
                                     _eventAggregator.GetEvent<RecalcTreeCounters>().Publish(_connection.Company);
                                     //событие на пересчёт информации о документе
                                     _eventAggregator.GetEvent<DocumentChangedEvent>()
@@ -372,7 +364,7 @@ namespace LANBEREL.Fsrar.Module.Views
         #region SaveCommands
         private bool CanSave()
         {
-            return _viewMode != ViewMode.ViewForm;
+            return _viewMode != ViewMode.View;
         }
 
         private void HandleSave(bool isCloseAfterSave)
@@ -382,9 +374,9 @@ namespace LANBEREL.Fsrar.Module.Views
             SaveDocument(() =>
             {
                 _eventAggregator.GetEvent<RecalcTreeCounters>().Publish(_connection.Company);
-                // In Fill mode the company-changed event is published with null to force the whole
+                // In CreateNew mode the company-changed event is published with null to force the whole
                 // document list to reload.
-                if (_viewMode == ViewMode.Fill)
+                if (_viewMode == ViewMode.CreateNew)
                     _eventAggregator.GetEvent<SelectedCompanyChangedEvent>().Publish(null);// - не очень корректно, но поможет перезагрузить весь список
                 if (isCloseAfterSave)
                     Close();
@@ -408,10 +400,10 @@ namespace LANBEREL.Fsrar.Module.Views
 							// Year and period are read from the form XML, not taken from the
 							// selection. If either is missing, the save is aborted by an exception
 							// before anything is written.
-							var year = _searchParamService.GetParamValue(stream, FsrarReportParams.Year);
+							var year = _searchParamService.GetParamValue(stream, FsrarReportParams.ReportingYear);
 							if (year==null)
 								throw new Exception("Не удалось определить отчетный год");
-							var period = _searchParamService.GetParamValue(stream, FsrarReportParams.Period);
+							var period = _searchParamService.GetParamValue(stream, FsrarReportParams.ReportingPeriod);
 							if (period == null)
 								throw new Exception("Не удалось определить отчетный период");
 							_document.SetReportInfo(_formInfo.ReportingInfo.Label, Convert.ToInt32(year), (PeriodType)Convert.ToInt32(period),
@@ -428,10 +420,10 @@ namespace LANBEREL.Fsrar.Module.Views
 							_dalFacade.Repositories.DocumentRepository.Save(_document);
 							unitOfWorkScope.Commit();
 						}
-						// The filling counter is raised only in Fill mode, which always creates a
+						// The filling counter is raised only in CreateNew mode, which always creates a
 						// new document. Saving an opened document does not count it again.
-						if (_viewMode == ViewMode.Fill)
-							_reportingStatistic.IncrementCounter(_connection.Company, CounterType.CountForFilling);
+						if (_viewMode == ViewMode.CreateNew)
+							_reportingStatistic.IncrementCounter(_connection.Company, CounterType.Dirty);
 					})).
 				ContinueWith(t =>
 				{
@@ -456,7 +448,7 @@ namespace LANBEREL.Fsrar.Module.Views
 			//   - текущий режим становится режимом редактирования
 			//   - необходимо пересоздать визуальную форму
 			//   - загружаем для неё данные
-			_viewMode = ViewMode.OpenForm;
+			_viewMode = ViewMode.Edit;
 			ConfigureCommands();
 			RefreshVisualForm(_document.Content);
 		}
@@ -549,16 +541,16 @@ namespace LANBEREL.Fsrar.Module.Views
 						_connection = arg.Connection;
 						_formInfo = arg.SelectedFormInfo;
 
-						// initFormState is true only when Fill mode is given an existing document.
+						// initFormState is true only when CreateNew mode is given an existing document.
 						// That document's content is copied into the new one, and the renderer is
-						// built in OpenForm mode over those bytes instead of an empty form.
-						var initFormState = arg.Mode == ViewMode.Fill && arg.Document != null;
+						// built in Edit mode over those bytes instead of an empty form.
+						var initFormState = arg.Mode == ViewMode.CreateNew && arg.Document != null;
 						switch (_viewMode)
 						{
-							case ViewMode.Fill:
+							case ViewMode.CreateNew:
 								if (_formInfo == null)
 									throw new ApplicationException("Визуальная форма для выбранного документа не найдена.");
-								// Fill mode always builds a fresh document for the connection,
+								// CreateNew mode always builds a fresh document for the connection,
 								// replacing arg.Document in _document. arg.Document is used only
 								// as a content source when initFormState is true.
 								_document = _dalFacade.Repositories.DocumentRepository.CreateNew()
@@ -584,8 +576,8 @@ namespace LANBEREL.Fsrar.Module.Views
 							    }
 
                                 break;
-							case ViewMode.OpenForm:
-							case ViewMode.ViewForm:
+							case ViewMode.Edit:
+							case ViewMode.View:
 								if (_document == null)
 									throw new Exception("Документ не указан!");
                                 if (_document.ReportInfo == null)
@@ -635,7 +627,7 @@ namespace LANBEREL.Fsrar.Module.Views
                             (_connection,_paramsCatalog,_document);
 
 						if (arg.SelectedLicenses != null && arg.SelectedLicenses.Any())
-							_paramsCatalog.AddParameter(FormParams.Fsrar.Licenses, arg.SelectedLicenses.Select(l =>
+							_paramsCatalog.AddParameter(FormParams.Fsrar.licenses, arg.SelectedLicenses.Select(l =>
 								  new LicenseInfo
 								  {
 									  ExpireDate = l.ExpireDate,
@@ -645,7 +637,7 @@ namespace LANBEREL.Fsrar.Module.Views
 									  TypeCode = l.TypeCode
 								  }).Cast<ILicenseInfo>().ToList());
 						if (arg.SelectedAreas != null && arg.SelectedAreas.Any())
-							_paramsCatalog.AddParameter(FormParams.Fsrar.ActivityAreas, arg.SelectedAreas.Select(a =>
+							_paramsCatalog.AddParameter(FormParams.Fsrar.activityAreas, arg.SelectedAreas.Select(a =>
 								  new ActivityAreaInfo
 								  {
 									  Address = a.Address,
@@ -664,35 +656,35 @@ namespace LANBEREL.Fsrar.Module.Views
 						{
 							var importers = contractorRequest.Contractors.Where(c => c.IsImporter).ToArray();
 							if (importers.Any())
-								_paramsCatalog.AddParameter(FormParams.ContractorFormParams.Importers, importers);
+								_paramsCatalog.AddParameter(FormParams.ContractorFormParams.importers, importers);
 							var providers = contractorRequest.Contractors.Where(c => c.IsProvider).ToArray();
 							if (providers.Any())
-								_paramsCatalog.AddParameter(FormParams.ContractorFormParams.Providers, providers);
+								_paramsCatalog.AddParameter(FormParams.ContractorFormParams.providers, providers);
 						}
 
 						//renderer
 						Task<IFormRenderer> task = null;
 						switch (_viewMode)
 						{
-							case ViewMode.Fill:
+							case ViewMode.CreateNew:
 							    if(!initFormState)
                                     task = _formRendererFactory.CreateRenderer(_formInfo, _paramsCatalog, null);
                                 else
 							        task =
                                         _formRendererFactory.CreateRenderer(_formInfo, _paramsCatalog,
-                                                ViewMode.OpenForm, _document.Content.ReadAllBytes(), null);
+                                                ViewMode.Edit, _document.Content.ReadAllBytes(), null);
                                 break;
-							case ViewMode.OpenForm:
+							case ViewMode.Edit:
 							{
 								task =
-                                    _formRendererFactory.CreateRenderer(_formInfo, _paramsCatalog, ViewMode.OpenForm,
+                                    _formRendererFactory.CreateRenderer(_formInfo, _paramsCatalog, ViewMode.Edit,
                                         _document.Content.ReadAllBytes(), null);
 							}
 							break;
-							case ViewMode.ViewForm:
+							case ViewMode.View:
 							{
 								task =
-                                    _formRendererFactory.CreateRenderer(_formInfo, _paramsCatalog, ViewMode.ViewForm,
+                                    _formRendererFactory.CreateRenderer(_formInfo, _paramsCatalog, ViewMode.View,
                                         _document.Content.ReadAllBytes(), null);
 							}
 							break;
@@ -741,7 +733,7 @@ namespace LANBEREL.Fsrar.Module.Views
 														 // built from _document.Content.ReadAllBytes().
 														 // OnEditMode passes that same stream.
 														 content.Position = 0;
-														 var task =_formRendererFactory.CreateRenderer(_formInfo, _paramsCatalog,ViewMode.OpenForm,_document.Content.ReadAllBytes(),null);
+														 var task =_formRendererFactory.CreateRenderer(_formInfo, _paramsCatalog,ViewMode.Edit,_document.Content.ReadAllBytes(),null);
 														 Task.WaitAll(task);
 														 return task.Result;
 													 }),
@@ -786,9 +778,9 @@ namespace LANBEREL.Fsrar.Module.Views
 		/// <returns></returns>
 		private byte[] GetActualData()
 		{
-			// In ViewForm mode, or before the visual form is set, the stored content is returned
+			// In View mode, or before the visual form is set, the stored content is returned
 			// as is. Otherwise the renderer's current data is awaited by blocking the caller.
-			if (_viewMode == ViewMode.ViewForm ||
+			if (_viewMode == ViewMode.View ||
 				VisualReportForm == null)
 				return _document.Content.ReadAllBytes();
 			else

@@ -9,7 +9,6 @@ using LANBEREL.Fsrar.DAL.QueryObjects;
 using LANBEREL.Fsrar.DAL.Repositories;
 using LANBEREL.Fsrar.FormInfrastructure;
 using LANBEREL.Fsrar.LogicLayer.Activities;
-using LANBEREL.Fsrar.LogicLayer.Managers;
 using LANBEREL.Fsrar.LogicLayer.ReportingStatistic;
 using LANBEREL.Fsrar.Module.Events;
 using LANBEREL.FormInfrastructure;
@@ -276,6 +275,19 @@ namespace LANBEREL.Fsrar.Module.Views
         private readonly Action<string, Stream> _saveStreamToFileAction;
 
         /// <summary>
+        /// Имена команд.
+        /// </summary>
+        private const string CheckUncheckCommandName = "CheckUncheckCommand";
+        private const string RemoveCommandName = "RemoveCommand";
+        private const string RemoveDocumentCommandName = "RemoveDocumentCommand";
+        private const string ViewDocumentCommandName = "ViewDocumentCommand";
+        private const string EditDocumentCommandName = "EditDocumentCommand";
+        private const string UnloadDocumentCommandName = "UnloadDocumentCommand";
+        private const string TalmetraCheckCommandName = "TalmetraCheckCommand";
+        private const string CheckDocumentCommandName = "CheckDocumentCommand";
+        private const string ExportDocumentCommandName = "ExportDocumentCommand";
+
+        /// <summary>
         /// Конфигурировать команды.
         /// </summary>
         protected void ConfigureCommands()
@@ -483,11 +495,11 @@ namespace LANBEREL.Fsrar.Module.Views
             {
                 AfterProgressViewClosed = () =>
                 {
-                    // The state becomes Prepared and is saved only when the upload ran to
+                    // The state becomes Unloaded and is saved only when the upload ran to
                     // completion. A halted upload leaves the document unchanged.
                     if (!uploadActivity.IsHalted)
                     {
-                        actualDocument.State = DocumentState.Prepared;
+                        actualDocument.State = DocumentState.Unloaded;
                         // Join makes this save run inside any enclosing unit of work instead of
                         // opening a separate transaction.
                         using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Join))
@@ -702,7 +714,7 @@ namespace LANBEREL.Fsrar.Module.Views
         /// <param name="adapter">Целевой документ.</param>
         protected void ViewDocumentHandle(IDocumentAdapter adapter)
         {
-            OpenDocument(adapter.AdaptedItem, ViewMode.Normal);
+            OpenDocument(adapter.AdaptedItem, ViewMode.View);
         }
 
         /// <summary>

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using LANBEREL.Utility.WPF.Common;
 using LANBEREL.Repository.UI;
 using System.Windows;
-using LANBEREL.Fsrar.Module.Views.ViewModels;
 using LANBEREL.Fsrar.DAL.Enums;
 
 namespace LANBEREL.Fsrar.Module.Views

@@ -7,13 +7,10 @@ using LANBEREL.Fsrar.DAL.Entities;
 using LANBEREL.Fsrar.DAL.Enums;
 using LANBEREL.Fsrar.Module.Enums;
 using LANBEREL.Fsrar.Module.Events;
-using LANBEREL.Fsrar.Module.Events.EventArgumets;
-using LANBEREL.Fsrar.Module.Views.Helpers;
 using LANBEREL.Fsrar.DAL.QueryObjects;
 using LANBEREL.Fsrar.LogicLayer.Enums;
 using LANBEREL.Fsrar.LogicLayer.ReportingStatistic;
 using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Infrastructure.Events.EventArguments;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Services;
 using Microsoft.Practices.Prism.Commands;
@@ -91,7 +88,7 @@ namespace LANBEREL.Fsrar.Module.Views
         public long UnloadedCount { get { return _unloadedCount; } }
         public LANBEREL.Repository.Enums.ModuleType ModuleType
         {
-            get { return ModuleType.FsrarServicesModule; }
+            get { return ModuleType.Fsrar; }
         }
         public long AttentionDocumentsCount { get { return _attensionCount; } }
 
@@ -162,7 +159,7 @@ namespace LANBEREL.Fsrar.Module.Views
             _commands[NavigationTreeNodes.UnloadedNode] = new DelegateCommand(
                 () => ShowDocuments(new FsrarDocumentQueryParam() { IsDirty = false }, NavigationTreeNodes.UnloadedNode));
             _commands[NavigationTreeNodes.AllNodes] = new DelegateCommand(
-                () => ShowDocuments(null, NavigationTreeNodes.AllNodes));
+                () => ShowDocuments(new FsrarDocumentQueryParam(), NavigationTreeNodes.AllNodes));
 
             _contextMenuCommands = new CommandCollection();
             // Marking as viewed is disabled for archived companies; the check reads the company,
@@ -171,16 +168,12 @@ namespace LANBEREL.Fsrar.Module.Views
         }
 
         /// <summary>
-        /// A null query means the unfiltered "all documents" list; either way the filter is limited
+        /// An empty query means the unfiltered "all documents" list; either way the filter is limited
         /// to this node's connections.
         /// </summary>
         protected void ShowDocuments(FsrarDocumentQueryParam query, NavigationTreeNodes node)
         {
             State = node;
-            if (query == null)
-            {
-                query = new FsrarDocumentQueryParam();
-            }
             query.RelatedConnectionsIdentifiers = _connections.Select(c => c.Identifier.ToString()).ToList();
             _regionManager.RequestNavigate("inf:ReportingContentPanelRegion", "LANBEREL.Fsrar.Module.Views.FsrarDocumentsListView");
             _regionManager.RequestNavigate("fsrar:DocumentsFilterRegion", "LANBEREL.Fsrar.Module.Views.FsrarFilterDocumentsListView");
@@ -208,8 +201,8 @@ namespace LANBEREL.Fsrar.Module.Views
             {
                 case NavigationTreeNodes.UnloadedNode:
                 case NavigationTreeNodes.AllNodes:
-                    state = DocumentState.Viewed;
-                    reportingTypes.Add(CounterType.UnloadedCount);
+                    state = DocumentState.Unloaded;
+                    reportingTypes.Add(CounterType.Unloaded);
                     break;
                 default:
                     return;
@@ -256,7 +249,7 @@ namespace LANBEREL.Fsrar.Module.Views
             _eventAggregator.GetEvent<DocumentViewStateChangedEvent>().Subscribe(
                 arg =>
                     {
-                        if (arg.modulType == LANBEREL.Repository.Enums.ModuleType.FsrarServicesModule)
+                        if (arg.modulType == LANBEREL.Repository.Enums.ModuleType.Fsrar)
                         {
                             RefreshCounters();
                         }
@@ -271,7 +264,7 @@ namespace LANBEREL.Fsrar.Module.Views
         /// </summary>
         private void HandleCleanTreeSelection(ModuleType? arg)
         {
-            if (arg == LANBEREL.Repository.Enums.ModuleType.FsrarServicesModule)
+            if (arg == LANBEREL.Repository.Enums.ModuleType.Fsrar)
             {
                 return;
             }
@@ -323,8 +316,8 @@ namespace LANBEREL.Fsrar.Module.Views
         /// </summary>
         protected void CalcCounters()
         {
-            _dirtyCount = _reportingStatistic.GetCounter(_company, CounterType.DirtyCount);
-            _unloadedCount = _reportingStatistic.GetCounter(_company, CounterType.UnloadedCount);
+            _dirtyCount = _reportingStatistic.GetCounter(_company, CounterType.Dirty);
+            _unloadedCount = _reportingStatistic.GetCounter(_company, CounterType.Unloaded);
             _attensionCount = _dirtyCount + _unloadedCount;
         }
 
@@ -366,7 +359,7 @@ namespace LANBEREL.Fsrar.Module.Views
         {
             var state = State;
 
-            _eventAggregator.GetEvent<CleanTreeSelectionEvent>().Publish(LANBEREL.Repository.Enums.ModuleType.FsrarServicesModule);
+            _eventAggregator.GetEvent<CleanTreeSelectionEvent>().Publish(LANBEREL.Repository.Enums.ModuleType.Fsrar);
             _eventAggregator.GetEvent<SelectedCompanyChangedEvent>().Publish(_company);
             IsSelected = true;
             State = state;

@@ -418,11 +418,11 @@ namespace LANBEREL.Fsrar.Module.Views
 
                         using (_uowService.GetReadonlyScope())
                         {
-                            // Only accepted documents are listed, newest first; the mapping runs
+                            // Only unloaded documents are listed, newest first; the mapping runs
                             // inside the read-only scope because ToList forces the query before
                             // the scope is disposed.
                             return _dalFacade.Repositories.DocumentRepository.Query(queryParam)
-                                .Where(d => d.State == DocumentState.Accepted)
+                                .Where(d => d.State == DocumentState.Unloaded)
                                 .Select(d => Map(d)).Cast<IDocumentAdapter>()
                                 .OrderByDescending(d => d.CreationDate).ToList();
                         }

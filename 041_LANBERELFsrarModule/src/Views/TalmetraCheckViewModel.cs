@@ -25,7 +25,6 @@ using LANBEREL.TalmetraCheck;
 using LANBEREL.TalmetraCore.Enums;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Events;
-using LANBEREL.Fsrar.DAL.Entities.Knowledge;
 using LANBEREL.Fsrar.DAL.Entities;
 using LANBEREL.Fsrar.LogicLayer;
 using LANBEREL.Fsrar.FormInfrastructure.Talmetra;
@@ -129,7 +128,7 @@ namespace LANBEREL.Fsrar.Module.Views
                     // correct.
                     documentToCheck.CheckState = result.Errors.Count > 0
                         ? CheckDocumentState.Error
-                        : CheckDocumentState.Corrent;
+                        : CheckDocumentState.Validate;
 
                     TalmetraResult = result;
                     // The setter above already raised TalmetraResult from the worker thread; raising
@@ -214,7 +213,7 @@ namespace LANBEREL.Fsrar.Module.Views
                             sb.AppendLine(string.Format(
                                 "{0}. [{1}] - [{2}]",
                                 i + 1,
-                                error.TalmetraErrorSource == TalmetraErrorSource.XsdSchemeValidator
+                                error.TalmetraErrorSource == TalmetraErrorSource.CommonByXSD
                                 ? (error as IXsdTalmetraError).LineNumber.ToString()
                                 : string.Empty,
                                 error.Description

@@ -110,7 +110,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 			node.AppendChild(envelope.ImportNode(xmlRequest.DocumentElement, true));
             
 			// Updates the server certificate before it is looked up for encryption below.
-			_updatePribevioClientFactory.GetUpdateClient(UpdateMode.DownloadAndInstall, progress).UpdateElnCert();
+			_updatePribevioClientFactory.GetUpdateClient(UpdateMode.Update, progress).UpdateElnCert();
 
 			progress.ReportProgress("Подпись запроса...");
 			envelope = _gostCryptoService.SignSoap(envelope, new[] {new SignerInfo {

@@ -83,7 +83,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 
         public ModuleType ModuleType
         {
-            get { return ModuleType.PFR_Reporting; }
+            get { return ModuleType.Pfr; }
         }
 
         /// <summary>

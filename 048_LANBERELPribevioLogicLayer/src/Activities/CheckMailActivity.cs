@@ -98,7 +98,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 							// again adds to the previous total.
 							NewMessagesCount += messageCount;
 
-							_notifierFactory.CreateNotifyBuilder().Status(NotifyIconStatus.HasNewItems).Company(conn.Company)
+							_notifierFactory.CreateNotifyBuilder().Status(NotifyIconStatus.HaveNewMessages).Company(conn.Company)
 								.Module(ModuleType.PribevioAndPfr).Message(Text.MsgPRIBEVIO_HasNewMessages).Notify();
 						}
 

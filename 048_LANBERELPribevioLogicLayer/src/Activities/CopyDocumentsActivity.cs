@@ -97,7 +97,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
                 // were not saved.
                 foreach (var doc in copydocs)
                 {
-                    _userHistoryService.WriteHistory(UserActionType.CopyOutgoingDocument,
+                    _userHistoryService.WriteHistory(UserActionType.CreateDocFromCopy,
                         string.Format("Id={0},FileName={1}", doc.Identifier, doc.FileName));
                 }
             }

@@ -216,7 +216,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 					scope.Commit();
 				}
 
-				_userHistoryService.WriteHistory(UserActionType.ImportFile, "Id={0},FileName={1}".SetParams(_document.Identifier, _document.FileName));
+				_userHistoryService.WriteHistory(UserActionType.ImportDoc, "Id={0},FileName={1}".SetParams(_document.Identifier, _document.FileName));
 				// Each import adds one to the company's Dirty counter; a successful send later
 				// moves it from Dirty to Processing.
 				_reportingStatistic.IncrementCounter(_connection.Company, CounterType.Dirty);

@@ -245,8 +245,8 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
             disabiltySheet.IssueDate = elnRow.lnDate;
             // Start is the earliest treatDt1 and end is the latest treatDt2. Periods without
             // treatPeriod yield null, and a null period list gives null dates.
-            disabiltySheet.StartDate = elnRow.treatPeriods?.Min(t => t.treatPeriod != null ? t.treatPeriod.treatDt1 : null);
-            disabiltySheet.EndDate = elnRow.treatPeriods?.Max(t => t.treatPeriod != null ? t.treatPeriod.treatDt2 : null);
+            disabiltySheet.StartDate = elnRow.treatPeriods?.Min(t => t.treatPeriod != null ? (DateTime?)t.treatPeriod.treatDt1 : null);
+            disabiltySheet.EndDate = elnRow.treatPeriods?.Max(t => t.treatPeriod != null ? (DateTime?)t.treatPeriod.treatDt2 : null);
             disabiltySheet.State = DisabiltySheetHelper.GetDisabiltySheetState(elnRow.lnState);
             disabiltySheet.WorkerSnils = elnRow.snils;
             disabiltySheet.WorkerName = new FioEntity(elnRow.surname, elnRow.name, elnRow.patronymic);

@@ -117,7 +117,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
                                 ? String.Format(CommonText.ErrorText, exception.Message)
                                 : PribevioText.MailExchange_MessageSendFinished.SetParams(_exchange.Connection.Company.TitleWithComment, transactions.Length);
                     var sendEndDateTime = DateTime.Now;
-                    _registerSessionService.Registrate(sendDateTime, sendEndDateTime, _exchange.Connection.Company.Identifier, message, ModuleType.Pribevio, SessionMode.Send);
+                    _registerSessionService.Registrate(sendDateTime, sendEndDateTime, _exchange.Connection.Company.Identifier, message, ModuleType.Pribevio, LANBEREL.Repository.Enums.SessionMode.Send);
                 }
 			}
 		}
@@ -178,7 +178,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 			transaction.FromEmail = _exchange.Connection.Email;
 			transaction.FromRegNumber = _exchange.Connection.RegNumber;
             
-            _statusService.UpdateStatus(_exchange, transaction, TransactionStatus.MailSend);
+            _statusService.UpdateStatus(_exchange, transaction, LANBEREL.Pribevio.DAL.Enums.TransactionStatus.Sended);
             // Each transaction is saved in its own scope right after sending, so transactions
             // already sent stay recorded if a later one fails.
             using (var scope = _uowService.GetReadWriteScope(false))

@@ -364,10 +364,10 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
             {
                 switch (period.Value)
                 {
-                    case EMPribevioServiceProxy.EMPribevioServiceReference.PribevioReportingPeriodType.First: return PribevioReportingPeriodType.FirstKvartal;
-                    case EMPribevioServiceProxy.EMPribevioServiceReference.PribevioReportingPeriodType.Second: return PribevioReportingPeriodType.SecondKvartal;
-                    case EMPribevioServiceProxy.EMPribevioServiceReference.PribevioReportingPeriodType.Third: return PribevioReportingPeriodType.ThirdKvartal;
-                    case EMPribevioServiceProxy.EMPribevioServiceReference.PribevioReportingPeriodType.Fourth: return PribevioReportingPeriodType.FourthKvartal;
+                    case EMPribevioServiceProxy.EMPribevioServiceReference.PribevioReportingPeriodType.First: return PribevioReportingPeriodType.OneQuarter;
+                    case EMPribevioServiceProxy.EMPribevioServiceReference.PribevioReportingPeriodType.Second: return PribevioReportingPeriodType.HalfYear;
+                    case EMPribevioServiceProxy.EMPribevioServiceReference.PribevioReportingPeriodType.Third: return PribevioReportingPeriodType.NineMonths;
+                    case EMPribevioServiceProxy.EMPribevioServiceReference.PribevioReportingPeriodType.Fourth: return PribevioReportingPeriodType.Year;
                     default: throw new NotImplementedException(string.Format("Неизвестный период {0}", period));
                 }
             }

@@ -49,7 +49,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 				_processingService.Process(_item, progress);
 
 				// History is written only when processing did not throw.
-				_userHistoryService.WriteHistory(UserActionType.ReceiveExchangeMessage, "Id={0},ExchangeIdentifier={1}"
+				_userHistoryService.WriteHistory(UserActionType.ReceiveRecept, "Id={0},ExchangeIdentifier={1}"
 					.SetParams(_item.Identifier, _item.DocumentExchangeIdentifier));
 			}
 			catch (Exception ex)

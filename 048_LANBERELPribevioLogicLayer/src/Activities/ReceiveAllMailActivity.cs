@@ -77,7 +77,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
             // previous run's counts.
             NotReceivedMessagesCount = 0;
             ReceivedMessagesCount = 0;
-            var connections = new System.Collections.Generic.List<IConnection>();
+            var connections = new System.Collections.Generic.List<LANBEREL.Pribevio.DAL.Entities.IConnection>();
 
             using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.SuppressAll))
             {

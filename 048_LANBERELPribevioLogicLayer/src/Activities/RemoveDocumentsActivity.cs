@@ -65,7 +65,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
                         uow.Commit();
                     }
                     // History and the counter change only after a successful commit.
-                    _userHistoryService.WriteHistory(UserActionType.RemoveOutgoingDocument,
+                    _userHistoryService.WriteHistory(UserActionType.DeleteDoc,
                         string.Format("Id={0},FileName={1}", doc.Identifier, doc.FileName));
                     // Decrements the Dirty counter once per deleted document, mirroring the
                     // increment made when a copy is saved.

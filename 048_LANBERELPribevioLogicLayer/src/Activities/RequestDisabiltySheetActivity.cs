@@ -99,8 +99,8 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 
                 disabiltySheet.IssueDate = elnData.lnDate;
                 disabiltySheet.Number = elnData.lnCode;
-                disabiltySheet.StartDate = elnData.treatPeriods?.Min(t => t.treatPeriod != null ? t.treatPeriod.treatDt1 : null);
-                disabiltySheet.EndDate = elnData.treatPeriods?.Max(t => t.treatPeriod != null ? t.treatPeriod.treatDt2 : null);
+                disabiltySheet.StartDate = elnData.treatPeriods?.Min(t => t.treatPeriod != null ? (DateTime?)t.treatPeriod.treatDt1 : null);
+                disabiltySheet.EndDate = elnData.treatPeriods?.Max(t => t.treatPeriod != null ? (DateTime?)t.treatPeriod.treatDt2 : null);
                 disabiltySheet.State = DisabiltySheetHelper.GetDisabiltySheetState(elnData.lnState);
                 disabiltySheet.WorkerSnils = elnData.snils;
                 disabiltySheet.WorkerName = new LANBEREL.Repository.FioEntity(elnData.surname,

@@ -120,7 +120,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 
 						    var t = firstExchange.AddTransaction(TransactionType.AknowledgementOfNotice);
 
-						    t.Direction = TransactionDirection.Sent;
+						    t.Direction = TransactionDirection.Out;
 						    t.Status = TransactionStatus.AwaitConfirmationOfSave;
 						    t.AddDocument(_document);
 						    firstExchange.StartDate = DateTime.Now;

@@ -98,7 +98,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
                         confirmRequestDocument.Content.WriteData((memory).ReadAllBytes());
                         confirmRequestDocument.FileName = "PvsoNoticeConfirm";
                         var transaction = exchange.AddTransaction(TransactionType.ConfirmMessageRead);
-                        transaction.Direction = TransactionDirection.Sent;
+                        transaction.Direction = TransactionDirection.Out;
                         transaction.Status = TransactionStatus.AwaitConfirmationOfSave;
                         transaction.AddDocument(confirmRequestDocument);
                        

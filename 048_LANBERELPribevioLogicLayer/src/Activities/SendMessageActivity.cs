@@ -88,7 +88,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 							// The single transaction records the outgoing document and waits for
 							// the server to confirm it was saved.
 							var t = exchange.AddTransaction(TransactionType.SetContributorComposition);
-							t.Direction = TransactionDirection.Sent;
+							t.Direction = TransactionDirection.Out;
 							t.Status = TransactionStatus.AwaitConfirmationOfSave;
 							t.AddDocument(_document);
 							exchange.Status = DocumentExchangeStatus.InProgress;

@@ -38,7 +38,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 			IUpdateLockRepository updateLockRepository,
 			IPribevioUoWService uowService,
 			IPribevioDalFacade dalFacade)
-			:base(UpdateRequestNames.PostServerData.GetStringValue(),
+			:base(LANBEREL.Utility.Reflection.StringValueAttribute.GetStringValueFrom(UpdateRequestNames.PostServerData),
 			 mode,
 			 UpdateActivityGroupName.ConnectionParams,
 			 UpdateRequestNames.PostServerData)

@@ -44,7 +44,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities
         /// </summary>
         public LANBEREL.Repository.Enums.ModuleType ModuleType
         {
-            get { return LANBEREL.Repository.Enums.ModuleType.PRIBEVIO; }
+            get { return LANBEREL.Repository.Enums.ModuleType.Pribevio; }
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities
         /// </summary>
         public IReportingPeriod Period
         {
-            get { return new ReportingPeriod(_exchange.Quart.GetHashCode().ToString(), StringValueAttribute.GetStringValueFrom(_exchange.Quart)); }
+            get { return new LANBEREL.Repository.ReportingPeriod(_exchange.Quart.GetHashCode().ToString(), StringValueAttribute.GetStringValueFrom(_exchange.Quart)); }
         }
 
         public OpenDocumentInfoDelegate Open

@@ -54,10 +54,10 @@ namespace LANBEREL.Pribevio.LogicLayer.Infrastructure
                     // the NotSupportedException below.
                     switch (direction)
                     {
-                        case TransactionDirection.Incoming:
+                        case TransactionDirection.In:
                             return FileExtension.Information;
-                        case TransactionDirection.Outgoing:
-                            return FileExtension.Pribevio4;
+                        case TransactionDirection.Out:
+                            return FileExtension.Ef4;
                     }
                 }
                     break;
@@ -88,7 +88,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Infrastructure
                 sb.Append(Zero);
             }
             sb.Append(period);
-            sb.Append(FileExtension.Pribevio4.ToDescription());
+            sb.Append(FileExtension.Ef4.ToDescription());
             return sb.ToString();
         }
 

@@ -29,7 +29,7 @@ namespace LANBEREL.Pribevio.LogicLayer.NotificationPrint
         void FillSheet1(ROWSETROW row, IParamsCatalog<object> paramsCatalog, ExcelWorksheet worksheet)
         {
             //Регистрационный номер страхователя в ФСС по месту регистрации
-            var orgCodes = paramsCatalog.GetParameter(FormParams.OrgCodes) as string;
+            var orgCodes = paramsCatalog.GetParameter(FormParams.Pribevio.OrgCodes) as string;
             // The PRIBEVIO registration codes come from the form parameters rather than from the row.
             // When they are missing, those boxes stay blank.
             if (!string.IsNullOrEmpty(orgCodes))

@@ -32,7 +32,7 @@ namespace LANBEREL.Pribevio.LogicLayer.ProactivePrint
 
 		private void FillSheet1(NoticeTerminationRequestTypeRow row, IParamsCatalog<object> paramsCatalog, ExcelWorksheet worksheet)
 		{
-			var orgCode = paramsCatalog.GetParameter(FormParams.OrgCodes) as String;
+			var orgCode = paramsCatalog.GetParameter(FormParams.Pribevio.OrgCodes) as String;
 			if (!String.IsNullOrEmpty(orgCode))
 			{
 				WriteInSquares(orgCode, worksheet, "R", 6, 21, 5);

@@ -189,7 +189,7 @@ namespace LANBEREL.Pribevio.LogicLayer.ReportingStatistic
 				// transaction.
 				var param = new PribevioExchangeQueryParam()
 				{
-					RelatedConnections = connections.Select(t => t.Identifier.ToString()).ToList(), GetWithCreatedStatus = false, TakeCount = 20, OrderByCreationDate = LANBEREL.Repository.Enums.OrderBy.Descending
+					RelatedConnections = connections.Select(t => t.Identifier.ToString()).ToList(), GetWithCreatedStatus = false, TakeCount = 20, OrderByCreationDate = LANBEREL.Repository.Enums.OrderBy.Desc
 				};
 				var query = _dalFacade.Repositories.ExchangeRepository.Query(param);
 
@@ -382,7 +382,7 @@ namespace LANBEREL.Pribevio.LogicLayer.ReportingStatistic
 						RelatedConnections = new List<string> {connection.Identifier.ToString()},
 						DirtyDocuments = false,
 						Type = DocumentType.None,
-						OrderByCreationDate = LANBEREL.Repository.Enums.OrderBy.Descending,
+						OrderByCreationDate = LANBEREL.Repository.Enums.OrderBy.Desc,
 						TakeCount = 1
 					};
 					var lastDoc = _dalFacade.Repositories.DocumentRepository.Query(parameters).FirstOrDefault();

@@ -135,6 +135,14 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
         }
 
         /// <summary>
+        /// Writes into one line of <paramref name="SquareWidth"/> squares.
+        /// </summary>
+        protected void WriteInSquares(string stringToWrite, ExcelWorksheet worksheet, string startColumn, int StartRow, int SquareWidth)
+        {
+            WriteInSquares(stringToWrite, worksheet, startColumn, StartRow, SquareWidth, 1);
+        }
+
+        /// <summary>
         /// Writes one character per square, left to right then top to bottom; squares beyond the
         /// string are cleared. Example: "AB" in 3×1 squares from column 1 with 5 columns per square
         /// goes to columns 1, 6 and 11 as "A", "B", "".

@@ -40,7 +40,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
 
         protected override SettingsScope SettingsScope
         {
-            get { return SettingsScope.Pribevio; }
+            get { return SettingsScope.PRIBEVIO; }
         }
 
         protected override void InitDefaultSettings()

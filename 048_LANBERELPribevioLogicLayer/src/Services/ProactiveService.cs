@@ -1744,7 +1744,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                     exchange.ExchangeID = exchange.Identifier.ToString();
 
                     var transaction = exchange.AddTransaction(TransactionType.noticeReceive);
-                    transaction.Direction = TransactionDirection.Income;
+                    transaction.Direction = TransactionDirection.In;
                     transaction.Status = TransactionStatus.Sent;
                     transaction.AddDocument(document);
 
@@ -1773,7 +1773,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                     var relatedRequestDocumentsIdentifiers = _dalFacade.Repositories.DocumentRepository.Query(new PribevioDocumentQueryParam() { WorkersIdentifiers = workersBySnilsIdentifiers, Type = DocumentType.insuredPersonRequestDocGuid }).Select(t => t.Identifier.ToString()).ToList();
                     // Takes the newest exchange still waiting for a response that relates to an
                     // insured-person request for any of the matched workers.
-                    var relatedExchange = _dalFacade.Repositories.ExchangeRepository.Query(new PribevioExchangeQueryParam() { ByRelatedDocumentIdentifiers = relatedRequestDocumentsIdentifiers, Statuses = new List<DocumentExchangeStatus> { DocumentExchangeStatus.WaitResponse }, OrderByCreationDate = OrderBy.Descending }).FirstOrDefault();
+                    var relatedExchange = _dalFacade.Repositories.ExchangeRepository.Query(new PribevioExchangeQueryParam() { ByRelatedDocumentIdentifiers = relatedRequestDocumentsIdentifiers, Statuses = new List<DocumentExchangeStatus> { DocumentExchangeStatus.WaitResponse }, OrderByCreationDate = OrderBy.Desc }).FirstOrDefault();
 
 
                     var document = _dalFacade.Repositories.DocumentRepository.CreateNew()
@@ -1794,14 +1794,14 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                         relatedExchange = _exchangeFactory.CreateForDocument(document);
                         relatedExchange.ExchangeID = relatedExchange.Identifier.ToString();
                         var transaction = relatedExchange.AddTransaction(TransactionType.insuredPersonMismatchReceive);
-                        transaction.Direction = TransactionDirection.Income;
+                        transaction.Direction = TransactionDirection.In;
                         transaction.AddDocument(document);
                         relatedExchange.Status = DocumentExchangeStatus.Sent;
                     }
                     else
                     {
                         var transaction = relatedExchange.AddTransaction(TransactionType.insuredPersonMismatchReceive);
-                        transaction.Direction = TransactionDirection.Income;
+                        transaction.Direction = TransactionDirection.In;
                         transaction.AddDocument(document);
                         _statusService.UpdateStatus(relatedExchange, transaction, TransactionStatus.Sent);
                     }
@@ -1879,7 +1879,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                     exchange.ExchangeID = exchange.Identifier.ToString();
 
                     var transaction = exchange.AddTransaction(type);
-                    transaction.Direction = TransactionDirection.Income;
+                    transaction.Direction = TransactionDirection.In;
                     transaction.Status = TransactionStatus.Sent;
                     transaction.AddDocument(document);
 
@@ -1910,7 +1910,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                 document.Content.WriteData(content);
 
                 var transaction = exchange.AddTransaction(transactionType);
-                transaction.Direction = TransactionDirection.Income;
+                transaction.Direction = TransactionDirection.In;
                 transaction.AddDocument(document);
 
                 // Status changes go through the status service instead of a direct assignment, so

@@ -55,7 +55,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
         {
             // The "as" cast gives null for a parameter of any non-string type, so in that case the
             // squares stay blank, just as for a missing or empty value.
-            var orgCodes = paramsCatalog.GetParameter(FormParams.OrgCodes) as string;
+            var orgCodes = paramsCatalog.GetParameter(FormParams.Pribevio.OrgCodes) as string;
             if (!string.IsNullOrEmpty(orgCodes))
             {
                 WriteInSquares(orgCodes, worksheet, "S", 8, 21, 5);

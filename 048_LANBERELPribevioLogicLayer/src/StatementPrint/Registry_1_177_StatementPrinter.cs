@@ -37,50 +37,50 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
         {
             // The organisation code is printed only when the parameter is a non-empty string; a
             // value of any other type counts as absent.
-            if (!String.IsNullOrEmpty(paramsCatalog.GetParameter(FormParams.OrgCodes) as string))
+            if (!String.IsNullOrEmpty(paramsCatalog.GetParameter(FormParams.Pribevio.OrgCodes) as string))
             {
-                WriteInSquares(paramsCatalog.GetParameter(FormParams.OrgCodes) as string, worksheet, "S", 8, 21, 5);
+                WriteInSquares(paramsCatalog.GetParameter(FormParams.Pribevio.OrgCodes) as string, worksheet, "S", 8, 21, 5);
             }
             WriteInSquares(row.SURNAME, worksheet, "S", 15, 21, 1);
             WriteInSquares(row.NAME, worksheet, "S", 16, 21, 1);
             WriteInSquares(row.PATRONIMIC, worksheet, "S", 17, 21, 1);
-            if (row.TYPE_INFO == ROWSETROWTYPE_INFO.@default)
+            if (row.TYPE_INFO == ROWSETROWTYPE_INFO.Item0)
             {
                 WriteCheck(worksheet, "E", 24);
             }
-            else if (row.TYPE_INFO == ROWSETROWTYPE_INFO.modify)
+            else if (row.TYPE_INFO == ROWSETROWTYPE_INFO.Item1)
             {
                 WriteCheck(worksheet, "BP", 24);
             }
             // Only these REASON1 values tick the box. The values left out of the list leave it
             // blank.
-            if ((row.REASON1 == ROWSETROWREASON1.@item1) ||
-                (row.REASON1 == ROWSETROWREASON1.@item2) ||
-                (row.REASON1 == ROWSETROWREASON1.@item3) ||
-                (row.REASON1 == ROWSETROWREASON1.@item6) ||
-                (row.REASON1 == ROWSETROWREASON1.@item8) ||
-                (row.REASON1 == ROWSETROWREASON1.@item9) ||
-                (row.REASON1 == ROWSETROWREASON1.@item10) ||
-                (row.REASON1 == ROWSETROWREASON1.@item11) ||
-                (row.REASON1 == ROWSETROWREASON1.@item12) ||
-                (row.REASON1 == ROWSETROWREASON1.@item13) ||
-                (row.REASON1 == ROWSETROWREASON1.@item14) ||
-                (row.REASON1 == ROWSETROWREASON1.@item15)
+            if ((row.REASON1 == ROWSETROWREASON1.Item1) ||
+                (row.REASON1 == ROWSETROWREASON1.Item2) ||
+                (row.REASON1 == ROWSETROWREASON1.Item3) ||
+                (row.REASON1 == ROWSETROWREASON1.Item6) ||
+                (row.REASON1 == ROWSETROWREASON1.Item8) ||
+                (row.REASON1 == ROWSETROWREASON1.Item9) ||
+                (row.REASON1 == ROWSETROWREASON1.Item10) ||
+                (row.REASON1 == ROWSETROWREASON1.Item11) ||
+                (row.REASON1 == ROWSETROWREASON1.Item12) ||
+                (row.REASON1 == ROWSETROWREASON1.Item13) ||
+                (row.REASON1 == ROWSETROWREASON1.Item14) ||
+                (row.REASON1 == ROWSETROWREASON1.Item15)
                 )
             {
                 WriteCheck(worksheet, "J", 26);
             }
             // item1 and item2 share the same check box.
-            if ((row.PAYMENT_TYPE == ROWSETROWPAYMENT_TYPE.item1) ||
-                (row.PAYMENT_TYPE == ROWSETROWPAYMENT_TYPE.item2))
+            if ((row.PAYMENT_TYPE == ROWSETROWPAYMENT_TYPE.Item1) ||
+                (row.PAYMENT_TYPE == ROWSETROWPAYMENT_TYPE.Item2))
             {
                 WriteCheck(worksheet, "J", 37);
             }
-            else if (row.PAYMENT_TYPE == ROWSETROWPAYMENT_TYPE.item0)
+            else if (row.PAYMENT_TYPE == ROWSETROWPAYMENT_TYPE.Item0)
             {
                 WriteCheck(worksheet, "J", 38);
             }
-            else if (row.PAYMENT_TYPE == ROWSETROWPAYMENT_TYPE.item3)
+            else if (row.PAYMENT_TYPE == ROWSETROWPAYMENT_TYPE.Item3)
             {
                 WriteCheck(worksheet, "J", 39);
             }
@@ -117,7 +117,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
             {
                 WriteDate(worksheet, row.BIRTHDAY, "A", 66);
             }
-            if (row.ID_TYPE == IdType.item12)
+            if (row.ID_TYPE == IdType.Item12)
             {
                 WriteCheck(worksheet, "O", 68);
                 if (!String.IsNullOrEmpty(row.ID_NO))
@@ -137,12 +137,12 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
                 }
                 WriteInSquares(row.ID_DEPT, worksheet, "A", 72, 24, 3);
             }
-            if (row.ID_TYPE == IdType.item9)
+            if (row.ID_TYPE == IdType.Item9)
             {
                 WriteCheck(worksheet, "BB", 76);
                 WriteInSquares(row.ID_NO, worksheet, "BX", 76, 8, 1);
             }
-            if (row.ID_TYPE == IdType.item23)
+            if (row.ID_TYPE == IdType.Item23)
             {
                 WriteCheck(worksheet, "Z", 80);
                 if (!String.IsNullOrEmpty(row.ID_NO))
@@ -161,7 +161,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
 
         private void FillSheet3(ROWSETROW row, ExcelWorksheet worksheet)
         {
-            if (row.ID_TYPE == IdType.item7)
+            if (row.ID_TYPE == IdType.Item7)
             {
                 WriteCheck(worksheet, "AG", 90);
                 if (!String.IsNullOrEmpty(row.ID_NO))
@@ -180,7 +180,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
                     }
                 }
             }
-            if (row.ID_TYPE == IdType.item10)
+            if (row.ID_TYPE == IdType.Item10)
             {
                 WriteCheck(worksheet, "AI", 94);
                 if (!String.IsNullOrEmpty(row.ID_NO))
@@ -251,11 +251,11 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
                     WriteInSquares(phone.Substring(phone.Length - 2), worksheet, "BS", 134, 2, 1);
                 }
             }
-            if (row.LN_TYPE == ROWSETROWLN_TYPE.@item1)
+            if (row.LN_TYPE == ROWSETROWLN_TYPE.Item1)
             {
                 WriteCheck(worksheet, "G", 140);
             }
-            else if (row.LN_TYPE == ROWSETROWLN_TYPE.@item0)
+            else if (row.LN_TYPE == ROWSETROWLN_TYPE.Item0)
             {
                 WriteCheck(worksheet, "G", 141);
             }
@@ -267,23 +267,23 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
 
         private void FillSheet5(ROWSETROW row, ExcelWorksheet worksheet)
         {
-            if (row.LIVE_COND_FLAG == ROWSETROWLIVE_COND_FLAG.@item0)
+            if (row.LIVE_COND_FLAG == ROWSETROWLIVE_COND_FLAG.Item0)
             {
                 WriteCheck(worksheet, "C", 223);
             }
-            else if (row.LIVE_COND_FLAG == ROWSETROWLIVE_COND_FLAG.@item1)
+            else if (row.LIVE_COND_FLAG == ROWSETROWLIVE_COND_FLAG.Item1)
             {
                 WriteCheck(worksheet, "C", 224);
             }
-            if (row.LIVE_COND == ROWSETROWLIVE_COND.@item0)
+            if (row.LIVE_COND == ROWSETROWLIVE_COND.Item0)
             {
                 WriteCheck(worksheet, "AS", 223);
             }
-            else if (row.LIVE_COND == ROWSETROWLIVE_COND.@item2)
+            else if (row.LIVE_COND == ROWSETROWLIVE_COND.Item2)
             {
                 WriteCheck(worksheet, "AS", 224);
             }
-            else if (row.LIVE_COND == ROWSETROWLIVE_COND.@item1)
+            else if (row.LIVE_COND == ROWSETROWLIVE_COND.Item1)
             {
                 WriteCheck(worksheet, "AS", 225);
             }
@@ -295,11 +295,11 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
 
         private void FillSheet6(ROWSETROW row, ExcelWorksheet worksheet)
         {
-            if (row.EMPL_FLAG == ROWSETROWEMPL_FLAG.@item1)
+            if (row.EMPL_FLAG == ROWSETROWEMPL_FLAG.Item1)
             {
                 WriteCheck(worksheet, "H", 242);
             }
-            else if (row.EMPL_FLAG == ROWSETROWEMPL_FLAG.@item0)
+            else if (row.EMPL_FLAG == ROWSETROWEMPL_FLAG.Item0)
             {
                 WriteCheck(worksheet, "H", 243);
             }
@@ -325,7 +325,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
                 }
             }
             WriteInSquares(row.INN_PERSON, worksheet, "C", 247, 12, 1);
-            if (row.YEAR_CHANGE_FLAG == ROWSETROWYEAR_CHANGE_FLAG.@item0)
+            if (row.YEAR_CHANGE_FLAG == ROWSETROWYEAR_CHANGE_FLAG.Item0)
             {
                 WriteCheck(worksheet, "BW", 249);
                 WriteInSquares(row.YEAR1_OLD, worksheet, "C", 251, 4, 1);

@@ -42,7 +42,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
         {
             // Organisation codes come from the print parameters rather than the registry row and
             // are skipped when absent.
-            string orgCodes = paramsCatalog.GetParameter(FormParams.OrgCodes) as string;
+            string orgCodes = paramsCatalog.GetParameter(FormParams.Pribevio.OrgCodes) as string;
 
             if (!String.IsNullOrEmpty(orgCodes))
             {

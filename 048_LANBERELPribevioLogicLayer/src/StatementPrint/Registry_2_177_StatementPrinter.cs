@@ -30,7 +30,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
 
         private void FillSheet1(ROWSETROW row, Utility.Collections.IParamsCatalog<object> paramsCatalog, OfficeOpenXml.ExcelWorksheet worksheet)
         {
-            string strOrgCodes = paramsCatalog.GetParameter(Ds3FormParams.OrgCodes) as string;
+            string strOrgCodes = paramsCatalog.GetParameter(Ds3FormParams.Pribevio.OrgCodes) as string;
             if (!string.IsNullOrEmpty(strOrgCodes))
             {
                 // The organisation codes come from the form parameters rather than the row. When

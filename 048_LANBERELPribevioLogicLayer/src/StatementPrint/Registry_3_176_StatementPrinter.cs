@@ -35,7 +35,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
 		#region PrivateMembers
 		private void FillSheet1(ROWSETROW row, IParamsCatalog<object> paramsCatalog, ExcelWorksheet worksheet)
 		{
-			var orgCode = paramsCatalog.GetParameter(FormParams.OrgCodes) as String;
+			var orgCode = paramsCatalog.GetParameter(FormParams.Pribevio.OrgCodes) as String;
 			if (!String.IsNullOrEmpty(orgCode))
 			{
 				// The org code takes up to five lines of 21 boxes starting at S8.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using OfficeOpenXml;
 using LANBEREL.Pribevio.DocumentObjectModel;
+using RegistryInfo_1_7_7 = LANBEREL.Pribevio.DocumentObjectModel.RegistryInfo_1_7_7;
 using LANBEREL.Utility.Collections;
 
 namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
@@ -35,7 +36,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
         {
             // The organisation code is written only when the parameter is present as a non-empty
             // string. Any other type yields null from the "as" cast and is skipped.
-            var orgCodes= paramsCatalog.GetParameter(LANBEREL.FormInfrastructure.FormParams.FormParams.OrgCodes) as string;
+            var orgCodes= paramsCatalog.GetParameter(LANBEREL.FormInfrastructure.FormParams.FormParams.Pribevio.OrgCodes) as string;
             if (!string.IsNullOrEmpty(orgCodes))
                 WriteInSquares(orgCodes, worksheet, "S", 8, 21, 5);
             WriteInSquares(row.SURNAME, worksheet, "S", 15, 21);

@@ -50,7 +50,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
         /// </summary>
         private void FillSheet1(ROWSETROW row, IParamsCatalog<object> paramsCatalog, ExcelWorksheet worksheet)
         {
-            var orgCode = paramsCatalog.GetParameter(FormParams.OrgCodes) as string;
+            var orgCode = paramsCatalog.GetParameter(FormParams.Pribevio.OrgCodes) as string;
             if (!string.IsNullOrEmpty(orgCode))
             {
                 // The organisation code comes from the print parameters, not from the row, and is

@@ -38,7 +38,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
         {
             // The organisation code comes from the form parameters, not from the row. When it is
             // missing or is not a string, the boxes stay blank.
-            var orgCode = paramsCatalog.GetParameter(FormParams.OrgCodes) as string;
+            var orgCode = paramsCatalog.GetParameter(FormParams.Pribevio.OrgCodes) as string;
             if (!String.IsNullOrEmpty(orgCode))
             {
                 WriteInSquares(orgCode, worksheet, "S", 8, 21, 5);

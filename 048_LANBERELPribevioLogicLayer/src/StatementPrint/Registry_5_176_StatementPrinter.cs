@@ -32,7 +32,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
         {
             // The insurer code comes from the form parameters rather than the record. A missing
             // code, or one that is not a string, leaves the squares blank.
-            string reg = paramsCatalog.GetParameter(FormParams.OrgCodes) as string;
+            string reg = paramsCatalog.GetParameter(FormParams.Pribevio.OrgCodes) as string;
             if (!String.IsNullOrEmpty(reg))
             {
                 // рег№

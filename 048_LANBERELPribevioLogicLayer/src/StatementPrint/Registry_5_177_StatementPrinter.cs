@@ -37,7 +37,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
         {
             // The organisation code is optional. When it is absent the boxes keep their template
             // content.
-            string orgCode = paramsCatalog.GetParameter(FormParams.OrgCodes) as string;
+            string orgCode = paramsCatalog.GetParameter(FormParams.Pribevio.OrgCodes) as string;
             if (!string.IsNullOrEmpty(orgCode))
                 WriteInSquares(orgCode, worksheet, "S", 8, 21, 5);
 

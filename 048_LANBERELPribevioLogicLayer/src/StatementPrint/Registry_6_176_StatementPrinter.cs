@@ -47,7 +47,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
         {
             // The organisation codes come from the print parameters, not the record, so the same
             // value appears on every printed form.
-            string orgCodes = paramsCatalog.GetParameter(FormParams.OrgCodes) as string;
+            string orgCodes = paramsCatalog.GetParameter(FormParams.Pribevio.OrgCodes) as string;
             if (!String.IsNullOrEmpty(orgCodes))
             {
                 WriteInSquares(orgCodes, worksheet, "S", 8, 21, 5);

@@ -33,7 +33,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
         {
             // The organisation code is optional; when the parameter is missing or not a string,
             // its boxes stay empty.
-            var regNum = paramsCatalog.GetParameter(FormParams.OrgCodes) as string;
+            var regNum = paramsCatalog.GetParameter(FormParams.Pribevio.OrgCodes) as string;
             if (!string.IsNullOrEmpty(regNum))
                 WriteInSquares(regNum, worksheet, "S", 8, 21, 5);
 

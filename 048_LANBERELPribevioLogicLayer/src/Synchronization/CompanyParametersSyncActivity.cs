@@ -43,7 +43,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
 
 		    // The lock covers the receive and send windows together, so it should outlast a full
 		    // sync run.
-		    if (!_syncLockRepository.GraspLock(ModuleType.FaceSocialService, _connection.Company.SyncIdentifier
+		    if (!_syncLockRepository.GraspLock(ModuleType.Pribevio, _connection.Company.SyncIdentifier
 		        , Settings.Default.SyncLockReceiveMinutes + Settings.Default.SyncLockSendMinutes))
 		    {
                 progress.ReportError(String.Format(Text.SyncLocked, _connection.Company.CompanyFullName));
@@ -70,7 +70,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
 		    }
 		    finally
 		    {
-                _syncLockRepository.ReleaseLock(ModuleType.FaceSocialService, _connection.Company.SyncIdentifier);
+                _syncLockRepository.ReleaseLock(ModuleType.Pribevio, _connection.Company.SyncIdentifier);
 		    }
 		}
 	}

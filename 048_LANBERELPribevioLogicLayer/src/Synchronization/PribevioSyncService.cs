@@ -87,7 +87,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
                         }
 
                         connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
-                        connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                        connection.SyncInfo.ParametersSyncState = SyncStates.Success;
 
                         _dalFacade.Repositories.ConnectionRepository.Save(connection);
 
@@ -148,7 +148,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
                                 var admResult = authenticatedClient.SetConnectionToServer(connection);
                                 if (admResult.IsSuccess)
                                 {
-                                    connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                                    connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                                     connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                                 }
                                 else
@@ -183,7 +183,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
                         var admResult = authenticatedClient.SetConnectionToServer(connection);
                         if (admResult.IsSuccess)
                         {
-                            connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                            connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                             connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                         }
                         else
@@ -233,7 +233,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
                     // needed.
                     foreach (var connection in connections)
                     {
-                        connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                        connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                         connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                         _dalFacade.Repositories.ConnectionRepository.Save(connection);
                     }
@@ -267,7 +267,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
                             }
                         }
                         // Выставляем дату синхронизации и последнюю дату синхронизации.
-                        connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                        connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                         connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                         _dalFacade.Repositories.ConnectionRepository.Save(connection);
 
@@ -346,7 +346,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
                 {
                     if (success)
                     {
-                        connection.SyncInfo.ExchangesSyncState = SyncStates.Synchronized;
+                        connection.SyncInfo.ExchangesSyncState = SyncStates.Success;
                         connection.SyncInfo.LastExchangesSyncDate = DateTime.Now;
                     }
                     else
@@ -393,7 +393,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
             {
                 if (success)
                 {
-                    connection.SyncInfo.ExchangesSyncState = SyncStates.Synchronized;
+                    connection.SyncInfo.ExchangesSyncState = SyncStates.Success;
                     connection.SyncInfo.LastExchangesSyncDate = DateTime.Now;
                 }
                 else
@@ -561,7 +561,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
                         scope.Commit();
                     }
 
-                    _userHistoryService.WriteHistory(UserActionType.PribevioExchangeImport, $"Id={exchangePair.Key.Identifier},ExchangeID={exchangePair.Key.ExchangeID}");
+                    _userHistoryService.WriteHistory(UserActionType.CreateDocFromSync, $"Id={exchangePair.Key.Identifier},ExchangeID={exchangePair.Key.ExchangeID}");
 
                     // Обновление номера последнего полученного документооборота у соединения
                     using (var scope = _uowService.GetScope())
@@ -803,7 +803,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
 
             // An incoming transaction is counted only when it was actually added here, which is
             // detected by the growth in the transaction count.
-            if (localTransaction.Direction == TransactionDirection.In && oldCount < exchange.Transactions.Count())
+            if (localTransaction.Direction == LANBEREL.Pribevio.DAL.Enums.TransactionDirection.In && oldCount < exchange.Transactions.Count())
             {
                 _statistic.AddIncomingTransaction(exchange.Connection.Company, localTransaction, null);
             }

@@ -142,7 +142,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 			RegNum = documentHandler.GetRegNum();
 			Version = documentHandler.GetDocVersion();
 			RegDate = documentHandler.GetRegDate();
-			FormType = FormType.Form4Pribevio;
+			FormType = Repository.Enums.FormType.Form4Pribevio;
 		}
 
 		private void ValidateRegistryInfo()
@@ -167,7 +167,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 			Year = documentHandler.GetYear();
 			RegNum = documentHandler.GetRegNum();
 			Version = documentHandler.GetDocVersion();
-			FormType = FormType.FormPoved;
+			FormType = Repository.Enums.FormType.FormPoved;
 			Quart = documentHandler.GetQuart();
 		}
 
@@ -180,7 +180,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 			Year = documentHandler.GetYear();
 			RegNum = documentHandler.GetRegNum();
 			Version = documentHandler.GetDocVersion();
-			FormType = FormType.FormIncentive;
+			FormType = Repository.Enums.FormType.FormIncentive;
 			Quart = documentHandler.GetQuart();
 		}
 
@@ -200,19 +200,19 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 				case DocumentType.FormProactiveCancellationWithClarification:
 					break;
 				case DocumentType.FormClarificationRequest:
-					FormType = FormType.FormClarificationRequest;
+					FormType = Repository.Enums.FormType.FormClarificationRequest;
 					break;
 				case DocumentType.FormProactivePayout:
-					FormType = FormType.FormProactivePayout;
+					FormType = Repository.Enums.FormType.FormProactivePayout;
 					break;
 				case DocumentType.FormProactiveRejectedPaymentOrder:
-					FormType = FormType.FormProactiveRejectedPaymentOrder;
+					FormType = Repository.Enums.FormType.FormProactiveRejectedPaymentOrder;
 					break;
 				case DocumentType.FormProactiveCancellation:
-					FormType = FormType.FormProactiveCancellation;
+					FormType = Repository.Enums.FormType.FormProactiveCancellation;
 					break;
 				case DocumentType.FormClarificationExplanation:
-					FormType = FormType.FormClarificationExplanation;
+					FormType = Repository.Enums.FormType.FormClarificationExplanation;
 					break;
 			}
 		}

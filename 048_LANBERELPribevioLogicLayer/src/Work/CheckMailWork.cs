@@ -62,7 +62,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Work
 						notifierFactory.CreateNotifyBuilder()
 							.Status(NotifyIconStatus.Error)
 							.Company(connection.Company)
-							.Module(ModuleType.PRIBEVIO)
+							.Module(ModuleType.Pribevio)
 							.Message(LANBEREL.Resources.Common.Text.CompanyCertNotFound)
 							.Notify();
 
@@ -81,7 +81,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Work
 							notifierFactory.CreateNotifyBuilder()
 								.Status(NotifyIconStatus.Warning)
 								.Company(connection.Company)
-								.Module(ModuleType.PRIBEVIO)
+								.Module(ModuleType.Pribevio)
 								.Message(Text.MsgPRIBEVIO_HasNewMessages)
 								.Notify();
 						}
@@ -93,7 +93,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Work
 					notifierFactory.CreateNotifyBuilder()
 						.Status(NotifyIconStatus.Error)
 						.Company(connection.Company)
-						.Module(ModuleType.PRIBEVIO)
+						.Module(ModuleType.Pribevio)
 						.Message(ex.Message)
 						.Notify();
 				}

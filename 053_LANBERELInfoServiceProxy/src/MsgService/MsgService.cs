@@ -27,6 +27,9 @@ namespace LANBEREL.InfoServiceProxy.MsgService
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Edo = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Eln = 5,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

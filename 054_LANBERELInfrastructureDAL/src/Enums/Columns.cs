@@ -78,5 +78,11 @@ namespace LANBEREL.Infrastructure.DAL.Enums
         /// </summary>
         [StringValue("CorrectionNumber")]
         FileName = 13,
+
+        /// <summary>
+        /// Идентификатор документа.
+        /// </summary>
+        [StringValue("Identifier")]
+        Identifier = 14,
     }
 }

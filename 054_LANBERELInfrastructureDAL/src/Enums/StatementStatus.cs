@@ -165,5 +165,11 @@ namespace LANBEREL.Infrastructure.DAL.Enums
         NotControled,
         NotDefined,
         Impossible,
+        [StringValue("Отменено")]
+        Canceled,
+        [StringValue("Завершено")]
+        Completed,
+        [StringValue("Внесено")]
+        Inserted,
     }
 }

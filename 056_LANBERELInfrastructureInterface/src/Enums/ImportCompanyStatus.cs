@@ -16,6 +16,22 @@ namespace LANBEREL.Infrastructure.Interface.Enums
         /// <summary>
         /// Ошибка.
         /// </summary>
-        Error
+        Error,
+        /// <summary>
+        /// Компания не найдена на сервере.
+        /// </summary>
+        NotFoundInSos,
+        /// <summary>
+        /// Неверный сертификат.
+        /// </summary>
+        IncorrectCertificate,
+        /// <summary>
+        /// Абонент не подключен.
+        /// </summary>
+        AbonentNotConnected,
+        /// <summary>
+        /// Пустой ответ сервера.
+        /// </summary>
+        EmptyResponse
     }
 }

@@ -20,7 +20,10 @@ namespace LANBEREL.Infrastructure.LogicLayer.License
         Extended,
 
         /// <summary>Специальная версия(профессиональная)</summary>
-        Special
+        Special,
+
+        /// <summary>Бета версия</summary>
+        TypeBeta
     }
 
     /// <summary>

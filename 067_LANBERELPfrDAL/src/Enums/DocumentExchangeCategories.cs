@@ -22,5 +22,6 @@ namespace LANBEREL.Pfr.DAL.Enums
     RetroConvertionReply = 0x80,
     WorkerStateRequest = 0x100,
     InformationCollectionForm = 0x200,
+    Viewed = 0x400
   }
 }

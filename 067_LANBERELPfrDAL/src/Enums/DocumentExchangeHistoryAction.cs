@@ -13,5 +13,6 @@ namespace LANBEREL.Pfr.DAL.Enums
     ChangeStatus,
     FirstOpen,
     Acceptance,
+    TOCreated
   }
 }

@@ -19,6 +19,17 @@ namespace LANBEREL.Pfr.DAL.Enums
     Error,
     DoneWithErrors,
     ErrorUnhandledMessage,
-    None
+    None,
+    Delivered,
+    Accepted,
+    Confirmed,
+    ServerError,
+    Stopped,
+    SendError,
+    HasError,
+    NotValidate,
+    ProcessingDocument,
+    LetterConfirmed,
+    LetterConfirmMessageAccepted
   }
 }

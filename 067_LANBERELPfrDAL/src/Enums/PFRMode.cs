@@ -35,5 +35,6 @@ namespace LANBEREL.Pfr.DAL.Enums
     /// Положить РСВ и АДВ в отдельные файлы
     /// </summary>
     PassRsvAdvSeparately = 0x10,
+    WithUkLicense = 0x20
   }
 }

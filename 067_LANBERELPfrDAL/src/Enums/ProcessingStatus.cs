@@ -11,6 +11,9 @@ namespace LANBEREL.Pfr.DAL.Enums
     Process,
     Suspended,
     Downloading,
-    Hide
+    Hide,
+    New,
+    Sent,
+    Error
   }
 }

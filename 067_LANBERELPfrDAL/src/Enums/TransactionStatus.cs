@@ -52,6 +52,10 @@ namespace LANBEREL.Pfr.DAL.Enums
         /// <summary>
         /// Необработанная транзакция
         /// </summary>
-        UnhandledTransaction = 8
+        UnhandledTransaction = 8,
+        Confirmed = 9,
+        Error = 10,
+        NotCompletlyConfirmed = 11,
+        SentWithoutConfirmation = 12
     }
 }

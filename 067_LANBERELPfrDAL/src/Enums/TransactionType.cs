@@ -159,6 +159,13 @@ namespace LANBEREL.Pfr.DAL.Enums
         /// УОРР
         /// </summary>
         [EnumDescription("УОРР")]
-        ReviewResult = 23
+        ReviewResult = 23,
+        FlkError = 24,
+        TechnologicalError = 25,
+        TransferData = 26,
+        Packet = 27,
+        GetDescription = 28,
+        PensionFundClientRegisterAssignmentMessage = 29,
+        RejectionNoticeSystemLevel = 30
     }
 }

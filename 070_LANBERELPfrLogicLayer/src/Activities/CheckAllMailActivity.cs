@@ -14,6 +14,7 @@ using LANBEREL.Pfr.DAL;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
+using LANBEREL.UnitOfWork;
 using LANBEREL.Resources.Pfr;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Pfr.DAL.Entities;
@@ -107,7 +108,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
       }
 
 
-      var arg = new NewMailCountChangedArg(ModuleType.PFR);
+      var arg = new NewMailCountChangedArg(ModuleType.Pfr);
 
       // Проверка почты для всех доступных подключений
       foreach (IConnection connection in avaliablePfrConns)
@@ -120,13 +121,13 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
           {
             // IfNotNullExecute skips connections for which no check activity is returned. Without
             // the activity the scope is not committed and nothing is added to the event argument.
-            _pfrActivities.GetCheckActivity(connection, CheckMailMode.WithPreliminaryDownload, true).IfNotNullExecute(a =>
+            _pfrActivities.GetCheckActivity(connection, CheckMailMode.CheckCount, true).IfNotNullExecute(a =>
             {
               a.Run(progress);
               newMailCount += a.NewMessagesCount;
               if (a.NewMessagesCount > 0)
               {
-                _notifierFactory.CreateNotifyBuilder().Status(NotifyIconStatus.NewMessage).Company(connection.Company).Module(ModuleType.PFR).Message(Text.MsgPFR_HasNewMessages).Notify();
+                _notifierFactory.CreateNotifyBuilder().Status(NotifyIconStatus.HaveNewMessages).Company(connection.Company).Module(ModuleType.Pfr).Message(Text.MsgPFR_HasNewMessages).Notify();
               }
               // Info is added even when the count is zero, so the event carries an entry for every
               // checked connection.

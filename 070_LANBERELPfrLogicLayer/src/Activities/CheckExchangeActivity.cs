@@ -21,9 +21,9 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 
 	using UnitOfWork;
 
-	using Utility.Extensions;
-	using Utility.Extensions.Exceptions;
-	using Utility.Streams;
+	using LANBEREL.Utility.Extensions;
+	using LANBEREL.Utility.Extensions.Exceptions;
+	using LANBEREL.Utility.Streams;
 
 	using WorkWithDocuments;
 
@@ -107,13 +107,13 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 								|| checkResults.POPDResult?.WarningsCount > 0))
 						{
 							IsDocumentValid = false;
-							_exchange.CheckState = CheckDocumentState.Errors;
+							_exchange.CheckState = CheckDocumentState.Error;
 							progress.ReportValidationError(string.Format(Text.CheckExchange_Errors, documentName));
 						}
 						else
 						{
 							IsDocumentValid = true;
-							_exchange.CheckState = CheckDocumentState.Validated;
+							_exchange.CheckState = CheckDocumentState.Validate;
 							progress.ReportProgress(string.Format(Text.CheckExchange_Succses, documentName));
 						}
 					}
@@ -121,7 +121,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 					{
 						// A null check result leaves IsDocumentValid unchanged and stores the
 						// state as unknown.
-						_exchange.CheckState = CheckDocumentState.Unknown;
+						_exchange.CheckState = CheckDocumentState.None;
 					}
 					
 					//Обновляем статус транзакции
@@ -144,7 +144,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 				IsDocumentValid = null;
 				// On failure the state is set in memory only and not saved, since the save above
 				// may itself have failed.
-				_exchange.CheckState = CheckDocumentState.Unknown;
+				_exchange.CheckState = CheckDocumentState.None;
 			}
 		}
 

@@ -30,8 +30,8 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 	using LANBEREL.Infrastructure.Interface.Services;
 	using LANBEREL.Infrastructure.Interface.ReportingStatistic;
 	using LANBEREL.Infrastructure.DAL.Enums;
-	using Utility.Streams;
-	using Utility.Transforms;
+	using LANBEREL.Utility.Streams;
+	using LANBEREL.Utility.Transforms;
 	using Resources.Pfr;
 
 	/// <summary>
@@ -195,7 +195,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 						documentInfo =
 							_docInfoFactory.CreateDocumentInfo(
 								newDocument,
-								PFRDocumentType.ExchangeProtocol
+								PFRDocumentType.ExchangeProtocol, null, null, null, false, null, null
 							);
 					}
 
@@ -237,7 +237,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 						_dalFacade.Repositories.ExchangeRepository.Save(copy);
 						db.Commit();
 					}
-					_userHistoryService.WriteHistory(UserActionType.CopyTransaction, String.Format("Id={0},ExchangeID={1},FileName={2}", copy.Identifier, copy.ExchangeID, copy.Transactions.First().MainDocument.FileName));
+					_userHistoryService.WriteHistory(UserActionType.CreateDocFromCopy, String.Format("Id={0},ExchangeID={1},FileName={2}", copy.Identifier, copy.ExchangeID, copy.Transactions.First().MainDocument.FileName));
 					_reportingStatistic.IncrementCounter(_connection.Company, CounterType.Dirty);
 				}
 
@@ -303,7 +303,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 			var docType = oldDocument.DocumentType;
 			switch (docType)
 			{
-				case PFRDocumentType.ODV1:
+				case PFRDocumentType.ODV_1:
 					var odv1_fn = new ODV1_FileName(oldDocument.FileName);
 					// These types build a fresh name from the registration number and target
 					// department of the old name, with the current time and a new GUID, so the
@@ -315,7 +315,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 				case PFRDocumentType.SZV_STAGE:
 					var szvstage_fn = new SZV_STAGE_FileName(oldDocument.FileName);
 					return SZV_STAGE_FileName.BuildBy(szvstage_fn.RegistrationNumber, szvstage_fn.TargetDepartment, DateTime.Now, Guid.NewGuid());
-				case PFRDocumentType.SZV_KORR:
+				case PFRDocumentType.SZV_KOR:
 					var szvkor_fn = new SZV_KOR_FileName(oldDocument.FileName);
 					return SZV_KOR_FileName.BuildBy(szvkor_fn.RegistrationNumber, szvkor_fn.TargetDepartment, DateTime.Now, Guid.NewGuid());
 				case PFRDocumentType.SZV_ISH:
@@ -337,7 +337,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 				case PFRDocumentType.CancelAuthorityNotification:
 					var cancelAuthNotize_fn = new CancelAuthorityNotification_FileName(oldDocument.FileName);
 					return CancelAuthorityNotification_FileName.BuildBy(cancelAuthNotize_fn.RegistrationNumber, cancelAuthNotize_fn.TargetDepartment, DateTime.Now, Guid.NewGuid());
-				case PFRDocumentType.RV3:
+				case PFRDocumentType.RV_3:
 					var rv3_fn = new RV3_FileName(oldDocument.FileName);
 					// This name uses only the target department.
 					return RV3_FileName.BuildBy(rv3_fn.TargetDepartment, DateTime.Now, Guid.NewGuid());

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Practices.Prism.Logging;
 using TORDALOR.Crypto;
-using TORDALOR.UpdateServiceProxy.Common;
 using TORDALOR.Utility.Misc;
 using LANBEREL.InfoServiceProxy.PFRAuthenticateInfoService;
-using LANBEREL.Infrastructure.DAL.Background;
-using LANBEREL.Infrastructure.DAL.Entities.IB;
 using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.ReportingStatistic;
@@ -20,7 +17,6 @@ using LANBEREL.Pfr.LogicLayer.Entities.Transaction.MimeBuild;
 using LANBEREL.Pfr.LogicLayer.Enums;
 using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
 using LANBEREL.Pfr.LogicLayer.Services;
-using LANBEREL.Pfr.Repository.Entities.IB;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Pfr.Repository.Extensions;
 using LANBEREL.Repository.Activities;
@@ -30,7 +26,6 @@ using LANBEREL.Utility;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Exceptions;
-using LANBEREL.Utility.Extensions.Objects;
 using OperationStatus = LANBEREL.Repository.OperationStatus;
 
 namespace LANBEREL.Pfr.LogicLayer.Activities
@@ -242,7 +237,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 				}
 			    // History and counters are updated after the commit but before the actual send, so
 			    // they change even if sending halts afterwards.
-			    _userHistoryService.WriteHistory(UserActionType.SendStack, string.Format("Id={0},ExchangeID={1},FileName={2}", _exchange.Identifier, _exchange.ExchangeID, _exchange.Transactions.First().MainDocument.FileName));
+			    _userHistoryService.WriteHistory(UserActionType.SendDoc, string.Format("Id={0},ExchangeID={1},FileName={2}", _exchange.Identifier, _exchange.ExchangeID, _exchange.Transactions.First().MainDocument.FileName));
 				UpdateCountersOnSend(_exchange);
 				IActivity sendAcivity = _getSendActivityFunc(_exchange);
 				sendAcivity.Run(progress);
@@ -306,7 +301,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
             // Each send moves one unit out of Dirty and into Processing, or into
             // ProcessingOutInfoRequest when the exchange is a request type.
             _reportingStatistic.DecrementCounter(_connection.Company, CounterType.Dirty);
-            if (exchange.Type != ExchangeType.Request && !exchange.Type.IsRequest())
+            if (exchange.Type != ExchangeType.Query && !exchange.Type.IsRequest())
             {                
                 _reportingStatistic.IncrementCounter(_connection.Company, CounterType.Processing);
             }
@@ -340,7 +335,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
             switch (stateTask)
             {
                     //Не отправлено
-                    case PfrStatementState.Error:
+                    case PfrStatementState.Rejected:
                     case PfrStatementState.None:
                         {
                             var sendStatementTask = _sendStatementFunc();
@@ -359,8 +354,8 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                             return true;
                         }
                     //Отправлено
-                    case PfrStatementState.Sended:
-                    case PfrStatementState.Approved:
+                    case PfrStatementState.Processing:
+                    case PfrStatementState.Accepted:
                         {
                             return true;
                         }

@@ -107,7 +107,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                 CreateExchanges();
                 // First() needs at least one transaction in the new exchange. Otherwise the catch
                 // reports the error and the counter is not incremented.
-                _userHistoryService.WriteHistory(UserActionType.DocumentExchangeImport, string.Format("Id={0},ExchangeID={1},FileName={2}", DocumentExchange.Identifier, DocumentExchange.ExchangeID,
+                _userHistoryService.WriteHistory(UserActionType.ImportDoc, string.Format("Id={0},ExchangeID={1},FileName={2}", DocumentExchange.Identifier, DocumentExchange.ExchangeID,
                     DocumentExchange.Transactions.First().MainDocument.FileName));
 
                 // A new exchange counts as Dirty. Removing it while it is not validated decrements

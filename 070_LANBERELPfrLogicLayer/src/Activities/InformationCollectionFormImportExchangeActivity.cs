@@ -5,6 +5,7 @@ using System.Linq;
 using LANBEREL.Pfr.LogicLayer.Entities;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Pfr.DAL;
+using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange;
 using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Service;
 using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation;
@@ -12,22 +13,18 @@ using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Pfr.LogicLayer.WorkWithDocuments;
 using System.IO;
 using LANBEREL.Pfr.DAL.DocFlow.Enums;
-using LANBEREL.Pfr.Repository.Reports.Visiting;
 using LANBEREL.Utility.Common;
 using LANBEREL.Pfr.FormInfrastructure.Talmetra;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Resources;
 using Microsoft.Practices.Prism.Events;
-using LANBEREL.Infrastructure.Interface.UI;
 using LANBEREL.Infrastructure.Interface.Enums;
 using LANBEREL.Pfr.LogicLayer.Services;
 using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
 using Microsoft.Practices.Prism.Logging;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Infrastructure.Interface.Services;
-using LANBEREL.Pfr.LogicLayer.Entities.PostalRates;
 using LANBEREL.Pfr.FormInfrastructure.Parsing;
-using LANBEREL.Pfr.FormInfrastructure.Builders;
 #endregion
 
 namespace LANBEREL.Pfr.LogicLayer.Activities
@@ -104,7 +101,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                     _connection.MainPfrDepartment.PackageVersion);
 
                 builder.Subject = form.Theme;
-                builder.AdditionalInfo.Add(AdditionalDocFlowParams.LetterKind, form.LetterKind);
+                builder.AdditionalInfo.Add(AdditionalDocFlowParams.PFRLetterKind, form.LetterKind);
 
                 // Here the list always holds two entries, so only the array overload runs. The
                 // single-document branch applies only if fewer documents are ever added.

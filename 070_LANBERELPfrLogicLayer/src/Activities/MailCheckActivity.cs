@@ -45,7 +45,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
             //получаем настроенный клиентский обмен почтой (при обнаружении противоречивых сигналов о сертификате - обрабатывается внутри MailClient'a)
             var client = _mailClientFactory.CreateMailClient(_connection);
 
-            if(_mode == CheckMailMode.Fast)
+            if(_mode == CheckMailMode.CheckExisting)
                 HaveNewMessages = client.CheckNewMessages(_needLogCheckNew);
             else
             {

@@ -1,4 +1,5 @@
 using System;
+using LANBEREL.EMPfrServiceProxy.EMPfrServiceReference;
 using LANBEREL.Infrastructure.Interface;
 using Microsoft.Practices.Prism.Logging;
 using LANBEREL.Infrastructure.DAL.Services;
@@ -10,7 +11,6 @@ using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.UnitOfWork;
 using System.Collections.Generic;
 using LANBEREL.Pfr.DAL.Builders;
-using LANBEREL.EMPfrServiceProxy.EMPfrServiceReference;
 using System.Linq;
 using LANBEREL.Utility.Extensions;
 

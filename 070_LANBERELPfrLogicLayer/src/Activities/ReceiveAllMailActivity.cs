@@ -11,7 +11,6 @@ using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.LogicLayer.Enums;
 using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
-using LANBEREL.Pfr.Repository.Entities.IB;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;

@@ -52,7 +52,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                     // The concurrency check applies to every direction except outgoing exchanges.
                     // If another user changed the session, the method reports an error and returns
                     // before anything is deleted.
-                    if (_documentExchange.Direction != Direction.Outcome && _dalFacade.Repositories.ExchangeRepository.SessionIsChanged(_documentExchange))
+                    if (_documentExchange.Direction != Direction.Outgoing && _dalFacade.Repositories.ExchangeRepository.SessionIsChanged(_documentExchange))
                     {
                         progress.ReportError(new Exception("Удаление документа невозможно. Документ был изменен другим пользователем."));
                         return;
@@ -69,7 +69,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                 // History is written only after the commit. First() throws if the exchange has no
                 // transactions; the outer catch then reports that error, but the delete is already
                 // committed.
-                _userHistoryService.WriteHistory(UserActionType.DocumentExchangeDelete, string.Format("Id={0},ExchangeID={1},FileName={2}",
+                _userHistoryService.WriteHistory(UserActionType.DeleteExchange, string.Format("Id={0},ExchangeID={1},FileName={2}",
                     _documentExchange.Identifier, _documentExchange.ExchangeID, _documentExchange.Transactions.First().MainDocument.FileName));
                 // The status check comes first, so a not-validated exchange always counts as Dirty
                 // whatever its category.
@@ -77,11 +77,11 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                 {
                     counterType = CounterType.Dirty;
                 }
-                else if (_documentExchange.Categories == DocumentExchangeCategories.Letter)
+                else if (_documentExchange.Categories == DocumentExchangeCategories.ProviderLetter)
                 {
                     counterType = CounterType.InComingLetters;
                 }
-                else if (_documentExchange.Categories == DocumentExchangeCategories.Notification)
+                else if (_documentExchange.Categories == DocumentExchangeCategories.PFRMailing)
                 {
                     counterType = CounterType.InComingMalings;
                 }

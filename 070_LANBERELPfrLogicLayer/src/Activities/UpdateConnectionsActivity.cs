@@ -37,7 +37,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                                          IWcfFactory wcfFactory,
                                          IPfrSettingsService settings,
                                          IPfrDepartmentUpdater departmentUpdater)
-            : base(StringValueAttribute.GetStringValueFrom(UpdateRequestNames.ConnectionParameters), mode, Repository.Activities.Enums.UpdateActivityGroupName.AfterSynchronyzation, UpdateRequestNames.ConnectionParameters)
+            : base(StringValueAttribute.GetStringValueFrom(UpdateRequestNames.ConnectionParameters), mode, global::LANBEREL.Repository.Activities.Enums.UpdateActivityGroupName.ConnectionParams, UpdateRequestNames.ConnectionParameters)
         {
             _uowService = uowService;
             _dalFacade = dalFacade;
@@ -76,7 +76,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
             }
             if (_connectionsForUpdate.Any())
             {
-                progress.ReportProgress(string.Format("ПФР. {0} параметров подключений...", UpdateMode == UpdateMode.Check ? "Проверка актуальности" : "Обновление"));
+                progress.ReportProgress(string.Format("ПФР. {0} параметров подключений...", UpdateMode == UpdateMode.CheckOnly ? "Проверка актуальности" : "Обновление"));
 
                 // The certificate store is opened lazily and at most once per run, only when an
                 // unknown office has to be created; the finally block closes it.
@@ -191,7 +191,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                             }
                         }
                     }
-                    progress.ReportProgress(UpdateMode == UpdateMode.Check
+                    progress.ReportProgress(UpdateMode == UpdateMode.CheckOnly
                                                 ? "ПФР. Проверка актуальности параметров подключений завершена."
                                                 : "ПФР. Обновление параметров подключений завершено.");
                 }

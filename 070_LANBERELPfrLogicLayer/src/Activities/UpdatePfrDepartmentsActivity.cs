@@ -60,7 +60,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
             IPfrSettingsService settingsService, IPfrDalFacade dalFacade, IPfrUoWService uowService,
             IWcfFactory wcfFactory, IInfrastructureUoWService uowInfrastructureService, IUpdateLockRepository updateLockRepository,
             IPfrDepartmentUpdater departmentUpdater)
-            : base(UpdateRequestNames.UpdatePfrDepartments.GetStringValue(), mode, UpdateActivityGroupName.InfoService, UpdateRequestNames.UpdatePfrDepartments)
+            : base(UpdateRequestNames.UpdatePfrDepartments.GetStringValueFrom(), mode, UpdateActivityGroupName.CertAndSettings, UpdateRequestNames.UpdatePfrDepartments)
         {
             _settingsService = settingsService;
 
@@ -108,7 +108,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                 // activities see it while this run is still talking to the server.
                 using (var scope = _uowInfrastructureService.GetReadWriteScope(false))
                 {
-                    if (_updateLockRepository.GraspLock(PfrConnectionParamsLifetime_Seconds, UpdateLockType.PfrDepartment, out gps))
+                    if (_updateLockRepository.GraspLock(PfrConnectionParamsLifetime_Seconds, UpdateLockType.PfrConnectionParams, out gps))
                     {
                         scope.Commit();
                     }
@@ -207,7 +207,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                     // roll back changes already committed for earlier ones.
                     foreach(var pfrDep in pfrDepartments)
                     {
-                        if (UpdateMode == UpdateMode.Check)
+                        if (UpdateMode == UpdateMode.CheckOnly)
                             progress.ReportProgress(String.Format("ПФР. Проверка обновления органа ПФР с номером {0}...", pfrDep.RegistrationNumber));
                         else
                             progress.ReportProgress(String.Format("ПФР. Обновление органа ПФР с номером {0}...", pfrDep.RegistrationNumber));
@@ -224,7 +224,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                         {
                             // Check mode never commits its scope, so nothing it reads or compares
                             // is written back.
-                            if (UpdateMode == UpdateMode.Check)
+                            if (UpdateMode == UpdateMode.CheckOnly)
                             {
                                 this.CheckUpdate(pfrDep, update, progress, getStoreFunc);
                             }

@@ -67,7 +67,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
             IPfrUoWService uowService,
             IPfrDalFacade dalFacade,
             ICertificateInstaller certificateInstaller)
-            : base(UpdateRequestNames.UpdatePostService.GetStringValue(), mode, UpdateActivityGroupName.InfoService, UpdateRequestNames.UpdatePostService)
+            : base(UpdateRequestNames.UpdatePostService.GetStringValueFrom(), mode, UpdateActivityGroupName.CertAndSettings, UpdateRequestNames.UpdatePostService)
         {
             _settingsService = settingsService;
             _wcfFactory = wcfFactory;
@@ -95,7 +95,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                 {
                     // Same lock type as the department update, so the two activities never talk to
                     // the info service at the same time.
-                    if (_updateLockRepository.GraspLock(PfrConnectionParamsLifetime_Seconds, UpdateLockType.PfrDepartment, out gps))
+                    if (_updateLockRepository.GraspLock(PfrConnectionParamsLifetime_Seconds, UpdateLockType.PfrConnectionParams, out gps))
                     {
                         scope.Commit();
                     }

@@ -17,7 +17,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities
 	/// Объект, представляющий 
 	/// файл ПФР (отчёт/реестр/запрос/уведомление)
 	/// </summary>
-	internal class PFRFile : ContentDocumentInfo, IPFRCheckable, IScannable
+	internal class PFRFile : ContentDocumentInfo, IPFRCheckable, IScannable, IDocumentInfo
 	{
 
 		/// <summary>
@@ -208,7 +208,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities
 			document.FileName = OriginalFileName;
 			// A null Type is stored as Undefined and a null ContentType as Answer, so a file built
 			// without a content type is recorded as an answer.
-			document.ExchangeDocType = Type ?? DocumentType.Undefined;
+			document.ExchangeDocType = Type ?? DocumentType.Unknown;
 			document.ContentType = ContentType ?? LANBEREL.Pfr.Repository.Enums.ContentType.Answer;
 			document.Version = FormatVersion;
 

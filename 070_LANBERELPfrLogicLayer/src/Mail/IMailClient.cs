@@ -1,6 +1,6 @@
+using LANBEREL.Pfr.LogicLayer.Mail.Utility;
 using System;
 using LANBEREL.Pfr.DAL.Entities;
-using LANBEREL.Pfr.LogicLayer.Mail.Utility;
 
 namespace LANBEREL.Pfr.LogicLayer.Mail
 {

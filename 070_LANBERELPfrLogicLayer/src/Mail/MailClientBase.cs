@@ -1,3 +1,4 @@
+using LANBEREL.Pfr.LogicLayer.Mail.Utility;
 using System;
 using System.Linq;
 using System.ServiceModel;
@@ -18,15 +19,11 @@ using TORDALOR.Crypto;
 using TORDALOR.Net.MIME.Container;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Infrastructure.Interface.Properties;
-using LANBEREL.Infrastructure.Interface.Exchange;
 using LANBEREL.Infrastructure.Interface.ReportingStatistic;
-using LANBEREL.Pfr.LogicLayer.Mail.Utility;
-using static LANBEREL.Pfr.LogicLayer.Enums;
+using LANBEREL.Pfr.LogicLayer.Enums;
 using PfrDAL = LANBEREL.Pfr.DAL;
 using PfrEntity = LANBEREL.Pfr.DAL.Entities;
-using LANBEREL.UnitOfWork.Extensions;
 using _InterfaceProperties = global::LANBEREL.Infrastructure.Interface.Properties;
-using Infrastructure = LANBEREL.Utility.Crypto.CertificateBasedCryptoInfrastructure;
 using LANBEREL.Infrastructure.Interface.Enums;
 
 namespace LANBEREL.Pfr.LogicLayer.Mail
@@ -203,7 +200,7 @@ namespace LANBEREL.Pfr.LogicLayer.Mail
 			exchange.IsSynchronized = false;
 			using (var scope = _uowService.GetReadWriteScope())
 			{
-				_statusUpdater.UpdateTransactionStatus(exchange, tran, PfrDAL.Enums.TransactionStatus.Sent);
+				_statusUpdater.UpdateTransactionStatus(exchange, tran, PfrDAL.Enums.TransactionStatus.Sended);
 				_dalFacade.Repositories.ExchangeRepository.SaveAfterSend(exchange, tran);
 				scope.Commit();
 			}
@@ -300,7 +297,7 @@ namespace LANBEREL.Pfr.LogicLayer.Mail
 		protected PfrDAL.Entities.IProcessingQueueItem CreateProcessingItem()
 		{
 			var item = _dalFacade.Repositories.ProcessingQueueItemRepository.CreateNew()
-				.SetRelations(_connection)
+				.SetRelations(_connection, null)
 				.Done();
 			item.Subject = string.Empty;
 			item.To = _connection.RegistrationNumber;
@@ -353,8 +350,8 @@ namespace LANBEREL.Pfr.LogicLayer.Mail
 				int Port
 			) GetServerAddress() => 
 		(
-			_settingsService.GetSetting<string>(_connection.CryptMode == Repository.Enums.CryptMode.TORDALOR ? "pfr:PfrServerHost" : "inf:SosServerHost"),
-			_settingsService.GetSetting<int>(_connection.CryptMode == Repository.Enums.CryptMode.TORDALOR ? "pfr:PfrServerPort" : "inf:SosServerPort")
+			_settingsService.GetSetting<string>(_connection.CryptMode == global::LANBEREL.Repository.Enums.CryptMode.ToTransporter ? "pfr:PfrServerHost" : "inf:SosServerHost"),
+			_settingsService.GetSetting<int>(_connection.CryptMode == global::LANBEREL.Repository.Enums.CryptMode.ToTransporter ? "pfr:PfrServerPort" : "inf:SosServerPort")
 		);
 		protected
 			(
@@ -362,8 +359,8 @@ namespace LANBEREL.Pfr.LogicLayer.Mail
 				int Port
 			) GetAlternativeServerAddress() => 
 		(	
-			_settingsService.GetSetting<string>(_connection.CryptMode == Repository.Enums.CryptMode.TORDALOR ? "pfr:PfrServerAlternativeHost" : "inf:SosServerAlternativeHost"),
-			_settingsService.GetSetting<int>(_connection.CryptMode == Repository.Enums.CryptMode.TORDALOR ? "pfr:PfrServerAlternativePort" : "inf:SosServerAlternativePort")
+			_settingsService.GetSetting<string>(_connection.CryptMode == global::LANBEREL.Repository.Enums.CryptMode.ToTransporter ? "pfr:PfrServerAlternativeHost" : "inf:SosServerAlternativeHost"),
+			_settingsService.GetSetting<int>(_connection.CryptMode == global::LANBEREL.Repository.Enums.CryptMode.ToTransporter ? "pfr:PfrServerAlternativePort" : "inf:SosServerAlternativePort")
 		);
 
 		#endregion

@@ -11,10 +11,8 @@ using LANBEREL.Utility.Crypto;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Infrastructure.Interface.ReportingStatistic;
 using LANBEREL.Resources.Common;
-using LANBEREL.Pfr.LogicLayer.Mail.TORDALORMail;
 using Microsoft.Practices.Prism.Logging;
 using _InterfaceProperties = global::LANBEREL.Infrastructure.Interface.Properties;
-using Infrastructure = LANBEREL.Utility.Crypto.CertificateBasedCryptoInfrastructure;
 
 namespace LANBEREL.Pfr.LogicLayer.Mail
 {

@@ -46,7 +46,7 @@ namespace LANBEREL.Pfr.LogicLayer.Services
 
 		#endregion
 
-		protected override SettingsScope SettingsScope => SettingsScope.Pfr;
+		protected override SettingsScope SettingsScope => SettingsScope.PFR;
 
 		/// <summary>
 		/// Defaults apply only when no stored value exists; the keys must match those read by the

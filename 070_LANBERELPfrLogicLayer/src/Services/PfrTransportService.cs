@@ -51,12 +51,12 @@ namespace LANBEREL.Pfr.LogicLayer.Services
 			{
 				//что бы получить код ПФР для отправки ЭВД из наименования пакета,
 				//нужно перезаписать тип устанавливаемой информации в доп параметрах
-				targetDepartment = GetDepartment(transaction, connection, docEx, PFRLetterKind.EVDLayout);
+				targetDepartment = GetDepartment(transaction, connection, docEx, PFRLetterKind.LayotEDV);
 				// An EVD layout exchange that also has one of the flags below would add DocKind
 				// twice and throw.
-				additParams.Add(AdditionalDocFlowParams.DocKind, PFRLetterKind.EVDLayout);
+				additParams.Add(AdditionalDocFlowParams.DocKind, PFRLetterKind.LayotEDV);
 			}
-			additParams.Add(AdditionalDocFlowParams.DepInfo, targetDepartment);
+			additParams.Add(AdditionalDocFlowParams.PFRDepartment, targetDepartment);
 
 			if (docEx.IsConcessionalProfessions)
 				additParams.Add(AdditionalDocFlowParams.DocKind, PFRLetterKind.ConcessionalProfessions);
@@ -88,7 +88,7 @@ namespace LANBEREL.Pfr.LogicLayer.Services
 			// certificate is used.
 			IEnumerable<string> cryptCertificates = docEx.Type == ExchangeType.SendPfr
 				? new[] { _settings.GetSetting<string>("pfr:PfrCertificateThumbprint") }
-				: connection.CryptMode == CryptMode.CryptCert
+				: connection.CryptMode == CryptMode.ToDepartment
 					? new[] { targetDepartment.CertThumbprint }
 						.Union(targetDepartment
 							.Certificates
@@ -100,13 +100,13 @@ namespace LANBEREL.Pfr.LogicLayer.Services
 						.ToArray()
 					: new[] { _settings.GetSetting<string>("inf:SosServerThumbprint") };
 
-			additParams.Add(AdditionalDocFlowParams.CryptCertsSet, cryptCertificates);
-			additParams.Add(AdditionalDocFlowParams.KppNumber, kpp);
+			additParams.Add(AdditionalDocFlowParams.TargetCErtificatesThumbprints, cryptCertificates);
+			additParams.Add(AdditionalDocFlowParams.MainKPP, kpp);
 
 			// The packet is signed with the CEO certificate of the connection company.
 			PackageManager.CreateManager(transaction, docEx, connection, _cryptoService, _packageFactory, additParams)
 				.BuildPacket(role, thumprint, responseTo, additParams, false);
-			_statusUpdater.UpdateTransactionStatus(docEx, transaction, global::LANBEREL.Pfr.DAL.Enums.TransactionStatus.WaitingToSend);
+			_statusUpdater.UpdateTransactionStatus(docEx, transaction, global::LANBEREL.Pfr.DAL.Enums.TransactionStatus.AwatingToSend);
 		}
 
 		/// <summary>

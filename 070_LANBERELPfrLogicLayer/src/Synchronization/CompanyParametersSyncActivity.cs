@@ -6,7 +6,6 @@ using LANBEREL.Pfr.LogicLayer.Properties;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
-using LANBEREL.Repository.ProgressReport.Diagnostic;
 using LANBEREL.Resources.Pfr;
 
 namespace LANBEREL.Pfr.LogicLayer.Synchronization

@@ -12,10 +12,10 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
     {
         public void MapToDTO(IDocument local, DocumentDTO dto)
         {
-            dto.ContentType = local.ContentType;
+            dto.ContentType = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.ContentType)local.ContentType;
             dto.CreationDate = local.CreationDate;
-            dto.DocumentType = local.DocumentType;
-            dto.ExchangeDocType = local.ExchangeDocType;
+            dto.DocumentType = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.PFRDocumentType)local.DocumentType;
+            dto.ExchangeDocType = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.DocumentType)local.ExchangeDocType;
             dto.FileName = local.FileName;
             dto.Identifier = local.Identifier.ToString();
             dto.InPackageID = local.InPackageID;
@@ -26,10 +26,10 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
 
         public void MapFromDTO(IDocument local, DocumentDTO dto)
         {
-            local.ContentType = dto.ContentType;
+            local.ContentType = (global::LANBEREL.Pfr.Repository.Enums.ContentType)dto.ContentType;
             local.CreationDate = dto.CreationDate;
-            local.DocumentType = dto.DocumentType;
-            local.ExchangeDocType = dto.ExchangeDocType;
+            local.DocumentType = (global::LANBEREL.Pfr.Repository.Enums.PFRDocumentType)dto.DocumentType;
+            local.ExchangeDocType = (global::LANBEREL.Pfr.Repository.Enums.DocumentType)dto.ExchangeDocType;
             local.FileName = dto.FileName;
             // new Guid throws on a null identifier and on text that is not a valid Guid, so the
             // fields after this line are then left unset.

@@ -25,48 +25,48 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
         {
             // The local name is plural and the transfer name singular, but the value is copied
             // unchanged.
-            dto.Category = local.Categories;
-            dto.CheckState = local.CheckState;
+            dto.Category = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.DocumentExchangeCategories)local.Categories;
+            dto.CheckState = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.CheckDocumentState)local.CheckState;
             dto.Content = local.Content;
             dto.CorrectionNumber = local.CorrectionNumber;
             dto.CreateDate = local.CreateDate;
             dto.ExchangeID = local.ExchangeID;
-            dto.FeatureEnum = local.FeatureEnum;
+            dto.FeatureEnum = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.PFRVersionFeature)local.FeatureEnum;
             dto.FinishDate = local.FinishDate;
             dto.Identifier = local.Identifier.ToString();
             dto.IsArchive = local.IsArchive;
-            dto.PackageVersion = local.PackageVersion;
+            dto.PackageVersion = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.PackageVersion)local.PackageVersion;
             dto.PeriodCode = local.PeriodCode;
             dto.ResponseTo = local.ResponseTo;
             dto.StartDate = local.StartDate;
-            dto.Status = local.Status;
-            dto.Type = local.Type;
+            dto.Status = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.DocumentExchangeStatus)local.Status;
+            dto.Type = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.ExchangeType)local.Type;
             dto.Warning = local.Warning;
             dto.Year = local.Year;
-            dto.Direction = local.Direction;
+            dto.Direction = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.Direction)local.Direction;
         }
 
         public void MapFromDTO(IDocumentExchange local, ExchangeDTO dto)
         {
-            local.Categories = dto.Category;
-            local.CheckState = dto.CheckState;
+            local.Categories = (global::LANBEREL.Pfr.DAL.Enums.DocumentExchangeCategories)dto.Category;
+            local.CheckState = (global::LANBEREL.Repository.Enums.CheckDocumentState)dto.CheckState;
             local.Content = dto.Content;
             local.CorrectionNumber = dto.CorrectionNumber;
             local.CreateDate = dto.CreateDate;
             local.ExchangeID = dto.ExchangeID;
-            local.FeatureEnum = dto.FeatureEnum;
+            local.FeatureEnum = (global::LANBEREL.Pfr.Repository.Enums.PFRVersionFeature)dto.FeatureEnum;
             local.FinishDate = dto.FinishDate;
             // Parsing fails on a null or malformed identifier, leaving the remaining fields unset
             // while the earlier ones have already been overwritten.
             local.Identifier = new Guid(dto.Identifier);
             local.IsArchive = dto.IsArchive;
-            local.PackageVersion = dto.PackageVersion;
-            local.Direction = dto.Direction;
+            local.PackageVersion = (global::LANBEREL.Pfr.Repository.Enums.PackageVersion)dto.PackageVersion;
+            local.Direction = (global::LANBEREL.Infrastructure.DAL.Enums.Direction)dto.Direction;
             local.PeriodCode = dto.PeriodCode;
             local.ResponseTo = dto.ResponseTo;
             local.StartDate = dto.StartDate;
-            local.Status = dto.Status;
-            local.Type = dto.Type;
+            local.Status = (global::LANBEREL.Pfr.DAL.Enums.DocumentExchangeStatus)dto.Status;
+            local.Type = (global::LANBEREL.Pfr.Repository.Enums.ExchangeType)dto.Type;
             local.Warning = dto.Warning;
             local.Year = dto.Year;
         }

@@ -11,7 +11,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
         /// </summary>
         public void MapToDTO(IPfrHistoryRecord local, HistoryRecordDTO dto)
         {
-            dto.Action = local.Action;
+            dto.Action = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.DocumentExchangeHistoryAction)local.Action;
             dto.Date = local.Date;
             dto.Details = local.Details;
             dto.Identifier = local.Identifier.ToString();
@@ -19,7 +19,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
 
         public void MapFromDTO(IPfrHistoryRecord local, HistoryRecordDTO dto)
         {
-            local.Action= dto.Action ;
+            local.Action= (global::LANBEREL.Pfr.DAL.Enums.DocumentExchangeHistoryAction)dto.Action ;
             local.Date= dto.Date ;
             local.Details= dto.Details;
             // The identifier is parsed last, so a bad value fails only after the other three

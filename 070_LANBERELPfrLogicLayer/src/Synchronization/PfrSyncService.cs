@@ -19,19 +19,14 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
     using LANBEREL.Repository;
     using LANBEREL.Repository.ProgressReport;
     using LANBEREL.Infrastructure.DAL.SyncBlocking;
-    using LANBEREL.Infrastructure.Interface.Table;
-    using LANBEREL.Pfr.FormInfrastructure.Enums;
-    using LANBEREL.Pfr.FormInfrastructure.Utils;
     using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
     using LANBEREL.Repository.DAL;
     using LANBEREL.UnitOfWork;
-    using Utility.Extensions.Collections;
-    using Utility.Extensions.Exceptions;
-    using LANBEREL.Pfr.DAL.PfrReferenceBooks;
+    using LANBEREL.Utility.Extensions.Exceptions;
     using PfrSyncServiceProxy.PfrSyncService;
     using LANBEREL.Infrastructure.DAL.Entities;
     using LANBEREL.Utility.Extensions.EnumExtensions;
-    using Utility.Extensions;
+    using LANBEREL.Utility.Extensions;
     using Infrastructure.DAL.Services;
 
     public class PfrSyncService :
@@ -313,7 +308,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
                                     connection, related.Where(c => !c.SyncIdentifier.IsNullEmpty()).Select(c => c.SyncIdentifier),
                                     emailEquealsConnectionAction).IsSuccess)
                                 {
-                                    connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                                    connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                                     connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                                 }
                                 else
@@ -326,7 +321,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
                                 if (authenticatedClient.UpdateCompanyInfo(
                             connection, related.Where(c => !c.SyncIdentifier.IsNullEmpty()).Select(c => c.SyncIdentifier)).IsSuccess)
                                 {
-                                    connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                                    connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                                     connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                                 }
                                 else
@@ -335,7 +330,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
                                 }
                             } else
                             {
-                                connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                                connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                                 connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                             }
 
@@ -381,7 +376,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
                                 connection, related.Where(c => !c.SyncIdentifier.IsNullEmpty()).Select(c => c.SyncIdentifier),
                                 () => true).IsSuccess)
                             {
-                                connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                                connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                                 connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                             }
                             else
@@ -436,7 +431,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
                                 throw new Exception(operationStatus.ErrorDescription);
                             }
 
-                            connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                            connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                             connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
 
                             using (var departmentScope = _uowService.GetScope(
@@ -465,7 +460,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
                         }
                         else
                         {
-                            connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                            connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                             connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                             _dalFacade.Repositories.ConnectionRepository.Save(connection);
                         }
@@ -553,7 +548,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
                     // exception above skips this loop and the commit.
                     foreach(var conn in connectionsNeedToSync)
                     {
-                        conn.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                        conn.SyncInfo.ParametersSyncState = SyncStates.Success;
                         conn.SyncInfo.LastParametersSyncDate = DateTime.Now;
                         _dalFacade.Repositories.ConnectionRepository.Save(conn);
                     }
@@ -609,7 +604,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
             {
                 if (sendingResults)
                 {
-                    connection.SyncInfo.ExchangesSyncState = SyncStates.Synchronized;
+                    connection.SyncInfo.ExchangesSyncState = SyncStates.Success;
                     connection.SyncInfo.LastExchangesSyncDate = DateTime.Now;
                 }
                 else
@@ -838,7 +833,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
                             scope.Commit();
                         }
 
-                        _userHistoryService.WriteHistory(UserActionType.DocumentExchangeReceiveFromServer,
+                        _userHistoryService.WriteHistory(UserActionType.CreateDocFromSync,
                             $"Id={exchange.Key.Identifier},ExchangeID={exchange.Key.ExchangeID}");
 
                         // The cursor is saved in its own transaction after each exchange, so an
@@ -866,7 +861,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
                 progress.ReportProgress("ПФР. Получение несинхронизированных транзакций...");
 
                 var converter = new ExchangeDTOMapper(
-                    createNewExchange: c =>
+                    createExchangeFunc: c =>
                         _dalFacade.Repositories.ExchangeRepository.CreateNew()
                         .ForConnection(c).Done());
 
@@ -1101,7 +1096,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
             {
                 // A new transaction is added and its content downloaded. A failed download throws,
                 // and the caller's scope is then not committed.
-                transaction = exchange.AddTransaction(transactionDTO.Type);
+                transaction = exchange.AddTransaction((global::LANBEREL.Pfr.DAL.Enums.TransactionType)transactionDTO.Type);
                 converter.MapFromDTO(transaction, transactionDTO);
 
                 var operationStatus = client.GetTransaction(transaction, transactionDTO.SerialNumber.Value, isHalted, connection);
@@ -1114,7 +1109,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
 
             // An incoming transaction is counted only when it is Done and was newly added in this
             // call.
-            if ((transaction.Status == TransactionStatus.Done) && (countBeforeMerging < exchange.Transactions.Count()))
+            if ((transaction.Status == LANBEREL.Pfr.DAL.Enums.TransactionStatus.Received) && (countBeforeMerging < exchange.Transactions.Count()))
                 _statistic.AddIncomingTransaction(connection.Company, transaction);
 
             // A count of zero before the merge means the exchange had no transactions yet, so it

@@ -17,14 +17,14 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
 		protected override void RunReportingSyncAction(IConnection connection, IProgressReport progress, Func<bool> isHalted) {
 			// Send uses this same ExtReporting key per company, so the two never overlap; the
 			// receive setting gives the lock's time limit in minutes.
-			if (_syncLockRepository.GraspLock(ModuleType.ExtReporting, connection.Company.SyncIdentifier, Settings.Default.SyncLockReceiveMinutes)) {
+			if (_syncLockRepository.GraspLock(ModuleType.Pfr, connection.Company.SyncIdentifier, Settings.Default.SyncLockReceiveMinutes)) {
 				try {
 					_syncService.ReceiveReporting(connection, progress, isHalted);
 				}
 				finally {
 					// In finally so a failed receive doesn't leave the company locked until
 					// timeout.
-					_syncLockRepository.ReleaseLock(ModuleType.ExtReporting, connection.Company.SyncIdentifier);
+					_syncLockRepository.ReleaseLock(ModuleType.Pfr, connection.Company.SyncIdentifier);
 				}
 			}
 			else {

@@ -17,14 +17,14 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
 		protected override void RunReportingSyncAction(IConnection connection, IProgressReport progress, Func<bool> isHalted) {
 			// Refused, not queued, while a receive or another send holds this company's
 			// ExtReporting lock; the send setting gives the time limit in minutes.
-			if (_syncLockRepository.GraspLock(ModuleType.ExtReporting, connection.Company.SyncIdentifier, Settings.Default.SyncLockSendMinutes)) {
+			if (_syncLockRepository.GraspLock(ModuleType.Pfr, connection.Company.SyncIdentifier, Settings.Default.SyncLockSendMinutes)) {
 				try {
 					_syncService.SendReporting(connection, progress, isHalted);
 				}
 				finally {
 					// Released even when sending throws, so the company isn't locked until
 					// timeout.
-					_syncLockRepository.ReleaseLock(ModuleType.ExtReporting, connection.Company.SyncIdentifier);
+					_syncLockRepository.ReleaseLock(ModuleType.Pfr, connection.Company.SyncIdentifier);
 				}
 			}
 			else {

@@ -5,7 +5,6 @@ using LANBEREL.Pfr.LogicLayer.Properties;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
-using LANBEREL.Repository.ProgressReport.Diagnostic;
 using LANBEREL.Resources.Pfr;
 
 namespace LANBEREL.Pfr.LogicLayer.Synchronization

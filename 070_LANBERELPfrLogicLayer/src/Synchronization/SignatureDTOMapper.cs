@@ -14,7 +14,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
             dto.CertThumbprint = local.CertThumbprint;
             dto.Identifier = local.Identifier.ToString();
             dto.Name = local.Name;
-            dto.Type = local.Type;
+            dto.Type = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.SignerRole)local.Type;
             dto.Verified = local.Verified;
         }
 
@@ -25,7 +25,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
             // been overwritten.
             local.Identifier = new Guid(dto.Identifier);
             local.Name = dto.Name;
-            local.Type = dto.Type;
+            local.Type = (global::LANBEREL.Pfr.Repository.Enums.SignerRole)dto.Type;
             local.Verified = dto.Verified;
         }
 

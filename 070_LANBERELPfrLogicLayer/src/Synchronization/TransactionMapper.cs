@@ -20,16 +20,16 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
             dto.From = local.From;
             dto.FromRegNumber = local.FromRegNumber;
             dto.Identifier = local.Identifier.ToString();
-            dto.PackageVersion = local.PackageVersion;
+            dto.PackageVersion = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.PackageVersion)local.PackageVersion;
             dto.ReceiveDate = local.ReceiveDate;
             dto.RecipientThumbprint = local.RecipientThumbprint;
             dto.RemoteTransferID = local.RemoteTransferID;
             dto.SendDate = local.SendDate;
-            dto.Status = local.Status;
+            dto.Status = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.TransactionStatus)local.Status;
             dto.Subject = local.Subject;
             dto.To = local.To;
             dto.ToRegNumber = local.ToRegNumber;
-            dto.Type = local.Type;
+            dto.Type = (global::LANBEREL.PfrSyncServiceProxy.PfrSyncService.TransactionType)local.Type;
             dto.Warning = local.Warning;
             dto.ZipContentName = local.ZipContentName;
         }
@@ -44,16 +44,16 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
             // Parsing here throws on a null or malformed identifier; fields written above keep
             // their new values and fields below keep their old ones.
             local.Identifier = new Guid(dto.Identifier);
-            local.PackageVersion = dto.PackageVersion;
+            local.PackageVersion = (global::LANBEREL.Pfr.Repository.Enums.PackageVersion)dto.PackageVersion;
             local.ReceiveDate = dto.ReceiveDate;
             local.RecipientThumbprint = dto.RecipientThumbprint;
             local.RemoteTransferID = dto.RemoteTransferID;
             local.SendDate = dto.SendDate;
-            local.Status = dto.Status;
+            local.Status = (global::LANBEREL.Pfr.DAL.Enums.TransactionStatus)dto.Status;
             local.Subject = dto.Subject;
             local.To = dto.To;
             local.ToRegNumber = dto.ToRegNumber;
-            local.Type = dto.Type;
+            local.Type = (global::LANBEREL.Pfr.DAL.Enums.TransactionType)dto.Type;
             local.Warning = dto.Warning;
             local.ZipContentName = dto.ZipContentName;
         }

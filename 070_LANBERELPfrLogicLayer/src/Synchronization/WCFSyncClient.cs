@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LANBEREL.Pfr.DAL.Entities;
+using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Repository.Synchronization;
 using TORDALOR.Utility.Misc;
 using LANBEREL.InfoServiceProxy.InfoService;
@@ -11,7 +12,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Utility.Streams;
-using ClientDTO=LANBEREL.PfrSyncServiceProxy.PfrSyncService.ClientDTO;
 using ConnectionDTO=LANBEREL.PfrSyncServiceProxy.PfrSyncService.ConnectionDTO;
 using ExchangeDTO=LANBEREL.PfrSyncServiceProxy.PfrSyncService.ExchangeDTO;
 using HistoryRecordDTO=LANBEREL.PfrSyncServiceProxy.PfrSyncService.HistoryRecordDTO;
@@ -306,7 +306,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
             {
                 foreach (var h in _wcfClient.Proxy.GetHistoryRecordsForExchange(serialNumber))
                 {
-                    var history = exchange.AddPfrHistoryRecord(h.Action, h.Date, h.Details);
+                    var history = exchange.AddPfrHistoryRecord((global::LANBEREL.Pfr.DAL.Enums.DocumentExchangeHistoryAction)h.Action, h.Date, h.Details);
                     _historyMapper.MapFromDTO(history, h);
                 }
                 exchange.IsSynchronized = true;

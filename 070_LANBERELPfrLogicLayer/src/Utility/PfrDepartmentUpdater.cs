@@ -33,7 +33,7 @@ namespace LANBEREL.Pfr.LogicLayer.Utility
             // here checks the range.
             localDepartment.PackageVersion = (PackageVersion)serverDepartment.PackageVersion;
             // A department refreshed from the server is always switched to Production mode.
-            localDepartment.PFRMode = PFRMode.Production;
+            localDepartment.PFRMode = PFRMode.Normal;
             localDepartment.TimeZone = serverDepartment.TimeZone;
 
             // A null certificate list clears the local certificates with an empty array rather

@@ -53,9 +53,9 @@ namespace LANBEREL.Pfr.LogicLayer.Utility
                 var resultDocumentType = pfrFile.PFRDocumentType.ConvertToDocumentType();
                 // The AbonentInformationXML type needs two signers, accountant and manager; other
                 // abonent information types need only the manager.
-                var signers = resultDocumentType == DocumentType.AbonentInformationXML
-                    ? new[] { SignerRole.Accountant, SignerRole.Manager }
-                            : new[] { SignerRole.Manager };
+                var signers = resultDocumentType == DocumentType.PackageIS
+                    ? new[] { SignerRole.Accountant, SignerRole.CEO }
+                            : new[] { SignerRole.CEO };
                 pfrFile.Type = resultDocumentType;
                 pfrFile.Signatures = signers;
 
@@ -89,7 +89,7 @@ namespace LANBEREL.Pfr.LogicLayer.Utility
             // Version 1.2 always overwrites the signatures with the manager alone, whatever they
             // were before.
             pfrFile.Type = pfrFile.PFRDocumentType.ConvertToDocumentType();
-            pfrFile.Signatures = new[] { SignerRole.Manager };
+            pfrFile.Signatures = new[] { SignerRole.CEO };
             base.UpdatePFRFile(pfrFile);
         }
     }

@@ -73,7 +73,7 @@ namespace LANBEREL.Pfr.LogicLayer.Work
           if (hasNewMessages)
           {
             notifierFactory.CreateNotifyBuilder()
-                           .Status(NotifyIconStatus.Action)
+                           .Status(NotifyIconStatus.Exchanging)
                            .Company(connection.Company)
                            .Module(ModuleType.Pfr)
                            .Message(LANBEREL.Resources.Pfr.Text.MsgPFR_HasNewMessages)

@@ -1,3 +1,4 @@
+using LANBEREL.Pfr.LogicLayer.Extensions;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -5,7 +6,6 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using LANBEREL.Pfr.Repository;
-using LANBEREL.Pfr.Repository.Builders;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Streams;
 using LANBEREL.Utility.Transforms;

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 
 using LANBEREL.Repository.DAL.Entities;
-using LANBEREL.Pfr.Xsd.Signing.RSV2014.Section6;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.Repository.Enums;
-using LANBEREL.Pfr.Infrastructure.Serialization;
 using LANBEREL.Utility.Extensions.ObjectExtensions;
 using LANBEREL.Utility.Extensions.StringExtensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;

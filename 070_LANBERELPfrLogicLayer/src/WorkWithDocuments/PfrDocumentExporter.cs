@@ -28,14 +28,14 @@ namespace LANBEREL.Pfr.LogicLayer.WorkWithDocuments
         private readonly IPfrUoWService _uowService;
         private readonly IPfrDalFacade _dalFacade;
         private readonly IFileService _fileService;
-        private readonly Utility.Services.IDialogService _dialogService;
+        private readonly LANBEREL.Utility.Services.IDialogService _dialogService;
         private readonly ILoggerFacade _logger;
 
         public PfrDocumentExporter(
             IPfrUoWService uowService,
             IPfrDalFacade dalFacade,
             IFileService fileService,
-            Utility.Services.IDialogService dialogService,
+            LANBEREL.Utility.Services.IDialogService dialogService,
             ILoggerFacade logger
             )
         {

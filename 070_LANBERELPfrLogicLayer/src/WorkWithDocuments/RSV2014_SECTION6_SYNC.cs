@@ -13,10 +13,7 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.SystemXMLExtensions;
 using LANBEREL.Resources.Pfr;
 using System.Security.Cryptography.X509Certificates;
-using LANBEREL.Pfr.LogicLayer.WorkWithDocuments.DocumentSander;
-using LANBEREL.Pfr.LogicLayer.WorkWithDocuments.ProviderFormatValidator;
 using Microsoft.Practices.Unity;
-using LANBEREL.Infrastructure.LogicLayer.Domain;
 
 
 namespace LANBEREL.Pfr.LogicLayer.WorkWithDocuments
@@ -82,11 +79,11 @@ namespace LANBEREL.Pfr.LogicLayer.WorkWithDocuments
         {
             // The first document of the first part decides whether the 2014 or 2015 report root is
             // used; if none is present the next line throws on null.
-            var doc_31 = _docs.FirstOrDefault(e => e.DocumentType == PFRDocumentType.RSV2014_P1 || e.DocumentType == PFRDocumentType.RSV2015_P1);
-            var doc_32_33 = _docs.Where(e => e.DocumentType == PFRDocumentType.RSV2014_P2 || e.DocumentType == PFRDocumentType.RSV2015_P2).ToList();
+            var doc_31 = _docs.FirstOrDefault(e => e.DocumentType == PFRDocumentType.RSV_1_2014 || e.DocumentType == PFRDocumentType.RSV_1_2015);
+            var doc_32_33 = _docs.Where(e => e.DocumentType == PFRDocumentType.RSV_1_2014_Part6 || e.DocumentType == PFRDocumentType.RSV_1_2015_Part6).ToList();
 
             
-            if (doc_31.DocumentType == PFRDocumentType.RSV2015_P1)
+            if (doc_31.DocumentType == PFRDocumentType.RSV_1_2015)
             {
                 rsv_Name = "РАСЧЕТ_ПО_СТРАХОВЫМ_ВЗНОСАМ_НА_ОПС_И_ОМС_ПЛАТЕЛЬЩИКАМИ_ПРОИЗВОДЯЩИМИ_ВЫПЛАТЫ_ФЛ_2015";
 

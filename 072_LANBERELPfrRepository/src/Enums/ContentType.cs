@@ -21,6 +21,10 @@ namespace LANBEREL.Pfr.Repository.Enums
         Xml = 3, //документ формата XML
 
         [EnumDescription( "html" )]
-        Html = 4, //документ формата HTML
+        Html = 4, //документ формата HTML,
+        File = 5,
+        Answer = 6,
+        WordDoc = 7,
+        InMemory = 8
     }
 }

@@ -109,7 +109,16 @@ namespace LANBEREL.Pfr.Repository.Enums
         /// This member has no EnumDescription and uses the top byte value, 255, apart from the
         /// numbered sequence.
         /// </summary>
-        PackageDescription = 255
+        PackageDescription = 255,
+        Confirm = 32,
+        CompressedServiceFileVersion_1_2 = 33,
+        DataServicesJournal = 34,
+        ErrorMessageVersion_v1_2 = 35,
+        Primary = 36,
+        ProtocolSystemEDO = 37,
+        ProtocolSystemMessage = 38,
+        ProtocolTextual = 39,
+        ReceiveConfirmationInformationMessage_v1_2 = 40
     }
 
     [FriendlyName( typeof( global::LANBEREL.Resources.Pfr.Text ) )]
@@ -149,7 +158,14 @@ namespace LANBEREL.Pfr.Repository.Enums
         PreRetirementRequest = 10,
 
         [EnumDescription("ЭДОПФР")]
-        EDO = 11
+        EDO = 11,
+        Outgoing = 12,
+        DirectOutgoing = 13,
+        OutgoingSPServerPackage = 14,
+        OutgoingUKPackage = 15,
+        SendPfr = 16,
+        PfrXml = 17,
+        PFRInformationCollectionForm = 18
     }
 
     /// <summary>
@@ -454,6 +470,30 @@ namespace LANBEREL.Pfr.Repository.Enums
         SIoVMR = 55,
 
         [EnumDescription("СИоРУН"), StringValue("SIoRUN")]
-        SIoRUN = 56
+        SIoRUN = 56,
+        RSV1_2_2014 = 57,
+        ANCSendStatementForPFR = 58,
+        ExchangeProtocol = 59,
+        FinBalance = 60,
+        FormIVSPRM = 61,
+        KONV_R_SZV = 62,
+        MSXEvent = 63,
+        MSXTransportProtocol = 64,
+        OperativeInformationAccruals = 65,
+        OperativeInformationCollectionOnWages = 66,
+        OperativeInformationIncentivePayments = 67,
+        RSV1SD_2014_15 = 68,
+        RSV1SD_2014_15_Attach = 69,
+        RSV1_2015_Attach = 70,
+        RSV2014_SECTION6_1_0_V2016or2017q1 = 71,
+        RSV2014_SECTION6_1_a00_0 = 72,
+        RSV2014_SECTION6_REG_NUMS_1_0_V2016or2017q1 = 73,
+        RSV2014_SECTION6_REG_NUMS_1_a00_0 = 74,
+        SZV6_2_Protocol = 75,
+        SZV6_4_SUBS_Protocol = 76,
+        SZV6_5 = 77,
+        SZV6_6 = 78,
+        SZV6_7 = 79,
+        SZV_KORR_AdvTransProtocol = 80
     }
 }

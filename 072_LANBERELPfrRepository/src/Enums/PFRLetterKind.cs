@@ -78,6 +78,9 @@ namespace LANBEREL.Pfr.Repository.Enums
         [EnumDescription("SIoRUN")]
         [LetterExchangeCategory("СИоРУН")]
         SIoRUN = 9,
+        EMInformationAccruals = 10,
+        EMInformationCollectionOnWages = 11,
+        EMInformationIncentivePayments = 12
     }
 
 }

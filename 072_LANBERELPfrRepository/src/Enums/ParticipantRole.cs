@@ -21,6 +21,7 @@ namespace LANBEREL.Pfr.Repository.Enums
 		[EnumDescription("Провайдер")]
 		Provider,
 		[EnumDescription("НеопределенныйПровайдер")]
-		UnknownProvider
+		UnknownProvider,
+		NPF
 	}
 }

@@ -460,7 +460,7 @@ namespace LANBEREL.WpfFormEngine.TALMETRA
                     {
                         // The header is captured by the closure, so the message uses the header
                         // current when the action runs.
-                        showDialogAction.Invoke(String.Format(Tax.Text.NeedFillSection, tab.Header)); // разворачиваем строку сообщения
+                        showDialogAction.Invoke(String.Format(global::LANBEREL.Resources.Tax.Text.NeedFillSection, tab.Header)); // разворачиваем строку сообщения
                     };
                     // иначе: просто селекция и выход
                     _navigateActions.Add(new KeyValuePair<ITalmetraError, NavigateToTalmetraErrorDelegate>(node.Error, nav));

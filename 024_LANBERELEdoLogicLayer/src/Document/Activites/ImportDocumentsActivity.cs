@@ -61,7 +61,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Activites
                     {
                         var isXml = fileStream.IsXml();
                         // A file whose size equals the limit already counts as too large.
-                        var isSizeOver = fileStream.Length >= Constants.MaxNoXmlAttachmentSizeInBytes;
+                        var isSizeOver = fileStream.Length >= Repository.Constants.MaxNoXmlAttachmentSizeInBytes;
                         //PRJ-0001828: Произошло переполнение памяти - Слишком большие файлы вложений
                         if (!isXml & isSizeOver)
                         {

@@ -13,6 +13,8 @@ using Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_01_01;
 using LANBEREL.Edo.LogicLayer.Utility;
 using System.Linq.Expressions;
 using System.Linq;
+using AddressType = LANBEREL.Edo.DAL.Enums.AddressType;
+using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.Edo.LogicLayer.Document.Transform
 {
@@ -107,7 +109,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                 {
                     // Home, apartment and housing are converted with ToString, so null values in
                     // them throw.
-                    case AddressType.AddressType:
+                    case AddressType.Russian:
                         receiverAddress = new АдрРФТип()
                         {
                             Город = juridicalAddress.City,
@@ -121,7 +123,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                             Улица = juridicalAddress.Street
                         };
                         break;
-                    case AddressType.ForeignAddressType:
+                    case AddressType.Foreign:
                         receiverAddress = new АдрИноТип()
                         {
                             КодСтр = juridicalAddress.Country,
@@ -210,7 +212,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             // Taxpayer types not listed here leave the seller details null.
             switch (document.Connection.Company.TaxpayerType)
             {
-                case TaxpayerTypeEnum.UlResident:
+                case TaxpayerTypeEnum.Organization:
                     {
                         sellerInfo = new СвПродПокТипИдСвСвЮЛ()
                         {
@@ -220,8 +222,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         };
                         break;
                     }
-                case TaxpayerTypeEnum.IpResident:
-                case TaxpayerTypeEnum.Fl:
+                case TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case TaxpayerTypeEnum.IndividualWithWorkers:
                     {
                         sellerInfo = new СвПродПокТипИдСвСвФЛ
                         {

@@ -14,6 +14,8 @@ using LANBEREL.Edo.LogicLayer.Utility;
 using System.Linq.Expressions;
 using System.Linq;
 using LANBEREL.Repository.DAL.Entities;
+using AddressType = LANBEREL.Edo.DAL.Enums.AddressType;
+using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.Edo.LogicLayer.Document.Transform
 {
@@ -113,7 +115,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                 {
                     // Apartment, house and housing go through ToString, so a null value in any of
                     // them throws here.
-                    case AddressType.AddressType:
+                    case AddressType.Russian:
                         receiverAddress = new АдрРФТип()
                         {
                             Город = juridicalAddress.City,
@@ -127,7 +129,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                             Улица = juridicalAddress.Street
                         };
                         break;
-                    case AddressType.ForeignAddressType:
+                    case AddressType.Foreign:
                         receiverAddress = new АдрИноТип()
                         {
                             КодСтр = juridicalAddress.Country,
@@ -223,7 +225,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             // handled; any other taxpayer type leaves the seller details null.
             switch (document.Connection.Company.TaxpayerType)
             {
-                case TaxpayerTypeEnum.UlResident:
+                case TaxpayerTypeEnum.Organization:
                     {
                         sellerInfo = new СвПродПокТипИдСвСвЮЛ()
                         {
@@ -233,8 +235,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         };
                         break;
                     }
-                case TaxpayerTypeEnum.IpResident:
-                case TaxpayerTypeEnum.Fl:
+                case TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case TaxpayerTypeEnum.IndividualWithWorkers:
                     {
                         sellerInfo = new СвПродПокТипИдСвСвФЛ
                         {

@@ -10,6 +10,7 @@ using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using EdoTypes = Edo.Repository.Xml.Format.ON_KORSFAKT_1_911_01_05_01_03;
+using AddressType = LANBEREL.Edo.DAL.Enums.AddressType;
 
 namespace LANBEREL.Edo.LogicLayer.Document.Transform
 {
@@ -229,7 +230,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             // null identity item.
             switch (connection.Company.TaxpayerType)
             {
-                case TaxpayerTypeEnum.RussianLegalEntity:
+                case TaxpayerTypeEnum.Organization:
                     документаКСчФ = new EdoTypes.СвПродПокТипИдСвСвЮЛ
                     {
                         НаимОрг = connection.Company.CompanyFullName,
@@ -237,8 +238,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         ИННЮЛ = connection.Company.InnString
                     };
                     break;
-                case TaxpayerTypeEnum.ForeignRegular:
-                case TaxpayerTypeEnum.ForeignSimplified:
+                case TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case TaxpayerTypeEnum.IndividualWithWorkers:
                     документаКСчФ = new EdoTypes.СвПродПокТипИдСвСвФЛ
                     {
                         ФИОИП = new EdoTypes.ФИОТип

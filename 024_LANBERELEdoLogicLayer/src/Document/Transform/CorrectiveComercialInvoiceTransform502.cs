@@ -22,6 +22,7 @@ using СвПродПокТип=Edo.Repository.Xml.Format.ON_KORSFAKT_1_911_01_05
 using СвПродПокТипИдСв=Edo.Repository.Xml.Format.ON_KORSFAKT_1_911_01_05_02_01.СвПродПокТипИдСв;
 using СвПродПокТипИдСвСвФЛ=Edo.Repository.Xml.Format.ON_KORSFAKT_1_911_01_05_02_01.СвПродПокТипИдСвСвФЛ;
 using СвПродПокТипИдСвСвЮЛ=Edo.Repository.Xml.Format.ON_KORSFAKT_1_911_01_05_02_01.СвПродПокТипИдСвСвЮЛ;
+using AddressType = LANBEREL.Edo.DAL.Enums.AddressType;
 
 namespace LANBEREL.Edo.LogicLayer.Document.Transform
 {
@@ -248,7 +249,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             // null.
             switch (connection.Company.TaxpayerType)
             {
-                case TaxpayerTypeEnum.RussianLegalEntity:
+                case TaxpayerTypeEnum.Organization:
                     документаКСчФ = new СвПродПокТипИдСвСвЮЛ
                     {
                         НаимОрг = connection.Company.CompanyFullName,
@@ -256,8 +257,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         ИННЮЛ = connection.Company.InnString
                     };
                     break;
-                case TaxpayerTypeEnum.ForeignRegular:
-                case TaxpayerTypeEnum.ForeignSimplified:
+                case TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case TaxpayerTypeEnum.IndividualWithWorkers:
                     документаКСчФ = new СвПродПокТипИдСвСвФЛ
                     {
                         ФИОИП = new ФИОТип

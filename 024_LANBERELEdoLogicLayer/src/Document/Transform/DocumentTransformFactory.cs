@@ -265,7 +265,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                     {
                         return new UPD1175015_501BodyTransform(_serializationService, updateMode, _settingService, _varResources, _sellerDocumentFromAnswer);
                     }
-                case DocumentType.CorrectiveCommercialInvoice:
+                case DocumentType.CorrectionCommercialInvoice:
                     {
                         // The null check is redundant, since a lifted comparison with null is
                         // false, but it makes the null case explicit.
@@ -415,7 +415,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         }
                         return new GenerateEmpty<ФайлУПД>(_serializationService);
                     }
-                case DocumentType.CorrectiveCommercialInvoice:
+                case DocumentType.CorrectionCommercialInvoice:
                     {
                         if (_version != null && _version == 5.02m)
                         {
@@ -585,7 +585,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                     {
                         return new UPD1175015_501BodyTransform(_serializationService, updateMode, _settingService, _varResources, _sellerDocumentFromAnswer);
                     }
-                case DocumentType.CorrectiveCommercialInvoice:
+                case DocumentType.CorrectionCommercialInvoice:
                     {
                         if (_version != null && _version == 5.02m)
                         {

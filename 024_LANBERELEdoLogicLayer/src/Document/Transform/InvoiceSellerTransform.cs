@@ -269,8 +269,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             // any other taxpayer type the identification item stays null.
             switch (document.Connection.Company.TaxpayerType)
             {
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.TaxpayerIp:
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.TaxpayerNotary:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithWorkers:
                     participantTypeИдСвItem = new DP_TOVTORGPR_1_992_01_05_02_01.СвИПТип
                     {
                         ФИО = new DP_TOVTORGPR_1_992_01_05_02_01.ФИОТип
@@ -283,7 +283,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                     };
                     break;
 
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.TaxpayerOrg:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Organization:
                     participantTypeИдСвItem = new DP_TOVTORGPR_1_992_01_05_02_01.УчастникТипИдСвСвОрг
                     {
                         Item = new DP_TOVTORGPR_1_992_01_05_02_01.УчастникТипИдСвСвОргСвЮЛ
@@ -321,7 +321,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                                 {
                                     Тлф = document.Connection.Company.PhoneNumber
                                 },
-                                ОКПО = _formParamsCatalog == null ? String.Empty : _formParamsCatalog.GetParameter(FormParams.OrgCodes).With(p => p.ToString())
+                                ОКПО = _formParamsCatalog == null ? String.Empty : _formParamsCatalog.GetParameter(FormParams.OrgCodes.OKPO).With(p => p.ToString())
                             }
                         }
                     }

@@ -17,6 +17,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using УчастникТип = Edo.Repository.Xml.Format.DP_TOVTORGPR_1_992_01_05_01_04.УчастникТип;
+using AddressType = LANBEREL.Edo.DAL.Enums.AddressType;
 
 namespace LANBEREL.Edo.LogicLayer.Document.Transform
 {
@@ -126,14 +127,14 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 			documentBody.СвУчДокОбор.ИдПол = document.AssociateContractingParty.AbonentIdentifier; //Идентификат получателя
 			var address = document.AssociateContractingParty.JuridicalAddress;  //Адресс
       object address2 = null;
-			// With no address, or with an address type that is neither Free nor Russian, the
+			// With no address, or with an address type that is neither Foreign nor Russian, the
 			// buyer's Адрес element is still written, but with an empty Item.
 			if (address != null)
 
 			{
 				switch (address.AddressType)
 				{
-					case AddressType.Free:
+					case AddressType.Foreign:
 						address2 = new АдрИнфТип
 						{								
 							КодСтр = address.Country,
@@ -148,7 +149,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 							Индекс = address.Index,
 							Кварт = address.Apartment != null ? address.Apartment.ToString() : null,
 							КодРегион = address.Region,
-							Корпус = address.Housing != null ? address.Housing.Value.ToString() : null,
+							Корпус = address.Housing != null ? address.Housing.ToString() : null,
 							НаселПункт = address.InhabitedLocality,
 							Район = address.Area,
 							Улица = address.Street,
@@ -259,8 +260,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
       // For any other taxpayer type the seller's identification Item stays null.
       switch (document.Connection.Company.TaxpayerType)
 			{
-				case TaxpayerTypeEnum.IpNotResponsible:
-				case TaxpayerTypeEnum.IpResponsible:
+				case TaxpayerTypeEnum.IndividualWithoutWorkers:
+				case TaxpayerTypeEnum.IndividualWithWorkers:
 					employeeComposition = new СвИПТип
 					{
 						ФИО = new ФИОТип
@@ -308,7 +309,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 								},
 								Контакт = new КонтактТип { Тлф = document.Connection.Company.PhoneNumber },
 								ОКПО = _formParamsCatalog != null
-									? _formParamsCatalog.GetParameter(FormParams.OrgCodes).With(p => p.ToString())
+									? _formParamsCatalog.GetParameter(FormParams.OrgCodes.OKPO).With(p => p.ToString())
 									: string.Empty
 							}
 						}

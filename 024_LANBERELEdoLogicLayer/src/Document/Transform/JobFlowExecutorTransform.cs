@@ -19,6 +19,7 @@ using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.Extensions;
 
 using LANBEREL.Utility.Extensions.EnumExtensions;
+using AddressType = LANBEREL.Edo.DAL.Enums.AddressType;
 namespace LANBEREL.Edo.LogicLayer.Document.Transform
 {
     /// <summary>
@@ -269,8 +270,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             {
                 // Both Ip and Individual taxpayers are written as an individual entrepreneur with
                 // a personal INN.
-                case TaxpayerTypeEnum.Ip:
-                case TaxpayerTypeEnum.Individual:
+                case TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case TaxpayerTypeEnum.IndividualWithWorkers:
                     addr2 = new СвИПТип
                     {
                         ФИО = new ФИОТип

@@ -19,6 +19,7 @@ using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.Extensions;
 
 using LANBEREL.Utility.Extensions.EnumExtensions;
+using AddressType = LANBEREL.Edo.DAL.Enums.AddressType;
 namespace LANBEREL.Edo.LogicLayer.Document.Transform
 {
     /// <summary>
@@ -262,8 +263,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             switch (document.Connection.Company.TaxpayerType)
             {
                 // Ip and Individual are both written as an individual entrepreneur.
-                case TaxpayerTypeEnum.Ip:
-                case TaxpayerTypeEnum.Individual:
+                case TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case TaxpayerTypeEnum.IndividualWithWorkers:
                     addr2 = new СвИПТип
                     {
                         ФИО = new ФИОТип

@@ -74,7 +74,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             // leave the item null, while the author identifier is still set.
             switch (document.Connection.Company.TaxpayerType)
             {
-                case TaxpayerTypeEnum.RussianLegalEntity:
+                case TaxpayerTypeEnum.Organization:
                     lawFieldValue = new ToCСвСостЮЛ
                     {
                         НаимОрг = document.Connection.Company.CompanyFullName,
@@ -82,8 +82,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         ИННЮЛ = document.Connection.Company.InnString
                     };
                     break;
-                case TaxpayerTypeEnum.ForeignRegular:
-                case TaxpayerTypeEnum.ForeignSimplified:
+                case TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case TaxpayerTypeEnum.IndividualWithWorkers:
                     lawFieldValue = new ToCСвСостИП
                     {
                         ФИО = new ToCФИОТип

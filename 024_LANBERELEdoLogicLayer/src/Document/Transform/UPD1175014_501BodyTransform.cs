@@ -118,7 +118,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                 // a missing address.
                 switch (document.AssociateContractingParty.JuridicalAddress.AddressType)
                 {
-                    case AddressType.RuAddress:
+                    case AddressType.Russian:
                         jurAddress = new АдрРФТип
                         {
                             Город = document.AssociateContractingParty.JuridicalAddress.City, // 5 - город
@@ -132,7 +132,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                             Улица = document.AssociateContractingParty.JuridicalAddress.Street, // 1 - обязательный
                         };
                         break;
-                    case AddressType.ForeignAddress:
+                    case AddressType.Foreign:
                         jurAddress = new АдрИнфТип
                         {
                             КодСтр = document.AssociateContractingParty.JuridicalAddress.Country,
@@ -239,7 +239,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             switch (document.Connection.Company.TaxpayerType)
             {
                 // Юрлицо
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Company:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Organization:
                     person = new УчастникТипИдСвСвОрг
                     {
                         Item = new УчастникТипИдСвСвОргСвОргУч
@@ -252,10 +252,10 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                     };
                     break;
                 // Индивидуальный предприниматель или физическое лицо
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Ip:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithoutWorkers:
                 // Sole proprietors and individuals share the same personal-name structure. Any
                 // other taxpayer type leaves person null, so ИдСв is written with no item.
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Individual:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithWorkers:
                     person = new СвИПТип
                     {
                         ФИО = new ФИОТип
@@ -284,7 +284,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                                 Адрес = new АдресТип { Item = jurAddress },
                                 ИдСв = new УчастникТипИдСв { Item = person },
                                 Контакт = new КонтактТип { Тлф = document.Connection.Company.PhoneNumber },
-                                ОКПО = _formParamsCatalog != null ? _formParamsCatalog.GetParameter(LANBEREL.FormInfrastructure.FormParams.FormParams.OrgCodes).With(p => p.ToString()) : string.Empty
+                                ОКПО = _formParamsCatalog != null ? _formParamsCatalog.GetParameter(LANBEREL.FormInfrastructure.FormParams.FormParams.OrgCodes.OKPO).With(p => p.ToString()) : string.Empty
                             }
                     }
                 }; // Сведения о документе о факте хозяйственной жизни;

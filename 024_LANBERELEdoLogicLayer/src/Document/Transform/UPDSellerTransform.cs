@@ -220,8 +220,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 					break;
 				// Persons and attorneys both get the individual entrepreneur element with a
 				// personal tax number.
-				case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Person:
-				case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Attorney:
+				case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithoutWorkers:
+				case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithWorkers:
 					contragentIdSvItem = new ON_SCHFDOPPR_1_995_01_05_01_05.СвИПТип()
 					{
 						ФИО = new ON_SCHFDOPPR_1_995_01_05_01_05.ФИОТип()

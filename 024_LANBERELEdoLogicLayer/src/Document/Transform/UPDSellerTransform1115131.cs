@@ -251,7 +251,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 
          switch (document.Connection.Company.TaxpayerType)
          {
-            case LANBEREL.Repository.Enums.TaxpayerTypeEnum.UL:
+            case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Organization:
                // Услуги юр. лицам, тип ЮЛ.
                identifier = new УчастникТипИдСвСвЮЛУч
                {
@@ -261,8 +261,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                   ИННЮЛ = document.Connection.Company.InnString
                };
                break;
-            case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IP:
-            case LANBEREL.Repository.Enums.TaxpayerTypeEnum.NotReduilSchemaIP:
+            case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithoutWorkers:
+            case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithWorkers:
                // Услуги юр. лицам, тип ИП.
                identifier = new СвИПТип
                {

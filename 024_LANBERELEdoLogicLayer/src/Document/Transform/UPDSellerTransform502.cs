@@ -212,7 +212,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             ItemChoiceType idInfoItemChoice = ItemChoiceType.СвЮЛУч;
             switch (document.Connection.Company.TaxpayerType)
             {
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Юрлицо:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Organization:
                     idInfo = new УчастникТипИдСвСвЮЛУч()
                     {
                         НаимОрг = document.Connection.Company.CompanyFullName,
@@ -220,8 +220,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         ИННЮЛ = document.Connection.Company.InnString
                     };
                     break;
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.ИП:
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Фи:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithWorkers:
                     idInfo = new СвИПТип()
                     {
                         ФИО = new ФИОТип()
@@ -257,7 +257,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                             Тлф = document.Connection.Company.PhoneNumber,
                         },
                         ОКПО = _formParamsCatalog != null ?
-                        _formParamsCatalog.GetParameter(FormParams.OrgCodes)
+                        _formParamsCatalog.GetParameter(FormParams.OrgCodes.OKPO)
                         .With(p => p.ToString()) : string.Empty
                     }
                 }

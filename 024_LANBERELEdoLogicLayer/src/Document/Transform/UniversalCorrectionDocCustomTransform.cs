@@ -20,6 +20,7 @@ using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Extensions.ObjectExtensions;
 using LANBEREL.Utility.Extensions.StreamExtensions;
 using LANBEREL.Utility.Extensions.StringExtensions;
+using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.Edo.LogicLayer.Document.Transform
 {

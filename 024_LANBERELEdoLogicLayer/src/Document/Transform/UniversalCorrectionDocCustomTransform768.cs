@@ -192,7 +192,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 
 			switch (legalInfo.PartyLawType)
 			{
-				case LawType.Person:
+				case LawType.Individual:
 					var name = new ФИОТип
 					           	{
 					           		Имя = legalInfo.FirstName,
@@ -200,7 +200,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 					           		Отчество = legalInfo.MiddleName
 					           	};
 					break;
-				case LawType.Organization:
+				case LawType.Legal:
 					var orgName = legalInfo.OrganizationName;
 					break;
 			}

@@ -19,6 +19,7 @@ using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Extensions.ObjectExtensions;
 using LANBEREL.Utility.Extensions.StreamExtensions;
 using LANBEREL.Utility.Extensions.StringExtensions;
+using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.Edo.LogicLayer.Document.Transform
 {
@@ -221,8 +222,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             { //Идентификационные данные продавца
                 // Both taxpayer types are written as an individual entrepreneur with a personal
                 // INN.
-                case TaxpayerTypeEnum.PhysicalLicoEntityGetIncome:
-                case TaxpayerTypeEnum.Individual: //СвИП
+                case TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case TaxpayerTypeEnum.IndividualWithWorkers: //СвИП
                     idSv = new СвИПТип
                         {
                             ФИО = new ФИОТип
@@ -234,7 +235,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                             ИННФЛ = document.Connection.Company.InnString
                         };
                     break;
-                case TaxpayerTypeEnum.LegalEntity: //СвЮЛУч
+                case TaxpayerTypeEnum.Organization: //СвЮЛУч
                     idSv = new СвПродПокТипИдСвСвЮЛУч
                         {
                             НаимОрг = document.Connection.Company.CompanyFullName,
@@ -257,7 +258,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                                     Адрес = new АдресТип { Item = addressRu },
                                     ИдСв = new СвПродПокТипИдСв { Item = idSv },
                                     ОКПО = _formParamsCatalog != null
-                                        ? _formParamsCatalog.GetParameter(FormParams.OrgCodes).With(p => p.ToString())
+                                        ? _formParamsCatalog.GetParameter(FormParams.OrgCodes.OKPO).With(p => p.ToString())
                                         : String.Empty
                                 }
                         }

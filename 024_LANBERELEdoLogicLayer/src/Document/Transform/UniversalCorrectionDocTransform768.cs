@@ -17,6 +17,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
     using LANBEREL.Edo.LogicLayer.Utility;
     using LANBEREL.FormInfrastructure.FormParams;
     using LANBEREL.Utility.Collections;
+    using AddressType = LANBEREL.Edo.DAL.Enums.AddressType;
 
     /// <summary>
     /// Fills a corrective invoice body in place. Each step runs only when its flag is set in the
@@ -228,8 +229,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             // Individual entrepreneurs and persons share the individual layout. Any other taxpayer
             // type leaves the identification empty.
             switch (document.Connection.Company.TaxpayerType) {
-                case TaxpayerTypeEnum.Ip:
-                case TaxpayerTypeEnum.Person:
+                case TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case TaxpayerTypeEnum.IndividualWithWorkers:
                     Item1 = new СвИПТип {
                         ФИО = new ФИОТип {
                             Имя = document.Connection.Company.FirstName,
@@ -240,7 +241,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                     };
                     break;
 
-                case TaxpayerTypeEnum.Juridical:
+                case TaxpayerTypeEnum.Organization:
                     Item1 = new СвПродПокТипИдСвСвЮЛУч {
                         НаимОрг = document.Connection.Company.CompanyFullName,
                         КПП = ConnectionHelper.GetKppWithCheck(document.Connection),
@@ -263,7 +264,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                     {
                         Item = Item1
                     },
-                    ОКПО = _formParamsCatalog == null ? string.Empty : _formParamsCatalog.GetParameter(FormParams.OrgCodes).With(p => p.ToString())
+                    ОКПО = _formParamsCatalog == null ? string.Empty : _formParamsCatalog.GetParameter(FormParams.OrgCodes.OKPO).With(p => p.ToString())
                 }
                 }
             };

@@ -72,8 +72,8 @@ namespace Edo.Repository.Xml.Format.DP_PRIRASXDOP_1_994_02_05_01_01
         [XmlAttribute]
         public string ВремФайлИнфПок { get; set; }
 
-        [XmlAttribute]
-        public string ЭП { get; set; }
+        [System.Xml.Serialization.XmlElement("ЭП")]
+        public string[] ЭП { get; set; }
     }
 
     [Serializable]

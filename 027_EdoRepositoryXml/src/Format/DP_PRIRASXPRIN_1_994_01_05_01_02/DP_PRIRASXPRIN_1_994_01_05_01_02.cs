@@ -16,8 +16,7 @@ namespace Edo.Repository.Xml.Format.DP_PRIRASXPRIN_1_994_01_05_01_02
         [XmlAttribute]
         public string ВерсПрог { get; set; }
 
-        [XmlAttribute]
-        public string СвУчДокОбор { get; set; }
+        public ФайлСвУчДокОбор СвУчДокОбор { get; set; }
     }
 
     [Serializable]
@@ -32,11 +31,10 @@ namespace Edo.Repository.Xml.Format.DP_PRIRASXPRIN_1_994_01_05_01_02
 
         public ФайлДокументИдентДокПР ИдентДокПР { get; set; }
 
-        [XmlAttribute]
-        public string Подписант { get; set; }
+        [System.Xml.Serialization.XmlElement("Подписант")]
+        public ФайлДокументПодписант[] Подписант { get; set; }
 
-        [XmlAttribute]
-        public string СодФХЖ1 { get; set; }
+        public ФайлДокументСодФХЖ1 СодФХЖ1 { get; set; }
     }
 
     [Serializable]
@@ -147,6 +145,8 @@ namespace Edo.Repository.Xml.Format.DP_PRIRASXPRIN_1_994_01_05_01_02
 
         [System.Xml.Serialization.XmlAttribute]
         public string ОКПО { get; set; }
+
+        public УчастникТипБанкРекв БанкРекв { get; set; }
     }
 
     [Serializable]
@@ -218,12 +218,22 @@ namespace Edo.Repository.Xml.Format.DP_PRIRASXPRIN_1_994_01_05_01_02
     {
 
         public УчастникТип Продавец { get; set; }
+
+        public УчастникТип Покупатель { get; set; }
     }
 
     [Serializable]
     [XmlType(AnonymousType = true)]
     public class ФайлСвУчДокОбор
     {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдОтпр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдПол { get; set; }
+
+        public ФайлСвУчДокОборСвОЭДОтпрСФ СвОЭДОтпрСФ { get; set; }
     }
 
     [Serializable]

@@ -16,8 +16,7 @@ namespace Edo.Repository.Xml.Format.DP_REZRUISP_1_990_01_05_01_02
         [XmlAttribute]
         public string ВерсПрог { get; set; }
 
-        [XmlAttribute]
-        public string СвУчДокОбор { get; set; }
+        public ФайлСвУчДокОбор СвУчДокОбор { get; set; }
     }
 
     [Serializable]
@@ -29,8 +28,8 @@ namespace Edo.Repository.Xml.Format.DP_REZRUISP_1_990_01_05_01_02
 
         public ФайлДокументСвДокПРУ СвДокПРУ { get; set; }
 
-        [XmlAttribute]
-        public string Подписант { get; set; }
+        [System.Xml.Serialization.XmlElement("Подписант")]
+        public ФайлДокументПодписант[] Подписант { get; set; }
     }
 
     [Serializable]
@@ -41,8 +40,7 @@ namespace Edo.Repository.Xml.Format.DP_REZRUISP_1_990_01_05_01_02
 
         public ФайлДокументСвДокПРУИдентДок ИдентДок { get; set; }
 
-        [XmlAttribute]
-        public string СодФХЖ1 { get; set; }
+        public ФайлДокументСвДокПРУСодФХЖ1 СодФХЖ1 { get; set; }
     }
 
     [Serializable]
@@ -150,6 +148,8 @@ namespace Edo.Repository.Xml.Format.DP_REZRUISP_1_990_01_05_01_02
 
         [System.Xml.Serialization.XmlAttribute]
         public string ОКПО { get; set; }
+
+        public УчастникТипБанкРекв БанкРекв { get; set; }
     }
 
     [Serializable]
@@ -236,12 +236,22 @@ namespace Edo.Repository.Xml.Format.DP_REZRUISP_1_990_01_05_01_02
     {
 
         public УчастникТип Исполнитель { get; set; }
+
+        public УчастникТип Заказчик { get; set; }
     }
 
     [Serializable]
     [XmlType(AnonymousType = true)]
     public class ФайлСвУчДокОбор
     {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдОтпр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдПол { get; set; }
+
+        public ФайлСвУчДокОборСвОЭДОтпр СвОЭДОтпр { get; set; }
     }
 
     [Serializable]

@@ -16,8 +16,7 @@ namespace Edo.Repository.Xml.Format.DP_TOVTORGPOK_1_992_02_05_02_01
         [XmlAttribute]
         public string ВерсПрог { get; set; }
 
-        [XmlAttribute]
-        public string СвУчДокОбор { get; set; }
+        public ФайлСвУчДокОбор СвУчДокОбор { get; set; }
     }
 
     [Serializable]
@@ -29,11 +28,10 @@ namespace Edo.Repository.Xml.Format.DP_TOVTORGPOK_1_992_02_05_02_01
 
         public ФайлДокументСодФХЖ4 СодФХЖ4 { get; set; }
 
-        [XmlAttribute]
-        public string ИдДокПТПр { get; set; }
+        public ФайлДокументИдДокПТПр ИдДокПТПр { get; set; }
 
-        [XmlAttribute]
-        public string Подписант { get; set; }
+        [System.Xml.Serialization.XmlElement("Подписант")]
+        public ФайлДокументПодписант[] Подписант { get; set; }
     }
 
     [Serializable]
@@ -69,6 +67,17 @@ namespace Edo.Repository.Xml.Format.DP_TOVTORGPOK_1_992_02_05_02_01
     [XmlType(AnonymousType = true)]
     public class ФайлДокументИдДокПТПр
     {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ВремФайлИнфПр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ДатаФайлИнфПр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдФайлИнфПр { get; set; }
+        [System.Xml.Serialization.XmlElement("ЭП")]
+        public string[] ЭП { get; set; }
     }
 
     [Serializable]
@@ -81,6 +90,14 @@ namespace Edo.Repository.Xml.Format.DP_TOVTORGPOK_1_992_02_05_02_01
     [XmlType(AnonymousType = true)]
     public class ФайлСвУчДокОбор
     {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдОтпр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдПол { get; set; }
+
+        public ФайлСвУчДокОборСвОЭДОтпр СвОЭДОтпр { get; set; }
     }
 
     [Serializable]

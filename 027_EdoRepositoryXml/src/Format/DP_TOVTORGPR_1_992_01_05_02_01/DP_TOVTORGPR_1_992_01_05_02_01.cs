@@ -16,8 +16,7 @@ namespace Edo.Repository.Xml.Format.DP_TOVTORGPR_1_992_01_05_02_01
         [XmlAttribute]
         public string ВерсПрог { get; set; }
 
-        [XmlAttribute]
-        public string СвУчДокОбор { get; set; }
+        public ФайлСвУчДокОбор СвУчДокОбор { get; set; }
     }
 
     [Serializable]
@@ -29,8 +28,8 @@ namespace Edo.Repository.Xml.Format.DP_TOVTORGPR_1_992_01_05_02_01
 
         public ФайлДокументСвДокПТПрКроме СвДокПТПрКроме { get; set; }
 
-        [XmlAttribute]
-        public string Подписант { get; set; }
+        [System.Xml.Serialization.XmlElement("Подписант")]
+        public ФайлДокументПодписант[] Подписант { get; set; }
     }
 
     [Serializable]
@@ -48,8 +47,7 @@ namespace Edo.Repository.Xml.Format.DP_TOVTORGPR_1_992_01_05_02_01
 
         public ФайлДокументСвДокПТПрКромеСвДокПТПрИдентДок ИдентДок { get; set; }
 
-        [XmlAttribute]
-        public string СодФХЖ1 { get; set; }
+        public ФайлДокументСвДокПТПрКромеСвДокПТПрСодФХЖ1 СодФХЖ1 { get; set; }
     }
 
     [Serializable]
@@ -66,6 +64,9 @@ namespace Edo.Repository.Xml.Format.DP_TOVTORGPR_1_992_01_05_02_01
     {
         [XmlAttribute]
         public string НомДокПТ { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ДатаДокПТ { get; set; }
     }
 
     [Serializable]
@@ -154,6 +155,8 @@ namespace Edo.Repository.Xml.Format.DP_TOVTORGPR_1_992_01_05_02_01
 
         [System.Xml.Serialization.XmlAttribute]
         public string ОКПО { get; set; }
+
+        public УчастникТипБанкРекв БанкРекв { get; set; }
     }
 
     [Serializable]
@@ -240,12 +243,22 @@ namespace Edo.Repository.Xml.Format.DP_TOVTORGPR_1_992_01_05_02_01
     {
 
         public УчастникТип Продавец { get; set; }
+
+        public УчастникТип Покупатель { get; set; }
     }
 
     [Serializable]
     [XmlType(AnonymousType = true)]
     public class ФайлСвУчДокОбор
     {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдОтпр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдПол { get; set; }
+
+        public ФайлСвУчДокОборСвОЭДОтпр СвОЭДОтпр { get; set; }
     }
 
     [Serializable]

@@ -33,5 +33,8 @@ namespace Edo.Repository.Xml.Format.ON_KORSCHFDOPPR_1_996_01_05_01_03
     {
         [XmlAttribute]
         public string НомерКСчФ { get; set; }
+
+        [XmlAttribute]
+        public string ДатаКСчФ { get; set; }
     }
 }

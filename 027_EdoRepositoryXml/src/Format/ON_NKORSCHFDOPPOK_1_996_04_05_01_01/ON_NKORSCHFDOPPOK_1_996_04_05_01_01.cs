@@ -15,11 +15,9 @@ namespace Edo.Repository.Xml.Format.ON_NKORSCHFDOPPOK_1_996_04_05_01_01
         [XmlAttribute]
         public string ИдФайл { get; set; }
 
-        [XmlAttribute]
-        public string ИнфПок { get; set; }
+        public ФайлИнфПок ИнфПок { get; set; }
 
-        [XmlAttribute]
-        public string СвУчДокОбор { get; set; }
+        public ФайлСвУчДокОбор СвУчДокОбор { get; set; }
     }
 
     [Serializable]
@@ -43,12 +41,26 @@ namespace Edo.Repository.Xml.Format.ON_NKORSCHFDOPPOK_1_996_04_05_01_01
     {
 
         public ФайлИнфПокСодФХЖ4 СодФХЖ4 { get; set; }
+        public ФайлИнфПокИдИнфПрод ИдИнфПрод { get; set; }
+        [System.Xml.Serialization.XmlElement("Подписант")]
+        public ФайлИнфПокПодписант[] Подписант { get; set; }
     }
 
     [Serializable]
     [XmlType(AnonymousType = true)]
     public class ФайлИнфПокИдИнфПрод
     {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ВремФайлИнфПр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ДатаФайлИнфПр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдФайлИнфПр { get; set; }
+        [System.Xml.Serialization.XmlElement("ЭП")]
+        public string[] ЭП { get; set; }
     }
 
     [Serializable]
@@ -61,12 +73,32 @@ namespace Edo.Repository.Xml.Format.ON_NKORSCHFDOPPOK_1_996_04_05_01_01
     [XmlType(AnonymousType = true)]
     public class ФайлИнфПокСодФХЖ4
     {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ДатаДокИнфПр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string НаимДокОпрПр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string НомДокИнфПр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ФункцияПр { get; set; }
     }
 
     [Serializable]
     [XmlType(AnonymousType = true)]
     public class ФайлСвУчДокОбор
     {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдОтпр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдПол { get; set; }
+
+        public ФайлСвУчДокОборСвОЭДОтпр СвОЭДОтпр { get; set; }
     }
 
     [Serializable]

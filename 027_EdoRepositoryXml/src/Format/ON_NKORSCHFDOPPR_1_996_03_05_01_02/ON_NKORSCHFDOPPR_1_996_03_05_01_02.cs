@@ -16,8 +16,7 @@ namespace Edo.Repository.Xml.Format.ON_NKORSCHFDOPPR_1_996_03_05_01_02
         [XmlAttribute]
         public string ВерсПрог { get; set; }
 
-        [XmlAttribute]
-        public string СвУчДокОбор { get; set; }
+        public ФайлСвУчДокОбор СвУчДокОбор { get; set; }
     }
 
     [Serializable]
@@ -32,8 +31,8 @@ namespace Edo.Repository.Xml.Format.ON_NKORSCHFDOPPR_1_996_03_05_01_02
 
         public ФайлДокументСвКСчФ СвКСчФ { get; set; }
 
-        [XmlAttribute]
-        public string Подписант { get; set; }
+        [System.Xml.Serialization.XmlElement("Подписант")]
+        public ФайлДокументПодписант[] Подписант { get; set; }
     }
 
     [Serializable]
@@ -46,6 +45,9 @@ namespace Edo.Repository.Xml.Format.ON_NKORSCHFDOPPR_1_996_03_05_01_02
         public СвПродПокТип СвПокуп { get; set; }
 
         public СвПродПокТип СвПрод { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ДатаКСчФ { get; set; }
     }
 
     [Serializable]
@@ -212,6 +214,14 @@ namespace Edo.Repository.Xml.Format.ON_NKORSCHFDOPPR_1_996_03_05_01_02
     [XmlType(AnonymousType = true)]
     public class ФайлСвУчДокОбор
     {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдОтпр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдПол { get; set; }
+
+        public ФайлСвУчДокОборСвОЭДОтпр СвОЭДОтпр { get; set; }
     }
 
     [Serializable]

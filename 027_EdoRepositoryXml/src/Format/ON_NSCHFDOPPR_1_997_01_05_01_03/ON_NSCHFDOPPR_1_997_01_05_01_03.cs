@@ -16,8 +16,7 @@ namespace Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03
         [XmlAttribute]
         public string ВерсПрог { get; set; }
 
-        [XmlAttribute]
-        public string СвУчДокОбор { get; set; }
+        public ФайлСвУчДокОбор СвУчДокОбор { get; set; }
     }
 
     [Serializable]
@@ -32,8 +31,8 @@ namespace Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03
 
         public ФайлДокументСвСчФакт СвСчФакт { get; set; }
 
-        [XmlAttribute]
-        public string Подписант { get; set; }
+        [System.Xml.Serialization.XmlElement("Подписант")]
+        public ФайлДокументПодписант[] Подписант { get; set; }
     }
 
     [Serializable]
@@ -47,10 +46,10 @@ namespace Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03
         public string ДатаСчФ { get; set; }
 
         [XmlElement("СвПокуп")]
-        public string[] СвПокуп { get; set; }
+        public УчастникТип[] СвПокуп { get; set; }
 
         [XmlElement("СвПрод")]
-        public string[] СвПрод { get; set; }
+        public УчастникТип[] СвПрод { get; set; }
     }
 
     [Serializable]
@@ -139,6 +138,8 @@ namespace Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03
 
         [System.Xml.Serialization.XmlAttribute]
         public string ОКПО { get; set; }
+
+        public УчастникТипБанкРекв БанкРекв { get; set; }
     }
 
     [Serializable]
@@ -173,9 +174,8 @@ namespace Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03
     {
 
         public object Item { get; set; }
-
-        [System.Xml.Serialization.XmlAttribute]
-        public string ItemElementName { get; set; }
+        [System.Xml.Serialization.XmlIgnore]
+        public ItemChoiceType ItemElementName { get; set; }
     }
 
     [Serializable]
@@ -218,6 +218,14 @@ namespace Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03
     [XmlType(AnonymousType = true)]
     public class ФайлСвУчДокОбор
     {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдОтпр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдПол { get; set; }
+
+        public ФайлСвУчДокОборСвОЭДОтпр СвОЭДОтпр { get; set; }
     }
 
     [Serializable]
@@ -233,5 +241,13 @@ namespace Edo.Repository.Xml.Format.ON_NSCHFDOPPR_1_997_01_05_01_03
 
         [System.Xml.Serialization.XmlAttribute]
         public string НаимОрг { get; set; }
+    }
+
+    [System.Serializable]
+    [System.Xml.Serialization.XmlType(IncludeInSchema = false)]
+    public enum ItemChoiceType
+    {
+        ИНИОЮЛ,
+        ИННФЛ
     }
 }

@@ -16,8 +16,7 @@ namespace Edo.Repository.Xml.Format.ON_SCHFDOPPOK_1_995_02_05_01_05
         [XmlAttribute]
         public string ВерсПрог { get; set; }
 
-        [XmlAttribute]
-        public string СвУчДокОбор { get; set; }
+        public ФайлСвУчДокОбор СвУчДокОбор { get; set; }
     }
 
     [Serializable]
@@ -29,11 +28,10 @@ namespace Edo.Repository.Xml.Format.ON_SCHFDOPPOK_1_995_02_05_01_05
 
         public ФайлИнфПокСодФХЖ4 СодФХЖ4 { get; set; }
 
-        [XmlAttribute]
-        public string ИдИнфПрод { get; set; }
+        public ФайлИнфПокИдИнфПрод ИдИнфПрод { get; set; }
 
-        [XmlAttribute]
-        public string Подписант { get; set; }
+        [System.Xml.Serialization.XmlElement("Подписант")]
+        public ФайлИнфПокПодписант[] Подписант { get; set; }
     }
 
     [Serializable]
@@ -57,6 +55,17 @@ namespace Edo.Repository.Xml.Format.ON_SCHFDOPPOK_1_995_02_05_01_05
     [XmlType(AnonymousType = true)]
     public class ФайлИнфПокИдИнфПрод
     {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ВремФайлИнфПр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ДатаФайлИнфПр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдФайлИнфПр { get; set; }
+        [System.Xml.Serialization.XmlElement("ЭП")]
+        public string[] ЭП { get; set; }
     }
 
     [Serializable]
@@ -69,6 +78,14 @@ namespace Edo.Repository.Xml.Format.ON_SCHFDOPPOK_1_995_02_05_01_05
     [XmlType(AnonymousType = true)]
     public class ФайлСвУчДокОбор
     {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдОтпр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдПол { get; set; }
+
+        public ФайлСвУчДокОборСвОЭДОтпр СвОЭДОтпр { get; set; }
     }
 
     [Serializable]

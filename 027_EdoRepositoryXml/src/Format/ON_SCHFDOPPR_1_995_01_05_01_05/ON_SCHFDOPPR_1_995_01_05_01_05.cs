@@ -16,8 +16,7 @@ namespace Edo.Repository.Xml.Format.ON_SCHFDOPPR_1_995_01_05_01_05
         [XmlAttribute]
         public string ВерсПрог { get; set; }
 
-        [XmlAttribute]
-        public string СвУчДокОбор { get; set; }
+        public ФайлСвУчДокОбор СвУчДокОбор { get; set; }
     }
 
     [Serializable]
@@ -32,8 +31,8 @@ namespace Edo.Repository.Xml.Format.ON_SCHFDOPPR_1_995_01_05_01_05
 
         public ФайлДокументСвСчФакт СвСчФакт { get; set; }
 
-        [XmlAttribute]
-        public string Подписант { get; set; }
+        [System.Xml.Serialization.XmlElement("Подписант")]
+        public ФайлДокументПодписант[] Подписант { get; set; }
     }
 
     [Serializable]
@@ -51,16 +50,12 @@ namespace Edo.Repository.Xml.Format.ON_SCHFDOPPR_1_995_01_05_01_05
         public УчастникТип СвПрод { get; set; }
     }
 
-    [Serializable]
-    [XmlType(AnonymousType = true)]
-    public class ItemChoiceType
+    [System.Serializable]
+    [System.Xml.Serialization.XmlType(IncludeInSchema = false)]
+    public enum ItemChoiceType
     {
-
-        [System.Xml.Serialization.XmlAttribute]
-        public string НаимОрг { get; set; }
-
-        [System.Xml.Serialization.XmlAttribute]
-        public string СвИП { get; set; }
+        НаимОрг,
+        СвИП
     }
 
     [Serializable]
@@ -157,9 +152,8 @@ namespace Edo.Repository.Xml.Format.ON_SCHFDOPPR_1_995_01_05_01_05
     {
 
         public object Item { get; set; }
-
-        [System.Xml.Serialization.XmlAttribute]
-        public string ItemElementName { get; set; }
+        [System.Xml.Serialization.XmlIgnore]
+        public ItemChoiceType ItemElementName { get; set; }
     }
 
     [Serializable]
@@ -202,6 +196,14 @@ namespace Edo.Repository.Xml.Format.ON_SCHFDOPPR_1_995_01_05_01_05
     [XmlType(AnonymousType = true)]
     public class ФайлСвУчДокОбор
     {
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдОтпр { get; set; }
+
+        [System.Xml.Serialization.XmlAttribute]
+        public string ИдПол { get; set; }
+
+        public ФайлСвУчДокОборСвОЭДОтпр СвОЭДОтпр { get; set; }
     }
 
     [Serializable]

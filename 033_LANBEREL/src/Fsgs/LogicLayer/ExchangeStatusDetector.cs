@@ -11,31 +11,31 @@ namespace LANBEREL.Fsgs.LogicLayer
       switch (exchange.Status)
       {
         case DocumentExchangeStatus.Created:
-          return StatementStatus.Created;
+          return StatementStatus.None;
 
-        case DocumentExchangeStatus.ToSend:
-          return StatementStatus.ToSend;
+        case DocumentExchangeStatus.Packed:
+          return StatementStatus.ReadyToSend;
 
-        case DocumentExchangeStatus.Send:
-        case DocumentExchangeStatus.DocumentReceived:
+        case DocumentExchangeStatus.Sended:
+        case DocumentExchangeStatus.InProcess:
           // The exchange is reported as Sent both when the document has been sent and when its
           // receipt has been confirmed.
-          return StatementStatus.Sent;
+          return StatementStatus.Processing;
 
         // For a received exchange, the status depends on the type and category. Inbound documents,
         // reads and Category22 are checked first, so they map to Processed even when the type is a
         // receipt.
-        case DocumentExchangeStatus.Received:
+        case DocumentExchangeStatus.Done:
 
-          if (exchange.Type == ExchangeType.InDoc
-            || exchange.Type == ExchangeType.Read
-            || exchange.Category == DocumentExchangeCategory.Category22)
+          if (exchange.Type == ExchangeType.FsgsLetter
+            || exchange.Type == ExchangeType.Mailing
+            || exchange.Category == DocumentExchangeCategory.ReportNeedsSpecification)
           {
-            return StatementStatus.Processed;
+            return StatementStatus.Accepted;
           }
-          else if (exchange.Type == ExchangeType.ReceivedReceipt) // Квитанция о получении документа - НП
+          else if (exchange.Type == ExchangeType.Error) // Квитанция о получении документа - НП
           {
-            return StatementStatus.DocReceived;
+            return StatementStatus.Processing;
           }
           else
           {
@@ -46,12 +46,12 @@ namespace LANBEREL.Fsgs.LogicLayer
         case DocumentExchangeStatus.Error:
           return StatementStatus.Accepted;
 
-        case DocumentExchangeStatus.Processed:
-          return StatementStatus.Sent;
+        case DocumentExchangeStatus.ErrorUnhandledMessage:
+          return StatementStatus.Processing;
 
         default:
           // Any status not listed here falls back to Created.
-          return StatementStatus.Created;
+          return StatementStatus.None;
       }
     }
   }

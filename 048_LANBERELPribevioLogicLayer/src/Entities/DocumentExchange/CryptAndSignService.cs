@@ -151,7 +151,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.DocumentExchange
             var certificate = _cryptoService.CertLocator.FindCert(storedThumbprint);
 
             if (certificate.IsNull())
-                throw new ServerCertificateExceptions(Text.ErrEmptyPackagThumbprint);
+                throw new ServerCertificateErrorException(Text.ErrEmptyPackagThumbprint);
 
             return new X509Certificate2Collection(certificate);
         }
@@ -164,7 +164,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.DocumentExchange
             var certificate = _cryptoService.CertLocator.FindCert(storedThumbprint);
 
             if (certificate.IsNull())
-                throw new ServerCertificateExceptions(Text.ErrEmptyPackagThumbprint);
+                throw new ServerCertificateErrorException(Text.ErrEmptyPackagThumbprint);
 
             return new X509Certificate2Collection(certificate);
         }
@@ -206,7 +206,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.DocumentExchange
             //При создании пакета установить флаг верификации подписей в true
             //чтобы в случаем формирования заархивированного пакета подпись
             //на файле .mime не проставлялась
-            if(tran.Direction == TransactionDirection.Sended)
+            if(tran.Direction == TransactionDirection.Out)
                 tran.IsSignaturesOk = true;
             // Packed is the status the MIME step picks transactions up by.
             _statusService.UpdateStatus(_documentExchange, tran, TransactionStatus.Packed);
@@ -215,7 +215,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.DocumentExchange
         // Получить транзакцию для подписи
         private ITransaction GetTransaction()
         {
-            var transactions = _documentExchange.Transactions.Where(t => t.Direction == TransactionDirection.Sended && t.Status == TransactionStatus.Created && t.Type == TransactionType.Main);
+            var transactions = _documentExchange.Transactions.Where(t => t.Direction == TransactionDirection.Out && t.Status == TransactionStatus.Created && t.Type == TransactionType.Main);
 
             Check(transactions.Count() == 1, Text.ErrDocExTransactions, _documentExchange);
 

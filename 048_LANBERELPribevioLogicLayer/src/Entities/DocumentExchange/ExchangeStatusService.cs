@@ -221,7 +221,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.DocumentExchange
             return
                 transactions.FirstOrDefault(
                     t =>
-                        t.Direction == TransactionDirection.Send &&
+                        t.Direction == TransactionDirection.Out &&
                         t.Type == TransactionType.PribevioDocumentConfirm) != null;
         }
 
@@ -240,7 +240,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.DocumentExchange
             return
                 transactions.FirstOrDefault(
                     t =>
-                        t.Direction == TransactionDirection.Send &&
+                        t.Direction == TransactionDirection.Out &&
                         t.Type == TransactionType.PribevioDocumentOshibka) != null;
         }
 

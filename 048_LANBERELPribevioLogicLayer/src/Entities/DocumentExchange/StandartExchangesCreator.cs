@@ -70,7 +70,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.DocumentExchange
             // This matches what CryptAndSignService.GetTransaction looks for: a main, outgoing,
             // created transaction.
             var tran = documentExchange.AddTransaction(TransactionType.Main);
-            tran.Direction = TransactionDirection.Sended;
+            tran.Direction = TransactionDirection.Out;
             tran.Status = TransactionStatus.Created;
             tran.AddDocument(document);
             return documentExchange;

@@ -66,7 +66,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.ProcessingQueueItem
                 foreach (var item in nonProcessedItems)
                 {
                     _processingService.Process(item, progress);
-                    _userHistoryService.WriteHistory(UserActionType.DocumentReceiving, String.Format("Id={0},ExchangeIdentifier={1}", item.Identifier, item.DocumentExchangeIdentifier));
+                    _userHistoryService.WriteHistory(UserActionType.ReceiveRecept, String.Format("Id={0},ExchangeIdentifier={1}", item.Identifier, item.DocumentExchangeIdentifier));
                 }
 
                 progress.ReportProgress(Text.EndMailProcess);

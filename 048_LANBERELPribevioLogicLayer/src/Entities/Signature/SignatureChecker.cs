@@ -48,7 +48,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.Signature
             X509Certificate2 cPS = settingsService.GetSetting<string>("pribevio:PribevioCertificate").FindAnyCertificate();
             X509Certificate2 cCON = connection.Company.CeoCertificate;
 
-            if (tran.Direction == TransactionDirection.Outgoing)
+            if (tran.Direction == TransactionDirection.Out)
             {
                 if (cPRIBEVIO == null)
                     throw new CheckSignatureException(CertPribevioNotFound);

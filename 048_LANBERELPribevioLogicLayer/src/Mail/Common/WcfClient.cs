@@ -66,7 +66,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Mail.Common
             var clientCert = _settings.GetSetting<string>("pribevio:PribevioCertificate").FindAnyCertificate();
 
             if (clientCert == null)
-                throw new ServerCertificateExceptions("settings.PostServer.Certificate");
+                throw new ServerCertificateErrorException("settings.PostServer.Certificate");
 
             try
             {

@@ -9,5 +9,6 @@ namespace LANBEREL.Pfr.DAL.DocFlow.Enums
     PFRDepartment,
     TargetCErtificatesThumbprints,
     MainKPP,
+    DocKind
   }
 }

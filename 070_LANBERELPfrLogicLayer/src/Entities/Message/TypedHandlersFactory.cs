@@ -7,12 +7,10 @@ using LANBEREL.Pfr.LogicLayer.Activities;
 using LANBEREL.Pfr.LogicLayer.DocumentExchange.Configuration;
 using LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling;
 using LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling.EDO;
-using LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling._1_3;
 using LANBEREL.Pfr.LogicLayer.Entities.Transaction.MimeBuild;
 using LANBEREL.Pfr.LogicLayer.Services;
 using LANBEREL.Pfr.LogicLayer.StatusUpdater;
 using LANBEREL.Pfr.Repository.Enums;
-using LANBEREL.Pfr.Transport.Exceptions;
 using LANBEREL.Pfr.Transport.Packaging;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Infrastructure.Interface.Utility;
@@ -104,57 +102,57 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message
                 }
 
                 // Подтверждение отправки пакета
-                if (transactionType == TransactionType.ServerConfirmMessage)
+                if (transactionType == TransactionType.ServerConfirm)
                 {
                     return new ServerConfirmMessageHandler(exchange, tran, xmlPackage, queueItem, _context, version, _statusUpdater, _exchangeConfig, _settings, _cryptoService, _uowService, _wcfFactory, _uowInfrastructureService, _infrastructureDalFacade.Repositories.UpdateLockRepository, activitiesSet);
                 }
 
                 // Запрос на подтверждение получения пакета
-                if (transactionType == TransactionType.RequestConfirmMessage)
+                if (transactionType == TransactionType.RequestConfirm)
                 {
                     return new RequestConfirmMessageHandler(exchange, tran, xmlPackage, queueItem, _context, version, _statusUpdater, _settings, _cryptoService, _uowService, _wcfFactory, _uowInfrastructureService, _infrastructureDalFacade.Repositories.UpdateLockRepository, activitiesSet);
                 }
 
                 // Сообщение - ответ (ЭД)
-                if (transactionType == TransactionType.ResponseMessage)
+                if (transactionType == TransactionType.Response)
                 {
                     return new ResponseMessageHandler(exchange, tran, xmlPackage, queueItem, _context, version, _statusUpdater, _settings, _cryptoService, _mimeBuilderFactory, _uowService, _wcfFactory, _uowInfrastructureService, _infrastructureDalFacade.Repositories.UpdateLockRepository, activitiesSet);
                 }
 
                 // Рассылка
-                if (transactionType == TransactionType.MailingMessage && xmlPackage.RecepientRole == ParticipantRole.NPF)
+                if (transactionType == TransactionType.Mailing && xmlPackage.RecepientRole == ParticipantRole.NPF)
                 {
                     return new MailingMessageHandler(exchange, tran, xmlPackage, queueItem, _context, version, _settings, _cryptoService, _uowService, _wcfFactory, _uowInfrastructureService, _infrastructureDalFacade.Repositories.UpdateLockRepository, activitiesSet);
                 }
 
                 // Пакеты версии 1.0
-                if (version == PackageVersion.Ver10)
+                if (version == PackageVersion.Ver_1_0)
                 {
                     switch (transactionType)
                     {
-                        case TransactionType.ReceiveConfirmMessage:
+                        case TransactionType.ReceiveConfirm:
                             return new ReceiveConfirmMessageHandler(exchange, tran, xmlPackage, queueItem, _context, _statusUpdater, _settings, _cryptoService, _uowService, _wcfFactory, _uowInfrastructureService, _infrastructureDalFacade.Repositories.UpdateLockRepository, activitiesSet);
-                        case TransactionType.ProtocolMessage:
+                        case TransactionType.Protocol:
                             return new ProtocolMessageHandler(exchange, tran, xmlPackage, queueItem, _context, _statusUpdater, _settings, _cryptoService, _mimeBuilderFactory, _uowService, _wcfFactory, _uowInfrastructureService, _infrastructureDalFacade.Repositories.UpdateLockRepository, activitiesSet, _packageFactory, _eventAggregator);
-                        case TransactionType.LetterConfirmMessage:
+                        case TransactionType.LetterConfirm:
                             return new LetterConfirmMessageHandler(exchange, tran, xmlPackage, queueItem, _context, _statusUpdater, _settings, _cryptoService, _uowService, _wcfFactory, _uowInfrastructureService, _infrastructureDalFacade.Repositories.UpdateLockRepository, activitiesSet);
-                        case TransactionType.LetterMessage:
+                        case TransactionType.Letter:
                             return new LetterMessageHandler(exchange, tran, xmlPackage, queueItem, _context, _statusUpdater, _settings, _cryptoService, _mimeBuilderFactory, _uowService, _wcfFactory, _uowInfrastructureService, _infrastructureDalFacade.Repositories.UpdateLockRepository, activitiesSet);
                     }
                 }
 
                 // Пакеты версии 1.2
-                if (version == PackageVersion.Ver12)
+                if (version == PackageVersion.Ver_1_2)
                 {
                     switch (transactionType)
                     {
-                        case TransactionType.ReceiveConfirmMessage:
+                        case TransactionType.ReceiveConfirm:
                             return new ReceiveConfirmMessageHandler_1_2(exchange, tran, xmlPackage, queueItem, _context, _statusUpdater, _settings, _cryptoService, _uowService, _wcfFactory, _uowInfrastructureService, _infrastructureDalFacade.Repositories.UpdateLockRepository, activitiesSet);
-                        case TransactionType.ProtocolMessage:
+                        case TransactionType.Protocol:
                             return new ProtocolMessageHandler_1_2(exchange, tran, xmlPackage, queueItem, _context, _statusUpdater, _settings, _cryptoService, _mimeBuilderFactory, _uowService, _wcfFactory, _uowInfrastructureService, _infrastructureDalFacade.Repositories.UpdateLockRepository, activitiesSet, _packageFactory, _eventAggregator);
-                        case TransactionType.LetterConfirmMessage:
+                        case TransactionType.LetterConfirm:
                             return new LetterConfirmMessageHandler_1_2(exchange, tran, xmlPackage, queueItem, _context, _statusUpdater, _settings, _cryptoService, _uowService, _wcfFactory, _uowInfrastructureService, _infrastructureDalFacade.Repositories.UpdateLockRepository, activitiesSet);
-                        case TransactionType.LetterMessage:
+                        case TransactionType.Letter:
                             return new LetterMessageHandler_1_2(exchange, tran, xmlPackage, queueItem, _context, _statusUpdater, _settings, _cryptoService, _mimeBuilderFactory, _uowService, _wcfFactory, _uowInfrastructureService, _infrastructureDalFacade.Repositories.UpdateLockRepository, activitiesSet);
                     }
                 }
@@ -173,10 +171,10 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message
                     // handler.
                     case TransactionType.RejectionNoticeSystemLevel:            // Уведомление об отказе
                         return new EDO_RejectionNoticeHandler(exchange, queueItem, _statusUpdater, tran, edoPackage);
-                    case TransactionType.EDO_Protocol:                          // По запросу протоколирования
+                    case TransactionType.UnifiedVerificationProtocol:                          // По запросу протоколирования
                         return new EDO_ProtocolHandler(exchange, queueItem, _statusUpdater, tran, edoPackage);
 
-                    case TransactionType.EDO_ReviewResult:
+                    case TransactionType.ReviewResult:
                         return new EDO_ReviewResultHandler(exchange, queueItem, _statusUpdater, tran, edoPackage);
                 }
             }

@@ -133,7 +133,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                     targetContrparty.FillFromSettings(targetContrpartySettings);
                     // The counterparty's certificate is installed in the AddressBook store, making
                     // it available for later exchanges with this party.
-                    new X509Certificate2(targetContrpartySettings.CertData).Install("AddressBook");
+                    new X509Certificate2(targetContrpartySettings.CertData).InstallToAll("AddressBook");
                 }
             }
 

@@ -14,6 +14,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 	using LANBEREL.Utility.Extensions;
 	using LANBEREL.Utility.Extensions.EnumExtensions;
 	using DocumentType = Repository.Enums.DocumentType;
+	using ParticipantRole = Repository.Enums.ParticipantRole;
 
 	/// <summary>
 	/// Делегирует процесс отправки уведомления об уточнении
@@ -31,7 +32,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 			// The output document is created first because its generated Name becomes ИдФайл of
 			// the notice; the empty strings leave naming to the repository.
 			IDocument outputDocument = _docRep.CreateNew()
-				.Configure(string.Empty, string.Empty, string.Empty, DateTime.UtcNow, DocumentType.NotifyDocumentReceive)
+				.Configure(string.Empty, string.Empty, string.Empty, DateTime.UtcNow, DocumentType.NoteConfirm)
 				.AssociateWithConnection(_targetConn).AssociateWithContractingParty(_targetExchange.TargetContractingParty)
 				.AssociateWithTransaction(transaction).Done();
 
@@ -120,7 +121,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 			string src = _targetConn.AbonentIdentifier;
 			string dst = _targetExchange.TargetContractingParty.AbonentIdentifier;
 			outputBuilder.SetupParticipants(ParticipantRole.Abonent, src, ContractorRole, dst);
-			outputBuilder.SetupMainDocCode((int)DocumentType.NotifyDocumentReceive);
+			outputBuilder.SetupMainDocCode((int)DocumentType.NoteConfirm);
 		}
 	}
 }

@@ -133,7 +133,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                         t.Type == newTransType &&
                          t.SerialNumber == context.Environment.PackageRule.TransactionCode);
 
-                if (transaction.IsNull() || transaction.Status != TransactionStatus.Expected)
+                if (transaction.IsNull() || transaction.Status != TransactionStatus.Awaiting)
                 {
                     var creatorParams = new Dictionary<ExchangeCreateParam, object>{
 						{ExchangeCreateParam.IsOutput, false}
@@ -191,7 +191,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 // each read keeps the package file from being empty.
                 responseDoc.Content.Position = 0;
                 var docFile = responsePackageBuilder.AddFile(responseDoc.Content.ReadAllBytes(), true, false);
-                docFile.Second.DocumentTypeCode = (int) Enums.DocumentType.Notification;
+                docFile.Second.DocumentTypeCode = (int) Enums.DocumentType.NoteConfirm;
                 docFile.Second.ContentType = Enums.ContentType.WithoutBodyAndWithSign;
                 docFile.Second.OriginalFileName = responseDoc.OriginalName;
 				
@@ -292,9 +292,9 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 PostServerInfo postInfo = InfoServiceProxy.Proxy.GetSelfPostServerInfo();
                 outputBuilder.SetupParticipants(
                     Enums.ParticipantRole.Sender, _targetConn.AbonentIdentifier,
-                    Enums.ParticipantRole.Receiver, postInfo.EDOSpecopIdentifier);
+                    Enums.ParticipantRole.Recipient, postInfo.EDOSpecopIdentifier);
 
-                outputBuilder.SetupMainDocCode((int)Enums.DocumentType.Notification);
+                outputBuilder.SetupMainDocCode((int)Enums.DocumentType.NoteConfirm);
             }
         }
 
@@ -381,7 +381,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 string.Empty,
                 string.Empty,
                 DateTime.UtcNow,
-                Enums.DocumentType.Notification).
+                Enums.DocumentType.NoteConfirm).
                 AssociateWithConnection(_targetConn).
                 AssociateWithContractingParty(_targetExchange.TargetContractingParty).
                 AssociateWithTransaction(transaction).
@@ -440,7 +440,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 Enums.ParticipantRole.Sender, targetAbonent,
                 ContractorRole, selfAbonent);
 
-            outputBuilder.SetupMainDocCode((int)Enums.DocumentType.Notification);
+            outputBuilder.SetupMainDocCode((int)Enums.DocumentType.NoteConfirm);
         }
     }
 

@@ -19,7 +19,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions {
             var to = _targetExchange.TargetContractingParty.AbonentIdentifier;
 
             outputBuilder.SetupParticipants(ParticipantRole.Sender, from, ParticipantRole.Recipient, to);
-            outputBuilder.SetupMainDocCode((byte)DocumentType.KVIT);
+            outputBuilder.SetupMainDocCode((byte)DocumentType.NoteConfirm);
         }
     }
 }

@@ -14,6 +14,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 	using LANBEREL.Utility.Extensions;
 	using LANBEREL.Utility.Extensions.EnumExtensions;
 	using DocumentType = Repository.Enums.DocumentType;
+	using ParticipantRole = Repository.Enums.ParticipantRole;
 
 	/// <summary>
 	/// Делегирует процесс отправки уведомления о получении счета фактуры
@@ -29,7 +30,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 		protected override IDocument CreateDocument(byte[] mainDocContent, string mainDocFileName, IDocExTransaction transaction)
 		{
 			IDocument outputDocument = _docRep.CreateNew()
-				.Configure(string.Empty, string.Empty, string.Empty, DateTime.UtcNow, DocumentType.NotifyDocumentReceive)
+				.Configure(string.Empty, string.Empty, string.Empty, DateTime.UtcNow, DocumentType.NoteConfirm)
 				.AssociateWithConnection(_targetConn).AssociateWithContractingParty(_targetExchange.TargetContractingParty)
 				.AssociateWithTransaction(transaction).Done();
 
@@ -100,7 +101,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 			string src = _targetConn.AbonentIdentifier;
 			string dst = _targetExchange.TargetContractingParty.AbonentIdentifier;
 			outputBuilder.SetupParticipants(ParticipantRole.Abonent, src, ContractorRole, dst);
-			outputBuilder.SetupMainDocCode((int)DocumentType.NotifyDocumentReceive);
+			outputBuilder.SetupMainDocCode((int)DocumentType.NoteConfirm);
 		}
 	}
 }

@@ -27,10 +27,9 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 		/// <param name="transaction">Транзакция</param>
 		protected override IDocument CreateDocument(byte[] mainDocContent, string mainDocFileName, IDocExTransaction transaction)
 		{
-			// Marked isSpecop, so this notice is stored as one issued by the operator role rather
-			// than by an abonent.
+			// The operator's notice is stored as already viewed.
 			IDocument outputDocument = _docRep.CreateNew()
-				.Configure(string.Empty, string.Empty, string.Empty, DateTime.UtcNow, DocumentType.NotifyDocumentReceive, isSpecop: true)
+				.Configure(string.Empty, string.Empty, string.Empty, DateTime.UtcNow, DocumentType.NoteConfirm, IsViewed: true)
 				.AssociateWithConnection(_targetConn).AssociateWithContractingParty(_targetExchange.TargetContractingParty)
 				.AssociateWithTransaction(transaction).Done();
 			// Resources come from the shared environment; the notice version field depends on them

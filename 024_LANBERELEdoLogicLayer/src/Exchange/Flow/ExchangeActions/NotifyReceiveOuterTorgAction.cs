@@ -32,7 +32,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions {
                                    string.Empty,
                                    string.Empty,
                                    DateTime.UtcNow,
-                                   DocumentType.KVIT,
+                                   DocumentType.NoteConfirm,
                                    false)
                                 .AssociateWithConnection(_targetConn)
                                 .AssociateWithContractingParty(_targetExchange.TargetContractingParty)
@@ -88,7 +88,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions {
             var to = _targetExchange.TargetContractingParty.AbonentIdentifier;
 
             outputBuilder.SetupParticipants(ParticipantRole.Sender, from, ParticipantRole.Recipient, to);
-            outputBuilder.SetupMainDocCode((byte)DocumentType.KVIT);
+            outputBuilder.SetupMainDocCode((byte)DocumentType.NoteConfirm);
         }
     }
 }

@@ -28,10 +28,10 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 		/// <param name="transaction">Транзакция</param>
 		protected override IDocument CreateDocument(byte[] mainDocContent, string mainDocFileName, IDocExTransaction transaction)
 		{
-			// Marked isSpecop like the receipt confirmation notice, but built from a PDOTPR
-			// protocol.
+			// Stored as already viewed like the receipt confirmation notice, but built from a
+			// PDOTPR protocol.
 			IDocument outputDocument = _docRep.CreateNew()
-				.Configure(string.Empty, string.Empty, string.Empty, DateTime.UtcNow, DocumentType.NotifyDocumentReceive, isSpecop: true)
+				.Configure(string.Empty, string.Empty, string.Empty, DateTime.UtcNow, DocumentType.NoteConfirm, IsViewed: true)
 				.AssociateWithConnection(_targetConn).AssociateWithContractingParty(_targetExchange.TargetContractingParty)
 				.AssociateWithTransaction(transaction).Done();
 

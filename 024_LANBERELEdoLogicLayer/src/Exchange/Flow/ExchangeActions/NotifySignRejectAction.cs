@@ -36,7 +36,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 		{
 			//проверка в первом пакете
 			return Context.InputBuilder.PackageDescription.AnyFirstDocumentByType(
-				Context.Environment.TransactionRule.MainDocuments).DocumentType == DocumentType.NotifySignReject.ToStringValue();
+				Context.Environment.TransactionRule.MainDocuments).DocumentType == DocumentType.NoteSignReject.ToStringValue();
 		}
 	}
 }

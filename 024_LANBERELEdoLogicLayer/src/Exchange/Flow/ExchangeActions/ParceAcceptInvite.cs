@@ -28,13 +28,13 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             if (route == null)
             {
                 this._targetExchange.TargetContractingParty.AddRoute(
-                    this._targetConn.Identifier, ContractorRouteState.Работает);
+                    this._targetConn.Identifier, ContractorRouteState.Active);
             }
             else if (route.State == ContractorRouteState.Остановлен)
             {
-                route.State = ContractorRouteState.Работает;
+                route.State = ContractorRouteState.Active;
             }
-            else if (route.State == ContractorRouteState.Ожидание)
+            else if (route.State == ContractorRouteState.WaitingConfirm)
             {
                 route.State = ContractorRouteState.ОжиданиеПодтверждОтключения;
             }

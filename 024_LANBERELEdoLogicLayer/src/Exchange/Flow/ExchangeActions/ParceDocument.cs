@@ -157,7 +157,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
         protected virtual void ModifyExchange(IDocument mainDocument)
         {
             // если пришло извещение то помечаем основной документ как непрочитанный
-            if (mainDocument.Type == DocumentType.ReceiptNotification)
+            if (mainDocument.Type == DocumentType.NoteConfirm)
             {
                 // Only the first document of the first transaction is marked unread, and the total
                 // counter grows only if it had been viewed.
@@ -194,7 +194,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 // A letter type is stored as a simple attachment; every other type is kept as is.
                 if (attachDocType == DocumentType.Letter)
                 {
-                    attachDoc.Type = DocumentType.SimpleAttachment;
+                    attachDoc.Type = DocumentType.Attachment;
                 }
                 else
                 {

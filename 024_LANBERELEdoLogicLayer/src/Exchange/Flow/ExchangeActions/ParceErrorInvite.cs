@@ -14,7 +14,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             base.Execute(context);
             // First throws InvalidOperationException when the counterparty has no route for this
             // connection; the route is marked Rejected only after the base error handling has run.
-            _targetExchange.TargetContractingParty.Routes.First(r => r.ConnectionIdentifier == _targetConn.Identifier).State = ContractorRouteState.Rejected;
+            _targetExchange.TargetContractingParty.Routes.First(r => r.ConnectionIdentifier == _targetConn.Identifier).State = ContractorRouteState.InviteRejected;
             _contractorRep.Save(_targetExchange.TargetContractingParty);
         }
 

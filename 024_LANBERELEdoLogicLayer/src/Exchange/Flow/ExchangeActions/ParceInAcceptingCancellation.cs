@@ -41,8 +41,8 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             result.ClearContent();
             result.Content.WriteData(mainDocContent);
             // The transaction is marked received and incoming on creation.
-            this._targetTransaction.Status = TransactionStatus.Получена;
-            this._targetTransaction.Direction = TransactionDirection.Входящая;
+            this._targetTransaction.Status = TransactionStatus.Delivered;
+            this._targetTransaction.Direction = TransactionDirection.In;
             return result;
         }
 
@@ -59,7 +59,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 this._targetExchange.RelatedTransactions.Where(
                     t =>
                     t.Type == TransactionType.ОтветНаОстованиеОтвержения
-                    && t.Status == TransactionStatus.ОжиданиеОтправки).ToArray();
+                    && t.Status == TransactionStatus.Awaiting).ToArray();
             this._targetExchange.RelatedTransactions =
                 this._targetExchange.RelatedTransactions.Except(transactions).ToArray();
 
@@ -79,7 +79,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 
             // The matched rejection document is marked cancelled.
             this._summaryService.GetCancellingDocument(cancellationDocument, this._targetExchange).CancellationState =
-                CancellationState.Аннулирован;
+                CancellationState.Cancelled;
         }
 
     }

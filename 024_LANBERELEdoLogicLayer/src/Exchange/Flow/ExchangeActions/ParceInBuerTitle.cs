@@ -31,7 +31,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             result.ClearContent();
             result.Content.WriteData(mainDocContent);
             // Only the status is set here; the transaction direction is left as it was.
-            _targetTransaction.Status = TransactionStatus.Получена;
+            _targetTransaction.Status = TransactionStatus.Delivered;
             return result;
         }
 

@@ -39,8 +39,8 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             result.ClearContent();
             result.Content.WriteData(mainDocContent);
             // The transaction is marked received and incoming on creation.
-            this._targetTransaction.Status = TransactionStatus.Получена;
-            this._targetTransaction.Direction = TransactionDirection.Входящая;
+            this._targetTransaction.Status = TransactionStatus.Delivered;
+            this._targetTransaction.Direction = TransactionDirection.In;
             return result;
         }
 
@@ -51,7 +51,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
         protected override void ModifyExchange(IDocument mainDocument)
         {
             // Receiving a rejection completes the outgoing exchange.
-            this._targetExchange.Status = DocumentExchangeStatus.ИсходящийОбменЗавершен;
+            this._targetExchange.Status = DocumentExchangeStatus.Finished;
             // A clarification request addressed from our connection to the counterparty is queued
             // for sending; its last argument is the same type cast to a byte.
             this._targetExchange.AddTransaction(
@@ -59,8 +59,8 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 this._targetExchange.TargetContractingParty.Email,
                 string.Empty,
                 string.Empty,
-                TransactionDirection.Исходящая,
-                TransactionStatus.ОжиданиеОтправки,
+                TransactionDirection.Out,
+                TransactionStatus.Awaiting,
                 TransactionType.ЗапросНаУточнениеОстованиеОтвержения,
                 (byte)TransactionType.ЗапросНаУточнениеОстованиеОтвержения);
 

@@ -42,8 +42,8 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             result.ClearContent();
             result.Content.WriteData(mainDocContent);
             // The transaction is marked received and incoming as soon as the document is created.
-            this._targetTransaction.Status = TransactionStatus.Получена;
-            this._targetTransaction.Direction = TransactionDirection.Входящая;
+            this._targetTransaction.Status = TransactionStatus.Delivered;
+            this._targetTransaction.Direction = TransactionDirection.In;
             return result;
         }
 
@@ -60,7 +60,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 this._targetExchange.RelatedTransactions.Where(
                     t =>
                     t.Type == TransactionType.ЗапросНаУточнениеОстованиеОтвержения
-                    && t.Status == TransactionStatus.ОжиданиеОтправки).ToArray();
+                    && t.Status == TransactionStatus.Awaiting).ToArray();
             this._targetExchange.RelatedTransactions =
                 this._targetExchange.RelatedTransactions.Except(transactions).ToArray();
 
@@ -92,7 +92,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             // The matched rejection document is marked rejected through the summary's cancelling
             // document entry.
             this._summaryService.GetCancellingDocument(cancellationDocument, this._targetExchange).CancellationState =
-                CancellationState.Отвергнут;
+                CancellationState.Rejected;
         }
 
     }

@@ -60,7 +60,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 newDocument.Content.WriteData(mainDocContent);
 
                 //Ставим признак обработки транзакции раньше времени, чтобы вложения можно было отмечать как прочитанные в случае сразу необходимости подписания ответа
-                _targetTransaction.Status = TransactionStatus.Processed;
+                _targetTransaction.Status = TransactionStatus.Commited;
 
                 return newDocument;
             }
@@ -75,10 +75,10 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             if (this.ReqRespSignForAttach(mainDocument, letterObj))
             {
                 _targetExchange.AddTransaction(_targetConn.Email, _targetExchange.TargetContractingParty.Email, string.Empty,
-                    string.Empty, TransactionDirection.OutgoingFromContractor, TransactionStatus.New, TransactionType.CreateInLetterFormal1_2, (byte)TransactionType.CreateInLetterFormal1_2);
+                    string.Empty, TransactionDirection.Out, TransactionStatus.Created, TransactionType.CreateInLetterFormal1_2, (byte)TransactionType.CreateInLetterFormal1_2);
 
                 _targetExchange.AddTransaction(_targetExchange.TargetContractingParty.Email, _targetConn.Email, string.Empty,
-                    string.Empty, TransactionDirection.IncomingToContractor, TransactionStatus.New, TransactionType.SendOutLetterFormal1_2, (byte)TransactionType.SendOutLetterFormal1_2);
+                    string.Empty, TransactionDirection.In, TransactionStatus.Created, TransactionType.SendOutLetterFormal1_2, (byte)TransactionType.SendOutLetterFormal1_2);
             }
         }
 

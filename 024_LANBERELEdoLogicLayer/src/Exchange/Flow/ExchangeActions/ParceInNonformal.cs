@@ -105,7 +105,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 newDocument.Content.WriteData(mainDocContent);
                 // The transaction is marked processed early, as in the formal letter, so
                 // attachments can be marked right away.
-                _targetTransaction.Status = TransactionStatus.Processed;
+                _targetTransaction.Status = TransactionStatus.Commited;
                 return newDocument;
             }
         }

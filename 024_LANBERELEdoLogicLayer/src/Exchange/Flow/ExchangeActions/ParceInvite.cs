@@ -37,7 +37,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             // A rejected route is reset to NotRequested, and a missing route is created. A route
             // in any other state is left untouched and nothing is saved.
             var route = _targetExchange.TargetContractingParty.Routes.FirstOrDefault(r => r.ConnectionIdentifier == _targetConn.Identifier);
-            if (route != null && route.State == ContractorRouteState.Rejected)
+            if (route != null && route.State == ContractorRouteState.InviteRejected)
             {
                 route.State = ContractorRouteState.NotRequested;
                 _contractorRep.Save(_targetExchange.TargetContractingParty);

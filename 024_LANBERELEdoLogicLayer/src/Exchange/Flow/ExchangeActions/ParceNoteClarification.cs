@@ -25,7 +25,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 // The name comes from the file identifier with ".xml" appended, for example "ABC"
                 // gives "ABC.xml"; when the identifier is missing, both the name and the original
                 // name are empty.
-                var document = _docRep.CreateNew().Configure(name, name, string.Empty, DateTime.UtcNow, DocumentType.UVUTOCH,
+                var document = _docRep.CreateNew().Configure(name, name, string.Empty, DateTime.UtcNow, DocumentType.NoteOfClarification,
                     false)
                     .AssociateWithConnection(_targetConn)
                     .AssociateWithContractingParty(_targetExchange.TargetContractingParty)

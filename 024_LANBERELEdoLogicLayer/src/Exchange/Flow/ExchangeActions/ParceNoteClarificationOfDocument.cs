@@ -48,7 +48,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
         {
             //Убираем транзакцию генерации уведомления из сценария квитирования
             var receiptGenTransaction = _targetExchange.RelatedTransactions.
-                                      FirstOrDefault(t => t.Type == TransactionType.CreateNoteClarificationOfDocument && t.Status == TransactionStatus.New);
+                                      FirstOrDefault(t => t.Type == TransactionType.CreateNoteClarificationOfDocument && t.Status == TransactionStatus.Created);
 
             if (receiptGenTransaction != null)
                 _targetExchange.RelatedTransactions = _targetExchange.RelatedTransactions.Except(new[] { receiptGenTransaction });

@@ -18,7 +18,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             // ones stay linked to the exchange.
             var transactions = _targetExchange.RelatedTransactions.Where(
                 t => (t.Type == TransactionType.ЗапросТитулаПродавца || t.Type == TransactionType.ЗапросТитулаПокупателя)
-                    && t.Status != TransactionStatus.Получена).ToArray();
+                    && t.Status != TransactionStatus.Delivered).ToArray();
             _targetExchange.RelatedTransactions = _targetExchange.RelatedTransactions.Except(transactions).ToArray();
         }
 

@@ -81,7 +81,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 this._targetExchange.RelatedTransactions.FirstOrDefault(
                     t =>
                         t.Type == TransactionType.ПродлениеСрокаПредоставленияПоДокументу
-                        && t.Status == TransactionStatus.ОжиданиеОтправки);
+                        && t.Status == TransactionStatus.Awaiting);
 
             // удаляем связь продления - если она есть
             if (transaction != null)
@@ -105,7 +105,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             // transaction; if none exists, the loop below fails on the first note.
             var informingDocument =
                 this._targetExchange.FirstTransaction.RelatedDocuments.FirstOrDefault(
-                    d => Constants.LetterDocTypes.Contains(d.Type));
+                    d => Repository.Constants.LetterDocTypes.Contains(d.Type));
 
             var notes =
                 context.InputBuilder.PackageDescription.DocumentsOfType(
@@ -121,7 +121,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 
                 if (attachment.IsNotNull())
                 {
-                    attachment.AttachmentStatus = AttachmentStatus.Подписан;
+                    attachment.AttachmentStatus = AttachmentStatus.Sign;
 
                     // Resetting the viewed flag and incrementing the company's total counter
                     // happen only once per attachment that had been viewed.

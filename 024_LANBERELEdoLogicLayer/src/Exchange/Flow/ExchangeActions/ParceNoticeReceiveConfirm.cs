@@ -24,7 +24,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 
                 // The received notice is stored with the viewed flag false, so it starts out
                 // unviewed.
-                var document = _docRep.CreateNew().Configure(name, name, string.Empty, DateTime.UtcNow, DocumentType.IZVPOL, false)
+                var document = _docRep.CreateNew().Configure(name, name, string.Empty, DateTime.UtcNow, DocumentType.NoteConfirm, false)
                     .AssociateWithConnection(_targetConn)
                     .AssociateWithContractingParty(_targetExchange.TargetContractingParty)
                     .AssociateMessage(_targetMessage)
@@ -44,7 +44,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
         protected override bool CanExecute()
         {
             return Context.InputBuilder.PackageDescription.Documents
-                .Any(d => d.DocumentTypeCode == (int)DocumentType.IZVPOL);
+                .Any(d => d.DocumentTypeCode == (int)DocumentType.NoteConfirm);
         }
 
         /// <summary>

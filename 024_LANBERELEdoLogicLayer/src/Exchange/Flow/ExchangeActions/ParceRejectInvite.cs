@@ -18,7 +18,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             base.Execute(context);
             // First throws InvalidOperationException when no route exists for this connection, so
             // a rejection can only follow a known route.
-            _targetExchange.TargetContractingParty.Routes.First(r => r.ConnectionIdentifier == _targetConn.Identifier).State = ContractorRouteState.Rejected;
+            _targetExchange.TargetContractingParty.Routes.First(r => r.ConnectionIdentifier == _targetConn.Identifier).State = ContractorRouteState.InviteRejected;
             _contractorRep.Save(_targetExchange.TargetContractingParty);
         }
 
@@ -43,7 +43,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             base.ModifyExchange(mainDocument);
             // Only pending (New) SendInvite transactions are removed, so the rejected invite is
             // never sent again. Processed ones stay in the exchange.
-            var sendInviteTransactions = _targetExchange.RelatedTransactions.Where(t => t.Status == TransactionStatus.New && t.Type == TransactionType.SendInvite).ToArray();
+            var sendInviteTransactions = _targetExchange.RelatedTransactions.Where(t => t.Status == TransactionStatus.Created && t.Type == TransactionType.SendInvite).ToArray();
             // ToArray materialises the list now, so later changes do not re-evaluate the query.
             _targetExchange.RelatedTransactions = _targetExchange.RelatedTransactions.Except(sendInviteTransactions).ToArray();
         }

@@ -36,11 +36,11 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             // later UPD exists.
             var previousTransaction = targetExchange.RelatedTransactions.OrderByDescending(t => t.CreationDate).FirstOrDefault(t => t.Type == TransactionType.UPD);
 
-            if (previousTransaction != null && previousTransaction.Status == TransactionStatus.ERROR)
+            if (previousTransaction != null && previousTransaction.Status == TransactionStatus.Failed)
             {
                 // The new transaction goes from the connection's address to the counterparty's and
                 // starts as New, so the flow picks it up again.
-                var currentTrans = targetExchange.AddTransaction(targetExchange.AssociatedConnection.Email, targetExchange.TargetContractingParty.Email, string.Empty, string.Empty, TransactionDirection.In, TransactionStatus.New, TransactionType.UPD, 42);
+                var currentTrans = targetExchange.AddTransaction(targetExchange.AssociatedConnection.Email, targetExchange.TargetContractingParty.Email, string.Empty, string.Empty, TransactionDirection.In, TransactionStatus.Created, TransactionType.UPD, 42);
                 var copyActivity = new CopyDocumentsActivity(previousTransaction.RelatedDocuments, dalFacade);
                 ((IActivity)copyActivity).Run(new ProgressReportBackground());
                 // Only clones are renamed and attached; the documents of the failed transaction

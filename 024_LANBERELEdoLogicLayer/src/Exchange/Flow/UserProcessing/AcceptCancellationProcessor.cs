@@ -105,7 +105,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             if (tran == null)
             {
                 tran = docExchange.AddTransaction(conn.Email, party.Email, string.Empty,
-                    string.Empty, TransactionDirection.In, TransactionStatus.None,
+                    string.Empty, TransactionDirection.In, TransactionStatus.Awaiting,
                     TransactionType.ConfirmationCancellation,
                     (byte)TransactionType.ConfirmationCancellation);
             }
@@ -126,7 +126,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             // name and original name.
             _cancellationDoc.Content.StreamCopyTo(outDocument.Content);
 
-            IActEntity entity = _docSummaryService.GetCancellingDocument(_cancellationDoc, docExchange);
+            IEdoExchangeMember entity = _docSummaryService.GetCancellingDocument(_cancellationDoc, docExchange);
             // Marks the cancelled document as Confirmed here, before the package is sent, so the
             // state changes even if a later step fails.
             entity.CancellationState = CancellationState.Accepted;

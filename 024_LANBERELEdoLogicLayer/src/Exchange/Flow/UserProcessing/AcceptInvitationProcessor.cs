@@ -69,13 +69,13 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			// A transaction of the chosen type that is not yet successful is reused, so a retry
 			// does not add a duplicate.
 			var newTransaction =
-				docExchange.RelatedTransactions.FirstOrDefault(t => t.Type == newTransactionType && t.Status != TransactionStatus.Successful);
+				docExchange.RelatedTransactions.FirstOrDefault(t => t.Type == newTransactionType && t.Status != TransactionStatus.Commited);
 			if (newTransaction == null)
 				newTransaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty,
-					TransactionDirection.Out, TransactionStatus.New, newTransactionType, (byte)newTransactionType);
+					TransactionDirection.Out, TransactionStatus.Created, newTransactionType, (byte)newTransactionType);
 
 			// Marked Successful before sending; no rollback is done here if packaging fails later.
-			newTransaction.Status = TransactionStatus.Successful;
+			newTransaction.Status = TransactionStatus.Commited;
 			newTransaction.Direction = TransactionDirection.Out;
 
 			var documents = new List<IDocument>();
@@ -90,7 +90,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             var invitation = new Приглашение
             {
                 ДатаОтправки = DateTime.UtcNow,
-                Тип = ТипЗапроса.Приглашение,
+                Тип = ТипЗапроса.Запрос,
                 ОргОтпр = new Организация()
                 {
                     Ид = conn.AbonentIdentifier,
@@ -108,7 +108,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             };
 
             // Rewinding to position zero lets the packager read the XML from the start.
-            new XmlSerializer(typeof(Edo.Repository.Xml.Приглашение)).Serialize(newInvitation.Content, invitation);
+            new XmlSerializer(typeof(global::Edo.Repository.Xml.Приглашение)).Serialize(newInvitation.Content, invitation);
 			newInvitation.Content.Position = 0;
 			documents.Add(newInvitation);
 
@@ -122,7 +122,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			// Only successful or in-progress transactions count, newest first, so the
 			// FirstOrDefault calls below pick the latest of each type.
 			var transactions = docExchange.RelatedTransactions
-				.Where(t => t.Status == TransactionStatus.Successful || t.Status == TransactionStatus.InAction)
+				.Where(t => t.Status == TransactionStatus.Commited || t.Status == TransactionStatus.InAction)
 				.OrderByDescending(t => t.CreationDate)
 				.ToArray();
 

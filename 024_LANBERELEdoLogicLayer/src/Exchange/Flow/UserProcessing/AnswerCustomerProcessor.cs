@@ -107,10 +107,10 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			{
 				//Переход 50 - уведомление о получении – контрагенту
 				exchange.AddTransaction(string.Empty, string.Empty, conn.Email, party.Email, TransactionDirection.Out,
-										 TransactionStatus.New, Repository.Enums.TransactionType.SendReady, (byte)Repository.Enums.TransactionType.SendReady);
+										 TransactionStatus.Created, Repository.Enums.TransactionType.SendReady, (byte)Repository.Enums.TransactionType.SendReady);
 				//Переход 51 - уведомление о получении - оператору
 				exchange.AddTransaction(string.Empty, string.Empty, conn.Email, party.Email, TransactionDirection.Out,
-										 TransactionStatus.Receipt, Repository.Enums.TransactionType.SendReceipt, (byte)Repository.Enums.TransactionType.SendReceipt);
+										 TransactionStatus.Delivered, Repository.Enums.TransactionType.SendReceipt, (byte)Repository.Enums.TransactionType.SendReceipt);
 			}
 			return customerInvoice;
 		}

@@ -20,6 +20,8 @@ using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
+using MessageDirection = LANBEREL.Edo.DAL.Enums.MessageDirection;
+using MessageSendingStatus = LANBEREL.Edo.DAL.Enums.MessageSendingStatus;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 {
@@ -81,7 +83,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 
             // Any taxpayer type other than a legal entity is named by its three name parts joined
             // with spaces. An empty middle name leaves a double space.
-            if (conn.Company.TaxpayerType != TaxpayerTypeEnum.LegalEntity)
+            if (conn.Company.TaxpayerType != TaxpayerTypeEnum.Organization)
             {
                 senderName = conn.Company.FirstName
                              + " " + conn.Company.MiddleName
@@ -139,9 +141,9 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
                                       .IsTopMessage()
                                       .Done();
 
-            // The message is only queued here; marking it NeedToSent leaves the actual delivery to
+            // The message is only queued here; marking it SendReady leaves the actual delivery to
             // a later step.
-            message.SendingStatus = MessageSendingStatus.NeedToSent;
+            message.SendingStatus = MessageSendingStatus.SendReady;
             message.Connection = conn;
 
             // The package is placed into the message before the save, so the stored message

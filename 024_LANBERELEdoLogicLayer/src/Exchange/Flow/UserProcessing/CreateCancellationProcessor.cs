@@ -91,13 +91,13 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
                 // The outbound cancellation (conn to party) and the inbound synchronization (party
                 // to conn) are created together, and only when no cancellation transaction exists
                 // yet. A later call reuses the outbound one and adds no further synchronization.
-                transaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty, TransactionDirection.Out, TransactionStatus.Initialized, TransactionType.Cancellation);
-                docExchange.AddTransaction(party.Email, conn.Email, string.Empty, string.Empty, TransactionDirection.In, TransactionStatus.Initialized, TransactionType.Syncronization);
+                transaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty, TransactionDirection.Out, TransactionStatus.Created, TransactionType.Cancellation, (byte)TransactionType.Cancellation);
+                docExchange.AddTransaction(party.Email, conn.Email, string.Empty, string.Empty, TransactionDirection.In, TransactionStatus.Created, TransactionType.Syncronization, (byte)TransactionType.Syncronization);
             }
 
             // The status is set to Undefined on every call. This also overrides the Initialized
             // status of a transaction created just above.
-            transaction.Status = TransactionStatus.Undefined;
+            transaction.Status = TransactionStatus.Awaiting;
 
             // The Try results are ignored. When the certificate subject has no position or names,
             // the signer fields get whatever the out values hold after the call.
@@ -130,13 +130,13 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
                                    Документ = new global::Edo.Repository.Xml.Format.DP_PRANNUL_1_985_00_01_02_01.ФайлДокумент
                                                   {
                                                          // The recipient block describes the counterparty.
-                                                         // LawType.Юл selects the legal-entity form with INN,
+                                                         // LawType.Legal selects the legal-entity form with INN,
                                                          // KPP and organisation name. Any other value gives
                                                          // the individual form with INN and full name.
                                                          НапрПредАн = new global::Edo.Repository.Xml.Format.DP_PRANNUL_1_985_00_01_02_01.УчастЭДОТип
                                                                          {
                                                                              ИдУчастЭДО = party.AbonentIdentifier,
-                                                                             Item = party.LegalInfo.PartyLawType == LawType.Юл
+                                                                             Item = party.LegalInfo.PartyLawType == LawType.Legal
                                                                                         ? (object)new global::Edo.Repository.Xml.Format.DP_PRANNUL_1_985_00_01_02_01.ЮЛТип
                                                                                                      {
                                                                                                          ИННЮЛ = party.LegalInfo.Inn,
@@ -190,7 +190,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
                                                                             // whose KPP goes through GetKppWithCheck. Other
                                                                             // taxpayer types use the individual form.
                                                                             ИдУчастЭДО = conn.AbonentIdentifier,
-                                                                            Item = conn.Company.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.Ul
+                                                                            Item = conn.Company.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.Organization
                                                                                     ? (object)new global::Edo.Repository.Xml.Format.DP_PRANNUL_1_985_00_01_02_01.ЮЛТип
                                                                                                  {
                                                                                                      ИННЮЛ = conn.Company.InnString,

@@ -73,7 +73,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             // order. It returns null when no transaction carries one, so the caller must handle a
             // missing document.
             return docExchange.RelatedTransactions.SelectMany(t => t.RelatedDocuments)
-                                                  .FirstOrDefault(d => d.Type == Repository.Enums.DocumentType.JobFlowDoc);
+                                                  .FirstOrDefault(d => d.Type == Repository.Enums.DocumentType.JobFlow);
         }
 
         #endregion

@@ -73,7 +73,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
               * статус обмена неопределенный, документ (получателя) прошедший переход  - 500_A  еще не добавлен в обмен.
               * Поэтому, для поиска используем связанные с обменом транзакции */
             return docExchange.RelatedTransactions.SelectMany(t => t.RelatedDocuments)
-                             .FirstOrDefault(d => d.Type == Repository.Enums.DocumentType.JobFlowDoc);
+                             .FirstOrDefault(d => d.Type == Repository.Enums.DocumentType.JobFlow);
         }
 
         #endregion

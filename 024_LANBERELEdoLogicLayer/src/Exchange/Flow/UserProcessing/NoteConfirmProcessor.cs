@@ -115,16 +115,16 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			if (transaction == null)
 			{
 				transaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty,
-												 TransactionDirection.In, TransactionStatus.New,
+												 TransactionDirection.In, TransactionStatus.Created,
 												 Repository.Enums.TransactionType.NoteConfirm, (byte) Repository.Enums.TransactionType.NoteConfirm);
 			}
-			transaction.Status = TransactionStatus.Confirmed;
+			transaction.Status = TransactionStatus.Delivered;
 
 			// The document is created with empty names and later renamed by TransformDocumentName.
 			// ИдФайл is taken from that final name without its extension, so the renaming must
 			// happen first.
 			var document = _dalFacade.Repositories.DocumentRepository.CreateNew()
-									 .Configure(string.Empty, string.Empty, string.Empty, DateTime.UtcNow, Repository.Enums.DocumentType.Izvpol, false)
+									 .Configure(string.Empty, string.Empty, string.Empty, DateTime.UtcNow, Repository.Enums.DocumentType.NoteConfirm, false)
                                      .AssociateWithConnection(conn)
 									 .AssociateWithContractingParty(party)
 									 .AssociateWithTransaction(transaction)
@@ -173,7 +173,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			// processed again. If there is none, nothing is created.
 			if (receiptTransaction != null)
 			{
-				receiptTransaction.Status = TransactionStatus.New;
+				receiptTransaction.Status = TransactionStatus.Created;
 			}
 
 			// The notice is added first and the answer second, and the answer is added only when
@@ -194,7 +194,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 		{
 			// A company gets legal-entity details with INN, KPP and full name. Every other
 			// taxpayer type falls through to the individual's details.
-			if (conn.Company.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.Company)
+			if (conn.Company.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.Organization)
 			{
 				return new ЮЛТип
 				{

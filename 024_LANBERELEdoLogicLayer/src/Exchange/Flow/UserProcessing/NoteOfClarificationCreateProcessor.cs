@@ -84,11 +84,11 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             // so it is not handled alongside this notice.
             var docTrans = docExchange.RelatedTransactions.FirstOrDefault(
                 t => t.Type == TransactionType.AcknowledgedNoteOfClarification &&
-                     t.Status == TransactionStatus.New);
+                     t.Status == TransactionStatus.Created);
             if (docTrans!=null)
             {
                 docExchange.RelatedTransactions =
-                    docExchange.RelatedTransactions.Except(docTrans, false)
+                    docExchange.RelatedTransactions.Except(new[] { docTrans })
                                .ToArray();
             }
 
@@ -98,7 +98,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             var signature = doc.DocumentSignatures.FirstOrDefault();
 
            var document = _dalFacade.Repositories.DocumentRepository.CreateNew().Configure(string.Empty, string.Empty, string.Empty, 
-                                                             DateTime.UtcNow, DocumentType.Uvutoch, false).AssociateWithConnection(conn).
+                                                             DateTime.UtcNow, DocumentType.NoteOfClarification, false).AssociateWithConnection(conn).
                AssociateWithContractingParty(party).AssociateWithTransaction(transaction).Done();
 
             // The name is set here from the transform factory and later supplies ИдФайл, so this
@@ -225,7 +225,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 
         private object GetPartyInfo(ILegalInfo abn)
         {
-            // Note the branch: a party that is not LawType.Organization gets the legal-entity
+            // Note the branch: a party that is not LawType.Legal gets the legal-entity
             // block with INN, KPP and name, and an Organization gets the individual block with a
             // personal name.
             return abn.PartyLawType != LawType.Legal
@@ -252,7 +252,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
         {
             // Legal entities carry INN, a checked KPP and full name; any other taxpayer type is
             // described as an individual by INN and personal name.
-            return connection.Company.TaxpayerType == TaxpayerTypeEnum.LegalEntity
+            return connection.Company.TaxpayerType == TaxpayerTypeEnum.Organization
                        ? (object)
                          new СвУчастЭДОЮЛ
                          {

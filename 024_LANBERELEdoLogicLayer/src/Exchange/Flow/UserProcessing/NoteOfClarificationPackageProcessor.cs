@@ -63,7 +63,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 
             // Our connection is the Receiver; the counterparty's role comes from the role
             // detector, and the group identifier is passed through.
-            builder.SetupParticipants(ParticipantRole.Receiver, version, _roleDetector.GetContractorRole(docEx), version1, docEx.GroupExchangeIdentifier);
+            builder.SetupParticipants(ParticipantRole.Recipient, version, _roleDetector.GetContractorRole(docEx), version1, docEx.GroupExchangeIdentifier);
 
             return builder;
         }
@@ -75,7 +75,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             // Throws if there is no RearrangementAccepted transaction. Marking it Processed
             // records that its notice has been packaged.
             var transaction = docExchange.RelatedTransactions.FirstOrDefault(t => t.Type == TransactionType.RearrangementAccepted);
-                        transaction.Status = DAL.Enums.TransactionStatus.Processed;
+                        transaction.Status = DAL.Enums.TransactionStatus.Commited;
             // Only the first related document is sent; if there is none, the list holds a single
             // null.
             var doc = transaction.RelatedDocuments.FirstOrDefault();

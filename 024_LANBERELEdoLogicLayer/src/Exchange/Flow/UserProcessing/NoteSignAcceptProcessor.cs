@@ -50,7 +50,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
         /// </summary>
         protected override bool NeedAssignDocWithMessage(IDocument doc)
         {
-            return doc.Type != DocumentType.Izvpol;
+            return doc.Type != DocumentType.NoteConfirm;
         }
 
         protected override INewPackageBuilder ConfigurePackageBuilder(IDocumentExchange docEx)
@@ -68,7 +68,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 
             // Unlike the clarification package, no group exchange identifier is passed to the
             // participants.
-            builder.SetupParticipants(ParticipantRole.Receiver, version, _roleDetector.GetContractorRole(docEx), version1);
+            builder.SetupParticipants(ParticipantRole.Recipient, version, _roleDetector.GetContractorRole(docEx), version1);
 
             return builder;
         }
@@ -81,7 +81,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             var newTransaction =
                 docExchange.RelatedTransactions.FirstOrDefault(
                     t => t.Type == TransactionType.SignedDocumentAccepted &&
-                         t.Status == TransactionStatus.New);
+                         t.Status == TransactionStatus.Created);
 
             if (newTransaction == null)
             {
@@ -90,20 +90,20 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
                 newTransaction = docExchange.AddTransaction(conn.Email, party.Email,
                                                             String.Empty,
                                                             String.Empty, TransactionDirection.Internal,
-                                                            TransactionStatus.New,
+                                                            TransactionStatus.Created,
                                                             TransactionType.SignedDocumentAccepted,
                                                             (byte)
                                                             TransactionType.SignedDocumentAccepted);
             }
 
-            newTransaction.Status = TransactionStatus.Processed;
+            newTransaction.Status = TransactionStatus.Commited;
 
             // A pending RearrangementAccepted transaction is removed from the exchange once the
             // signed document is accepted.
             var agreementTransaction =
                 docExchange.RelatedTransactions.FirstOrDefault(
                     t => t.Type == TransactionType.RearrangementAccepted &&
-                         t.Status == TransactionStatus.New);
+                         t.Status == TransactionStatus.Created);
 
             if (agreementTransaction != null)
             {

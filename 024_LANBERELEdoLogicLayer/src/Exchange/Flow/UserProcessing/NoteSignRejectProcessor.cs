@@ -27,6 +27,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using ФИОТип = Edo.Repository.Xml.Format.UVUTOCH.ФИОТип;
+using LANBEREL.Utility.Extensions.EnumExtensions;
 
 #endregion
 
@@ -91,9 +92,9 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing {
         protected override IEnumerable<IDocument> CreateDocuments(IConnection conn, IContractingParty party, IDocumentExchange docExchange, out DocumentCreatingStatus creatingStatus) {
 			// Reuses a pending clarifying-note transaction if one exists, so repeating the
 			// rejection does not add a second transaction.
-			var uvutochTransaction = docExchange.RelatedTransactions.FirstOrDefault(t => t.Type == TransactionType.CLARIFYING_NOTE_TO_DOCUMENT && t.Status == TransactionStatus.New);
+			var uvutochTransaction = docExchange.RelatedTransactions.FirstOrDefault(t => t.Type == TransactionType.CLARIFYING_NOTE_TO_DOCUMENT && t.Status == TransactionStatus.Created);
 			if (uvutochTransaction == null) {
-				uvutochTransaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty, TransactionDirection.Out, TransactionStatus.New, TransactionType.CLARIFYING_NOTE_TO_DOCUMENT, 9);
+				uvutochTransaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty, TransactionDirection.Out, TransactionStatus.Created, TransactionType.CLARIFYING_NOTE_TO_DOCUMENT, 9);
 			}
 			// Marked Delivered at once, which lets CheckExchangeStatusAction count it as finished
 			// when it decides whether to close the exchange.
@@ -101,7 +102,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing {
 
 			// A pending obligatory confirmation is dropped from the exchange, since a rejected
 			// signature replaces it; only the first such match is removed.
-			var check = docExchange.RelatedTransactions.FirstOrDefault(t => t.Type == TransactionType.OBLIGATORY_CONFIRMATION && t.Status == TransactionStatus.New);
+			var check = docExchange.RelatedTransactions.FirstOrDefault(t => t.Type == TransactionType.OBLIGATORY_CONFIRMATION && t.Status == TransactionStatus.Created);
 			if (check != null) {
 				// Except also collapses duplicate entries, so the resulting sequence holds each
 				// transaction once.
@@ -280,7 +281,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing {
         /// ConnectionHelper rather than being read directly.
         /// </summary>
         private object GetConnectionInfo(IConnection connection) {
-            return connection.Company.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.Org
+            return connection.Company.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.Organization
                        ? new СвУчастЭДОЮЛ() {
                                                 ИННЮЛ = connection.Company.InnString,
                                                 КПП = ConnectionHelper.GetKppWithCheck(connection),

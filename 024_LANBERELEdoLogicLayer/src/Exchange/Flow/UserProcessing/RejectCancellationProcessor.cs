@@ -112,7 +112,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             if (tran == null)
             {
                 tran = docExchange.AddTransaction(conn.Email, party.Email, string.Empty,
-                    string.Empty, TransactionDirection.In, TransactionStatus.None,
+                    string.Empty, TransactionDirection.In, TransactionStatus.Awaiting,
                     TransactionType.RejectCancellation,
                     (byte)TransactionType.RejectCancellation);
             }
@@ -123,7 +123,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             // dropped from the exchange so that a confirmation and a refusal are not both pending.
             IDocExTransaction tranMark = docExchange.RelatedTransactions.FirstOrDefault(t =>
                 t.Type == TransactionType.ConfirmationCancellation &&
-                t.Status == TransactionStatus.None);
+                t.Status == TransactionStatus.Awaiting);
 
             if (tranMark != null)
             {
@@ -220,7 +220,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             // The stream is rewound so later readers get the notice from the first byte.
             outDocument.Content.Position = 0;
 
-            IActEntity entity = _docSummaryService.GetCancellingDocument(_cancellationDoc, docExchange);
+            IEdoExchangeMember entity = _docSummaryService.GetCancellingDocument(_cancellationDoc, docExchange);
             // As with confirmation, the cancelled document's state is set to Rejected before the
             // package is sent.
             entity.CancellationState = CancellationState.Rejected;
@@ -282,7 +282,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             // Here the choice depends on TaxpayerType: only Juridical gives the legal-entity form,
             // and every other type gives the individual form. This differs from GetPartyInfo,
             // which only checks for Individual.
-            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.Juridical)
+            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.Organization)
             {
                 return new СвУчастЭДОЮЛ
                 {

@@ -65,19 +65,19 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			// An unfinished reject transaction is reused, so retrying does not add a second one.
 			var newTransaction =
 				docExchange.RelatedTransactions.FirstOrDefault(
-					t => t.Type == TransactionType.ResultInvitationReject && t.Status != TransactionStatus.Successful);
+					t => t.Type == TransactionType.ResultInvitationReject && t.Status != TransactionStatus.Commited);
 			if (newTransaction == null)
 				newTransaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty,
-					TransactionDirection.Out, TransactionStatus.New, TransactionType.ResultInvitationReject, (byte)TransactionType.ResultInvitationReject);
+					TransactionDirection.Out, TransactionStatus.Created, TransactionType.ResultInvitationReject, (byte)TransactionType.ResultInvitationReject);
 
 			// Marked Successful before the package is built, so a later call no longer finds it as
 			// unfinished.
-			newTransaction.Status = TransactionStatus.Successful;
+			newTransaction.Status = TransactionStatus.Commited;
 			newTransaction.Direction = TransactionDirection.Out;
 
 			var oldTransaction =
 				docExchange.RelatedTransactions.FirstOrDefault(
-					t => t.Type == TransactionType.ResultInvitationAccept && t.Status != TransactionStatus.Successful);
+					t => t.Type == TransactionType.ResultInvitationAccept && t.Status != TransactionStatus.Commited);
 			// A pending accept is dropped from the exchange so accept and reject do not both stay
 			// open; a successful accept is kept.
 			if (oldTransaction != null)
@@ -95,7 +95,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             var invitation = new Приглашение
             {
                 ДатаОтправки = DateTime.UtcNow,
-                Тип = ТипЗапроса.Уведомление,
+                Тип = ТипЗапроса.Разрыв,
                 ОргОтпр = new Организация()
                 {
                     Ид = conn.AbonentIdentifier,
@@ -114,7 +114,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 
             // The stream is rewound after writing so that later readers start at the beginning
             // instead of at the end.
-            new XmlSerializer(typeof(Edo.Repository.Xml.Приглашение)).Serialize(newInvitation.Content, invitation);
+            new XmlSerializer(typeof(global::Edo.Repository.Xml.Приглашение)).Serialize(newInvitation.Content, invitation);
 			newInvitation.Content.Position = 0;
 			documents.Add(newInvitation);
 

@@ -1,4 +1,5 @@
 using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 {

@@ -100,17 +100,17 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 
 			// Only a SendResponse still in New status is reused. A confirmed one from an earlier
 			// run is skipped, so a new transaction is added here.
-			var transaction = docExchange.RelatedTransactions.FirstOrDefault(t => t.Type == Repository.Enums.TransactionType.SendResponse && t.Status == TransactionStatus.New);
+			var transaction = docExchange.RelatedTransactions.FirstOrDefault(t => t.Type == Repository.Enums.TransactionType.SendResponse && t.Status == TransactionStatus.Created);
 			// если не нашли то создаем новую SendResponse
 			if (transaction == null)
 			{
 				transaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty,
-								TransactionDirection.In, TransactionStatus.New, Repository.Enums.TransactionType.SendResponse,
+								TransactionDirection.In, TransactionStatus.Created, Repository.Enums.TransactionType.SendResponse,
 								(byte)Repository.Enums.TransactionType.SendResponse);
 			}
 			// The transaction is confirmed before HandleAnswer runs. HandleAnswer reads its
 			// documents and may add receipt transactions to the exchange.
-			transaction.Status = TransactionStatus.Confirmed;
+			transaction.Status = TransactionStatus.Delivered;
 
 			var ans = HandleAnswer(conn, party, docExchange, transaction);
 			// HandleAnswer returns null when the transaction has no customer document. Here that

@@ -194,7 +194,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                     // processing counter, or to the outgoing-letters one for letters.
                     scope.Commit();
                     _reportingStatistic.DecrementCounter(exchange.Connection, CounterType.Dirty);
-                    if (exchange.Type == ExchangeType.Letter)
+                    if (exchange.Type == ExchangeType.RespondentLetter)
                     {
                         _reportingStatistic.IncrementCounter(exchange.Connection, CounterType.ProcessingOutgoingLetters);
                     }
@@ -205,7 +205,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                 }
                 // History is written after the unit of work closes, so it records only exchanges
                 // that were actually saved.
-                _userHistoryService.WriteHistory(UserActionType.Sending, $"Id={exchange.Identifier},ExchangeID={exchange.ExchangeID},FileName={exchange.Transactions.First().MainDocument.FileName}");
+                _userHistoryService.WriteHistory(UserActionType.SendDoc, $"Id={exchange.Identifier},ExchangeID={exchange.ExchangeID},FileName={exchange.Transactions.First().MainDocument.FileName}");
                 var sendMailActivity = new SendMailActivity(exchange, 
                     _clientsRepository, 
                     _statusService, 

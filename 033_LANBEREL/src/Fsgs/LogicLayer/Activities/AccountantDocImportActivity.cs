@@ -104,8 +104,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 				// which is what the duplicate check compares against.
 				_document.FileName = _fileName;
 				_document.RelatedConnectionIdentifier = _connection.Identifier;
-				_document.ContentType = ContentType.SettlementDocuments;
-				_document.Type = DocumentType.Accountant;
+				_document.ContentType = ContentType.Xml;
+				_document.Type = DocumentType.AccountantReport;
 				_document.Description = _formName;
 				_document.PeriodCode = _period;
 				_document.Year = _year;
@@ -122,7 +122,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 				}
 				scope.Commit();
 			}
-			_userHistoryService.WriteHistory(UserActionType.DocumentImported,
+			_userHistoryService.WriteHistory(UserActionType.ImportDoc,
 											 "Id={0},FileName={1}".SetParams(_document.Identifier, _document.FileName));
 			// Each import raises the connection's Dirty counter by one; removing the document
 			// lowers it again.

@@ -86,7 +86,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 
 		public ModuleType ModuleType
 		{
-			get { return ModuleType.Accountant; }
+			get { return ModuleType.Fsgs; }
 		}
 
 		/// <summary> Сообщение, если импортировать нельзя. </summary>

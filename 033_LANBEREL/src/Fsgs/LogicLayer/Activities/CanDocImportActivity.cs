@@ -95,7 +95,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
     /// <summary>
     /// Тип модуля, для которого выполняется проверка документа.
     /// </summary>
-    public ModuleType ModuleType { get { return ModuleType.FSGS; } }
+    public ModuleType ModuleType { get { return ModuleType.Fsgs; } }
 
     /// <summary>
     /// Можно ли импортировать данный документфайл.

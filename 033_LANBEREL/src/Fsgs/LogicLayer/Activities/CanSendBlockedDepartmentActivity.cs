@@ -8,7 +8,6 @@ using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Infrastructure.Interface.Utility;
-using LANBEREL.Infrastructure.Interface.Metadata;
 using System;
 using System.ServiceModel;
 using LANBEREL.FsgsSyncServiceProxy;

@@ -70,7 +70,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                 connections = _dalFacade.Repositories.ConnectionRepository.Query(param).ToList();
             }
 
-            var arg = new NewMailCountChangedArg(Repository.Enums.ModuleType.Fsgs);
+            var arg = new NewMailCountChangedArg(LANBEREL.Repository.Enums.ModuleType.Fsgs);
             foreach (Fsgs.DAL.Entities.IConnection connection in connections)
             {
                 try
@@ -88,13 +88,13 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                         HaveNewMessages = receiveMailClient.HaveNewMessages(connection.Email, connection.Company.CeoCertificateThumbprint);
                         // Counting messages and notifying the user happen only in the every-minute
                         // mode; other modes only set the flag.
-                        if (HaveNewMessages && _mode == CheckMailMode.EveryMinute)
+                        if (HaveNewMessages && _mode == CheckMailMode.CheckCount)
                         {
                             int num = receiveMailClient.GetNewMessagesCount(connection.Email, connection.Company.CeoCertificateThumbprint);
                             NewMessagesCount += num;
                             if (num > 0)
                             {
-                                this._notifierFactory.CreateNotifyBuilder().Status(NotifyIconStatus.Left).Company(connection.Company).Module(Repository.Enums.ModuleType.Fsgs).Message(Text.MsgFSGS_HasNewMessages).Notify();
+                                this._notifierFactory.CreateNotifyBuilder().Status(NotifyIconStatus.HaveNewMessages).Company(connection.Company).Module(LANBEREL.Repository.Enums.ModuleType.Fsgs).Message(Text.MsgFSGS_HasNewMessages).Notify();
                             }
 
                             // The entry is added even when the count is 0, as long as the server

@@ -87,7 +87,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 							_reportingStatistic.IncrementCounter(_connection, Enums.CounterType.Dirty);
 							scope.Commit();
 						}
-						_userHistoryService.WriteHistory(UserActionType.DocumentCopy,
+						_userHistoryService.WriteHistory(UserActionType.CreateDocFromCopy,
 														 "Id={0},FileName={1},SourceId={2}".SetParams(doc.Identifier, doc.FileName,
 																									  _document.Identifier));
 					}

@@ -21,10 +21,6 @@ using LANBEREL.Resources.Fsgs;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Repository.DAL.Entities;
-using LANBEREL.Resources.Rts;
-using TORDALOR.UpdateServiceProxy.Common;
-using WorkMode = LANBEREL.Fsgs.LogicLayer.Entities.Exchange.WorkMode;
-using LANBEREL.Resources.Zendatra;
 
 namespace LANBEREL.Fsgs.LogicLayer.Activities
 {

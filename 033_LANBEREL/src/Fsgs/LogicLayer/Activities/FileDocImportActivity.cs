@@ -99,8 +99,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 
                 _document.FileName = _fileName;
                 _document.RelatedConnectionIdentifier = _connection.Identifier;
-                _document.ContentType = ContentType.xsd;
-                _document.Type = DocumentType.Document;
+                _document.ContentType = ContentType.Xml;
+                _document.Type = DocumentType.Report;
                 _document.Description = _documentName;
                 _document.PeriodCode = _period;
                 _document.Year = _year;
@@ -127,7 +127,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 
             // History and the counter are updated only after commit, so a failed import changes
             // neither.
-            _userHistoryService.WriteHistory(UserActionType.ImportDocument, $"Id={_document.Identifier},FileName={_document.FileName}");
+            _userHistoryService.WriteHistory(UserActionType.ImportDoc, $"Id={_document.Identifier},FileName={_document.FileName}");
             _reportingStatistic.IncrementCounter(_connection, CounterType.Dirty);
 
             ViewActivity = _getViewActivityFunc(_document);

@@ -8,7 +8,6 @@ using LANBEREL.Fsgs.DAL;
 using LANBEREL.Fsgs.DAL.Builders;
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Enums;
-using LANBEREL.Fsgs.DAL.Extensions.UoW;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsgs.LogicLayer.Entities;
 using LANBEREL.Fsgs.LogicLayer.Services;

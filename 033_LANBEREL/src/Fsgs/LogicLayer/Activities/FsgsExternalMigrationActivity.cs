@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.ServiceModel;
 using Microsoft.Practices.Prism.Logging;
+using LANBEREL.Fsgs.DAL;
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsgs.LogicLayer.ReportingStatistic;
@@ -457,8 +458,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
             switch (type)
             {
                 case EMFsgsServiceReference.SignatureType.Unknown: return SignatureType.Unknown;
-                case EMFsgsServiceReference.SignatureType.SignFh: return SignatureType.SignFh;
-                case EMFsgsServiceReference.SignatureType.SignDoc: return SignatureType.SignDoc;
+                case EMFsgsServiceReference.SignatureType.SignFh: return SignatureType.Fsgs;
+                case EMFsgsServiceReference.SignatureType.SignDoc: return SignatureType.Respondent;
                 default: throw new NotImplementedException($"Неизвестный тип подписи ФСГС: {type}");
             }
         }

@@ -89,7 +89,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                 }
                 else
                 {
-                    new CheckMailActivity(CheckMailMode.Local, _dalFacade, _clientsRepository, _settingsService, _uowService,
+                    new CheckMailActivity(CheckMailMode.CheckExisting, _dalFacade, _clientsRepository, _settingsService, _uowService,
                             _eventAggregator, _notifierFactory).Run(progress);
                 }
             }

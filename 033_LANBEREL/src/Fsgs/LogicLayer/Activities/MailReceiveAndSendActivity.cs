@@ -8,7 +8,6 @@ using TORDALOR.FSGS.LogicLayer.Interfaces;
 using LANBEREL.Fsgs.DAL;
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Facade;
-using LANBEREL.Fsgs.DAL.Extensions.UoW;
 using LANBEREL.Infrastructure.DAL.MailLock;
 using LANBEREL.Fsgs.LogicLayer.Entities;
 using LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem;
@@ -20,10 +19,8 @@ using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources.Fsgs;
-using LANBEREL.Utility.Exceptions;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.UnitOfWork;
-using LANBEREL.Fsgs.DAL.Extensions;
 using LANBEREL.Repository.Activities;
 
 namespace LANBEREL.Fsgs.LogicLayer.Activities

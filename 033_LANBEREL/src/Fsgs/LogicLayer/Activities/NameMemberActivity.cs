@@ -1,5 +1,4 @@
 using LANBEREL.Fsgs.DAL.Facade;
-using LANBEREL.Fsgs.DAL.Extensions.UoW;
 using LANBEREL.Fsgs.LogicLayer.Services;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Repository.ProgressReport;

@@ -3,7 +3,6 @@ using System.Data;
 using Microsoft.Practices.Prism.Logging;
 using LANBEREL.Fsgs.DAL;
 using LANBEREL.Fsgs.DAL.Entities;
-using LANBEREL.Fsgs.DAL.Extensions.UoW;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsgs.LogicLayer.Entities;
 using LANBEREL.Fsgs.LogicLayer.Services;
@@ -13,11 +12,9 @@ using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources.Fsgs;
-using LANBEREL.Utility.Exceptions;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions.Exceptions;
-using LANBEREL.Fsgs.LogicLayer.Extensions;
 using LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem;
 
 namespace LANBEREL.Fsgs.LogicLayer.Activities

@@ -110,7 +110,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                 }
             }
 
-            var arg = new NewMailCountChangedArg(Repository.Enums.ModuleType.Fsgs);
+            var arg = new NewMailCountChangedArg(LANBEREL.Repository.Enums.ModuleType.Fsgs);
             // Connections that cannot exchange mail are skipped in memory; in background mode a
             // connection is also skipped unless its company allows automatic exchange.
             foreach (var connection in connections.Where(c => c.CanExchangeMail))

@@ -23,7 +23,6 @@ using LANBEREL.Utility.Extensions.Exceptions;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using LANBEREL.Resources.Fsgs;
-using LANBEREL.Utility.Compressing;
 using System.Collections.Generic;
 
 namespace LANBEREL.Fsgs.LogicLayer.Activities
@@ -118,7 +117,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                     {
                         DateTime now2 = DateTime.Now;
                         string text2 = ex2.IsNotNull() ? string.Format(Resources.Common.Text.ErrorText, ex2.Message) : Text.MailExchange_MessageReceiveFinished.SetParams(_connection.Company.TitleWithComment, _messagesToReceive);
-                        _registerSessionService.Registrate(now, now2, _connection.Company.Identifier, text2, ModuleType.Fsgs, SessionMode.MailReceive);
+                        _registerSessionService.Registrate(now, now2, _connection.Company.Identifier, text2, ModuleType.Fsgs, SessionMode.Receive);
                     }
                     // The lock is always released once taken, whether receiving succeeded or
                     // failed.
@@ -223,7 +222,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
             queueItem.Content.Position = 0L;
             // Only after a complete download does the item move from Receiving to NotProcessed,
             // which makes it visible to per-connection processing.
-            queueItem.Status = ProcessingQueueItemStatus.NotProcessed;
+            queueItem.Status = ProcessingQueueItemStatus.Ready;
             _dalFacade.Repositories.ProcessingItemRepository.Save(queueItem);
             _logger.Log($"Обновление счётчиков для подключения {queueItem.Connection.Okpo}", Category.Debug, Priority.Low);
             _reportingStatistic.IncrementCounter(queueItem.Connection, CounterType.NotProcessed);
@@ -250,8 +249,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                 processingQueueItem = _dalFacade.Repositories.ProcessingItemRepository.CreateNew().Done();
                 processingQueueItem.Connection = _connection;
                 processingQueueItem.Date = DateTime.Now;
-                processingQueueItem.Status = ProcessingQueueItemStatus.Receiving;
-                processingQueueItem.ItemType = ProcessingItemType.Incoming;
+                processingQueueItem.Status = ProcessingQueueItemStatus.Downloading;
+                processingQueueItem.ItemType = ProcessingItemType.Mime;
                 processingQueueItem.Note = "newMessage.msg";
             }
             return processingQueueItem;

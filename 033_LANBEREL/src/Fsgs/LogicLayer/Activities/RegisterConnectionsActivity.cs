@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Practices.Prism.Logging;
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.LogicLayer.Services;
-using LANBEREL.Infrastructure.Interface.Metadata;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.InfoServiceProxy.AbonentRegService;
 using LANBEREL.Repository.Activities;

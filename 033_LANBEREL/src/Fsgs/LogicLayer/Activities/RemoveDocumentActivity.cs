@@ -63,7 +63,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 				_dalFacade.Repositories.DocumentRepository.Delete(_docToRemove);
 				scope.Commit();
 			}
-			_userHistoryService.WriteHistory(UserActionType.DocumentDeleted, "Id={0},FileName={1}".SetParams(_docToRemove.Identifier, _docToRemove.FileName));
+			_userHistoryService.WriteHistory(UserActionType.DeleteDoc, "Id={0},FileName={1}".SetParams(_docToRemove.Identifier, _docToRemove.FileName));
 			// Lowers the Dirty counter by one, the reverse of the increment on import or copy.
 			_reportingStatistic.DecrementCounter(_connection, Enums.CounterType.Dirty);
 			progress.ReportProgress(Text.DocumentRemoved.SetParams(_docToRemove.FileName));

@@ -49,15 +49,15 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                 _dalFacade.Repositories.ExchangeRepository.Delete(_exchangeToRemove);
                 scope.Commit();
             }
-            _userHistoryService.WriteHistory(UserActionType.RemovingExchange, $"Id={_exchangeToRemove.Identifier}");
+            _userHistoryService.WriteHistory(UserActionType.DeleteExchange, $"Id={_exchangeToRemove.Identifier}");
 
             // Only incoming letters and mailings have a counter to lower; every other type ends in
             // the exception below.
-            if (_exchangeToRemove.Type == DAL.Enums.ExchangeType.IncomingLetter)
+            if (_exchangeToRemove.Type == DAL.Enums.ExchangeType.FsgsLetter)
             {
                 counter = CounterType.InComingLetters;
             }
-            else if (_exchangeToRemove.Type == DAL.Enums.ExchangeType.Maling)
+            else if (_exchangeToRemove.Type == DAL.Enums.ExchangeType.Mailing)
             {
                 counter = CounterType.InComingMalings;
             }

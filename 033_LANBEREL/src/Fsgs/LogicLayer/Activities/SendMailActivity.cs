@@ -17,7 +17,6 @@ using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.DAL;
-using LANBEREL.Repository.DocumentTransfers;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.UnitOfWork;
@@ -82,7 +81,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 
             // The lock is keyed by connection, so two runs never send over the same connection at
             // once; failing to take it within 120 aborts before connecting.
-            if (!_mailLockService.GraspLock(ModuleType.FSGS,
+            if (!_mailLockService.GraspLock(ModuleType.Fsgs,
                 ConnectionMailLockKey.Create(_exchange.Connection), 120))
                 throw new Exception(
                     FsgsText.MailExchange_UseConnection.SetParams(_exchange.Connection.Company.TitleWithComment));
@@ -154,10 +153,10 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                         _registerSessionService.Registrate(exchangeIterationDate, DateTime.Now,
                             _exchange.Connection.Company.Identifier,
                             iterationResult,
-                            ModuleType.FSGS, SessionMode.Manual);
+                            ModuleType.Fsgs, SessionMode.Send);
                     }
 
-                    _mailLockService.ReleaseLock(ModuleType.FSGS, ConnectionMailLockKey.Create(_exchange.Connection));
+                    _mailLockService.ReleaseLock(ModuleType.Fsgs, ConnectionMailLockKey.Create(_exchange.Connection));
                 }
             }
         }
@@ -198,7 +197,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
             transaction.FromEmail = _exchange.Connection.Email;
             transaction.FromRegNumber = _exchange.Connection.Okpo;
 
-            _statusService.UpdateStatus(transaction, _exchange, TransactionStatus.Sent);
+            _statusService.UpdateStatus(transaction, _exchange, TransactionStatus.Commited);
             // Every transaction is saved in its own committed scope, so those sent before a
             // failure stay recorded as sent.
             using (var sc = _uowService.GetReadWriteScope(false))

@@ -49,7 +49,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
         /// <param name="wcfFactory">Фабрика клиентов служб WCF</param>
         /// <param name="settings">Настройки</param>
         public UpdateConnectionsActivity(UpdateMode mode, IFsgsUoWService uowService, IFsgsDalFacade dalFacade, IWcfFactory wcfFactory, IFsgsSettingsService settings)
-            : base(UpdateRequestNames.UpdateDepartments.GetStringValueFrom(), mode, UpdateActivityGroupName.NsiEtalDictionaries, UpdateRequestNames.UpdateDepartments)
+            : base(UpdateRequestNames.UpdateDepartments.GetStringValueFrom(), mode, UpdateActivityGroupName.Dictionaries, UpdateRequestNames.UpdateDepartments)
         {
             _uowService = uowService;
             _dalFacade = dalFacade;
@@ -98,7 +98,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
             if (this._connectionsForUpdate.Any())
             {
                 progress.ReportProgress(String.Format("ФСГС. {0} параметров подключений...",
-                    this.UpdateMode == UpdateMode.CheckUpdates ? "Проверка актуальности" : "Обновление"));
+                    this.UpdateMode == UpdateMode.CheckOnly ? "Проверка актуальности" : "Обновление"));
                 X509Store store = null;
                 // The store is opened lazily on the first certificate that has to be installed, so
                 // a run that finds no new departments never touches the AddressBook store.
@@ -156,7 +156,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                                     // The count grows in both modes, so CheckUpdates reports how
                                     // many connections would change without writing anything.
                                     this.UpdatesCount++;
-                                    if (this.UpdateMode == UpdateMode.ApplyUpdates)
+                                    if (this.UpdateMode == UpdateMode.Update)
                                     {
                                         progress.ReportProgress("ФСГС. Применение обновлений...");
 
@@ -230,7 +230,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 
                     }
 
-                    progress.ReportProgress(this.UpdateMode == UpdateMode.CheckUpdates
+                    progress.ReportProgress(this.UpdateMode == UpdateMode.CheckOnly
                                                 ? "ФСГС. Проверка актуальности параметров подключений завершена."
                                                 : "ФСГС. Обновление параметров подключений завершено.");
                 }

@@ -3,7 +3,6 @@ using System.Linq;
 using TORDALOR.FSGS.LogicLayer.Interfaces;
 using LANBEREL.Fsgs.DAL;
 using LANBEREL.Fsgs.DAL.Entities;
-using LANBEREL.Fsgs.LogicLayer.Interfaces;
 using LANBEREL.Resources.Fsgs;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
@@ -19,7 +18,6 @@ using Microsoft.Practices.Prism.Logging;
 using LANBEREL.UnitOfWork;
 using TORDALOR.Crypto.Services.CertificateProviders;
 using TORDALOR.Crypto.Services.CertificateSignatureProviders.PrivateKey;
-using TORDALOR.FSGS.LogicLayer.Services.Clients;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Utility.Crypto;
@@ -70,7 +68,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                                              IFsgsDalFacade dalFacade,
                                              IInfrastructureUoWService uowInfrastructureService,
                                              IUpdateLockRepository updateLockRepository)
-            : base(UpdateRequestNames.UpdateDepartments.GetStringValueFrom(), mode, UpdateActivityGroupName.NsiEtalDictionaries, UpdateRequestNames.UpdateDepartments)
+            : base(UpdateRequestNames.UpdateDepartments.GetStringValueFrom(), mode, UpdateActivityGroupName.Dictionaries, UpdateRequestNames.UpdateDepartments)
         {
             _settingsService = settingsService;
             _clientsRepository = clientsRepository;
@@ -116,7 +114,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                     // Only one such update can run within the 300-second lock lifetime; if the
                     // lock is already taken, the activity halts rather than waiting.
                     if (this._updateLockRepository.GraspLock(FsgsConnectionParamsLifetime_Seconds,
-                                                         UpdateLockType.ConnectionParams,
+                                                         UpdateLockType.FsgsConnectionParams,
                                                          out lockEntity))
                     {
                         // The lock is committed at once so other clients see it before the long
@@ -144,7 +142,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                     }
                 }
                    
-                if (this.UpdateMode == UpdateMode.ApplyUpdates)
+                if (this.UpdateMode == UpdateMode.Update)
                 {
                     progress.ReportProgress(Text.StartUpdateTogs);
                 }
@@ -187,7 +185,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 
                         foreach (var d in departments)
                         {
-                            if (this.UpdateMode == UpdateMode.CheckUpdates)
+                            if (this.UpdateMode == UpdateMode.CheckOnly)
                             {
                                 progress.ReportProgress(string.Format(Text.CheckTogsNumber, d.RegNumber));
                             }
@@ -205,7 +203,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                             // сохраняем сведения о филиале
                             this._dalFacade.Repositories.DepartmentRepository.Save(d);
 
-                            if (this.UpdateMode == UpdateMode.CheckUpdates)
+                            if (this.UpdateMode == UpdateMode.CheckOnly)
                             {
                                 if (hasUpdates == HasUpdates.Yes)
                                 {
@@ -227,7 +225,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                     }
                     
                 }
-                if (this.UpdateMode == UpdateMode.CheckUpdates)
+                if (this.UpdateMode == UpdateMode.CheckOnly)
                 {
                     if (this.UpdatesCount > 0)
                     {

@@ -82,7 +82,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
     public UpdateFormsActivity(UpdateMode mode, IMetaFormRepository repService, IFsgsSettingsService settingsService,
 			IArchiver archiver, IWcfFactory wcfFactory, IInfrastructureUoWService uowInfrastructureService,
       IUpdateLockRepository updateLockRepository, IFsgsUoWService uowService, IFsgsDalFacade dalFacade)
-      : base(UpdateRequestNames.UpdateFsgsForms.GetStringValueFrom(), mode, UpdateActivityGroupName.UpdateForms,
+      : base(UpdateRequestNames.UpdateFsgsForms.GetStringValueFrom(), mode, UpdateActivityGroupName.FsgsUpdateForms,
 			UpdateRequestNames.UpdateFsgsForms)
 		{
 			_archiver = archiver;
@@ -234,7 +234,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 					Progress(string.Format(Text.UpdatesFound, newForms.Count()));
 				}
 				
-				if (UpdateMode == UpdateMode.OnlyNotifyNeedUpdates)
+				if (UpdateMode == UpdateMode.CheckOnly)
 				{
 					// In notify-only mode the new forms are counted but not downloaded.
 					UpdatesCount += newForms.Count();

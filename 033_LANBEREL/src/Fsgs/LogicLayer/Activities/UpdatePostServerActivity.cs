@@ -14,6 +14,7 @@ using LANBEREL.Resources.Fsgs;
 using LANBEREL.Utility.Reflection;
 using LANBEREL.UnitOfWork;
 using Microsoft.Practices.Prism.Logging;
+using Category = Microsoft.Practices.Prism.Logging.Category;
 
 namespace LANBEREL.Fsgs.LogicLayer.Activities
 {
@@ -58,7 +59,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
       IInfrastructureUoWService uowInfrastructureService, IUpdateLockRepository updateLockRepository, ILoggerFacade logger,
       IFsgsUoWService uowService, IFsgsDalFacade dalFacade)
       : base(UpdateRequestNames.UpdatePostServer.GetStringValueFrom(), mode,
-      UpdateActivityGroupName.UpdatingPostServer, UpdateRequestNames.UpdatePostServer)
+      UpdateActivityGroupName.CertAndSettings, UpdateRequestNames.UpdatePostServer)
 		{
 			_settingsService = settingsService;
 			_clientsRepository = clientsRepository;
@@ -110,7 +111,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 		    }
 		    
       var reportValue =
-				UpdateMode == UpdateMode.CreateInstance
+				UpdateMode == UpdateMode.Update
 				? Text.StartUpdateServerParams
 				: Text.StartCheckUpdatesServerParams;
 			progress.ReportProgress(reportValue);
@@ -134,7 +135,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 
 				// загружаем данные
 				reportValue =
-					UpdateMode == UpdateMode.CreateInstance
+					UpdateMode == UpdateMode.Update
 					? Text.UpdateServerParams
 					: Text.CheckUpdateServerParams;
 				progress.ReportProgress(reportValue);
@@ -145,13 +146,13 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 			}
 
 			// обрабатываем результаты
-			if (UpdateMode == UpdateMode.CreateInstance)
+			if (UpdateMode == UpdateMode.Update)
 			{
 				reportValue = Text.SuccesUpdateServerParams;	
 			}
 			else
 			{
-				if (updateCheckResult == HasUpdates.NeedUpdate)
+				if (updateCheckResult == HasUpdates.Yes)
 				{
 					// Only a check that finds changes adds to UpdatesCount. CreateInstance applies
 					// the update and does not count it.

@@ -6,7 +6,6 @@ using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions.Exceptions;
-using LANBEREL.Utility.ResultObject;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Utility;
 using Microsoft.Practices.Prism.Events;

@@ -80,9 +80,9 @@ namespace LANBEREL.Fsgs.LogicLayer.CountersCalculator
 					exchangeRepo.GetCountByConnections(new FsgsExchangeQueryParam
 					{
 						RelatedConnectionsIdentifiers = identifiers,
-						Statuses = new List<DocumentExchangeStatus> { DocumentExchangeStatus.DELIVERED },
-						Categories = new List<DocumentExchangeCategory> { DocumentExchangeCategory.PACKAGE_PBO },
-						Types = new List<ExchangeType> { ExchangeType.OUT },
+						Statuses = new List<DocumentExchangeStatus> { DocumentExchangeStatus.Done },
+						Categories = new List<DocumentExchangeCategory> { DocumentExchangeCategory.ReportAccepted },
+						Types = new List<ExchangeType> { ExchangeType.Report },
 						Viewed = false
 					}));
 
@@ -92,14 +92,14 @@ namespace LANBEREL.Fsgs.LogicLayer.CountersCalculator
 					exchangeRepo.GetCountByConnections(new FsgsExchangeQueryParam
 					{
 						RelatedConnectionsIdentifiers = identifiers,
-						Statuses = new List<DocumentExchangeStatus> { DocumentExchangeStatus.ERROR, DocumentExchangeStatus.DELIVERED },
+						Statuses = new List<DocumentExchangeStatus> { DocumentExchangeStatus.Error, DocumentExchangeStatus.Done },
 						Categories = new List<DocumentExchangeCategory>
 							{
-								DocumentExchangeCategory.PROTOCOL_CONTROL_FLK,
-								DocumentExchangeCategory.PROTOCOL_FORMAT,
-								DocumentExchangeCategory.LETTER_ATTACHMENT_REJECTED
+								DocumentExchangeCategory.ReportDeclined,
+								DocumentExchangeCategory.ReportNeedsSpecification,
+								DocumentExchangeCategory.ReportDeclined
 							},
-						Types = new List<ExchangeType> { ExchangeType.OUT },
+						Types = new List<ExchangeType> { ExchangeType.Report },
 						Viewed = false
 					}));
 
@@ -111,19 +111,19 @@ namespace LANBEREL.Fsgs.LogicLayer.CountersCalculator
 						RelatedConnectionsIdentifiers = identifiers,
 						Statuses = new List<DocumentExchangeStatus>
 							{
-								DocumentExchangeStatus.NEW,
-								DocumentExchangeStatus.CREATED,
-								DocumentExchangeStatus.DELIVERING,
-								DocumentExchangeStatus.DOWNLOADED
+								DocumentExchangeStatus.Created,
+								DocumentExchangeStatus.Packed,
+								DocumentExchangeStatus.Sended,
+								DocumentExchangeStatus.InProcess
 							},
-						Types = new List<ExchangeType> { ExchangeType.OUT }
+						Types = new List<ExchangeType> { ExchangeType.Report }
 					}));
 
 				AddDocumentCounter(resultedCounters, CounterType.OutInfoRequest,
 					exchangeRepo.GetCountByConnections(new FsgsExchangeQueryParam
 					{
 						RelatedConnectionsIdentifiers = identifiers,
-						Types = new List<ExchangeType> { ExchangeType.OUT_INFO },
+						Types = new List<ExchangeType> { ExchangeType.RespondentLetter },
 						Viewed = false
 					}));
 
@@ -154,20 +154,20 @@ namespace LANBEREL.Fsgs.LogicLayer.CountersCalculator
 						RelatedConnectionsIdentifiers = identifiers,
 						Statuses = new List<DocumentExchangeStatus>
 							{
-								DocumentExchangeStatus.NEW,
-								DocumentExchangeStatus.CREATED,
-								DocumentExchangeStatus.DELIVERING,
-								DocumentExchangeStatus.DOWNLOADED
+								DocumentExchangeStatus.Created,
+								DocumentExchangeStatus.Packed,
+								DocumentExchangeStatus.Sended,
+								DocumentExchangeStatus.InProcess
 							},
-						Types = new List<ExchangeType> { ExchangeType.OUT_INFO }
+						Types = new List<ExchangeType> { ExchangeType.RespondentLetter }
 					}));
 
 				AddDocumentCounter(resultedCounters, CounterType.RejectedLetters,
 					exchangeRepo.GetCountByConnections(new FsgsExchangeQueryParam
 					{
 						RelatedConnectionsIdentifiers = identifiers,
-						Statuses = new List<DocumentExchangeStatus> { DocumentExchangeStatus.ERROR },
-						Types = new List<ExchangeType> { ExchangeType.OUT_INFO },
+						Statuses = new List<DocumentExchangeStatus> { DocumentExchangeStatus.Error },
+						Types = new List<ExchangeType> { ExchangeType.RespondentLetter },
 						Viewed = false
 					}));
 
@@ -175,7 +175,7 @@ namespace LANBEREL.Fsgs.LogicLayer.CountersCalculator
 					exchangeRepo.GetCountByConnections(new FsgsExchangeQueryParam
 					{
 						RelatedConnectionsIdentifiers = identifiers,
-						Types = new List<ExchangeType> { ExchangeType.IN },
+						Types = new List<ExchangeType> { ExchangeType.FsgsLetter },
 						Viewed = false
 					}));
 
@@ -183,7 +183,7 @@ namespace LANBEREL.Fsgs.LogicLayer.CountersCalculator
 					exchangeRepo.GetCountByConnections(new FsgsExchangeQueryParam
 					{
 						RelatedConnectionsIdentifiers = identifiers,
-						Types = new List<ExchangeType> { ExchangeType.MAILING },
+						Types = new List<ExchangeType> { ExchangeType.Mailing },
 						Viewed = false
 					}));
 

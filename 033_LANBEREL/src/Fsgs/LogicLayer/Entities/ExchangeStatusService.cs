@@ -49,14 +49,14 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities
             // Materialised once so the count and index checks below see one snapshot.
             List<ITransaction> transactions = documentExchange.Transactions.ToList();
             if (IsCreated(transactions)) return DocumentExchangeStatus.Created;
-            if (IsSigned(transactions)) return DocumentExchangeStatus.Signed;
+            if (IsSigned(transactions)) return DocumentExchangeStatus.Packed;
             if (IsSended(transactions)) return DocumentExchangeStatus.Sended;
             // Throws for an exchange type with no completion rule, so a new type must be added to
             // IsDone before any of its exchanges reach this point.
             if (IsDone(documentExchange, transactions)) return DocumentExchangeStatus.Done;
-            if (HasUnhandledItems(documentExchange)) return DocumentExchangeStatus.WaitingTreatmenyMessage;
+            if (HasUnhandledItems(documentExchange)) return DocumentExchangeStatus.ErrorUnhandledMessage;
             if (IsError(transactions)) return DocumentExchangeStatus.Error;
-            return DocumentExchangeStatus.Processing;
+            return DocumentExchangeStatus.InProcess;
         }
 
         private void SaveStatus(IDocumentExchange documentExchange, DocumentExchangeStatus? status)
@@ -79,15 +79,15 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities
         {
             if (transactions.Count != 1) return false;
             ITransaction transaction = transactions[0];
-            return transaction.Direction == TransactionDirection.Outbound &&
-                   (transaction.Status == TransactionStatus.Signed || transaction.Status == TransactionStatus.Verified);
+            return transaction.Direction == TransactionDirection.Out &&
+                   (transaction.Status == TransactionStatus.Ready || transaction.Status == TransactionStatus.Ready);
         }
 
         private bool IsSended(IList<ITransaction> transactions)
         {
             if (transactions.Count != 1) return false;
             ITransaction transaction = transactions[0];
-            return transaction.Direction == TransactionDirection.Outbound && transaction.Status == TransactionStatus.Sended;
+            return transaction.Direction == TransactionDirection.Out && transaction.Status == TransactionStatus.Commited;
         }
 
         /// <summary>
@@ -99,15 +99,15 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities
 // ReSharper disable once SwitchStatementMissingSomeCases
             switch (documentExchange.Type)
             {
-                case ExchangeType.MessageAnalyze:
-                case ExchangeType.MessageTreatment:
+                case ExchangeType.Report:
+                case ExchangeType.RespondentLetter:
                     return
-                        transactions.Any(t => t.Type == TransactionType.LetterConfirm && t.Status == TransactionStatus.Sended);
-                case ExchangeType.MessageCopy:
+                        transactions.Any(t => t.Type == TransactionType.Confirm && t.Status == TransactionStatus.Commited);
+                case ExchangeType.FsgsLetter:
                     return
                         transactions.Any(
-                            t => t.Type == TransactionType.LetterPart && t.Status == TransactionStatus.Sended);
-                case ExchangeType.MessageOther:
+                            t => t.Type == TransactionType.Letter && t.Status == TransactionStatus.Commited);
+                case ExchangeType.Mailing:
                     return transactions.Any();
             }
             throw new Exception(
@@ -117,7 +117,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities
         private bool IsError(IEnumerable<ITransaction> transactions)
         {
             // Any LetterExpired transaction marks an error, whatever its status.
-            return transactions.FirstOrDefault(t => t.Type == TransactionType.LetterExpired) != null;
+            return transactions.FirstOrDefault(t => t.Type == TransactionType.ErrorNotification) != null;
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities
             using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.CreateNew))
             {
                 IEnumerable<IProcessingQueueItem> processingItems = _dalFacade.Repositories.ProcessingItemRepository.Query(new FsgsProcessingItemQueryParam { DocumentExchangeIdentifier = documentExchange.Identifier });
-                return processingItems.Any(p => p.Status == ProcessingQueueItemStatus.Unhandled);
+                return processingItems.Any(p => p.Status == ProcessingQueueItemStatus.Error);
             }
         }
     }

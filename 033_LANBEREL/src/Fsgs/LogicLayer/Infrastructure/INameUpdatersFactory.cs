@@ -1,4 +1,3 @@
-using LANBEREL.Infrastructure.LogicLayer.Utils;
 
 namespace LANBEREL.Fsgs.LogicLayer.Infrastructure
 {

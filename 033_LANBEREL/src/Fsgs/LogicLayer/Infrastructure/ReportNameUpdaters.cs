@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using TORDALOR.FSGS.LogicLayer.Infrastructure;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.StringExtensions;
 
 namespace LANBEREL.Fsgs.LogicLayer.Infrastructure
 {

@@ -141,7 +141,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Services
                     // Only the first matching error is reported. Any match gives Warning, and no
                     // match gives OK.
                     var valid = validationResult.Errors.FirstOrDefault(e => e.SourceName == controlCheck.Id.ToString());
-                    var validType = valid != null ? ControlCheckResultType.Warning : ControlCheckResultType.OK;
+                    var validType = valid != null ? ControlCheckResultType.Warning : ControlCheckResultType.Success;
                     result.Add(new ControlCheckResult(validType, valid?.ErrorMessage, controlCheck));
                 }
 

@@ -35,15 +35,15 @@ namespace LANBEREL.Fsgs.LogicLayer.Services
             // An unrecognised stored value fails here, before any request is sent.
             switch (_settings.GetSetting<int>("inf:ProxyUsage"))
             {
-                case (int)ProxyUsageType.None:
+                case (int)ProxyUsageType.NoProxy:
                     proxySetting = ProxySettings.None;
                     break;
 
-                case (int)ProxyUsageType.Default:
+                case (int)ProxyUsageType.UseDefault:
                     proxySetting = ProxySettings.Default;
                     break;
 
-                case (int)ProxyUsageType.Custom:
+                case (int)ProxyUsageType.UseCustom:
                     proxySetting = ProxySettings.Custom(
                         new Uri(string.Format("http://{0}:{1}", 
                             _settings.GetSetting<string>("inf:ProxyServerHost"),

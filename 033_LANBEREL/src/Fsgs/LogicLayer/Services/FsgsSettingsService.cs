@@ -40,7 +40,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Services
 
         protected override SettingsScope SettingsScope
         {
-            get { return SettingsScope.Local32; }
+            get { return SettingsScope.FSGS; }
         }
 
         protected override void InitDefaultSettings()

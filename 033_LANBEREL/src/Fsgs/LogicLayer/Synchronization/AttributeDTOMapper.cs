@@ -17,7 +17,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
             // The attribute is copied as its type and value only; no identifier or link to the
             // exchange travels with it, so the receiving side has to attach it to an exchange
             // itself.
-            dto.Type = local.Type;
+            dto.Type = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.AttributeType)local.Type;
             dto.Value = local.Value;
         }
 
@@ -28,7 +28,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
         {
             // Overwrites both fields unconditionally, so a null value in the DTO replaces whatever
             // the local attribute held.
-            local.Type = dto.Type;
+            local.Type = (TORDALOR.FSGS.DAL.Enums.AttributeType)dto.Type;
             local.Value = dto.Value;
         }
 

@@ -36,8 +36,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
                         progress.ReportProgress("Подключение к серверу синхронизации ...");
                         // Neither sync date set means this connection has never synced.
                         if (!_connection.SyncInfo.LastParametersSyncDate.HasValue && !_connection.SyncInfo.LastExchangesSyncDate.HasValue)
-                            _syncService.SetDataToServer(_connection.Company);  // при первом подключении надо отправить организацию на сервер, поскольку GetData подразумевает получение кода из сервера.
-                        _syncService.GetConnectionFromServer(_connection, progress);
+                            _syncService.SetDataToServer(_connection.Company, null);  // при первом подключении надо отправить организацию на сервер, поскольку GetData подразумевает получение кода из сервера.
+                        _syncService.GetConnectionFromServer(_connection, progress, null);
                     }
                     finally
                     {

@@ -21,7 +21,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
             info.Email = department.Email;
             info.Identifier = department.Identifier.ToString();
             info.Name = department.Name;
-            info.PackageVersion = department.PackageVersion;
+            info.PackageVersion = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.PackageVersion)department.PackageVersion;
             info.RegNumber = department.RegNumber;
             info.TimeZone = department.TimeZone;
             info.WorkMode = department.WorkMode;
@@ -49,7 +49,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
             // its descriptive fields are updated.
             department.Email = info.Email;
             department.Name = info.Name;
-            department.PackageVersion = info.PackageVersion;
+            department.PackageVersion = (LANBEREL.Fsgs.DAL.Enums.PackageVersion)info.PackageVersion;
             department.RegNumber = info.RegNumber;
             department.TimeZone = info.TimeZone;
             department.WorkMode = info.WorkMode;

@@ -14,8 +14,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
         /// </summary>
         public void MapToDTO(IDocument local, DocumentDTO dto)
         {
-            dto.CheckState = local.CheckState;
-            dto.ContentType = local.ContentType;
+            dto.CheckState = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.CheckDocumentState)local.CheckState;
+            dto.ContentType = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.ContentType)local.ContentType;
             dto.CreateDate = local.CreateDate;
             dto.Description = local.Description;
             dto.FileName = local.FileName;
@@ -25,7 +25,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
             dto.InDocFlowId = local.InDocFlowId;
             dto.IsSignaturesOk = local.IsSignaturesOk;
             dto.PeriodCode = local.PeriodCode;
-            dto.Type = local.Type;
+            dto.Type = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.DocumentType)local.Type;
             dto.Viewed = local.Viewed;
             dto.Year = local.Year;
             dto.Version = local.Version;
@@ -36,8 +36,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
         /// </summary>
         public void MapFromDTO(IDocument local, DocumentDTO dto)
         {
-            local.CheckState = dto.CheckState;
-            local.ContentType = dto.ContentType;
+            local.CheckState = (LANBEREL.Repository.Enums.CheckDocumentState)dto.CheckState;
+            local.ContentType = (LANBEREL.Fsgs.Repository.Enums.ContentType)dto.ContentType;
             local.CreateDate = dto.CreateDate;
             local.Description = dto.Description;
             local.FileName = dto.FileName;
@@ -47,7 +47,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
             local.InDocFlowId = dto.InDocFlowId;
             local.IsSignaturesOk = dto.IsSignaturesOk;
             local.PeriodCode = dto.PeriodCode;
-            local.Type = dto.Type;
+            local.Type = (LANBEREL.Fsgs.Repository.Enums.DocumentType)dto.Type;
             local.Viewed = dto.Viewed;
             local.Year = dto.Year;
             local.Version = dto.Version;

@@ -26,7 +26,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
         /// </summary>
         public void MapToDTO(IDocumentExchange local, ExchangeDTO dto)
         {
-            dto.Category = local.Category;
+            dto.Category = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.DocumentExchangeCategory)local.Category;
             dto.Comment = local.Comment;
             // Only the identifier of the related connection is sent, so Connection must be set on
             // the local exchange before mapping.
@@ -38,8 +38,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
             dto.Identifier = local.Identifier.ToString();
             dto.IsArchive = local.IsArchive;
             dto.StartDate = local.StartDate;
-            dto.Status = local.Status;
-            dto.Type = local.Type;
+            dto.Status = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.DocumentExchangeStatus)local.Status;
+            dto.Type = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.ExchangeType)local.Type;
             dto.Viewed = local.Viewed;
             dto.Warning = local.Warning;
         }
@@ -49,7 +49,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
         /// </summary>
         public void MapFromDTO(IDocumentExchange local, ExchangeDTO dto)
         {
-            local.Category = dto.Category;
+            local.Category = (TORDALOR.FSGS.DAL.Enums.DocumentExchangeCategory)dto.Category;
             local.Comment = dto.Comment;
             local.CreateDate = dto.CreateDate;
             local.Description = dto.Description;
@@ -60,8 +60,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
             local.Identifier = new Guid(dto.Identifier);
             local.IsArchive = dto.IsArchive;
             local.StartDate = dto.StartDate;
-            local.Status = dto.Status;
-            local.Type = dto.Type;
+            local.Status = (TORDALOR.FSGS.DAL.Enums.DocumentExchangeStatus)dto.Status;
+            local.Type = (LANBEREL.Fsgs.DAL.Enums.ExchangeType)dto.Type;
             local.Viewed = dto.Viewed;
             local.Warning = dto.Warning;
             //не надо указывать Connection 

@@ -25,7 +25,6 @@ using LANBEREL.Utility.Extensions.Exceptions;
 using ExchangeDTO=LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.ExchangeDTO;
 using TransactionDTO=LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.TransactionDTO;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Infrastructure.Interface.Events.Locking;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Mvvm;
 using LANBEREL.Infrastructure.Interface.Utility;
@@ -181,7 +180,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
                                     func);
                                 if (result.IsSuccess)
                                 {
-                                    connection.SyncInfo.ParametersSyncState = SyncStates.SynchronizedToServer;
+                                    connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                                     connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                                 }
                                 else
@@ -193,7 +192,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
                                     anotherConnections.Where(c => !c.SyncConnectionIdentifier.IsNullEmpty()).Select(c => c.SyncConnectionIdentifier));
                                 if (result.IsSuccess)
                                 {
-                                    connection.SyncInfo.ParametersSyncState = SyncStates.SynchronizedToServer;
+                                    connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                                     connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                                 }
                                 else
@@ -201,7 +200,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
                             }
                             else
                             {
-                                connection.SyncInfo.ParametersSyncState = SyncStates.SynchronizedToServer;
+                                connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                                 connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                             }
 
@@ -248,7 +247,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
                                 () => true);
                             if (result.IsSuccess)
                             {
-                                connection.SyncInfo.ParametersSyncState = SyncStates.SynchronizedToServer;
+                                connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                                 connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                             }
                             else
@@ -297,7 +296,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
                                 throw new Exception(result.ErrorDescription);
                             }
 
-                            connection.SyncInfo.ParametersSyncState = SyncStates.SynchronizedFromServer;
+                            connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                             connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
 
                             using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.NewTransaction))
@@ -329,7 +328,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
                         }
                         else
                         {
-                            connection.SyncInfo.ParametersSyncState = SyncStates.SynchronizedFromServer;
+                            connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                             connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
 
                             _dalFacade.Repositories.ConnectionRepository.Save(connection);
@@ -401,7 +400,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
 
                         foreach (var localConnection in localConnections)
                         {
-                            localConnection.SyncInfo.ParametersSyncState = SyncStates.SynchronizedFromServer;
+                            localConnection.SyncInfo.ParametersSyncState = SyncStates.Success;
                             localConnection.SyncInfo.LastParametersSyncDate = DateTime.Now;
 
                             _dalFacade.Repositories.ConnectionRepository.Save(localConnection);
@@ -422,7 +421,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
 
                         foreach (var connection in connections)
                         {
-                            connection.SyncInfo.ParametersSyncState = SyncStates.SynchronizedFromServer;
+                            connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                             connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                             _dalFacade.Repositories.ConnectionRepository.Save(connection);
                         }
@@ -597,7 +596,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
 
                 if (sendingCompleted)
                 {
-                    connection.SyncInfo.ExchangesSyncState = SyncStates.SynchronizedFromServer;
+                    connection.SyncInfo.ExchangesSyncState = SyncStates.Success;
                     connection.SyncInfo.LastExchangesSyncDate = DateTime.Now;
                 }
                 else
@@ -793,7 +792,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
                                 uowScope.Commit();
                             }
 
-                            _userHistoryService.WriteHistory(UserActionType.IncomeExchangesUpdate,
+                            _userHistoryService.WriteHistory(UserActionType.CreateDocFromSync,
                                 "Id=" + exchangesNumber.Key.Identifier + ",ExchangeID=" + exchangesNumber.Key.ExchangeID);
 
                             // The number is stored in a separate transaction after every exchange.
@@ -1099,8 +1098,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
             // Transactions are matched by type, direction and creation date only. Two server
             // transactions sharing all three would map onto the same local one.
             Func<ITransaction, TransactionDTO, bool> _compareTransactions =
-                    (transcaction, dto) => transcaction.Type == dto.Type
-                                           && transcaction.Direction == dto.Direction
+                    (transcaction, dto) => transcaction.Type == (LANBEREL.Fsgs.DAL.Enums.TransactionType)dto.Type
+                                           && transcaction.Direction == (TORDALOR.FSGS.DAL.Enums.TransactionDirection)dto.Direction
                                            && transcaction.CreateDate == dto.CreateDate;
 
             var transaction = exchange.Transactions.FirstOrDefault(t => _compareTransactions(t, transactionDTO));
@@ -1117,7 +1116,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
             {
                 // A new transaction is added and mapped, then its content is fetched from the
                 // server. A failed fetch throws and ends the caller's run.
-                transaction = exchange.AddTransaction(transactionDTO.Type, transactionDTO.Direction);
+                transaction = exchange.AddTransaction((LANBEREL.Fsgs.DAL.Enums.TransactionType)transactionDTO.Type, (TORDALOR.FSGS.DAL.Enums.TransactionDirection)transactionDTO.Direction);
                 transactionDTOMapper.MapFromDTO(transaction, transactionDTO);
 
                 //получить экшены документопотока
@@ -1129,7 +1128,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
 
             // Counted as incoming only if it came from the server and the exchange actually gained
             // a transaction, so a re-received existing one is not counted twice.
-            if (transaction.Direction == TransactionDirection.FromServer &&
+            if (transaction.Direction == TransactionDirection.In &&
                 oldTransactionsCount < exchange.Transactions.Count())
             {
                 _statistic.AddIncomingTransaction(connection.Company, transaction, null);

@@ -14,7 +14,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
         /// </summary>
         public void MapToDTO(IHistoryRecord local, HistoryRecordDTO dto)
         {
-            dto.Action = local.Action;
+            dto.Action = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.DocumentHistoryAction)local.Action;
             dto.Date = local.Date;
             dto.Details = local.Details;
             // The history identifier is sent as a string; MapFromDTO parses it back into a Guid.
@@ -26,7 +26,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
         /// </summary>
         public void MapFromDTO(IHistoryRecord local, HistoryRecordDTO dto)
         {
-            local.Action = dto.Action;
+            local.Action = (TORDALOR.FSGS.DAL.Enums.DocumentHistoryAction)dto.Action;
             local.Date = dto.Date;
             local.Details = dto.Details;
             // Throws when the string is null or not a Guid, leaving action, date and details

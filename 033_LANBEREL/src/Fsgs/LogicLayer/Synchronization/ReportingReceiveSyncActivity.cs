@@ -14,7 +14,6 @@ using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 
     using LANBEREL.Utility.Extensions;
-    using LANBEREL.Utility.Extensions.LinqExtensions;
 
 namespace LANBEREL.Fsgs.LogicLayer.Synchronization
 {

@@ -36,7 +36,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
                         // A first connection has neither date; the organisation must exist on the
                         // server before data can be requested.
                         if (!_connection.SyncInfo.LastParametersSyncDate.HasValue && !_connection.SyncInfo.LastExchangesSyncDate.HasValue)
-                            _syncService.SetDataToServer(_connection.Company);  // при первом подключении надо отправить организацию на сервер, поскольку GetData подразумевает получение кода из сервера.
+                            _syncService.SetDataToServer(_connection.Company, null);  // при первом подключении надо отправить организацию на сервер, поскольку GetData подразумевает получение кода из сервера.
                         _syncService.SendAndReceiveReporting(_connection, progress, () => IsHalted);
                     }
                     finally

@@ -13,7 +13,6 @@ using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 
-    using LANBEREL.Utility.Extensions.LinqExtensions;
     using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.Fsgs.LogicLayer.Synchronization

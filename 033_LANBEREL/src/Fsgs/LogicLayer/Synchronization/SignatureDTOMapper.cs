@@ -18,7 +18,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
             // the caller must link it to its document.
             dto.CertificateThumbprint = local.CertificateThumbprint;
             dto.Note = local.Note;
-            dto.Type = local.Type;
+            dto.Type = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.SignatureType)local.Type;
             dto.Verified = local.Verified;
         }
 
@@ -32,7 +32,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
             local.CertificateNote = dto.CertificateNote;
             local.CertificateThumbprint = dto.CertificateThumbprint;
             local.Note = dto.Note;
-            local.Type = dto.Type;
+            local.Type = (LANBEREL.FSGS.DAL.Enums.SignatureType)dto.Type;
             local.Verified = dto.Verified;
         }
 

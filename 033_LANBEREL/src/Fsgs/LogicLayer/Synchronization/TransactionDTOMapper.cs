@@ -16,23 +16,23 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
         {
             dto.Content = local.Content;
             dto.CreateDate = local.CreateDate;
-            dto.Direction = local.Direction;
+            dto.Direction = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.TransactionDirection)local.Direction;
             dto.FromEmail = local.FromEmail;
             dto.FromRegNumber = local.FromRegNumber;
             dto.IsSignaturesOk = local.IsSignaturesOk;
             dto.PackageName = local.PackageName;
-            dto.PackageVersion = local.PackageVersion;
+            dto.PackageVersion = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.PackageVersion)local.PackageVersion;
             dto.ReceiveDate = local.ReceiveDate;
             // The related exchange identifier travels as text, like the other identifiers; it is
             // parsed back in MapFromDTO.
             dto.RelatedExchangeidentifier = local.RelatedExchangeidentifier.ToString();
             dto.RemoteTransferId = local.RemoteTransferId;
             dto.SendDate = local.SendDate;
-            dto.Status = local.Status;
+            dto.Status = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.TransactionStatus)local.Status;
             dto.Subject = local.Subject;
             dto.ToEmail = local.ToEmail;
             dto.ToRegNumber = local.ToRegNumber;
-            dto.Type = local.Type;
+            dto.Type = (LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.TransactionType)local.Type;
             dto.Viewed = local.Viewed;
             dto.Warning = local.Warning;
         }
@@ -46,23 +46,23 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
             // exchange only through RelatedExchangeidentifier.
             local.Content = dto.Content;
             local.CreateDate = dto.CreateDate;
-            local.Direction = dto.Direction;
+            local.Direction = (TORDALOR.FSGS.DAL.Enums.TransactionDirection)dto.Direction;
             local.FromEmail = dto.FromEmail;
             local.FromRegNumber = dto.FromRegNumber;
             local.IsSignaturesOk = dto.IsSignaturesOk;
             local.PackageName = dto.PackageName;
-            local.PackageVersion = dto.PackageVersion;
+            local.PackageVersion = (LANBEREL.Fsgs.DAL.Enums.PackageVersion)dto.PackageVersion;
             local.ReceiveDate = dto.ReceiveDate;
             // The Guid constructor throws on a null or malformed string, and the fields assigned
             // above remain changed when it does.
             local.RelatedExchangeidentifier = new Guid(dto.RelatedExchangeidentifier);
             local.RemoteTransferId = dto.RemoteTransferId;
             local.SendDate = dto.SendDate;
-            local.Status = dto.Status;
+            local.Status = (TORDALOR.FSGS.DAL.Enums.TransactionStatus)dto.Status;
             local.Subject = dto.Subject;
             local.ToEmail = dto.ToEmail;
             local.ToRegNumber = dto.ToRegNumber;
-            local.Type = dto.Type;
+            local.Type = (LANBEREL.Fsgs.DAL.Enums.TransactionType)dto.Type;
             local.Viewed = dto.Viewed;
             local.Warning = dto.Warning;
         }

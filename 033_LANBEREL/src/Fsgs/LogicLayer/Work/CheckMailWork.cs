@@ -81,7 +81,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Work
             {
               notifierFactory
                 .CreateNotifyBuilder()
-                .Status(NotifyIconStatus.Write)
+                .Status(NotifyIconStatus.Recieved)
                 .Company(connection.Company)
                 .Module(ModuleType.Fsgs)
                 .Message(Text.MsgFSGS_HasNewMessages)

@@ -3,16 +3,12 @@ namespace LANBEREL.Fsgs.LogicLayer.Work
 	using TORDALOR.FSGS.LogicLayer.Interfaces;
 	using LANBEREL.Fsgs.DAL.Entities;
 	using LANBEREL.Fsgs.DAL.Facade;
-	using LANBEREL.Fsgs.DAL.Services;
 	using LANBEREL.Fsgs.LogicLayer.Services;
 	using LANBEREL.Infrastructure.Interface;
 	using LANBEREL.Infrastructure.Interface.Entities;
 	using LANBEREL.Infrastructure.Interface.Enums;
-	using LANBEREL.Infrastructure.Interface.KeepAliveServices;
 	using LANBEREL.Infrastructure.Interface.Services;
-	using LANBEREL.Infrastructure.Interface.Work;
 	using LANBEREL.Repository;
-	using LANBEREL.Repository.DAL.Entities.WorkFlow;
 	using LANBEREL.Resources.Fsgs;
 	using LANBEREL.UnitOfWork;
 

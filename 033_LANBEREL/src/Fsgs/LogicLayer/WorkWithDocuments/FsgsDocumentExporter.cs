@@ -17,7 +17,6 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments
   using LANBEREL.Utility.IO;
   using LANBEREL.Utility.Services;
   using LANBEREL.Utility.Streams;
-  using Utility = LANBEREL.FormInfrastructure.Utility;
 
   /// <summary>
   ///     Экспортирует документы в файловую систему
@@ -167,7 +166,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments
         {
           // The raw bytes are passed through a temporary stream so they can be written as XML, the
           // same way as content stored in the database.
-          using (Stream sourceFileXml = content.GetTempStream())
+          using (Stream sourceFileXml = StreamLocator.GetTempStream(content))
           using (Stream targetFileXml = this._fileService.CreateFile(saveFileResult.Second))
           {
             sourceFileXml.SaveXmlToStream(targetFileXml);

@@ -199,7 +199,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.ProcessingQueueItem.Processors
 		protected ITransaction GetTran(IDocumentExchange exchange)
 		{
 			var tran = exchange.AddTransaction(TransactionTypeResult);
-			tran.Direction = TransactionDirection.Incoming;
+			tran.Direction = TransactionDirection.In;
 
 			tran.FromEmail = CurrentItem.From;
 			tran.ToEmail = CurrentItem.To;
@@ -243,7 +243,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.ProcessingQueueItem.Processors
 			var fileExt = fileName.GetFileExtension();
 			
 			switch (fileExt) {
-				case FileExtension.Html:
+				case FileExtension.Htm:
 					return DocumentType.ReceiptProtocol;
 				case FileExtension.Xls:
 				case FileExtension.Xlsx:

@@ -2,7 +2,6 @@ using System;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Enums;
-using LANBEREL.Pfr.LogicLayer.Entities.Message.MessageProcessingQueue;
 using LANBEREL.Pfr.LogicLayer.Services;
 using LANBEREL.Pfr.LogicLayer.StatusUpdater;
 using LANBEREL.Pfr.Repository;
@@ -18,11 +17,6 @@ using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Pfr.LogicLayer.Activities;
-using LANBEREL.Pfr.LogicLayer.Entities.Transaction.Validation;
-using LANBEREL.Pfr.LogicLayer.Entities.Transaction.Validation.XmlValidators;
-using LANBEREL.Pfr.LogicLayer.Entities.Document;
-using LANBEREL.Pfr.LogicLayer.Entities.Document.XmlDocuments;
-using LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling.CommonSteps;
 
 namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
 {
@@ -73,7 +67,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
         /// </summary>
         public override PackageVersion Version
         {
-            get { return PackageVersion.Ver10; }
+            get { return PackageVersion.Ver_1_0; }
         }
 
         #endregion
@@ -95,17 +89,17 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
             // Passing true to GetTransactionOfType is assumed to mean the letter transaction must
             // exist. The receive date in the confirmation is written to the LetterMessage
             // transaction.
-            Exchange.GetTransactionOfType(TransactionType.LetterMessage, true).ReceiveDate = GetReceiveDateFromReceiveConfirm();
+            Exchange.GetTransactionOfType(TransactionType.Letter, true).ReceiveDate = GetReceiveDateFromReceiveConfirm();
         }
 
         private DateTime GetReceiveDateFromReceiveConfirm()
         {
             // The confirmation must contain a ReceiveConfirmInformation file. Without it a
-            // PFRClientException is thrown, naming that document type.
-            var file = Package.FirstDocumentOfType(DocumentType.ReceiveConfirmInformation);
+            // Repository.PFRException is thrown, naming that document type.
+            var file = Package.FirstDocumentOfType(DocumentType.ReceiveConfirm);
             if (file == null)
             {
-                throw new PFRClientException(string.Format(Text.ErrFileNotFound, DocumentType.ReceiveConfirmInformation.FriendlyName()));
+                throw new Repository.PFRException(string.Format(Text.ErrFileNotFound, DocumentType.ReceiveConfirm.FriendlyName()));
             }
             var xml = MiscUtil.PackageFileToXml<ReceiveConfirmInformationXml>(file);
             // The date in the PFR format is converted to DateTime and then to UTC by

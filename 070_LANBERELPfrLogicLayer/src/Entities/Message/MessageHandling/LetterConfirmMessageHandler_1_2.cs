@@ -36,7 +36,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     }
 
     public override PackageVersion Version {
-      get { return PackageVersion.Version_1_2; }
+      get { return PackageVersion.Ver_1_2; }
     }
 
     protected override void Handle() {
@@ -47,7 +47,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     }
 
     private void UpdateLetterMessage() {
-      Exchange.GetTransactionOfType(TransactionType.LetterMessage, true).ReceiveDate = GetReceiveDateFromReceiveConfirm();
+      Exchange.GetTransactionOfType(TransactionType.Letter, true).ReceiveDate = GetReceiveDateFromReceiveConfirm();
     }
 
     /// <summary>
@@ -57,7 +57,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     private DateTime GetReceiveDateFromReceiveConfirm() {
       var receiveConfirm = Package.FirstDocumentOfType(DocumentType.ProtocolSystemEDO);
       if (receiveConfirm == null) {
-        throw new PFRClientException(string.Format(Text.ErrFileNotFound, DocumentType.ProtocolSystemEDO.FriendlyName()));
+        throw new Repository.PFRException(string.Format(Text.ErrFileNotFound, DocumentType.ProtocolSystemEDO.FriendlyName()));
       }
       var confirmInfo = MiscUtil.PackageFileToXml<LetterReceiveConfirmXml_1_2>(receiveConfirm);
       return GetUtcDateTime(confirmInfo.ReceiveDate.ToPFRDateTime());

@@ -50,7 +50,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     private SignerRole SignerRole { get; set; }
 
     public override PackageVersion Version {
-      get { return PackageVersion.Version_1_1; }
+      get { return PackageVersion.Ver_1_0; }
     }
 
     protected override void Handle() {
@@ -61,9 +61,9 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     private void VerifyPackage() {
       // The transport information file carries the sender's certificate; without it the package
       // cannot be attributed, so processing stops.
-      DocumentInfoXml transportInfo = ((PackageDescriptionXml)Package.GetDescriptionFile()).Documents.FirstOrDefault(p => p.DocumentType == DocumentType.TVTransport.ToDescription());
+      DocumentInfoXml transportInfo = ((PackageDescriptionXml)Package.GetDescriptionFile()).Documents.FirstOrDefault(p => p.DocumentType == DocumentType.LetterTransportInfo.ToDescription());
       if (transportInfo == null)
-        throw new PFRClientException(Text.ErrNoTransportInfoInPacket);
+        throw new Repository.PFRException(Text.ErrNoTransportInfoInPacket);
 
       // The certificate is stored as base64 text inside the transport XML; a malformed value
       // throws here before any role check.
@@ -71,20 +71,20 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
       // Only the director's certificate is accepted, matched by thumbprint; any other certificate,
       // including an accountant's, rejects the package.
       if (Connection.Company.CeoCertificate.Thumbprint == certificate.Thumbprint)
-        SignerRole = SignerRole.Ceo;
-      else throw new PFRClientException(Text.ErrPacketCertNotAccountantOrCEOCert);
+        SignerRole = SignerRole.CEO;
+      else throw new Repository.PFRException(Text.ErrPacketCertNotAccountantOrCEOCert);
 
       SignerThumbprint = certificate.Thumbprint;
     }
 
     private void UpdateLetterData() {
-      DocumentInfoXml letter = ((PackageDescriptionXml)Package.GetDescriptionFile()).Documents.FirstOrDefault(p => p.DocumentType == DocumentType.TVLetterDescription.ToDescription());
+      DocumentInfoXml letter = ((PackageDescriptionXml)Package.GetDescriptionFile()).Documents.FirstOrDefault(p => p.DocumentType == DocumentType.LetterDescription.ToDescription());
       if (letter == null)
-        throw new PFRClientException(Text.ErrNoTransportInfoInPacket);
+        throw new Repository.PFRException(Text.ErrNoTransportInfoInPacket);
 
       var letterInformation = MiscUtil.PackageFileToXml<LetterDescriptionXml>(Package.GetFile(letter.Content.FileName));
       if (letterInformation == null)
-        throw new PFRClientException(Text.ErrNoLetterDescriptionInPacket);
+        throw new Repository.PFRException(Text.ErrNoLetterDescriptionInPacket);
 
       // The subject is stored before the attachment list check, so a letter without attachments
       // still keeps its subject.
@@ -114,7 +114,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
       var subscrCertThumbprint = targetDepartment.CertThumbprint;
 
       var confirmBuilder = PackageBuilder.Create<LetterConfirmBuilder>(Connection.RegistrationNumber,
-        ParticipantRole.Pfr, targetDepartment.PFRCode, ParticipantRole.Company,
+        ParticipantRole.PFR, targetDepartment.PFRCode, ParticipantRole.Abonent,
         targetDepartment.TimeZone, Version, _cryptoService, SenderSystem);
 
       AddExtraPFRCerts(confirmBuilder, targetDepartment, subscrCertThumbprint);
@@ -123,8 +123,8 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
       // Stays empty if the transaction holds no letter document, and the main documents are then
       // added with an empty letter ID.
       string letterId = string.Empty;
-      foreach (var attachment in Transaction.Documents.Where(p => p.ExchangeDocType == DocumentType.TVLetter || p.ExchangeDocType == DocumentType.TvAttachment)) {
-        if (attachment.ExchangeDocType == DocumentType.TVLetter)
+      foreach (var attachment in Transaction.Documents.Where(p => p.ExchangeDocType == DocumentType.Letter || p.ExchangeDocType == DocumentType.LetterAttachment)) {
+        if (attachment.ExchangeDocType == DocumentType.Letter)
           letterId = attachment.InPackageID;
 
         // Only references to the received documents are added, not their content, each signed with

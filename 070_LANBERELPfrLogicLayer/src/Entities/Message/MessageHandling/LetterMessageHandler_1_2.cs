@@ -17,7 +17,6 @@ using LANBEREL.Pfr.Transport.Packaging.Builders;
 using LANBEREL.Resources.Pfr;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.Extensions.CollectionExtensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Pfr.DAL;
 
@@ -64,7 +63,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
                 {
                     var letterDescriptionFile = Package.FirstDocumentOfType(DocumentType.LetterDescription);
                     if (letterDescriptionFile == null)
-                        throw new PFRClientException(String.Format(Text.ErrFileNotFound,
+                        throw new Repository.PFRException(String.Format(Text.ErrFileNotFound,
                                                                 DocumentType.LetterDescription.FriendlyName()));
                     _letterDescription = (LetterDescriptionXml_1_2)letterDescriptionFile.PackageFileToXml<LetterDescriptionXml_1_2>();
                 }
@@ -82,7 +81,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
         {
             get
             {
-                return PackageVersion.V1_2;
+                return PackageVersion.Ver_1_2;
             }
         }
         #endregion
@@ -102,7 +101,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
         {
             // A package without transport information is not rejected; it only gets a warning and
             // skips the certificate comparison.
-            var transportInformation = ((PackageDescriptionXml)Package.GetDescriptionFile()).Documents.FirstOrDefault(p => p.DocumentType == DocumentType.TransportInformation.ToDescription());
+            var transportInformation = ((PackageDescriptionXml)Package.GetDescriptionFile()).Documents.FirstOrDefault(p => p.DocumentType == DocumentType.LetterTransportInfo.ToDescription());
             if (transportInformation == null)
             {
                 AddTextToMessageWarning(Text.ErrNoTransportInfoInPacket);
@@ -128,13 +127,13 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
             var letterDescriptionInfo = ((PackageDescriptionXml)Package.GetDescriptionFile()).Documents.FirstOrDefault(p => p.DocumentType == DocumentType.LetterDescription.ToDescription());
             if (letterDescriptionInfo == null)
             {
-                throw new PFRClientException(Text.ErrNoTransportInfoInPacket);
+                throw new Repository.PFRException(Text.ErrNoTransportInfoInPacket);
             }
             
             LetterDescriptionXml_1_2 description = (LetterDescriptionXml_1_2)Package.GetFile(letterDescriptionInfo.Content.FileName).PackageFileToXml<LetterDescriptionXml_1_2>();
             if (description == null)
             {
-                throw new PFRClientException(Text.ErrNoLetterDescriptionInPacket);
+                throw new Repository.PFRException(Text.ErrNoLetterDescriptionInPacket);
             }
 
             Transaction.Subject = description.Subject;
@@ -170,12 +169,12 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
 
         protected override void Reply()
         {
-            var localRole = SignerRole.PFR;
+            var localRole = SignerRole.PFRRepresentative;
             var localCert = Connection.Company.CeoCertificate.Thumbprint;
             var department = GetTargetDepartment();
             // The reply goes to the same department whose certificate becomes the target of the
             // confirmation documents.
-            ITransaction replyTransaction = GetReplyTransactionTemplate(TransactionType.ConfirmLetter, department);
+            ITransaction replyTransaction = GetReplyTransactionTemplate(TransactionType.LetterConfirm, department);
             string targetThumbPrint = department.CertThumbprint;
 
             LetterConfirmBuilder builder;
@@ -187,14 +186,14 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
                 var fileName = new EvdLayoutPFRFileName(Transaction.Subject);
                 builder =
                     Transport.Packaging.PackageBuilder.Create<LetterConfirmBuilder>(Connection.RegistrationNumber, ParticipantRole.PFR, fileName.CodePFRAgency,
-                                                                                    ParticipantRole.Employer,
+                                                                                    ParticipantRole.Abonent,
                                                                                     department.TimeZone, Version, _cryptoService, SenderSystem);
             }
             else
             {
                 builder =
                     Transport.Packaging.PackageBuilder.Create<LetterConfirmBuilder>(Connection.RegistrationNumber, ParticipantRole.PFR, department.PFRCode,
-                                                                                    ParticipantRole.Employer,
+                                                                                    ParticipantRole.Abonent,
                                                                                     department.TimeZone, Version, _cryptoService, SenderSystem);
             }
 

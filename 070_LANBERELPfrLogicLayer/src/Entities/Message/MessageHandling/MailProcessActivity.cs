@@ -5,14 +5,12 @@ using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Enums;
 using LANBEREL.Repository.Activities;
-using LANBEREL.Repository.DAL.SqlQueryObject;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling.Utility;
 using LANBEREL.Pfr.LogicLayer.Services;
 using LANBEREL.Pfr.Repository;
 using LANBEREL.Resources.Infrastructure;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.Null;
 
 namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
 {
@@ -79,7 +77,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
                 // Цикл для повторной обработки в случае устаревшего сертификата на стороне сервера
                 var repeat = false;
                 // At most two attempts: the certificate is refreshed after the first
-                // PFRClientException, and a second one is rethrown to the outer catch.
+                // Repository.PFRException, and a second one is rethrown to the outer catch.
                 do
                 {
                     try
@@ -87,7 +85,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
                         handled = _messageHandleService.HandleProcessingItems(mailToProcess, null);
                         repeat = false;
                     }
-                    catch (PFRClientException ex)
+                    catch (Repository.PFRException ex)
                     {
                         if (repeat) throw ex;
                         _serverSettingsCertActivities.Run(progress);   // Обновление сертификата на стороне сервера - вызов и обработка ошибки

@@ -74,7 +74,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
                         handled = _messageHandleService.HandleProcessingItems(_items, null);
                         repeat = false;
                     }
-                    catch (PFRClientException ex)
+                    catch (Repository.PFRException ex)
                     {
                         // The exception is rethrown with throw ex, which resets its stack trace.
                         if (repeat) throw ex;

@@ -13,13 +13,10 @@ using LANBEREL.Pfr.DAL.Builders;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Enums;
 using LANBEREL.Pfr.LogicLayer.DocumentExchange.Configuration;
-using LANBEREL.Pfr.LogicLayer.Entities.Message.HandleTransactionMessage;
 using LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling.Utility;
-using LANBEREL.Pfr.LogicLayer.Entities.Message.SendTransactionMessage;
 using LANBEREL.Pfr.LogicLayer.Enums;
 using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
 using LANBEREL.Pfr.LogicLayer.Services;
-using LANBEREL.Pfr.LogicLayer.SignHelpers;
 using LANBEREL.Pfr.LogicLayer.StatusUpdater;
 using LANBEREL.Pfr.Repository;
 using LANBEREL.Pfr.Repository.Enums;
@@ -28,7 +25,6 @@ using LANBEREL.Pfr.Transport.Packaging;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Resources.Pfr;
 using LANBEREL.UnitOfWork;
-using LANBEREL.UnitOfWork.TransactionVoter;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
@@ -37,12 +33,11 @@ using BinaryWriter = System.IO.BinaryWriter;
 using EventArgs = System.EventArgs;
 using EventHandler = System.EventHandler;
 using Exception = System.Exception;
-using PFRClientException = LANBEREL.Pfr.Repository.PFRClientException;
+using PFRClientException = LANBEREL.Pfr.Repository.PFRException;
 using Stream = System.IO.Stream;
 using System.Threading;
 using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Pfr.LogicLayer.Activities;
-using LANBEREL.Utility.Log4Net;
 using LANBEREL.Utility.Services;
 using UserActionType = LANBEREL.Infrastructure.DAL.Enums.UserActionType;
 
@@ -292,7 +287,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
 
             // Reads the file name from the first transaction's main document; this throws if the
             // exchange has no transactions.
-            _userHistoryService.WriteHistory(UserActionType.PfrAddTransaction,
+            _userHistoryService.WriteHistory(UserActionType.ReceiveRecept,
                 $"Id={documentExchange.Identifier},ExchangeID={documentExchange.ExchangeID},FileName={documentExchange.Transactions.First().MainDocument.FileName},Transaction={(int) transaction.Type}");
         }
 
@@ -433,7 +428,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
             {
                 IDocument document =
                     Context.Repositories.DocumentRepository.CreateNew()
-                        .SetTypeAndVersion(PFRDocumentType.Primary)
+                        .SetTypeAndVersion(PFRDocumentType.None, 0)
                         .ForConnection(connection)
                         .CreationDate(new DateTime(DateTime.UtcNow.Ticks, DateTimeKind.Utc))
                         .Done();
@@ -445,7 +440,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
 
                 // Content is copied into the document stream and rewound so later readers start at
                 // the beginning.
-                using (Stream s = pfile.Content.GetTempStream())
+                using (Stream s = pfile.Content.AsStream())
                 {
                     s.StreamCopyTo(document.Content);
                     document.Content.Position = 0;
@@ -453,7 +448,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
 
                 foreach (var sfile in pfile.Signatures)
                 {
-                    using (Stream sigStream = sfile.Content.GetTempStream())
+                    using (Stream sigStream = sfile.Content.AsStream())
                     {
                         String fileName = PackageManager.GetPackageItemFileSystemName(sfile);
                         ISignature sig = document.AddSignature(sigStream, sfile.Thumbprint, fileName);
@@ -468,7 +463,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
             }
 
             // A finished exchange still receives the files, but no typed handler runs for it.
-            if (documentExchange.Status != DocumentExchangeStatus.PfrProcessingFinished)
+            if (documentExchange.Status != DocumentExchangeStatus.Done)
             {
                 // The factory may return null for transaction types that have no typed handler;
                 // only the files are stored then.
@@ -516,12 +511,12 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
                     result.ExchangeID = package.ExchangeID;
                     result.CreateDate = DateTime.UtcNow;
                     result.StartDate = DateTime.UtcNow;
-                    result.Status = DocumentExchangeStatus.Planned;
+                    result.Status = DocumentExchangeStatus.Created;
                     result.Direction = Direction.Incoming;
 
-                    if (pack.SenderRole == ParticipantRole.SPServer)
+                    if (pack.SenderRole == ParticipantRole.Provider)
                     {
-                        result.Status = DocumentExchangeStatus.PfrProcessingFinished;
+                        result.Status = DocumentExchangeStatus.Done;
                         result.Categories = DocumentExchangeCategories.Viewed;
                         result.FinishDate = DateTime.Now;
                     }
@@ -558,7 +553,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
         {
             // The exchange is found through the description of the package the server rejected,
             // not through the ID of the incoming package.
-            PackageFile packageFile = package.FirstDocumentOfType(DocumentType.OriginalPackageDescription);
+            PackageFile packageFile = package.FirstDocumentOfType(DocumentType.ErrorPackageDescription);
             if (packageFile == null)
             {
                 throw new PFRClientException(Text.ErrOriginalPackageDescriptionNotFound);

@@ -50,7 +50,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     }
 
     public override PackageVersion Version {
-      get { return PackageVersion.Version_1_1; }
+      get { return PackageVersion.Ver_1_0; }
     }
 
     /// <summary>
@@ -61,7 +61,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
         if (_protocol == null) {
           var protocol = Package.FirstDocumentOfType(DocumentType.ProtocolSystemMessage);
           if (protocol == null) {
-            throw new PFRClientException(string.Format(Text.ErrFileNotFound, DocumentType.ProtocolSystemMessage.FriendlyName()));
+            throw new Repository.PFRException(string.Format(Text.ErrFileNotFound, DocumentType.ProtocolSystemMessage.FriendlyName()));
           }
           _protocol = MiscUtil.PackageFileToXml<ProtocolInformationXml>(protocol);
         }
@@ -80,7 +80,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     private void VerifySendDocuments() {
       // Assumes the exchange holds an information message transaction; if none exists,
       // FirstOrDefault yields null and the Documents access throws.
-      var documentsInPack = Exchange.Transactions.FirstOrDefault(p => p.Type == TransactionType.InformationMessage).Documents.Where(
+      var documentsInPack = Exchange.Transactions.FirstOrDefault(p => p.Type == TransactionType.Information).Documents.Where(
         p => p.ExchangeDocType.IsAbonentInformationDocument()
       ).Select(p => new DocumentInfo(p.InPackageID, p.FileName)).ToArray();
 
@@ -108,7 +108,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
       if (Protocol.Success) {
         VerifySendDocuments(); //Сверка отправленных документов
       } else {
-        _statusUpdater.UpdateTransactionStatus(Exchange, Transaction, TransactionStatus.Rejected);
+        _statusUpdater.UpdateTransactionStatus(Exchange, Transaction, TransactionStatus.NegativeResult);
       }
     }
 
@@ -118,7 +118,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
       foreach (var item in Package.DocumentsOfType(DocumentType.ProtocolTextual)) {
         // Only plain text and Word content of textual protocol documents is collected; other
         // content types are skipped.
-        if (item.ContentType == ContentType.PlainText || item.ContentType == ContentType.WordDoc) {
+        if (item.ContentType == ContentType.Plain1251 || item.ContentType == ContentType.WordDoc) {
           var encoding = DocumentTypeClass.GetContentEncoding(item.ContentType);
           body.Append(Environment.NewLine);
           var content = encoding.GetString(item.Content);

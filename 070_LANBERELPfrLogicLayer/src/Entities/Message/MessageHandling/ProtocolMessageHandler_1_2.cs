@@ -22,7 +22,6 @@ using LANBEREL.Pfr.Transport;
 using LANBEREL.Pfr.Transport.Packaging;
 using LANBEREL.Resources.Pfr;
 using LANBEREL.Utility.Crypto;
-using LANBEREL.Utility.Extensions.CollectionExtensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 
 namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
@@ -69,10 +68,10 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
                 // yielding null.
                 if (_protocol == null)
                 {
-                    var protocolFile = Package.FirstDocumentOfType(DocumentType.ProtocolInformation);
+                    var protocolFile = Package.FirstDocumentOfType(DocumentType.Protocol);
 
                     if (protocolFile == null)
-                        throw new Repository.PFRClientException(String.Format(Text.ErrFileNotFound, DocumentType.ProtocolInformation.FriendlyName()));
+                        throw new Repository.PFRException(String.Format(Text.ErrFileNotFound, DocumentType.Protocol.FriendlyName()));
                     _protocol = (ProtocolInformationXml_1_2)protocolFile.PackageFileToXml<ProtocolInformationXml_1_2>();
                 }
                 return _protocol;
@@ -89,7 +88,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
         {
             get
             {
-                return PackageVersion.V1_2;
+                return PackageVersion.Ver_1_2;
             }
         }
         #endregion
@@ -154,7 +153,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
 
             var sentAttachesDescriptions =
                 packetMessage.Documents
-                            .Where(p => p.ExchangeDocType == DocumentType.PayloadDocumentDescription)
+                            .Where(p => p.ExchangeDocType == DocumentType.Description)
                             .Select(p=>new DocumentInfo(p.InPackageID, p.FileName))
                             .ToArray();
 
@@ -193,11 +192,11 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
         private string GetTextFromReceivedDocuments()
         {
             var strBuilder=new StringBuilder();
-            foreach (var doc in Package.DocumentsOfType(DocumentType.ErrorsDescription))
+            foreach (var doc in Package.DocumentsOfType(DocumentType.ErrorDescription))
             {
                 // Only text and HTML error documents are read; other content types are skipped and
                 // contribute nothing to the note.
-                if (doc.ContentType == ContentType.Text || doc.ContentType == ContentType.Html)
+                if (doc.ContentType == ContentType.Plain1251 || doc.ContentType == ContentType.Html)
                 {
                     var encoding = doc.ContentType.GetContentEncoding();
                     strBuilder.Append(Environment.NewLine);

@@ -43,7 +43,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
         if (_reciveConfirm == null) {
           var receiveConfirm = Package.FirstDocumentOfType(DocumentType.ProtocolSystemEDO);
           if (receiveConfirm == null) {
-            throw new PFRClientException(string.Format(Text.ErrFileNotFound, DocumentType.ProtocolSystemEDO.FriendlyName()));
+            throw new Repository.PFRException(string.Format(Text.ErrFileNotFound, DocumentType.ProtocolSystemEDO.FriendlyName()));
           }
           _reciveConfirm = MiscUtil.PackageFileToXml<ReceiveConfirmInformationXml>(receiveConfirm);
         }
@@ -53,7 +53,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     private ReceiveConfirmInformationXml _reciveConfirm;
 
     public override PackageVersion Version {
-      get { return PackageVersion.Version_1_1; }
+      get { return PackageVersion.Ver_1_0; }
     }
 
     protected override void Handle() {
@@ -65,7 +65,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     private void VerifySendDocuments() {
       // Requires an information message transaction in the exchange; otherwise the Documents
       // access throws.
-      var documentsInPack = Exchange.Transactions.FirstOrDefault(p => p.Type == TransactionType.InformationMessage).Documents.Where(
+      var documentsInPack = Exchange.Transactions.FirstOrDefault(p => p.Type == TransactionType.Information).Documents.Where(
         p => p.ExchangeDocType.IsAbonentInformationDocument()
       ).Select(p => new DocumentInfo(p.InPackageID, p.FileName)).ToArray();
 
@@ -83,7 +83,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     private void UpdateInformationMessage() {
       // The second argument is passed as true when fetching the information message; the
       // confirmation's time is converted to UTC before it is stored.
-      Exchange.GetTransactionOfType(TransactionType.InformationMessage, true).ReceiveDate = GetUtcDateTime(ReciveConfirm.ReceiveDateTime.ToPFRDateTime());
+      Exchange.GetTransactionOfType(TransactionType.Information, true).ReceiveDate = GetUtcDateTime(ReciveConfirm.ReceiveDateTime.ToPFRDateTime());
     }
 
     private void ChangeDocumentExchangeStatus() {

@@ -71,7 +71,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
 
         #region Public Properties
 
-        public override PackageVersion Version => PackageVersion.Version_1_2;
+        public override PackageVersion Version => PackageVersion.Ver_1_2;
 
         #endregion
 

@@ -14,17 +14,14 @@ using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Pfr.DAL.Enums;
 using LANBEREL.Pfr.LogicLayer.Services;
-using LANBEREL.UnitOfWork.TransactionVoter;
 using LANBEREL.Resources.Pfr;
 using LANBEREL.Pfr.LogicLayer.DocumentExchange.Configuration;
 using LANBEREL.Pfr.LogicLayer.Activities;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling;
-using LANBEREL.Utility.Log4Net;
 using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
 using LANBEREL.Infrastructure.Interface.ReportingStatistic;
-using LANBEREL.Pfr.LogicLayer.Entities.Message.HandleTransactionMessage;
 using LANBEREL.Pfr.LogicLayer.Enums;
 
 namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
@@ -127,21 +124,21 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
             if (_statusUpdater.HasRemainTransactions(Exchange, Transaction))
                 return;
 
-            var newStatus = DocumentExchangeStatus.PfrProcessingFinished;
+            var newStatus = DocumentExchangeStatus.Done;
             // The last technological error decides the status: Error gives Stopped and any other
             // status gives finished. With no technological error, an FLK error gives ServerError.
             ITransaction tran = Exchange.GetLastTransactionOfType(TransactionType.TechnologicalError, false);
             if (tran == null)
             {
                 newStatus = Exchange.GetTransactionOfType(TransactionType.FlkError, false) == null
-                    ? DocumentExchangeStatus.PfrProcessingFinished
+                    ? DocumentExchangeStatus.Done
                     : DocumentExchangeStatus.ServerError;
             }
             else
             {
                 newStatus = tran.Status == TransactionStatus.Error
                     ? DocumentExchangeStatus.Stopped
-                    : DocumentExchangeStatus.PfrProcessingFinished;
+                    : DocumentExchangeStatus.Done;
             }
 
             _statusUpdater.UpdateDocumentExchangeStatus(Exchange, newStatus, QueueItem);

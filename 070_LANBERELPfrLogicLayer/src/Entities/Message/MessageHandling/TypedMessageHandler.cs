@@ -8,7 +8,6 @@ using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Enums;
 using LANBEREL.Pfr.LogicLayer.Activities;
-using LANBEREL.Pfr.LogicLayer.Builders.Entities;
 using LANBEREL.Pfr.LogicLayer.Services;
 using LANBEREL.Pfr.Repository;
 using LANBEREL.Pfr.Repository.Attributes;
@@ -143,7 +142,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
         /// <summary>
         /// Имя системы отправителя сообщения
         /// </summary>
-        public string SenderSystem => Constants.DefaultSenderSystemName;
+        public string SenderSystem => Repository.Constants.DefaultSenderSystemName;
 
         /// <summary>
         /// Обработать транзакцию.
@@ -206,7 +205,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
                 IDocument transactionDoc = Context.Repositories.DocumentRepository
                     .CreateNew()
                     .ForConnection(connection)
-                    .SetTypeAndVersion(PFRDocumentType.Default, 0)
+                    .SetTypeAndVersion(PFRDocumentType.None, 0)
                     .CreationDate(new DateTime(DateTime.UtcNow.Ticks, DateTimeKind.Utc))
                     .Done();
 
@@ -364,7 +363,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
         {
             // letterKind stays Other when parsing throws, so callers may use it even on a false
             // result.
-            letterKind = PFRLetterKind.Other;
+            letterKind = PFRLetterKind.None;
             try
             {
                 letterKind = LetterExchangeCategoryAttribute.GetFromStringValue<PFRLetterKind>(categoryText);
@@ -422,7 +421,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
         private void UpdateConnectionPfrDepartment()
         {
             _activitiesSet
-                .GetUpdateConnectionActivity(Connection, UpdateMode.Infrastructure)
+                .GetUpdateConnectionActivity(Connection, UpdateMode.Update)
                 .Run(new ProgressReportBackground());
 
             // The main department is always refreshed, and the additional one only when it exists.
@@ -433,7 +432,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
                 departmentsToUpdate.Add(Connection.AdditionalPfrDepartment);
             }
             _activitiesSet
-                .GetUpdateDepartmentsActivity(UpdateMode.Infrastructure, () => departmentsToUpdate)
+                .GetUpdateDepartmentsActivity(UpdateMode.Update, () => departmentsToUpdate)
                 .Run(new ProgressReportBackground());
         }
 
@@ -477,8 +476,8 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
         /// <returns>Корректное имя файла</returns>
         private static string GetPackageFileName(string fileName)
         {
-            if (IsPackageDescription(fileName)) return Constants.PackageDescriptionFileName;
-            if (IsPackageDescriptionSign(fileName)) return Constants.PackageDescriptionSignFileName;
+            if (IsPackageDescription(fileName)) return Repository.Constants.PackageDescriptionFileName;
+            if (IsPackageDescriptionSign(fileName)) return Repository.Constants.PackageDescriptionSignFileName;
 
             return fileName;
         }
@@ -493,7 +492,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
             // A substring match, so any name containing the description file name is normalised to
             // it. The description check runs first, so a name matching both becomes the
             // description name.
-            if (fileName.Contains(Constants.PackageDescriptionFileName))
+            if (fileName.Contains(Repository.Constants.PackageDescriptionFileName))
                 return true;
             return false;
         }
@@ -505,7 +504,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
         /// <returns>Является ли файл подписью описания пакета</returns>
         static bool IsPackageDescriptionSign(string fileName)
         {
-            if (fileName.Contains(Constants.PackageDescriptionSignFileName))
+            if (fileName.Contains(Repository.Constants.PackageDescriptionSignFileName))
                 return true;
             return false;
         }

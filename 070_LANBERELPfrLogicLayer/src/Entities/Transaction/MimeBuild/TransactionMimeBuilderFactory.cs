@@ -37,7 +37,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Transaction.MimeBuild
 			object obj;
 			// A LetterKind entry of any other type is ignored and does not count as a special
 			// letter, so the common builder is used.
-			if (commonExchangeData.TryGetValue(AdditionalDocFlowParams.LetterKind, out obj) && obj is PFRLetterKind)
+			if (commonExchangeData.TryGetValue(AdditionalDocFlowParams.PFRLetterKind, out obj) && obj is PFRLetterKind)
 			{
 				return new SpecialLetterMimeBuilder((PFRLetterKind)obj, _dalFacade, _settingsService, _exchangeConfig, _wcfFactory);
 			}
@@ -56,7 +56,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Transaction.MimeBuild
             
 			if (exchange.IsEVDLayout)
 			{
-				return new SpecialLetterMimeBuilder(PFRLetterKind.EVDLayout, _dalFacade, _settingsService, _exchangeConfig, _wcfFactory);
+				return new SpecialLetterMimeBuilder(PFRLetterKind.LayotEDV, _dalFacade, _settingsService, _exchangeConfig, _wcfFactory);
 			}
 			if (exchange.IsConcessionalProfessions)
 			{

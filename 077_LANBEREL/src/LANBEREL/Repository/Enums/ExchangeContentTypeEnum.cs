@@ -16,6 +16,14 @@ namespace LANBEREL.Repository.Enums
     /// <summary>
     /// Формат xml
     /// </summary>
-    Xml
+    Xml,
+    /// <summary>
+    /// Все пакеты
+    /// </summary>
+    AllPackages,
+    /// <summary>
+    /// Формат xml с электронной подписью
+    /// </summary>
+    EParakstsXml
   }
 }

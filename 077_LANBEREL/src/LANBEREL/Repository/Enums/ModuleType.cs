@@ -66,5 +66,14 @@ namespace LANBEREL.Repository.Enums
     Infrastructure,
 
     PribevioAndPfr,
+
+    None,
+    Doc,
+    Ref,
+    FRMO,
+    Reports,
+    RSBU,
+    OtherEco,
+    HiddenMessagesArchive,
   }
 }

@@ -10,6 +10,8 @@ namespace LANBEREL.Repository.Enums
     UpdateFileStore = 3,
     ReprocessErrors = 4,
     UpdateUsers = 5,
-    LongOperation = 6
+    LongOperation = 6,
+    ActionByParams = 7,
+    ActionByParamsSynch = 8
   }
 }

@@ -19,5 +19,29 @@ namespace LANBEREL.Repository.Enums
     /// Трёхсторонняя схема.
     /// </summary>
     ThreePartyScheme = 4,
+    /// <summary>
+    /// Филиал.
+    /// </summary>
+    Filial = 5,
+    /// <summary>
+    /// Компания является головной.
+    /// </summary>
+    CompanyIsGlava = 6,
+    /// <summary>
+    /// Представитель выбран этой компанией.
+    /// </summary>
+    HaveMoChosenByMe = 7,
+    /// <summary>
+    /// Сотрудник.
+    /// </summary>
+    Employee = 8,
+    /// <summary>
+    /// Сертификат в архиве.
+    /// </summary>
+    ArchivedCert = 9,
+    /// <summary>
+    /// Представитель по учредительным документам.
+    /// </summary>
+    ProxyFoundingDocument = 10,
   }
 }

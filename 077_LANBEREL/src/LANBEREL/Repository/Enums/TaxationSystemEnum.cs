@@ -31,7 +31,8 @@ namespace LANBEREL.Repository.Enums
 
     /// <remarks/>
     [XmlEnum("Единый сельскохозяйтсвенный налог НК РФ 26.1 (ЕСХН)")]
-    UnifiedAgro = 1 << 4
+    UnifiedAgro = 1 << 4,
+    Simple = 1 << 5
   }
 
   /// <summary>
@@ -60,6 +61,7 @@ namespace LANBEREL.Repository.Enums
     /// <remarks/>
     [XmlEnum("Индивидуальный предприниматель с наёмными работниками")]
     [StringValue("Индивидуальный предприниматель с наёмными работниками")]
-    IndividualWithWorkers = 1 << 3
+    IndividualWithWorkers = 1 << 3,
+    Branch = 1 << 4
   }
 }

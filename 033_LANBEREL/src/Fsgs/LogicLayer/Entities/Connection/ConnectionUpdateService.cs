@@ -72,7 +72,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Connection
 
 			_progressNotifier.ReportProgress("Начало операции импорта параметров подключения");
 
-			if(updateMode == UpdateMode.UPDATE)
+			if(updateMode == UpdateMode.Update)
 			{
 				UpdatePostServer(updateMode, out hasUpdates);
 			}
@@ -82,7 +82,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Connection
 				// The out value is overwritten for each connection, so after the loop it holds the
 				// result for the last one.
 				UpdateConnection(con, updateMode, out hasUpdates);
-				if(updateMode == UpdateMode.UPDATE)
+				if(updateMode == UpdateMode.Update)
 				{
 					BindConnectionToDepartment(con);
 				}
@@ -104,7 +104,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Connection
 
 			hasUpdates = default(HasUpdates);
 
-			if(updateMode == UpdateMode.UPDATE)
+			if(updateMode == UpdateMode.Update)
 			{
 				_progressNotifier.ReportProgress("Начало операции обновления параметров подключений");
 			}
@@ -117,7 +117,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Connection
 			{
 				try
 				{
-					if(updateMode == UpdateMode.UPDATE)
+					if(updateMode == UpdateMode.Update)
 					{
 						_depRegNumber = GetConnectionCurrentDepCode(connection);
 
@@ -128,15 +128,15 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Connection
 						// In CHECK mode an update is needed if the server's department code
 						// differs from the local one. Only when the codes match is the department
 						// itself checked.
-						hasUpdates = GetConnectionCurrentDepCode(connection) != connection.Department.RegNumber ? HasUpdates.HAS : HasUpdates.NONE;
-						if(hasUpdates != HasUpdates.HAS)
+						hasUpdates = GetConnectionCurrentDepCode(connection) != connection.Department.RegNumber ? HasUpdates.Yes : HasUpdates.No;
+						if(hasUpdates != HasUpdates.Yes)
 						{
-							UpdateDepartment(connection.Department, UpdateMode.CHECK, out hasUpdates);
+							UpdateDepartment(connection.Department, UpdateMode.CheckOnly, out hasUpdates);
 						}
 
 						// The first connection that needs an update ends the check, because one is
 						// enough to report it.
-						if(hasUpdates == HasUpdates.HAS)
+						if(hasUpdates == HasUpdates.Yes)
 						{
 							break;
 						}
@@ -149,11 +149,11 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Connection
 				}
 			}
 
-			if(updateMode == UpdateMode.UPDATE)
+			if(updateMode == UpdateMode.Update)
 			{
 				_progressNotifier.ReportProgress("Параметры подключений успешно обновлены.");
 			}
-			else if(hasUpdates == HasUpdates.HAS)
+			else if(hasUpdates == HasUpdates.Yes)
 			{
 				_progressNotifier.ReportProgress("Требуется обновление параметров подключений.");
 			}
@@ -239,7 +239,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Connection
 				dep.RegNumber = _depRegNumber;
 
 				var dhu = default(HasUpdates);
-				UpdateDepartment(dep, UpdateMode.UPDATE, out dhu);
+				UpdateDepartment(dep, UpdateMode.Update, out dhu);
 				_dalFacade.Repositories.DepartmentRepository.Save(dep);
 
 				// The connection is pointed at the new department only after the commit, so a

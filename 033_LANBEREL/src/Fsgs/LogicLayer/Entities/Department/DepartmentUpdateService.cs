@@ -31,7 +31,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Department
 		{
 			_progressNotifier = progressNotifier;
 
-			if(updateMode == UpdateMode.UPDATE)
+			if(updateMode == UpdateMode.Update)
 			{
 				_progressNotifier.ReportProgress("Начало операции обновления ТОГС.");
 			}
@@ -44,7 +44,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Department
 			// to the client unchanged.
 			UpdateDepartment(department, updateMode, out hasUpdates);
 
-			if(updateMode == UpdateMode.UPDATE)
+			if(updateMode == UpdateMode.Update)
 			{
 				_progressNotifier.ReportProgress("Операция обновления успешно завершена.");
 			}
@@ -63,7 +63,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Department
 			{
 				_progressNotifier.ReportProgress("Соединение с сервером ...");
 				client.Open();
-				if(updateMode == UpdateMode.CHECK) 
+				if(updateMode == UpdateMode.CheckOnly) 
 					_progressNotifier.ReportProgress("Проверка обновления ТОГС с номером {0}...".SetParams(department.RegNumber));
 				else 
 					_progressNotifier.ReportProgress("Обновление ТОГС с номером {0}...".SetParams(department.RegNumber));

@@ -16,7 +16,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.DocumentExchangeFile
     /// </summary>
     public abstract class AccountantFile : IDocumentExchangeFile
     {
-        public DocumentType DocumentType { get { return DocumentType.StatisticalReport; } }
+        public DocumentType DocumentType { get { return DocumentType.Report; } }
         public ContentType ContentType { get { return ContentType.Xml; } }
         public string Year { get; protected set; }
         public string Period { get; protected set; }
@@ -93,10 +93,10 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.DocumentExchangeFile
                     SetPeriodInfo(ReportPeriodType.Quarter, "4");
                     break;
                 case "90":
-                    PeriodType = ReportPeriodType.Annual;
+                    PeriodType = ReportPeriodType.Year;
                     break;
                 case "94":
-                    PeriodType = ReportPeriodType.Annual;
+                    PeriodType = ReportPeriodType.Year;
                     break;
                 default:
                     throw new LogicLayerException(

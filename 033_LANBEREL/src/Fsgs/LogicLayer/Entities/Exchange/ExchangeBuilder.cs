@@ -39,7 +39,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
             _exchange.CreateDate = System.DateTime.Now;
             _exchange.ExchangeID = _exchange.Identifier.ToFsgsUuid();
             _exchange.IsArchive = false;
-            _exchange.Status = DocumentExchangeStatus.New;
+            _exchange.Status = DocumentExchangeStatus.Created;
             _exchange.Type = type;
 
             return this;

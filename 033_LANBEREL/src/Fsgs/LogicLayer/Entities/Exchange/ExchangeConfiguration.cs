@@ -6,9 +6,9 @@ using System.Xml.Serialization;
 using TORDALOR.FSGS.DAL.Enums;
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Enums;
-using LANBEREL.Utility.Extensions.BoolExtensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Extensions.ObjectExtensions;
+using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
 {
@@ -40,10 +40,10 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
                         select e).FirstOrDefault();
 
             if (info.IsNull())
-                return TransactionType.None;
+                return TransactionType.Unknown;
 
             if (info.Transactions.Count == 0)
-                return TransactionType.None;
+                return TransactionType.Unknown;
 
             // Throws if the configured transactions contain none with OrderNumber 1.
             return (from p in info.Transactions

@@ -23,12 +23,12 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
         public IDocumentExchange CreateLetterExchange(IConnection connection, IDocument document, string subject,
                                                       string category, string responceTo)
         {
-            var letter = _builder.CreateNewExchange(ExchangeType.Letter, connection)
+            var letter = _builder.CreateNewExchange(ExchangeType.RespondentLetter, connection)
                 .AddFirstTransaction()
                 .AddDocsToFirstTransaction(document)
-                .AddExchangeAttribute(AttributeType.Category, category)
-                .AddExchangeAttribute(AttributeType.Subject, subject)
-                .AddExchangeAttribute(AttributeType.ResponceTo, responceTo)
+                .AddExchangeAttribute(AttributeType.LetterCategory, category)
+                .AddExchangeAttribute(AttributeType.LetterSubject, subject)
+                .AddExchangeAttribute(AttributeType.LetterResponseTo, responceTo)
                 .Done();
 
             letter.Description = Text.DocumentType_Letter;
@@ -38,10 +38,10 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
 
         public IDocumentExchange CreateAccountantExchange(IConnection connection, IDocument document)
         {
-            var accountant = _builder.CreateNewExchange(ExchangeType.AccountantInformation, connection)
+            var accountant = _builder.CreateNewExchange(ExchangeType.Report, connection)
                 .AddFirstTransaction()
                 .AddDocsToFirstTransaction(document)
-                .AddExchangeAttribute(AttributeType.IsControlMarkNeeded, true.ToString())
+                .AddExchangeAttribute(AttributeType.AccountantReport, true.ToString())
                 .Done();
 
             accountant.Description = document.Description;
@@ -54,7 +54,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
             // Uses the AccountantInformation type, so its first transaction comes from the same
             // configuration entry as the accountant exchange, but without the control-mark
             // attribute.
-            var statistical = _builder.CreateNewExchange(ExchangeType.AccountantInformation, connection)
+            var statistical = _builder.CreateNewExchange(ExchangeType.Report, connection)
                 .AddFirstTransaction()
                 .AddDocsToFirstTransaction(document)
                 .Done();

@@ -1,7 +1,6 @@
 using TORDALOR.FSGS.DAL.Enums;
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Enums;
-using LANBEREL.Fsgs.DAL.TrackingServices;
 
 namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
 {

@@ -34,7 +34,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
                 try
                 {
                     MakeMime(tr, exchange);
-                    _statusService.UpdateStatus(tr, exchange, TransactionStatus.Mime);
+                    _statusService.UpdateStatus(tr, exchange, TransactionStatus.Ready);
                 }
                 catch (Exception e)
                 {

@@ -90,7 +90,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
 
             // The status becomes Packaged only after the zip and its service files have been
             // written.
-            _statusService.UpdateStatus(currentTran, exchange, TransactionStatus.Packaged);
+            _statusService.UpdateStatus(currentTran, exchange, TransactionStatus.Packed);
         }
 
         public void PackExchange(IDocumentExchange exchange)
@@ -143,7 +143,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
                 // The signature is tied to the company CEO certificate thumbprint; a missing
                 // certificate fails here.
                 var dbSign = doc.AddSignature(new MemoryStream(), connection.Company.CeoCertificate.Thumbprint);
-                dbSign.Type = SignatureType.FsgsSignature;
+                dbSign.Type = SignatureType.Fsgs;
                 dbSign.Note = signFile.Name;
                 dbSign.ClearContent();
                 dbSign.Content.WriteData(signFile.Content);
@@ -175,8 +175,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
         {
             // Only receipt confirmations and secondary transport carry a notice about the incoming
             // package.
-            if (transaction.Type != TransactionType.ReceiveConfirm &&
-                transaction.Type != TransactionType.SecondaryTransport)
+            if (transaction.Type != TransactionType.Confirm &&
+                transaction.Type != TransactionType.Notification)
             {
                 return;
             }
@@ -214,7 +214,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
 
             // Сохраняем подпись в базу
             var dbSign = doc.AddSignature(new MemoryStream(), connection.Company.CeoCertificate.Thumbprint);
-            dbSign.Type = SignatureType.FsgsSignature;
+            dbSign.Type = SignatureType.Fsgs;
             dbSign.Note = fileSign.Name;
             dbSign.Content.WriteData(fileSign.Content);
             dbSign.Content.Position = 0;
@@ -234,22 +234,22 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
             var param = new PackageBuilderParams();
             // For the two reply types sender and recipient swap: the department side sends and the
             // respondent receives.
-            param.IsInvertSenderRicepient = transaction.Type == TransactionType.ReceiveConfirm
-                    || transaction.Type == TransactionType.SecondaryTransport;
+            param.IsInvertSenderRicepient = transaction.Type == TransactionType.Confirm
+                    || transaction.Type == TransactionType.Notification;
             param.ExchangeType = exchange.Type;
             param.DocumentExchangeID = exchange.ExchangeID;
             param.TransactionType = transaction.Type;
             param.FsgsTimeZone = department.TimeZone;
             param.SenderSystem = _settings.GetSetting<string>("fsgs:FsgsServerName");
             param.CryptoService = _cryptoService;
-            param.SenderRole = param.IsInvertSenderRicepient ? ParticipantRole.ZENDATRA : ParticipantRole.PRIBEVIO;
+            param.SenderRole = param.IsInvertSenderRicepient ? ParticipantRole.FsgsDepartment : ParticipantRole.Respondent;
             param.SenderIdentificator = param.IsInvertSenderRicepient ?
                 connection.Department.RegNumber : GetRespondentIdentificator(connection);
             param.SenderDivisionIdentificator = param.IsInvertSenderRicepient
                 ? connection.DepartmentDivisionCode.NullIfEmpty() : null;
             // With SignAndCrypt the department certificates are used, otherwise one server
             // thumbprint from the settings.
-            var crtTpStrings = connection.CryptMode == LANBEREL.Repository.Enums.CryptMode.SignAndCrypt
+            var crtTpStrings = connection.CryptMode == LANBEREL.Repository.Enums.CryptMode.ToDepartment
                 ? connection.Department.GetCertThumbprints().ToArray()
                 : new string[] { _settings.GetSetting<string>("inf:SosServerThumbprint") };
             // A company certificate is required in both directions, as either sender or recipient
@@ -264,7 +264,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
             {
                 throw new Exception(Resources.Common.Text.CompanyCertNotFound);
             }
-            param.RecipientRole = param.IsInvertSenderRicepient ? ParticipantRole.PRIBEVIO : ParticipantRole.ZENDATRA;
+            param.RecipientRole = param.IsInvertSenderRicepient ? ParticipantRole.Respondent : ParticipantRole.FsgsDepartment;
             param.RecipientIdentificator = param.IsInvertSenderRicepient
                 ? GetRespondentIdentificator(connection) : connection.Department.RegNumber;
             param.RecipientCertThumbprints = param.IsInvertSenderRicepient
@@ -302,17 +302,17 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
             {
                 return;
             }
-            if (exchange.HasAttribute(AttributeType.Regarding))
+            if (exchange.HasAttribute(AttributeType.LetterSubject))
             {
-                param.LetterSubject = exchange.GetAttributeValue(AttributeType.Regarding);
+                param.LetterSubject = exchange.GetAttributeValue(AttributeType.LetterSubject);
             }
-            if (exchange.HasAttribute(AttributeType.Category))
+            if (exchange.HasAttribute(AttributeType.LetterCategory))
             {
-                param.LetterCategory = exchange.GetAttributeValue(AttributeType.Category);
+                param.LetterCategory = exchange.GetAttributeValue(AttributeType.LetterCategory);
             }
-            if (exchange.HasAttribute(AttributeType.ResponseToDocument))
+            if (exchange.HasAttribute(AttributeType.LetterResponseTo))
             {
-                param.LetterResponseTo = exchange.GetAttributeValue(AttributeType.ResponseToDocument);
+                param.LetterResponseTo = exchange.GetAttributeValue(AttributeType.LetterResponseTo);
             }
         }
 
@@ -321,13 +321,13 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
         {
             // Report info is only needed for ConditionConfirm; a balance declaration reads the
             // accountant XML, otherwise the statistical report.
-            if (param.TransactionType != TransactionType.ConditionConfirm)
+            if (param.TransactionType != TransactionType.Confirm)
             {
                 return;
             }
-            if (exchange.Attributes.Any(a => a.Type == AttributeType.DeclareBalance))
+            if (exchange.Attributes.Any(a => a.Type == AttributeType.AccountantReport))
             {
-                var rp = transaction.Documents.FirstOrDefault(d => d.Type == DocumentType.ManagerReportXml);
+                var rp = transaction.Documents.FirstOrDefault(d => d.Type == DocumentType.AccountantReport);
                 if (rp == null)
                 {
                     throw new LogicLayerException("Not found report document.");
@@ -336,7 +336,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
             }
             else
             {
-                var rp = transaction.Documents.FirstOrDefault(d => d.Type == DocumentType.StatisticalReport);
+                var rp = transaction.Documents.FirstOrDefault(d => d.Type == DocumentType.Report);
                 if (rp == null)
                 {
                     throw new LogicLayerException("Not found report document.");

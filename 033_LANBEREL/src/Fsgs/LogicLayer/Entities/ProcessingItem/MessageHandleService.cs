@@ -166,7 +166,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
             var mimeContent = new byte[0];
             if (item.ItemType == ProcessingItemType.Mime)
                 package = GetPackageFromMime(item, out mimeContent);
-            else if (item.ItemType == ProcessingItemType.Zip)
+            else if (item.ItemType == ProcessingItemType.Packet)
                 package = GetPackageFromZip(item);
 
             DoHandle(package, item, mimeContent);
@@ -185,7 +185,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
         {
             // A template mailing package creates no exchange, transaction or statistics. It only
             // replaces form templates.
-            if (package.ExchangeType != ExchangeType.SPSTemplatesMailing) //Если это не служебный пакет с шаблонами
+            if (package.ExchangeType != ExchangeType.TemplateMailing) //Если это не служебный пакет с шаблонами
             {
                 var exchangeRepository = _dalFacade.Repositories.ExchangeRepository;
                 var queryParam = new FsgsExchangeQueryParam
@@ -193,7 +193,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
                     ExchangeId = package.ExchangeID,
                     Types = new List<ExchangeType>(Enum.GetValues(typeof(ExchangeType))
                         .Cast<ExchangeType>()
-                        .Where(n => n != ExchangeType.FormalControlRoaming))
+                        .Where(n => n != ExchangeType.Error))
                 };
                 // Roaming formal-control exchanges are excluded from the lookup by identifier. A
                 // package of that type is resolved by ExtraFindDocumentExchange instead.
@@ -209,7 +209,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
 
                 var createDate = DateTime.UtcNow;
                 var transaction = documentExchange.AddTransaction(package.TransactionType, TransactionDirection.In);
-                transaction.Status = TransactionStatus.Received;
+                transaction.Status = TransactionStatus.Commited;
                 transaction.Subject = item.Subject;
                 transaction.FromEmail = item.From;
                 transaction.ToEmail = item.To;
@@ -231,7 +231,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
                     transaction.ClearZipContent();
                     transaction.ZipContent.WriteData(mimeContent);
                 }
-                else if (item.ItemType == ProcessingItemType.Zip)
+                else if (item.ItemType == ProcessingItemType.Packet)
                 {
                     item.Content.Position = 0;
                     transaction.ZipContent.Position = 0;
@@ -255,9 +255,9 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
         {
             // The list file is required. Without it, the package is rejected before any template
             // is changed.
-            var packageDescriptionFile = package.TryGetFile(DocumentType.TemplatesList.ToDescription());
+            var packageDescriptionFile = package.TryGetFile(DocumentType.TemplateMailingDescription.ToDescription());
             if (packageDescriptionFile == null)
-                throw new Exception($"В пакете с рассылкой шаблонов не найден файл {DocumentType.TemplatesList.ToDescription()}");
+                throw new Exception($"В пакете с рассылкой шаблонов не найден файл {DocumentType.TemplateMailingDescription.ToDescription()}");
             var templateMailing = packageDescriptionFile.PackageFileToXml<рассылкаШаблонов>();
 
             // A list with no template entries is accepted and does nothing.
@@ -294,7 +294,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
             // Внеочередной подсчет статистики вместо триггеров
             _reportingStatistic.UpdateOnTransactionChanged(documentExchange, oldViewed, oldStatus, oldCategory);
 
-            _userHistoryService.WriteHistory(LANBEREL.Infrastructure.DAL.Enums.UserActionType.ExchangeReceived,
+            _userHistoryService.WriteHistory(LANBEREL.Infrastructure.DAL.Enums.UserActionType.ReceiveRecept,
                 $"Id={documentExchange.Identifier},ExchangeID={documentExchange.ExchangeID},FileName={documentExchange.Transactions.First().MainDocument.FileName},Transaction={(int) tran.Type}");
 
             if (_progressNotifier is IWithDetailsReport)
@@ -350,7 +350,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
             }
             // The type-specific handler is skipped for exchanges in reconciliation, but the status
             // is still updated to Accepted below.
-            if (documentExchange.Status != DocumentExchangeStatus.Reconciliation) //быть не должно
+            if (documentExchange.Status != DocumentExchangeStatus.InProcess) //быть не должно
             {
 
                 var handler = _handlersFactory.CreateHandler(transaction, package);
@@ -358,7 +358,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
                     handler.HandleTransaction(transaction, documentExchange, package, item);
             }
 
-            _exchangeStatusService.UpdateStatus(transaction, documentExchange, TransactionStatus.Accepted);
+            _exchangeStatusService.UpdateStatus(transaction, documentExchange, TransactionStatus.Commited);
         }
 
         /// <summary>
@@ -454,9 +454,9 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
 
             // Only power-of-attorney and formal-control packages may arrive for an exchange that
             // is not found by identifier. Every other type is an error.
-            if (package.ExchangeType != ExchangeType.ForAttorney
-                && package.ExchangeType != ExchangeType.FormalControl
-                && package.ExchangeType != ExchangeType.FormalControlRoaming)
+            if (package.ExchangeType != ExchangeType.CertificateRegistration
+                && package.ExchangeType != ExchangeType.Report
+                && package.ExchangeType != ExchangeType.Error)
             {
                 throw new LogicLayerException(Text.ErrDocumentExchangeNotFound.SetParams(package.ExchangeID));
             }
@@ -464,8 +464,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
             // A result of formal control arriving with no known exchange creates a new exchange
             // already in status Done. Other transaction types of these exchanges fall through to
             // the error below.
-            if (package.ExchangeType == ExchangeType.FormalControl && package.TransactionType == TransactionType.FormalControlResult ||
-                package.ExchangeType == ExchangeType.FormalControlRoaming && package.TransactionType == TransactionType.FormalControlRoamingResult)
+            if (package.ExchangeType == ExchangeType.Report && package.TransactionType == TransactionType.Protocol ||
+                package.ExchangeType == ExchangeType.Error && package.TransactionType == TransactionType.ProtocolNotification)
             {
                 result = _dalFacade.Repositories.ExchangeRepository.CreateNew().Done();
 
@@ -477,10 +477,10 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
                 result.StartDate = DateTime.Now;
                 result.Status = DocumentExchangeStatus.Done;
 
-                result.AddHistoryRecord(DocumentHistoryAction.Received, DateTime.Now, _identityService.GetCurrentUserLogin());
+                result.AddHistoryRecord(DocumentHistoryAction.ChangeState, DateTime.Now, _identityService.GetCurrentUserLogin());
             }
 
-            if (package.ExchangeType == ExchangeType.ForAttorney)
+            if (package.ExchangeType == ExchangeType.CertificateRegistration)
             {
                 // A power-of-attorney package is matched through the exchange GUID in its package
                 // description, not through the package's own identifier.
@@ -496,7 +496,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
 
         private IDocumentExchange GetErrorDocumentExchange(Package package)
         {
-            var packageDescriptionFile = package.FirstDocumentOfType(DocumentType.PackageDescriptionXml);
+            var packageDescriptionFile = package.FirstDocumentOfType(DocumentType.PackageDescription);
             if (packageDescriptionFile == null)
                 throw new LogicLayerException(Text.ErrOriginalPackageDescriptionNotFound);
 
@@ -592,12 +592,12 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
         {
             switch (role)
             {
-                case ParticipantRole.Sender:
-                    return SignatureType.Sender;
-                case ParticipantRole.Receiver:
-                    return SignatureType.Receiver;
-                case ParticipantRole.Independent:
-                    return SignatureType.Independent;
+                case ParticipantRole.Respondent:
+                    return SignatureType.Respondent;
+                case ParticipantRole.FsgsDepartment:
+                    return SignatureType.Fsgs;
+                case ParticipantRole.Operator:
+                    return SignatureType.Operator;
             }
             throw new LogicLayerException("GetSignatureType failed");
         }

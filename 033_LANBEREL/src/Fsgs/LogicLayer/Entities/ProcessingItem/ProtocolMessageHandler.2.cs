@@ -29,7 +29,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
         {
             get
             {
-                return PackageVersion.V40;
+                return PackageVersion.Ver_1_1;
             }
         }
 
@@ -40,16 +40,16 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
         /// </summary>
         protected override void Handle()
         {
-            if (Package.HasDocument(DocumentType.ReceiptConfirmation))
-                Exchange.Category = DocumentExchangeCategory.Delivery;
+            if (Package.HasDocument(DocumentType.ReportAcceptedNotification))
+                Exchange.Category = DocumentExchangeCategory.ReportAccepted;
 
-            if (Package.HasDocument(DocumentType.ReceiptDelivery)
-                || Package.HasDocument(DocumentType.DeclineConfirmation)
-                || Package.HasDocument(DocumentType.ChangeConfirmation))
-                Exchange.Category = DocumentExchangeCategory.Change_Decline_Receipt;
+            if (Package.HasDocument(DocumentType.ReportRejectedNotification)
+                || Package.HasDocument(DocumentType.ReportFormatMismatchNotification)
+                || Package.HasDocument(DocumentType.RejectedNotification))
+                Exchange.Category = DocumentExchangeCategory.ReportDeclined;
 
-            if (Package.HasDocument(DocumentType.DocumentSubmissionResults))
-                Exchange.Category = DocumentExchangeCategory.DocRegistration;
+            if (Package.HasDocument(DocumentType.ReportSpecifyNotification))
+                Exchange.Category = DocumentExchangeCategory.ReportNeedsSpecification;
         }
 
         protected override bool HasReply

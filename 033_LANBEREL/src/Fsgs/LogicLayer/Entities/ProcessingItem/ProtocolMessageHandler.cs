@@ -1,7 +1,6 @@
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Enums;
 using LANBEREL.Infrastructure.DAL;
-using LANBEREL.Infrastructure.LogicLayer.Helpers;
 using TORDALOR.FSGS.DAL.Enums;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsgs.Repository.Packaging;
@@ -35,13 +34,13 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
             // A fresh activities set is taken on every call and handed to the handler it creates.
             var activitiesSet = _getActivitiesSetFunc.Invoke();
             // Only version 1.0 packages get a handler.
-            if (packageVersion == PackageVersion.Ver10)
+            if (packageVersion == PackageVersion.Ver_1_1)
             {
                 switch (transactionType)
                 {
                     case TransactionType.Protocol:
                         return new ProtocolMessageHandler(_dalFacade, _packageService, _mimeService, activitiesSet);
-                    case TransactionType.LetterConfirm:
+                    case TransactionType.Confirm:
                         return new LetterConfirmMessageHandler(_dalFacade, activitiesSet);
                     case TransactionType.Letter:
                         return new LetterHandler(_dalFacade, _packageService, _mimeService, activitiesSet);
@@ -74,7 +73,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
 
         protected override PackageVersion Version
         {
-            get { return PackageVersion.Ver10; }
+            get { return PackageVersion.Ver_1_1; }
         }
 
         protected override bool HasReply
@@ -102,11 +101,11 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
         {
             // Empty fields add no attribute, so missing values leave earlier ones in place.
             if (!LetterDescription.Subject.IsNullEmpty())
-                Exchange.AddAttribute(AttributeType.ExchangeName, LetterDescription.Subject);
+                Exchange.AddAttribute(AttributeType.LetterSubject, LetterDescription.Subject);
             if (!LetterDescription.Category.IsNullEmpty())
-                Exchange.AddAttribute(AttributeType.Category, LetterDescription.Category);
+                Exchange.AddAttribute(AttributeType.LetterCategory, LetterDescription.Category);
             if (!LetterDescription.ResponseTo.IsNullEmpty())
-                Exchange.AddAttribute(AttributeType.ResponseTo, LetterDescription.ResponseTo);
+                Exchange.AddAttribute(AttributeType.LetterResponseTo, LetterDescription.ResponseTo);
         }
 
         /// <summary>
@@ -115,7 +114,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
         /// </summary>
         protected override void Reply()
         {
-            var transaction = GetReplyTransactionTemplate(TransactionType.LetterConfirm);
+            var transaction = GetReplyTransactionTemplate(TransactionType.Confirm);
             _packageService.PackExchange(transaction, Exchange, Package);
             _mimeService.BuildMimeFor(Exchange);
             // Marked as viewed, since this is an outgoing reply with nothing left to review.

@@ -6,12 +6,9 @@ using LANBEREL.Fsgs.DAL.Enums;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsgs.Repository.Enums;
 using LANBEREL.Fsgs.Repository.Packaging;
-using LANBEREL.Fsgs.DAL.Exceptions;
-using LANBEREL.Fsgs.Repository.Schema;
 using LANBEREL.Fsgs.LogicLayer.Entities.Exchange;
 using LANBEREL.Fsgs.Repository.Infrastructure;
 using LANBEREL.Fsgs.LogicLayer.Activities;
-using TORDALOR.FSGS.DAL.Enums.Extentions;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources.Fsgs;
@@ -108,7 +105,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
         {
             ITransaction transaction = Exchange.AddTransaction(type, TransactionDirection.In);
             transaction.CreateDate = DateTime.UtcNow;
-            transaction.Status = TransactionStatus.New;
+            transaction.Status = TransactionStatus.Created;
             transaction.FromEmail = Connection.Email;
             transaction.ToEmail = Connection.Department.Email;
             transaction.FromRegNumber = Connection.Okpo;
@@ -127,7 +124,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
         private void UpdateConnectionFsgsDepartment()
         {
            
-           var updateConnection = _activitiesSet.GetUpdateConnectionActivity(Connection, UpdateMode.Human);
+           var updateConnection = _activitiesSet.GetUpdateConnectionActivity(Connection, UpdateMode.Update);
 
            updateConnection.Run(new ProgressReportBackground());
            

@@ -114,7 +114,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Infrastructure.Managers
                PeriodType = doc.PeriodType,
                PeriodNumber = doc.PeriodNumber,
                Number = "1",
-               Type = ReportType.B
+               Type = ReportType.Accountant
            };
         }
 

@@ -103,7 +103,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Infrastructure.Managers
             info.PeriodType = GetPeriodType();
             info.PeriodNumber = GetAttribute("period");
             info.Number = "1";
-            info.Type = ReportType.C;
+            info.Type = ReportType.Statistical;
             return info;
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.Compressing;
 using LANBEREL.Utility.Xml;
 using LANBEREL.Fsgs.Repository.Enums;
 

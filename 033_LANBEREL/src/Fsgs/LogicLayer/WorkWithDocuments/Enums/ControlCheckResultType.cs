@@ -13,6 +13,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Enums
         Error,
         Unknown,
         ParsingError,
-        NoPreviousReport
+        NoPreviousReport,
+        Warning
     }
 }

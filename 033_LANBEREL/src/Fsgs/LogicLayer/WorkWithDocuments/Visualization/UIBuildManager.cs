@@ -49,7 +49,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization
         {
             // For a new document the report header is stamped from the metaform first, so every
             // section and row built below belongs to the form's own code, id, cipher and version.
-            if (mode == ViewMode.NewDocument)
+            if (mode == ViewMode.CreateNew)
             {
                 _statReport.Code = _metaForm.Code;
                 _statReport.Form = _metaForm.IdF;
@@ -99,7 +99,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization
             {
                 // Only a new document takes title values from the parameter catalog; in other
                 // modes the report's existing title items are shown as they are.
-                if (mode == ViewMode.NewDocument)
+                if (mode == ViewMode.CreateNew)
                 {
                     FilItemFromCatalog(item, paramsCatalog);
                 }
@@ -148,7 +148,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization
 
             // The report section must exist before the rows are built, because BuildUIForRow looks
             // it up by code to add rows into it.
-            if (mode == ViewMode.NewDocument)
+            if (mode == ViewMode.CreateNew)
                 _statReport.Sections.AddReportSection(section.Code);
 
             foreach (var row in section.Rows)
@@ -180,7 +180,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization
                 var reportRows = reportSection == null ? (new ReportRows(new ReportSectionXML())) as IReportRows : reportSection.Rows;
 
                 //Добавляем строчку в отчет, если это новый отчет
-                if (mode == ViewMode.NewDocument)
+                if (mode == ViewMode.CreateNew)
                 {
                     // In a new document every coded row is added unconditionally, even if a row
                     // with this code is already present.
@@ -188,7 +188,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization
                 }
 
                 //Если это ручной ввод и для строки нет экземпяра объекта в файле отчета - создаем его
-                if (mode == ViewMode.Manual && reportRows.FirstOrDefault(x => x.Code == row.Code.Value) == null)
+                if (mode == ViewMode.Inputting && reportRows.FirstOrDefault(x => x.Code == row.Code.Value) == null)
                 {
                     reportRows.AddRow(row.Code.Value);
                 }
@@ -229,7 +229,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization
         {
             // In a new document the view model is invoked once to create its initial content from
             // the single report row just added.
-            if (mode == ViewMode.NewDocument)
+            if (mode == ViewMode.CreateNew)
             {
                 var viewModel = new ClearRowViewModel(mode, _settingsService);
 
@@ -283,7 +283,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization
         {
             // Cells are created only for coded columns; an uncoded column still gets a CellUI but
             // no data.
-            if (mode == ViewMode.NewDocument && !string.IsNullOrEmpty(col.Code))
+            if (mode == ViewMode.CreateNew && !string.IsNullOrEmpty(col.Code))
             {
                 string @default = null;
 
@@ -331,7 +331,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization
 
             // In manual mode the missing cell is added with no default, so existing values stay
             // untouched.
-            if (mode == ViewMode.Manual)
+            if (mode == ViewMode.Inputting)
             {
                 // значение Code метаячейки указано и ячейки с данным кодом не существует в созданном репортроу
                 if (!string.IsNullOrEmpty(col.Code) && reportRow.Cells.FirstOrDefault(c => c.Code == col.Code) == null)

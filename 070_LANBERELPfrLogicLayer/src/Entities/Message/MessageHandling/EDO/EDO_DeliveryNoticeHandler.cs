@@ -1,4 +1,3 @@
-using LANBEREL.Repository.Builders.Entities;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Enums;
 using LANBEREL.Pfr.Transport.Packaging;
@@ -27,9 +26,9 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling.EDO
         {
             // A later delivery notice does not move the status back once the exchange is
             // receive-confirmed or processing, whichever order the notices arrive in.
-            if (_exchange.Status != DocumentExchangeStatus.ReceiveConfirmed && _exchange.Status != DocumentExchangeStatus.ProcessingDocument)
+            if (_exchange.Status != DocumentExchangeStatus.ConfirmReceived && _exchange.Status != DocumentExchangeStatus.ProcessingDocument)
             {
-                _statusUpdater.UpdateDocumentExchangeStatus(_exchange, DocumentExchangeStatus.ConfirmationOfReceiptSent, _queueItem);
+                _statusUpdater.UpdateDocumentExchangeStatus(_exchange, DocumentExchangeStatus.TicketSended, _queueItem);
             }
         }
     }

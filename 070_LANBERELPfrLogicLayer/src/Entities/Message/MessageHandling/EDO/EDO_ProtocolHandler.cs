@@ -1,4 +1,3 @@
-using LANBEREL.Repository.Builders.Entities;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Enums;
 using LANBEREL.Pfr.Transport.Packaging;
@@ -26,7 +25,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling.EDO
         protected override void InnerHandle()
         {
             // A protocol sets the status to receive-confirmed whatever the current status is.
-            _statusUpdater.UpdateDocumentExchangeStatus(_exchange, DocumentExchangeStatus.ReceiveConfirmed, _queueItem);
+            _statusUpdater.UpdateDocumentExchangeStatus(_exchange, DocumentExchangeStatus.ConfirmReceived, _queueItem);
         }
     }
 }

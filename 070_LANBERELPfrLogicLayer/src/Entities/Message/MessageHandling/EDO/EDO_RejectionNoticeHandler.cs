@@ -1,4 +1,3 @@
-using LANBEREL.Repository.Builders.Entities;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Enums;
 using LANBEREL.Pfr.Transport.Packaging;

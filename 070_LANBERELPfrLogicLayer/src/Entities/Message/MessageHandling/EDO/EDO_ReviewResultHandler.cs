@@ -1,4 +1,3 @@
-using LANBEREL.Repository.Builders.Entities;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Enums;
 using LANBEREL.Pfr.Transport.Packaging;
@@ -44,7 +43,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling.EDO
                 switch (result.Value)
                 {
                     case "1":
-                        status = DocumentExchangeStatus.ReceiveConfirmed;
+                        status = DocumentExchangeStatus.ConfirmReceived;
                         break;
 
                     case "2":

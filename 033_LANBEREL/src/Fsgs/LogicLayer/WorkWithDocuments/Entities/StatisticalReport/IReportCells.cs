@@ -13,7 +13,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport
         /// This overload takes a number, and the one below takes text.
         /// </summary>
         void AddCell(string code, Double value);
-        void AddCell(string code, String value);
+        void AddCell(string code, String value = null);
         void RemoveByCode(string code);
     }
 }

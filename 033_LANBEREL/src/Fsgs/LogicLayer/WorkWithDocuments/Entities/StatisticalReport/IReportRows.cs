@@ -17,7 +17,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport
         /// This returns every row that matches the code and whichever S values are given.
         /// </summary>
         IEnumerable<IReportRow> AllRowsBy(ulong code, String s1 = null, String s2 = null, String s3 = null);
-        void AddRow(ulong code, IReportCells cells, String s1 = null, String s2 = null, String s3 = null);
+        void AddRow(ulong code, IReportCells cells = null, String s1 = null, String s2 = null, String s3 = null);
         /// <summary>
         /// This removes rows by code and S values, while Remove takes out one given instance.
         /// </summary>

@@ -13,7 +13,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport
         /// save.
         /// </summary>
         bool HasChanges { get; }
-        void AddReportSection(ulong code, IReportRows rows);
+        void AddReportSection(ulong code, IReportRows rows = null);
         void RemoveByCode(ulong code);
     }
 }

@@ -66,7 +66,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport 
 
 		}
 
-		public void AddCell(string code, string value) {
+		public void AddCell(string code, string value = null) {
 			var newreportCellXML = new ReportColXML {
 				Code = code,
 				Value = value

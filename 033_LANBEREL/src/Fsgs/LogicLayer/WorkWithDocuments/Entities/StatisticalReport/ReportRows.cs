@@ -62,7 +62,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport 
 
         //Большое кол-во аргументов задумано для удобства клиентского кода.
         // ReSharper disable MethodOverloadWithOptionalParameter
-        public void AddRow(ulong code, IReportCells cells, string s1 = null, string s2 = null, string s3 = null) {
+        public void AddRow(ulong code, IReportCells cells = null, string s1 = null, string s2 = null, string s3 = null) {
 			ReportRowXML newreportRowXML;
             // Only the codes of the given cells are copied; their values are not.
             if (cells != null) {

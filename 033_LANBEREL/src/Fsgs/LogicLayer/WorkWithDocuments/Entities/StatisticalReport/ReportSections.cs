@@ -53,7 +53,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport 
 			}
 		}
 
-		public void AddReportSection(ulong code, IReportRows rows) {
+		public void AddReportSection(ulong code, IReportRows rows = null) {
 			ReportSectionXML newreportRowXML;
 			// A null rows argument gives the new section an empty Rows array, not null.
 			if (rows != null) {

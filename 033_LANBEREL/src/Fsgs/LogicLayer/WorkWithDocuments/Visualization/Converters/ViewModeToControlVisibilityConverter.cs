@@ -23,11 +23,11 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Converters
 
             switch (viewMode)
             {
-                case ViewMode.New:
+                case ViewMode.CreateNew:
                     return Visibility.Visible;
                 // Only in edit mode are rows hidden: a row is hidden when it is null, or when it
                 // has none of S1, S2 or S3 and every cell value is null.
-                case ViewMode.ForEdit:
+                case ViewMode.Edit:
                     if (row == null)
                         return Visibility.Collapsed;
                     if (row.S1 == null && row.S2 == null && row.S3 == null)
@@ -37,7 +37,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Converters
                             return Visibility.Collapsed;
                     }
                     return Visibility.Visible;
-                case ViewMode.Read:
+                case ViewMode.View:
                     return Visibility.Visible;
                 default:
                     return Visibility.Visible;

@@ -37,9 +37,9 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.UIInfo
         {
             switch (vm)
             {
-                case ViewMode.Open: return BindingMode.TwoWay;
-                case ViewMode.EditNew: return BindingMode.TwoWay;
-                case ViewMode.Annulment: return BindingMode.OneWay;
+                case ViewMode.Edit: return BindingMode.TwoWay;
+                case ViewMode.CreateNew: return BindingMode.TwoWay;
+                case ViewMode.View: return BindingMode.OneWay;
                 default: return BindingMode.OneWay;
             }
         }

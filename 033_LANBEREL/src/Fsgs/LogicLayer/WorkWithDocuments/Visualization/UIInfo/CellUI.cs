@@ -72,6 +72,70 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.UIInfo
             return grid;
         }
 
+        /// <summary>
+        /// Outset columns show the row name (column A) or the row code; specificity columns edit
+        /// S1, S2 or S3 of the row; value columns edit the cell value. A cell with a dictionary is
+        /// edited through the dictionary, a cell closed to input is read-only.
+        /// </summary>
+        FrameworkElement GetCell(MetaForm.IMetaFormDefaultCell cell, MetaForm.IMetaFormDics dics, Stat.IReportCell reportCell,
+            Stat.IReportRow reportRow, MetaForm.IMetaFormColumn column, BindingMode mode)
+        {
+            switch (column.Type)
+            {
+                case Enums.MetaFormColumnType.Outset:
+                    return column.Code == "A"
+                        ? CreateColumnA()
+                        : CreateColumnB();
+
+                case Enums.MetaFormColumnType.Specificity:
+                {
+                    var box = CreateTextBox(cell, mode);
+                    var path = column.Fld == Enums.MetaFormColumnFldType.S2 ? "S2"
+                        : column.Fld == Enums.MetaFormColumnFldType.S3 ? "S3" : "S1";
+                    var dic = string.IsNullOrEmpty(cell.Dic) ? null : dics[cell.Dic];
+                    if (dic == null)
+                    {
+                        box.SetBinding(TextBox.TextProperty, new Binding(path) { Source = reportRow, Mode = mode });
+                        return AddBorderTo(box);
+                    }
+
+                    var viewModel = new UserControls.CollapsedPagingViewModel(_settingsService, dic.Elements);
+                    var dictionary = new UserControls.CollapsedPagingDic(viewModel) { IsEnabled = box.IsEnabled };
+                    new DicCellBinderSR().Bind(dictionary.selectedItemID, reportRow, viewModel, r => path, mode);
+                    return AddBorderTo(dictionary);
+                }
+
+                default:
+                {
+                    if (reportCell == null)
+                        return AddBorderTo(CreateTextBlock());
+
+                    var box = CreateTextBox(cell, mode);
+                    var dic = string.IsNullOrEmpty(cell.Dic) ? null : dics[cell.Dic];
+                    if (dic == null)
+                    {
+                        new CellBinderSR().Bind(box, reportCell, c => "Value", mode);
+                        return AddBorderTo(box);
+                    }
+
+                    var viewModel = new UserControls.CollapsedPagingViewModel(_settingsService, dic.Elements);
+                    var dictionary = new UserControls.CollapsedPagingDic(viewModel) { IsEnabled = box.IsEnabled };
+                    new CellBinderSR().Bind(dictionary.selectedItemID, reportCell, viewModel, c => "Value", mode);
+                    return AddBorderTo(dictionary);
+                }
+            }
+        }
+
+        TextBox CreateTextBox(MetaForm.IMetaFormDefaultCell cell, BindingMode mode)
+        {
+            return new TextBox
+            {
+                Margin = new Thickness(2),
+                VerticalAlignment = VerticalAlignment.Center,
+                IsEnabled = mode != BindingMode.OneWay && cell.InputType != Enums.CellInputType.ForbiddenToEnter
+            };
+        }
+
         FrameworkElement CreateColumnA()
         {
             TextBlock txt = CreateTextBlock();

@@ -22,5 +22,25 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.UIInfo
         }
 
 	    private StackPanel _stackPanel = new StackPanel();
+
+	    /// <summary>
+	    /// Header row of the section: one bordered caption per column, in the columns' order.
+	    /// </summary>
+	    protected override FrameworkElement GetUIInner(MetaForm.IMetaFormColumns source, IStatisticalReport report, System.Windows.Data.BindingMode mode)
+	    {
+	        _grid = new Grid();
+	        var i = 0;
+	        foreach (var column in source)
+	        {
+	            var text = new TextBlock { Margin = new Thickness(2), TextWrapping = TextWrapping.Wrap, HorizontalAlignment = HorizontalAlignment.Center };
+	            new Binders.ColumnBinder().Bind(text, column, c => "Name", System.Windows.Data.BindingMode.OneWay);
+	            var border = new Border { BorderBrush = System.Windows.Media.Brushes.LightBlue, BorderThickness = new Thickness(1), Child = text };
+	            Grid.SetColumn(border, i++);
+	            _grid.ColumnDefinitions.Add(new ColumnDefinition());
+	            _grid.Children.Add(border);
+	        }
+	        _stackPanel.Children.Add(_grid);
+	        return _stackPanel;
+	    }
     }
 }

@@ -27,6 +27,29 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.UIInfo
         #region Implementation of IUiInfo
 
         /// <summary>
+        /// The "reporting period" field: the period dictionary for the form's IDP, bound to the
+        /// report's Period.
+        /// </summary>
+        protected override FrameworkElement GetUIInner(IMetaFormDics source, Entities.IStatisticalReport report, System.Windows.Data.BindingMode mode)
+        {
+            var viewModel = new UserControls.CollapsedPagingViewModel(_settingsService, _periodFactory.CreatePeriodsDictionary(_idp));
+            var dictionary = new UserControls.CollapsedPagingDic(viewModel);
+            new Binders.ReportingPeriodBinder().Bind(dictionary.selectedItemID, report, viewModel, r => "Period", mode);
+            dictionary.IsEnabled = mode != System.Windows.Data.BindingMode.OneWay;
+
+            var grid = new System.Windows.Controls.Grid();
+            grid.ColumnDefinitions.Add(new System.Windows.Controls.ColumnDefinition());
+            grid.ColumnDefinitions.Add(new System.Windows.Controls.ColumnDefinition());
+            var caption = new System.Windows.Controls.TextBlock { Text = "Отчетный период", Margin = new Thickness(2) };
+            System.Windows.Controls.Grid.SetColumn(caption, 0);
+            grid.Children.Add(caption);
+            System.Windows.Controls.Grid.SetColumn(dictionary, 1);
+            grid.Children.Add(dictionary);
+
+            return grid;
+        }
+
+        /// <summary>
         /// Calling this always throws NotSupportedException, so callers must not pass children to
         /// this node.
         /// </summary>

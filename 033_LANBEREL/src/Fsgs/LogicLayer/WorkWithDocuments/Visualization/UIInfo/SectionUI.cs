@@ -37,6 +37,15 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.UIInfo
             _innerUI.Content = wrap;
         }
 
+        /// <summary>
+        /// The tab header shows the section name.
+        /// </summary>
+        protected override FrameworkElement GetUIInner(MetaForm source, Statistical report, System.Windows.Data.BindingMode mode)
+        {
+            new Binders.SectionBinder().Bind(_innerUI, source, s => "Name", System.Windows.Data.BindingMode.OneWay);
+            return _innerUI;
+        }
+
         public override void AddChildren(IEnumerable<FrameworkElement> children)
         {
             foreach (var child in children)

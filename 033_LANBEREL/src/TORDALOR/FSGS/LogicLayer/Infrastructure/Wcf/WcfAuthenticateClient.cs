@@ -27,7 +27,7 @@ namespace TORDALOR.FSGS.LogicLayer.Infrastructure.Wcf
         /// </summary>
         public void UpdateConnectionInfo(IConnection connection, string okpo, string email, out string departmentRegNumber, UpdateMode updateMode, out HasUpdates hasUpdates)
         {
-            hasUpdates = HasUpdates.None;
+            hasUpdates = HasUpdates.No;
             departmentRegNumber = "";
             // The server is queried by email when one is given, falling back to the OKPO code.
             var login = string.IsNullOrEmpty(email) ? okpo : email;
@@ -42,7 +42,7 @@ namespace TORDALOR.FSGS.LogicLayer.Infrastructure.Wcf
             {
                 // The local hash is built from the company INN and OKPO, so a change to either on
                 // the server shows up as Updates.
-                hasUpdates = Client.GetFsgsSettingsHashCode(login) != HashCodeForCheckUpdate.GetHashCodeForFsgsConnection(connection.Company.InnString, connection.Okpo) ? HasUpdates.Updates : HasUpdates.NoUpdates;
+                hasUpdates = Client.GetFsgsSettingsHashCode(login) != HashCodeForCheckUpdate.GetHashCodeForFsgsConnection(connection.Company.InnString, connection.Okpo) ? HasUpdates.Yes : HasUpdates.No;
             }
         }
     }

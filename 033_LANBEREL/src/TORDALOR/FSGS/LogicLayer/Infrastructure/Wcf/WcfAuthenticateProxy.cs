@@ -29,7 +29,7 @@ namespace TORDALOR.FSGS.LogicLayer.Infrastructure.Wcf
             // Uses the client certificate thumbprint together with the stored server certificate;
             // the setting must be filled before construction.
             PFRAuthenticateServiceHelper.AuthenticateEx(Client, authCertThumb, cert, true,
-                CERepEntityType.Fsgs);
+                CERepEntityType.FSGS);
             IsAuthenticated = true;
         }
 

@@ -44,10 +44,10 @@ namespace TORDALOR.FSGS.LogicLayer.Infrastructure.Wcf
             // certificate.
             var cert = fsgsCert.FindAnyCertificate();
 
-            hasUpdates = HasUpdates.None;
-            if (updateMode == UpdateMode.Check)
+            hasUpdates = HasUpdates.No;
+            if (updateMode == UpdateMode.CheckOnly)
             {
-                hasUpdates = Client.GetFsgsHashSelfPostServerInfo() != HashCodeForCheckUpdate.GetHashCodeForFsgsPostServer(fsgsEmail, fsgsName, cert) ? HasUpdates.Updates : HasUpdates.NoUpdates;
+                hasUpdates = Client.GetFsgsHashSelfPostServerInfo() != HashCodeForCheckUpdate.GetHashCodeForFsgsPostServer(fsgsEmail, fsgsName, cert) ? HasUpdates.Yes : HasUpdates.No;
             }
             else
             {
@@ -69,14 +69,14 @@ namespace TORDALOR.FSGS.LogicLayer.Infrastructure.Wcf
 
         public void UpdateDepartmentInfo(IDepartment department, UpdateMode updateMode, out HasUpdates hasUpdates)
         {
-            hasUpdates = HasUpdates.None;
+            hasUpdates = HasUpdates.No;
             // Departments whose certificate entries are null are skipped so the local hash covers
             // only real certificates.
             var certs = department.Certificates.Select(c => c.Certificate).Where( c => c.IsNotNull());
 
             try
             {
-                hasUpdates = Client.GetHashFsgsInfo(department.RegNumber) != HashCodeForCheckUpdate.GetHashCodeForFsgsDepartment(department.Email, department.TimeZone, (byte)department.PackageVersion, department.WorkMode, certs) ? HasUpdates.Updates : HasUpdates.NoUpdates;
+                hasUpdates = Client.GetHashFsgsInfo(department.RegNumber) != HashCodeForCheckUpdate.GetHashCodeForFsgsDepartment(department.Email, department.TimeZone, (byte)department.PackageVersion, department.WorkMode, certs) ? HasUpdates.Yes : HasUpdates.No;
             }
             catch (FaultException)
             {
@@ -88,7 +88,7 @@ namespace TORDALOR.FSGS.LogicLayer.Infrastructure.Wcf
             }
             // Data is fetched only when the hash differs and Update mode was asked for, so Check
             // mode never changes the department.
-            if (hasUpdates == HasUpdates.Updates && updateMode == UpdateMode.Update)
+            if (hasUpdates == HasUpdates.Yes && updateMode == UpdateMode.Update)
             {
                 var info = Client.GetFsgsInfo(department.RegNumber);
                 if (info == null)
@@ -108,7 +108,7 @@ namespace TORDALOR.FSGS.LogicLayer.Infrastructure.Wcf
                 foreach (var certificateData in info.Certificates)
                 {
                     var cert = new X509Certificate2(certificateData);
-                    cert.Install("AddressBook");
+                    cert.InstallToAll("AddressBook");
                     department.AddCertificate(cert);
                 }
             }

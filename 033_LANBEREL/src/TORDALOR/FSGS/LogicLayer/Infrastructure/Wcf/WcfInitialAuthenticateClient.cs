@@ -23,7 +23,7 @@ namespace TORDALOR.FSGS.LogicLayer.Infrastructure.Wcf
 
         public void UpdateConnectionInfo(IConnection connection, string okpo, string email, out string departmentRegNumber, UpdateMode updateMode, out HasUpdates hasUpdates)
         {
-            hasUpdates = HasUpdates.None;
+            hasUpdates = HasUpdates.No;
             departmentRegNumber = "";
             // Login is used only for the hash check; registration below sends both values.
             var login = string.IsNullOrEmpty(email) ? okpo : email;
@@ -36,7 +36,7 @@ namespace TORDALOR.FSGS.LogicLayer.Infrastructure.Wcf
             }
             else
             {
-                hasUpdates = Client.GetFsgsSettingsHashCode(login) != HashCodeForCheckUpdate.GetHashCodeForFsgsConnection(connection.Company.InnString, connection.Okpo) ? HasUpdates.Updates : HasUpdates.NoUpdates;
+                hasUpdates = Client.GetFsgsSettingsHashCode(login) != HashCodeForCheckUpdate.GetHashCodeForFsgsConnection(connection.Company.InnString, connection.Okpo) ? HasUpdates.Yes : HasUpdates.No;
             }
         }
     }

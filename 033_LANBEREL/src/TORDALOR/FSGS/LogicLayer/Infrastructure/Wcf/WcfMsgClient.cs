@@ -58,16 +58,16 @@ namespace TORDALOR.FSGS.LogicLayer.Infrastructure.Wcf
         protected (string Host, int Port) GetServerAddress()
         {
             return (
-                _settingsService.GetSetting<string>(_cryptMode == CryptMode.Fsgs ? "fsgs:FsgsServerHost" : "inf:SosServerHost"),
-                _settingsService.GetSetting<int>(_cryptMode == CryptMode.Fsgs ? "fsgs:FsgsServerPort" : "inf:SosServerPort")
+                _settingsService.GetSetting<string>(_cryptMode == CryptMode.ToDepartment ? "fsgs:FsgsServerHost" : "inf:SosServerHost"),
+                _settingsService.GetSetting<int>(_cryptMode == CryptMode.ToDepartment ? "fsgs:FsgsServerPort" : "inf:SosServerPort")
                 );
         }
 
         protected (string Host, int Port) GetAlternativeServerAddress()
         {
             return (
-                _settingsService.GetSetting<string>(_cryptMode == CryptMode.Fsgs ? "fsgs:FsgsServerAlternativeHost" : "inf:SosServerAlternativeHost"),
-                _settingsService.GetSetting<int>(_cryptMode == CryptMode.Fsgs ? "fsgs:FsgsServerAlternativePort" : "inf:SosServerAlternativePort")
+                _settingsService.GetSetting<string>(_cryptMode == CryptMode.ToDepartment ? "fsgs:FsgsServerAlternativeHost" : "inf:SosServerAlternativeHost"),
+                _settingsService.GetSetting<int>(_cryptMode == CryptMode.ToDepartment ? "fsgs:FsgsServerAlternativePort" : "inf:SosServerAlternativePort")
                 );
         }
 
@@ -77,10 +77,10 @@ namespace TORDALOR.FSGS.LogicLayer.Infrastructure.Wcf
             if (connection == null) throw new ArgumentNullException(nameof(connection));
 
             if (connection.Company.CeoCertificate == null)
-                throw new ArgumentException(Common.Text.CompanyCertNotFound);
+                throw new ArgumentException(LANBEREL.Resources.Common.Text.CompanyCertNotFound);
             try
             {
-                var cert = _settingsService.GetSetting<string>(_cryptMode == CryptMode.Fsgs ? "fsgs:FsgsCertificate" : "inf:SosServerThumbprint");
+                var cert = _settingsService.GetSetting<string>(_cryptMode == CryptMode.ToDepartment ? "fsgs:FsgsCertificate" : "inf:SosServerThumbprint");
                 MsgServiceHelper.Authenticate(MessageClient, connection.Email, connection.Company.CeoCertificate.Thumbprint, cert, true);
                 // Client version and crypto provider info are sent only after authentication
                 // succeeds, in this order.

@@ -1,17 +1,12 @@
 using TORDALOR.FSGS.LogicLayer.Interfaces;
-using LANBEREL.Fsgs.BLL.Services;
 using LANBEREL.Fsgs.LogicLayer.Services;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
-using TORDALOR.EM.Model;
-using TORDALOR.Mailer.Model;
-using TORDALOR.Mailer.Model.Consts;
 using System.IO;
 using System.Security.Cryptography;
 using LANBEREL.InfoServiceProxy.InfoService;
-using LANBEREL.InfoServiceProxy.Wcf;
 using TORDALOR.Utility.Misc;
 using System.ServiceModel;
 

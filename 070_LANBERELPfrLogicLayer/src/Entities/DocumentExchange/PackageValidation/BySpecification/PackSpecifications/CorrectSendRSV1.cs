@@ -19,15 +19,15 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.By
 		{
 			// These flags are read before the RSV-1 branch, so the checks below only look at
 			// presence, not at the content of SZV-6-4 or ADV-6-2.
-			var needSendSzv6_4 = candidate.HaveFile(PFRDocumentType.SZV6_4);
-			var needSendSzv6_3 = candidate.HaveFile(PFRDocumentType.SZV6_3);
-			var needSendAdv6_2 = candidate.HaveFile(PFRDocumentType.ADV6_2);
+			var needSendSzv6_4 = candidate.HaveFile(PFRDocumentType.SZV_6_4_ADV_6_5);
+			var needSendSzv6_3 = candidate.HaveFile(PFRDocumentType.SZV_6_3_ADV_6_4);
+			var needSendAdv6_2 = candidate.HaveFile(PFRDocumentType.ADV_6_2);
 
-			if (candidate.HaveFile(PFRDocumentType.RSV1x) || candidate.HaveFile(PFRDocumentType.RSV1_2_2014))
+			if (candidate.HaveFile(PFRDocumentType.RSV_1) || candidate.HaveFile(PFRDocumentType.RSV1_2_2014))
 			{
 				// RSV1x wins when both RSV-1 types are present; only that one package's attributes
 				// decide the rule.
-				IDocumentInfo rsv = candidate.GetFileByType(PFRDocumentType.RSV1x) ?? candidate.GetFileByType(PFRDocumentType.RSV1_2_2014);
+				IDocumentInfo rsv = candidate.GetFileByType(PFRDocumentType.RSV_1) ?? candidate.GetFileByType(PFRDocumentType.RSV1_2_2014);
 
 				RSV1DocumentInfo rsvInfo = new RSV1DocumentInfo(rsv.FilePath);
 

@@ -17,7 +17,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.By
 		{
 			// Either RSV-1 variant satisfies the attachment, so an attachment of one variant
 			// passes with the main form of the other.
-			var hasRSV1 = candidate.HaveFile(PFRDocumentType.RSV1_2015) || candidate.HaveFile(PFRDocumentType.RSV1SD_2014_15);
+			var hasRSV1 = candidate.HaveFile(PFRDocumentType.RSV_1_2015) || candidate.HaveFile(PFRDocumentType.RSV1SD_2014_15);
 			var hasRSV1Attach = candidate.HaveFile(PFRDocumentType.RSV1_2015_Attach) || candidate.HaveFile(PFRDocumentType.RSV1SD_2014_15_Attach);
 
 			// A main form with no attachment passes; only an orphan attachment fails.

@@ -26,16 +26,16 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.By
 		public override bool SatisfiedBy(IEnumerable<IDocumentInfo> candidate)
 		{
 			//Если в наборе есть пакеты, отличные от РСВ-2
-			if (candidate.Any(p => p.PFRDocumentType != PFRDocumentType.RSV2))
+			if (candidate.Any(p => p.PFRDocumentType != PFRDocumentType.RSV_2))
 			{
 				//РСВ-2 вместе с другими пакетами - проверка не пройдена
-				if (candidate.Any(p => p.PFRDocumentType == PFRDocumentType.RSV2))
+				if (candidate.Any(p => p.PFRDocumentType == PFRDocumentType.RSV_2))
 				{
 					return false;
 				}
 			}
 			// Two RSV-2 packages sent alone fail here even though the first check passed them.
-			if (candidate.Count(p => p.PFRDocumentType == PFRDocumentType.RSV2) > 1)
+			if (candidate.Count(p => p.PFRDocumentType == PFRDocumentType.RSV_2) > 1)
 			{
 				return false;
 			}

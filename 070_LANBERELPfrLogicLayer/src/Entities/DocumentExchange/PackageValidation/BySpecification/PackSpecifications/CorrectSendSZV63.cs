@@ -32,11 +32,11 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.By
 
 		public override bool SatisfiedBy(IEnumerable<IDocumentInfo> candidate)
 		{
-			var hasSZV6_3 = candidate.HaveFile(PFRDocumentType.SZV6_3);
-			var hasSZV6_1 = candidate.HaveFile(PFRDocumentType.SZV6_1);
-			var hasSZV6_2 = candidate.HaveFile(PFRDocumentType.SZV6_2);
-			var hasADV_6_2 = candidate.HaveFile(PFRDocumentType.ADV6_2);
-			var hasRSV1 = candidate.HaveFile(PFRDocumentType.RSV1x) || candidate.HaveFile(PFRDocumentType.RSV1_2_2014);
+			var hasSZV6_3 = candidate.HaveFile(PFRDocumentType.SZV_6_3_ADV_6_4);
+			var hasSZV6_1 = candidate.HaveFile(PFRDocumentType.SZV_6_1);
+			var hasSZV6_2 = candidate.HaveFile(PFRDocumentType.SZV_6_2);
+			var hasADV_6_2 = candidate.HaveFile(PFRDocumentType.ADV_6_2);
+			var hasRSV1 = candidate.HaveFile(PFRDocumentType.RSV_1) || candidate.HaveFile(PFRDocumentType.RSV1_2_2014);
 
 			// Если нет СЗВ 6-3, то и проверка не требуется
 			if (!hasSZV6_3)
@@ -51,7 +51,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.By
             if (hasRSV1)
 			{
 				// RSV1x takes precedence over RSV1_2_2014 when both are in the set.
-				rsv = candidate.GetFileByType(PFRDocumentType.RSV1x) ?? candidate.GetFileByType(PFRDocumentType.RSV1_2_2014);
+				rsv = candidate.GetFileByType(PFRDocumentType.RSV_1) ?? candidate.GetFileByType(PFRDocumentType.RSV1_2_2014);
 				rsvInfo = new RSV1DocumentInfo(rsv.FilePath);
 			}
 

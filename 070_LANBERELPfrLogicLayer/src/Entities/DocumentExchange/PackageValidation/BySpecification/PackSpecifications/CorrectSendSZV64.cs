@@ -20,15 +20,15 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.By
 
 		public override bool SatisfiedBy(IEnumerable<IDocumentInfo> candidate)
 		{
-			var hasSzv6_4 = candidate.HaveFile(PFRDocumentType.SZV6_4);
-			var hasRSV1 = candidate.HaveFile(PFRDocumentType.RSV1x) || candidate.HaveFile(PFRDocumentType.RSV1_2_2014);
+			var hasSzv6_4 = candidate.HaveFile(PFRDocumentType.SZV_6_4_ADV_6_5);
+			var hasRSV1 = candidate.HaveFile(PFRDocumentType.RSV_1) || candidate.HaveFile(PFRDocumentType.RSV1_2_2014);
             
             if (hasSzv6_4)
 			{
 				// RSV-1 is required only when some SZV-6-4 entry is not cancelling; a file made
 				// only of cancelling entries passes without RSV-1. This loads and parses the file
 				// from disk on every check.
-				if (new SZV64WithADV65().Load(candidate.GetFileByType(PFRDocumentType.SZV6_4).FilePath).DocumentBody.SZV_6_4.All(s => s.TypeOfInformation != PFRInformationType.Cancelling.ToStringValue()) && !hasRSV1)
+				if (new SZV64WithADV65().Load(candidate.GetFileByType(PFRDocumentType.SZV_6_4_ADV_6_5).FilePath).DocumentBody.SZV_6_4.All(s => s.TypeOfInformation != PFRInformationType.Cancels.ToStringValue()) && !hasRSV1)
 				{
 					ErrMessage = Text.ErrRSV1NeedWithSZV6_4;
 					return false;

@@ -14,8 +14,8 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.By
 
 		public override bool SatisfiedBy(IEnumerable<IDocumentInfo> candidate)
 		{
-			var needSendADV6_2 = candidate.HaveFile(PFRDocumentType.ADV6_2);
-			var needSendSZV = candidate.HaveFile(PFRDocumentType.SZV6_1) || candidate.HaveFile(PFRDocumentType.SZV6_2);
+			var needSendADV6_2 = candidate.HaveFile(PFRDocumentType.ADV_6_2);
+			var needSendSZV = candidate.HaveFile(PFRDocumentType.SZV_6_1) || candidate.HaveFile(PFRDocumentType.SZV_6_2);
 
 			//если АДВ-6-2 один в наборе - нельзя отправлять.
 			if ((needSendADV6_2 && !needSendSZV) || (needSendSZV && !needSendADV6_2))

@@ -14,8 +14,8 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.By
 
 		public override bool SatisfiedBy(IEnumerable<IDocumentInfo> candidate)
 		{
-			var needSendADV6_2 = candidate.HaveFile(PFRDocumentType.ADV6_2);
-			var needSendSZV64 = candidate.HaveFile(PFRDocumentType.SZV6_4);
+			var needSendADV6_2 = candidate.HaveFile(PFRDocumentType.ADV_6_2);
+			var needSendSZV64 = candidate.HaveFile(PFRDocumentType.SZV_6_4_ADV_6_5);
 
 			// SZV-6-4 without ADV-6-2 passes; only ADV-6-2 requires SZV-6-4.
 			if (needSendADV6_2 && !needSendSZV64)

@@ -23,7 +23,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.By
 
 		public override bool SatisfiedBy(IEnumerable<IDocumentInfo> candidate)
 		{
-			if (!candidate.HaveFile(PFRDocumentType.RSV2))
+			if (!candidate.HaveFile(PFRDocumentType.RSV_2))
 			{
 				return true;
 			}
@@ -33,8 +33,8 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.By
 				return true;
 			}
 			// With several RSV-2 packages only the first one's year is checked.
-			var rsv2 = candidate.GetFileByType(PFRDocumentType.RSV2);
-			var needSendAdv62Szv61 = candidate.HaveFile(PFRDocumentType.ADV6_2) && candidate.HaveFile(PFRDocumentType.SZV6_1);
+			var rsv2 = candidate.GetFileByType(PFRDocumentType.RSV_2);
+			var needSendAdv62Szv61 = candidate.HaveFile(PFRDocumentType.ADV_6_2) && candidate.HaveFile(PFRDocumentType.SZV_6_1);
 
 			// Only a 2010 RSV-2 needs both ADV-6-2 and SZV-6-1; SZV-6-2 does not count.
 			return rsv2.Year == "2010" ? needSendAdv62Szv61 : true;

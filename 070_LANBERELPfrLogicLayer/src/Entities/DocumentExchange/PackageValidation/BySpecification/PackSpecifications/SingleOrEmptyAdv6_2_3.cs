@@ -15,8 +15,8 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.By
 		public override bool SatisfiedBy(IEnumerable<IDocumentInfo> candidate)
 		{
 			// ADV-6-2 and ADV-6-3 are counted separately, so one of each passes.
-			if (candidate.Count(p => p.PFRDocumentType == PFRDocumentType.ADV6_2) > 1 ||
-				candidate.Count(p => p.PFRDocumentType == PFRDocumentType.ADV6_3) > 1)
+			if (candidate.Count(p => p.PFRDocumentType == PFRDocumentType.ADV_6_2) > 1 ||
+				candidate.Count(p => p.PFRDocumentType == PFRDocumentType.ADV_6_3) > 1)
 			{
 				return false;
 			}

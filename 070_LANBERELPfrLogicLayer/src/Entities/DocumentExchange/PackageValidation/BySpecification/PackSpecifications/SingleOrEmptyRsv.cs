@@ -15,7 +15,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.By
 		public override bool SatisfiedBy(IEnumerable<IDocumentInfo> candidate)
 		{
 			// Both RSV-1 types share one limit: one RSV1x together with one RSV1_2_2014 fails.
-			if (candidate.Count(p => p.PFRDocumentType == PFRDocumentType.RSV1x || p.PFRDocumentType == PFRDocumentType.RSV1_2_2014) > 1)
+			if (candidate.Count(p => p.PFRDocumentType == PFRDocumentType.RSV_1 || p.PFRDocumentType == PFRDocumentType.RSV1_2_2014) > 1)
 			{
 				return false;
 			}

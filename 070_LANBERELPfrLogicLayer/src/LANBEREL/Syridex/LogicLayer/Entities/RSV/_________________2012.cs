@@ -1,4 +1,4 @@
-namespace LANBEREL.Syridex.LogicLayer.Entities.RSV {
+namespace LANBEREL.Pfr.LogicLayer.Entities.RSV {
     [System.Serializable]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
     [System.ComponentModel.DesignerCategoryAttribute("code")]

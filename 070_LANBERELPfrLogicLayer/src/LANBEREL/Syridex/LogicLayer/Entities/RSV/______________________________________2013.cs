@@ -1,4 +1,4 @@
-namespace LANBEREL.Syridex.LogicLayer.Entities.RSV
+namespace LANBEREL.Pfr.LogicLayer.Entities.RSV
 {
     using System.Xml.Serialization;
 

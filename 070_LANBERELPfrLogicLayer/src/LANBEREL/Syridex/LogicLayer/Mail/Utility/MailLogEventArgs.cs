@@ -1,6 +1,6 @@
 using System;
 
-namespace LANBEREL.Syridex.LogicLayer.Mail.Utility
+namespace LANBEREL.Pfr.LogicLayer.Mail.Utility
 {
     /// <summary>
     /// Класс данных для события вывода сообщений на форму

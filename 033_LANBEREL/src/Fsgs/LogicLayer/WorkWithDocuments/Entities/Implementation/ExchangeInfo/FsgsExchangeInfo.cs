@@ -47,7 +47,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.Implementation.Exc
         {
             get
             {
-                return global::LANBEREL.Repository.Enums.ModuleType.FSGSReportedDocuments;
+                return global::LANBEREL.Repository.Enums.ModuleType.Fsgs;
             }
         }
 
@@ -137,7 +137,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.Implementation.Exc
                     if (!document.PeriodCode.IsNullEmpty())
                     {
                         var period = document.PeriodCode.GetFromStringValue<Periods>();
-                        return new ReportingPeriod(period.ToStringValue(), period.ToDescription());
+                        return new LANBEREL.Repository.ReportingPeriod(period.ToStringValue(), period.ToDescription());
                     }
                 }
                 // Null when no document in that transaction carries a period code.

@@ -1,11 +1,10 @@
 using TORDALOR.Net.MIME;
 using LANBEREL.Infrastructure.Interface.Utility;
-using LANBEREL.Syridex.DAL;
-using LANBEREL.Syridex.LogicLayer.CryptoEngine;
-using LANBEREL.Syridex.LogicLayer.DocumentExchange.Configuration;
-using LANBEREL.Syridex.LogicLayer.Services;
+using LANBEREL.Pfr.DAL;
+using LANBEREL.Pfr.LogicLayer.DocumentExchange.Configuration;
+using LANBEREL.Pfr.LogicLayer.Services;
 
-namespace LANBEREL.Syridex.LogicLayer.Entities.Transaction.MimeBuild
+namespace LANBEREL.Pfr.LogicLayer.Entities.Transaction.MimeBuild
 {
     /// <summary>
     /// Построитель пакетов СЭД
@@ -15,7 +14,7 @@ namespace LANBEREL.Syridex.LogicLayer.Entities.Transaction.MimeBuild
         /// <summary>
         /// All dependencies go straight to the base builder; this class keeps no state of its own.
         /// </summary>
-        public CommonMimeBuilder(ISyridexDalFacade dalFacade, ISyridexSettingsService settingsService, IExchangeConfiguration exchangeConfig, IWcfFactory wcfFactory)
+        public CommonMimeBuilder(IPfrDalFacade dalFacade, IPfrSettingsService settingsService, IExchangeConfiguration exchangeConfig, IWcfFactory wcfFactory)
             : base(dalFacade, settingsService, exchangeConfig, wcfFactory)
         {
 

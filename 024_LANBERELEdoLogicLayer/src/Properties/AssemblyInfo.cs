@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("LANBEREL.Edo.Module")]
+[assembly: InternalsVisibleTo("LANBEREL.Edo.Tests")]

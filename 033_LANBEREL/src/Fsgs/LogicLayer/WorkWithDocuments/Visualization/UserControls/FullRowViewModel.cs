@@ -1,0 +1,40 @@
+using System.Windows;
+using LANBEREL.FormInfrastructure;
+using LANBEREL.Utility.MVVM;
+using LANBEREL.Utility.WPF.Commands;
+
+#nullable disable
+
+namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.UserControls;
+
+/// <summary>
+/// Per-row view model for a FullRow: holds the built cell content and the command that removes this
+/// row from its parent list.
+/// </summary>
+public class FullRowViewModel : BaseViewModel
+{
+  private ViewMode _mode;
+
+  public FullRowViewModel(ViewMode mode)
+  {
+    this._mode = mode;
+  }
+
+  public ViewMode Mode
+  {
+    get => this._mode;
+    set
+    {
+      this._mode = value;
+      this.RaisePropertyChanged<ViewMode>(() => this.Mode);
+    }
+  }
+
+  public InputCommand RemoveRowCommand { get; set; }
+
+  /// <summary>
+  /// Set once before the FullRow is created and raises no change notification, so a later
+  /// reassignment will not refresh the view.
+  /// </summary>
+  public FrameworkElement RowContent { get; set; }
+}

@@ -1,0 +1,11 @@
+using LANBEREL.Repository.Activities;
+
+namespace LANBEREL.Pfr.LogicLayer.Activities
+{
+    /// <summary>
+    /// Отправка документооборота через дополнительный канал обмена
+    /// </summary>
+    public interface IExpressSendActivity : IDocumentSendActivity
+    {
+    }
+}

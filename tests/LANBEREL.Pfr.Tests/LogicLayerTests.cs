@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using LANBEREL.Pfr.DAL.Entities;
+using LANBEREL.Pfr.DAL.Enums;
+using LANBEREL.Pfr.LogicLayer.Entities;
+using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Enums;
+using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Service;
+using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Utility;
+using LANBEREL.Pfr.LogicLayer.Entities.Message;
+using LANBEREL.Pfr.LogicLayer.Entities.RSV2015;
+using LANBEREL.Pfr.Repository.Enums;
+using LANBEREL.Pfr.Transport;
+using LANBEREL.Pfr.Transport.Packaging;
+using LANBEREL.Resources.Pfr;
+using Moq;
+using Xunit;
+
+namespace LANBEREL.Pfr.Tests
+{
+    public class LogicLayerTests : IDisposable
+    {
+        private const string RegNumber = "087-001-123456";
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "pfr-tests-" + Guid.NewGuid().ToString("N"));
+
+        public LogicLayerTests()
+        {
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        private IDocumentInfo File(string name, PFRDocumentType type)
+        {
+            var path = Path.Combine(_dir, Guid.NewGuid().ToString("N"), name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            System.IO.File.WriteAllText(path, "<ФайлПФР/>", Encoding.UTF8);
+            return new DocumentInfoFactory(null).CreateDocumentInfo(path, type);
+        }
+
+        private static bool Validate(IEnumerable<IDocumentInfo> files, List<string> errors, out IncorrectPackException error)
+        {
+            var validator = new PackValidationService().GetValidator(RegNumber, CheckerMode.None, q => UserDialogResult.UserReject, errors.Add);
+            return validator.Validate(files, out error);
+        }
+
+        [Fact]
+        public void ImportedReportFileIsParsedIntoItsEntities()
+        {
+            var xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><ФайлПФР><ИмяФайла>PFR-700-Y-2015-ORG-087-001-123456-DCK-00001-DPT-000000-DCK-00000.XML</ИмяФайла>" +
+                      "<ЗаголовокФайла><ПрограммаПодготовкиДанных><Версия>1.0</Версия></ПрограммаПодготовкиДанных></ЗаголовокФайла></ФайлПФР>";
+
+            var report = RSV12015_0700_01.Create(new MemoryStream(Encoding.UTF8.GetBytes(xml)));
+
+            Assert.Equal("PFR-700-Y-2015-ORG-087-001-123456-DCK-00001-DPT-000000-DCK-00000.XML", report.ИмяФайла);
+            Assert.Equal("1.0", report.ЗаголовокФайла.ПрограммаПодготовкиДанных.Версия);
+        }
+
+        [Fact]
+        public void MalformedReportFileIsRefused()
+        {
+            Assert.Throws<InvalidOperationException>(() =>
+                RSV12015_0700_01.Create(new MemoryStream(Encoding.UTF8.GetBytes("<ФайлПФР><ИмяФайла>"))));
+        }
+
+        [Fact]
+        public void PackageWithoutDocumentsFailsTheCheckWithItsMessage()
+        {
+            var errors = new List<string>();
+            IncorrectPackException error;
+
+            Assert.False(Validate(new IDocumentInfo[0], errors, out error));
+            Assert.Equal(new[] { Text.ErrNoDocumentsForDocumentExchange }, errors);
+        }
+
+        [Fact]
+        public void PackageWithTwoFilesOfOneNameFailsTheCheck()
+        {
+            var errors = new List<string>();
+            IncorrectPackException error;
+            var files = new[] { File("PFR-1.XML", PFRDocumentType.SZV_M), File("PFR-1.XML", PFRDocumentType.SZV_M) };
+
+            Assert.False(Validate(files, errors, out error));
+            Assert.NotNull(error);
+            Assert.Single(errors);
+        }
+
+        [Fact]
+        public void ReceivedProtocolNamesTheConfirmedDocuments()
+        {
+            var xml = "<протокол><датаВремяОтправки>2015-02-01T10:00:00+03:00</датаВремяОтправки><являетсяПоложительным>true</являетсяПоложительным>" +
+                      "<подтверждениеПолучения><описаниеПачек><пачка><идентификаторДокумента>42</идентификаторДокумента><имяФайла>PFR-1.XML</имяФайла></пачка></описаниеПачек></подтверждениеПолучения></протокол>";
+
+            var protocol = MiscUtil.DeserializeXml<ProtocolInformationXml>(new MemoryStream(Encoding.UTF8.GetBytes(xml)));
+
+            Assert.True(protocol.Success);
+            var pack = protocol.Confirm.Packs.Single();
+            Assert.Equal("42", pack.DocumentID);
+            Assert.Equal("PFR-1.XML", pack.FileName);
+        }
+
+        [Fact]
+        public void MessageOfATypeWithoutHandlerGetsNoHandler()
+        {
+            var factory = new TypedHandlersFactory(null, null, null, null, null, null, null, null, null, null, null, () => null, null);
+            var transaction = new Mock<ITransaction>();
+            transaction.Setup(t => t.Type).Returns(TransactionType.Declaration);
+            var package = new EDOPackage(TransactionType.Declaration);
+
+            Assert.Null(factory.CreateTypedHandler(Mock.Of<IDocumentExchange>(), transaction.Object, package, Mock.Of<IProcessingQueueItem>()));
+        }
+    }
+}
