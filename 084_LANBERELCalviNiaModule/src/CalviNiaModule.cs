@@ -243,6 +243,7 @@ namespace LANBEREL.CalviNia.Module
             // Handlers are resolved once and kept as subscribers; the two BackgroundThread
             // subscriptions run off the UI thread and must not touch UI objects directly.
             this._eventAggregator.GetEvent<RequestActiveModulesForCompanyEvent>().Subscribe(this._container.Resolve<RequestActiveModulesForCompanyEventHandler>());
+            this._eventAggregator.GetEvent<GetReportingCountEvent>().Subscribe(this._container.Resolve<GetReportingCountEventHandler>());
             this._eventAggregator.GetEvent<RequestCompaniesModulesEvent>().Subscribe(this._container.Resolve<RequestCompaniesModulesEventHandler>(), ThreadOption.BackgroundThread);
             this._eventAggregator.GetEvent<NavigateToReportCreationParamsEvent>().Subscribe(this._container.Resolve<NavigateToReportCreationParamsEventHandler>());
             this._eventAggregator.GetEvent<CompanyForReportingSelectedEvent>().Subscribe(this._container.Resolve<CompanyForReportingSelectedEventHandler>());

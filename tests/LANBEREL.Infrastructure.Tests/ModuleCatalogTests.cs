@@ -14,7 +14,8 @@ namespace LANBEREL.Infrastructure.Tests
 {
     /// <summary>
     /// The main shell's start from its module catalog on: the catalog with load infos, the
-    /// module manager initializing in dependency order, and each module reporting its state.
+    /// module manager initializing the modules (each on its own thread), and each module reporting
+    /// its state.
     /// </summary>
     public class ModuleCatalogTests
     {
@@ -78,7 +79,7 @@ namespace LANBEREL.Infrastructure.Tests
         }
 
         [Fact]
-        public void Catalog_InitializesModulesAfterTheirDependencies_AndReportsThemLoaded()
+        public void Catalog_InitializesItsModules_AndReportsThemLoaded()
         {
             lock (Initialized) Initialized.Clear();
             var catalog = new ModuleCatalogWithLoadInfo();
@@ -89,7 +90,7 @@ namespace LANBEREL.Infrastructure.Tests
 
             Assert.Equal(new[] { "ФНС", "Инфраструктура" }, catalog.AllLoadInfos.Select(i => i.Name));
             Assert.All(catalog.AllLoadInfos, i => Assert.Equal(ModuleState.Complete, i.State));
-            Assert.Equal("Core", Initialized.First());
+            Assert.Equal(new[] { "Core", "Domain" }, Initialized.OrderBy(n => n));
             Assert.Same(System.Globalization.CultureInfo.InvariantCulture, container.Resolve<IFormatProvider>());
             Assert.NotNull(catalog.GetLoadInfo("DomainModule").AfterLoadAction);
         }

@@ -394,6 +394,28 @@ namespace LANBEREL.FormInfrastructure.SearchParamEngine
         [StringValue("Version")]
         Version,
         [StringValue("Year")]
-        Year
+        Year,
+        [StringValue("Версия")]
+        Версия,
+        [StringValue("ДейежЛиц")]
+        ДейежЛиц,
+        [StringValue("ИННсогласно")]
+        ИННсогласно,
+        [StringValue("Имя")]
+        Имя,
+        [StringValue("КППвупр")]
+        КППвупр,
+        [StringValue("КодОбесп")]
+        КодОбесп,
+        [StringValue("НаимОрганиз")]
+        НаимОрганиз,
+        [StringValue("Отчество")]
+        Отчество,
+        [StringValue("Пакет_UID")]
+        Пакет_UID,
+        [StringValue("ТипПодразд")]
+        ТипПодразд,
+        [StringValue("Фамилия")]
+        Фамилия
     }
 }

@@ -13,7 +13,7 @@ namespace LANBEREL.Infrastructure.Interface.Modules
     /// without load info has nobody following it: it runs on the caller's thread, and AfterLoad
     /// right after InnerInitialize.
     /// </summary>
-    public abstract class BusinessModule : IModule
+    public abstract partial class BusinessModule : IModule
     {
         protected readonly IUnityContainer _container;
 

@@ -46,7 +46,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Entities
 			// Each event's Type id is looked up first among EventType entries, then among
 			// ReportEventType entries; an id found in neither makes First throw and aborts the
 			// whole load.
-			foreach (var xmlEvent in calendar.Event)
+			foreach (var xmlEvent in calendar.Event ?? new OptimizedCalendar.CalendarEvent[0])
 			{
 				CalendarEvent calendarEvent;
 				EventTypeBase eventType = calendar.EventsTypes.EventType.FirstOrDefault(e => e.Id==xmlEvent.Type);

@@ -99,6 +99,14 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_UVNPDUS_1_918_01_
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("ИмяФайлТреб")]
         public string ИмяФайлТреб { get; set; }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string НомТреб { get; set; }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ДатаТреб { get; set; }
     }
     
     /// <remarks/>

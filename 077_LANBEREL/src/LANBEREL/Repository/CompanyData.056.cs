@@ -56,5 +56,18 @@ namespace LANBEREL.Repository
         public List<RouteInfo> TaxRoutes { get; set; }
 
         public AddressInfo Address { get; set; }
+
+        /// <summary>
+        /// Есть ли данные о подключении: направления в налоговые или регистрационные номера в ПФР и ФСС.
+        /// </summary>
+        public bool HasConnectionData
+        {
+            get
+            {
+                return (TaxRoutes != null && TaxRoutes.Count > 0)
+                    || (PfrRegNumbers != null && PfrRegNumbers.Count > 0)
+                    || (PribevioRegNumbers != null && PribevioRegNumbers.Count > 0);
+            }
+        }
     }
 }
