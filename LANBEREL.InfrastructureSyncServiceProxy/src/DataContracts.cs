@@ -83,6 +83,7 @@ namespace LANBEREL.InfrastructureSyncServiceProxy.InfrastructureSyncService {
     [System.Runtime.Serialization.DataContractAttribute(Name="SyncAccountInfo", Namespace="http://schemas.datacontract.org/2004/07/FESync.Infrastructure.LogicLayer.DTO")]
     public partial class SyncAccountInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string AccountIdentifier { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

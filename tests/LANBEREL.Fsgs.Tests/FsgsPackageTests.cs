@@ -15,6 +15,22 @@ using LANBEREL.Fsgs.Repository.Infrastructure;
 using LANBEREL.Fsgs.Repository.Packaging;
 using LANBEREL.Fsgs.Repository.Xml;
 using LANBEREL.Utility.Crypto;
+using LANBEREL.Fsgs.DAL;
+using LANBEREL.Fsgs.DAL.Entities;
+using LANBEREL.Fsgs.DAL.Facade;
+using LANBEREL.Fsgs.DAL.Includes;
+using LANBEREL.Fsgs.DAL.Repositories;
+using LANBEREL.Fsgs.LogicLayer.Entities;
+using LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem;
+using LANBEREL.Fsgs.LogicLayer.Enums;
+using LANBEREL.Fsgs.LogicLayer.ReportingStatistic;
+using LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Repositories;
+using LANBEREL.Infrastructure.Interface.Services;
+using LANBEREL.UnitOfWork;
+using LANBEREL.Utility.Services;
+using Microsoft.Practices.Prism.Logging;
+using Moq;
+using TORDALOR.FSGS.DAL.Enums;
 using Xunit;
 
 namespace LANBEREL.Fsgs.Tests
@@ -116,6 +132,50 @@ namespace LANBEREL.Fsgs.Tests
                 damaged = Rezip(zip, damage == "missing entry" ? (Func<string, bool>)(n => n.EndsWith(".bin")) : n => n == "packageDescription.xml");
 
             Assert.Throws<FsgsException>(() => Read(damaged, crypto));
+        }
+
+        [Fact]
+        public void IncomingMail_ForAnUnknownExchange_StaysInTheQueueAsAnError()
+        {
+            var crypto = new FakeCrypto();
+            string exchangeId;
+            var zip = BuildReportPackage(crypto, out exchangeId);
+
+            var company = new Mock<LANBEREL.Infrastructure.DAL.Entities.ICompany>();
+            var connection = new Mock<IConnection>();
+            connection.Setup(c => c.Company).Returns(company.Object);
+            var item = new Mock<IProcessingQueueItem>();
+            item.SetupAllProperties();
+            item.Setup(i => i.Content).Returns(new MemoryStream(zip));
+            item.Object.Connection = connection.Object;
+            item.Object.ItemType = ProcessingItemType.Packet;
+            item.Object.Status = ProcessingQueueItemStatus.Ready;
+
+            var queue = new Mock<IProcessingQueueItemRepository>();
+            queue.Setup(q => q.Reload(item.Object, It.IsAny<IInclude<IProcessingQueueItem>[]>())).Returns(item.Object);
+            var exchanges = new Mock<IDocumentExchangeRepository>();
+            exchanges.Setup(e => e.Query(It.IsAny<FsgsExchangeQueryParam>())).Returns(new IDocumentExchange[0]);
+            var repositories = new Mock<IRepositorySet>();
+            repositories.Setup(r => r.ProcessingItemRepository).Returns(queue.Object);
+            repositories.Setup(r => r.ExchangeRepository).Returns(exchanges.Object);
+            var includes = new Mock<IIncludesSets>();
+            includes.Setup(i => i.ProcessingQueueItemIncludesSet).Returns(new Mock<IProcessingQueueItemIncludesSet>().Object);
+            var dal = new Mock<IFsgsDalFacade>();
+            dal.Setup(d => d.Repositories).Returns(repositories.Object);
+            dal.Setup(d => d.Includes).Returns(includes.Object);
+            var statistic = new Mock<IFsgsReportingStatisticRepository>();
+
+            var service = new MessageHandleService(dal.Object, crypto, new Mock<IExchangeStatusService>().Object,
+                new Mock<IMessageHandlersFactory>().Object, statistic.Object, new Mock<IMetaFormRepository>().Object,
+                new Mock<IWindowsIdentifyService>().Object, new Mock<ILoggerFacade>().Object, new Mock<IUserHistoryService>().Object);
+
+            service.HandleProcessingItems(item.Object, null);
+
+            Assert.Equal(ProcessingQueueItemStatus.Error, item.Object.Status);
+            queue.Verify(q => q.Save(item.Object));
+            queue.Verify(q => q.Delete(It.IsAny<IProcessingQueueItem>()), Times.Never());
+            statistic.Verify(s => s.DecrementCounter(connection.Object, CounterType.NotProcessed));
+            statistic.Verify(s => s.IncrementCounter(connection.Object, CounterType.Error));
         }
 
         private static byte[] Rezip(byte[] zip, Func<string, bool> dropFirst)

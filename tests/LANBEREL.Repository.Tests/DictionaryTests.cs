@@ -41,6 +41,14 @@ namespace LANBEREL.Repository.Tests
         }
 
         [Fact]
+        public void ShippedPribevioDocCodesAndLicenseTypesLoad()
+        {
+            var docCodes = NewService().GetDictionaryByName("IdentyDocCodePRIBEVIO.xml");
+            Assert.Equal(new[] { "7", "9", "10", "12", "23" }, docCodes.EntriesCollection.Select(e => e.Key).ToArray());
+            Assert.Empty(new DictionaryReader().GetRecords("LicenseType"));
+        }
+
+        [Fact]
         public void SearchMatchesCodePrefixesAndLabelText()
         {
             var service = NewService();

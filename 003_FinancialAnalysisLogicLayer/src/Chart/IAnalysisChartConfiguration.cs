@@ -1,4 +1,3 @@
-using LANBEREL.Utility.Serialization;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 

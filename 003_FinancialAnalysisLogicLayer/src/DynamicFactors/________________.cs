@@ -160,8 +160,7 @@ namespace FinancialAnalysis.LogicLayer.DynamicFactors
     }
 
     /// <summary>
-    /// Current year: main lines come from column 5 but additional lines from column 4. The two
-    /// overloads deliberately read different columns.
+    /// Current year: both kinds of line come from column 4, the reporting period.
     /// </summary>
     class ДФТекущийГод : ДинамикаФакторов
     {
@@ -169,7 +168,7 @@ namespace FinancialAnalysis.LogicLayer.DynamicFactors
 
         protected override double Значение(ОтчетСтрока строка)
         {
-            return строка.Графа5;
+            return строка.Графа4;
         }
 
         protected override double Значение(ОтчетДополнительнаяСтрока строка)

@@ -23,7 +23,7 @@ namespace FinancialAnalysis.LogicLayer.ENVD
         }
 
         // Получить информацию по применению ЕНВД
-        public LANBEREL.Tax.DAL.Entities.IEnvdApplicabilityForCompany GetEnvdApplacabilityForCompany(ICompany company, int year)
+        public IEnvdApplicabilityForCompany GetEnvdApplacabilityForCompany(ICompany company, int year)
         {
             // Company and year are passed unchanged; error handling is left to the factory.
             return _infoFactory.GetnvdApplacabilityForCompany(company, year);

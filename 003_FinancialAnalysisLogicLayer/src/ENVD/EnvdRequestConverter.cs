@@ -11,18 +11,18 @@ namespace FinancialAnalysis.LogicLayer.ENVD
         {
             object form = null;
 
-            // Organizations map to the ЕНВД1 form, and Person and Individual map to ЕНВД2.
-            // Naturalist throws.
+            // Organizations map to the ЕНВД1 form, and individual entrepreneurs map to ЕНВД2.
+            // A taxpayer type of None throws.
             switch (применение.Компания.TaxpayerType)
             {
                 case TaxpayerTypeEnum.Organization:
                     form = OrganizationConvert(применение);
                     break;
-                case TaxpayerTypeEnum.Person:
-                case TaxpayerTypeEnum.Individual:
+                case TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case TaxpayerTypeEnum.IndividualWithWorkers:
                     form = IndividualConvert(применение);
                     break;
-                case TaxpayerTypeEnum.Naturalist:
+                case TaxpayerTypeEnum.None:
                     throw new IndexOutOfRangeException("T_T");
             }
 

@@ -3,6 +3,8 @@ using FinancialAnalysis.LogicLayer.RiskAnalysis;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Entities;
+using IDocument = LANBEREL.Pribevio.DAL.Entities.IDocument;
+using IDocumentExchange = LANBEREL.Pfr.DAL.Entities.IDocumentExchange;
 
 namespace FinancialAnalysis.LogicLayer.PfrPribevioRiskAnalysis
 {

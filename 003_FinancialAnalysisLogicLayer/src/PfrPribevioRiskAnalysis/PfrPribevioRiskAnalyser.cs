@@ -16,6 +16,7 @@ using LANBEREL.Utility.Comparers;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Reflection;
 using IDocument = LANBEREL.Pribevio.DAL.Entities.IDocument;
+using IDocumentExchange = LANBEREL.Pfr.DAL.Entities.IDocumentExchange;
 using Pribevio2012 = LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2012;
 using Pribevio2013 = LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2013;
 using Pribevio2014 = LANBEREL.Pribevio.LogicaLayer.Entities.PRIBEVIO4_2014;
@@ -495,7 +496,7 @@ namespace FinancialAnalysis.LogicLayer.PfrPribevioRiskAnalysis
                             // Transactions makes First throw, which ends the quarter as Неизвестно
                             // with no message. The document type must match the year: 2015 uses
                             // Rsv1_2014F03, 2014 uses Rsv1F03 and 2013 uses Rsv1F02.
-                            var рсв1Документ = документПФР.Transactions.First().Documents.Where(x => x.DocumentType == PFRDocumentType.Rsv1_2014F03).FirstOrDefault();
+                            var рсв1Документ = документПФР.Transactions.First().Documents.Where(x => x.DocumentType == PFRDocumentType.RSV_1_2015).FirstOrDefault();
                             if (null == рсв1Документ)
                             {
                                 return new АнализРиска(РискПроверки.Неизвестно, new[] { String.Format("Не найдено документа РСВ-1 за {0} {1} года", StringValueAttribute.GetStringValueFrom(квартал),
@@ -524,7 +525,7 @@ namespace FinancialAnalysis.LogicLayer.PfrPribevioRiskAnalysis
                         if (год == 2014)
                         {
                             var фсс = Pribevio2014.F4ReportType.Create(документФСС.Content);
-                            var рсв1Документ = документПФР.Transactions.First().Documents.Where(x => x.DocumentType == PFRDocumentType.Rsv1F03).FirstOrDefault();
+                            var рсв1Документ = документПФР.Transactions.First().Documents.Where(x => x.DocumentType == PFRDocumentType.RSV_1_2014).FirstOrDefault();
                             if (null == рсв1Документ)
                             {
                                 return new АнализРиска(РискПроверки.Неизвестно, new[] { String.Format("Не найдено документа РСВ-1 за {0} {1} года", StringValueAttribute.GetStringValueFrom(квартал),
@@ -548,7 +549,7 @@ namespace FinancialAnalysis.LogicLayer.PfrPribevioRiskAnalysis
                         if (год == 2013)
                         {
                             var фсс = Pribevio2013.F4ReportType.Create(документФСС.Content);
-                            var рсв1Документ = документПФР.Transactions.First().Documents.Where(x => x.DocumentType == PFRDocumentType.Rsv1F02).FirstOrDefault();
+                            var рсв1Документ = документПФР.Transactions.First().Documents.Where(x => x.DocumentType == PFRDocumentType.RSV_1_2013).FirstOrDefault();
                             if (null == рсв1Документ)
                             {
                                 return new АнализРиска(РискПроверки.Неизвестно, new[] { String.Format("Не найдено документа РСВ-1 за {0} {1} года", StringValueAttribute.GetStringValueFrom(квартал),
@@ -748,7 +749,7 @@ namespace FinancialAnalysis.LogicLayer.PfrPribevioRiskAnalysis
                 case Квартал.Третий:
                     return Quarter.Third;
                 case Квартал.Четвертый:
-                    return Quarter.Four;
+                    return Quarter.Fourth;
                 default:
                     throw new ArgumentException("never here");
             }
@@ -762,13 +763,13 @@ namespace FinancialAnalysis.LogicLayer.PfrPribevioRiskAnalysis
             switch (quarter)
             {
                 case Квартал.Первый:
-                    return PribevioReportingPeriodType.First;
+                    return PribevioReportingPeriodType.OneQuarter;
                 case Квартал.Второй:
-                    return PribevioReportingPeriodType.Second;
+                    return PribevioReportingPeriodType.HalfYear;
                 case Квартал.Третий:
-                    return PribevioReportingPeriodType.Third;
+                    return PribevioReportingPeriodType.NineMonths;
                 case Квартал.Четвертый:
-                    return PribevioReportingPeriodType.Four;
+                    return PribevioReportingPeriodType.Year;
                 default:
                     throw new ArgumentException("never here");
             }

@@ -6,8 +6,6 @@ using FinancialAnalysis.LogicLayer.BusinessActivity;
 using FinancialAnalysis.LogicLayer.BusinessActivity.Calculations;
 using FinancialAnalysis.LogicLayer.CreditStanding;
 using FinancialAnalysis.LogicLayer.CreditStanding.Calculation;
-using FinancialAnalysis.LogicLayer.CreditStanding.Calculation.CreditStanding;
-using FinancialAnalysis.LogicLayer.CreditStanding.Calculation.CreditStanding1;
 using FinancialAnalysis.LogicLayer.CreditStanding.Calculation.FinanceStability1;
 using FinancialAnalysis.LogicLayer.DynamicFactors;
 using FinancialAnalysis.LogicLayer.DynamicFactors.Calculation;

@@ -123,7 +123,7 @@ namespace FinancialAnalysis.LogicLayer.Shared
      Module = _canImportActivity.ModuleType,
      ImportedDocName = (_canImportActivity.DocumentName ?? GetImportedDocName(importedDocInfo)),
      ImportActivity = _canImportActivity.ImportActivity,
-     ImportDescription = Common.Text.DocumentImportSuccess
+     ImportDescription = LANBEREL.Resources.Common.Text.DocumentImportSuccess
     };
    }
    else

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using LANBEREL.CameralCheckModel.Entities.NO_NDPI_1_010_00_05_04_02;
+using LANBEREL.CameralCheckModel.Entities.NO_NDPI_1_010_00_05_04_02_1;
 using LANBEREL.Tax.DAL.Entities;
 
 namespace FinancialAnalysis.LogicLayer.TaxAnalysis

@@ -37,7 +37,7 @@ namespace FinancialAnalysis.LogicLayer.USN
                             {
                                 RelatedConnectionsIdentifiers = new List<string> { connection.Identifier.ToString() },
                                 Year = показатель.Год,
-                                OrderByCreationDate = OrderBy.Descending,
+                                OrderByCreationDate = OrderBy.Desc,
                                 AcceptState = DocumentAcceptState.Accepted,
                             };
 
@@ -55,7 +55,7 @@ namespace FinancialAnalysis.LogicLayer.USN
 
             // Income for nine months and residual value apply only to legal entities; for any
             // other taxpayer type they keep the values set by the table's constructor.
-            if (показатель.Компания.TaxpayerType == TaxpayerTypeEnum.Legal)
+            if (показатель.Компания.TaxpayerType == TaxpayerTypeEnum.Organization)
             {
                 показатель.Доход9Мес = this.NO_PRIB_Calculation(param);
                 показатель.ОстаточнаяСтоимость = this.No_IMUR_Calculation(param);

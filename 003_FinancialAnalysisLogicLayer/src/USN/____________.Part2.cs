@@ -2,7 +2,6 @@ using System;
 using FinancialAnalysis.LogicLayer.Extensions;
 using FinancialAnalysis.LogicLayer.TaxAnalysis;
 using LANBEREL.Repository.Enums;
-using LANBEREL.UnitOfWork.Framework;
 
 namespace FinancialAnalysis.LogicLayer.USN
 {
@@ -59,7 +58,7 @@ namespace FinancialAnalysis.LogicLayer.USN
         }
 	    private bool ПроверитьТипНП(ИПоказателиПереходаНаУСН показатель)
 	    {
-        var нулевыеПараметры = показатель.Компания.TaxpayerType != TaxpayerTypeEnum.LegalEntity;
+        var нулевыеПараметры = показатель.Компания.TaxpayerType != TaxpayerTypeEnum.Organization;
             if (!нулевыеПараметры)
             {
                 if (!показатель.БанковскаяДеятельность.HasValue 

@@ -55,22 +55,22 @@ namespace FinancialAnalysis.LogicLayer.ZendatraRiskAnalysis
             var тек4КварДекларации = documents;
             result.ПоДолеВычетовНДС = НдсРасчетРиска(тек4КварДекларации);
             result.ПоПравуНаСпецрежимы = СпецрежимыРасчетРиска(тек4КварДекларации, year);
-            // The loss and expense/income checks run only for юртдло, and the deduction check only
-            // for ип and физлоПредприниматель. For the other types, including any value not
+            // The loss and expense/income checks run only for legal entities, and the deduction check only
+            // for individual entrepreneurs. For the other types, including any value not
             // listed, those result properties are left as the result constructor set them.
             switch ((TaxpayerTypeEnum)company.TaxpayerType)
             {
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.юртдло:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Organization:
                     result.ПоУбыточнойДеятельности = УбыточностьДеятельностиРасчетРиска(тек4КварДекларации, year);
                     result.ПоРасходамДоходамОтРеализации = РасходыДоходыОтРеализацииРасчетРиска(тек4КварДекларации, year);
                     break;
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.ип:
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.физлоПредприниматель:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithoutWorkers:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithWorkers:
                     result.ПоРасходамДоходамИП = РасходыДоходыИПРасчетРиска(тек4КварДекларации);
                     break;
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.юрлицо:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.None:
                     break;
-                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.филиал:
+                case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Branch:
                     break;
             }
 

@@ -60,7 +60,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_BUHMP_1_136_00_05_03_01
     {
     }
 
-    public class ФайлДокументПрибУб
+    public partial class ФайлДокументПрибУб
     {
     }
 

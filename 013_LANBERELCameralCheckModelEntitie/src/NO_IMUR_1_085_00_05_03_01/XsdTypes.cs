@@ -3,7 +3,7 @@
 // read as text, repeated elements are arrays or lists.
 namespace LANBEREL.CameralCheckModel.Entities.NO_IMUR_1_085_00_05_03_01
 {
-    public class Раздел2
+    public partial class Раздел2
     {
         private readonly ФайлДокументСумНалПУРасОбДеятРФ _data;
 
@@ -57,7 +57,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_IMUR_1_085_00_05_03_01
     {
     }
 
-    public class ФайлДокументСумНалПУРасОбДеятРФ
+    public partial class ФайлДокументСумНалПУРасОбДеятРФ
     {
     }
 }

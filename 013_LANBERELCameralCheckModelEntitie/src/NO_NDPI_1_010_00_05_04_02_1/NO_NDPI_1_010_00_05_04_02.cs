@@ -16,7 +16,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDPI_1_010_00_05_04_02_1
     [System.Xml.Serialization.XmlRootAttribute("Файл")]
     [Serializable]
     [InCameralCheckName("Документ")]
-    public class NO_NDPI_1_010_00_05_04_02 : AbstractDeclarationProxy<NO_NDPI_1_010_00_05_04_02>
+    public partial class NO_NDPI_1_010_00_05_04_02 : AbstractDeclarationProxy<NO_NDPI_1_010_00_05_04_02>
     {
         private ФайлДокумент документField;
 

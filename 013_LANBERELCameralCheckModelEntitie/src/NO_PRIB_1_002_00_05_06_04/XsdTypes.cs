@@ -35,11 +35,11 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_06_04
     {
     }
 
-    public class ФайлДокументПрибыльНалПУНалПУАв
+    public partial class ФайлДокументПрибыльНалПУНалПУАв
     {
     }
 
-    public class ФайлДокументПрибыльНалПУНалПУПроцУплСрок
+    public partial class ФайлДокументПрибыльНалПУНалПУПроцУплСрок
     {
     }
 
@@ -83,7 +83,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_06_04
     {
     }
 
-    public class ФайлДокументПрибыльРасчНалУбытУменНБОстУбытНачПерГод
+    public partial class ФайлДокументПрибыльРасчНалУбытУменНБОстУбытНачПерГод
     {
     }
 

@@ -38,6 +38,31 @@ namespace LANBEREL.Pribevio.LogicLayer.Enums
         /// <summary>
         /// Уведомлений
         /// </summary>
-        Notice
+        Notice,
+
+        /// <summary>
+        /// Необработанных ошибок
+        /// </summary>
+        UnhandledError,
+
+        /// <summary>
+        /// Непросмотренных уведомлений
+        /// </summary>
+        UnviewedNotification,
+
+        /// <summary>
+        /// Непросмотренных документооборотов
+        /// </summary>
+        UnviewedExchange,
+
+        /// <summary>
+        /// Открытых документов
+        /// </summary>
+        OpenDoc,
+
+        /// <summary>
+        /// Созданных документов
+        /// </summary>
+        CreatedDocument
     }
 }

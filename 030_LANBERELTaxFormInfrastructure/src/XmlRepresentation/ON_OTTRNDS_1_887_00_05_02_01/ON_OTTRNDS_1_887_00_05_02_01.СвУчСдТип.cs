@@ -1,0 +1,21 @@
+namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_OTTRNDS_1_887_00_05_02_01 {
+    using System.Xml.Serialization;
+    
+    public partial class СвУчСдТипСведЮЛ {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ИННЮЛ { get; set; }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string КПП { get; set; }
+    }
+    
+    public partial class СвУчСдТипСведИП {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ИННФЛ { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using LANBEREL.Infrastructure.Interface;
+
+namespace LANBEREL.Pfr.LogicLayer
+{
+    /// <summary>
+    /// Импортер подключений ПФР.
+    /// </summary>
+    public interface IPfrConnectionImporter : IConnectionImporter<IConnectionImportActivity>
+    {
+    }
+}
