@@ -43,6 +43,7 @@ namespace LANBEREL.TaxSyncServiceProxy.TaxSyncService {
         [System.Runtime.Serialization.DataMemberAttribute()] public string Comment { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Identifier { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Kpp { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<long> SerialNumber { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string TaxCode { get; set; }
     }
     

@@ -39,7 +39,7 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                         }
                         // A report may hold several documents, so their counts are added first;
                         // for example 12 and 8 give 20.
-                        return srchises.Sum(r => r.Документы.Sum(документ => документ.СредняяЧисленностьРаботников));
+                        return srchises.Sum(r => r.Документ.Sum(документ => документ.СредняяЧисленностьРаботников));
                 }
             }
             return null;

@@ -17,7 +17,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_SRCHIS_1_082_00_04_01_01
     public partial class NO_SRCHIS_1_082_00_04_01_01 : AbstractDeclarationProxy<NO_SRCHIS_1_082_00_04_01_01>
     {
         [XmlElement("Документ")]
-        public List<ФайлДокумент> Документы { get; set; }
+        public List<ФайлДокумент> Документ { get; set; }
 
         [XmlAttribute("ИдФайл")]
         public string ИдФайл { get; set; }
@@ -44,7 +44,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_SRCHIS_1_082_00_04_01_01
     {
         protected override void Проверить(NO_SRCHIS_1_082_00_04_01_01 declaration, List<string> ошибки)
         {
-            if (declaration.Документы.IsNull() || declaration.Документы.Count == 0)
+            if (declaration.Документ.IsNull() || declaration.Документ.Count == 0)
                 ошибки.Add("Не заполнен элемент Файл.Документ");
         }
     }
@@ -58,16 +58,29 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_SRCHIS_1_082_00_04_01_01
         [XmlAttribute("ДатаДок")]
         public string ДатаДок { get; set; }
 
-        [XmlAttribute("ДатаСост")]
-        public string ДатаСост { get; set; }
-
-        [XmlAttribute("КолРаб")]
-        public string КолРаб { get; set; }
+        [XmlElement("СодПерСвед")]
+        public ФайлДокументСодПерСвед СодПерСвед { get; set; }
 
         /// <summary>
         /// Среднесписочная численность работников; пустое или нечисловое значение дает 0
         /// </summary>
         [XmlIgnore]
-        public Int32 СредняяЧисленностьРаботников { get { return DeclarationValidator<NO_SRCHIS_1_082_00_04_01_01>.Число(КолРаб); } }
+        public Int32 СредняяЧисленностьРаботников { get { return DeclarationValidator<NO_SRCHIS_1_082_00_04_01_01>.Число(СодПерСвед.With(с => с.КолРаб)); } }
+    }
+
+    /// <summary>
+    /// Содержание передаваемых сведений
+    /// </summary>
+    [Serializable]
+    public partial class ФайлДокументСодПерСвед
+    {
+        /// <summary>
+        /// Дата, на которую определена среднесписочная численность
+        /// </summary>
+        [XmlAttribute("ДатаСредСпЧисл")]
+        public string ДатаСредСпЧисл { get; set; }
+
+        [XmlAttribute("КолРаб")]
+        public string КолРаб { get; set; }
     }
 }

@@ -16,13 +16,13 @@ using LANBEREL.Edo.LogicLayer.Services;
 
 namespace LANBEREL.Edo.LogicLayer.Utility
 {
-    public class DocumentHelper
+    public static class DocumentHelper
     {
         /// <summary>
         /// Document types that count as the seller's part of an invoice; any type not listed
         /// returns false.
         /// </summary>
-        public static bool IsSellerInvoice(DocumentType documentType)
+        public static bool IsSellerInvoice(this DocumentType documentType)
         {
             switch (documentType)
             {
@@ -47,7 +47,7 @@ namespace LANBEREL.Edo.LogicLayer.Utility
         /// Document types that count as the buyer's part of an invoice; this list is shorter than
         /// the seller list, so the two are not symmetric.
         /// </summary>
-        public static bool IsCustomerInvoice(DocumentType documentType)
+        public static bool IsCustomerInvoice(this DocumentType documentType)
         {
             switch (documentType)
             {

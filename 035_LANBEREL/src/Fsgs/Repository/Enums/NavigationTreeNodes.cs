@@ -76,6 +76,11 @@ namespace LANBEREL.Fsgs.Repository.Enums
         NotProcessedNode = 0x0200,
 
         /// <summary>
+        /// Список отчетности компании.
+        /// </summary>
+        RepReportingStatementsList = 0x0400,
+
+        /// <summary>
         /// Все все все.
         /// </summary>
         [EnumDescription("ФСГС")]
