@@ -28,6 +28,7 @@ using LANBEREL.Edo.LogicLayer.Package;
 using LANBEREL.Edo.LogicLayer.ReportingStatistic;
 using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.LogicLayer.Synchronization;
+using LANBEREL.Edo.Module.ViewModels;
 using LANBEREL.Edo.Module.Activities;
 using LANBEREL.Edo.Module.Constants;
 using LANBEREL.Edo.Module.EventHandlers;

@@ -35,9 +35,9 @@ namespace LANBEREL.Fsgs.Module
                 Int32 updateMinute = settingsService.GetSetting<Int32>("inf:UpdateConnectionsSettingsMinute");
                 CompoundActivity compActivity = new CompoundActivity(
                     false,
-                    activitySet.GetUpdateAllConnectionsActivity(UpdateMode.CheckAndUpdate),
-                    activitySet.GetUpdateDepartmentsInfoActivity(UpdateMode.CheckAndUpdate),
-                    activitySet.GetUpdatePostServerActivity(UpdateMode.CheckAndUpdate)
+                    activitySet.GetUpdateAllConnectionsActivity(UpdateMode.Update),
+                    activitySet.GetUpdateDepartmentsInfoActivity(UpdateMode.Update),
+                    activitySet.GetUpdatePostServerActivity(UpdateMode.Update)
                 );
                 backScheduler.SchedulePeriodicalActivity("fsgs:FsgsConnectionsSettingsUpdateWorkName", String.Empty, compActivity, updateDays, updateHour, updateMinute);
             }
@@ -52,7 +52,7 @@ namespace LANBEREL.Fsgs.Module
                 IEnumerable<DayOfWeek> updateDays = settingsService.GetSetting<IEnumerable<DayOfWeek>>("inf:FsgsFormsUpdateDays");
                 Int32 updateHour = settingsService.GetSetting<Int32>("inf:UpdateFsgsFormsHour");
                 Int32 updateMinute = settingsService.GetSetting<Int32>("inf:UpdateFsgsFormsMinute");
-                IUpdateActivity updateActivity = activitySet.GetUpdateFormsActivity(UpdateMode.CheckAndUpdate);
+                IUpdateActivity updateActivity = activitySet.GetUpdateFormsActivity(UpdateMode.Update);
                 backScheduler.SchedulePeriodicalActivity("fsgs:FsgsFormsUpdateWorkName", String.Empty, updateActivity, updateDays, updateHour, updateMinute);
             }
         }

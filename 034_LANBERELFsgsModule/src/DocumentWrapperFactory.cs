@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using LANBEREL.Fsgs.DAL.Entities;
-using LANBEREL.Fsgs.Module.Helpers;
 using LANBEREL.Fsgs.LogicLayer.Services;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Repository.DAL.Entities;

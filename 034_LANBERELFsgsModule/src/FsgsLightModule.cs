@@ -9,7 +9,6 @@ using LANBEREL.Fsgs.LogicLayer;
 using LANBEREL.Fsgs.LogicLayer.Activities;
 using LANBEREL.Fsgs.LogicLayer.Entities;
 using LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem;
-using LANBEREL.Fsgs.LogicLayer.Exchange;
 using LANBEREL.Fsgs.LogicLayer.ReportingStatistic;
 using LANBEREL.Fsgs.LogicLayer.Services;
 using LANBEREL.Fsgs.LogicLayer.Entities.Exchange;

@@ -12,15 +12,11 @@ namespace LANBEREL.Fsgs.Module {
     using Resources.Fsgs;
     using LogicLayer.Activities;
     using LogicLayer.CountersCalculator;
-    using LogicLayer.Demo;
-    using LogicLayer.Demo.Services;
-    using LogicLayer.Demo.Synchronization;
     using LogicLayer.Entities;
     using LogicLayer.Entities.Connection;
     using LogicLayer.Entities.Department;
     using LogicLayer.Entities.Exchange;
     using LogicLayer.Entities.ProcessingItem;
-    using LogicLayer.IntermodularInteraction;
     using LogicLayer.ReportingPeriod;
     using LogicLayer.ReportingStatistic;
     using LogicLayer.ReportName;
@@ -47,7 +43,6 @@ namespace LANBEREL.Fsgs.Module {
     using Infrastructure.Interface.Entities;
     using Infrastructure.Interface.Entities.ReportingInformationUpdate;
     using Infrastructure.Interface.Events;
-    using Infrastructure.Interface.FormCompiler;
     using Infrastructure.Interface.IntermodularInteraction.Enums;
     using Infrastructure.Interface.IntermodularInteraction.Repository;
     using Infrastructure.Interface.ReportingStatistic;
@@ -55,9 +50,6 @@ namespace LANBEREL.Fsgs.Module {
 
     using Utility.Extensions.Prism;
     using Views;
-    using Views.ChooseRouteView;
-    using Views.Detail;
-    using Views.UpdateFsgsTemplateView;
     using DAL;
     using DAL.Entities;
     using UnitOfWork;
@@ -66,11 +58,7 @@ namespace LANBEREL.Fsgs.Module {
     using TORDALOR.FSGS.LogicLayer.Infrastructure;
     using DAL.Facade;
     using DAL.Implementation;
-    using LogicLayer.Demo.WorkWithDocuments;
-    using LogicLayer.WorkWithDocuments.Repositories.MetaForm;
     using ViewNames = Constants.ViewNames;
-    using Module.Views.ReportingListView;
-    using LogicLayer.ExchangeCommentSet;
     using Infrastructure.DAL.Services;
     using Infrastructure.DAL.Facade;
 

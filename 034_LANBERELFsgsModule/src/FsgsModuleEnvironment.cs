@@ -1,6 +1,5 @@
 using LANBEREL.Fsgs.Module.Constants;
 using LANBEREL.Utility.Collections;
-using LANBEREL.Utility.Collections.Concrete;
 
 namespace LANBEREL.Fsgs.Module
 {

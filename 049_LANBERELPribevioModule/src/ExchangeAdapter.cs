@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Linq.Expressions;
 using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Infrastructure.Interface.Entities;
+using LANBEREL.Pribevio.Module.Views;
 
 namespace LANBEREL.Pribevio.Module
 {

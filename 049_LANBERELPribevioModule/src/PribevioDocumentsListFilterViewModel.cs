@@ -8,6 +8,7 @@ using LANBEREL.Pribevio.LogicLayer;
 using LANBEREL.Pribevio.LogicLayer.ReportingPeriod;
 using LANBEREL.Pribevio.LogicLayer.Services;
 using LANBEREL.Pribevio.Module.Events;
+using LANBEREL.Pribevio.Module.Views;
 using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Infrastructure.Interface.ControlViews;
 using LANBEREL.Infrastructure.Interface.Entities;

@@ -21,6 +21,7 @@ namespace LANBEREL.Infrastructure.Module
     using LANBEREL.Infrastructure.DAL.Services;
     using LANBEREL.Utility.MVVM;
     using LANBEREL.Utility.WPF;
+    using LANBEREL.Utility.Crypto.Extensions;
     using System.Collections.Generic;
 
     /// <summary>
@@ -55,8 +56,8 @@ namespace LANBEREL.Infrastructure.Module
         {
             IInfrastructureActivitiesSet infraActivitiesSet = _container.Resolve<IInfrastructureActivitiesSet>();
 
-            IUpdateActivity updateActivity = infraActivitiesSet.GetAppUpdateActivity(UpdateMode.Interactive, false);
-            // Timing values are fixed here rather than read from settings. Interactive mode,
+            IUpdateActivity updateActivity = infraActivitiesSet.GetAppUpdateActivity(UpdateMode.Manual, false);
+            // Timing values are fixed here rather than read from settings. Manual mode,
             // whereas the other jobs run silently.
             backScheduler.SchedulePeriodicalActivity("inf:AppUpdateCheckWorkName", string.Empty, updateActivity, 6, 300);
         }
@@ -93,8 +94,8 @@ namespace LANBEREL.Infrastructure.Module
                 // Trust-centre certificates and analysis availability are refreshed together under
                 // one schedule name, both in silent mode.
                 var compoundActivity = new CompoundActivity(false, 
-                    infraActivitiesSet.GetUpdateTrustCertificatesCentersActivity(UpdateMode.Silent),
-                    infraActivitiesSet.GetUpdateAnalysisAvaibleActivity(UpdateMode.Silent));
+                    infraActivitiesSet.GetUpdateTrustCertificatesCentersActivity(UpdateMode.Update),
+                    infraActivitiesSet.GetUpdateAnalysisAvaibleActivity(UpdateMode.Update));
 
                 backScheduler.SchedulePeriodicalActivity("inf:InfConnectionsSettingsUpdateWorkName", string.Empty, compoundActivity, days, hours, minutes);
             }
@@ -112,7 +113,7 @@ namespace LANBEREL.Infrastructure.Module
                 var hours = appSettingsService.GetSetting<int>("inf:UpdateDictionariesHour");
                 var minutes = appSettingsService.GetSetting<int>("inf:UpdateDictionariesMinute");
 
-                IUpdateActivity updateActivity = infraActivitiesSet.GetUpdateDictionariesActivity(UpdateMode.Silent);
+                IUpdateActivity updateActivity = infraActivitiesSet.GetUpdateDictionariesActivity(UpdateMode.Update);
                 backScheduler.SchedulePeriodicalActivity("inf:DictionariesUpdateWorkName", string.Empty, updateActivity, days, hours, minutes);
             }
         }

@@ -53,7 +53,6 @@ using LANBEREL.Repository.Activities.ActivitiesScheduling;
 using LANBEREL.Repository.CommonTypes;
 using LANBEREL.Repository.Constants;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.KLADR.Entities;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Utility.Extensions.Prism;
@@ -71,6 +70,7 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using LANBEREL.Infrastructure.Module.ViewModels.Settings;
 
 namespace LANBEREL.Infrastructure.Module
 {
@@ -130,7 +130,7 @@ namespace LANBEREL.Infrastructure.Module
 			if (!_varRes.IsDemoMode && settings.GetSetting<bool>("inf:AutoUpdateOnStartup"))
 			{
 				var upgradeActivity = _container.Resolve<IInfrastructureActivitiesSet>()
-					.GetAppUpdateActivity(UpdateMode.OnStartup);
+					.GetAppUpdateActivity(UpdateMode.Update);
 				// Blocks startup behind the splash screen until the update activity ends; a
 				// failure does not stop startup, its message is only kept in "inf:RunErrorText".
 				_container.Resolve<ISplashScreenManager>().WaitWhileProcessActivity(upgradeActivity, ex =>
@@ -801,7 +801,7 @@ namespace LANBEREL.Infrastructure.Module
 									DictionaryRepository.Properties.Settings.Default.DictionariesFolderName),
 								"Tax"), "SONO.xml");
 
-							var pathNew = Path.Combine(Path.Combine(DalProfile.DbRootDir, DictionaryRepository.Properties.Settings.Default.DictionariesFolderName), "SONO.xml");
+							var pathNew = Path.Combine(Path.Combine(Infrastructure.DAL.Properties.Settings.Default.DbRootDir, DictionaryRepository.Properties.Settings.Default.DictionariesFolderName), "SONO.xml");
 
 							File.Move(path, pathNew);
 						}
@@ -869,11 +869,11 @@ namespace LANBEREL.Infrastructure.Module
 				var windowsIdentityService = _container.Resolve<IWindowsIdentifyService>();
 				var userRepository = _container.Resolve<IInfrastructureDalFacade>().Repositories.UserRepository;
 				var login = windowsIdentityService.GetCurrentUserLogin();
-				// When the "OBMENO" setting is on, a newly found user is created inactive.
+				// When the "OBMENO" setting is on, a newly found user is created without administrator rights.
 				var isOBMENO = _container.Resolve<IApplicationSettingsService>().GetSetting<bool>("OBMENO");
 				bool exists;
-				// useReadonlyScope is false, so the existence check runs in a writable scope.
-				using(_container.Resolve<IInfrastructureUoWService>().GetReadWriteScope(useReadonlyScope: false))
+				// The existence check runs in a read-write scope that is not editable by default.
+				using(_container.Resolve<IInfrastructureUoWService>().GetReadWriteScope(false))
 				{
 					 exists = userRepository.QueryExists(new UserQuery {Login = login});
 				}
@@ -883,7 +883,7 @@ namespace LANBEREL.Infrastructure.Module
 				{
 					var adInfo = windowsIdentityService.GetUserInfoByLogin(login);
 					var user = userRepository.CreateNew()
-									   .SetParams(adInfo.SecurityIdentifier, active: !isOBMENO)
+									   .SetParams(adInfo.SecurityIdentifier, isAdmin: !isOBMENO)
 									   .Done();
 					_container.Resolve<IUserManager>().UpdateInfoFromAD(user);
 				}

@@ -1,4 +1,5 @@
 namespace LANBEREL.Pfr.Module {
+    using LANBEREL.Pfr.Module.Views;
     using LANBEREL.Pfr.DAL.Entities;
     using System.Collections.Generic;
     using LANBEREL.Pfr.LogicLayer.Entities;

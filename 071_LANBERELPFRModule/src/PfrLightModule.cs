@@ -27,7 +27,6 @@ using LANBEREL.Pfr.LogicLayer.Utility;
 using LANBEREL.Pfr.LogicLayer.Work;
 using LANBEREL.Pfr.LogicLayer.WorkWithDocuments;
 using LANBEREL.Pfr.Module.Activities;
-using LANBEREL.Pfr.Module.Utility;
 using LANBEREL.Pfr.Repository;
 using LANBEREL.Pfr.Transport.Packaging;
 using LANBEREL.Repository.Activities.ActivitiesScheduling;

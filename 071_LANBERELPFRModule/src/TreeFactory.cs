@@ -13,7 +13,6 @@ using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
 using LANBEREL.Pfr.Module.Views;
 using LANBEREL.UnitOfWork;
-using LANBEREL.Utility.Logging;
 using LANBEREL.Utility.WPF;
 using LANBEREL.FormInfrastructure.Services;
 

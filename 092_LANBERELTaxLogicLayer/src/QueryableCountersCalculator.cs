@@ -6,17 +6,14 @@ using LANBEREL.Repository.Enums;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.DAL.QueryObjects;
-using LANBEREL.Infrastructure.Enums;
 using LANBEREL.Repository.Entities;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Common;
-using LANBEREL.Tax.DAL.Impl.Services;
 using LANBEREL.UnitOfWork;
 
 using R = LANBEREL.Repository.Entities;
-using S = LANBEREL.Infrastructure.Enums;
 using E = LANBEREL.Tax.DAL.Entities;
 using TT = LANBEREL.Tax.Repository.Entities;
 using C = LANBEREL.Tax.Repository.Enums;

@@ -1,18 +1,13 @@
 using Microsoft.Practices.Unity;
 using TORDALOR.Crypto.Resources;
 using LANBEREL.Infrastructure;
-using LANBEREL.Infrastructure.Exceptions;
-using LANBEREL.Infrastructure.Helpers;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Repository.Entities;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.Services;
 using LANBEREL.Resources;
-using LANBEREL.Tax.DAL.Entities.Impl;
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.DAL.QueryObjects;
-using LANBEREL.Tax.DAL.Rule.Rules;
 using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Common;
@@ -21,7 +16,6 @@ using T = LANBEREL.Tax.DAL;
 using R = LANBEREL.Repository.Entities;
 using E = LANBEREL.Tax.DAL.Entities;
 using D = LANBEREL.Tax.DAL;
-using S = LANBEREL.Infrastructure.Services;
 using LANBEREL.Tax.LogicLayer.Activities;
 
 namespace LANBEREL.Tax.LogicLayer

@@ -5,8 +5,6 @@ using System.IO;
 using System.Windows;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.PrintDocuments;
-using LANBEREL.PrintDocuments.Infrastructure;
-using LANBEREL.PrintDocuments.Messages;
 using LANBEREL.PrintDocuments.PDFService;
 using LANBEREL.PrintDocuments.PrintTextService;
 using LANBEREL.PrintDocuments.PrintVisualService;

@@ -15,7 +15,6 @@ using LANBEREL.Edo.LogicLayer.ActivitiesSet;
 using LANBEREL.Edo.LogicLayer.Credentials.ExecutionRights;
 using LANBEREL.Edo.LogicLayer.Document;
 using LANBEREL.Edo.LogicLayer.Document.Activites;
-using LANBEREL.Edo.LogicLayer.Events;
 using LANBEREL.Edo.LogicLayer.Exchange;
 using LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing;
 using LANBEREL.Edo.LogicLayer.Mail;
@@ -31,7 +30,6 @@ using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.MailLock;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.DAL.SyncBlocking;
-using LANBEREL.Infrastructure.DAL.UpdateLock;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.Interface.Utility;
@@ -41,7 +39,6 @@ using LANBEREL.Utility.IO;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.Extensions;
 using IConnection = LANBEREL.Edo.DAL.Entities.IConnection;
-using LANBEREL.Edo.Module.Activities.ImportConnection;
 
 namespace LANBEREL.Edo.Module.Activities {
     /// <summary>
@@ -537,7 +534,7 @@ namespace LANBEREL.Edo.Module.Activities {
             // started from the user interface. It is built before the invite runs, but its mail
             // clients are created only when it executes, so the invitation stored by the invite
             // step is there to be sent.
-            IActivity specopUpdateActivity = this.GetMailActivityBy(connection, MailExchangeMode.NormalSend, MailExchangeInitiator.UserInterface);
+            IActivity specopUpdateActivity = this.GetMailActivityBy(connection, MailExchangeMode.NormalSend, MailExchangeInitiator.User);
             var invite = new ContractorInviteActivity(_uowService, _dalFacade, _exchangesFactory, _exchangeUserProcessingFactory, sign, createMessage, contractor, connection);
             // The invite goes first in the compound and the send second, so the invitation is
             // written locally before the mail exchange picks it up.
@@ -547,7 +544,7 @@ namespace LANBEREL.Edo.Module.Activities {
         public virtual IActivity GetContractorReInviteActivity(IContractingParty contractor, IConnection connection) {
             // Re-inviting follows the same two steps as inviting: store the exchange, then send
             // through a normal-send mail activity.
-            IActivity specopUpdateActivity = this.GetMailActivityBy(connection, MailExchangeMode.NormalSend, MailExchangeInitiator.UserInterface);
+            IActivity specopUpdateActivity = this.GetMailActivityBy(connection, MailExchangeMode.NormalSend, MailExchangeInitiator.User);
             var invite = new ContractorReInviteActivity(_uowService, _dalFacade, _exchangeUserProcessingFactory, connection, contractor);
             return new CompoundActivity(invite, specopUpdateActivity);
         }
@@ -555,7 +552,7 @@ namespace LANBEREL.Edo.Module.Activities {
         public virtual IActivity GetContractorRejectInviteActivity(IContractingParty contractor, IConnection connection) {
             // Rejection also ends with a normal send, so the refusal goes out to the counterparty
             // in the same run.
-            IActivity specopUpdateActivity = this.GetMailActivityBy(connection, MailExchangeMode.NormalSend, MailExchangeInitiator.UserInterface);
+            IActivity specopUpdateActivity = this.GetMailActivityBy(connection, MailExchangeMode.NormalSend, MailExchangeInitiator.User);
             var invite = new ContractorRejectInviteActivity(_uowService, _dalFacade, _exchangeUserProcessingFactory, connection, contractor);
             return new CompoundActivity(invite, specopUpdateActivity);
         }

@@ -1,4 +1,3 @@
-using LANBEREL.Edo.Module.Exchange.ViewModels;
 using LANBEREL.Infrastructure.Interface;
 
 namespace LANBEREL.Edo.Module.Constants

@@ -1,7 +1,6 @@
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.ActivitiesSet;
 using LANBEREL.Edo.LogicLayer.Services;
-using LANBEREL.Edo.Module.Properties;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Activities.ActivitiesScheduling;

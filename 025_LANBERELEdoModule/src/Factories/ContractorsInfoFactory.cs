@@ -25,7 +25,7 @@ namespace LANBEREL.Edo.Module.Factories
             {
                 Identifier = contractor.Identifier,
                 INN = contractor.LegalInfo.Inn,
-                IsJuridical = contractor.LegalInfo.PartyLawType == LawType.Juridical,
+                IsJuridical = contractor.LegalInfo.PartyLawType == LawType.Legal,
                 KPP = contractor.LegalInfo.Kpp,
                 Email = contractor.Email,
                 PhoneNumbers = contractor.PhoneNumbers.Select(t => t.PhoneNumber),

@@ -15,6 +15,8 @@ using LANBEREL.Infrastructure.Interface.Enums;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.EnumExtensions;
+using LANBEREL.Utility.Extensions.DateTimeExtensions;
 using RepositoryEntity = LANBEREL.Repository.DAL.Entities.IEntity;
 
 namespace LANBEREL.Edo.Module.Services

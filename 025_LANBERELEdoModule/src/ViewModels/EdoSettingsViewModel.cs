@@ -12,6 +12,7 @@ using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
+using LANBEREL.Edo.Module.Views;
 
 namespace LANBEREL.Edo.Module.ViewModels
 {

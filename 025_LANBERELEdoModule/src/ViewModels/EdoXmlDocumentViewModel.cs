@@ -9,6 +9,7 @@ using LANBEREL.Utility.IO.Converters;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Streams;
 using LANBEREL.Utility.WPF;
+using LANBEREL.Edo.Module.Views;
 using System;
 using System.IO;
 using System.Xml;

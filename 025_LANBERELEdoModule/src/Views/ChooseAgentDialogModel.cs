@@ -31,8 +31,8 @@ namespace LANBEREL.Edo.Module.Views {
 		readonly IEdoDalFacade _edoDalFacade;
 		readonly IEventAggregator _eventAggregator;
 
-		ContractorPartyAdapter _selectedContractingPartyAdapter;
-		IEnumerable<ContractorPartyAdapter> _adapters;
+		ContractorAdapter _selectedContractingPartyAdapter;
+		IEnumerable<ContractorAdapter> _adapters;
 		IConnection _connection;
 		bool _canClose;
 		string _searchText;
@@ -58,7 +58,7 @@ namespace LANBEREL.Edo.Module.Views {
 
 		#region Properties
 
-		public ContractorPartyAdapter SelectedContractingPartyAdapter {
+		public ContractorAdapter SelectedContractingPartyAdapter {
 			get {
 				return _selectedContractingPartyAdapter;
 			}
@@ -68,7 +68,7 @@ namespace LANBEREL.Edo.Module.Views {
 			}
 		}
 
-		public IEnumerable<ContractorPartyAdapter> ContractingPartiesAdapter {
+		public IEnumerable<ContractorAdapter> ContractingPartiesAdapter {
 			get {
 				return _adapters;
 			} 
@@ -169,7 +169,7 @@ namespace LANBEREL.Edo.Module.Views {
 				var entities = _edoDalFacade.Repositories.ContractingPartyRepository.Query( queryParam ) 
 					.Where( c => c.Routes.Any( r => r.ConnectionIdentifier == _connection.Identifier &&  r.State == ContractorRouteState.Active ) ).ToArray();
 
-				ContractingPartiesAdapter = entities.Select( x => new ContractorPartyAdapter( x ) ).ToArray();
+				ContractingPartiesAdapter = entities.Select( x => new ContractorAdapter( x ) ).ToArray();
 			}
 		}
 

@@ -1,5 +1,4 @@
 using LANBEREL.Edo.DAL.Entities;
-using LANBEREL.Utility.POCO;
 using LANBEREL.Utility.WPF.Common;
 
 namespace LANBEREL.Edo.Module.Views

@@ -8,7 +8,7 @@ namespace LANBEREL.Edo.Module.Views
 	/// Wraps a contracting party for list display; the text properties tolerate a null party, but
 	/// GroupName and IsArchived require one.
 	/// </summary>
-	internal class ContractorAdapter : IContractorAdapter
+	public class ContractorAdapter : IContractorAdapter
 	{
 		#region Fields
 

@@ -15,7 +15,10 @@ using LANBEREL.Edo.LogicLayer.ActivitiesSet;
 using LANBEREL.Edo.Module.Helpers;
 using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.Module.Events;
+using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.GetInnServiceProxy.Utils;
+using Microsoft.Practices.Unity;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Events.Args;
 using LANBEREL.Infrastructure.Interface.Services;
@@ -330,7 +333,7 @@ namespace LANBEREL.Edo.Module.Views
                     return true;
                 }
 
-                return Contractor.LegalInfo.PartyLawType == LawType.Juridical;
+                return Contractor.LegalInfo.PartyLawType == LawType.Legal;
             }
         }
 

@@ -32,11 +32,11 @@ namespace LANBEREL.Edo.Module.Views {
     using LANBEREL.Infrastructure.DAL.Entities;
     using LANBEREL.UnitOfWork;
     using Utility.Extensions;
+    using Utility.Extensions.EnumExtensions;
     using Utility.Extensions.Exceptions;
     using Utility.Extensions.Validation;
     using Utility.Interactions;
     using Utility.MVVM;
-    using Utility.Rss;
     using Utility.WPF;
     using LANBEREL.Infrastructure.Interface.Events;
     using LANBEREL.Infrastructure.Interface.Entities;
@@ -447,7 +447,7 @@ namespace LANBEREL.Edo.Module.Views {
         {
             get
             {
-                return _editableCompany != null && _editableCompany.TaxpayerType == TaxpayerTypeEnum.UL;
+                return _editableCompany != null && _editableCompany.TaxpayerType == TaxpayerTypeEnum.Organization;
             }
         }
 
@@ -551,7 +551,7 @@ namespace LANBEREL.Edo.Module.Views {
                 using (_wcfFactory.CreateInfoServiceProxy(_settingsService.EDOServerHost, _settingsService.EDOServerPort,
                         _settingsService.EDOServerAlternativeHost, _settingsService.EDOServerAlternativePort).Proxy)
                 {
-                    var isUL = _editableCompany.TaxpayerType == TaxpayerTypeEnum.UL;
+                    var isUL = _editableCompany.TaxpayerType == TaxpayerTypeEnum.Organization;
                     // Re-registration needs a main tax code. A legal entity (UL) also needs a main
                     // KPP, while other taxpayer types may leave it empty.
                     if (!MainTaxCode.IsNullEmpty() && (!isUL || !_editableCompany.Codes.MainKpp.IsNullEmpty()))
@@ -612,7 +612,7 @@ namespace LANBEREL.Edo.Module.Views {
                 using (_wcfFactory.CreateInfoServiceProxy(_settingsService.EDOServerHost, _settingsService.EDOServerPort , 
                         _settingsService.EDOServerAlternativeHost, _settingsService.EDOServerAlternativePort).Proxy)
                 {
-                    var isUL = _editableCompany.TaxpayerType == TaxpayerTypeEnum.UL;
+                    var isUL = _editableCompany.TaxpayerType == TaxpayerTypeEnum.Organization;
                     // The same tax-code rule applies as when the certificate is refreshed. Without
                     // the codes, the server is not contacted at all.
                     if (MainTaxCode.IsNullEmptyOrWhiteSpace() ||
@@ -1043,7 +1043,7 @@ namespace LANBEREL.Edo.Module.Views {
 
             var thumbPrint = _editableCompany.CeoCertificateThumbprint;
             var exChangeThumbprint = _settingsService.GetSetting<string>("Edo:PostServerExchangeThumbprint");
-            return _wcfFactory.CreateAbonentRegServiceProxy(_settingsService.EDOServerHost, _settingsService.EDOServerPort, thumbPrint, exChangeThumbprint).Proxy;
+            return _wcfFactory.CreateAbonentRegServiceProxy(_settingsService.EDOServerHost, _settingsService.EDOServerPort, thumbPrint, exChangeThumbprint, false, LANBEREL.InfoServiceProxy.AbonentRegService.CERepEntityType.EDO).Proxy;
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using LANBEREL.Edo.DAL;
-using LANBEREL.Edo.DAL.ClassExtensions;
 using LANBEREL.Infrastructure.DAL.Entities;
 using System;
 using Microsoft.Practices.Prism.Events;

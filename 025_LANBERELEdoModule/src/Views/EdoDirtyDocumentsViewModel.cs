@@ -322,7 +322,7 @@ namespace LANBEREL.Edo.Module.Views
 		private void EditHandler(IDirtyAdapter arg)
 		{
 			_regionManager.RequestNavigate("edo:ContentPanelRegion", Constants.ViewNames.SendMessageView);
-			_eventAggregator.GetEvent<ViewMessageEvent>().Publish(new ViewMessageEvent() { ViewMode = FormInfrastructure.ViewMode.Edit, Document = arg.Dirty });
+			_eventAggregator.GetEvent<ViewMessageEvent>().Publish(new ViewMessageEvent() { ViewMode = LANBEREL.FormInfrastructure.ViewMode.Edit, Document = arg.Dirty });
 			_eventAggregator.GetEvent<SelectedCompanyChangedEvent>().Publish(null);
 		}
 
@@ -368,7 +368,7 @@ namespace LANBEREL.Edo.Module.Views
 										  // The mail activity is added after all group exchange
 										  // activities, so the created documents exist before the
 										  // online exchange starts.
-										  var activityMail = _edoActivities.GetMailActivityBy(_connection, MailExchangeMode.Online, MailExchangeInitiator.ByUser);
+										  var activityMail = _edoActivities.GetMailActivityBy(_connection, MailExchangeMode.Online, MailExchangeInitiator.User);
 										  activities.Add(activityMail, () => { });
 
 										  var eventArg = new ActivityRunReportingEventArg("Отправка документов", "Отправка документов прошла успешно", activities)

@@ -22,6 +22,7 @@ using LANBEREL.Edo.LogicLayer.Document.Transform;
 using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.LogicLayer.Utility;
 using LANBEREL.Edo.Repository.Enums;
+using LANBEREL.Edo.Module.ViewModels;
 using LANBEREL.Edo.Module.Events;
 using LANBEREL.Edo.FormInfrastructure.Entities;
 using LANBEREL.Edo.FormInfrastructure.Formservice.Facade;

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using LANBEREL.Resources.Icons;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.MVVM;
 using System.Windows;

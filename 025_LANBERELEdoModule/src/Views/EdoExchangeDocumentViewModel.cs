@@ -24,6 +24,7 @@ using LANBEREL.Resources.Edo;
 using Microsoft.Practices.Prism.Events;
 using LANBEREL.Repository;
 using LANBEREL.Edo.FormInfrastructure.Formservice.Facade;
+using LANBEREL.Edo.Module.ViewModels;
 using LANBEREL.Edo.Module.Factories;
 using LANBEREL.Edo.Module.Events;
 using LANBEREL.FormInfrastructure.FormRendering;
@@ -47,7 +48,6 @@ using LANBEREL.FormInfrastructure.Interfaces;
 using LANBEREL.PrintDocuments.PDFService;
 using LANBEREL.Utility.Collections;
 
-using LANBEREL.Utility.Streams.Utils;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Extensions.StringExtensions;
 
@@ -72,7 +72,7 @@ namespace LANBEREL.Edo.Module.Views
         
         
 
-        private FormInfrastructure.ViewMode _viewMode;
+        private LANBEREL.FormInfrastructure.ViewMode _viewMode;
 
         private ILoggerFacade _logger;
 
@@ -326,7 +326,7 @@ namespace LANBEREL.Edo.Module.Views
         { 
             get
             {
-                if (_viewMode == FormInfrastructure.ViewMode.View)
+                if (_viewMode == LANBEREL.FormInfrastructure.ViewMode.View)
                     return false;
 
                 var renderer = VisualReportForm as IControlState;
@@ -643,11 +643,11 @@ namespace LANBEREL.Edo.Module.Views
         {                      
             // The mode is fixed to View here, so CanEdit is always false and LoadMainDocument
             // always reloads from the repository.
-            _viewMode = FormInfrastructure.ViewMode.View;
+            _viewMode = LANBEREL.FormInfrastructure.ViewMode.View;
 
             _connection = document.Connection;
             _contractingParty = document.AssociateContractingParty;
-            CanEdit = _viewMode != FormInfrastructure.ViewMode.View;
+            CanEdit = _viewMode != LANBEREL.FormInfrastructure.ViewMode.View;
             // Loading must come before SetSignature and the parameter catalog, both of which read
             // _document as reloaded with its signatures and content.
             LoadMainDocument(document);
@@ -661,8 +661,8 @@ namespace LANBEREL.Edo.Module.Views
 
             switch (_viewMode)
             {
-                case FormInfrastructure.ViewMode.View:
-                case FormInfrastructure.ViewMode.Edit:
+                case LANBEREL.FormInfrastructure.ViewMode.View:
+                case LANBEREL.FormInfrastructure.ViewMode.Edit:
                     // The reload pulls signatures and content in the same scope so later reads of
                     // DocumentSignatures and Content do not need an open scope.
                     using (_uowService.GetScope())
@@ -670,8 +670,8 @@ namespace LANBEREL.Edo.Module.Views
                             _dalFacade.Includes.DocumentIncludesSet.LoadSignatures.With(
                             _dalFacade.Includes.DocumentIncludesSet.IncludeContent));
                     break;
-                case FormInfrastructure.ViewMode.DeclarationNew:
-                case FormInfrastructure.ViewMode.DeclarationEdit:
+                case LANBEREL.FormInfrastructure.ViewMode.DeclarationNew:
+                case LANBEREL.FormInfrastructure.ViewMode.DeclarationEdit:
                     _document = document;
                     break;
                 default:
@@ -815,12 +815,12 @@ namespace LANBEREL.Edo.Module.Views
         {
             switch (_viewMode)
             {
-                case FormInfrastructure.ViewMode.DeclarationNew:
+                case LANBEREL.FormInfrastructure.ViewMode.DeclarationNew:
                     return _formRendererFactory.CreateRenderer(_formInfo, _visualFormParamsCatalog);
 
-                case FormInfrastructure.ViewMode.Edit:
-                case FormInfrastructure.ViewMode.View:
-                case FormInfrastructure.ViewMode.DeclarationEdit:
+                case LANBEREL.FormInfrastructure.ViewMode.Edit:
+                case LANBEREL.FormInfrastructure.ViewMode.View:
+                case LANBEREL.FormInfrastructure.ViewMode.DeclarationEdit:
                     {
                         // A known form uses its form info; otherwise the renderer is found by form
                         // name alone.
@@ -932,7 +932,7 @@ namespace LANBEREL.Edo.Module.Views
         /// synchronously, so calling this on the UI thread blocks until the renderer answers.
         /// </summary>
         byte[] ActualData => 
-            _viewMode == FormInfrastructure.ViewMode.View || VisualReportForm == null 
+            _viewMode == LANBEREL.FormInfrastructure.ViewMode.View || VisualReportForm == null 
                 ? _document.Content.ReadAllBytes() 
                 : _formRenderer.GetDocumentContent(false).WaitAndGetResult();
 

@@ -35,7 +35,6 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Prism;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.Security;
 using LANBEREL.Utility.WPF;
 using LogCategory = Microsoft.Practices.Prism.Logging.Category;
 using RepositoryConstants = LANBEREL.Edo.Repository.Constants;
@@ -1043,7 +1042,7 @@ namespace LANBEREL.Edo.Module.Views
 
             // The direction of the first transaction decides between the sent and the received
             // message view.
-            if (docEx.FirstTransaction.Direction == TransactionDirection.Outgoing)
+            if (docEx.FirstTransaction.Direction == TransactionDirection.Out)
             {
                 _regionManager.NavigateView<SendMessageView>("edo:ContentPanelRegion");
                 ViewMessageEvent eventArgs =
@@ -1164,7 +1163,7 @@ namespace LANBEREL.Edo.Module.Views
                 _reportingStatistic.DecrementCounter(mainDoc.Connection.Company,
                                                      CounterType.AllDocumentsNotViewed);
             }
-            if (direction == TransactionDirection.Outgoing)
+            if (direction == TransactionDirection.Out)
             {
                 _regionManager.NavigateView<SendMessageView>("edo:ContentPanelRegion");                
                 ViewMessageEvent eventArgs =

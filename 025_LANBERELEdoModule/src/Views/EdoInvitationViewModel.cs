@@ -6,7 +6,6 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
-using LANBEREL.Edo.DAL.Entities.Decorators;
 using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.LogicLayer.ActivitiesSet;
 using LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing;
@@ -16,7 +15,6 @@ using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Constants;
-using LANBEREL.Repository.DAL.Specification;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
@@ -105,7 +103,7 @@ namespace LANBEREL.Edo.Module.Views
 
 			// For an outgoing message the partner organization is the sender and the own company
 			// is the recipient; for an incoming one the roles are reversed.
-			if (message.Direction == MessageDirection.Outgoing)
+			if (message.Direction == MessageDirection.Out)
 			{
 				SenderName = _invitationDocument.AssociateContractingParty.LegalInfo.OrganizationName;
 				RecipientName = _invitationDocument.Connection.Company.TitleWithComment;

@@ -8,6 +8,7 @@ using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.FormInfrastructure.Formservice.Facade;
 using LANBEREL.Edo.LogicLayer.Services;
+using LANBEREL.Edo.Module.ViewModels;
 using LANBEREL.Edo.Module.Events;
 using LANBEREL.Edo.Module.Factories;
 using LANBEREL.Edo.Repository.Enums;
@@ -24,7 +25,6 @@ using LANBEREL.Resources.Edo;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.Common;
-using LANBEREL.Utility.ComponentModel;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
@@ -47,7 +47,7 @@ namespace LANBEREL.Edo.Module.Views
     /// <summary>
     /// Представление уведомления о принятии.
     /// </summary>
-    public interface IEdoNoteConfirmOfDocumentViewModel : IWithCommandsViewModel, INotifyPropertyChanged,
+    public partial interface IEdoNoteConfirmOfDocumentViewModel : IWithCommandsViewModel, INotifyPropertyChanged,
         INotifyCanCloseChanged, INavigationAware
     {
         /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.Events;
 using Microsoft.Practices.Prism.Events;
 using System;
 using System.Linq;
@@ -22,12 +21,9 @@ using LANBEREL.InfoServiceProxy;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Utility.Extensions.Prism;
-using LANBEREL.Edo.DAL.EdoRepositoryParameters;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.DAL.Facade;
-using LANBEREL.Repository.DAL.EntityRepositories;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.DAL.Services;
 
 namespace LANBEREL.Edo.Module.Views
 {

@@ -137,11 +137,11 @@ namespace LANBEREL.Edo.Module.Views
         /// <summary>
         /// Событие, уведомляющее что нужно обновить фильтр списка документов.
         /// </summary>
-        private NavigationTreeChangedFilter _filterEvent;
+        private EdoDocumentsFilterChangedEvent _filterEvent;
         /// <summary>
         /// Событие, уведомляющее что нужно обновить фильтр списка грязных документов.
         /// </summary>
-        private EdoDirtyTreeFilterChangedEvent _dirtyFilterEvent;
+        private EdoDirtyDocumentsFilterChangedEvent _dirtyFilterEvent;
 
         /// <summary>
         /// Состояние приложения
@@ -377,7 +377,7 @@ namespace LANBEREL.Edo.Module.Views
             {
                 var result = DocumentsQueryForConnection;
 
-                result.Direction = TransactionDirection.Outgoing;
+                result.Direction = TransactionDirection.Out;
                 // GetDirty is set to false so dirty documents stay out of the outgoing list. They
                 // get their own node and filter.
                 result.GetDirty = false;                
@@ -397,7 +397,7 @@ namespace LANBEREL.Edo.Module.Views
             {
                 var result = DocumentsQueryForConnection;
 
-                result.Direction = TransactionDirection.Incoming;
+                result.Direction = TransactionDirection.In;
 				result.GetDirty = false;
 
 				return result;
@@ -508,9 +508,9 @@ namespace LANBEREL.Edo.Module.Views
         {
             _stateChangedEvent = _eventAggregator.GetEvent<EdoTreeViewStateChanged>();
 
-            _dirtyFilterEvent = _eventAggregator.GetEvent<EdoDirtyTreeFilterChangedEvent>();
+            _dirtyFilterEvent = _eventAggregator.GetEvent<EdoDirtyDocumentsFilterChangedEvent>();
 
-            _filterEvent = _eventAggregator.GetEvent<NavigationTreeChangedFilter>();
+            _filterEvent = _eventAggregator.GetEvent<EdoDocumentsFilterChangedEvent>();
 
             _eventAggregator.GetEvent<RecalcTreeCounters>()
                 .Subscribe(RecalculateTreeCounters, ThreadOption.UIThread);

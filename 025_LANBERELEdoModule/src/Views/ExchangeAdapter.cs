@@ -6,7 +6,6 @@ using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Resources.Edo;
-using LANBEREL.Utility.Formatters;
 using LANBEREL.Utility.WPF.Common;
 
 namespace LANBEREL.Edo.Module.Views
@@ -74,7 +73,7 @@ namespace LANBEREL.Edo.Module.Views
                 }
                 // The label depends only on the direction given at construction: Outcoming gets
                 // "От: ", every other direction gets "Кому: ".
-                contractingParty = (_direction == MessageDirection.Outcoming ? "От: " : "Кому: ") + contractingParty;
+                contractingParty = (_direction == MessageDirection.Out ? "От: " : "Кому: ") + contractingParty;
                 return contractingParty;
             }
         }

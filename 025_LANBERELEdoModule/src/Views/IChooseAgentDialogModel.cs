@@ -12,8 +12,8 @@ namespace LANBEREL.Edo.Module.Views
         /// <summary>
         /// Holds the counterparty picked in the dialog for acting on its behalf.
         /// </summary>
-        ContractorPartyAdapter SelectedContractingPartyAdapter { get; }
+        ContractorAdapter SelectedContractingPartyAdapter { get; }
 
-        IEnumerable<ContractorPartyAdapter> ContractingPartiesAdapter { get; }
+        IEnumerable<ContractorAdapter> ContractingPartiesAdapter { get; }
     }
 }

@@ -5,7 +5,6 @@ using System.Windows;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Utility.Interactions;
-using LANBEREL.Utility.MVPVM;
 using LANBEREL.Utility.MVVM;
 
 namespace LANBEREL.Edo.Module.Views
@@ -40,7 +39,7 @@ namespace LANBEREL.Edo.Module.Views
         /// <summary>
         /// Получает выбранного контрагента (Обертка).
         /// </summary>
-        ContractorPartyAdapter SelectedContractingPartyAdapter { get; }
+        ContractorAdapter SelectedContractingPartyAdapter { get; }
 
         /// <summary>
         /// Получает или задает письмо

@@ -1,7 +1,4 @@
-using TORDALOR.Net.ZENDATRA.Certificates;
-using TORDALOR.Net.ZENDATRA.SignElements.Party;
 using LANBEREL.Edo.DAL.Entities;
-using LANBEREL.Resources.EdoModuleRes;
 
 namespace LANBEREL.Edo.Module.Views
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
+using LANBEREL.Edo.Module.Presenters;
 
 namespace LANBEREL.Edo.Module.Views
 {

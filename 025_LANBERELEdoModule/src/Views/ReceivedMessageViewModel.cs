@@ -57,7 +57,6 @@ using LANBEREL.Utility.Specifications;
 using LANBEREL.Utility.Transforms;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
-using LANBEREL.WpfFormEngine.DataProcessing;
 using LANBEREL.Edo.FormInfrastructure.Entities;
 
 namespace LANBEREL.Edo.Module.Views
@@ -1130,7 +1129,7 @@ namespace LANBEREL.Edo.Module.Views
 		{
 			return _contractorUseCancellation 
 				&& adapter.CancellationState == CancellationState.Received
-				&& GetTransactionBy(adapter.AdaptedItem, TransactionType.Cancellation).Direction == TransactionDirection.Incoming;
+				&& GetTransactionBy(adapter.AdaptedItem, TransactionType.Cancellation).Direction == TransactionDirection.In;
 		}
 
 		private void RejectCancellationHandle(BaseDocumentAdapter adapter)
@@ -1165,7 +1164,7 @@ namespace LANBEREL.Edo.Module.Views
 		{
 			return _contractorUseCancellation
 				&& adapter.CancellationState == CancellationState.Received
-				&& GetTransactionBy(adapter.AdaptedItem, TransactionType.Cancellation).Direction == TransactionDirection.Incoming;
+				&& GetTransactionBy(adapter.AdaptedItem, TransactionType.Cancellation).Direction == TransactionDirection.In;
 		}
 
 		private void OpenCancellationHandle(BaseDocumentAdapter adapter)
@@ -1222,7 +1221,7 @@ namespace LANBEREL.Edo.Module.Views
 							                                               exchanges = _dalFacade.Repositories.DocumentExchangeRepository.Query(new EdoExchangeQueryParam
 							                                                                                                                    {
 							                                                                                                                    	GroupId = arg.GroupIdentifire,
-							                                                                                                                    	Direction = TransactionDirection.Incoming,
+							                                                                                                                    	Direction = TransactionDirection.In,
 							                                                                                                                    },
 							                                                                                                                    _dalFacade.Includes.
 							                                                                                                                               DocExIncludesSet.
@@ -1242,7 +1241,7 @@ namespace LANBEREL.Edo.Module.Views
 							                                                                     .Query(new EdoExchangeQueryParam
 							                                                                            {
 							                                                                            	RelatedWithMessageIdentifier = _mainDocument.RelatedMessageIdentifier?.ToString(),
-							                                                                            	Direction = TransactionDirection.Incoming,
+							                                                                            	Direction = TransactionDirection.In,
 							                                                                            },
 							                                                                            _dalFacade.Includes.DocExIncludesSet.LoadDocumentAttachments
 							                                                                                      .With(_dalFacade.Includes.DocExIncludesSet.LoadDocumentSignatures))
@@ -1261,9 +1260,9 @@ namespace LANBEREL.Edo.Module.Views
 						                                               // record get one, and every save is committed in the
 						                                               // same scope.
 						                                               foreach (var exchange in exchanges.Where(exchange =>
-						                                               	!exchange.HistoryRecords.Any(h => h.Action == ActionType.Viewed)))
+						                                               	!exchange.HistoryRecords.Any(h => h.Action == ActionType.FirstOpen)))
 						                                               {
-						                                               	exchange.CreateHistoryRecord(ActionType.Viewed, _identityService.GetCurrentUserLogin());
+						                                               	exchange.CreateHistoryRecord(ActionType.FirstOpen, _identityService.GetCurrentUserLogin());
 						                                               	_dalFacade.Repositories.DocumentExchangeRepository.Save(exchange);
 						                                               }
 
@@ -1331,7 +1330,7 @@ namespace LANBEREL.Edo.Module.Views
 				var exchangeQueryParam = new EdoExchangeQueryParam
 				{
 					GroupId = _exchanges.First().GroupExchangeIdentifier,
-					Direction = TransactionDirection.Incoming
+					Direction = TransactionDirection.In
 				};
 
 				_exchanges = _dalFacade.Repositories.DocumentExchangeRepository.Query(exchangeQueryParam,

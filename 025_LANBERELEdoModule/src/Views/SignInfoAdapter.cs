@@ -1,6 +1,5 @@
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.POCO;
 using LANBEREL.Utility.WPF.Common;
 using System.Collections.Generic;
 

@@ -88,10 +88,10 @@ namespace LANBEREL.Fsgs.Module.Activities
                 return;
             }
 
-            // Only Exception and CriticalError results make the document invalid; every other
+            // Only ParsingError and Error results make the document invalid; every other
             // result type still counts as passing.
-            var errors = checkResults.Any(r => r.CheckResultType == ControlCheckResultType.Exception ||
-                                               r.CheckResultType == ControlCheckResultType.CriticalError);
+            var errors = checkResults.Any(r => r.CheckResultType == ControlCheckResultType.ParsingError ||
+                                               r.CheckResultType == ControlCheckResultType.Error);
 
             if (errors)
             {
@@ -152,7 +152,7 @@ namespace LANBEREL.Fsgs.Module.Activities
         private IDocumentInfo GetInfoWithCheck(IDocument document)
         {
             IConnection connection = null;
-            ViewMode viewMode = ViewMode.Readonly;
+            ViewMode viewMode = ViewMode.View;
             ICompany company = null;
             StatementStatus status = StatementStatus.None;
 
@@ -171,14 +171,14 @@ namespace LANBEREL.Fsgs.Module.Activities
                 // Unsaved local changes take precedence over any exchange status, and a document
                 // with no exchange yet is also treated as modified.
                 if (document.IsDirty)
-                    status = StatementStatus.Modified;
+                    status = StatementStatus.Dirty;
                 else
                 {
                     var exchange = _dalFacade.Repositories.ExchangeRepository.Query(new FsgsExchangeQueryParam
                     {
                         ByRelatedDocument = document
                     }).FirstOrDefault();
-                    status = exchange != null ? _statusDetector.Get(exchange) : StatementStatus.Modified;
+                    status = exchange != null ? _statusDetector.Get(exchange) : StatementStatus.Dirty;
                 }
             }
 

@@ -20,7 +20,6 @@ using LANBEREL.Repository;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
-using LANBEREL.Repository.Web;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 
@@ -174,7 +173,7 @@ namespace LANBEREL.Fsgs.Module.Activities
                 document.CreateDate,
                 document.Type.FriendlyName(),
                 document.Identifier.ToString(),
-                ModuleType.FSGS,
+                ModuleType.Fsgs,
                 company,
                 status,
                 document.Type.FriendlyName(),

@@ -6,7 +6,6 @@ using TORDALOR.Utility.Common.Archiving;
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsgs.LogicLayer;
-using LANBEREL.Fsgs.LogicLayer.Demo.Activities;
 using LANBEREL.Fsgs.LogicLayer.Entities;
 using LANBEREL.Fsgs.LogicLayer.Entities.Exchange;
 using LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem;

@@ -2,7 +2,6 @@ using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using LANBEREL.Fsgs.DAL;
 using LANBEREL.Fsgs.DAL.Facade;
-using LANBEREL.Fsgs.LogicLayer.Repositories;
 using LANBEREL.Fsgs.LogicLayer.Services;
 using LANBEREL.Fsgs.Module.Constants;
 using LANBEREL.Fsgs.Module.Views;

@@ -1,6 +1,5 @@
 using System;
 using LANBEREL.Infrastructure.Interface.Events;
-using LANBEREL.Infrastructure.Interface.Interfaces;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.Prism;
 using LANBEREL.Fsgs.Module.Views;

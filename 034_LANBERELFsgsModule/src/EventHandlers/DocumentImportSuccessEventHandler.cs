@@ -35,7 +35,7 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
 		{
 			// Imports for other modules, or with no module set, are ignored.
 			if (parameter.ImportedDocInfo.Module.HasValue
-				&& parameter.ImportedDocInfo.Module.Value == ModuleType.ZENDATRA)
+				&& parameter.ImportedDocInfo.Module.Value == ModuleType.Fsgs)
 			{
 				using (var scope = _uowService.GetScope())
 				{

@@ -57,13 +57,13 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
                     // and the whole request fails.
                     switch (arg.ShowStateMessages)
                     {
-                        case ShowStateMessagesEnum.HidenOnly:
+                        case ShowStateMessagesEnum.ShowHidden:
                             param.Hidden = true;
                             break;
-                        case ShowStateMessagesEnum.OnlyProcessError:
+                        case ShowStateMessagesEnum.ShowError:
                             param.Errors = true;
                             break;
-                        case ShowStateMessagesEnum.OnlyNotProcess:
+                        case ShowStateMessagesEnum.ShowNotProcessed:
                             param.NotProcessed = true;
                             break;
                         default:
@@ -100,10 +100,10 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
                         // The original item is stored on the info because the actions below
                         // receive it back as an object argument.
                         info.SetOriginalMessage(message);
-                        info.SetAction(ErrorMessageAction.RemoveMessage, Remove);
-                        info.SetAction(ErrorMessageAction.OpenMIMEMessage, OpenMIME);
-                        info.SetAction(ErrorMessageAction.SaveMessage, SaveMIME);
-                        info.SetAction(ErrorMessageAction.HideMessage, Hide);
+                        info.SetAction(ErrorMessageAction.Remove, Remove);
+                        info.SetAction(ErrorMessageAction.OpenMime, OpenMIME);
+                        info.SetAction(ErrorMessageAction.SaveMime, SaveMIME);
+                        info.SetAction(ErrorMessageAction.Hide, Hide);
 
                         arg.Messages.Add(info);
                     }
@@ -136,7 +136,7 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
                 }
                 // The counter is decremented only after the commit, so a failed save leaves the
                 // counter unchanged.
-                _reportingStatistic.DecrementCounter(message.Connection, LogicLayer.Enums.CounterType.ProcessingError);
+                _reportingStatistic.DecrementCounter(message.Connection, LogicLayer.Enums.CounterType.Error);
             }
         }
 
@@ -153,7 +153,7 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
                     _dalFacade.Repositories.ProcessingItemRepository.Delete(message);
                     scope.Commit();
                 }
-                _reportingStatistic.DecrementCounter(message.Connection, LogicLayer.Enums.CounterType.ProcessingError);
+                _reportingStatistic.DecrementCounter(message.Connection, LogicLayer.Enums.CounterType.Error);
             }
         }
 

@@ -50,10 +50,10 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
         private void FillInfoForCompany(ICompany company, GetReportingCountEventArg parameter)
         {
             long accepted = _reportingStatistic.GetCounter(company, CounterType.Accepted);
-            long notViewed1 = _reportingStatistic.GetCounter(company, CounterType.ComingLetters);
-            long notViewed2 = _reportingStatistic.GetCounter(company, CounterType.ComingMaling);
+            long notViewed1 = _reportingStatistic.GetCounter(company, CounterType.InComingLetters);
+            long notViewed2 = _reportingStatistic.GetCounter(company, CounterType.InComingMalings);
             long dirty = _reportingStatistic.GetCounter(company, CounterType.Dirty);
-            long error = _reportingStatistic.GetCounter(company, CounterType.ProcessingError);
+            long error = _reportingStatistic.GetCounter(company, CounterType.Error);
             long processing1 = _reportingStatistic.GetCounter(company, CounterType.Processing);
             long rejected1 = _reportingStatistic.GetCounter(company, CounterType.Rejected);
             long notViewed3 = _reportingStatistic.GetCounter(company, CounterType.ProcessingAccepted);

@@ -36,7 +36,7 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
             // from the list.
             if (hasReporting)
             {
-                parameter.AddModuleInfo(new ModuleReportingInfo(Repository.Enums.ModuleType.Fsgs, true, false));
+                parameter.AddModuleInfo(new ModuleReportingInfo(LANBEREL.Repository.Enums.ModuleType.Fsgs, true, false));
             }
         }
 

@@ -35,7 +35,7 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
 				
 				foreach (var companyId in availableCompanies)
 				{
-					parameter.AddModule(companyId, ModuleType.ZENDATRA);
+					parameter.AddModule(companyId, ModuleType.Fsgs);
 				}
 			}
 		}

@@ -40,16 +40,16 @@ namespace LANBEREL.Fsgs.Module.Factories
 		{
 			if (connection.IsNotNull())
 			{
-				catalog.AddParameter(ReportTitleAttributes.OKPO, connection.Okpo);
-				catalog.AddParameter(ReportTitleAttributes.Telephone, connection.Company.PhoneNumber);
+				catalog.AddParameter(ReportTitleAttributes.Okpo, connection.Okpo);
+				catalog.AddParameter(ReportTitleAttributes.PhoneNumber, connection.Company.PhoneNumber);
 				catalog.AddParameter(ReportTitleAttributes.Email, connection.Company.Email);
 
-				catalog.AddParameter(ReportTitleAttributes.INN, connection.Company.InnString);
+				catalog.AddParameter(ReportTitleAttributes.Inn, connection.Company.InnString);
 
-				catalog.AddParameter(ReportTitleAttributes.DocumentDate, DateTime.Now);
-				catalog.AddParameter(ReportTitleAttributes.Date, DateTime.Now);
+				catalog.AddParameter(ReportTitleAttributes.DocCreationDate, DateTime.Now);
+				catalog.AddParameter(ReportTitleAttributes.FillingDate, DateTime.Now);
 
-				catalog.AddParameter(ReportTitleAttributes.OGRN, connection.Company.OgrnString);
+				catalog.AddParameter(ReportTitleAttributes.Ogrn, connection.Company.OgrnString);
 			
 				IAddress addr = connection.Company.Address;
 				string strAddr = "";
@@ -95,7 +95,7 @@ namespace LANBEREL.Fsgs.Module.Factories
 					strAddr = string.Join(", ", addrList.ToArray());
 				}
 
-				catalog.AddParameter(ReportTitleAttributes.LegalAddress, strAddr);
+				catalog.AddParameter(ReportTitleAttributes.OrgAddress, strAddr);
 				catalog.AddParameter(ReportTitleAttributes.CompanyName, connection.Company.CompanyFullName);
 
                 // Subscribers may set RepresentedFio on the event arg during Publish. The director
@@ -113,7 +113,7 @@ namespace LANBEREL.Fsgs.Module.Factories
 
                 if (director != null)
 			    {
-					catalog.AddParameter(ReportTitleAttributes.Director, director.ToString());
+					catalog.AddParameter(ReportTitleAttributes.LeaderFio, director.ToString());
                 }
 			}
 		}

@@ -84,7 +84,7 @@ namespace LANBEREL.Fsgs.Module.Factories
 		    {
 		        switch (groupMode)
 		        {
-		            case TreeGroupMode.ImportDate:
+		            case TreeGroupMode.None:
 
 		                var model = new FsgsStandartTreeViewModel(
 		                    _eventAggregator, 
@@ -99,9 +99,9 @@ namespace LANBEREL.Fsgs.Module.Factories
 		                var view = new FsgsStandartTreeView(model);
 
 		                return view;
-		            // OpCode mode groups by region and is the only mode that also needs the
+		            // ByRegion mode groups by region and is the only mode that also needs the
 		            // dictionaries service.
-		            case TreeGroupMode.OpCode:
+		            case TreeGroupMode.ByRegion:
 
 		                var model2 = new FsgsRegionGroupTreeViewModel(
 		                    _eventAggregator, 
@@ -117,9 +117,9 @@ namespace LANBEREL.Fsgs.Module.Factories
 		                var view2 = new FsgsGroupTreeView(model2);
 
 		                return view2;
-		            // Routes mode shares FsgsGroupTreeView with region grouping; only the view
+		            // ByDepartment mode shares FsgsGroupTreeView with region grouping; only the view
 		            // model differs.
-		            case TreeGroupMode.Routes:
+		            case TreeGroupMode.ByDepartment:
 
 		                var model3 = new FsgsRoutesGroupTreeViewModel(
 		                    _eventAggregator, 

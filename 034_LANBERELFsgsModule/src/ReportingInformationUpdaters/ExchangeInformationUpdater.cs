@@ -14,7 +14,6 @@ using LANBEREL.Fsgs.LogicLayer.Services;
 using LANBEREL.Fsgs.Module.Constants;
 using LANBEREL.Fsgs.Module.Events;
 using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Infrastructure.Factories;
 using LANBEREL.Infrastructure.Interface.Entities.ReportingInformationUpdate;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
@@ -26,7 +25,6 @@ using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Extensions.Prism;
-using LANBEREL.Utility.Extensions.UnitOfWork;
 
 namespace LANBEREL.Fsgs.Module.ReportingInformationUpdaters
 {

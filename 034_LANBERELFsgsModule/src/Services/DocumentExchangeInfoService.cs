@@ -18,9 +18,7 @@ using LANBEREL.Fsgs.DAL.Enums;
 using LANBEREL.Fsgs.Repository.Enums;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Enums;
-using LANBEREL.Infrastructure.DAL.ValueObjects;
 using LANBEREL.Infrastructure.Interface.Entities;
-using LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.Factories;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Services;
@@ -91,7 +89,7 @@ namespace LANBEREL.Fsgs.Module.Services
 			// opens for editing.
 			var state = _statusDetector.Get(exchange);
 			// Режим отображения: просмотр, либо редактирование
-			var viewMode = state == StatementStatus.Closed
+			var viewMode = state == StatementStatus.Accepted
 				? ViewMode.View
 				: ViewMode.Edit;
 
@@ -110,7 +108,7 @@ namespace LANBEREL.Fsgs.Module.Services
 		{
 			var state = _statusDetector.Get(exchange);
 			// Режим отображения: просмотр, либо редактирование
-			var viewMode = state == StatementStatus.Closed
+			var viewMode = state == StatementStatus.Accepted
 				? ViewMode.View
 				: ViewMode.Edit;
 
@@ -129,7 +127,7 @@ namespace LANBEREL.Fsgs.Module.Services
 		public Action<Action<string>> GetOpenAction(IReportingInformation repInfo)
 		{
 			// Only a closed status gives read-only viewing; every other status opens for editing.
-			var viewMode = repInfo.Status == StatementStatus.Closed
+			var viewMode = repInfo.Status == StatementStatus.Accepted
 				? ViewMode.View
 				: ViewMode.Edit;
 
@@ -168,9 +166,9 @@ namespace LANBEREL.Fsgs.Module.Services
 
 						// Only the first viewing is recorded; once a View history entry exists,
 						// nothing is saved or committed.
-						if (!docEx.HistoryRecords.Any(h => h.Action == DocumentHistoryAction.View))
+						if (!docEx.HistoryRecords.Any(h => h.Action == DocumentHistoryAction.FirstOpen))
 						{
-							docEx.AddHistoryRecord(DocumentHistoryAction.View, DateTime.Now, _identityService.GetCurrentUserLogin());
+							docEx.AddHistoryRecord(DocumentHistoryAction.FirstOpen, DateTime.Now, _identityService.GetCurrentUserLogin());
 							_dalFacade.Repositories.ExchangeRepository.Save(docEx);
 							// Without this commit the new history record is not kept when the
 							// scope is disposed.

@@ -82,13 +82,13 @@ namespace LANBEREL.Fsgs.Module.Services
                 // exchange.
                 if (document.IsDirty) 
                 { 
-                    status = StatementStatus.NotSigned; 
+                    status = StatementStatus.UnSigned; 
                 } 
                 else 
                 { 
                     var exchange = _dalFacade.Repositories.ExchangeRepository.Query(new FsgsExchangeQueryParam { ByRelatedDocument = document }).FirstOrDefault(); 
                     // A document with no exchange yet is also reported as not signed.
-                    status = exchange != null ? _statusDetector.Get(exchange) : StatementStatus.NotSigned; 
+                    status = exchange != null ? _statusDetector.Get(exchange) : StatementStatus.UnSigned; 
                 } 
             } 
             // The open callback captures the reloaded document and its connection, so opening
@@ -107,12 +107,12 @@ namespace LANBEREL.Fsgs.Module.Services
             { 
                 if (document.IsDirty) 
                 { 
-                    status = StatementStatus.NotSigned; 
+                    status = StatementStatus.UnSigned; 
                 } 
                 else 
                 { 
                     var exchange = _dalFacade.Repositories.ExchangeRepository.Query(new FsgsExchangeQueryParam { ByRelatedDocument = document }).FirstOrDefault(); 
-                    status = exchange != null ? _statusDetector.Get(exchange) : StatementStatus.NotSigned; 
+                    status = exchange != null ? _statusDetector.Get(exchange) : StatementStatus.UnSigned; 
                 } 
             } 
             // Accountancy reports are titled by their own description. Other types use the type's
@@ -231,7 +231,7 @@ namespace LANBEREL.Fsgs.Module.Services
         { 
             // Only unsigned documents can be deleted. For anything else no delete action is
             // offered, and the caller receives null.
-            if (repInfo.Status != StatementStatus.NotSigned) 
+            if (repInfo.Status != StatementStatus.UnSigned) 
             { 
                 return null; 
             }

@@ -7,7 +7,6 @@ using Microsoft.Practices.Prism.Regions;
 using Microsoft.Win32;
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.Module.Events;
-using LANBEREL.Fsgs.Module.Helpers;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.PrintDocuments.PDFService;
 using LANBEREL.Resources.Fsgs;

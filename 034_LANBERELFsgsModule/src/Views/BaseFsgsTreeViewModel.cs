@@ -26,7 +26,6 @@ using System.Text;
 
 namespace LANBEREL.Fsgs.Module.Views
 {
-    using LANBEREL.Fsgs.LogicLayer.Extensions;
     using LANBEREL.Fsgs.LogicLayer.VisualForms;
     using LANBEREL.Infrastructure.Interface.Entities.ReportingNavigation;
     using LANBEREL.Infrastructure.Interface.Factory;
@@ -220,7 +219,7 @@ namespace LANBEREL.Fsgs.Module.Views
         {
             get
             {
-                return LANBEREL.Repository.Enums.ModuleType.FSGS;
+                return LANBEREL.Repository.Enums.ModuleType.Fsgs;
             }
         }
 
@@ -262,11 +261,11 @@ namespace LANBEREL.Fsgs.Module.Views
 
             path.Append(_company.TitleWithComment);
 
-            if (!node.Equals(NavigationTreeNodes.Closed))
+            if (!node.Equals(NavigationTreeNodes.None))
             {
-                path.AppendFormat("/{0}", EnumDescriptionAttribute.GetEnumDescriptionFrom(NavigationTreeNodes.All));
+                path.AppendFormat("/{0}", EnumDescriptionAttribute.GetEnumDescriptionFrom(NavigationTreeNodes.AllNodes));
 
-                if (!node.Equals(NavigationTreeNodes.All))
+                if (!node.Equals(NavigationTreeNodes.AllNodes))
                 {
                     AppendNavigationPath(path, node);
                 }
@@ -288,7 +287,7 @@ namespace LANBEREL.Fsgs.Module.Views
             // The module passed is FSGS, so HandleCleanTreeSelection in FSGS trees returns early
             // for it. Only subscribers of other modules clear their selection.
             _eventAggregator.GetEvent<CleanTreeSelectionEvent>()
-                .Publish(LANBEREL.Repository.Enums.ModuleType.FSGS);
+                .Publish(LANBEREL.Repository.Enums.ModuleType.Fsgs);
             _eventAggregator.GetEvent<SelectedCompanyChangedEvent>()
                 .Publish(_company);
 
@@ -300,7 +299,7 @@ namespace LANBEREL.Fsgs.Module.Views
 
         protected void HandleAcceptedCommand(IEnumerable<IConnection> connections)
         {
-            State = NavigationTreeNodes.Delivered;
+            State = NavigationTreeNodes.AcceptedNode;
             ShowExchangesList(new CompoundSpecificationFilterArg(QueryForAccepted(connections), GetNavigationPathString(State), _company, NeedExtendedInfo), State);
         }
 
@@ -318,7 +317,7 @@ namespace LANBEREL.Fsgs.Module.Views
 
         protected void HandleRejectedCommand(IEnumerable<IConnection> connections)
         {
-            State = NavigationTreeNodes.RejectedDelivery;
+            State = NavigationTreeNodes.RejectedNode;
             ShowExchangesList(new CompoundSpecificationFilterArg(QueryForRejected(connections), GetNavigationPathString(State), _company, NeedExtendedInfo), State);
         }
 
@@ -341,7 +340,7 @@ namespace LANBEREL.Fsgs.Module.Views
 
         protected void HandleProcessingCommand(IEnumerable<IConnection> connections)
         {
-            State = NavigationTreeNodes.Processing;
+            State = NavigationTreeNodes.ProcessingNode;
             ShowExchangesList(new CompoundSpecificationFilterArg(QueryForProcessing(connections), GetNavigationPathString(State), _company, NeedExtendedInfo), State);
         }
 
@@ -364,7 +363,7 @@ namespace LANBEREL.Fsgs.Module.Views
 
         protected void HandleInInfoCommand(IEnumerable<IConnection> connections)
         {
-            State = NavigationTreeNodes.InfoIncome;
+            State = NavigationTreeNodes.InInfoRequestNode;
             ShowExchangesList(new CompoundSpecificationFilterArg(QueryForInInfo(connections), GetNavigationPathString(State), _company, NeedExtendedInfo), State);
         }
 
@@ -379,7 +378,7 @@ namespace LANBEREL.Fsgs.Module.Views
 
         protected void HandleOutInfoCommand(IEnumerable<IConnection> connections)
         {
-            State = NavigationTreeNodes.InfoOutcome;
+            State = NavigationTreeNodes.OutInfoRequestNode;
             ShowExchangesList(new CompoundSpecificationFilterArg(QueryForOutInfo(connections), GetNavigationPathString(State), _company, NeedExtendedInfo), State);
         }
 
@@ -394,18 +393,18 @@ namespace LANBEREL.Fsgs.Module.Views
 
         protected void HandleErrorsCommand(IEnumerable<IConnection> connections)
         {
-            State = NavigationTreeNodes.Errors;
+            State = NavigationTreeNodes.ErrorNode;
             // The errors view is built for the connections stored by Initialize, not for the
             // argument.
-            var window = _errorsViewFactory.GetErrorsView(_company, _connections.Select(c => c.Identifier.ToString()), LANBEREL.Repository.Enums.ModuleType.FSGS ,GetNavigationPathString(NavigationTreeNodes.Errors));
+            var window = _errorsViewFactory.GetErrorsView(_company, _connections.Select(c => c.Identifier.ToString()), LANBEREL.Repository.Enums.ModuleType.Fsgs ,GetNavigationPathString(NavigationTreeNodes.ErrorNode));
             _regionManager.NavigateExistView("inf:ReportingContentPanelRegion", window);
             SetSelected();
         }
 
         protected void HandleNotProcessedCommand(IEnumerable<IConnection> connections)
         {
-            State = NavigationTreeNodes.NotProcessed;
-            var window = _notProcessedListViewFactory.GetNotProcessedView(_company, _connections.Select(c => c.Identifier.ToString()), LANBEREL.Repository.Enums.ModuleType.FSGS, GetNavigationPathString(NavigationTreeNodes.NotProcessed));
+            State = NavigationTreeNodes.NotProcessedNode;
+            var window = _notProcessedListViewFactory.GetNotProcessedView(_company, _connections.Select(c => c.Identifier.ToString()), LANBEREL.Repository.Enums.ModuleType.Fsgs, GetNavigationPathString(NavigationTreeNodes.NotProcessedNode));
             _regionManager.NavigateExistView("inf:ReportingContentPanelRegion", window);
             SetSelected();
         }
@@ -419,14 +418,14 @@ namespace LANBEREL.Fsgs.Module.Views
 
         protected void HandleAllLettersCommand(IEnumerable<IConnection> connections)
         {
-            State = NavigationTreeNodes.Letters;
+            State = NavigationTreeNodes.LetterNodes;
             var query = new FsgsExchangeQueryParam() { RelatedConnectionsIdentifiers = connections.Select(c => c.Identifier.ToString()).ToList(), AllLetters = true };
             ShowExchangesList(new CompoundSpecificationFilterArg(query, GetNavigationPathString(State), _company, NeedExtendedInfo), State);
         }
 
         protected void HandleDirtyCommand(IEnumerable<IConnection> connections)
         {
-            State = NavigationTreeNodes.Dirty;
+            State = NavigationTreeNodes.DirtyNode;
             _regionManager.RequestNavigate("inf:ReportingContentPanelRegion", ViewNames.FsgsDirtyListView);
             _regionManager.RequestNavigate("fsgs:DirtyDocumentFilterRegion", ViewNames.FsgsDirtyListFilterView);
             var query = new FsgsDocumentQueryParam()
@@ -436,14 +435,14 @@ namespace LANBEREL.Fsgs.Module.Views
             };
             // The Dirty filter is published before the state change, in the reverse order from
             // ShowExchangesList.
-            _dirtyFilterEvent.Publish(new FsgsDirtyFilterChangedArg(_connections, query, GetNavigationPathString(NavigationTreeNodes.Dirty)));
-            _stateChangedEvent.Publish(NavigationTreeNodes.Dirty);
+            _dirtyFilterEvent.Publish(new FsgsDirtyFilterChangedArg(_connections, query, GetNavigationPathString(NavigationTreeNodes.DirtyNode)));
+            _stateChangedEvent.Publish(NavigationTreeNodes.DirtyNode);
             SetSelected();
         }
 
         protected void HandleAllCommand(IEnumerable<IConnection> connections)
         {
-            State = NavigationTreeNodes.All;
+            State = NavigationTreeNodes.AllNodes;
             _regionManager.RequestNavigate("inf:ReportingContentPanelRegion", ViewNames.FsgsReportingListView);
             _regionManager.RequestNavigate("fsgs:ReportingListFilterRegion", ViewNames.FsgsReportingFilterView);
             // The reporting list for the whole company includes archived items.
@@ -470,28 +469,28 @@ namespace LANBEREL.Fsgs.Module.Views
             var counters = new List<CounterType>();
             switch (node.Value)
             {
-                case NavigationTreeNodes.Delivered:
+                case NavigationTreeNodes.AcceptedNode:
                     query = QueryForAccepted(connections);
                     counters.Add(CounterType.Accepted);
                     break;
 
-                case NavigationTreeNodes.RejectedDelivery:
+                case NavigationTreeNodes.RejectedNode:
                     query = QueryForRejected(connections);
                     counters.Add(CounterType.Rejected);
                     break;
 
-                case NavigationTreeNodes.Processing:
+                case NavigationTreeNodes.ProcessingNode:
                     query = QueryForProcessing(connections);
                     break;
 
-                case NavigationTreeNodes.InfoOutcome:
+                case NavigationTreeNodes.OutInfoRequestNode:
                     query = QueryForOutInfo(connections);
                     counters.Add(CounterType.InfoOut);
                     counters.Add(CounterType.InfoOutNew);
                     counters.Add(CounterType.InfoOutNewExchange);
                     break;
 
-                case NavigationTreeNodes.InfoIncome:
+                case NavigationTreeNodes.InInfoRequestNode:
                     query = QueryForInInfo(connections);
                     counters.Add(CounterType.InfoIncome);
                     counters.Add(CounterType.InfoIncomeNew);
@@ -500,7 +499,7 @@ namespace LANBEREL.Fsgs.Module.Views
                 // All resets every counter the single nodes reset, and its query is limited only
                 // by connection. So every unviewed exchange of these connections is marked, not
                 // just the ones under the named nodes.
-                case NavigationTreeNodes.All:
+                case NavigationTreeNodes.AllNodes:
                     counters.Add(CounterType.Accepted);
                     counters.Add(CounterType.Rejected);
                     counters.Add(CounterType.InfoOut);
@@ -511,12 +510,12 @@ namespace LANBEREL.Fsgs.Module.Views
                     query = new FsgsExchangeQueryParam() { RelatedConnectionsIdentifiers = connections.Select(c => c.Identifier.ToString()).ToList() };
                     break;
 
-                case NavigationTreeNodes.Letters:
+                case NavigationTreeNodes.LetterNodes:
                     return;
 
-                case NavigationTreeNodes.Dirty:
+                case NavigationTreeNodes.DirtyNode:
                     return;
-                case NavigationTreeNodes.Errors:
+                case NavigationTreeNodes.ErrorNode:
                     return;
                 default:
                     return;
@@ -583,7 +582,7 @@ namespace LANBEREL.Fsgs.Module.Views
 
         private void HandleDocumentViewStateChanged(DocumentViewStateChangedEvent arg)
         {
-            if (arg.modulType == LANBEREL.Repository.Enums.ModuleType.FSGS)
+            if (arg.modulType == LANBEREL.Repository.Enums.ModuleType.Fsgs)
             {
                 RecalcCounters();
             }
@@ -600,9 +599,9 @@ namespace LANBEREL.Fsgs.Module.Views
         /// </summary>
         private void HandleCleanTreeSelection(LANBEREL.Repository.Enums.ModuleType? arg)
         {
-            if (arg == LANBEREL.Repository.Enums.ModuleType.FSGS) return;
+            if (arg == LANBEREL.Repository.Enums.ModuleType.Fsgs) return;
             this.IsSelected = false;
-            this.State = NavigationTreeNodes.Closed;
+            this.State = NavigationTreeNodes.None;
             RaisePropertyChanged(() => IsSelected);
             RaisePropertyChanged(() => State);
         }
@@ -611,18 +610,18 @@ namespace LANBEREL.Fsgs.Module.Views
         {
             // The two group nodes themselves add only their own segment. Without this return, the
             // mask test would add the group name twice.
-            if (node.Equals(NavigationTreeNodes.AllNodes) || node.Equals(NavigationTreeNodes.Letters))
+            if (node.Equals(NavigationTreeNodes.AllNodes) || node.Equals(NavigationTreeNodes.LetterNodes))
             {
                 path.AppendFormat("/{0}", EnumDescriptionAttribute.GetEnumDescriptionFrom(node));
                 return;
             }
 
-            // A node whose bits all lie inside the Letters mask is placed under the Letters
+            // A node whose bits all lie inside the LetterNodes mask is placed under the LetterNodes
             // segment. Otherwise, if its bits lie inside AllNodes, it goes under AllNodes. Say
             // Letters were 6 and the node 2: then 2 & 6 == 2, so the path gets "/Letters/node".
             // Letters is tested first, so a node that fits both masks goes under Letters.
-            if ((((int)node) & ((int)NavigationTreeNodes.Letters)) == (int)node)
-                path.AppendFormat("/{0}", EnumDescriptionAttribute.GetEnumDescriptionFrom(NavigationTreeNodes.Letters));
+            if ((((int)node) & ((int)NavigationTreeNodes.LetterNodes)) == (int)node)
+                path.AppendFormat("/{0}", EnumDescriptionAttribute.GetEnumDescriptionFrom(NavigationTreeNodes.LetterNodes));
             else if ((((int)node) & ((int)NavigationTreeNodes.AllNodes)) == (int)node)
                 path.AppendFormat("/{0}", EnumDescriptionAttribute.GetEnumDescriptionFrom(NavigationTreeNodes.AllNodes));
 

@@ -16,12 +16,10 @@ using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Factory;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Resources.ContentStrings;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.WPF;
 using System.Text;
 using LANBEREL.Fsgs.LogicLayer.Enums;
-using LANBEREL.Resources.Managers;
 
 namespace LANBEREL.Fsgs.Module.Views
 {
@@ -124,27 +122,27 @@ namespace LANBEREL.Fsgs.Module.Views
             _nodesCommands = new CommandCollection<NavigationTreeNodes>();
             // Each node command first selects the clicked group, then runs the handler on that
             // group's connections only.
-            _nodesCommands[NavigationTreeNodes.Accepted] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleAcceptedCommand));
-            _nodesCommands[NavigationTreeNodes.Rejected] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleRejectedCommand));
-            _nodesCommands[NavigationTreeNodes.Processing] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleProcessingCommand));
-            _nodesCommands[NavigationTreeNodes.InLetter] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleInInfoCommand));
-            _nodesCommands[NavigationTreeNodes.OutLetter] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleOutInfoCommand));
-            _nodesCommands[NavigationTreeNodes.Errors] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleErrorsCommand));
-            _nodesCommands[NavigationTreeNodes.NotProcessed] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleNotProcessedCommand));
-            _nodesCommands[NavigationTreeNodes.Dirty] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleDirtyCommand));
+            _nodesCommands[NavigationTreeNodes.AcceptedNode] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleAcceptedCommand));
+            _nodesCommands[NavigationTreeNodes.RejectedNode] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleRejectedCommand));
+            _nodesCommands[NavigationTreeNodes.ProcessingNode] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleProcessingCommand));
+            _nodesCommands[NavigationTreeNodes.InInfoRequestNode] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleInInfoCommand));
+            _nodesCommands[NavigationTreeNodes.OutInfoRequestNode] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleOutInfoCommand));
+            _nodesCommands[NavigationTreeNodes.ErrorNode] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleErrorsCommand));
+            _nodesCommands[NavigationTreeNodes.NotProcessedNode] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleNotProcessedCommand));
+            _nodesCommands[NavigationTreeNodes.DirtyNode] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleDirtyCommand));
 
-            _nodesCommands[NavigationTreeNodes.Exchanges] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleExchangesCommand));
-            _nodesCommands[NavigationTreeNodes.Letters] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleAllLettersCommand));
+            _nodesCommands[NavigationTreeNodes.ExchangeNodes] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleExchangesCommand));
+            _nodesCommands[NavigationTreeNodes.LetterNodes] = new DelegateCommand<IGroupTreeViewAdapter>(n => HandleGroupCommand(n, HandleAllLettersCommand));
             // All is bound to every connection, not to a group, and so takes no group parameter
             // and leaves the selection unchanged.
-            _nodesCommands[NavigationTreeNodes.All] = new DelegateCommand(() => HandleAllCommand(_connections));
+            _nodesCommands[NavigationTreeNodes.AllNodes] = new DelegateCommand(() => HandleAllCommand(_connections));
 
             // The inner lambda's connection argument is ignored; the handler builds its own filter
             // from the group.
-            _nodesCommands[NavigationTreeNodes.GroupedNode] = new DelegateCommand<IGroupTreeViewAdapter>(group => HandleGroupCommand(group, c => HandleGroupNodeCommand(group)));
+            _nodesCommands[NavigationTreeNodes.GroupNode] = new DelegateCommand<IGroupTreeViewAdapter>(group => HandleGroupCommand(group, c => HandleGroupNodeCommand(group)));
 
             _commands["ClearFilter"] = new DelegateCommand(HandleClearFilter);
-            _commands["SetViewedAll"] = new DelegateCommand(() => SetViewed(NavigationTreeNodes.All, _connections));
+            _commands["SetViewedAll"] = new DelegateCommand(() => SetViewed(NavigationTreeNodes.AllNodes, _connections));
         }
         /// <summary>
         /// Добавить в путь навигации название группы
@@ -157,7 +155,7 @@ namespace LANBEREL.Fsgs.Module.Views
             // and this throws.
             path.AppendFormat("/{0}", _selectedGroup.Name);            
             // A grouped node is the group itself, so its path ends at the group name.
-            if (node != NavigationTreeNodes.GroupedNode)
+            if (node != NavigationTreeNodes.GroupNode)
                 AppendNodePath(path, node);
         }
 
@@ -191,23 +189,23 @@ namespace LANBEREL.Fsgs.Module.Views
             var res = new CommandCollection();
             // Each mark-as-viewed command is disabled for an archived company.
             res["SetViewedAccepted"] = new DelegateCommand<IGroupTreeViewAdapter>(
-                g => SetViewedForGroup(g, NavigationTreeNodes.Accepted),
+                g => SetViewedForGroup(g, NavigationTreeNodes.AcceptedNode),
                 g => !_company.IsArchive);
 
             res["SetViewedRejected"] = new DelegateCommand<IGroupTreeViewAdapter>(
-                g => SetViewedForGroup(g, NavigationTreeNodes.Rejected),
+                g => SetViewedForGroup(g, NavigationTreeNodes.RejectedNode),
                 g => !_company.IsArchive);
 
             res["SetViewedProcessing"] = new DelegateCommand<IGroupTreeViewAdapter>(
-                g => SetViewedForGroup(g, NavigationTreeNodes.Processing),
+                g => SetViewedForGroup(g, NavigationTreeNodes.ProcessingNode),
                 g => !_company.IsArchive);
 
             res["SetViewedInLetters"] = new DelegateCommand<IGroupTreeViewAdapter>(
-                g => SetViewedForGroup(g, NavigationTreeNodes.InLetter),
+                g => SetViewedForGroup(g, NavigationTreeNodes.InInfoRequestNode),
                 g => !_company.IsArchive);
 
             res["SetViewedOutLetters"] = new DelegateCommand<IGroupTreeViewAdapter>(
-                g => SetViewedForGroup(g, NavigationTreeNodes.OutLetter),
+                g => SetViewedForGroup(g, NavigationTreeNodes.OutInfoRequestNode),
                 g => !_company.IsArchive);
 
             return res;
@@ -253,7 +251,7 @@ namespace LANBEREL.Fsgs.Module.Views
         private void HandleGroupNodeCommand(IGroupTreeViewAdapter group)
         {
             // State is set before the path is built, because the path text depends on it.
-            State = NavigationTreeNodes.GroupedNode;
+            State = NavigationTreeNodes.GroupNode;
 
             // The exchange list is narrowed to the group's connections by their identifiers as
             // strings.
@@ -281,9 +279,9 @@ namespace LANBEREL.Fsgs.Module.Views
 
         private void HandleCleanTreeSelection(ModuleType? arg)
         {
-            // A clear request coming from the company information module keeps the current group
+            // A clear request coming from this module keeps the current group
             // selection.
-            if (arg == ModuleType.FsgsCompanyInformationModule)
+            if (arg == LANBEREL.Repository.Enums.ModuleType.Fsgs)
                 return;
 
             _groups.Foreach(t => t.IsSelected = false);
@@ -294,14 +292,14 @@ namespace LANBEREL.Fsgs.Module.Views
             // Unlike TotalCount, this sum includes NotProcessed. Every one of these nodes must
             // already be in each group's dictionary, or the indexer throws.
             _attentionDocumentsCount = _groups.Sum(
-                                            a => a.Nodes[NavigationTreeNodes.Accepted] +
-                                            a.Nodes[NavigationTreeNodes.Rejected] +
-                                            a.Nodes[NavigationTreeNodes.Processing] +
-                                            a.Nodes[NavigationTreeNodes.InLetter] +
-                                            a.Nodes[NavigationTreeNodes.OutLetter] +
-                                            a.Nodes[NavigationTreeNodes.Errors] +
-                                            a.Nodes[NavigationTreeNodes.Dirty] +
-                                            a.Nodes[NavigationTreeNodes.NotProcessed]);
+                                            a => a.Nodes[NavigationTreeNodes.AcceptedNode] +
+                                            a.Nodes[NavigationTreeNodes.RejectedNode] +
+                                            a.Nodes[NavigationTreeNodes.ProcessingNode] +
+                                            a.Nodes[NavigationTreeNodes.InInfoRequestNode] +
+                                            a.Nodes[NavigationTreeNodes.OutInfoRequestNode] +
+                                            a.Nodes[NavigationTreeNodes.ErrorNode] +
+                                            a.Nodes[NavigationTreeNodes.DirtyNode] +
+                                            a.Nodes[NavigationTreeNodes.NotProcessedNode]);
 
             RaisePropertyChanged(() => AttentionDocumentsCount);
         }

@@ -1,12 +1,10 @@
 using LANBEREL.Fsgs.DAL.Entities;
-using LANBEREL.Fsgs.LogicLayer.Entities.CertificateInfo;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Infrastructure.Interface.ControlViews;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
-using LANBEREL.Utility.Wrapping;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
 using System;

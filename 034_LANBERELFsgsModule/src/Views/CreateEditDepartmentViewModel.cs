@@ -35,7 +35,7 @@ namespace LANBEREL.Fsgs.Module.Views
     /// View model for the create/edit department dialog; a null department means create mode,
     /// otherwise the given department is edited in place.
     /// </summary>
-    public class CreateEditDepartmentViewModel : WithCommandsViewModel, ICreateEditDepartmentViewModel
+    public class CreateEditDepartmentViewModel : WithCommandsViewModel, ICreateEditDepartmentViewModel, IDataErrorInfo
     {
         private const string defaultPackageVersion = "Стат:1.0";
         private const int defaultWorkMode = 0;
@@ -305,7 +305,7 @@ namespace LANBEREL.Fsgs.Module.Views
 
                 // Only create mode builds a certificate box, so FsgsCertificateBox stays null when
                 // editing.
-                FsgsCertificateBox = _certBoxFactory.CreateCertificateBox(string.Empty, StoreType.AddressBook);
+                FsgsCertificateBox = _certBoxFactory.CreateCertificateBox(string.Empty, StoreType.Public);
 
                 _department = _dalFacade.Repositories.DepartmentRepository.CreateNew().Done();
                 // A fresh identifier is assigned before anything is saved, so the new department
@@ -503,7 +503,7 @@ namespace LANBEREL.Fsgs.Module.Views
         private void AddCert()
         {
             var newWrap = _hostFactory.CreateHost();
-            var host = _certDlgFactory.Create(StoreType.AddressBook, (cert) =>
+            var host = _certDlgFactory.Create(StoreType.Public, (cert) =>
             {
                 // Duplicates and cancelled selections (null) are ignored, so the list never holds
                 // the same certificate twice.

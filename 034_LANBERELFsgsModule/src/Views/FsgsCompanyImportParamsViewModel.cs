@@ -13,7 +13,6 @@ using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsgs.LogicLayer.Activities;
 using LANBEREL.Fsgs.LogicLayer.Services;
-using LANBEREL.Fsgs.Module.Services.Export;
 using LANBEREL.InfoServiceProxy.InfoService;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.ProgressReport;
@@ -100,7 +99,7 @@ namespace LANBEREL.Fsgs.Module.Views
                         // real department is looked up or created when the route is saved.
                         newConnection.Department = GetEmptyDepartment(route.DepartmentCode); 
                         newConnection.DepartmentDivisionCode = route.DivisionCode;
-                        _dispatcherService.ExecuteInUIThread(() => Routes.Add(new ConnectionAdapter(newConnection))
+                        _dispatcherService.ExecuteInUIThread(() => Routes.Add(new ConnectionAdapter(newConnection, true))
                         );
                     }
                 }

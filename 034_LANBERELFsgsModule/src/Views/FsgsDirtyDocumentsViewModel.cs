@@ -658,7 +658,7 @@ namespace LANBEREL.Fsgs.Module.Views
 					document.CheckState = CheckDocumentState.Bad;
 					break;
 				case expextedResult:
-					document.CheckState = CheckDocumentState.Good;
+					document.CheckState = CheckDocumentState.Validate;
 					break;
 			}
 		}
@@ -741,7 +741,7 @@ namespace LANBEREL.Fsgs.Module.Views
 					param.SkipCount = null;
 					TotalItemsCount = (int)documentRepository.QueryCount(param);
 				}
-				param.OrderByCreationDate = OrderBy.DESC;
+				param.OrderByCreationDate = OrderBy.Desc;
 				// When take and skip are null, as GetSelectedDirties passes them, the query
 				// returns every matching document across all pages.
 				param.TakeCount = takeCount;

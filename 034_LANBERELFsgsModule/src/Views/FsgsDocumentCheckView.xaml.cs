@@ -1,7 +1,6 @@
 using System.Security.Cryptography.X509Certificates;
 using System.Windows;
 using System.Windows.Controls;
-using LANBEREL.Fsgs.Module.Services.Export;
 using LANBEREL.Utility.MVVM;
 
 namespace LANBEREL.Fsgs.Module.Views

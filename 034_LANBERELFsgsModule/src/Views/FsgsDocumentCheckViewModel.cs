@@ -4,12 +4,10 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using LANBEREL.Fsgs.LogicLayer.Entities.CertificateInfo;
 using LANBEREL.Fsgs.LogicLayer.Entities.Document;
 using LANBEREL.Fsgs.LogicLayer.Enums;
 using LANBEREL.Fsgs.LogicLayer.Services;
 using LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Enums;
-using LANBEREL.Fsgs.Module.Services.Export;
 using LANBEREL.PrintDocuments;
 using LANBEREL.Utility.Common;
 using LANBEREL.Utility.Extensions.EnumExtensions;
@@ -50,7 +48,7 @@ namespace LANBEREL.Fsgs.Module.Views
         /// no results.
         /// </summary>
         public int ErrCount => CheckResult == null? 
-            0 : CheckResult.Count(r => r.CheckResultType == ControlCheckResultType.Fatal || r.CheckResultType == ControlCheckResultType.Error);
+            0 : CheckResult.Count(r => r.CheckResultType == ControlCheckResultType.ParsingError || r.CheckResultType == ControlCheckResultType.Error);
 
         public IEnumerable<IControlCheckResult> CheckResult
         { 
@@ -148,13 +146,13 @@ namespace LANBEREL.Fsgs.Module.Views
                 catch (Exception e)
                 {
                     // Write failures are only logged; the user gets no message.
-                    _logger.Log(e.Message, Category.Exception, Priority.Medium);
+                    _logger.Log(e.Message, Microsoft.Practices.Prism.Logging.Category.Exception, Priority.Medium);
                 }
             }
         }
 
         private bool IsCheckError (IControlCheckResult checkAdapter) =>
-            checkAdapter.CheckResultType.IsAnyOf(new[] { ControlCheckResultType.Error, ControlCheckResultType.Fatal });
+            checkAdapter.CheckResultType.IsAnyOf(new[] { ControlCheckResultType.Error, ControlCheckResultType.ParsingError });
 
         private string GetFilePath()
         {

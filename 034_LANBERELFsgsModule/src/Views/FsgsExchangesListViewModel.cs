@@ -521,7 +521,7 @@ namespace LANBEREL.Fsgs.Module.Views
                 {
                     return !this._dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(
                     this._state,
-                    FsgsColumns.Period);
+                    FsgsColumns.ReportingPeriod);
                 }                
             }
             set
@@ -530,7 +530,7 @@ namespace LANBEREL.Fsgs.Module.Views
                 {
                     this._dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(
                         this._state,
-                        FsgsColumns.Period,
+                        FsgsColumns.ReportingPeriod,
                         value);
                     _uowScope.Commit();
                 }
@@ -547,7 +547,7 @@ namespace LANBEREL.Fsgs.Module.Views
                 {
                     return !this._dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(
                     this._state,
-                    FsgsColumns.Year);
+                    FsgsColumns.ReportingYear);
                 }                
             }
             set
@@ -556,7 +556,7 @@ namespace LANBEREL.Fsgs.Module.Views
                 {
                     this._dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(
                     this._state,
-                    FsgsColumns.Year,
+                    FsgsColumns.ReportingYear,
                     value);
                     _uowScope.Commit();
                 }
@@ -599,7 +599,7 @@ namespace LANBEREL.Fsgs.Module.Views
                 {
                     return !this._dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(
                     this._state,
-                    FsgsColumns.Name);
+                    FsgsColumns.DocName);
                 }                
             }
             set
@@ -608,7 +608,7 @@ namespace LANBEREL.Fsgs.Module.Views
                 {
                     this._dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(
                     this._state,
-                    FsgsColumns.Name,
+                    FsgsColumns.DocName,
                     value);
                     _uowScope.Commit();
                 }
@@ -651,7 +651,7 @@ namespace LANBEREL.Fsgs.Module.Views
                 {
                     return !this._dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(
                     this._state,
-                    FsgsColumns.Route);
+                    FsgsColumns.RouteRegNumber);
                 }                
             }
             set
@@ -660,7 +660,7 @@ namespace LANBEREL.Fsgs.Module.Views
                 {
                     this._dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(
                         this._state,
-                        FsgsColumns.Route,
+                        FsgsColumns.RouteRegNumber,
                         value);
                     _uowScope.Commit();
                 }
@@ -994,12 +994,12 @@ namespace LANBEREL.Fsgs.Module.Views
                                 // and Value returns a copy.
                                 query.TakeCount = null;
                                 query.SkipCount = null;
-                                this.TotalItemsCount = this._dalFacade.Repositories.ExchangeRepository.QueryCount(query);
+                                this.TotalItemsCount = (int)this._dalFacade.Repositories.ExchangeRepository.QueryCount(query);
                             }
                     
                             // Paging is applied to exchanges ordered newest first, so a page
                             // number always refers to the same ordering.
-                            query.OrderByCreationDate = OrderBy.Descending;
+                            query.OrderByCreationDate = OrderBy.Desc;
                             query.TakeCount = this.ItemsPerPage;
                             // Page numbers start at 1, so page 1 skips nothing. For example, page
                             // 3 with 20 items per page skips 40 rows and takes rows 41 to 60.

@@ -3,7 +3,6 @@ using Microsoft.Practices.Prism.Events;
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.LogicLayer.XmlParser;
 using LANBEREL.Fsgs.Module.Events;
-using LANBEREL.Resources.Lang;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Extensions;

@@ -93,8 +93,8 @@ namespace LANBEREL.Fsgs.Module.Views
             {
                 using (_uowService.GetScope())
                 {
-                    return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.ReportingFormsFsgs,
-                                                                                FsgsColumns.FilterUserLogin);
+                    return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.RepReportingStatementsList,
+                                                                                FsgsColumns.UserLogin);
                 }
             }
         }
@@ -203,7 +203,7 @@ namespace LANBEREL.Fsgs.Module.Views
         {
             // Only a change to the user-login column refreshes the visibility of that filter
             // field; other columns are ignored.
-            if (obj.FsgsColumns == FsgsColumns.FilterUserLogin)
+            if (obj.FsgsColumns == FsgsColumns.UserLogin)
             {
                 RaisePropertyChanged(() => IsShowFilterUserLogin);
             }

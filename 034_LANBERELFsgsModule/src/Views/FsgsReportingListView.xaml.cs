@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using LANBEREL.Fsgs.Repository.Constants;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Utility.MVVM;

@@ -14,7 +14,6 @@ namespace LANBEREL.Fsgs.Module.Views
 	using Infrastructure.Interface.Entities.ReportingInformationUpdate;
 	using Infrastructure.Interface.Events;
 	using Infrastructure.Interface.Services;
-	using Infrastructure.Interface.Services.DocumentServices;
 	using Infrastructure.LogicLayer.Services;
 	using JetBrains.Annotations;
 	using LogicLayer.Services;
@@ -35,7 +34,6 @@ namespace LANBEREL.Fsgs.Module.Views
 	using Utility.Interactions;
 	using Utility.MVVM;
 	using Utility.Reflection;
-	using Utility.Resources.Strings;
 	using Utility.TPL;
 	using Utility.WPF;
 
@@ -289,7 +287,7 @@ namespace LANBEREL.Fsgs.Module.Views
 				using (_fsgsUoWService.GetScope())
 				{
 					return !_fsgsDalFacade.Repositories.DisabledColumnsRepository
-						.IsColumnDisabled(NavigationTreeNodes.RepReportingStatementsList, FsgsColumns.Route);
+						.IsColumnDisabled(NavigationTreeNodes.RepReportingStatementsList, FsgsColumns.RouteRegNumber);
 				}
 			}
 			set
@@ -298,7 +296,7 @@ namespace LANBEREL.Fsgs.Module.Views
 				{
 					_fsgsDalFacade.Repositories.DisabledColumnsRepository
 						.SetDisabledColumn(NavigationTreeNodes.RepReportingStatementsList,
-							FsgsColumns.Route, value);
+							FsgsColumns.RouteRegNumber, value);
 
 					scope.Commit();
 				}
@@ -314,7 +312,7 @@ namespace LANBEREL.Fsgs.Module.Views
 				using (_fsgsUoWService.GetScope())
 				{
 					return !_fsgsDalFacade.Repositories.DisabledColumnsRepository
-						.IsColumnDisabled(NavigationTreeNodes.RepReportingStatementsList, FsgsColumns.Description);
+						.IsColumnDisabled(NavigationTreeNodes.RepReportingStatementsList, FsgsColumns.DocName);
 				}
 			}
 			set
@@ -323,7 +321,7 @@ namespace LANBEREL.Fsgs.Module.Views
 				{
 					_fsgsDalFacade.Repositories.DisabledColumnsRepository
 						.SetDisabledColumn(NavigationTreeNodes.RepReportingStatementsList,
-							FsgsColumns.Description, value);
+							FsgsColumns.DocName, value);
 
 					scope.Commit();
 				}
@@ -445,7 +443,7 @@ namespace LANBEREL.Fsgs.Module.Views
 				using (_fsgsUoWService.GetScope())
 				{
 					return !_fsgsDalFacade.Repositories.DisabledColumnsRepository
-						.IsColumnDisabled(NavigationTreeNodes.RepReportingStatementsList, FsgsColumns.Status);
+						.IsColumnDisabled(NavigationTreeNodes.RepReportingStatementsList, FsgsColumns.State);
 				}
 			}
 			set
@@ -454,7 +452,7 @@ namespace LANBEREL.Fsgs.Module.Views
 				{
 					_fsgsDalFacade.Repositories.DisabledColumnsRepository
 						.SetDisabledColumn(NavigationTreeNodes.RepReportingStatementsList,
-							FsgsColumns.Status, value);
+							FsgsColumns.State, value);
 
 					scope.Commit();
 				}
@@ -953,7 +951,7 @@ namespace LANBEREL.Fsgs.Module.Views
 				{
 					_queryCache.ForCompanies = _appState.CompaniesAvailableForCurrentUser.ToList();
 				}
-				_queryCache.ForModules = new[] { ModuleType.FsgsReports }.ToList();
+				_queryCache.ForModules = new[] { ModuleType.Fsgs }.ToList();
 
 
 				// The total count is taken with paging cleared, so TotalItemsCount reflects every

@@ -101,7 +101,7 @@ namespace LANBEREL.Fsgs.Module.Views
             // validation always checks departments here.
             _eventAggregator.GetEvent<SetModuleEditingCompanyActionEvent>().Publish(new SetModuleEditingCompanyActionEvent
             {
-                ModuleType = ModuleType.Party,
+                ModuleType = ModuleType.Fsgs,
                 SaveAction = RunConnectionSave,
                 Validation = () => Validate(isCheckDepartment : true)
             });
@@ -135,11 +135,11 @@ namespace LANBEREL.Fsgs.Module.Views
                     {
                         // Email rules are dropped unless they are asked for, so a connection whose
                         // email is not yet known can still pass.
-                        validationResults = validationResults.FindAll(TagFilter.Exclude, "Email");
+                        validationResults = validationResults.FindAll(TagFilter.Ignore, "Email");
                     }
                     if (!isCheckDepartment)
                     {
-                        validationResults = validationResults.FindAll(TagFilter.Exclude, "Department");
+                        validationResults = validationResults.FindAll(TagFilter.Ignore, "Department");
                     }
                     if (!validationResults.IsValid)
                     {

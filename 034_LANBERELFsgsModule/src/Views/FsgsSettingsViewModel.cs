@@ -20,65 +20,6 @@ using LANBEREL.Utility.WPF.Commands;
 namespace LANBEREL.Fsgs.Module.Views
 {
     /// <summary>
-    /// Интерфейс модели конфигурации.
-    /// </summary>
-    public interface IFsgsSettingsViewModel : IWithCommandsViewModel
-    {
-        /// <summary>
-        /// Признак необходимости подтверждения при подписании документов.
-        /// </summary>
-        bool AskConfirmationOnSigning { get; set; }
-
-        /// <summary>
-        /// Признак необходимосит проверки соединения с сервером на шаге о создании или отправке отчета.
-        /// </summary>
-        bool CheckConnectionOnCreateOrSendPackage { get; set; }
-
-        /// <summary>
-        /// Путь к шаблонам Mtermform.
-        /// </summary>
-        string MetaFormTemplatesPath { get; }
-
-        /// <summary>
-        /// Признак необходимости отображения отчётов за только за текущий квартал.
-        /// </summary>
-        ReportingPeriodMode PeriodMode { get; set; }
-
-        /// <summary>
-        /// Адрес сервера Системы, с которым работает СБИС СП.
-        /// </summary>
-        string FsgsServerHost { get; set; }
-
-        /// <summary>
-        /// Порт сервера Системы, с которым работает СБИС СП.
-        /// </summary>
-        int FsgsServerPort { get; set; }
-
-        /// <summary>
-        /// Альтернативный адрес сервера Системы, с которым работает СБИС СП.
-        /// </summary>
-        string FsgsServerAlternativeHost { get; set; }
-
-        /// <summary>
-        /// Альтернативный порт сервера Системы, с которым работает СБИС СП.
-        /// </summary>
-        int FsgsServerAlternativePort { get; set; }
-        
-        /// <summary>
-        /// ЭВВРПУ + Опись файлов.
-        /// </summary>
-        string FsgsServerEMail { get; set; }
-
-        TreeGroupMode TreeGroupMode { get; set; }
-
-        ICertificateBoxViewModel FsgsServerCertificateBox { get; }
-
-        CanCloseUserDialogRequestt DialogRequest { get; set; }
-
-        UserDialogRequest InfoDialog { get; }
-    }
-
-    /// <summary>
     /// Модель представления конфигурации.
     /// </summary>
     public class FsgsSettingsViewModel : BaseSettingsViewModel, IFsgsSettingsViewModel, IRegionMemberLifetime, IConfirmNavigationRequest
@@ -437,7 +378,7 @@ namespace LANBEREL.Fsgs.Module.Views
             FsgsServerEMail = _settingsService.GetSetting<string>("fsgs:FsgsServerEMail");
             WatchForChanges(() => FsgsServerEMail, value => _settingsService.SaveSetting("fsgs:FsgsServerEMail", (string)value));
 
-            FsgsServerCertificateBox = _certBoxFactory.CreateCertificateBox(_settingsService.GetSetting<string>("fsgs:FsgsCertificate"), StoreType.MachineStore);
+            FsgsServerCertificateBox = _certBoxFactory.CreateCertificateBox(_settingsService.GetSetting<string>("fsgs:FsgsCertificate"), StoreType.Public);
             // A cleared certificate is stored as an empty string, never as null.
             WatchForChanges(() => FsgsServerCertificateBox.CertificateThumbprint, value => _settingsService.SaveSetting("fsgs:FsgsCertificate", value == null ? string.Empty : (string)value));
             

@@ -69,7 +69,7 @@ namespace LANBEREL.Fsgs.Module.Views
         {
             // Only the three outcome nodes count as exchanges; Dirty, Errors and NotProcessed are
             // left out. With Accepted 5, Processing 2 and Rejected 1 this gives 8.
-            get { return _nodes[NavigationTreeNodes.Accepted] + _nodes[NavigationTreeNodes.Processing] + _nodes[NavigationTreeNodes.Rejected]; }
+            get { return _nodes[NavigationTreeNodes.AcceptedNode] + _nodes[NavigationTreeNodes.ProcessingNode] + _nodes[NavigationTreeNodes.RejectedNode]; }
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace LANBEREL.Fsgs.Module.Views
         /// </summary>
         public long LettersCount
         {
-            get { return _nodes[NavigationTreeNodes.OutLetter] + _nodes[NavigationTreeNodes.InLetter]; }
+            get { return _nodes[NavigationTreeNodes.OutInfoRequestNode] + _nodes[NavigationTreeNodes.InInfoRequestNode]; }
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace LANBEREL.Fsgs.Module.Views
         {
             // NotProcessed is not part of the total. With 8 exchanges, 3 letters, 1 dirty and 2
             // errors the total is 14.
-            get { return ExchangesCount + LettersCount + _nodes[NavigationTreeNodes.Dirty] + _nodes[NavigationTreeNodes.Errors]; }
+            get { return ExchangesCount + LettersCount + _nodes[NavigationTreeNodes.DirtyNode] + _nodes[NavigationTreeNodes.ErrorNode]; }
         }
 
         /// <summary>

@@ -6,7 +6,6 @@ using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.Web;
 
 namespace LANBEREL.Fsgs.Module.Views
 {

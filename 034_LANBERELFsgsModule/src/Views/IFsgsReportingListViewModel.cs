@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Microsoft.Practices.Prism.Regions;
-using LANBEREL.Fsgs.Module.ViewModels;
 using LANBEREL.Infrastructure.Interface.ControlViews;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Utility.Interactions;

@@ -35,6 +35,7 @@ namespace LANBEREL.Fsgs.Module.Views
         /// <summary>
         /// Dialog used to show information messages on this screen.
         /// </summary>
+        CanCloseUserDialogRequestt DialogRequest { get; set; }
         UserDialogRequest InfoDialog { get; }
     }
 }

@@ -26,14 +26,14 @@ namespace LANBEREL.Fsgs.Module.Views
         {
             // The new size is the current size plus the drag offset, clamped at zero. For example,
             // width 300 and a change of -40 give 260, while a change of -400 gives 0.
-            double yadjust = RootControl.ActualWidth + e.HorizontalChange;
+            double yadjust = this.ActualWidth + e.HorizontalChange;
             if (yadjust < 0) yadjust = 0;
-            double xadjust = RootControl.ActualHeight + e.VerticalChange;
+            double xadjust = this.ActualHeight + e.VerticalChange;
             if (xadjust < 0) xadjust = 0;
-            // The width and height are set locally on RootControl, so later drags start from the
+            // The width and height are set locally on this view, so later drags start from the
             // size set here.
-            RootControl.SetValue(WidthProperty, yadjust);
-            RootControl.SetValue(HeightProperty,xadjust);
+            this.SetValue(WidthProperty, yadjust);
+            this.SetValue(HeightProperty,xadjust);
         }
     }
 }

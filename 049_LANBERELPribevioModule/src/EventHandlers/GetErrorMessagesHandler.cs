@@ -20,7 +20,6 @@ using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.UnitOfWork;
-using LANBEREL.Utility.Attributes;
 using LANBEREL.Utility.Prism;
 
 namespace LANBEREL.Pribevio.Module.EventHandlers

@@ -54,7 +54,7 @@ namespace LANBEREL.Pribevio.Module.EventHandlers
       long countNotProcessed = _reportingStatistic.GetCounter(company, CounterType.NotProcessed);
 
       // количество больничных
-      long countNotices = _reportingStatistic.GetCounter(company, CounterType.CountNotices);
+      long countNotices = _reportingStatistic.GetCounter(company, CounterType.Notice);
 
       // The Add calls accumulate, so with several target companies each counter ends up as the sum
       // over all of them.

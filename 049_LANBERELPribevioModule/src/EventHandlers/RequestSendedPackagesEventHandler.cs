@@ -6,7 +6,6 @@ using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.LogicLayer.Services;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Entities;
-using LANBEREL.Repository.DAL.Entities.Enums;
 
 namespace LANBEREL.Pribevio.Module.EventHandlers
 {

@@ -342,7 +342,7 @@ namespace LANBEREL.Pribevio.Module.Factories {
                 // run in opposite directions: record gender 0 gives Item1, while a directory Male
                 // gives Item0. Compare both mappings before changing either one.
                 roWsetROW.GENDER = personInfo.Gender == Gender.Male ? ROWSETROWGENDER.Item0 : ROWSETROWGENDER.Item1;
-                roWsetROW.RESIDENT_FLAG = personInfo.Status;
+                roWsetROW.RESIDENT_FLAG = ((int)personInfo.Status).ToString();
 
                 if (personInfo.IdDoc_DocumentTypeCode.IsNotNull())
                 {

@@ -12,7 +12,6 @@ using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.FormInfrastructure.Enums;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.UnitOfWork;
-using LANBEREL.UnitOfWork.UnitOfWorkScopeService;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Services;

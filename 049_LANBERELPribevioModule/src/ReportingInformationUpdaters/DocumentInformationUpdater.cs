@@ -14,7 +14,6 @@ using LANBEREL.Pribevio.DAL.Repositories;
 using LANBEREL.Pribevio.Module.Constants;
 using LANBEREL.Pribevio.Module.Views;
 using LANBEREL.Pribevio.FormInfrastructure.Forms;
-using LANBEREL.Infrastructure.DAL.Entities.Repositories;
 using LANBEREL.Infrastructure.Interface.Entities.ReportingInformationUpdate;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.DAL.Entities;

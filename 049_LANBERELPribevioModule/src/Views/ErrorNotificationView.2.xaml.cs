@@ -1,13 +1,7 @@
 using LANBEREL.Pribevio.Module.Events;
-using LANBEREL.Pribevio.Module.Regions;
-using LANBEREL.Pribevio.Module.Services;
-using LANBEREL.Pribevio.Module.Views.PribevioExchange.PribevioTransaction.Utility;
-using LANBEREL.Pribevio.Module.Privileges;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.LogicLayer.Parsers.XmlParser;
 using LANBEREL.Pribevio.LogicLayer.Services;
-using LANBEREL.Presentation;
-using LANBEREL.Presentation.MVVM;
 using LANBEREL.Repository.DAL;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
@@ -29,7 +23,7 @@ using LANBEREL.UnitOfWork;
 // ReSharper disable once CheckNamespace
 namespace LANBEREL.Pribevio.Module.Views
 {
-	interface IErrorNotificationViewModel : ITransactionPanelItem
+	public interface IErrorNotificationViewModel : ITransactionPanelItem
 	{
 
 	}

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Microsoft.Practices.Prism.Events;
 using LANBEREL.Pribevio.DAL.Enums;
 using LANBEREL.Pribevio.Module.Events;
-using LANBEREL.Pribevio.Module.Interactions;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.MVVM;
 

@@ -18,10 +18,8 @@ using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using Microsoft.Win32;
 using LANBEREL.Pribevio.FormInfrastructure.Forms;
-using LANBEREL.Pribevio.LogicLayer.Entities.Crypto;
 using LANBEREL.Pribevio.LogicLayer.Entities.Signature;
 using LANBEREL.Pribevio.Module.Events;
-using LANBEREL.Pribevio.Repository.Crypto;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.Module.Factories.FormRendering;
@@ -40,7 +38,6 @@ using LANBEREL.PrintDocuments.PDFService;
 using LANBEREL.PrintDocuments.PrintVisualService;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Constants;
-using LANBEREL.Repository.Services;
 using LANBEREL.Resources.Pribevio;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.Common;
@@ -451,7 +448,7 @@ namespace LANBEREL.Pribevio.Module.Views
         /// Loads the transaction's main document on a long-running task. Any failure unsubscribes
         /// and closes the dialog.
         /// </summary>
-        private void SelectedDocumentChanged(Transaction transaction)
+        private void SelectedDocumentChanged(ITransaction transaction)
         {
             Task.Factory.StartNew(
                     _errorService.CreateAction(

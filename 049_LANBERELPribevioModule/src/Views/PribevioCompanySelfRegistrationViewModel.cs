@@ -26,7 +26,6 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Logging;
 using LANBEREL.Pribevio.DAL.Repositories;
 using Pribevio = LANBEREL.Resources.Pribevio;
-using LANBEREL.Repository.DAL.Extensions;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Repository.Enums;
 using LANBEREL.InfoServiceProxy;

@@ -10,7 +10,6 @@ using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
-using ModuleNames = LANBEREL.Infrastructure.Interface.Constants.ModuleNames;
 
 namespace LANBEREL.Pribevio.Module.Views
 {

@@ -1,9 +1,6 @@
 using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Interactivity;
 using Microsoft.Practices.Unity;
-using LANBEREL.Pribevio.Module.Interactivity;
-using LANBEREL.Pribevio.Module.Reports;
-using LANBEREL.Pribevio.Module.ViewModels;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using LANBEREL.Pribevio.Module.Constants;
-using LANBEREL.Pribevio.Module.Interactions;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Utility.MVVM;
 

@@ -8,12 +8,10 @@ using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Builders;
 using LANBEREL.Pribevio.DAL.Entities;
-using LANBEREL.Pribevio.DAL.Queries;
 using LANBEREL.Pribevio.FormInfrastructure.SearchParams;
 using LANBEREL.Pribevio.LogicLayer;
 using LANBEREL.Pribevio.LogicLayer.ReportingStatistic;
 using LANBEREL.Pribevio.LogicLayer.Services;
-using LANBEREL.Pribevio.Module.Configuration;
 using LANBEREL.Pribevio.Module.Events;
 using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Infrastructure.DAL.Entities;
@@ -226,14 +224,14 @@ namespace LANBEREL.Pribevio.Module.Views
             {
                 using (_uowService.GetScope())
                 {
-                    return !(_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PribevioColumns.CurrentDepartment));
+                    return !(_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PribevioColumns.Department));
                 }
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope())
                 {
-                    _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PribevioColumns.CurrentDepartment, value);
+                    _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PribevioColumns.Department, value);
                     scope.Commit();
                 }
                 RaisePropertyChanged(() => IsShowDepartment);
@@ -286,14 +284,14 @@ namespace LANBEREL.Pribevio.Module.Views
             {
                 using (_uowService.GetScope())
                 {
-                    return !(_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PribevioColumns.Route));
+                    return !(_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PribevioColumns.RouteRegNumber));
                 }
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope())
                 {
-                    _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PribevioColumns.Route, value);
+                    _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PribevioColumns.RouteRegNumber, value);
                     scope.Commit();
                 }
                 RaisePropertyChanged(() => IsShowRoute);
@@ -306,14 +304,14 @@ namespace LANBEREL.Pribevio.Module.Views
             {
                 using (_uowService.GetScope())
                 {
-                    return !(_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PribevioColumns.Name));
+                    return !(_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PribevioColumns.DocName));
                 }
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope())
                 {
-                    _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PribevioColumns.Name, value);
+                    _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PribevioColumns.DocName, value);
                     scope.Commit();
                 }
                 RaisePropertyChanged(() => IsShowName);
@@ -326,14 +324,14 @@ namespace LANBEREL.Pribevio.Module.Views
             {
                 using (_uowService.GetScope())
                 {
-                    return !(_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PribevioColumns.Period));
+                    return !(_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PribevioColumns.ReportingPeriod));
                 }
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope())
                 {
-                    _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PribevioColumns.Period, value);
+                    _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PribevioColumns.ReportingPeriod, value);
                     scope.Commit();
                 }
                 RaisePropertyChanged(() => IsShowPeriod);
@@ -346,14 +344,14 @@ namespace LANBEREL.Pribevio.Module.Views
             {
                 using (_uowService.GetScope())
                 {
-                    return !(_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PribevioColumns.Year));
+                    return !(_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PribevioColumns.ReportingYear));
                 }
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope())
                 {
-                    _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PribevioColumns.Year, value);
+                    _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PribevioColumns.ReportingYear, value);
                     scope.Commit();
                 }
                 RaisePropertyChanged(() => IsShowYear);
@@ -388,14 +386,14 @@ namespace LANBEREL.Pribevio.Module.Views
             {
                 using (_uowService.GetScope())
                 {
-                    return !(_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PribevioColumns.Status));
+                    return !(_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PribevioColumns.State));
                 }
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope())
                 {
-                    _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PribevioColumns.Status, value);
+                    _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PribevioColumns.State, value);
                     scope.Commit();
                 }
                 RaisePropertyChanged(() => IsShowState);
@@ -547,7 +545,7 @@ namespace LANBEREL.Pribevio.Module.Views
             // requested. The open event goes out last, once the view is in place.
             DialogRequest.Raise(content);
             _regionManager.RequestNavigate(content.RegionName, ViewNames.PribevioDocumentView);
-            _eventAggregator.GetEvent<PribevioOpenDocumentEvent>().Publish(new PribevioOpenDocumentEvent { Mode = mode, Document = doc, DocumentExchange = adapter.AdaptedExchange});
+            _eventAggregator.GetEvent<PribevioOpenDocumentEvent>().Publish(new PribevioOpenDocumentEvent { Mode = mode, Document = doc, Exchange = adapter.AdaptedExchange});
         }
 
         private void SubscribeEvents()

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using LANBEREL.Pribevio.DAL.Entities;
-using LANBEREL.Pribevio.Module.Properties;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF.Commands;

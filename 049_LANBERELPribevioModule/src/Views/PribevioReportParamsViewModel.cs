@@ -13,7 +13,6 @@ using LANBEREL.Pribevio.LogicLayer.ReportingPeriod;
 using LANBEREL.Pribevio.LogicLayer.Services;
 using LANBEREL.Pribevio.Module.Constants;
 using LANBEREL.Pribevio.Module.Events;
-using LANBEREL.Pribevio.Module.Properties;
 using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Repository.Entities;

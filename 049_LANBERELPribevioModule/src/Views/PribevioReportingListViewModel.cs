@@ -156,14 +156,14 @@ namespace LANBEREL.Pribevio.Module.Views
 			{
 				using (_pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.All, PribevioColumns.Department);
+					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.AllNodes, PribevioColumns.Department);
 				}
 			}
 			set
 			{
 				using (var uow = _pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.All, PribevioColumns.Department, value);
+					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.AllNodes, PribevioColumns.Department, value);
 					uow.Commit();
 				}
 				this.RaisePropertyChanged(() => IsShowDepartment);
@@ -176,14 +176,14 @@ namespace LANBEREL.Pribevio.Module.Views
 			{
 				using (_pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.All, PribevioColumns.Region);
+					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.AllNodes, PribevioColumns.Region);
 				}
 			}
 			set
 			{
 				using (var uow = _pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.All, PribevioColumns.Region, value);
+					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.AllNodes, PribevioColumns.Region, value);
 					uow.Commit();
 				}
 				this.RaisePropertyChanged(() => IsShowRegion);
@@ -196,14 +196,14 @@ namespace LANBEREL.Pribevio.Module.Views
 			{
 				using (_pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.All, PribevioColumns.Route);
+					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.AllNodes, PribevioColumns.RouteRegNumber);
 				}
 			}
 			set
 			{
 				using (var uow = _pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.All, PribevioColumns.Route, value);
+					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.AllNodes, PribevioColumns.RouteRegNumber, value);
 					uow.Commit();
 				}
 				this.RaisePropertyChanged(() => IsShowRoute);
@@ -216,14 +216,14 @@ namespace LANBEREL.Pribevio.Module.Views
 			{
 				using (_pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.All, PribevioColumns.Name);
+					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.AllNodes, PribevioColumns.DocName);
 				}
 			}
 			set
 			{
 				using (var uow = _pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.All, PribevioColumns.Name, value);
+					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.AllNodes, PribevioColumns.DocName, value);
 					uow.Commit();
 				}
 				this.RaisePropertyChanged(() => IsShowName);
@@ -236,14 +236,14 @@ namespace LANBEREL.Pribevio.Module.Views
 			{
 				using (_pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.All, PribevioColumns.FileName);
+					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.AllNodes, PribevioColumns.FileName);
 				}
 			}
 			set
 			{
 				using (var uow = _pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.All, PribevioColumns.FileName, value);
+					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.AllNodes, PribevioColumns.FileName, value);
 					uow.Commit();
 				}
 				this.RaisePropertyChanged(() => IsShowFileName);
@@ -256,14 +256,14 @@ namespace LANBEREL.Pribevio.Module.Views
 			{
 				using (_pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.All, PribevioColumns.Period);
+					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.AllNodes, PribevioColumns.ReportingPeriod);
 				}
 			}
 			set
 			{
 				using (var uow = _pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.All, PribevioColumns.Period, value);
+					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.AllNodes, PribevioColumns.ReportingPeriod, value);
 					uow.Commit();
 				}
 				this.RaisePropertyChanged(() => IsShowPeriod);
@@ -276,14 +276,14 @@ namespace LANBEREL.Pribevio.Module.Views
 			{
 				using (_pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.All, PribevioColumns.Year);
+					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.AllNodes, PribevioColumns.ReportingYear);
 				}
 			}
 			set
 			{
 				using (var uow = _pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.All, PribevioColumns.Year, value);
+					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.AllNodes, PribevioColumns.ReportingYear, value);
 					uow.Commit();
 				}
 				this.RaisePropertyChanged(() => IsShowYear);
@@ -296,14 +296,14 @@ namespace LANBEREL.Pribevio.Module.Views
 			{
 				using (_pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.All, PribevioColumns.UserLogin);
+					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.AllNodes, PribevioColumns.UserLogin);
 				}
 			}
 			set
 			{
 				using (var uow = _pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.All, PribevioColumns.UserLogin, value);
+					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.AllNodes, PribevioColumns.UserLogin, value);
 					uow.Commit();
 				}
 				// Only the user login column announces its change through the event aggregator, so
@@ -319,14 +319,14 @@ namespace LANBEREL.Pribevio.Module.Views
 			{
 				using (_pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.All, PribevioColumns.Status);
+					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.AllNodes, PribevioColumns.State);
 				}
 			}
 			set
 			{
 				using (var uow = _pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.All, PribevioColumns.Status, value);
+					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.AllNodes, PribevioColumns.State, value);
 					uow.Commit();
 				}
 				this.RaisePropertyChanged(() => IsShowState);
@@ -339,14 +339,14 @@ namespace LANBEREL.Pribevio.Module.Views
 			{
 				using (_pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.All, PribevioColumns.CreationDate);
+					return !_pribevioDalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(NavigationTreeNodes.AllNodes, PribevioColumns.Date);
 				}
 			}
 			set
 			{
 				using (var uow = _pribevioUowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommited))
 				{
-					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.All, PribevioColumns.CreationDate, value);
+					_pribevioDalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(NavigationTreeNodes.AllNodes, PribevioColumns.Date, value);
 					uow.Commit();
 				}
 				this.RaisePropertyChanged(() => IsShowDate);
@@ -667,7 +667,7 @@ namespace LANBEREL.Pribevio.Module.Views
 			// If ForCompanies is null, the company title part is empty and the path starts with
 			// "/".
 			this.NavigationPathInfo =
-				new NavigationPathInfo(string.Format("{0}/{1}", query.ForCompanies?.First()?.TitleWithComment, NavigationTreeNodes.All.GetEnumDescriptionFrom()));
+				new NavigationPathInfo(string.Format("{0}/{1}", query.ForCompanies?.First()?.TitleWithComment, NavigationTreeNodes.AllNodes.GetEnumDescriptionFrom()));
 			this._queryCache = query;
 			// Resets to the first page without triggering a load. The next line then does a single
 			// load that also recounts the total.

@@ -9,7 +9,6 @@ using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.LogicLayer;
 using LANBEREL.Pribevio.LogicLayer.Activities;
 using LANBEREL.Pribevio.LogicLayer.Services;
-using LANBEREL.Pribevio.Module.Properties;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Entities;

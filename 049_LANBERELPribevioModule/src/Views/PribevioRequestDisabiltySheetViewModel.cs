@@ -20,7 +20,6 @@ namespace LANBEREL.Pribevio.Module.Views
 	using Utility.MVVM;
 	using Utility.WPF.Commands;
 	using Dal = Pribevio.DAL;
-	using Constants = FormInfrastructure.Constants;
 	using FormConst = Pribevio.Module.Constants;
 	using LANBEREL.Pribevio.Repository.Enums;
 	using LANBEREL.Pribevio.DAL;

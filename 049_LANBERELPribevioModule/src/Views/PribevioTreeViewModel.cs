@@ -338,15 +338,15 @@ namespace LANBEREL.Pribevio.Module.Views {
 		#region Setup commands
 		private void SetupCommands() {
 			_commands = new CommandCollection<NavigationTreeNodes>();
-			_commands[NavigationTreeNodes.Accepted] = new DelegateCommand(HandleAcceptedCommand);
-			_commands[NavigationTreeNodes.Rejected] = new DelegateCommand(HandleRejectedCommand);
-			_commands[NavigationTreeNodes.Processing] = new DelegateCommand(HandleProcessingCommand);
-			_commands[NavigationTreeNodes.Notice] = new DelegateCommand(HandleNoticeCommand);
-			_commands[NavigationTreeNodes.Errors] = new DelegateCommand(HandleErrorsCommand);
-			_commands[NavigationTreeNodes.NotProcessed] = new DelegateCommand(HandleNotProcessedCommand);
-			_commands[NavigationTreeNodes.Dirty] = new DelegateCommand(HandleDirtyCommand);
-			_commands[NavigationTreeNodes.Exchanges] = new DelegateCommand(HandleExchangesCommand);
-			_commands[NavigationTreeNodes.AllReports] = new DelegateCommand(HandleAllCommand);
+			_commands[NavigationTreeNodes.AcceptedNode] = new DelegateCommand(HandleAcceptedCommand);
+			_commands[NavigationTreeNodes.RejectedNode] = new DelegateCommand(HandleRejectedCommand);
+			_commands[NavigationTreeNodes.ProcessingNode] = new DelegateCommand(HandleProcessingCommand);
+			_commands[NavigationTreeNodes.NoticeNode] = new DelegateCommand(HandleNoticeCommand);
+			_commands[NavigationTreeNodes.ErrorNode] = new DelegateCommand(HandleErrorsCommand);
+			_commands[NavigationTreeNodes.NotProcessedNode] = new DelegateCommand(HandleNotProcessedCommand);
+			_commands[NavigationTreeNodes.DirtyNode] = new DelegateCommand(HandleDirtyCommand);
+			_commands[NavigationTreeNodes.ExchangeNodes] = new DelegateCommand(HandleExchangesCommand);
+			_commands[NavigationTreeNodes.AllNodes] = new DelegateCommand(HandleAllCommand);
 
 			_contextMenuCommands = new CommandCollection { 
 				["SetViewed"] = new DelegateCommand<NavigationTreeNodes?>(this.SetViewed, x => !_company.IsArchive),
@@ -355,42 +355,42 @@ namespace LANBEREL.Pribevio.Module.Views {
 
 		#endregion
 		public void HandleAcceptedCommand() {
-			State = NavigationTreeNodes.Accepted;
+			State = NavigationTreeNodes.AcceptedNode;
 			ShowExchangesList(new CompoundSpecificationFilterArg(QueryForAccepted, GetNavigationPathString(State), _company), State);
 		}
 
 		public void HandleRejectedCommand() {
-			State = NavigationTreeNodes.Rejected;
+			State = NavigationTreeNodes.RejectedNode;
 			ShowExchangesList(new CompoundSpecificationFilterArg(QueryForRejected, GetNavigationPathString(State), _company), State);
 
 		}
 
 		public void HandleProcessingCommand() {
-			State = NavigationTreeNodes.Processing;
+			State = NavigationTreeNodes.ProcessingNode;
 			ShowExchangesList(new CompoundSpecificationFilterArg(QueryForProcessing, GetNavigationPathString(State), _company), State);
 		}
 
 		public void HandleNoticeCommand() {
-			State = NavigationTreeNodes.Notice;
+			State = NavigationTreeNodes.NoticeNode;
 			ShowExchangesList(new CompoundSpecificationFilterArg(QueryForNotice, GetNavigationPathString(State), _company), State);
 		}
 
 		public void HandleErrorsCommand() {
-			State = NavigationTreeNodes.Errors;
-			var view = _errorsViewFactory.GetErrorsView(_company, _connections.Select(c => c.Identifier.ToString()), ModuleType.Pribevio, GetNavigationPathString(NavigationTreeNodes.Errors));
+			State = NavigationTreeNodes.ErrorNode;
+			var view = _errorsViewFactory.GetErrorsView(_company, _connections.Select(c => c.Identifier.ToString()), ModuleType.Pribevio, GetNavigationPathString(NavigationTreeNodes.ErrorNode));
 			_regionManager.NavigateExistView("inf:ReportingContentPanelRegion", view);
 			SetSelected();
 		}
 
 		public void HandleNotProcessedCommand() {
-			State = NavigationTreeNodes.NotProcessed;
-			var view = _notProcessedListFactory.GetNotProcessedView(_company, _connections.Select(c => c.Identifier.ToString()), ModuleType.Pribevio, GetNavigationPathString(NavigationTreeNodes.NotProcessed));
+			State = NavigationTreeNodes.NotProcessedNode;
+			var view = _notProcessedListFactory.GetNotProcessedView(_company, _connections.Select(c => c.Identifier.ToString()), ModuleType.Pribevio, GetNavigationPathString(NavigationTreeNodes.NotProcessedNode));
 			_regionManager.NavigateExistView("inf:ReportingContentPanelRegion", view);
 			SetSelected();
 		}
 
 		protected void HandleExchangesCommand() {
-			State = NavigationTreeNodes.Exchanges;
+			State = NavigationTreeNodes.ExchangeNodes;
 			var q = ForCompanyQuery;
 			ShowExchangesList(new CompoundSpecificationFilterArg(q, GetNavigationPathString(State), _company), State);
 		}
@@ -400,7 +400,7 @@ namespace LANBEREL.Pribevio.Module.Views {
 		/// other lists use.
 		/// </summary>
 		public void HandleDirtyCommand() {
-			State = NavigationTreeNodes.Dirty;
+			State = NavigationTreeNodes.DirtyNode;
 			_regionManager.RequestNavigate("inf:ReportingContentPanelRegion", Constants.ViewNames.PribevioDirtyDocumentsView);
 			_regionManager.RequestNavigate("pribevio:DirtyDocumentFilterRegion", Constants.ViewNames.DirtyDocumentsListFilterView);
 			var arg = new PribevioDocumentQueryParam {
@@ -409,7 +409,7 @@ namespace LANBEREL.Pribevio.Module.Views {
 			};
 
 			_dirtyFilterEvent.Publish(new PribevioDirtyFilterChangedArg(_connections, arg));
-			_stateChangedEvent.Publish(NavigationTreeNodes.Dirty);
+			_stateChangedEvent.Publish(NavigationTreeNodes.DirtyNode);
 
 			SetSelected();
 		}
@@ -418,7 +418,7 @@ namespace LANBEREL.Pribevio.Module.Views {
 		/// Shows reports for this single company, with archived ones included.
 		/// </summary>
 		public void HandleAllCommand() {
-			State = NavigationTreeNodes.AllReports;
+			State = NavigationTreeNodes.AllNodes;
 			_regionManager.RequestNavigate("inf:ReportingContentPanelRegion", Constants.ViewNames.PribevioReportingListView);
 			_regionManager.RequestNavigate("pribevio:ReportingListFilterRegion", Constants.ViewNames.PribevioReportingFilterView);
 
@@ -457,13 +457,13 @@ namespace LANBEREL.Pribevio.Module.Views {
 		/// processing, 0 errors, 4 dirty, 1 not processed and 5 notices, it is 16.
 		/// </summary>
 		private void CalcCounters() {
-			_acceptedCount = _reportingStatistic.GetCounter(_company, CounterType.PribevioAccepted);
-			_rejectedCount = _reportingStatistic.GetCounter(_company, CounterType.PribevioRejected);
-			_processingCount = _reportingStatistic.GetCounter(_company, CounterType.PribevioProcessing);
-			_errorCount = _reportingStatistic.GetCounter(_company, CounterType.PribevioErrors);
-			_dirtyCount = _reportingStatistic.GetCounter(_company, CounterType.PribevioDirty);
-			_notProcessedCount = _reportingStatistic.GetCounter(_company, CounterType.PribevioNotProcessed);
-			_noticeCount = _reportingStatistic.GetCounter(_company, CounterType.PribevioNotice);
+			_acceptedCount = _reportingStatistic.GetCounter(_company, CounterType.Accepted);
+			_rejectedCount = _reportingStatistic.GetCounter(_company, CounterType.Rejected);
+			_processingCount = _reportingStatistic.GetCounter(_company, CounterType.Processing);
+			_errorCount = _reportingStatistic.GetCounter(_company, CounterType.Error);
+			_dirtyCount = _reportingStatistic.GetCounter(_company, CounterType.Dirty);
+			_notProcessedCount = _reportingStatistic.GetCounter(_company, CounterType.NotProcessed);
+			_noticeCount = _reportingStatistic.GetCounter(_company, CounterType.Notice);
 			_attentionDocumentsCount = _acceptedCount + _rejectedCount
 									   + _processingCount + _errorCount + _dirtyCount + _notProcessedCount + _noticeCount;
 		}
@@ -515,25 +515,25 @@ namespace LANBEREL.Pribevio.Module.Views {
 			var listCountersD = new List<CounterType>();
 
 			switch (node.Value) {
-				case NavigationTreeNodes.Accepted:
+				case NavigationTreeNodes.AcceptedNode:
 					query = QueryForAccepted;
-					listCountersD.Add(CounterType.PribevioAccepted);
+					listCountersD.Add(CounterType.Accepted);
 					break;
-				case NavigationTreeNodes.Rejected:
+				case NavigationTreeNodes.RejectedNode:
 					query = QueryForRejected;
-					listCountersD.Add(CounterType.PribevioRejected);
+					listCountersD.Add(CounterType.Rejected);
 					break;
 				// Processing has no counter to clear here, so its counters stay as they were until
 				// the recalculation event below.
-				case NavigationTreeNodes.Processing:
+				case NavigationTreeNodes.ProcessingNode:
 					query = QueryForProcessing;
 					break;
 				// AllReports clears the accepted, rejected and notice counters. It does not clear
 				// the processing, error, dirty or not-processed counters.
-				case NavigationTreeNodes.AllReports:
-					listCountersD.Add(CounterType.PribevioAccepted);
-					listCountersD.Add(CounterType.PribevioRejected);
-					listCountersD.Add(CounterType.PribevioNotice);
+				case NavigationTreeNodes.AllNodes:
+					listCountersD.Add(CounterType.Accepted);
+					listCountersD.Add(CounterType.Rejected);
+					listCountersD.Add(CounterType.Notice);
 					query = ForCompanyQuery;
 					break;
 				default:
@@ -583,15 +583,15 @@ namespace LANBEREL.Pribevio.Module.Views {
 			var sb = new StringBuilder();
 			sb.Append(_company.TitleWithComment);
 			if (!node.Equals(NavigationTreeNodes.None)) {
-				sb.AppendFormat("/{0}", NavigationTreeNodes.AllReports.GetEnumDescriptionFrom());
-				if (!node.Equals(NavigationTreeNodes.AllReports)) {
-					if (node.Equals(NavigationTreeNodes.Exchanges)) {
+				sb.AppendFormat("/{0}", NavigationTreeNodes.AllNodes.GetEnumDescriptionFrom());
+				if (!node.Equals(NavigationTreeNodes.AllNodes)) {
+					if (node.Equals(NavigationTreeNodes.ExchangeNodes)) {
 						sb.AppendFormat("/{0}", node.GetEnumDescriptionFrom());
 					} else {
 						// NavigationTreeNodes is treated as bit flags here. This test holds when
 						// every bit of node is also set in Exchanges.
-						if ((NavigationTreeNodes.Exchanges & node) == node)
-							sb.AppendFormat("/{0}", NavigationTreeNodes.Exchanges.GetEnumDescriptionFrom());
+						if ((NavigationTreeNodes.ExchangeNodes & node) == node)
+							sb.AppendFormat("/{0}", NavigationTreeNodes.ExchangeNodes.GetEnumDescriptionFrom());
 						sb.AppendFormat("/{0}", node.GetEnumDescriptionFrom());
 					}
 				}

@@ -14,7 +14,6 @@ using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.LogicLayer;
 using LANBEREL.Pribevio.LogicLayer.Activities;
-using LANBEREL.Pribevio.LogicLayer.BLObjects.Common;
 using LANBEREL.Pribevio.LogicLayer.ReportingPeriod;
 using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Infrastructure.DAL.Enums;

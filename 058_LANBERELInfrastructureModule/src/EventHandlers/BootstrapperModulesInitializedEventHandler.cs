@@ -1,5 +1,4 @@
 using System.Linq;
-using LANBEREL.Infrastructure.Interface.Commands;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Utility.Prism;
 using LANBEREL.Infrastructure.Interface.Entities;
@@ -59,7 +58,7 @@ namespace LANBEREL.Infrastructure.Module.EventHandlers
             {
                 // The chained requests make up one set; Done returns the activities, and null
                 // entries are dropped.
-                var updateActivities = _updateService.RequestSet(UpdateMode.Background).
+                var updateActivities = _updateService.RequestSet(UpdateMode.Update).
                     Request(UpdateRequestNames.SignCertificates).
                     Request(UpdateRequestNames.ProductionCalendar).
                     Request(UpdateRequestNames.SpareConnectionsToZendatra).

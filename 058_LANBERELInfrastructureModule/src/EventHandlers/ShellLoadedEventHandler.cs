@@ -16,7 +16,6 @@ using TORDALOR.Utility.Misc;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Enums;
-using LANBEREL.Infrastructure.DAL.Extensions;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface;
@@ -32,7 +31,6 @@ using LANBEREL.Repository;
 using LANBEREL.Repository.Activities.ActivitiesScheduling;
 using LANBEREL.Repository.Constants;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Utility.Constants;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Exceptions;
@@ -44,7 +42,6 @@ using LANBEREL.UnitOfWork;
 using TORDALOR.Crypto;
 using TORDALOR.Utility.Misc;
 using TORDALOR.UpdateServiceProxy;
-using TORDALOR.UpdateServiceProxy.Common;
 using System.Security.Cryptography.X509Certificates;
 
 #endregion
@@ -156,8 +153,8 @@ namespace LANBEREL.Infrastructure.Module.EventHandlers
 						.Where(c => !c.IsArchive &&
 									c.RepresentativeMode != RepresentativeModeEnum.ArchivedCert &&
 									(
-									 c.CertificateState == CertificateStatus.Ok ||
-									 c.CertificateState == CertificateStatus.ExpiringSoon
+									 c.CertificateState == CertificateStatus.Valid ||
+									 c.CertificateState == CertificateStatus.Expiring
 									))
 						.ToList();
 				if(companies.Any() && (!_settingsService.GetSetting<bool>("inf:IsCERepMode")))

@@ -8,13 +8,8 @@ using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
-using LANBEREL.Infrastructure.Module.Commands;
 using LANBEREL.Infrastructure.Module.Constants;
-using LANBEREL.Infrastructure.Module.Properties;
 using LANBEREL.Infrastructure.Module.Services;
-using LANBEREL.Infrastructure.Module.TreeWidgets.ListItems;
-using LANBEREL.Infrastructure.Module.TreeWidgets.TreeCounters;
-using LANBEREL.Infrastructure.Module.TreeWidgets.TreeItems;
 using LANBEREL.Infrastructure.Module.Views;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility;
@@ -107,7 +102,7 @@ namespace LANBEREL.Infrastructure.Module.EventHandlers
 
                             // A representative company counts its own reports plus those of every
                             // available company it represents, matched by identifier.
-                            if (_appState.CurrentSelectedCompany.RepresentativeMode == RepresentativeModeEnum.RepresentativeCompany)
+                            if (_appState.CurrentSelectedCompany.RepresentativeMode == RepresentativeModeEnum.Representative)
                                 representCompanies.AddRange(_appState.CompaniesAvailableForCurrentUser.Where(e => e.RepresentedBy != null && e.RepresentedBy.Identifier == _appState.CurrentSelectedCompany.Identifier));
                         }
 

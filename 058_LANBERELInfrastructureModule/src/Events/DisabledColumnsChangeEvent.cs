@@ -1,6 +1,5 @@
 using Microsoft.Practices.Prism.Events;
 using LANBEREL.Infrastructure.DAL.Enums;
-using LANBEREL.Utility.Base;
 
 namespace LANBEREL.Infrastructure.Module.Events
 {

@@ -8,7 +8,6 @@ using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.Windows;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.Prism;
 using Microsoft.Practices.Prism.Regions;

@@ -1,7 +1,5 @@
 using System;
-using LANBEREL.Utility.Base;
 using Microsoft.Practices.Prism.Regions;
-using LANBEREL.Utility.Windows;
 using Microsoft.Practices.Unity;
 using LANBEREL.Infrastructure.Module.Constants;
 using LANBEREL.Infrastructure.Module.Views;

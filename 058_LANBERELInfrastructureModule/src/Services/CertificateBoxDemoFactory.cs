@@ -30,7 +30,7 @@ namespace LANBEREL.Infrastructure.Module.Services
         {
             // Demo mode: every box gets the bundled demo certificate regardless of thumbprint or
             // store.
-            return new CertificateBoxViewModel(_certStoreSrv, _regionManager, _hostFactory, _certDlgFactory, StoreType.Personal, GetCert);
+            return new CertificateBoxViewModel(_certStoreSrv, _regionManager, _hostFactory, _certDlgFactory, StoreType.Private, GetCert);
         }
 
         ///<inheritdoc cref="LANBEREL.Infrastructure.Interface.Services.ICertificateBoxFactory"/>

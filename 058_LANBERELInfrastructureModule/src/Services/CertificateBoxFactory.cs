@@ -37,7 +37,7 @@ namespace LANBEREL.Infrastructure.Module.Services
         public ICertificateBoxViewModel CreateCertificateBox()
         {
             // A box created without a thumbprint always looks in the personal store.
-            return new CertificateBoxViewModel(_certStoreSrv, _regionManager, _hostFactory, _certDlgFactory, StoreType.Personal, GetCert);
+            return new CertificateBoxViewModel(_certStoreSrv, _regionManager, _hostFactory, _certDlgFactory, StoreType.Private, GetCert);
         }
 
         ///<inheritdoc cref="LANBEREL.Infrastructure.Interface.Services.ICertificateBoxFactory"/>

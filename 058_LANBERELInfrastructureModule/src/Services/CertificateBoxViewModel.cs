@@ -13,7 +13,6 @@ using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.Trial;
 using LANBEREL.Infrastructure.DAL.Enums;
 
 namespace LANBEREL.Infrastructure.Module.Services
@@ -114,7 +113,7 @@ namespace LANBEREL.Infrastructure.Module.Services
             {
                 if (_certificate.IsNull())
                 {
-                    return CertificateStatus.NotSelected;
+                    return CertificateStatus.NoCertificate;
                 }
 
                 #region Проверка пограничных значений
@@ -128,11 +127,11 @@ namespace LANBEREL.Infrastructure.Module.Services
                 }
                 else if (DateTime.Now.AddDays(expireDays) >= _certificate.NotAfter)
                 {
-                    return CertificateStatus.WarningExpire;
+                    return CertificateStatus.Expiring;
                 }
                 else
                 {
-                    return CertificateStatus.Ok;
+                    return CertificateStatus.Valid;
                 }
                 #endregion
             }

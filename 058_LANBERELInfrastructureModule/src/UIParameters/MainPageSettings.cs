@@ -1,4 +1,5 @@
 using LANBEREL.Infrastructure.DAL.Enums;
+using LANBEREL.Infrastructure.Module.Views;
 
 namespace LANBEREL.Infrastructure.Module.UIParameters {
   /// <summary>

@@ -1,4 +1,5 @@
 using Microsoft.Practices.Unity;
+using LANBEREL.Infrastructure.Module.Views;
 
 namespace LANBEREL.Infrastructure.Module.UIParameters {
   /// <summary>

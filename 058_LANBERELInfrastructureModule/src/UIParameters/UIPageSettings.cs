@@ -2,6 +2,7 @@ using Microsoft.Practices.Prism.Events;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Utility.WPF.Common;
 using Microsoft.Practices.Unity;
+using LANBEREL.Infrastructure.Module.Views;
 
 namespace LANBEREL.Infrastructure.Module.UIParameters {
   /// <summary>

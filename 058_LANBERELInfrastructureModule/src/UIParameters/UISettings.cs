@@ -2,8 +2,8 @@ using Microsoft.Practices.Unity;
 using Microsoft.Practices.Prism.Events;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Events;
-using LANBEREL.Infrastructure.Interface.UIParams;
 using LANBEREL.Infrastructure.DAL.Enums;
+using LANBEREL.Infrastructure.Module.Views;
 
 namespace LANBEREL.Infrastructure.Module.UIParameters {
   /// <summary>

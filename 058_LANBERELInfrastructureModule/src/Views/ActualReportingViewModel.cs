@@ -160,13 +160,13 @@ namespace LANBEREL.Infrastructure.Module.Views
                 {
                     UIThreadDispatcher.Instance.Invoke(_errorsHandlerService.CreateAction(this, "GoToCreatingReport", "Continue task", () =>
                     {
-                        _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(Interface.Enums.HeaderPartsNames.ReportingTab, false));
+                        _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(Interface.Enums.HeaderPartsNames.ReportingPart, false));
                         // An existing form opens the report list with the create parameters
                         // prefilled; otherwise the create screen opens with a way back to the main
                         // tab.
                         if (t.Result.IsFormExist)
                         {
-                            _eventAggregator.GetEvent<NavigateToReportingRequestedEvent>().Publish(new NavigateToReportingRequestedArgs{State = Interface.Enums.ReportingPartsNames.Reports});
+                            _eventAggregator.GetEvent<NavigateToReportingRequestedEvent>().Publish(new NavigateToReportingRequestedArgs{State = Interface.Enums.ReportingPartsNames.ReportingList});
                             _eventAggregator.GetEvent<FillReportingCreateParamsEvent>().Publish(new FillReportingCreateParamsEventArgs(
                                                                 reportingInfo.Module,
                                                                 reportingInfo.ReportIdentifier,
@@ -178,10 +178,10 @@ namespace LANBEREL.Infrastructure.Module.Views
                         }
                         else
                         {
-                            _eventAggregator.GetEvent<NavigateToReportingRequestedEvent>().Publish(new NavigateToReportingRequestedArgs{State = Interface.Enums.ReportingPartsNames.Create});
+                            _eventAggregator.GetEvent<NavigateToReportingRequestedEvent>().Publish(new NavigateToReportingRequestedArgs{State = Interface.Enums.ReportingPartsNames.CreateNew});
                             _eventAggregator.GetEvent<GoBackEvent>().Publish(new GoBackEventArgs
                             {
-                                GoBack = () => _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(Interface.Enums.HeaderPartsNames.MainTab, true))
+                                GoBack = () => _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(Interface.Enums.HeaderPartsNames.MainPart, true))
                             });
                         }
                         IsBusy = false;

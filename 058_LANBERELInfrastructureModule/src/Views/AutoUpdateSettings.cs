@@ -5,14 +5,9 @@ using System.Windows;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity.Utility;
-using LANBEREL.DictionaryRepository.Entity;
-using LANBEREL.DictionaryRepository.Enums;
-using LANBEREL.DictionaryRepository.Interfaces;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.LogicLayer.Entities;
 using LANBEREL.Infrastructure.Module.Events;
-using LANBEREL.Repository.Interfaces;
-using LANBEREL.Repository.Utility;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Common;
 

@@ -196,7 +196,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                                          _appState.CompaniesAvailableForCurrentUser.First(c =>
                                              {
                                                  // Условия, которые необходимо выполнить выбранной компании для совпадения с предназначением события.
-                                                 if (!(calendarEvent.TaxpayerType.All(t => t == TaxpayerTypeEnum.NotSet) ||
+                                                 if (!(calendarEvent.TaxpayerType.All(t => t == TaxpayerTypeEnum.None) ||
                                                        calendarEvent.TaxpayerType.Any(t => t == c.TaxpayerType)))
                                                  {
                                                      return false;
@@ -210,9 +210,9 @@ namespace LANBEREL.Infrastructure.Module.Views
                                                  _eventAggregator.GetEvent<RequestTaxationSystemEvent>().Publish(requestArg);
 
                                                  // Сравним системы.
-                                                 var condition = (calendarEvent.TaxationSystem.All(s => s == TaxationSystemEnum.NotSet) ||
+                                                 var condition = (calendarEvent.TaxationSystem.All(s => s == TaxationSystemEnum.None) ||
                                                                   calendarEvent.TaxationSystem.Any(s => requestArg.TaxationSystem.Contains(s))) &&
-                                                                  calendarEvent.OtherTaxes.All(t => t == OtherTaxesEnum.NoOtherTaxes || requestArg.OtherTaxes.Contains(t));
+                                                                  calendarEvent.OtherTaxes.All(t => t == OtherTaxesEnum.None || requestArg.OtherTaxes.Contains(t));
                                                  return condition;
                                              });
                     
@@ -224,12 +224,12 @@ namespace LANBEREL.Infrastructure.Module.Views
 
                     // The header switches to reporting before either navigation, so both the
                     // creation screen and the form-missing screen open within the reporting part.
-                    _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Reporting, false));
+                    _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.ReportingPart, false));
 
                     if (formExistEventArg.IsFormExist)
                     {
                         _eventAggregator.GetEvent<NavigateToReportingRequestedEvent>().Publish(
-                            new NavigateToReportingRequestedArgs { State = ReportingPartsNames.CreateDocument });
+                            new NavigateToReportingRequestedArgs { State = ReportingPartsNames.CreateNew });
 
                         // Parameters are sent after navigation to the creation state, so the
                         // creation screen is already active when they arrive. The year comes from
@@ -247,7 +247,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                     else
                     {
                         _eventAggregator.GetEvent<NavigateToReportingRequestedEvent>().Publish(
-                            new NavigateToReportingRequestedArgs { State = ReportingPartsNames.CreateDocumentNoForm });
+                            new NavigateToReportingRequestedArgs { State = ReportingPartsNames.CreateNew });
 
                         // The back action returns the header to the calendar; the true flag is
                         // passed only here, on the way back, and false on the way in.

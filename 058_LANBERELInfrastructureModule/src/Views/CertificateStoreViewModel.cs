@@ -21,6 +21,7 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
+using LANBEREL.Utility.Crypto.Extensions;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {
@@ -145,7 +146,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             {
                 // A private key is required only when the type is exactly My, not a combination of
                 // flags.
-                return _storeType == StoreType.My;
+                return _storeType == StoreType.Private;
             }
         }
 
@@ -414,7 +415,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
             // Commands are built once, from the store type given to the constructor. A later
             // change of StoreType does not swap the install command.
-            if (_storeType == StoreType.My)
+            if (_storeType == StoreType.Private)
             {
                 _commands["InstallCertificate"] = new DelegateCommand(() =>
                     {
@@ -422,7 +423,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                     });
             }
 
-            if (_storeType == StoreType.Them)
+            if (_storeType == StoreType.Public)
             {
                 _commands["InstallCertificate"] = new DelegateCommand(() =>
                 {
@@ -627,14 +628,14 @@ namespace LANBEREL.Infrastructure.Module.Views
 
             // StoreType is tested as flags, so a combined value loads both the My and AddressBook
             // stores into a single list.
-            if ((StoreType & StoreType.My) == StoreType.My)
+            if ((StoreType & StoreType.Private) == StoreType.Private)
             {
                 // Certificates from the personal store are listed only if they have a private key.
-                _primaryCertificates = _primaryCertificates.Concat(_certStoreSrv.LoadFromStore(StoreName.My, onlyWithPrivateKey: true, isActualCertificate: _showValidCertificates));
+                _primaryCertificates = _primaryCertificates.Concat(_certStoreSrv.LoadFromStore(StoreName.My, PrivateKeyRequired: true, ValidCertificates: _showValidCertificates));
             }
-            if ((StoreType & StoreType.Them) == StoreType.Them)
+            if ((StoreType & StoreType.Public) == StoreType.Public)
             {
-                _primaryCertificates = _primaryCertificates.Concat(_certStoreSrv.LoadFromStore(StoreName.AddressBook, onlyWithPrivateKey: false, isActualCertificate: _showValidCertificates));
+                _primaryCertificates = _primaryCertificates.Concat(_certStoreSrv.LoadFromStore(StoreName.AddressBook, PrivateKeyRequired: false, ValidCertificates: _showValidCertificates));
             }
 
             return _primaryCertificates.Select(x => CreateRow(x));

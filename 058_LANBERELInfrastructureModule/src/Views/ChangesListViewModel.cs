@@ -10,7 +10,6 @@ using TORDALOR.Utility.Misc;
 using TORDALOR.UpdateServiceProxy;
 using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
 using LANBEREL.Repository;
-using LANBEREL.Repository.Services;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Utility.Extensions;

@@ -8,11 +8,6 @@ using System.Linq.Expressions;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {
-    public interface IChoosePackageContentViewModel
-    {
-        void Initialize(System.Action<ExchangeContentTypeEnum> okAction);
-        ExchangeContentTypeEnum ChoosenMode { get; set; }
-    }
     // дополнительный функционал для модели представления
     internal class ChoosePackageContentViewModel : WithCommandsViewModel, IChoosePackageContentViewModel,
         IRegionMemberLifetime
@@ -68,11 +63,11 @@ namespace LANBEREL.Infrastructure.Module.Views
                 _okAction(ChoosenMode);
                 CanCloseDialog = true;
             });
-            // Cancel reports ExchangeContentTypeEnum.None through the same callback rather than
+            // Cancel reports ExchangeContentTypeEnum.Uncnown through the same callback rather than
             // skipping it, so callers must treat None as "nothing chosen".
             _commands["Cancel"] = new DelegateCommand(() =>
             {
-                _okAction(ExchangeContentTypeEnum.None);
+                _okAction(ExchangeContentTypeEnum.Uncnown);
                 CanCloseDialog = true;
             });
         }

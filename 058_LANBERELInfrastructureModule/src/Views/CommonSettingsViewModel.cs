@@ -21,7 +21,6 @@ using LANBEREL.Repository.Activities.ActivitiesScheduling;
 using LANBEREL.Repository.Constants;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
-using LANBEREL.Repository.UI.Services;
 using LANBEREL.Resources.Infrastructure;
 using LANBEREL.Utility;
 using LANBEREL.Utility.ApplicationArgs;
@@ -30,6 +29,8 @@ using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.Log;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF.Commands;
+using LANBEREL.Infrastructure.Module.Constants;
+using LANBEREL.Infrastructure.DAL;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {
@@ -653,7 +654,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // The restore is recorded as a pending action before the new process starts. When a
             // database rename is needed, "?" and Text.NeedRenameDb are appended to the backup path
             // in the payload.
-            this._pendingActionsService.AddAction(PendingActionType.Restore, needRenameBD ? backupPath + "?" + Text.NeedRenameDb : backupPath);
+            this._pendingActionsService.AddAction(PendingActionType.RestoreBackup, needRenameBD ? backupPath + "?" + Text.NeedRenameDb : backupPath);
 
             System.Diagnostics.Process process = new System.Diagnostics.Process();
             process.StartInfo.FileName = System.Windows.Forms.Application.ExecutablePath;
@@ -694,197 +695,197 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private void SetupViewModel()
         {
-            this.AutoCheckMail = this._settingsService.GetSetting<bool>(SettingNames.AutoCheckMail);
+            this.AutoCheckMail = this._settingsService.GetSetting<bool>(SettingsNames.AutoCheckMail);
             this.WatchForChanges(() => this.AutoCheckMail, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.AutoCheckMail, (bool) value);
+                this._settingsService.SaveSetting(SettingsNames.AutoCheckMail, (bool) value);
             });
 
             // The setting is stored in seconds and shown in minutes. A stored 300 shows as 5. The
             // division is integer, so a stored 90 shows as 1 and is saved back as 60 once this
             // value is saved.
-            this.AutoCheckMailInterval = this._settingsService.GetSetting<int>(SettingNames.AutoCheckMailInterval) / 60;
+            this.AutoCheckMailInterval = this._settingsService.GetSetting<int>(SettingsNames.AutoCheckMailInterval_Seconds) / 60;
             this.WatchForChanges(() => this.AutoCheckMailInterval, value =>
             {
                 // Converts minutes back to seconds, so 5 is stored as 300.
-                this._settingsService.SaveSetting(SettingNames.AutoCheckMailInterval, (int) value * 60);
+                this._settingsService.SaveSetting(SettingsNames.AutoCheckMailInterval_Seconds, (int) value * 60);
             });
 
-            this.AutoExchangeMail = this._settingsService.GetSetting<bool>(SettingNames.AutoExchangeMail);
+            this.AutoExchangeMail = this._settingsService.GetSetting<bool>(SettingsNames.AutoExchangeMail);
             this.WatchForChanges(() => this.AutoExchangeMail, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.AutoExchangeMail, (bool) value);
+                this._settingsService.SaveSetting(SettingsNames.AutoExchangeMail, (bool) value);
             });
 
-            this.RunningMultipleInstancesProgramm = this._settingsService.GetSetting<bool>(SettingNames.RunningMultipleInstancesProgramm);
+            this.RunningMultipleInstancesProgramm = this._settingsService.GetSetting<bool>(SettingsNames.RunningMultipleInstancesProgramm);
             this.WatchForChanges(() => this.RunningMultipleInstancesProgramm, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.RunningMultipleInstancesProgramm, (bool) value);
+                this._settingsService.SaveSetting(SettingsNames.RunningMultipleInstancesProgramm, (bool) value);
             });
 
-            this.UseMultithreadingOnStartup = this._settingsService.GetSetting<bool>(SettingNames.UseMultithreadingOnStartup);
+            this.UseMultithreadingOnStartup = this._settingsService.GetSetting<bool>(SettingsNames.UseMultithreadingOnStartup);
             this.WatchForChanges(() => this.UseMultithreadingOnStartup, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.UseMultithreadingOnStartup, (bool) value);
+                this._settingsService.SaveSetting(SettingsNames.UseMultithreadingOnStartup, (bool) value);
             });
 
-            this.CloseProtocolOnSuccess = this._settingsService.GetSetting<bool>(SettingNames.CloseProtocolOnSuccess);
+            this.CloseProtocolOnSuccess = this._settingsService.GetSetting<bool>(SettingsNames.CloseProtocolOnSuccess);
             this.WatchForChanges(() => this.CloseProtocolOnSuccess, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.CloseProtocolOnSuccess, (bool) value);
+                this._settingsService.SaveSetting(SettingsNames.CloseProtocolOnSuccess, (bool) value);
             });
 
-            this.AllowNotifyAboutNewMessages = this._settingsService.GetSetting<bool>(SettingNames.AllowNotifyAboutNewMessages);
+            this.AllowNotifyAboutNewMessages = this._settingsService.GetSetting<bool>(SettingsNames.AllowNotifyAboutNewMessages);
             this.WatchForChanges(() => this.AllowNotifyAboutNewMessages, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.AllowNotifyAboutNewMessages, (bool) value);
+                this._settingsService.SaveSetting(SettingsNames.AllowNotifyAboutNewMessages, (bool) value);
             });
 
-            this.PeriodCheckNewsInMinutes = this._settingsService.GetSetting<int>(SettingNames.PeriodCheckNewsInMinutes);
+            this.PeriodCheckNewsInMinutes = this._settingsService.GetSetting<int>(SettingsNames.PeriodCheckNewsInMinutes);
             this.WatchForChanges(() => this.PeriodCheckNewsInMinutes, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.PeriodCheckNewsInMinutes, (int)value);
+                this._settingsService.SaveSetting(SettingsNames.PeriodCheckNewsInMinutes, (int)value);
             });
 
-            this.EnableCameralChecks = this._settingsService.GetSetting<bool>(SettingNames.EnableCameralChecks);
+            this.EnableCameralChecks = this._settingsService.GetSetting<bool>(SettingsNames.EnableCameralChecks);
             this.WatchForChanges(() => this.EnableCameralChecks, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.EnableCameralChecks, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.EnableCameralChecks, (bool)value);
             });
 
-            this.IsAutoImport = this._settingsService.GetSetting<bool>(SettingNames.IsAutoImport);
+            this.IsAutoImport = this._settingsService.GetSetting<bool>(SettingsNames.IsAutoImport);
             this.WatchForChanges(() => this.IsAutoImport, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.IsAutoImport, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.IsAutoImport, (bool)value);
             });
             
-            this.PathToImportFolder = this._settingsService.GetSetting<string>(SettingNames.PathToImportFolder);
+            this.PathToImportFolder = this._settingsService.GetSetting<string>(SettingsNames.PathToImportFolder);
             this.WatchForChanges(() => this.PathToImportFolder, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.PathToImportFolder, (string)value);
+                this._settingsService.SaveSetting(SettingsNames.PathToImportFolder, (string)value);
             });
 
-            this.AutoImportInterval = this._settingsService.GetSetting<int>(SettingNames.AutoImportInterval);
+            this.AutoImportInterval = this._settingsService.GetSetting<int>(SettingsNames.AutoImportInterval);
             this.WatchForChanges(() => this.AutoImportInterval, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.AutoImportInterval, (int)value);
+                this._settingsService.SaveSetting(SettingsNames.AutoImportInterval, (int)value);
             });
 
-            this.IsShowNotifications = this._settingsService.GetSetting<bool>(SettingNames.IsShowNotifications);
+            this.IsShowNotifications = this._settingsService.GetSetting<bool>(SettingsNames.IsShowNotifications);
             this.WatchForChanges(() => this.IsShowNotifications, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.IsShowNotifications, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.IsShowNotifications, (bool)value);
             });
 
             // The mode is stored as a byte and cast to the enum both when reading and when
             // writing.
-            this.RecalcCountersMode = (RecalcCountersMode)this._settingsService.GetSetting<byte>(SettingNames.RecalcCountersMode);
+            this.RecalcCountersMode = (RecalcCountersMode)this._settingsService.GetSetting<byte>(SettingsNames.RecalcCountersMode);
             this.WatchForChanges(() => this.RecalcCountersMode, value =>
             {
                 // The new mode is compared with the stored mode, not the previous view value. The
                 // job is changed only when the mode moves into or out of Period. Leaving Period
                 // shuts the job down. Entering Period schedules it. Changing between two other
                 // modes only saves the value.
-                var currentMode = (RecalcCountersMode)this._settingsService.GetSetting<byte>(SettingNames.RecalcCountersMode);
+                var currentMode = (RecalcCountersMode)this._settingsService.GetSetting<byte>(SettingsNames.RecalcCountersMode);
                 if ((RecalcCountersMode)value != currentMode)
                 {
-                    if (currentMode == RecalcCountersMode.Period)
+                    if (currentMode == RecalcCountersMode.Auto)
                     {
-                        this._sheduler.ShutdownJob(SettingNames.CountersUpdateWorkName, string.Empty);
+                        this._sheduler.ShutdownJob(ModuleConstants.CountersUpdateWorkName, string.Empty);
                     }
-                    else if ((RecalcCountersMode) value == RecalcCountersMode.Period)
+                    else if ((RecalcCountersMode) value == RecalcCountersMode.Auto)
                     {
                         // Both the first delay and the repeat period are the interval in seconds.
                         // The byte is widened to int before multiplying, so 255 minutes gives
                         // 15300 seconds without wrapping. 15 minutes gives 900.
                         int seconds = RecalcCountersIntervalMinutes * 60;
-                        this._sheduler.SchedulePeriodicalActivity(SettingNames.CountersUpdateWorkName, string.Empty, this._activitesSet.GetUpdateCountersActivity(), seconds,
+                        this._sheduler.SchedulePeriodicalActivity(ModuleConstants.CountersUpdateWorkName, string.Empty, this._activitesSet.GetUpdateCountersActivity(), seconds,
                                                                   seconds);
                     }
-                    this._settingsService.SaveSetting(SettingNames.RecalcCountersMode, (byte)value);
+                    this._settingsService.SaveSetting(SettingsNames.RecalcCountersMode, (byte)value);
                 }
             });
 
-            this.RecalcCountersIntervalMinutes = this._settingsService.GetSetting<byte>(SettingNames.RecalcCountersIntervalMinutes);
+            this.RecalcCountersIntervalMinutes = this._settingsService.GetSetting<byte>(SettingsNames.RecalcCountersIntervalMinutes);
             this.WatchForChanges(() => this.RecalcCountersIntervalMinutes, value =>
             {
                 var newValue = (byte)value;
-                var currentValue = this._settingsService.GetSetting<byte>(SettingNames.RecalcCountersIntervalMinutes);
+                var currentValue = this._settingsService.GetSetting<byte>(SettingsNames.RecalcCountersIntervalMinutes);
                 if (newValue != currentValue)
                 {
                     // The job is rescheduled only while the current view mode is Period. Otherwise
                     // only the interval is saved, and entering Period later picks it up from
                     // RecalcCountersIntervalMinutes.
-                    if (this.RecalcCountersMode == RecalcCountersMode.Period)
+                    if (this.RecalcCountersMode == RecalcCountersMode.Auto)
                     {
                         // The running job is shut down before a new one is scheduled under the
                         // same name and empty group.
-                        this._sheduler.ShutdownJob(SettingNames.CountersUpdateWorkName, string.Empty);
+                        this._sheduler.ShutdownJob(ModuleConstants.CountersUpdateWorkName, string.Empty);
                         var seconds = newValue * 60;
-                        this._sheduler.SchedulePeriodicalActivity(SettingNames.CountersUpdateWorkName, string.Empty, this._activitesSet.GetUpdateCountersActivity(), seconds,
+                        this._sheduler.SchedulePeriodicalActivity(ModuleConstants.CountersUpdateWorkName, string.Empty, this._activitesSet.GetUpdateCountersActivity(), seconds,
                                                                   seconds);
                     }
-                    this._settingsService.SaveSetting(SettingNames.RecalcCountersIntervalMinutes, newValue);
+                    this._settingsService.SaveSetting(SettingsNames.RecalcCountersIntervalMinutes, newValue);
                 }
             });
 
 
-            this.IsExitOnClose = this._settingsService.GetSetting<bool>(SettingNames.IsExitOnClose);
+            this.IsExitOnClose = this._settingsService.GetSetting<bool>(SettingsNames.IsExitOnClose);
             this.WatchForChanges(() => this.IsExitOnClose, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.IsExitOnClose, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.IsExitOnClose, (bool)value);
             });
 
 
-            this.BackupPath = this._settingsService.GetSetting<string>(SettingNames.BackupPath);
+            this.BackupPath = this._settingsService.GetSetting<string>(SettingsNames.BackupPath);
             this.WatchForChanges(() => this.BackupPath, value =>
             {
 				// A path is saved only if the directory exists now. Otherwise the user is told,
 				// and the property is set back to the stored path through the setter.
 				if(Directory.Exists(value.ToString()))
-					this._settingsService.SaveSetting(SettingNames.BackupPath, (string)value);
+					this._settingsService.SaveSetting(SettingsNames.BackupPath, (string)value);
 				else
 				{
 					this.InfoDialog.Raise(Text.Backup_DirectoryNotExist);
-					BackupPath = this._settingsService.GetSetting<string>(SettingNames.BackupPath);
+					BackupPath = this._settingsService.GetSetting<string>(SettingsNames.BackupPath);
 				}
             });
 
-            this.UseFileStore = this._settingsService.GetSetting<bool>(SettingNames.UseFileStore);
+            this.UseFileStore = this._settingsService.GetSetting<bool>(SettingsNames.UseFileStore);
 
-            this.CreateBackupOnAppStart = this._settingsService.GetSetting<bool>(SettingNames.CreateBackupOnAppStart);
+            this.CreateBackupOnAppStart = this._settingsService.GetSetting<bool>(SettingsNames.CreateBackupOnAppStart);
             this.WatchForChanges(() => this.CreateBackupOnAppStart, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.CreateBackupOnAppStart, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.CreateBackupOnAppStart, (bool)value);
             });
 
-            this.CreateBackupOnAppStop = this._settingsService.GetSetting<bool>(SettingNames.CreateBackupOnAppStop);
+            this.CreateBackupOnAppStop = this._settingsService.GetSetting<bool>(SettingsNames.CreateBackupOnAppStop);
             this.WatchForChanges(() => this.CreateBackupOnAppStop, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.CreateBackupOnAppStop, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.CreateBackupOnAppStop, (bool)value);
             });
 
-            this.IsRewriteBackup = this._settingsService.GetSetting<bool>(SettingNames.IsRewriteBackup);
+            this.IsRewriteBackup = this._settingsService.GetSetting<bool>(SettingsNames.IsRewriteBackup);
             this.WatchForChanges(() => this.IsRewriteBackup, value =>
             {
-                this._settingsService.SaveSetting(SettingNames.IsRewriteBackup, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.IsRewriteBackup, (bool)value);
             });
 
             // Hour and minute are kept as strings so they can be edited as text. They are checked
             // and converted only when saved.
             AutoBackup = new AutoUpdateSettings
                              {
-                                 IsUsed = this._settingsService.GetSetting<bool>(SettingNames.UsePeriodicalBackup),
-                                 Hour = this._settingsService.GetSetting<int>(SettingNames.BackupPlanHour).ToString(),
-								Minute = this._settingsService.GetSetting<int>(SettingNames.BackupPlanMinute).ToString()
+                                 IsUsed = this._settingsService.GetSetting<bool>(SettingsNames.Use_Periodical_Backup),
+                                 Hour = this._settingsService.GetSetting<int>(SettingsNames.Backup_Plan_Hour).ToString(),
+								Minute = this._settingsService.GetSetting<int>(SettingsNames.Backup_Plan_Minute).ToString()
                              };
-            AutoBackup.FillDays(this._settingsService.GetSetting<IEnumerable<DayOfWeek>>(SettingNames.BackupPlanDays));
+            AutoBackup.FillDays(this._settingsService.GetSetting<IEnumerable<DayOfWeek>>(SettingsNames.Backup_Plan_Days));
             
             this.WatchForChanges(() => AutoBackup.IsUsed, value =>
             {
                 // The periodic backup settings are saved through ChangeSettingWithNotifyRestart,
                 // unlike the settings above.
-                base.ChangeSettingWithNotifyRestart(()=>this._settingsService.SaveSetting(SettingNames.UsePeriodicalBackup, (bool)value));
+                base.ChangeSettingWithNotifyRestart(()=>this._settingsService.SaveSetting(SettingsNames.Use_Periodical_Backup, (bool)value));
             });
             this.WatchForChanges(() => AutoBackup.Hour, value =>
             {
@@ -893,9 +894,9 @@ namespace LANBEREL.Infrastructure.Module.Views
                     // An hour that does not parse or is above 23 is not saved. The text is reset
                     // to the stored hour, so "25" shows the previous value again.
                     if (int.TryParse((string)value, out valHour) && valHour <= 23)
-                        this._settingsService.SaveSetting(SettingNames.BackupPlanHour, valHour);
+                        this._settingsService.SaveSetting(SettingsNames.Backup_Plan_Hour, valHour);
                     else
-                        AutoBackup.Hour = this._settingsService.GetSetting<int>(SettingNames.BackupPlanHour).ToString();
+                        AutoBackup.Hour = this._settingsService.GetSetting<int>(SettingsNames.Backup_Plan_Hour).ToString();
                 });
             });
             this.WatchForChanges(() => AutoBackup.Minute, value =>
@@ -905,39 +906,39 @@ namespace LANBEREL.Infrastructure.Module.Views
                     int valHour;
                     // The same rule applies to minutes, with 59 as the upper bound.
                     if (int.TryParse((string)value, out valHour) && valHour <= 59)
-                        this._settingsService.SaveSetting(SettingNames.BackupPlanMinute, valHour);
+                        this._settingsService.SaveSetting(SettingsNames.Backup_Plan_Minute, valHour);
                     else
-                        AutoBackup.Minute = this._settingsService.GetSetting<int>(SettingNames.BackupPlanMinute).ToString();
+                        AutoBackup.Minute = this._settingsService.GetSetting<int>(SettingsNames.Backup_Plan_Minute).ToString();
                 });
             });
             // Each day watcher saves the whole day set from GetDays, so toggling one day rewrites
             // all seven.
             this.WatchForChanges(() => AutoBackup.Friday,value=>{
-                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingNames.BackupPlanDays, AutoBackup.GetDays()));    
+                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingsNames.Backup_Plan_Days, AutoBackup.GetDays()));    
             });
             this.WatchForChanges(() => AutoBackup.Monday, value =>
             {
-                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingNames.BackupPlanDays, AutoBackup.GetDays()));
+                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingsNames.Backup_Plan_Days, AutoBackup.GetDays()));
             });
             this.WatchForChanges(() => AutoBackup.Saturday, value =>
             {
-                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingNames.BackupPlanDays, AutoBackup.GetDays()));
+                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingsNames.Backup_Plan_Days, AutoBackup.GetDays()));
             });
             this.WatchForChanges(() => AutoBackup.Sunday, value =>
             {
-                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingNames.BackupPlanDays, AutoBackup.GetDays()));
+                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingsNames.Backup_Plan_Days, AutoBackup.GetDays()));
             });
             this.WatchForChanges(() => AutoBackup.Thursday, value =>
             {
-                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingNames.BackupPlanDays, AutoBackup.GetDays()));
+                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingsNames.Backup_Plan_Days, AutoBackup.GetDays()));
             });
             this.WatchForChanges(() => AutoBackup.Tuesday, value =>
             {
-                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingNames.BackupPlanDays, AutoBackup.GetDays()));
+                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingsNames.Backup_Plan_Days, AutoBackup.GetDays()));
             });
             this.WatchForChanges(() => AutoBackup.Wednesday, value =>
             {
-                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingNames.BackupPlanDays, AutoBackup.GetDays()));
+                base.ChangeSettingWithNotifyRestart(() => this._settingsService.SaveSetting(SettingsNames.Backup_Plan_Days, AutoBackup.GetDays()));
             });
 
             // The log path is taken only from a logger that implements ILogInfo. With any other
@@ -950,22 +951,22 @@ namespace LANBEREL.Infrastructure.Module.Views
             // DisableAutocalculation is loaded first. If it is true, its setter forces the two
             // options below to false, but they are read from the settings right after. So at load
             // the stored values win. Only a later change in the view forces them off.
-            DisableAutocalculationDialog = _settingsService.GetSetting<bool>(SettingNames.DisableAutocalculation);
+            DisableAutocalculationDialog = _settingsService.GetSetting<bool>(SettingsNames.DisableAutocalculationDialog);
             WatchForChanges(() => DisableAutocalculationDialog, value =>
                                                                  {
-                                                                     _settingsService.SaveSetting(SettingNames.DisableAutocalculation, (bool)value);
+                                                                     _settingsService.SaveSetting(SettingsNames.DisableAutocalculationDialog, (bool)value);
                                                                  });
 
-            EnableAutocalculation = _settingsService.GetSetting<bool>(SettingNames.EnableCalcModule);
+            EnableAutocalculation = _settingsService.GetSetting<bool>(SettingsNames.CalcModule);
             WatchForChanges(() => EnableAutocalculation, value =>
             {
-                _settingsService.SaveSetting(SettingNames.EnableCalcModule, (bool)value);
+                _settingsService.SaveSetting(SettingsNames.CalcModule, (bool)value);
             });
 
-            EnableGroupSections = _settingsService.GetSetting<bool>(SettingNames.EnableGroupSections);
+            EnableGroupSections = _settingsService.GetSetting<bool>(SettingsNames.GroupSection);
             WatchForChanges(() => EnableGroupSections, value =>
                                                            {
-                                                               _settingsService.SaveSetting(SettingNames.EnableGroupSections, (bool)value);
+                                                               _settingsService.SaveSetting(SettingsNames.GroupSection, (bool)value);
                                                            });
 
             // ConfigureCommands must stay after the ILogInfo check above, because it decides from

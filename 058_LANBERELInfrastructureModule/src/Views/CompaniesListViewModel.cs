@@ -28,10 +28,8 @@ using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Resources.Infrastructure;
 using LANBEREL.UnitOfWork;
-using LANBEREL.UnitOfWork.DAL.Interface;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
-using LANBEREL.Utility.Logic;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Specifications;
 using LANBEREL.Utility.WPF;
@@ -102,7 +100,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 			_appState = appState;
 			_dispatcherService = dispatcherService;
 			_currentPageNumber = 1;
-			_sortByNameOrder = OrderBy.Descending;
+			_sortByNameOrder = OrderBy.Desc;
 			InfoDialog = new UserDialogRequest();
 			_companiesCash = new List<ICompany>();
 			_pagedCompanies = new Dictionary<int, List<CompanyAdapter>>();
@@ -137,7 +135,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 		{
 			_navigationService = navigationContext.NavigationService;
 			SetupViewMode(navigationContext);
-			_eventAggregator.GetEvent<MainCompanyViewEvents.SelectCompaniesPagePartEvent>().Publish(IsArchiveMode ? MainCompanyViewEnums.CompaniesPagePartsNames.Archive : MainCompanyViewEnums.CompaniesPagePartsNames.CompaniesList);
+			_eventAggregator.GetEvent<MainCompanyViewEvents.SelectCompaniesPagePartEvent>().Publish(IsArchiveMode ? MainCompanyViewEnums.CompaniesPagePartsNames.ArchiveCompaniesPart : MainCompanyViewEnums.CompaniesPagePartsNames.ActiveCompaniesPart);
 		}
 
 		#endregion
@@ -541,7 +539,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 			// The cache is updated before the row is removed, so the next reload no longer shows
 			// the company in this mode.
-			UpdateCompanyCash(actualCompany, WorkMode.Update);
+			UpdateCompanyCash(actualCompany, WorkMode.Edit);
 			FindAndRemoveAdapter(actualCompany);
 
 			// The changed archive flag is copied to the matching company the rest of the
@@ -651,7 +649,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 				{
 					_logger.Log("Заполнение кэша списка компаний...", Category.Debug, Priority.Low);
 					var companiesSpecification = _dalFacade.Specifications.CompaniesSpecifications.AllAvailableCompanies;
-					var cachedCompanies = _appState.CompaniesAvailableForCurrentUser.Where(c => companiesSpecification.IsSatisfiedBy(c) && c.RepresentativeMode == RepresentativeModeEnum.Usual).ToList();
+					var cachedCompanies = _appState.CompaniesAvailableForCurrentUser.Where(c => companiesSpecification.IsSatisfiedBy(c) && c.RepresentativeMode == RepresentativeModeEnum.None).ToList();
 
 					// A representative is cached together with all of its filials that satisfy the
 					// specification. Without such filials, it is cached only if it satisfies the
@@ -712,7 +710,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 			var pagedCompanies = new Dictionary<int, List<CompanyAdapter>>();
 			// Only companies whose IsArchive matches the current mode are paged, so changing
 			// IsArchiveMode requires rebuilding the pages.
-			var usualAndRepresentative = companies.Where(c => (c.RepresentativeMode == RepresentativeModeEnum.Usual || c.RepresentativeMode == RepresentativeModeEnum.Representative)).Where(c => c.IsArchive == IsArchiveMode).ToList();
+			var usualAndRepresentative = companies.Where(c => (c.RepresentativeMode == RepresentativeModeEnum.None || c.RepresentativeMode == RepresentativeModeEnum.Representative)).Where(c => c.IsArchive == IsArchiveMode).ToList();
 			usualAndRepresentative = SortCompanies(usualAndRepresentative).ToList();
 			var filials = companies.Where(c => c.RepresentativeMode == RepresentativeModeEnum.Filial).Where(c => c.IsArchive == IsArchiveMode).ToList();
 			filials = SortCompanies(filials).ToList();
@@ -752,7 +750,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 					}
 					switch (company.RepresentativeMode)
 					{
-						case RepresentativeModeEnum.Usual:
+						case RepresentativeModeEnum.None:
 							{
 								pageCompaies.Add(new CompanyAdapter(company, isBudgetFilial));
 								usedCompanies.Add(company);
@@ -823,7 +821,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 		{
 			switch (workMode)
 			{
-				case WorkMode.Update:
+				case WorkMode.Edit:
 				case WorkMode.Create:
 				{
 						var oldCompany = _companiesCash.FirstOrDefault(
@@ -950,11 +948,11 @@ namespace LANBEREL.Infrastructure.Module.Views
 			{
 				// Setting one sort order clears the other, so only one key applies. Ties keep
 				// their previous order because LINQ ordering is stable.
-				sortedCompanies = SortByNameOrder.Value == OrderBy.Descending ? companies.OrderBy(c => c.Title) : companies.OrderByDescending(c => c.Title);
+				sortedCompanies = SortByNameOrder.Value == OrderBy.Desc ? companies.OrderBy(c => c.Title) : companies.OrderByDescending(c => c.Title);
 			}
 			else
 			{
-				sortedCompanies = SortByInnOrder.Value == OrderBy.Descending ? companies.OrderBy(c => c.InnString) : companies.OrderByDescending(c => c.InnString);
+				sortedCompanies = SortByInnOrder.Value == OrderBy.Desc ? companies.OrderBy(c => c.InnString) : companies.OrderByDescending(c => c.InnString);
 			}
 			return sortedCompanies;
 		}

@@ -38,12 +38,10 @@ using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContract;
-using LANBEREL.Repository.Interfaces.LogicLayer.EntitiesServices.InfrastructureServices;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Infrastructure.Module.ViewServices.Implementation;
 using LANBEREL.Infrastructure.DAL.Enums;
-using LANBEREL.FormInfrastructure.Descriptors.Engines;
 using LANBEREL.Infrastructure.Module.Views.Companies.Utility;
+using Helper = TORDALOR.Crypto.Helper;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {
@@ -279,7 +277,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                     CreateCertByContract();
                     break;
                 case CompanyCreationType.Manualy:
-                    _regionManager.RequestNavigate(RegionNames.CompanyDesktopRegion, ViewNames.CompanyTypeView);
+                    _regionManager.RequestNavigate(RegionsNames.COMPANIES_DESKTOP_REGION, ViewNames.CompanyTypeView);
                     break;
                 case CompanyCreationType.Sync:
                     LoadFromSyncServer();
@@ -298,7 +296,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 InfoDialog.Raise( Text.InDemoNotAvailable);
                 return;
             }
-            _regionManager.RequestNavigate(RegionNames.CompanyDesktopRegion, ViewNames.CompanySyncView);
+            _regionManager.RequestNavigate(RegionsNames.COMPANIES_DESKTOP_REGION, ViewNames.CompanySyncView);
         }
 
         /// <summary>
@@ -326,10 +324,10 @@ namespace LANBEREL.Infrastructure.Module.Views
 
                 //Регионы шагов
                 //Steps
-                _regionManager.RequestNavigate(RegionNames.CrmRegWizardStepsRegion, ViewNames.StepsWizardView);
+                _regionManager.RequestNavigate(RegionsNames.CRM_REG_WIZARD_STEPS_REGION, ViewNames.StepsWizardView);
                 //Wizard
 
-                _regionManager.RequestNavigate(RegionNames.CrmRegWizardRegion, ViewNames.CrmRegWizardWithContract_GreetingsStepView);
+                _regionManager.RequestNavigate(RegionsNames.CRM_REG_WIZARD_REGION, ViewNames.CrmRegWizardWithContract_GreetingsStepView);
 
                 //Wizard signaling steps
                 _eventAggregator.GetEvent<StepEvent>().Publish(new StepEvent.Payload(StepType.Greetings, wizardContext)); 
@@ -360,7 +358,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             }
             // The callback runs after the user picks a certificate from the personal (My) store; a
             // null selection is ignored in ProcessCompanyAddByCertificate.
-            var dialog = _certDlgFactory.Create( StoreType.My, 
+            var dialog = _certDlgFactory.Create( StoreType.Private, 
                     (selectedCert) =>
                         ProcessCompanyAddByCertificate(selectedCert)
                 );
@@ -486,7 +484,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                         importArgs.CompanyData = _companyImporter.CompanyDataFromCRM;
                     }
                     
-                    _regionManager.RequestNavigate(RegionNames.CompaniespageRegion, ViewNames.EditCompanyView);
+                    _regionManager.RequestNavigate(RegionsNames.COMPANIES_PAGE_REGION, ViewNames.EditCompanyView);
                     _eventAggregator.GetEvent<CompanyEditEvent>().Publish(importArgs);
                 }
                 return;
@@ -586,7 +584,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             {
                 _afterImportReceivedArgs.CompanyData = _companyImporter.CompanyDataFromCRM;
             }
-            _regionManager.RequestNavigate(RegionNames.CompaniespageRegion, ViewNames.EditCompanyView);
+            _regionManager.RequestNavigate(RegionsNames.COMPANIES_PAGE_REGION, ViewNames.EditCompanyView);
             _eventAggregator.GetEvent<CompanyEditEvent>().Publish(_afterImportReceivedArgs);
 
             _eventAggregator.GetEvent<CompanyImportedEvent>().Publish(_afterImportReceivedArgs.Company);

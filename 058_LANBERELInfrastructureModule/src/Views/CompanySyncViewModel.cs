@@ -8,7 +8,6 @@ using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.Module.Constants;
-using LANBEREL.Repository.Dto;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Utility.Extensions;

@@ -116,10 +116,10 @@ namespace LANBEREL.Infrastructure.Module.Views
             // without sending arguments.
             switch (CompanyType)
                 {
-                case TaxpayerTypeEnum.LegalEntity:
+                case TaxpayerTypeEnum.Organization:
                     var compositCompanyAndModulEventArg = new CompositCompanyAndModulEventArgs()
                     {
-                        TaxpayerType = TaxpayerTypeEnum.LegalEntity
+                        TaxpayerType = TaxpayerTypeEnum.Organization
                     };
                     // The representative mode is passed only when the mode is on and a value is
                     // chosen.

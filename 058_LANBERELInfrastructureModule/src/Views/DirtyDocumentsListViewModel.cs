@@ -186,9 +186,8 @@ namespace LANBEREL.Infrastructure.Module.Views {
         /// items is true.
         /// </summary>
         public bool AllDocumentsIsSelected =>
-            _documents
-            .IsNotNull()
-            .Then(e => e.All(x => x.IsSelected), false);
+            _documents != null
+            && _documents.All(x => x.IsSelected);
 
         /// <summary>
         /// The sequence is copied into a new collection, so sorted LINQ results are taken as a
@@ -518,9 +517,8 @@ namespace LANBEREL.Infrastructure.Module.Views {
 
         private bool CanHandleDeleteGroupCommand() {
             return
-                Documents
-                    .IsNotNull()
-                    .Then(e => e.Any(d => d.IsSelected), false);
+                Documents != null
+                    && Documents.Any(d => d.IsSelected);
         }
 
         /// <summary>
@@ -740,8 +738,8 @@ namespace LANBEREL.Infrastructure.Module.Views {
         /// </summary>
         private bool CanHandleSendGroupCommand() {
             return
-                Documents.IsNotNull()
-                        .Then(e => e.Any(d => d.AdaptedItem.SendActivity.IsNotNull()), false);
+                Documents != null
+                        && Documents.Any(d => d.AdaptedItem.SendActivity.IsNotNull());
         }
 
         /// <summary>
@@ -932,7 +930,7 @@ namespace LANBEREL.Infrastructure.Module.Views {
             using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiredOne)) {
                 IReportingInformationRepository repository = _dalFacade.Repositories.ReportingInfoRepository;
 
-                _queryCache.Statuses = new[] { StatementStatus.Draft }.ToList();
+                _queryCache.Statuses = new[] { StatementStatus.Dirty }.ToList();
                 _queryCache.OrderByCreationDate = OrderBy.Desc;
                 _queryCache = _reportingQueryUpdaters.Update(_queryCache);
 

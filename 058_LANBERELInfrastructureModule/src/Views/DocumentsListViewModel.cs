@@ -6,7 +6,6 @@ using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Infrastructure.DAL.Facade;
-using LANBEREL.Infrastructure.DAL.FilterParameters;
 using LANBEREL.Infrastructure.DAL.Repositories;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.DocumentExport;
@@ -17,7 +16,6 @@ using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.LogicLayer.Services;
 using LANBEREL.Infrastructure.Module.Events;
-using LANBEREL.Infrastructure.Migration.DAL.Helpers;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Constants;
@@ -26,7 +24,6 @@ using LANBEREL.UnitOfWork;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Prism;
-using LANBEREL.Utility.Extensions.ServiceLocation;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Services;
@@ -40,7 +37,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Windows.Threading;
-using LANBEREL.Infrastructure.DAL.CachedObjects;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {
@@ -333,7 +329,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 // Every read opens its own non-transactional scope and hits the repository, so
                 // bindings see the stored value and not a cached one.
                 using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
-                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.Period);
+                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.ReportingPeriod);
             }
             set
             {
@@ -341,7 +337,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 // after the notification sees the new state.
                 using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
                 {
-                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.Period, value);
+                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.ReportingPeriod, value);
                     scope.Commit();
                 }
                 RaisePropertyChanged(() => IsShowPeriod);
@@ -352,13 +348,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             get
             {
                 using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
-                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.Year);
+                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.ReportingYear);
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
                 {
-                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.Year, value);
+                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.ReportingYear, value);
                     scope.Commit();
                 }
                 RaisePropertyChanged(() => IsShowYear);
@@ -410,13 +406,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             get
             {
                 using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
-                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.ModuleType);
+                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.Module);
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
                 {
-                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.ModuleType, value);
+                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.Module, value);
                     scope.Commit();
                 }
                 RaisePropertyChanged(() => IsShowModule);
@@ -427,13 +423,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             get
             {
                 using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
-                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.CompanyId);
+                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.Company);
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
                 {
-                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.CompanyId, value);
+                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.Company, value);
                     scope.Commit();
                 }
                 // CanShowCompany depends on this flag, so both are raised.
@@ -446,13 +442,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             get
             {
                 using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
-                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.SonoCode);
+                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.Department);
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
                 {
-                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.SonoCode, value);
+                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.Department, value);
                     scope.Commit();
                 }
                 RaisePropertyChanged(() => IsShowDepartment);
@@ -463,13 +459,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             get
             {
                 using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
-                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.RouteCode);
+                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.RouteRegNumber);
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
                 {
-                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.RouteCode, value);
+                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.RouteRegNumber, value);
                     scope.Commit();
                 }
 
@@ -481,13 +477,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             get
             {
                 using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
-                return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.ReportRegion);
+                return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.Region);
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
                 {
-                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.ReportRegion, value);
+                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.Region, value);
                     scope.Commit();
                 }
                 RaisePropertyChanged(() => IsShowRegion);
@@ -532,13 +528,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             get
             {
                 using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
-                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.Created);
+                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.Date);
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
                 {
-                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.Created, value);
+                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.Date, value);
                     scope.Commit();
                 }
                 RaisePropertyChanged(() => IsShowDate);
@@ -549,13 +545,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             get
             {
                 using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
-                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.Status);
+                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.State);
             }
             set
             {
                 using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.NoTransaction))
                 {
-                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.Status, value);
+                    _dalFacade.Repositories.ReportingDisabledColumnsRepository.SetDisabledColumn(Columns.State, value);
                     scope.Commit();
                 }
                 RaisePropertyChanged(() => IsShowState);
@@ -965,8 +961,8 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private void DisplayReportingInfo(IEnumerable<IReportingInformation> reportingInfoCollection)
         {
-            // Adapters are built with adt. Sorting and display then replace the whole collection.
-            var documentInfoAdapters = (reportingInfoCollection.Select(adt).Cast<IDocumentInfoAdapter>()).ToList();
+            // Each adapter opens its views as modals. Sorting and display then replace the whole collection.
+            var documentInfoAdapters = (reportingInfoCollection.Select(r => new DocumentInfoAdapter(r, OpenModal, null)).Cast<IDocumentInfoAdapter>()).ToList();
             _logger.Log("Адаптеры сформированы.", Category.Info, Priority.Medium);
             // The company list in _queryCache may have been filled in during the load, so
             // CanShowCompany is raised again.
@@ -1021,7 +1017,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 var queryParam = _queryCache;
                 // Paging is done on the server newest first, to match the default in-memory sort
                 // by creation date.
-                queryParam.OrderByCreationDate = OrderBy.Descending;
+                queryParam.OrderByCreationDate = OrderBy.Desc;
                 if (!cancellationToken.IsCancellationRequested)
                 {
                     queryParam = _reportingQueryUpdaters.Update(queryParam);

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Infrastructure.Module.ViewModel;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {   

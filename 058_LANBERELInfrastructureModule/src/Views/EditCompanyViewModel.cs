@@ -64,6 +64,7 @@ using LANBEREL.Utility.Streams;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
 using XmlReader = System.Xml.XmlReader;
+using Text = LANBEREL.Resources.Infrastructure.Text;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {
@@ -298,9 +299,9 @@ namespace LANBEREL.Infrastructure.Module.Views
             CeoCertificateBox.IsReadOnly = false;
             Errors = "";
             // The dictionary view models are rebuilt on each visit from their XML files.
-            DictionaryOKTMOViewModel = _dictionaryViewModelFactory.CreateDictionaryViewModel("OKTMO.xml", ErrorDialog.Raise);
-            DictionaryOKVEDViewModel = _dictionaryViewModelFactory.CreateDictionaryViewModel("OKVED_2.xml", ErrorDialog.Raise);
-            DictionaryOKATOViewModel = _dictionaryViewModelFactory.CreateDictionaryViewModel("OKATO.xml", ErrorDialog.Raise);
+            DictionaryOKTMOViewModel = _dictionaryViewModelFactory.CreateDictionaryViewModel("OKTMO.xml", msg => ErrorDialog.Raise(msg));
+            DictionaryOKVEDViewModel = _dictionaryViewModelFactory.CreateDictionaryViewModel("OKVED_2.xml", msg => ErrorDialog.Raise(msg));
+            DictionaryOKATOViewModel = _dictionaryViewModelFactory.CreateDictionaryViewModel("OKATO.xml", msg => ErrorDialog.Raise(msg));
             SetAddressBox();
             MainRequisitesPart.IsSelected = true;
             _companyParts
@@ -368,10 +369,10 @@ namespace LANBEREL.Infrastructure.Module.Views
                     {
                         case TaxpayerTypeEnum.Organization:
                             return true;
-                        case TaxpayerTypeEnum.Freelancer:
-                        case TaxpayerTypeEnum.FreelancerAndOrganization:
+                        case TaxpayerTypeEnum.IndividualWithoutWorkers:
+                        case TaxpayerTypeEnum.IndividualWithWorkers:
                             return false;
-                        case TaxpayerTypeEnum.Undefined:
+                        case TaxpayerTypeEnum.None:
                         default:
                             ErrorDialog.Raise("Не указан тип компании");
                             NavigateGoBack();
@@ -830,7 +831,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         /// Является ли компания УП
         /// </summary>
         public bool IsRepresented
-        { get { return _targetCompany != null && _targetCompany.RepresentativeMode == RepresentativeModeEnum.RepresentativeTaken; } }
+        { get { return _targetCompany != null && _targetCompany.RepresentativeMode == RepresentativeModeEnum.Represented; } }
 
         /// <summary>
         /// Доступные варианты УЦ
@@ -886,7 +887,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         public bool CeoCertificateVisibility
         {
             get { return _targetCompany.IsNull() ? false
-                    : _targetCompany.RepresentativeMode != RepresentativeModeEnum.RepresentativeTaken; }
+                    : _targetCompany.RepresentativeMode != RepresentativeModeEnum.Represented; }
         }
 
         /// <summary>
@@ -895,7 +896,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         public bool IsCKPEPVisibility
         {
             get { return _targetCompany.IsNull() ? false
-                    : _targetCompany.RepresentativeMode != RepresentativeModeEnum.RepresentativeTaken; }
+                    : _targetCompany.RepresentativeMode != RepresentativeModeEnum.Represented; }
         }
 
         #region Dialogs
@@ -1156,7 +1157,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             get
             {
                 return _targetCompany.IsNotNull() &&
-                       _targetCompany.TaxpayerType == TaxpayerTypeEnum.FreelancerAndOrganization;
+                       _targetCompany.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers;
             }
             set
             {
@@ -1178,12 +1179,12 @@ namespace LANBEREL.Infrastructure.Module.Views
                 // keeps its type whatever the value.
                 if (_typeHasEmployees && IsJuridical == false)
                 {
-                    _targetCompany.TaxpayerType = TaxpayerTypeEnum.FreelancerAndOrganization;
+                    _targetCompany.TaxpayerType = TaxpayerTypeEnum.IndividualWithWorkers;
                 }
 
                 if (_typeHasEmployees == false && IsJuridical == false)
                 {
-                    _targetCompany.TaxpayerType = TaxpayerTypeEnum.Freelancer;
+                    _targetCompany.TaxpayerType = TaxpayerTypeEnum.IndividualWithoutWorkers;
                 }
 
                 RaisePropertyChanged(() => TypeHasEmployees);
@@ -1206,7 +1207,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
                 switch (Mode)
                 {
-                    case WorkMode.ViewOnly:
+                    case WorkMode.View:
                         return false;
                     case WorkMode.Create:
                     case WorkMode.Edit:       
@@ -1759,7 +1760,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 }
                 catch (Exception ex)
                 {
-                    _targetCompany.SyncState = SyncStates.Fail;
+                    _targetCompany.SyncState = SyncStates.Error;
                     _logger.Log(ex.FullMessage(), Category.Exception, Priority.Medium);
                     _runInUIAction.Invoke(() => ErrorDialog.Raise($"Ошибка синхронизации: {ex.Message}"));
                 }
@@ -1835,7 +1836,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             }
 
             // A certificate is required unless the company is served by a representative.
-            if (CeoCertificateBox.Certificate == null && _targetCompany.RepresentativeMode != RepresentativeModeEnum.RepresentativeTaken)
+            if (CeoCertificateBox.Certificate == null && _targetCompany.RepresentativeMode != RepresentativeModeEnum.Represented)
             {
                 ErrorDialog.Raise("Необходимо выбрать сертификат руководителя");
                 return;
@@ -2088,7 +2089,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
                     // The list of representatives is needed only for a company served by one,
                     // since the combo box resolves RepresentedBy from it.
-                    if (_targetCompany.RepresentativeMode == RepresentativeModeEnum.RepresentativeTaken)
+                    if (_targetCompany.RepresentativeMode == RepresentativeModeEnum.Represented)
                         SetRepresentatives();
 
                     if (CanFillRepresentativeCounters)
@@ -2375,7 +2376,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                                     using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Changes))
                                     {
                                         //обновляем состояние синхронизации
-                                        _targetCompany.SyncState = SyncStates.Fail;
+                                        _targetCompany.SyncState = SyncStates.Error;
                                         _dalFacade.Repositories.CompaniesRepository.Save(_targetCompany);
                                         scope.Commit();
                                     }
@@ -2612,7 +2613,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             }
 
             // A company served through a representative cannot be saved without one chosen.
-            if (_targetCompany.RepresentativeMode == RepresentativeModeEnum.RepresentativeTaken && _targetCompany.RepresentedBy == null)
+            if (_targetCompany.RepresentativeMode == RepresentativeModeEnum.Represented && _targetCompany.RepresentedBy == null)
             {
                 var message = "Необходимо указать УП";
                 _errorsInfo[() => RepresentedBy] = message;
@@ -2779,7 +2780,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             CeoCertificateBox = _certBoxFactory.CreateCertificateBox();
             CeoCertificateBox.OnCertificateChanged += CeoCertificateBox_OnCertificateChanged;
 
-            CeoCertificateBox.AddValidator(cert => cert != null || _targetCompany.RepresentativeMode == RepresentativeModeEnum.RepresentativeTaken, Text.RequiredField);
+            CeoCertificateBox.AddValidator(cert => cert != null || _targetCompany.RepresentativeMode == RepresentativeModeEnum.Represented, Text.RequiredField);
         }
 
         private void SetParts()
@@ -2797,7 +2798,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // The tax tab is hidden for a representative company. The mail and certificate areas
             // are hidden for a company served by one.
             TaxitionParamsPart = new CompanyPart(unSelectOtherAction, () => _targetCompany.IsNotNull() && _targetCompany.RepresentativeMode != RepresentativeModeEnum.Representative);
-            MailParamsPart = new CompanyPart(unSelectOtherAction, () => _targetCompany.IsNotNull() && _targetCompany.RepresentativeMode != RepresentativeModeEnum.RepresentativeTaken);
+            MailParamsPart = new CompanyPart(unSelectOtherAction, () => _targetCompany.IsNotNull() && _targetCompany.RepresentativeMode != RepresentativeModeEnum.Represented);
             SyncParamsPart = new ValidatedCompanyPart(unSelectOtherAction, () => _targetCompany.IsNotNull() && IsSelfRegistrationMode == false);
 
             WorkersParamsPart = new CompanyPart(partToSelect =>
@@ -2806,7 +2807,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                                                     _eventAggregator.GetEvent<OrgStructTabSelectedEvent>().
                                                                     Publish(new OrgStructTabSelectedEventArg(_targetCompany,
                                                                                                              OrgStructTabs.
-                                                                                                                 Emploers,
+                                                                                                                 WorkerTab,
                                                                                                              Mode));
                                                 }
                                                 , () => true);
@@ -2816,7 +2817,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                                                             _eventAggregator.GetEvent<OrgStructTabSelectedEvent>().
                                                                     Publish(new OrgStructTabSelectedEventArg(_targetCompany,
                                                                                                             OrgStructTabs.
-                                                                                                                Divisions,
+                                                                                                                DivisionTab,
                                                                                                             Mode));
                                                         }
                                                   , () => true);
@@ -2824,7 +2825,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             MainRequisitesPart = new ValidatedCompanyPart(unSelectOtherAction, () => true);
             AdditionalRequisitesPart = new ValidatedCompanyPart(unSelectOtherAction, () => true);
             ExternalMigrationPart = new CompanyPart(unSelectOtherAction, () => _settings.GetSetting<bool>("inf:ExternalMigrationIsActive"));
-            ZendatraPart = new ModuleCompanyPart(ModuleType.Zendatra, unSelectOtherAction, () => true);
+            ZendatraPart = new ModuleCompanyPart(ModuleType.Tax, unSelectOtherAction, () => true);
             PfrPart = new ModuleCompanyPart(ModuleType.Pfr, unSelectOtherAction, () => true);
             // The PRIBEVIO module is shown for organizations and for individuals with employees.
             PribevioPart = new ModuleCompanyPart(ModuleType.Pribevio, unSelectOtherAction, () => TypeHasEmployees || IsJuridical);
@@ -3368,7 +3369,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             // A company served by a representative never registers directly, and no server call is
             // made.
-            if(_targetCompany.RepresentativeMode == RepresentativeModeEnum.RepresentativeTaken)
+            if(_targetCompany.RepresentativeMode == RepresentativeModeEnum.Represented)
                 return false;
 
             bool canRegister = false;

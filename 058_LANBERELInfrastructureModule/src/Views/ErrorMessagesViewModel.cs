@@ -438,7 +438,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 // Only messages in the shown state are requested; hidden ones are listed through
                 // ShowHideMessages instead. The handler fills eventArg.Messages during Publish, so
                 // the value is read right after the call returns.
-                var eventArg = new GetMessagesEventArg(_company, ShowStateMessagesEnum.Showed, _moduleType, _connectionsIdentifiers);
+                var eventArg = new GetMessagesEventArg(_company, ShowStateMessagesEnum.ShowError, _moduleType, _connectionsIdentifiers);
                 _eventAggregator.GetEvent<GetMessagesEvent>().Publish(eventArg);
                 return eventArg.Messages;
             }), _tokenSource.Token).ContinueWith(t =>

@@ -17,11 +17,9 @@ using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Constants;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.Factories;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.Patterns;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
 
@@ -548,7 +546,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 						// Listeners of GetMessagesEvent fill Messages on the argument while the
 						// publish call is running. The argument is then returned as the task
 						// result.
-						var messagesGettedEventArg = new GetMessagesEventArg(_company == null ? _appState.CurrentSelectedCompany : _company, ShowStateMessagesEnum.OnlyHidden, _module, _connectionsIdentifiers);
+						var messagesGettedEventArg = new GetMessagesEventArg(_company == null ? _appState.CurrentSelectedCompany : _company, ShowStateMessagesEnum.ShowHidden, _module, _connectionsIdentifiers);
 						_eventAggregator.GetEvent<GetMessagesEvent>().Publish(messagesGettedEventArg);
 						return messagesGettedEventArg;
 					}), _tokenSource.Token)

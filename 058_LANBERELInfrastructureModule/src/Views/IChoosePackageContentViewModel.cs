@@ -16,5 +16,10 @@ namespace LANBEREL.Infrastructure.Module.Views
         /// The callback receives the content type chosen in the dialog when the user confirms.
         /// </summary>
         void Initialize(Action<ExchangeContentTypeEnum> okAction);
+
+        /// <summary>
+        /// Выбранный тип содержимого.
+        /// </summary>
+        ExchangeContentTypeEnum ChoosenMode { get; set; }
     }
 }

@@ -26,6 +26,7 @@ using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
+using LANBEREL.Infrastructure.Interface;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {
@@ -115,7 +116,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // reset, because KeepAlive is false and a visit never reuses the previous state.
             _navigationJournal = navigationContext.NavigationService.Journal;
             ReportsToImport = new List<ImportReportViewUtility.IDocImportInfoAdapter>();
-            _regionManager.ClearRegionSafely(RegionNames.ImportChecksRegion);
+            _regionManager.ClearRegionSafely(RegionsNames.IMPORT_CHECKS_REGION);
         }
 
         #endregion
@@ -132,7 +133,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             // The label follows the toggle rule in HandleChangeCheck: if any row is checked, the
             // action unchecks all rows; otherwise it checks all.
-            get { return ReportsToImport.Any(r => r.IsChecked) ? Common.Text.UncheckAll : Common.Text.CheckAll; }
+            get { return ReportsToImport.Any(r => r.IsChecked) ? LANBEREL.Resources.Common.Text.UncheckAll : LANBEREL.Resources.Common.Text.CheckAll; }
         }
 
         public CanCloseUserDialogRequestt DialogRequest { get; private set; }
@@ -232,7 +233,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                     // calling it from the UI thread would deadlock, because the dispatched dialog
                     // could never run.
                     AutoResetEvent _waiter = new AutoResetEvent(false);
-                    var _answer = ImportAnswer.Success;
+                    var _answer = ImportAnswer.Continue;
                     UIThreadDispatcher.Instance.Invoke(() =>
                     {
                         var _newInnerContent = _hostFactory.CreateHost();
@@ -351,7 +352,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 		{
 		    _eventAggregator.GetEvent<NavigateToReportingRequestedEvent>().Publish(new NavigateToReportingRequestedArgs()
                 {
-                    State = ReportingPartsNames.ImportParamsView,
+                    State = ReportingPartsNames.Import,
                     Company = _appState.CurrentSelectedCompany,
                     WithoutRefresh = false
                 });
@@ -364,7 +365,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 		private void HandleRemoveDocument(ImportReportViewUtility.IDocImportInfoAdapter adapter)
 		{
-		    RemoveDocumentUserRequest.Raise(Common.Text.VerifyDelete, CommandInfo.GetInfo(CommandWithName.OK, () => RemoveImportedDocument(adapter)));
+		    RemoveDocumentUserRequest.Raise(LANBEREL.Resources.Common.Text.VerifyDelete, CommandInfo.GetInfo(CommandWithName.OK, () => RemoveImportedDocument(adapter)));
 		}
 
         private void RemoveImportedDocument(ImportReportViewUtility.IDocImportInfoAdapter adapter)
@@ -457,7 +458,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // message explains that the rows which cannot be removed will be skipped.
             if (reportCanNotRemove.Count() == 0)
             {
-                RemoveDocumentsUserRequest.Raise(Common.Text.VerifyDelete,
+                RemoveDocumentsUserRequest.Raise(LANBEREL.Resources.Common.Text.VerifyDelete,
                     CommandInfo.GetInfo(CommandWithName.OK, () =>
                     {
                         foreach (var adapter in selected)
@@ -471,7 +472,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             }
             else
             {
-                RemoveDocumentsUserRequest.Raise(Infrastructure.Text.ImportDeleteFilteredMsg,
+                RemoveDocumentsUserRequest.Raise(LANBEREL.Resources.Infrastructure.Text.ImportDeleteFilteredMsg,
                     CommandInfo.GetInfo(CommandWithName.OK, () =>
                     {
                         foreach (var adapter in selected.Except(reportCanNotRemove))
@@ -568,8 +569,8 @@ namespace LANBEREL.Infrastructure.Module.Views
                             {
                                 // The panel is cleared before a view is added so that it shows
                                 // only the result of the latest check.
-                                _regionManager.ClearRegionSafely(RegionNames.ImportChecksRegion);
-                                _regionManager.AddToRegion(RegionNames.ImportChecksRegion, msg);
+                                _regionManager.ClearRegionSafely(RegionsNames.IMPORT_CHECKS_REGION);
+                                _regionManager.AddToRegion(RegionsNames.IMPORT_CHECKS_REGION, msg);
                             });
                 }
             }
@@ -589,7 +590,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // none can, Send runs directly; when none can, no send activities are run.
             if (reportCanNotSend.Count() > 0 && selectedReports.Count() != reportCanNotSend.Count())
             {
-                ConfirmDialog.Raise(Infrastructure.Text.ImportSendFilteredMsg,
+                ConfirmDialog.Raise(LANBEREL.Resources.Infrastructure.Text.ImportSendFilteredMsg,
                     CommandInfo.GetInfo(CommandWithName.OK, () => Send(selectedReports.Except(reportCanNotSend))));
             }
             else

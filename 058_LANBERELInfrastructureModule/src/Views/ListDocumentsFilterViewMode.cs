@@ -24,7 +24,6 @@ using LANBEREL.Repository;
 using LANBEREL.Repository.Constants;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.UI.SerializationEntities;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.DateTimeExtensions;
@@ -127,7 +126,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 // that may be open in the caller.
                 using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiresNew))
                 {
-                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.Login);
+                    return !_dalFacade.Repositories.ReportingDisabledColumnsRepository.IsColumnDisabled(Columns.UserLogin);
                 }
             }
         }
@@ -330,7 +329,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         private void DisabledColumnsChanged(DisabledColumnsChangeEvent obj)
         {
             // Only the login column affects this panel; changes to other columns are ignored.
-            if (obj.Columns == Columns.Login)
+            if (obj.Columns == Columns.UserLogin)
                 RaisePropertyChanged(() => IsShowFilterUserLogin);
         }
 

@@ -443,10 +443,10 @@ namespace LANBEREL.Infrastructure.Module.Views
             }
 
             var filterParam = new CompanyFilterChangedArgs(
-                    name: string.Empty,
+                    companyName: string.Empty,
                     inn: string.Empty,
                     selectedGroups: selectedGroups,
-                    showArchive: false);
+                    showUngroupedCompanies: false);
 
             _eventAggregator.GetEvent<CompanyFilterChanged>().Publish(filterParam);
         }
@@ -659,10 +659,10 @@ namespace LANBEREL.Infrastructure.Module.Views
             // mode.
             _eventAggregator.GetEvent<CompanyFilterChanged>().Publish(
                     new CompanyFilterChangedArgs(
-                            name: string.Empty,
+                            companyName: string.Empty,
                             inn: string.Empty,
                             selectedGroups: CompanyGroupAdapters.Select(group => group.AdaptedItem).ToList(),
-                            showArchive: true));
+                            showUngroupedCompanies: true));
 
 
             var param = new UriQuery

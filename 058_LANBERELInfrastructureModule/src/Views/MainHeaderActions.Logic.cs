@@ -28,7 +28,6 @@ namespace LANBEREL.Infrastructure.Module.Views
     using LANBEREL.Repository.Constants;
     using LANBEREL.Repository.DAL.Entities;
     using LANBEREL.Repository.Enums;
-    using LANBEREL.Repository.Utility;
     using LANBEREL.Resources;
     using LANBEREL.UnitOfWork;
     using LANBEREL.Utility.Extensions;

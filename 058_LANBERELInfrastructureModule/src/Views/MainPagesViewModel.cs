@@ -196,7 +196,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 				if (value)
 				{
-					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.Reporting));
+					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.ReportingPart));
 				}
 			}
 		}
@@ -207,7 +207,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 			{
 				_eventAggregator.GetEvent<NavigateToReportingRequestedEvent>().Publish(new NavigateToReportingRequestedArgs
 				{
-					State = ReportingPartsNames.ReportingPart,
+					State = ReportingPartsNames.ReportingList,
 					Company = _appState.CurrentSelectedCompany,
 					WithoutRefresh = !_needRefreshData
 				});
@@ -223,7 +223,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 			if (_isReportingPageSelected)
 			{
-				_appState.SelectedPart = HeaderPartsNames.Reporting;
+				_appState.SelectedPart = HeaderPartsNames.ReportingPart;
 			}
 
 			RaisePropertyChanged(() => IsReportingPageSelected);
@@ -258,7 +258,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 				if (value)
 				{
-					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.Edo));
+					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.EdoPart));
 				}
 			}
 		}
@@ -279,7 +279,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 			if (_isEdoPageSelected)
 			{
-				_appState.SelectedPart = HeaderPartsNames.Edo;
+				_appState.SelectedPart = HeaderPartsNames.EdoPart;
 			}
 
 			RaisePropertyChanged(() => IsEdoPageSelected);
@@ -314,7 +314,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 				if (value)
 				{
-					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.Analysis));
+					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.AnalisysPart));
 				}
 			}
 		}
@@ -329,7 +329,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 			if (_isAnalisysPageSelected)
 			{
-				_appState.SelectedPart = HeaderPartsNames.Analysis;
+				_appState.SelectedPart = HeaderPartsNames.AnalisysPart;
 			}
 
 			RaisePropertyChanged(() => IsAnalisysPageSelected);
@@ -364,7 +364,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 				if (value)
 				{
-					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.ContractorsCheck));
+					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.ContractorsCheckPart));
 				}
 			}
 		}
@@ -382,7 +382,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 			if (_isContractorsCheckPageSelected)
 			{
-				_appState.SelectedPart = HeaderPartsNames.ContractorsCheck;
+				_appState.SelectedPart = HeaderPartsNames.ContractorsCheckPart;
 			}
 
 			RaisePropertyChanged(() => IsContractorsCheckPageSelected);
@@ -417,7 +417,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 				if (value)
 				{
-					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.Companies));
+					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.CompaniesPart));
 				}
 			}
 		}
@@ -442,7 +442,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 			if (_isCompaniesPageSelected)
 			{
-				_appState.SelectedPart = HeaderPartsNames.Companies;
+				_appState.SelectedPart = HeaderPartsNames.CompaniesPart;
 			}
 
 			RaisePropertyChanged(() => IsCompaniesPageSelected);
@@ -477,7 +477,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 				if (value)
 				{
-					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.Settings));
+					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.SettingsPart));
 				}
 			}
 		}
@@ -500,7 +500,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 			if (_isSettingsPageSelected)
 			{
-				_appState.SelectedPart = HeaderPartsNames.Settings;
+				_appState.SelectedPart = HeaderPartsNames.SettingsPart;
 			}
 
 			RaisePropertyChanged(() => IsSettingsPageSelected);
@@ -535,7 +535,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 				if (value)
 				{
-					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.Services));
+					_eventAggregator.GetEvent<MainPageChangedEvent>().Publish(new MainPageChangedEventArg(HeaderPartsNames.ServicesPart));
 				}
 			}
 		}
@@ -552,7 +552,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 			if (_isServicesPageSelected)
 			{
-				_appState.SelectedPart = HeaderPartsNames.Services;
+				_appState.SelectedPart = HeaderPartsNames.ServicesPart;
 			}
 
 			RaisePropertyChanged(() => IsServicesPageSelected);
@@ -712,25 +712,25 @@ namespace LANBEREL.Infrastructure.Module.Views
 				{
 					case HeaderPartsNames.MainPart:
 						return false;
-					case HeaderPartsNames.Reporting:
+					case HeaderPartsNames.ReportingPart:
 						return _settings.GetSetting<bool>("UI:ReportingPage.IsShowCounters") ||
 							   _settings.GetSetting<bool>("UI:ReportingPage.IsShowTransactions");
-					case HeaderPartsNames.Edo:
+					case HeaderPartsNames.EdoPart:
 						return _settings.GetSetting<bool>("UI:DocumentsPage.IsShowCounters") ||
 							   _settings.GetSetting<bool>("UI:DocumentsPage.IsShowTransactions");
-					case HeaderPartsNames.Analysis:
+					case HeaderPartsNames.AnalisysPart:
 						return _settings.GetSetting<bool>("UI:AnalysisPage.IsShowCounters") ||
 							   _settings.GetSetting<bool>("UI:AnalysisPage.IsShowTransactions");
-					case HeaderPartsNames.ContractorsCheck:
+					case HeaderPartsNames.ContractorsCheckPart:
 						return _settings.GetSetting<bool>("UI:ContractorsPage.IsShowCounters") ||
 							   _settings.GetSetting<bool>("UI:ContractorsPage.IsShowTransactions");
-					case HeaderPartsNames.Companies:
+					case HeaderPartsNames.CompaniesPart:
 						return _settings.GetSetting<bool>("UI:CompaniesPage.IsShowCounters") ||
 							   _settings.GetSetting<bool>("UI:CompaniesPage.IsShowTransactions");
-					case HeaderPartsNames.Settings:
+					case HeaderPartsNames.SettingsPart:
 						return _settings.GetSetting<bool>("UI:SettingsPage.IsShowCounters") ||
 							   _settings.GetSetting<bool>("UI:SettingsPage.IsShowTransactions");
-					case HeaderPartsNames.Services:
+					case HeaderPartsNames.ServicesPart:
 						return _settings.GetSetting<bool>("UI:ServicesPage.IsShowCounters") ||
 							   _settings.GetSetting<bool>("UI:ServicesPage.IsShowTransactions");
 				}
@@ -785,31 +785,31 @@ namespace LANBEREL.Infrastructure.Module.Views
 					IsMainPageSelected = true;
 					break;
 
-				case HeaderPartsNames.Reporting:
+				case HeaderPartsNames.ReportingPart:
 					IsReportingPageSelected = true;
 					break;
 
-				case HeaderPartsNames.Edo:
+				case HeaderPartsNames.EdoPart:
 					IsEdoPageSelected = true;
 					break;
 
-				case HeaderPartsNames.ContractorsCheck:
+				case HeaderPartsNames.ContractorsCheckPart:
 					IsContractorsCheckPageSelected = true;
 					break;
 
-				case HeaderPartsNames.Companies:
+				case HeaderPartsNames.CompaniesPart:
 					IsCompaniesPageSelected = true;
 					break;
 
-				case HeaderPartsNames.Settings:
+				case HeaderPartsNames.SettingsPart:
 					IsSettingsPageSelected = true;
 					break;
-				case HeaderPartsNames.Services:
+				case HeaderPartsNames.ServicesPart:
 					IsServicesPageSelected = true;
 					break;
 				// The Analysis tab is not selected from header events. It can only be selected
 				// directly through its property.
-				case HeaderPartsNames.Analysis:
+				case HeaderPartsNames.AnalisysPart:
 					break;
 			}
 		}
@@ -907,17 +907,17 @@ namespace LANBEREL.Infrastructure.Module.Views
 		{
 			switch (previousTab)
 			{
-				case HeaderPartsNames.Companies:
+				case HeaderPartsNames.CompaniesPart:
 					_isCompaniesPageSelected = true;
 					RaisePropertyChanged(() => IsCompaniesPageSelected);
 					targetTabRefreshAction();
 					break;
-				case HeaderPartsNames.Edo:
+				case HeaderPartsNames.EdoPart:
 					_isEdoPageSelected = true;
 					RaisePropertyChanged(() => IsEdoPageSelected);
 					targetTabRefreshAction();
 					break;
-				case HeaderPartsNames.ContractorsCheck:
+				case HeaderPartsNames.ContractorsCheckPart:
 					_isContractorsCheckPageSelected = true;
 					RaisePropertyChanged(() => IsContractorsCheckPageSelected);
 					targetTabRefreshAction();
@@ -927,17 +927,17 @@ namespace LANBEREL.Infrastructure.Module.Views
 					RaisePropertyChanged(() => IsMainPageSelected);
 					targetTabRefreshAction();
 					break;
-				case HeaderPartsNames.Reporting:
+				case HeaderPartsNames.ReportingPart:
 					_isReportingPageSelected = true;
 					RaisePropertyChanged(() => IsReportingPageSelected);
 					targetTabRefreshAction();
 					break;
-				case HeaderPartsNames.Settings:
+				case HeaderPartsNames.SettingsPart:
 					_isSettingsPageSelected = true;
 					RaisePropertyChanged(() => IsSettingsPageSelected);
 					targetTabRefreshAction();
 					break;
-				case HeaderPartsNames.Analysis:
+				case HeaderPartsNames.AnalisysPart:
 					break;
 			}
 		}

@@ -293,7 +293,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
             // Statements waiting for specification are also limited to unviewed documents.
             var goToSpecificationRequaredDocuments = new DelegateCommand(
-                () => GoToDocuments(new List<StatementStatus>() { StatementStatus.WaitingSpecification }, false),
+                () => GoToDocuments(new List<StatementStatus>() { StatementStatus.SpecificationRequared }, false),
                 () => _toRefinementCount > 0);
 
             var goToErrorDocuments = new DelegateCommand(
@@ -305,7 +305,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                     {
                         // The requirements list takes no filter from this panel; the event is
                         // published with a null argument after the reporting section is opened.
-                        _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Reporting));
+                        _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.ReportingPart));
                         _eventAggregator.GetEvent<GoToRequirementsEvent>().Publish(null);
                     },
                 () => _requirementsCount > 0);
@@ -328,14 +328,14 @@ namespace LANBEREL.Infrastructure.Module.Views
                     if (_appState.CurrentSelectedCompany != null)
                     {
                         filterArg.Companies = new List<ICompany> { _appState.CurrentSelectedCompany };
-                        if (_appState.CurrentSelectedCompany.RepresentativeMode == RepresentativeModeEnum.Represent)
+                        if (_appState.CurrentSelectedCompany.RepresentativeMode == RepresentativeModeEnum.Representative)
                         {
                             filterArg.Companies.AddRange(_appState.CompaniesAvailableForCurrentUser.Where(e => e.RepresentedBy != null && e.RepresentedBy.Identifier == _appState.CurrentSelectedCompany.Identifier));
                         }
                     }
                     // The order matters: first switch to the reporting section, then ask for the
                     // dirty documents view, and only then send its filter.
-                    _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Reporting));
+                    _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.ReportingPart));
 
                     _eventAggregator.GetEvent<NavigateToDirtyDocumentsRequestedEvent>().Publish(null);
                     _eventAggregator.GetEvent<SetupDirtyDocumentsListFilterEvent>().Publish(filterArg);
@@ -386,7 +386,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private void GoToErrors()
         {
-            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Reporting));
+            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.ReportingPart));
             // With no selected company, the view title starts with the all-companies label. The
             // title has the form "company/section".
             string currentCompanyName = _appState.CurrentSelectedCompany != null ? _appState.CurrentSelectedCompany.TitleWithComment : "Все компании";
@@ -397,19 +397,19 @@ namespace LANBEREL.Infrastructure.Module.Views
                                                        title);
             // The view returned by the factory is placed in the reporting content region after the
             // header has switched to the reporting section.
-            RegionManagerExtensions.NavigateExistView(_regionManager, "inf:ReportingContentPanelRegion", view);
+            RegionManagerExtension.NavigateExistView(_regionManager, "inf:ReportingContentPanelRegion", view);
         }
 
         private void GoToNotProcessed()
         {
-            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Reporting));
+            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.ReportingPart));
             string currentCompanyName = _appState.CurrentSelectedCompany != null ? _appState.CurrentSelectedCompany.TitleWithComment : "Все компании";
             var title = string.Format("{0}/{1}", currentCompanyName, "Необработанные");
             var view = _notProcessedListFactory.GetNotProcessedView(_appState.CurrentSelectedCompany,
                                                                     null,
                                                                     null,
                                                                     title);
-            RegionManagerExtensions.NavigateExistView(_regionManager, "inf:ReportingContentPanelRegion", view);
+            RegionManagerExtension.NavigateExistView(_regionManager, "inf:ReportingContentPanelRegion", view);
         }
 
         private void GoToDocument(IRecentEvent recentEvent)
@@ -423,7 +423,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             }
             else
             {
-                _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Reporting));
+                _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.ReportingPart));
 
                 IReportingFilter filter = new ReportingFilter() { DocumentIdentifier = recentEvent.DocumentIdentifier };
                 _eventAggregator.GetEvent<ChangedDocumentsFilterEvent>().Publish(filter);
@@ -436,7 +436,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             IReportingFilter filter = CreateFilter(viewed);
             filter.IsInComingLetters = isInComingLetters;
-            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Reporting));
+            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.ReportingPart));
             _eventAggregator.GetEvent<ChangedDocumentsFilterEvent>().Publish(filter);
         }
 
@@ -444,7 +444,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             IReportingFilter filter = CreateFilter(viewed);
             filter.IsInComingMalings = isInComingMaling;
-            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Reporting));
+            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.ReportingPart));
             _eventAggregator.GetEvent<ChangedDocumentsFilterEvent>().Publish(filter);
         }
 
@@ -460,7 +460,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             if (_appState.CurrentSelectedCompany != null)
             {
                 filter.Companies = new List<ICompany> { _appState.CurrentSelectedCompany };
-                if (_appState.CurrentSelectedCompany.RepresentativeMode == RepresentativeModeEnum.Represent)
+                if (_appState.CurrentSelectedCompany.RepresentativeMode == RepresentativeModeEnum.Representative)
                 {
                     filter.Companies.AddRange(_appState.CompaniesAvailableForCurrentUser.Where(e => e.RepresentedBy != null && e.RepresentedBy.Identifier == _appState.CurrentSelectedCompany.Identifier));
                 }
@@ -476,7 +476,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // Complaint answers are excluded so that the state lists here do not overlap the
             // complaints list, which sets the flag to true.
             filter.IsComplaintAnswer = false;
-            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Reporting));
+            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.ReportingPart));
             _eventAggregator.GetEvent<ChangedDocumentsFilterEvent>().Publish(filter);
         }
 
@@ -487,7 +487,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // complaint answers, with no viewed restriction.
             filter.States = new List<StatementStatus>() { StatementStatus.Accepted, StatementStatus.Completed, StatementStatus.Inserted };
             filter.IsComplaintAnswer = true;
-            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Reporting));
+            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.ReportingPart));
             _eventAggregator.GetEvent<ChangedDocumentsFilterEvent>().Publish(filter);
         }
 
@@ -496,7 +496,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             IReportingFilter filter = CreateFilter(null);
             // Notices are selected only by the notice flag and the company, with no state filter.
             filter.IsNotice = true;
-            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Reporting));
+            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.ReportingPart));
             _eventAggregator.GetEvent<ChangedDocumentsFilterEvent>().Publish(filter);
         }
 
@@ -535,11 +535,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             // support page is "ServicesPage", not the enum name.
             switch (arg.Page)
             {
-                case HeaderPartsNames.Main:
+                case HeaderPartsNames.MainPart:
                     IsShowCounters = _settings.GetSetting<bool>("UI:MainPage.IsShowCounters");
                     IsShowTransactions = _settings.GetSetting<bool>("UI:MainPage.IsShowTransactions");
                     break;
-                case HeaderPartsNames.Reporting:
+                case HeaderPartsNames.ReportingPart:
                     IsShowCounters = _settings.GetSetting<bool>("UI:ReportingPage.IsShowCounters");
                     IsShowTransactions = _settings.GetSetting<bool>("UI:ReportingPage.IsShowTransactions");
                     break;
@@ -547,19 +547,19 @@ namespace LANBEREL.Infrastructure.Module.Views
                     IsShowCounters = _settings.GetSetting<bool>("UI:DocumentsPage.IsShowCounters");
                     IsShowTransactions = _settings.GetSetting<bool>("UI:DocumentsPage.IsShowTransactions");
                     break;
-                case HeaderPartsNames.Analisys:
+                case HeaderPartsNames.AnalisysPart:
                     IsShowCounters = _settings.GetSetting<bool>("UI:AnalysisPage.IsShowCounters");
                     IsShowTransactions = _settings.GetSetting<bool>("UI:AnalysisPage.IsShowTransactions");
                     break;
-                case HeaderPartsNames.Contractors:
+                case HeaderPartsNames.ContractorsCheckPart:
                     IsShowCounters = _settings.GetSetting<bool>("UI:ContractorsPage.IsShowCounters");
                     IsShowTransactions = _settings.GetSetting<bool>("UI:ContractorsPage.IsShowTransactions");
                     break;
-                case HeaderPartsNames.Companies:
+                case HeaderPartsNames.CompaniesPart:
                     IsShowCounters = _settings.GetSetting<bool>("UI:CompaniesPage.IsShowCounters");
                     IsShowTransactions = _settings.GetSetting<bool>("UI:CompaniesPage.IsShowTransactions");
                     break;
-                case HeaderPartsNames.Settings:
+                case HeaderPartsNames.SettingsPart:
                     IsShowCounters = _settings.GetSetting<bool>("UI:SettingsPage.IsShowCounters");
                     IsShowTransactions = _settings.GetSetting<bool>("UI:SettingsPage.IsShowTransactions");
                     break;

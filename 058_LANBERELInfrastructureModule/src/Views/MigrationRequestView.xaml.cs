@@ -1,4 +1,3 @@
-using LANBEREL.Infrastructure.Module.Properties;
 using LANBEREL.Utility.MVVM;
 
 namespace LANBEREL.Infrastructure.Module.Views

@@ -4,7 +4,6 @@ namespace LANBEREL.Infrastructure.Module.Views
     using System.ComponentModel;
 
     using LANBEREL.Repository.Enums;
-    using LANBEREL.Utility.Interactions.Validation;
     using LANBEREL.Utility.WPF.Common;
 
     /// <summary>

@@ -13,6 +13,7 @@ namespace LANBEREL.Infrastructure.Module.Views
     using LANBEREL.Utility.Interactions;
     using LANBEREL.Utility.MVVM;
     using LANBEREL.Utility.Reflection;
+    using Category = Microsoft.Practices.Prism.Logging.Category;
 
     /// <summary>
     /// Hosts the per-module settings pages in the "inf:ModulesSettingsRegion" region and keeps
@@ -126,7 +127,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             // Every visit opens the tax page first; the explicit RequestNavigate below still runs
             // when State was already TaxSettingsPart and the setter does nothing.
-            State = ModulesSettingsPartsNames.TaxSettingsPart;
+            State = ModulesSettingsPartsNames.TaxPart;
             _regionManager.RequestNavigate("inf:ModulesSettingsRegion", ViewNames.TaxSettingsView);
             _eventAggregator.GetEvent<IsSettingChangedEvent>().Subscribe(IsSettingChangeHandler);
         }
@@ -181,31 +182,31 @@ namespace LANBEREL.Infrastructure.Module.Views
             // A value without a case navigates nowhere, yet State keeps the new value.
             switch (state)
             {
-                case ModulesSettingsPartsNames.PribevioSettingsPart:
+                case ModulesSettingsPartsNames.PribevioPart:
                     _regionManager.RequestNavigate("inf:ModulesSettingsRegion", ViewNames.PribevioSettingsView, this.OnNavigate);
                     break;
 
-                case ModulesSettingsPartsNames.FsgsSettingsPart:
+                case ModulesSettingsPartsNames.FsgsPart:
                     _regionManager.RequestNavigate("inf:ModulesSettingsRegion", ViewNames.FsgsSettingsView, this.OnNavigate);
                     break;
 
-                case ModulesSettingsPartsNames.PfrSettingsPart:
+                case ModulesSettingsPartsNames.PfrPart:
                     _regionManager.RequestNavigate("inf:ModulesSettingsRegion", ViewNames.PfrSettingsView, this.OnNavigate);
                     break;
 
-                case ModulesSettingsPartsNames.TaxSettingsPart:
+                case ModulesSettingsPartsNames.TaxPart:
                     _regionManager.RequestNavigate("inf:ModulesSettingsRegion", ViewNames.TaxSettingsView, this.OnNavigate);
                     break;
 
-                case ModulesSettingsPartsNames.ContractorCheckPart:
+                case ModulesSettingsPartsNames.ContractorsCheckPart:
                     _regionManager.RequestNavigate("inf:ModulesSettingsRegion", ViewNames.ContractorsCheckSettingsView, this.OnNavigate);
                     break;
 
-                case ModulesSettingsPartsNames.EdoSettingsPart:
+                case ModulesSettingsPartsNames.EdoPart:
                     _regionManager.RequestNavigate("inf:ModulesSettingsRegion", ViewNames.EdoSettingsView, this.OnNavigate);
                     break;
 
-                case ModulesSettingsPartsNames.FsrarSettingsPart:
+                case ModulesSettingsPartsNames.FsrarPart:
                     _regionManager.RequestNavigate("inf:ModulesSettingsRegion", ViewNames.FsrarSettingsView, this.OnNavigate);
                     break;
             }
@@ -240,7 +241,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             if (settingsChangedEventArg.HasSettingsChanges)
             {
                 // Added at most once per call however many module pages report changes.
-                arg.ChangedPart.Add(SettingsPartsNames.ModuleSettingsPart);
+                arg.ChangedPart.Add(SettingsPartsNames.ModulesPart);
                 var saveActions = settingsChangedEventArg.SaveSettingsActions;
                 if (saveActions != null)
                     saveActions.Foreach(a => arg.SaveSettingsActions.Add(a));

@@ -145,9 +145,9 @@ namespace LANBEREL.Infrastructure.Module.Views
             // other rates exist. For example, [NDS_0, NDS_None] becomes [NDS_None]. The list is
             // handed over by reference, not copied.
             if(_NDSTaxList.Count == 0)
-                _NDSTaxList.Add(NDSEnum.NDS_0);
-            if (_NDSTaxList.Count > 1 && _NDSTaxList.Contains(NDSEnum.NDS_0))
-                _NDSTaxList.Remove(NDSEnum.NDS_0);
+                _NDSTaxList.Add(NDSEnum.None);
+            if (_NDSTaxList.Count > 1 && _NDSTaxList.Contains(NDSEnum.None))
+                _NDSTaxList.Remove(NDSEnum.None);
             handeledEvent.TaxParams.NDSTaxesTypes = _NDSTaxList;
         }
 
@@ -162,9 +162,9 @@ namespace LANBEREL.Infrastructure.Module.Views
             _NDSFree = value;
             RaisePropertyChanged(() => NDSFree);
             if(_NDSFree)
-                _NDSTaxList.AddIfNotContains(NDSEnum.NDS_None);
+                _NDSTaxList.AddIfNotContains(NDSEnum.NDSFree);
             else
-                _NDSTaxList.Remove(NDSEnum.NDS_None);
+                _NDSTaxList.Remove(NDSEnum.NDSFree);
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         private void UpdateView()
         {
             //Если список НДС компании содержит ставку "Без НДС", NDSFree = true.
-            NDSFree = _NDSTaxList.Contains(NDSEnum.NDS_None);
+            NDSFree = _NDSTaxList.Contains(NDSEnum.NDSFree);
         }
 
         #region INDSViewModel Members
@@ -187,7 +187,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             get
             {
                 if(_NDSTaxList.Count == 0)
-                    return new [] { NDSEnum.NDS_0 };
+                    return new [] { NDSEnum.None };
                 return _NDSTaxList.ToArray();
             }
         }

@@ -234,17 +234,17 @@ namespace LANBEREL.Infrastructure.Module.Views
                 // nothing.
                 switch (workMode)
                 {
-                    case WorkMode.New:
+                    case WorkMode.Create:
                         if (hasModules)
                             _navigationTree.AddCompany(company);
 
                         break;
-                    case WorkMode.Modified:
+                    case WorkMode.Edit:
                         _navigationTree.RemoveCompany(company);
                         if (hasModules)
                             _navigationTree.AddCompany(company);
                         break;
-                    case WorkMode.Deleted:
+                    case WorkMode.Delete:
                         _navigationTree.RemoveCompany(company);
                         break;
                 }
@@ -289,7 +289,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             // Used for representative error changes, which are treated as an addition; the tree's
             // AddCompany is then relied on for a company already shown.
-            AddCompanyToList(company, WorkMode.New);
+            AddCompanyToList(company, WorkMode.Create);
         }
 
         /// <summary>
@@ -436,7 +436,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // Alphabetical ordering is applied only in the companies view; in connection views the
             // order is left to the tree.
             if (_settingsService.GetSetting<int>("inf:TreeViewMode") == (int)TreeViewMode.Companies
-                    && _settingsService.GetSetting<int>("inf:ReportingTreeSortMode") == (int)SortMode.Alphabet)
+                    && _settingsService.GetSetting<int>("inf:ReportingTreeSortMode") == (int)CompaniesSortMode.ByName)
             {
                 companiesArray = companiesArray.OrderBy(r => r.TitleWithComment).ToArray();
             }
@@ -464,14 +464,14 @@ namespace LANBEREL.Infrastructure.Module.Views
                             .Publish(new NavigateToReportingRequestedArgs
                             {
                                 Company = company,
-                                State = ReportingPartsNames.Documents
+                                State = ReportingPartsNames.ReportingList
                             });
                     });
                     break;
-                case TreeViewMode.Connections:
+                case TreeViewMode.ConnectionsGroupByCompany:
                     _navigationTree = _navigationTreeFactory.CreateConnectionsTree(true);
                     break;
-                case TreeViewMode.ReverseConnections:
+                case TreeViewMode.ConnectionsGroupByModule:
                     _navigationTree = _navigationTreeFactory.CreateConnectionsTree(false);
                     break;
                 default:
@@ -549,14 +549,14 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             // The tree is built lazily the first time the reporting page is opened, and only once;
             // later rebuilds come from settings changes.
-            if (arg.Page == HeaderPartsNames.Reporting && _navigationTree == null)
+            if (arg.Page == HeaderPartsNames.ReportingPart && _navigationTree == null)
             {
                 SetNavigationView();
             }
 
             // Leaving the reporting page drops a changed filter so the tree is unfiltered on
             // return.
-            if (arg.Page != HeaderPartsNames.Reporting && _isFilterChanged)
+            if (arg.Page != HeaderPartsNames.ReportingPart && _isFilterChanged)
             {
                 ClearFilter();
             }
@@ -573,11 +573,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             // archive filter is not consulted here.
             if (company.IsArchive)
             {
-                RefreshCompanyInTree(company, WorkMode.Deleted);
+                RefreshCompanyInTree(company, WorkMode.Delete);
                 return;
             }
 
-            RefreshCompanyInTree(company, WorkMode.New);
+            RefreshCompanyInTree(company, WorkMode.Create);
         }
         #endregion обработчики
 

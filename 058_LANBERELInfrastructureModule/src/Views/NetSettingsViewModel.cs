@@ -261,7 +261,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             var saveCmd = this.SaveChangedSettings;
             if (saveCmd.CanExecute(null))
             {
-                arg.ChangedPart.Add(SettingsPartsNames.CommonSettingsPart);
+                arg.ChangedPart.Add(SettingsPartsNames.CommonPart);
                 // The closure captures the command, so the save runs against this view model even
                 // if it is invoked later.
                 arg.SaveSettingsActions.Add(() => saveCmd.Execute(null));

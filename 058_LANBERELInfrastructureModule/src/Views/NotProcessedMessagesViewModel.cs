@@ -404,7 +404,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                         // finishes without cancellation, so a load cancelled before it starts
                         // never resets it.
                         IsBusy = true;
-                        var arg = new GetMessagesEventArg(_company, ShowStateMessagesEnum.NotProccessed,
+                        var arg = new GetMessagesEventArg(_company, ShowStateMessagesEnum.ShowNotProcessed,
                             _moduleType, _connectionsIdentifiers);
                         _eventAggregator.GetEvent<GetMessagesEvent>().Publish(arg);
                         // The event handlers fill arg.Messages while Publish runs, so it is read

@@ -154,7 +154,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 // array.
                 if (_otherTaxesList.Count == 0)
                 {
-                    return new OtherTaxesEnum[] { OtherTaxesEnum.NotTaxed };
+                    return new OtherTaxesEnum[] { OtherTaxesEnum.None };
                 }
 
                 return _otherTaxesList.ToArray();
@@ -216,14 +216,14 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             if (_otherTaxesList.Count == 0)
             {
-                _otherTaxesList.Add(OtherTaxesEnum.NotTaxed);
+                _otherTaxesList.Add(OtherTaxesEnum.None);
             }
 
             // Only one NotTaxed entry can be present because of AddIfNotContains, so a single
             // Remove clears it.
-            if (_otherTaxesList.Count > 1 && _otherTaxesList.Contains(OtherTaxesEnum.NotTaxed))
+            if (_otherTaxesList.Count > 1 && _otherTaxesList.Contains(OtherTaxesEnum.None))
             {
-                _otherTaxesList.Remove(OtherTaxesEnum.NotTaxed);
+                _otherTaxesList.Remove(OtherTaxesEnum.None);
             }
 
             handledEvent.TaxParams.OtherTaxesTypes = _otherTaxesList;
@@ -240,13 +240,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             RaisePropertyChanged(() => Transport);
             if (_transport)
             {
-                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.TransportTax);
+                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.Transport);
             }
             else
             {
                 // Removing a value that is not in the list does nothing, so unticking is safe to
                 // repeat.
-                _otherTaxesList.Remove(OtherTaxesEnum.TransportTax);
+                _otherTaxesList.Remove(OtherTaxesEnum.Transport);
             }
         }
 
@@ -256,11 +256,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             RaisePropertyChanged(() => Land);
             if (_land)
             {
-                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.LandTax);
+                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.Land);
             }
             else
             {
-                _otherTaxesList.Remove(OtherTaxesEnum.LandTax);
+                _otherTaxesList.Remove(OtherTaxesEnum.Land);
             }
         }
 
@@ -270,11 +270,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             RaisePropertyChanged(() => Property);
             if (_property)
             {
-                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.PropertyTax);
+                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.Property);
             }
             else
             {
-                _otherTaxesList.Remove(OtherTaxesEnum.PropertyTax);
+                _otherTaxesList.Remove(OtherTaxesEnum.Property);
             }
         }
 
@@ -284,11 +284,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             RaisePropertyChanged(() => Water);
             if (_water)
             {
-                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.WaterTax);
+                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.Water);
             }
             else
             {
-                _otherTaxesList.Remove(OtherTaxesEnum.WaterTax);
+                _otherTaxesList.Remove(OtherTaxesEnum.Water);
             }
         }
 
@@ -298,11 +298,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             RaisePropertyChanged(() => AlcoholExcises);
             if (_alcoholExcises)
             {
-                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.AlcoholExciseTax);
+                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.AlcoholExcises);
             }
             else
             {
-                _otherTaxesList.Remove(OtherTaxesEnum.AlcoholExciseTax);
+                _otherTaxesList.Remove(OtherTaxesEnum.AlcoholExcises);
             }
         }
 
@@ -312,11 +312,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             RaisePropertyChanged(() => GamblingBusiness);
             if (_gamblingBusiness)
             {
-                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.GamblingBusinessTax);
+                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.GamblingBusiness);
             }
             else
             {
-                _otherTaxesList.Remove(OtherTaxesEnum.GamblingBusinessTax);
+                _otherTaxesList.Remove(OtherTaxesEnum.GamblingBusiness);
             }
         }
 
@@ -326,11 +326,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             RaisePropertyChanged(() => Minerals);
             if (_minerals)
             {
-                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.MineralTax);
+                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.Minerals);
             }
             else
             {
-                _otherTaxesList.Remove(OtherTaxesEnum.MineralTax);
+                _otherTaxesList.Remove(OtherTaxesEnum.Minerals);
             }
         }
 
@@ -340,11 +340,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             RaisePropertyChanged(() => Subsoil);
             if (_subsoil)
             {
-                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.SubsoilTax);
+                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.Subsoil);
             }
             else
             {
-                _otherTaxesList.Remove(OtherTaxesEnum.SubsoilTax);
+                _otherTaxesList.Remove(OtherTaxesEnum.Subsoil);
             }
         }
 
@@ -354,11 +354,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             RaisePropertyChanged(() => BelarusImport);
             if (_belarusImport)
             {
-                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.BelarusImportTax);
+                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.BelarusImport);
             }
             else
             {
-                _otherTaxesList.Remove(OtherTaxesEnum.BelarusImportTax);
+                _otherTaxesList.Remove(OtherTaxesEnum.BelarusImport);
             }
         }
 
@@ -368,11 +368,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             RaisePropertyChanged(() => AlcoholReports);
             if (_alcoholReports)
             {
-                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.AlcoholReportTax);
+                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.AlcoholReports);
             }
             else
             {
-                _otherTaxesList.Remove(OtherTaxesEnum.AlcoholReportTax);
+                _otherTaxesList.Remove(OtherTaxesEnum.AlcoholReports);
             }
         }
 
@@ -382,11 +382,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             RaisePropertyChanged(() => InsuredRegister);
             if (_insuredRegister)
             {
-                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.InsuredRegisterTax);
+                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.InsuredRegister);
             }
             else
             {
-                _otherTaxesList.Remove(OtherTaxesEnum.InsuredRegisterTax);
+                _otherTaxesList.Remove(OtherTaxesEnum.InsuredRegister);
             }
         }
 
@@ -396,11 +396,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             RaisePropertyChanged(() => Biological);
             if (_biological)
             {
-                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.BiologicalResourcesTax);
+                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.Biological);
             }
             else
             {
-                _otherTaxesList.Remove(OtherTaxesEnum.BiologicalResourcesTax);
+                _otherTaxesList.Remove(OtherTaxesEnum.Biological);
             }
         }
 
@@ -410,11 +410,11 @@ namespace LANBEREL.Infrastructure.Module.Views
             RaisePropertyChanged(() => NatureInfluence);
             if (_natureInfluence)
             {
-                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.NatureInfluenceTax);
+                _otherTaxesList.AddIfNotContains(OtherTaxesEnum.NatureInfluence);
             }
             else
             {
-                _otherTaxesList.Remove(OtherTaxesEnum.NatureInfluenceTax);
+                _otherTaxesList.Remove(OtherTaxesEnum.NatureInfluence);
             }
         }
 
@@ -424,19 +424,19 @@ namespace LANBEREL.Infrastructure.Module.Views
         /// </summary>
         private void UpdateView()
         {
-            Transport = _otherTaxesList.Contains(OtherTaxesEnum.TransportTax);
-            Land = _otherTaxesList.Contains(OtherTaxesEnum.LandTax);
-            Property = _otherTaxesList.Contains(OtherTaxesEnum.PropertyTax);
-            Water = _otherTaxesList.Contains(OtherTaxesEnum.WaterTax);
-            AlcoholExcises = _otherTaxesList.Contains(OtherTaxesEnum.AlcoholExciseTax);
-            GamblingBusiness = _otherTaxesList.Contains(OtherTaxesEnum.GamblingBusinessTax);
-            Minerals = _otherTaxesList.Contains(OtherTaxesEnum.MineralTax);
-            Subsoil = _otherTaxesList.Contains(OtherTaxesEnum.SubsoilTax);
-            BelarusImport = _otherTaxesList.Contains(OtherTaxesEnum.BelarusImportTax);
-            AlcoholReports = _otherTaxesList.Contains(OtherTaxesEnum.AlcoholReportTax);
-            InsuredRegister = _otherTaxesList.Contains(OtherTaxesEnum.InsuredRegisterTax);
-            Biological = _otherTaxesList.Contains(OtherTaxesEnum.BiologicalResourcesTax);
-            NatureInfluence = _otherTaxesList.Contains(OtherTaxesEnum.NatureInfluenceTax);
+            Transport = _otherTaxesList.Contains(OtherTaxesEnum.Transport);
+            Land = _otherTaxesList.Contains(OtherTaxesEnum.Land);
+            Property = _otherTaxesList.Contains(OtherTaxesEnum.Property);
+            Water = _otherTaxesList.Contains(OtherTaxesEnum.Water);
+            AlcoholExcises = _otherTaxesList.Contains(OtherTaxesEnum.AlcoholExcises);
+            GamblingBusiness = _otherTaxesList.Contains(OtherTaxesEnum.GamblingBusiness);
+            Minerals = _otherTaxesList.Contains(OtherTaxesEnum.Minerals);
+            Subsoil = _otherTaxesList.Contains(OtherTaxesEnum.Subsoil);
+            BelarusImport = _otherTaxesList.Contains(OtherTaxesEnum.BelarusImport);
+            AlcoholReports = _otherTaxesList.Contains(OtherTaxesEnum.AlcoholReports);
+            InsuredRegister = _otherTaxesList.Contains(OtherTaxesEnum.InsuredRegister);
+            Biological = _otherTaxesList.Contains(OtherTaxesEnum.Biological);
+            NatureInfluence = _otherTaxesList.Contains(OtherTaxesEnum.NatureInfluence);
         }
 
         #region IRegionMemberLifetime

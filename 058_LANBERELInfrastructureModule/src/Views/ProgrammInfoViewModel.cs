@@ -54,7 +54,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             _commands = new CommandCollection();
 
             // Licences are always checked against PlatformSPSv3 on this screen.
-            _product = Product.PlatformSPSv3;
+            _product = Product.SPSClient4;
 
             _license = new License();
             
@@ -216,10 +216,10 @@ namespace LANBEREL.Infrastructure.Module.Views
             
             // The date is shown for any state other than activated, except for expired beta or
             // commercial-demo licences. An activated licence never shows a date.
-            if (LicenseState != LicenseState.LicenseActivated
-                && (LicenseState != LicenseState.LicenseExpired
+            if (LicenseState != LicenseState.ActiveLicense
+                && (LicenseState != LicenseState.ExpiredLicense
                    || (_license.LicenseType != LicenseType.TypeBeta
-                      && _license.LicenseType != LicenseType.TypeCommercialDemo)))
+                      && _license.LicenseType != LicenseType.Evaluation)))
             {
                 HasExpireDate = true;
 

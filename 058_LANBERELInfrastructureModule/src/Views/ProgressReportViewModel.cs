@@ -8,10 +8,7 @@ using Microsoft.Practices.Prism.Events;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Events.Exchanges;
 using LANBEREL.Infrastructure.Interface.Services;
-using LANBEREL.Infrastructure.Module.Utils;
-using LANBEREL.PresentationLibrary.Animations;
 using LANBEREL.Repository.Activities;
-using LANBEREL.Repository.Activities.Concrete;
 using LANBEREL.Repository.Activities.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Repository.ProgressReport.Enums;
@@ -25,8 +22,6 @@ using Microsoft.Practices.Prism.Commands;
 using LANBEREL.Resources.Common;
 using LANBEREL.Repository;
 using Microsoft.Practices.Prism.Regions;
-using LANBEREL.Repository.Dates;
-using LANBEREL.Repository.Date;
 using Microsoft.Practices.ServiceLocation;
 using System.Threading;
 using System.Windows;
@@ -37,11 +32,7 @@ using System.Text;
 using System.Diagnostics;
 using System.Security.Cryptography;
 using LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContract;
-using LANBEREL.Infrastructure.DAL.Interfaces.Factories;
-using LANBEREL.Utility.OrgStructureInteraction;
-using LANBEREL.Infrastructure.Module.Views.RegistrationWizard;
 using LANBEREL.Utility;
-using LANBEREL.Infrastructure.Module.InfrastructureData;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {
@@ -484,7 +475,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // block for about 2.5 s. The close actions and CanCloseDialog then run back on the UI
             // thread.
             IsCurrentActivityStopping = true;
-            if (_executedActivity.IsNotNull() && _executedActivity.RunningStatus == ActivityRunningStatus.IsRunning)
+            if (_executedActivity.IsNotNull() && _executedActivity.RunningStatus == ActivityRunningStatus.During)
             {
                 CurrentEvent = "Отмена операции...";
             }
@@ -505,7 +496,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         private void HandleCancelCommand()
         {
             IsCurrentActivityStopping = true;
-            if (_executedActivity.IsNotNull() && _executedActivity.RunningStatus == ActivityRunningStatus.IsRunning)
+            if (_executedActivity.IsNotNull() && _executedActivity.RunningStatus == ActivityRunningStatus.During)
             {
                 CurrentEvent = "Отмена операции...";
             }
@@ -738,7 +729,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
                 var sw = new Stopwatch();
                 sw.Start();
-                while (executedActivity.RunningStatus == ActivityRunningStatus.IsRunning)
+                while (executedActivity.RunningStatus == ActivityRunningStatus.During)
                 {
                     if (sw.ElapsedMilliseconds > MaxMillisecondsToWaitStopping)
                     {

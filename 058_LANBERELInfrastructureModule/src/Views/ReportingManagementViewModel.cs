@@ -13,9 +13,7 @@ using LANBEREL.Utility.MVVM;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LANBEREL.Infrastructure.Interface.Events.UserRights;
 using LANBEREL.Utility.WPF;
-using LANBEREL.Infrastructure.Interface.Events.Notification;
 using LANBEREL.Infrastructure.Interface.Enums;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Entities.ReportingNavigation;
@@ -67,7 +65,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             _appState = appState;
             _settings = settings;
 
-            _state = ReportingPartsNames.ReportContentList;
+            _state = ReportingPartsNames.ReportingList;
 
 
             SubscribeEvents();
@@ -168,8 +166,8 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             // Order matters: SetState may clear the selected company before the list is reloaded
             // without a company filter, then the tree selection is cleared to match.
-            SetState(ReportingPartsNames.ReportContentList, false);
-            NavigateTo(ReportingPartsNames.ReportContentList, null, true);
+            SetState(ReportingPartsNames.ReportingList, false);
+            NavigateTo(ReportingPartsNames.ReportingList, null, true);
             _eventAggregator.GetEvent<CleanTreeSelectionEvent>().Publish(null);
         }
 
@@ -186,7 +184,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
             switch (x)
             {
-                case ReportingPartsNames.SelectDocumentCreationType:
+                case ReportingPartsNames.CreateNew:
                     // The confirm command is dropped before the creation view loads, presumably so
                     // the new view can register it again without a duplicate.
                     _globalCommands.UnregisterCommand("inf:ConfirmReportingCreationCommand");
@@ -195,7 +193,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
                     _regionManager.RequestNavigate("inf:ContentPanelRegion", ViewNames.StartReportingCreationView);
                     break;
-                case ReportingPartsNames.SendClarification:
+                case ReportingPartsNames.CreateFromSent:
 
                     _regionManager.RequestNavigate("inf:ReportingContentPanelRegion", CommonViewNames.ContentView);
 
@@ -203,13 +201,13 @@ namespace LANBEREL.Infrastructure.Module.Views
 
                     break;
 
-                case ReportingPartsNames.ImportReport:
+                case ReportingPartsNames.Import:
 
                     _regionManager.RequestNavigate("inf:ReportingContentPanelRegion", CommonViewNames.ContentView);
                     _regionManager.RequestNavigate("inf:ContentPanelRegion", ViewNames.ImportReportView);
                     break;
 
-                case ReportingPartsNames.CreateLettersPart:
+                case ReportingPartsNames.Letter:
                     _globalCommands.UnregisterCommand("inf:ConfirmLetterCreationCommand");
                     _regionManager.RequestNavigate("inf:ReportingContentPanelRegion", ViewNames.StartLetterCreationView);
                     // Clearing the creation region makes each letter start from an empty form
@@ -217,7 +215,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                     _regionManager.ClearRegion("inf:LetterCreationRegion");
                     break;
 
-                case ReportingPartsNames.CreateVerificationRequestPart:
+                case ReportingPartsNames.Request:
                 {
                     _globalCommands.UnregisterCommand("inf:SendVerificationRequestCommand");
                     _regionManager.RequestNavigate("inf:ReportingContentPanelRegion", ViewNames.VerificationRequestView);
@@ -225,14 +223,14 @@ namespace LANBEREL.Infrastructure.Module.Views
                     break;
                 }
 
-                case ReportingPartsNames.Default:
+                case ReportingPartsNames.None:
                     {
                         NavigateDocList();
                         
                         break;
                     }
 
-                case ReportingPartsNames.ReportContentList:
+                case ReportingPartsNames.ReportingList:
                     {
                         NavigateDocList();
 
@@ -298,15 +296,15 @@ namespace LANBEREL.Infrastructure.Module.Views
 
             // State is set to Default directly, skipping SetState's mapping to ReportContentList,
             // so it reads Default while the dirty-documents list is shown.
-            _state = ReportingPartsNames.Default;
+            _state = ReportingPartsNames.None;
             RaisePropertyChanged(() => State);
 
             // _state is always Default at this point, so this always closes the creation panel.
             switch (_state)
             {
-                case ReportingPartsNames.SelectDocumentCreationType:
-                case ReportingPartsNames.SendClarification:
-                case ReportingPartsNames.ImportReport:
+                case ReportingPartsNames.CreateNew:
+                case ReportingPartsNames.CreateFromSent:
+                case ReportingPartsNames.Import:
                     _isCreationPanelOpen = true;
                     RaisePropertyChanged(() => IsCreationPanelOpen);
                     break;
@@ -335,17 +333,17 @@ namespace LANBEREL.Infrastructure.Module.Views
             _lastState = _state;
             // Default is stored as ReportContentList, so via this method State never holds
             // Default.
-            _state = value == ReportingPartsNames.Default ? ReportingPartsNames.ReportContentList : value;
+            _state = value == ReportingPartsNames.None ? ReportingPartsNames.ReportingList : value;
             RaisePropertyChanged(() => State);
 
             switch (_state)
             {
-                case ReportingPartsNames.SelectDocumentCreationType:
-                case ReportingPartsNames.SendClarification:
-                case ReportingPartsNames.ImportReport:
+                case ReportingPartsNames.CreateNew:
+                case ReportingPartsNames.CreateFromSent:
+                case ReportingPartsNames.Import:
                     _isCreationPanelOpen = true;
                     break;
-                case ReportingPartsNames.ReportContentList:
+                case ReportingPartsNames.ReportingList:
                     var isSameState = _lastState == _state;
                     // Only a repeated UI selection of the list clears the company filter; the
                     // first switch to the list keeps it.

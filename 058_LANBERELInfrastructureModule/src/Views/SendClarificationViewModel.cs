@@ -14,7 +14,6 @@ using LANBEREL.Infrastructure.Interface.Enums;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.Extensions.Linq;
 using LANBEREL.Utility.Extensions.Prism;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.UnitOfWork;
@@ -172,7 +171,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private void HandleGoBack()
         {
-            _eventAggregator.GetEvent<NavigateToReportingRequestedEvent>().Publish(new NavigateToReportingRequestedArgs{State = ReportingPartsNames.NavigationMenuRegion, Company = _appState.CurrentSelectedCompany, WithoutRefresh = false});
+            _eventAggregator.GetEvent<NavigateToReportingRequestedEvent>().Publish(new NavigateToReportingRequestedArgs{State = ReportingPartsNames.ReportingList, Company = _appState.CurrentSelectedCompany, WithoutRefresh = false});
         }
 
         private void LoadCompaniesList()

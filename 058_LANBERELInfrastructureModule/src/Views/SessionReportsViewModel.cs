@@ -24,7 +24,6 @@ using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions.EnumExtensions;
-using LANBEREL.FormInfrastructure.ExportImportService;
 using System.Runtime.CompilerServices;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.DAL.Services;
@@ -170,7 +169,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 return new ModuleType[]
                    {
                        ModuleType.None,
-                       ModuleType.Inf,
+                       ModuleType.Infrastructure,
                        ModuleType.Ref,
                        ModuleType.FRMO,
                        ModuleType.Doc,

@@ -23,6 +23,7 @@ using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface;
+using Category = Microsoft.Practices.Prism.Logging.Category;
 
 
 namespace LANBEREL.Infrastructure.Module.Views
@@ -59,7 +60,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // known to it before any page navigation starts.
             ConfigureNavigationDispatcher();
             // Setting State here already navigates, because the setter calls NavigateTo.
-            State = SettingsPartsNames.UpdateCenter;
+            State = SettingsPartsNames.UpdateCenterPart;
             ConfirmDialog = new UserDialogRequest();
 
             SetupViewModel();
@@ -68,7 +69,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         private void ConfigureNavigationDispatcher()
         {
             _pagenavigationDispatcher.Register(
-                Infrastructure.Interface.Enums.HeaderPartsNames.Settings,
+                Infrastructure.Interface.Enums.HeaderPartsNames.SettingsPart,
                 IsSettingsChangedFunc,
                 ShowNavigateDialog);
             _logger.Log("SettingsNavigationViewModel сконфигурировали диспетчер", Category.Debug, Priority.Low);
@@ -89,7 +90,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                     {
                         _eventAggregator.GetEvent<Infrastructure.Interface.Events.DiscardSettingsChangesEvent>()
                                     .Publish(null);
-                        _pagenavigationDispatcher.SetNavigationRequest(Infrastructure.Interface.Enums.HeaderPartsNames.Settings, true);
+                        _pagenavigationDispatcher.SetNavigationRequest(Infrastructure.Interface.Enums.HeaderPartsNames.SettingsPart, true);
                     });
 
                     // Close does nothing, so no navigation request is set and the user stays in
@@ -107,13 +108,13 @@ namespace LANBEREL.Infrastructure.Module.Views
                         // The actions run in that order, and a null list is skipped.
                         args.SaveSettingsActions?
                             .Foreach(a => a());
-                        _pagenavigationDispatcher.SetNavigationRequest(Infrastructure.Interface.Enums.HeaderPartsNames.Settings, true);
+                        _pagenavigationDispatcher.SetNavigationRequest(Infrastructure.Interface.Enums.HeaderPartsNames.SettingsPart, true);
                     });
                     ConfirmDialog.Raise(cancell, close, ok);
                 }
                 else
                 {
-                    _pagenavigationDispatcher.SetNavigationRequest(Infrastructure.Interface.Enums.HeaderPartsNames.Settings, true);
+                    _pagenavigationDispatcher.SetNavigationRequest(Infrastructure.Interface.Enums.HeaderPartsNames.SettingsPart, true);
                 }
             }, DispatcherPriority.Normal);
         }
@@ -159,7 +160,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             // Each visit to the settings area opens the update center page. If State is already
             // UpdateCenter, the setter does nothing and no navigation is made.
-            State = SettingsPartsNames.UpdateCenter;
+            State = SettingsPartsNames.UpdateCenterPart;
         }
         #endregion
 
@@ -193,34 +194,34 @@ namespace LANBEREL.Infrastructure.Module.Views
 
             switch (x.Value)
             {
-                case SettingsPartsNames.CommonSettings:
+                case SettingsPartsNames.CommonPart:
                     _regionManager.RequestNavigate("inf:SettingsContentRegion", ViewNames.CommonSettingsView, OnNavigate);
                     break;
-                case SettingsPartsNames.NetSettings:
+                case SettingsPartsNames.NetPart:
                     _regionManager.RequestNavigate("inf:SettingsContentRegion", ViewNames.NetSettingsView, OnNavigate);
                     break;
-                case SettingsPartsNames.ModuleSettings:
+                case SettingsPartsNames.ModulesPart:
                     _regionManager.RequestNavigate("inf:SettingsContentRegion", ViewNames.ModulesSettingsView, OnNavigate);
                     break;
-                case SettingsPartsNames.UpdateCenter:
+                case SettingsPartsNames.UpdateCenterPart:
                     _regionManager.RequestNavigate("inf:SettingsContentRegion", ViewNames.UpdateCenterView, OnNavigate);
                     break;
-                case SettingsPartsNames.SessionReports:
+                case SettingsPartsNames.SessionsReportsPart:
                     _regionManager.RequestNavigate("inf:SettingsContentRegion", ViewNames.SessionReportsView, OnNavigate);
                     break;
                 case SettingsPartsNames.SummarySentDocumentsList:
                     _regionManager.RequestNavigate("inf:SettingsContentRegion", ViewNames.SummarySentDocumentsListView, OnNavigate);
                     break;
-                case SettingsPartsNames.ProgrammInfo:
+                case SettingsPartsNames.ProgrammInfoPart:
                     _regionManager.RequestNavigate("inf:SettingsContentRegion", ViewNames.ProgrammInfoView, OnNavigate);
                     break;
-                case SettingsPartsNames.SyncSettings:
+                case SettingsPartsNames.SyncPart:
                     _regionManager.RequestNavigate("inf:SettingsContentRegion", ViewNames.SyncSettingsView, OnNavigate);
                     break;
-                case SettingsPartsNames.ExternalMigrationSettings:
+                case SettingsPartsNames.ExternalMigrationPart:
                     _regionManager.RequestNavigate("inf:SettingsContentRegion", ViewNames.ExternalMigrationSettingsView, OnNavigate);
                     break;
-                case SettingsPartsNames.UI:
+                case SettingsPartsNames.UISettingsPart:
                     _regionManager.RequestNavigate("inf:SettingsContentRegion", ViewNames.UISettingsView, OnNavigate);
                     break;
             }

@@ -259,7 +259,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // current company without reloading.
             _eventAggregator.GetEvent<NavigateToReportingRequestedEvent>().Publish(new NavigateToReportingRequestedArgs
             {
-                State = ReportingPartsNames.CreationReportingView,
+                State = ReportingPartsNames.Letter,
                 Company = _appState.CurrentSelectedCompany,
                 WithoutRefresh = true
             });

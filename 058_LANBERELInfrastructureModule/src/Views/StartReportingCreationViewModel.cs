@@ -8,16 +8,12 @@ using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Infrastructure.DAL;
-using LANBEREL.Infrastructure.DAL.Commands;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Enums;
 using LANBEREL.Infrastructure.Interface.Events;
-using LANBEREL.Infrastructure.Interface.Events.Internal;
-using LANBEREL.Infrastructure.Interface.Events.Internal.PropagateActiveReportFilters;
-using LANBEREL.Infrastructure.Interface.Events.Reporting;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.Enums;
@@ -29,7 +25,6 @@ using LANBEREL.Utility.Extensions.Prism;
 
 using ICompany = LANBEREL.Infrastructure.DAL.Entities.ICompany;
 using ModuleType = LANBEREL.Repository.Enums.ModuleType;
-using LANBEREL.Infrastructure.Migration.Import;
 
 #endregion
 
@@ -265,7 +260,7 @@ namespace LANBEREL.Infrastructure.Module.Views {
             // Goes back to the parameter editing state for the application's current company, not
             // for the company selected here.
             _eventAggregator.GetEvent<NavigateToReportingRequestedEvent>().Publish(new NavigateToReportingRequestedArgs() {
-                State = ReportingPartsNames.ReportParamsEdit,
+                State = ReportingPartsNames.CreateNew,
                 Company = _appState.CurrentSelectedCompany,
                 WithoutRefresh = false
             });

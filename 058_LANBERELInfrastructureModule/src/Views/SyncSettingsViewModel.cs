@@ -150,7 +150,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             var IsChangeSettings = SaveChangedSettings;
             if (IsChangeSettings.CanExecute(null))
             {
-                arg.ChangedPart.Add(SettingsPartsNames.SyncSettings);
+                arg.ChangedPart.Add(SettingsPartsNames.SyncPart);
                 arg.SaveSettingsActions.Add(() => IsChangeSettings.Execute(null));
             }
         }

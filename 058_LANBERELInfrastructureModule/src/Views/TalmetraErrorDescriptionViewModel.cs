@@ -109,7 +109,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             this.Description = this._talmetraError.Description;
 
             // Any non-XSD error returns early, so the path stays empty and HasPath stays false.
-            if (this._talmetraError.TalmetraErrorSource != TalmetraErrorSource.Xsd)
+            if (this._talmetraError.TalmetraErrorSource != TalmetraErrorSource.CommonByXSD)
             {
                 var schematronError = this._talmetraError as ISchematronTalmetraError;
                 if (schematronError != null)

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.Practices.Prism.Commands;
 using LANBEREL.Utility;
 using LANBEREL.Utility.ApplicationArgs;
-using LANBEREL.Utility.Misc.Debug;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Properties;
 

@@ -6,7 +6,6 @@ using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Module.Events;
 using LANBEREL.Utility;
-using LANBEREL.Utility.Attributes.Settings;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.IO;

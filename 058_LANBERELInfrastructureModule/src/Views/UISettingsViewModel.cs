@@ -9,6 +9,7 @@ using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using System;
 using Microsoft.Practices.Unity;
+using LANBEREL.Infrastructure.Interface;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {
@@ -136,7 +137,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
             if (isChanged.HasSettingsChanges)
             {
-                arg.ChangedPart.Add(SettingsPartsNames.UIPart);
+                arg.ChangedPart.Add(SettingsPartsNames.UISettingsPart);
 
                 var actionList = isChanged.SaveSettingsActions;
                 // The null check covers subscribers that report changes without supplying any save

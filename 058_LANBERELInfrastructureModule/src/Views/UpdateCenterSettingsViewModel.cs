@@ -313,7 +313,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 // measures the interval in days.
                 switch (value)
                 {
-                    case UpdatesMode.Automatic:
+                    case UpdatesMode.Auto:
                         ConfirmNotificationUpdateCenterOpened = false;
                         AutoCloseUpdateCenter = false;
                         UpdateTaxFormsOnRequest = true;
@@ -323,7 +323,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                         IsCheckUpdatesIntervalEnabled = true;
                         UpdateEvery = updateEverySomeHours;
                         break;
-                    case UpdatesMode.ByRequest:
+                    case UpdatesMode.Manual:
                         ConfirmNotificationUpdateCenterOpened = false;
                         AutoCloseUpdateCenter = false;
                         IsUpdateTaxFormsCheckBoxEnabled = true;
@@ -331,7 +331,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                         IsAutoCloseUpdateCheckBoxEnabled = false;
                         IsCheckUpdatesIntervalEnabled = false;
                         break;
-                    case UpdatesMode.WithConfirmation:
+                    case UpdatesMode.Check:
                         IsConfirmNotificationCheckBoxEnabled = true;
                         IsAutoCloseUpdateCheckBoxEnabled = true;
                         IsUpdateTaxFormsCheckBoxEnabled = true;
@@ -637,19 +637,19 @@ namespace LANBEREL.Infrastructure.Module.Views
             // The UpdatesMode setter returns early when the stored mode equals the field's initial
             // default, so its switch may not have run. These checks set the interval unit and its
             // enabled state from the loaded mode in every case.
-            if (UpdatesMode == UpdatesMode.Automatic)
+            if (UpdatesMode == UpdatesMode.Auto)
             {
                 UpdateEvery = updateEverySomeHours;
                 IsCheckUpdatesIntervalEnabled = true;
             }
 
-            if (UpdatesMode == UpdatesMode.WithConfirmation)
+            if (UpdatesMode == UpdatesMode.Check)
             {
                 UpdateEvery = updateEverySomeDay;
                 IsCheckUpdatesIntervalEnabled = true;
             }
 
-            if (UpdatesMode == UpdatesMode.ByRequest)
+            if (UpdatesMode == UpdatesMode.Manual)
                 IsCheckUpdatesIntervalEnabled = false;
 
             WatchForChanges(() => UpdatesMode, value => _settingsService.SaveSetting("inf:UpdatesMode", (int)value));

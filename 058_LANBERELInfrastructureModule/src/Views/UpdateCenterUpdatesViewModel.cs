@@ -24,7 +24,6 @@ using LANBEREL.Repository.Activities.ActivitiesScheduling;
 using LANBEREL.Repository.Activities.Entities.Activities;
 using LANBEREL.Repository.Activities.Enums;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.Managers;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Repository.ProgressReport.Enums;
 using LANBEREL.Utility;
@@ -335,11 +334,11 @@ namespace LANBEREL.Infrastructure.Module.Views
 
             // All groups share the same three command instances. The command parameter is the
             // group view model, which tells them which group to run.
-            _updateGroups.Add(UpdateActivityGroupName.ApplicationVersions, new UpdateActivityGroupViewModel(UpdateActivityGroupName.ApplicationVersions, checkUpdatesCommand, updateCommand, stopCommand));
+            _updateGroups.Add(UpdateActivityGroupName.Application, new UpdateActivityGroupViewModel(UpdateActivityGroupName.Application, checkUpdatesCommand, updateCommand, stopCommand));
             _updateGroups.Add(UpdateActivityGroupName.Dictionaries, new UpdateActivityGroupViewModel(UpdateActivityGroupName.Dictionaries, checkUpdatesCommand, updateCommand, stopCommand));
-            _updateGroups.Add(UpdateActivityGroupName.FTSTemplates, new UpdateActivityGroupViewModel(UpdateActivityGroupName.FTSTemplates, checkUpdatesCommand, updateCommand, stopCommand));
-            _updateGroups.Add(UpdateActivityGroupName.ZENDATRATemplates, new UpdateActivityGroupViewModel(UpdateActivityGroupName.ZENDATRATemplates, checkUpdatesCommand, updateCommand, stopCommand));
-            _updateGroups.Add(UpdateActivityGroupName.ServerConnection, new UpdateActivityGroupViewModel(UpdateActivityGroupName.ServerConnection, checkUpdatesCommand, updateCommand, stopCommand));
+            _updateGroups.Add(UpdateActivityGroupName.FsgsUpdateForms, new UpdateActivityGroupViewModel(UpdateActivityGroupName.FsgsUpdateForms, checkUpdatesCommand, updateCommand, stopCommand));
+            _updateGroups.Add(UpdateActivityGroupName.TaxUpdateTemplates, new UpdateActivityGroupViewModel(UpdateActivityGroupName.TaxUpdateTemplates, checkUpdatesCommand, updateCommand, stopCommand));
+            _updateGroups.Add(UpdateActivityGroupName.Connection, new UpdateActivityGroupViewModel(UpdateActivityGroupName.Connection, checkUpdatesCommand, updateCommand, stopCommand));
         }
 
         private void HandleStopProcess(IUpdateActivityGroupViewModel x)
@@ -465,10 +464,10 @@ namespace LANBEREL.Infrastructure.Module.Views
         /// </summary>
         UpdateActivityGroupName GetGroups()
         {
-            return UpdateActivityGroupName.ApplicationVersions
-                | UpdateActivityGroupName.ZENDATRATemplates
-                | UpdateActivityGroupName.FTSTemplates
-                | UpdateActivityGroupName.ServerConnection
+            return UpdateActivityGroupName.Application
+                | UpdateActivityGroupName.TaxUpdateTemplates
+                | UpdateActivityGroupName.FsgsUpdateForms
+                | UpdateActivityGroupName.Connection
                 | UpdateActivityGroupName.Dictionaries;
         }
 
@@ -478,7 +477,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             if(_updateGroups.ContainsKey(e.Data))
                 switch (e.Data)
                 {
-                    case UpdateActivityGroupName.ApplicationVersions:
+                    case UpdateActivityGroupName.Application:
                         
                         AddMessage(new ProtocolMessage("Программное обеспечение"));
                         // The found version is cleared only when checking. During an update it is
@@ -489,15 +488,15 @@ namespace LANBEREL.Infrastructure.Module.Views
                         }
                         break;
 
-                    case UpdateActivityGroupName.ServerConnection:
+                    case UpdateActivityGroupName.Connection:
                         AddMessage(new ProtocolMessage("Справочники"));
                         break;
 
-                    case UpdateActivityGroupName.ZENDATRATemplates:
+                    case UpdateActivityGroupName.TaxUpdateTemplates:
                         AddMessage(new ProtocolMessage("Шаблоны форм ФНС"));
                         break;
 
-                    case UpdateActivityGroupName.FTSTemplates:
+                    case UpdateActivityGroupName.FsgsUpdateForms:
                         AddMessage(new ProtocolMessage("Шаблоны форм ФСГС"));
                         break;
 
@@ -516,7 +515,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             if (_updateGroups.ContainsKey(e.GroupName))
             {
-                if (e.Result == ActivityCompleteResult.Faulted)
+                if (e.Result == ActivityCompleteResult.Error)
                 {
                     if (_updateGroups[e.GroupName].State != ActivityGroupProcessigState.Error)
                     {
@@ -524,13 +523,13 @@ namespace LANBEREL.Infrastructure.Module.Views
                         _updateGroups[e.GroupName].UpdateState(ActivityGroupProcessigState.Error);
                     }
                 }
-                else if (e.Result == ActivityCompleteResult.Canceled)
+                else if (e.Result == ActivityCompleteResult.Halted)
                 {
                     AddMessage(new ProtocolMessage("Прерывание операции выполнения...", ProtocolMessageStatus.Warning));
                     _updateGroups[e.GroupName].UpdateProgress("Прервано");
                     _updateGroups[e.GroupName].UpdateState(ActivityGroupProcessigState.Interupted);
                 }
-                else if (e.Result == ActivityCompleteResult.RunToCompletion)
+                else if (e.Result == ActivityCompleteResult.Success)
                 {
                     if (_updateGroups[e.GroupName].State == ActivityGroupProcessigState.Updating)
                     {
@@ -538,7 +537,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                         _updateGroups[e.GroupName].UpdateState(ActivityGroupProcessigState.Updated);
                         // After a successful application update, the found version no longer
                         // applies.
-                        if (e.GroupName == UpdateActivityGroupName.ApplicationVersions)
+                        if (e.GroupName == UpdateActivityGroupName.Application)
                         {
                             NewAppVersion = null;
                         }
@@ -574,20 +573,20 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             // The error text is written to the protocol for every faulted activity that carries an
             // exception.
-            if (e.Result == ActivityCompleteResult.Faulted && e.Error != null)
+            if (e.Result == ActivityCompleteResult.Error && e.Error != null)
             {
                 AddMessage(new ProtocolMessage(e.Error.Message, ProtocolMessageStatus.Error));
             }
 
             // A canceled activity still records its count. HasUpdates below, however, requires
             // RunToCompletion.
-            bool fillUpdatesCount = e.Result != ActivityCompleteResult.Faulted
+            bool fillUpdatesCount = e.Result != ActivityCompleteResult.Error
                 && e.Activity.UpdateMode == LANBEREL.Repository.Enums.UpdateMode.CheckOnly
                 && e.Activity.UpdatesCount > 0;
 
             // HasUpdates only ever becomes true here. The commands reset it to false before each
             // run.
-            if (e.Result == ActivityCompleteResult.RunToCompletion && e.Activity.UpdatesCount > 0 && e.Activity.UpdateMode == LANBEREL.Repository.Enums.UpdateMode.CheckOnly)
+            if (e.Result == ActivityCompleteResult.Success && e.Activity.UpdatesCount > 0 && e.Activity.UpdateMode == LANBEREL.Repository.Enums.UpdateMode.CheckOnly)
             {
                 HasUpdates = true;
             }
@@ -599,10 +598,10 @@ namespace LANBEREL.Infrastructure.Module.Views
                     break;
                 case UpdateRequestNames.GetAppUpdateInfo:
 
-                    if (e.Result == ActivityCompleteResult.Faulted)
+                    if (e.Result == ActivityCompleteResult.Error)
                     {
-                        _updateGroups[UpdateActivityGroupName.ApplicationVersions].UpdateProgress("Ошибка обновления ПО");
-                        _updateGroups[UpdateActivityGroupName.ApplicationVersions].UpdateState(ActivityGroupProcessigState.Error);
+                        _updateGroups[UpdateActivityGroupName.Application].UpdateProgress("Ошибка обновления ПО");
+                        _updateGroups[UpdateActivityGroupName.Application].UpdateState(ActivityGroupProcessigState.Error);
                     }
                     else
                     {
@@ -615,9 +614,9 @@ namespace LANBEREL.Infrastructure.Module.Views
                         {
                             NewAppVersion = updateActivity.UpdateInfo.Version;
                             HasAppUpdate = true;
-                            _updateGroups[UpdateActivityGroupName.ApplicationVersions].Updates[e.Activity.ByRequestName] = e.Activity.UpdatesCount;
-                            _updateGroups[UpdateActivityGroupName.ApplicationVersions].UpdateProgress(String.Format("Доступна версия: {0}", NewAppVersion));
-                            _updateGroups[UpdateActivityGroupName.ApplicationVersions].UpdateState(ActivityGroupProcessigState.ReadyToUpdate);
+                            _updateGroups[UpdateActivityGroupName.Application].Updates[e.Activity.ByRequestName] = e.Activity.UpdatesCount;
+                            _updateGroups[UpdateActivityGroupName.Application].UpdateProgress(String.Format("Доступна версия: {0}", NewAppVersion));
+                            _updateGroups[UpdateActivityGroupName.Application].UpdateState(ActivityGroupProcessigState.ReadyToUpdate);
                         }
                         else
                         {
@@ -630,7 +629,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 case UpdateRequestNames.ServerSettings:
                     if (fillUpdatesCount)
                     {
-                        _updateGroups[UpdateActivityGroupName.ServerConnection].Updates[e.Activity.ByRequestName] = e.Activity.UpdatesCount;
+                        _updateGroups[UpdateActivityGroupName.Connection].Updates[e.Activity.ByRequestName] = e.Activity.UpdatesCount;
                     }
                     break;
 
@@ -661,16 +660,16 @@ namespace LANBEREL.Infrastructure.Module.Views
                 case UpdateRequestNames.ТemplateZENDATRACommon:
                     if (fillUpdatesCount)
                     {
-                        _updateGroups[UpdateActivityGroupName.ZENDATRATemplates].Updates[e.Activity.ByRequestName] = e.Activity.UpdatesCount;
-                        _updateGroups[UpdateActivityGroupName.ZENDATRATemplates].UpdateProgress(String.Format("Новых шаблонов: {0}", _updateGroups[UpdateActivityGroupName.ZENDATRATemplates].Updates.Sum(x => x.Value)));
-                        _updateGroups[UpdateActivityGroupName.ZENDATRATemplates].UpdateState(ActivityGroupProcessigState.ReadyToUpdate);
+                        _updateGroups[UpdateActivityGroupName.TaxUpdateTemplates].Updates[e.Activity.ByRequestName] = e.Activity.UpdatesCount;
+                        _updateGroups[UpdateActivityGroupName.TaxUpdateTemplates].UpdateProgress(String.Format("Новых шаблонов: {0}", _updateGroups[UpdateActivityGroupName.TaxUpdateTemplates].Updates.Sum(x => x.Value)));
+                        _updateGroups[UpdateActivityGroupName.TaxUpdateTemplates].UpdateState(ActivityGroupProcessigState.ReadyToUpdate);
                     }
                     break;
 
                 case UpdateRequestNames.TemplateFTSCommon:
                     if (fillUpdatesCount)
                     {
-                        _updateGroups[UpdateActivityGroupName.FTSTemplates].Updates[e.Activity.ByRequestName] = e.Activity.UpdatesCount;
+                        _updateGroups[UpdateActivityGroupName.FsgsUpdateForms].Updates[e.Activity.ByRequestName] = e.Activity.UpdatesCount;
                     }
                     break;
 
@@ -678,7 +677,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 // A completed update publishes an event so that listeners outside this screen can
                 // refresh.
                 case UpdateRequestNames.ТemplateUserClassifierContent:
-                    if (e.Result == ActivityCompleteResult.RunToCompletion)
+                    if (e.Result == ActivityCompleteResult.Success)
                     {
                         switch (e.Activity.UpdateMode)
                         {
@@ -690,7 +689,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                                 break;
                         }
                     }
-                    else if (e.Result == ActivityCompleteResult.Faulted && e.Error != null)
+                    else if (e.Result == ActivityCompleteResult.Error && e.Error != null)
                     {
                         AddMessage(new ProtocolMessage(e.Error.Message, ProtocolMessageStatus.Error));
                     }
@@ -756,10 +755,10 @@ namespace LANBEREL.Infrastructure.Module.Views
             {
                 switch (item)
                 {
-                    case UpdateActivityGroupName.ApplicationVersions:
+                    case UpdateActivityGroupName.Application:
                         requests = requests.Request(UpdateRequestNames.GetAppUpdateInfo);
                         break;
-                    case UpdateActivityGroupName.ServerConnection:
+                    case UpdateActivityGroupName.Connection:
                         requests = requests.Request(UpdateRequestNames.ServerSettings);
                         break;
                     case UpdateActivityGroupName.Dictionaries:
@@ -779,10 +778,10 @@ namespace LANBEREL.Infrastructure.Module.Views
                             .Request(UpdateRequestNames.ТemplateZENDATRA06)
                             .Request(UpdateRequestNames.ТemplateZENDATRA12);
                         break;
-                    case UpdateActivityGroupName.FTSTemplates:
+                    case UpdateActivityGroupName.FsgsUpdateForms:
                         requests = requests.Request(UpdateRequestNames.TemplateFTSCommon);
                         break;
-                    case UpdateActivityGroupName.ZENDATRATemplates:
+                    case UpdateActivityGroupName.TaxUpdateTemplates:
                         requests = requests.Request(UpdateRequestNames.ТemplateZENDATRACommon);
                         break;
                     default:

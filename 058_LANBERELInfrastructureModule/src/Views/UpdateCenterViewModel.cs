@@ -10,6 +10,7 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Reflection;
+using Category = Microsoft.Practices.Prism.Logging.Category;
 
 namespace LANBEREL.Infrastructure.Module.Views
 {
@@ -113,7 +114,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         public void OnNavigatedTo(NavigationContext navigationContext)
         {
             //load initial tabs and set default state to update
-            State = UpdateCenterPartsNames.Updates;
+            State = UpdateCenterPartsNames.UpdatesPart;
             // The setter navigates only when the value changes. Calling RequestNavigate here makes
             // sure the updates tab is loaded even when State was already Updates on a return
             // visit.
@@ -147,10 +148,10 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             switch (state)
             {
-                case UpdateCenterPartsNames.Updates:
+                case UpdateCenterPartsNames.UpdatesPart:
                     _regionManager.RequestNavigate("inf:UpdateCenterRegion", ViewNames.UpdateCenterUpdatesView, OnNavigate);
                     break;
-                case UpdateCenterPartsNames.Settings:
+                case UpdateCenterPartsNames.SettingsPart:
                     _regionManager.RequestNavigate("inf:UpdateCenterRegion", ViewNames.UpdateCenterSettingsView, OnNavigate);
                     break;
             }
@@ -180,7 +181,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
             if (args.HasSettingsChanges)
             {
-                arg.ChangedPart.Add(SettingsPartsNames.UpdateCenter);
+                arg.ChangedPart.Add(SettingsPartsNames.UpdateCenterPart);
                 var settings = args.SaveSettingsActions;
                 settings?.Foreach(a => { arg.SaveSettingsActions.Add(a); });
             }

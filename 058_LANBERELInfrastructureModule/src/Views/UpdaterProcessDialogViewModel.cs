@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity.Utility;
-using LANBEREL.DictionaryRepository.Entity;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Enums;
 using LANBEREL.Infrastructure.Interface.Services;
@@ -14,7 +13,6 @@ using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Activities.ActivitiesScheduling;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Repository.ProgressReport.Enums;
-using LANBEREL.Repository.Utility;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
 using LANBEREL.Utility.WPF.Common;
@@ -32,7 +30,7 @@ namespace LANBEREL.Infrastructure.Module.Views
     /// Runs the manual update jobs as soon as it is created and collects their progress as
     /// timestamped protocol lines. It also acts as the progress sink passed to the scheduler.
     /// </summary>
-    public class UpdaterProcessDialogViewModel : BaseViewModel, IUpdaterProcessDialogViewModel
+    public class UpdaterProcessDialogViewModel : BaseViewModel, IUpdaterProcessDialogViewModel, IShedulProgressReport
     {
         #region ctor / fields
 
@@ -173,7 +171,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         public void ReportProgress(string progress)
         {
             var str = string.Format("{0} : {1}", DateTime.Now.ToString("HH:mm:ss.ff"), progress);
-            AddMessage(new ProtocolMessage(str, ProtocolMessageStatus.Success));
+            AddMessage(new ProtocolMessage(str, ProtocolMessageStatus.Info));
         }
 
         public void ReportProgress(string progress, ProgressReportState progressState)

@@ -3,7 +3,6 @@ namespace LANBEREL.Infrastructure.Module.Views
     using System;
     using System.ComponentModel;
 
-    using LANBEREL.Utility.Interactions.Validation;
 
     /// <summary>
     /// Элемент с проверкой на валидность.

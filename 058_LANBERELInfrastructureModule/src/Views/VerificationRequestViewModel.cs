@@ -312,7 +312,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 			_eventAggregator.GetEvent<NavigateToReportingRequestedEvent>()
 							.Publish(new NavigateToReportingRequestedArgs
 							         	{
-							         		State = ReportingPartsNames.ReportingStateMain,
+							         		State = ReportingPartsNames.ReportingList,
 							         		Company = _appState.CurrentSelectedCompany,
 							         		WithoutRefresh = true
 							         	}

@@ -139,9 +139,9 @@ namespace LANBEREL.Infrastructure.Shell.Bootstrapping
                     Logger.Log("Базовая инициализация модулей завершена", Category.Debug, Priority.Medium);
 
                     //Ожидание завершения
-                    while (modules.Any(m => m.State != ModuleState.Initialized && m.State != ModuleState.Skipped) && modules.All(m => m.State != ModuleState.Fail))
+                    while (modules.Any(m => m.State != ModuleState.Complete && m.State != ModuleState.Disabled) && modules.All(m => m.State != ModuleState.Error))
                     {
-                        var fm = modules.Where(m => m.State != ModuleState.Initialized && m.State != ModuleState.Skipped).ToArray();
+                        var fm = modules.Where(m => m.State != ModuleState.Complete && m.State != ModuleState.Disabled).ToArray();
                         Logger.Log("В процессе модули: " + String.Join(",", fm.Select(m => m.Name).ToArray()), Category.Debug, Priority.Medium);
                         Thread.Sleep(100);
                     }
@@ -149,7 +149,7 @@ namespace LANBEREL.Infrastructure.Shell.Bootstrapping
                     Logger.Log("Модули инициализированы", Category.Debug, Priority.Medium);
 
                     //Отображение возникшего при инициализации модулей сообщения о фатальной ошибке
-                    var ex = modules.FirstOrDefault(m => m.State == ModuleState.Fail)?.Exception;
+                    var ex = modules.FirstOrDefault(m => m.State == ModuleState.Error)?.Exception;
                     // Rethrowing sends the first failed module's exception to the catch below,
                     // which shows it as a critical error; after-load actions and the initialized
                     // event are then skipped.

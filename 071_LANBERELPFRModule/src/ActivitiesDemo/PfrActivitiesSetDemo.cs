@@ -8,20 +8,16 @@ namespace LANBEREL.Pfr.Module.ActivitiesDemo
 {
     using LANBEREL.Infrastructure.DAL.Facade;
     using LANBEREL.Infrastructure.DAL.MailLock;
-    using LANBEREL.Infrastructure.DAL.ReportingStatistic;
     using LANBEREL.Infrastructure.DAL.Services;
     using LANBEREL.Infrastructure.DAL.SyncBlocking;
     using LANBEREL.Infrastructure.Interface;
-    using LANBEREL.Infrastructure.Interface.ParamsSettings;
     using LANBEREL.Infrastructure.Interface.Services;
     using LANBEREL.Pfr.DAL;
     using LANBEREL.Pfr.DAL.Entities;
     using LANBEREL.Pfr.FormInfrastructure.Forms;
     using LANBEREL.Pfr.FormInfrastructure.Parsing;
-    using LANBEREL.Pfr.FormInfrastructure.Repositories;
     using LANBEREL.Pfr.LogicLayer;
     using LANBEREL.Pfr.LogicLayer.Activities;
-    using LANBEREL.Pfr.LogicLayer.Demo.Activities;
     using LANBEREL.Pfr.LogicLayer.Entities;
     using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Service;
     using LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling;

@@ -2,7 +2,6 @@ using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Pfr.LogicLayer.Services;
 using LANBEREL.Pfr.Module.Constants;
-using LANBEREL.Pfr.Module.ViewModels;
 using LANBEREL.Utility.Prism;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;

@@ -3,7 +3,6 @@ using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Pfr.Module.Constants;
-using LANBEREL.Pfr.Module.Models;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Extensions;

@@ -1,3 +1,4 @@
+using LANBEREL.Pfr.Module.Filters;
 using Microsoft.Practices.Prism.Events;
 
 namespace LANBEREL.Pfr.Module.Events

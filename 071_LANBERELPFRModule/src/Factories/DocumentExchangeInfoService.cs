@@ -91,7 +91,7 @@ namespace LANBEREL.Pfr.Module.Factories
             IPfrDalFacade dalFacade, IPfrUoWService uowService,
             IRegionManager regionManager, IEventAggregator eventAggregator,
             IPfrFormInfoRepository formRepository, IDocumentStatusDetector statusDetector,
-            PfrReportingStatisticRepository reportingStatistic, IDocumentCheckService documentCheckService,
+            IPfrReportingStatisticRepository reportingStatistic, IDocumentCheckService documentCheckService,
             IPfrActivitiesSet activitySet, IHostContentFactory hostFactory, IReportingPeriodSet periodsSet,
             ICheckNeedRereleaseCertificate checkNeedRereleaseCertificate)
         {

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Linq.Expressions;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
+using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Extensions; 
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF.Common; 

@@ -18,17 +18,12 @@ using LANBEREL.InfoServiceProxy;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Enums;
-using LANBEREL.Pfr.DAL.Extensions;
-using LANBEREL.Pfr.LogicLayer.Helpers;
-using LANBEREL.Pfr.LogicLayer.HtmlForms.Core.HtmlRendering;
 using LANBEREL.Pfr.LogicLayer.Services;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Pfr.Transport;
-using LANBEREL.Pfr.Transport.Extensions;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Resources.Pfr;
 using LANBEREL.UnitOfWork;
-using LANBEREL.UnitOfWork.Interfaces;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Crypto.Extensions;
@@ -47,7 +42,7 @@ using InfoService = LANBEREL.InfoServiceProxy.InfoService;
 
 namespace LANBEREL.Pfr.Module.Views
 {
-	public class CreateEditDepartmentViewModel : WithCommandsViewModel, ICreateEditDepartmentViewModel
+	public class CreateEditDepartmentViewModel : WithCommandsViewModel, ICreateEditDepartmentViewModel, IDataErrorInfo
 	{
 		private const string defaultPackageVersion = "1.2";
 		private const int defaultWorkMode = 0;

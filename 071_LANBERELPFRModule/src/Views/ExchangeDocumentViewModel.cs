@@ -33,11 +33,9 @@ using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Builders;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Enums;
-using LANBEREL.Pfr.DAL.Filters;
 using LANBEREL.Pfr.FormInfrastructure.Forms;
 using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
 using LANBEREL.Pfr.LogicLayer.Services;
-using LANBEREL.Pfr.Module.Blocks.ViewModel;
 using LANBEREL.Pfr.Module.Events;
 using LANBEREL.Pfr.Module.Factories;
 using LANBEREL.Pfr.Repository;
@@ -49,13 +47,11 @@ using LANBEREL.Resources.Pfr;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Collections;
-using LANBEREL.Utility.Entities;
-using LANBEREL.Utility.Extensions.Collections;
 using ExtObj=LANBEREL.Utility.Extensions.ObjectExtensions;
 using ExtStr=LANBEREL.Utility.Extensions.StringExtensions;
 using ExtEnum=LANBEREL.Utility.Extensions.EnumExtensions.EnumExtensions;
 using ExtStrm=LANBEREL.Utility.Extensions.StreamExtensions;
-using ExenP=LANBEREL.Utility.Extensions.Prism.RegionManagerExtensions;
+using ExenP=LANBEREL.Utility.Extensions.Prism.RegionManagerExtension;
 using LANBEREL.Utility.Extensions.Prism;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
@@ -69,11 +65,9 @@ using LANBEREL.Utility.XSD;
 
 namespace LANBEREL.Pfr.Module.Views
 {
-  using LANBEREL.Pfr.DAL.Blocks.Enums;
   using LANBEREL.Pfr.LogicLayer;
   using LANBEREL.Utility.Extensions;
   using LANBEREL.Utility.Extensions.EnumExtensions;
-  using LANBEREL.Utility.Extensions.Xml;
 
   /// <summary>
   ///   Входной (приходящий) документ

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using LANBEREL.Pfr.LogicLayer.Entities.OSS;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Regions;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Pfr.DAL.Entities;
-using LANBEREL.Pfr.Module.Parameters;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 

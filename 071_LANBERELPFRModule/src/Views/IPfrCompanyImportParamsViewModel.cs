@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using LANBEREL.Infrastructure.Interface.ControlViews;
 using LANBEREL.Pfr.DAL.Entities;
-using LANBEREL.Pfr.LogicLayer.Entities.OSS;
 using LANBEREL.Utility.MVVM;
 
 namespace LANBEREL.Pfr.Module.Views

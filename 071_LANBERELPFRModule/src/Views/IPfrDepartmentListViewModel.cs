@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using LANBEREL.Infrastructure.Interface.ControlViews;
 using LANBEREL.Pfr.DAL.Entities;
-using LANBEREL.Pfr.LogicLayer.Entities.OSS;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Pfr.LogicLayer.Entities;

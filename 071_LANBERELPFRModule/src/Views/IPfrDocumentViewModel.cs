@@ -2,12 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using LANBEREL.Pfr.DAL.Entities;
-using LANBEREL.Pfr.Module.Collections;
-using LANBEREL.Pfr.Module.Parameters;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Regions;
-using LANBEREL.Utility.ValidationExceptions;
 
 namespace LANBEREL.Pfr.Module.Views
 {

@@ -4,15 +4,11 @@ using System.ComponentModel;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
-using LANBEREL.Pfr.LogicLayer.Entities.OSS;
-using LANBEREL.Pfr.Module.Collections;
-using LANBEREL.Pfr.Module.Parameters;
 using LANBEREL.Pfr.Module.Views.PfrExchange.PfrExchangeDetailsView;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.ValidationExceptions;
 
 namespace LANBEREL.Pfr.Module.Views
 {

@@ -4,7 +4,6 @@ using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Regions;
-using LANBEREL.Pfr.LogicLayer.Entities.OSS;
 using LANBEREL.Pfr.DAL.Entities;
 
 namespace LANBEREL.Pfr.Module.Views

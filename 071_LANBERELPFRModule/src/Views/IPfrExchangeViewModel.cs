@@ -3,8 +3,6 @@ using System.ComponentModel;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
-using LANBEREL.Pfr.LogicLayer.Entities.OSS;
-using LANBEREL.Pfr.Module.Parameters;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Interactions;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using Microsoft.Practices.Prism.Regions;
-using LANBEREL.Pfr.LogicLayer.Entities.OSS;
-using LANBEREL.Pfr.Module.Parameters;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;

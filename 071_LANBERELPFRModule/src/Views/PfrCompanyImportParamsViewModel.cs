@@ -13,7 +13,6 @@ using LANBEREL.Pfr.LogicLayer.Activities;
 using LANBEREL.Pfr.LogicLayer.Services;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
-using LANBEREL.Utility.Collection;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;

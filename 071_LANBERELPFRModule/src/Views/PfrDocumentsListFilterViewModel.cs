@@ -1,5 +1,6 @@
 #region
 
+using LANBEREL.Pfr.Module.Filters;
 using System;
 using System.Collections.Generic;
 using System.Linq;

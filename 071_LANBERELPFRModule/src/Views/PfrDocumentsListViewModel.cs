@@ -1,3 +1,4 @@
+using LANBEREL.Pfr.Module.Filters;
 using System;
 using System.Security.Permissions;
 using System.Collections.Generic;
@@ -17,21 +18,15 @@ using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Builders;
 using LANBEREL.Pfr.DAL.Entities;
-using LANBEREL.Pfr.DAL.Extensions;
 using LANBEREL.Pfr.DAL.Repositories;
 using LANBEREL.Pfr.Module.Events;
 using LANBEREL.Pfr.FormInfrastructure.ReportingPeriod;
 using LANBEREL.Pfr.LogicLayer;
-using LANBEREL.Pfr.LogicLayer.ReportStateDetectors;
 using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
 using LANBEREL.Pfr.LogicLayer.Services;
-using LANBEREL.Pfr.Repository.Entities;
 using LANBEREL.Pfr.Repository.Enums;
-using LANBEREL.Pfr.FormInfrastructure.Extensions;
 using LANBEREL.Pfr.FormInfrastructure.Forms;
 using LANBEREL.Pfr.Module.Constants;
-using LANBEREL.Infrastructure.Interface.Exceptions;
-using LANBEREL.Pfr.Module.Views.FilterViews;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.DAL.Entities;
@@ -40,7 +35,6 @@ using LANBEREL.Utility.Extensions.Prism;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Infrastructure.LogicLayer.ExtensionP;
 
 namespace LANBEREL.Pfr.Module.Views
 {

@@ -11,7 +11,6 @@ using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.FormInfrastructure;
 using LANBEREL.Infrastructure.DAL.Services;
-using LANBEREL.Infrastructure.DAL.Utility;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.PresentationLibrary.UserDialogs;

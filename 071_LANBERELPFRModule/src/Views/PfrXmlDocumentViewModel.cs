@@ -7,7 +7,6 @@ using Microsoft.Practices.Prism.Commands;
 using LANBEREL.FormInfrastructure;
 using LANBEREL.PrintDocuments.PDFService;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.Extensions.Linq;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.IO;
 using LANBEREL.Utility.IO.Converters;

@@ -6,7 +6,6 @@ using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Repositories;
 using LANBEREL.Pfr.LogicLayer.Services;
-using LANBEREL.Utility.Collection;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;

@@ -17,7 +17,6 @@ using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.Module.Events;
 using LANBEREL.Pfr.Module.Factories;
-using LANBEREL.Pfr.Module.Resources;
 using LANBEREL.Resources.Pfr;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
@@ -27,8 +26,6 @@ using LANBEREL.Utility.TPL;
 using LANBEREL.Utility.WPF.Commands;
 using LANBEREL.Utility.XSD;
 using LANBEREL.WpfFormEngine;
-using LANBEREL.X509;
-using LANBEREL.Pfr.Module.InfoServiceX509CertificateServiceReference;
 
 
 namespace LANBEREL.Pfr.Module.Views

@@ -11,12 +11,10 @@ using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources.Tax;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Services;
-using LANBEREL.Tax.Enums;
 using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import.Utility;
 using LANBEREL.Tax.Repository.FileNames;
 using LANBEREL.UnitOfWork;
-using LANBEREL.Utility.Extensions.ExceptionExtensions;
 using LANBEREL.Utility.Extensions.StringExtensions;
 using LANBEREL.Utility.Extensions.ObjectExtensions;
 

@@ -14,7 +14,6 @@ using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Transform;
 using LANBEREL.Tax.Repository.FileNames;
 using LANBEREL.Utility.IO;
-using LANBEREL.Tax.Repository.ReportServices;
 using LANBEREL.Tax.LogicLayer.ReportingStatistic;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import.Utility;
 using LANBEREL.Tax.Repository.Services;

@@ -528,7 +528,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             if (testName.IsNotNull())
             {
                 _importActivity = new FileDocImportActivity(knd, targetConnection, targetRoute, _importInfo,
-                    DocumentContentType.Text, _dalFacade, _uowService, _searchService, _documentInfoFactory, _eventAggregator,
+                    DocumentContentType.DeclarationTxt, _dalFacade, _uowService, _searchService, _documentInfoFactory, _eventAggregator,
                     _talmetraService, _cameralService, _hostFactory, _regionManager,
                     _taxActivities, _reportingStatistic, _attachmentsService, 
                     _autoCreationFactory, _transportFacade, _showConfirmFunc, _procurationService,
@@ -553,15 +553,15 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             // statement maps to Quittance), then the other format, which maps to Xml.
             if (xmlQueryName.IsNotNull())
             {
-                docType = DocumentContentType.Query;
+                docType = DocumentContentType.QueryXml;
             }
             if (xmlName.IsNotNull())
             {
-                docType = xmlName.IsStatement ? DocumentContentType.Quittance : DocumentContentType.Xml;
+                docType = xmlName.IsStatement ? DocumentContentType.Rcpt : DocumentContentType.DeclarationXml;
             }
             if (ongkName.IsNotNull())
             {
-                docType = DocumentContentType.Xml;
+                docType = DocumentContentType.DeclarationXml;
             }
             if (!docType.HasValue)
             {

@@ -9,7 +9,6 @@ using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Tax.FormInfrastructure.Forms;
-using LANBEREL.Tax.LogicLayer.Activities.Documents.Import.DocumentsGroupImport.Monitoring;
 using LANBEREL.Tax.LogicLayer.Activities.Documents.Import.DocumentsGroupImport.NDS.Utility;
 using LANBEREL.Tax.LogicLayer.ReportingStatistic;
 using LANBEREL.Tax.LogicLayer.Services;
@@ -287,7 +286,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 var messageBuilder = new StringBuilder();
                 foreach (var name in notFound) messageBuilder.Append("\n" + name);
 
-                throw new Exception("В импортируемом файле присутствует раздел с именем {0}, но файл {0} не найден".FormatStr(messageBuilder));
+                throw new Exception("В импортируемом файле присутствует раздел с именем {0}, но файл {0} не найден".SetParams(messageBuilder));
             }
 
             // Если размер файлов для импорта больше указанного размера или файлы вообще сжаты

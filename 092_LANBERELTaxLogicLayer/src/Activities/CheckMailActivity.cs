@@ -75,12 +75,12 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     // Only checks whether any message is waiting and leaves NewMessagesCount at
                     // its default of zero, so callers that need a count must use
                     // ConfigurationCheckForm.
-                    case CheckMailMode.CheckNewMail:
+                    case CheckMailMode.CheckExisting:
                         HaveNewMessages = client.HaveNewMessages();
                         break;
                     // Makes two server calls on one client: the flag and then the count. The count
                     // is the only value MailBackgroundActivity reads when auto exchange is off.
-                    case CheckMailMode.ConfigurationCheckForm:
+                    case CheckMailMode.CheckCount:
                         HaveNewMessages = client.HaveNewMessages();
                         NewMessagesCount = client.GetNewMessagesCount();
                         break;

@@ -141,7 +141,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     // that were never saved.
                     foreach (var document in result)
                     {
-                        _userHistoryService.WriteHistory(UserActionType.TaxDocumentCopied, string.Format("Id={0},FileName={1}", document.Identifier, document.OriginalName));
+                        _userHistoryService.WriteHistory(UserActionType.CreateDocFromCopy, string.Format("Id={0},FileName={1}", document.Identifier, document.OriginalName));
                     }
                 }
 

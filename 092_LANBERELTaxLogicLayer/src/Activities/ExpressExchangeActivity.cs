@@ -5,7 +5,6 @@ using LANBEREL.Repository.Activities;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Tax.LogicLayer.Entities;
-using LANBEREL.Tax.LogicLayer.Extensions;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
 using System;

@@ -138,7 +138,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             // Определяем какой класс будет реализовывать алгоритм импортирования
             switch (_docType)
             {
-                case DocumentContentType.Text:
+                case DocumentContentType.DeclarationTxt:
                     switch (_knd)
                     {
                         case "1151038":
@@ -153,7 +153,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     }
                     break;
 
-                case DocumentContentType.Xml:
+                case DocumentContentType.DeclarationXml:
                     switch (_knd)
                     {
                         case "1110018":
@@ -171,7 +171,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     }
                     break;
 
-                case DocumentContentType.Query:
+                case DocumentContentType.QueryXml:
                     importer = new XmlQueryFileImporter(_dalFacade, _uowService, _searchService, _docInfoFactory, _fileNameTransforms, _windowsIdentifyService);
                     break;
                     // Other and any unknown content type are treated as XML tax files.
@@ -201,7 +201,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 this.ViewActivity = _taxActivities.GetDocumentViewActivity(_formedDocument);
                 this.CheckActivity = _taxActivities.GetDocumentCheckActivity(_formedDocument);
                 this.SendActivity = new SendDocumentActivity(_formedDocument, _targetConnection, _taxActivities, _documentInfoFactory, _showConfirmFunc);
-                 _userHistoryService.WriteHistory(UserActionType.TaxDocumentImported, 
+                 _userHistoryService.WriteHistory(UserActionType.ImportDoc, 
                                    string.Format("Id={0},FileName={1}", _formedDocument.Identifier, _formedDocument.OriginalName));
                  // A newly imported document is always counted as dirty, whatever its IsDirty
                  // value.

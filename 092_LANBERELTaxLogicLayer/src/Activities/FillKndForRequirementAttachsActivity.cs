@@ -33,7 +33,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             {
                 IsAttachment = true,
                 TopDocContentType = DocumentContentType.RequirementNC,
-                OrderByCreationDate = OrderBy.Ascending,
+                OrderByCreationDate = OrderBy.Asc,
             };
 
             var count = 500;

@@ -6,7 +6,6 @@ using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
-using LANBEREL.Tax.LogicLayer.Extensions;
 using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import;
 using LANBEREL.Tax.Repository;
@@ -20,8 +19,6 @@ using LANBEREL.Utility.Collections;
 using LANBEREL.Tax.DAL.Enums;
 using System.Xml.XPath;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Common.Resources;
-using LANBEREL.Tax.Resources;
 
 namespace LANBEREL.Tax.LogicLayer.Activities
 {
@@ -83,8 +80,8 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             progress.ReportProgress(Resources.Tax.Text.Import_StartImportExcel);
             // Type and subtype must be in the catalog before GetDocumentId, which builds the id
             // from it.
-            _catalog.AddParameter(FormParams.Tax.Type, _info.TaxType());
-            _catalog.AddParameter(FormParams.Tax.SubType, _info.TaxSubType());
+            _catalog.AddParameter(FormParams.Tax.taxType, _info.TaxType());
+            _catalog.AddParameter(FormParams.Tax.taxSubtype, _info.TaxSubType());
             var documentId = _nameController.GetDocumentId(_catalog);
             INdsPartExcelImporter importer = null;
             // Importer is chosen by КНД and then by form version; an unlisted version falls to the

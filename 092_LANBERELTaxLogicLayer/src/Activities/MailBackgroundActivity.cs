@@ -200,7 +200,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 try
                 {
                     _logger.Log(string.Format("{0} : {1}", "ФНС",
-                        StringExtensions.SetParams(Text.BackgroundMailExchangeFor, connection.Company.CompanyFullName)),
+                        StringFormatExtension.SetParams(Text.BackgroundMailExchangeFor, connection.Company.CompanyFullName)),
                         Category.Info, Priority.High);
                     
                     // если настройками определено, что разрешено автоматически
@@ -222,7 +222,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     if (connNewMessagesCount > 0)
                         // Уведомим о них
                         _notifierFactory.CreateNotifyBuilder()
-                            .Status(NotifyIconStatus.MessagesWaiting)
+                            .Status(NotifyIconStatus.HaveNewMessages)
                             .Company(connection.Company)
                             .Module(LANBEREL.Repository.Enums.ModuleType.Tax)
                             .Message(Text.MsgTAX_HasNewMessages)
@@ -269,7 +269,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
         {
             // ConfigurationCheckForm is required here. In CheckNewMail mode NewMessagesCount stays
             // 0 and no notification would ever be raised.
-            var checkMailActivity = new CheckMailActivity(connection, CheckMailMode.ConfigurationCheckForm, _mailClientFactory);
+            var checkMailActivity = new CheckMailActivity(connection, CheckMailMode.CheckCount, _mailClientFactory);
             checkMailActivity.Run(progress);
 
             // Adds to the running total but overwrites the per-connection counter, because each

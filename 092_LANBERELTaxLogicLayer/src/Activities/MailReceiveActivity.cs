@@ -24,10 +24,6 @@ using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Repository.Enums;
-using DALProperties = LANBEREL.Tax.DAL.Properties;
-using Module = LANBEREL.Resources.Infrastructure.Module;
-using DeveloperNotes = LANBEREL.Resources.DeveloperNotes;
-using ExceptionMessages = LANBEREL.Resources.ExceptionMessages;
 using Text = LANBEREL.Resources.Infrastructure.Text;
 using LANBEREL.Utility.Crypto;
 
@@ -380,7 +376,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     {
                         // ЖУРНАЛИРОВАНИЕ
                         var message = Error == null
-                                        ? StringExtensions.SetParams(LANBEREL.Resources.Tax.Text.MailExchange_MessageReceiveFinished,
+                                        ? StringFormatExtension.SetParams(LANBEREL.Resources.Tax.Text.MailExchange_MessageReceiveFinished,
                                                                     _connection.Company.TitleWithComment,
                                                                     ReceivedCount)
                                         : string.Format(LANBEREL.Resources.Common.Text.ErrorText, Error.Message);

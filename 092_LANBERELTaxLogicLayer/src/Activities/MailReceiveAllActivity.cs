@@ -21,10 +21,6 @@ using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Misc;
-using DalProperties = LANBEREL.Tax.DAL.Properties;
-using Module = LANBEREL.Resources.Infrastructure.Module;
-using DeveloperNotes = LANBEREL.Resources.DeveloperNotes;
-using ExceptionMessages = LANBEREL.Resources.ExceptionMessages;
 using Text = LANBEREL.Resources.Infrastructure.Text;
 
 namespace LANBEREL.Tax.LogicLayer.Activities
@@ -224,7 +220,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     // number of waiting messages.
                     NotReceivedCount += mailReceiveActivity.NotReceivedCount;
                     changeNewMailCountEvent.AddInfo(connection.Company, 
-                        StringExtensions.SetParams(LANBEREL.Resources.Tax.Text.MsgTAX_HasNewMessages, connection.Company.TitleWithComment),  
+                        StringFormatExtension.SetParams(LANBEREL.Resources.Tax.Text.MsgTAX_HasNewMessages, connection.Company.TitleWithComment),  
                         mailReceiveActivity.NotReceivedCount);
 
                     // One statistics increment per received message, counted even if receiving was

@@ -19,8 +19,6 @@ using LANBEREL.Tax.DAL.Repositories;
 using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Tax.LogicLayer.MailExchange;
 using LANBEREL.Tax.LogicLayer.MailExchangeLock;
-using LANBEREL.Tax.LogicLayer.MailExchange.Wcf;
-using LANBEREL.Tax.LogicLayer.MailExchange.WcfFileSized;
 using LANBEREL.Tax.LogicLayer.ReportingStatistic;
 using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.Repository.Enums;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using ICSharpCode.SharpZipLib.Zip;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
-using LANBEREL.FormInfrastructure.SearchParamEngine.Parsing.FileReaders.XmlReader;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.MailLock;
 using LANBEREL.Infrastructure.Interface;
@@ -14,6 +13,7 @@ using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources.Tax;
+using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Builders;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Enums;
@@ -30,6 +30,7 @@ using LANBEREL.Tax.Repository;
 using LANBEREL.Tax.Repository.Enums;
 using LANBEREL.Tax.Repository.FileNames;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.Converting;
 using LANBEREL.Utility.Services;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
@@ -278,7 +279,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 .CreationDate(DateTime.Now)
                 .Knd(knd)
                 .Version(version.ToDecimal())
-                .WithDocumentContentType(DocumentContentType.Xml)
+                .WithDocumentContentType(DocumentContentType.DeclarationXml)
                 .ForRoute(targetRoute)
                 .Done();
 

@@ -111,7 +111,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
                     // History and the statistics counter are updated only after the commit
                     // succeeds; if they throw, the delete has already been committed.
-                    _userHistoryService.WriteHistory(UserActionType.TaxDocumentDelete, string.Format("Id={0},FileName={1}", document.Identifier, document.OriginalName));
+                    _userHistoryService.WriteHistory(UserActionType.DeleteDoc, string.Format("Id={0},FileName={1}", document.Identifier, document.OriginalName));
 
                     // The counter decremented must match the kind it was counted under, so the
                     // caller passes the document's dirty state.

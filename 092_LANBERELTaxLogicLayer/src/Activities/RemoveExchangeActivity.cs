@@ -86,7 +86,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
                 // History and statistics are written only after commit; a failure there is
                 // reported, but the deletion stays.
-                _userHistoryService.WriteHistory(UserActionType.DocumentRemoved,
+                _userHistoryService.WriteHistory(UserActionType.DeleteDoc,
                     string.Format("Id={0},FileName={1}", _docToRemove.Identifier, _docToRemove.OriginalName));
 
                 //Обновление статистики об исходящих документах

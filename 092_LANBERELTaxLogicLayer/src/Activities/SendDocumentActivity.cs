@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Tax.LogicLayer.Entities;
-using LANBEREL.Tax.LogicLayer.ResultDescription;
 using LANBEREL.Tax.LogicLayer.Services;
 
 namespace LANBEREL.Tax.LogicLayer.Activities

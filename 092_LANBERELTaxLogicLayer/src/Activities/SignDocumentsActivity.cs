@@ -86,7 +86,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 				var name = _transportFacade.CreateSignatureFileNameBy(document.Name);
 
 				document.AddSignature(StreamLocator.GetTempStream(signature), signerinfo.Certificate?.Thumbprint.EmptyIfNull())
-					.Using(x =>
+					.Do(x =>
 					{
 						x.Name = name;
 						x.SignerRole = signerinfo.Role;
@@ -98,7 +98,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 					name = _transportFacade.CreateSignatureFileNameBy(documentitem.Name);
 
 					documentitem.AddSignature(StreamLocator.GetTempStream(attachSignature[documentitem.Identifier.ToString()]), signerinfo.Certificate?.Thumbprint.EmptyIfNull())
-						.Using(x =>
+						.Do(x =>
 						{
 							x.Name = name;
 							x.SignerRole = signerinfo.Role;

@@ -17,7 +17,6 @@ using System.Linq;
 using LANBEREL.Tax.Repository.FileNames;
 using LANBEREL.Utility.Extensions;
 using System;
-using LANBEREL.Tax.LogicLayer.ResultDescription;
 using LANBEREL.Utility.IO;
 
 namespace LANBEREL.Tax.LogicLayer.Activities

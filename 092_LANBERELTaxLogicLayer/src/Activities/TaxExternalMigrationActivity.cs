@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
+using DocumentAcceptState = LANBEREL.Tax.DAL.Enums.DocumentAcceptState;
 
 namespace LANBEREL.Tax.LogicLayer.Activities
 {

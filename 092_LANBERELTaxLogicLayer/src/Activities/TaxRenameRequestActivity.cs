@@ -18,7 +18,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
     public class TaxRenameRequestActivity : Activity
     {
         private readonly Settings.IApplicationSettingsService _settings;
-        private readonly Services.ITaxUoWService _uowService;
+        private readonly DAL.Services.ITaxUoWService _uowService;
         private readonly ITaxDalFacade _dalFacade;
         private readonly ISearchParamEngineService _searchService;
         private readonly ISerializableDictionaryService _dictionaryService;
@@ -30,7 +30,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
         /// <param name="uowService"></param>
         /// <param name="dalFacade"></param>
         public TaxRenameRequestActivity(Settings.IApplicationSettingsService settings,
-            Services.ITaxUoWService uowService,
+            DAL.Services.ITaxUoWService uowService,
             ITaxDalFacade dalFacade,
             ISearchParamEngineService searchService,
             ISerializableDictionaryService dictionaryService
@@ -54,7 +54,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 };
                 // Only requests created on or after that date are renamed, and the page query
                 // below must keep the same restriction so it matches the count.
-                query.CreationDateRestrictions.Add(Relation.GreaterThanOrEqual, new DateTime(2019,1,1));
+                query.CreationDateRestrictions.Add(Relation.GreaterThan, new DateTime(2019,1,1));
 
                 cntDoc = _dalFacade.Repositories.DocumentRepository.QueryCount(query);
             }
@@ -81,9 +81,9 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                             KndCollection = new[] { "1166101" },
                             SkipCount = skipCount,
                             TakeCount = takeCount,
-                            OrderByCreationDate= OrderBy.Ascending
+                            OrderByCreationDate= OrderBy.Asc
                         };
-                        query.CreationDateRestrictions.Add(Relation.GreaterThanOrEqual, new DateTime(2019, 1, 1));
+                        query.CreationDateRestrictions.Add(Relation.GreaterThan, new DateTime(2019, 1, 1));
 
                         foreach (var doc in _dalFacade.Repositories.DocumentRepository.Query(query))
                         {

@@ -18,6 +18,7 @@ using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.StreamExtensions;
 
 namespace LANBEREL.Tax.LogicLayer.Activities
 {
@@ -102,7 +103,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             // SingleOrDefault throws if the identifier matches more than one document. Only the
             // chief executive and head bookkeeper signatures are exported; other roles are
             // skipped.
-            foreach (ISignature sign in _dalFacade.Repositories.DocumentRepository.Query(query).SingleOrDefault().Signatures.Where(s => s.SignerRole == SignerRole.ChiefExecutive || s.SignerRole == SignerRole.HeadBookkeeper))
+            foreach (ISignature sign in _dalFacade.Repositories.DocumentRepository.Query(query).SingleOrDefault().Signatures.Where(s => s.SignerRole == SignerRole.Ceo || s.SignerRole == SignerRole.Accountant))
             {
                 try
                 {

@@ -53,7 +53,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
         public UpdateCertificatesActivity(UpdateMode mode, ITaxSettingsService settingsService,
 			ITaxUoWService uowService, ITaxDalFacade dalFacade, IWcfFactory wcfFactory, IInfrastructureUoWService uowInfrastructureService, IUpdateLockRepository updateLockRepository) :
-			base(StringValueAttribute.GetStringValueFrom(UpdateRequestNames.Certificates), mode, UpdateActivityGroupName.Core, UpdateRequestNames.Certificates)
+			base(StringValueAttribute.GetStringValueFrom(UpdateRequestNames.Certificates), mode, UpdateActivityGroupName.CertAndSettings, UpdateRequestNames.Certificates)
 		{
 			_settingsService = settingsService;
 			_uowService = uowService;
@@ -72,7 +72,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 {
                     // Only one update may hold the connections-info lock at a time. If the lock is
                     // taken, the activity halts without contacting the service.
-                    if (_updateLockRepository.GraspLock(TaxConnectionParamsLifetime_Seconds, UpdateLockType.ConnectionsInfo, out updateLock))
+                    if (_updateLockRepository.GraspLock(TaxConnectionParamsLifetime_Seconds, UpdateLockType.TaxConnectionParams, out updateLock))
                         scope.Commit();
                     else
                     {
@@ -116,7 +116,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
                     // The certificate counts as current only if the stored thumbprint matches and
                     // the certificate is also present in the store.
-                    if (UpdateMode == UpdateMode.Check)
+                    if (UpdateMode == UpdateMode.CheckOnly)
                     {
                         if (!IsActualCert(newCert, oldThumbrint))
                             UpdatesCount++;

@@ -52,7 +52,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             ITaxUoWService uowService, ITaxDalFacade dalFacade, IWcfFactory wcfFactory, 
             IInfrastructureUoWService uowInfrastructureService, IUpdateLockRepository updateLockRepository,
             IApplicationSettingsService appSettings, ICertificateInstaller certificateInstaller) :
-			base(StringValueAttribute.GetStringValueFrom(UpdateRequestNames.PostServer), mode, UpdateActivityGroupName.Core, UpdateRequestNames.PostServer)
+			base(StringValueAttribute.GetStringValueFrom(UpdateRequestNames.PostServer), mode, UpdateActivityGroupName.CertAndSettings, UpdateRequestNames.PostServer)
 		{
 			_settingsService = settingsService;
 			_uowService = uowService;
@@ -74,7 +74,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 {
                     // A lock already held by another update halts this run before any service
                     // call.
-                    if (_updateLockRepository.GraspLock(TaxConnectionParamsLifetime_Seconds, UpdateLockType.ConnectionsInfo, out updateLock))
+                    if (_updateLockRepository.GraspLock(TaxConnectionParamsLifetime_Seconds, UpdateLockType.TaxConnectionParams, out updateLock))
                         scope.Commit();
                     else
                     {
@@ -116,7 +116,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                         progress.ReportError(new ApplicationException("Не удалось получить параметры ПС"));
                         return;
                     }   
-                    if (UpdateMode == UpdateMode.Check)
+                    if (UpdateMode == UpdateMode.CheckOnly)
                     {
                         if (CheckForUpdate(progress, update))
                             UpdatesCount++;

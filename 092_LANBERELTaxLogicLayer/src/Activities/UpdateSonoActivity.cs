@@ -42,7 +42,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             IUpdateLockRepository updateLockRepository, ISerializableDictionaryService dictionaryService,
             IWcfFactory wcfFactory, IDictionaryRepository dictionaryRepository)
             : base(UpdateRequestNames.SonoDictionary.GetStringValueFrom(), updateMode,
-                UpdateActivityGroupName.Update, UpdateRequestNames.SonoDictionary)
+                UpdateActivityGroupName.Dictionaries, UpdateRequestNames.SonoDictionary)
         {
             _wcfFactory = wcfFactory;
             _uowService = uowService;
@@ -62,7 +62,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     // other instances see it while this run talks to the server. If it is already
                     // held, the run halts and nothing else happens.
                     if (!_updateLockRepository.GraspLock(LockLifetime_Seconds,
-                        UpdateLockType.SonoDictionaryUpdate, out updateLock))
+                        UpdateLockType.Dictionaries, out updateLock))
                     {
                         progress.ReportProgress("В данный момент уже выполняется обновление справочников.");
                         Halt();
@@ -164,7 +164,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 progress.ReportProgress("Найдена новая версия справочника.");
                 // In test mode a difference only adds one to UpdatesCount; the file is left as it
                 // is.
-                if (UpdateMode == UpdateMode.Test)
+                if (UpdateMode == UpdateMode.CheckOnly)
                 {
                     UpdatesCount = UpdatesCount + 1;
                     return;

@@ -11,7 +11,6 @@ using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Infrastructure.DAL.QueryObjects;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Resources.Tax;
@@ -46,7 +45,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             ITaxUoWService uowService, 
             ITaxDalFacade dalFacade)
             : base(UpdateRequestNames.TaxTemplate.GetStringValueFrom(), mode,
-            UpdateActivityGroupName.TemplatesUpdate, UpdateRequestNames.TaxTemplate)
+            UpdateActivityGroupName.TaxUpdateTemplates, UpdateRequestNames.TaxTemplate)
         {
             _wcfFactory = wcfFactory;
             _settingsService = settingsService;
@@ -69,7 +68,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     // The lock is committed before the slow work starts. If another run holds it,
                     // this one halts.
                     if (!_updateLockRepository.GraspLock(TaxPrintTemplatesLockLifetime_Seconds, 
-                        UpdateLockType.TaxPrintTemplatesUpdate, out updateLock))
+                        UpdateLockType.TaxPrintTemplates, out updateLock))
                     {
                         progress.ReportProgress("В данный момент уже выполняется обновление шаблонов печати ФНС.");
                         Halt();
@@ -163,7 +162,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
                     // In test mode only the number of pending downloads is recorded; no files are
                     // written.
-                    if (UpdateMode == UpdateMode.Test)
+                    if (UpdateMode == UpdateMode.CheckOnly)
                     {
                         UpdatesCount = toDownload.Length;
                     }

@@ -469,7 +469,7 @@ namespace LANBEREL.Tax.LogicLayer.ReportingStatistic
                 {
                     company.Identifier
                 };
-                if (company.RepresentativeMode == RepresentativeModeEnum.ShowAllCompanies)
+                if (company.RepresentativeMode == RepresentativeModeEnum.Representative)
                 {
                     showAll.AddRange(_appState.CompaniesAvailableForCurrentUser.Where(e => e.RepresentedBy != null && e.RepresentedBy.Identifier == company.Identifier).Select(c => c.Identifier));
                 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LANBEREL.CameralCheckModel.Entities;
-using LANBEREL.CameralCheckModel.Services;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;

@@ -9,7 +9,6 @@ using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Attachments;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions;
 using Microsoft.Practices.Prism.Logging;
-using LANBEREL.Tax.DAL.UOW;
 
 namespace LANBEREL.Tax.LogicLayer.Services
 {

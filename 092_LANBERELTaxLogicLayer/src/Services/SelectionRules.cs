@@ -104,8 +104,8 @@ namespace LANBEREL.Tax.LogicLayer.Services
             var docInfo = _reportingPeriodInfoSrv.GetDeliveryIntervalInfo(entity.Tax.Order693PeriodCode);
 
             if (currInfo != null && docInfo != null
-                && currInfo.DeliveryInterval == ReportingDeliveryInterval.Mounth
-                && docInfo.DeliveryInterval == ReportingDeliveryInterval.Mounth)
+                && currInfo.DeliveryInterval == ReportingDeliveryInterval.Month
+                && docInfo.DeliveryInterval == ReportingDeliveryInterval.Month)
             {
                 // Example: current month 1 gives 0, which becomes 12 with the document year
                 // required to be args.Year-1. Current month 5 targets month 4 of the same year.
@@ -260,7 +260,7 @@ namespace LANBEREL.Tax.LogicLayer.Services
                 // The To value is not checked. An unrecognised name gives 0, and then no document
                 // ever matches.
                 var toMounthValue = GetMounthValue(_toPeriod);
-                criterion = new FromToPeriodCriterion(mounthValue, toMounthValue, ReportingDeliveryInterval.Mounth, _reportingPeriodInfoSrv);
+                criterion = new FromToPeriodCriterion(mounthValue, toMounthValue, ReportingDeliveryInterval.Month, _reportingPeriodInfoSrv);
             }
             else
             {

@@ -33,7 +33,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
 
         protected override void InnerRun(IProgressReport progress)
         {
-            if (_connection.Company.IsAllowSync && !_connection.Company.SyncIdentifier.IsNullOrEmpty())
+            if (_connection.Company.IsAllowSync && !_connection.Company.SyncIdentifier.IsNullEmpty())
             {
                 // The lock lasts as long as the receive and send windows together, so a send-only
                 // job, whose lock is shorter, cannot take the company during this run. For
@@ -53,10 +53,10 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                         {
                             if (_connection.SyncInfo.LastExchangesSyncDate == null)
                             {
-                                _syncService.SetDataToServer(_connection.Company);
+                                _syncService.SetDataToServer(_connection.Company, null);
                             }
                         }
-                        _syncService.GetDataFromServer(_connection.Company, progress);
+                        _syncService.GetDataFromServer(_connection.Company, progress, null);
                     }
                     finally
                     {

@@ -27,7 +27,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
         {
             // Shares the Taxes lock keyed by SyncIdentifier with sending, so both cannot run for
             // one company at once; hold time is SyncLockReceiveMinutes.
-            if (_syncLockRepository.GraspLock(ModuleType.Taxes, connection.Company.SyncIdentifier, Properties.Settings.Default.SyncLockReceiveMinutes))
+            if (_syncLockRepository.GraspLock(ModuleType.Tax, connection.Company.SyncIdentifier, Properties.Settings.Default.SyncLockReceiveMinutes))
             {
                 try
                 {
@@ -36,7 +36,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                 finally
                 {
                     // In finally so a failing receive still frees the lock before its time limit.
-                    _syncLockRepository.ReleaseLock(ModuleType.Taxes, connection.Company.SyncIdentifier);
+                    _syncLockRepository.ReleaseLock(ModuleType.Tax, connection.Company.SyncIdentifier);
                 }
             }
             else

@@ -36,7 +36,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
 
         protected override void InnerRun(IProgressReport progress)
         {
-            if (_connection.Company.IsAllowSync && !_connection.Company.SyncIdentifier.IsNullOrEmpty())
+            if (_connection.Company.IsAllowSync && !_connection.Company.SyncIdentifier.IsNullEmpty())
             {
                 // Same combined duration as the parameters sync, because this run covers both
                 // receive and send.
@@ -54,7 +54,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                         {
                             if (_connection.SyncInfo.LastExchangesSyncDate == null)
                             {
-                                _syncService.SetDataToServer(_connection.Company);
+                                _syncService.SetDataToServer(_connection.Company, null);
                             }
                         }
                         // The halt check is passed through so a long exchange can stop between

@@ -27,7 +27,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
         {
             // Same Taxes lock and key as receiving, so the two steps exclude each other per
             // company; sending holds it for SyncLockSendMinutes.
-            if (_syncLockRepository.GraspLock(ModuleType.Taxes, connection.Company.SyncIdentifier, Properties.Settings.Default.SyncLockSendMinutes))
+            if (_syncLockRepository.GraspLock(ModuleType.Tax, connection.Company.SyncIdentifier, Properties.Settings.Default.SyncLockSendMinutes))
             {
                 try
                 {
@@ -37,7 +37,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                 {
                     // Released in finally so an exception from SendReporting does not leave the
                     // company locked.
-                    _syncLockRepository.ReleaseLock(ModuleType.Taxes, connection.Company.SyncIdentifier);
+                    _syncLockRepository.ReleaseLock(ModuleType.Tax, connection.Company.SyncIdentifier);
                 }
             }
             else

@@ -35,7 +35,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
 
         protected override void InnerRun(IProgressReport progress)
         {
-            if (_connection.Company.IsAllowSync && !_connection.Company.SyncIdentifier.IsNullOrEmpty())
+            if (_connection.Company.IsAllowSync && !_connection.Company.SyncIdentifier.IsNullEmpty())
             { 
                 // Uses only the send window, since no receive is done here. It competes for the
                 // same company lock as the combined jobs, so it fails rather than overlapping

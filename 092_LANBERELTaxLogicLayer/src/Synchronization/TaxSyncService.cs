@@ -7,7 +7,6 @@ using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Services;
-using LANBEREL.Infrastructure.Interface.Services.LogicLayer.Synchronization;
 using LANBEREL.Repository;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Tax.DAL;
@@ -80,7 +79,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                         // connection data for this sync account; a failed download throws before
                         // anything is committed.
                         connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
-                        connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                        connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                         _dalFacade.Repositories.ConnectionRepository.Save(connection);
                         scope.Commit();
                     }
@@ -129,12 +128,12 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                         OperationStatus status = authenticatedSyncClient.SetCompanyInfo(connection);
                         if (status.IsSuccess)
                         {
-                            connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                            connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                             connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                         }
                         else
                         {
-                            connection.SyncInfo.ParametersSyncState = SyncStates.SynchronizationError;
+                            connection.SyncInfo.ParametersSyncState = SyncStates.Error;
                         }
                         _dalFacade.Repositories.ConnectionRepository.Save(connection);
                         scope.Commit();
@@ -171,11 +170,11 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                             OperationStatus status = authenticatedSyncClient.GetConnectionData(connection);
                             if (!status.IsSuccess)
                             {
-                                connection.SyncInfo.ParametersSyncState = SyncStates.SynchronizationError;
+                                connection.SyncInfo.ParametersSyncState = SyncStates.Error;
                                 throw new Exception(status.ErrorDescription);
                             }
 
-                            connection.SyncInfo.ParametersSyncState = SyncStates.Synchronized;
+                            connection.SyncInfo.ParametersSyncState = SyncStates.Success;
                             connection.SyncInfo.LastParametersSyncDate = DateTime.Now;
                             progress.ReportProgress("Синхронизация подключения ФНС завершена.");
                         }
@@ -281,12 +280,12 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                 // The last exchange sync date is moved only when both directions succeeded.
                 if (success)
                 {
-                    connection.SyncInfo.ExchangesSyncState = SyncStates.Synchronized;
+                    connection.SyncInfo.ExchangesSyncState = SyncStates.Success;
                     connection.SyncInfo.LastExchangesSyncDate = DateTime.Now;
                 }
                 else
                 {
-                    connection.SyncInfo.ExchangesSyncState = SyncStates.SynchronizationError;
+                    connection.SyncInfo.ExchangesSyncState = SyncStates.Error;
                 }
                 _dalFacade.Repositories.ConnectionRepository.Save(connection);
                 scope.Commit();
@@ -508,7 +507,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                         }
 
 						//Записываем в историю событие получения нового документооборота
-						_userHistoryService.WriteHistory(UserActionType.TaxExchageReceiving,
+						_userHistoryService.WriteHistory(UserActionType.ReceiveRecept,
 							String.Format("Id={0},FileName={1}", pair.Key.Identifier,
 								pair.Key.OriginalName));
 
@@ -642,8 +641,8 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                             skip++;
                             progress.ReportProgress(string.Format("Обработка транзакции {0}", skip));
                             var transactions = topExchange.RelatedDocuments.Where(
-                                                t => t.ContentType == transactionDTO.Key.ContentType &&
-                                                     transactionDTO.Key.Direction == t.Direction).ToList();
+                                                t => (int)t.ContentType == transactionDTO.Key.ContentType &&
+                                                     transactionDTO.Key.Direction == (int)t.Direction).ToList();
 
                             document =
                                 transactions.FirstOrDefault(

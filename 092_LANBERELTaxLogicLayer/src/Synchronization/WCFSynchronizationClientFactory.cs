@@ -4,8 +4,6 @@ using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Utility;
 using TORDALOR.Crypto;
 using LANBEREL.Repository;
-using LANBEREL.Repository.Misc;
-using LANBEREL.Repository.Misc.C2CReceiver;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Enums;

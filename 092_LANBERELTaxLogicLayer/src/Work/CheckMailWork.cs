@@ -1,22 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LANBEREL.Infrastructure.Exceptions;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Enums;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.Services;
 using LANBEREL.Resources;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
-using LANBEREL.Tax.DAL.Entities.Impl;
 using S = LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.DAL.QueryObjects;
 using LANBEREL.Tax.DAL.Services;
-using LANBEREL.Tax.DAL.Converters;
 using LANBEREL.Tax.LogicLayer.Activities;
-using LANBEREL.Tax.LogicLayer.GatewayMessageFormat;
 using LANBEREL.Tax.LogicLayer.MailExchange;
 using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.Repository.Enums;
@@ -77,17 +72,17 @@ namespace LANBEREL.Tax.LogicLayer.Work
                             .Status(NotifyIconStatus.Error)
                             .Company(connect.Company)
                             .Module(ModuleType.Tax)
-                            .Message(Common.Text.CompanyCertNotFound)
+                            .Message(Resources.Common.Text.CompanyCertNotFound)
                             .Notify();
                         continue;
                     }
                     // The client is disposed after each check, even when HaveNewMessages throws.
-                    using (var mailClient = _mailClientFactory.CreateWcfClient(connect, MailExchangeMode.Receiving))
+                    using (var mailClient = _mailClientFactory.CreateWcfClient(connect, MailExchangeMode.Receive))
                     {
                         if (mailClient.HaveNewMessages())
                         {
                             notifierFactory.CreateNotifyBuilder()
-                                .Status(NotifyIconStatus.Attension)
+                                .Status(NotifyIconStatus.HaveNewMessages)
                                 .Company(connect.Company)
                                 .Module(ModuleType.Tax)
                                 .Message(Resources.Tax.Text.MsgTAX_HasNewMessages)

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using LANBEREL.Tax.DAL.Builders;
-using LANBEREL.Tax.DAL.Citrus.Repositories;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Repositories;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Attachments;

@@ -76,7 +76,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
                 // for instead of a single file name.
                 if (includsDocuments.Any())
                 {
-                    TORDALOR.Utility.Misc.Tuple<DialogResult, string> dlgShowFoldRes = _dialogService.ExecuteSelectFolderDialog();
+                    var dlgShowFoldRes = _dialogService.ExecuteSelectFolderDialog();
                     if (dlgShowFoldRes.First == DialogResult.OK)
                     {
                         ExportAll(doc, includsDocuments, dlgShowFoldRes.Second);
@@ -85,7 +85,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
                 }
                 else
                 {
-                    TORDALOR.Utility.Misc.Tuple<DialogResult, string> dlgShowRes = _dialogService.ExecuteSaveFileDialog(doc.OriginalName);
+                    var dlgShowRes = _dialogService.ExecuteSaveFileDialog(doc.OriginalName);
 
                     if (dlgShowRes.First == DialogResult.OK)
                     {
@@ -129,7 +129,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
         {
             try
             {
-                TORDALOR.Utility.Misc.Tuple<DialogResult, string> dlgShowRes = _dialogService.ExecuteSaveFileDialog(fileName);
+                var dlgShowRes = _dialogService.ExecuteSaveFileDialog(fileName);
                 if (dlgShowRes.First == DialogResult.OK)
                 {
                     using (Stream contentStream = StreamLocator.GetTempStream(content))

@@ -94,7 +94,7 @@ namespace LANBEREL.Tax.Module.Views
                         IsWaiting = false,
                         IsAttachment = false,
                         Direction = Direction.OutputDocType,
-                        DocumentContentTypes = new[] { DocumentContentType.InventoryDescription }
+                        DocumentContentTypes = new[] { DocumentContentType.Description }
                     };
                     // True only for a real document that has at least one related outgoing,
                     // non-waiting, non-attachment inventory description; each read opens a

@@ -166,7 +166,7 @@ namespace LANBEREL.Tax.Module.Views
                 case "1184014":
                     // A document with unsaved changes opens these forms read-only, so the editor
                     // cannot save over them.
-                    CoreOpenAttachment(attachment.Attachment, _document.IsDirty ? ViewMode.Read : ViewMode.Edit);
+                    CoreOpenAttachment(attachment.Attachment, _document.IsDirty ? ViewMode.View : ViewMode.Edit);
                     return;
                 case "1152006":
                 case "1153007":

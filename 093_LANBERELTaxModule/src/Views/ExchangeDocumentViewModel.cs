@@ -884,7 +884,7 @@ namespace LANBEREL.Tax.Module.Views
     /// </summary>
     private void SetupDocumentInfo()
     {
-      if (_document.ContentType == DocumentContentType.ErrorMessage)
+      if (_document.ContentType == DocumentContentType.Error)
       {
         DeclarationInfo = "Сообщение об ошибке";
         return;

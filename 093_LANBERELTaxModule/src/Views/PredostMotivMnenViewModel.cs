@@ -194,9 +194,9 @@ namespace LANBEREL.Tax.Module.Views
                 {
                     _groupId = (Guid)arg.AttachmentsForEdit.First().CommonAttachData[AttachmentParam.GroupId];
                 }
-                if (arg.AttachmentsForEdit.First().CommonAttachData.ContainsKey(AttachmentParam.Knd))
+                if (arg.AttachmentsForEdit.First().CommonAttachData.ContainsKey(AttachmentParam.KNDCode))
                 {
-                    Knd = arg.AttachmentsForEdit.First().CommonAttachData[AttachmentParam.Knd].ToString();
+                    Knd = arg.AttachmentsForEdit.First().CommonAttachData[AttachmentParam.KNDCode].ToString();
                 }
             }
             // When no type was chosen, the type is inferred from the first attachment, which
@@ -259,7 +259,7 @@ namespace LANBEREL.Tax.Module.Views
             {
                 adapter.AttachmentFile.Knd = Knd;
                 adapter.AttachmentFile.CommonAttachData[AttachmentParam.DocName] = DocumentName.Value;
-                adapter.AttachmentFile.CommonAttachData[AttachmentParam.Knd] = Knd;
+                adapter.AttachmentFile.CommonAttachData[AttachmentParam.KNDCode] = Knd;
             }
             // Replaces this dialog's group: attachments carrying the current group id are dropped
             // and the edited set is appended, so other groups and untagged attachments stay. Union

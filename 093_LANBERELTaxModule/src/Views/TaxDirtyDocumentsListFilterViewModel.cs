@@ -109,7 +109,7 @@ namespace LANBEREL.Tax.Module.Views
 
             if (FromDate.HasValue)
             {
-                result.CreationDateRestrictions.Add(Relation.GreaterThanOrEqual, FromDate.Value);
+                result.CreationDateRestrictions.Add(Relation.GreaterThan, FromDate.Value);
             }
 
             if (ToDate.HasValue)

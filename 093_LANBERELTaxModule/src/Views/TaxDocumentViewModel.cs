@@ -656,7 +656,7 @@ namespace LANBEREL.Tax.Module.Views
 			ShowModalView(ViewNames.TaxAdditionalDocumentView);
 			// Проверяем, если режим отличный от "историческая версия", тогда нужно передать в AddAdditionalDocumentCommand
 			// документ должен быть в состоянии "Создание документа в фоновом режиме"
-			if (mode != ViewMode.Read)
+			if (mode != ViewMode.View)
 			{
 				// Outside Read mode, the document and answer data passed in are not forwarded. The
 				// event carries the current document in Edit mode.
@@ -674,7 +674,7 @@ namespace LANBEREL.Tax.Module.Views
 
 				_eventAggregator.GetEvent<AddAdditionalDocumentEvent>().Publish(
 					new AddAdditionalDocumentEventArg(_document,
-						ViewMode.Read,
+						ViewMode.View,
 						_connection,
 						formInfo,
                         GetCurrentRoute(),

@@ -311,7 +311,7 @@ namespace LANBEREL.Tax.Module.Views
                     query.AcceptState = DocumentAcceptState.Confirmed;
                     break;
                 case StatementStatus.Rejected:
-                    query.AcceptState = DocumentAcceptState.Refused;
+                    query.AcceptState = DocumentAcceptState.Rejected;
                     break;
                 case StatementStatus.IsSending:
                     query.IsProcessing = true;

@@ -434,7 +434,7 @@ namespace LANBEREL.Tax.Module.Views
             // form, connection and route.
             data = new ViewDocumentEventArg(
                 null,
-                ViewMode.Create,
+                ViewMode.CreateNew,
                 _connection,
                 form,
                 _selectedRoute,

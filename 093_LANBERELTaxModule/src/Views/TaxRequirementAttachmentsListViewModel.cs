@@ -209,11 +209,11 @@ namespace LANBEREL.Tax.Module.Views
 
                 // The KND is stored on the attachment only once; a value already present in the
                 // common data is never overwritten.
-                if (!attachment.CommonAttachData.ContainsKey(AttachmentParam.Knd) && !string.IsNullOrEmpty(knd))
+                if (!attachment.CommonAttachData.ContainsKey(AttachmentParam.KNDCode) && !string.IsNullOrEmpty(knd))
                 {
                     attachment.Knd = knd;
 
-                    attachment.CommonAttachData.Add(AttachmentParam.Knd, knd);
+                    attachment.CommonAttachData.Add(AttachmentParam.KNDCode, knd);
                 }
 
                 // Exactly one reply command set is added per attachment, chosen by KND; any KND

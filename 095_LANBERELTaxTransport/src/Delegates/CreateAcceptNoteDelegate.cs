@@ -1,15 +1,10 @@
-using TORDALOR.Tax.FormInfrastructure;
 using TORDALOR.Tax.RepositoryXml;
 using LANBEREL.Repository;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
-using LANBEREL.Tax.FormInfrastructure.SystemDefinition;
 using LANBEREL.Tax.LogicLayer.Procuration.Services;
 using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.Repository.Enums;
-using LANBEREL.Tax.Transport.Extension;
-using TORDALOR.Tools;
-using LANBEREL.Tax.Transport.Delegates.DataProcessors;
 using LANBEREL.Tax.Transport.Processing;
 using ISignature = LANBEREL.Tax.DAL.Entities.ISignature;
 

@@ -12,7 +12,6 @@ using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Tax.Transport.Builder;
 using LANBEREL.Tax.Transport.Packages.Xml;
-using LANBEREL.Utility.Compressing;
 using LANBEREL.Tax.Transport.Repository;
 using System.Xml.XPath;
 using LANBEREL.Repository.DAL.Entities;

@@ -368,7 +368,7 @@ namespace LANBEREL.Tax.Transport.Processing
                             // result is Discarded rather than an error, so the catch block is not
                             // reached.
                             return new ProcessMessageResult(DocumentContentType.Unknown,
-                                MessageProcessState.Discarded);
+                                MessageProcessState.Duplicate);
                         }
 
                         // Верифицируем входящее сообщение.
@@ -563,7 +563,7 @@ namespace LANBEREL.Tax.Transport.Processing
                 // failed or was discarded gets no history entry.
                 this._userHistoryService.WriteHistory(LANBEREL.Infrastructure.DAL.Enums.UserActionType.MessageProcessed, string.Format("MessageId={0},XMessageId={1}", message.Identifier, message.XMessageID));
 
-                return new ProcessMessageResult(documentType, MessageProcessState.Completed);
+                return new ProcessMessageResult(documentType, MessageProcessState.Success);
             }
             catch (Exception exception)
             {

@@ -19,7 +19,6 @@ namespace LANBEREL.Tax.Transport.Processing
     using LANBEREL.Utility.Common;
     using LANBEREL.Tax.DAL.QueryObjects;
     using LANBEREL.UnitOfWork;
-    using LANBEREL.Tax.Transport.Processing.Messages;
     using LANBEREL.Utility.Extensions;
     using LANBEREL.Utility.Services;
 
@@ -91,7 +90,7 @@ namespace LANBEREL.Tax.Transport.Processing
                         {
                             // A duplicate is discarded before Commit and without flags.
                             return new ProcessMessageResult(DocumentContentType.Unknown,
-                                MessageProcessState.Discarded);
+                                MessageProcessState.Duplicate);
                         }
 
                         // Верифицируем входящее сообщение.
@@ -153,7 +152,7 @@ namespace LANBEREL.Tax.Transport.Processing
                         topDocument.Viewed = false;
 
                         // отметка об ошибке в атрибуте квитирования.
-                        if (topDocument.AcceptState == DocumentAcceptState.NotDefined)
+                        if (topDocument.AcceptState == DocumentAcceptState.None)
                         {
                             topDocument.AcceptState = DocumentAcceptState.Error;
                         }
@@ -217,7 +216,7 @@ namespace LANBEREL.Tax.Transport.Processing
                     }
                 }
 
-                return new ProcessMessageResult(documentType, MessageProcessState.Completed);
+                return new ProcessMessageResult(documentType, MessageProcessState.Success);
             }
             catch (Exception exception)
             {

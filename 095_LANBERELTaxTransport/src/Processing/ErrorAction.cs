@@ -10,7 +10,6 @@ using LANBEREL.Tax.Transport.Packages.Xml;
 using TORDALOR.Tax.RepositoryXml;
 using LANBEREL.Resources.Tax;
 using LANBEREL.Tax.Transport.Misc;
-using LANBEREL.FormInfrastructure.Tax;
 using LANBEREL.Infrastructure.Interface.ReportingStatistic;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
 using LANBEREL.Tax.LogicLayer.ReportingStatistic;
@@ -55,7 +54,7 @@ namespace LANBEREL.Tax.Transport.Processing
 
             // Later actions read "DocumentType" from the environment to learn what kind of
             // document this package produced.
-            cntx.Environment.PutData("DocumentType", DocumentContentType.ErrorMessage);
+            cntx.Environment.PutData("DocumentType", DocumentContentType.Error);
         }
 
         private void HandleTransactionError(IDocument topDoc, IConnection connection, ITaxDalFacade db, IMessage msg, 
@@ -81,7 +80,7 @@ namespace LANBEREL.Tax.Transport.Processing
             // Counters move only on the first transition out of NotDefined, so a repeated error
             // message does not decrement the not-accepted count twice; outgoing documents keep
             // their state.
-            if (topDoc.AcceptState == DocumentAcceptState.NotDefined 
+            if (topDoc.AcceptState == DocumentAcceptState.None 
                 && topDoc.Direction != Infrastructure.DAL.Enums.Direction.Outgoing)
             {
                 topDoc.AcceptState = DocumentAcceptState.NegativeEssContract;
@@ -114,7 +113,7 @@ namespace LANBEREL.Tax.Transport.Processing
             }
 
             var doc = TaxTransportHelper.SaveIncomingDocument(cntx.InputBuilder.Package, errorXml, topDoc, msg, db,
-                DocumentContentType.ErrorMessage);
+                DocumentContentType.Error);
             doc.Order693ContentType = ContentType.CommonTax;
 
             // The top document is saved before the error document so its changed state and flags
@@ -169,7 +168,7 @@ namespace LANBEREL.Tax.Transport.Processing
             reportingStatisctic.IncrementCounter(connection.Company, route, CounterType.NegativeEssContractCount);
 
             var doc = TaxTransportHelper.SaveTopIncomingDocument(cntx.InputBuilder.Package, errorXml, route, msg, db,
-                DocumentContentType.ErrorMessage, DocumentAcceptState.NegativeEssContract);
+                DocumentContentType.Error, DocumentAcceptState.NegativeEssContract);
             doc.Order693ContentType = ContentType.CommonTax;
 
             db.Repositories.DocumentRepository.Save(doc);

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using TORDALOR.Tax.RepositoryXml;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
-using LANBEREL.FormInfrastructure.Tax;
 using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Infrastructure.Interface.ReportingStatistic;
 using LANBEREL.Repository;
@@ -84,7 +83,7 @@ namespace LANBEREL.Tax.Transport.Processing
             {
                 reportingStatistic.UpdateCounterOnAcceptStateChanged(currentCionnection.Company, 
                     topDoc, 
-                    DocumentAcceptState.NotDefined);
+                    DocumentAcceptState.None);
             }
 
             if (topDoc.Viewed)
@@ -151,7 +150,7 @@ namespace LANBEREL.Tax.Transport.Processing
                     doc.ContentType = DocumentContentType.NotificationOfConcretizationRequest;
                     doc.Description = string.Empty;
                     doc.Viewed = false;
-                    topDoc.AcceptState = DocumentAcceptState.NonAccepted;
+                    topDoc.AcceptState = DocumentAcceptState.Rejected;
                     break;
                 case "извещениеОВводе":
                     doc = TaxTransportHelper.SaveIncomingDocument(bu.Package, docXml, topDoc, message, db, DocumentContentType.NotificationOfConcretization);

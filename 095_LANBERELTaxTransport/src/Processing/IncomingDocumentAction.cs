@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
-using LANBEREL.FormInfrastructure.Tax;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Resources.Tax;

@@ -14,7 +14,6 @@ using LANBEREL.Tax.Transport.Builder;
 using LANBEREL.Tax.Transport.Delegates;
 using LANBEREL.Tax.Transport.Packages;
 using LANBEREL.Tax.Transport.Packages.Xml;
-using LANBEREL.Tax.Transport.Processing.Contexts;
 using LANBEREL.Tax.Transport.Signature;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions;
@@ -153,7 +152,7 @@ namespace LANBEREL.Tax.Transport.Processing
                     document.ContentType = DocumentContentType.UpdateReceiver;
                     document.Description = string.Empty;
                     document.Viewed = false;
-                    topDoc.AcceptState = DocumentAcceptState.ClarificationRequired;
+                    topDoc.AcceptState = DocumentAcceptState.SpecificationRequared;
                     break;
                 // Unlike the other branches, this one and the check message leave the document's
                 // Viewed flag and description unchanged.
@@ -175,7 +174,7 @@ namespace LANBEREL.Tax.Transport.Processing
                     document = TaxTransportHelper.SaveIncomingDocument(bu.Package, docInfo, topDoc, message, db, DocumentContentType.KvitNoticeOfRefusalOfMarkFromVelratro);
                     document.Description = string.Empty;
                     document.Viewed = false;
-                    topDoc.AcceptState = DocumentAcceptState.NotAccepted;
+                    topDoc.AcceptState = DocumentAcceptState.Rejected;
                     break;
                 default:
                     // Unknown types are expected to raise here. Any path that continues past this
@@ -213,7 +212,7 @@ namespace LANBEREL.Tax.Transport.Processing
                     // for the refusal phrase.
                     string res = System.Text.Encoding.GetEncoding(1251).GetString(protocolDocument.Content.ReadAllBytes());
                     if (res.ToUpper().Contains("ФАЙЛ НЕ ПРИНЯТ"))
-                        topDoc.AcceptState = DocumentAcceptState.NotAccepted;
+                        topDoc.AcceptState = DocumentAcceptState.Rejected;
 
                     // The stream is rewound after reading, so later readers of the content start
                     // at the beginning.

@@ -12,7 +12,6 @@ using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.Transport.Builder;
 using LANBEREL.Tax.Transport.Packages;
 using LANBEREL.Tax.Transport.Packages.Xml;
-using LANBEREL.Tax.Transport.Processing.Contexts;
 using LANBEREL.Tax.Transport.Signature;
 using LANBEREL.Utility.Extensions;
 using System.Linq;

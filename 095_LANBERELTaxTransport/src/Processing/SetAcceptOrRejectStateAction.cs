@@ -4,7 +4,6 @@ using LANBEREL.Tax.DAL.Builders;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.DAL.QueryObjects;
-using LANBEREL.Tax.Transport.Processing.Contexts;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.UnitOfWork;
 
@@ -44,7 +43,7 @@ namespace LANBEREL.Tax.Transport.Processing
             param.DocumentContentTypes = new[] { DocumentContentType.KvitNoticeOfDocRefusalFromVelratro };
             if (facade.Repositories.DocumentRepository.QueryCount(param) > 0)
             {
-                topDoc.AcceptState = DocumentAcceptState.NotAccepted;
+                topDoc.AcceptState = DocumentAcceptState.Rejected;
                 facade.Repositories.DocumentRepository.Save(topDoc);
                 return;
             }

@@ -10,7 +10,6 @@ using TORDALOR.Net.MIME.Contents;
 using TORDALOR.Net.MIME.Entities;
 using TORDALOR.Tax.RepositoryXml;
 using TORDALOR.Crypto;
-using TORDALOR.Tax.RepositoryXml.Helpers;
 using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Builders;
@@ -18,7 +17,6 @@ using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.Repository.Enums;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
-using TORDALOR.Tax.RepositoryXml.WithReflection;
 using LANBEREL.Repository;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Tax.DAL.Enums;
@@ -27,7 +25,6 @@ using LANBEREL.Tax.Transport.Builder;
 using LANBEREL.Tax.Transport.Misc;
 using LANBEREL.Tax.Transport.Packages;
 using LANBEREL.Tax.Transport.Packages.Xml;
-using LANBEREL.Tax.Transport.Processing.Extensions;
 using TORDALOR.Net.MIME.Entities.MainEntityFields;
 using LANBEREL.Tax.Transport.Processing.ReplyInfoProviders;
 using LANBEREL.Tax.LogicLayer.ReportingStatistic;
@@ -431,7 +428,7 @@ namespace LANBEREL.Tax.Transport.UserDrivenProcessing
             Document.Viewed = false;
 
             //Update Reporting statistic
-            _reportingStatistic.UpdateCounterOnAcceptStateChanged(Connection.Company, Document, DocumentAcceptState.NotAccepted);
+            _reportingStatistic.UpdateCounterOnAcceptStateChanged(Connection.Company, Document, DocumentAcceptState.Rejected);
         }
 
         protected virtual PackageBuilder SetupBuilder(PackageBuilder pkgBuilder)

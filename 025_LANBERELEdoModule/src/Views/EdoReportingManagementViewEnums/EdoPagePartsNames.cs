@@ -23,7 +23,12 @@ namespace LANBEREL.Edo.Module.Views.EdoReportingManagementViewEnums
         /// Отправка письма
         /// </summary>
         [StringValue(@"Отправка письма")]
-        SendMessagePart = 2
+        SendMessagePart = 2,
+        /// <summary>
+        /// Кнопка настроек списка документов всех организаций
+        /// </summary>
+        [StringValue(@"Кнопка настроек")]
+        SettingsButton = 3
 
     }
 }

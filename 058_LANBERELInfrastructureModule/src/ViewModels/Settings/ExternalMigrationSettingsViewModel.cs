@@ -8,7 +8,7 @@ using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Resources;
 using LANBEREL.Infrastructure.DAL.Enums;
-using LANBEREL.Utility.LocalStringVariables;
+using LANBEREL.Infrastructure.Module.Views;
 
 namespace LANBEREL.Infrastructure.Module.ViewModels.Settings {
   /// <summary>
@@ -148,7 +148,7 @@ namespace LANBEREL.Infrastructure.Module.ViewModels.Settings {
       if (IsChangeSettings.CanExecute(null)) {
         // Reports this tab as changed and adds its save action, but only when there are unsaved
         // edits. When nothing has changed, the event arguments are left untouched.
-        arg.ChangedPart.Add(SettingsPartsNames.UISettings);
+        arg.ChangedPart.Add(SettingsPartsNames.UISettingsPart);
         // Действия при сохранении
         arg.SaveSettingsActions.Add(() => {
           IsChangeSettings.Execute(null);

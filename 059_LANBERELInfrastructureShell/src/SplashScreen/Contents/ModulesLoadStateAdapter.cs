@@ -70,23 +70,23 @@ namespace LANBEREL.Infrastructure.Shell.SplashScreen.Contents
         protected void RefreshState()
         {
             ProgressText = String.Empty;
-            // The check order sets priority: Failed wins over Delayed, and Delayed wins over
-            // Completed and Aborted. Any mix containing Aborted without an unfinished module
-            // counts as Aborted.
-            if (_modules.Any(m => m.State == ModuleState.Failed))
-                State = ModuleState.Failed;
-            else if (_modules.Any(m => m.State == ModuleState.Delayed))
+            // The check order sets priority: Error wins over Loading, and Loading wins over
+            // Complete and Disabled. Any mix containing Disabled without an unfinished module
+            // counts as Disabled.
+            if (_modules.Any(m => m.State == ModuleState.Error))
+                State = ModuleState.Error;
+            else if (_modules.Any(m => m.State == ModuleState.Loading))
             {
-                State = ModuleState.Delayed;
-                // Only the first delayed module's text is shown.
-                ProgressText = _modules.First(m => m.State == ModuleState.Delayed).ProgressText;
+                State = ModuleState.Loading;
+                // Only the first loading module's text is shown.
+                ProgressText = _modules.First(m => m.State == ModuleState.Loading).ProgressText;
             }
-            else if (_modules.All(m => m.State == ModuleState.Completed))
-                State = ModuleState.Completed;
-            else if (_modules.All(m => m.State == ModuleState.Completed || m.State == ModuleState.Aborted))
-                State = ModuleState.Aborted;
+            else if (_modules.All(m => m.State == ModuleState.Complete))
+                State = ModuleState.Complete;
+            else if (_modules.All(m => m.State == ModuleState.Complete || m.State == ModuleState.Disabled))
+                State = ModuleState.Disabled;
             else
-                State = ModuleState.InProgress;
+                State = ModuleState.Ready;
             RaisePropertyChanged(() => State);
             RaisePropertyChanged(() => ProgressText);
         }

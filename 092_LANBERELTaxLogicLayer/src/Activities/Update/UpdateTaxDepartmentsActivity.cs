@@ -45,7 +45,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities.Update
 		public UpdateTaxDepartmentsActivity(UpdateMode mode, ITaxSettingsService settingsService,
 			ITaxDalFacade dalFacade, ITaxUoWService uowService, IWcfFactory wcfFactory,
 			IInfrastructureUoWService uowInfrastructureService, IUpdateLockRepository updateLockRepository)
-			: base(StringValueAttribute.GetStringValueFrom(UpdateRequestNames.TaxDepartments), mode, UpdateActivityGroupName.TaxUpdateCategory, UpdateRequestNames.ExitQuit)
+			: base(StringValueAttribute.GetStringValueFrom(UpdateRequestNames.TaxDepartments), mode, UpdateActivityGroupName.CertAndSettings, UpdateRequestNames.ExitQuit)
 		{
 			_settings = settingsService;
 			_dalFacade = dalFacade;
@@ -130,7 +130,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities.Update
 				// Any mode other than Check or Update does nothing after taking the lock.
 				switch (UpdateMode)
 				{
-					case UpdateMode.Check:
+					case UpdateMode.CheckOnly:
 						CheckUpdate(activeTaxCodes, _connectionsToUpdate, progress);
 						break;
 					case UpdateMode.Update:

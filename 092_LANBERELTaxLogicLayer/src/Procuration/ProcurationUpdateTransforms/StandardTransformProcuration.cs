@@ -5,7 +5,6 @@ using System.Xml.XPath;
 using TORDALOR.Tax.RepositoryXml;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.Extensions.Collections;
 using LANBEREL.Utility.Extensions.XPath;
 using LANBEREL.Utility.Streams;
 using LANBEREL.Utility.Transforms;

@@ -19,19 +19,17 @@ using LANBEREL.Tax.FormInfrastructure.Forms;
 using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
 using LANBEREL.Tax.LogicLayer.Delegate;
 using LANBEREL.Tax.LogicLayer.Services;
-using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Attachments.Config;
 using LANBEREL.Tax.Repository.Enums;
 using LANBEREL.Tax.Repository.Services;
 using LANBEREL.Tax.Repository.Entities;
 using LANBEREL.Repository.Delegates;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Extensions.XPath;
 using LANBEREL.Utility.WorkWithImageService;
 using Repository = LANBEREL.Repository;
 using System.Xml.XPath;
-using LANBEREL.EMTaxServiceProxy.Services;
-using Attachment = LANBEREL.EMTaxServiceProxy.Entities.Attachment;
 using ViewMode = LANBEREL.FormInfrastructure.ViewMode;
 
 namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Attachments
@@ -474,12 +472,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Attachments
             {
                 confirmAction(new Dictionary<string, Action>
                               { 
-                                    { "utility:OKCommand",     () => eventAction(LANBEREL.FormInfrastructure.ViewMode.Create, demandDocument) },
-                                    { "utility:CancelCommand", () => eventAction(LANBEREL.FormInfrastructure.ViewMode.Read, demandDocument) }
+                                    { "utility:OKCommand",     () => eventAction(LANBEREL.FormInfrastructure.ViewMode.CreateNew, demandDocument) },
+                                    { "utility:CancelCommand", () => eventAction(LANBEREL.FormInfrastructure.ViewMode.View, demandDocument) }
                               });
             }
             else
-                eventAction(LANBEREL.FormInfrastructure.ViewMode.Read, demandDocument);
+                eventAction(LANBEREL.FormInfrastructure.ViewMode.View, demandDocument);
         }
 
 
@@ -502,7 +500,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Attachments
                 openConfigAction(data, document, demandDocument);
             }
             else
-                eventAction(LANBEREL.FormInfrastructure.ViewMode.Read, demandDocument, null);
+                eventAction(LANBEREL.FormInfrastructure.ViewMode.View, demandDocument, null);
         }
 
         #endregion
@@ -532,7 +530,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Attachments
         {
             // When the settings list no allowed types, only the undefined content type is passed
             // on.
-            ContentType[] allowedContentTypes = new ContentType[] { ContentType.НеОпределен };
+            ContentType[] allowedContentTypes = new ContentType[] { ContentType.Unknown };
 
             IFormInfo docFormInfo = _docInfoFactory.DetectForm(doc);
             if (docFormInfo.IsNull())

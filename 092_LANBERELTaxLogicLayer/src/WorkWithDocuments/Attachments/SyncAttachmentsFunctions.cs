@@ -3,6 +3,7 @@ using System.Linq;
 using System.Xml;
 using LANBEREL.Infrastructure.Interface.Attachments;
 using LANBEREL.Resources.Tax;
+using LANBEREL.Tax.CustomFunctions.WorkWithDocuments.Attachments;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Utility.Extensions;
 using ON_UVNPDUS_1_918_01_05_02_01 = LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_UVNPDUS_1_918_01_05_02_01;

@@ -5,7 +5,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using LANBEREL.Utility.Transforms;
-using LANBEREL.Utility.Common.Implementation;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation.ON_OPDOCNO_1_912_01_05_03_01;
 

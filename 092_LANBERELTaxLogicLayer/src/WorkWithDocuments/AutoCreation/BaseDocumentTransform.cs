@@ -1,9 +1,7 @@
 using System.IO;
 using System.Xml.Serialization;
-using LANBEREL.Utility.Common.Implementation;
 using LANBEREL.Utility.Transforms;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments;
-using LANBEREL.Tax.FormInfrastructure.Attributes;
 
 namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation
 {

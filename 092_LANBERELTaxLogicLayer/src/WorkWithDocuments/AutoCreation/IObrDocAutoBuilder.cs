@@ -1,9 +1,5 @@
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Repository;
-using LANBEREL.Tax.FormInfrastructure.BrowseProcessor;
-using LANBEREL.Tax.FormInfrastructure.MainProcessor;
-using LANBEREL.Tax.FormInfrastructure.Tools;
-using LANBEREL.Tax.FormInfrastructure.Transforms;
 using LANBEREL.Tax.FormInfrastructure.XmlRepresentation;
 using LANBEREL.Tax.FormInfrastructure.XmlRepresentation.IU_OBRNP_1_852_01_05_03_01;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Send;

@@ -2,13 +2,11 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using LANBEREL.Utility.Common.Implementation;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Transforms;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
 using LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_OPDOCNO_1_912_01_05_03_01;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation;
-using LANBEREL.Tax.FormInfrastructure.Attributes;
 using LANBEREL.Utility.Common;
 
 namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation

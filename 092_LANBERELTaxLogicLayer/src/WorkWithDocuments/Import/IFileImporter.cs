@@ -1,14 +1,10 @@
 using LANBEREL.Repository;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
-using LANBEREL.Tax.LogicLayer.TaxDocuments.WorkWithDocuments.AnswerDatesCounter;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import.Utility;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Transform;
 using LANBEREL.Tax.DAL.Enums;
-using LANBEREL.Infrastructure.Protocols;
-using LANBEREL.Tax.LogicLayer.WorkWithDocuments.RouteAndStatus;
 using LANBEREL.Utility.Transforms;
-using LANBEREL.Infrastructure.DAL.Utility;
 using LANBEREL.Tax.Repository;
 
 namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import

@@ -106,8 +106,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
             result.DataStream.StreamCopyTo((Stream) entity.Content);
             string formName2 = "{0}.xml".SetParams((object) formName1);
             entity.Name = entity.OriginalName = formName2;
-            entity.ContentType = DocumentContentType.TaxXml;
-            entity.Order693ContentType = ContentType.XmlTaxDeclaration;
+            entity.ContentType = DocumentContentType.DeclarationXml;
+            entity.Order693ContentType = ContentType.Xml;
             entity.TaxDepartmentCode = int.Parse(targetRoute.TaxCode);
             // An empty single-window code is stored as 0, meaning no relay department.
             entity.RelayTaxDepartmentCode = !string.IsNullOrEmpty(targetConnection.OneWindowTaxCode) ? int.Parse(targetConnection.OneWindowTaxCode) : 0;
@@ -117,12 +117,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
             // This copy leaves the stream at its end; GetParamValue below reads from that same
             // stream.
             stream.StreamCopyTo(entity1.Content, 4096, (Action<int>) null, (Func<bool>) null);
-            entity1.ContentType = ContentType.XmlTaxDeclaration;
+            entity1.ContentType = ContentType.Xml;
             object paramValue1 = this._searchService.GetParamValue((Stream) stream, TaxParamNames.DocKnd);
             string paramValue2 = paramValue1 as string;
             entity1.Knd = paramValue2;
-            entity1.CommonAttachData.Add(AttachmentParam.Knd, (object) paramValue2);
-            entity1.CommonAttachData.Add(AttachmentParam.InventoryDocumentCode, (object) InventoryDocumentCodes.Other);
+            entity1.CommonAttachData.Add(AttachmentParam.KNDCode, (object) paramValue2);
+            entity1.CommonAttachData.Add(AttachmentParam.InventoryDocumentCode, (object) InventoryDocumentCodes.Code_OtherKnd);
             // Adds the second attachment, the signature, which the count check below requires.
             this.AddSignatureToInventory(entity, filePath, targetConnection, entity1);
             this._attachmentsService.SyncAttachments(entity);
@@ -158,13 +158,13 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
         // The same GUID names the signature file and becomes its identifier, keeping the two
         // linked.
         string inventoryAttach = this._transportFacade.CreateSignFileNameForInventoryAttach(Path.GetFileNameWithoutExtension(pathToXml), newGuid);
-        IAttachment entity = inventory.AddAttachments(inventoryAttach, AttachmentType.Signature);
+        IAttachment entity = inventory.AddAttachments(inventoryAttach, AttachmentType.DocSignature);
         // Rewind before copying, or WriteData would start at the end of the freshly written
         // signature.
         signature.Position = 0L;
         entity.Identifier = newGuid;
         entity.Content.WriteData((Stream) signature);
-        entity.ContentType = ContentType.Sign;
+        entity.ContentType = ContentType.Sgn;
       }
     }
   }

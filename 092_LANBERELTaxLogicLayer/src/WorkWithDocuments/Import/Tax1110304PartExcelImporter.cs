@@ -7,21 +7,17 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using Newtonsoft.Json;
 using OfficeOpenXml;
-using TORDALOR.UpdateServiceProxy.Common;
 using LANBEREL.HtmlFormRenderingCore;
-using LANBEREL.HtmlFormRenderingCore.Interactions;
 using LANBEREL.HtmlFormRenderingCore.JsProxy;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Importers;
 using LANBEREL.Infrastructure.Interface.Services;
-using LANBEREL.Tax.DAL.Entities.FormSettings;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.Misc;
 using LANBEREL.Utility.Services;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Resources.Tax;
-using LANBEREL.Tax.LogicLayer.Services.ChildProcedures;
 
 namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
 {

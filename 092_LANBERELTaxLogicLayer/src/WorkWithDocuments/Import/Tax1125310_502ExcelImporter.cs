@@ -11,6 +11,7 @@ using Microsoft.Practices.Prism.Events;
 using Newtonsoft.Json;
 using TORDALOR.Utility.Misc;
 using LANBEREL.HtmlFormRenderingCore.JsProxy;
+using File = System.IO.File;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Resources.Tax;
 using LANBEREL.Utility.Services;
@@ -49,7 +50,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
             Tax1125310_502Table result = null;
             try
             {
-                TORDALOR.Utility.Misc.Tuple<DialogResult, string> filePathTuple = _dialogService.ExecuteSelectFileDialog("Файл раздела (*.xls,*.xlsx)|*.xls;*.xlsx");
+                var filePathTuple = _dialogService.ExecuteSelectFileDialog("Файл раздела (*.xls,*.xlsx)|*.xls;*.xlsx");
                 if (filePathTuple.First == DialogResult.OK)
                 {
                     string errorMessage = "Длина строки не соответсвует формату! Строка {0} столбец {1}";
@@ -252,7 +253,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
             Tax1125308_502Table result = null;
             try
             {
-                TORDALOR.Utility.Misc.Tuple<DialogResult, string> filePathTuple = _dialogService.ExecuteSelectFileDialog("Файл раздела (*.xls,*.xlsx)|*.xls;*.xlsx");
+                var filePathTuple = _dialogService.ExecuteSelectFileDialog("Файл раздела (*.xls,*.xlsx)|*.xls;*.xlsx");
                 if (filePathTuple.First == DialogResult.OK)
                 {
                     string errorMessage = "Длина строки не соответсвует формату! Строка {0} столбец {1}";
@@ -437,7 +438,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
             Tax1125309_502Table result = null;
             try
             {
-                TORDALOR.Utility.Misc.Tuple<DialogResult, string> filePathTuple = _dialogService.ExecuteSelectFileDialog("Файл раздела (*.xls,*.xlsx)|*.xls;*.xlsx");
+                var filePathTuple = _dialogService.ExecuteSelectFileDialog("Файл раздела (*.xls,*.xlsx)|*.xls;*.xlsx");
                 if (filePathTuple.First == DialogResult.OK)
                 {
                     string errorMessage = "Длина строки не соответсвует формату! Строка {0} столбец {1}";

@@ -1,5 +1,6 @@
 using System;
 using LANBEREL.HtmlFormRenderingCore.JsProxy;
+using File = System.IO.File;
 using System.Data;
 using System.IO;
 using System.Linq;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Excel;
 using TORDALOR.Utility.Misc;
 using LANBEREL.HtmlFormRenderingCore.JsProxy;
+using File = System.IO.File;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Resources.Tax;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import.Utility;

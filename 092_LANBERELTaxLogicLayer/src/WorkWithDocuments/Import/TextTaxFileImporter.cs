@@ -43,7 +43,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
       this.AssignedFileName = fileName.ToString();
       this.CounterPrefix = fileName.Prefix;
       this.CounterSuffix = fileName.Suffix;
-      this._contentType = DocumentContentType.Text;
+      this._contentType = DocumentContentType.DeclarationTxt;
     }
 
     protected override void CopyFileToDocument()

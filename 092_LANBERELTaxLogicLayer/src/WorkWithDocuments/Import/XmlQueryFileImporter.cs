@@ -88,7 +88,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
         this.ImportedDocument.TaxDepartmentCode = this.ImportedDocument.RelayTaxDepartmentCode;
         this.ImportedDocument.RelayTaxDepartmentCode = 0;
       }
-      this.ImportedDocument.Order693ContentType = ContentType.XmlTaxDeclaration;
+      this.ImportedDocument.Order693ContentType = ContentType.Xml;
     }
 
     protected override void CopyFileToDocument()

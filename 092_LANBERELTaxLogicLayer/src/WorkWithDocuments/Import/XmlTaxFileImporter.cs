@@ -55,7 +55,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
       var fileName = this._fileNameTransforms.GetTransformXmlFileName(this.OriginalFileName, this._connection, targetRoute);
       // Both 2-NDFL name formats map to one content type; statements are checked next, and
       // everything else is a tax return.
-      this._contentType = fileName.IsNdfl2 || fileName.IsNdfl2NewFormat ? DocumentContentType.Statement2NdflXml : (fileName.IsStatement ? DocumentContentType.StatementXml : DocumentContentType.TaxXml);
+      this._contentType = fileName.IsNdfl2 || fileName.IsNdfl2NewFormat ? DocumentContentType.Declaration2Ndfl : (fileName.IsStatement ? DocumentContentType.StatementXml : DocumentContentType.DeclarationXml);
       this.AssignedFileName = fileName.ToString();
       // The assigned ID is the new file name without its extension.
       this.AssignedFileId = Path.GetFileNameWithoutExtension(this.AssignedFileName);

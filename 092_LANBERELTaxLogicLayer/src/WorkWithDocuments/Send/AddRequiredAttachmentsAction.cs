@@ -128,7 +128,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Send
             {
                 var modal = _hostFactory.CreateHost();
                 // Создаем представление
-                var certStoreView = _certStoreDialogFactory.Create(StoreType.My, (s) =>
+                var certStoreView = _certStoreDialogFactory.Create(StoreType.Private, (s) =>
                 {
                     selectedCert = s;
                     waiter.Set();

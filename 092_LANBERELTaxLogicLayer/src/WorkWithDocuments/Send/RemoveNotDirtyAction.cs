@@ -28,7 +28,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Send
             {
                 // Any status other than Ready removes the document, and each removal is reported
                 // as an error.
-                if (_docStatusService.GetStatementStatusOf(docToSend.Document) != StatementStatus.Ready)
+                if (_docStatusService.GetStatementStatusOf(docToSend.Document) != StatementStatus.ReadyToSend)
                 {
                     docsToSend.Remove(docToSend);
                     progress.ReportError($"Не удалось отправить документ {docToSend.Document.Name}");

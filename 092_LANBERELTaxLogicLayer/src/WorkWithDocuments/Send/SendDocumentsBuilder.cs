@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
-using LANBEREL.HtmlFormRenderingCore.FormProcessingSettings;
 using LANBEREL.HtmlFormRenderingCore.JsProxy;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Services;

@@ -1,6 +1,5 @@
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
-using LANBEREL.HtmlFormRenderingCore.FormProcessingSettings;
 using LANBEREL.HtmlFormRenderingCore.JsProxy;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Services;

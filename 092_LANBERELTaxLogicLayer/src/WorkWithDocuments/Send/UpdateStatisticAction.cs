@@ -73,7 +73,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Send
                 _dalFacade.Repositories.MessageRepository.Save(docWithSign.Document.RelatedMessage);
                 _dalFacade.Repositories.DocumentRepository.Save(docWithSign.Document);
 
-                _userHistoryService.WriteHistory(UserActionType.SendDocument,
+                _userHistoryService.WriteHistory(UserActionType.SendDoc,
                     string.Format("Id={0},FileName={1},XMessageId={2}",
                         docWithSign.Document.Identifier,
                         docWithSign.Document.OriginalName,

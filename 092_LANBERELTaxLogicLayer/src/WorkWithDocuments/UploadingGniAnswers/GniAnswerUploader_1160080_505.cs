@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using OfficeOpenXml;
-using LANBEREL.FormInfrastructure.XmlRepresentation;
 using LANBEREL.Tax.DAL.Entities;
-using LANBEREL.Tax.FormInfrastructure.Helpers;
 using LANBEREL.Tax.FormInfrastructure.XmlRepresentation.IU_SPKR_1_855_01_05_05_01;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.XmlRepresentation.Utility;
 

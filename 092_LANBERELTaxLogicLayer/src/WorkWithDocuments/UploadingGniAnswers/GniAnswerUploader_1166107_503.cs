@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using OfficeOpenXml;
-using LANBEREL.FormInfrastructure.XmlRepresentation;
 using LANBEREL.Tax.DAL.Entities;
-using LANBEREL.Tax.FormInfrastructure.Helpers;
 using LANBEREL.Tax.FormInfrastructure.XmlRepresentation.IU_VO_1_857_01_05_03_01;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.XmlRepresentation.Utility;
 

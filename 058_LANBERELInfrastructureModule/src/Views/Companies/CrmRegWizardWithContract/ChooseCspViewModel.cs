@@ -9,15 +9,6 @@ using Microsoft.Practices.Prism.Regions;
 
 namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContract
 {
-    public interface IChooseCspViewModel
-    {
-        /// <summary>
-        /// Maps provider ids to display names; SelectedCrm is expected to be one of the keys.
-        /// </summary>
-        IDictionary<int, string> Crms { get; }
-        int SelectedCrm { get; set; }
-        void Initialize(IDictionary<int, string> crms, Action<int> selectCrm, Action closeAction);
-    }
     internal class ChooseCspViewModel : WithCommandsViewModel, IChooseCspViewModel, IRegionMemberLifetime
     {
 

@@ -22,7 +22,6 @@ using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Infrastructure.Interface.Wizard;
 using LANBEREL.Infrastructure.Module.Constants;
 using LANBEREL.Repository.DAL.Validators;
-using LANBEREL.SPSCryptoProvider;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Utility.Interactions;

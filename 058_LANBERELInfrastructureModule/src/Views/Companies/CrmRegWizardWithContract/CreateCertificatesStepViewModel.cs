@@ -18,9 +18,7 @@ using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Infrastructure.Interface.Wizard;
-using LANBEREL.Infrastructure.LogicLayer.TALMETRA;
 using LANBEREL.Infrastructure.Module.Constants;
-using LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizard;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Utility.Extensions.Prism;
@@ -524,7 +522,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
                 _tokenSerials.Add(serial);
 
                 var oContainer = RTEnrollUtils.FormatContainerNameEx(
-                    (int)KeyCarrierType.ETokenGost,
+                    (int)KeyCarrierType.eToken,
                     description,
                     serial,
                     Guid.NewGuid().ToString(),
@@ -588,7 +586,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
                     throw new Exception("Ошибка определения серийного номера ключевого носителя!");
 
                 var oContainer = RTEnrollUtils.FormatContainerNameEx(
-                    (int)KeyCarrierType.FlashDrive,
+                    (int)KeyCarrierType.Flash,
                     "",
                     serial,
                     Guid.NewGuid().ToString(),
@@ -658,8 +656,8 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
                 this._regionManager.AddToRegion(host.RegionName, pinCode);
                 
                 // The request is created when the host raises PropertyChanged, which is taken as
-                // the PIN dialog closing. The sender must be a CanCloseChangedObject wrapping an
-                // IPinCodeViewModel.
+                // the PIN dialog closing. The sender is the host, still showing the
+                // PIN view.
                 host.PropertyChanged +=
                     (s, e) => OnClosePinCodeView(s, e, requisite);
             }
@@ -679,10 +677,10 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
 
         private void OnClosePinCodeView(object sender, System.ComponentModel.PropertyChangedEventArgs e, CertificatesRequisites.Requisite requisite)
         {
-            var viewModel = (IPinCodeViewModel)((CanCloseChangedObject)sender).Target;
+            var viewModel = ((PinCodeView)((BaseCanCloseContent)sender).Content).ViewModel;
 
             var oContainer = RTEnrollUtils.FormatContainerNameEx(
-                (int)KeyCarrierType.RegistryGost,
+                (int)KeyCarrierType.Registry,
                 "",
                 "",
                 Guid.NewGuid().ToString(),

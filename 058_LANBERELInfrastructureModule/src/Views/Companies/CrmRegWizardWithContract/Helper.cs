@@ -186,7 +186,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
         /// <summary>
         /// Sign with base
         /// </summary>
-        public static string SignString(string str, X509Certificate2 certificate)
+        public static string SignString(this string str, X509Certificate2 certificate)
         {
             if (str.IsNullEmpty()) new ArgumentNullException("str");
             if (certificate == null) new ArgumentNullException("certificate");

@@ -12,7 +12,12 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
         /// <summary>
         /// Возвращает PIN код
         /// </summary>
-        string Pin { get; }
+        string Pin { get; set; }
+
+        /// <summary>
+        /// Возвращает повтор PIN кода
+        /// </summary>
+        string Pin2 { get; set; }
 
         /// <summary>
         /// Возвращает информацию о возможности установки пин кода

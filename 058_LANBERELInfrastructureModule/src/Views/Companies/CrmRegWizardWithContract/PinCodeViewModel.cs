@@ -6,13 +6,6 @@ using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContract
 {
-    public interface IPinCodeViewModel
-    {
-        string Pin { get; set; }
-        string Pin2 { get; set; }
-        bool CanSetPin { get; }
-        bool IsPressOK { get; set; }
-    }
     public class PinCodeViewModel : WithCommandsViewModel, IPinCodeViewModel, IRegionMemberLifetime
     {
         private bool _canClose = false;

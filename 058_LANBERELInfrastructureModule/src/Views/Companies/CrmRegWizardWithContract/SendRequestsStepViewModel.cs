@@ -22,6 +22,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Threading.Tasks;
 using StoreLocation = System.Security.Cryptography.X509Certificates.StoreLocation;
+using Key = TORDALOR.Crypto.Key;
 
 namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContract
 {

@@ -15,18 +15,13 @@ using LANBEREL.Infrastructure.Interface.Wizard;
 using LANBEREL.Infrastructure.Module.Constants;
 using LANBEREL.InfoServiceProxy.InfoService;
 using LANBEREL.InfrastructureSyncServiceProxy.InfrastructureSyncService;
-using LANBEREL.OrgStructureInteraction.DAL;
 using LANBEREL.PrintDocuments;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Constants;
-using LANBEREL.Repository.ExchangeEntities.OutgoingEntities;
-using LANBEREL.Repository.Queries;
 using LANBEREL.Resources.Infrastructure;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility;
-using LANBEREL.Utility.Compressing;
 using LANBEREL.Utility.Extensions.Exceptions;
-using LANBEREL.Utility.Extensions.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
@@ -56,7 +51,6 @@ using LANBEREL.Repository.Enums;
 using System.IO;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Infrastructure.DAL;
-using LANBEREL.UnitOfWork.Implementation;
 
 namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContract
 {
@@ -734,7 +728,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
 
             // SharpZipLib stores entry names with the code page set here, which is a process-wide
             // static. Every zip made afterwards in this process is affected, not only signed.zip.
-            ICSharpCode.SharpZipLib.Zip.ZipConstants.DefaultCodePage = (int)System.Text.Encoding.GetEncoding(1251).CodePage;
+            ICSharpCode.SharpZipLib.Zip.ZipStrings.CodePage = (int)System.Text.Encoding.GetEncoding(1251).CodePage;
             var fastZip = new ICSharpCode.SharpZipLib.Zip.FastZip();
 
             if (createFormalSigs)

@@ -5,7 +5,6 @@ using TORDALOR.Utility.Misc;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.Interface.Utility;
-using LANBEREL.PresentationLibrary.CertificateDlg;
 using LANBEREL.Repository;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
@@ -163,7 +162,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
             // set from that worker thread when the service answers.
             Task.Factory.StartNew(_errorsHandlerService.CreateAction(this, "ValidateSms", "Start Task", (Action)(() => {
                 using (var client = _wcfFactory.CreateSPSClientServiceProxy(host, port))
-                    SmsValidationState = client.Proxy.CheckSMSCode(_contractN, _lastName, _firstName, _middleName, _confirmCode) ? ValidationState.Validate : ValidationState.NotValidate;
+                    SmsValidationState = client.Proxy.CheckSMSCode(_contractN, _lastName, _firstName, _middleName, _confirmCode) ? ValidationState.Valid : ValidationState.NotValidate;
             })));
         }
 

@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Xml.Linq;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.Common.Implementation;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
-using LANBEREL.Tax.FormInfrastructure.XmlRepresentation.Dictionaries;
 using LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_OPDOCNO_1_912_01_05_03_01;
 
 namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation.ON_OPDOCNO_1_912_01_05_03_01

@@ -11,7 +11,6 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation.TransformsColle
     using LANBEREL.Utility.Extensions;
     using LANBEREL.FormInfrastructure.SearchParamEngine;
     using LANBEREL.PrintDocuments;
-    using LANBEREL.FormInfrastructure.Tax;
 
     /// <summary>
     /// Fills the outgoing form from the received source document: signer, contact data and taxpayer

@@ -1,4 +1,4 @@
-namespace LANBEREL.Syridex.Module.Views
+namespace LANBEREL.Pfr.Module.Views
 {
     using System;
     using System.Collections.Generic;
@@ -12,15 +12,15 @@ namespace LANBEREL.Syridex.Module.Views
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.Events;
     using Microsoft.Practices.Prism.Regions;
-    using Syridex.DAL;
-    using Syridex.DAL.Entities;
-    using Syridex.DAL.Includes;
-    using Syridex.DAL.Repositories;
-    using Syridex.FormInfrastructure.Forms;
+    using Pfr.DAL;
+    using Pfr.DAL.Entities;
+    using Pfr.DAL.Includes;
+    using Pfr.DAL.Repositories;
+    using Pfr.FormInfrastructure.Forms;
     using LANBEREL.FormInfrastructure;
     using LANBEREL.Infrastructure.Interface.Services;
     using LANBEREL.PrintDocuments.PDFService;
-    using LANBEREL.Resources.Syridex;
+    using LANBEREL.Resources.Pfr;
     using LANBEREL.Utility;
     using LANBEREL.Utility.Extensions;
     using LANBEREL.Utility.Interactions;
@@ -36,9 +36,9 @@ namespace LANBEREL.Syridex.Module.Views
         private ITransaction _transaction;
         private IEnumerable<IDocument> _attachmentsList;
         protected IConnection _connection;
-        protected ISyridexDalFacade _dalFacade;
-        private ISyridexUoWService _uowService;
-        protected ISyridexFormDetectService _formDetectService;
+        protected IPfrDalFacade _dalFacade;
+        private IPfrUoWService _uowService;
+        protected IPfrFormDetectService _formDetectService;
         protected IRegionManager _regionManager;
         protected IHostContentFactory _hostFactory;
         protected IEventAggregator _eventAggregator;
@@ -50,8 +50,8 @@ namespace LANBEREL.Syridex.Module.Views
         /// <param name="transaction"></param>
         /// <param name="dalFacade"></param>
         /// <param name="uowService"></param>
-        public AttachmentsListViewModel(ITransaction transaction, ISyridexDalFacade dalFacade, ISyridexUoWService uowService,
-            ISyridexFormDetectService formDetectService, IRegionManager regionManager,
+        public AttachmentsListViewModel(ITransaction transaction, IPfrDalFacade dalFacade, IPfrUoWService uowService,
+            IPfrFormDetectService formDetectService, IRegionManager regionManager,
             IHostContentFactory hostFactory, IEventAggregator eventAggregator, IConnection connection,
             IPrintFacade printFacade)
         {

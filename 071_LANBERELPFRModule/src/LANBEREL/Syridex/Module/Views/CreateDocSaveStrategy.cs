@@ -1,16 +1,16 @@
 using System.Collections.Generic;
 using System.Linq;
 using LANBEREL.InfoServiceProxy;
-using LANBEREL.Syridex.DAL;
-using LANBEREL.Syridex.DAL.Entities;
-using LANBEREL.Syridex.FormInfrastructure.Parsing;
-using LANBEREL.Syridex.LogicLayer.Entities;
-using LANBEREL.Syridex.LogicLayer.Entities.DocumentExchange;
-using LANBEREL.Syridex.LogicLayer.Services;
-using LANBEREL.Syridex.Repository.Helpers;
+using LANBEREL.Pfr.DAL;
+using LANBEREL.Pfr.DAL.Entities;
+using LANBEREL.Pfr.FormInfrastructure.Parsing;
+using LANBEREL.Pfr.LogicLayer.Entities;
+using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange;
+using LANBEREL.Pfr.LogicLayer.Services;
+using LANBEREL.Pfr.Repository.Helpers;
 using LANBEREL.Utility.Extensions;
 
-namespace LANBEREL.Syridex.Module.Views
+namespace LANBEREL.Pfr.Module.Views
 {
     /// <summary>
     /// Builds a new exchange from the main document, included documents and attachments, and saves
@@ -18,11 +18,11 @@ namespace LANBEREL.Syridex.Module.Views
     /// </summary>
     public sealed class CreateDocSaveStrategy: BaseDocSaveStrategy
     {
-        private ISyridexDalFacade _dalFacade;
+        private IPfrDalFacade _dalFacade;
         private IExchangeBuilderFactory _exchangeFactory;
         private IConnection _connection;
         
-        public CreateDocSaveStrategy(IConnection connection, ISyridexDalFacade dalFacade, IExchangeBuilderFactory exchangeFactory,
+        public CreateDocSaveStrategy(IConnection connection, IPfrDalFacade dalFacade, IExchangeBuilderFactory exchangeFactory,
             IDocumentInfoFactory docInfoFactory, IDocumentParsingService parsingService, IDocumentCheckService documentCheckService):
                 base(documentCheckService, docInfoFactory, parsingService)
         {
@@ -44,7 +44,7 @@ namespace LANBEREL.Syridex.Module.Views
             // The exchange type is derived from the types of all documents together. The package
             // version comes from the connection's main department.
             IDocumentExchangeBuilder exchangeBuider = _exchangeFactory.GetBuilder(_connection,
-                DocumentTypeClass.GetExchangeType(documentsInfo.Select(d => d.SYRIDEXDocumentType)), _connection.MainSyridexDepartment.PackageVersion);
+                DocumentTypeClass.GetExchangeType(documentsInfo.Select(d => d.PFRDocumentType)), _connection.MainPfrDepartment.PackageVersion);
             IDocumentExchange exchange = null;
 
             // A single document uses the single-info overload; two or more use the array overload.

@@ -1,25 +1,24 @@
 using System.Collections.Generic;
 using System.Linq;
 using LANBEREL.InfoServiceProxy;
-using LANBEREL.Syridex.DAL;
-using LANBEREL.Syridex.DAL.Entities;
-using LANBEREL.Syridex.FormInfrastructure.Parsing;
-using LANBEREL.Syridex.LogicLayer.Entities;
-using LANBEREL.Syridex.LogicLayer.Entities.DocumentExchange;
-using LANBEREL.Syridex.LogicLayer.Functions;
-using LANBEREL.Syridex.LogicLayer.Services;
+using LANBEREL.Pfr.DAL;
+using LANBEREL.Pfr.DAL.Entities;
+using LANBEREL.Pfr.FormInfrastructure.Parsing;
+using LANBEREL.Pfr.LogicLayer.Entities;
+using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange;
+using LANBEREL.Pfr.LogicLayer.Services;
 using LANBEREL.Utility.Extensions;
 
-namespace LANBEREL.Syridex.Module.Views
+namespace LANBEREL.Pfr.Module.Views
 {
     /// <summary>
     /// Updates the stored exchange that owns the edited document's transaction.
     /// </summary>
     public class EditDocSaveStrategy : BaseDocSaveStrategy
     {
-        private ISyridexDalFacade _dalFacade;
+        private IPfrDalFacade _dalFacade;
 
-        public EditDocSaveStrategy(ISyridexDalFacade dalFacade, IDocumentCheckService documentCheckService, IDocumentInfoFactory docInfoFactory, IDocumentParsingService parsingService)
+        public EditDocSaveStrategy(IPfrDalFacade dalFacade, IDocumentCheckService documentCheckService, IDocumentInfoFactory docInfoFactory, IDocumentParsingService parsingService)
             : base(documentCheckService, docInfoFactory, parsingService)
         {
             _dalFacade = dalFacade;
@@ -51,7 +50,7 @@ namespace LANBEREL.Syridex.Module.Views
 
             // .Value throws if the document has no related transaction, and First throws if no
             // exchange matches.
-            return _dalFacade.Repositories.ExchangeRepository.Query(new SyridexExchangeQueryParam()
+            return _dalFacade.Repositories.ExchangeRepository.Query(new PfrExchangeQueryParam()
                 {
                     ByRelatedTransactionIdentifier = document.RelatedTransactionIdentifier.Value.ToString(),
                 }).First();

@@ -1,10 +1,10 @@
 using System;
 using System.Linq.Expressions;
-using LANBEREL.Syridex.DAL;
-using LANBEREL.Syridex.DAL.Entities;
-using LANBEREL.Syridex.DAL.Enums;
-using LANBEREL.Syridex.Module.Constants;
-using LANBEREL.Syridex.Module.Events;
+using LANBEREL.Pfr.DAL;
+using LANBEREL.Pfr.DAL.Entities;
+using LANBEREL.Pfr.DAL.Enums;
+using LANBEREL.Pfr.Module.Constants;
+using LANBEREL.Pfr.Module.Events;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.MVVM;
@@ -13,13 +13,13 @@ using LANBEREL.Utility.WPF.Commands;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 
-namespace LANBEREL.Syridex.Module.Views
+namespace LANBEREL.Pfr.Module.Views
 {
     /// <summary>
     /// Adds a plain comment record to the history of the exchange in the DetailedExchange module
     /// parameter, or shows an existing history record's text.
     /// </summary>
-    public class SyridexExchangeCommentViewModel : WithCommandsViewModel, ISyridexExchangeCommentViewModel
+    public class SyridexExchangeCommentViewModel : WithCommandsViewModel, IPfrExchangeCommentViewModel
     {
         #region Поля
 
@@ -38,13 +38,13 @@ namespace LANBEREL.Syridex.Module.Views
         protected bool _isNewMode;
 
 
-        protected ISyridexModuleEnvironment _moduleEnvironment;
+        protected IPfrModuleEnvironment _moduleEnvironment;
 
 
-        protected ISyridexDalFacade _syridexDal;
+        protected IPfrDalFacade _syridexDal;
 
 
-        protected ISyridexUoWService _syridexUowService;
+        protected IPfrUoWService _syridexUowService;
 
         protected IEventAggregator _eventAggregator;
 
@@ -55,7 +55,7 @@ namespace LANBEREL.Syridex.Module.Views
         /// <summary>
         /// Конструктор
         /// </summary>
-        public SyridexExchangeCommentViewModel(ISyridexModuleEnvironment moduleEnv, ISyridexDalFacade syridexDal, ISyridexUoWService syridexUowService, IEventAggregator eventAggregator)
+        public SyridexExchangeCommentViewModel(IPfrModuleEnvironment moduleEnv, IPfrDalFacade syridexDal, IPfrUoWService syridexUowService, IEventAggregator eventAggregator)
         {
             _moduleEnvironment = moduleEnv;
             _syridexDal = syridexDal;
@@ -135,10 +135,10 @@ namespace LANBEREL.Syridex.Module.Views
 
         private void SetupViewModel()
         {
-            // A missing parameter, or one that is not an ISyridexHistoryRecord, yields null
+            // A missing parameter, or one that is not an IPfrHistoryRecord, yields null
             // through the 'as' cast and leaves the form in new mode.
             var historyRecordToView =
-                _moduleEnvironment.GetParameter(ModuleEnvironmentParams.HistoryRecordToView) as ISyridexHistoryRecord;
+                _moduleEnvironment.GetParameter(ModuleEnvironmentParams.HistoryRecordToView) as IPfrHistoryRecord;
 
             if (historyRecordToView.IsNull())
             {
@@ -186,7 +186,7 @@ namespace LANBEREL.Syridex.Module.Views
                 // Reloading inside the scope adds the record to the stored state of the exchange,
                 // not to the copy held in the module parameters.
                 exchange = _syridexDal.Repositories.ExchangeRepository.Reload(exchange);
-                exchange.AddSyridexHistoryRecord(DocumentExchangeHistoryAction.SimpleComment, DateTime.Now, CommentText);
+                exchange.AddPfrHistoryRecord(DocumentExchangeHistoryAction.SimpleComment, DateTime.Now, CommentText);
 
                 _syridexDal.Repositories.ExchangeRepository.Save(exchange);
                 // Save and the new record take effect only with this Commit; if anything above
@@ -198,7 +198,7 @@ namespace LANBEREL.Syridex.Module.Views
             
             // Published after the scope is disposed, with the reloaded instance, so subscribers
             // get the exchange that includes the new comment.
-            _eventAggregator.GetEvent<SyridexDocumentExchangeSelectedEvent>().Publish(exchange);
+            _eventAggregator.GetEvent<PfrDocumentExchangeSelectedEvent>().Publish(exchange);
         }
 
         #endregion

@@ -1,19 +1,19 @@
 using System;
 using LANBEREL.Utility.MVVM;
 
-namespace LANBEREL.Syridex.Module.Views
+namespace LANBEREL.Pfr.Module.Views
 {
     /// <summary>
     /// Interaction logic for SyridexExchangeDetailsView
     /// </summary>
-    public partial class SyridexExchangeDetailsView : BaseView<ISyridexExchangeDetailsViewModel>, IDisposable
+    public partial class SyridexExchangeDetailsView : BaseView<IPfrExchangeDetailsViewModel>, IDisposable
     {
         #region constructors
 
         /// <summary>
         /// Конструктор
         /// </summary>
-        public SyridexExchangeDetailsView(ISyridexExchangeDetailsViewModel viewModel)
+        public SyridexExchangeDetailsView(IPfrExchangeDetailsViewModel viewModel)
             : base(viewModel)
         {
             InitializeComponent();

@@ -7,7 +7,7 @@ using LANBEREL.Utility.WPF;
 
 #endregion
 
-namespace LANBEREL.Syridex.Module.Views
+namespace LANBEREL.Pfr.Module.Views
 {
     /// <summary>
     /// View Model диалога "Ошибка проверки версии файла Xml"

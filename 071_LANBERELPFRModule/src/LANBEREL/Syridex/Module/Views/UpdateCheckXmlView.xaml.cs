@@ -4,7 +4,7 @@ using LANBEREL.Utility.MVVM;
 
 #endregion
 
-namespace LANBEREL.Syridex.Module.Views
+namespace LANBEREL.Pfr.Module.Views
 {
     /// <summary>
     /// View диалога "Ошибка проверки версии файла Xml"

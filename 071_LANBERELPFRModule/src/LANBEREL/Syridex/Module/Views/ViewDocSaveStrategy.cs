@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using LANBEREL.InfoServiceProxy;
-using LANBEREL.Syridex.DAL.Entities;
+using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Utility.Transforms;
 
-namespace LANBEREL.Syridex.Module.Views
+namespace LANBEREL.Pfr.Module.Views
 {
     /// <summary>
     /// Used for read-only viewing: saving must leave the stored file and document content

@@ -1,4 +1,4 @@
-namespace LANBEREL.Syridex.Module.Views
+namespace LANBEREL.Pfr.Module.Views
 {
     /// <summary>
     /// Interaction logic for WorkerStateRequestView.xaml

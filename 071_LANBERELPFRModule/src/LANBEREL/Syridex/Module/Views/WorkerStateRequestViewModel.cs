@@ -13,19 +13,19 @@ using LANBEREL.Infrastructure.DAL.MailLock;
 using LANBEREL.Infrastructure.Interface.Enums;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
-using LANBEREL.Syridex.DAL;
-using LANBEREL.Syridex.DAL.DocFlow.Enums;
-using LANBEREL.Syridex.DAL.Entities;
-using LANBEREL.Syridex.FormInfrastructure.Forms;
-using LANBEREL.Syridex.LogicLayer.Activities;
-using LANBEREL.Syridex.LogicLayer.Entities;
-using LANBEREL.Syridex.LogicLayer.Entities.DocumentExchange;
-using LANBEREL.Syridex.LogicLayer.Enums;
-using LANBEREL.Syridex.LogicLayer.Mail;
-using LANBEREL.Syridex.LogicLayer.ReportingStatistic;
-using LANBEREL.Syridex.LogicLayer.Services;
-using LANBEREL.Syridex.Module.Events;
-using LANBEREL.Syridex.Repository.Enums;
+using LANBEREL.Pfr.DAL;
+using LANBEREL.Pfr.DAL.DocFlow.Enums;
+using LANBEREL.Pfr.DAL.Entities;
+using LANBEREL.Pfr.FormInfrastructure.Forms;
+using LANBEREL.Pfr.LogicLayer.Activities;
+using LANBEREL.Pfr.LogicLayer.Entities;
+using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange;
+using LANBEREL.Pfr.LogicLayer.Enums;
+using LANBEREL.Pfr.LogicLayer.Mail;
+using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
+using LANBEREL.Pfr.LogicLayer.Services;
+using LANBEREL.Pfr.Module.Events;
+using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Constants;
 using LANBEREL.UnitOfWork;
@@ -37,7 +37,7 @@ using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Services;
 using LANBEREL.Utility.WPF.Commands;
 
-namespace LANBEREL.Syridex.Module.Views
+namespace LANBEREL.Pfr.Module.Views
 {
     /// <summary>
     /// Editor for a worker-state request letter. It stays unusable until CreateExchangeEvent
@@ -45,21 +45,21 @@ namespace LANBEREL.Syridex.Module.Views
     /// </summary>
     internal class WorkerStateRequestViewModel : WithCommandsViewModel, IWorkerStateRequestViewModel
     {
-        private readonly ISyridexDalFacade _dalFacade;
+        private readonly IPfrDalFacade _dalFacade;
         private readonly IExchangeBuilderFactory _exchangeFactory;
         private readonly IDocumentInfoFactory _docInfoFactory;
         private readonly IRegionManager _regionManager;
-        private readonly ISyridexUoWService _syridexUowService;
+        private readonly IPfrUoWService _syridexUowService;
         private readonly IMailExchangeLockRepository _mailLockService;
         private readonly IMailClientFactory _mailClientFactory;
-        private readonly ISyridexFormDetectService _formDetectService;
+        private readonly IPfrFormDetectService _formDetectService;
         private readonly IHostContentFactory _hostFactory;
         private readonly IEventAggregator _eventAggregator;
-        private readonly ISyridexReportingStatisticRepository _reportingStatistic;
+        private readonly IPfrReportingStatisticRepository _reportingStatistic;
         private readonly IPrintFacade _printFacade;
         private readonly IDocumentInfoWrapperFactory _docInfoWrapperFactory;
         private readonly IExchangeStatusService _exchangeStatusService;
-        private readonly ISyridexActivitiesSet _syridexActivities;
+        private readonly IPfrActivitiesSet _syridexActivities;
         private readonly ILoggerFacade _logger;
         private readonly IDialogService _dialogService;
 
@@ -104,9 +104,9 @@ namespace LANBEREL.Syridex.Module.Views
         /// Subscribes to CreateExchangeEvent at once, so the first such event published after
         /// construction sets this instance's mode.
         /// </summary>
-        public WorkerStateRequestViewModel(ISyridexUoWService syridexUowService, ISyridexDalFacade dalFacade, IRegionManager regionManager,
+        public WorkerStateRequestViewModel(IPfrUoWService syridexUowService, IPfrDalFacade dalFacade, IRegionManager regionManager,
             IExchangeBuilderFactory exchangeFactory, IDocumentInfoFactory docInfoFactory, IMailExchangeLockRepository mailLockService, IMailClientFactory mailClientFactory,
-            IHostContentFactory hostFactory, ISyridexFormDetectService formDetectService, IEventAggregator eventAggregator, ISyridexActivitiesSet syridexActivities, ISyridexReportingStatisticRepository reportingStatistic,
+            IHostContentFactory hostFactory, IPfrFormDetectService formDetectService, IEventAggregator eventAggregator, IPfrActivitiesSet syridexActivities, IPfrReportingStatisticRepository reportingStatistic,
             IPrintFacade printFacade, IDocumentInfoWrapperFactory docInfoWrapperFactory, IExchangeStatusService exchangeStatusService, ILoggerFacade logger, IDialogService dialogService)
         {
             _syridexUowService = syridexUowService;
@@ -286,13 +286,13 @@ namespace LANBEREL.Syridex.Module.Views
                         // rebuilt from Attachments, so removed items simply stop being part of the
                         // letter.
                         trans.Documents = trans.Documents
-                            .Where(d => d.DocumentType != SYRIDEXDocumentType.OPFR_MAIL_ATTACHMENT)
+                            .Where(d => d.DocumentType != PFRDocumentType.OPFR_MAIL_ATTACHMENT)
                             .ToArray();
                         foreach (var attach in Attachments)
                         {
                             var doc = attach.CreateDocument(_dalFacade, trans, _connection);
                             doc.ExchangeDocType = DocumentType.MailAttachment;
-                            doc.DocumentType = SYRIDEXDocumentType.OPFR_MAIL_ATTACHMENT;
+                            doc.DocumentType = PFRDocumentType.OPFR_MAIL_ATTACHMENT;
                             doc.ClearContent();
                             // The source stream is rewound before and after copying, so the same
                             // attachment can be copied again on a later save.
@@ -319,7 +319,7 @@ namespace LANBEREL.Syridex.Module.Views
                         // a random lowercase hex name plus ".bin", next to the attachments.
                         var bodyDoc = _docInfoFactory.CreateDocumentInfo(
                             Encodings.Windows1251.GetBytes(BodyText),
-                            SYRIDEXDocumentType.OPFR_MAIL_BODY,
+                            PFRDocumentType.OPFR_MAIL_BODY,
                             false,
                             string.Empty,
                             string.Empty,
@@ -332,9 +332,9 @@ namespace LANBEREL.Syridex.Module.Views
                         docsInfo.Add(bodyDoc);
 
                         //создаём письмо
-                        var builder = _exchangeFactory.GetBuilder(_connection, ExchangeType.MailMessage, _connection.MainSyridexDepartment.PackageVersion);
+                        var builder = _exchangeFactory.GetBuilder(_connection, ExchangeType.MailMessage, _connection.MainPfrDepartment.PackageVersion);
                         builder.Subject = theme;
-                        builder.AdditionalInfo.Add(AdditionalDocFlowParams.LetterKind, SYRIDEXLetterKind.VCRF1_1);
+                        builder.AdditionalInfo.Add(AdditionalDocFlowParams.PFRLetterKind, PFRLetterKind.WorkerStateRequest);
                         _exchange = builder.CreateExchange(docsInfo.ToArray());
                         _exchange.MainDocument.Theme = theme;
                         _exchange.IsWorkerStateRequest = true;
@@ -372,7 +372,7 @@ namespace LANBEREL.Syridex.Module.Views
             if (selectResult.First == DialogResult.OK)
             {
                 // Built from the file path. Nothing is stored until the letter is saved.
-                Attachments.Add(_docInfoFactory.CreateDocumentInfo(selectResult.Second, SYRIDEXDocumentType.OPFR_MAIL_ATTACHMENT));//создаём объект по пути к файлу
+                Attachments.Add(_docInfoFactory.CreateDocumentInfo(selectResult.Second, PFRDocumentType.OPFR_MAIL_ATTACHMENT));//создаём объект по пути к файлу
                 _isChanged = true;
             }
         }
@@ -434,13 +434,13 @@ namespace LANBEREL.Syridex.Module.Views
                 _exchange = _dalFacade.Repositories.ExchangeRepository.Reload(exchange);
                 foreach (var doc in _exchange.Transactions.First().Documents)
                 {
-                    if (doc.DocumentType == SYRIDEXDocumentType.OPFR_MAIL_BODY)
+                    if (doc.DocumentType == PFRDocumentType.OPFR_MAIL_BODY)
                     {
                         BodyText = Encoding.GetEncoding(1251).GetString(doc.Content.ReadAllBytes());
                     }
-                    else if (doc.DocumentType == SYRIDEXDocumentType.OPFR_MAIL_ATTACHMENT)
+                    else if (doc.DocumentType == PFRDocumentType.OPFR_MAIL_ATTACHMENT)
                     {
-                        Attachments.Add(_docInfoFactory.CreateDocumentInfo(doc, SYRIDEXDocumentType.OPFR_MAIL_ATTACHMENT));
+                        Attachments.Add(_docInfoFactory.CreateDocumentInfo(doc, PFRDocumentType.OPFR_MAIL_ATTACHMENT));
                     }
                 }   
             }

@@ -7,7 +7,6 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation.TransformsColle
     using System.Xml.Linq;
     using System.Xml.Serialization;
     using LANBEREL.FormInfrastructure.SearchParamEngine;
-    using LANBEREL.FormInfrastructure.Tax;
     using LANBEREL.Tax.FormInfrastructure.XmlRepresentation.UT_POYASNSOOB_1_788_00_05_01_01;
     using LANBEREL.Utility.Extensions;
     using Schema = Tax.FormInfrastructure.XmlRepresentation.UT_POYASNSOOB_1_788_00_05_01_01;

@@ -1,7 +1,5 @@
 using LANBEREL.CameralCheckModel.Entities;
-using LANBEREL.Infrastructure.LogicLayer.Application;
 using LANBEREL.Tax.DAL.Entities;
-using LANBEREL.Tax.LogicLayer.Declarations;
 using System;
 using System.Collections.Generic;
 using NO_NDFL3_1_033_00_05_15_01 = LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_15_01;

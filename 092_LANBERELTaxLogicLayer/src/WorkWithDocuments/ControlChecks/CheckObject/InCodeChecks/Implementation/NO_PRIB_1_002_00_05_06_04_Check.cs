@@ -1,15 +1,5 @@
-using LANBEREL.Tax.LogicLayer.Common.Entities;
-using LANBEREL.FormInfrastructure.Declaration.CheckRunning;
-using LANBEREL.Tax.Resources;
 using LANBEREL.Tax.DAL;
-using LANBEREL.Tax.DAL.Declaration;
-using LANBEREL.Tax.DAL.EntityClasses;
-using LANBEREL.Tax.DAL.TypedLists;
 using LANBEREL.Utility;
-using LANBEREL.FormInfrastructure.Tax;
-using LANBEREL.Tax.LogicLayer.FormInfrastructure.FormInfrastructureNO_PRIB;
-using LANBEREL.Tax.Entities.Forms.NO_PRIB;
-using LANBEREL.Tax.Entities.Forms.Common;
 using System.Globalization;
 using LANBEREL.Utility.Extensions;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.InCodeChecks.Contracts;
-using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Model.Core;
 using LANBEREL.CameralCheckModel.Entities;
 using LANBEREL.CameralCheckModel.Entities.NO_TRAND_1_054_00_05_03_02;
 using LANBEREL.Tax.DAL.Entities;

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using LANBEREL.CameralCheckModel.Results;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.CameralCheckModel.Entities.TaxProfit.KND1151003;
-using LANBEREL.Resources.DictionaryRepository.NDObject;
-using LANBEREL.DictionaryRepository.Models;
 using LANBEREL.CameralCheckModel.Entities;
 
 namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.InCodeChecks.Implementation

@@ -5,7 +5,6 @@ using System.Collections;
 using LANBEREL.CameralCheckModel.Entities;
 using LANBEREL.CameralCheckModel.Entities.NO_ZEMND_1_075_00_05_04_01;
 using LANBEREL.Tax.DAL.Entities;
-using LANBEREL.Infrastructure.Interface.Unity;
 
 namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.InCodeChecks.Implementation
 {

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IAccountantReportViewModel.
+    /// </summary>
+    public class AccountantReportView : BaseView<IAccountantReportViewModel>
+    {
+        public AccountantReportView(IAccountantReportViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

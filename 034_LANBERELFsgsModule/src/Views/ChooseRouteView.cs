@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IChooseRouteViewModel.
+    /// </summary>
+    public class ChooseRouteView : BaseView<IChooseRouteViewModel>
+    {
+        public ChooseRouteView(IChooseRouteViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

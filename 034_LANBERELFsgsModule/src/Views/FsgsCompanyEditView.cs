@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsCompanyEditViewModel.
+    /// </summary>
+    public class FsgsCompanyEditView : BaseView<IFsgsCompanyEditViewModel>
+    {
+        public FsgsCompanyEditView(IFsgsCompanyEditViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsCompanyMailSettingsViewModel.
+    /// </summary>
+    public class FsgsCompanyMailSettingsView : BaseView<IFsgsCompanyMailSettingsViewModel>
+    {
+        public FsgsCompanyMailSettingsView(IFsgsCompanyMailSettingsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsCompanySyncViewModel.
+    /// </summary>
+    public class FsgsCompanySyncView : BaseView<IFsgsCompanySyncViewModel>
+    {
+        public FsgsCompanySyncView(IFsgsCompanySyncViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

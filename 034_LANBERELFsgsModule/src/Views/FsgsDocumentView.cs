@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsDocumentViewModel.
+    /// </summary>
+    public class FsgsDocumentView : BaseView<IFsgsDocumentViewModel>
+    {
+        public FsgsDocumentView(IFsgsDocumentViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsErrorNotificationViewModel.
+    /// </summary>
+    public class FsgsErrorNotificationView : BaseView<IFsgsErrorNotificationViewModel>
+    {
+        public FsgsErrorNotificationView(IFsgsErrorNotificationViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

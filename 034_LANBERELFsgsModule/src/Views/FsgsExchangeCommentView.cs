@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsExchangeCommentViewModel.
+    /// </summary>
+    public class FsgsExchangeCommentView : BaseView<IFsgsExchangeCommentViewModel>
+    {
+        public FsgsExchangeCommentView(IFsgsExchangeCommentViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

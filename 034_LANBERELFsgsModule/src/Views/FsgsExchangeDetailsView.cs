@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsExchangeDetailsViewModel.
+    /// </summary>
+    public class FsgsExchangeDetailsView : BaseView<IFsgsExchangeDetailsViewModel>
+    {
+        public FsgsExchangeDetailsView(IFsgsExchangeDetailsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsExchangesListViewModel.
+    /// </summary>
+    public class FsgsExchangesListView : BaseView<IFsgsExchangesListViewModel>
+    {
+        public FsgsExchangesListView(IFsgsExchangesListViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsLetterParamsViewModel.
+    /// </summary>
+    public class FsgsLetterParamsView : BaseView<IFsgsLetterParamsViewModel>
+    {
+        public FsgsLetterParamsView(IFsgsLetterParamsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

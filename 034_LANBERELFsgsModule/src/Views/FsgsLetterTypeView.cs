@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsLetterTypeViewModel.
+    /// </summary>
+    public class FsgsLetterTypeView : BaseView<IFsgsLetterTypeViewModel>
+    {
+        public FsgsLetterTypeView(IFsgsLetterTypeViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsNotificationViewModel.
+    /// </summary>
+    public class FsgsNotificationView : BaseView<IFsgsNotificationViewModel>
+    {
+        public FsgsNotificationView(IFsgsNotificationViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

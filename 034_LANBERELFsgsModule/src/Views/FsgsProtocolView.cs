@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsProtocolViewModel.
+    /// </summary>
+    public class FsgsProtocolView : BaseView<IFsgsProtocolViewModel>
+    {
+        public FsgsProtocolView(IFsgsProtocolViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

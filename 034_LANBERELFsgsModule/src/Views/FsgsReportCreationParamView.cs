@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsReportCreationParamViewModel.
+    /// </summary>
+    public class FsgsReportCreationParamView : BaseView<IFsgsReportCreationParamViewModel>
+    {
+        public FsgsReportCreationParamView(IFsgsReportCreationParamViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

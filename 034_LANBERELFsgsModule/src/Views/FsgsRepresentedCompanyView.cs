@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsRepresentedCompanyViewModel.
+    /// </summary>
+    public class FsgsRepresentedCompanyView : BaseView<IFsgsRepresentedCompanyViewModel>
+    {
+        public FsgsRepresentedCompanyView(IFsgsRepresentedCompanyViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsSettingsViewModel.
+    /// </summary>
+    public class FsgsSettingsView : BaseView<IFsgsSettingsViewModel>
+    {
+        public FsgsSettingsView(IFsgsSettingsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для IFsgsXmlDocumentViewModel.
+    /// </summary>
+    public class FsgsXmlDocumentView : BaseView<IFsgsXmlDocumentViewModel>
+    {
+        public FsgsXmlDocumentView(IFsgsXmlDocumentViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Модель представляемой организации.
+    /// </summary>
+    public interface IFsgsRepresentedCompanyViewModel : IFsgsCompanyEditViewModel
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    /// <summary>
+    /// Представление для ISendClarificationViewModel.
+    /// </summary>
+    public class SendClarificationView : BaseView<ISendClarificationViewModel>
+    {
+        public SendClarificationView(ISendClarificationViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace LANBEREL.Pribevio.Module.Views
+{
+    /// <summary>
+    /// Модель представляемой организации.
+    /// </summary>
+    public interface IPribevioRepresentedCompanyViewModel : IPribevioCompanyEditViewModel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace LANBEREL.Pribevio.Module.Views
+{
+    /// <summary>
+    /// Model of the report acceptance results panel.
+    /// </summary>
+    public interface IReportAcceptViewModel : ITransactionPanelItem
+    {
+    }
+}

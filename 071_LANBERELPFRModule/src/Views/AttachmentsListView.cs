@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Представление списка вложений транзакции.
+    /// </summary>
+    public class AttachmentsListView : BaseView<IAttachmentsListViewModel>
+    {
+        public AttachmentsListView(IAttachmentsListViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel;
+using LANBEREL.Utility.Interactions;
+using LANBEREL.Utility.MVVM;
+using Microsoft.Practices.Prism.Regions;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Модель просмотра пакета.
+    /// </summary>
+    public interface IpfrPackageViewModel : IViewModel, INotifyPropertyChanged, IWithCommandsViewModel, INotifyCanCloseChanged
+    {
+    }
+}

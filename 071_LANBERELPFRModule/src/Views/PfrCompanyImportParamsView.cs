@@ -1,0 +1,21 @@
+using LANBEREL.Infrastructure.Interface.ControlViews;
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Представление параметров импорта подключения ПФР.
+    /// </summary>
+    public class PfrCompanyImportParamsView : BaseView<IPfrCompanyImportParamsViewModel>, IConnectionImportParamsView
+    {
+        public PfrCompanyImportParamsView(IPfrCompanyImportParamsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+
+        IConnectionImportParamsViewModel IConnectionImportParamsView.ViewModel
+        {
+            get { return ViewModel; }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Представление списка отделений ПФР.
+    /// </summary>
+    public class PfrDepartmentListView : BaseView<IPfrDepartmentListViewModel>
+    {
+        public PfrDepartmentListView(IPfrDepartmentListViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.Interface.Controls;
+using LANBEREL.Repository.Enums;
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Представление узла дерева навигации ПФР для одной компании.
+    /// </summary>
+    public class PfrTreeView : BaseView<IPfrTreeViewModel>, IConnectionTree
+    {
+        public PfrTreeView(IPfrTreeViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+
+        public ICompany Company { get { return ViewModel.Company; } }
+
+        public ModuleType Module { get { return ModuleType.Pfr; } }
+    }
+}
