@@ -80,5 +80,19 @@ namespace LANBEREL.Edo.DAL
         /// Selects documents that have neither a document date nor a number.
         /// </summary>
         public bool? WithoutDocDateAndNumber { get; set; }
+
+        public List<Guid> ExcludeIdentifiers { get; set; }
+
+        public bool? HasVisibleDocuments { get; set; }
+
+        public bool? OnlyAttachments { get; set; }
+
+        public string ContractorNameFilter { get; set; }
+
+        public DateTime? CreationDate { get; set; }
+
+        public OrderBy? SortParam { get; set; }
+
+        public int? PageParam { get; set; }
     }
 }

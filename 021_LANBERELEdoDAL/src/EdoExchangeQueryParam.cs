@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
@@ -42,5 +43,19 @@ namespace LANBEREL.Edo.DAL
         public List<string> ExchangeGuids { get; set; }
         public string ContractorIdentifier { get; set; }
         public DocumentType? WithDocType { get; set; }
+
+        public bool? ShownDocuments { get; set; }
+
+        public bool? HasVisibleDocuments { get; set; }
+
+        public bool? OnlyAttachments { get; set; }
+
+        public string ContractorNameFilter { get; set; }
+
+        public DateTime? CreationDate { get; set; }
+
+        public OrderBy? SortParam { get; set; }
+
+        public int? PageParam { get; set; }
     }
 }

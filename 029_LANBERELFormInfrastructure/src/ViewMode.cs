@@ -33,6 +33,31 @@ namespace LANBEREL.FormInfrastructure
         [StringValue("Inputting")]
         Inputting,
         [StringValue("Print")]
-        Print
+        Print,
+        [StringValue("Save")]
+        Save,
+        [StringValue("DeclarationNew")]
+        DeclarationNew,
+        [StringValue("DeclarationEdit")]
+        DeclarationEdit,
+        AddNew,
+        AddVersion,
+        AddWithDictionary,
+        Auditor,
+        Copy,
+        Create,
+        Created,
+        Default,
+        New,
+        Observation,
+        Open,
+        OpenWithErrors,
+        Operator,
+        Show,
+        UserEditable,
+        UserReadOnly,
+        EditCorrection,
+        Remote,
+        Offline_ZENDATRA
     }
 }

@@ -432,11 +432,11 @@ namespace LANBEREL.Fsgs.Module {
         /// Конфигурирование межмодульного взаимодействия (нормальный режим)
         /// </summary>
         private void ConfigureIntermodularNormal() {
-            // The link for accounting reports from the Zendatra module is registered here. Normal and
+            // The link for accounting reports from the Tax module is registered here. Normal and
             // demo modes differ only in the interaction implementation; the can-interaction check
             // is shared.
             _container.Resolve<IIntermodularInteractionRepository>()
-                .RegisterInteractionFor( LANBEREL.Repository.Enums.ModuleType.Zendatra, IntermodularObjectTypes.AccountingReports,
+                .RegisterInteractionFor( LANBEREL.Repository.Enums.ModuleType.Tax, IntermodularObjectTypes.Document,
                             _container.Resolve<IntermodularInteraction.AccountingReportsInteraction>(),
                             _container.Resolve<AccountingReportsCanInteraction>() );
         }
@@ -446,7 +446,7 @@ namespace LANBEREL.Fsgs.Module {
         /// </summary>
         private void ConfigureIntermodularDemo() {
             _container.Resolve<IIntermodularInteractionRepository>()
-                .RegisterInteractionFor( LANBEREL.Repository.Enums.ModuleType.Zendatra, IntermodularObjectTypes.AccountingReports,
+                .RegisterInteractionFor( LANBEREL.Repository.Enums.ModuleType.Tax, IntermodularObjectTypes.Document,
                             _container.Resolve<LogicLayer.Demo.IntermodularInteraction.AccountingReportsInteraction>(),
                             _container.Resolve<AccountingReportsCanInteraction>() );
         }

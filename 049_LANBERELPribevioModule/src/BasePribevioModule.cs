@@ -44,8 +44,8 @@ namespace LANBEREL.Pribevio.Module
                 // Certificate update first, then post server update, combined into one scheduled
                 // activity under a fixed work name.
                 var activity = new CompoundActivity(false,
-                    activityResolver.GetUpdatePribevioCertificateActivity(UpdateMode.BackGround),
-                    activityResolver.GetUpdatePostServerActivity(UpdateMode.BackGround));
+                    activityResolver.GetUpdatePribevioCertificateActivity(UpdateMode.Update),
+                    activityResolver.GetUpdatePostServerActivity(UpdateMode.Update));
 
                 backScheduler.SchedulePeriodicalActivity(
                     "pribevio:PribevioConnectionsSettingsUpdateWorkName",

@@ -267,7 +267,7 @@ namespace LANBEREL.Pribevio.Module
         {
             switch (SelectedStatus)
             {
-                case StatementStatus.New:
+                case StatementStatus.Incoming:
                     filter.Statuses = new List<DocumentExchangeStatus>
                     {
                         DocumentExchangeStatus.Delivered,
@@ -281,10 +281,10 @@ namespace LANBEREL.Pribevio.Module
                         DocumentExchangeStatus.ConfirmationSent,
                     };
                     break;
-                case StatementStatus.SendingError:
+                case StatementStatus.Error:
                     filter.ReturnEmpty = true;
                     break;
-                case StatementStatus.DeliveryError:
+                case StatementStatus.HasNotBeenSent:
                     filter.Statuses = new List<DocumentExchangeStatus>
                     {
                         DocumentExchangeStatus.NotDelivered
@@ -297,9 +297,9 @@ namespace LANBEREL.Pribevio.Module
                         DocumentExchangeStatus.ConfirmationSent
                     };
                     break;
-                case StatementStatus.BadRejected:
-                case StatementStatus.SendingWaiting:
-                case StatementStatus.DeliveryWaiting:
+                case StatementStatus.Rejected:
+                case StatementStatus.ReadyToSend:
+                case StatementStatus.Sent:
                     filter.ReturnEmpty = true;
                     break;
                 case StatementStatus.All:

@@ -191,7 +191,7 @@ namespace LANBEREL.Pribevio.Module
             // for it, so each call returns the container-controlled singleton. ISyncService itself
             // is not registered in this module, so it must already be in the container before this
             // runs.
-            _container.Resolve<LANBEREL.Infrastructure.Interface.Services.ISyncService>().AddModuleSyncService(LANBEREL.Repository.Enums.ModuleType.PRIBEVIO, () => { return _container.Resolve<IPribevioSyncService>(); } );
+            _container.Resolve<LANBEREL.Infrastructure.Interface.Services.ISyncService>().AddModuleSyncService(LANBEREL.Repository.Enums.ModuleType.Pribevio, () => { return _container.Resolve<IPribevioSyncService>(); } );
             
             _container.RegisterType<IPribevioActivitiesSet, LANBEREL.Pribevio.Module.Activities.PribevioActivitiesSet>(new ContainerControlledLifetimeManager());
             

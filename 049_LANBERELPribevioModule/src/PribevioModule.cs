@@ -387,7 +387,7 @@ namespace LANBEREL.Pribevio.Module
             var pendingActionsService = this._container.Resolve<IPendingActionsService>();
             // Only actions of type RecordFormWorkIds whose Params equal "PribevioUpdateCorrection"
             // start the year/quarter fill. Any other params under this type are left pending.
-            foreach (var act in pendingActionsService.GetActionInfoByType(PendingActionType.RecordFormWorkIds))
+            foreach (var act in pendingActionsService.GetActionInfoByType(PendingActionType.ActionByParams))
             {
                 string type = act.Params;
                 if (type == "PribevioUpdateCorrection")

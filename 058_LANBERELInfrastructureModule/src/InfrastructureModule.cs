@@ -455,17 +455,19 @@ namespace LANBEREL.Infrastructure.Module
 
 		private void ConfigureContainerDemo()
 		{
-			_container.RegisterType<IInfrastructureDalFacade, DAL.ImplementationDemo.InfrastructureDalFacadeDemo>(new ContainerControlledLifetimeManager());
-			_container.RegisterType<IInfrastructureUoWFactory, DAL.ImplementationDemo.Content.UoWFactory.InfrastructureUoWFactory>();
-			_container.RegisterType<IInfrastructureUoWService, DAL.ImplementationDemo.InfrastructureUoWDemoService>(new ContainerControlledLifetimeManager());
-			_container.RegisterType<IDalBackupManager, DAL.ImplementationDemo.DemoBackupManager>(new ContainerControlledLifetimeManager());
-			_container.RegisterType<IMailExchangeLockRepository, DAL.ImplementationDemo.MailExchangeLockService>(new ContainerControlledLifetimeManager());
-			_container.RegisterType<ISyncLockRepository, DAL.ImplementationDemo.SyncLockRepositoryDemo>(new ContainerControlledLifetimeManager());
+			// The demo DAL and logic assemblies are not part of this build: demo mode registers the
+			// normal implementations, except for migration and certificate boxes.
+			_container.RegisterType<IInfrastructureDalFacade, InfrastructureDalFacade>(new ContainerControlledLifetimeManager());
+			_container.RegisterType<IInfrastructureUoWFactory, DAL.Implimentation.Content.UoWFactory.InfrastructureUoWFactory>();
+			_container.RegisterType<IInfrastructureUoWService, InfrastructureUoWService>(new ContainerControlledLifetimeManager());
+			_container.RegisterType<IDalBackupManager, DalBackupManager>(new ContainerControlledLifetimeManager());
+			_container.RegisterType<IMailExchangeLockRepository, MailExchangeLockService>(new ContainerControlledLifetimeManager());
+			_container.RegisterType<ISyncLockRepository, SyncLockRepository>(new ContainerControlledLifetimeManager());
 			_container.RegisterType<IMigrationService, MigrationServiceDemo>(new ContainerControlledLifetimeManager());
-			_container.RegisterType<ISyncService, LogicLayerDemo.Synchronization.SyncServiceDemo>(new ContainerControlledLifetimeManager());
-			_container.RegisterType<IInfrastructureActivitiesSet, LogicLayerDemo.Activities.InfrastructureActivitiesDemoSet>(new ContainerControlledLifetimeManager());
+			_container.RegisterType<ISyncService, SyncService>(new ContainerControlledLifetimeManager());
+			_container.RegisterType<IInfrastructureActivitiesSet, InfrastructureActivitiesSet>(new ContainerControlledLifetimeManager());
 			_container.RegisterType<ICertificateBoxFactory, Module.Services.CertificateBoxDemoFactory>();
-			_container.RegisterType<IWcfFactory, LogicLayerDemo.Services.WcfDemoFactory>(new ContainerControlledLifetimeManager());
+			_container.RegisterType<IWcfFactory, WcfFactory>(new ContainerControlledLifetimeManager());
 		}
 
 		private void ConfigurationFreeze()

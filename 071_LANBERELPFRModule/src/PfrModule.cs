@@ -234,7 +234,7 @@ namespace LANBEREL.Pfr.Module
 					}
 
 					return treeFactory.Create(company);
-				}, ModuleType.PFR);
+				}, ModuleType.Pfr);
 
 			// The settings service is given a converter so that settings stored as a set of days
 			// of the week can be read back as IEnumerable<DayOfWeek>.
@@ -351,7 +351,7 @@ namespace LANBEREL.Pfr.Module
 			_container.RegisterType<IPfrSyncService, PfrSyncService>(new ContainerControlledLifetimeManager());
 			// The module sync service is given as a factory, so IPfrSyncService is resolved only
 			// when the sync service asks for it.
-			_container.Resolve<ISyncService>().AddModuleSyncService(ModuleType.PFR, () => _container.Resolve<IPfrSyncService>());
+			_container.Resolve<ISyncService>().AddModuleSyncService(ModuleType.Pfr, () => _container.Resolve<IPfrSyncService>());
 
 			_container.RegisterType<IPfrActivitiesSet, Pfr.Module.Activities.PfrActivitiesSet>(new ContainerControlledLifetimeManager());
 		}
@@ -363,7 +363,7 @@ namespace LANBEREL.Pfr.Module
 			_container.RegisterType<IPfrUoWService, PfrUoWDemoService>(new ContainerControlledLifetimeManager());
 
 			_container.RegisterType<IPfrSyncService, PfrSyncServiceDemo>(new ContainerControlledLifetimeManager());
-			_container.Resolve<ISyncService>().AddModuleSyncService(ModuleType.PFR, () => _container.Resolve<IPfrSyncService>());
+			_container.Resolve<ISyncService>().AddModuleSyncService(ModuleType.Pfr, () => _container.Resolve<IPfrSyncService>());
 
 
             _container.RegisterType<IUpdateDemoTransactionService<IDocument, IConnection>, LogicLayer.Demo.Service.UpdateDemoTransactionService>(new ContainerControlledLifetimeManager());
@@ -421,7 +421,7 @@ namespace LANBEREL.Pfr.Module
 									// the action again changes nothing.
 									if (ldoc.Version != (int?)docParsingData.FormatVersion)
 									{
-										ldoc.Version = (int?)docParsingData.FormatVersion;
+										ldoc.Version = (int)docParsingData.FormatVersion;
 										dalFacade.Repositories.DocumentRepository.Save(ldoc);
 										scope.Commit();
 									}
@@ -512,7 +512,7 @@ namespace LANBEREL.Pfr.Module
 							// An exchange can hold several transactions that share documents, and
 							// the union keeps each document once before parsing.
 							var documents = exchange.Transactions.Select(e => e.Documents).Union();
-							var docInfos = new System.Collections.Generic.List<IDocumentInfo>();
+							var docInfos = new System.Collections.Generic.List<LANBEREL.Pfr.LogicLayer.Entities.IDocumentInfo>();
 							foreach (var document in documents)
 							{
 								try

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Utility.Extensions.EnumExtensions;
@@ -53,6 +54,14 @@ namespace LANBEREL.Pfr.Repository
         protected static string Build(string segments, DateTime date, Guid guid)
         {
             return string.Format("ПФР_{0}_{1}_{2}.xml", segments, date.ToString(DateFormat), guid);
+        }
+
+        /// <summary>
+        /// Шаблон поиска файлов (для диалога выбора) с любыми датой и идентификатором.
+        /// </summary>
+        protected static string Template(string segments)
+        {
+            return "ПФР_" + segments + "_*_*.xml";
         }
     }
 
@@ -132,6 +141,7 @@ namespace LANBEREL.Pfr.Repository
     {
         public ODV1_FileName(string fileName) : base(fileName, PFRDocumentType.ODV_1) { }
         public static string BuildBy(string regNumber, string departmentCode, DateTime date, Guid guid) { return Build(PFRDocumentType.ODV_1, regNumber, departmentCode, date, guid); }
+        public static string BuildNameTemplateByAny() { return Template("*_*_" + PFRDocumentType.ODV_1.ToDescription()); }
     }
 
     public class ConnectStatement_FileName : RegNumberFirstFileName
@@ -172,18 +182,21 @@ namespace LANBEREL.Pfr.Repository
     {
         public SioZP_FileName(string fileName) : base(fileName, PFRDocumentType.SIoZP) { }
         public static string BuildBy(string departmentCode, string regNumber, DateTime date, Guid guid) { return Build(PFRDocumentType.SIoZP, departmentCode, regNumber, date, guid); }
+        public static string BuildNameTemplateByAny() { return Template("*_" + PFRDocumentType.SIoZP.ToDescription() + "_*"); }
     }
 
     public class SIoVMR_FileName : DepartmentFirstFileName
     {
         public SIoVMR_FileName(string fileName) : base(fileName, PFRDocumentType.SIoVMR) { }
         public static string BuildBy(string departmentCode, string regNumber, DateTime date, Guid guid) { return Build(PFRDocumentType.SIoVMR, departmentCode, regNumber, date, guid); }
+        public static string BuildNameTemplateByAny() { return Template("*_" + PFRDocumentType.SIoVMR.ToDescription() + "_*"); }
     }
 
     public class SIoRUN_FileName : DepartmentFirstFileName
     {
         public SIoRUN_FileName(string fileName) : base(fileName, PFRDocumentType.SIoRUN) { }
         public static string BuildBy(string departmentCode, string regNumber, DateTime date, Guid guid) { return Build(PFRDocumentType.SIoRUN, departmentCode, regNumber, date, guid); }
+        public static string BuildNameTemplateByAny() { return Template("*_" + PFRDocumentType.SIoRUN.ToDescription() + "_*"); }
     }
 
     /// <summary>
@@ -193,6 +206,7 @@ namespace LANBEREL.Pfr.Repository
     {
         public SZV_TD_FileName(string fileName) : base(fileName, PFRDocumentType.SZV_TD.ToDescription()) { }
         public static string BuildBy(string regNumber, DateTime date, Guid guid) { return Build(PFRDocumentType.SZV_TD.ToDescription(), regNumber, date, guid); }
+        public static string BuildNameTemplateByAny() { return Template("*_" + PFRDocumentType.SZV_TD.ToDescription()); }
     }
 
     /// <summary>
@@ -202,6 +216,7 @@ namespace LANBEREL.Pfr.Repository
     {
         public RV3_FileName(string fileName) : base(fileName, "РВ-3") { }
         public static string BuildBy(string code, DateTime date, Guid guid) { return Build("РВ-3", code, date, guid); }
+        public static string BuildNameTemplateByAny() { return Template("*_РВ-3"); }
     }
 
     /// <summary>
@@ -261,6 +276,14 @@ namespace LANBEREL.Pfr.Repository
         {
             return string.Format("PFR-700-Y-{0}-ORG-{1}-DCK-{2:00000}-DPT-{3:000000}-DCK-{4:00000}.XML", year, regNumber, numberInYear, subDivZip, subDivNumber);
         }
+
+        /// <summary>
+        /// Шаблон поиска файлов сведений (для диалога выбора).
+        /// </summary>
+        public static string BuildNameTemplateByAny()
+        {
+            return "PFR-700-Y-*.XML";
+        }
     }
 
     /// <summary>
@@ -286,6 +309,12 @@ namespace LANBEREL.Pfr.Repository
         public BaseSZV_FileName(string fileName)
             : base(fileName, "(?<reg>[\\d-]+)_(?<dep>[\\d-]+)_(?:" + Code(PFRDocumentType.SZV_M) + "|" + Code(PFRDocumentType.SZV_STAGE) + "|" + Code(PFRDocumentType.SZV_KOR) + "|" + Code(PFRDocumentType.SZV_ISH) + ")")
         {
+        }
+
+        public static string BuildNameTemplateByAny()
+        {
+            return string.Join(";", new[] { PFRDocumentType.SZV_M, PFRDocumentType.SZV_STAGE, PFRDocumentType.SZV_KOR, PFRDocumentType.SZV_ISH }
+                .Select(t => Template("*_*_" + t.ToDescription())));
         }
     }
 }

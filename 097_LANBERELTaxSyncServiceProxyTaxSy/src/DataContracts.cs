@@ -63,19 +63,19 @@ namespace LANBEREL.TaxSyncServiceProxy.TaxSyncService {
     [System.Runtime.Serialization.DataContractAttribute(Name="DocumentDTO", Namespace="http://schemas.datacontract.org/2004/07/FESync.Tax.LogicLayer.DTO")]
     public partial class DocumentDTO : object, System.Runtime.Serialization.IExtensibleDataObject {
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public int AcceptState { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public int CheckState { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public int ContentType { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Tax.DAL.Enums.DocumentAcceptState AcceptState { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Repository.Enums.CheckDocumentState CheckState { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Tax.DAL.Enums.DocumentContentType ContentType { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.DateTime CreationDate { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<System.DateTime> CryptDate { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Description { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public int Direction { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Infrastructure.DAL.Enums.Direction Direction { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public bool IsError { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public bool IsReceived { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public bool IsWaiting { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Knd { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Name { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public int Order693ContentType { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Tax.Repository.Enums.ContentType Order693ContentType { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string OriginalName { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<System.DateTime> PostServerConfirmDate { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public int RelayTaxDepartmentCode { get; set; }
@@ -95,11 +95,11 @@ namespace LANBEREL.TaxSyncServiceProxy.TaxSyncService {
     public partial class AttachmentDTO : object, System.Runtime.Serialization.IExtensibleDataObject {
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.TaxSyncServiceProxy.TaxSyncService.AdditionalAttachmentDataDTO[] CommonAttachData { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public int ContentType { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Tax.Repository.Enums.ContentType ContentType { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.DateTime CreationDate { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Name { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string OriginalName { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public int Type { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Tax.DAL.Enums.AttachmentType Type { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Identifier { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Knd { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<decimal> Version { get; set; }
@@ -110,7 +110,7 @@ namespace LANBEREL.TaxSyncServiceProxy.TaxSyncService {
     [System.Runtime.Serialization.DataContractAttribute(Name="AdditionalAttachmentDataDTO", Namespace="http://schemas.datacontract.org/2004/07/FESync.Tax.LogicLayer.DTO")]
     public partial class AdditionalAttachmentDataDTO : object, System.Runtime.Serialization.IExtensibleDataObject {
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public int Type { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Tax.DAL.Enums.AttachmentParam Type { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public byte[] Content { get; set; }
     }
     
@@ -118,7 +118,7 @@ namespace LANBEREL.TaxSyncServiceProxy.TaxSyncService {
     [System.Runtime.Serialization.DataContractAttribute(Name="HistoryRecordDTO", Namespace="http://schemas.datacontract.org/2004/07/FESync.Tax.LogicLayer.DTO")]
     public partial class HistoryRecordDTO : object, System.Runtime.Serialization.IExtensibleDataObject {
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.TaxSyncServiceProxy.TaxSyncService.DocumentHistoryAction Action { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Tax.DAL.Enums.DocumentHistoryAction Action { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.DateTime Date { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Details { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Identifier { get; set; }
@@ -133,7 +133,7 @@ namespace LANBEREL.TaxSyncServiceProxy.TaxSyncService {
         [System.Runtime.Serialization.DataMemberAttribute()] public string ErrorDescription { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public bool IsValid { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Name { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.TaxSyncServiceProxy.TaxSyncService.SignerRole SignerRole { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Tax.DAL.Enums.SignerRole SignerRole { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string Identifier { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<long> SerialNumber { get; set; }
     }
@@ -145,7 +145,7 @@ namespace LANBEREL.TaxSyncServiceProxy.TaxSyncService {
         [System.Runtime.Serialization.DataMemberAttribute()] public string BodyText { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string ContentDisposition_FileName { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public System.DateTime Date { get; set; }
-        [System.Runtime.Serialization.DataMemberAttribute()] public int Direction { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public LANBEREL.Infrastructure.DAL.Enums.Direction Direction { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public int Flags { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string FromEmail { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public string FromName { get; set; }

@@ -77,6 +77,7 @@ namespace LANBEREL.InfrastructureSyncServiceProxy.InfrastructureSyncService {
     public partial class AccountCreationInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public AccountCreationStatus CreationStatus { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string AccountIdentifier { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -19,13 +19,19 @@ namespace TORDALOR.UpdateServiceProxy
         /// </summary>
         [EnumMember]
         Templates,
+
+        /// <summary>
+        /// Шаблоны налоговых форм
+        /// </summary>
+        [EnumMember]
+        TaxForm,
     }
 
     /// <summary>
     /// Описание файла расширения: имя, размер и хеш содержимого
     /// </summary>
     [DataContract]
-    public class UpdateExtensionInfo
+    public partial class UpdateExtensionInfo
     {
         [DataMember]
         public string FileName { get; set; }

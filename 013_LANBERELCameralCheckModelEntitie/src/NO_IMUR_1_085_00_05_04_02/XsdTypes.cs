@@ -14,6 +14,12 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_IMUR_1_085_00_05_04_02
 
     public enum ФайлДокументПериод
     {
+        Item1Кв,
+        ИнНал_1,
+        Item2Кв,
+        ИнНал_2,
+        Item3Кв,
+        ИнНал_3,
     }
 
     public enum ФайлДокументПоМесту
@@ -32,7 +38,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_IMUR_1_085_00_05_04_02
     {
     }
 
-    public class ФайлДокументСумНалПУРасОб
+    public partial class ФайлДокументСумНалПУРасОб
     {
     }
 

@@ -7,7 +7,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_15_01
     {
     }
 
-    public class СвСумРасчПр3
+    public partial class СвСумРасчПр3
     {
     }
 
@@ -19,15 +19,15 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_15_01
     {
     }
 
-    public class ФайлДокументНДФЛ3ВычСтандСоцРасчВычСоц2192
+    public partial class ФайлДокументНДФЛ3ВычСтандСоцРасчВычСоц2192
     {
     }
 
-    public class ФайлДокументНДФЛ3ВычСтандСоцРасчВычСоцБез2192
+    public partial class ФайлДокументНДФЛ3ВычСтандСоцРасчВычСоцБез2192
     {
     }
 
-    public class ФайлДокументНДФЛ3ВычСтандСоцРасчИнвВыч
+    public partial class ФайлДокументНДФЛ3ВычСтандСоцРасчИнвВыч
     {
     }
 

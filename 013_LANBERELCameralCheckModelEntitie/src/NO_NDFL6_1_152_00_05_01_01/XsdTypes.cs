@@ -3,7 +3,7 @@
 // read as text, repeated elements are arrays or lists.
 namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_1_152_00_05_01_01
 {
-    public class Раздел1
+    public partial class Раздел1
     {
         private readonly ФайлДокументНДФЛ6ОбобщПоказ _data;
 

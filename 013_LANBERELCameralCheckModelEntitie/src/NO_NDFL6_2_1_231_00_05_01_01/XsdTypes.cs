@@ -3,7 +3,7 @@
 // read as text, repeated elements are arrays or lists.
 namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_2_1_231_00_05_01_01
 {
-    public class СведВыч
+    public partial class СведВыч
     {
     }
 

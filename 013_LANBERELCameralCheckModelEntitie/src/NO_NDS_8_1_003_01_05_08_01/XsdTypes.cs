@@ -12,7 +12,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_08_01
     {
     }
 
-    public class ФайлДокументКнигаПокупКнПокСтр
+    public partial class ФайлДокументКнигаПокупКнПокСтр
     {
     }
 

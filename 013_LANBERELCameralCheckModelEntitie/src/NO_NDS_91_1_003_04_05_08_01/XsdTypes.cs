@@ -12,7 +12,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_08_01
     {
     }
 
-    public class ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер
+    public partial class ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер
     {
     }
 

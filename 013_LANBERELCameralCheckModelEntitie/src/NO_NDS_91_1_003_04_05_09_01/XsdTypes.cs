@@ -3,7 +3,7 @@
 // read as text, repeated elements are arrays or lists.
 namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_09_01
 {
-    public class ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер
+    public partial class ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер
     {
     }
 }
@@ -19,7 +19,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_09_01
     {
     }
 
-    public class ФайлДокументКнигаПокупКнПокСтр
+    public partial class ФайлДокументКнигаПокупКнПокСтр
     {
     }
 

@@ -7,7 +7,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_08_01
     {
     }
 
-    public class ФайлДокументКнигаПродКнПродСтрКодВидОпер
+    public partial class ФайлДокументКнигаПродКнПродСтрКодВидОпер
     {
     }
 

@@ -57,6 +57,11 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_RASCHSV_1_162_00_05_03_03
 
     public enum ФайлДокументРасчетСВОбязПлатСВРасчСВ_ОПС_ОМСРасчСВ_ОПС428РасчСВ_4283КласУслТруд
     {
+        Item1,
+        Item2,
+        Item3,
+        Item4,
+        Item5,
     }
 
     public enum ФайлДокументРасчетСВОбязПлатСВРасчСВ_ОПС_ОМСРасчСВ_ОПС428РасчСВ_4283КодОснов

@@ -58,6 +58,9 @@ namespace LANBEREL.Edo.DAL.Enums
 
 		Unknown = 15,
 
-		UnnecessaryConfirmation = 16
-	}
+		UnnecessaryConfirmation = 16,
+        Approved = 17,
+        NotChecked = 18,
+        Filled = 19
+    }
 }

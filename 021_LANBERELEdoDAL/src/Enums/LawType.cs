@@ -21,6 +21,7 @@ namespace LANBEREL.Edo.DAL.Enums
 
         Abonent = 2,
 
-        UnIndividual = 3
+        UnIndividual = 3,
+        Compound = 4
     }
 }

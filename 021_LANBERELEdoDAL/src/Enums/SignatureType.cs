@@ -25,6 +25,12 @@ namespace LANBEREL.Edo.DAL.Enums
 
     Seller = 5,
 
-    Контрагента = 6
+    Контрагента = 6,
+        Ruc = 7,
+        Rup = 8,
+        Coordinator = 9,
+        AuthorBoss = 10,
+        ZENDATRA = 11,
+        PRIBEVIO = 12
     }
 }

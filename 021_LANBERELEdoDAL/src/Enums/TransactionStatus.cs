@@ -67,6 +67,8 @@ namespace LANBEREL.Edo.DAL.Enums
         /// Создана самим абонентом
         /// </summary>
         [EnumDescription("Создана абонентом")]
-        SelfCreated = 9
+        SelfCreated = 9,
+        Initial = 10,
+        ProcessingComplete = 11
     }
 }

@@ -228,6 +228,23 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
 							    (e.Transactions.Any(t => !t.IsSynchronized && t.Status == commitedStatus)) == query.WithNotSynchronizedTransactions);
 			}
 
+            if (!string.IsNullOrEmpty(query.ContractorNameFilter))
+            {
+                var contractorName = query.ContractorNameFilter.ToLower();
+                queryResult = queryResult.Where(e => e.Edo_ContractingParty.Edo_LegalInfo.OrganizationName.ToLower().Contains(contractorName));
+            }
+            if (query.OnlyAttachments.HasValue)
+            {
+                const int attachType = 64;
+                queryResult = queryResult.Where(e => e.Transactions.Any(t => t.Documents.Any(d => d.DocumentType == attachType)) == query.OnlyAttachments.Value);
+            }
+            if (query.CreationDate != null)
+            {
+                var day = query.CreationDate.Value.Date;
+                var nextDay = day.AddDays(1);
+                queryResult = queryResult.Where(e => e.Transactions.Any(t => t.Documents.Any(d => d.CreationDate >= day && d.CreationDate < nextDay)));
+            }
+
 			//order by
 			var orderedQueryResult = queryResult.OrderBy(x => x.ID);
 			if (query.OrderByCreationDate.HasValue)

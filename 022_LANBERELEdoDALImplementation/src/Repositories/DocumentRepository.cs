@@ -606,6 +606,25 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
             if (query.WithoutDocDateAndNumber != null)
                 qry = qry.Where(d => (d.DocDate == null && (d.DocNumber == null || d.DocNumber == "")) == query.WithoutDocDateAndNumber.Value);
 
+            if (query.ExcludeIdentifiers != null)
+            {
+                var excluded = query.ExcludeIdentifiers.Select(i => i.ToString()).ToList();
+                qry = qry.Where(d => !excluded.Contains(d.Identifier));
+            }
+            if (query.OnlyAttachments.HasValue)
+                qry = qry.Where(d => (d.DocumentType == (int)DocumentType.Attachment) == query.OnlyAttachments.Value);
+            if (!string.IsNullOrEmpty(query.ContractorNameFilter))
+            {
+                var contractorName = query.ContractorNameFilter.ToLower();
+                qry = qry.Where(d => d.MainDocument.Edo_ContractingParty.Edo_LegalInfo.OrganizationName.ToLower().Contains(contractorName));
+            }
+            if (query.CreationDate != null)
+            {
+                var day = query.CreationDate.Value.Date;
+                var nextDay = day.AddDays(1);
+                qry = qry.Where(d => d.CreationDate >= day && d.CreationDate < nextDay);
+            }
+
             // Ordering by ID first gives Skip a deterministic order. When a creation-date ordering
             // is requested, it replaces this ordering as the primary sort rather than being a
             // tie-breaker.

@@ -15,5 +15,7 @@ namespace LANBEREL.Edo.LogicLayer.Enums
         Error = 7,
         NotProcessed = 8,
         Total = 9,
+        AllDocumentsNotViewed = 10,
+        EdoMarkedViewedAll = 11
     }
 }

@@ -6,5 +6,6 @@ namespace LANBEREL.Edo.LogicLayer.Enums
     public enum ExchangeCreateParam
     {
         IsOutput = 0,
+        IsClosingDocTransactionNeeded = 1,
     }
 }

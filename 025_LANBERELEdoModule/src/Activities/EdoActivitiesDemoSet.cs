@@ -1,4 +1,3 @@
-using Edo.LogicLayer.Demo.Activities;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer;
@@ -158,7 +157,7 @@ namespace LANBEREL.Edo.Module.Activities
 																  _eventAggregator, _updaterTransactionService);
 				exchangeActivity.AddActivity(mailReceiveActivity);
 			}
-			if ((mode & MailExchangeMode.CheckMail) != 0)
+			if ((mode & MailExchangeMode.CheckNew) != 0)
 			{
 				var checkMailActivity = new CheckMailDemoActivity(connection, _dalFacade, _uowService);
 				exchangeActivity.AddActivity(checkMailActivity);

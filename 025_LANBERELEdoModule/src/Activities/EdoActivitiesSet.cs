@@ -177,7 +177,7 @@ namespace LANBEREL.Edo.Module.Activities {
                                                MailExchangeInitiator initiator) {
             // This one update activity is handed to every send and receive activity added below,
             // so they all share the same instance.
-            IUpdateActivity specopUpdateActivity = this.GetUpdateSpecopSettingsActivity((UpdateMode) UpdateMode.UpdateProps);
+            IUpdateActivity specopUpdateActivity = this.GetUpdateSpecopSettingsActivity((UpdateMode) UpdateMode.Update);
             // This has the same shape as the factory in GetCheckMailActivity. It is rebuilt here
             // because it closes over this call's connection.
             Func<MailExchangeMode, IMailClient> mailClient = x =>
@@ -197,7 +197,7 @@ namespace LANBEREL.Edo.Module.Activities {
             // flags gets one child activity per flag, added in this order: normal send, send only,
             // receive, check. A mode with both NormalSend and OnlySend therefore adds two send
             // activities.
-            if ((mode & MailExchangeMode.NormalSend) != 0) {
+            if ((mode & MailExchangeMode.Send) != 0) {
                 var act = new SendMailActivity(connection,
                                                mailClient,
                                                _mailLockService,
@@ -213,7 +213,7 @@ namespace LANBEREL.Edo.Module.Activities {
                                                specopUpdateActivity);
                 strategy.AddActivity(act);
             }
-            if ((mode & MailExchangeMode.OnlySend) != 0) {
+            if ((mode & MailExchangeMode.SendOnly) != 0) {
                 var act = new SendMailActivity(connection,
                                                mailClient,
                                                _mailLockService,
@@ -231,7 +231,7 @@ namespace LANBEREL.Edo.Module.Activities {
             }
             // Only the receive activity gets the event aggregator, and only it lacks the execution
             // rights objects; the send activities take those instead.
-            if ((mode & MailExchangeMode.OnlyReceive) != 0) {
+            if ((mode & MailExchangeMode.Receive) != 0) {
                 var act = new ReceiveMailActivity(connection,
                                                   mailClient,
                                                   _mailLockService,
@@ -246,7 +246,7 @@ namespace LANBEREL.Edo.Module.Activities {
                                                   _reportingStatistic);
                 strategy.AddActivity(act);
             }
-            if ((mode & MailExchangeMode.OnlyCheck) != 0) {
+            if ((mode & MailExchangeMode.CheckNew) != 0) {
                 var act = new CheckMailActivity(connection,
                                                 mailClient,
                                                 _mailLockService,
@@ -319,7 +319,7 @@ namespace LANBEREL.Edo.Module.Activities {
         /// one.
         /// </summary>
         public virtual IMailReceiveForCompanyActivity GetMailReceiveAllActivity() {
-            IUpdateActivity specopUpdateActivity = this.GetUpdateSpecopSettingsActivity((UpdateMode) UpdateMode.UpdateProps);
+            IUpdateActivity specopUpdateActivity = this.GetUpdateSpecopSettingsActivity((UpdateMode) UpdateMode.Update);
             return new ReceiveAllMailActivity(_settingsService,              
                 _mailLockService,
                 _dalFacade,
@@ -353,7 +353,7 @@ namespace LANBEREL.Edo.Module.Activities {
         }
 
         public virtual IForCompanyActivity GetMailSendAllActivity() {
-            IUpdateActivity specopUpdateActivity = this.GetUpdateSpecopSettingsActivity((UpdateMode) UpdateMode.UpdateProps);
+            IUpdateActivity specopUpdateActivity = this.GetUpdateSpecopSettingsActivity((UpdateMode) UpdateMode.Update);
             return new SendAllMailActivity(_settingsService,               
                 _mailLockService,
                 _dalFacade,
@@ -391,7 +391,7 @@ namespace LANBEREL.Edo.Module.Activities {
             // The counterparty update is tied to the document's associated contracting party and
             // refreshes only that party's properties.
             var contractingParty = toExchange.AssociateContractingParty;
-            var contrPartyUpdateActivity = new UpdateContrPartiesActivity(UpdateMode.UpdateProps,
+            var contrPartyUpdateActivity = new UpdateContrPartiesActivity(UpdateMode.Update,
                                                                           _settingsService,
                                                                           _dalFacade,
                                                                           _uowService, 
@@ -534,7 +534,7 @@ namespace LANBEREL.Edo.Module.Activities {
             // started from the user interface. It is built before the invite runs, but its mail
             // clients are created only when it executes, so the invitation stored by the invite
             // step is there to be sent.
-            IActivity specopUpdateActivity = this.GetMailActivityBy(connection, MailExchangeMode.NormalSend, MailExchangeInitiator.User);
+            IActivity specopUpdateActivity = this.GetMailActivityBy(connection, MailExchangeMode.Send, MailExchangeInitiator.User);
             var invite = new ContractorInviteActivity(_uowService, _dalFacade, _exchangesFactory, _exchangeUserProcessingFactory, sign, createMessage, contractor, connection);
             // The invite goes first in the compound and the send second, so the invitation is
             // written locally before the mail exchange picks it up.
@@ -544,7 +544,7 @@ namespace LANBEREL.Edo.Module.Activities {
         public virtual IActivity GetContractorReInviteActivity(IContractingParty contractor, IConnection connection) {
             // Re-inviting follows the same two steps as inviting: store the exchange, then send
             // through a normal-send mail activity.
-            IActivity specopUpdateActivity = this.GetMailActivityBy(connection, MailExchangeMode.NormalSend, MailExchangeInitiator.User);
+            IActivity specopUpdateActivity = this.GetMailActivityBy(connection, MailExchangeMode.Send, MailExchangeInitiator.User);
             var invite = new ContractorReInviteActivity(_uowService, _dalFacade, _exchangeUserProcessingFactory, connection, contractor);
             return new CompoundActivity(invite, specopUpdateActivity);
         }
@@ -552,7 +552,7 @@ namespace LANBEREL.Edo.Module.Activities {
         public virtual IActivity GetContractorRejectInviteActivity(IContractingParty contractor, IConnection connection) {
             // Rejection also ends with a normal send, so the refusal goes out to the counterparty
             // in the same run.
-            IActivity specopUpdateActivity = this.GetMailActivityBy(connection, MailExchangeMode.NormalSend, MailExchangeInitiator.User);
+            IActivity specopUpdateActivity = this.GetMailActivityBy(connection, MailExchangeMode.Send, MailExchangeInitiator.User);
             var invite = new ContractorRejectInviteActivity(_uowService, _dalFacade, _exchangeUserProcessingFactory, connection, contractor);
             return new CompoundActivity(invite, specopUpdateActivity);
         }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.LogicLayer.ActivitiesSet;
+using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Utility.Prism;

@@ -38,7 +38,7 @@ namespace LANBEREL.Edo.Module.EventHandlers
 	            var queryParmas = new EdoContractorQueryParam { IsArchived = false };
 				if(!string.IsNullOrEmpty(parameter.Inn))
 					queryParmas.ConsistParameters = new Dictionary<Edo.DAL.Enums.UniqueParameters, string>
-						{{Edo.DAL.Enums.UniqueParameters.Inn, parameter.Inn}};
+						{{Edo.DAL.Enums.UniqueParameters.INN, parameter.Inn}};
                 // ToArray runs the query once, inside the scope, before the info objects are
                 // built.
                 var contractors = _dalFacade.Repositories.ContractingPartyRepository.Query(queryParmas).ToArray();

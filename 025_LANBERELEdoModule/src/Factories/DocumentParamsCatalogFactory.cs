@@ -59,15 +59,15 @@ namespace LANBEREL.Edo.Module.Factories
 
             // OGRN is added here unconditionally and again in AddOrgCodes only when not empty.
             _paramsCatalog
-                .AddParameter(Shared.INN, connection.Company.InnString)
+                .AddParameter(Shared.abonentinn, connection.Company.InnString)
                 .AddParameter(OrgCodes.OGRN, connection.Company.OgrnString);
 
             if (selectedYear != null)
-                _paramsCatalog.AddParameter(Shared.MinDate, selectedYear);
+                _paramsCatalog.AddParameter(Shared.reportingyear, selectedYear);
 
             // Fixed day.month.year format with zero padding, for example 5 March 2024 gives
             // "05.03.2024", independent of the current culture.
-            _paramsCatalog.AddParameter(Other.CurrentDate, $"{DateTime.Now.Day:00}.{DateTime.Now.Month:00}.{DateTime.Now.Year:0000}");
+            _paramsCatalog.AddParameter(Other.documentdate, $"{DateTime.Now.Day:00}.{DateTime.Now.Month:00}.{DateTime.Now.Year:0000}");
 
             AddAddress(connection, _paramsCatalog);
 
@@ -121,11 +121,11 @@ namespace LANBEREL.Edo.Module.Factories
         /// </summary>
         public void AddAdditionalSignToCatalog(IDocument document, IParamsCatalog<object> catalog, bool areThrowingCustomer)
         {
-            if (catalog.Contains(FormParams.Sign.Signatures))
+            if (catalog.Contains(FormParams.Sign.signInfos))
             {
                 // The merge only works when the stored list is an IList<SignInfo>; a catalog
                 // filled by AddSignInfo stores a List<SignInfo>, which qualifies.
-                var signInfo = catalog.GetParameter(FormParams.Sign.Signatures) as IList<SignInfo>;
+                var signInfo = catalog.GetParameter(FormParams.Sign.signInfos) as IList<SignInfo>;
                 foreach (ISignature signature in document.DocumentSignatures)
                 {
                     SignInfo sign = GetSignInfo(document, signature);
@@ -142,7 +142,7 @@ namespace LANBEREL.Edo.Module.Factories
                     }
                     // The list is written back on every loop pass; the same instance is stored
                     // each time, so the final state matches one write after the loop.
-                    catalog.AddParameter(FormParams.Sign.Signatures, signInfo);
+                    catalog.AddParameter(FormParams.Sign.signInfos, signInfo);
                 }
             }
             else
@@ -157,21 +157,21 @@ namespace LANBEREL.Edo.Module.Factories
         {
             // Entrepreneurs and natural persons are named by last, first and middle name; an empty
             // middle name leaves a trailing space.
-            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.Entrepreneur
-                || connection.Company.TaxpayerType == TaxpayerTypeEnum.Natural)
+            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers
+                || connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithoutWorkers)
             {
                 var fullName = $"{connection.Company.LastName} {connection.Company.FirstName} {connection.Company.MiddleName}";
-                paramsCatalog.AddParameter(Shared.CompanyName, fullName);
+                paramsCatalog.AddParameter(Shared.abonentfullname, fullName);
             }
             else
             {
-                paramsCatalog.AddParameter(Shared.CompanyName, connection.Company.CompanyFullName);
+                paramsCatalog.AddParameter(Shared.abonentfullname, connection.Company.CompanyFullName);
             }
         }
 
         private void AddAddress(IConnection connection, IParamsCatalog<object> paramsCatalog)
         {
-            IAddress address = connection.Company.Address;
+            var address = connection.Company.Address;
 
             if (address == null)
             {
@@ -232,7 +232,7 @@ namespace LANBEREL.Edo.Module.Factories
 
             // With every part null the joined string is empty, so AddIfNotEmpty leaves the address
             // out.
-            paramsCatalog.AddIfNotEmpty(Pribevio.Address, string.Join(", ", collection.ToArray()));
+            paramsCatalog.AddIfNotEmpty(FormParams.Pribevio.abonentAddress, string.Join(", ", collection.ToArray()));
         }
 
         private void AddOrgCodes(IConnection connection, IParamsCatalog<object> paramsCatalog)
@@ -242,13 +242,13 @@ namespace LANBEREL.Edo.Module.Factories
             if (connection.Company.Codes.IsNotNull())
             {
                 paramsCatalog
-                    .AddIfNotEmpty(OrgCodes.Oktmo, connection.Company.Codes.OKTMO)
-                    .AddIfNotEmpty(OrgCodes.Okved, connection.Company.Codes.OKVED)
-                    .AddIfNotEmpty(OrgCodes.Okopf, connection.Company.Codes.OKOPF5)
-                    .AddIfNotEmpty(OrgCodes.Okfs, connection.Company.Codes.OKFS)
-                    .AddIfNotEmpty(OrgCodes.Okogu, connection.Company.Codes.OKOGU)
-                    .AddIfNotEmpty(OrgCodes.Okdp, connection.Company.Codes.OKDP)
-                    .AddIfNotEmpty(OrgCodes.Okato, connection.Company.Codes.OKATO);
+                    .AddIfNotEmpty(OrgCodes.OKTMO, connection.Company.Codes.OKTMO)
+                    .AddIfNotEmpty(OrgCodes.OKVED, connection.Company.Codes.OKVED)
+                    .AddIfNotEmpty(OrgCodes.OKOPF, connection.Company.Codes.OKOPF5)
+                    .AddIfNotEmpty(OrgCodes.OKFS, connection.Company.Codes.OKFS)
+                    .AddIfNotEmpty(OrgCodes.OKOGU, connection.Company.Codes.OKOGU)
+                    .AddIfNotEmpty(OrgCodes.OKDP, connection.Company.Codes.OKDP)
+                    .AddIfNotEmpty(OrgCodes.OKATO, connection.Company.Codes.OKATO);
             }
 
             AddOkpoCode(connection, paramsCatalog);
@@ -267,10 +267,10 @@ namespace LANBEREL.Edo.Module.Factories
                     foreach (IBankRequisites br in connection.Company.BankRequisites)
                     {
                         paramsCatalog
-                            .AddIfNotEmpty(Shared.Bik, br.BIK)
-                            .AddIfNotEmpty(Shared.BankName, br.BankName)
-                            .AddIfNotEmpty(Shared.CurrentAccount, br.Account)
-                            .AddIfNotEmpty(Shared.CorrespondatAccount, br.KorrAccount);
+                            .AddIfNotEmpty(Shared.BIK, br.BIK)
+                            .AddIfNotEmpty(Shared.bankName, br.BankName)
+                            .AddIfNotEmpty(Shared.account, br.Account)
+                            .AddIfNotEmpty(Shared.korrAccount, br.KorrAccount);
                     }
                 }
             }
@@ -280,7 +280,7 @@ namespace LANBEREL.Edo.Module.Factories
         {
             if (connection.Company.IsNotNull() && !string.IsNullOrEmpty(connection.Company.PhoneNumber))
             {
-                paramsCatalog.AddParameter(Shared.PhoneNumber, connection.Company.PhoneNumber);
+                paramsCatalog.AddParameter(Shared.abonentPhoneNumber, connection.Company.PhoneNumber);
             }
         }
 
@@ -288,7 +288,7 @@ namespace LANBEREL.Edo.Module.Factories
         {
             if (connection.Company.IsNotNull() && !string.IsNullOrEmpty(connection.Company.Email))
             {
-                paramsCatalog.AddParameter(Shared.Email, connection.Company.Email);
+                paramsCatalog.AddParameter(Shared.abonentEmail, connection.Company.Email);
             }
         }
 
@@ -297,7 +297,7 @@ namespace LANBEREL.Edo.Module.Factories
             // Codes is not null-checked here, unlike in AddOrgCodes, so it must be set.
             if (!connection.Company.Codes.MainKpp.IsNullEmptyOrWhiteSpace())
             {
-                catalog.AddParameter(Shared.Kpp, connection.Company.Codes.MainKpp);
+                catalog.AddParameter(Shared.abonentkpp, connection.Company.Codes.MainKpp);
             }
         }
 
@@ -307,10 +307,10 @@ namespace LANBEREL.Edo.Module.Factories
             //Обрезаем по длине т.к. на форме фиксированное кол-во символов.
             version = version.Length > 10 ? version.Substring(0, 10) : version;
 
-            paramsCatalog.AddParameter(Shared.ProductName, ModuleType.LkPprb.ToDescription().ToLower());
+            paramsCatalog.AddParameter(Shared.moduleTypeName, ModuleType.LkPprb.ToDescription().ToLower());
 
-            paramsCatalog.AddParameter(Pribevio.CompanyName, "Фельдъегерь".ToUpper());
-            paramsCatalog.AddParameter(Pribevio.ProductVersion, version);
+            paramsCatalog.AddParameter(FormParams.Pribevio.programmName, "Фельдъегерь".ToUpper());
+            paramsCatalog.AddParameter(FormParams.Pribevio.programmVersion, version);
         }
 
         private void AddOkpoCode(IConnection connection, IParamsCatalog<object> catalog)
@@ -322,7 +322,7 @@ namespace LANBEREL.Edo.Module.Factories
 
             if (!string.IsNullOrEmpty(eventArg.Okpo))
             {
-                catalog.AddIfNotEmpty(OrgCodes.Okpo, eventArg.Okpo);
+                catalog.AddIfNotEmpty(OrgCodes.OKPO, eventArg.Okpo);
             }
         }
 
@@ -346,7 +346,7 @@ namespace LANBEREL.Edo.Module.Factories
 
             if (signInfoCollection.Any())
             {
-                catalog.AddParameter(FormParams.Sign.Signatures, signInfoCollection);
+                catalog.AddParameter(FormParams.Sign.signInfos, signInfoCollection);
             }
         }
 
@@ -391,13 +391,13 @@ namespace LANBEREL.Edo.Module.Factories
             if (contractorInfo != null)
             {
                 paramsCatalog
-                    .AddIfNotEmpty(FormParams.Edo.BankName, contractorInfo.LegalInfo.Requisites?.BankName)
-                    .AddIfNotEmpty(FormParams.Edo.Bik, contractorInfo.LegalInfo.Requisites?.BIK)
-                    .AddIfNotEmpty(FormParams.Edo.Account, contractorInfo.LegalInfo.Requisites?.KorrAccount)
-                    .AddIfNotEmpty(FormParams.Edo.CurrentAccount, contractorInfo.LegalInfo.Requisites?.Account)
-                    .AddIfNotEmpty(FormParams.Edo.Email, contractorInfo.Email)
-                    .AddIfNotEmpty(FormParams.Edo.Okpo, contractorInfo.LegalInfo.Requisites?.OKPO)
-                    .AddIfNotEmpty(FormParams.Edo.PhoneNumber, contractorInfo.PhoneNumbers.FirstOrDefault());
+                    .AddIfNotEmpty(FormParams.Edo.bankName, contractorInfo.LegalInfo.Requisites?.BankName)
+                    .AddIfNotEmpty(FormParams.Edo.bik, contractorInfo.LegalInfo.Requisites?.BIK)
+                    .AddIfNotEmpty(FormParams.Edo.korrAccount, contractorInfo.LegalInfo.Requisites?.KorrAccount)
+                    .AddIfNotEmpty(FormParams.Edo.numberBankAccount, contractorInfo.LegalInfo.Requisites?.Account)
+                    .AddIfNotEmpty(FormParams.Edo.recipientEmail, contractorInfo.Email)
+                    .AddIfNotEmpty(FormParams.Edo.recipientOkpo, contractorInfo.LegalInfo.Requisites?.OKPO)
+                    .AddIfNotEmpty(FormParams.Edo.recipientPhoneNumber, contractorInfo.PhoneNumbers.FirstOrDefault());
             }
         }
 
@@ -406,7 +406,7 @@ namespace LANBEREL.Edo.Module.Factories
             // contractingParty is not null-checked here, unlike in AddContractorInfo, so the
             // extended overload needs a non-null party.
             paramsCatalog
-                .AddIfNotEmpty(FormParams.Edo.RecipientId, contractingParty.AbonentIdentifier);
+                .AddIfNotEmpty(FormParams.Edo.recipientID, contractingParty.AbonentIdentifier);
         }
 
         private void AddSubmiterID(IConnection connection, IParamsCatalog<object> paramsCatalog)
@@ -415,7 +415,7 @@ namespace LANBEREL.Edo.Module.Factories
             // guards against a missing company.
             if (connection.Company.IsNotNull() && !string.IsNullOrEmpty(connection.AbonentIdentifier))
             {
-                paramsCatalog.AddParameter(FormParams.Edo.SubmiterId, connection.AbonentIdentifier);
+                paramsCatalog.AddParameter(FormParams.Edo.submiterID, connection.AbonentIdentifier);
             }
         }
     }

@@ -55,14 +55,14 @@ namespace LANBEREL.Edo.Module.Services
 
         public IDocumentInfo GetInfoAbout(IDocument document)
         {
-            var description = "{0}. {1}".SetParams(ModuleType.EDO.ToStringValue(),
+            var description = "{0}. {1}".SetParams(ModuleType.Edo.ToStringValue(),
                                                    document.Type.ToDescription());
             // The summary entry's cancel action only navigates to the document. The other action
             // is a no-op.
             Action cancelProcess = () => NavigateToDocument(document);
             return new DocumentInfo(document.CreationDate.UtcToLocal(), description,
                                     document.Identifier.ToString(),
-                                    ModuleType.EDO, document.Connection.Company, StatementStatus.None,
+                                    ModuleType.Edo, document.Connection.Company, StatementStatus.None,
                                     document.CreationDate.UtcToLocal(), document.Name, string.Empty,
                                     (action, callback, isView) => {},
                                     cancelProcess);
@@ -95,11 +95,11 @@ namespace LANBEREL.Edo.Module.Services
             // match, because they need "ON_KORSFAKT_" and "ON_SFAKT_" right at the start.
             if (CorrectionInvoiceRegex.Match(attachment.OriginalName).Success)
             {
-                return DocumentType.CorrectionSeller;
+                return DocumentType.CorrectionSellerDocument;
             }
             if (InvoiceRegex.Match(attachment.OriginalName).Success)
             {
-                return DocumentType.Seller;
+                return DocumentType.SellerDocument;
             }
             if (attachment.OriginalName.StartsWith("DP_PRIRASXPRIN") || 
                 attachment.OriginalName.StartsWith("DP_PRIRASXPRINMARK"))
@@ -116,8 +116,8 @@ namespace LANBEREL.Edo.Module.Services
                 {
                     switch (funCode)
                     {
-                        case "1115101": return DocumentType.Seller;
-                        case "1115108": return DocumentType.CorrectionSeller;
+                        case "1115101": return DocumentType.SellerDocument;
+                        case "1115108": return DocumentType.CorrectionSellerDocument;
                         case "1115125":
                         case "1115131":
                             {
@@ -181,10 +181,10 @@ namespace LANBEREL.Edo.Module.Services
         {
             var funCode = _searchParamService.GetParamValue(doc.Content, TaxParamNames.Function) as string;
             if (string.IsNullOrEmpty(funCode))
-                return DocumentType.Seller;
+                return DocumentType.SellerDocument;
             switch (funCode) 
             {
-                case "СЧФ": return DocumentType.Seller;
+                case "СЧФ": return DocumentType.SellerDocument;
                 case "СЧФДОП": return DocumentType.AdditionSeller;
                 case "ДОП": return DocumentType.DocListSeller;
                 case "СвЗК": return DocumentType.DocClosingAgrSeller;
@@ -201,7 +201,7 @@ namespace LANBEREL.Edo.Module.Services
         /// </summary>
         private void NavigateToDocument(IDocument document)
         {
-            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Documents, false));
+            _eventAggregator.GetEvent<HeaderNavigationEvent>().Publish(new HeaderNavigationEventArg(HeaderPartsNames.Документы, false));
             //Выбираем обменного всего обмена
             IDocumentExchange exchange;
             // The exchange is read inside a unit-of-work scope. The events are published after the
@@ -225,10 +225,10 @@ namespace LANBEREL.Edo.Module.Services
         {
             var funCode = _searchParamService.GetParamValue(doc.Content, TaxParamNames.Function) as string;
             if (string.IsNullOrEmpty(funCode))
-                return DocumentType.CorrectionSeller;
+                return DocumentType.CorrectionSellerDocument;
             switch (funCode) 
             {
-                case "КСЧФ": return DocumentType.CorrectionSeller;
+                case "КСЧФ": return DocumentType.CorrectionSellerDocument;
                 case "КСЧФДИС": return DocumentType.CorrectionAdditionSeller;
                 case "ДИС": return DocumentType.CorrectionListSeller;
                 case "СвИСРК": return DocumentType.CorrectionOpenAgrSeller;

@@ -251,13 +251,13 @@ namespace LANBEREL.Edo.Module.ViewModels
             // server certificate below comes from the local machine store.
             EdoServerSearchCertificateBox =
                 _certBoxFactory.CreateCertificateBox(_settingsService.GetSetting<string>("Edo:PostServerThumbprint")
-                    , StoreType.MyUser);
+                    , StoreType.Private);
             WatchForChanges(
                 () => EdoServerSearchCertificateBox.CertificateThumbprint,
                 value => _settingsService.SaveSetting("Edo:PostServerThumbprint", (value != null ? (string) value : string.Empty)));
 
             EdoServerCertificateBox =
-                _certBoxFactory.CreateCertificateBox(_settingsService.EDOServerThumbprint, StoreType.LocalMachine);
+                _certBoxFactory.CreateCertificateBox(_settingsService.EDOServerThumbprint, StoreType.Public);
             WatchForChanges(
                 () => EdoServerCertificateBox.CertificateThumbprint,
                 value => _settingsService.EDOServerThumbprint = (value != null ? (string)value : string.Empty));

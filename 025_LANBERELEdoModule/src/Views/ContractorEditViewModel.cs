@@ -911,9 +911,9 @@ namespace LANBEREL.Edo.Module.Views
         private void EditRequisites()
         {
 
-            Action<IRequisites> saveAction = req =>
+            Action<IRequisites> saveAction = savedRequisites =>
                 {
-                    Contractor.LegalInfo.Requisites = req;
+                    Contractor.LegalInfo.Requisites = savedRequisites;
                     RaisePropertyChanged(() => Requisites);
                 };
 
@@ -1278,9 +1278,9 @@ namespace LANBEREL.Edo.Module.Views
                     WithoutIdentifier = Contractor.Identifier.ToString(),
                     ConsistParameters = new Dictionary<UniqueParameters, string>()
                     {
-                        {UniqueParameters.Inn, Contractor.LegalInfo.Inn},
-                        {UniqueParameters.Kpp, Contractor.LegalInfo.Kpp},
-                        {UniqueParameters.Ogrn, Contractor.LegalInfo.Ogrn},
+                        {UniqueParameters.INN, Contractor.LegalInfo.Inn},
+                        {UniqueParameters.KPP, Contractor.LegalInfo.Kpp},
+                        {UniqueParameters.OGRN_IP, Contractor.LegalInfo.Ogrn},
                     },
 
                 };

@@ -627,13 +627,13 @@ namespace LANBEREL.Edo.Module.Views {
                     
                         if (success)
                         {
-                            ConnectionStatus = CheckConnectionStatusEnum.RegisterOnCurrentCertificate;
+                            ConnectionStatus = CheckConnectionStatusEnum.HasTheSameOnServer;
                             _editableConnection.ConnectionRegistered = true;
                         }
                         else
                         {
                             _editableConnection.ConnectionRegistered = false;
-                            ConnectionStatus = CheckConnectionStatusEnum.RegError;
+                            ConnectionStatus = CheckConnectionStatusEnum.ErrorRegistration;
                             StatusErrorText = message;
                         }
                     }
@@ -745,8 +745,8 @@ namespace LANBEREL.Edo.Module.Views {
             // ConnectionStatus is set last, from the stored flag. An earlier status text is
             // therefore replaced on every reload.
             ConnectionStatus = _editableConnection.ConnectionRegistered
-                ? CheckConnectionStatusEnum.RegisterOnCurrentCertificate
-                : CheckConnectionStatusEnum.Idle;
+                ? CheckConnectionStatusEnum.HasTheSameOnServer
+                : CheckConnectionStatusEnum.None;
 
             IsBusy = false;
         }
@@ -798,10 +798,10 @@ namespace LANBEREL.Edo.Module.Views {
                     // Zero records means not registered, and more than one means ambiguous. Only
                     // exactly one record is compared further.
                     if (queryResult.Length == 0)
-                        ConnectionStatus = CheckConnectionStatusEnum.NotRegister;
+                        ConnectionStatus = CheckConnectionStatusEnum.NotPresentOnServer;
 
                     if (queryResult.Count() > 1)
-                        ConnectionStatus = CheckConnectionStatusEnum.MultipleAbonents;
+                        ConnectionStatus = CheckConnectionStatusEnum.HaveMoreThanOne;
 
                     if (queryResult.Count() == 1)
                     {
@@ -811,17 +811,17 @@ namespace LANBEREL.Edo.Module.Views {
                         {
                             if (GetIsEqualWithAbonent(queryResult[0]))
                             {
-                                ConnectionStatus = CheckConnectionStatusEnum.RegisterOnCurrentCertificate;
+                                ConnectionStatus = CheckConnectionStatusEnum.HasTheSameOnServer;
                                 _editableConnection.ConnectionRegistered = true;
                             }
                             else
                             {
-                                ConnectionStatus = CheckConnectionStatusEnum.NeedToUpdateOnServer;
+                                ConnectionStatus = CheckConnectionStatusEnum.HasWithDifferencesOnServer;
                             }
                         }
                         else
                         {
-                            ConnectionStatus = CheckConnectionStatusEnum.AnotherCertificate;
+                            ConnectionStatus = CheckConnectionStatusEnum.HasForOtherCertificate;
                         }
                     }
                 }

@@ -134,7 +134,7 @@ namespace LANBEREL.Edo.Module.Views
 			//Регистрация действия для сохранения текущих данных компании и для регистрации
 			this._eventAggregator.GetEvent<SetModuleEditingCompanyActionEvent>().Publish(new SetModuleEditingCompanyActionEvent()
 			{
-				ModuleType = ModuleType.EdoModule,
+				ModuleType = ModuleType.Edo,
                 SaveAction = () => this.RunConnectionSave(),
                 RegistrationAction = () => this.OnRegistrationStart(),
 				Validation = () => this.Validate(),

@@ -368,7 +368,7 @@ namespace LANBEREL.Edo.Module.Views
 										  // The mail activity is added after all group exchange
 										  // activities, so the created documents exist before the
 										  // online exchange starts.
-										  var activityMail = _edoActivities.GetMailActivityBy(_connection, MailExchangeMode.Online, MailExchangeInitiator.User);
+										  var activityMail = _edoActivities.GetMailActivityBy(_connection, MailExchangeMode.Both, MailExchangeInitiator.User);
 										  activities.Add(activityMail, () => { });
 
 										  var eventArg = new ActivityRunReportingEventArg("Отправка документов", "Отправка документов прошла успешно", activities)
@@ -460,7 +460,7 @@ namespace LANBEREL.Edo.Module.Views
 						// the load so the view picks up the final value.
 						TotalItemsCount = (int) dirtDocRepository.QueryCount(query);
 					}
-					query.OrderByCreationDate = OrderBy.Descending;
+					query.OrderByCreationDate = LANBEREL.Repository.Enums.OrderBy.Desc;
 					query.TakeCount = ItemsPerPage;
 					// Page numbers are 1-based: page 3 with 20 per page skips 40 and takes 20.
 					// Page 0 would give a negative skip.

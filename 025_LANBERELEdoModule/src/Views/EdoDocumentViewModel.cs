@@ -794,7 +794,7 @@ namespace LANBEREL.Edo.Module.Views
 		{
 			// Only errors from local checks carry an XSD line number, and they are cast to
 			// IXsdTalmetraError for it; all other errors show empty brackets.
-			return $"{number}. [{(talmetraError.TalmetraErrorSource == TalmetraErrorSource.LocalChecks ? (talmetraError as IXsdTalmetraError).LineNumber.ToString() : string.Empty)}] - [{talmetraError.Description}]";
+			return $"{number}. [{(talmetraError.TalmetraErrorSource == TalmetraErrorSource.CommonByXSD ? (talmetraError as IXsdTalmetraError).LineNumber.ToString() : string.Empty)}] - [{talmetraError.Description}]";
 		}
 
 		#endregion
@@ -943,7 +943,7 @@ namespace LANBEREL.Edo.Module.Views
 				var sellerDocument = GetSellerDocument();
 				if (sellerDocument != null)
 				{
-					_visualFormParamsCatalog.AddParameter(FormParams.Edo.SellerInvoiceContent, Encodings.Windows1251.GetString(sellerDocument.Content.ReadAllBytes()));
+					_visualFormParamsCatalog.AddParameter(FormParams.Edo.sellerXml, Encodings.Windows1251.GetString(sellerDocument.Content.ReadAllBytes()));
 				}
 			}
 		}
@@ -1006,7 +1006,7 @@ namespace LANBEREL.Edo.Module.Views
 		{
 			switch (_viewMode)
 			{
-				case ViewMode.Insert:
+				case ViewMode.CreateNew:
 					return _formRendererFactory.CreateRenderer(_formInfo, _visualFormParamsCatalog);
 
 				case ViewMode.Save:

@@ -568,7 +568,7 @@ namespace LANBEREL.Edo.Module.Views
                     {
                         Document = doc,
                         ViewMode =
-                            !locked || doc.Connection.Company.IsArchive ? ViewMode.Normal : ViewMode.Edit
+                            !locked || doc.Connection.Company.IsArchive ? ViewMode.View : ViewMode.Edit
                     };
             _eventAggregator.GetEvent<EdoShowDocumentEvent>().Publish(eventArgs);
         }
@@ -714,7 +714,7 @@ namespace LANBEREL.Edo.Module.Views
         private void HandleOpenExchange(IExchangeAdapter adapter)
         {
             IDocumentExchange exchange;
-            using (IReadonlyUnitOfWorkScope scope = _uowService.GetReadonlyScope())
+            using (IUnitOfWorkScope scope = _uowService.GetReadonlyScope())
             {
                 // A document with no exchange gives null here, which opens it as a draft.
                 exchange =
@@ -829,7 +829,7 @@ namespace LANBEREL.Edo.Module.Views
                                                                                }).ToArray();
                                                              var mainDocIds =
                                                                  exchanges.SelectMany(e => e.FirstTransaction.RelatedDocuments)
-                                                                     .Select(d => d.RelatedDocumentIdentifier);
+                                                                     .Select(d => d.Identifier);
                                                              // The count query only runs on a new filter, after a
                                                              // mail exchange, or when the default query was just
                                                              // built. Paging reuses the earlier total.
@@ -1048,7 +1048,7 @@ namespace LANBEREL.Edo.Module.Views
                 ViewMessageEvent eventArgs =
                     new ViewMessageEvent
                     {
-                        ViewMode = ViewMode.Normal,
+                        ViewMode = ViewMode.View,
                         Document = doc,
                         GroupIdentifire = docEx.GroupExchangeIdentifier
                     };
@@ -1060,7 +1060,7 @@ namespace LANBEREL.Edo.Module.Views
                 ViewMessageEvent eventArgs =
                     new ViewMessageEvent
                     {
-                        ViewMode = ViewMode.Normal,
+                        ViewMode = ViewMode.View,
                         Document = doc,
                         SelectedDocument = doc,
                         GroupIdentifire = docEx.GroupExchangeIdentifier
@@ -1169,7 +1169,7 @@ namespace LANBEREL.Edo.Module.Views
                 ViewMessageEvent eventArgs =
                     new ViewMessageEvent
                         {
-                            ViewMode = ViewMode.Normal,
+                            ViewMode = ViewMode.View,
                             Document = mainDoc,
                             SelectedAttachment = selectedAttach,
                             GroupIdentifire = docEx.GroupExchangeIdentifier
@@ -1182,7 +1182,7 @@ namespace LANBEREL.Edo.Module.Views
                 ViewMessageEvent eventArgs = 
                     new ViewMessageEvent
                     {
-                        ViewMode = ViewMode.Normal,
+                        ViewMode = ViewMode.View,
                         Document = mainDoc,
                         SelectedDocument = doc,
                         GroupIdentifire = docEx.GroupExchangeIdentifier

@@ -91,7 +91,7 @@ namespace LANBEREL.Edo.Module.Views
             _regionManager.NavigateView<SendMessageView>("edo:ContentPanelRegion");
             // The view is navigated to before the event is published, so the newly shown
             // SendMessageView can receive the Create mode.
-            _eventAggregator.GetEvent<ViewMessageEvent>().Publish(new ViewMessageEvent { ViewMode = LANBEREL.FormInfrastructure.ViewMode.Create });
+            _eventAggregator.GetEvent<ViewMessageEvent>().Publish(new ViewMessageEvent { ViewMode = LANBEREL.FormInfrastructure.ViewMode.CreateNew });
         }
 
         private void HandleToDocumentsList()

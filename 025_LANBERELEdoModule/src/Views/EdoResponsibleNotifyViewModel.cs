@@ -75,7 +75,7 @@ namespace LANBEREL.Edo.Module.Views
 									c.ResponsibleFirstName.IsNull() ||
 									c.ResponsibleLastName.IsNull())
 									&&
-									c.Company.TaxpayerType==TaxpayerTypeEnum.Individual
+									(c.Company.TaxpayerType==TaxpayerTypeEnum.IndividualWithWorkers || c.Company.TaxpayerType==TaxpayerTypeEnum.IndividualWithoutWorkers)
 									&&
 									!readonlyCompanies.Contains(c.Company.Identifier.ToString()))
 						.ToArray();

@@ -655,12 +655,12 @@ namespace LANBEREL.Edo.Module.Views
         {
             var company = _connection.Company;
 
-            _incomingCount = _reportingStatistic.GetCounter(company, CounterType.EdoReceivedDocuments);
-            _outgoingCount = _reportingStatistic.GetCounter(company, CounterType.EdoTransferredDocuments);
-            _processingCount = _reportingStatistic.GetCounter(company,CounterType.EdoDocumentsForProcessing);
-            _dirtyCount = _reportingStatistic.GetCounter(company, CounterType.EdoDirtyDocuments);
-            _errorsCount = _reportingStatistic.GetCounter(company, CounterType.DocumentsWithErrors);
-            _notProcessedCount = _reportingStatistic.GetCounter(company, CounterType.EdoNotProcessedCounter);
+            _incomingCount = _reportingStatistic.GetCounter(company, CounterType.Incoming);
+            _outgoingCount = _reportingStatistic.GetCounter(company, CounterType.Outgoing);
+            _processingCount = _reportingStatistic.GetCounter(company,CounterType.Processing);
+            _dirtyCount = _reportingStatistic.GetCounter(company, CounterType.Dirty);
+            _errorsCount = _reportingStatistic.GetCounter(company, CounterType.Error);
+            _notProcessedCount = _reportingStatistic.GetCounter(company, CounterType.NotProcessed);
             _attentionDocumentsCount = _reportingStatistic.GetCounter(company, CounterType.EdoMarkedViewedAll);
         }
 

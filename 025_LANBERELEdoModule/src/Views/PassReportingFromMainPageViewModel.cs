@@ -48,7 +48,7 @@ namespace LANBEREL.Edo.Module.Views
             _regionManager.NavigateView<SendMessageView>("edo:ContentPanelRegion");
             // Create mode comes with no document, so the opened view starts an empty new report.
             // This is published after navigation so the view can receive it.
-            _eventAggregator.GetEvent<Events.ViewMessageEvent>().Publish(new Events.ViewMessageEvent() { ViewMode = LANBEREL.FormInfrastructure.ViewMode.Create });
+            _eventAggregator.GetEvent<Events.ViewMessageEvent>().Publish(new Events.ViewMessageEvent() { ViewMode = LANBEREL.FormInfrastructure.ViewMode.CreateNew });
         }
     }
 }

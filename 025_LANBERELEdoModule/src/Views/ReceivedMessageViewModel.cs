@@ -636,7 +636,7 @@ namespace LANBEREL.Edo.Module.Views
 					var eventArgs = new ShowDocumentEventArgs
 										{
 											Document = document,
-											ViewMode = ViewMode.Read
+											ViewMode = ViewMode.View
 										};
 					_eventAggregator.GetEvent<EdoShowDocumentEvent>().Publish(eventArgs);
 
@@ -814,7 +814,7 @@ namespace LANBEREL.Edo.Module.Views
 
 				var eventArgs = new ShowDocumentEventArgs
 					{
-						ViewMode = ViewMode.Create,
+						ViewMode = ViewMode.CreateNew,
 						Document = answerDocument,
 						SaveDocumentFunction = (content, name) => SaveAnswer(content, document, name),
 						Exchange = _exchanges.First(e => e.RelatedTransactions.Any(t => t.RelatedDocuments.Any(a => a.Identifier == document.Identifier)))
@@ -941,7 +941,7 @@ namespace LANBEREL.Edo.Module.Views
 
 			var eventArgs = new ShowDocumentEventArgs
 								{
-									ViewMode = ViewMode.Read,
+									ViewMode = ViewMode.View,
 									Document = answerDocument
 								};
 			_eventAggregator.GetEvent<EdoShowDocumentEvent>().Publish(eventArgs);
@@ -979,7 +979,7 @@ namespace LANBEREL.Edo.Module.Views
 			// The format-logic check runs on the invoice content. On failure the user may still
 			// confirm and send anyway.
 			var result = _talmetraService.Check(invoiceDocument.Content);
-			if (result.Status == TalmetraStatus.Success)
+			if (result.Status == TalmetraStatus.NoError)
 			{
 				DoSendAnswer(invoiceDocument);
 				return;
@@ -1128,7 +1128,7 @@ namespace LANBEREL.Edo.Module.Views
 		private bool CanAcceptCancellation(BaseDocumentAdapter adapter)
 		{
 			return _contractorUseCancellation 
-				&& adapter.CancellationState == CancellationState.Received
+				&& adapter.CancellationState == CancellationState.Получен
 				&& GetTransactionBy(adapter.AdaptedItem, TransactionType.Cancellation).Direction == TransactionDirection.In;
 		}
 
@@ -1163,7 +1163,7 @@ namespace LANBEREL.Edo.Module.Views
 		private bool CanRejectCancellation(BaseDocumentAdapter adapter)
 		{
 			return _contractorUseCancellation
-				&& adapter.CancellationState == CancellationState.Received
+				&& adapter.CancellationState == CancellationState.Получен
 				&& GetTransactionBy(adapter.AdaptedItem, TransactionType.Cancellation).Direction == TransactionDirection.In;
 		}
 
@@ -1376,7 +1376,7 @@ namespace LANBEREL.Edo.Module.Views
 			var result = exchange.RelatedTransactions
 				.Where(t => t.Type == TransactionType.Cancellation)
 				.SelectMany(t => t.RelatedDocuments)
-				.FirstOrDefault(d => d.Type == DocumentType.CancellationRequest
+				.FirstOrDefault(d => d.Type == DocumentType.Cancellation
 					&& _summaryService.GetCancellingDocument(d, exchange).Identifier == forDoc.Identifier);
 
 			if (result == null)
@@ -1394,7 +1394,7 @@ namespace LANBEREL.Edo.Module.Views
 			// processing or complete.
 			return _exchanges.FirstOrDefault(e => e.RelatedTransactions.Any(t => t.RelatedDocuments.Any(a => a.Identifier == invoice.Identifier)))
 				.RelatedTransactions.Any(e => e.Type == TransactionType.NoteOfClarifyAccept && (e.Status == TransactionStatus.ProcessingComplete
-					|| e.Status == TransactionStatus.InProcessing));
+					|| e.Status == TransactionStatus.InAction));
 		}
 
 		#endregion
@@ -1465,7 +1465,7 @@ namespace LANBEREL.Edo.Module.Views
 
 			_regionManager.RequestNavigate(host.RegionName, LANBEREL.Repository.Constants.CommonViewNames.ProgressReportView);
 
-			var mailActivity = _activitesSet.GetMailActivityBy(connection, MailExchangeMode.AnyExchangeMode,
+			var mailActivity = _activitesSet.GetMailActivityBy(connection, MailExchangeMode.Both,
 			                                                   MailExchangeInitiator.User);
 
 			var reportingSendActivity = _activitesSet.GetReportingSendSyncActivity(connection);

@@ -219,8 +219,8 @@ namespace LANBEREL.Edo.Module.Views
 		{
 			// Dictionary load failures are reported through ErrorDialog, so it must be created
 			// before this runs, as the constructor does.
-			DictionaryOKTMOViewModel = _dictionaryViewModelFactory.CreateDictionaryViewModel("OKTMO.xml", ErrorDialog.Raise);
-			DictionaryOKVEDViewModel = _dictionaryViewModelFactory.CreateDictionaryViewModel("OKVED_2.xml", ErrorDialog.Raise);
+			DictionaryOKTMOViewModel = _dictionaryViewModelFactory.CreateDictionaryViewModel("OKTMO.xml", s => ErrorDialog.Raise(s));
+			DictionaryOKVEDViewModel = _dictionaryViewModelFactory.CreateDictionaryViewModel("OKVED_2.xml", s => ErrorDialog.Raise(s));
 
 			OKPO = _requisites.OKPO;
 			// The dictionary view models are created just above, so selected values can only be

@@ -57,6 +57,10 @@ namespace LANBEREL.Edo.Repository.Enums {
 
     UniversalXml = 11,
 
-    Xml = 12
-  }
+    Xml = 12,
+        Initial = 13,
+        Incoming = 14,
+        IncomingRestore = 15,
+        IncomingRestoreCustomsFee = 16
+    }
 }

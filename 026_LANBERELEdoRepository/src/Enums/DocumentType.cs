@@ -466,7 +466,35 @@ namespace LANBEREL.Edo.Repository.Enums
 
         XmlInvSellerRev2_995MChD = 33554523,
 
-        ДокументПолученияУведомленияПеречняУточнения = 33554524
+        ДокументПолученияУведомленияПеречняУточнения = 33554524,
+        DocPrincipalSeller = 33554525,
+        OutwardForm = 33554526,
+        DocInviteSeller = 33554527,
+        AdditionSeller = 33554528,
+        DocListSeller = 33554529,
+        DocClosingAgrSeller = 33554530,
+        DocOpeningAgrSeller = 33554531,
+        CorrectionAdditionSeller = 33554532,
+        CorrectionListSeller = 33554533,
+        CorrectionOpenAgrSeller = 33554534,
+        CorrectionCloseAgrSeller = 33554535,
+        Ukd = 33554536,
+        Ukd399 = 33554537,
+        ExciseFree = 33554538,
+        UkdAnswer = 33554539,
+        Ukd378 = 33554540,
+        Ukd378Answer = 33554541,
+        TitleCustomsFee = 33554542,
+        TitleCustomsFee536 = 33554543,
+        TitleUnifiedFee = 33554544,
+        TitleGtdAnswer = 33554545,
+        Torg12BillOfLading = 33554546,
+        TorgTitle = 33554547,
+        TorgTitleAnswer = 33554548,
+        RevisalRecordCard = 33554549,
+        RevisalRecordCardAnswer = 33554550,
+        XlUkd = 33554551,
+        XlCustomerCredential = 33554552
     }
 
     /// <summary>

@@ -24,6 +24,7 @@ namespace LANBEREL.Edo.Repository.Enums
 
         Reply = 0x40,
 
-        SendOnly = 0x80
+        SendOnly = 0x80,
+        SendPacket = 0x100
     }
 }

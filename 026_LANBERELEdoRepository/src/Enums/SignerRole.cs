@@ -44,6 +44,15 @@ namespace LANBEREL.Edo.Repository.Enums
 
         Sender = 8,
 
-        Signer = 9
+        Signer = 9,
+        ProductionExecutive = 10,
+        ProxyTo = 11,
+        Issuer = 12,
+        Head = 13,
+        AuthorBoss = 14,
+        Specialist = 15,
+        ZENDATRA = 16,
+        PRIBEVIO = 17,
+        None = 18
     }
 }

@@ -509,6 +509,10 @@ namespace LANBEREL.Edo.Repository.Enums
 
         ОтветСОтвержениемПОА = 159,
 
-        ПродлениеСрокаПредоставленияПоДокументу = 160
+        ПродлениеСрокаПредоставленияПоДокументу = 160,
+        NoteSelfConfirm = 161,
+        SelfSign = 162,
+        NoteOfClarifyAccept = 163,
+        SignReceived = 164
     }
 }

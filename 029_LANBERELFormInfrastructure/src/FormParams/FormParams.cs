@@ -74,6 +74,11 @@ namespace LANBEREL.FormInfrastructure.FormParams
             isTicket,
 
             OrgCodes,
+            IsPutDoc,
+            ImUid,
+            PaperType,
+            FormFileName,
+            ConfirmMessage,
         }
 
         public enum OrgCodes
@@ -98,7 +103,8 @@ namespace LANBEREL.FormInfrastructure.FormParams
             guid,
             documentdate,
             programversion,
-            documenttime
+            documenttime,
+            ComputerName
         }
 
         public enum PFR
@@ -131,7 +137,10 @@ namespace LANBEREL.FormInfrastructure.FormParams
             pfrAbonentEmail,
             pfrDepartmentEmail,
             sender,
-            recipient
+            recipient,
+            PackNumberAndYear,
+            REESeqNumber,
+            BirCode
         }
 
         public enum Talrefen

@@ -197,10 +197,10 @@ namespace LANBEREL.Fsgs.Module.Activities
         {
             switch (document.Type)
             {
-                case FsgsDocumentType.Document:
+                case FsgsDocumentType.Report:
                     ShowReport(document, viewMode, connection, openAction);
                     break;
-                case FsgsDocumentType.CompanyLetter:
+                case FsgsDocumentType.Letter:
                     ShowLetter(document, connection);
                     break;
                 case FsgsDocumentType.Mailing:

@@ -158,9 +158,9 @@ namespace LANBEREL.Fsgs.Module.Activities
 
         public virtual IForCompanyActivity GetMailReceiveAndSendActivity()
         {
-            // The post server update runs in OnlyTime mode and is created fresh for each mail
+            // The post server update runs in Update mode and is created fresh for each mail
             // exchange activity.
-            var updateActivity = GetUpdatePostServerActivity(UpdateMode.OnlyTime);
+            var updateActivity = GetUpdatePostServerActivity(UpdateMode.Update);
             return new MailReceiveAndSendActivity(_logger, _dalFacade,
                 _uowService, _mailLockService, _clientsRepository, _settingsService, _eventAggregator,
                 _registerSessionService, _messageHandleService, _statusService, _reportingStatistic, false,
@@ -275,7 +275,7 @@ namespace LANBEREL.Fsgs.Module.Activities
         /// </summary>
         public virtual IActivity GetMailBackgroundActivity()
         {
-            var updateActivity = GetUpdatePostServerActivity(UpdateMode.OnlyTime);
+            var updateActivity = GetUpdatePostServerActivity(UpdateMode.Update);
             return new MailBackgroundActivity(_dalFacade, _uowService, _mailLockService, _clientsRepository, _statusService, _settingsService,
                 _messageHandleService, _eventAggregator, _registerSessionService, _logger,
                 _notifierFactory, _syncService, _reportingStatistic, updateActivity);
@@ -289,8 +289,8 @@ namespace LANBEREL.Fsgs.Module.Activities
         /// </summary>
         public virtual IDocumentSendActivity GetExpressStatisticalSendActivity(IDocument document, IConnection connection)
         {
-            var updateActivity = GetUpdatePostServerActivity(UpdateMode.OnlyTime);
-            var updateConnectionActivity = GetUpdateConnectionActivity(connection, UpdateMode.OnlyTime);
+            var updateActivity = GetUpdatePostServerActivity(UpdateMode.Update);
+            var updateConnectionActivity = GetUpdateConnectionActivity(connection, UpdateMode.Update);
             return new ExpressStatisticalSendActivity(document, connection, _creationManager,
                 _dalFacade, _uowService, _packageService, _mimeBuildService, _clientsRepository, _statusService,
                 _settingsService, _mailLockService, _registerSessionService, _logger,
@@ -305,8 +305,8 @@ namespace LANBEREL.Fsgs.Module.Activities
         public virtual IDocumentSendActivity GetExpressLetterSendActivity(IDocument document, string letterTheme,
             IConnection connection)
         {
-            var updateActivity = GetUpdatePostServerActivity(UpdateMode.OnlyTime);
-            var updateConnectionActivity = GetUpdateConnectionActivity(connection, UpdateMode.OnlyTime);
+            var updateActivity = GetUpdatePostServerActivity(UpdateMode.Update);
+            var updateConnectionActivity = GetUpdateConnectionActivity(connection, UpdateMode.Update);
             return new ExpressLetterSendActivity(document, letterTheme, connection, _creationManager,
                 _dalFacade, _uowService, _packageService, _mimeBuildService, _clientsRepository, _statusService,
                 _settingsService, _mailLockService, _registerSessionService, _logger,
@@ -321,8 +321,8 @@ namespace LANBEREL.Fsgs.Module.Activities
         public virtual IDocumentSendActivity GetExpressLetterSendActivity(IDocumentExchange exchange,
             IConnection connection)
         {
-            var updateActivity = GetUpdatePostServerActivity(UpdateMode.OnlyTime);
-            var updateConnectionActivity = GetUpdateConnectionActivity(connection, UpdateMode.OnlyTime);
+            var updateActivity = GetUpdatePostServerActivity(UpdateMode.Update);
+            var updateConnectionActivity = GetUpdateConnectionActivity(connection, UpdateMode.Update);
             return new ExpressLetterSendActivity(exchange, connection, _creationManager,
                 _dalFacade, _uowService, _packageService, _mimeBuildService, _clientsRepository, _statusService,
                 _settingsService, _mailLockService, _registerSessionService, _logger,
@@ -337,8 +337,8 @@ namespace LANBEREL.Fsgs.Module.Activities
         public virtual IDocumentSendActivity GetExpressAccountantReportSendActivity(IDocument document,
             IConnection connection)
         {
-            var updateActivity = GetUpdatePostServerActivity(UpdateMode.OnlyTime);
-            var updateConnectionActivity = GetUpdateConnectionActivity(connection, UpdateMode.OnlyTime);
+            var updateActivity = GetUpdatePostServerActivity(UpdateMode.Update);
+            var updateConnectionActivity = GetUpdateConnectionActivity(connection, UpdateMode.Update);
             return new ExpressAccountantReportSendActivity(document, connection, _creationManager,
                 _dalFacade, _uowService, _packageService, _mimeBuildService, _clientsRepository, _statusService,
                 _settingsService, _mailLockService, _registerSessionService, _logger,
@@ -364,12 +364,12 @@ namespace LANBEREL.Fsgs.Module.Activities
         }
 
         /// <summary>
-        /// Always runs in OnlyTime mode and limits the update to the department passed in. The
+        /// Always runs in Update mode and limits the update to the department passed in. The
         /// overload above takes a mode and passes no department.
         /// </summary>
         public IUpdateActivity GetUpdateDepartmentsInfoActivity(IDepartment departments)
         {
-            return new UpdateDepartmentsInfoActivity(UpdateMode.OnlyTime, _settingsService, _clientsRepository, _uowService,
+            return new UpdateDepartmentsInfoActivity(UpdateMode.Update, _settingsService, _clientsRepository, _uowService,
                 _dalFacade, _uowInfrastructureService, _infrastructureDalFacade.Repositories.UpdateLockRepository, departments);
         }
 

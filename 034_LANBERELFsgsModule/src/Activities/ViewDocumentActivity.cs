@@ -198,7 +198,7 @@ namespace LANBEREL.Fsgs.Module.Activities
 
             switch (document.Type)
             {
-                case DocumentType.StatisticalForm:
+                case DocumentType.Report:
                     ShowReport(document, viewMode, connection, openAction);
                     break;
                 case DocumentType.Letter:
@@ -207,7 +207,7 @@ namespace LANBEREL.Fsgs.Module.Activities
                 case DocumentType.Mailing:
                     ShowMailing(document, connection, openAction);
                     break;
-                case DocumentType.AccountReport:
+                case DocumentType.AccountantReport:
                     ShowAccountantReport(document, connection, openAction);
                     break;
                 default:

@@ -106,9 +106,9 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
                         viewModel.Setup(handledEvent);
                     }
                     break;
-                // A company that is both representative and represented always gets the
-                // represented company view, whatever its self-registration flag says.
-                case RepresentativeModeEnum.Both:
+                // A company in the three-party scheme always gets the represented company view,
+                // whatever its self-registration flag says.
+                case RepresentativeModeEnum.ThreePartyScheme:
                     {
                         IFsgsRepresentedCompanyViewModel viewModel = null;
                         _dispatcherService.ExecuteInUIThread(() =>

@@ -56,9 +56,9 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
             long error = _reportingStatistic.GetCounter(company, CounterType.Error);
             long processing1 = _reportingStatistic.GetCounter(company, CounterType.Processing);
             long rejected1 = _reportingStatistic.GetCounter(company, CounterType.Rejected);
-            long notViewed3 = _reportingStatistic.GetCounter(company, CounterType.ProcessingAccepted);
-            long processing2 = _reportingStatistic.GetCounter(company, CounterType.ProcessingProcessing);
-            long rejected2 = _reportingStatistic.GetCounter(company, CounterType.ProcessingRejected);
+            long notViewed3 = _reportingStatistic.GetCounter(company, CounterType.OutInfoRequest);
+            long processing2 = _reportingStatistic.GetCounter(company, CounterType.ProcessingOutgoingLetters);
+            long rejected2 = _reportingStatistic.GetCounter(company, CounterType.RejectedLetters);
             long notProcessed = _reportingStatistic.GetCounter(company, CounterType.NotProcessed);
             parameter.AddAccepted(accepted);
             parameter.AddComingLetters(notViewed1);

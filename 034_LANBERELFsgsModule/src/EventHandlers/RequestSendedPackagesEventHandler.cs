@@ -11,7 +11,7 @@ using LANBEREL.Infrastructure.Interface.Events;
 namespace LANBEREL.Fsgs.Module.EventHandlers
 {
     /// <summary>
-    /// Counts sent mail and clarification exchanges for a company and for the companies it
+    /// Counts sent report and letter exchanges for a company and for the companies it
     /// represents among those available to the current user.
     /// </summary>
     class RequestSendedPackagesEventHandler : IPracticesEventHandler<RequestSendedPackagesEventArg>
@@ -65,7 +65,7 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
                     FsgsExchangeQueryParam param = new FsgsExchangeQueryParam()
                     {
                         RelatedConnectionsIdentifiers = identifiersPart.ToList(),
-                        Types = new List<ExchangeType>() {ExchangeType.Mail, ExchangeType.MailCl}
+                        Types = new List<ExchangeType>() {ExchangeType.Report, ExchangeType.RespondentLetter}
                     };
                     // The count is added to SendedCount, so any value set beforehand is kept.
                     parameter.SendedCount += _dalFacade.Repositories.ExchangeRepository.QueryCount(param);

@@ -44,13 +44,12 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
                     // The commit comes before the counters are cleared, so the counters only drop
                     // once the viewed flags are stored.
                     scope.Commit();
-                    DecrementCounter(company, CounterType.Declaration);
-                    DecrementCounter(company, CounterType.SelfRegistration);
-                    DecrementCounter(company, CounterType.Report);
-                    DecrementCounter(company, CounterType.StatementDepartment);
-                    DecrementCounter(company, CounterType.Expected);
-                    DecrementCounter(company, CounterType.Notification);
-                    DecrementCounter(company, CounterType.Protocol);
+                    DecrementCounter(company, CounterType.Accepted);
+                    DecrementCounter(company, CounterType.Rejected);
+                    DecrementCounter(company, CounterType.OutInfoRequest);
+                    DecrementCounter(company, CounterType.RejectedLetters);
+                    DecrementCounter(company, CounterType.InComingLetters);
+                    DecrementCounter(company, CounterType.InComingMalings);
                 }
             }
         }

@@ -9,7 +9,7 @@ namespace LANBEREL.Fsgs.Module.Events
 	{
 		/// <summary>
 		/// Each constructor fixes the view mode: an exchange opens for editing, a single document
-		/// opens read-only, and a connection alone opens in exchange view.
+		/// opens read-only, and a connection alone opens a new letter.
 		/// </summary>
 		public ViewLetterEventArgs(IDocumentExchange exchange)
 		{
@@ -26,7 +26,7 @@ namespace LANBEREL.Fsgs.Module.Events
 
 		public ViewLetterEventArgs(IConnection connection)
 		{
-			ViewMode = ViewMode.ViewInExchange;
+			ViewMode = ViewMode.CreateNew;
 			Connection = connection;
 		}
 

@@ -25,10 +25,10 @@ namespace LANBEREL.Fsgs.Module.Factories
 		{
 			switch (transactionType)
 			{
-				case TransactionType.StartNotification:
-				case TransactionType.MessageAccessNotification:
-				case TransactionType.ProtocolAccessNotification:
-				case TransactionType.FinishProtocolingNotification:
+				case TransactionType.Confirm:
+				case TransactionType.Notification:
+				case TransactionType.ReportNotification:
+				case TransactionType.ProtocolNotification:
 					// The view model must exist before the publish, because it subscribes in its
 					// constructor. Publishing first would leave the view empty.
 					var model = new FsgsNotificationViewModel(_eventAggregator);
@@ -40,7 +40,7 @@ namespace LANBEREL.Fsgs.Module.Factories
 					_eventAggregator.GetEvent<FsgsShowTransactionDocumentEvent>().Publish(mainTransactionDocument);
 					var view2 = new FsgsProtocolView(model2);
 					return view2;
-				case TransactionType.MessageNotificationError:
+				case TransactionType.ErrorNotification:
 					var model3 = new FsgsErrorNotificationViewModel(_eventAggregator);
 					_eventAggregator.GetEvent<FsgsShowTransactionDocumentEvent>().Publish(mainTransactionDocument);
 					var view3 = new FsgsErrorNotificationView(model3);

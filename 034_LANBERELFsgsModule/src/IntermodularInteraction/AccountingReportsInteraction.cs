@@ -110,16 +110,16 @@ namespace LANBEREL.Fsgs.Module.IntermodularInteraction
             {
                 using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.CreateNew))
                 {
-                    string id = interactionArgs.GetParameter(IntermodularInteractionArgs.CompanyIdentifier) as string;
+                    string id = interactionArgs.GetParameter(IntermodularInteractionArgs.CompanyIdentifierString) as string;
                     // The company identifier must be a GUID string. new Guid throws on null or bad
                     // format, and the catch turns that into false.
                     FsgsConnectionQueryParam qpc = new FsgsConnectionQueryParam { CompanyIdentifiers = new Guid[] { new Guid(id) } };
 
-                    string OKPO = interactionArgs.GetParameter(IntermodularInteractionArgs.OKPO) as string;
+                    string OKPO = interactionArgs.GetParameter(IntermodularInteractionArgs.DocumentOKPO) as string;
                     // ToList materialises the query once, so GetRoute can count and filter it more
                     // than once without re-querying.
                     IEnumerable<IConnection> companyConnections = _dalFacade.Repositories.ConnectionRepository.Query(qpc).ToList();
-                    Func<string, string> chooseRute = interactionArgs.GetParameter(IntermodularInteractionArgs.ViewNavigateFunction) as Func<string, string>;
+                    Func<string, string> chooseRute = interactionArgs.GetParameter(IntermodularInteractionArgs.DocumentChooseRute) as Func<string, string>;
                     IConnection connection = GetRoute(companyConnections, OKPO, chooseRute);
                     if (connection.IsNull())
                     {
@@ -158,7 +158,7 @@ namespace LANBEREL.Fsgs.Module.IntermodularInteraction
         {
             using(var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.CreateNew))
             {
-                string fileName = interactionArgs.GetParameter(IntermodularInteractionArgs.FileName) as string;
+                string fileName = interactionArgs.GetParameter(IntermodularInteractionArgs.DocumentName) as string;
 
                 IDocument doc = _dalFacade.Repositories.DocumentRepository.CreateNew()
                                                           .CreationDate(DateTime.Now)
@@ -167,14 +167,14 @@ namespace LANBEREL.Fsgs.Module.IntermodularInteraction
                 doc.ContentType = Repository.Enums.ContentType.Xml;
                 doc.Description = Text.AccountingReportDescription;
                 doc.FileName = fileName;
-                doc.Type = Repository.Enums.DocumentType.AccountingReport;
+                doc.Type = Repository.Enums.DocumentType.AccountantReport;
                 // The content must be supplied as a Func returning a Stream. Without it the save
                 // aborts with an exception before anything is stored.
-                if (!interactionArgs.Contains<Func<System.IO.Stream>>(IntermodularInteractionArgs.TaxDocumentContent))
+                if (!interactionArgs.Contains<Func<System.IO.Stream>>(IntermodularInteractionArgs.DocumentContentStreamAccessor))
                 {
                     throw new Exception(Text.ErrCanNotLoadTaxDocumentContent);
                 }
-                var docContentFactory = interactionArgs.GetParameter(IntermodularInteractionArgs.TaxDocumentContent) as Func<System.IO.Stream>;
+                var docContentFactory = interactionArgs.GetParameter(IntermodularInteractionArgs.DocumentContentStreamAccessor) as Func<System.IO.Stream>;
                 var contentStream = docContentFactory();
                 // The factory's stream may already be read to the end, so it is rewound before
                 // copying.

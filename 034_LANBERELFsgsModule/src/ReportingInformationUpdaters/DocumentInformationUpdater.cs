@@ -24,6 +24,7 @@ using LANBEREL.Utility.Extensions.Prism;
 using LANBEREL.Utility.MVVM;
 using System.Windows.Threading;
 using LANBEREL.Utility.WPF;
+using DocumentType = LANBEREL.Fsgs.Repository.Enums.DocumentType;
 
 namespace LANBEREL.Fsgs.Module.ReportingInformationUpdaters
 {
@@ -107,10 +108,10 @@ namespace LANBEREL.Fsgs.Module.ReportingInformationUpdaters
 
             // The type is narrowed to byte before the enum cast, so only its low byte decides the
             // match.
-            if ((DocumentType)(byte)reportingInfo.Type == DocumentType.Notification)
+            if ((DocumentType)(byte)reportingInfo.Type == DocumentType.Letter)
             {
                 reportingInfo.ReportingYear = null;
-                // Notifications count as having a form whatever the lookup above returned, and
+                // Letters count as having a form whatever the lookup above returned, and
                 // lose their reporting year.
                 reportingInfo.IsDocumentHasTheForm = true;
             }

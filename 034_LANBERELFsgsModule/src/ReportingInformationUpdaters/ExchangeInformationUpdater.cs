@@ -105,7 +105,7 @@ namespace LANBEREL.Fsgs.Module.ReportingInformationUpdaters
                 reportingInfo.CopyAction = (openAction) => Copy(reportingInfo, openAction);
             }
 
-            if (docType == ExchangeType.Protocol)
+            if (docType == ExchangeType.RespondentLetter)
             {
                 reportingInfo.ReportingYear = null;
             }

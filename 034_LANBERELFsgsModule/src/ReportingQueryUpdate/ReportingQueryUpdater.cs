@@ -70,7 +70,7 @@ namespace LANBEREL.Fsgs.Module.ReportingQueryUpdate
                 {
                     query.Types.Remove(ModuleType.Fsgs);
                 }
-                var types = new List<int> { (int)DocumentType.MailingList };
+                var types = new List<int> { (int)DocumentType.Mailing };
                 query.Types.Add(ModuleType.Fsgs, types);
                 query.IsIncoming = true;
 		    }
@@ -82,7 +82,7 @@ namespace LANBEREL.Fsgs.Module.ReportingQueryUpdate
                 {
                     query.Types.Remove(ModuleType.Fsgs);
                 }
-                var types = new List<int> { (int)DocumentType.MailingLetter };
+                var types = new List<int> { (int)DocumentType.Letter };
                 query.Types.Add(ModuleType.Fsgs, types);
                 query.IsIncoming = true;
 		    }

@@ -194,9 +194,9 @@ namespace LANBEREL.Fsgs.Module.Services
 			// document view; any other type throws.
 			switch (exchange.Type)
 			{
-				case ExchangeType.Primary:
-				case ExchangeType.Control:
-				case ExchangeType.BalansProjectCompany:
+				case ExchangeType.RespondentLetter:
+				case ExchangeType.FsgsLetter:
+				case ExchangeType.Mailing:
 					{
 						//Момент перехода из полнофункционального просмотра ТР в "письма"
 						_regionManager.RequestNavigate("inf:ReportingContentPanelRegion",
@@ -206,7 +206,7 @@ namespace LANBEREL.Fsgs.Module.Services
 						_eventAggregator.GetEvent<ViewLetterEvent>().Publish(new ViewLetterEventArgs(exchange));
 						break;
 					}
-				case ExchangeType.BalansProjectZendatra:
+				case ExchangeType.Report:
 					{
 						OpenStatisticalReportExchange(OpenItem, exchange, viewMode);
 						break;
@@ -234,7 +234,7 @@ namespace LANBEREL.Fsgs.Module.Services
 				return;
 			}
 			// Получаем нужный документ
-			var statisticalReport = firstTransaction.Documents.FirstOrDefault(d => d.Type == DocumentType.FsgsStatisticalReport);
+			var statisticalReport = firstTransaction.Documents.FirstOrDefault(d => d.Type == DocumentType.Report);
 			if (statisticalReport.IsNotNull())
 			{
 				OpenStatisticalReport(openAction, viewMode, statisticalReport);
@@ -243,7 +243,7 @@ namespace LANBEREL.Fsgs.Module.Services
 			{
 				// A balance document is refused because this module does not view that file type;
 				// if the transaction holds neither document type, nothing opens.
-				var balance = firstTransaction.Documents.FirstOrDefault(d => d.Type == DocumentType.FsgsBalance);
+				var balance = firstTransaction.Documents.FirstOrDefault(d => d.Type == DocumentType.AccountantReport);
 				if (balance.IsNotNull())
 				{
 					throw new Exception(

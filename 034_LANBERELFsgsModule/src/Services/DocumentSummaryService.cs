@@ -23,6 +23,7 @@ using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.UnitOfWork; 
 using LANBEREL.Utility.Common; 
 using LANBEREL.Utility.Extensions; 
+using LANBEREL.Utility.Extensions.EnumExtensions; 
 using LANBEREL.Repository; 
 using LANBEREL.Repository.Activities; 
 using LANBEREL.Repository.Delegates; 
@@ -67,7 +68,7 @@ namespace LANBEREL.Fsgs.Module.Services
         public IDocumentInfo GetInfoAbout(IDocument document) 
         { 
             // A dirty document opens in the editing form mode. A saved one opens read-only.
-            var viewMode = document.IsDirty ? ViewMode.AdvForm : ViewMode.View; 
+            var viewMode = document.IsDirty ? ViewMode.Edit : ViewMode.View; 
             StatementStatus status; 
             ICompany company; 
             IConnection connection; 
@@ -101,7 +102,7 @@ namespace LANBEREL.Fsgs.Module.Services
         /// </summary>
         public IDocumentInfo GetInfoAbout(IDocument document, IConnection connection) 
         { 
-            var viewMode = document.IsDirty ? ViewMode.AdvForm : ViewMode.View; 
+            var viewMode = document.IsDirty ? ViewMode.Edit : ViewMode.View; 
             StatementStatus status; 
             using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.UseTransactionIfExists))
             { 
@@ -117,7 +118,7 @@ namespace LANBEREL.Fsgs.Module.Services
             } 
             // Accountancy reports are titled by their own description. Other types use the type's
             // friendly name.
-            var docName = document.Type == DocumentType.AccountancyReport ? document.Description : document.Type.FriendlyName(); 
+            var docName = document.Type == DocumentType.AccountantReport ? document.Description : document.Type.FriendlyName(); 
             return new DocumentInfo(document.CreateDate, docName, document.Identifier.ToString(), LANBEREL.Repository.Enums.ModuleType.Fsgs, connection.Company, status, document.Type.FriendlyName(), "", null, (action, callback, isView) => OpenItem(document, viewMode, connection, action), document.Viewed, null);
         } 
 
@@ -148,10 +149,10 @@ namespace LANBEREL.Fsgs.Module.Services
                     var theme = GetLetterTheme(reloadDoc);
                     activity = _activitySet.GetExpressLetterSendActivity(reloadDoc, theme, connection); 
                     break; 
-                case DocumentType.Statistic: 
+                case DocumentType.Report: 
                     activity = _activitySet.GetExpressStatisticalSendActivity(reloadDoc, connection); 
                     break; 
-                case DocumentType.AccountancyReport: 
+                case DocumentType.AccountantReport: 
                     activity = _activitySet.GetExpressAccountantReportSendActivity(reloadDoc, connection); 
                     break; 
             } 
@@ -358,7 +359,7 @@ namespace LANBEREL.Fsgs.Module.Services
         { 
             switch (document.Type) 
             { 
-                case DocumentType.Statistic: 
+                case DocumentType.Report: 
                     ShowReport(document, viewMode, connection, openAction); 
                     break; 
                 case DocumentType.Letter: 
@@ -367,7 +368,7 @@ namespace LANBEREL.Fsgs.Module.Services
                 case DocumentType.Mailing: 
                     ShowMailing(document, connection, openAction); 
                     break; 
-                case DocumentType.AccountancyReport: 
+                case DocumentType.AccountantReport: 
                     ShowAccountantReport(document, connection, openAction); 
                     break; 
                 default: 

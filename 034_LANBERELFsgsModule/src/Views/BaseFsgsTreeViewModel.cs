@@ -309,9 +309,9 @@ namespace LANBEREL.Fsgs.Module.Views
                 new FsgsExchangeQueryParam()
                 {
                     RelatedConnectionsIdentifiers = connections.Select(c => c.Identifier.ToString()).ToList(),
-                    Statuses = new List<DocumentExchangeStatus>() { DocumentExchangeStatus.Completed },
-                    Categories = new List<DocumentExchangeCategory>() { DocumentExchangeCategory.Category1 },
-                    Types = new List<ExchangeType>() { ExchangeType.Medical },
+                    Statuses = new List<DocumentExchangeStatus>() { DocumentExchangeStatus.Done },
+                    Categories = new List<DocumentExchangeCategory>() { DocumentExchangeCategory.ReportAccepted },
+                    Types = new List<ExchangeType>() { ExchangeType.Report },
                 };
         }
 
@@ -322,9 +322,9 @@ namespace LANBEREL.Fsgs.Module.Views
         }
 
         /// <summary>
-        /// Completed is in this status list as well. Completed exchanges are told apart from the
-        /// accepted ones by category: accepted uses only Category1, and this query uses Category2,
-        /// Category3 and Ordinary.
+        /// Done is in this status list as well. Done exchanges are told apart from the accepted
+        /// ones by category: accepted uses only ReportAccepted, and this query uses ReportDeclined,
+        /// ReportNeedsSpecification and None.
         /// </summary>
         private FsgsExchangeQueryParam QueryForRejected(IEnumerable<IConnection> connections)
         {
@@ -332,9 +332,9 @@ namespace LANBEREL.Fsgs.Module.Views
                 new FsgsExchangeQueryParam()
                 {
                     RelatedConnectionsIdentifiers = connections.Select(c => c.Identifier.ToString()).ToList(),
-                    Statuses = new List<DocumentExchangeStatus>() { DocumentExchangeStatus.Rejected, DocumentExchangeStatus.Completed },
-                    Categories = new List<DocumentExchangeCategory>() { DocumentExchangeCategory.Category2, DocumentExchangeCategory.Category3, DocumentExchangeCategory.Ordinary },
-                    Types = new List<ExchangeType>() { ExchangeType.Medical },
+                    Statuses = new List<DocumentExchangeStatus>() { DocumentExchangeStatus.Error, DocumentExchangeStatus.Done },
+                    Categories = new List<DocumentExchangeCategory>() { DocumentExchangeCategory.ReportDeclined, DocumentExchangeCategory.ReportNeedsSpecification, DocumentExchangeCategory.None },
+                    Types = new List<ExchangeType>() { ExchangeType.Report },
                 };
         }
 
@@ -353,11 +353,11 @@ namespace LANBEREL.Fsgs.Module.Views
                     Statuses = new List<DocumentExchangeStatus>()
                         {
                             DocumentExchangeStatus.Created,
-                            DocumentExchangeStatus.Failed,
-                            DocumentExchangeStatus.Processing,
-                            DocumentExchangeStatus.Processed,
+                            DocumentExchangeStatus.Packed,
+                            DocumentExchangeStatus.Sended,
+                            DocumentExchangeStatus.InProcess,
                         },
-                    Types = new List<ExchangeType>() { ExchangeType.Medical }
+                    Types = new List<ExchangeType>() { ExchangeType.Report }
                 };
         }
 
@@ -372,7 +372,7 @@ namespace LANBEREL.Fsgs.Module.Views
             return new FsgsExchangeQueryParam()
             {
                 RelatedConnectionsIdentifiers = connections.Select(c => c.Identifier.ToString()).ToList(),
-                Types = new List<ExchangeType>() { ExchangeType.ListBL, ExchangeType.Announcement }
+                Types = new List<ExchangeType>() { ExchangeType.FsgsLetter, ExchangeType.Mailing }
             };
         }
 
@@ -387,7 +387,7 @@ namespace LANBEREL.Fsgs.Module.Views
             return new FsgsExchangeQueryParam()
             {
                 RelatedConnectionsIdentifiers = connections.Select(c => c.Identifier.ToString()).ToList(),
-                Types = new List<ExchangeType>() { ExchangeType.ConfirmationRegistration }
+                Types = new List<ExchangeType>() { ExchangeType.RespondentLetter }
             };
         }
 
@@ -412,7 +412,7 @@ namespace LANBEREL.Fsgs.Module.Views
         protected void HandleExchangesCommand(IEnumerable<IConnection> connections)
         {
             State = NavigationTreeNodes.AllNodes;
-            var query = new FsgsExchangeQueryParam() { RelatedConnectionsIdentifiers = connections.Select(c => c.Identifier.ToString()).ToList(), Types = new List<ExchangeType>() { ExchangeType.Medical } };
+            var query = new FsgsExchangeQueryParam() { RelatedConnectionsIdentifiers = connections.Select(c => c.Identifier.ToString()).ToList(), Types = new List<ExchangeType>() { ExchangeType.Report } };
             ShowExchangesList(new CompoundSpecificationFilterArg(query, GetNavigationPathString(State), _company, NeedExtendedInfo), State);
         }
 
@@ -485,15 +485,14 @@ namespace LANBEREL.Fsgs.Module.Views
 
                 case NavigationTreeNodes.OutInfoRequestNode:
                     query = QueryForOutInfo(connections);
-                    counters.Add(CounterType.InfoOut);
-                    counters.Add(CounterType.InfoOutNew);
-                    counters.Add(CounterType.InfoOutNewExchange);
+                    counters.Add(CounterType.OutInfoRequest);
+                    counters.Add(CounterType.RejectedLetters);
                     break;
 
                 case NavigationTreeNodes.InInfoRequestNode:
                     query = QueryForInInfo(connections);
-                    counters.Add(CounterType.InfoIncome);
-                    counters.Add(CounterType.InfoIncomeNew);
+                    counters.Add(CounterType.InComingLetters);
+                    counters.Add(CounterType.InComingMalings);
                     break;
 
                 // All resets every counter the single nodes reset, and its query is limited only
@@ -502,11 +501,10 @@ namespace LANBEREL.Fsgs.Module.Views
                 case NavigationTreeNodes.AllNodes:
                     counters.Add(CounterType.Accepted);
                     counters.Add(CounterType.Rejected);
-                    counters.Add(CounterType.InfoOut);
-                    counters.Add(CounterType.InfoOutNew);
-                    counters.Add(CounterType.InfoOutNewExchange);
-                    counters.Add(CounterType.InfoIncome);
-                    counters.Add(CounterType.InfoIncomeNew);
+                    counters.Add(CounterType.OutInfoRequest);
+                    counters.Add(CounterType.RejectedLetters);
+                    counters.Add(CounterType.InComingLetters);
+                    counters.Add(CounterType.InComingMalings);
                     query = new FsgsExchangeQueryParam() { RelatedConnectionsIdentifiers = connections.Select(c => c.Identifier.ToString()).ToList() };
                     break;
 

@@ -371,7 +371,7 @@ namespace LANBEREL.Fsgs.Module.Views
                             X509Certificate2 cert = new X509Certificate2(serverInfo.Certificates[i]);
                             // Each server certificate is installed into the AddressBook store, the
                             // same store that AddCert picks from.
-                            cert.Install("AddressBook");
+                            cert.InstallToAll("AddressBook");
                             Certificates.Add(cert);
                         }
                     }

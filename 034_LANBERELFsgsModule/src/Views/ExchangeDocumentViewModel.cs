@@ -18,6 +18,7 @@ using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.LogicLayer.Infrastructure;
 using LANBEREL.Fsgs.Module.Events;
 using LANBEREL.Fsgs.LogicLayer.Services;
+using LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem;
 using LANBEREL.Fsgs.Module.Factories;
 using LANBEREL.Fsgs.Repository.Enums;
 using LANBEREL.FormInfrastructure;
@@ -508,9 +509,9 @@ namespace LANBEREL.Fsgs.Module.Views
             if (_transaction == null)
                 return false;
 
-            // XML viewing is offered only when the transaction's first document is not Native
+            // XML viewing is offered only when the transaction's first document is not Unknown
             // content. Before any transaction arrives, it is disabled.
-            return _transaction.Documents.First().ContentType != ContentType.Native;
+            return _transaction.Documents.First().ContentType != ContentType.Unknown;
         }
 
         /// <summary>
@@ -643,7 +644,7 @@ namespace LANBEREL.Fsgs.Module.Views
                 }
             }
             if (signsInfo.Any())
-                paramsCatalog.AddParameter(FormParams.Sign, signsInfo);
+                paramsCatalog.AddParameter(FormParams.Sign.signInfos, signsInfo);
             return paramsCatalog;
         }
 

@@ -58,8 +58,8 @@ namespace LANBEREL.Fsgs.Module.Views
 
 		protected override void OnCompanyChangeCompleted(LANBEREL.Infrastructure.DAL.Entities.ICompany company, WorkMode WorkMode)
 		{
-			// In reading mode no changes are written.
-			if (WorkMode == WorkMode.Reading)
+			// In view mode no changes are written.
+			if (WorkMode == WorkMode.View)
 				return;
 			using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadOnly))
 			{

@@ -436,10 +436,10 @@ namespace LANBEREL.Fsgs.Module.Views
 					// skipped without any message.
 					switch (doc.Type)
 					{
-						case DocumentType.LetterIssued:
+						case DocumentType.Letter:
 							activities.Add(_fsgsActivities.GetExpressLetterSendActivity(document, GetLetterTheme(document), connect), () => { });
 							break;
-						case DocumentType.StatisticalDocument:
+						case DocumentType.Report:
 							activities.Add(_fsgsActivities.GetExpressStatisticalSendActivity(document, connect), () => { });
 							break;
 						case DocumentType.AccountantReport:
@@ -649,13 +649,13 @@ namespace LANBEREL.Fsgs.Module.Views
 			const bool expextedResult = true;
 			switch (activity.IsDocumentValid)
 			{
-				// A null validity means the check could not reach a verdict, which is recorded as
-				// Error rather than Bad.
+				// A null validity means the check could not reach a verdict; it is recorded as Error,
+				// as a failed check is.
 				case null:
 					document.CheckState = CheckDocumentState.Error;
 					break;
 				case false:
-					document.CheckState = CheckDocumentState.Bad;
+					document.CheckState = CheckDocumentState.Error;
 					break;
 				case expextedResult:
 					document.CheckState = CheckDocumentState.Validate;

@@ -172,7 +172,7 @@ namespace LANBEREL.Fsgs.Module.Views
 
             this.DialogRequest = new CanCloseUserDialogRequestt();
             this.ErrorDialog = new UserDialogRequest();
-            this._state = NavigationTreeNodes.Incoming;
+            this._state = NavigationTreeNodes.InInfoRequestNode;
             // Pages are numbered from 1, and the starting tree node is Incoming.
             this._currentPageNumber = 1;
 

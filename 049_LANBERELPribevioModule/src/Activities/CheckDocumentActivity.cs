@@ -147,7 +147,7 @@ namespace LANBEREL.Pribevio.Module.Activities
                 var isFlkError = checkDocumentResult.Errors.Count != 0;
                 // A cameral result counts as an error unless its status is Success or NotDone.
                 // Checks that were not performed do not fail the document.
-                var isCameralError = controlCheckResult.IsNotNull() && controlCheckResult.Any(r => !r.CheckStatus.IsAnyOf(ControlCheckStatus.Success, ControlCheckStatus.NotDone));
+                var isCameralError = controlCheckResult.IsNotNull() && controlCheckResult.Any(r => !r.CheckStatus.IsAnyOf(ControlCheckStatus.Success, ControlCheckStatus.NotChecked));
 
                 if (isFlkError || isCameralError)
                 {
@@ -165,7 +165,7 @@ namespace LANBEREL.Pribevio.Module.Activities
                                 // errors give text such as "Строка . description.".
                                 sb.AppendLine(
                                     "Строка {0}. {1}.".SetParams(
-                                        error.TalmetraErrorSource == LANBEREL.TalmetraCore.Enums.TalmetraErrorSource.Xsd
+                                        error.TalmetraErrorSource == LANBEREL.TalmetraCore.Enums.TalmetraErrorSource.CommonByXSD
                                             ? (error as IXsdTalmetraError).LineNumber.ToString()
                                             : string.Empty,
                                         error.Description));

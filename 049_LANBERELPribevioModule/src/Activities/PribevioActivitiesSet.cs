@@ -325,7 +325,7 @@ namespace LANBEREL.Pribevio.Module.Activities
             }
             // A new Documents-mode update activity is created for each call, so send activities
             // never share update state.
-            var updateActivity = GetUpdatePostServerActivity(UpdateMode.Documents);
+            var updateActivity = GetUpdatePostServerActivity(UpdateMode.Update);
             // The sync activity is produced lazily through a factory. The express send supplies
             // the halted check at the moment it needs a sync, and the sync is bound to this
             // connection only.
@@ -390,7 +390,7 @@ namespace LANBEREL.Pribevio.Module.Activities
         {
             // Each mail activity gets its own Documents-mode update activity, built the same way
             // as for sending.
-            var updateActivity = GetUpdatePostServerActivity(UpdateMode.Documents);
+            var updateActivity = GetUpdatePostServerActivity(UpdateMode.Update);
             return new MailReceiveAndSendActivity(_logger, 
                 _dalFacade, _uowService, _settings, _eventAggregator, 
                 _statusService, _mailClients, _registerSessionService,

@@ -85,11 +85,11 @@ namespace LANBEREL.Pribevio.Module.Activities
 		{
 			// Dirty documents open in Dirty mode and all others read-only, unless OpenItem is
 			// later told to force read-only.
-			var viewMode = document.IsDirty ? ViewMode.Dirty : ViewMode.ReadOnly;
+			var viewMode = document.IsDirty ? ViewMode.Edit : ViewMode.View;
 			var connection = GetConnectionFor(document);
 			// The document type's friendly name is passed twice, and the status is always Dirty
 			// whatever the stored document's state is.
-			return new DocumentInfo(document.CreationDate, document.Type.FriendlyName(), document.Identifier.ToString(), LANBEREL.Repository.Enums.ModuleType.PRIBEVIO, connection.Company, Infrastructure.DAL.Enums.StatementStatus.Dirty, document.Type.FriendlyName(), "", null,
+			return new DocumentInfo(document.CreationDate, document.Type.FriendlyName(), document.Identifier.ToString(), LANBEREL.Repository.Enums.ModuleType.Pribevio, connection.Company, Infrastructure.DAL.Enums.StatementStatus.Dirty, document.Type.FriendlyName(), "", null,
 			(action,isView, callback) => OpenItem(document, viewMode, connection, action, isView), document.Viewed, null);
 		}
 
@@ -99,7 +99,7 @@ namespace LANBEREL.Pribevio.Module.Activities
 			// A view-only request overrides the mode chosen from IsDirty.
 			if (isView)
 			{
-				viewMode = ViewMode.ReadOnly;
+				viewMode = ViewMode.View;
 			}
 
 			// The modal view is opened before the event is published, so the view exists when it

@@ -67,15 +67,15 @@ namespace LANBEREL.Pribevio.Module.EventHandlers
                     // instead of returning an unfiltered list.
                     switch (arg.ShowStateMessages)
                     {
-                        case ShowStateMessagesEnum.Hiden:
+                        case ShowStateMessagesEnum.ShowHidden:
                             queryParam.Hidden = true;
                             break;
 
-                        case ShowStateMessagesEnum.Error:
+                        case ShowStateMessagesEnum.ShowError:
                             queryParam.Errors = true;
                             break;
 
-                        case ShowStateMessagesEnum.NotProcessed:
+                        case ShowStateMessagesEnum.ShowNotProcessed:
                             queryParam.NotProcessed = true;
                             break;
 
@@ -122,8 +122,8 @@ namespace LANBEREL.Pribevio.Module.EventHandlers
 
                         mess.SetAction(ErrorMessageAction.Hide, Hide);
                         mess.SetAction(ErrorMessageAction.Remove, Remove);
-                        mess.SetAction(ErrorMessageAction.OpenMIME, OpenMIME);
-                        mess.SetAction(ErrorMessageAction.SaveMIME, SaveMIME);
+                        mess.SetAction(ErrorMessageAction.OpenMime, OpenMIME);
+                        mess.SetAction(ErrorMessageAction.SaveMime, SaveMIME);
 
                         arg.Messages.Add(mess);
                     }
@@ -148,7 +148,7 @@ namespace LANBEREL.Pribevio.Module.EventHandlers
 
                 using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Required))
                 {
-                    message.Status = ProcessingQueueItemStatus.ErrorHasBeenSuppressed;
+                    message.Status = ProcessingQueueItemStatus.Hide;
                     _dalFacade.Repositories.ProcessingItemRepository.Save(message);
                     scope.Commit();
                 }

@@ -56,11 +56,11 @@ namespace LANBEREL.Pribevio.Module.Factories
             var result = catalog ?? new ParamsCatalog<object>();
 
             result
-                .AddParameter(FormParams.FormParams.Pribevio.RegNumber, connection.RegNumber)                
-                .AddParameter(FormParams.FormParams.Shared.Inn, connection.Company.InnString)
-                .AddParameter(FormParams.FormParams.OrgCodes.Ogrn, connection.Company.OgrnString);
+                .AddParameter(FormParams.FormParams.Pribevio.abonentfssregnumber, connection.RegNumber)                
+                .AddParameter(FormParams.FormParams.Shared.abonentinn, connection.Company.InnString)
+                .AddParameter(FormParams.FormParams.OrgCodes.OGRN, connection.Company.OgrnString);
             // Дата формирования формы
-            result.AddParameter(FormParams.FormParams.Other.CurrentDate,
+            result.AddParameter(FormParams.FormParams.Other.documentdate,
                 string.Format("{0:0000}-{1:00}-{2:00}", System.DateTime.Now.Year, System.DateTime.Now.Month,
                     System.DateTime.Now.Day));
 
@@ -91,17 +91,17 @@ namespace LANBEREL.Pribevio.Module.Factories
             if (selectedPeriod != null)
             {
                 // The period type's numeric value is written as two digits, so 3 becomes "03".
-                result.AddParameter(FormParams.FormParams.Shared.Quart, ((int) selectedPeriod.PeriodType).ToString("00"));
+                result.AddParameter(FormParams.FormParams.Shared.quartnum, ((int) selectedPeriod.PeriodType).ToString("00"));
             }
             if (selectedYear != null)
             {
-                result.AddParameter(FormParams.FormParams.Shared.Year, selectedYear.Value.ToString());
+                result.AddParameter(FormParams.FormParams.Shared.yearnum, selectedYear.Value.ToString());
             }
             if (document != null)
             {
                 result
                     .AddParameter(FormParams.FormParams.Pribevio.IsPutDoc, false)
-                    .AddParameter(FormParams.FormParams.Pribevio.DocumentDate, document.CreationDate);
+                    .AddParameter(FormParams.FormParams.Pribevio.creationDate, document.CreationDate);
 
                 // Only these two document types get a sequence number.
                 if (document.Type == DocumentType.FormScanDoc || document.Type == DocumentType.FormDecisionActionCancelElectron)
@@ -122,7 +122,7 @@ namespace LANBEREL.Pribevio.Module.Factories
                     }
                     // Formats the count plus one as a four-digit number: 0 earlier documents gives
                     // "0001" and 12 gives "0013". Above 9999 the result is simply wider.
-                    result.AddParameter(FormParams.FormParams.Pribevio.SequenceNumber, string.Format("{0:d4}", documentsCount + 1));
+                    result.AddParameter(FormParams.FormParams.Pribevio.registerNumberForToday, string.Format("{0:d4}", documentsCount + 1));
                 }
             }
             return result;
@@ -134,10 +134,10 @@ namespace LANBEREL.Pribevio.Module.Factories
             // period, accountant, CEO or individual-name parameters, and Reason comes from the
             // sheet's state.
             var result = (new ParamsCatalog<object>())            
-                .AddParameter(FormParams.FormParams.Pribevio.RegNumber, connection.RegNumber)                
-                .AddParameter(FormParams.FormParams.Shared.Inn, connection.Company.InnString)
-                .AddParameter(FormParams.FormParams.OrgCodes.Ogrn, connection.Company.OgrnString)
-                .AddParameter(FormParams.FormParams.Pribevio.Reason, disabiltySheet.State.ToStringValue());
+                .AddParameter(FormParams.FormParams.Pribevio.abonentfssregnumber, connection.RegNumber)                
+                .AddParameter(FormParams.FormParams.Shared.abonentinn, connection.Company.InnString)
+                .AddParameter(FormParams.FormParams.OrgCodes.OGRN, connection.Company.OgrnString)
+                .AddParameter(FormParams.FormParams.Pribevio.disabilitySheetState, disabiltySheet.State.ToStringValue());
 
             AddAddress(connection, result);
             AddOrgCodes(connection, result);
@@ -160,8 +160,8 @@ namespace LANBEREL.Pribevio.Module.Factories
 
             // The values are stored as delegates, so the report bytes are read and searched only
             // when a parameter is read, and they are read again on every read.
-            catalog.AddParameter(FormParams.FormParams.Shared.ReportYear, () => SearchParam(actualData, PribevioReportParams.YEAR));
-            catalog.AddParameter(FormParams.FormParams.Shared.ReportQuart, () => SearchParam(actualData, PribevioReportParams.QUART));
+            catalog.AddParameter(FormParams.FormParams.Shared.reportingyear, () => SearchParam(actualData, PribevioReportParams.YEAR));
+            catalog.AddParameter(FormParams.FormParams.Shared.reportingperiod, () => SearchParam(actualData, PribevioReportParams.QUART));
         }
 
         /// <summary>
@@ -179,9 +179,9 @@ namespace LANBEREL.Pribevio.Module.Factories
                 // parameter, because of the ?. operator, rather than an exception.
                 var fieldEntity = new FioEntity(Helper.GetFioFromNameComponent(connection.Company.CeoCertificate.Subject));
 
-                paramsCatalog.AddParameter(FormParams.FormParams.Shared.SignerLastName, fieldEntity.Фамилия?.ToUpper())
-                    .AddParameter(FormParams.FormParams.Shared.SignerFirstName, fieldEntity.Имя?.ToUpper())
-                    .AddParameter(FormParams.FormParams.Shared.SignerMiddleName, fieldEntity.Отчество?.ToUpper());
+                paramsCatalog.AddParameter(FormParams.FormParams.Shared.signerLastName, fieldEntity.Фамилия?.ToUpper())
+                    .AddParameter(FormParams.FormParams.Shared.signerFirstName, fieldEntity.Имя?.ToUpper())
+                    .AddParameter(FormParams.FormParams.Shared.signerPatronymic, fieldEntity.Отчество?.ToUpper());
             }
         }
 
@@ -194,15 +194,15 @@ namespace LANBEREL.Pribevio.Module.Factories
         {
             // Individuals and sole proprietors use "Last First Middle". A null part leaves an
             // empty slot, so a missing middle name gives a trailing space.
-            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.Физическое_лицо ||
-                connection.Company.TaxpayerType == TaxpayerTypeEnum.Индивидуальный_предприниматель)
+            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithoutWorkers ||
+                connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers)
             {
                 var fio = $"{connection.Company.LastName} {connection.Company.FirstName} {connection.Company.MiddleName}";
-                paramsCatalog.AddParameter(FormParams.FormParams.Shared.FullName, fio);
+                paramsCatalog.AddParameter(FormParams.FormParams.Shared.abonentfullname, fio);
             }
             else
             {
-                paramsCatalog.AddParameter(FormParams.FormParams.Shared.FullName, connection.Company.CompanyFullName);
+                paramsCatalog.AddParameter(FormParams.FormParams.Shared.abonentfullname, connection.Company.CompanyFullName);
             }
         }        
 
@@ -258,8 +258,8 @@ namespace LANBEREL.Pribevio.Module.Factories
             }
             // The joined text is added only when at least one part was present, but the structured
             // address object is always passed on.
-            paramsCatalog.AddIfNotEmpty(FormParams.FormParams.Pribevio.Address, string.Join(", ", strs.ToArray()))
-                .AddParameter(FormParams.FormParams.Shared.ZendatraAddress,address);
+            paramsCatalog.AddIfNotEmpty(FormParams.FormParams.Pribevio.abonentAddress, string.Join(", ", strs.ToArray()))
+                .AddParameter(FormParams.FormParams.Shared.address,address);
         }
 
         /// <summary>
@@ -271,23 +271,23 @@ namespace LANBEREL.Pribevio.Module.Factories
         {
             // Ogrn is also set by the CreateCatalog chain. Here it is written only when non-empty,
             // so this line does not blank it.
-            paramsCatalog.AddIfNotEmpty(FormParams.FormParams.OrgCodes.Ogrn, connection.Company.OgrnString);
+            paramsCatalog.AddIfNotEmpty(FormParams.FormParams.OrgCodes.OGRN, connection.Company.OgrnString);
             // Each code is skipped when empty, so a missing code leaves any value already in the
             // catalogue untouched.
             if (connection.Company.Codes.IsNotNull())
             {
 
                 paramsCatalog
-                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.Oktmo, connection.Company.Codes.OKTMO)
-                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.Okvd, connection.Company.Codes.OKVED)
-                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.Okopf, connection.Company.Codes.OKOPF5)
-                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.Okfs, connection.Company.Codes.OKFS)
-                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.Оkogu, connection.Company.Codes.OKOGU)
-                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.Okodp, connection.Company.Codes.OKDP)
-                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.Okato, connection.Company.Codes.OKATO)
+                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.OKTMO, connection.Company.Codes.OKTMO)
+                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.OKVED, connection.Company.Codes.OKVED)
+                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.OKOPF, connection.Company.Codes.OKOPF5)
+                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.OKFS, connection.Company.Codes.OKFS)
+                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.OKOGU, connection.Company.Codes.OKOGU)
+                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.OKDP, connection.Company.Codes.OKDP)
+                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.OKATO, connection.Company.Codes.OKATO)
                     .AddIfNotEmpty(FormParams.FormParams.OrgCodes.SubordinationCode, connection.Company.Codes.SubordinationCode)                    
-                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.CodeRegion, connection.Company.Codes.PribevioRegionName)
-                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.RegNuPRIBEVIO, connection.Company.Codes.HeadOrgRegNumber);
+                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.PribevioDepartmentName, connection.Company.Codes.PribevioRegionName)
+                    .AddIfNotEmpty(FormParams.FormParams.OrgCodes.HeadOrgRegNumber, connection.Company.Codes.HeadOrgRegNumber);
             }
         }
 
@@ -300,7 +300,7 @@ namespace LANBEREL.Pribevio.Module.Factories
         {
             if (connection.Company.IsNotNull() && !string.IsNullOrEmpty(connection.Company.PhoneNumber))
             {
-                paramsCatalog.AddParameter(FormParams.FormParams.Shared.PhoneNumber, connection.Company.PhoneNumber);
+                paramsCatalog.AddParameter(FormParams.FormParams.Shared.abonentPhoneNumber, connection.Company.PhoneNumber);
             }
         }
 
@@ -313,7 +313,7 @@ namespace LANBEREL.Pribevio.Module.Factories
         {
             if (connection.Company.IsNotNull() && !string.IsNullOrEmpty(connection.Company.Email))
             {
-                paramsCatalog.AddParameter(FormParams.FormParams.Shared.Email, connection.Company.Email);
+                paramsCatalog.AddParameter(FormParams.FormParams.Shared.abonentEmail, connection.Company.Email);
             }
         }
         /// <summary>
@@ -331,7 +331,7 @@ namespace LANBEREL.Pribevio.Module.Factories
                 // With no subscriber, or a blank answer, the Kpp parameter is not added.
                 if (kpp.IsNullEmptyOrWhiteSpace().Not())
                 {
-                    catalog.AddParameter(FormParams.FormParams.Shared.Kpp, kpp);
+                    catalog.AddParameter(FormParams.FormParams.Shared.abonentkpp, kpp);
                 }
             }
         }
@@ -340,9 +340,9 @@ namespace LANBEREL.Pribevio.Module.Factories
         {
             var tordalor3Version = _varResources.ProductVersion;
             if (tordalor3Version.Length > 10) tordalor3Version = tordalor3Version.Substring(0, 10);
-            paramsCatalog.AddParameter(FormParams.FormParams.Pribevio.ProgramNameUpp, "Фельдъегерь".ToUpper());
-            paramsCatalog.AddParameter(FormParams.FormParams.Pribevio.ProgramVersion, tordalor3Version);
-            paramsCatalog.AddParameter(FormParams.FormParams.Shared.ModuleName, ModuleType.Pribevio.ToDescription().ToLower());
+            paramsCatalog.AddParameter(FormParams.FormParams.Pribevio.programmName, "Фельдъегерь".ToUpper());
+            paramsCatalog.AddParameter(FormParams.FormParams.Pribevio.programmVersion, tordalor3Version);
+            paramsCatalog.AddParameter(FormParams.FormParams.Shared.moduleTypeName, ModuleType.Pribevio.ToDescription().ToLower());
         }
 
         #endregion
@@ -363,15 +363,15 @@ namespace LANBEREL.Pribevio.Module.Factories
             // an existing value.
             if (connection.Company.FirstName.IsNullEmptyOrWhiteSpace().Not())
             {
-                catalog.AddParameter(FormParams.FormParams.Shared.IndividualFirstName, connection.Company.FirstName);
+                catalog.AddParameter(FormParams.FormParams.Shared.individualFirstName, connection.Company.FirstName);
             }
             if (connection.Company.LastName.IsNullEmptyOrWhiteSpace().Not())
             {
-                catalog.AddParameter(FormParams.FormParams.Shared.IndividualSecondName, connection.Company.LastName);
+                catalog.AddParameter(FormParams.FormParams.Shared.individualLastName, connection.Company.LastName);
             }
             if (connection.Company.MiddleName.IsNullEmptyOrWhiteSpace().Not())
             {
-                catalog.AddParameter(FormParams.FormParams.Shared.IndividualMiddleName, connection.Company.MiddleName);
+                catalog.AddParameter(FormParams.FormParams.Shared.individualPatronymic, connection.Company.MiddleName);
             }
         }
 
@@ -385,9 +385,9 @@ namespace LANBEREL.Pribevio.Module.Factories
                 // The whole name string is split into parts by FioEntity. Each part is stored as
                 // it comes back, including null.
                 var accountantFioParts = new FioEntity(connection.Company.HeadAccountantName);
-                catalog.AddParameter(FormParams.FormParams.Shared.AccountantFirstName, accountantFioParts.Имя);
-                catalog.AddParameter(FormParams.FormParams.Shared.AccountantSecondName, accountantFioParts.Фамилия);
-                catalog.AddParameter(FormParams.FormParams.Shared.AccountantMiddleName, accountantFioParts.Отчество);
+                catalog.AddParameter(FormParams.FormParams.Shared.accountantFirstName, accountantFioParts.Имя);
+                catalog.AddParameter(FormParams.FormParams.Shared.accountantLastName, accountantFioParts.Фамилия);
+                catalog.AddParameter(FormParams.FormParams.Shared.accountantPatronymic, accountantFioParts.Отчество);
             }            
         }
 
@@ -396,13 +396,13 @@ namespace LANBEREL.Pribevio.Module.Factories
         /// </summary>
         private void AddCeoInfo(IConnection connection, IParamsCatalog<object> catalog)
         {
-            catalog.AddParameter(FormParams.FormParams.Shared.PersonPosition, connection.Company.CeoPosition);            
+            catalog.AddParameter(FormParams.FormParams.Shared.ceoPost, connection.Company.CeoPosition);            
             if (connection.Company.CeoName.IsNotNullEmptyOrWhiteSpace())
             {
                 var personFioParts = new FioEntity(connection.Company.CeoName);
-                catalog.AddParameter(FormParams.FormParams.Shared.PersonFirstName, personFioParts.Имя);
-                catalog.AddParameter(FormParams.FormParams.Shared.PersonSecondName, personFioParts.Фамилия);
-                catalog.AddParameter(FormParams.FormParams.Shared.PersonMiddleName, personFioParts.Отчество);
+                catalog.AddParameter(FormParams.FormParams.Shared.ceoFirstName, personFioParts.Имя);
+                catalog.AddParameter(FormParams.FormParams.Shared.ceoLastName, personFioParts.Фамилия);
+                catalog.AddParameter(FormParams.FormParams.Shared.ceoPatronymic, personFioParts.Отчество);
             }
         }
 

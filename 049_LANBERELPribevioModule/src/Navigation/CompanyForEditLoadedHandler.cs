@@ -111,7 +111,7 @@ namespace LANBEREL.Pribevio.Module.Navigation
                         }
                         return;
                     }
-                case RepresentativeModeEnum.Common:
+                case RepresentativeModeEnum.None:
                     {
                         IPribevioCompanyEditViewModel viewModel = null;
                         // A common company is shown in the represented-company view whatever its

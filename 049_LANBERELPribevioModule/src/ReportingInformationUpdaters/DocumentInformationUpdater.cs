@@ -123,7 +123,7 @@ namespace LANBEREL.Pribevio.Module.ReportingInformationUpdaters
 		/// </summary>
 		public bool CanUpdate(IReportingInformation reportingInfo)
 		{
-			return reportingInfo.ModuleType == ModuleType.PribevioModule && reportingInfo.IsDocument;
+			return reportingInfo.ModuleType == ModuleType.Pribevio && reportingInfo.IsDocument;
 		}
 
 		private string GetDescription(IReportingInformation reportingInfo)

@@ -119,7 +119,7 @@ namespace LANBEREL.Pribevio.Module.ReportingInformationUpdaters
 
 		public bool CanUpdate(IReportingInformation reportingInfo)
 		{
-			return (reportingInfo.ModuleType == ModuleType.PribevioModule) && (reportingInfo.IsExchange);
+			return (reportingInfo.ModuleType == ModuleType.Pribevio) && (reportingInfo.IsExchange);
 		}
 
 		private string GetDocumentDescription(IReportingInformation reportingInfo)
@@ -278,7 +278,7 @@ namespace LANBEREL.Pribevio.Module.ReportingInformationUpdaters
 						{
 							DocumentIdentifier = exchange.Identifier.ToString(),
 							IsViewed = isViewed,
-							modulType = ModuleType.PribevioModule,
+							modulType = ModuleType.Pribevio,
 							NeedClose = false
 						});
 					// Published with null to signal a general change rather than a specific

@@ -192,9 +192,9 @@ namespace LANBEREL.Pribevio.Module.Views
       switch (status)
       {
         case DocumentExchangeStatus.Accepted:
-          return DocumentHistoryAction.Accept;
+          return DocumentHistoryAction.MarkedAccepted;
         case DocumentExchangeStatus.Rejected:
-          return DocumentHistoryAction.Reject;
+          return DocumentHistoryAction.MarkedRejected;
         default:
           return (DocumentHistoryAction?)null;
       }

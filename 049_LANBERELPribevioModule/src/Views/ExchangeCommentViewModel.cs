@@ -150,7 +150,7 @@ namespace LANBEREL.Pribevio.Module.Views
         // would then throw.
         doc = _dalFacade.Repositories.ExchangeRepository.Query(queryParam, include).FirstOrDefault();
 
-        doc.AddHistoryRecord(DAL.Enums.DocumentHistoryAction.Comment, DateTime.Now, CommentText);
+        doc.AddHistoryRecord(DAL.Enums.DocumentHistoryAction.UserNote, DateTime.Now, CommentText);
 
         _dalFacade.Repositories.ExchangeRepository.Save(doc);
         scope.Commit();

@@ -513,7 +513,7 @@ namespace LANBEREL.Pribevio.Module.Views
                              var renderTask = _formRendererFactory.CreateRenderer(
                                  formName,
                                  _formParamsCatalog,
-                                 ViewMode.ReadOnly, 
+                                 ViewMode.View, 
                                  docData,
                                  null);
                              // Blocks this worker thread until rendering completes; any render
@@ -596,7 +596,7 @@ namespace LANBEREL.Pribevio.Module.Views
 
         private void OnXmlView()
         {
-             var vm = new PribevioXmlDocumentViewModel(ActualData.ReadAllBytes(), ViewMode.ReadOnly, _printFacade);
+             var vm = new PribevioXmlDocumentViewModel(ActualData.ReadAllBytes(), ViewMode.View, _printFacade);
             var view = new PribevioXmlDocumentView(vm);
 
             var host = _hostFactory.CreateHost();

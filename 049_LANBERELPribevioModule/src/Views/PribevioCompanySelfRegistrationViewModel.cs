@@ -115,7 +115,7 @@ namespace LANBEREL.Pribevio.Module.Views
             // self registration.
             _eventAggregator.GetEvent<SetModuleEditingCompanyActionEvent>().Publish(new SetModuleEditingCompanyActionEvent
             {
-                ModuleType = ModuleType.SelfRegistration,
+                ModuleType = ModuleType.SelfRegisterEdit,
                 SaveAction = RunConnectionSave,
                 RegistrationAction = OnRegistrationStart,
                 Validation = () => Validate()

@@ -322,7 +322,7 @@ namespace LANBEREL.Pribevio.Module.Views
             _eventAggregator.GetEvent<PribevioOpenDisabiltySheetEvent>().Publish(new PribevioOpenDisabiltySheetEvent
             {
                 DisabiltySheet = this._currentDisabiltySheet,
-                Mode = LANBEREL.FormInfrastructure.ViewMode.EditData
+                Mode = LANBEREL.FormInfrastructure.ViewMode.Edit
             });
         }
               
@@ -433,7 +433,7 @@ namespace LANBEREL.Pribevio.Module.Views
             {
                 // The list is shown and refreshed only when the request finished with status Ok.
                 // After a failed or cancelled request the current view stays as it is.
-                if (requestActivity.RunningStatus == ActivityRunningStatus.Ok)
+                if (requestActivity.RunningStatus == ActivityRunningStatus.Completed)
                 {
                     _regionManager.RequestNavigate("inf:ServiceDesctopRegion", LANBEREL.Pribevio.Module.Constants.ViewNames.PribevioDisabiltySheetsListView);
                     this._eventAggregator.GetEvent<Module.Events.RefreshDisabilitySheetsEvent>().Publish(new object());
@@ -482,7 +482,7 @@ namespace LANBEREL.Pribevio.Module.Views
             _eventAggregator.GetEvent<PribevioOpenDisabiltySheetEvent>().Publish(new PribevioOpenDisabiltySheetEvent
             {
                 DisabiltySheet = this._currentDisabiltySheet,
-                Mode = LANBEREL.FormInfrastructure.ViewMode.EditData
+                Mode = LANBEREL.FormInfrastructure.ViewMode.Edit
             });
         }
 
@@ -493,7 +493,7 @@ namespace LANBEREL.Pribevio.Module.Views
             _eventAggregator.GetEvent<PribevioOpenDisabiltySheetEvent>().Publish(new PribevioOpenDisabiltySheetEvent
             {
                 DisabiltySheet = this._currentDisabiltySheet,
-                Mode = LANBEREL.FormInfrastructure.ViewMode.ReadOnly
+                Mode = LANBEREL.FormInfrastructure.ViewMode.View
             });
         }
 

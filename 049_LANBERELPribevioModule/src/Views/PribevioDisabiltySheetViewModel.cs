@@ -686,7 +686,7 @@ namespace LANBEREL.Pribevio.Module.Views
 
                             // The window closes only when sending succeeded and the sheet did not
                             // end up Appended. An Appended sheet stays open for further work.
-                            if (sendDisabiltySheet.RunningStatus == ActivityRunningStatus.Succesfully && _disabiltySheet.State != DisabiltySheetState.Appended)
+                            if (sendDisabiltySheet.RunningStatus == ActivityRunningStatus.Completed && _disabiltySheet.State != DisabiltySheetState.Appended)
                             {
                                 HandleClose();
                             }

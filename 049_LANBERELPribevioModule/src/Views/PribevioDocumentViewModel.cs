@@ -379,7 +379,7 @@ namespace LANBEREL.Pribevio.Module.Views
                         {
                             DocumentIdentifier = _document.Identifier.ToString(),
                             IsViewed = true,
-                            modulType = ModuleType.PRIBEVIO
+                            modulType = ModuleType.Pribevio
                         });
                 else if (_exchange != null && !_exchange.Viewed)
                 {
@@ -387,7 +387,7 @@ namespace LANBEREL.Pribevio.Module.Views
                     {
                         DocumentIdentifier = _exchange.Identifier.ToString(),
                         IsViewed = true,
-                        modulType = ModuleType.PRIBEVIO
+                        modulType = ModuleType.Pribevio
                     });
                     _reportingStatistic.UpdateOnViewedChanged(_exchange, true);
                     _eventAggregator.GetEvent<RecalcTreeCounters>().Publish(_connection.Company);
@@ -448,11 +448,11 @@ namespace LANBEREL.Pribevio.Module.Views
 
             switch (_viewMode)
             {
-                case ViewMode.Create: return _formRendererFactory.CreateRenderer(_formInfo, _formParamsCatalog);
+                case ViewMode.CreateNew: return _formRendererFactory.CreateRenderer(_formInfo, _formParamsCatalog);
                 case ViewMode.View: return _formRendererFactory.CreateRenderer(_formInfo, _formParamsCatalog, ViewMode.View, _document.Content.ReadAllBytes());
                 case ViewMode.Edit: return _formRendererFactory.CreateRenderer(_formInfo, _formParamsCatalog, ViewMode.Edit, _document.Content.ReadAllBytes());
                 // EditCorrection loads existing content into a renderer created in Create mode.
-                case ViewMode.EditCorrection: return _formRendererFactory.CreateRenderer(_formInfo, _formParamsCatalog, ViewMode.Create, _document.Content.ReadAllBytes());
+                case ViewMode.EditCorrection: return _formRendererFactory.CreateRenderer(_formInfo, _formParamsCatalog, ViewMode.CreateNew, _document.Content.ReadAllBytes());
             }
 
             return null;
@@ -774,7 +774,7 @@ namespace LANBEREL.Pribevio.Module.Views
 
                 _eventAggregator.GetEvent<RecalcTreeCounters>().Publish(_connection.Company);
 
-                if (_viewMode == ViewMode.Create)
+                if (_viewMode == ViewMode.CreateNew)
                 {
                     _eventAggregator.GetEvent<SelectedCompanyChangedEvent>().Publish(null);
                 }
@@ -862,7 +862,7 @@ namespace LANBEREL.Pribevio.Module.Views
                        // Optimistic concurrency check. If the stored session identifier differs,
                        // another user has saved this document since it was loaded. New and
                        // corrected documents are not in the database yet, so they skip the check.
-                       if (_viewMode != ViewMode.Create && !_isClarification && _dalFacade.Repositories.DocumentRepository.SessionIsChanged(_document))
+                       if (_viewMode != ViewMode.CreateNew && !_isClarification && _dalFacade.Repositories.DocumentRepository.SessionIsChanged(_document))
                        {
                            _dispatcherService.ExecuteInUIThread(
                                () => { ErrorDialog.Raise("Сохранение документа невозможно. Документ был изменен другим пользователем."); });
@@ -888,12 +888,12 @@ namespace LANBEREL.Pribevio.Module.Views
 
                    // This is written before the mode switch below, so the first save of a new
                    // document is logged as New.
-                   _userHistoryService.WriteHistory(_viewMode == ViewMode.Create ? UserActionType.New : UserActionType.Edit
+                   _userHistoryService.WriteHistory(_viewMode == ViewMode.CreateNew ? UserActionType.CreateDoc : UserActionType.EditDoc
                        , string.Format("Id={0},FileName={1}", _document.Identifier, _document.FileName));
 
                    // For a new document only the first save counts as created. Switching to Edit
                    // means its later saves go through the session check and are logged as edits.
-                   if (_viewMode == ViewMode.Create || _isClarification)
+                   if (_viewMode == ViewMode.CreateNew || _isClarification)
                    {
                        _reportingStatistic.IncrementCounter(_connection.Company, CounterType.CreatedDocument);
                        _viewMode = ViewMode.Edit;
@@ -1095,7 +1095,7 @@ namespace LANBEREL.Pribevio.Module.Views
             _eventAggregator.GetEvent<ActivityRunReportingEvent>().Publish(activityReportingEvent);
 
             // A null IsDocumentValid counts as Invalid.
-            _document.CheckState = activityCheck.IsDocumentValid.HasValue && activityCheck.IsDocumentValid.Value ? CheckDocumentState.Valid : CheckDocumentState.Invalid;
+            _document.CheckState = activityCheck.IsDocumentValid.HasValue && activityCheck.IsDocumentValid.Value ? CheckDocumentState.Validate : CheckDocumentState.Error;
         }
 
         #endregion Запуск проверки
@@ -1110,7 +1110,7 @@ namespace LANBEREL.Pribevio.Module.Views
             // Runs synchronously with results hidden. A null result counts as Invalid.
             activityCheck.SetShowCheckResultsTo(false);
             activityCheck.Run(new ProgressReportBackground());
-            _document.CheckState = activityCheck.IsDocumentValid.HasValue && activityCheck.IsDocumentValid.Value ? CheckDocumentState.Valid : CheckDocumentState.Invalid;
+            _document.CheckState = activityCheck.IsDocumentValid.HasValue && activityCheck.IsDocumentValid.Value ? CheckDocumentState.Validate : CheckDocumentState.Error;
         }
 
         #region Закрыть
@@ -1316,7 +1316,7 @@ namespace LANBEREL.Pribevio.Module.Views
             // starts a blank report. Any mode other than Create, View and Edit throws here.
             switch (_viewMode)
             {
-                case ViewMode.Create:
+                case ViewMode.CreateNew:
                     if (_document == null)
                     {
                         SetupInCreateMode();
@@ -1346,15 +1346,15 @@ namespace LANBEREL.Pribevio.Module.Views
             // catalog reads content when it asks for it, not at this point.
             _formParamsCatalog = _paramsFactory.CreateCatalog(() => ActualData, _connection, _formParamsCatalog, _document, _selectedPeriod, _selectedYear);
 
-            _formParamsCatalog.AddParameter(FormParams.Pribevio.FormVersion, _formInfo.Version);
+            _formParamsCatalog.AddParameter(FormParams.Pribevio.version, _formInfo.Version);
             // Year is added only when a document exists.
-            if (_document.IsNotNull()) _formParamsCatalog.AddParameter(FormParams.Shared.Year, _document.Year);
+            if (_document.IsNotNull()) _formParamsCatalog.AddParameter(FormParams.Shared.yearnum, _document.Year);
 
             // The file name is built from today's date plus the registration number and paper
             // type. Those two values must already be in the catalog from the factory.
             string fileName = _formInfo.NameCreator.CreateFormName(
                 new ParamsCatalog<FormNameCreateParams>().
-                AddParameter(FormNameCreateParams.Organization, _formParamsCatalog.GetParameter(FormParams.Pribevio.RegNumEmpl)).
+                AddParameter(FormNameCreateParams.Organization, _formParamsCatalog.GetParameter(FormParams.Pribevio.abonentfssregnumber)).
                 AddParameter(FormNameCreateParams.CreationDate, DateTime.Today).
                 AddParameter(FormNameCreateParams.PaperType, _formParamsCatalog.GetParameter(FormParams.Pribevio.PaperType)));
 
@@ -1363,13 +1363,13 @@ namespace LANBEREL.Pribevio.Module.Views
 
             // The worker list is added only when it is non-empty.
             if (_selectedWorkers != null && _selectedWorkers.Count() > 0)
-                _formParamsCatalog.AddParameter(FormParams.Shared.WorkerList, _selectedWorkers);
+                _formParamsCatalog.AddParameter(FormParams.Shared.dictionaryWorkers, _selectedWorkers);
 
             if (_exchange != null)
             {
                 _formParamsCatalog.AddIfNotEmpty(FormParams.Pribevio.ConfirmMessage, true);
                 // The send date comes from the first transaction of the exchange.
-                _formParamsCatalog.AddIfNotEmpty(FormParams.Pribevio.SendDate, _exchange.Transactions.FirstOrDefault().SendDate);
+                _formParamsCatalog.AddIfNotEmpty(FormParams.Pribevio.sendDate, _exchange.Transactions.FirstOrDefault().SendDate);
             }
         }
 
@@ -1403,7 +1403,7 @@ namespace LANBEREL.Pribevio.Module.Views
                                                    {
                                                        // Cancel recalculates only calculated cells and then
                                                        // still asks for confirmation.
-                                                       formValidation.RecalcFormFunctions(RecalcFormFunctionsMode.OnlyCalculated);
+                                                       formValidation.RecalcFormFunctions(RecalcFormFunctionsMode.OnlyIfOn);
                                                        DisplaySendConfirmDialog(errors, afterSaveAction);
                                                    }),
                                                 CommandInfo.GetInfo("utility:CloseCommand", () =>

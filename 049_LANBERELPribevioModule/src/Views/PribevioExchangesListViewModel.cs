@@ -68,7 +68,7 @@ namespace LANBEREL.Pribevio.Module.Views
             _errorsHandlerService = errorsHandlerService;
             _reportingStatistic = reportingStatistic;
             DialogRequest = new CanCloseUserDialogRequestt();
-            _state = NavigationTreeNodes.CommonDocFlow;
+            _state = NavigationTreeNodes.AllNodes;
             _searchParams = searchParams;
             _documentSummaryService = documentSummaryService;
             SubscribeEvents();
@@ -518,7 +518,7 @@ namespace LANBEREL.Pribevio.Module.Views
                 _reportingStatistic.UpdateOnViewedChanged(doc, doc.Viewed);
                 // This view model also receives this event, and that handler updates the row's
                 // Viewed flag in place.
-                _eventAggregator.GetEvent<DocumentViewStateChangedEvent>().Publish( new DocumentViewStateChangedEvent{DocumentIdentifier = doc.Identifier.ToString(), IsViewed = vStatus, modulType = ModuleType.Offline, NeedClose = false});
+                _eventAggregator.GetEvent<DocumentViewStateChangedEvent>().Publish( new DocumentViewStateChangedEvent{DocumentIdentifier = doc.Identifier.ToString(), IsViewed = vStatus, modulType = ModuleType.Pribevio, NeedClose = false});
                 _eventAggregator.GetEvent<TreesCountersRecalsEvent>().Publish(null);
                 RaisePropertyChanged(() => ItemsPerPage);
             })();
@@ -531,7 +531,7 @@ namespace LANBEREL.Pribevio.Module.Views
         private void HandleOpenDocument(IExchangeAdapter adapter)
         {
             var mode = LANBEREL.FormInfrastructure.ViewMode.View;
-            if (adapter.Status == StatementStatus.Arrived && !_company.IsArchive)
+            if (adapter.Status == StatementStatus.Incoming && !_company.IsArchive)
             {
                 mode = LANBEREL.FormInfrastructure.ViewMode.Offline_ZENDATRA;
             }
@@ -575,7 +575,7 @@ namespace LANBEREL.Pribevio.Module.Views
         /// </summary>
         private void DocumentViewStateChangedHandler(DocumentViewStateChangedEvent arg)
         {
-            if (arg.modulType == ModuleType.Offline)
+            if (arg.modulType == ModuleType.Pribevio)
             {
                 if(arg.NeedClose != null && arg.NeedClose ==true)
                     HideDetails();
@@ -647,7 +647,7 @@ namespace LANBEREL.Pribevio.Module.Views
                     }
                     // Newest exchanges come first, and the skip and take below are applied to this
                     // order.
-                    query.OrderByCreationDate = OrderBy.DESC;
+                    query.OrderByCreationDate = OrderBy.Desc;
                     query.TakeCount = ItemsPerPage;
                     // Pages are numbered from 1. For example, page 3 with 20 items per page skips
                     // 40 rows and takes rows 41 to 60. A page number of 0 would give a negative

@@ -211,7 +211,7 @@ namespace LANBEREL.Pribevio.Module.Views
 									// The list view is opened, refreshed and the dialog closed
 									// only when every request finished Ok; one failure keeps the
 									// dialog open with the entries intact for another try.
-									if (activities.All(a => a.RunningStatus == LANBEREL.Repository.Activities.Enums.ActivityRunningStatus.Ok))
+									if (activities.All(a => a.RunningStatus == LANBEREL.Repository.Activities.Enums.ActivityRunningStatus.Completed))
 									{
 										_regionManager.RequestNavigate("inf:ServiceDesctopRegion", FormConst.ViewNames.PribevioDisabiltySheetsListView);
 										_eventAggregator.GetEvent<RefreshDisabilitySheetsEvent>().Publish(new object());

@@ -378,7 +378,7 @@ namespace LANBEREL.Pribevio.Module.Views
                         var queryParam = new PribevioExchangeQueryParam()
                         {
                             RelatedConnections = new List<string> { _connection.Identifier.ToString() },
-                            OrderByCreationDate = OrderBy.Descending,
+                            OrderByCreationDate = OrderBy.Desc,
                         };
 
                         if (ReportingYear.HasValue)

@@ -552,13 +552,13 @@ namespace LANBEREL.Pribevio.Module.Views {
       // Maps a valid result to Checked, an invalid one to Error, and no result to NotChecked.
       switch (activity.IsDocumentValid) {
         case true:
-          document.CheckState = CheckDocumentState.Checked;
+          document.CheckState = CheckDocumentState.Validate;
           break;
         case false:
           document.CheckState = CheckDocumentState.Error;
           break;
         case null:
-          document.CheckState = CheckDocumentState.NotChecked;
+          document.CheckState = CheckDocumentState.None;
           break;
       }
     }
@@ -619,7 +619,7 @@ namespace LANBEREL.Pribevio.Module.Views {
           filter.SkipCount = null;
           TotalItemsCount = (int)repo.QueryCount(filter);
         }
-        filter.OrderByCreationDate = OrderBy.Descending;
+        filter.OrderByCreationDate = OrderBy.Desc;
         // Null take and skip return every document. GetSelectedDirties relies on this for
         // all-pages mode.
         filter.TakeCount = takeCount;

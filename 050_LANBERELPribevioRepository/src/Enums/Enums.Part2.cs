@@ -202,7 +202,13 @@ namespace LANBEREL.Pribevio.Repository.Enums
 		/// Узлы, относящиеся к отчетности.
 		/// </summary>
 		[EnumDescription("Отчетность")]
-		ExchangeNodes = AcceptedNode | RejectedNode | ProcessingNode
+		ExchangeNodes = AcceptedNode | RejectedNode | ProcessingNode,
+
+		[EnumDescription("Мои организации")]
+		MyOrganizations = 1 << 8,
+
+		[EnumDescription("Отправки")]
+		InSendings = 1 << 9
 	}
 
 	/// <summary>

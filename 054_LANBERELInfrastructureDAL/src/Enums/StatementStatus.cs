@@ -171,5 +171,12 @@ namespace LANBEREL.Infrastructure.DAL.Enums
         Completed,
         [StringValue("Внесено")]
         Inserted,
+        Skip,
+        All,
+        NotApproved,
+        HasNotBeenSent,
+        ApprovedKAL,
+        RejectedKAL,
+        RejectedAfterAccept,
     }
 }

@@ -56,6 +56,7 @@ namespace LANBEREL.Infrastructure.DAL.Enums
         /// <summary>
         /// Удаление пакета документов
         /// </summary>
-        DeleteExchange = 13
+        DeleteExchange = 13,
+        DocumentExchangeProcessed
     }
 }

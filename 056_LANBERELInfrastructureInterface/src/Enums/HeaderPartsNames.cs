@@ -86,6 +86,9 @@ namespace LANBEREL.Infrastructure.Interface.Enums
         [Utility.Reflection.StringValue("Администрирование")]
         Администрирование,
         [Utility.Reflection.StringValue("Сервис")]
-        Сервис
+        Сервис,
+        ButtonUploadToZ1,
+        ELN,
+        RightHeaderPart
     }
 }

@@ -41,6 +41,7 @@ namespace LANBEREL.Infrastructure.Interface.Enums
         /// Запрос на сверку
         /// </summary>
         [StringValue("Запрос на сверку")]
-        Request
+        Request,
+        Statutory
     }
 }

@@ -22,6 +22,9 @@ namespace LANBEREL.Pfr.DAL.Enums
     RetroConvertionReply = 0x80,
     WorkerStateRequest = 0x100,
     InformationCollectionForm = 0x200,
-    Viewed = 0x400
+    Viewed = 0x400,
+    Invalid = 0x800,
+    ParameterCorrect = 0x1000,
+    ParameterCorrectReply = 0x2000
   }
 }

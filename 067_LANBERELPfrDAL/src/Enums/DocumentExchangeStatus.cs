@@ -30,6 +30,16 @@ namespace LANBEREL.Pfr.DAL.Enums
     NotValidate,
     ProcessingDocument,
     LetterConfirmed,
-    LetterConfirmMessageAccepted
+    LetterConfirmMessageAccepted,
+    Checking,
+    Deleted,
+    New,
+    PartlyAccepted,
+    Prepare,
+    Processed,
+    Queued,
+    Received,
+    Rejected,
+    Unpacked
   }
 }

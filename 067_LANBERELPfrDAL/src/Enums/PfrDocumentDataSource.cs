@@ -23,6 +23,7 @@ namespace LANBEREL.Pfr.DAL.Enums
     [StringValue("ПОРТАЛ ГОСУСЛУГ", 0)]
     PORTAL,
     [StringValue("АГЕНТ ПОРТАЛА ПФР", 0)]
-    PORTAL_AGENT
+    PORTAL_AGENT,
+    Web
   }
 }

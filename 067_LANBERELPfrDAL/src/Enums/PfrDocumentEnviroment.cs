@@ -12,6 +12,8 @@ namespace LANBEREL.Pfr.DAL.Enums
     [StringValue("Единичный запрос", 0)]
     SingleRequest,
     [StringValue("В составе выписки", 0)]
-    AsPartOfDischarge
+    AsPartOfDischarge,
+    Prod,
+    Test
   }
 }

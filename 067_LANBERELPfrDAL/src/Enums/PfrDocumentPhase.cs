@@ -10,6 +10,7 @@ namespace LANBEREL.Pfr.DAL.Enums
     [StringValue("До обработки", 0)]
     BeforeProcessing,
     [StringValue("После обработки", 0)]
-    AfterProcessing
+    AfterProcessing,
+    Undefined
   }
 }

@@ -12,6 +12,7 @@ namespace LANBEREL.Pfr.DAL.Enums
     [StringValue("НЕСТРУКТУРИРОВАННЫЙ", 0)]
     Unstructured,
     [StringValue("ИНОСТРАННЫЙ", 0)]
-    Foreign
+    Foreign,
+    Registration
   }
 }

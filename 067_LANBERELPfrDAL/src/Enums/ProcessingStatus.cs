@@ -14,6 +14,7 @@ namespace LANBEREL.Pfr.DAL.Enums
     Hide,
     New,
     Sent,
-    Error
+    Error,
+    Completed
   }
 }

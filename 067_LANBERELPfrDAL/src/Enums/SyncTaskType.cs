@@ -11,6 +11,7 @@ namespace LANBEREL.Pfr.DAL.Enums
         /// Актуализация состояний входящих и исходящих ДО на сервере
         /// </summary>
         [StringValue("Актуализация состояний ДО на сервере")]
-        UpdateExchangesOnServer = 1
+        UpdateExchangesOnServer = 1,
+        UpdateConnection
     }
 }

@@ -166,6 +166,13 @@ namespace LANBEREL.Pfr.DAL.Enums
         Packet = 27,
         GetDescription = 28,
         PensionFundClientRegisterAssignmentMessage = 29,
-        RejectionNoticeSystemLevel = 30
+        RejectionNoticeSystemLevel = 30,
+        ATStart,
+        ConfirmedSendingReportsSz,
+        DataCorrectionTransactionFromAT,
+        DataOfEmployees,
+        MessageForBank,
+        NotConfirmedSendingReportsSzStrInvalid,
+        NotObligatorySendingReportsSz
     }
 }

@@ -29,7 +29,13 @@ namespace LANBEREL.Pfr.FormInfrastructure.Forms
 		[StringValue("SIoVMR")]
 		SIoVMR = 9,
 		[StringValue("SIoRUN")]
-		SIoRUN = 10
+		SIoRUN = 10,
+		FillIdentifier,
+		Public,
+		ReportingProbation,
+		Representation,
+		SNILSAssignmentForCompany,
+		SNILSAssignmentForPersons
 
 	}
 }

@@ -52,6 +52,27 @@ namespace LANBEREL.Pfr.LogicLayer.Enums
         /// <summary>
         /// Входящие рассылки
         /// </summary>
-        InComingMalings
+        InComingMalings,
+        ConnectionStatementRequests,
+        DeclarationCountProtocolReceived,
+        DeclarationCountQuestionaryCreated,
+        DeclarationCountQuestionaryReceived,
+        DeclarationCountQuestionaryStatementReceived,
+        IncomingLettersNew,
+        IncomingLettersTotal,
+        MailCreated,
+        MailRejected,
+        MsgsWithErrorsCount,
+        OutgoingLettersNeedInvestigate,
+        OutgoingLettersNew,
+        OutgoingLettersTotal,
+        Processed,
+        QuestionaryReceivedCount,
+        Queue,
+        ReportingDetails,
+        ReportingProtocol,
+        ReportingSynchronization,
+        Returned,
+        Sending
     }
 }

@@ -270,7 +270,7 @@ namespace LANBEREL.Pfr.Module.Activities
             Func<IDocumentExchange, IActivity> signAndCryptActivityFactory =
                 ex => new SignAndCryptActivity(
                     ex,
-                    SignerRole.Representative,
+                    SignerRole.AbonentRepresentative,
                     connection,
                     _transportService,
                     _mimeBuilderFactory,

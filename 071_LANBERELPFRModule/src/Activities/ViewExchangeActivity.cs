@@ -155,7 +155,7 @@ namespace LANBEREL.Pfr.Module.Activities
 				case ExchangeType.Notification:
 					ShowInformation(openAction, exchange, connection, viewMode);
 					break;
-				case ExchangeType.FioAndSnilsRequest:
+				case ExchangeType.CoordinationFIOandSNILS:
 					ShowFioAndSnils(openAction, exchange, connection, viewMode);
 					break;
 				case ExchangeType.Payment:
@@ -186,7 +186,7 @@ namespace LANBEREL.Pfr.Module.Activities
 			// подпишется только после закрытия который мы сразу откроем, но очевидно это не так.
 			// Переходит в обычное окно - использование PushEvent для открытия модальных окон в доках, но без надобности модального окна
 			// использование EventAggregator."TheEvent".Publish(..)
-			_regionManager.RequestNavigate(RegionNames.ReportingContentPanelRegion, ViewNames.OpenDetailsView);
+			_regionManager.RequestNavigate(LANBEREL.Infrastructure.Interface.RegionsNames.REPORTING_CONTENT_PANEL_REGION, ViewNames.OpenDetailsView);
 			// Navigation is requested before publishing, so the details view exists in the region
 			// when the event arrives; payments ignore openAction and always open in the panel.
 			_eventAggregator.GetEvent<ViewDetailsEvent>().Publish(new ViewExchangeEventArgs(viewMode, exchange, null, connection, null));
@@ -226,12 +226,12 @@ namespace LANBEREL.Pfr.Module.Activities
 		    using (var scope = _uowService.GetReadWriteScope(false))
 			{
 				// Проверяем, что письмо еще не было открыто
-				if (!exchange.HistoryRecords.Any(h => h.Action == DocumentExchangeHistoryAction.Opened))
+				if (!exchange.HistoryRecords.Any(h => h.Action == DocumentExchangeHistoryAction.FirstOpen))
 				{
 					// The Opened record is written only once per letter, and the save and commit
 					// happen only in that case, so reopening a letter leaves its history
 					// unchanged.
-					exchange.AddPfrHistoryRecord(DocumentExchangeHistoryAction.Opened, DateTime.Now,
+					exchange.AddPfrHistoryRecord(DocumentExchangeHistoryAction.FirstOpen, DateTime.Now,
 						_identityService.GetCurrentUserLogin());
 					_dalFacade.Repositories.ExchangeRepository.Save(exchange);
 					scope.Commit();
@@ -244,21 +244,21 @@ namespace LANBEREL.Pfr.Module.Activities
 				// formInfoRegister may be null if no EVD layout register form exists; it is
 				// published as is.
 				IPfrFormInfo formInfoRegister = _formRepository.GetAll()
-				.Where(e => e.ReportingInfo != null && e.ReportingInfo.FormType == FormType.EvdLayoutRegister)
+				.Where(e => e.ReportingInfo != null && e.ReportingInfo.FormType == FormType.MaketEVD)
 				.FirstOrDefault();
-				_regionManager.RequestNavigate(RegionNames.ReportingContentPanelRegion, ViewNames.LayotEDVView);
+				_regionManager.RequestNavigate(LANBEREL.Infrastructure.Interface.RegionsNames.REPORTING_CONTENT_PANEL_REGION, ViewNames.LayotEDVView);
 				_eventAggregator.GetEvent<CreateExchangeEvent>().Publish(new CreateExchangeEventArgs(viewMode, formInfoRegister, exchange, connection));
 			}
 			else if (exchange.IsPensionAssignment)
 			{
 				IPfrFormInfo formInfoRegister = _formRepository.GetAll().Where(e => e.ReportingInfo != null && e.ReportingInfo.FormType == FormType.PensionAssignment).FirstOrDefault();
-				_regionManager.RequestNavigate(RegionNames.ReportingContentPanelRegion, ViewNames.PensionAssignmentView);
+				_regionManager.RequestNavigate(LANBEREL.Infrastructure.Interface.RegionsNames.REPORTING_CONTENT_PANEL_REGION, ViewNames.PensionAssignmentView);
 
 				_eventAggregator.GetEvent<CreateExchangeEvent>().Publish(new CreateExchangeEventArgs(viewMode, formInfoRegister, exchange, connection));
 			}
 			else if (exchange.IsWorkerStateRequest)
 			{
-				_regionManager.RequestNavigate(RegionNames.ReportingContentPanelRegion, ViewNames.WorkerStateRequestView);
+				_regionManager.RequestNavigate(LANBEREL.Infrastructure.Interface.RegionsNames.REPORTING_CONTENT_PANEL_REGION, ViewNames.WorkerStateRequestView);
 				_eventAggregator.GetEvent<CreateExchangeEvent>().Publish(new CreateExchangeEventArgs(viewMode, null, exchange, connection));
 			}
 			else if (exchange.IsInformationCollectionForm)
@@ -280,7 +280,7 @@ namespace LANBEREL.Pfr.Module.Activities
 			}
 			else
 			{
-				_regionManager.RequestNavigate(RegionNames.ReportingContentPanelRegion, ViewNames.WriteMailView);
+				_regionManager.RequestNavigate(LANBEREL.Infrastructure.Interface.RegionsNames.REPORTING_CONTENT_PANEL_REGION, ViewNames.WriteMailView);
 				_eventAggregator.GetEvent<ViewLetterEvent>().Publish(new ViewLetterEventArgs(viewMode, exchange, connection));
 			}
 		}

@@ -64,13 +64,13 @@ namespace LANBEREL.Pfr.Module.EventHandlers
                 // selects InProcess, WITH_ERROR selects Completed. Any other value throws.
                 switch (arg.ShowStateMessages)
                 {
-                    case ShowStateMessagesEnum.ALL:
-                        param.Status = ProcessingStatus.MarkedAsHidden;
+                    case ShowStateMessagesEnum.ShowHidden:
+                        param.Status = ProcessingStatus.Hide;
                         break;
-                    case ShowStateMessagesEnum.IN_PROCESS:
-                        param.Status = ProcessingStatus.InProcess;
+                    case ShowStateMessagesEnum.ShowNotProcessed:
+                        param.Status = ProcessingStatus.Process;
                         break;
-                    case ShowStateMessagesEnum.WITH_ERROR:
+                    case ShowStateMessagesEnum.ShowError:
                         param.Status = ProcessingStatus.Completed;
                         break;
                     default:
@@ -120,10 +120,10 @@ namespace LANBEREL.Pfr.Module.EventHandlers
                     message.SetOriginalMessage(item);
                     // The Delete action only hides the item (Hide); Remove deletes it from the
                     // queue.
-                    message.SetAction(ErrorMessageAction.Delete, Hide);
+                    message.SetAction(ErrorMessageAction.Remove, Hide);
                     message.SetAction(ErrorMessageAction.Remove, Remove);
-                    message.SetAction(ErrorMessageAction.ViewMIME, OpenMIME);
-                    message.SetAction(ErrorMessageAction.SaveMIME, SaveMIME);
+                    message.SetAction(ErrorMessageAction.OpenMime, OpenMIME);
+                    message.SetAction(ErrorMessageAction.SaveMime, SaveMIME);
                     arg.Messages.Add(message);
                 }
             }
@@ -180,7 +180,7 @@ namespace LANBEREL.Pfr.Module.EventHandlers
                                                                                                             item.RelatedConnectionIdentifier
                                                                                                         }
                                                                                             }).First();                    
-                    item.Status = ProcessingStatus.MarkedAsHidden;
+                    item.Status = ProcessingStatus.Hide;
                     _dalFacade.Repositories.ProcessingQueueItemRepository.Save(item);
                     scope.Commit();
                     _reportingStatistic.DecrementCounter(connection.Company, CounterType.MsgsWithErrorsCount);

@@ -62,8 +62,8 @@ namespace LANBEREL.Pfr.Module.EventHandlers
         {
             // Twelve counters are read per company; each call goes to the repository separately.
             long accepted = _reportingStatistic.GetCounter(company, CounterType.Accepted);
-            long comingLetters = _reportingStatistic.GetCounter(company, CounterType.ComingLetters);
-            long comingMailing = _reportingStatistic.GetCounter(company, CounterType.ComingMailing);
+            long comingLetters = _reportingStatistic.GetCounter(company, CounterType.InComingLetters);
+            long comingMailing = _reportingStatistic.GetCounter(company, CounterType.InComingMalings);
             long dirty = _reportingStatistic.GetCounter(company, CounterType.Dirty);
             long error = _reportingStatistic.GetCounter(company, CounterType.Error);
             long rejected = _reportingStatistic.GetCounter(company, CounterType.Rejected);

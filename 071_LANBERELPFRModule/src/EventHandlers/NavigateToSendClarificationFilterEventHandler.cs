@@ -19,7 +19,7 @@ namespace LANBEREL.Pfr.Module.EventHandlers
         {
             // The event is shared by modules; only the PFR module value triggers navigation, all
             // others are ignored.
-            if (parameter == ModuleType.PFRModule)
+            if (parameter == ModuleType.Pfr)
             {
                 // The region name is a literal here, so it must match the region registered under
                 // that name elsewhere.

@@ -109,7 +109,7 @@ namespace LANBEREL.Pfr.Module.EventHandling
 					break;
 				// Unlike the As3PfrDop branch, this mode opens the edit screen without checking
 				// for connections.
-				case RepresentativeModeEnum.ThirdParty:
+				case RepresentativeModeEnum.ThreePartyScheme:
 				    if (handledEvent.IsSelfRegistrationCompany)
 				    {
                         IPfrCompanySelfRegistrationViewModel viewModel = null;

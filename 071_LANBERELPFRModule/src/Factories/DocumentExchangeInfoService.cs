@@ -123,7 +123,7 @@ namespace LANBEREL.Pfr.Module.Factories
             // info object; the lookup fails when no connection matches.
             var status = _statusDetector.Get(exchange);
             var mon = GetConnectionForExchange(exchange);
-            if (status == StatementStatus.Saved) 
+            if (status == StatementStatus.Dirty) 
                 mon.Company.IsArchive.ToString();
             // A period is looked up only when both the code and the year are present; otherwise
             // the info gets a null period.
@@ -226,7 +226,7 @@ namespace LANBEREL.Pfr.Module.Factories
         {
             // Only saved reports can be deleted; for any other status no delegate is returned at
             // all.
-            if (repInfo.Status != StatementStatus.Saved) return null;
+            if (repInfo.Status != StatementStatus.Dirty) return null;
             return delegate(ReportConfirmViewDelegate confirmAction)
                    {
                        IDocumentExchange exchange;
@@ -310,7 +310,7 @@ namespace LANBEREL.Pfr.Module.Factories
             {
                 docTypeStrings.Add(doc.DocumentType.FriendlyName());
             }            
-            return GetDescription(exchange.Type, (exchange.Direction == Direction.FromPFR), exchange.Categories, docTypeStrings);
+            return GetDescription(exchange.Type, (exchange.Direction == Direction.Incoming), exchange.Categories, docTypeStrings);
         }
 
         /// <summary>

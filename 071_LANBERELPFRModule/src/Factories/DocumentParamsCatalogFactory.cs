@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
+using Category = Microsoft.Practices.Prism.Logging.Category;
 using TORDALOR.Crypto.FZ63;
 using LANBEREL.FormInfrastructure;
 using LANBEREL.FormInfrastructure.FormParams;
@@ -131,7 +132,7 @@ namespace LANBEREL.Pfr.Module.Factories
 
             if (signsInfo.Any())
             {
-                catalog.AddParameter(FormParams.Sign.Signatures, signsInfo);
+                catalog.AddParameter(FormParams.Sign.signInfos, signsInfo);
             }
         }
 
@@ -141,20 +142,20 @@ namespace LANBEREL.Pfr.Module.Factories
             string ver = _varResources.ProductVersion;
             ver = ver.Length > 10 ? ver.Substring(0, 10) : ver;
 
-            catalog.AddParameter(FormParams.PFR.RegNumber, connection.RegistrationNumber)
+            catalog.AddParameter(FormParams.PFR.pfrRegNumber, connection.RegistrationNumber)
                 .AddParameter(FormParams.PFR.REESeqNumber, "000000")
                 .AddParameter(FormParams.PFR.BirCode, "0")
-                .AddParameter(FormParams.PFR.ApplicationName, app.ToUpper())
-                .AddParameter(FormParams.PFR.ApplicationVer, ver)
-                .AddParameter(FormParams.PFR.ApplicationAll, $"{app}{ver}")
-                .AddParameter(FormParams.PFR.DocSource, PfrDocumentDataSource.Web.GetStringValueFrom())
-                .AddParameter(FormParams.PFR.DepartmentCode, connection.MainPfrDepartment.PFRCode)
-                .AddParameter(FormParams.PFR.DepartmentDate, DateTime.Now)
+                .AddParameter(FormParams.PFR.programName, app.ToUpper())
+                .AddParameter(FormParams.PFR.programVersion, ver)
+                .AddParameter(FormParams.PFR.programNameAndVersion, $"{app}{ver}")
+                .AddParameter(FormParams.PFR.pfrDataSource, PfrDocumentDataSource.Web.GetStringValueFrom())
+                .AddParameter(FormParams.PFR.pfrDepartmentCode, connection.MainPfrDepartment.PFRCode)
+                .AddParameter(FormParams.PFR.pfrPackDate, DateTime.Now)
                 .AddParameter(FormParams.Other.ComputerName, Guid.NewGuid())
-                .AddParameter(FormParams.Shared.ModuleCode, ModuleType.UchetKonvert.ToDescription().ToLower())
-                .AddParameter(FormParams.PFR.DepartmentCode2, connection.MainPfrDepartment.PFRCode)
-                .AddParameter(FormParams.PFR.DepartmentEmail, connection.Email)
-                .AddParameter(FormParams.PFR.EmailDepartment, connection.MainPfrDepartment.Email);
+                .AddParameter(FormParams.Shared.moduleTypeName, ModuleType.UchetKonvert.ToDescription().ToLower())
+                .AddParameter(FormParams.PFR.pfrDepartmentNumber, connection.MainPfrDepartment.PFRCode)
+                .AddParameter(FormParams.PFR.pfrDepartmentEmail, connection.Email)
+                .AddParameter(FormParams.PFR.pfrDepartmentEmail, connection.MainPfrDepartment.Email);
 
             AddCompanyData(connection, catalog, viewMode);
             AddRepresentativeInfoForProcuration(connection, catalog, viewMode);
@@ -165,15 +166,15 @@ namespace LANBEREL.Pfr.Module.Factories
             {
                 case ViewMode.Operator:
                 case ViewMode.Auditor:
-                    catalog.AddParameter(FormParams.PFR.PackNumber, (connection.PackNumber ?? 1).ToString());
+                    catalog.AddParameter(FormParams.PFR.pfrPackNumber, (connection.PackNumber ?? 1).ToString());
                     break;
 
                 case ViewMode.UserEditable:
                 case ViewMode.UserReadOnly:
                     var fileName = new PFRFileName(document?.FileName.EmptyIfNull());
-                    if (fileName.PackNumber != null)
+                    if (fileName.PackDepartmentNumber != null)
                     {
-                        catalog.AddParameter(FormParams.PFR.PackNumber, fileName.PackNumber.TrimStart('0'));
+                        catalog.AddParameter(FormParams.PFR.pfrPackNumber, fileName.PackDepartmentNumber.TrimStart('0'));
                     }
 
                     break;
@@ -181,9 +182,9 @@ namespace LANBEREL.Pfr.Module.Factories
 
             if (viewMode != ViewMode.UserEditable)
             {
-                object packNumber = catalog.GetParameter(FormParams.PFR.PackNumber);
-                catalog.AddParameter(FormParams.PFR.PackNumberForTransaction,
-                    new Func<object>(() => catalog.GetParameter(FormParams.PFR.PackNumber) ?? packNumber));
+                object packNumber = catalog.GetParameter(FormParams.PFR.pfrPackNumber);
+                catalog.AddParameter(FormParams.PFR.pfrUnitPackNumber,
+                    new Func<object>(() => catalog.GetParameter(FormParams.PFR.pfrPackNumber) ?? packNumber));
             }
         }
 
@@ -192,8 +193,8 @@ namespace LANBEREL.Pfr.Module.Factories
         {
             GetParams(document, connection, catalog, viewMode);
 
-            catalog.AddParameter(FormParams.PFR.FromRegNumber, transaction.FromRegNumber)
-                .AddParameter(FormParams.PFR.ToRegNumber, transaction.ToRegNumber);
+            catalog.AddParameter(FormParams.PFR.sender, transaction.FromRegNumber)
+                .AddParameter(FormParams.PFR.recipient, transaction.ToRegNumber);
         }
 
         private void AddRepresentativeInfoForProcuration(IConnection connection, IParamsCatalog<object> catalog,
@@ -201,29 +202,29 @@ namespace LANBEREL.Pfr.Module.Factories
         {
             if (connection.Company.RepresentedBy != null)
             {
-                if (connection.Company.RepresentedBy.TaxpayerType == TaxpayerTypeEnum.IP ||
-                    connection.Company.RepresentedBy.TaxpayerType == TaxpayerTypeEnum.Physical)
+                if (connection.Company.RepresentedBy.TaxpayerType == TaxpayerTypeEnum.IndividualWithoutWorkers ||
+                    connection.Company.RepresentedBy.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers)
                 {
                     if (!connection.Company.RepresentedBy.FirstName.IsNullEmptyOrWhiteSpace())
                     {
-                        catalog.AddParameter(FormParams.Representative.Firstname,
+                        catalog.AddParameter(FormParams.Representative.representativeIpFirstname,
                             connection.Company.RepresentedBy.FirstName);
                     }
 
                     if (!connection.Company.RepresentedBy.LastName.IsNullEmptyOrWhiteSpace())
                     {
-                        catalog.AddParameter(FormParams.Representative.Lastname,
+                        catalog.AddParameter(FormParams.Representative.representativeIpLastname,
                             connection.Company.RepresentedBy.LastName);
                     }
 
                     if (!connection.Company.RepresentedBy.MiddleName.IsNullEmptyOrWhiteSpace())
                     {
-                        catalog.AddParameter(FormParams.Representative.Middlename,
+                        catalog.AddParameter(FormParams.Representative.representativeIpMiddlename,
                             connection.Company.RepresentedBy.MiddleName);
                     }
 
                     string snils = string.Empty;
-                    if (connection.Company.RepresentedBy.TaxpayerType != TaxpayerTypeEnum.Company)
+                    if (connection.Company.RepresentedBy.TaxpayerType != TaxpayerTypeEnum.Organization)
                     {
                         if (connection.Company.RepresentedBy.CeoCertificate != null)
                         {
@@ -233,18 +234,18 @@ namespace LANBEREL.Pfr.Module.Factories
                         }
                         if (!string.IsNullOrEmpty(snils))
                         {
-                            catalog.AddParameter(FormParams.Representative.SNILS,
+                            catalog.AddParameter(FormParams.Representative.representativeSnils,
                                 ((Snils) VerifiableSnils.Parse(snils)).ToString(true, true));
                         }
                     }
                 }
                 else
                 {
-                    catalog.AddParameter(FormParams.Representative.Name,
+                    catalog.AddParameter(FormParams.Representative.representativename,
                         connection.Company.RepresentedBy.CompanyFullName.ToUpper());
                     if (!string.IsNullOrEmpty(connection.Company.RepresentedBy.CompanyShortName))
                     {
-                        catalog.AddParameter(FormParams.Representative.ShortName,
+                        catalog.AddParameter(FormParams.Representative.representativeShortName,
                             connection.Company.RepresentedBy.CompanyShortName);
                     }
 
@@ -256,39 +257,39 @@ namespace LANBEREL.Pfr.Module.Factories
                         string kpp = kppArg.Kpp;
                         if (!string.IsNullOrEmpty(kpp))
                         {
-                            catalog.AddParameter(FormParams.Representative.KPP, kpp);
+                            catalog.AddParameter(FormParams.Representative.representativekpp, kpp);
                         }
                     }
 
                     if (connection.Company.RepresentedBy.RealAddress.IsNotNull())
                     {
-                        catalog.AddParameter(FormParams.Representative.RealAddress,
+                        catalog.AddParameter(FormParams.Representative.representativeFactAddress,
                             connection.Company.RepresentedBy.RealAddress);
                     }
                 }
 
                 if (connection.Company.RepresentedBy.Codes.IsNotNull())
                 {
-                    catalog.AddIfNotEmpty(FormParams.Representative.RegNumPfr,
+                    catalog.AddIfNotEmpty(FormParams.Representative.representativePfrRegNumber,
                         connection.Company.RepresentedBy.Codes.PfrRegNumber);
                 }
 
-                catalog.AddParameter(FormParams.Representative.INN, connection.Company.RepresentedBy.InnString);
+                catalog.AddParameter(FormParams.Representative.representativeinn, connection.Company.RepresentedBy.InnString);
 
                 if (!string.IsNullOrEmpty(connection.Company.RepresentedBy.PhoneNumber))
                 {
-                    catalog.AddParameter(FormParams.Representative.PhoneNumber,
+                    catalog.AddParameter(FormParams.Representative.representativePhoneNumber,
                         connection.Company.RepresentedBy.PhoneNumber);
                 }
 
                 if (!string.IsNullOrEmpty(connection.Company.RepresentedBy.Email))
                 {
-                    catalog.AddParameter(FormParams.Representative.Email, connection.Company.RepresentedBy.Email);
+                    catalog.AddParameter(FormParams.Representative.representativeEmail, connection.Company.RepresentedBy.Email);
                 }
 
                 if (connection.Company.RepresentedBy.Address.IsNotNull())
                 {
-                    catalog.AddParameter(FormParams.Representative.Address,
+                    catalog.AddParameter(FormParams.Representative.representativeAddress,
                         connection.Company.RepresentedBy.Address);
                 }
             }
@@ -299,9 +300,9 @@ namespace LANBEREL.Pfr.Module.Factories
             if (connection.Company.CeoCertificate != null)
             {
                 var fio = new FioEntity(Helper.GetFioFromNameComponent(connection.Company.CeoCertificate.Subject));
-                catalog.AddParameter(FormParams.Shared.FamilyName, fio.Фамилия?.ToUpper())
-                    .AddParameter(FormParams.Shared.FirstName, fio.Имя?.ToUpper())
-                    .AddParameter(FormParams.Shared.MiddleName, fio.Отчество?.ToUpper());
+                catalog.AddParameter(FormParams.Shared.signerLastName, fio.Фамилия?.ToUpper())
+                    .AddParameter(FormParams.Shared.signerFirstName, fio.Имя?.ToUpper())
+                    .AddParameter(FormParams.Shared.signerPatronymic, fio.Отчество?.ToUpper());
             }
 
             string position = connection.Company.CeoPosition;
@@ -309,25 +310,25 @@ namespace LANBEREL.Pfr.Module.Factories
             {
                 connection.Company.CeoCertificate.TryGetPositionFromSubject(out position);
             }
-            catalog.AddParameter(FormParams.Shared.KEDJanjaFIO, position);
+            catalog.AddParameter(FormParams.Shared.signerPost, position);
 
             if (!connection.Company.FirstName.IsNullEmptyOrWhiteSpace())
             {
-                catalog.AddParameter(FormParams.Shared.FirstNameFL, connection.Company.FirstName.ToUpper());
+                catalog.AddParameter(FormParams.Shared.individualFirstName, connection.Company.FirstName.ToUpper());
             }
 
             if (!connection.Company.LastName.IsNullEmptyOrWhiteSpace())
             {
-                catalog.AddParameter(FormParams.Shared.FamilyNameFL, connection.Company.LastName.ToUpper());
+                catalog.AddParameter(FormParams.Shared.individualLastName, connection.Company.LastName.ToUpper());
             }
 
             if (!connection.Company.MiddleName.IsNullEmptyOrWhiteSpace())
             {
-                catalog.AddParameter(FormParams.Shared.MiddleNameFL, connection.Company.MiddleName.ToUpper());
+                catalog.AddParameter(FormParams.Shared.individualPatronymic, connection.Company.MiddleName.ToUpper());
             }
 
             string snils = string.Empty;
-            if (connection.Company.TaxpayerType != TaxpayerTypeEnum.Company)
+            if (connection.Company.TaxpayerType != TaxpayerTypeEnum.Organization)
             {
                 if (connection.Company.RepresentativeMode != RepresentativeModeEnum.Procuracy)
                 {
@@ -348,13 +349,13 @@ namespace LANBEREL.Pfr.Module.Factories
 
                 if (!string.IsNullOrEmpty(snils))
                 {
-                    catalog.AddParameter(FormParams.Shared.SNILS, snils);
+                    catalog.AddParameter(FormParams.Shared.snils, snils);
                 }
             }
 
-            catalog.AddParameter(FormParams.Shared.INN, connection.Company.InnString)
-                .AddParameter(FormParams.Shared.Subject, GetTaxpayerType(connection.Company.TaxpayerType))
-                .AddParameter(FormParams.PFR.OrgINN, connection.Company.InnString);
+            catalog.AddParameter(FormParams.Shared.abonentinn, connection.Company.InnString)
+                .AddParameter(FormParams.Shared.abonentlawtype, GetTaxpayerType(connection.Company.TaxpayerType))
+                .AddParameter(FormParams.PFR.pfrAbonentInn, connection.Company.InnString);
 
             if (connection.Company.Codes.IsNotNull())
             {
@@ -368,17 +369,17 @@ namespace LANBEREL.Pfr.Module.Factories
                     .AddIfNotEmpty(FormParams.OrgCodes.OKATO, connection.Company.Codes.OKATO);
             }
 
-            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.IP ||
-                connection.Company.TaxpayerType == TaxpayerTypeEnum.Physical)
+            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithoutWorkers ||
+                connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers)
             {
                 string fio = $"{connection.Company.LastName} {connection.Company.FirstName} {connection.Company.MiddleName}";
-                catalog.AddParameter(FormParams.Shared.Name, fio.ToUpper());
+                catalog.AddParameter(FormParams.Shared.abonentfullname, fio.ToUpper());
             }
             else
             {
-                catalog.AddParameter(FormParams.Shared.Name, connection.Company.CompanyFullName.ToUpper());
+                catalog.AddParameter(FormParams.Shared.abonentfullname, connection.Company.CompanyFullName.ToUpper());
             }
-            catalog.AddParameter(FormParams.Shared.ShortName, connection.Company.CompanyShortName);
+            catalog.AddParameter(FormParams.Shared.abonentShortName, connection.Company.CompanyShortName);
 
             if (viewMode != ViewMode.UserEditable && connection.Company.IsNotNull())
             {
@@ -388,39 +389,39 @@ namespace LANBEREL.Pfr.Module.Factories
                 string kpp = kppArg.Kpp;
                 if (!string.IsNullOrEmpty(kpp))
                 {
-                    catalog.AddParameter(FormParams.Shared.KPP, kpp);
+                    catalog.AddParameter(FormParams.Shared.abonentkpp, kpp);
                 }
             }
 
             string phone = connection.Company.With(c => c.PhoneNumber);
             if (phone.IsNullEmpty().Not())
             {
-                catalog.AddParameter(FormParams.Shared.Phone, phone);
+                catalog.AddParameter(FormParams.Shared.abonentPhoneNumber, phone);
             }
 
             if (!string.IsNullOrEmpty(connection.Company.Email))
             {
-                catalog.AddParameter(FormParams.Shared.Email, connection.Company.Email);
+                catalog.AddParameter(FormParams.Shared.abonentEmail, connection.Company.Email);
             }
 
-            catalog.AddParameter(FormParams.Shared.Post, connection.Company.CeoPosition);
+            catalog.AddParameter(FormParams.Shared.ceoPost, connection.Company.CeoPosition);
 
             if (connection.Company.CeoName.IsNotNullEmptyOrWhiteSpace())
             {
                 var ceo = new FioEntity(connection.Company.CeoName);
-                catalog.AddParameter(FormParams.Shared.Direktor, ceo.Имя);
-                catalog.AddParameter(FormParams.Shared.LastDirektor, ceo.Фамилия);
-                catalog.AddParameter(FormParams.Shared.MiddleDirektor, ceo.Отчество);
+                catalog.AddParameter(FormParams.Shared.ceoFirstName, ceo.Имя);
+                catalog.AddParameter(FormParams.Shared.ceoLastName, ceo.Фамилия);
+                catalog.AddParameter(FormParams.Shared.ceoPatronymic, ceo.Отчество);
             }
 
             if (connection.Company.Address.IsNotNull())
             {
-                catalog.AddParameter(FormParams.Shared.LegalAddress, connection.Company.Address);
+                catalog.AddParameter(FormParams.Shared.address, connection.Company.Address);
             }
 
             if (connection.Company.RealAddress.IsNotNull())
             {
-                catalog.AddParameter(FormParams.Shared.RealAddress, connection.Company.RealAddress);
+                catalog.AddParameter(FormParams.Shared.factAddress, connection.Company.RealAddress);
             }
         }
 
@@ -431,7 +432,7 @@ namespace LANBEREL.Pfr.Module.Factories
                 var docPeriod =
                     (IPfrReportingPeriod) _environment.GetParameter(ModuleEnvironmentParams.WorkingDocumentPeriod);
 
-                catalog.AddParameter(FormParams.PFR.DocPeriodType, docPeriod.PeriodType.GetHashCode().ToString());
+                catalog.AddParameter(FormParams.PFR.reportingQuarter, docPeriod.PeriodType.GetHashCode().ToString());
             }
 
             if (_environment.Contains(ModuleEnvironmentParams.CustomWorkingDocumentPeriod))
@@ -439,7 +440,7 @@ namespace LANBEREL.Pfr.Module.Factories
                 var customPeriod =
                     (CustomPeriod) _environment.GetParameter(ModuleEnvironmentParams.CustomWorkingDocumentPeriod);
 
-                catalog.AddParameter(FormParams.PFR.DocPeriodType, Convert.ToString(customPeriod.Code));
+                catalog.AddParameter(FormParams.PFR.reportingQuarter, Convert.ToString(customPeriod.Code));
             }
 
             if (_environment.Contains(ModuleEnvironmentParams.WorkingDocumentYear))
@@ -447,7 +448,7 @@ namespace LANBEREL.Pfr.Module.Factories
                 int? year = (int?) _environment.GetParameter(ModuleEnvironmentParams.WorkingDocumentYear);
                 if (year != null)
                 {
-                    catalog.AddParameter(FormParams.PFR.DocPeriodYear, year.Value.ToString());
+                    catalog.AddParameter(FormParams.PFR.pfrReportingYear, year.Value.ToString());
                 }
             }
         }
@@ -463,27 +464,27 @@ namespace LANBEREL.Pfr.Module.Factories
                 case PFRDocumentType.NotificationOfUpdatablePackage:
                 case PFRDocumentType.EmptyMonthForDSV_3:
                 case PFRDocumentType.XmlForReportDSV_3:
-                    catalog.AddParameter(FormParams.PFR.StampType, PfrDocumentEnviroment.Test.GetStringValueFrom())
-                        .AddParameter(FormParams.PFR.ONPVAddressType, PfrRegistrationAddressType.Registration.GetStringValueFrom())
-                        .AddParameter(FormParams.PFR.DocPhase, PfrDocumentPhase.Undefined.GetStringValueFrom());
+                    catalog.AddParameter(FormParams.PFR.pfrDocumentEnviroment, PfrDocumentEnviroment.Test.GetStringValueFrom())
+                        .AddParameter(FormParams.PFR.pfrRegistrationAddressType, PfrRegistrationAddressType.Registration.GetStringValueFrom())
+                        .AddParameter(FormParams.PFR.pfrDocumentPhase, PfrDocumentPhase.Undefined.GetStringValueFrom());
                     break;
 
                 case PFRDocumentType.ResultsProcessingReportSZV_M:
                 case PFRDocumentType.ResultsProcessingReportSZV_K:
                 case PFRDocumentType.ResultsProcessingReportDSV_3:
                 case PFRDocumentType.ResultsProcessingReportSDV_P:
-                    catalog.AddParameter(FormParams.PFR.StampType, PfrDocumentEnviroment.Prod.GetStringValueFrom())
-                        .AddParameter(FormParams.PFR.ONPVAddressType, PfrRegistrationAddressType.Registration.GetStringValueFrom())
-                        .AddParameter(FormParams.PFR.DocPhase, PfrDocumentPhase.Undefined.GetStringValueFrom());
+                    catalog.AddParameter(FormParams.PFR.pfrDocumentEnviroment, PfrDocumentEnviroment.Prod.GetStringValueFrom())
+                        .AddParameter(FormParams.PFR.pfrRegistrationAddressType, PfrRegistrationAddressType.Registration.GetStringValueFrom())
+                        .AddParameter(FormParams.PFR.pfrDocumentPhase, PfrDocumentPhase.Undefined.GetStringValueFrom());
                     break;
 
                 case PFRDocumentType.ArchiveFromPFR:
-                    catalog.AddParameter(FormParams.PFR.StampType, PfrDocumentEnviroment.Test.GetStringValueFrom())
-                        .AddParameter(FormParams.PFR.DocPhase, PfrDocumentPhase.Undefined.GetStringValueFrom());
+                    catalog.AddParameter(FormParams.PFR.pfrDocumentEnviroment, PfrDocumentEnviroment.Test.GetStringValueFrom())
+                        .AddParameter(FormParams.PFR.pfrDocumentPhase, PfrDocumentPhase.Undefined.GetStringValueFrom());
                     break;
 
                 case PFRDocumentType.PersonRequestToZENDATRA:
-                    catalog.AddParameter(FormParams.PFR.DocPhase, PfrDocumentPhase.Undefined.GetStringValueFrom());
+                    catalog.AddParameter(FormParams.PFR.pfrDocumentPhase, PfrDocumentPhase.Undefined.GetStringValueFrom());
                     break;
             }
         }
@@ -492,11 +493,11 @@ namespace LANBEREL.Pfr.Module.Factories
         {
             switch (type)
             {
-                case TaxpayerTypeEnum.Company:
+                case TaxpayerTypeEnum.Organization:
                     return "legal";
 
-                case TaxpayerTypeEnum.Physical:
-                case TaxpayerTypeEnum.IP:
+                case TaxpayerTypeEnum.IndividualWithWorkers:
+                case TaxpayerTypeEnum.IndividualWithoutWorkers:
                     return "individual";
 
                 default:

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Threading;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
+using Category = Microsoft.Practices.Prism.Logging.Category;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.Interface.Entities.ReportingInformationUpdate;

@@ -53,14 +53,14 @@ namespace LANBEREL.Pfr.Module.ReportingQueryUpdate
                 {
                     // Mailings are excluded only when the flag is explicitly false. With null or
                     // true, the excluded categories are left as they were.
-                    query.ExcludedPfrCategories = new[]{(int)PfrDocumentCategories.Mailing};
+                    query.ExcludedPfrCategories = new[]{(int)LANBEREL.Pfr.DAL.Enums.DocumentExchangeCategories.PFRMailing};
                 }
             }
 
             //Принятые комплекты
             if (query.IsIncomingMailings != null)
             {
-                query.PfrCategory = (int)PfrDocumentCategories.Mailing;
+                query.PfrCategory = (int)LANBEREL.Pfr.DAL.Enums.DocumentExchangeCategories.PFRMailing;
                 query.IsIncoming = true;
             }
 
@@ -69,7 +69,7 @@ namespace LANBEREL.Pfr.Module.ReportingQueryUpdate
             {
                 // If both incoming flags are set, this later assignment wins and the category ends
                 // up as Letter.
-                query.PfrCategory = (int)PfrDocumentCategories.Letter;
+                query.PfrCategory = (int)LANBEREL.Pfr.DAL.Enums.DocumentExchangeCategories.ProviderLetter;
                 query.IsIncoming = true;
             }
 

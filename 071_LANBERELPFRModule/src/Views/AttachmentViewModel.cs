@@ -529,7 +529,7 @@ namespace LANBEREL.Pfr.Module.Views
         {
             // Opens the raw XML read-only; the view model gets empty callbacks, so nothing can be
             // saved from it.
-            var vm = new PfrXmlDocumentViewModel(_document.Content.ReadAllBytes(), () => null, ViewMode.Read, null, s => { }, _printFacade);
+            var vm = new PfrXmlDocumentViewModel(_document.Content.ReadAllBytes(), () => null, ViewMode.View, null, s => { }, _printFacade);
             var view = new PfrXmlDocumentView(vm);
             
             var hostContent = _hostFactory.CreateHost();
@@ -580,8 +580,8 @@ namespace LANBEREL.Pfr.Module.Views
                         SignValid = signature.Verified;
                     }
 
-                    _catalog = _paramsFactory.CreateCatalog(_connection, _document, ViewMode.Read, signatures: _document.Signatures);
-                    var rtask = _formRendererFactory.CreateRenderer(arg.FormName, _catalog, ViewMode.Read, _document.Content.ReadAllBytes());
+                    _catalog = _paramsFactory.CreateCatalog(_connection, _document, ViewMode.View, signatures: _document.Signatures);
+                    var rtask = _formRendererFactory.CreateRenderer(arg.FormName, _catalog, ViewMode.View, _document.Content.ReadAllBytes());
                     // Blocks this background thread until rendering finishes; an exception from
                     // the renderer surfaces here and goes to the error callback.
                     Task.WaitAll(rtask);

@@ -129,9 +129,9 @@ namespace LANBEREL.PFR.Module.Views {
             using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.TransactionScopeNotRequired)) {
                 docExchange = _dalFacade.Repositories.ExchangeRepository.Reload(docExchange);
                 docExchange.FinishDate = DateTime.UtcNow;
-                docExchange.Status = IsAcceptedStatus ? DocumentExchangeStatus.Approved : DocumentExchangeStatus.Rejected;
+                docExchange.Status = IsAcceptedStatus ? DocumentExchangeStatus.Accepted : DocumentExchangeStatus.Rejected;
                 docExchange.Viewed = false;
-                docExchange.AddPfrHistoryRecord(DocumentExchangeHistoryAction.Viewed, DateTime.Now, CommentText);
+                docExchange.AddPfrHistoryRecord(DocumentExchangeHistoryAction.ChangeStatus, DateTime.Now, CommentText);
                 connection = _pfrDal.Repositories.ConnectionRepository
                     .Query(new PfrConnectionQueryParam { ConnectionIdentifiers = new Guid[] { docExchange.RelatedConnectionIdentifier } })
                     .FirstOrDefault();

@@ -357,7 +357,7 @@ namespace LANBEREL.Pfr.Module.Views
 			_department.Name = Name;
 			_department.Email = Email;
 			_department.PackageVersion = _packageVersion;
-			_department.PFRMode = WorkMode.HasValue ? (PFRMode)WorkMode.Value : PFRMode.None;
+			_department.PFRMode = WorkMode.HasValue ? (PFRMode)WorkMode.Value : PFRMode.Normal;
 			_department.TimeZone = TimeZone;
 			_department.RegistrationNumber = String.Format("{0}-{1}", RegNumFirstPart, RegNumSecondPart);
 			if (_originalRegNumber != _department.RegistrationNumber)

@@ -66,7 +66,7 @@ namespace LANBEREL.Pfr.Module.Views
 		/// </summary>
 		protected override void OnCompanyChangeCompleted(ICompany company, WorkMode WorkMode)
 		{
-			if (WorkMode == WorkMode.ReadOnly)
+			if (WorkMode == WorkMode.View)
 				return;
 
 			using (var scope = _uowService.GetScope())

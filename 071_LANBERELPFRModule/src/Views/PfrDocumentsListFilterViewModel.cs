@@ -89,7 +89,7 @@ namespace LANBEREL.Pfr.Module.Views
 				// Each read opens its own read-only scope, so this binding hits the repository
 				// every time it is re-evaluated.
 				using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadOnly)) {
-					return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PfrColumns.UserName);
+					return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PfrColumns.UserLogin);
 				}
 			}
 		}
@@ -184,7 +184,7 @@ namespace LANBEREL.Pfr.Module.Views
 
 		private void PfrDisabledColumnsChanged(PfrDisabledColumnsChangeEvent obj)
 		{
-			if (obj.PfrColumns == PfrColumns.UserName) {
+			if (obj.PfrColumns == PfrColumns.UserLogin) {
 				RaisePropertyChanged(() => IsShowFilterUserLogin);
 			}
 		}
@@ -290,17 +290,17 @@ namespace LANBEREL.Pfr.Module.Views
 				case StatementStatus.All: 
 					// "All" lists explicit statuses; New, Queued and Rejected are not in it.
 					query.Statuses = 
-						new List<DocumentExchangeStatus>(){DocumentExchangeStatus.Сonfirmed, 
+						new List<DocumentExchangeStatus>(){DocumentExchangeStatus.Confirmed, 
 						                                   DocumentExchangeStatus.Processed, 
 						                                   DocumentExchangeStatus.Error, 
-						                                   DocumentExchangeStatus.Sent,
+						                                   DocumentExchangeStatus.PacketSended,
 						                                   DocumentExchangeStatus.Checking, 
 						                                   DocumentExchangeStatus.Deleted};
 					break;
 				case StatementStatus.NotApproved: 
 					query.Statuses = new List<DocumentExchangeStatus>(){DocumentExchangeStatus.New};
 					break;
-				case StatementStatus.NotSended:
+				case StatementStatus.NotSent:
 					query.Statuses = new List<DocumentExchangeStatus>(){DocumentExchangeStatus.Queued};
 					break;
 				case StatementStatus.Rejected:
@@ -337,7 +337,7 @@ namespace LANBEREL.Pfr.Module.Views
                 list = _dalFacade.Repositories.ExchangeRepository.Query(FillQuery(_cacheQuery))
                                  .Select((exchange) =>
                                              new DocumentInfoForReport(
-                                                 ModuleType.PFR,
+                                                 ModuleType.Pfr,
                                                  exchange.CreateDateLocal,
                                                  _company.TitleWithComment,
                                                  exchange.MainDocument?.FileName,

@@ -289,7 +289,7 @@ namespace LANBEREL.Pfr.Module.Views
         // Every read opens its own unit of work scope and queries the repository. OnNavigatedTo
         // and the load continuation re-raise these properties so the bindings read them again.
         using (var s = _uowService.GetScope())
-          return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PfrColumns.Period);
+          return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PfrColumns.ReportingPeriod);
       }
       set
       {
@@ -297,7 +297,7 @@ namespace LANBEREL.Pfr.Module.Views
         {
           // The stored value is the one given by the binding. The getter negates the repository's
           // disabled check when it reads back.
-          _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PfrColumns.Period, value);
+          _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PfrColumns.ReportingPeriod, value);
           s.Commit();
         }
         RaisePropertyChanged(() => IsShowPeriod);
@@ -309,13 +309,13 @@ namespace LANBEREL.Pfr.Module.Views
       get
       {
         using (var s = _uowService.GetScope())
-          return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PfrColumns.Year);
+          return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PfrColumns.ReportingYear);
       }
       set
       {
         using (var s = _uowService.GetScope())
         {
-          _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PfrColumns.Year, value);
+          _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PfrColumns.ReportingYear, value);
           s.Commit();
         }
         RaisePropertyChanged(() => IsShowYear);
@@ -363,13 +363,13 @@ namespace LANBEREL.Pfr.Module.Views
       get
       {
         using (var s = _uowService.GetScope())
-          return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PfrColumns.Name);
+          return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PfrColumns.DocName);
       }
       set
       {
         using (var s = _uowService.GetScope())
         {
-          _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PfrColumns.Name, value);
+          _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PfrColumns.DocName, value);
           s.Commit();
         }
         RaisePropertyChanged(() => IsShowName);
@@ -435,13 +435,13 @@ namespace LANBEREL.Pfr.Module.Views
       get
       {
         using (var s = _uowService.GetScope())
-          return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PfrColumns.Route);
+          return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PfrColumns.RouteRegNumber);
       }
       set
       {
         using (var s = _uowService.GetScope())
         {
-          _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PfrColumns.Route, value);
+          _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PfrColumns.RouteRegNumber, value);
           s.Commit();
         }
         RaisePropertyChanged(() => IsShowRoute);
@@ -453,20 +453,20 @@ namespace LANBEREL.Pfr.Module.Views
       get
       {
         using (var s = _uowService.GetScope())
-          return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PfrColumns.Login);
+          return !_dalFacade.Repositories.DisabledColumnsRepository.IsColumnDisabled(_state, PfrColumns.UserLogin);
       }
       set
       {
         using (var s = _uowService.GetScope())
         {
-          _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PfrColumns.Login, value);
+          _dalFacade.Repositories.DisabledColumnsRepository.SetDisabledColumn(_state, PfrColumns.UserLogin, value);
           s.Commit();
         }
         // Only the login column announces its change through an event, so other views that show
         // the login can follow it.
         _eventAggregator
           .GetEvent<PfrDisabledColumnsChangeEvent>()
-          .Publish(new PfrDisabledColumnsChangeEvent() { PfrColumns = PfrColumns.Login });
+          .Publish(new PfrDisabledColumnsChangeEvent() { PfrColumns = PfrColumns.UserLogin });
         RaisePropertyChanged(() => IsShowUserLogin);
       }
     }
@@ -887,7 +887,7 @@ namespace LANBEREL.Pfr.Module.Views
               // Every fetch is first ordered by descending creation date, whatever column sort the
               // user last chose. A new page therefore arrives unsorted by that column until a sort
               // flag is set again.
-              query.OrderByCreationDate = OrderBy.Descending;
+              query.OrderByCreationDate = OrderBy.Desc;
               query.TakeCount = ItemsPerPage;
               // Pages are numbered from 1, so page 1 skips 0 rows. With ItemsPerPage 25, page 3
               // skips 50 and takes rows 51 to 75. If ItemsPerPage is still 0, the query asks for

@@ -256,7 +256,7 @@ namespace LANBEREL.Pfr.Module.Views
                                         importActivity.DocumentExchange.Transactions.First().MainDocument.DocumentType
                                             .FriendlyName(),
                                     IsImportSuccess = true,
-                                    Module = ModuleType.PFR,
+                                    Module = ModuleType.Pfr,
                                     IsDocumentHasTheForm = hasForm
                                 }
                         });

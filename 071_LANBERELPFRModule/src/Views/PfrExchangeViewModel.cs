@@ -677,18 +677,18 @@ namespace LANBEREL.Pfr.Module.Views
         {
             // If the dispatched action fails before a button is pressed, the answer stays No, but
             // the loop only ends once a button sets the flag.
-            var answer = UserDialogResult.No;
+            var answer = UserDialogResult.UserReject;
             var isUserAnswered = false;
             UIThreadDispatcher.Instance.Invoke(_errorsHandlerService.CreateAction(this, "UserConfirm", "Thread Invoke", () =>
             {
                 ConfirmUserRequest.Raise(message, CommandInfo.GetInfo("utility:OKCommand", () =>
                 {
-                    answer = UserDialogResult.Yes;
+                    answer = UserDialogResult.UserConfirm;
                     isUserAnswered = true;
                 }),
                 CommandInfo.GetInfo("utility:CancelCommand", () =>
                 {
-                    answer = UserDialogResult.No;
+                    answer = UserDialogResult.UserReject;
                     isUserAnswered = true;
                 })
                 );
@@ -742,7 +742,7 @@ namespace LANBEREL.Pfr.Module.Views
         {
             get
             {
-                return _documentExchange != null && _documentExchange.Status == DocumentExchangeStatus.Construction;
+                return _documentExchange != null && _documentExchange.Status == DocumentExchangeStatus.Created;
             }
         }
     }

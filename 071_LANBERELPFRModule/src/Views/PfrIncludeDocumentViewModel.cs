@@ -302,14 +302,14 @@ namespace LANBEREL.Pfr.Module.Views
                 this._catalog.AddParameter(FormParams.PFR.PackNumberAndYear, this._moduleEnvironment.GetParameter(ModuleEnvironmentParams.IncludeDocumentPackNumber).ToString());
                 if (_moduleEnvironment.Contains(ModuleEnvironmentParams.Section6InsurantName))
                 {
-                    this._catalog.AddParameter(FormParams.PFR.Section6InsurantName, _moduleEnvironment.GetParameter(ModuleEnvironmentParams.Section6InsurantName));
+                    this._catalog.AddParameter(FormParams.PFR.insurantName, _moduleEnvironment.GetParameter(ModuleEnvironmentParams.Section6InsurantName));
                 }
             }
             if (this._viewMode == ViewMode.Edit || this._viewMode == ViewMode.Create)
             {
                 if (this._moduleEnvironment.Contains(ModuleEnvironmentParams.SelectedWorkers))
                 {
-                    this._catalog.AddParameter(FormParams.Shared.Workers, this._moduleEnvironment.GetParameter(ModuleEnvironmentParams.SelectedWorkers));
+                    this._catalog.AddParameter(FormParams.Shared.dictionaryWorkers, this._moduleEnvironment.GetParameter(ModuleEnvironmentParams.SelectedWorkers));
                     // Selected workers are consumed once. They are removed from the shared
                     // environment so that the next dialog does not pick up the same selection.
                     this._moduleEnvironment.RemoveParameter(ModuleEnvironmentParams.SelectedWorkers);

@@ -204,13 +204,13 @@ namespace LANBEREL.Pfr.Module.Views
 						break;
 					case ExchangeType.OutgoingRequestSNILS_FIOs:
 						_regionManager.RequestNavigate("pfr:PfrInfoRequestParamsRegion", ViewNames.CoordinationFIOandSNILSView);
-						_eventAggregator.GetEvent<SelectedRequestTypeEvent>().Publish(RequestType.SNILS);
+						_eventAggregator.GetEvent<SelectedRequestTypeEvent>().Publish(RequestType.PfrFIOandSnils);
 						break;
 					case ExchangeType.OutgoingRequestVR_JuridicalPerson:
 						// The command is registered only for this type; the other outgoing types
 						// navigate the params region to their own entry view instead.
 						_globalCommands.RegisterCommand("inf:SendVerificationRequestCommand", new DelegateCommand(CreatePreRetirementRequest), false);
-						_eventAggregator.GetEvent<SelectedRequestTypeEvent>().Publish(RequestType.PreRetirement);
+						_eventAggregator.GetEvent<SelectedRequestTypeEvent>().Publish(RequestType.PfrPreRetirement);
 						break;
 				}
 			}
@@ -261,7 +261,7 @@ namespace LANBEREL.Pfr.Module.Views
 			
 			var form = _formRepository
 				.GetAll()
-				.SingleOrDefault(f => (!isZppv ? f.ReportingInfo?.FormType == FormType.PreRetirement : f.DocumentType == PFRDocumentType.ZppvPreRetirementRequest) && (f.End == null || f.End > DateTime.Now));
+				.SingleOrDefault(f => (!isZppv ? f.ReportingInfo?.FormType == FormType.PreRetirementRequest : f.DocumentType == PFRDocumentType.ZppvPreRetirementRequest) && (f.End == null || f.End > DateTime.Now));
 
 			if (form == null)
 			{

@@ -396,7 +396,7 @@ namespace LANBEREL.Pfr.Module.Views
 			// Ordinary reporting forms without a label are hidden. The SNILS and identifier forms
 			// added next are offered regardless of label or exchange settings.
 			List<IPfrReportingInfo> formsResult = forms
-				.Where(e => !string.IsNullOrEmpty(e.Label) && e.FormType == FormType.Reporting)
+				.Where(e => !string.IsNullOrEmpty(e.Label) && e.FormType == FormType.Report)
 				.ToList();
 
 			List<IPfrReportingInfo> probationReports = forms
@@ -649,13 +649,13 @@ namespace LANBEREL.Pfr.Module.Views
 					return ViewNames.ConcesProfessionsView;
 				case FormType.Public:
 					return ViewNames.PensionAssignmentView;
-				case FormType.WorkerStateReporion:
+				case FormType.WorkerStateRequest:
 					return ViewNames.WorkerStateRequestView;
 				case FormType.SNILSAssignmentForCompany:
 				case FormType.SNILSAssignmentForPersons:
 				case FormType.FillIdentifier:
 					return ViewNames.InformationCollectionFormView;
-				case FormType.Reporting:
+				case FormType.Report:
 				default:
 					return ViewNames.PfrDocumentView;
 			}
@@ -675,7 +675,7 @@ namespace LANBEREL.Pfr.Module.Views
 
 		private void HandleSelectReport(FillReportingCreateParamsEventArgs arg)
 		{
-			if (arg.Module != ModuleType.PFR)
+			if (arg.Module != ModuleType.Pfr)
 				return;
 			// Matches by substring of the identifier text, so a short ReportIdentifier can match
 			// several forms and the first one in the collection is taken.

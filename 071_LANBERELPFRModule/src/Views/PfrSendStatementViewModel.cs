@@ -118,7 +118,7 @@ namespace LANBEREL.Pfr.Module.Views
             var snils = string.Empty;
             // A SNILS is needed only when the taxpayer is not UL; for UL it stays empty and the
             // statement carries no individual block.
-            if (_connection.Company.TaxpayerType != TaxpayerTypeEnum.UL)
+            if (_connection.Company.TaxpayerType != TaxpayerTypeEnum.Organization)
             {
                 if (_connection.Company.RepresentativeMode != RepresentativeModeEnum.TELEPHONOGRAM)
                 {
@@ -144,7 +144,7 @@ namespace LANBEREL.Pfr.Module.Views
             // The KPP is asked for on every path, but it is required only for UL, as the next
             // check shows.
             var kpp = GetKpp(_connection.Company);
-            if (_connection.Company.TaxpayerType == TaxpayerTypeEnum.UL && string.IsNullOrEmpty(kpp))
+            if (_connection.Company.TaxpayerType == TaxpayerTypeEnum.Organization && string.IsNullOrEmpty(kpp))
                 throw new Exception("Необходимо указать основной маршрут ФНС в параметрах компании, либо заполнить основной КПП на вкладке \"Дополнительные реквизиты\"");
 
             // The supervisor's name always comes from the CEO certificate subject, even when a
@@ -201,8 +201,8 @@ namespace LANBEREL.Pfr.Module.Views
                                                          },
                                               Abonent = new EDOStatementAbonent_2_00
                                                         {
-                                                            Individual = _connection.Company.TaxpayerType != TaxpayerTypeEnum.UL ? MapIndividualToStatement_2_00(_connection.Company, _connection.RegistrationNumber, snils): (EDOIndividualInfo_2_00)null,
-                                                            Juridical = _connection.Company.TaxpayerType == TaxpayerTypeEnum.UL ? MapJuridicalToStatement_2_00(_connection.Company, kpp, _connection.RegistrationNumber): (EDOJuridicalInfo_2_00)null,
+                                                            Individual = _connection.Company.TaxpayerType != TaxpayerTypeEnum.Organization ? MapIndividualToStatement_2_00(_connection.Company, _connection.RegistrationNumber, snils): (EDOIndividualInfo_2_00)null,
+                                                            Juridical = _connection.Company.TaxpayerType == TaxpayerTypeEnum.Organization ? MapJuridicalToStatement_2_00(_connection.Company, kpp, _connection.RegistrationNumber): (EDOJuridicalInfo_2_00)null,
                                                         },
                                               Supervisor = new StatementSupervisor
                                                            {

@@ -19,6 +19,8 @@ using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
 using LANBEREL.Pfr.Module.Constants;
 using LANBEREL.Pfr.Module.Enums;
 using LANBEREL.Pfr.Module.Events;
+using LANBEREL.Pfr.Module.Filters;
+using Direction = LANBEREL.Infrastructure.DAL.Enums.Direction;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Repository.Enums;
 using LANBEREL.UnitOfWork;
@@ -455,19 +457,19 @@ namespace LANBEREL.Pfr.Module.Views
         {
             _commands = new CommandCollection<NavigationTreeNodes>();
 
-            _commands[NavigationTreeNodes.Accepted] = new Microsoft.Practices.Prism.Commands.DelegateCommand(() =>
+            _commands[NavigationTreeNodes.AcceptedNode] = new Microsoft.Practices.Prism.Commands.DelegateCommand(() =>
             {
-                RaiseFilterChanged(QueryForAccepted, NavigationTreeNodes.Accepted);
+                RaiseFilterChanged(QueryForAccepted, NavigationTreeNodes.AcceptedNode);
             });
-            _commands[NavigationTreeNodes.Rejected] = new Microsoft.Practices.Prism.Commands.DelegateCommand(
+            _commands[NavigationTreeNodes.RejectedNode] = new Microsoft.Practices.Prism.Commands.DelegateCommand(
                 () =>
                 {
-                    RaiseFilterChanged(QueryForRejected, NavigationTreeNodes.Rejected);
+                    RaiseFilterChanged(QueryForRejected, NavigationTreeNodes.RejectedNode);
                 });
-            _commands[NavigationTreeNodes.Processing] =
+            _commands[NavigationTreeNodes.ProcessingNode] =
                 new Microsoft.Practices.Prism.Commands.DelegateCommand(() =>
                 {
-                    RaiseFilterChanged(QueryForProcessing, NavigationTreeNodes.Processing);
+                    RaiseFilterChanged(QueryForProcessing, NavigationTreeNodes.ProcessingNode);
                 });
             _commands[NavigationTreeNodes.Outgoing] = new Microsoft.Practices.Prism.Commands.DelegateCommand(() =>
             {
@@ -475,25 +477,25 @@ namespace LANBEREL.Pfr.Module.Views
             });
             _commands[NavigationTreeNodes.Incoming] = new Microsoft.Practices.Prism.Commands.DelegateCommand(() =>
                 RaiseFilterChanged(QueryForInInfoRequest, NavigationTreeNodes.Incoming));
-            _commands[NavigationTreeNodes.Specifications] =
+            _commands[NavigationTreeNodes.SpecificationRequaredNode] =
                 new Microsoft.Practices.Prism.Commands.DelegateCommand(() =>
                 {
-                    RaiseFilterChanged(QueryForSpecificationRequared, NavigationTreeNodes.Specifications);
+                    RaiseFilterChanged(QueryForSpecificationRequared, NavigationTreeNodes.SpecificationRequaredNode);
                 });
-            _commands[NavigationTreeNodes.Error] = new Microsoft.Practices.Prism.Commands.DelegateCommand(() =>
+            _commands[NavigationTreeNodes.ErrorNode] = new Microsoft.Practices.Prism.Commands.DelegateCommand(() =>
             {
                 // Errors and unprocessed packages open a view built by a factory instead of
                 // sending the document list filter. They still set State and selection by hand.
-                var res = _errorsViewFactory.GetErrorsView(_company, _connections.Select(c => c.Identifier.ToString()), ModuleType.Pfr, GetNavigationPath(NavigationTreeNodes.Error));
+                var res = _errorsViewFactory.GetErrorsView(_company, _connections.Select(c => c.Identifier.ToString()), ModuleType.Pfr, GetNavigationPath(NavigationTreeNodes.ErrorNode));
                 _regionManager.NavigateExistView("inf:ReportingContentPanelRegion", res);
-                State = NavigationTreeNodes.Error;
+                State = NavigationTreeNodes.ErrorNode;
                 SetSelected();
             });
-            _commands[NavigationTreeNodes.NotProcessed] = new Microsoft.Practices.Prism.Commands.DelegateCommand(() =>
+            _commands[NavigationTreeNodes.NotProcessedNode] = new Microsoft.Practices.Prism.Commands.DelegateCommand(() =>
             {
-                var res = _notProcessedListFactory.GetNotProcessedView(_company, _connections.Select(c => c.Identifier.ToString()), ModuleType.Pfr, GetNavigationPath(NavigationTreeNodes.NotProcessed));
+                var res = _notProcessedListFactory.GetNotProcessedView(_company, _connections.Select(c => c.Identifier.ToString()), ModuleType.Pfr, GetNavigationPath(NavigationTreeNodes.NotProcessedNode));
                 _regionManager.NavigateExistView("inf:ReportingContentPanelRegion", res);
-                State = NavigationTreeNodes.NotProcessed;
+                State = NavigationTreeNodes.NotProcessedNode;
                 SetSelected();
             });
             _commands[NavigationTreeNodes.AttentionDocuments] = new Microsoft.Practices.Prism.Commands.DelegateCommand(() =>
@@ -532,7 +534,7 @@ namespace LANBEREL.Pfr.Module.Views
 
                         RaiseFilterChanged(queryFilter, NavigationTreeNodes.AllLetters);
                     });
-            _commands[NavigationTreeNodes.Default] =
+            _commands[NavigationTreeNodes.None] =
                 new Microsoft.Practices.Prism.Commands.DelegateCommand(() =>
                     {
                         var queryFilter = new PfrExchangeQueryParam()
@@ -540,7 +542,7 @@ namespace LANBEREL.Pfr.Module.Views
                             RelatedConnectionsIdentifiers = _connections.Select(c => c.Identifier.ToString()).ToList(),
                         };
 
-                        RaiseFilterChanged(queryFilter, NavigationTreeNodes.Default);
+                        RaiseFilterChanged(queryFilter, NavigationTreeNodes.None);
                     });
             _contextMenuCommands = new CommandCollection();
             _contextMenuCommands["SetViewed"] =
@@ -561,20 +563,20 @@ namespace LANBEREL.Pfr.Module.Views
             var countersType = new List<CounterType>();
             switch (node.Value)
             {
-                case NavigationTreeNodes.Accepted:
+                case NavigationTreeNodes.AcceptedNode:
                     param = QueryForAccepted;
-                    countersType.Add(CounterType.AcceptedReports);
+                    countersType.Add(CounterType.Accepted);
                     break;
-                case NavigationTreeNodes.Rejected:
+                case NavigationTreeNodes.RejectedNode:
                     param = QueryForRejected;
-                    countersType.Add(CounterType.RejectedReports);
+                    countersType.Add(CounterType.Rejected);
                     break;
-                case NavigationTreeNodes.Specifications:
+                case NavigationTreeNodes.SpecificationRequaredNode:
                     param = QueryForSpecificationRequared;
-                    countersType.Add(CounterType.Specifications);
+                    countersType.Add(CounterType.Specification);
                     break;
                 // Processing marks its items viewed but has no counter to reset.
-                case NavigationTreeNodes.Processing:
+                case NavigationTreeNodes.ProcessingNode:
                     param = QueryForProcessing;
                     break;
                 case NavigationTreeNodes.Outgoing:
@@ -590,10 +592,10 @@ namespace LANBEREL.Pfr.Module.Views
                     break;
                 // Default stands for the whole exchange, so it resets every per-group counter and
                 // uses an unfiltered query over all connections.
-                case NavigationTreeNodes.Default:
-                    countersType.Add(CounterType.AcceptedReports);
-                    countersType.Add(CounterType.RejectedReports);
-                    countersType.Add(CounterType.Specifications);
+                case NavigationTreeNodes.None:
+                    countersType.Add(CounterType.Accepted);
+                    countersType.Add(CounterType.Rejected);
+                    countersType.Add(CounterType.Specification);
                     countersType.Add(CounterType.OutgoingLettersTotal);
                     countersType.Add(CounterType.OutgoingLettersNew);
                     countersType.Add(CounterType.OutgoingLettersNeedInvestigate);
@@ -742,17 +744,17 @@ namespace LANBEREL.Pfr.Module.Views
         /// </summary>
         private void Setup()
         {
-            _dirtyCount = _reportingStatistic.GetCounter(_company, CounterType.DirtyReports);
-            _acceptedCount = _reportingStatistic.GetCounter(_company, CounterType.AcceptedReports);
-            _rejectedCount = _reportingStatistic.GetCounter(_company, CounterType.RejectedReports);
-            _specifications = _reportingStatistic.GetCounter(_company, CounterType.Specifications);
-            _processingCount = _reportingStatistic.GetCounter(_company, CounterType.ReportInProcessing);
+            _dirtyCount = _reportingStatistic.GetCounter(_company, CounterType.Dirty);
+            _acceptedCount = _reportingStatistic.GetCounter(_company, CounterType.Accepted);
+            _rejectedCount = _reportingStatistic.GetCounter(_company, CounterType.Rejected);
+            _specifications = _reportingStatistic.GetCounter(_company, CounterType.Specification);
+            _processingCount = _reportingStatistic.GetCounter(_company, CounterType.Processing);
             _outgoingCount = _reportingStatistic.GetCounter(_company, CounterType.OutgoingLettersTotal);
             // The incoming count is the sum of two counters. For example, 4 total and 2 new show
             // as 6.
             _incomingCount = _reportingStatistic.GetCounter(_company, CounterType.IncomingLettersTotal) + _reportingStatistic.GetCounter(_company, CounterType.IncomingLettersNew);
-            _errorCount = _reportingStatistic.GetCounter(_company, CounterType.ErrorPackages);
-            _notProcessedCount = _reportingStatistic.GetCounter(_company, CounterType.NotProcessedPackages);
+            _errorCount = _reportingStatistic.GetCounter(_company, CounterType.Error);
+            _notProcessedCount = _reportingStatistic.GetCounter(_company, CounterType.NotProcessed);
             // Attention is the sum of every counter above. For example, dirty 1, rejected 2 and
             // errors 3, with the rest zero, give 6.
             _attentionDocumentsCount = _dirtyCount + _rejectedCount + _errorCount + _specifications + _processingCount +
@@ -766,8 +768,8 @@ namespace LANBEREL.Pfr.Module.Views
             // Root yields only the company title.
             if (!node.Equals(NavigationTreeNodes.Root))
             {
-                sb.AppendFormat("/{0}", EnumDescriptionAttribute.GetEnumDescriptionFrom(NavigationTreeNodes.Default));
-                if (!node.Equals(NavigationTreeNodes.Default))
+                sb.AppendFormat("/{0}", EnumDescriptionAttribute.GetEnumDescriptionFrom(NavigationTreeNodes.None));
+                if (!node.Equals(NavigationTreeNodes.None))
                 {
                     // The two group nodes hang directly under Default. Any other node gets its
                     // group segment inserted first.
@@ -785,7 +787,7 @@ namespace LANBEREL.Pfr.Module.Views
                         {
                             sb.AppendFormat("/{0}", EnumDescriptionAttribute.GetEnumDescriptionFrom(NavigationTreeNodes.AllLetters));
                         }
-                        else if ((NavigationTreeNodes.AllReports & node) == node && !node.Equals(NavigationTreeNodes.Specifications))
+                        else if ((NavigationTreeNodes.AllReports & node) == node && !node.Equals(NavigationTreeNodes.SpecificationRequaredNode))
                         {
                             sb.AppendFormat("/{0}", EnumDescriptionAttribute.GetEnumDescriptionFrom(NavigationTreeNodes.AllReports));
                         }

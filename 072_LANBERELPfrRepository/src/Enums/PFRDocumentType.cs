@@ -165,7 +165,17 @@ namespace LANBEREL.Pfr.Repository.Enums
         OutgoingUKPackage = 15,
         SendPfr = 16,
         PfrXml = 17,
-        PFRInformationCollectionForm = 18
+        PFRInformationCollectionForm = 18,
+        IncomingRequestVR_DP,
+        IncomingRequestVR_OKBUL,
+        InformationRequest,
+        NPF,
+        Notification,
+        OutgoingRequestSNILS_FIOs,
+        OutgoingRequestVR_DP,
+        OutgoingRequestVR_JuridicalPerson,
+        Payment,
+        Reports1r
     }
 
     /// <summary>
@@ -221,7 +231,14 @@ namespace LANBEREL.Pfr.Repository.Enums
         /// Sent plus incoming letters: 32 + 64 = 96.
         /// </summary>
         [EnumDescription( "Письма" )]
-        LettersNodes = 32 + 64
+        LettersNodes = 32 + 64,
+        AllLetters = 1024,
+        AllReports = 2048,
+        AttentionDocuments = 4096,
+        Incoming = 8192,
+        Modules = 16384,
+        Outgoing = 32768,
+        Root = 65536
     }
 
     public enum PFRCheckType
@@ -494,6 +511,49 @@ namespace LANBEREL.Pfr.Repository.Enums
         SZV6_5 = 77,
         SZV6_6 = 78,
         SZV6_7 = 79,
-        SZV_KORR_AdvTransProtocol = 80
+        SZV_KORR_AdvTransProtocol = 80,
+        ArchiveFromPFR,
+        Corrective,
+        CorrectiveSZVMMain,
+        EDOConnectStatement,
+        Emptiness,
+        EmptyMonthForDSV_3,
+        EmptyMonthForSZV_M,
+        ExchangeOutSZV_TD,
+        FLK_PRIBEVIO,
+        FPR_PF,
+        FPR_PRIBEVIO,
+        FioAndSnilsRequest,
+        ISXDO,
+        NotificationONPV,
+        NotificationOfUpdatablePackage,
+        OPFR_MAIL_ATTACHMENT,
+        OPFR_MAIL_BODY,
+        PersonRequestToZENDATRA,
+        PodtverzhdenieOPriemeSvedenij,
+        PodtverzhdenieVKorzine,
+        ProtokolKontrolja,
+        RegisterFormatI,
+        Reports_Month,
+        Reports_Quarter,
+        Reports_Semester,
+        Reports_Year,
+        ResultsProcessingReportDSV_3,
+        ResultsProcessingReportSDV_P,
+        ResultsProcessingReportSZV_K,
+        ResultsProcessingReportSZV_M,
+        SZVMFormatNext,
+        SZVMMain,
+        SZVMSIndexes,
+        Sue_7_Confirm,
+        Sue_7_Propose_Deny,
+        SvedenijaOVyplate_NachalnajaPodacha_CELEVOE,
+        SvedenijaOVyplate_NachalnajaPodacha_VHOD,
+        SvedenijaOZastrahovannyh_NachalnajaPodacha,
+        SvedenijaOZastrahovannyh_PovtornajaPodacha,
+        XmlForReportDSV_3,
+        XmlForReportSZV_M,
+        ZaprosNaOtmenuSvedenijOZastrahovannyh,
+        ZppvPreRetirementRequest
     }
 }

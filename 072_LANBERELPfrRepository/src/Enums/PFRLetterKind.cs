@@ -80,7 +80,10 @@ namespace LANBEREL.Pfr.Repository.Enums
         SIoRUN = 9,
         EMInformationAccruals = 10,
         EMInformationCollectionOnWages = 11,
-        EMInformationIncentivePayments = 12
+        EMInformationIncentivePayments = 12,
+        Awards,
+        Reporting,
+        Started
     }
 
 }

@@ -43,6 +43,10 @@ namespace LANBEREL.Pfr.Repository.Enums
 		/// Провайдер.
 		/// </summary>
 		[EnumDescription("провайдер")]
-		Provider
+		Provider,
+		Applicant,
+		Employee,
+		EmployeeAllowDoc,
+		OrgAllowDoc
 	}
 }

@@ -84,7 +84,7 @@ namespace LANBEREL.Tax.DAL.Entities
         /// <summary>
         /// all true demands every given flag; false accepts any one of them.
         /// </summary>
-        bool GetFlags(MessageFlags flags, bool all);
+        bool GetFlags(MessageFlags flags, bool all = true);
 
         /// <summary>
         /// ToMime and FromMime convert between the entity and a MIME message.

@@ -73,5 +73,8 @@ namespace LANBEREL.Tax.DAL.Enums
 
         [StringValue("ContentFileName", 0)]
         ContentFileName,
+
+        [StringValue("BelongsToMainDoc", 0)]
+        BelongsToMainDoc,
     }
 }

@@ -178,5 +178,9 @@ namespace LANBEREL.Tax.DAL.Enums
 		Inventory = 16,
 
 		Common = 17,
+
+		Monitoring = 18,
+
+		Exonerement = 19,
 	}
 }

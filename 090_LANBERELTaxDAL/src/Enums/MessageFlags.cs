@@ -68,7 +68,15 @@ namespace LANBEREL.Tax.DAL.Enums
 
 		NotViewed = 0x00000400,
 
-		Suspended = 0x00000800
+		Suspended = 0x00000800,
+
+		FoundDecryptError = 0x00001000,
+
+		ReadinessToSendCamtasiaConfirmation = 0x00002000,
+
+		Synchronized = 0x00004000,
+
+		WaitingAutoSent = 0x00008000
 
 	}
 }

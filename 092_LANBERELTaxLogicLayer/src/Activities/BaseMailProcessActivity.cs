@@ -109,7 +109,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 if (messages.Count() > 0)
                     foreach (var item in messages)
                     {
-                        var isReprocessing = item.GetFlags(MessageFlags.FoundError) || item.GetFlags(MessageFlags.FoundDecryptError);
+                        var isReprocessing = item.GetFlags(MessageFlags.ProcessError) || item.GetFlags(MessageFlags.FoundDecryptError);
                         progress.ReportProgress(isReprocessing ? "Переобработка ошибочного сообщения..." : "Обработка необработанного сообщения...");
 
                         // The counter is lowered before the halt check, so a message reached after

@@ -549,7 +549,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                         var fileName = Path.Combine(obrDir, files.First());
                         // Directory.GetFiles returns full paths already, so this Combine yields
                         // the same path; a repeated name throws on Add as a duplicate key.
-                        result.Add(fileName, AttachmentType.Other);
+                        result.Add(fileName, AttachmentType.Nonformal);
                     }
                     else
                     {
@@ -704,7 +704,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     // A named but absent file stops the run, while an empty name is ignored.
                     if (File.Exists(fileName))
                     {
-                        result.Add(fileName, AttachmentType.Buh);
+                        result.Add(fileName, AttachmentType.Note);
                     }
                     else
                     {
@@ -722,7 +722,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     var fileName = GetAttachPath(buhDir, name);
                     if (File.Exists(fileName))
                     {
-                        result.Add(fileName, AttachmentType.Audit);
+                        result.Add(fileName, AttachmentType.AuditReport);
                     }
                     else
                     {
@@ -740,7 +740,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     var fileName = GetAttachPath(buhDir, name);
                     if (File.Exists(fileName))
                     {
-                        result.Add(fileName, AttachmentType.Zam);
+                        result.Add(fileName, AttachmentType.AuditUnion);
                     }
                     else
                     {
@@ -924,7 +924,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 if (File.Exists(fileName))
                 {
                     // The dictionary is keyed by path, so the same file named twice throws on Add.
-                    attachs.Add(fileName, AttachmentType.Buh);
+                    attachs.Add(fileName, AttachmentType.Note);
                 }
                 else
                 {
@@ -1037,7 +1037,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     if (files.Count() == 1)
                     {
                         var fileName = Path.Combine(jalobaDir, files.First());
-                        result.Add(fileName, AttachmentType.Other);
+                        result.Add(fileName, AttachmentType.Nonformal);
                     }
                     else
                     {

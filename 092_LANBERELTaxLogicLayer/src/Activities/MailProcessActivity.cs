@@ -57,7 +57,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
 		protected override IEnumerable<IMessage> GetMessagesToDispatch()
 		{
-			var flag = _reprocessFlag ? MessageFlags.FoundError : MessageFlags.First;//При переобработке выбираем ошибочные(FoundError) иначе необработанные(First)
+			var flag = _reprocessFlag ? MessageFlags.ProcessError : MessageFlags.Received;//При переобработке выбираем ошибочные(ProcessError) иначе необработанные(Received)
 			var specification = new TaxMessageQueryParam
 			{
 				RelatedConnectionsIdentifiers = new List<string> { _connection.Identifier.ToString() },

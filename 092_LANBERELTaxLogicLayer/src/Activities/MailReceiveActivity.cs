@@ -383,7 +383,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
                         _registerSession.Registrate(StartDate, EndDate,
                             _connection.Company.Identifier, message,
-                            LANBEREL.Repository.Enums.ModuleType.Tax, SessionMode.External);
+                            LANBEREL.Repository.Enums.ModuleType.Tax, SessionMode.Receive);
                     }
                 }
             }

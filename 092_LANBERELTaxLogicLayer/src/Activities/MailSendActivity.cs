@@ -167,7 +167,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                        _connection.Company.Identifier,
                        sessionDetails,
                        ModuleType.Tax,
-                       SessionMode.Auto);
+                       SessionMode.Send);
             }
         }
 
@@ -322,7 +322,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
                                 if (transfer.RelatedMessageIdentifier.HasValue)
                                 {
-                                    message.Flags = MessageFlags.ReadinessToSendCamtasiaConfirmation;
+                                    message.Flags = (int)MessageFlags.ReadinessToSendCamtasiaConfirmation;
                                     messageRepository.Save(message);
                                 }
 
@@ -345,7 +345,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
                         // This flag excludes the message from the next transfer query, so the
                         // transfer is not sent again.
-                        message.Flags = MessageFlags.Synchronized;
+                        message.Flags = (int)MessageFlags.Synchronized;
 
                         if (document != null)
                         {

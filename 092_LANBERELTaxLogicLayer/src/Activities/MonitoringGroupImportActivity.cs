@@ -89,7 +89,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     att.ContentType = _contentTypeService.ContentTypeByExtension(Path.GetExtension(fileName));
                     // Each group node must carry an НаимДок attribute. It becomes the act name of
                     // every attachment in the group.
-                    att.CommonAttachData = new Dictionary<AttachmentParam, object>() { { AttachmentParam.ActSpecialNumber, groupId }, { AttachmentParam.ActName, node.Attributes["НаимДок"].Value } };
+                    att.CommonAttachData = new Dictionary<AttachmentParam, object>() { { AttachmentParam.GroupId, groupId }, { AttachmentParam.DocName, node.Attributes["НаимДок"].Value } };
                     // The same stream may be copied for several matching tags, so it is rewound
                     // before each copy.
                     attachmentContent.Position = 0;

@@ -149,9 +149,9 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     attachment.Knd = node.Attributes["КНДДок"].Value;
                     attachment.CommonAttachData = new Dictionary<AttachmentParam, object>()
                     {
-                        { AttachmentParam.GroupMark, groupId },
-                        {AttachmentParam.Name, node.Attributes["НаимДок"].Value},
-                        {AttachmentParam.KndKnd,attachment.Knd}
+                        { AttachmentParam.GroupId, groupId },
+                        {AttachmentParam.DocName, node.Attributes["НаимДок"].Value},
+                        {AttachmentParam.KNDCode,attachment.Knd}
                     };
                     // The same stream may be copied several times, once per matching tag and
                     // parent, so it is rewound before each copy.

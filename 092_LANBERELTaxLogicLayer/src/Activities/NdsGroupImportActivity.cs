@@ -333,7 +333,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     isZip = true;
                     displayedFileName = displayedFileName.Substring(0, displayedFileName.Length - 4);
                 }
-                var attachment = ndsDocument.AddAttachments(displayedFileName, AttachmentType.Usual);
+                var attachment = ndsDocument.AddAttachments(displayedFileName, AttachmentType.Nonformal);
                 attachment.CommonAttachData.Add(AttachmentParam.BelongsToMainDoc, "true");
                 progress.ReportProgress(Resources.Tax.Text.NdsGroupImportActivity_ImportAttachment.SetParams(i, count, displayedFileName));
                 using (var attachFileStream = File.OpenRead(attachFileName))

@@ -278,7 +278,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                                                                          .WithDocumentContentType(DocumentContentType.DeclarationForZENDATRA)
                                                                          .ForRoute(targetRoute)
                                                                          .Done();
-            ndsDocument.Order693ContentType = ContentType.Parameters;
+            ndsDocument.Order693ContentType = ContentType.Xml;
             // The stored name is built from the transformed file name for this connection and
             // route, not the name found on disk.
             ndsDocument.Name = ndsDocument.OriginalName = _fileNameTransforms.GetTransformXmlFileName(_ndsFileName, connection, targetRoute).ToString();
@@ -328,7 +328,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                                         ICollection<IDocument> includedDocuments, 
                                         IDocument ndsDocument)
         {
-            IDocumentSaveManager saveManager;
+            WorkWithDocuments.IDocumentSaveStrategy saveManager;
 
             var additionalParams = new ParamsCatalog<DocumentSaveParams>();
             // The name generator is passed as a delegate so the save manager can recompute the
@@ -372,7 +372,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                                                              .Done();
                 document.Name = document.OriginalName = _fileNameTransforms.GetTransformXmlFileName(fileName, connection, ndsDocument.RelatedRoute).ToString();
                 document.TopDocument = ndsDocument;
-                document.Order693ContentType = ContentType.Parameters;
+                document.Order693ContentType = ContentType.Xml;
                 
                 progress.ReportProgress(Resources.Tax.Text.NdsGroupImportActivity_ImportAttachment.SetParams(number, count, fileName));
                 // A section name that resolves to a path outside the declaration folder yields

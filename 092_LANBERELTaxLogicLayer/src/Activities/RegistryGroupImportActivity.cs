@@ -142,7 +142,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             IConnection targetConnection;
             ITaxRoute targetRoute;
             GetConnectionAndRoute(importParams.CompanyInn, importParams.CompanyKpp, _registryFileName, out targetConnection, out targetRoute);
-            using (var scope = _uowService.GetReadWriteScope(forceContextCreation: false))
+            using (var scope = _uowService.GetReadWriteScope(false))
             {
                 IList<IDocument> attachments;
                 var document = CreateDocument(progress, importParams.RegistryFilePath, importParams.AttachFilePathes, importParams.Knd, importParams.Version, targetRoute, targetConnection, out attachments);
@@ -181,7 +181,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             var document = _dalFacade.Repositories.DocumentRepository.CreateNew().CreationDate(DateTime.Now)
                 .Knd(knd).Version(version.ToDecimal()).WithDocumentContentType(
                     DocumentContentType.Declaration).ForRoute(targetRoute).Done();
-            document.Order693ContentType = ContentType.Registries;
+            document.Order693ContentType = ContentType.Xml;
             document.Name = document.OriginalName = _fileNameTransforms.GetTransformXmlFileName(_registryFileName.ToString(), targetConnection, targetRoute).ToString();
             // The route tax code must parse as an integer, or int.Parse throws. An empty
             // one-window code becomes relay code 0.
@@ -223,7 +223,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 var attachment = _dalFacade.Repositories.DocumentRepository.CreateNew().CreationDate(DateTime.Now).WithDocumentContentType(DocumentContentType.XmlDeclarationAttachment).ForRoute(document.RelatedRoute).Done();
                 attachment.Name = attachment.OriginalName = _fileNameTransforms.GetTransformXmlFileName(fileName, connection, document.RelatedRoute).ToString();
                 attachment.TopDocument = document;
-                attachment.Order693ContentType = ContentType.Registries;
+                attachment.Order693ContentType = ContentType.Xml;
                 using (var attachFileStream = File.OpenRead(attachPath))
                 {
                     attachFileStream.StreamCopyTo(attachment.Content, 32768);

@@ -99,8 +99,8 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                     attachment.ContentType = _contentTypeService.ContentTypeByExtension(Path.GetExtension(fileName));
                     attachment.CommonAttachData = new Dictionary<AttachmentParam, object>
               {
-                {AttachmentParam.GroupAttachmentId, groupId},
-                {AttachmentParam.GroupAttachmentName, node.Attributes["НаимДок"].Value}
+                {AttachmentParam.GroupId, groupId},
+                {AttachmentParam.DocName, node.Attributes["НаимДок"].Value}
               };
                     // The same stream is copied once per match, so it is rewound each time.
                     attachmentContent.Position = 0;

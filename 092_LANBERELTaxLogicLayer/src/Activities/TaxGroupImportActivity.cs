@@ -170,8 +170,8 @@ namespace LANBEREL.Tax.LogicLayer.Activities
         {
             // Progress is reported for each copied block. IsHalted is checked during the copy so a
             // halt can stop a long file partway through.
-            content.StreamCopyTo(document.Content, progressBlockSizeCallback: (p => { progress.ReportProgress(p); }),
-                isHaltedCallback: () => IsHalted);
+            content.StreamCopyTo(document.Content, progressReportCallback: (p => { progress.ReportProgress(p); }),
+                isHalted: () => IsHalted);
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             IDocument document;
             // Creating the document, its reporting data, the save and the statistics counter all
             // run inside one read-write scope.
-            using (var scope = _uowService.GetReadWriteScope(callBaseMethod: false))
+            using (var scope = _uowService.GetReadWriteScope(false))
             {
                 // CreateDocument returns null when the import is halted mid-copy. That null then
                 // reaches GetReportingDataInfos and document.ClearReportingDatas.

@@ -84,7 +84,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
                     // An empty server response is reported as an error and leaves the existing
                     // file untouched, rather than wiping the local dictionary.
-                    var taxAllDepartmentCodes = service.Proxy.GetSONODictionary().ToList();
+                    var taxAllDepartmentCodes = service.Proxy.GetTaxAllDepartmentCodes().ToList();
                     if (taxAllDepartmentCodes == null || taxAllDepartmentCodes.Count <= 0)
                     {
                         progress.ReportError(new ApplicationException("Не были получены обновления кодов СОНО!"));

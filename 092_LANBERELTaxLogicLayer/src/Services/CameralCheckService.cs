@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LANBEREL.CameralCheckModel.Entities;
+using LANBEREL.CameralCheckModel.Services;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
@@ -128,6 +129,7 @@ namespace LANBEREL.Tax.LogicLayer.Services
                     _uowService, 
                     _searchParamSvc, 
                     selectSingleDeclaration);
+                environment.SetDocument(document);
 
                 var result = declaration.Execute(environment, document, relatedDocuments);
                 results.AddRange(result);

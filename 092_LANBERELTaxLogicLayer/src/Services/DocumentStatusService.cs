@@ -48,7 +48,7 @@ namespace LANBEREL.Tax.LogicLayer.Services
             // content documents save themselves and then recompute their top document.
             if (IsExchangedDocument(document))
             {
-                using (var scope = _uowService.GetScope(DAL.UOW.TaxUnitOfWorkScopeTransactionOptions.Default))
+                using (var scope = _uowService.GetScope(LANBEREL.UnitOfWork.UnitOfWorkScopeTransactionOptions.Default))
                 {
                     var documentRepo = _dalfacade.Repositories.DocumentRepository;
 
@@ -109,7 +109,7 @@ namespace LANBEREL.Tax.LogicLayer.Services
         /// <param name="connection">Подключение по которому нужно обновить статус</param>
         private void RefreshTopDocument(IDocument topDocument, IConnection connection)
         {
-            using (var scope = _uowService.GetScope(DAL.UOW.TaxUnitOfWorkScopeTransactionOptions.Default))
+            using (var scope = _uowService.GetScope(LANBEREL.UnitOfWork.UnitOfWorkScopeTransactionOptions.Default))
             {
                 var repo = _dalfacade.Repositories.DocumentRepository;
                 // Reloaded so the comparison below uses the stored state rather than a possibly

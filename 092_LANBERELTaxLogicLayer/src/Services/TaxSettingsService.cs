@@ -47,7 +47,7 @@ namespace LANBEREL.Tax.LogicLayer.Services
         {
             get
             {
-                return SettingsScope.Form;
+                return SettingsScope.Tax;
             }
         }
 

@@ -113,19 +113,19 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
 
         public void MapToDTO(IDocument local, DocumentDTO dto)
         {
-            dto.AcceptState = (int)local.AcceptState;
-            dto.CheckState = (int)local.CheckState;
-            dto.ContentType = (int)local.ContentType;
+            dto.AcceptState = local.AcceptState;
+            dto.CheckState = local.CheckState;
+            dto.ContentType = local.ContentType;
             dto.CreationDate = local.CreationDate;
             dto.CryptDate = local.CryptDate;
             dto.Description = local.Description;
-            dto.Direction = (int)local.Direction;
+            dto.Direction = local.Direction;
             dto.IsError = local.IsError;
             dto.IsReceived = local.IsReceived;
             dto.IsWaiting = local.IsWaiting;
             dto.Knd = local.Knd;
             dto.Name = local.Name;
-            dto.Order693ContentType = (int)local.Order693ContentType;
+            dto.Order693ContentType = local.Order693ContentType;
             dto.OriginalName = local.OriginalName;
             dto.PostServerConfirmDate = local.PostServerConfirmDate;
             dto.RelayTaxDepartmentCode = local.RelayTaxDepartmentCode;
@@ -141,19 +141,19 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
 
         public void MapFromDTO(IDocument local, DocumentDTO dto)
         {
-            local.AcceptState = (LANBEREL.Tax.DAL.Enums.DocumentAcceptState)dto.AcceptState;
-            local.CheckState = (LANBEREL.Repository.Enums.CheckDocumentState)dto.CheckState;
-            local.ContentType = (LANBEREL.Tax.DAL.Enums.DocumentContentType)dto.ContentType;
+            local.AcceptState = dto.AcceptState;
+            local.CheckState = dto.CheckState;
+            local.ContentType = dto.ContentType;
             local.CreationDate = dto.CreationDate;
             local.CryptDate = dto.CryptDate;
             local.Description = dto.Description;
-            local.Direction = (LANBEREL.Infrastructure.DAL.Enums.Direction)dto.Direction;
+            local.Direction = dto.Direction;
             local.IsError = dto.IsError;
             local.IsReceived = dto.IsReceived;
             local.IsWaiting = dto.IsWaiting;
             local.Knd = dto.Knd;
             local.Name = dto.Name;
-            local.Order693ContentType = (LANBEREL.Tax.Repository.Enums.ContentType)dto.Order693ContentType;
+            local.Order693ContentType = dto.Order693ContentType;
             local.OriginalName = dto.OriginalName;
             local.PostServerConfirmDate = dto.PostServerConfirmDate;
             local.RelayTaxDepartmentCode = dto.RelayTaxDepartmentCode;
@@ -196,16 +196,16 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                         BinaryFormatter formatter = new BinaryFormatter();
                         formatter.Serialize(stream, kv.Value);
                         stream.Position = 0;
-                        lst.Add(new AdditionalAttachmentDataDTO { Type = (int)kv.Key, Content = stream.ToArray() });
+                        lst.Add(new AdditionalAttachmentDataDTO { Type = kv.Key, Content = stream.ToArray() });
                     }
                 }
             }
             dto.CommonAttachData = lst.ToArray();
-            dto.ContentType = (int)local.ContentType;
+            dto.ContentType = local.ContentType;
             dto.CreationDate = local.CreationDate;
             dto.Name = local.Name;
             dto.OriginalName = local.OriginalName;
-            dto.Type = (int)local.Type;
+            dto.Type = local.Type;
             dto.Identifier = local.Identifier.ToString();
             dto.Knd = local.Knd;
             dto.Version = local.Version;
@@ -222,15 +222,15 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                     using (MemoryStream stream = new MemoryStream(el.Content))
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
-                        local.CommonAttachData.Add((LANBEREL.Tax.DAL.Enums.AttachmentParam)el.Type, formatter.Deserialize(stream));
+                        local.CommonAttachData.Add(el.Type, formatter.Deserialize(stream));
                     }
                 }
             }
-            local.ContentType = (LANBEREL.Tax.Repository.Enums.ContentType)dto.ContentType;
+            local.ContentType = dto.ContentType;
             local.CreationDate = dto.CreationDate;
             local.Name = dto.Name;
             local.OriginalName = dto.OriginalName;
-            local.Type = (LANBEREL.Tax.DAL.Enums.AttachmentType)dto.Type;
+            local.Type = dto.Type;
             local.Identifier = new Guid(dto.Identifier);
             local.Knd = dto.Knd;
             local.Version = dto.Version;
@@ -248,7 +248,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
     {
         public void MapToDTO(IHistoryRecord local, HistoryRecordDTO dto)
         {
-            dto.Action = (DocumentHistoryAction)local.Action;
+            dto.Action = local.Action;
             dto.Date = local.Date;
             dto.Details = local.Details;
             dto.Identifier = local.Identifier.ToString();
@@ -256,7 +256,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
         }
         public void MapFromDTO(IHistoryRecord local, HistoryRecordDTO dto)
         {
-            local.Action = (LANBEREL.Tax.DAL.Enums.DocumentHistoryAction)dto.Action;
+            local.Action = dto.Action;
             local.Date = dto.Date;
             local.Details = dto.Details;
             local.Identifier = new Guid(dto.Identifier);
@@ -286,7 +286,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
             dto.ErrorDescription = local.ErrorDescription;
             dto.IsValid = local.IsValid;
             dto.Name = local.Name;
-            dto.SignerRole = (SignerRole)local.SignerRole;
+            dto.SignerRole = local.SignerRole;
             dto.Identifier = local.Identifier.ToString();
         }
         public void MapFromDTO(ISignature local, SignatureDTO dto)
@@ -296,7 +296,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
             local.ErrorDescription = dto.ErrorDescription;
             local.IsValid = dto.IsValid;
             local.Name = dto.Name;
-            local.SignerRole = (LANBEREL.Tax.DAL.Enums.SignerRole)dto.SignerRole;
+            local.SignerRole = dto.SignerRole;
             local.Identifier = new Guid(dto.Identifier);
         }
         public SignatureDTO GetDTO(ISignature local)
@@ -314,7 +314,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
             dto.BodyText = local.BodyText;
             dto.ContentDisposition_FileName = local.ContentDisposition_FileName;
             dto.Date = local.Date;
-            dto.Direction = (int)local.Direction;
+            dto.Direction = local.Direction;
             dto.Flags = local.Flags;
             dto.FromEmail = local.FromEmail;
             dto.FromName = local.FromName;
@@ -340,7 +340,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
             local.BodyText = dto.BodyText;
             local.ContentDisposition_FileName = dto.ContentDisposition_FileName;
             local.Date = dto.Date;
-            local.Direction = (LANBEREL.Infrastructure.DAL.Enums.Direction)dto.Direction;
+            local.Direction = dto.Direction;
             local.Flags = dto.Flags;
             local.FromEmail = dto.FromEmail;
             local.FromName = dto.FromName;

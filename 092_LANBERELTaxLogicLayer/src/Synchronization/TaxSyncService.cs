@@ -641,8 +641,8 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                             skip++;
                             progress.ReportProgress(string.Format("Обработка транзакции {0}", skip));
                             var transactions = topExchange.RelatedDocuments.Where(
-                                                t => (int)t.ContentType == transactionDTO.Key.ContentType &&
-                                                     transactionDTO.Key.Direction == (int)t.Direction).ToList();
+                                                t => t.ContentType == transactionDTO.Key.ContentType &&
+                                                     transactionDTO.Key.Direction == t.Direction).ToList();
 
                             document =
                                 transactions.FirstOrDefault(

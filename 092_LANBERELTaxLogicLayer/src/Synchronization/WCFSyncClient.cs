@@ -214,7 +214,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
             {
                 // История
                 foreach (var historyRecord in _wcfClient.Proxy.GetHistoryRecordsForExchange(serialNumber))
-                    document.AddHistoryRecord((LANBEREL.Tax.DAL.Enums.DocumentHistoryAction)historyRecord.Action, historyRecord.Date, historyRecord.Details);
+                    document.AddHistoryRecord(historyRecord.Action, historyRecord.Date, historyRecord.Details);
 
                 // Контент
                 GetContent(document.Content, b => _wcfClient.Proxy.GetDocumentContent(serialNumber, b));
@@ -224,7 +224,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                 // Приложенные файлы
                 foreach (var attachmentDTO in _wcfClient.Proxy.GetAttachmentsFor(serialNumber))
                 {
-                    var attachment = document.AddAttachments(attachmentDTO.Name, (LANBEREL.Tax.DAL.Enums.AttachmentType)attachmentDTO.Type);
+                    var attachment = document.AddAttachments(attachmentDTO.Name, attachmentDTO.Type);
                     _attachmentMapper.MapFromDTO(attachment, attachmentDTO);
 
                     GetContent(attachment.Content, b => _wcfClient.Proxy.GetAttachmentContent(attachmentDTO.SerialNumber.Value, b));

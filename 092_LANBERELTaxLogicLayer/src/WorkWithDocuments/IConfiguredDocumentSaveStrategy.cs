@@ -17,6 +17,6 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
         /// <summary>
         /// Saves current content; needRefreshIdentifiers asks for identifiers to be rebuilt.
         /// </summary>
-        void SaveDocument(IDocument document,  Action<IDocument> afterUpdateAction, bool needRefreshIdentifiers);
+        void SaveDocument(IDocument document,  Action<IDocument> afterUpdateAction, bool needRefreshIdentifiers = true);
     }
 }

@@ -27,7 +27,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
             var mainRes = new DocumentCanSaveResult();
 
             // The search service is not used; only the catalog value decides the result.
-            if ((_catalog.GetParameter(LANBEREL.FormInfrastructure.FormParams.FormParams.Tax.КодНО) as string).IsNullEmpty())
+            if ((_catalog.GetParameter(LANBEREL.FormInfrastructure.FormParams.FormParams.Tax.taxFinancialSecurityTypeCode) as string).IsNullEmpty())
             {
                 mainRes.AddErrorDescription(Text.ErrMissingFinancialSecurityCode);
             }

@@ -26,6 +26,14 @@ namespace LANBEREL.Utility.Collections
             }
         }
 
+        /// <summary>
+        /// The keys the catalog holds.
+        /// </summary>
+        public IEnumerable<TKey> Keys
+        {
+            get { return _parameters.Keys; }
+        }
+
         public IParamsCatalog<TKey> AddParameter(TKey key, object value)
         {
             _parameters[key] = value;

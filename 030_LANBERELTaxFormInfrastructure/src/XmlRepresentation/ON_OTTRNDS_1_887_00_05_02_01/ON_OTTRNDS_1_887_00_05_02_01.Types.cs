@@ -20,6 +20,45 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_OTTRNDS_1_887_00_
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public enum ЖУчПСтрТипКодВидСд {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1")]
+        Item1,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("2")]
+        Item2,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("3")]
+        Item3,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("4")]
+        Item4,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1009")]
+        Item1009,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1010")]
+        Item1010,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1011")]
+        Item1011,
+
+        /// <remarks/>
+        Реал_ТМЦ,
+
+        /// <remarks/>
+        СМР,
+
+        /// <remarks/>
+        Усл_Произв,
+
+        /// <remarks/>
+        Усл_РАД,
     }
 
     /// <remarks/>

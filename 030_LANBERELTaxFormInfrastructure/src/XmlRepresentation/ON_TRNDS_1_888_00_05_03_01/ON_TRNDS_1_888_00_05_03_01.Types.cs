@@ -88,6 +88,17 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_TRNDS_1_888_00_05
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public enum ФайлДокументПрилТребНДССведРазд11ЖУчПолучСчФСтрКодВидСд {
+        /// <remarks/>
+        Реал_ТМЦ,
+
+        /// <remarks/>
+        СМР,
+
+        /// <remarks/>
+        Усл_Произв,
+
+        /// <remarks/>
+        Усл_РАД,
     }
 
     /// <remarks/>

@@ -88,6 +88,21 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_TRNDS_1_888_00_05
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public enum ФайлДокументПрилТребНДССведРазд11ЖУчПолучСчФСтрКодВидСд {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1")]
+        Item1,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1009")]
+        Item1009,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1010")]
+        Item1010,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1011")]
+        Item1011,
     }
 
     /// <remarks/>

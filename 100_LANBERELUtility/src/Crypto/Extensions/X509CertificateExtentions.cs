@@ -81,6 +81,24 @@ namespace LANBEREL.Utility.Crypto.Extensions
         }
 
         /// <summary>
+        /// Помещает сертификат в хранилище <paramref name="storeName"/> текущего пользователя, если его там ещё нет.
+        /// </summary>
+        public static void Install(this X509Certificate2 certificate, string storeName)
+        {
+            var store = new X509Store(storeName, StoreLocation.CurrentUser);
+            try
+            {
+                store.Open(OpenFlags.ReadWrite);
+                if (store.Certificates.Find(X509FindType.FindByThumbprint, certificate.Thumbprint, false).Count == 0)
+                    store.Add(certificate);
+            }
+            finally
+            {
+                store.Close();
+            }
+        }
+
+        /// <summary>
         /// The certificate with the thumbprint (spaces and case ignored) in an existing store; null otherwise.
         /// </summary>
         private static X509Certificate2 Find(string thumbprint, string storeName, StoreLocation location)

@@ -32,6 +32,7 @@ namespace LANBEREL.Repository.Enums
     /// Differs from RequestError: the request went through, but registration on the server failed.
     /// </summary>
     [StringValue("Ошибка регистрации подключения на сервере")]
-    ErrorRegistration
-  }
+    ErrorRegistration,
+    NotAllowedRegister
+}
 }

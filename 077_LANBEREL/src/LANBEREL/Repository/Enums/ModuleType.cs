@@ -75,5 +75,11 @@ namespace LANBEREL.Repository.Enums
     RSBU,
     OtherEco,
     HiddenMessagesArchive,
+    LkPprb,
+    PFR_DECLARATION,
+    PfrExchange,
+    PfrReportManagement,
+    SelfRegisterEdit,
+    UchetKonvert
   }
 }

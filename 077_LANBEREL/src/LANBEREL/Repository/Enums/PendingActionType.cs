@@ -12,6 +12,8 @@ namespace LANBEREL.Repository.Enums
     UpdateUsers = 5,
     LongOperation = 6,
     ActionByParams = 7,
-    ActionByParamsSynch = 8
-  }
+    ActionByParamsSynch = 8,
+    Edo = 9,
+    DataUpdate
+}
 }

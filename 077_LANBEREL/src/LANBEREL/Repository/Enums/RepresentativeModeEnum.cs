@@ -43,5 +43,9 @@ namespace LANBEREL.Repository.Enums
     /// Представитель по учредительным документам.
     /// </summary>
     ProxyFoundingDocument = 10,
+    As3PfrDop,
+    FromAsDopPfr,
+    Procuracy,
+    TELEPHONOGRAM
   }
 }

@@ -20,6 +20,7 @@ namespace LANBEREL.Repository.Enums
     /// <summary>
     /// Заявление о назначении страховой пенсии и (или) накопительной пенсии
     /// </summary>
-    PfrPreRetirement
+    PfrPreRetirement,
+    VR
   }
 }

@@ -10,6 +10,8 @@ namespace LANBEREL.Repository.Enums
     [StringValue("My")]
     Private = 1,
     [StringValue("AddressBook")]
-    Public = 2
+    Public = 2,
+    AddressBook,
+    LocalMachine
   }
 }

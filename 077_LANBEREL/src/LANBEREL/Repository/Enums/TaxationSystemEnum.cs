@@ -62,6 +62,10 @@ namespace LANBEREL.Repository.Enums
     [XmlEnum("Индивидуальный предприниматель с наёмными работниками")]
     [StringValue("Индивидуальный предприниматель с наёмными работниками")]
     IndividualWithWorkers = 1 << 3,
-    Branch = 1 << 4
+    Branch = 1 << 4,
+    MO = 1 << 5,
+    GosOrg = 1 << 6,
+    LiquidationOnActivity = 1 << 7,
+    NoChoiceIndividual = 1 << 8
   }
 }

@@ -10,5 +10,11 @@ namespace LANBEREL.Repository.Enums
 
     Manual = 0x02,
     FromDownload2Base = 0x04,
+    ByDemand = 0x08,
+    SettingsOnConfigure = 0x10,
+    SaveTransient = 0x20,
+    Auto = 0x40,
+    Found = 0x80,
+    Upsert = 0x100
   }
 }

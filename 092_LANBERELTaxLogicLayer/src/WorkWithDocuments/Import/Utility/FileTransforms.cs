@@ -48,5 +48,30 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import.Utility
     {
       TransformXmlTaxFile(input, output, ref idFile, changeId, representative);
     }
+
+    /// <summary>
+    /// Copies a text tax file (lines "Name:Value" in code page 866); the identifier line
+    /// (ИдФайл:) is handled as in <see cref="TransformXmlTaxFile"/>.
+    /// </summary>
+    public static void TransformTextTaxFile(Stream input, Stream output, int counter, ref string idFile, bool changeId, string inn, string kpp, string senderInn, string fileKpp)
+    {
+      const string idPrefix = FileIdAttribute + ":";
+      var encoding = Encoding.GetEncoding(866);
+      var reader = new StreamReader(input, encoding);
+      var writer = new StreamWriter(output, encoding);
+      string line;
+      while ((line = reader.ReadLine()) != null)
+      {
+        if (line.StartsWith(idPrefix))
+        {
+          if (changeId)
+            line = idPrefix + idFile;
+          else
+            idFile = line.Substring(idPrefix.Length);
+        }
+        writer.Write(line + "\r\n");
+      }
+      writer.Flush();
+    }
   }
 }

@@ -115,8 +115,8 @@ namespace LANBEREL.Fsgs.Module.Views
 
                 // FinishDate is in UTC, but the history record below uses local time.
                 exchange.FinishDate = DateTime.UtcNow;
-                exchange.Status = TORDALOR.FSGS.DAL.Enums.DocumentExchangeStatus.NotReadyConfirmed;
-                exchange.Category = IsAcceptedStatus ? DocumentExchangeCategory.Performed : DocumentExchangeCategory.Deleted;
+                exchange.Status = TORDALOR.FSGS.DAL.Enums.DocumentExchangeStatus.Done;
+                exchange.Category = IsAcceptedStatus ? DocumentExchangeCategory.ReportAccepted : DocumentExchangeCategory.ReportDeclined;
                 exchange.Comment = Comment;
                 exchange.Viewed = false;
                 exchange.AddHistoryRecord(DocumentHistoryAction.ChangeState, DateTime.Now, Comment);
@@ -127,10 +127,10 @@ namespace LANBEREL.Fsgs.Module.Views
 
             // The log entry is written after the commit, so it only follows a successful save;
             // First() requires at least one transaction on the exchange.
-            _userHistoryService.WriteHistory(UserActionType.ConfirmLockFile, string.Format("Id={0},ExchangeID={1},FileName={2}", exchange.Identifier, exchange.ExchangeID, exchange.Transactions.First().MainDocument.FileName));
+            _userHistoryService.WriteHistory(UserActionType.ManualChangeState, string.Format("Id={0},ExchangeID={1},FileName={2}", exchange.Identifier, exchange.ExchangeID, exchange.Transactions.First().MainDocument.FileName));
 
             // Statistics are only moved between category counters when the category actually
-            // changed, for example Performed to Performed is skipped.
+            // changed, for example ReportAccepted to ReportAccepted is skipped.
             if (exchange.Category != oldCategory)
             {
 

@@ -261,8 +261,7 @@ namespace LANBEREL.Fsgs.Module.Views
             DialogRequest.Raise(host);
             _regionManager.RequestNavigate(host.RegionName, CommonViewNames.ProgressReportView);
 
-            // NoCleanBefore is passed so existing templates are left in place during the update.
-            IUpdateActivity activity = _activitiesSet.GetUpdateFormsActivity(UpdateMode.NoCleanBefore);
+            IUpdateActivity activity = _activitiesSet.GetUpdateFormsActivity(UpdateMode.Update);
 
             // Updating meta form summaries after update performed
             var completedActions = new Dictionary<IActivity, Action>

@@ -99,16 +99,16 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
         public IDocumentInfo GetInfoAbout(IDocument document)
         {
             // Unsaved changes open in edit mode; otherwise the document opens as a preview.
-            var viewMode = document.IsDirty ? ViewMode.Edit : ViewMode.PreView;
+            var viewMode = document.IsDirty ? ViewMode.Edit : ViewMode.View;
             var connection = GetConnectionFor(document);
 
             var documentInfo = new DocumentInfo(
                 document.CreationDate,
                 document.Type.FriendlyName(),
                 document.Identifier.ToString(),
-                ModuleType.PRIBEVIO,
+                ModuleType.Pribevio,
                 connection.Company,
-                LANBEREL.Infrastructure.DAL.Enums.StatementStatus.Created,
+                LANBEREL.Infrastructure.DAL.Enums.StatementStatus.NotSent,
                 document.Type.FriendlyName(),
                 string.Empty,
                 null,
@@ -127,15 +127,15 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
         /// </summary>
         public IDocumentInfo GetInfoAbout(IDocument document, IConnection connection)
         {
-            var viewMode = document.IsDirty ? ViewMode.Edit : ViewMode.PreView;
+            var viewMode = document.IsDirty ? ViewMode.Edit : ViewMode.View;
 
             var documentInfo = new DocumentInfo(
                 document.CreationDate,
                 document.Type.FriendlyName(),
                 document.Identifier.ToString(),
-                ModuleType.PRIBEVIO,
+                ModuleType.Pribevio,
                 connection.Company,
-                LANBEREL.Infrastructure.DAL.Enums.StatementStatus.Created,
+                LANBEREL.Infrastructure.DAL.Enums.StatementStatus.NotSent,
                 document.Type.FriendlyName(),
                 string.Empty,
                 null,
@@ -154,16 +154,16 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
         /// </summary>
         public IDocumentInfo GetInfoWithCheck(IDocument document)
         {
-            var viewMode = document.IsDirty ? ViewMode.Edit : ViewMode.PreView;
+            var viewMode = document.IsDirty ? ViewMode.Edit : ViewMode.View;
             var connection = GetConnectionFor(document);
 
             var documentInfo = new DocumentInfo(
                 document.CreationDate,
                 document.Type.FriendlyName(),
                 document.Identifier.ToString(),
-                ModuleType.PRIBEVIO,
+                ModuleType.Pribevio,
                 connection.Company,
-                LANBEREL.Infrastructure.DAL.Enums.StatementStatus.Created,
+                LANBEREL.Infrastructure.DAL.Enums.StatementStatus.NotSent,
                 document.Type.FriendlyName(),
                 string.Empty,
                 null,
@@ -245,7 +245,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
         {
             // Only documents still in Created status can be deleted; for any other status no
             // delete action is offered and null is returned.
-            if (repInfo.Status != LANBEREL.Infrastructure.DAL.Enums.StatementStatus.Created)
+            if (repInfo.Status != LANBEREL.Infrastructure.DAL.Enums.StatementStatus.NotSent)
                 return null;
 
             return confirmAction =>

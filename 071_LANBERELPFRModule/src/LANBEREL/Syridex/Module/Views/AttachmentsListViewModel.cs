@@ -25,6 +25,7 @@ namespace LANBEREL.Pfr.Module.Views
     using LANBEREL.Utility.Extensions;
     using LANBEREL.Utility.Interactions;
     using LANBEREL.Utility.MVVM;
+    using LANBEREL.Utility.WPF.Commands;
     using UnitOfWork;
 
     /// <summary>

@@ -186,7 +186,7 @@ namespace LANBEREL.Pfr.Module.Views
                 // Reloading inside the scope adds the record to the stored state of the exchange,
                 // not to the copy held in the module parameters.
                 exchange = _syridexDal.Repositories.ExchangeRepository.Reload(exchange);
-                exchange.AddPfrHistoryRecord(DocumentExchangeHistoryAction.SimpleComment, DateTime.Now, CommentText);
+                exchange.AddPfrHistoryRecord(DocumentExchangeHistoryAction.UserNote, DateTime.Now, CommentText);
 
                 _syridexDal.Repositories.ExchangeRepository.Save(exchange);
                 // Save and the new record take effect only with this Commit; if anything above

@@ -291,7 +291,7 @@ namespace LANBEREL.Pfr.Module.Views
                         foreach (var attach in Attachments)
                         {
                             var doc = attach.CreateDocument(_dalFacade, trans, _connection);
-                            doc.ExchangeDocType = DocumentType.MailAttachment;
+                            doc.ExchangeDocType = DocumentType.LetterAttachment;
                             doc.DocumentType = PFRDocumentType.OPFR_MAIL_ATTACHMENT;
                             doc.ClearContent();
                             // The source stream is rewound before and after copying, so the same
@@ -332,7 +332,7 @@ namespace LANBEREL.Pfr.Module.Views
                         docsInfo.Add(bodyDoc);
 
                         //создаём письмо
-                        var builder = _exchangeFactory.GetBuilder(_connection, ExchangeType.MailMessage, _connection.MainPfrDepartment.PackageVersion);
+                        var builder = _exchangeFactory.GetBuilder(_connection, ExchangeType.Letter, _connection.MainPfrDepartment.PackageVersion);
                         builder.Subject = theme;
                         builder.AdditionalInfo.Add(AdditionalDocFlowParams.PFRLetterKind, PFRLetterKind.WorkerStateRequest);
                         _exchange = builder.CreateExchange(docsInfo.ToArray());

@@ -65,7 +65,7 @@ namespace LANBEREL.Pfr.Module.Views.PfrExchange.PfrExchangeDetailsView.PfrDocume
             {
 				// An adapter without a transaction is shown as a draft.
 				if (_transaction == null)
-                    return TransactionStatus.Draft.FriendlyName();
+                    return TransactionStatus.Created.FriendlyName();
                 return _transaction.Status.FriendlyName();
             }
         }
@@ -84,7 +84,7 @@ namespace LANBEREL.Pfr.Module.Views.PfrExchange.PfrExchangeDetailsView.PfrDocume
                     {
                         return ConvertToLocal(_transaction.ReceiveDate);
                     }
-                    else if(_transaction.Status == TransactionStatus.Sent)
+                    else if(_transaction.Status == TransactionStatus.Sended)
                     {
                         return ConvertToLocal(_transaction.SendDate);
                     }
@@ -151,7 +151,7 @@ namespace LANBEREL.Pfr.Module.Views.PfrExchange.PfrExchangeDetailsView.PfrDocume
             {
                 if (_transaction == null)
                     return null;
-                return _transaction.Status == TransactionStatus.Sent
+                return _transaction.Status == TransactionStatus.Sended
                               ? _connection.Company.TitleWithComment
                               : _transaction.FromRegNumber;
             }

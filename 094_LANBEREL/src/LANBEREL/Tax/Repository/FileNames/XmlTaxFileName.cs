@@ -48,6 +48,22 @@ namespace LANBEREL.Tax.Repository.FileNames
         }
 
         /// <summary>
+        /// Справка 2-НДФЛ нового формата (тип NO, подтип NDFL2 с уточнением через точку).
+        /// </summary>
+        public bool IsNdfl2NewFormat
+        {
+            get { return TaxType == "NO" && TaxSubtype.StartsWith("NDFL2."); }
+        }
+
+        /// <summary>
+        /// Выписка (тип VO).
+        /// </summary>
+        public bool IsStatement
+        {
+            get { return TaxType == "VO"; }
+        }
+
+        /// <summary>
         /// Имя файла раздела (приложения) декларации по НДС: тип NO, подтип NDS.N (NDS.8, NDS.81, NDS.9, ...).
         /// </summary>
         public static bool IsNdsPart(string fileName)

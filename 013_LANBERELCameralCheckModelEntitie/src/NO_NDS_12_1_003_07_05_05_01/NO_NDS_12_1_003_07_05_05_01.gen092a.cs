@@ -1,0 +1,39 @@
+// Classes of the format's XML schema that the control-ratio checks read, written from their use
+// there in the shape of the format's other versions: scalar values are XML attributes, repeated
+// elements are arrays.
+namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_12_1_003_07_05_05_01
+{
+    using System.Xml.Serialization;
+
+    [XmlRoot("Файл")]
+    public class Файл
+    {
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументВыстСчФ_1735
+    {
+        [XmlAttribute]
+        public string СумНалПокуп { get; set; }
+
+        [XmlAttribute]
+        public string СтоимТовБНалВс { get; set; }
+
+        [XmlAttribute]
+        public string СтоимТовСНалВс { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class NO_NDS_12_1_003_07_05_05_01
+    {
+        public NO_NDS_12_1_003_07_05_05_01Документ Документ { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class NO_NDS_12_1_003_07_05_05_01Документ
+    {
+        [XmlAttribute]
+        public string ВыстСчФ_1735 { get; set; }
+    }
+
+}

@@ -1,0 +1,58 @@
+// Classes of the format's XML schema that the control-ratio checks read, written from their use
+// there in the shape of the format's other versions: scalar values are XML attributes, repeated
+// elements are arrays.
+namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_05_02
+{
+    using System.Xml.Serialization;
+
+    [XmlRoot("Файл")]
+    public class Файл
+    {
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументКнигаПокуп
+    {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public decimal СумНДСВсКПк { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("КнПокСтр")]
+        public ФайлДокументКнигаПокупКнПокСтр[] КнПокСтр { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class NO_NDS_8_1_003_01_05_05_02
+    {
+        public NO_NDS_8_1_003_01_05_05_02Документ Документ { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументКнигаПокупКнПокСтрКодВидОпер
+    {
+        [XmlAttribute]
+        public string Значение9 { get; set; }
+
+        [XmlAttribute]
+        public string Значение8 { get; set; }
+
+        [XmlAttribute]
+        public string Значение2 { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументКнигаПокупКнПокСтр
+    {
+        [System.Xml.Serialization.XmlElement("КодВидОпер")]
+        public string[] КодВидОпер { get; set; }
+
+        public string СумНДСВыч { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class NO_NDS_8_1_003_01_05_05_02Документ
+    {
+        [XmlAttribute]
+        public string КнигаПокуп { get; set; }
+    }
+
+}

@@ -1,0 +1,16 @@
+// Classes of the format's XML schema that the control-ratio checks read, written from their use
+// there in the shape of the format's other versions: scalar values are XML attributes, repeated
+// elements are arrays.
+namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_08_01
+{
+    using System.Xml.Serialization;
+
+    public partial class ФайлДокументКнигаПокупКнПокСтр
+    {
+        [System.Xml.Serialization.XmlElement("КодВидОпер")]
+        public string[] КодВидОпер { get; set; }
+
+        public string СумНДСВыч { get; set; }
+    }
+
+}

@@ -1,0 +1,14 @@
+// Classes of the format's XML schema that the control-ratio checks read, written from their use
+// there in the shape of the format's other versions: scalar values are XML attributes, repeated
+// elements are arrays.
+namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_08_01
+{
+    using System.Xml.Serialization;
+
+    public partial class ФайлДокументКнигаПродКнПродСтрКодВидОпер
+    {
+        [XmlAttribute]
+        public string Item2 { get; set; }
+    }
+
+}

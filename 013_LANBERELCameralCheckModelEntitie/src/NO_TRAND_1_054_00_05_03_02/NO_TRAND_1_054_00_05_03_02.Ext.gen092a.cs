@@ -1,0 +1,26 @@
+// Classes of the format's XML schema that the control-ratio checks read, written from their use
+// there in the shape of the format's other versions: scalar values are XML attributes, repeated
+// elements are arrays.
+namespace LANBEREL.CameralCheckModel.Entities.NO_TRAND_1_054_00_05_03_02
+{
+    using System.Xml.Serialization;
+
+    public partial class Раздел1
+    {
+        [XmlElement("Разделы2")]
+        public Раздел1Разделы2[] Разделы2 { get; set; }
+
+        [XmlAttribute]
+        public string Строка023 { get; set; }
+
+        [XmlAttribute]
+        public string Строка025 { get; set; }
+
+        [XmlAttribute]
+        public string Строка027 { get; set; }
+
+        [XmlAttribute]
+        public string Строка030_040 { get; set; }
+    }
+
+}

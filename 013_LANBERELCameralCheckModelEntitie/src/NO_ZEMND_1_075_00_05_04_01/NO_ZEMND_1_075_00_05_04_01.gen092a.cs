@@ -1,0 +1,20 @@
+// Classes of the format's XML schema that the control-ratio checks read, written from their use
+// there in the shape of the format's other versions: scalar values are XML attributes, repeated
+// elements are arrays.
+namespace LANBEREL.CameralCheckModel.Entities.NO_ZEMND_1_075_00_05_04_01
+{
+    using System.Xml.Serialization;
+
+    [XmlRoot("Файл")]
+    public class Файл
+    {
+        [XmlElement("Разделы_1")]
+        public ФайлРазделы_1[] Разделы_1 { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлРазделы_1
+    {
+    }
+
+}

@@ -1,0 +1,13 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Edo.Module.Views
+{
+    public partial class EdoCompanyEditView : BaseView<IEdoCompanyEditViewModel>
+    {
+        public EdoCompanyEditView(IEdoCompanyEditViewModel viewModel)
+            : base(viewModel)
+        {
+            InitializeComponent();
+        }
+    }
+}

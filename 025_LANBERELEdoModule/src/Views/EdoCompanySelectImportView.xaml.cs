@@ -1,0 +1,13 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Edo.Module.Views
+{
+    public partial class EdoCompanySelectImportView : BaseView<IEdoCompanySelectImportViewModel>
+    {
+        public EdoCompanySelectImportView(IEdoCompanySelectImportViewModel viewModel)
+            : base(viewModel)
+        {
+            InitializeComponent();
+        }
+    }
+}
