@@ -22,6 +22,9 @@ namespace Edo.Repository.Xml
         public XmlSerializer GetSerializer<P>()
         {
             Type type = typeof(P);
+            // A package description is read through its interface; its XML class serializes it.
+            if (type == typeof(LANBEREL.Edo.Repository.Package.IPackageDescription))
+                type = typeof(Package.PackageDescriptionXml);
             // Уведомление об уточнении имеет свой сериализатор без контракта.
             if (type == typeof(Format.UVUTOCH.Файл))
                 return new Format.UVUTOCH.Serializers.Файл.ФайлSerializer();

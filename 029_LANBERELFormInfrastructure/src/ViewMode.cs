@@ -56,8 +56,6 @@ namespace LANBEREL.FormInfrastructure
         Show,
         UserEditable,
         UserReadOnly,
-        EditCorrection,
-        Remote,
-        Offline_ZENDATRA
+        EditCorrection
     }
 }

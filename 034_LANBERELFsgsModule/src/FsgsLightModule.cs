@@ -58,6 +58,7 @@ namespace LANBEREL.Fsgs.Module
                 new ContainerControlledLifetimeManager(),
                 new InjectionConstructor(new ResolvedParameter<IInfrastructureUoWService>(), new ResolvedParameter<LANBEREL.Infrastructure.DAL.Facade.IInfrastructureDalFacade>(), converters));
 
+            _container.RegisterType<LANBEREL.Fsgs.LogicLayer.CountersCalculator.ICountersCalculator, LANBEREL.Fsgs.LogicLayer.CountersCalculator.QueryableCountersCalculator>();
             _container.RegisterType<IFsgsReportingStatisticRepository, FsgsReportingStatisticRepository>(new ContainerControlledLifetimeManager());
 
             _container.RegisterType<IMessageHandlersFactory, MessageHandlersFactory>();

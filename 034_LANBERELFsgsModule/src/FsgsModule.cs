@@ -31,6 +31,7 @@ namespace LANBEREL.Fsgs.Module {
     using Microsoft.Practices.Prism.Regions;
     using Microsoft.Practices.Unity;
     using Module.EventHandlers;
+    using Module.IntermodularInteraction;
     using Module.ReportingInformationUpdaters;
     using Module.ReportingQueryUpdate;
     using Services;

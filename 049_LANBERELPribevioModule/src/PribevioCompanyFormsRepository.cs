@@ -31,7 +31,7 @@ namespace LANBEREL.Pribevio.Module
             _eventAggregator.GetEvent<RequestTaxationSystemEvent>().Publish(arg);
 
             return _formInfoRepository.GetAllInfosForCreating()
-                .Where(r => TaxSystemsHelper.IsSuitableFor(
+                .Where(r => LANBEREL.Infrastructure.Interface.Utility.TaxSystemsHelper.IsSuitableFor(
                     info: r,
                     taxpayerType: company.TaxpayerType,
                     taxationSystem: arg.TaxationSystem,

@@ -334,7 +334,8 @@ namespace LANBEREL.Pribevio.Module
                         exchange.Quart.HasValue ? exchange.Quart.Value.ToStringValue() : null,
                         exchange.Year,
                         "Шлюз ФСС",
-                        _statusDetector.Get(exchange))).ToArray();
+                        _statusDetector.Get(exchange),
+                        exchange.Transactions.First().MainDocument?.CorrectionNumber)).ToArray();
             }
 
             // The dialog host is shown first, then navigated to the format chooser. The report is

@@ -37,6 +37,7 @@ using LANBEREL.Pribevio.LogicLayer.Validators;
 using LANBEREL.Pribevio.Module.Activities;
 using LANBEREL.Pribevio.Module.ActivitiesDemo;
 using LANBEREL.Pribevio.Module.ReportingInformationUpdaters;
+using LANBEREL.Pribevio.Module.ReportingQueryUpdate;
 using LANBEREL.Pribevio.Module.Views;
 using LANBEREL.Pribevio.Module.Constants;
 using LANBEREL.Infrastructure.DAL;
@@ -587,7 +588,7 @@ namespace LANBEREL.Pribevio.Module
             int overRecord = 0; //to skip already treaten records
             // All connections are read once, outside any unit-of-work scope. The result is not
             // used further in this method.
-            var allWorkingConnection = repo.Repositories.ConnectionRepository.Query().ToArray();
+            var allWorkingConnection = repo.Repositories.ConnectionRepository.Query(new PribevioConnectionQueryParam()).ToArray();
             while (recForCorrect > 0)
             {
                 // Batch size is the smaller of the remaining count and 50. With 120 records this

@@ -8,7 +8,6 @@ namespace LANBEREL.Infrastructure.Shell
     using Microsoft.Practices.Unity;
     using Properties;
     using LANBEREL.Infrastructure.Interface.Events;
-    using LANBEREL.Infrastructure.Interface.Persistence.Presenting;
     using LANBEREL.PresentationLibrary;
     using LANBEREL.Utility.MVVM;
 

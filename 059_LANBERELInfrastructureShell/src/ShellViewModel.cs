@@ -12,7 +12,6 @@ namespace LANBEREL.Infrastructure.Shell
     using LANBEREL.Infrastructure.Interface.Events;
     using LANBEREL.Repository;
     using LANBEREL.Utility;
-    using LANBEREL.Utility.Exceptions;
     using LANBEREL.Utility.Interactions;
     using LANBEREL.Utility.MVVM;
     using LANBEREL.Utility.WPF.Commands;

@@ -288,7 +288,7 @@ namespace LANBEREL.Pfr.Module
 			_container.RegisterType<IPfrDocumentViewModel, PfrDocumentViewModel>();
 			_container.RegisterType<IPfrSettingsViewModel, PfrSettingsViewModel>();
 			_container.RegisterType<IPfrExchangeDetailsViewModel, PfrExchangeDetailsViewModel>();
-			_container.RegisterType<IPfrExchangeCommentViewModel, PfrExchangeCommentViewModel>();
+			_container.RegisterType<IPfrExchangeCommentViewModel, SyridexExchangeCommentViewModel>();
 			_container.RegisterType<IPFRLetterTypeViewModel, PFRLetterTypeViewModel>();
 			_container.RegisterType<IPfrLetterParamsViewModel, PfrLetterParamsViewModel>();
 			_container.RegisterType<IWriteMailViewModel, WriteMailViewModel>();
@@ -358,17 +358,17 @@ namespace LANBEREL.Pfr.Module
 
 		private void ConfigureContainerDemo()
 		{
-			_container.RegisterType<IPfrDalFacade, PfrDalFacadeDemo>(new ContainerControlledLifetimeManager());
-			_container.RegisterType<IPfrUoWFactory, Pfr.DAL.ImplimentationDemo.Content.UoWFactory.PfrUoWFactory>();
-			_container.RegisterType<IPfrUoWService, PfrUoWDemoService>(new ContainerControlledLifetimeManager());
+			// The demo DAL, UoW, sync and demo-transaction assemblies are not part of this build (and
+			// demo mode is never on): demo mode registers the normal implementations.
+			_container.RegisterType<IPfrDalFacade, PfrDalFacade>(new ContainerControlledLifetimeManager());
+			_container.RegisterType<IPfrUoWFactory, PfrUoWFactory>();
+			_container.RegisterType<IPfrUoWService, PfrUoWService>(new ContainerControlledLifetimeManager());
 
-			_container.RegisterType<IPfrSyncService, PfrSyncServiceDemo>(new ContainerControlledLifetimeManager());
+			_container.RegisterType<ISynchronizationClientFactory, WCFSynchronizationClientFactory>(new ContainerControlledLifetimeManager());
+			_container.RegisterType<IPfrSyncService, PfrSyncService>(new ContainerControlledLifetimeManager());
 			_container.Resolve<ISyncService>().AddModuleSyncService(ModuleType.Pfr, () => _container.Resolve<IPfrSyncService>());
 
-
-            _container.RegisterType<IUpdateDemoTransactionService<IDocument, IConnection>, LogicLayer.Demo.Service.UpdateDemoTransactionService>(new ContainerControlledLifetimeManager());
-
-			_container.RegisterType<IPfrActivitiesSet, Pfr.Module.ActivitiesDemo.PfrActivitiesSetDemo>(new ContainerControlledLifetimeManager());
+			_container.RegisterType<IPfrActivitiesSet, Pfr.Module.Activities.PfrActivitiesSet>(new ContainerControlledLifetimeManager());
 		}
 
 		private void ProcessPendingActions()
@@ -656,7 +656,7 @@ namespace LANBEREL.Pfr.Module
 			_container.RegisterType<object, PfrDocumentView>(LANBEREL.Pfr.Module.Constants.ViewNames.PfrDocumentView);
 			_container.RegisterType<object, PfrSettingsView>(LANBEREL.Pfr.Module.Constants.ViewNames.PfrSettingsView);
 			_container.RegisterType<object, CompanyReportingSettingsView>(LANBEREL.Pfr.Module.Constants.ViewNames.CompanyReportingSettingsView);
-			_container.RegisterType<object, PfrExchangeDetailsView>(LANBEREL.Pfr.Module.Constants.ViewNames.PfrExchangeDetailsView);
+			_container.RegisterType<object, SyridexExchangeDetailsView>(LANBEREL.Pfr.Module.Constants.ViewNames.PfrExchangeDetailsView);
 			_container.RegisterType<object, PfrExchangeCommentView>(LANBEREL.Pfr.Module.Constants.ViewNames.PfrExchangeCommentView);
 			_container.RegisterType<object, PFRLetterTypeView>(LANBEREL.Pfr.Module.Constants.ViewNames.PfrLetterTypeView);
 			_container.RegisterType<object, PfrLetterParamsView>(LANBEREL.Pfr.Module.Constants.ViewNames.PfrLetterParamsView);

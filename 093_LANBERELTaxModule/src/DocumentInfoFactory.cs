@@ -23,8 +23,6 @@ using LANBEREL.Tax.Module.Events;
 using LANBEREL.Tax.Module.Views;
 using LANBEREL.Repository;
 using LANBEREL.Repository.DAL.Entities;
-using LANBEREL.Repository.Logger;
-using LANBEREL.Repository.Readonly.DAL.Entities;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Enums;

@@ -18,5 +18,14 @@ namespace LANBEREL.Tax.Transport {
             // 32 lowercase hex characters with no dashes.
             return Guid.NewGuid().ToString().Replace("-", "").ToLower();
         }
+
+        /// <summary>
+        /// Разбор имени файла налогоплательщика (коды НО, ИНН, КПП); null, если имя не того вида.
+        /// Имя без расширения дополняется ".xml".
+        /// </summary>
+        public static LANBEREL.Tax.Repository.FileNames.XmlTaxFileName CreateTaxName(string fileName) {
+            return LANBEREL.Tax.Repository.FileNames.XmlTaxFileName.TryParse(fileName)
+                ?? LANBEREL.Tax.Repository.FileNames.XmlTaxFileName.TryParse(fileName + ".xml");
+        }
     }
 }

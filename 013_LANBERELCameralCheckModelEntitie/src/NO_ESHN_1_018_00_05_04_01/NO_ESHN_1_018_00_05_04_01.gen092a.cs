@@ -26,16 +26,16 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_ESHN_1_018_00_05_04_01
     public class СтрокаРазд3
     {
         [XmlAttribute]
-        public string Гр7 { get; set; }
+        public decimal Гр7 { get; set; }
 
         [XmlAttribute]
-        public string Гр3 { get; set; }
+        public decimal Гр3 { get; set; }
 
         [XmlAttribute]
-        public string Гр4 { get; set; }
+        public decimal Гр4 { get; set; }
 
         [XmlAttribute]
-        public string Гр6 { get; set; }
+        public decimal Гр6 { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -76,8 +76,14 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_ESHN_1_018_00_05_04_01
     [XmlType(AnonymousType = true)]
     public class NO_ESHN_1_018_00_05_04_01Раздел2_1
     {
+        [XmlElement("Строки020_110")]
+        public NO_ESHN_1_018_00_05_04_01Раздел2_1Строки020_110[] Строки020_110 { get; set; }
+
+        [XmlElement("Строки140_230")]
+        public NO_ESHN_1_018_00_05_04_01Раздел2_1Строки140_230[] Строки140_230 { get; set; }
+
         [XmlAttribute]
-        public string IsNotEmpty { get; set; }
+        public bool IsNotEmpty { get; set; }
 
         [XmlAttribute]
         public string Стр010 { get; set; }
@@ -87,17 +93,13 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_ESHN_1_018_00_05_04_01
 
         [XmlAttribute]
         public string Стр130 { get; set; }
-
-        public NO_ESHN_1_018_00_05_04_01Раздел2_1Строки020_110 Строки020_110 { get; set; }
-
-        public NO_ESHN_1_018_00_05_04_01Раздел2_1Строки140_230 Строки140_230 { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
     public class NO_ESHN_1_018_00_05_04_01Раздел3
     {
         [XmlAttribute]
-        public string IsNotEmpty { get; set; }
+        public bool IsNotEmpty { get; set; }
 
         [XmlAttribute]
         public string СтрокиРаздела3 { get; set; }

@@ -11,8 +11,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_IMUR_1_085_00_05_04_02
 
         public ФайлДокументСумНалПУРасОбДанРасСтПер ДанРасСтПер { get; set; }
 
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string ВидИмущ { get; set; }
+        [XmlAttribute]
+        public ВидИмущ ВидИмущ { get; set; }
     }
 
 }

@@ -34,12 +34,6 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_15_01
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public decimal СумОбуч { get; set; }
 
-        [XmlAttribute]
-        public string СумМедУсл { get; set; }
-
-        [XmlAttribute]
-        public string СумЛекПреп { get; set; }
-
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public decimal СумЛичСтрах { get; set; }
 
@@ -54,6 +48,12 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_15_01
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public decimal ОбщВычСоциал { get; set; }
+
+        [XmlAttribute]
+        public decimal СумМедУсл { get; set; }
+
+        [XmlAttribute]
+        public decimal СумЛекПреп { get; set; }
     }
 
     public partial class ФайлДокументНДФЛ3ВычСтандСоцРасчВычСоцБез2192
@@ -69,6 +69,12 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_15_01
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public decimal СумЛечен { get; set; }
+    }
+
+    public partial class ФайлДокументНДФЛ3ВычСоцИнв219РасчПенсВзносРасчДопСВВыч
+    {
+        [XmlAttribute]
+        public decimal СумВзносУпл { get; set; }
     }
 
 }

@@ -7,11 +7,11 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_1_152_00_05_01_01
 
     public partial class Раздел1
     {
+        [XmlElement("Р1Строки")]
+        public string[] Р1Строки { get; set; }
+
         [XmlAttribute]
         public string Р1Стр060 { get; set; }
-
-        [XmlElement("Р1Строки")]
-        public Раздел1Р1Строки[] Р1Строки { get; set; }
     }
 
 }

@@ -6,27 +6,22 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_1_152_00_05_01_01
     using System.Xml.Serialization;
 
     [XmlType(AnonymousType = true)]
-    public class Раздел1Р1Строки
-    {
-    }
-
-    [XmlType(AnonymousType = true)]
     public class Р1Строки
     {
         [XmlAttribute]
-        public string Р1Стр010 { get; set; }
+        public double Р1Стр010 { get; set; }
 
         [XmlAttribute]
-        public string Р1Стр020 { get; set; }
+        public double Р1Стр020 { get; set; }
 
         [XmlAttribute]
-        public string Р1Стр030 { get; set; }
+        public double Р1Стр030 { get; set; }
 
         [XmlAttribute]
-        public string Р1Стр040 { get; set; }
+        public double Р1Стр040 { get; set; }
 
         [XmlAttribute]
-        public string Р1Стр050 { get; set; }
+        public double Р1Стр050 { get; set; }
     }
 
 }

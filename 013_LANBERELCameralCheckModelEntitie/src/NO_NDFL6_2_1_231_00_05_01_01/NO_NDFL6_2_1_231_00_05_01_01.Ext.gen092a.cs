@@ -8,7 +8,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_2_1_231_00_05_01_01
     public partial class СведВыч
     {
         [XmlAttribute]
-        public string СумВычет { get; set; }
+        public decimal СумВычет { get; set; }
     }
 
 }

@@ -39,11 +39,11 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_2_1_231_00_05_02_02
         [global::System.Xml.Serialization.XmlAttributeAttribute(DataType="integer")]
         public string СумНалНеУдерж { get; set; }
 
-        [XmlAttribute]
-        public string СумНачислКвал { get; set; }
-
         [global::System.Xml.Serialization.XmlAttributeAttribute(DataType="integer")]
         public string СумНалИсчДив { get; set; }
+
+        [XmlAttribute]
+        public decimal СумНачислКвал { get; set; }
 
         [XmlAttribute]
         public string СумНалПриб { get; set; }
@@ -77,16 +77,19 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_2_1_231_00_05_02_02
     [XmlType(AnonymousType = true)]
     public enum ФайлДокументПериод
     {
+        [XmlEnum("34")]
         Item34,
+        [XmlEnum("90")]
         Item90,
+        [XmlEnum("96")]
         Item96,
     }
 
     [XmlType(AnonymousType = true)]
     public class ФайлДокументНДФЛ62ОбязНА
     {
-        [global::System.Xml.Serialization.XmlElementAttribute("СведСумНалУд")]
-        public ФайлДокументНДФЛ62ОбязНАСведСумНалУд[] СведСумНалУд { get; set; }
+        [XmlElement("СведСумНалУд")]
+        public string[] СведСумНалУд { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -99,11 +102,6 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_2_1_231_00_05_02_02
         public string НомСпр { get; set; }
 
         public ФайлДокументНДФЛ62СправДохПолучДох ПолучДох { get; set; }
-    }
-
-    [XmlType(AnonymousType = true)]
-    public class ФайлДокументНДФЛ62ОбязНАСведСумНалУд
-    {
     }
 
     [XmlType(AnonymousType = true)]
@@ -135,11 +133,11 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_2_1_231_00_05_02_02
         [XmlAttribute]
         public string КодДоход { get; set; }
 
-        [XmlAttribute]
-        public string СвСумВыч { get; set; }
+        [XmlElement("СвСумВыч")]
+        public ФайлДокументНДФЛ62СправДохСведДохДохВычСвСумВыч[] СвСумВыч { get; set; }
 
         [XmlAttribute]
-        public string СумДоход { get; set; }
+        public decimal СумДоход { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -181,7 +179,9 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_2_1_231_00_05_02_02
     [XmlType(AnonymousType = true)]
     public enum ФайлДокументНДФЛ62СправДохПолучДохСтатус
     {
+        [XmlEnum("2")]
         Item2,
+        [XmlEnum("6")]
         Item6,
     }
 
@@ -189,7 +189,14 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_2_1_231_00_05_02_02
     public class ФайлДокументНДФЛ62СправДохСведДохНалВычССИПредВычССИ
     {
         [XmlAttribute]
-        public string СумВычет { get; set; }
+        public decimal СумВычет { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументНДФЛ62СправДохСведДохДохВычСвСумВыч
+    {
+        [XmlAttribute]
+        public decimal СумВычет { get; set; }
     }
 
 }

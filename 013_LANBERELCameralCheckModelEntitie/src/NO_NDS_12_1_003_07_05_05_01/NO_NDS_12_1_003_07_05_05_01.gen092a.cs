@@ -14,13 +14,13 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_12_1_003_07_05_05_01
     public class ФайлДокументВыстСчФ_1735
     {
         [XmlAttribute]
-        public string СумНалПокуп { get; set; }
+        public decimal СумНалПокуп { get; set; }
 
         [XmlAttribute]
-        public string СтоимТовБНалВс { get; set; }
+        public decimal СтоимТовБНалВс { get; set; }
 
         [XmlAttribute]
-        public string СтоимТовСНалВс { get; set; }
+        public decimal СтоимТовСНалВс { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -32,8 +32,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_12_1_003_07_05_05_01
     [XmlType(AnonymousType = true)]
     public class NO_NDS_12_1_003_07_05_05_01Документ
     {
-        [XmlAttribute]
-        public string ВыстСчФ_1735 { get; set; }
+        [XmlElement("ВыстСчФ_1735")]
+        public ФайлДокументВыстСчФ_1735[] ВыстСчФ_1735 { get; set; }
     }
 
 }

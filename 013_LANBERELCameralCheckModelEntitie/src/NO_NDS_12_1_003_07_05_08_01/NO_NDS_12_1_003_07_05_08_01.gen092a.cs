@@ -8,6 +8,28 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_12_1_003_07_05_08_01
     [XmlRoot("Файл")]
     public class Файл
     {
+        [System.Xml.Serialization.XmlElementAttribute("Документ")]
+        public ФайлДокумент Документ { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокумент
+    {
+        [XmlElement("ВыстСчФ_1735")]
+        public ФайлДокументВыстСчФ_1735[] ВыстСчФ_1735 { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументВыстСчФ_1735
+    {
+        [XmlAttribute]
+        public decimal СумНалПокуп { get; set; }
+
+        [XmlAttribute]
+        public decimal СтоимТовБНалВс { get; set; }
+
+        [XmlAttribute]
+        public decimal СтоимТовСНалВс { get; set; }
     }
 
 }

@@ -13,19 +13,6 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_08_01
     }
 
     [XmlType(AnonymousType = true)]
-    public class ФайлДокументВыстСчФ_1735
-    {
-        [XmlAttribute]
-        public string СумНалПокуп { get; set; }
-
-        [XmlAttribute]
-        public string СтоимТовБНалВс { get; set; }
-
-        [XmlAttribute]
-        public string СтоимТовСНалВс { get; set; }
-    }
-
-    [XmlType(AnonymousType = true)]
     public class ФайлДокументНДССумУплНП
     {
         [XmlAttribute(AttributeName = "СумПУ_173.1")]
@@ -63,8 +50,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_08_01
         [XmlElement("СумОпер4")]
         public ФайлДокументНДСНалПодтв0СумОпер4[] СумОпер4 { get; set; }
 
-        [XmlAttribute]
-        public string КорНБВозврТов { get; set; }
+        [XmlElement("КорНБВозврТов")]
+        public ФайлДокументНДСНалПодтв0КорНБВозврТов[] КорНБВозврТов { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -95,11 +82,11 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_08_01
         [XmlAttribute("НалИсчислИт")]
         public string НалИсчислИт { get; set; }
 
-        [XmlAttribute]
-        public string КорНалИзмЦен { get; set; }
+        [XmlElement("КорНалИзмЦен")]
+        public ФайлДокументНДСНалНеПодтв0КорНалИзмЦен[] КорНалИзмЦен { get; set; }
 
-        [XmlAttribute]
-        public string КорНалВозврТов { get; set; }
+        [XmlElement("КорНалВозврТов")]
+        public ФайлДокументНДСНалНеПодтв0КорНалВозврТов[] КорНалВозврТов { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -115,7 +102,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_08_01
         public ФайлДокументНДССумУпл164СумВосУпл[] СумВосУпл { get; set; }
 
         [XmlElement("СумВычИн")]
-        public ФайлДокументНДССумУпл164СумВычИн СумВычИн { get; set; }
+        public ФайлДокументНДССумУпл164СведНалГодИ[] СумВычИн { get; set; }
 
         [XmlAttribute("НалПУ164")]
         public string НалПУ164 { get; set; }
@@ -130,14 +117,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_08_01
         [XmlAttribute("НалВосстОбщ")]
         public string НалВосстОбщ { get; set; }
 
-        [XmlAttribute]
-        public string РеалТов20 { get; set; }
-
         [XmlElement("РеалТов10")]
         public ФайлДокументНДССумУпл164СумНалОбРеалТов10 РеалТов10 { get; set; }
-
-        [XmlAttribute]
-        public string РеалТов120 { get; set; }
 
         [XmlElement("РеалТов110")]
         public ФайлДокументНДССумУпл164СумНалОбРеалТов110 РеалТов110 { get; set; }
@@ -148,12 +129,6 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_08_01
         [XmlElement("РеалТов118")]
         public ФайлДокументНДССумУпл164СумНалОбРеалТов118 РеалТов118 { get; set; }
 
-        [XmlAttribute]
-        public string РеалСрок1511_20 { get; set; }
-
-        [XmlAttribute]
-        public string РеалСрок1511_10 { get; set; }
-
         [XmlElement("РеалПредИК")]
         public ФайлДокументНДССумУпл164СумНалОбРеалПредИК РеалПредИК { get; set; }
 
@@ -163,11 +138,18 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_08_01
         [XmlElement("ОплПредПост")]
         public ФайлДокументНДССумУпл164СумНалОбОплПредПост ОплПредПост { get; set; }
 
-        [XmlAttribute]
-        public string КорРеалТов { get; set; }
-
         [XmlElement("КорРеалПредИК")]
         public ФайлДокументНДССумУпл164СумНалОбКорРеалПредИК КорРеалПредИК { get; set; }
+
+        public ФайлДокументНДССумУпл164СумНалОбРеалТов20 РеалТов20 { get; set; }
+
+        public ФайлДокументНДССумУпл164СумНалОбРеалТов120 РеалТов120 { get; set; }
+
+        public ФайлДокументНДССумУпл164СумНалОбРеалСрок1511_20 РеалСрок1511_20 { get; set; }
+
+        public ФайлДокументНДССумУпл164СумНалОбРеалСрок1511_10 РеалСрок1511_10 { get; set; }
+
+        public ФайлДокументНДССумУпл164СумНалОбКорРеалТов КорРеалТов { get; set; }
 
         [XmlAttribute]
         public string УплДеклар1511 { get; set; }
@@ -207,11 +189,11 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_08_01
     [XmlType(AnonymousType = true)]
     public class ФайлДокументНДССумУпл164СумВосУпл
     {
-        [XmlAttribute]
-        public string КодОпООС { get; set; }
-
         [XmlElement("СведНалГод")]
         public ФайлДокументНДССумУпл164СумВосУплСведНалГод[] СведНалГод { get; set; }
+
+        [XmlAttribute]
+        public string КодОпООС { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -299,34 +281,16 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_08_01
     }
 
     [XmlType(AnonymousType = true)]
-    public class ФайлДокументКнигаПокупКнПокСтрКодВидОпер
-    {
-        [XmlAttribute]
-        public string Item09 { get; set; }
-
-        [XmlAttribute]
-        public string Item08 { get; set; }
-
-        [XmlAttribute]
-        public string Item2 { get; set; }
-    }
-
-    [XmlType(AnonymousType = true)]
-    public class ФайлДокументНДССумУпл164СумВычИн
-    {
-    }
-
-    [XmlType(AnonymousType = true)]
     public class ФайлДокументНДССумУпл164СумНалОбСумНалВосст
     {
         [XmlAttribute("СумНалВс")]
         public string СумНалВс { get; set; }
 
-        [XmlAttribute]
-        public string СумНал17033 { get; set; }
-
         [XmlAttribute("СумНалОперСт0")]
         public string СумНалОперСт0 { get; set; }
+
+        [XmlAttribute]
+        public string СумНал17033 { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -418,6 +382,41 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_08_01
 
         [System.Xml.Serialization.XmlElementAttribute("СумУпл164")]
         public ФайлДокументНДССумУпл164 СумУпл164 { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументНДССумУпл164СумНалОбРеалТов20
+    {
+        [XmlAttribute]
+        public string СумНал { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументНДССумУпл164СумНалОбРеалТов120
+    {
+        [XmlAttribute]
+        public string СумНал { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументНДССумУпл164СумНалОбРеалСрок1511_20
+    {
+        [XmlAttribute]
+        public string СумНал { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументНДССумУпл164СумНалОбРеалСрок1511_10
+    {
+        [XmlAttribute]
+        public string СумНал { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументНДССумУпл164СумНалОбКорРеалТов
+    {
+        [XmlAttribute]
+        public string СумНал { get; set; }
     }
 
 }

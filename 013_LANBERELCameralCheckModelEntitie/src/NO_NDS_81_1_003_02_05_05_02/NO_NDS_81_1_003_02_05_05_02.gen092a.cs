@@ -13,14 +13,14 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_81_1_003_02_05_05_02
     [XmlType(AnonymousType = true)]
     public class ФайлДокументКнигаПокупДЛ
     {
-        [XmlAttribute]
-        public string СумНДСИтКПк { get; set; }
-
-        [XmlAttribute]
-        public string СумНДСИтП1Р8 { get; set; }
-
         [System.Xml.Serialization.XmlElementAttribute("КнПокДЛСтр")]
         public ФайлДокументКнигаПокупДЛКнПокДЛСтр[] КнПокДЛСтр { get; set; }
+
+        [XmlAttribute]
+        public decimal СумНДСИтКПк { get; set; }
+
+        [XmlAttribute]
+        public decimal СумНДСИтП1Р8 { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -30,33 +30,28 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_81_1_003_02_05_05_02
     }
 
     [XmlType(AnonymousType = true)]
-    public class ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер
+    public enum ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер
     {
-        [XmlAttribute]
-        public string Значение9 { get; set; }
-
-        [XmlAttribute]
-        public string Значение8 { get; set; }
-
-        [XmlAttribute]
-        public string Значение2 { get; set; }
+        Значение9,
+        Значение8,
+        Значение2,
     }
 
     [XmlType(AnonymousType = true)]
     public class NO_NDS_81_1_003_02_05_05_02Документ
     {
         [XmlAttribute]
-        public string КнигаПокупДЛ { get; set; }
+        public ФайлДокументКнигаПокупДЛ КнигаПокупДЛ { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
     public class ФайлДокументКнигаПокупДЛКнПокДЛСтр
     {
-        [XmlAttribute]
-        public string КодВидОпер { get; set; }
+        [XmlElement("КодВидОпер")]
+        public ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер[] КодВидОпер { get; set; }
 
         [XmlAttribute]
-        public string СумНДС { get; set; }
+        public decimal СумНДС { get; set; }
     }
 
 }

@@ -8,29 +8,48 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_81_1_003_02_05_08_01
     [XmlRoot("Файл")]
     public class Файл
     {
+        [System.Xml.Serialization.XmlElementAttribute("Документ")]
+        public ФайлДокумент Документ { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
     public class ФайлДокументКнигаПокупДЛ
     {
-        [XmlAttribute]
-        public string СумНДСИтКПк { get; set; }
-
-        [XmlAttribute]
-        public string СумНДСИтП1Р8 { get; set; }
-
         [System.Xml.Serialization.XmlElementAttribute("КнПокДЛСтр")]
         public ФайлДокументКнигаПокупДЛКнПокДЛСтр[] КнПокДЛСтр { get; set; }
+
+        [XmlAttribute]
+        public decimal СумНДСИтКПк { get; set; }
+
+        [XmlAttribute]
+        public decimal СумНДСИтП1Р8 { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
     public class ФайлДокументКнигаПокупДЛКнПокДЛСтр
     {
-        [XmlAttribute]
-        public string СумНДС { get; set; }
+        [XmlElement("КодВидОпер")]
+        public ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер[] КодВидОпер { get; set; }
 
         [XmlAttribute]
-        public string КодВидОпер { get; set; }
+        public decimal СумНДС { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public enum ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер
+    {
+        [XmlEnum("09")]
+        Item09,
+        [XmlEnum("08")]
+        Item08,
+        [XmlEnum("2")]
+        Item2,
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокумент
+    {
+        public ФайлДокументКнигаПокупДЛ КнигаПокупДЛ { get; set; }
     }
 
 }

@@ -27,32 +27,27 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_05_02
     }
 
     [XmlType(AnonymousType = true)]
-    public class ФайлДокументКнигаПокупКнПокСтрКодВидОпер
+    public enum ФайлДокументКнигаПокупКнПокСтрКодВидОпер
     {
-        [XmlAttribute]
-        public string Значение9 { get; set; }
-
-        [XmlAttribute]
-        public string Значение8 { get; set; }
-
-        [XmlAttribute]
-        public string Значение2 { get; set; }
+        Значение9,
+        Значение8,
+        Значение2,
     }
 
     [XmlType(AnonymousType = true)]
     public class ФайлДокументКнигаПокупКнПокСтр
     {
-        [System.Xml.Serialization.XmlElement("КодВидОпер")]
-        public string[] КодВидОпер { get; set; }
+        [XmlElement("КодВидОпер")]
+        public ФайлДокументКнигаПокупКнПокСтрКодВидОпер[] КодВидОпер { get; set; }
 
-        public string СумНДСВыч { get; set; }
+        public decimal СумНДСВыч { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
     public class NO_NDS_8_1_003_01_05_05_02Документ
     {
         [XmlAttribute]
-        public string КнигаПокуп { get; set; }
+        public ФайлДокументКнигаПокуп КнигаПокуп { get; set; }
     }
 
 }

@@ -7,10 +7,11 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_08_01
 
     public partial class ФайлДокументКнигаПокупКнПокСтр
     {
-        [System.Xml.Serialization.XmlElement("КодВидОпер")]
-        public string[] КодВидОпер { get; set; }
+        [XmlElement("КодВидОпер")]
+        public ФайлДокументКнигаПокупКнПокСтрКодВидОпер[] КодВидОпер { get; set; }
 
-        public string СумНДСВыч { get; set; }
+        [XmlAttribute]
+        public decimal СумНДСВыч { get; set; }
     }
 
 }

@@ -57,13 +57,9 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_05_01
     }
 
     [XmlType(AnonymousType = true)]
-    public class ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер
+    public enum ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер
     {
-        [XmlAttribute]
-        public string Значение2 { get; set; }
-
-        [XmlAttribute]
-        public string Item2 { get; set; }
+        Значение2,
     }
 
     [XmlType(AnonymousType = true)]
@@ -92,7 +88,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_05_01
     public class NO_NDS_91_1_003_04_05_05_01Документ
     {
         [XmlAttribute]
-        public string КнигаПродДЛ { get; set; }
+        public ФайлДокументКнигаПродДЛ КнигаПродДЛ { get; set; }
     }
 
 }

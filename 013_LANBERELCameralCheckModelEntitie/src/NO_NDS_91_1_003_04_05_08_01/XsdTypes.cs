@@ -12,8 +12,9 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_08_01
     {
     }
 
-    public partial class ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер
+    public enum ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер
     {
+        Item2,
     }
 
     public enum ФайлДокументПризнСвед91

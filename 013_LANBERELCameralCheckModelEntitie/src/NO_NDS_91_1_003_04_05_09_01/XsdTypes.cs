@@ -3,8 +3,9 @@
 // read as text, repeated elements are arrays or lists.
 namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_09_01
 {
-    public partial class ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер
+    public enum ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер
     {
+        Item2,
     }
 }
 

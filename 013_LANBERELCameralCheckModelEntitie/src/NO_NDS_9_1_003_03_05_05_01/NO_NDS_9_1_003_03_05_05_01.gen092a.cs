@@ -42,17 +42,16 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_05_01
     }
 
     [XmlType(AnonymousType = true)]
-    public class ФайлДокументКнигаПродКнПродСтрКодВидОпер
+    public enum ФайлДокументКнигаПродКнПродСтрКодВидОпер
     {
-        [XmlAttribute]
-        public string Значение2 { get; set; }
+        Значение2,
     }
 
     [XmlType(AnonymousType = true)]
     public class NO_NDS_9_1_003_03_05_05_01Документ
     {
         [XmlAttribute]
-        public string КнигаПрод { get; set; }
+        public ФайлДокументКнигаПрод КнигаПрод { get; set; }
     }
 
     [XmlType(AnonymousType = true)]

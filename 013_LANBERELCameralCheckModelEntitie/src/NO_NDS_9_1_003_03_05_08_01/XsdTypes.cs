@@ -7,8 +7,9 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_08_01
     {
     }
 
-    public partial class ФайлДокументКнигаПродКнПродСтрКодВидОпер
+    public enum ФайлДокументКнигаПродКнПродСтрКодВидОпер
     {
+        Item2,
     }
 
     public enum ФайлДокументПризнСвед9

@@ -8,6 +8,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_09_01
     [XmlRoot("Файл")]
     public class Файл
     {
+        [System.Xml.Serialization.XmlElementAttribute("Документ")]
+        public ФайлДокумент Документ { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -39,10 +41,10 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_09_01
     }
 
     [XmlType(AnonymousType = true)]
-    public class ФайлДокументКнигаПродКнПродСтрКодВидОпер
+    public enum ФайлДокументКнигаПродКнПродСтрКодВидОпер
     {
-        [XmlAttribute]
-        public string Item2 { get; set; }
+        [XmlEnum("2")]
+        Item2,
     }
 
     [XmlType(AnonymousType = true)]
@@ -68,6 +70,12 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_09_01
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public decimal СумНДССФ20 { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокумент
+    {
+        public ФайлДокументКнигаПрод КнигаПрод { get; set; }
     }
 
 }

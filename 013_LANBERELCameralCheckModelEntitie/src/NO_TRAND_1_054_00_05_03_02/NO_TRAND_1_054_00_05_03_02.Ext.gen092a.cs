@@ -11,16 +11,16 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_TRAND_1_054_00_05_03_02
         public Раздел1Разделы2[] Разделы2 { get; set; }
 
         [XmlAttribute]
-        public string Строка023 { get; set; }
+        public decimal Строка023 { get; set; }
 
         [XmlAttribute]
-        public string Строка025 { get; set; }
+        public decimal Строка025 { get; set; }
 
         [XmlAttribute]
-        public string Строка027 { get; set; }
+        public decimal Строка027 { get; set; }
 
         [XmlAttribute]
-        public string Строка030_040 { get; set; }
+        public decimal Строка030_040 { get; set; }
     }
 
 }

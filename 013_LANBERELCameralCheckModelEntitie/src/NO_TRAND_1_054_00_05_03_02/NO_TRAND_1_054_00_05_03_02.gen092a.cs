@@ -9,7 +9,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_TRAND_1_054_00_05_03_02
     public class Раздел1Разделы2
     {
         [XmlAttribute]
-        public string Строка250 { get; set; }
+        public decimal Строка250 { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -19,49 +19,49 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_TRAND_1_054_00_05_03_02
         public string Строка190 { get; set; }
 
         [XmlAttribute]
-        public string Строка200 { get; set; }
+        public decimal Строка200 { get; set; }
 
         [XmlAttribute]
         public string Строка210 { get; set; }
 
         [XmlAttribute]
-        public string Строка220 { get; set; }
+        public decimal Строка220 { get; set; }
 
         [XmlAttribute]
         public string Строка230 { get; set; }
 
         [XmlAttribute]
-        public string Строка240 { get; set; }
+        public decimal Строка240 { get; set; }
 
         [XmlAttribute]
-        public string Строка170 { get; set; }
+        public decimal Строка170 { get; set; }
 
         [XmlAttribute]
-        public string Строка070 { get; set; }
+        public decimal Строка070 { get; set; }
 
         [XmlAttribute]
-        public string Строка120 { get; set; }
+        public decimal Строка120 { get; set; }
 
         [XmlAttribute]
-        public string Строка130 { get; set; }
+        public decimal Строка130 { get; set; }
 
         [XmlAttribute]
-        public string Строка140 { get; set; }
+        public decimal Строка140 { get; set; }
 
         [XmlAttribute]
-        public string Строка150 { get; set; }
+        public decimal Строка150 { get; set; }
 
         [XmlAttribute]
-        public string Строка180 { get; set; }
+        public decimal Строка180 { get; set; }
 
         [XmlAttribute]
-        public string Строка110 { get; set; }
+        public decimal Строка110 { get; set; }
 
         [XmlAttribute]
-        public string Строка160 { get; set; }
+        public decimal Строка160 { get; set; }
 
         [XmlAttribute]
-        public string Строка250 { get; set; }
+        public decimal Строка250 { get; set; }
     }
 
 }

@@ -9,12 +9,18 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_ZEMND_1_075_00_05_04_01
     public class Файл
     {
         [XmlElement("Разделы_1")]
-        public ФайлРазделы_1[] Разделы_1 { get; set; }
+        public string[] Разделы_1 { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
-    public class ФайлРазделы_1
+    public enum ФайлДокументЗемНалНДСумПУРасчПлатЗНПерСтр
     {
+        [XmlEnum("0")]
+        Item0,
+        [XmlEnum("1")]
+        Item1,
+        [XmlEnum("2")]
+        Item2,
     }
 
 }

@@ -28,14 +28,22 @@ namespace LANBEREL.CameralCheckModel.Entities.UT_UVUMNALPNS_1_243_00_05_01_01
         public string ОбщСумНалПатУм { get; set; }
 
         [XmlAttribute]
-        public string ПрНП { get; set; }
+        public ФДокументУвУмНалСумСтрВзнСумСтрВзнУмНалПрНП ПрНП { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
     public class ФайлДокументУвУмНалСумСтрВзн
     {
-        [XmlAttribute]
-        public string СумСтрВзнУмНал { get; set; }
+        public ФайлДокументУвУмНалСумСтрВзнСумСтрВзнУмНал СумСтрВзнУмНал { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public enum ФДокументУвУмНалСумСтрВзнСумСтрВзнУмНалПрНП
+    {
+        [XmlEnum("1")]
+        _1,
+        [XmlEnum("2")]
+        _2,
     }
 
 }

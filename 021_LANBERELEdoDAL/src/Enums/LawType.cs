@@ -21,7 +21,6 @@ namespace LANBEREL.Edo.DAL.Enums
 
         Abonent = 2,
 
-        UnIndividual = 3,
-        Compound = 4
+        UnIndividual = 3
     }
 }

@@ -397,7 +397,7 @@ namespace LANBEREL.Edo.Module.Factories
                     .AddIfNotEmpty(FormParams.Edo.numberBankAccount, contractorInfo.LegalInfo.Requisites?.Account)
                     .AddIfNotEmpty(FormParams.Edo.recipientEmail, contractorInfo.Email)
                     .AddIfNotEmpty(FormParams.Edo.recipientOkpo, contractorInfo.LegalInfo.Requisites?.OKPO)
-                    .AddIfNotEmpty(FormParams.Edo.recipientPhoneNumber, contractorInfo.PhoneNumbers.FirstOrDefault());
+                    .AddIfNotEmpty(FormParams.Edo.recipientPhoneNumber, contractorInfo.PhoneNumbers.FirstOrDefault()?.PhoneNumber);
             }
         }
 

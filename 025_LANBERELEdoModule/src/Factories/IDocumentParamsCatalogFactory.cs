@@ -28,7 +28,7 @@ namespace LANBEREL.Edo.Module.Factories
         /// <param name="catalog">Каталог параметров</param>
         /// <param name="selectedYear">Выбранный год для документа</param>
         IParamsCatalog<object> CreateCatalog(IConnection connection, IContractingParty contractingParty,
-            IEdoExchangeMember document, IEnumerable<ISignature> signatures, IParamsCatalog<object> catalog, int? selectedYear);
+            IEdoExchangeMember document, IEnumerable<ISignature> signatures, IParamsCatalog<object> catalog = null, int? selectedYear = null);
 
         /// <summary>
         /// Добавляет в каталог параметров список не считавшихся ранее подписей
@@ -36,6 +36,6 @@ namespace LANBEREL.Edo.Module.Factories
         /// <param name="document">Документ, содержащий дополнительные подписи</param>
         /// <param name="catalog">Каталог для заполнения</param>
         /// <param name="areThrowingCustomer">Признак того, что подписи используются для рендеринга печатной формы</param>
-        void AddAdditionalSignToCatalog(IDocument document, IParamsCatalog<object> catalog, bool areThrowingCustomer);
+        void AddAdditionalSignToCatalog(IDocument document, IParamsCatalog<object> catalog, bool areThrowingCustomer = false);
     }
 }

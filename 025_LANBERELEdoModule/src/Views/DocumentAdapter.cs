@@ -41,7 +41,7 @@ namespace LANBEREL.Edo.Module.Views
 
         public string Description
         {
-            get { return AdaptedDocument.GetDescription(); }
+            get { return DocumentHelper.GetDescription(AdaptedDocument); }
         }
 
         public IDocument AdaptedDocument { get; private set; }

@@ -197,10 +197,9 @@ namespace LANBEREL.Edo.Module.Views
 					}
 				}
 
-				// Otherwise the content comes from the live form without content checks, so
-				// unsaved edits are included. The call blocks until the renderer finishes, which
-				// holds up the calling thread.
-				var task = _formRenderer.GetDocumentContent(checkContent: false);
+				// Otherwise the content comes from the live form, so unsaved edits are included.
+				// The call blocks until the renderer finishes, which holds up the calling thread.
+				var task = _formRenderer.GetDocumentContent();
 				Task.WaitAll(task);
 				return task.Result;
 			}

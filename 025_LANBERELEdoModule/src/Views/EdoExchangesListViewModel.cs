@@ -862,46 +862,28 @@ namespace LANBEREL.Edo.Module.Views
                                                              }
 
 
-                                                             // The status data must be loaded before the adapters
-                                                             // are built. Each call runs on its own task, and the
-                                                             // loading thread waits for it.
-                                                             Task.Factory.StartNew(()=>_errorsHandlerService.CreateFunction(this, "UpdateDocumentAdapter", "Receiving report Dictionary ",
-                                                                                    () =>
-                                                                                    {
-                                                                                        _reportingStatistic.GetStatus();
-
-                                                                                    })()).Wait();
-                                                             // Exchange marks are fetched the same way. The Wait
-                                                             // keeps the order fixed: statuses first, then marks,
-                                                             // then adapters.
-                                                             Task.Factory.StartNew(()=>_errorsHandlerService.CreateFunction(this, "UpdateDocumentAdapter", "Receiving report get marks ",
-                                                                                    () =>
-                                                                                    {
-                                                                                        _reportingStatistic.GetExchangeStatus();
-
-                                                                                    })()).Wait();
+                                                             // The short infos of the loaded exchanges give the
+                                                             // statuses of their documents.
+                                                             var shortInfos = _dalfacade.Repositories.DocumentExchangeRepository
+                                                                 .GetExchangesWithDocuments(exchanges.Select(e => e.Identifier.ToString()))
+                                                                 .ToList();
 
                                                              foreach (IDocumentExchange exchange in exchanges)
                                                              {
-                                                                 var exchangeAdptr =
-                                                                        new ExchangeAdapter(exchange,
-                                                                     null,
-                                                                    new DelegateCommand<ExchangeAdapter>(HandleOpenExchange),
-                                            new DelegateCommand<ExchangeAdapter>(HandleHighLightExchange),
-                                    new DelegateCommand<ExchangeAdapter>(HandleUnHighLightExchange)
-                                                                    ) as IExchangeAdapter;
-                                                                 // The call with no arguments runs before the
-                                                                 // documents are added.
-                                                                 exchangeAdptr.AddDocument();
-                                                                 // Only documents on one of the exchange's own
-                                                                 // connections are added, ordered by form type and
-                                                                 // version, so every exchange lists its documents in
-                                                                 // the same order.
-                                                                 foreach (var doc in exchange.RelatedTransactions.SelectMany(t => t.RelatedDocuments).Where(d=>exchange.RelatedConnections.Contains(d.Connection)).OrderBy(d=>d.FormTypeAndVersionFour))
-                                                                 {
-                                                                     exchangeAdptr.AddDocument(doc);
-                                                                 }
-                                                                 adapters.Add(exchangeAdptr);
+                                                                 var shortInfo = shortInfos.FirstOrDefault(i => i.Identifier == exchange.Identifier.ToString());
+                                                                 // Only documents on the exchange's own connection are
+                                                                 // listed, in the order of creation.
+                                                                 var documents = exchange.RelatedTransactions
+                                                                     .SelectMany(t => t.RelatedDocuments)
+                                                                     .Where(d => d.Connection != null && exchange.AssociatedConnection != null
+                                                                                 && d.Connection.Identifier == exchange.AssociatedConnection.Identifier)
+                                                                     .OrderBy(d => d.CreationDate)
+                                                                     .Select(d => MapDocumentToAdapter(d, _statusDetector.Get(d, shortInfo, AttachmentStatus.None)))
+                                                                     .ToList();
+                                                                 var direction = exchange.FirstTransaction.Direction == TransactionDirection.Out
+                                                                     ? MessageDirection.Out
+                                                                     : MessageDirection.In;
+                                                                 adapters.Add(new ExchangeAdapter(direction, exchange.FirstTransaction.RelatedDocuments.FirstOrDefault(), documents));
                                                              }
 
                                                              // Flat list of every document adapter on the page.
@@ -914,8 +896,8 @@ namespace LANBEREL.Edo.Module.Views
                                                                  // notifications. The continuation raises them once
                                                                  // the list is replaced.
                                                                  _selectedExchange = adapters.FirstOrDefault();
-                                                                _exchangeAdapters.IsNotNull(
-                                                                     () => HandleChangeDetailsVisibility(_selectedExchange));
+                                                                if (_selectedExchange.IsNotNull())
+                                                                     HandleChangeDetailsVisibility(_selectedExchange);
                                                              }
 
                                                              _eventAggregator.GetEvent<DocumentsListReceivedEvent>().Publish(_documentAdapters);

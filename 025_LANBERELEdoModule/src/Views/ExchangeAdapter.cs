@@ -40,7 +40,7 @@ namespace LANBEREL.Edo.Module.Views
             get
             {
                 // The party type decides the display name; any type other than Individual or
-                // Compound throws on every read of this property.
+                // Legal throws on every read of this property.
                 ILegalInfo legalInfo = MainDocument.AssociateContractingParty.LegalInfo;
                 string contractingParty = string.Empty;
                 switch (legalInfo.PartyLawType)
@@ -64,7 +64,7 @@ namespace LANBEREL.Edo.Module.Views
                         
                         break;
                     }
-                    case LawType.Compound:{
+                    case LawType.Legal:{
                         contractingParty = legalInfo.OrganizationName;
                         break;
                     }

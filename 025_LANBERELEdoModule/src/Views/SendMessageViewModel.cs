@@ -1,10 +1,17 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Edo.LogicLayer.ActivitiesSet;
 using LANBEREL.Edo.Module.Events;
+using LANBEREL.Edo.Repository.Enums;
+using LANBEREL.Edo.Repository.Services;
 using LANBEREL.FormInfrastructure;
+using LANBEREL.Repository.ProgressReport;
+using LANBEREL.Utility.Common;
+using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Commands;
@@ -15,12 +22,15 @@ namespace LANBEREL.Edo.Module.Views
 {
     /// <summary>
     /// Outgoing letter: the sender connection, the recipient, the theme, the text and the
-    /// attachments. A letter shown in view mode is read-only.
+    /// attachments. A letter shown in view mode is read-only. Sending stores the letter and
+    /// creates its exchange; the mail activities send it later.
     /// </summary>
     public class SendMessageViewModel : WithCommandsViewModel, ISendMessageViewModel
     {
         private readonly IEdoDalFacade _dalFacade;
         private readonly IEdoUoWService _uowService;
+        private readonly IEdoActivitiesSet _activitiesSet;
+        private readonly ISerializationService _serializationService;
         private IEnumerable<IConnection> _connections = new IConnection[0];
         private IConnection _selectedConnection;
         private IContractingParty _selectedContractingParty;
@@ -31,10 +41,13 @@ namespace LANBEREL.Edo.Module.Views
         private int _itemsPerPage = 10;
         private bool _isViewMode;
 
-        public SendMessageViewModel(IEventAggregator eventAggregator, IEdoDalFacade dalFacade, IEdoUoWService uowService)
+        public SendMessageViewModel(IEventAggregator eventAggregator, IEdoDalFacade dalFacade, IEdoUoWService uowService,
+            IEdoActivitiesSet activitiesSet, ISerializationService serializationService)
         {
             _dalFacade = dalFacade;
             _uowService = uowService;
+            _activitiesSet = activitiesSet;
+            _serializationService = serializationService;
             Attachments = new ObservableCollection<IAttachmentAdapter>();
             UserRequest = new CanCloseUserDialogRequestt();
             DialogRequest = new CanCloseUserDialogRequestt();
@@ -52,6 +65,8 @@ namespace LANBEREL.Edo.Module.Views
                     ChooseAction = p => SelectedContractingParty = p
                 }),
                 () => !IsViewMode);
+            _commands["Send"] = new DelegateCommand(() => Send(),
+                () => !IsViewMode && SelectedConnection != null && SelectedContractingParty != null);
         }
 
         public ObservableCollection<IAttachmentAdapter> Attachments { get; private set; }
@@ -157,6 +172,40 @@ namespace LANBEREL.Edo.Module.Views
         public bool CanManualFixSellerDoc
         {
             get { return false; }
+        }
+
+        /// <summary>
+        /// Stores the letter of the selected connection to the selected contracting party and
+        /// creates its exchange.
+        /// </summary>
+        public IDocument Send()
+        {
+            var letter = new global::Edo.Repository.Xml.Format.LETTER.Файл
+            {
+                Документ = new global::Edo.Repository.Xml.Format.LETTER.ФайлДокумент
+                {
+                    СвПисьм = new global::Edo.Repository.Xml.Format.LETTER.ФайлДокументСвПисьм
+                    {
+                        ТемаПисьма = LetterTheme,
+                        ТекстПисьма = LetterBody
+                    }
+                }
+            };
+            IDocument document;
+            using (var scope = _uowService.GetScope())
+            {
+                document = _dalFacade.Repositories.DocumentRepository.CreateNew()
+                    .Configure(LetterTheme ?? string.Empty, string.Empty, LetterTheme, DateTime.UtcNow, DocumentType.Letter, true)
+                    .AssociateWithConnection(SelectedConnection)
+                    .AssociateWithContractingParty(SelectedContractingParty)
+                    .Done();
+                document.Content.WriteData(_serializationService.Serialize(letter, Encodings.Windows1251).ReadAllBytes());
+                _dalFacade.Repositories.DocumentRepository.Save(document);
+                scope.Commit();
+            }
+            _activitiesSet.GetCreateGroupEchangeActivity(document).Run(new ProgressReportBackground());
+            IsViewMode = true;
+            return document;
         }
 
         private void LoadConnections()

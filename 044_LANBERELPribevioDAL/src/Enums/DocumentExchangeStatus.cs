@@ -86,5 +86,14 @@ namespace LANBEREL.Pribevio.DAL.Enums
         WaitForResponse,
         WaitResponse,
         WaitTransaction,
+        ConfirmationReceived,
+        ReportReceived,
+        ConfirmationSent,
+        NotDelivered,
+        RecipientReceive,
+        ReturnedAsLogical,
+        ConfirmedByOperator,
+        ProcessedByOperator,
+        Queued,
     }
 }

@@ -54,6 +54,8 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.RegistryInfo_1_7_7 {
 
         public string ACCOUNT { get; set; }
 
+        public string BATCH_NO { get; set; }
+
         public string ACCOUNT_BIC { get; set; }
 
         public string ACCOUNT_NAME { get; set; }

@@ -24,7 +24,7 @@ namespace LANBEREL.Pribevio.Module.EventHandlers
     /// </summary>
     protected override void ThreadSafetyHandle(RequestReportParamsEventArg parameter)
     {
-      if (parameter.Module == Repository.Enums.ModuleType.Pribevio)
+      if (parameter.Module == LANBEREL.Repository.Enums.ModuleType.Pribevio)
       {
         var info = _formSchemas.GetAllReportingInfos().FirstOrDefault(i => i.Identifier == parameter.ReportIdentifier);
         // An unknown report identifier is an error, not an empty answer.

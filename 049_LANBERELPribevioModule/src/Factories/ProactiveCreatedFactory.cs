@@ -53,7 +53,7 @@ namespace LANBEREL.Pribevio.Module.Factories
                     var response = _proactiveService.FillApproveSocialAssist(confirmResposeted);
                     // Links the reply to the request it answers.
                     response.responseOn = identifier;
-                    var formInfo = _pribevioFormInfoFacade.GetActualForm(FormType.approveSocialAssistenceRequestCode);
+                    var formInfo = _pribevioFormInfoFacade.GetActualForm(FormType.ApproveSocialAssist);
                     var document = _dalFacade.Repositories.DocumentRepository.CreateNew().SetTypeAndVersion(formInfo.DocumentType, formInfo.Version)
                         .ForConnection(connection)
                         .CreationDate(System.DateTime.Now)

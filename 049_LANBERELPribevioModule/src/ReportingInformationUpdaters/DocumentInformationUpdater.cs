@@ -137,7 +137,7 @@ namespace LANBEREL.Pribevio.Module.ReportingInformationUpdaters
 				result = formType.ToStringValue();
 				// These two form types take their name from the stored document, so this branch
 				// opens a unit of work and queries the database during the update.
-				if (formType == FormType.Form_2016_4_PRIBEVIO || formType == FormType.Form_2016_98_PRIBEVIO)
+				if (formType == FormType.Form4Pribevio || formType == FormType.Report_4_PRIBEVIO)
 				{
 					using (_uowService.GetScope())
 					{

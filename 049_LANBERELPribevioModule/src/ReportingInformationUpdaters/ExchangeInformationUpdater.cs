@@ -131,7 +131,7 @@ namespace LANBEREL.Pribevio.Module.ReportingInformationUpdaters
 				// For these form types the name comes from the main document of the first
 				// transaction; Single and First throw if the exchange or its transactions are
 				// missing.
-				if (formType == FormType.Form_2016_4_PRIBEVIO || formType == FormType.Form_2016_98_PRIBEVIO)
+				if (formType == FormType.Form4Pribevio || formType == FormType.Report_4_PRIBEVIO)
 				{
 					using (_uowService.GetScope())
 					{

@@ -193,7 +193,7 @@ namespace LANBEREL.Pribevio.Module.Views
       {
         case DocumentExchangeStatus.Accepted:
           return DocumentHistoryAction.MarkedAccepted;
-        case DocumentExchangeStatus.Rejected:
+        case DocumentExchangeStatus.NotAccepted:
           return DocumentHistoryAction.MarkedRejected;
         default:
           return (DocumentHistoryAction?)null;

@@ -18,6 +18,11 @@ namespace LANBEREL.Pribevio.Module.Views
 			_connection = connection;
 		}
 
+		public IConnection AdaptedItem
+		{
+			get { return _connection; }
+		}
+
 		public string RegNumber
 		{
 			get { return _connection.RegNumber; }

@@ -507,7 +507,7 @@ namespace LANBEREL.Pribevio.Module.Views
                              // later by OnPrint.
                              _formParamsCatalog = _paramsFactory
                                  .CreateCatalog(() => docData, connection, _formParamsCatalog);
-                                 _formParamsCatalog.AddParameter(FormParams.Pribevio, true);
+                                 _formParamsCatalog.AddParameter(FormParams.Pribevio.IsPutDoc, true);
 
                              
                              var renderTask = _formRendererFactory.CreateRenderer(

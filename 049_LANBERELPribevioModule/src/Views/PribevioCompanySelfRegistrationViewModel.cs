@@ -191,7 +191,7 @@ namespace LANBEREL.Pribevio.Module.Views
                         isRegNumberInvalid = result.GetValidationResultsFor(() => connection.RegNumber).Any();
                         if (isRegNumberInvalid)
                         {
-                            adapter[() => adapter.ConectionRegNumber] = Pribevio.Text.InvalidPribevioRegNumber;
+                            adapter[() => adapter.ConectionRegNumber] = LANBEREL.Resources.Pribevio.Text.InvalidPribevioRegNumber;
                         }
                         // Once an error is found the flag stays set; a later valid adapter cannot
                         // reset it.

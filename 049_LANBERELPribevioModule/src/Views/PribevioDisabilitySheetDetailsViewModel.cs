@@ -350,7 +350,7 @@ namespace LANBEREL.Pribevio.Module.Views
             saveFileDialog.Title = "Экспорт электронного листка нетрудоспособности";
             // The default file name comes from the name creator for this sheet's form version,
             // using the connection's registration number and today's date.
-            string id = this._formInfoFacade.GetFormByTypeAndVersion(LANBEREL.Pribevio.Repository.Enums.FormType.DisabilitySheet, this._currentDisabiltySheet.Version)
+            string id = this._formInfoFacade.GetFormByTypeAndVersion(LANBEREL.Pribevio.Repository.Enums.FormType.ELN, this._currentDisabiltySheet.Version)
                 .NameCreator.CreateFormName(new Utility.Collections.ParamsCatalog<LANBEREL.FormInfrastructure.Enums.FormNameCreateParams>()
                 .AddParameter(LANBEREL.FormInfrastructure.Enums.FormNameCreateParams.RegistrationNumber, this._currentDisabiltySheet.Connection.RegNumber)
                 .AddParameter(LANBEREL.FormInfrastructure.Enums.FormNameCreateParams.CreateDate, DateTime.Today));
@@ -454,7 +454,7 @@ namespace LANBEREL.Pribevio.Module.Views
                     () => { },
                     () => {
 
-                        var formInfo = this._formInfoFacade.GetFormByTypeAndVersion(LANBEREL.Pribevio.Repository.Enums.FormType.DisabilitySheet, this._currentDisabiltySheet.Version);
+                        var formInfo = this._formInfoFacade.GetFormByTypeAndVersion(LANBEREL.Pribevio.Repository.Enums.FormType.ELN, this._currentDisabiltySheet.Version);
 
                         // The sheet is reloaded before its content is read, because the instance
                         // set from the list may not have Content loaded.

@@ -29,6 +29,7 @@ using System.Windows.Forms;
 using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Utility.Interactions;
+using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Activities.Enums;
 using LANBEREL.Pribevio.Module.Events;
 using LANBEREL.Pribevio.Module.Factories;
@@ -502,7 +503,7 @@ namespace LANBEREL.Pribevio.Module.Views
             sfDialog.Title = "Экспорт электронного листка нетрудоспособности";
             // The suggested file name comes from the current form's name creator, built from ImUid
             // and today's date.
-            string suggestedFileName = _pribevioFormInfoFacade.GetActualForm(FormType.ElectronicDisabilityCertificate)
+            string suggestedFileName = _pribevioFormInfoFacade.GetActualForm(FormType.ELN)
                 .NameCreator.CreateFormName(
                                 new ParamsCatalog<FormNameCreateParams>()
                                                 .AddParameter(FormNameCreateParams.ImUid, _formParamsCatalog.GetParameter(FormParams.Pribevio.ImUid))
@@ -848,6 +849,21 @@ namespace LANBEREL.Pribevio.Module.Views
             Task.Factory.StartNew(new Action(ShowFormForCorrection));
         }
         /// <summary>
+        /// Перерисовывает форму в режиме исправления и снимает блокировку, поставленную HandleCorrect.
+        /// </summary>
+        private void ShowFormForCorrection()
+        {
+            try
+            {
+                DisplaySheet();
+            }
+            finally
+            {
+                _dispatcherService.ExecuteInUIThread(() => { _freezeIndeicator.UnFreeze(); });
+            }
+        }
+
+        /// <summary>
         /// Проверка возможности исправления
         /// </summary>
         private bool CanCorrect()
@@ -941,7 +957,7 @@ namespace LANBEREL.Pribevio.Module.Views
         private Task<IFormRenderer> CreateRenderer()
         {
             DocumentName = "Электронный листок нетрудоспособности";            
-            _formInfo = _pribevioFormInfoFacade.GetFormByTypeAndVersion(FormType.ElectronicDisabilityCertificate, _disabiltySheet.Version);
+            _formInfo = _pribevioFormInfoFacade.GetFormByTypeAndVersion(FormType.ELN, _disabiltySheet.Version);
 
             // Only View and Edit produce a renderer. Any other mode returns null.
             switch(_viewMode)

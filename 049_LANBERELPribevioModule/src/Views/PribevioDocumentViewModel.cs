@@ -595,7 +595,7 @@ namespace LANBEREL.Pribevio.Module.Views
                     // the view and the progress window.
                     var actualDocumentContent = ActualData;
 
-                    _printService.PrintDocument(_document, actualDocumentContent, _formParamsCatalog, InfoDialog.Raise);
+                    _printService.PrintDocument(_document, actualDocumentContent, _formParamsCatalog, message => InfoDialog.Raise(message));
                 }).Invoke();
         }
 
@@ -611,7 +611,7 @@ namespace LANBEREL.Pribevio.Module.Views
                 {
                     var actualDocumentContent = ActualData;
 
-                    _printService.PrintStatement(_document, actualDocumentContent, _formParamsCatalog, InfoDialog.Raise);
+                    _printService.PrintStatement(_document, actualDocumentContent, _formParamsCatalog, message => InfoDialog.Raise(message));
                 }).Invoke();
         }
 
@@ -627,7 +627,7 @@ namespace LANBEREL.Pribevio.Module.Views
                 {
                     var actualDocumentContent = ActualData;
 
-                    _printService.PrintNotification(_document, actualDocumentContent, _formParamsCatalog, InfoDialog.Raise);
+                    _printService.PrintNotification(_document, actualDocumentContent, _formParamsCatalog, message => InfoDialog.Raise(message));
                 }).Invoke();
         }
 
@@ -1279,8 +1279,8 @@ namespace LANBEREL.Pribevio.Module.Views
                 () =>
                 {
                     _viewMode = arg.Mode;
-                    Guard.IsNotNull(arg, "arg");
-                    Guard.IsNotNull(arg.Document, "document");
+                    Microsoft.Practices.Unity.Utility.Guard.ArgumentNotNull(arg, "arg");
+                    Microsoft.Practices.Unity.Utility.Guard.ArgumentNotNull(arg.Document, "document");
 
                     _document = arg.Document;
                     _connection = arg.Connection;
@@ -1367,9 +1367,9 @@ namespace LANBEREL.Pribevio.Module.Views
 
             if (_exchange != null)
             {
-                _formParamsCatalog.AddIfNotEmpty(FormParams.Pribevio.ConfirmMessage, true);
+                _formParamsCatalog.AddParameter(FormParams.Pribevio.ConfirmMessage, true);
                 // The send date comes from the first transaction of the exchange.
-                _formParamsCatalog.AddIfNotEmpty(FormParams.Pribevio.sendDate, _exchange.Transactions.FirstOrDefault().SendDate);
+                _formParamsCatalog.AddParameter(FormParams.Pribevio.sendDate, _exchange.Transactions.FirstOrDefault().SendDate);
             }
         }
 

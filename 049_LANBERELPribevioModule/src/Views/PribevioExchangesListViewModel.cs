@@ -533,7 +533,7 @@ namespace LANBEREL.Pribevio.Module.Views
             var mode = LANBEREL.FormInfrastructure.ViewMode.View;
             if (adapter.Status == StatementStatus.Incoming && !_company.IsArchive)
             {
-                mode = LANBEREL.FormInfrastructure.ViewMode.Offline_ZENDATRA;
+                mode = LANBEREL.FormInfrastructure.ViewMode.Edit;
             }
             else
             {
@@ -643,7 +643,7 @@ namespace LANBEREL.Pribevio.Module.Views
                         // exchange, not just one page.
                         query.TakeCount = null;
                         query.SkipCount = null;
-                        TotalItemsCount = _dalFacade.Repositories.ExchangeRepository.QueryCount(query);
+                        TotalItemsCount = (int)_dalFacade.Repositories.ExchangeRepository.QueryCount(query);
                     }
                     // Newest exchanges come first, and the skip and take below are applied to this
                     // order.
@@ -701,11 +701,11 @@ namespace LANBEREL.Pribevio.Module.Views
         /// </summary>
         private string GetDocumentDescription(IDocument doc)
         {
-            if (doc.Type == LANBEREL.Pribevio.Repository.Enums.DocumentType.InfoMessage)
+            if (doc.Type == LANBEREL.Pribevio.Repository.Enums.DocumentType.Information)
             {
                 try
                 {
-                    return string.Format("{0} № {1}", LANBEREL.Pribevio.Repository.Enums.DocumentType.InfoMessage.FriendlyName(), _searchParams.GetParamValue(doc.Content, FormInfrastructure.Enums.PribevioReportParams.INUM));
+                    return string.Format("{0} № {1}", LANBEREL.Pribevio.Repository.Enums.DocumentType.Information.FriendlyName(), _searchParams.GetParamValue(doc.Content, FormInfrastructure.Enums.PribevioReportParams.INUM));
                 }
                 catch (Exception)
                 {

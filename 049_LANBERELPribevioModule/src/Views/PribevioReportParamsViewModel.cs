@@ -400,7 +400,7 @@ namespace LANBEREL.Pribevio.Module.Views
             _eventAggregator.GetEvent<PribevioOpenDocumentEvent>().Publish(new PribevioOpenDocumentEvent
             {
                 SelectedFormInfo = selectedFormInfo,
-                Mode = ViewMode.Remote,
+                Mode = ViewMode.CreateNew,
                 SelectedPeriod = SelectedReportingPeriod,
                 SelectedYear = _reportingYear,
                 Connection = SelectedConnection,

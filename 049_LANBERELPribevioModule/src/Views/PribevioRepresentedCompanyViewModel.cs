@@ -23,6 +23,7 @@ using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Utility.Extensions.Validation;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
+using LANBEREL.Utility.WPF.Commands;
 
 namespace LANBEREL.Pribevio.Module.Views
 {

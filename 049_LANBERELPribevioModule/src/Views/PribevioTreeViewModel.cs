@@ -307,7 +307,7 @@ namespace LANBEREL.Pribevio.Module.Views {
 		private PribevioExchangeQueryParam QueryForRejected {
 			get {
 				var q = ForCompanyQuery;
-				q.Statuses = new List<DocumentExchangeStatus> { DocumentExchangeStatus.ReturnedAsLogical, DocumentExchangeStatus.Rejected };
+				q.Statuses = new List<DocumentExchangeStatus> { DocumentExchangeStatus.ReturnedAsLogical, DocumentExchangeStatus.NotAccepted };
 				q.IsNotice = false;
 				return q;
 			}
@@ -328,7 +328,7 @@ namespace LANBEREL.Pribevio.Module.Views {
 		private PribevioExchangeQueryParam QueryForNotice {
 			get {
 				var q = ForCompanyQuery;
-				q.Type = DocumentType.NoticeStatement;
+				q.Type = DocumentType.Notice;
 				q.IsNotice = true;
 				return q;
 			}

@@ -38,6 +38,9 @@ namespace LANBEREL.Infrastructure.Interface.Modules
         {
             AddModule(moduleType, dependsOn);
             var loadInfo = new ModuleLoadInfo(name);
+            // Only a business module reports its own state; a plain module is done once initialized.
+            if (!typeof(BusinessModule).IsAssignableFrom(moduleType))
+                loadInfo.State = ModuleState.Complete;
             _loadInfos[moduleType.Name] = loadInfo;
             _allLoadInfos.Add(loadInfo);
             return this;

@@ -146,7 +146,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                         return;
                     }
                 }
-                progress.ReportProgress(string.Format(Text.AppUpdateServerAppVersion, UpdateInfo.Version));
+                progress.ReportProgress(string.Format(Text.AppUpdateServerAppVersion, UpdateInfo.Version, updateServiceProxyHelper.Proxy.Endpoint.Address));
                 if (_productInfo.Version >= UpdateInfo.Version)
                 {
                     progress.ReportProgress(Text.AppUpdateUpdateNotNedeed);
@@ -178,7 +178,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                     progress.ReportProgress(Text.AppUpdateUpdateNotNedeed);
                     return;
                 }
-                progress.ReportProgress(string.Format(Text.AppUpdateServerAppVersion, UpdateInfo.Version));
+                progress.ReportProgress(string.Format(Text.AppUpdateServerAppVersion, UpdateInfo.Version, updateServiceProxyHelper.Proxy.Endpoint.Address));
                 var dirName = System.IO.Path.Combine(System.IO.Directory.GetParent(_settingsService.GetSetting<string>("inf:DatabaseDirrectoryPath")).FullName, "Updates");
                 System.IO.Directory.CreateDirectory(dirName);
                 string fileName = string.Empty;

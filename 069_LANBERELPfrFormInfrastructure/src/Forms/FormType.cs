@@ -31,9 +31,6 @@ namespace LANBEREL.Pfr.FormInfrastructure.Forms
 		[StringValue("SIoRUN")]
 		SIoRUN = 10,
 		FillIdentifier,
-		Public,
-		ReportingProbation,
-		Representation,
 		SNILSAssignmentForCompany,
 		SNILSAssignmentForPersons
 

@@ -34,6 +34,14 @@ namespace LANBEREL.Pfr.LogicLayer.Entities
 			return new PFRFile(filePath, pfrType);
 		}
 
+		/// <summary>
+		/// Stored document without report metadata (attachments, protocols).
+		/// </summary>
+		public IDocumentInfo CreateDocumentInfo(IDocument document, PFRDocumentType pfrType)
+		{
+			return new DocumentInfoAdapter(document, pfrType, null, _documentFileService, null);
+		}
+
 		public IDocumentInfo CreateDocumentInfo(string filePath, PFRDocumentType pfrType, string originalFileName, ContentType contentType)
 		{
 			return new PFRFile(filePath, pfrType, originalFileName, contentType);

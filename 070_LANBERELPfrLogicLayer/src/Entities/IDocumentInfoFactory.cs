@@ -11,6 +11,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities
         IDocumentInfo CreateDocumentInfo(string filePath, PFRDocumentType pfrType,bool? rsvZeroCalculated, string Year, string RegNumber, bool Correction, string correctionNumber, decimal formatVersion, string periodCode);
         IDocumentInfo CreateDocumentInfo(string filePath, PFRDocumentType pfrType, string originalFileName, ContentType contentType);
         IDocumentInfo CreateDocumentInfo(string filePath, PFRDocumentType pfrType);
+        IDocumentInfo CreateDocumentInfo(IDocument document, PFRDocumentType pfrType);
         /// <summary>
         /// Built from a document already stored, with RSV attributes.
         /// </summary>

@@ -144,7 +144,7 @@ namespace LANBEREL.Pfr.Module.ActivitiesDemo
         {
             // Passes this set to the activity, so the activity can get further activities from
             // this demo set.
-            return new ExpressSendActivity(exchange, connection, this, _dalFacade, _uowService, _transportService, _cryptoService, _mimeBuilderFactory, _statusUpdater, _reportingStatistic);
+            return base.GetExpressSendActivity(exchange, connection);
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace LANBEREL.Pfr.Module.ActivitiesDemo
         {
             // needLogCheckNew defaults to true, so callers that leave it out get the mail count
             // statistics written.
-            return new MailCheckActivity(connection, _mailClientFactory, _dalFacade, _uowService, mode, needLogCheckNew);
+            return new MailCheckActivity(connection, _mailClientFactory, mode, needLogCheckNew);
         }
 
         /// <summary>
@@ -172,8 +172,8 @@ namespace LANBEREL.Pfr.Module.ActivitiesDemo
 
             // Receive and send share the lock service and the demo update service; the background
             // flag is passed on unchanged.
-            return new MailReceiveActivity(connection, _dalFacade, _mailLockService, _mailClientFactory, _uowService, _settingSevice, _statusUpdater, 
-                                       _reportingStatistic, _eventAggregator, _updaterDocService, background);
+            return new MailReceiveActivity(connection, _dalFacade, _mailLockService, _mailClientFactory, _registerSessionService, _logger, _eventAggregator,
+                                       new CompoundActivity(GetUpdatePostServerSettingsActivity(UpdateMode.Auto), GetUpdateDepartmentsActivity(UpdateMode.Auto)), background);
         }
 
         /// <summary>
@@ -185,8 +185,8 @@ namespace LANBEREL.Pfr.Module.ActivitiesDemo
         /// <returns>Активность MailSendActivity.</returns>
         public override IActivity GetSendActivity(IDocumentExchange exchange, IConnection connection, bool background = false)
         {
-            return new MailSendActivity(exchange, connection, _dalFacade, _mailLockService, _mailClientFactory, _uowService, _settingSevice, _statusUpdater, 
-                _reportingStatistic, _eventAggregator, _updaterDocService, background);
+            return new MailSendActivity(exchange, connection, _dalFacade, _mailLockService, _mailClientFactory, _registerSessionService, _logger,
+                new CompoundActivity(GetUpdatePostServerSettingsActivity(UpdateMode.Auto), GetUpdateDepartmentsActivity(UpdateMode.Auto)), background);
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace LANBEREL.Pfr.Module.ActivitiesDemo
         {
             // Uses the base class _settingsService, while receive and send use _settingSevice;
             // both are IPfrSettingsService instances that may differ.
-            return new MailBackgroundActivity(_dalFacade, _uowService, _messagehandleService, this, _settingsService, _eventAggregator);
+            return new MailBackgroundActivity(_dalFacade, _uowService, _messagehandleService, this, _settingsService, _eventAggregator, _registerSessionService, _logger, _notifierFactory);
         }
 
         /// <summary>

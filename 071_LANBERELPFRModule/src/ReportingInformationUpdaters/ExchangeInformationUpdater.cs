@@ -223,7 +223,7 @@ namespace LANBEREL.Pfr.Module.ReportingInformationUpdaters
             // Runs through the error handler, so exceptions are handled there instead of reaching
             // the caller.
             _errorHandleService.CreateAction(this, "OpenExchange", string.Empty, () => { },
-                actionMethod: () =>
+                act: () =>
                                   {
                                       _docFactory.GetOpenAction(reportingInfo, isView).Invoke(openAction);
                                   }).Invoke();
@@ -237,7 +237,7 @@ namespace LANBEREL.Pfr.Module.ReportingInformationUpdaters
         private void ShowExchangeDetails(IReportingInformation reportingInfo, string regionName)
         {
             _errorHandleService.CreateAction(this, "ShowExchangeDetails", string.Empty, () => { },
-                   actionMethod: () =>
+                   act: () =>
                    {
                        IDocumentExchange docExchange;
                        using (_uowService.GetScope())
@@ -305,7 +305,7 @@ namespace LANBEREL.Pfr.Module.ReportingInformationUpdaters
         private void SetViewedAction(IReportingInformation reportingInfo)
         {
             this._errorHandleService.CreateAction(this, "SetViewedAction", string.Empty, () => { },
-                actionMethod: () =>
+                act: () =>
                 {
                     IDocumentExchange exchange;
                     IConnection connection;
@@ -368,7 +368,7 @@ namespace LANBEREL.Pfr.Module.ReportingInformationUpdaters
         private void Copy(IReportingInformation reportingInfo, Action<string> openAction)
         {
             _errorHandleService.CreateAction(this, "Copy", string.Empty, () => { },
-                actionMethod: () =>
+                act: () =>
                 {
                     IConnection connection;
                     IDocumentExchange exchange;

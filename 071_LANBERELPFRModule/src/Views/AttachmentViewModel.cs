@@ -580,7 +580,7 @@ namespace LANBEREL.Pfr.Module.Views
                         SignValid = signature.Verified;
                     }
 
-                    _catalog = _paramsFactory.CreateCatalog(_connection, _document, ViewMode.View, signatures: _document.Signatures);
+                    _catalog = _paramsFactory.CreateCatalog(_connection, _document, ViewMode.View, null, _document.Signatures);
                     var rtask = _formRendererFactory.CreateRenderer(arg.FormName, _catalog, ViewMode.View, _document.Content.ReadAllBytes());
                     // Blocks this background thread until rendering finishes; an exception from
                     // the renderer surfaces here and goes to the error callback.

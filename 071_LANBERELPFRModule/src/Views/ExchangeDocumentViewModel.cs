@@ -450,7 +450,7 @@ namespace LANBEREL.Pfr.Module.Views
                   // The content checked is the inventory document when one exists; otherwise it is
                   // the document itself. The signature content is passed as detached data, or null
                   // when there is no signature.
-                  this._verifySignService.VerifySign(this.GetDocumentForCheckSign().Content, sign != null ? sign.Content : null, out cert);
+                  this._verifySignService.VerifySign(this.GetDocumentForCheckSign().Content, sign != null ? sign.Content : null, ref cert);
 
                   if (cert != null)
                   {
@@ -519,7 +519,7 @@ namespace LANBEREL.Pfr.Module.Views
       try
       {
         this._verifySignService.VerifySign(
-          this.GetDocumentForCheckSign().Content, sign != null ? sign.Content : null, out cert);
+          this.GetDocumentForCheckSign().Content, sign != null ? sign.Content : null, ref cert);
       }
       catch (Exception ex)
       {
@@ -600,7 +600,7 @@ namespace LANBEREL.Pfr.Module.Views
         {
           // Null is passed for the detached signature because the signature is embedded in the
           // XML. Any exception from the service marks the signature invalid.
-          this._verifySignService.VerifySign(document.Content, null, out cert);
+          this._verifySignService.VerifySign(document.Content, null, ref cert);
           this.SignValid = true;
         }
         catch (Exception e)

@@ -352,7 +352,8 @@ namespace LANBEREL.Pfr.Module.Views
                                                      ? null
                                                      : exchange.Year,
                                                  exchange.ForDepartmentCode,
-                                                 _stateDetector.Get(exchange)))
+                                                 _stateDetector.Get(exchange),
+                                                 exchange.CorrectionNumber))
                                  .ToArray();
             }
 

@@ -546,7 +546,7 @@ namespace LANBEREL.Pfr.Module.Views
                         targetFile = fileDialog.FileName;
                         SaveContentToFile(targetFile, fileContent);
 
-                        this.InfoDialog.Raise<string>(Text.ExportSuccess);
+                        this.InfoDialog.Raise(Text.ExportSuccess);
                     }
                 }
                 else

@@ -400,7 +400,7 @@ namespace LANBEREL.Pfr.Module.Views
 				.ToList();
 
 			List<IPfrReportingInfo> probationReports = forms
-				.Where(e => e.FormType == FormType.ReportingProbation)
+				.Where(e => e.FormType == FormType.MaketEVD)
 				.ToList();
 
 			formsResult.AddRange(forms
@@ -416,7 +416,7 @@ namespace LANBEREL.Pfr.Module.Views
 				formsResult.AddRange(probationReports);
 			}
 			List<IPfrReportingInfo> publicReports = forms
-				.Where(e => e.FormType == FormType.Public)
+				.Where(e => e.FormType == FormType.PensionAssignment)
 				.ToList();
 
 			if (_exchangesSettingsService.IsAllowExchange(SelectedConnection.MainPfrDepartment, ExchangeType.Outgoing, PFRLetterKind.Started) ||
@@ -426,7 +426,7 @@ namespace LANBEREL.Pfr.Module.Views
 				formsResult.AddRange(publicReports);
 			}
             List<IPfrReportingInfo> RepresentInfo = forms
-                .Where(e => e.FormType == FormType.Representation)
+                .Where(e => e.FormType == FormType.ConcessionalProfessions)
                 .ToList();
 
 			if (_exchangesSettingsService.IsAllowExchange(SelectedConnection.MainPfrDepartment, ExchangeType.Outgoing, PFRLetterKind.Awards) ||
@@ -643,11 +643,11 @@ namespace LANBEREL.Pfr.Module.Views
 		{
 			switch (selectedForm.FormType)
 			{
-				case FormType.ReportingProbation:
+				case FormType.MaketEVD:
 					return ViewNames.LayotEDVView;
-				case FormType.Representation:
+				case FormType.ConcessionalProfessions:
 					return ViewNames.ConcesProfessionsView;
-				case FormType.Public:
+				case FormType.PensionAssignment:
 					return ViewNames.PensionAssignmentView;
 				case FormType.WorkerStateRequest:
 					return ViewNames.WorkerStateRequestView;

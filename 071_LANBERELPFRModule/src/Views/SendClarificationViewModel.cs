@@ -502,7 +502,7 @@ namespace LANBEREL.Pfr.Module.Views
                     // is null when nothing matches, and it is passed on as it is.
                     var formInfo = _formRepository.GetAll()
                         .FirstOrDefault(x => x.DocumentType == document.DocumentType && x.Version == document.Version);
-                    var eventArgs = new CreateExchangeEventArgs(ViewMode.ReadOnly, formInfo, copyDocumentActivity.Exchange, connection);
+                    var eventArgs = new CreateExchangeEventArgs(LANBEREL.FormInfrastructure.ViewMode.View, formInfo, copyDocumentActivity.Exchange, connection);
                     // The event is published on the UI thread and wrapped by the error handler, so
                     // subscribers that touch controls run on the dispatcher.
                     _dispatcherService.ExecuteInUIThread(_errorsHandlerService.CreateAction(this, "SelectEditReportHandler", "Begin Thread", () => _eventAggregator.GetEvent<CreateExchangeEvent>().Publish(eventArgs)));

@@ -12,7 +12,7 @@ using System.Xml.XPath;
 
 namespace LANBEREL.Repository.UI.OrderOfFilling
 {
-    internal class OrderFillingRepository : IOrderFillingRepository
+    public class OrderFillingRepository : IOrderFillingRepository
     {
         private Func<string, Stream> _openFileDelegate;
         private Func<OrderFillingConfig> _configAccessor;

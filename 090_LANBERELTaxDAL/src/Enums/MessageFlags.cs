@@ -76,7 +76,18 @@ namespace LANBEREL.Tax.DAL.Enums
 
 		Synchronized = 0x00004000,
 
-		WaitingAutoSent = 0x00008000
+		WaitingAutoSent = 0x00008000,
+
+		VerificationDone = 0x00010000,
+
+		DispatchDone = 0x00020000,
+
+		[System.Obsolete]
+		VirusChecked = 0x00040000,
+
+		ReplyToFormat1 = 0x00080000,
+
+		ReplyToFormat3 = 0x00100000
 
 	}
 }

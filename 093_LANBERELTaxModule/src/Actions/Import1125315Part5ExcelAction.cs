@@ -20,15 +20,12 @@ using LANBEREL.Utility.WPF;
 using LANBEREL.Tax.Module.Events;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
 using LANBEREL.Repository;
-using LANBEREL.Tax.FormInfrastructure.Forms.Main;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Resources;
 using LANBEREL.Tax.Module.Constants;
-using LANBEREL.Tax.DAL.Entities.Content.Parameters;
 using LANBEREL.Utility.Reflection.Attributes;
 using LANBEREL.Utility.Helpers;
 using LANBEREL.Utility;
-using LANBEREL.Utility.WaitWindow;
 
 namespace LANBEREL.Tax.Module.Actions
 {

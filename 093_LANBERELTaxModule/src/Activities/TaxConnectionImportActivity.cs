@@ -16,7 +16,6 @@ using LANBEREL.Tax.Module.Constants;
 using LANBEREL.Tax.Module.Views;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Prism;
-using LANBEREL.Utility.Logging;
 using LANBEREL.Utility.WPF;
 
 using LANBEREL.Infrastructure.Interface.Entities;

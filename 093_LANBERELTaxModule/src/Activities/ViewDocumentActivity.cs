@@ -13,14 +13,12 @@ namespace LANBEREL.Tax.Module.Activities
     using LANBEREL.Tax.DAL.Services;
     using LANBEREL.Tax.FormInfrastructure.Forms;
     using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
-    using LANBEREL.Tax.FormInfrastructure.NotPublicForms;
     using LANBEREL.Tax.LogicLayer.Services;
     using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Utility;
     using LANBEREL.Tax.Module.Constants;
     using LANBEREL.Tax.Module.Events;
 
     using global::Microsoft.Practices.Prism.Events;
-    using LANBEREL.PresentationLibrary.UIServices.Docks;
     using LANBEREL.UnitOfWork;
     using LANBEREL.Utility.Extensions;
 

@@ -1,4 +1,3 @@
-using LANBEREL.Infrastructure.Interface.ReportingPeriod;
 using LANBEREL.Tax.FormInfrastructure.ReportingPeriod;
 using LANBEREL.Utility.Prism;
 

@@ -3,8 +3,6 @@ using System.Threading.Tasks;
 using LANBEREL.FormInfrastructure.FormRendering;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
-using LANBEREL.Tax.FormInfrastructure.Forms.General;
-using LANBEREL.Tax.DAL.Procuration;
 using LANBEREL.FormInfrastructure;
 
 namespace LANBEREL.Tax.Module.Factories

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.Composition;
-using LANBEREL.Tax.Module.Properties;
 using LANBEREL.Tax.Module.Views;
 using LANBEREL.Utility.MVVM;
 

@@ -80,7 +80,23 @@ namespace LANBEREL.Tax.Module.ReportingInformationUpdaters
         {
             // Only document entries of the tax-reporting module are handled here; others go to
             // other updaters.
-            return reportingInfo.ModuleType == ModuleType.TaxReporting && reportingInfo.IsDocument;
+            return reportingInfo.ModuleType == ModuleType.Tax && reportingInfo.IsDocument;
+        }
+
+        public void Update(IReportingInformation reportingInfo)
+        {
+            _logger.Log("ФНС. Обновление черновика " + reportingInfo.Identifier + "...", Category.Debug, Priority.Low);
+            reportingInfo.OpenViewAction = openAction => OpenDocument(reportingInfo, openAction, true);
+            reportingInfo.OpenEditAction = openAction => OpenDocument(reportingInfo, openAction, false);
+            reportingInfo.CheckActivity = _docFactory.CheckActionFor(reportingInfo);
+            reportingInfo.SendActivity = _docFactory.SendActivity(reportingInfo);
+            reportingInfo.DeleteActivity = _docFactory.DeleteActivity(reportingInfo, _reportingStatisticRepository.DecrementCounter);
+            reportingInfo.ShowDetailsAction = (regionName, checkRegionName) => ShowExchangeDetails(reportingInfo, regionName, checkRegionName);
+            if (reportingInfo.RegionCode != null)
+            {
+                reportingInfo.RegionName = _regionsRep.GetRegionName(reportingInfo.RegionCode);
+            }
+            _logger.Log("ФНС. Завершение обновления черновика.", Category.Debug, Priority.Low);
         }
 
         public UserDialogRequest ConfirmSendDialog { get; private set; }

@@ -47,9 +47,9 @@ namespace LANBEREL.Tax.Module.ReportingQueryUpdate
                 // The description is matched against friendly names of document kinds; when
                 // nothing matches, the list is empty and still replaces any earlier type filter.
                 List<int> ids = query.Description.FilterEnumByFriendlyName<DocumentContentType>().Select(t => (int)t).ToList();
-                if (query.Types.ContainsKey(ModuleType.TaxReporting))
-                    query.Types.Remove(ModuleType.TaxReporting);
-                query.Types.Add(ModuleType.TaxReporting, ids);
+                if (query.Types.ContainsKey(ModuleType.Tax))
+                    query.Types.Remove(ModuleType.Tax);
+                query.Types.Add(ModuleType.Tax, ids);
             }
 
             // The hide-distributions setting excludes mailings even when the query asks to show
@@ -60,22 +60,22 @@ namespace LANBEREL.Tax.Module.ReportingQueryUpdate
             if ((query.IsShowMaling != null && !(bool)query.IsShowMaling) || isShowDistr)
             {
                 // Replaces rather than merges any existing exclusion list for this module.
-                if (query.ExcludedTypes.ContainsKey(ModuleType.TaxReporting))
-                    query.ExcludedTypes.Remove(ModuleType.TaxReporting);
+                if (query.ExcludedTypes.ContainsKey(ModuleType.Tax))
+                    query.ExcludedTypes.Remove(ModuleType.Tax);
 
                 var excludedTypes = new List<int>() { ((int)DocumentContentType.Distribution), ((int)DocumentContentType.DistributionAnswer), (int)DocumentContentType.DistributionTrueFalseAnswer };
-                query.ExcludedTypes.Add(ModuleType.TaxReporting, excludedTypes);
+                query.ExcludedTypes.Add(ModuleType.Tax, excludedTypes);
             }
 
             // Any non-null value, true or false, restricts the list to incoming mailing documents
             // and replaces the description-based filter.
             if (query.IsIncomingMailings != null)
             {
-                if (query.Types.ContainsKey(ModuleType.TaxReporting))
-                    query.Types.Remove(ModuleType.TaxReporting);
+                if (query.Types.ContainsKey(ModuleType.Tax))
+                    query.Types.Remove(ModuleType.Tax);
 
                 var excludedTypes = new List<int>() { ((int)DocumentContentType.Distribution), ((int)DocumentContentType.DistributionAnswer), (int)DocumentContentType.DistributionTrueFalseAnswer };
-                query.Types.Add(ModuleType.TaxReporting, excludedTypes);
+                query.Types.Add(ModuleType.Tax, excludedTypes);
 
                 query.IsIncoming = true;
             }
@@ -84,11 +84,11 @@ namespace LANBEREL.Tax.Module.ReportingQueryUpdate
             // in the type filter.
             if (query.IsIncomingLetters != null)
             {
-                if (query.Types.ContainsKey(ModuleType.TaxReporting))
-                    query.Types.Remove(ModuleType.TaxReporting);
+                if (query.Types.ContainsKey(ModuleType.Tax))
+                    query.Types.Remove(ModuleType.Tax);
 
                 var excludedTypes = new List<int>() { ((int)DocumentContentType.NotificationMessage) };
-                query.Types.Add(ModuleType.TaxReporting, excludedTypes);
+                query.Types.Add(ModuleType.Tax, excludedTypes);
 
                 query.IsIncoming = true;
             }
@@ -99,23 +99,23 @@ namespace LANBEREL.Tax.Module.ReportingQueryUpdate
             {
                 if(query.IsComplaintAnswer.Value)
                 {
-                    if(!query.Types.ContainsKey(ModuleType.TaxReporting))
-                        query.Types.Add(ModuleType.TaxReporting, new List<int>());
-                    query.Types[ModuleType.TaxReporting].Add((int)DocumentContentType.Complaint);
+                    if(!query.Types.ContainsKey(ModuleType.Tax))
+                        query.Types.Add(ModuleType.Tax, new List<int>());
+                    query.Types[ModuleType.Tax].Add((int)DocumentContentType.Complaint);
                 }
                 else
                 {
-                    if (!query.ExcludedTypes.ContainsKey(ModuleType.TaxReporting))
-                        query.ExcludedTypes.Add(ModuleType.TaxReporting, new List<int>());
-                    query.ExcludedTypes[ModuleType.TaxReporting].Add((int)DocumentContentType.Complaint);
+                    if (!query.ExcludedTypes.ContainsKey(ModuleType.Tax))
+                        query.ExcludedTypes.Add(ModuleType.Tax, new List<int>());
+                    query.ExcludedTypes[ModuleType.Tax].Add((int)DocumentContentType.Complaint);
                 }
 
             }
 
             // Adds the module only once, so repeated updates of the same query do not duplicate
             // it.
-            if (!query.ForModules.Contains(ModuleType.TaxReporting))
-                query.ForModules.Add(ModuleType.TaxReporting);
+            if (!query.ForModules.Contains(ModuleType.Tax))
+                query.ForModules.Add(ModuleType.Tax);
 
             // Matching identifiers are looked up inside a unit-of-work scope and replace any
             // identifiers already on the query.

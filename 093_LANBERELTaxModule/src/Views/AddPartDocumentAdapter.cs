@@ -4,12 +4,10 @@ using System.Linq;
 using System.Windows.Input;
 using Microsoft.Practices.Prism.Commands;
 
-using LANBEREL.Tax.Module.Repository.Models;
 using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
 using LANBEREL.Repository;
 using LANBEREL.Utility.WPF.Commands;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Utility.Value;
 
 using LANBEREL.Utility.WPF.Common;
 using LANBEREL.Tax.DAL.Entities;

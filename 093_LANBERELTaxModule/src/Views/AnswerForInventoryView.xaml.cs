@@ -1,5 +1,4 @@
 using System.Windows;
-using LANBEREL.Tax.FormInfrastructure.Forms.Enums;
 using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.MVVM;
 using NameValueCollection = System.Collections.Specialized.NameValueCollection;

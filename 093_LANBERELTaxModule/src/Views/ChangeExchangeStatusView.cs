@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using LANBEREL.Repository.Entities.Exceptions;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.DAL.Includes;
@@ -18,13 +17,10 @@ using LANBEREL.Repository;
 using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
-using LANBEREL.Utility.Validation;
 using LANBEREL.Infrastructure.DAL.Enums;
 using Microsoft.Practices.Prism.Events;
 using LANBEREL.Tax.FormInfrastructure.Forms;
 using LANBEREL.Infrastructure.Interface.Utility;
-using LANBEREL.Utility.Formatters;
-using LANBEREL.Tax.DAL.TaxEntities;
 
 namespace LANBEREL.Tax.Module.Views
 {

@@ -153,7 +153,7 @@ namespace LANBEREL.Tax.Module.Views
         /// Forms that can be created and suit the company's taxpayer type and the given tax
         /// systems. _currentCompany must already be set.
         /// </summary>
-        private IEnumerable<Repository.Entities.IReportingInfo> GetReportsForCompany(LANBEREL.Infrastructure.DAL.Entities.ITaxParams taxParams)
+        private IEnumerable<LANBEREL.Repository.Entities.IReportingInfo> GetReportsForCompany(LANBEREL.Infrastructure.DAL.Entities.ITaxParams taxParams)
         {
             return _formSchemasFacade.GetAllInfosForCreating().Where(
                 r => r.IsSuitableFor(_currentCompany.TaxpayerType, taxParams.TaxSystemTypes, taxParams.OtherTaxesTypes))

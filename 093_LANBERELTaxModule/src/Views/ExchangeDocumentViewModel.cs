@@ -24,13 +24,11 @@ using LANBEREL.Repository.Enums;
 using LANBEREL.Resources.Tax;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Builders;
-using LANBEREL.Tax.DAL.Encoding;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.DAL.QueryObjects;
 using LANBEREL.Tax.DAL.Repositories;
 using LANBEREL.Tax.DAL.Services;
-using LANBEREL.Tax.FormInfrastructure.Exceptions;
 using LANBEREL.Tax.FormInfrastructure.Forms;
 using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
 using LANBEREL.Tax.LogicLayer;
@@ -47,13 +45,11 @@ using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Utility.Extensions.Prism;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.MVVM.Ext;
 using LANBEREL.Utility.Streams;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
 using LANBEREL.Utility.XSD;
 using LANBEREL.WpfFormEngine;
-using ErrorsHandlerServiceExtensions = LANBEREL.Tax.Module.Extensions.ErrorsHandlerServiceExtensions;
 
 namespace LANBEREL.Tax.Module.Views
 {

@@ -1,6 +1,7 @@
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
+using LANBEREL.Tax.Module.Views.IonOnline;
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.LogicLayer.Enums;
 using LANBEREL.Tax.Module.Constants;
@@ -8,8 +9,6 @@ using LANBEREL.Tax.Module.Enums;
 using LANBEREL.Tax.Module.Events;
 using LANBEREL.Utility.Common;
 using LANBEREL.Utility.Extensions.EnumExtensions;
-using LANBEREL.Utility.Extensions.EventAggregatorReqExtensions;
-using LANBEREL.Utility.Extensions.ListExtensions;
 using LANBEREL.Utility.Extensions.ObjectExtensions;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;

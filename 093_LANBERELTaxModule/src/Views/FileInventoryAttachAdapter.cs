@@ -4,8 +4,6 @@ using System.IO;
 
 using Microsoft.Practices.ObjectBuilder2;
 
-using LANBEREL.FormInfrastructure.Tax;
-using LANBEREL.Infrastructure.Services;
 using LANBEREL.Repository;
 
 namespace LANBEREL.Tax.Module.Views

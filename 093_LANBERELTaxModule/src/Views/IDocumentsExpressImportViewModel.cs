@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Tax.DAL.Entities.Adapters;
-using LANBEREL.Tax.DAL.Entities.QueryParam;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Regions;

@@ -5,7 +5,6 @@ using LANBEREL.Utility.MVVM;
 
 namespace LANBEREL.Tax.Module.Views
 {
-    using LANBEREL.Tax.Module.Properties;
 
     /// <summary>
     /// Описывает требования к модели просмотра диалога выбора того, от чьего имени будет обмен с НО.

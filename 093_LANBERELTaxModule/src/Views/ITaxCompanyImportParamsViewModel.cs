@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using LANBEREL.Infrastructure.Interface.ControlViews;
-using LANBEREL.Infrastructure.Services.Geninfo.DomainEntities;
 using LANBEREL.Utility.MVVM;
 
 namespace LANBEREL.Tax.Module.Views

@@ -12,7 +12,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows;
 using LANBEREL.PrintDocuments;
-using LANBEREL.PrintDocuments.ParametersForPrint;
 
 namespace LANBEREL.Tax.Module.Views
 {

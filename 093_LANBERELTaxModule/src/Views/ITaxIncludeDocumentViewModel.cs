@@ -1,4 +1,3 @@
-using LANBEREL.PresentationLibrary.MouseSupport;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
 using LANBEREL.Tax.Module.Events;

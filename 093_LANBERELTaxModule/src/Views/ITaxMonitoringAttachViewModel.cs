@@ -8,7 +8,6 @@ using LANBEREL.Repository;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.LogicLayer;
 using LANBEREL.Tax.LogicLayer.Entities;
-using LANBEREL.Tax.Module.Services;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF.Common;

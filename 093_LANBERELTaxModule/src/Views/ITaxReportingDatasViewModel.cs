@@ -1,5 +1,4 @@
 using LANBEREL.Repository;
-using LANBEREL.Repository.UI.DocumentExplorerTreeBrowser;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Utility.Interactions;

@@ -21,18 +21,17 @@ namespace LANBEREL.Tax.Module.Views
     using Microsoft.Practices.Prism.Regions;
     using Repository.Enums;
     using Events;
-    using Services;
     using Tax.DAL;
     using Tax.DAL.Entities;
     using Tax.DAL.Enums;
     using Tax.DAL.Services;
     using Tax.Repository.FileNames;
     using Tax.Repository.Services;
-    using Utility.Extensions;
-    using Utility.Interactions;
-    using Utility.IO;
-    using Utility.Services;
-    using Utility.WPF.Commands;
+    using LANBEREL.Utility.Extensions;
+    using LANBEREL.Utility.Interactions;
+    using LANBEREL.Utility.IO;
+    using LANBEREL.Utility.Services;
+    using LANBEREL.Utility.WPF.Commands;
 
     /// <summary>
     /// Class for attachments by ImpossPresent document

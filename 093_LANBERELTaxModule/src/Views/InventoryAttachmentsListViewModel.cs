@@ -10,7 +10,6 @@ namespace LANBEREL.Tax.Module.Views
     using Microsoft.Practices.Prism.Regions;
     using Module.Events;
     using LANBEREL.Tax.FormInfrastructure.Forms;
-    using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Inventory;
     using LANBEREL.FormInfrastructure;
     using Repository.Enums;
     using LANBEREL.Infrastructure.Interface.Services;
@@ -24,10 +23,9 @@ namespace LANBEREL.Tax.Module.Views
     using System.IO;
     using Constants;
     using Utility;
-    using Utility.Clonner;
-    using Utility.Extensions;
-    using Utility.WPF;
-    using Utility.WPF.Commands;
+    using LANBEREL.Utility.Extensions;
+    using LANBEREL.Utility.WPF;
+    using LANBEREL.Utility.WPF.Commands;
 
     /// <summary>
     /// Модель представления списка прикреплений.

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using LANBEREL.Tax.FormInfrastructure.Common.Entities;
 using LANBEREL.Utility;
 using LANBEREL.Utility.MVVM;
 

@@ -1,5 +1,4 @@
 using System.Windows;
-using LANBEREL.Tax.FormInfrastructure.Common.Entities;
 using LANBEREL.Utility;
 using LANBEREL.Utility.MVVM;
 

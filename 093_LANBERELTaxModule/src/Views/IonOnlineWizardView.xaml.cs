@@ -6,7 +6,6 @@ using Microsoft.Practices.Prism.Events;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.Infrastructure.Utility.Constants;
 
 using LANBEREL.Tax.Module.Enums;
 using LANBEREL.Tax.Module.Events;

@@ -7,13 +7,10 @@ using System.Threading.Tasks;
 
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Services;
-using LANBEREL.Infrastructure.Interface.Views;
 
 using Microsoft.Practices.Prism.Commands;
 
 using LANBEREL.FormInfrastructure;
-using LANBEREL.FormInfrastructure.Tax.Interfaces;
-using LANBEREL.Tax.Module.Views.Interfaces;
 
 using LANBEREL.Tax.LogicLayer;
 using LANBEREL.PrintDocuments.PDFService;
@@ -23,10 +20,8 @@ using LANBEREL.Utility.WPF.Commands;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.FormInfrastructure.FormRendering;
-using LANBEREL.Tax.Module.Valid.Models;
 
 using LANBEREL.Utility.Collections;
-using LANBEREL.Utility.Exceptions;
 
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Enums;
@@ -35,18 +30,10 @@ using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Utility.Common;
 using LANBEREL.HtmlFormRenderingCore.FormRenderer;
 using LANBEREL.HtmlFormRenderingCore.JsProxy;
-using LANBEREL.FormInfrastructure.Identify;
 using System.Windows.Controls;
 using LANBEREL.FormInfrastructure.Interfaces;
-using LANBEREL.Utility.Constants;
-using LANBEREL.Utility.NCalc;
-using LANBEREL.Tax.DAL.Implementation.Entities;
-using LANBEREL.Repository.UI.Interactions.EncodingInfo;
-using System.Linq.Dynamic;
 using LANBEREL.Utility.Extensions;
-using LANBEREL.FormInfrastructure.Tax;
 using LANBEREL.Tax.FormInfrastructure.NameCreators;
-using LANBEREL.Tax.UI.Interactions;
 
 namespace LANBEREL.Tax.Module.Views
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Windows;
-using LANBEREL.Infrastructure.Interface.Models;
-using LANBEREL.Infrastructure.Interface.UI.OrderOfFilling;
 using LANBEREL.Repository.UI;
 using LANBEREL.Repository.UI.OrderOfFilling;
 using LANBEREL.Infrastructure.Interface.Services;

@@ -12,7 +12,6 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.FormInfrastructure;
-using LANBEREL.Repository.Extensions;
 using LANBEREL.Resources.Tax;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Enums;

@@ -13,6 +13,7 @@ using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Events;
 using LANBEREL.Infrastructure.Interface.Utility;
 
+using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
 using LANBEREL.Utility.IO;

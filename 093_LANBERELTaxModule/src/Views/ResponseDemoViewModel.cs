@@ -19,19 +19,21 @@ namespace LANBEREL.Tax.Module.Views
     using LANBEREL.Tax.DAL.Builders;
     using LANBEREL.Tax.DAL.Services;
     using LANBEREL.Tax.LogicLayer.IonOnline;
+    using LANBEREL.Tax.LogicLayer.Services;
+    using LANBEREL.Tax.Module.Views.IonOnline;
     using LANBEREL.Tax.LogicLayer.ReportingStatistic;
     using LANBEREL.Utility.Extensions;
     using LANBEREL.Utility.WPF;
+    using LANBEREL.Utility.WPF.Commands;
+    using LANBEREL.Utility.Extensions.EnumExtensions;
     using LANBEREL.Utility.IO;
-    using Utility.Extensions;
+    using LANBEREL.Utility.Extensions;
     using IonOnlineReportRepository = LANBEREL.Tax.DAL.Repositories.IIonOnlineReportRepository;
-    using ITaxModuleEnvironment = LANBEREL.Tax.LogicLayer.Services.ITaxModuleEnvironment;
     using LANBEREL.Infrastructure.Interface;
     using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
     using Enums;
     using DAL.Enums;
     using Repository.Enums;
-    using ServiceModel;
     using Constants;
 
     public class ResponseDemoViewModel : BaseRequisitesViewModel, IResponceViewModel

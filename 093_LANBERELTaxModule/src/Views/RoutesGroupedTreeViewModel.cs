@@ -12,7 +12,6 @@ using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
-using LANBEREL.Tax.DAL.Interfaces;
 using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Tax.LogicLayer.Enums;
 using LANBEREL.Tax.LogicLayer.IonOnline;
@@ -145,7 +144,7 @@ namespace LANBEREL.Tax.Module.Views
         {
             // Clear requests raised for TaxModule itself are ignored; only other modules clear
             // this tree's selection.
-            if (obj == ModuleType.TaxModule)
+            if (obj == ModuleType.Tax)
                 return;
             ClearSellectedRoute();
         }

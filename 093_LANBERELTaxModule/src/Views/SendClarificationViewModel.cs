@@ -19,7 +19,6 @@ using LANBEREL.Utility.WPF.Commands;
 using LANBEREL.Utility.Interactions;
 
 using LANBEREL.Tax.LogicLayer.Activities;
-using LANBEREL.Tax.LogicLayer.Documents;
 
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
@@ -30,7 +29,6 @@ using LANBEREL.Tax.DAL.Repositories;
 using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Tax.FormInfrastructure.Forms;
 using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
-using LANBEREL.Tax.FormInfrastructure.Reporting;
 using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.Module.Constants;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;

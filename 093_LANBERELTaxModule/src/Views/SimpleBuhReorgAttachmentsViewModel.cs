@@ -10,9 +10,7 @@ using LANBEREL.Tax.FormInfrastructure.Forms;
 using LANBEREL.Tax.LogicLayer;
 using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Attachments;
-using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Filter;
 using LANBEREL.Tax.Module.Events;
-using LANBEREL.Tax.Module.ViewModels;
 using LANBEREL.Tax.Repository.Entities;
 using LANBEREL.Tax.Repository.Enums;
 using LANBEREL.Tax.Repository.Services;
@@ -35,11 +33,9 @@ using LANBEREL.Utility.Extensions;
 using System.IO;
 using System.Windows.Forms;
 using LANBEREL.Repository.Entities;
-using LANBEREL.Repository.Extensions;
 using SPSClientServiceProxy;
 using MessageBox = System.Windows.MessageBox;
 using LANBEREL.Tax.Module.Views;
-using LANBEREL.Resources.Enums;
 
 namespace LANBEREL.Tax.Module.Views
 {

@@ -13,7 +13,6 @@ using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF.Commands;
 
 using LANBEREL.Utility.Collections;
-using LANBEREL.Utility.Exceptions;
 
 
 

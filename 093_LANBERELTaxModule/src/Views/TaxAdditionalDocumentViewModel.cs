@@ -1,4 +1,3 @@
-extern alias ValueTupleBridge;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,16 +11,13 @@ using System.Windows.Input;
 using System.Xml;
 using System.Xml.Linq;
 using TORDALOR.Crypto;
-using LANBEREL.FormInfrastructure.Forms.CommonFormData;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Win32;
-using LANBEREL.Core.Procuration.Entities;
 using LANBEREL.TalmetraCore.Entities;
 using LANBEREL.TalmetraCore.Enums;
-using LANBEREL.TalmetraCore.Services;
 using LANBEREL.FormInfrastructure;
 using LANBEREL.FormInfrastructure.FormRendering;
 using LANBEREL.FormInfrastructure.Interfaces;
@@ -53,7 +49,6 @@ using LANBEREL.Tax.Module.Events;
 using LANBEREL.Tax.Repository.Enums;
 using LANBEREL.Tax.Repository.FileNames;
 using LANBEREL.Tax.Repository.Misc;
-using LANBEREL.Unity;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Collections;
@@ -69,7 +64,6 @@ using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
 using LANBEREL.Utility.XSD;
 using Enum = System.Enum;
-using RepFileType = LANBEREL.Tax.Repository.Enums.FileType;
 #pragma warning disable 1591
 
 namespace LANBEREL.Tax.Module.Views

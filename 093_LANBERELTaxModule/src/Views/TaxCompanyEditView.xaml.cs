@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using LANBEREL.PresentationLibrary;
-using LANBEREL.Tax.Module.Interface.Views;
-using LANBEREL.Tax.Module.ViewModels.TaxCompanyEdit;
 using LANBEREL.Utility.MVVM;
 
 namespace LANBEREL.Tax.Module.Views

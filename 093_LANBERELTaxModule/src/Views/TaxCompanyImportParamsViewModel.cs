@@ -13,7 +13,6 @@ using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.QueryObjects;
 using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Tax.LogicLayer.Services;
-using LANBEREL.Tax.Module.ViewServices;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.MVVM;

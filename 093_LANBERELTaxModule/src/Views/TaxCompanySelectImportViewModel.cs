@@ -5,14 +5,10 @@ using System.Linq;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using LANBEREL.InfoServiceProxy.InfoService;
-using LANBEREL.Tax.FormInfrastructure.Common.Entities;
 using LANBEREL.Tax.LogicLayer.Activities;
-using LANBEREL.Tax.LogicLayer.Activities.Entities;
-using LANBEREL.Tax.LogicLayer.Providers;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.Validation;
 
 namespace LANBEREL.Tax.Module.Views
 {

@@ -1,4 +1,3 @@
-using LANBEREL.Infrastructure.Interface.UI;
 using System.Windows.Controls;
 using LANBEREL.Utility.MVVM;
 

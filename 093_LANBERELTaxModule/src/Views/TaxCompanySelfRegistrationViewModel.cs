@@ -39,7 +39,6 @@ using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Tax.DAL.Enums;
-using LANBEREL.Tax.LogicLayer.Utils;
 
 namespace LANBEREL.Tax.Module.Views
 {

@@ -9,7 +9,6 @@ using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.DAL.Entities;
-using LANBEREL.Repository.Tasks;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Services;

@@ -152,7 +152,7 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Представление интерфейса работы с грязными ТД
     /// </summary>
-    public partial class TaxDirtyDocumentsView : Utility.MVVM.BaseView<ITaxDirtyDocumentsViewModel>
+    public partial class TaxDirtyDocumentsView : LANBEREL.Utility.MVVM.BaseView<ITaxDirtyDocumentsViewModel>
     {
         public TaxDirtyDocumentsView(ITaxDirtyDocumentsViewModel viewModel, Infrastructure.Interface.Entities.IApplicationState appState)
             : base(viewModel)

@@ -5,26 +5,20 @@ using Microsoft.Win32;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.DAL.Entities;
-using LANBEREL.Repository.Tasks.Entities;
 using LANBEREL.Resources.Tax;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.DAL.QueryObjects;
 using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
-using LANBEREL.Tax.FormInfrastructure.Forms.Entities.Enums;
 using LANBEREL.Tax.LogicLayer;
 using LANBEREL.Tax.Module.Views;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.MicrosoftPractices.Facilities;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Prism;
-using LANBEREL.Utility.PublicPanelManagement;
 using LANBEREL.Utility.WPF;
-using LANBEREL.Tax.Repository.Files.Entities;
-using LANBEREL.Tax.Transport.Models;
 
 namespace LANBEREL.Tax.Module.Views
 {

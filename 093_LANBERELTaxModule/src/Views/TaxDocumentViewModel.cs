@@ -24,11 +24,9 @@ namespace LANBEREL.Tax.Module.Views
 	using LANBEREL.Repository.DAL.Entities;
 	using LANBEREL.Repository.UI.OrderOfFilling;
 	using LANBEREL.Resources;
-	using LANBEREL.Tax.Activities.Descriptors;
 	using LANBEREL.Tax.DAL;
 	using LANBEREL.Tax.DAL.Entities;
 	using LANBEREL.Tax.DAL.Enums;
-	using LANBEREL.Tax.DAL.Infrastructure.States;
 	using LANBEREL.Tax.DAL.QueryObjects;
 	using LANBEREL.Tax.DAL.Services;
 	using LANBEREL.Tax.FormInfrastructure.Talmetra;
@@ -46,14 +44,9 @@ namespace LANBEREL.Tax.Module.Views
 	using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import;
 	using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import.Utility;
 	using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Transform;
-	using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Transform.Checkers.Inspections;
-	using LANBEREL.Tax.LogicLayer.WorkWithProfiles;
-	using LANBEREL.Tax.Module.Builders;
 	using LANBEREL.Tax.Module.Constants;
 	using LANBEREL.Tax.Module.Events;
 	using LANBEREL.Tax.Module.Factories;
-	using LANBEREL.Tax.Module.Services;
-	using LANBEREL.Tax.Module.Views.Summaries;
 	using LANBEREL.Tax.Module.Views.TaxDocumentViewUtility;
 	using LANBEREL.Tax.Repository;
 	using LANBEREL.Tax.Transport.UserDrivenProcessing;

@@ -9,12 +9,8 @@ using LANBEREL.Infrastructure.Interface.ControlViews;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
-using LANBEREL.OrgStructureInteraction.Model;
-using LANBEREL.PmCheckInfrastructure.Entities;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
-using LANBEREL.Repository.Util;
-using LANBEREL.Repository.Util.ApplicationSettings;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Services;
@@ -34,7 +30,6 @@ using System.Collections.Generic;
 using LANBEREL.Tax.Module.Constants;
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Utility.Extensions.Prism;
-using LANBEREL.Tax.Repository.Constants;
 using LANBEREL.Tax.Repository.Enums;
 
 namespace LANBEREL.Tax.Module.Views

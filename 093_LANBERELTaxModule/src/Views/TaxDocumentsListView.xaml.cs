@@ -5,7 +5,6 @@ using System.Windows.Input;
 using LANBEREL.Utility.MVVM;
 
 using LANBEREL.Infrastructure.Interface.Entities;
-using LANBEREL.Tax.Module.Repository.Models;
 
 
 namespace LANBEREL.Tax.Module.Views

@@ -13,19 +13,20 @@ namespace LANBEREL.Tax.Module.Views
     using Microsoft.Practices.Prism.Regions;
 
     using Infrastructure.DAL.Enums;
-    using Interface.Entities;
-    using Interface.Events;
-    using Interface.Services;
+    using LANBEREL.Infrastructure.Interface.Entities;
+    using LANBEREL.FormInfrastructure.SearchParamEngine;
+    using LANBEREL.Infrastructure.LogicLayer.Services;
+    using LANBEREL.Infrastructure.Interface.Events;
+    using LANBEREL.Infrastructure.Interface.Services;
     using LogicLayer.Services;
     using Repository;
-    using Repository.Activities;
-    using Repository.DAL.Entities;
+    using LANBEREL.Repository.Activities;
+    using LANBEREL.Repository.DAL.Entities;
     using Repository.Enums;
     using Resources;
     using Tax.DAL.Includes;
     using Tax.FormInfrastructure;
     using Tax.FormInfrastructure.Forms;
-    using Tax.FormInfrastructure.Reports;
     using Tax.LogicLayer.Activities;
     using Tax.Repository.Enums;
     using Tax.LogicLayer.ReportingStatistic;
@@ -35,17 +36,13 @@ namespace LANBEREL.Tax.Module.Views
     using DAL.Repositories;
     using DAL.Services;
     using FormInfrastructure.ReportingPeriod;
-    using InfoServiceProxy.FasProxy;
     using Infrastructure;
     using LogicLayer;
-    using LogicLayer.Exchange.DocKind;
-    using Repository.Configuration.Sections;
-    using SearchParamEngine;
     using Utility;
-    using Utility.Extensions;
-    using Utility.Extensions.Prism;
-    using Utility.Interactions;
-    using Utility.MVVM;
+    using LANBEREL.Utility.Extensions;
+    using LANBEREL.Utility.Extensions.Prism;
+    using LANBEREL.Utility.Interactions;
+    using LANBEREL.Utility.MVVM;
 
     using LANBEREL.Tax.Module.Constants;
     using LANBEREL.Tax.Module.Events;

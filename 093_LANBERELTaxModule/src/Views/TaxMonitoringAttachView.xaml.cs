@@ -1,6 +1,4 @@
-using LANBEREL.PrintDocuments.Views;
 using Microsoft.Practices.Prism.Logging;
-using LANBEREL.Tax.Repository.Helpers;
 using LANBEREL.Utility.IO;
 using LANBEREL.Utility.MVVM;
 using System.Windows;

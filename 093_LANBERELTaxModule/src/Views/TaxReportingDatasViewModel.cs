@@ -9,7 +9,6 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 
-using LANBEREL.FormInfrastructure.Forms;
 using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Tax.DAL;

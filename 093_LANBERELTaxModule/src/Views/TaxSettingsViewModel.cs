@@ -3,13 +3,11 @@ using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Utility.MVVM;
 
 using System.ComponentModel;
-using LANBEREL.Infrastructure.Module.Regions;
 
 using Microsoft.Practices.Prism.Events;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Utility.Interactions;
 using System.Linq.Expressions;
-using LANBEREL.Tax.LogicLayer.Document;
 using LANBEREL.Tax.LogicLayer.Enums;
 using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Infrastructure.Interface.Services;

@@ -18,7 +18,7 @@ namespace LANBEREL.Tax.Transport.Misc
         public readonly string RelayKpp;
 
         public FileNameParts(string inn, string kpp,
-            string taxCode, string relayTaxCode, string prefix, string relayInn, string relayKpp)
+            string taxCode, string relayTaxCode, string prefix, string relayInn = "", string relayKpp = "")
         {
             Inn = inn;
             Kpp = kpp;

@@ -140,7 +140,7 @@ namespace LANBEREL.Tax.Transport.Packages
 
             _GetCertificatesByThumbprint =
                 (thumbprint, signerRole) =>
-                new CertificateSearch().Add("AddressBook", thumbprint, signerRole).Certificates();
+                new TORDALOR.Tax.RepositoryXml.CertificateSearch().Add("AddressBook", thumbprint, signerRole).Certificates();
             // The mode is read once, at construction, and stays the same for the life of this
             // packager.
             _isCERepMode = _settings.GetSetting<bool>("inf:IsCERepMode");
@@ -270,7 +270,7 @@ namespace LANBEREL.Tax.Transport.Packages
 
                     // Indexing [0] throws when no certificate matches, and that failure is also
                     // reported as a power of attorney error.
-                    X509Certificate2 empCert = new CertificateSearch()
+                    X509Certificate2 empCert = new TORDALOR.Tax.RepositoryXml.CertificateSearch()
                         .Add("My", empSign.CertificateThumbprint, empSign.SignerRole.FriendlyName())
                         .Certificates()[0];
 
@@ -294,7 +294,7 @@ namespace LANBEREL.Tax.Transport.Packages
                 // Every failure while attaching is reported as a TaxTransportException in the
                 // power of attorney context, with the original exception kept as the inner
                 // exception.
-                TaxTransportException.RaiseException(Resources.Context_ProcurationAdd, ex.Message, ex);
+                TaxTransportException.RaiseException(Properties.Resources.Context_ProcurationAdd, ex.Message, ex);
             }
         }
 

@@ -107,7 +107,7 @@ namespace LANBEREL.Tax.Transport.Packages
                         {
                             // An unset content type is reported as an error instead of quietly
                             // choosing a format.
-                            TaxTransportException.RaiseException(Resources.Context_FindPackager,
+                            TaxTransportException.RaiseException(Properties.Resources.Context_FindPackager,
                                 "Необходимо указать тип содержимого пакета", null);
                             return null;
                         }
@@ -152,8 +152,8 @@ namespace LANBEREL.Tax.Transport.Packages
             {
                 // Only non-tax documents can reach this point, since the tax branch always assigns
                 // a packager.
-                TaxTransportException.RaiseException(Resources.Context_FindPackager,
-                    string.Format(Resources.ErrNoPackagerForDocument, document.ContentType), null);
+                TaxTransportException.RaiseException(Properties.Resources.Context_FindPackager,
+                    string.Format(Properties.Resources.ErrNoPackagerForDocument, document.ContentType), null);
                 result = null;
             }
 

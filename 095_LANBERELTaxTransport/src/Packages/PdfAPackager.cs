@@ -107,7 +107,7 @@ namespace LANBEREL.Tax.Transport.Packages
             // form receives no empty list.
             if (signInfos.Any())
             {
-                parameters.AddParameter(FormParams.Sign, signInfos);
+                parameters.AddParameter(FormParams.Sign.signInfos, signInfos);
             }
 
             // The PDF/A is made before anything is embedded; AddAttachments then takes those bytes

@@ -48,7 +48,7 @@ namespace LANBEREL.Tax.Transport.Packages
             // The request id is read from the document content as text; a missing or non-numeric
             // value aborts packaging with a transport exception.
             if( !Int32.TryParse(NP,out ion))
-                TaxTransportException.RaiseException(Resources.Context_Packaging, Resources.Err_CantPackIonQuery);
+                TaxTransportException.RaiseException(Resources.Context_Packaging, Resources.Err_CantPackIonQuery, null);
 
 
             // When the connection has a one-window tax code it replaces the document's own tax

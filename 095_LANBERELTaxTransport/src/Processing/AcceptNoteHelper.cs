@@ -424,7 +424,7 @@ namespace LANBEREL.Tax.Transport.Processing
 					senderId: _connection.Order693Guid,
 					recipientRole: ParticipantRole.Tax,
 					recipientId: docFileNameParts.RelayTaxCode,
-					thirdPartyId: SOS.IsSOS(_connection.OperatorId) ? _connection.OperatorId : null);
+					specOpId: SOS.IsSOS(_connection.OperatorId) ? _connection.OperatorId : null);
 			}
 
 			AcceptNotificationXml acceptNoteXml = CreateAcceptNote(docFileNameParts, rep);

@@ -552,7 +552,7 @@ namespace LANBEREL.Tax.Transport.Processing
                     documentType = context.GetData<DocumentContentType>(DocumentType);
 
                     // Устанавливаем входящему сообщению флаг - успешно обработано.
-                    message.Flags = (int) MessageFlags.MimeParsed;
+                    message.Flags = (int) MessageFlags.Parsed;
                     message.BodyText = string.Empty;
                     messageRepository.Save(message);
 
@@ -584,7 +584,7 @@ namespace LANBEREL.Tax.Transport.Processing
                         | MessageFlags.VirusChecked
 #pragma warning restore 618
                         , false);
-                    message.SetFlags(MessageFlags.DispatchError, true);
+                    message.SetFlags(MessageFlags.ProcessError, true);
                     // The error counter is per company; null is passed for the document because
                     // the failure is tied to the message.
                     this._reportingStatistic.IncrementCounter(this.Connection.Company, null, CounterType.ErrorCounter);

@@ -189,7 +189,7 @@ namespace LANBEREL.Tax.Transport.Processing
                         }
 
                         // As in ClientDispatcher, assigning Flags leaves only MimeParsed set.
-                        message.Flags = (int) MessageFlags.MimeParsed;
+                        message.Flags = (int) MessageFlags.Parsed;
                         message.BodyText = string.Empty;
                         this._dalFacade.Repositories.MessageRepository.Save(message);
                         this._dalFacade.Repositories.DocumentRepository.Save(topDocument);
@@ -232,7 +232,7 @@ namespace LANBEREL.Tax.Transport.Processing
                         | MessageFlags.VirusChecked
 #pragma warning restore 618
                         , false);
-                    message.SetFlags(MessageFlags.DispatchError, true);
+                    message.SetFlags(MessageFlags.ProcessError, true);
                     this._reportingStatistic.IncrementCounter(this._connection.Company, null, CounterType.ErrorCounter);
                     this._dalFacade.Repositories.MessageRepository.Save(message);
                     transaction.Commit();

@@ -47,7 +47,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			}
 			catch (Exception e)
 			{
-				RepositoryXml.Helper.RaiseException(Text.Context_MimeParse, e.Message, e);
+				TORDALOR.Tax.RepositoryXml.Helper.RaiseException(Text.Context_MimeParse, e.Message, e);
 			}
 
 			return mimeFile;
@@ -85,7 +85,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			}
 			catch (Exception e)
 			{
-				RepositoryXml.Helper.RaiseException(Text.Context_PackageParse, e.Message, e);
+				TORDALOR.Tax.RepositoryXml.Helper.RaiseException(Text.Context_PackageParse, e.Message, e);
 			}
 
 			return package;
@@ -98,14 +98,14 @@ namespace LANBEREL.Tax.Transport.Processing
 												  Stream zipContent)
 		{
 			// Only the first certificate that matches the thumbprint is used for decryption.
-			X509Certificate2[] certificates = new CertificateSearch().Add("My",
+			X509Certificate2[] certificates = new TORDALOR.Tax.RepositoryXml.CertificateSearch().Add("My",
 																		  certThumbprint,
 																		  SignerRole.Operator.FriendlyName()).Certificates();
 			if (certificates.Count() == 0)
 			{
 				string errorMessage = "Не найден сертификат для расшифровки сообщения. Отпечаток: {0}.".SetParams(certThumbprint);
 
-				RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation, errorMessage, null);
+				TORDALOR.Tax.RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation, errorMessage, null);
 			}
 
 			IPackage package = ParsePackage(zipContent, true, certificates.First());
@@ -203,13 +203,13 @@ namespace LANBEREL.Tax.Transport.Processing
 			// - сообщение должно содержать идентификатор
 			if (string.IsNullOrEmpty(message.MessageID))
 			{
-				RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation, Text.Err_NoMessageID, null);
+				TORDALOR.Tax.RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation, Text.Err_NoMessageID, null);
 			}
 
 			// - сообщение должно содержать идентификатор для ключа ассоциации
 			if (string.IsNullOrEmpty(message.XMessageID))
 			{
-				RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation, Text.Err_NoXMessageID, null);
+				TORDALOR.Tax.RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation, Text.Err_NoXMessageID, null);
 			}
 
 			// - идентификатор по ключу ассоциации должен быть уникален в пределах подключения и операции
@@ -231,7 +231,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			// means the id is repeated.
 			if (msgRep.QueryCount(param) > 1) // найдена исходная транзакция с этим xmessageid
 			{
-				RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation,
+				TORDALOR.Tax.RepositoryXml.Helper.RaiseException(Text.Context_MessageValidation,
 				                                    string.Format(Text.Err_MoreThenOneTopXMessageID, message.XMessageID), null);
 			}
 		}

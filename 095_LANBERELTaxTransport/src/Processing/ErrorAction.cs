@@ -64,7 +64,7 @@ namespace LANBEREL.Tax.Transport.Processing
             // For a representative company the counters belong to the represented company, so the
             // connection is looked up by the top document's route; First throws if no available
             // connection has that route.
-            if (connection.Company.RepresentativeMode == LANBEREL.Repository.Enums.RepresentativeModeEnum.IsRepresent)
+            if (connection.Company.RepresentativeMode == LANBEREL.Repository.Enums.RepresentativeModeEnum.Representative)
             {
                 currentConnection =
                     db.Repositories.ConnectionRepository.Query(
@@ -137,7 +137,7 @@ namespace LANBEREL.Tax.Transport.Processing
         {
             // An initiating error message with no top document cannot be matched to a represented
             // company, so it is rejected for a representative connection.
-            if (connection.Company.RepresentativeMode == LANBEREL.Repository.Enums.RepresentativeModeEnum.IsRepresent)
+            if (connection.Company.RepresentativeMode == LANBEREL.Repository.Enums.RepresentativeModeEnum.Representative)
             {
                 throw new TORDALOR.Tax.Repository.RepositoryException("Инициирующее СОО пришло на УП");
             }

@@ -56,7 +56,7 @@ namespace LANBEREL.Tax.Transport.Processing
             // The second argument changes how the top document is looked up; the code below
             // dereferences topDoc without a null check, so a top document must exist.
             IDocument topDoc = db.Repositories.DocumentRepository.GetTopDocumentFor(msg, true);
-            IConnection currentCionnection = connection.Company.RepresentativeMode == LANBEREL.Repository.Enums.RepresentativeModeEnum.IsRepresent
+            IConnection currentCionnection = connection.Company.RepresentativeMode == LANBEREL.Repository.Enums.RepresentativeModeEnum.Representative
                                ? db.Repositories.ConnectionRepository.Query(new ConnectionQueryParam
                                {
                                    RouteIdentifier = topDoc.RelatedRoute.Identifier.ToString(),

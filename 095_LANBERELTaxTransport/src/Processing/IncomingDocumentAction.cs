@@ -50,7 +50,7 @@ namespace LANBEREL.Tax.Transport.Processing
 
             // A representative connection receiving a new top-level message must find the
             // represented company by the sender's INN and KPP in the main document.
-            if (connection.Company.RepresentativeMode == RepresentativeModeEnum.IsRepresent
+            if (connection.Company.RepresentativeMode == RepresentativeModeEnum.Representative
                 && message.TopMessage.IsNull())
             {
                 // Single throws unless exactly one document has the main document type.

@@ -111,7 +111,7 @@ namespace LANBEREL.Tax.Transport.UserDrivenProcessing
 										: new ФИОТип
 											{
 												Имя = RecipientParty.FirstName,
-												Отчество = RecipientParty.MiddleName.NullOnEmpty(),
+												Отчество = RecipientParty.MiddleName.NullIfEmpty(),
 												Фамилия = RecipientParty.LastName
 											};
 
@@ -126,7 +126,7 @@ namespace LANBEREL.Tax.Transport.UserDrivenProcessing
 							: new ФИОТип
 							{
 								Имя = NpParty.FirstName,
-								Отчество = NpParty.MiddleName.NullOnEmpty(),
+								Отчество = NpParty.MiddleName.NullIfEmpty(),
 								Фамилия = NpParty.LastName
 							};
 

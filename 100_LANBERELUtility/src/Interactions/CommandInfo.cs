@@ -32,5 +32,13 @@ namespace LANBEREL.Utility.Interactions
         {
             return new CommandInfo(name, new DelegateCommand<T>(action));
         }
+
+        /// <summary>
+        /// As above; the button is enabled only while <paramref name="canExecute"/> allows the parameter.
+        /// </summary>
+        public static CommandInfo GetInfo<T>(string name, Action<T> action, Func<T, bool> canExecute)
+        {
+            return new CommandInfo(name, new DelegateCommand<T>(action, canExecute));
+        }
     }
 }

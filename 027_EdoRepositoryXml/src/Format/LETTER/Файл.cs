@@ -31,5 +31,9 @@ namespace Edo.Repository.Xml.Format.LETTER
     public class ФайлДокументСвПисьм
     {
         public СвТребОтвПодпТип СвТребОтвПодп { get; set; }
+
+        public string ТемаПисьма { get; set; }
+
+        public string ТекстПисьма { get; set; }
     }
 }

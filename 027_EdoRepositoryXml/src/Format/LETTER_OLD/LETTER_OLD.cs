@@ -27,5 +27,9 @@ namespace Edo.Repository.Xml.Format.LETTER_OLD
     {
         [XmlAttribute]
         public string ОтветнПодп { get; set; }
+
+        public string ТемаПисьма { get; set; }
+
+        public string ТекстПисьма { get; set; }
     }
 }

@@ -1,7 +1,6 @@
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.FormInfrastructure;
-using LANBEREL.FormInfrastructure.Tax;
 using LANBEREL.Infrastructure.Interface.Attachments;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.DAL.Entities;

@@ -77,30 +77,31 @@ namespace LANBEREL.Fsgs.LogicLayer.ReportingStatistic
         {
             if (!IsEnabledCounters())
                 return;
+            IncrementCounter(connection.Company, counter);
             lock (_countersCache)
             {
                 ConnectionCounters(connection.Identifier)[counter]++;
             }
-            IncrementCounter(connection.Company, counter);
         }
 
         public void DecrementCounter(IConnection connection, CounterType counter)
         {
             if (!IsEnabledCounters())
                 return;
+            DecrementCounter(connection.Company, counter);
             lock (_countersCache)
             {
                 var counters = ConnectionCounters(connection.Identifier);
                 if (counters[counter] > 0)
                     counters[counter]--;
             }
-            DecrementCounter(connection.Company, counter);
         }
 
         public void DecrementCounterForAllConnections(ICompany company, CounterType counter)
         {
             if (!IsEnabledCounters())
                 return;
+            DecrementCounter(company, counter);
             lock (_countersCache)
             {
                 foreach (var connection in QueryConnections(new FsgsConnectionQueryParam { CompanyIdentifiers = new[] { company.Identifier } }))
@@ -110,7 +111,6 @@ namespace LANBEREL.Fsgs.LogicLayer.ReportingStatistic
                         counters[counter]--;
                 }
             }
-            DecrementCounter(company, counter);
         }
 
         #endregion
@@ -239,20 +239,23 @@ namespace LANBEREL.Fsgs.LogicLayer.ReportingStatistic
         {
             if (!_connectionCounters.ContainsKey(connectionIdentifier))
                 Calculate(new[] { connectionIdentifier });
+            if (!_connectionCounters.ContainsKey(connectionIdentifier))
+                _connectionCounters[connectionIdentifier] = Sum(new IDictionary<CounterType, long>[0]);
             return _connectionCounters[connectionIdentifier];
         }
 
         /// <summary>
-        /// Calculates the counters of the connections (null: all available ones) and stores them
-        /// per connection.
+        /// The counters of the connections (null: all available ones). A connection counted before
+        /// keeps its kept counters; any other is calculated and kept from now on.
         /// </summary>
         private List<IDictionary<CounterType, long>> Calculate(IEnumerable<Guid> connectionIdentifiers)
         {
             var result = new List<IDictionary<CounterType, long>>();
             foreach (var info in _calculator.Calculate(connectionIdentifiers == null ? null : connectionIdentifiers.ToList()))
             {
-                _connectionCounters[info.ConnectionIdentifier] = info.Counters;
-                result.Add(info.Counters);
+                if (!_connectionCounters.ContainsKey(info.ConnectionIdentifier))
+                    _connectionCounters[info.ConnectionIdentifier] = info.Counters;
+                result.Add(_connectionCounters[info.ConnectionIdentifier]);
             }
             return result;
         }

@@ -155,7 +155,7 @@ namespace LANBEREL.Tax.Transport.Processing.Serializers.Flow {
             WriteAttribute("sosOnly", "", System.Xml.XmlConvert.ToString(((bool)(o.SOSOnly))));
             WriteAttribute("documentTypeCode", "", System.Xml.XmlConvert.ToString(((byte)(o.DocumentTypeCode))));
             WriteAttribute("documentType", "", ((string)(o.DocumentType)));
-            System.Collections.Generic.List<Actions.Action> a31;
+            System.Collections.Generic.List<LANBEREL.Tax.Transport.Processing.Action> a31;
             a31 = o.Actions;
             if ((a31 != null)) {
                 for (int ia = 0; (ia < a31.Count); ia = (ia + 1)) {
@@ -580,10 +580,10 @@ namespace LANBEREL.Tax.Transport.Processing.Serializers.Flow {
             }
             PackageRule o;
             o = new PackageRule();
-            System.Collections.Generic.List<Actions.Action> a34 = default(System.Collections.Generic.List<Actions.Action>);
+            System.Collections.Generic.List<LANBEREL.Tax.Transport.Processing.Action> a34 = default(System.Collections.Generic.List<LANBEREL.Tax.Transport.Processing.Action>);
             if (((a34 == null) 
                         && ((o.Actions == null) == true))) {
-                o.Actions = new System.Collections.Generic.List<Actions.Action>();
+                o.Actions = new System.Collections.Generic.List<LANBEREL.Tax.Transport.Processing.Action>();
             }
             a34 = o.Actions;
             // Slots 0 to 10 track the eleven attributes in the order they are checked below. Slot
@@ -708,7 +708,7 @@ namespace LANBEREL.Tax.Transport.Processing.Serializers.Flow {
                         else {
                             // Each Action element becomes an ActionProxy, which is why the writer
                             // can cast every list entry back to ActionProxy.
-                            a34.Add(((Actions.Action)(Read4_ActionProxy(false, true))));
+                            a34.Add(((LANBEREL.Tax.Transport.Processing.Action)(Read4_ActionProxy(false, true))));
                         }
                     }
                     else {

@@ -106,7 +106,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                 document.CreationDate,
                 document.Type.FriendlyName(),
                 document.Identifier.ToString(),
-                ModuleType.Pribevio,
+                LANBEREL.Repository.Enums.ModuleType.Pribevio,
                 connection.Company,
                 LANBEREL.Infrastructure.DAL.Enums.StatementStatus.NotSent,
                 document.Type.FriendlyName(),
@@ -133,7 +133,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                 document.CreationDate,
                 document.Type.FriendlyName(),
                 document.Identifier.ToString(),
-                ModuleType.Pribevio,
+                LANBEREL.Repository.Enums.ModuleType.Pribevio,
                 connection.Company,
                 LANBEREL.Infrastructure.DAL.Enums.StatementStatus.NotSent,
                 document.Type.FriendlyName(),
@@ -161,7 +161,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                 document.CreationDate,
                 document.Type.FriendlyName(),
                 document.Identifier.ToString(),
-                ModuleType.Pribevio,
+                LANBEREL.Repository.Enums.ModuleType.Pribevio,
                 connection.Company,
                 LANBEREL.Infrastructure.DAL.Enums.StatementStatus.NotSent,
                 document.Type.FriendlyName(),
@@ -305,7 +305,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
             {
                 // Approve statements carry either a Benefit1 or a Benefit2 item; the code is read
                 // from whichever one is present.
-                if (document.Type == DocumentType.ApproveStatement)
+                if (document.Type == DocumentType.ApproveSocialAssist)
                 {
                     var confirmStatement = SerializationHelper.Load<confirmationRequest>(document.Content);
 
@@ -322,7 +322,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                     // Without a full name the title alone is returned.
                     if (sickList.fullName != null)
                     {
-                        var name = new Repository.FioEntity(
+                        var name = new LANBEREL.Repository.FioEntity(
                             sickList.fullName.lastName,
                             sickList.fullName.firstName,
                             sickList.fullName.middleName);

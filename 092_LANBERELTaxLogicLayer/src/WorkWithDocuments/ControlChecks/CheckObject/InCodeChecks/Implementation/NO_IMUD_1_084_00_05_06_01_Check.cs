@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LANBEREL.CameralCheckModel.Entities;
+using NO_IMUD_1_084_00_05_06_01 = LANBEREL.CameralCheckModel.Entities.NO_IMUD_1_084_00_05_06_01;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Utility.Extensions;
 

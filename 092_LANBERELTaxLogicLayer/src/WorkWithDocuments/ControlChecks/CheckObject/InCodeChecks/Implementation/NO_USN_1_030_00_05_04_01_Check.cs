@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LANBEREL.Tax.DAL.Entities;
-using LANBEREL.CameralCheckModel.Entities.TaxProfit.KND1151003;
 using LANBEREL.CameralCheckModel.Entities;
 
 namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.InCodeChecks.Implementation

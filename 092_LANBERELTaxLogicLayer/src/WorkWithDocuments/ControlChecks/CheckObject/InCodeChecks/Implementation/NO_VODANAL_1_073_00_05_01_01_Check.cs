@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LANBEREL.CameralCheckModel.Entities;
+using NO_VODANAL_1_073_00_05_01_01 = LANBEREL.CameralCheckModel.Entities.NO_VODANAL_1_073_00_05_01_01;
 using LANBEREL.Tax.DAL.Entities;
 
 namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.InCodeChecks.Implementation

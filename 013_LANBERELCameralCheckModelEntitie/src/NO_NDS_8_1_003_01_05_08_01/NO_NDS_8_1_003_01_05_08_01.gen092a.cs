@@ -1,0 +1,19 @@
+// Classes of the format's XML schema that the control-ratio checks read, written from their use
+// there in the shape of the format's other versions: scalar values are XML attributes, repeated
+// elements are arrays.
+namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_08_01
+{
+    using System.Xml.Serialization;
+
+    [XmlType(AnonymousType = true)]
+    public enum ФайлДокументКнигаПокупКнПокСтрКодВидОпер
+    {
+        [XmlEnum("09")]
+        Item09,
+        [XmlEnum("08")]
+        Item08,
+        [XmlEnum("2")]
+        Item2,
+    }
+
+}

@@ -1,0 +1,12 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Fsgs.Module.Views
+{
+    public class FsgsDocumentsListFilterView : BaseView<IFsgsDocumentsListFilterViewModel>
+    {
+        public FsgsDocumentsListFilterView(IFsgsDocumentsListFilterViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

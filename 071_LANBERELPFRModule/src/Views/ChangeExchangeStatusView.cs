@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Изменение статуса обмена ПФР.
+    /// </summary>
+    internal class ChangeExchangeStatusView : BaseView<IChangeExchangeStatusViewModel>
+    {
+        public ChangeExchangeStatusView(IChangeExchangeStatusViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

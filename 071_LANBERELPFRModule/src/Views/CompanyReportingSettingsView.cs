@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Настройки отчетности организации для ПФР.
+    /// </summary>
+    public class CompanyReportingSettingsView : BaseView<ICompanyReportingSettingsViewModel>
+    {
+        public CompanyReportingSettingsView(ICompanyReportingSettingsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

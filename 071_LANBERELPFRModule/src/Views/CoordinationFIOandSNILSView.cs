@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Сверка ФИО и СНИЛС.
+    /// </summary>
+    public class CoordinationFIOandSNILSView : BaseView<ICoordinationFIOandSNILSViewModel>
+    {
+        public CoordinationFIOandSNILSView(ICoordinationFIOandSNILSViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

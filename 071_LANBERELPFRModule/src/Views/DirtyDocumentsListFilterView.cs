@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Фильтр списка черновиков ПФР.
+    /// </summary>
+    public class DirtyDocumentsListFilterView : BaseView<IPfrDirtyDocumentsListFilterViewModel>
+    {
+        public DirtyDocumentsListFilterView(IPfrDirtyDocumentsListFilterViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

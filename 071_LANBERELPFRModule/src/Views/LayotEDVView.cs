@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Макет ЭДВ.
+    /// </summary>
+    public class LayotEDVView : BaseView<ILayotEDVViewModel>
+    {
+        public LayotEDVView(ILayotEDVViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Выбор вида письма в ПФР.
+    /// </summary>
+    public class PFRLetterTypeView : BaseView<IPFRLetterTypeViewModel>
+    {
+        public PFRLetterTypeView(IPFRLetterTypeViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Назначение пенсии.
+    /// </summary>
+    public class PensionAssignmenView : BaseView<IPensionAssignmenViewModel>
+    {
+        public PensionAssignmenView(IPensionAssignmenViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

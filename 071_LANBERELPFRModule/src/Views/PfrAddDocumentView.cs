@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Добавление документов в пачку ПФР.
+    /// </summary>
+    public class PfrAddDocumentView : BaseView<IPfrAddDocumentViewModel>
+    {
+        public PfrAddDocumentView(IPfrAddDocumentViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

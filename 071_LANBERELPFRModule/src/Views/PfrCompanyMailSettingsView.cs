@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Настройки обмена почтой подключений ПФР организации.
+    /// </summary>
+    public class PfrCompanyMailSettingsView : BaseView<IPfrCompanyMailSettingsViewModel>
+    {
+        public PfrCompanyMailSettingsView(IPfrCompanyMailSettingsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Сведения о синхронизации подключений ПФР организации.
+    /// </summary>
+    public class PfrCompanySynsView : BaseView<IPfrCompanySynsViewModel>
+    {
+        public PfrCompanySynsView(IPfrCompanySynsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Документ ПФР.
+    /// </summary>
+    public class PfrDocumentView : BaseView<IPfrDocumentViewModel>
+    {
+        public PfrDocumentView(IPfrDocumentViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Обмен с ПФР.
+    /// </summary>
+    public class PfrExchangeView : BaseView<IPfrExchangeViewModel>
+    {
+        public PfrExchangeView(IPfrExchangeViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Документ, включаемый в пачку ПФР.
+    /// </summary>
+    public class PfrIncludeDocumentView : BaseView<IPfrIncludeDocumentViewModel>
+    {
+        public PfrIncludeDocumentView(IPfrIncludeDocumentViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

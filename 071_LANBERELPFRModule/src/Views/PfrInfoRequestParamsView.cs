@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Параметры запроса в ПФР.
+    /// </summary>
+    public class PfrInfoRequestParamsView : BaseView<IPfrInfoRequestParamsViewModel>
+    {
+        public PfrInfoRequestParamsView(IPfrInfoRequestParamsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

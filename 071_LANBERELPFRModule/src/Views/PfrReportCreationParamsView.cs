@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Параметры создания отчета ПФР.
+    /// </summary>
+    public class PfrReportCreationParamsView : BaseView<IPfrReportParamsViewModel>
+    {
+        public PfrReportCreationParamsView(IPfrReportParamsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

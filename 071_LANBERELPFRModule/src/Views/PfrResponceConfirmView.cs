@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Подтверждение ответа ПФР.
+    /// </summary>
+    public class PfrResponceConfirmView : BaseView<IPfrResponceConfirmViewModel>
+    {
+        public PfrResponceConfirmView(IPfrResponceConfirmViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Подробности отправки в ПФР.
+    /// </summary>
+    public class PfrSendDetailsView : BaseView<IPfrSendDetailsViewModel>
+    {
+        public PfrSendDetailsView(IPfrSendDetailsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Отправка заявления в ПФР.
+    /// </summary>
+    public class PfrSendStatementView : BaseView<IPfrSendStatementViewModel>
+    {
+        public PfrSendStatementView(IPfrSendStatementViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

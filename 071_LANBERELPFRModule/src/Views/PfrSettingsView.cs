@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Настройки модуля ПФР.
+    /// </summary>
+    public class PfrSettingsView : BaseView<IPfrSettingsViewModel>
+    {
+        public PfrSettingsView(IPfrSettingsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// XML документа ПФР.
+    /// </summary>
+    public class PfrXmlDocumentView : BaseView<IPfrXmlDocumentViewModel>
+    {
+        public PfrXmlDocumentView(IPfrXmlDocumentViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

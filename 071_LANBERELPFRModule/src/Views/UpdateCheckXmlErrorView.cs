@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Ошибка обновления проверки XML.
+    /// </summary>
+    public class UpdateCheckXmlErrorView : BaseView<IUpdateCheckXmlErrorViewModel>
+    {
+        public UpdateCheckXmlErrorView(IUpdateCheckXmlErrorViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

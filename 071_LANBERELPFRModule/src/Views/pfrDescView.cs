@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Pfr.Module.Views
+{
+    /// <summary>
+    /// Описание транзакции ПФР.
+    /// </summary>
+    public class pfrDescView : BaseView<IpfrDescViewModel>
+    {
+        public pfrDescView(IpfrDescViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

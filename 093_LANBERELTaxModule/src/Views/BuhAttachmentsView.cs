@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of IBuhAttachmentsViewModel.
+    /// </summary>
+    public class BuhAttachmentsView : BaseView<IBuhAttachmentsViewModel>
+    {
+        public BuhAttachmentsView(IBuhAttachmentsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

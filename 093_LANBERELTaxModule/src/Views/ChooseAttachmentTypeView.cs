@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of IChooseAttachmentTypeViewModel.
+    /// </summary>
+    public class ChooseAttachmentTypeView : BaseView<IChooseAttachmentTypeViewModel>
+    {
+        public ChooseAttachmentTypeView(IChooseAttachmentTypeViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System.ComponentModel;
+using LANBEREL.Utility.MVVM;
+using Microsoft.Practices.Prism.Regions;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    public interface IReadyToSendDocumentsFilterViewModel : IViewModel, INotifyPropertyChanged, IWithCommandsViewModel, INavigationAware
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace LANBEREL.Tax.Module.Views
+{
+    public interface ITaxCompanySelfRegistrationViewModel : ITaxCompanyEditViewModel
+    {
+    }
+}

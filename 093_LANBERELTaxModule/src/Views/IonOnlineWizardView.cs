@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of IIonOnlineWizardViewModel.
+    /// </summary>
+    public class IonOnlineWizardView : BaseView<IIonOnlineWizardViewModel>
+    {
+        public IonOnlineWizardView(IIonOnlineWizardViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

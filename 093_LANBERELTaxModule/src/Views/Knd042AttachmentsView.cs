@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of IKnd042AttachmentsViewModel.
+    /// </summary>
+    public class Knd042AttachmentsView : BaseView<IKnd042AttachmentsViewModel>
+    {
+        public Knd042AttachmentsView(IKnd042AttachmentsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

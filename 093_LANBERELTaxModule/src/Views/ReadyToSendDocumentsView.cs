@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of IReadyToSendDocumentsViewModel.
+    /// </summary>
+    public class ReadyToSendDocumentsView : BaseView<IReadyToSendDocumentsViewModel>
+    {
+        public ReadyToSendDocumentsView(IReadyToSendDocumentsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

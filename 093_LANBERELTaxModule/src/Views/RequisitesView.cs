@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of IRequisitesViewModel.
+    /// </summary>
+    public class RequisitesView : BaseView<IRequisitesViewModel>
+    {
+        public RequisitesView(IRequisitesViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of IResponceViewModel.
+    /// </summary>
+    public class ResponceView : BaseView<IResponceViewModel>
+    {
+        public ResponceView(IResponceViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of ITaxDirtyDetailsViewModel.
+    /// </summary>
+    public class TaxDirtyDetailsView : BaseView<ITaxDirtyDetailsViewModel>
+    {
+        public TaxDirtyDetailsView(ITaxDirtyDetailsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of ITaxGroupDistributionViewModel.
+    /// </summary>
+    public class TaxGroupDistributionView : BaseView<ITaxGroupDistributionViewModel>
+    {
+        public TaxGroupDistributionView(ITaxGroupDistributionViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of ITaxIncludeDocumentViewModel.
+    /// </summary>
+    public class TaxIncludeDocumentView : BaseView<ITaxIncludeDocumentViewModel>
+    {
+        public TaxIncludeDocumentView(ITaxIncludeDocumentViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of ITaxLetterParamsViewModel.
+    /// </summary>
+    public class TaxLetterParamsView : BaseView<ITaxLetterParamsViewModel>
+    {
+        public TaxLetterParamsView(ITaxLetterParamsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

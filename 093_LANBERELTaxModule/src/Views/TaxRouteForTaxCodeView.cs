@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of ITaxRouteForTaxCodeViewModel.
+    /// </summary>
+    public class TaxRouteForTaxCodeView : BaseView<ITaxRouteForTaxCodeViewModel>
+    {
+        public TaxRouteForTaxCodeView(ITaxRouteForTaxCodeViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

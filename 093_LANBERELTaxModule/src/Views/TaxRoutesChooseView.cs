@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of ITaxRoutesChooseViewModel.
+    /// </summary>
+    public class TaxRoutesChooseView : BaseView<ITaxRoutesChooseViewModel>
+    {
+        public TaxRoutesChooseView(ITaxRoutesChooseViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

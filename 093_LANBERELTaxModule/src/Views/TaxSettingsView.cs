@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of ITaxSettingsViewModel.
+    /// </summary>
+    public class TaxSettingsView : BaseView<ITaxSettingsViewModel>
+    {
+        public TaxSettingsView(ITaxSettingsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

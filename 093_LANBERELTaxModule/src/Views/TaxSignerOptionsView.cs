@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of ITaxSignerOptionsViewModel.
+    /// </summary>
+    public class TaxSignerOptionsView : BaseView<ITaxSignerOptionsViewModel>
+    {
+        public TaxSignerOptionsView(ITaxSignerOptionsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of ITaxUpdateSonoViewModel.
+    /// </summary>
+    public class TaxUpdateSonoView : BaseView<ITaxUpdateSonoViewModel>
+    {
+        public TaxUpdateSonoView(ITaxUpdateSonoViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

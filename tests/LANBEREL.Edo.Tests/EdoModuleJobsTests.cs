@@ -1,0 +1,112 @@
+using System.IO;
+using System.Linq;
+using Edo.Repository.Xml;
+using Edo.Repository.Xml.Services;
+using LANBEREL.Edo.DAL;
+using LANBEREL.Edo.DAL.Builders;
+using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Edo.LogicLayer.ActivitiesSet;
+using LANBEREL.Edo.DAL.QueryObjects;
+using LANBEREL.Edo.DAL.Repositories;
+using LANBEREL.Edo.Module.Views;
+using LANBEREL.Edo.Repository.Enums;
+using LANBEREL.Edo.Repository.Package;
+using LANBEREL.Edo.Repository.Services;
+using LANBEREL.Edo.Repository.Services.PackageFileServices;
+using LANBEREL.Repository.Activities;
+using LANBEREL.Repository.ProgressReport;
+using LANBEREL.UnitOfWork;
+using Microsoft.Practices.Prism.Events;
+using Moq;
+using Xunit;
+
+namespace LANBEREL.Edo.Tests
+{
+    public class EdoModuleJobsTests
+    {
+        static IPackageFileFacadeService FileFacade()
+        {
+            return new PackageFileFacadeService(new PackageFileCreateService(), new PackageFileVerifyService(),
+                new PackageFileCryptoService(), new PackageFileZipService(),
+                new XmlSerializationService(new XmlSerializersFactory()));
+        }
+
+        [Fact]
+        public void BuiltPackage_IsWrittenReadAndValidatedByPackageService()
+        {
+            var facade = FileFacade();
+            var builder = new PackageBuildService(facade).GetBuilderBy(DocumentExchangeType.Letter).CreateNew();
+            builder.SetupExchange(DocumentExchangeType.Letter, "exchange-1", 11, "письмо", "group-1");
+            builder.SetupParticipants(ParticipantRole.Sender, "sender-id", ParticipantRole.Recipient, "recipient-id");
+            var added = builder.AddFile(new byte[] { 1, 2, 3 }, false, false, new System.Security.Cryptography.X509Certificates.X509Certificate2[0]);
+            builder.PackDescription();
+            var package = builder.GetResult();
+
+            var service = new PackageService(facade);
+            var stream = new MemoryStream();
+            service.Write(package, stream);
+            stream.Position = 0;
+            var read = new DefaultPackage(DocumentType.Unknown);
+            service.Read(read, stream);
+
+            Assert.Equal(new byte[] { 1, 2, 3 }, read.GetFile(added.First.Name).ContentAsArray);
+            Assert.Equal("exchange-1", facade.To<IPackageDescription>(read.GetDescriptionFile()).ExchangeGuid);
+            Assert.Equal(PackageValidationStatus.Correct, service.Validate(read).Status);
+        }
+
+        [Fact]
+        public void ContractorsList_LoadsContractorsFromRepository()
+        {
+            var contractor = new Mock<IContractingParty>().Object;
+            var contractors = new Mock<IContractingPartyRepository>();
+            contractors.Setup(r => r.Query(It.Is<EdoContractorQueryParam>(q => q.Inn == "7700000000" && q.IsArchived == false)))
+                       .Returns(new[] { contractor });
+            var groups = new Mock<IContractorsGroupRepository>();
+            groups.Setup(r => r.Query(It.IsAny<ContractorGroupQueryParam>())).Returns(new IContractorGroup[0]);
+            var facade = new Mock<IEdoDalFacade>();
+            facade.SetupGet(f => f.Repositories.ContractingPartyRepository).Returns(contractors.Object);
+            facade.SetupGet(f => f.Repositories.ContractorsGroupRepository).Returns(groups.Object);
+            var uow = new Mock<IEdoUoWService>();
+            uow.Setup(u => u.GetReadonlyScope()).Returns(new Mock<IUnitOfWorkScope>().Object);
+
+            var viewModel = new ContractorsListViewModel(facade.Object, uow.Object) { InnFilterValue = "7700000000" };
+            viewModel.LoadContractors();
+
+            Assert.Same(contractor, viewModel.ContractorAdapters.Single().AdaptedItem);
+        }
+        [Fact]
+        public void SendMessage_StoresLetterAndCreatesItsExchange()
+        {
+            var content = new MemoryStream();
+            var document = new Mock<IDocument>();
+            document.SetupGet(d => d.Content).Returns(content);
+            var configured = new Mock<IConfiguredDocument>();
+            configured.Setup(b => b.Done()).Returns(document.Object);
+            var withParty = new Mock<IContractingPartyDocument>();
+            withParty.Setup(b => b.AssociateWithContractingParty(It.IsAny<IContractingParty>())).Returns(configured.Object);
+            var connected = new Mock<IConnectedDocument>();
+            connected.Setup(b => b.AssociateWithConnection(It.IsAny<IConnection>())).Returns(withParty.Object);
+            var builder = new Mock<IDocumentBuilder>();
+            builder.Setup(b => b.Configure("Тема", "", "Тема", It.IsAny<System.DateTime>(), DocumentType.Letter, true)).Returns(connected.Object);
+            var facade = new Mock<IEdoDalFacade>();
+            facade.Setup(f => f.Repositories.DocumentRepository.CreateNew()).Returns(builder.Object);
+            var uow = new Mock<IEdoUoWService>();
+            uow.Setup(u => u.GetScope()).Returns(new Mock<IUnitOfWorkScope>().Object);
+            var activity = new Mock<IActivity>();
+            var activities = new Mock<IEdoActivitiesSet>();
+            activities.Setup(a => a.GetCreateGroupEchangeActivity(document.Object)).Returns(activity.Object);
+            var viewModel = new SendMessageViewModel(new EventAggregator(), facade.Object, uow.Object, activities.Object,
+                new XmlSerializationService(new XmlSerializersFactory()))
+            {
+                SelectedConnection = new Mock<IConnection>().Object,
+                LetterTheme = "Тема",
+                LetterBody = "Текст"
+            };
+
+            viewModel.Send();
+
+            Assert.Contains("Текст", System.Text.Encoding.GetEncoding(1251).GetString(content.ToArray()));
+            activity.Verify(a => a.Run(It.IsAny<IProgressReport>()));
+        }
+    }
+}
