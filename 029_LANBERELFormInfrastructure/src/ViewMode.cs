@@ -56,6 +56,23 @@ namespace LANBEREL.FormInfrastructure
         Show,
         UserEditable,
         UserReadOnly,
-        EditCorrection
+        EditCorrection,
+        /// <summary>
+        /// Modes the tax module opens documents in: read only, a new copy from a template, a deferred
+        /// or updated document, repair of a faulty one, a requirement reply, a statement, processing by
+        /// the user, viewing without saving, a card, an answer for an inventory, browsing attachments.
+        /// </summary>
+        ReadOnly,
+        NewFromTemplate,
+        Deferred,
+        Update,
+        Repair,
+        Zendatra,
+        Statement,
+        Processing,
+        ViewWithoutSave,
+        CardView,
+        AnswerForInventory,
+        Browse
     }
 }

@@ -197,7 +197,7 @@ namespace LANBEREL.Tax.Module
             // signatures, or only failing ones, the key is absent rather than an empty list.
             if (signInfos.Any())
             {
-                catalog.AddParameter(FormParams.Sign.SignInfo, signInfos);
+                catalog.AddParameter(FormParams.Sign.signInfos, signInfos);
             }
         }
 
@@ -280,17 +280,17 @@ namespace LANBEREL.Tax.Module
             var version = _varResources.ProductVersion;
 
             catalog
-                .AddIfNotEmpty(FormParams.Other.AppVersion, version)
+                .AddIfNotEmpty(FormParams.Other.programversion, version)
                 .AddParameter(FormParams.Other.RandomNumber, Guid.NewGuid())
-                .AddParameter(FormParams.Shared.ModuleType, ModuleType.Tax.ToDescription().ToLower());
+                .AddParameter(FormParams.Shared.moduleTypeName, ModuleType.Tax.ToDescription().ToLower());
         }
 
         private void AddPeriodAndYearFromDocument(IParamsCatalog<object> catalog, IDocument document)
         {
             if (!document.Tax.IsNotNull()) return;
 
-            catalog.AddParameter(FormParams.Shared.Period, document.Tax.Order693PeriodCode);
-            catalog.AddParameter(FormParams.Shared.Year, document.Tax.Year.ToString());
+            catalog.AddParameter(FormParams.Shared.reportingperiod, document.Tax.Order693PeriodCode);
+            catalog.AddParameter(FormParams.Shared.reportingyear, document.Tax.Year.ToString());
         }
 
         private void AddSnils(IConnection connection, IParamsCatalog<object> catalog)
@@ -322,7 +322,7 @@ namespace LANBEREL.Tax.Module
 
             if (!string.IsNullOrEmpty(snils))
             {
-                catalog.AddParameter(FormParams.Shared.Snils, snils);
+                catalog.AddParameter(FormParams.Shared.snils, snils);
             }
         }
 
@@ -330,7 +330,7 @@ namespace LANBEREL.Tax.Module
         {
             if (connection.Company.Address.IsNotNull())
             {
-                catalog.AddParameter(FormParams.Shared.JurAddress, connection.Company.Address);
+                catalog.AddParameter(FormParams.Shared.address, connection.Company.Address);
             }
             if (connection.Company.RealAddress.IsNotNull())
             {
@@ -342,7 +342,7 @@ namespace LANBEREL.Tax.Module
         {
             if (connection.Company.RepresentedBy.IsNotNull() && connection.Company.RepresentedBy.Address.IsNotNull())
             {
-                catalog.AddParameter(FormParams.Representative.Address, connection.Company.RepresentedBy.Address);
+                catalog.AddParameter(FormParams.Representative.representativeAddress, connection.Company.RepresentedBy.Address);
             }
         }
 
@@ -353,14 +353,14 @@ namespace LANBEREL.Tax.Module
             if (connection.Company.Codes.IsNotNull())
             {
                 catalog
-                    .AddIfNotEmpty(FormParams.OrgCodes.Ogrn, connection.Company.OgrnString)
-                    .AddIfNotEmpty(FormParams.OrgCodes.Okmto, connection.Company.Codes.OKTMO)
-                    .AddIfNotEmpty(FormParams.OrgCodes.Okved, connection.Company.Codes.OKVED)
-                    .AddIfNotEmpty(FormParams.OrgCodes.Okpf, connection.Company.Codes.OKOPF5)
-                    .AddIfNotEmpty(FormParams.OrgCodes.Okfs, connection.Company.Codes.OKFS)
-                    .AddIfNotEmpty(FormParams.OrgCodes.Okogu, connection.Company.Codes.OKOGU)
-                    .AddIfNotEmpty(FormParams.OrgCodes.Okdp, connection.Company.Codes.OKDP)
-                    .AddIfNotEmpty(FormParams.OrgCodes.Okato, connection.Company.Codes.OKATO);
+                    .AddIfNotEmpty(FormParams.OrgCodes.OGRN, connection.Company.OgrnString)
+                    .AddIfNotEmpty(FormParams.OrgCodes.OKTMO, connection.Company.Codes.OKTMO)
+                    .AddIfNotEmpty(FormParams.OrgCodes.OKVED, connection.Company.Codes.OKVED)
+                    .AddIfNotEmpty(FormParams.OrgCodes.OKOPF, connection.Company.Codes.OKOPF5)
+                    .AddIfNotEmpty(FormParams.OrgCodes.OKFS, connection.Company.Codes.OKFS)
+                    .AddIfNotEmpty(FormParams.OrgCodes.OKOGU, connection.Company.Codes.OKOGU)
+                    .AddIfNotEmpty(FormParams.OrgCodes.OKDP, connection.Company.Codes.OKDP)
+                    .AddIfNotEmpty(FormParams.OrgCodes.OKATO, connection.Company.Codes.OKATO);
                 AddOkpoCode(connection, catalog);
             }
         }
@@ -373,9 +373,9 @@ namespace LANBEREL.Tax.Module
                 // Period and year from the environment only fill gaps. AddCommonInfo runs
                 // AddPeriodAndYearFromDocument first, so the document's own tax period wins.
                 // Moving this call earlier would let the working period override it.
-                if (!catalog.Contains(FormParams.Shared.Period))
+                if (!catalog.Contains(FormParams.Shared.reportingperiod))
                 {
-                    catalog.AddParameter(FormParams.Shared.Period, period);
+                    catalog.AddParameter(FormParams.Shared.reportingperiod, period);
                 }
             }
 
@@ -384,9 +384,9 @@ namespace LANBEREL.Tax.Module
                 var year = (int)_environment.GetParameter(ModuleEnvironmentParams.WorkingDocumentYear);
                 // The environment value is cast straight to int. Year is stored as a string, the
                 // same as in AddPeriodAndYearFromDocument, so forms always see one type.
-                if (!catalog.Contains(FormParams.Shared.Year))
+                if (!catalog.Contains(FormParams.Shared.reportingyear))
                 {
-                    catalog.AddParameter(FormParams.Shared.Year, year.ToString());
+                    catalog.AddParameter(FormParams.Shared.reportingyear, year.ToString());
                 }
             }
         }
@@ -399,9 +399,9 @@ namespace LANBEREL.Tax.Module
             if (cert.IsNotNull())
             {
                 var fioEntity = new FioEntity(Helper.GetFioFromNameComponent(cert.Subject));
-                catalog.AddParameter(FormParams.Shared.SignerLastName, fioEntity.Фамилия)
-                .AddParameter(FormParams.Shared.SignerFirstName, fioEntity.Имя)
-                .AddParameter(FormParams.Shared.SignerMiddleName, fioEntity.Отчество);
+                catalog.AddParameter(FormParams.Shared.signerLastName, fioEntity.Фамилия)
+                .AddParameter(FormParams.Shared.signerFirstName, fioEntity.Имя)
+                .AddParameter(FormParams.Shared.signerPatronymic, fioEntity.Отчество);
             }
         }
         private void AddAbonentSignerPost(IConnection connection, IParamsCatalog<object> catalog)
@@ -414,12 +414,12 @@ namespace LANBEREL.Tax.Module
             {
                 connection.Company.CeoCertificate.TryGetPositionFromSubject(out post);
             }
-            catalog.AddParameter(FormParams.Shared.SignerPost, post);
+            catalog.AddParameter(FormParams.Shared.signerPost, post);
         }
 
         private void AddCeoInfo(IConnection connection, IParamsCatalog<object> catalog)
         {
-            catalog.AddParameter(FormParams.Shared.LeaderPosition, connection.Company.CeoPosition);
+            catalog.AddParameter(FormParams.Shared.ceoPost, connection.Company.CeoPosition);
         }
 
         private void AddAccountantSignerFio(IConnection connection, IParamsCatalog<object> catalog)
@@ -466,15 +466,15 @@ namespace LANBEREL.Tax.Module
         {
             if (!connection.Company.FirstName.IsNullEmptyOrWhiteSpace())
             {
-                catalog.AddParameter(FormParams.Shared.FirstName, connection.Company.FirstName);
+                catalog.AddParameter(FormParams.Shared.individualFirstName, connection.Company.FirstName);
             }
             if (!connection.Company.LastName.IsNullEmptyOrWhiteSpace())
             {
-                catalog.AddParameter(FormParams.Shared.LastName, connection.Company.LastName);
+                catalog.AddParameter(FormParams.Shared.individualLastName, connection.Company.LastName);
             }
             if (!connection.Company.MiddleName.IsNullEmptyOrWhiteSpace())
             {
-                catalog.AddParameter(FormParams.Shared.MiddleName, connection.Company.MiddleName);
+                catalog.AddParameter(FormParams.Shared.individualPatronymic, connection.Company.MiddleName);
             }
         }
 
@@ -498,7 +498,7 @@ namespace LANBEREL.Tax.Module
 
             if (document.RelatedRoute.IsNotNull())
             {
-                catalog.AddParameter(FormParams.Shared.Kpp, document.RelatedRoute.KppString);
+                catalog.AddParameter(FormParams.Shared.abonentkpp, document.RelatedRoute.KppString);
             }
 
             // A one-window tax code, when present, replaces the route's code for both the main and
@@ -553,8 +553,8 @@ namespace LANBEREL.Tax.Module
             {
                 return;
             }
-            catalog.AddParameter(FormParams.Tax.TaxType, formInfo.TaxType())
-                .AddParameter(FormParams.Tax.TaxSubType, formInfo.TaxSubType());
+            catalog.AddParameter(FormParams.Tax.taxType, formInfo.TaxType())
+                .AddParameter(FormParams.Tax.taxSubtype, formInfo.TaxSubType());
         }
 
         private void AddDocumentParams(IAttachment attachment, Func<byte[]> actualData, IParamsCatalog<object> catalog, IFormInfo formInfo = null)
@@ -591,8 +591,8 @@ namespace LANBEREL.Tax.Module
             {
                 return;
             }
-            catalog.AddParameter(FormParams.Tax.TaxType, formInfo.TaxType())
-                .AddParameter(FormParams.Tax.TaxSubType, formInfo.TaxSubType());
+            catalog.AddParameter(FormParams.Tax.taxType, formInfo.TaxType())
+                .AddParameter(FormParams.Tax.taxSubtype, formInfo.TaxSubType());
         }
 
         private void AddIncludedDocumentParams(IDocument document, Func<byte[]> actualData, IParamsCatalog<object> catalog, IFormInfo includedDocInfo, IDocument mainDocument)
@@ -616,8 +616,8 @@ namespace LANBEREL.Tax.Module
                 return;
             }
 
-            catalog.AddParameter(FormParams.Tax.TaxType, includedDocInfo.TaxType())
-                .AddParameter(FormParams.Tax.TaxSubType, includedDocInfo.TaxSubType());
+            catalog.AddParameter(FormParams.Tax.taxType, includedDocInfo.TaxType())
+                .AddParameter(FormParams.Tax.taxSubtype, includedDocInfo.TaxSubType());
 
         }
 
@@ -626,13 +626,13 @@ namespace LANBEREL.Tax.Module
             // Taxpayer data may be shown only when the company is represented and the setting
             // allows it. Otherwise the key is absent rather than "false".
             if ((connection.Company.RepresentedBy != null) && _settings.GetSetting<bool>("tax:CanShowTaxpayerInfoInConfirm"))
-                catalog.AddParameter(FormParams.Tax.CanShowTaxpayerData, "true");
+                catalog.AddParameter(FormParams.Tax.canShowTaxpayerInfo, "true");
 
             // Flags are passed as the strings "true" and "false", which forms compare as text.
             catalog.AddParameter(FormParams.Tax.AreIndividualsPresented, connection.Company.RepresentedBy.IsNull() ? "false" : "true")
-                .AddParameter(FormParams.Shared.Inn, connection.Company.InnString)
+                .AddParameter(FormParams.Shared.abonentinn, connection.Company.InnString)
                 .AddParameter(FormParams.Other.ExternalCompanyIdentifier, ((IEntity)connection.Company).Identifier)
-                .AddParameter(FormParams.Shared.LegalForm, connection.IsIndividual ? "individual" : "legal");
+                .AddParameter(FormParams.Shared.abonentlawtype, connection.IsIndividual ? "individual" : "legal");
         }
 
         private void AddRepresentativeInfoForProcuration(IConnection connection, IParamsCatalog<object> catalog)
@@ -640,38 +640,38 @@ namespace LANBEREL.Tax.Module
             if (connection.Company.RepresentedBy != null)
             {
                 catalog
-                    .AddParameter(FormParams.Representative.IndivOrLegalEntity, connection.Company.RepresentedBy.TaxpayerType != TaxpayerTypeEnum.Legal ? "individual" : "legal")
-                    .AddParameter(FormParams.Representative.Inn, connection.Company.RepresentedBy.InnString)
-                    .AddParameter(FormParams.Representative.CompanyShortName, connection.Company.RepresentedBy.Title)
-                    .AddParameter(FormParams.Representative.Ogrn, connection.Company.RepresentedBy.OgrnString);
+                    .AddParameter(FormParams.Representative.representativelawtype, connection.Company.RepresentedBy.TaxpayerType != TaxpayerTypeEnum.Organization ? "individual" : "legal")
+                    .AddParameter(FormParams.Representative.representativeinn, connection.Company.RepresentedBy.InnString)
+                    .AddParameter(FormParams.Representative.representativeShortName, connection.Company.RepresentedBy.Title)
+                    .AddParameter(FormParams.Representative.representativeogrn, connection.Company.RepresentedBy.OgrnString);
                 // For non-legal representatives, the personal name fields are added. Ogrn is
                 // written again with the same value.
-                if (connection.Company.RepresentedBy.TaxpayerType != TaxpayerTypeEnum.Legal)
+                if (connection.Company.RepresentedBy.TaxpayerType != TaxpayerTypeEnum.Organization)
                 {
                     catalog
-                        .AddParameter(FormParams.Representative.FirstName, connection.Company.RepresentedBy.FirstName)
-                        .AddParameter(FormParams.Representative.LastName, connection.Company.RepresentedBy.LastName)
-                        .AddParameter(FormParams.Representative.MiddleName, connection.Company.RepresentedBy.MiddleName)
-                        .AddParameter(FormParams.Representative.Ogrn, connection.Company.RepresentedBy.OgrnString);
+                        .AddParameter(FormParams.Representative.representativeIpFirstname, connection.Company.RepresentedBy.FirstName)
+                        .AddParameter(FormParams.Representative.representativeIpLastname, connection.Company.RepresentedBy.LastName)
+                        .AddParameter(FormParams.Representative.representativeIpMiddlename, connection.Company.RepresentedBy.MiddleName)
+                        .AddParameter(FormParams.Representative.representativeogrn, connection.Company.RepresentedBy.OgrnString);
                 }
             }
         }
 
         private void AddRepresenter(Representative representer, IParamsCatalog<object> catalog)
         {
-            catalog.AddParameter(FormParams.Tax.ProcDocTitle, representer.ProcurationDocumentName);
+            catalog.AddParameter(FormParams.Tax.procurationDocumentName, representer.ProcurationDocumentName);
             // The same three-part rule applies here. Any other number of parts leaves the
             // representative's name fields unset, while title, INN and name are still added.
             var fioEntity = representer.Fio.Trim().Split(' ');
             if (fioEntity.Length == 3)
             {
-                catalog.AddParameter(FormParams.Representative.LastName, fioEntity[0])
-                .AddParameter(FormParams.Representative.FirstName, fioEntity[1])
-                .AddParameter(FormParams.Representative.MiddleName, fioEntity[2]);
+                catalog.AddParameter(FormParams.Representative.representativeIpLastname, fioEntity[0])
+                .AddParameter(FormParams.Representative.representativeIpFirstname, fioEntity[1])
+                .AddParameter(FormParams.Representative.representativeIpMiddlename, fioEntity[2]);
             }
-            catalog.AddParameter(FormParams.Representative.IndivOrLegalEntity, representer.IsIndividual ? "individual" : "legal")
-                .AddParameter(FormParams.Representative.Inn, representer.Inn)
-                .AddParameter(FormParams.Representative.CompanyShortName, representer.Name);
+            catalog.AddParameter(FormParams.Representative.representativelawtype, representer.IsIndividual ? "individual" : "legal")
+                .AddParameter(FormParams.Representative.representativeinn, representer.Inn)
+                .AddParameter(FormParams.Representative.representativeShortName, representer.Name);
         }
 
         private void AddRepresentativeInfo(IDocument document, IConnection connection, IParamsCatalog<object> catalog)
@@ -689,7 +689,7 @@ namespace LANBEREL.Tax.Module
                 if (procTransform != null)
                     docName = procTransform.Transform(docName);
             }
-            catalog.AddParameter(FormParams.Tax.UsingProc, hasProcContent);
+            catalog.AddParameter(FormParams.Tax.hasProcuration, hasProcContent);
             catalog.AddParameter(FormParams.Tax.DocumentHasRepresent, hasProcContent ? "2" : "1");
 
             // An unrepresented CEO is listed as their own representative. Otherwise the
@@ -698,9 +698,9 @@ namespace LANBEREL.Tax.Module
             {
                 if (connection.IsCeo)
                 {
-                    catalog.AddParameter(FormParams.Representative.IndivOrLegalEntity, connection.IsIndividual ? "individual" : "legal")
-                        .AddParameter(FormParams.Representative.Inn, connection.Company.InnString)
-                        .AddParameter(FormParams.Representative.CompanyShortName, connection.Company.Title);
+                    catalog.AddParameter(FormParams.Representative.representativelawtype, connection.IsIndividual ? "individual" : "legal")
+                        .AddParameter(FormParams.Representative.representativeinn, connection.Company.InnString)
+                        .AddParameter(FormParams.Representative.representativeShortName, connection.Company.Title);
                 }
                 else
                 {
@@ -726,9 +726,9 @@ namespace LANBEREL.Tax.Module
                 {
                     // If the procuration yields no representative, the represented-by company's
                     // INN and full name are used instead.
-                    catalog.AddParameter(FormParams.Representative.IndivOrLegalEntity, connection.IsIndividual ? "individual" : "legal")
-                        .AddParameter(FormParams.Representative.Inn, connection.Company.RepresentedBy.InnString)
-                        .AddParameter(FormParams.Representative.CompanyShortName, connection.Company.RepresentedBy.CompanyFullName);
+                    catalog.AddParameter(FormParams.Representative.representativelawtype, connection.IsIndividual ? "individual" : "legal")
+                        .AddParameter(FormParams.Representative.representativeinn, connection.Company.RepresentedBy.InnString)
+                        .AddParameter(FormParams.Representative.representativeShortName, connection.Company.RepresentedBy.CompanyFullName);
                 }
 
             }
@@ -747,11 +747,11 @@ namespace LANBEREL.Tax.Module
                 // For individuals the full name is "last first middle". Missing parts leave extra
                 // spaces rather than being skipped.
                 var format = string.Format("{0} {1} {2}", _connection.Company.LastName, _connection.Company.FirstName, _connection.Company.MiddleName);
-                _formParamsCatalog.AddParameter(FormParams.Shared.FullName, format);
+                _formParamsCatalog.AddParameter(FormParams.Shared.abonentfullname, format);
             }
             else
             {
-                _formParamsCatalog.AddParameter(FormParams.Shared.FullName, _connection.Company.CompanyFullName);
+                _formParamsCatalog.AddParameter(FormParams.Shared.abonentfullname, _connection.Company.CompanyFullName);
             }
         }
 
@@ -761,7 +761,7 @@ namespace LANBEREL.Tax.Module
             if (connection.Company.TaxpayerType != TaxpayerTypeEnum.Individual
                 && connection.Company.TaxpayerType != TaxpayerTypeEnum.SoleProprietor)
             {
-                catalog.AddParameter(FormParams.Shared.CompanyShortName, connection.Company.CompanyShortName);
+                catalog.AddParameter(FormParams.Shared.abonentShortName, connection.Company.CompanyShortName);
             }
         }
 
@@ -770,7 +770,7 @@ namespace LANBEREL.Tax.Module
 
             if (connection.Company.IsNotNull() && !string.IsNullOrEmpty(connection.Company.PhoneNumber))
             {
-                catalog.AddParameter(FormParams.Shared.OrgPhone, connection.Company.PhoneNumber);
+                catalog.AddParameter(FormParams.Shared.abonentPhoneNumber, connection.Company.PhoneNumber);
             }
         }
 
@@ -779,7 +779,7 @@ namespace LANBEREL.Tax.Module
         {
             if (connection.Company.IsNotNull() && !string.IsNullOrEmpty(connection.Company.Email))
             {
-                catalog.AddParameter(FormParams.Shared.OrgEmail, connection.Company.Email);
+                catalog.AddParameter(FormParams.Shared.abonentEmail, connection.Company.Email);
             }
         }
 
@@ -804,7 +804,7 @@ namespace LANBEREL.Tax.Module
                 var okpoValue = args.Okpo;
                 if (!string.IsNullOrEmpty(okpoValue))
                 {
-                    catalog.AddIfNotEmpty(FormParams.OrgCodes.Okpo, okpoValue);
+                    catalog.AddIfNotEmpty(FormParams.OrgCodes.OKPO, okpoValue);
                 }
             }
 
@@ -819,11 +819,11 @@ namespace LANBEREL.Tax.Module
 
             if (!period.IsNullEmpty())
             {
-                catalog.AddParameter(FormParams.Shared.Period, reportYear);
+                catalog.AddParameter(FormParams.Shared.reportingperiod, reportYear);
             }
             if (!reportYear.IsNullEmpty())
             {
-                catalog.AddParameter(FormParams.Shared.Year, period);
+                catalog.AddParameter(FormParams.Shared.reportingyear, period);
             }
         }
 
@@ -850,7 +850,7 @@ namespace LANBEREL.Tax.Module
             {
                 catalog.AddParameter(FormParams.Tax.MainRouteTaxCode, route.TaxCode)
                     .AddParameter(FormParams.Tax.TaxCode, route.TaxCode)
-                    .AddParameter(FormParams.Shared.Kpp, route.KppString);
+                    .AddParameter(FormParams.Shared.abonentkpp, route.KppString);
 
             }
         }

@@ -8,10 +8,6 @@ using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
-using LANBEREL.Tax.LogicLayerDemo.Synchronization;
-using LANBEREL.Tax.LogicLayerDemo.UserDrivenProcessing;
-using LANBEREL.Tax.DAL.ImplementationDemo;
-using LANBEREL.Tax.LogicLayerDemo.Services;
 using LANBEREL.CameralCheckModel.Entities;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
 using LANBEREL.Infrastructure.DAL.Entities;
@@ -68,7 +64,6 @@ using LANBEREL.Tax.LogicLayer.WorkWithDocuments.UploadingGniAnswers;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments;
 using LANBEREL.Tax.LogicLayer;
 using LANBEREL.Tax.Module.Activities;
-using LANBEREL.Tax.Module.ActivitiesDemo;
 using LANBEREL.Tax.Module.Constants;
 using LANBEREL.Tax.Module.EventHandlers;
 using LANBEREL.Tax.Module.Factories;
@@ -459,29 +454,29 @@ namespace LANBEREL.Tax.Module
 
 		private void ConfigureContainerDemo( )
 		{
-			_container.RegisterType<ITaxDalFacade, TaxDalFacadeDemo>( new ContainerControlledLifetimeManager() );
-			_container.RegisterType<ITaxUoWFactory, LANBEREL.Tax.DAL.ImplimentationDemo.Content.UoWFactory.TaxUoWFactory>();
+			// The demo DAL, logic and sync assemblies are not part of this build (and demo mode is never
+			// on): demo mode registers the normal implementations, except for the response view model.
+			_container.RegisterType<ITaxDalFacade, TaxDalFacade>( new ContainerControlledLifetimeManager() );
+			_container.RegisterType<ITaxUoWFactory, LANBEREL.Tax.DAL.Implimentation.Content.UoWFactory.TaxUoWFactory>();
 			// In demo mode the unit-of-work service has no lifetime manager, so each resolve gives
 			// a new instance, unlike the singleton used in normal mode.
-			_container.RegisterType<ITaxUoWService, TaxUoWDemoService>( );
+			_container.RegisterType<ITaxUoWService, TaxUoWService>( );
 
-			_container.RegisterType<IRequisitesViewModel, RequisitesDemoViewModel>();
+			_container.RegisterType<IRequisitesViewModel, RequisitesViewModel>();
 			_container.RegisterType<IResponceViewModel, ResponseDemoViewModel>( );
-			_container.RegisterType<ITiffPrintService, TaxPrintDemoService>( new ContainerControlledLifetimeManager( ) );
+			_container.RegisterType<ITiffPrintService, TiffPrintService>( new ContainerControlledLifetimeManager( ),
+					new InjectionConstructor( _container.Resolve<ITaxSettingsService>( ).PrintTemplatesDirectoryPath ) );
 
-			_container.RegisterType<ITaxPrintFacade, TaxPrintDemoFacade>( new ContainerControlledLifetimeManager() );
+			_container.RegisterType<ITaxPrintFacade, TaxPrintFacade>( new ContainerControlledLifetimeManager() );
 
-			_container.RegisterType<IUpdateDemoTransactionService<IDocument, IConnection>, UpdateDemoTransactionService>( new ContainerControlledLifetimeManager() );
-
-			_container.RegisterType<ITaxSyncService, TaxSyncServiceDemo>( new ContainerControlledLifetimeManager( ) );
+			_container.RegisterType<ISynchronizationClientFactory, WCFSynchronizationClientFactory>( new ContainerControlledLifetimeManager( ) );
+			_container.RegisterType<ITaxSyncService, TaxSyncService>( new ContainerControlledLifetimeManager( ) );
 			_container.Resolve<ISyncService>( ).AddModuleSyncService( ModuleType.Tax,
 					( ) => _container.Resolve<ITaxSyncService>( ) );
 
-			_container.RegisterType<ITaxActivitiesSet, TaxActivitiesDemoSet>( new ContainerControlledLifetimeManager() );
+			_container.RegisterType<ITaxActivitiesSet, TaxActivitiesSet>( new ContainerControlledLifetimeManager() );
 
-			_container.RegisterType<IUserDrivenProcessingService, UserDrivenProcessingServiceDemo>( new ContainerControlledLifetimeManager( ) );
-
-			_container.RegisterType<ITransactionDemoService, TransactionDemoService>( new ContainerControlledLifetimeManager( ) );
+			_container.RegisterType<IUserDrivenProcessingService, UserDrivenProcessingService>( new ContainerControlledLifetimeManager( ) );
 		}
 
 		private void ProcessPendingActions( )
@@ -609,7 +604,7 @@ namespace LANBEREL.Tax.Module
 						// incomplete run is retried on the next start.
 						var moveTransfersContentToFilesActivity = taxActivitiesSet.GetMoveTransfersContentToFilesActivity();
 						moveTransfersContentToFilesActivity.Run(new ProgressReportBackground());
-						if (moveTransfersContentToFilesActivity.RunningStatus == ActivityRunningStatus.Complete)
+						if (moveTransfersContentToFilesActivity.RunningStatus == ActivityRunningStatus.Completed)
 							pendingActions.RemoveAction(act);
 
 						break;
@@ -623,31 +618,31 @@ namespace LANBEREL.Tax.Module
 					case "TaxRenameRequest":
 						var taxRenameActivity = taxActivitiesSet.GetTaxRenameActivity();
 						taxRenameActivity.Run(new ProgressReportBackground());
-						if (taxRenameActivity.RunningStatus == ActivityRunningStatus.Complete)
+						if (taxRenameActivity.RunningStatus == ActivityRunningStatus.Completed)
 							pendingActions.RemoveAction(act);
 						break;
 					case "UpdateDocumentToComplaint":
 						var docToComplaintActivity = taxActivitiesSet.GetUpdateDocumentToComplaintActivity();
 						docToComplaintActivity.Run(new ProgressReportBackground());
-						if (docToComplaintActivity.RunningStatus == ActivityRunningStatus.Complete)
+						if (docToComplaintActivity.RunningStatus == ActivityRunningStatus.Completed)
 							pendingActions.RemoveAction(act);
 						break;
 					case "RecoveryComplaintToDocument":
 						var activity = taxActivitiesSet.GetRecoveryComplaintToDocumentActivity();
 						activity.Run(new ProgressReportBackground());
-						if (activity.RunningStatus == ActivityRunningStatus.Complete)
+						if (activity.RunningStatus == ActivityRunningStatus.Completed)
 							pendingActions.RemoveAction(act);
 						break;
 					case "TaxSetCanCustomSign":
 						var signActivity = taxActivitiesSet.GetSetCanCustomSignActivity();
 						signActivity.Run(new ProgressReportBackground());
-						if (signActivity.RunningStatus == ActivityRunningStatus.Complete)
+						if (signActivity.RunningStatus == ActivityRunningStatus.Completed)
 							pendingActions.RemoveAction(act);
 						break;
 					case "FillKndForRequirementAttachs":
 						var attachActivity = taxActivitiesSet.GetFillKndForRequirementAttachsActivity();
 						attachActivity.Run(new ProgressReportBackground());
-						if (attachActivity.RunningStatus == ActivityRunningStatus.Complete)
+						if (attachActivity.RunningStatus == ActivityRunningStatus.Completed)
 							pendingActions.RemoveAction(act);
 						break;
 				}

@@ -92,9 +92,9 @@ namespace LANBEREL.Tax.Transport {
             foreach (var signInfo in docXml.Signatures) {
                 SignerRole role;
                 // Date-of-dispatch confirmations and "РассылкаСОС" exchanges are always treated as
-                // signed by SignerSitax, whatever role the XML declares.
+                // signed by PostServer, whatever role the XML declares.
                 if (docXml.DocumentType == "подтверждениеДатыОтправки" || bu.PackageXml.ExchangeType == "РассылкаСОС") {
-                    role = SignerRole.SignerSitax;
+                    role = SignerRole.PostServer;
                 }
                 else {
                     role = TaxSignerRoleByXmlSignerRole(signInfo.Role);
@@ -108,10 +108,10 @@ namespace LANBEREL.Tax.Transport {
                 File2Store(file, sign.Content);
                 string[] signerThumbprints = null;
                 switch (role) {
-                    case SignerRole.SignerSitax:
+                    case SignerRole.PostServer:
                         signerThumbprints = new[] { settings.GetSetting<string>("inf:SosServerThumbprint") };
                         break;
-                    case SignerRole.SignerSiA:
+                    case SignerRole.TaxDepartment:
                         signerThumbprints = new[] { settings.GetSetting<string>("tax:GPR3Thumbprint") };
                         break;
                     // For any other role there is no thumbprint. The signature is marked invalid,
@@ -164,9 +164,9 @@ namespace LANBEREL.Tax.Transport {
         private static SignerRole TaxSignerRoleByXmlSignerRole(LANBEREL.Tax.Repository.Enums.SignerRole role) {
             switch (role) {
                 case LANBEREL.Tax.Repository.Enums.SignerRole.Abonent:
-                    return SignerRole.SignerSiA;
+                    return SignerRole.TaxDepartment;
                 case LANBEREL.Tax.Repository.Enums.SignerRole.SpecOp:
-                    return SignerRole.SignerSitax;
+                    return SignerRole.PostServer;
                 default:
                     // 255 is a role with no name, so SaveSignatures takes the unknown-signer
                     // branch.

@@ -41,8 +41,9 @@ namespace LANBEREL.Infrastructure.Tests
             public readonly List<string> Calls = new List<string>();
             public Version AskedRtm;
             public string CriticalVersion;
+            public Version Version = new Version(99, 0, 0, 0);
             public void Ping() { Calls.Add("Ping"); }
-            public UpdateInfo GetUpdateInfoRTM(string productName, Version rtmVersion) { Calls.Add(productName); AskedRtm = rtmVersion; return new UpdateInfo { Version = new Version(99, 0, 0, 0) }; }
+            public UpdateInfo GetUpdateInfoRTM(string productName, Version rtmVersion) { Calls.Add(productName); AskedRtm = rtmVersion; return new UpdateInfo { Version = Version }; }
             public string GetCriticalVersion(string productName) { Calls.Add(productName); if (CriticalVersion == null) throw new FaultException("no critical version"); return CriticalVersion; }
             public UpdateContent GetUpdateContent(string productName, UpdateInfo updateInfo, long offset) { throw new NotSupportedException(); }
             public CertificateList GetCertificates(CertificateList requested) { throw new NotSupportedException(); }
@@ -126,6 +127,26 @@ namespace LANBEREL.Infrastructure.Tests
                 Assert.Equal("1.2.3.4", _settings.Values["inf:CriticalVersion"]);
                 _notify.Verify(n => n.Notify(), Times.Once());
                 Assert.Null(_locks.Held);
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void CheckWhereTheServerHasNoNewerVersion_NeedsNoUpdate()
+        {
+            var server = new UpdateServer { CriticalVersion = "1.2.3.4", Version = typeof(AppUpdateTests).Assembly.GetName().Version };
+            var host = Host(server);
+            try
+            {
+                _check.Run(_report);
+
+                Assert.Empty(_errors);
+                Assert.False(_check.NeedUpdate);
+                Assert.Equal(0, _check.UpdatesCount);
+                _notify.Verify(n => n.Notify(), Times.Never());
             }
             finally
             {

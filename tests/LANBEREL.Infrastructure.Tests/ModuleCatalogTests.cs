@@ -42,6 +42,12 @@ namespace LANBEREL.Infrastructure.Tests
             }
         }
 
+        /// <summary>A plain Prism module (as the form engine's), which reports no state of its own.</summary>
+        public class PlainModule : IModule
+        {
+            public void Initialize() { lock (Initialized) Initialized.Add("Plain"); }
+        }
+
         public class FailingModule : BusinessModule
         {
             public FailingModule(IUnityContainer container) : base(container) { }
@@ -85,12 +91,13 @@ namespace LANBEREL.Infrastructure.Tests
             var catalog = new ModuleCatalogWithLoadInfo();
             catalog.AddModule(typeof(DomainModule), "ФНС", new[] { "CoreModule" });
             catalog.AddModule(typeof(CoreModule), "Инфраструктура");
+            catalog.AddModule(typeof(PlainModule), "Формы XAML");
 
             var container = Run(catalog);
 
-            Assert.Equal(new[] { "ФНС", "Инфраструктура" }, catalog.AllLoadInfos.Select(i => i.Name));
+            Assert.Equal(new[] { "ФНС", "Инфраструктура", "Формы XAML" }, catalog.AllLoadInfos.Select(i => i.Name));
             Assert.All(catalog.AllLoadInfos, i => Assert.Equal(ModuleState.Complete, i.State));
-            Assert.Equal(new[] { "Core", "Domain" }, Initialized.OrderBy(n => n));
+            Assert.Equal(new[] { "Core", "Domain", "Plain" }, Initialized.OrderBy(n => n));
             Assert.Same(System.Globalization.CultureInfo.InvariantCulture, container.Resolve<IFormatProvider>());
             Assert.NotNull(catalog.GetLoadInfo("DomainModule").AfterLoadAction);
         }

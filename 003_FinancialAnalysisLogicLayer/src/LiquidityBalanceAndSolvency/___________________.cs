@@ -9,6 +9,7 @@ namespace FinancialAnalysis.LogicLayer.LiquidityBalanceAndSolvency
     /// </summary>
     public interface ИЛиквидностьБаланса
     {
+        int Год { get; }
         double А1 { get; }
         double А2 { get; }
         double А3 { get; }

@@ -24,7 +24,7 @@ namespace FinancialAnalysis.Module.EventHandlers
         {
             // Navigates both regions: the content panel shows the welcome view, and the companies
             // region shows the company tree.
-            if (arg.Page == HeaderPartsNames.FinancialStability)
+            if (arg.Page == HeaderPartsNames.AnalisysPart)
             {
                 _regionManager.NavigateView<WelcomView>(Constants.FinancialAnalisysRegionsNames.ANALISYS_CONTENT_PANEL_REGION);
                 _regionManager.NavigateView<CompaniesTreeView>(Constants.FinancialAnalisysRegionsNames.ANALISYS_COMPANIES_REGION);

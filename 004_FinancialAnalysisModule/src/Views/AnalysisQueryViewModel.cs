@@ -289,8 +289,8 @@ namespace FinancialAnalysis.Module.Views
 
         private void OnNodeChanged(AnalisysNodeChangedArg arg)
         {
-            // Only the OwnState node applies to this panel; other nodes leave its state untouched.
-            if (arg.SelectedNode != TreeNodes.OwnState)
+            // Only the FinanctialStabilityNode node applies to this panel; other nodes leave its state untouched.
+            if (arg.SelectedNode != TreeNodes.FinanctialStabilityNode)
                 return;
 
             // Removing the region and resetting ResultPart clears the previous company's results

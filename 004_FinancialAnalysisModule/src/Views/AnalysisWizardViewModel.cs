@@ -6,7 +6,6 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Infrastructure.DAL.UnitOfWork;
 using LANBEREL.Infrastructure.Interface.Constants;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Enums;
@@ -62,7 +61,7 @@ namespace FinancialAnalysis.Module.Views
         private void OnPartChanged(MainPageChangedEventArg arg)
         {
             if (_isNavigated
-                && arg.Page != HeaderPartsNames.ANALYSIS)
+                && arg.Page != HeaderPartsNames.AnalisysPart)
             {
                 DropNavigation();
             }

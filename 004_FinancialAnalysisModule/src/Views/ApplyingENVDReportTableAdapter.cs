@@ -5,7 +5,6 @@ namespace FinancialAnalysis.Module.Views
     using FinancialAnalysis.LogicLayer.TaxAnalysis;
     using LANBEREL.Infrastructure.DAL.Entities;
     using LANBEREL.Utility.MVVM;
-    using TaxAnalysis = FinancialAnalysis.LogicLayer.TaxAnalysis;
     /// <summary>Адаптер к отчету для вывода данных в таблице</summary>
     public class ApplyingENVDReportTableAdapter : BaseViewModel, ИВозможностьПримененияЕНВД
     {
@@ -62,7 +61,7 @@ namespace FinancialAnalysis.Module.Views
         }
 
         /// <inheritdoc/>
-        public TaxAnalysis.ИЧислоПоказатель ПоСреднейЧислиностиРаботников
+        public ИЧислоПоказатель ПоСреднейЧислиностиРаботников
         {
             get
             {
@@ -80,7 +79,7 @@ namespace FinancialAnalysis.Module.Views
         }
 
         /// <inheritdoc/>
-        public TaxAnalysis.ИВысказываниеПоказатель ПоКрупнейшимНалогоплательщикам
+        public ИВысказываниеПоказатель ПоКрупнейшимНалогоплательщикам
         {
             get
             {
@@ -96,7 +95,7 @@ namespace FinancialAnalysis.Module.Views
         }
 
         /// <inheritdoc/>
-        public TaxAnalysis.ИВысказываниеПоказатель ПоДолеУчастияДругихОрганизаций
+        public ИВысказываниеПоказатель ПоДолеУчастияДругихОрганизаций
         {
             get
             {
@@ -110,7 +109,7 @@ namespace FinancialAnalysis.Module.Views
         }
 
         /// <inheritdoc/>
-        public TaxAnalysis.ИВысказываниеПоказатель ПоПредоставлениюАрендыАЗС
+        public ИВысказываниеПоказатель ПоПредоставлениюАрендыАЗС
         {
             get
             {
@@ -124,7 +123,7 @@ namespace FinancialAnalysis.Module.Views
         }
 
         /// <inheritdoc/>
-        public TaxAnalysis.ИВысказываниеПоказатель ПоСовместнойДеятельности
+        public ИВысказываниеПоказатель ПоСовместнойДеятельности
         {
             get
             {
@@ -147,7 +146,7 @@ namespace FinancialAnalysis.Module.Views
         }
 
         // <summary>Расчетный показатель ЕНВД</summary>
-        public class ЧислоПоказательЕНВД : BaseViewModel, TaxAnalysis.ИЧислоПоказатель
+        public class ЧислоПоказательЕНВД : BaseViewModel, ИЧислоПоказатель
         {
             /// <summary>
             /// Factual and allowed values are passed through as double without rounding; formatting
@@ -164,7 +163,7 @@ namespace FinancialAnalysis.Module.Views
 
             /// <summary>Базовый объект</summary>
             [Bindable(false)]
-            public TaxAnalysis.ИЧислоПоказатель Item
+            public ИЧислоПоказатель Item
             {
                 get
                 {
@@ -203,7 +202,7 @@ namespace FinancialAnalysis.Module.Views
         }
 
         /// <summary>Показатель ЕНВД</summary>
-        public class ВысказываниеПоказательЕНВД : BaseViewModel, TaxAnalysis.ИВысказываниеПоказатель
+        public class ВысказываниеПоказательЕНВД : BaseViewModel, ИВысказываниеПоказатель
         {
             /// <summary>
             /// Here the fact and the allowed value are both booleans, and the verdict comes from
@@ -220,7 +219,7 @@ namespace FinancialAnalysis.Module.Views
 
             /// <summary>Базовый объект</summary>
             [Bindable(false)]
-            public TaxAnalysis.ИВысказываниеПоказатель Item
+            public ИВысказываниеПоказатель Item
             {
                 get
                 {

@@ -168,7 +168,7 @@ namespace FinancialAnalysis.Module.Views
 
             // The company and year come from the check result, not from the context company, so
             // the declaration matches the data that was checked.
-            var param = new ExternalCreateDocumentArg(ModuleType.FinancialAnalysis, _applying.Компания, uriResult, _applying.Год);
+            var param = new ExternalCreateDocumentArg(ModuleType.Analisys, _applying.Компания, uriResult, _applying.Год);
 
             param.RegistrateParam(str, "ex:CreateContent");
             param.RegistrateParam("34", "exCreate:Period");

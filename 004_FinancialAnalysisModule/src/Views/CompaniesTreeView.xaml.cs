@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.Interface.Controls;
-using LANBEREL.Infrastructure.Interface.DAL;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.Extensions.Prism;

@@ -177,7 +177,7 @@ namespace FinancialAnalysis.Module.Views
 				{
 					switch(workMode.Value)
 					{
-						case WorkMode.Add:
+						case WorkMode.Create:
 						{
 							// Загружаем всю компании в список
 							for (int i = 0; i < companies.Count(); i++)
@@ -209,7 +209,7 @@ namespace FinancialAnalysis.Module.Views
 
 							break;
 						}
-						case WorkMode.Remove:
+						case WorkMode.Delete:
 						{
 							for (int i = 0; i < companies.Count(); i++)
 							{
@@ -262,11 +262,11 @@ namespace FinancialAnalysis.Module.Views
             
             if (company.IsArchive)
             {
-                LoadCompaniesInTree(new List<ICompany> { company }, WorkMode.Remove);
+                LoadCompaniesInTree(new List<ICompany> { company }, WorkMode.Delete);
             }
             else
             {
-                LoadCompaniesInTree(new List<ICompany> { company }, WorkMode.Add);
+                LoadCompaniesInTree(new List<ICompany> { company }, WorkMode.Create);
             }
         }
 
@@ -281,7 +281,7 @@ namespace FinancialAnalysis.Module.Views
             {
                 // Adds and edits apply only when every company in the batch is open to analysis; a
                 // Remove batch is applied regardless so hidden companies drop out.
-                if (arg.Companies.All(c => c.AnalysisAvaible) || (arg.WorkMode.HasValue && arg.WorkMode.Value == WorkMode.Remove))
+                if (arg.Companies.All(c => c.AnalysisAvaible) || (arg.WorkMode.HasValue && arg.WorkMode.Value == WorkMode.Delete))
                 {
                     LoadCompaniesInTree(arg.Companies, arg.WorkMode);
                 }

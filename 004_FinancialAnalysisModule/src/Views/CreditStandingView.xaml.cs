@@ -3,11 +3,8 @@ using System.Windows.Controls;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Repository.DAL;
-using LANBEREL.Resources.Keys;
 using LANBEREL.Utility;
-using LANBEREL.Utility.ExceptionHandling;
 using LANBEREL.Utility.MVVM;
-using LANBEREL.Utility.ValueConverters;
 using LANBEREL.Utility.WPF;
 
 namespace FinancialAnalysis.Module.Views

@@ -97,6 +97,22 @@ namespace FinancialAnalysis.Module.Views
 
 			public int Год { get; private set; }
 
+			public double А1 { get; private set; }
+
+			public double А2 { get; private set; }
+
+			public double А3 { get; private set; }
+
+			public double А4 { get; private set; }
+
+			public double П1 { get; private set; }
+
+			public double П2 { get; private set; }
+
+			public double П3 { get; private set; }
+
+			public double П4 { get; private set; }
+
 			public double Л1 { get; private set; }
 
 			public double Л2 { get; private set; }

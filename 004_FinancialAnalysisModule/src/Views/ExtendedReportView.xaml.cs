@@ -2,7 +2,6 @@ namespace FinancialAnalysis.Module.Views
 {
     using System.Windows.Controls;
 
-    using FinancialAnalysis.LogicLayer.Services;
     using Microsoft.Practices.Unity;
 
     using LANBEREL.Utility.MVVM;

@@ -7,7 +7,6 @@ using FinancialAnalysis.Module.Constants;
 using FinancialAnalysis.Module.Enums;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
-using LANBEREL.Resources.Common.Invariants;
 using LANBEREL.Utility.MVVM;
 
 
@@ -126,7 +125,7 @@ namespace FinancialAnalysis.Module.Views
 		private void OnNext(TaxAnalysisStep step)
 		{
 			// Writes only for the main step, and not after completion, when _context is null.
-			if(!_alive || step != TaxAnalysisStep.Main)
+			if(!_alive || step != TaxAnalysisStep.MainStep)
 				return;
 			_context.Year = _selectedYear;
 			_context.Period = _selectedPeriod;

@@ -22,9 +22,7 @@ using LANBEREL.Pfr.DAL.Repositories;
 using LANBEREL.Pfr.FormInfrastructure.ReportingPeriod;
 using LANBEREL.Pfr.LogicLayer;
 using LANBEREL.Pfr.LogicLayer.Activities;
-using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Activities;
 using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Enums;
-using LANBEREL.Pfr.LogicLayer.WindowModels.DocumentExchange.PackageValidation;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Repository;
 using LANBEREL.Repository.DAL;
@@ -337,7 +335,7 @@ namespace FinancialAnalysis.Module.Views
         /// </summary>
         private UserDialogResult UserConfirm(string message)
         {
-            var answer = UserDialogResult.Cancel;
+            var answer = UserDialogResult.UserReject;
             var isUserAnswered = false;
             UIThreadDispatcher.Instance.Invoke(
             () =>
@@ -345,12 +343,12 @@ namespace FinancialAnalysis.Module.Views
                 ConfirmUserRequest.Raise(message,
                     CommandInfo.GetInfo("utility:OKCommand", () =>
                     {
-                        answer = UserDialogResult.Ok;
+                        answer = UserDialogResult.UserConfirm;
                         isUserAnswered = true;
                     }),
                     CommandInfo.GetInfo("utility:CancelCommand", () =>
                     {
-                        answer = UserDialogResult.Cancel;
+                        answer = UserDialogResult.UserReject;
                         isUserAnswered = true;
                     }));
             });
@@ -563,13 +561,13 @@ namespace FinancialAnalysis.Module.Views
         {
             switch (quarter)
             {
-                case (Quarter.I):
+                case (Quarter.First):
                     return PeriodType.QuaterI;
-                case (Quarter.II):
+                case (Quarter.Second):
                     return PeriodType.QuaterII;
-                case (Quarter.III):
+                case (Quarter.Third):
                     return PeriodType.QuaterIII;
-                case (Quarter.IV):
+                case (Quarter.Fourth):
                     return PeriodType.QuaterIV;
                 default:
                     throw new NotSupportedException("Неверный период в документа");

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pfr.DAL.Entities;
+using IDocument = LANBEREL.Pribevio.DAL.Entities.IDocument;
+using IDocumentExchange = LANBEREL.Pfr.DAL.Entities.IDocumentExchange;
 
 namespace FinancialAnalysis.Module.Views
 {

@@ -34,14 +34,12 @@ using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Constants;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.UnitOfWork;
-using LANBEREL.Utility.Common.ConditionBlocks;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
 using System.Windows.Forms;
-using LANBEREL.Repository.DAL.Enums;
 
 namespace FinancialAnalysis.Module.Views
 {
@@ -453,7 +451,7 @@ namespace FinancialAnalysis.Module.Views
         /// </summary>
         private UserDialogResult UserConfirm(string message)
         {
-            UserDialogResult answer = UserDialogResult.Cancel;
+            UserDialogResult answer = UserDialogResult.UserReject;
             bool isUserAnswered = false;
 
             UIThreadDispatcher.Instance.Invoke(
@@ -461,13 +459,13 @@ namespace FinancialAnalysis.Module.Views
                                                CommandInfo.GetInfo("utility:OKCommand",
                                                                    () =>
                                                                    {
-                                                                       answer = UserDialogResult.OK;
+                                                                       answer = UserDialogResult.UserConfirm;
                                                                        isUserAnswered = true;
                                                                    }),
                                                CommandInfo.GetInfo("utility:CancelCommand",
                                                                    () =>
                                                                    {
-                                                                       answer = UserDialogResult.Cancel;
+                                                                       answer = UserDialogResult.UserReject;
                                                                        isUserAnswered = true;
                                                                    })));
 
@@ -1206,16 +1204,16 @@ namespace FinancialAnalysis.Module.Views
         {
             switch (quarter)
             {
-                case Quarter.I:
+                case Quarter.First:
                     return PeriodType.QuaterI;
 
-                case Quarter.II:
+                case Quarter.Second:
                     return PeriodType.QuaterII;
 
-                case Quarter.III:
+                case Quarter.Third:
                     return PeriodType.QuaterIII;
 
-                case Quarter.IV:
+                case Quarter.Fourth:
                     return PeriodType.QuaterIV;
 
                 default:
@@ -1231,16 +1229,16 @@ namespace FinancialAnalysis.Module.Views
         {
             switch (quarter)
             {
-                case Quarter.I:
+                case Quarter.First:
                     return "1 квартал";
 
-                case Quarter.II:
+                case Quarter.Second:
                     return "полугодие";
 
-                case Quarter.III:
+                case Quarter.Third:
                     return "9 месяцев";
 
-                case Quarter.IV:
+                case Quarter.Fourth:
                     return "год";
 
                 default:
@@ -1257,16 +1255,16 @@ namespace FinancialAnalysis.Module.Views
             switch (value)
             {
                 case "I квартал":
-                    return Quarter.I;
+                    return Quarter.First;
 
                 case "II квартал":
-                    return Quarter.II;
+                    return Quarter.Second;
 
                 case "III квартал":
-                    return Quarter.III;
+                    return Quarter.Third;
 
                 case "IV квартал(год)":
-                    return Quarter.IV;
+                    return Quarter.Fourth;
                 default:
                     throw new NotSupportedException("Неверный период");
             }
@@ -1430,30 +1428,30 @@ namespace FinancialAnalysis.Module.Views
                 IList<Warning> warnings = new List<Warning>();
 
                 // Отсутствует документ «Форма РСВ-1 ПФР» за I квартал
-                if (!groupedByPeriod.Any(x => MapToQuart(x.Key) == Quarter.I))
+                if (!groupedByPeriod.Any(x => MapToQuart(x.Key) == Quarter.First))
                 {
-                    warnings.Add(new Warning(MapFromPfrQuart(Quarter.I).ToStringValue(),
+                    warnings.Add(new Warning(MapFromPfrQuart(Quarter.First).ToStringValue(),
                                      _docEx.Count() > 0 ? _docEx.FirstOrDefault().Description : "РСВ-1"));
                 }
 
                 // Отсутствует документ «Форма РСВ-1 ПФР» за полугодие
-                if (!groupedByPeriod.Any(x => MapToQuart(x.Key) == Quarter.II))
+                if (!groupedByPeriod.Any(x => MapToQuart(x.Key) == Quarter.Second))
                 {
-                    warnings.Add(new Warning(MapFromPfrQuart(Quarter.II).ToStringValue(),
+                    warnings.Add(new Warning(MapFromPfrQuart(Quarter.Second).ToStringValue(),
                                      _docEx.Count() > 0 ? _docEx.FirstOrDefault().Description : "РСВ-1"));
                 }
 
                 // Отсутствует документ «Форма РСВ-1 ПФР» за 9 месяцев
-                if (!groupedByPeriod.Any(x => MapToQuart(x.Key) == Quarter.III))
+                if (!groupedByPeriod.Any(x => MapToQuart(x.Key) == Quarter.Third))
                 {
-                    warnings.Add(new Warning(MapFromPfrQuart(Quarter.III).ToStringValue(),
+                    warnings.Add(new Warning(MapFromPfrQuart(Quarter.Third).ToStringValue(),
                                      _docEx.Count() > 0 ? _docEx.FirstOrDefault().Description : "РСВ-1"));
                 }
 
                 // Missing fourth period, that is, the full year.
-                if (!groupedByPeriod.Any(x => MapToQuart(x.Key) == Quarter.IV))
+                if (!groupedByPeriod.Any(x => MapToQuart(x.Key) == Quarter.Fourth))
                 {
-                    warnings.Add(new Warning(MapFromPfrQuart(Quarter.IV).ToStringValue(),
+                    warnings.Add(new Warning(MapFromPfrQuart(Quarter.Fourth).ToStringValue(),
                                       _docEx.Count() > 0 ? _docEx.FirstOrDefault().Description : "РСВ-1"));
                 }
 

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using FinancialAnalysis.LogicLayer.Entities;
-using FinancialAnalysis.Module.ViewModels;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Tax.LogicLayer.Entities;
 using LANBEREL.Utility.MVVM;

@@ -5,6 +5,8 @@ using FinancialAnalysis.LogicLayer;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.LogicLayer;
 using LANBEREL.Pfr.DAL.Entities;
+using IDocument = LANBEREL.Pribevio.DAL.Entities.IDocument;
+using IDocumentExchange = LANBEREL.Pfr.DAL.Entities.IDocumentExchange;
 
 using FinancialAnalysis.LogicLayer.PfrPribevioRiskAnalysis;
 

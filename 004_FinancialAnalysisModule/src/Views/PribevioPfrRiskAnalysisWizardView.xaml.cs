@@ -1,7 +1,6 @@
 namespace FinancialAnalysis.Module.Views
 {
     using LANBEREL.Utility.MVVM;
-    using LANBEREL.Utility.Notification;
 
     /// <summary>
     /// Interaction logic for PribevioPfrRiskAnalysisWizardView.xaml

@@ -15,8 +15,6 @@ using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Pribevio.LogicLayer;
 using LANBEREL.Pribevio.DAL.Entities;
-using LANBEREL.Infrastructure.Interface.UI;
-using LANBEREL.Infrastructure.Interface.UI.Events;
 using LANBEREL.Pfr.DAL.Entities;
 using FinancialAnalysis.LogicLayer.TaxAnalysis;
 using FinancialAnalysis.LogicLayer.PfrPribevioRiskAnalysis;

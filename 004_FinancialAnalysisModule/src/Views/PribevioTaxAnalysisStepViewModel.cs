@@ -26,7 +26,6 @@ using LANBEREL.Pribevio.Module.Views;
 using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Enums;
-using LANBEREL.Infrastructure.DAL.QueryParams;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository;
@@ -34,14 +33,11 @@ using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Constants;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.UnitOfWork;
-using LANBEREL.Utility.Enums;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
-using ConnectionStatus = LANBEREL.Pribevio.LogicLayer.Enums.ConnectionStatus;
-using Constants = LANBEREL.Pribevio.Module.Constants.Constants;
 using ViewNames = LANBEREL.Pribevio.Module.Constants.ViewNames;
 
 namespace FinancialAnalysis.Module.Views

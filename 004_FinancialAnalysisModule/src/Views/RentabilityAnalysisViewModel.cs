@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using FinancialAnalysis.LogicLayer.RentabilityAnalysis;
 using FinancialAnalysis.LogicLayer.Shared;
 using FinancialAnalysis.Module.Events;
-using FinancialAnalysis.Module.Presentation.Models;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Resources.Analysis;

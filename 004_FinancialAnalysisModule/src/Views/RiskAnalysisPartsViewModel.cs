@@ -96,7 +96,7 @@ namespace FinancialAnalysis.Module.Views
         {
             // A main page change to any page other than AnalisysPFRFSS tears the screen down even
             // without a region navigation.
-            if (_isNavigated && arg.Page != HeaderPartsNames.AnalisysPFRFSS)
+            if (_isNavigated && arg.Page != HeaderPartsNames.AnalisysPart)
                 DropNavigation();
         }
 

@@ -240,7 +240,7 @@ namespace FinancialAnalysis.Module.Views
                     return _currentStep;
                 case TaxAnalysisStep.PfrStep:
                     _currentStep = TaxAnalysisStep.ZendatraStep;
-                    if (_avaibleModules.Contains(ModuleType.Zendatra))
+                    if (_avaibleModules.Contains(ModuleType.Tax))
                     {
                         return _currentStep;
                     }
@@ -293,7 +293,7 @@ namespace FinancialAnalysis.Module.Views
             {
                 case TaxAnalysisStep.MainStep:
                     _currentStep = TaxAnalysisStep.ZendatraStep;
-                    if (_avaibleModules.Contains(ModuleType.Zendatra))
+                    if (_avaibleModules.Contains(ModuleType.Tax))
                     {
                         return _currentStep;
                     }

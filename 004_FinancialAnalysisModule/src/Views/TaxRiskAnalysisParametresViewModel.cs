@@ -14,8 +14,6 @@ using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
-using LANBEREL.PresentationLibrary.Extensions;
-using LANBEREL.PresentationLibrary.Mapping;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;

@@ -141,7 +141,7 @@ namespace FinancialAnalysis.Module.Views
 				_regionManager.RequestNavigate(host.RegionName, str);
 			};
 
-			ExternalCreateDocumentArg arg = new ExternalCreateDocumentArg(ModuleType.Os, transition.Компания, openAction, transition.Год);
+			ExternalCreateDocumentArg arg = new ExternalCreateDocumentArg(ModuleType.Tax, transition.Компания, openAction, transition.Год);
 			// The key strings are matched by the handler of ExternalCreateDocument and must be
 			// kept exactly as written.
 			arg.RegistrateParam(resultStream, "ex:CreateContent");

@@ -25,7 +25,7 @@ namespace FinancialAnalysis.Module.Views
             }
             var orderedIter = source.OrderByDescending(x => x.Год);
             var startColumn = orderedIter.First();
-            var parts = LANBEREL.Utility.Extensions.IEnumerableExtensions.Split(orderedIter, PARTS);
+            var parts = orderedIter.Split(PARTS);
             // Заполнение последней страницы.
             var columnInLastPage = PARTS - parts.Last().Count();
             var columns = new List<Column>(columnInLastPage);

@@ -12,7 +12,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_13_01
     {
     }
 
-    public class ФайлДокументНДФЛ3ВычСоцИнв219
+    public partial class ФайлДокументНДФЛ3ВычСоцИнв219
     {
     }
 
@@ -28,12 +28,14 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_13_01
     {
     }
 
-    public class ФайлДокументНДФЛ3ДохОперЦБУчетУбыт
+    public partial class ФайлДокументНДФЛ3ДохОперЦБУчетУбыт
     {
     }
 
     public enum ФайлДокументНДФЛ3ДоходИстИноРасчДохНалИноКодВидДох
     {
+        Item1,
+        Item0,
     }
 
     public enum ФайлДокументНДФЛ3ДоходИстИноРасчДохНалИноПорядПрибКИК
@@ -42,6 +44,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_13_01
 
     public enum ФайлДокументНДФЛ3ДоходИстРФВидДоход
     {
+        Item8,
     }
 
     public enum ФайлДокументНДФЛ3ДоходПредпрПрофНалВычИстДоход
@@ -50,9 +53,16 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_13_01
 
     public enum ФайлДокументНДФЛ3ДоходПредпрРасчВидДеятВидДеят
     {
+        Item1,
+        Item2,
+        Item3,
+        Item5,
+        Item6,
+        Item7,
+        Item8,
     }
 
-    public class ФайлДокументНДФЛ3ИмущНалВычНов
+    public partial class ФайлДокументНДФЛ3ИмущНалВычНов
     {
     }
 
@@ -68,24 +78,27 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_13_01
     {
     }
 
-    public class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычПрдСр
+    public partial class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычПрдСр
     {
     }
 
-    public class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычПродУК
+    public partial class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычПродУК
     {
     }
 
-    public class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычУмСтУК
+    public partial class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычУмСтУК
     {
     }
 
-    public class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычУстПрав
+    public partial class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычУстПрав
     {
     }
 
     public enum ФайлДокументНДФЛ3НалБазаВидДоход
     {
+        Item1,
+        Item2,
+        Item0,
     }
 
     public enum ФайлДокументНДФЛ3СумНалПуПрУплВозв
@@ -100,7 +113,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_13_01
     {
     }
 
-    public class ФайлДокументСвНП
+    public partial class ФайлДокументСвНП
     {
     }
 
@@ -110,5 +123,6 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_13_01
 
     public enum ФайлДокументСвНПНПФЛ3Статус
     {
+        Item1,
     }
 }

@@ -104,7 +104,10 @@ namespace LANBEREL.FormInfrastructure.FormParams
             documentdate,
             programversion,
             documenttime,
-            ComputerName
+            ComputerName,
+            // Random number and the company identifier of an outside system.
+            RandomNumber,
+            ExternalCompanyIdentifier
         }
 
         public enum PFR
@@ -165,7 +168,9 @@ namespace LANBEREL.FormInfrastructure.FormParams
             representativePhoneNumber,
             representativeEmail,
             representativeSnils,
-            representativePfrRegNumber
+            representativePfrRegNumber,
+            // Comment on the review of the power of attorney.
+            ProcReviewComment
         }
 
         public enum Shared
@@ -209,7 +214,9 @@ namespace LANBEREL.FormInfrastructure.FormParams
             factAddress,
             snils,
             signerPost,
-            companyIdentifier
+            companyIdentifier,
+            // Address of the company inside the building.
+            InnerAddress
         }
 
         public enum Sign
@@ -257,7 +264,27 @@ namespace LANBEREL.FormInfrastructure.FormParams
             VGTRKName,
             CorrectionNumber,
             documentNumber,
-            medoAbonent
+            medoAbonent,
+            // Keys the tax module fills under these names.
+            MainRouteTaxCode,
+            RelatedRouteTaxCode,
+            TaxCode,
+            TaxDescription,
+            EncryptPublicKey,
+            MainDocumentEncryptPublicKey,
+            DockindH,
+            DockindJ,
+            DType,
+            DecreeRegistration,
+            DecreeRegistrationEmployeeFio,
+            DecreeRegistrationEmployeePosition,
+            SkeoSignerFio,
+            PrintPath,
+            IDAbonentSOED,
+            DocumentHasRepresent,
+            AttachmentTitle,
+            AreIndividualsPresented,
+            AccountantSigned
         }
 
         public enum WorkerDictionaryParams

@@ -39,6 +39,11 @@ namespace LANBEREL.Tax.DAL.Enums
 		/// <summary>
 		/// Подписание даты приёма документа
 		/// </summary>
-		Acceptance
+		Acceptance,
+
+		/// <summary>
+		/// Документ получен
+		/// </summary>
+		Recieved
 	}
 }

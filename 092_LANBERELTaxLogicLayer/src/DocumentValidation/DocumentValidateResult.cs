@@ -40,6 +40,14 @@ namespace LANBEREL.Tax.LogicLayer.DocumentValidation
 		}
 
 		/// <summary>
+		/// Результат с одной ошибкой.
+		/// </summary>
+		public static DocumentValidateResult CreateErrorResult(string error)
+		{
+			return new DocumentValidateResult(new[] { error });
+		}
+
+		/// <summary>
 		/// Объединяет ошибки этого и другого результата.
 		/// </summary>
 		public DocumentValidateResult Union(DocumentValidateResult other)

@@ -4,27 +4,19 @@ namespace LANBEREL.Tax.LogicLayer.Services
     /// Строка раздела декларации в ответе на требование: номер по порядку и номер счёта-фактуры
     /// с отметками подтверждения и уточнения.
     /// </summary>
-    public class SectionData
+    public class SectionData : BaseAnswerData
     {
         public string Number { get; set; }
 
         public string NumberSFact { get; set; }
-
-        public bool IsPrimaryFlag { get; set; }
-
-        public bool IsSpecifyFlag { get; set; }
     }
 
     /// <summary>
     /// Счёт-фактура в ответе на требование с отметками подтверждения и уточнения.
     /// </summary>
-    public class SectionSFact
+    public class SectionSFact : BaseAnswerData
     {
         public string NumberSFact { get; set; }
-
-        public bool IsPrimaryFlag { get; set; }
-
-        public bool IsSpecifyFlag { get; set; }
     }
 
     /// <summary>

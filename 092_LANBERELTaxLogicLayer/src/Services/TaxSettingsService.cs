@@ -170,6 +170,9 @@ namespace LANBEREL.Tax.LogicLayer.Services
             RegistrateDefaulValueSetting("tax:HideDistributions", false);
 
             RegistrateDefaulValueSetting("tax:InventoryAttachmentSignMode", 1);
+            // ИОН ОН: "регион=хост:порт" через ";" и субъекты сертификатов проверки ответов через ";".
+            RegistrateDefaulValueSetting("tax:IonOnlineAddresses", string.Empty);
+            RegistrateDefaulValueSetting("tax:IonOnlineCertificateSubjects", string.Empty);
         }
             
         /// <summary>

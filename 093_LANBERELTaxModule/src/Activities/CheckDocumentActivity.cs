@@ -361,17 +361,17 @@ namespace LANBEREL.Tax.Module.Activities
 			{
 				case null:
 				{
-					_docToCheck.CheckState = CheckDocumentState.Undefined;
+					_docToCheck.CheckState = CheckDocumentState.None;
 					break;
 				}
 				case expectedValue:
 				{
-					_docToCheck.CheckState = CheckDocumentState.Yes;
+					_docToCheck.CheckState = CheckDocumentState.Validate;
 					break;
 				}
 				default:
 				{
-					_docToCheck.CheckState = CheckDocumentState.No;
+					_docToCheck.CheckState = CheckDocumentState.Error;
 					break;
 				}
 			}
@@ -384,7 +384,7 @@ namespace LANBEREL.Tax.Module.Activities
 			if (_docToCheck.ContentType == DocumentContentType.MonthlyReport)
 			{
 				//Мы проверяем отчёты о налоговых регистрах. Они кривые, проверку проходят из-за этого неверно и доводчик над ними всегда красный, что раздражает
-				_docToCheck.CheckState = CheckDocumentState.Undefined;
+				_docToCheck.CheckState = CheckDocumentState.None;
 			}
 
 			using (var uow = _uowService.GetScope())
@@ -468,7 +468,7 @@ namespace LANBEREL.Tax.Module.Activities
 			// archived; connection must not be null here.
 			var viewMode = this._docStatusService.GetStatementStatusOf(document) == StatementStatus.Done && !connection.Company.IsArchive
 							 ? LANBEREL.FormInfrastructure.ViewMode.Statement
-							 : LANBEREL.FormInfrastructure.ViewMode.Normal;
+							 : LANBEREL.FormInfrastructure.ViewMode.Default;
 
 			return new ViewDocumentEventArg(document, viewMode, connection, formInfo, document.RelatedRoute, false, callback);
 		}
@@ -489,7 +489,7 @@ namespace LANBEREL.Tax.Module.Activities
 			{
 				progress.ReportProgress(string.Format("Начата проверка вложенного документа {0}", includeDoc.Name));
 				var event2Result = this._talmetraService.Check(includeDoc.Content);
-				if (event2Result.Status == TalmetraStatus.Success)
+				if (event2Result.Status == TalmetraStatus.NoError)
 				{
 					progress.ReportProgress(string.Format("Ошибок в документе {0} не обнаружено\n", includeDoc.Name));
 				}

@@ -167,12 +167,12 @@ namespace LANBEREL.Tax.Module.Activities
 						// The dates are added as More and Less relations; whether the boundary
 						// dates themselves are included depends on how the repository treats these
 						// relations.
-						requestForAggregation.SentReceiveDateDateRestrictions.Add(Relation.More, this._start.Value);
+						requestForAggregation.SentReceiveDateDateRestrictions.Add(Relation.StrongGreaterThan, this._start.Value);
 					}
 
 					if (this._end != null)
 					{
-						requestForAggregation.SentReceiveDateDateRestrictions.Add(Relation.Less, this._end.Value);
+						requestForAggregation.SentReceiveDateDateRestrictions.Add(Relation.StrongLessThan, this._end.Value);
 					}
 
 					var docs = repo.GetDocumentsIdentifiers(requestForAggregation).ToArray();

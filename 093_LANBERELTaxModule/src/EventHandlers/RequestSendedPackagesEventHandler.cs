@@ -38,7 +38,7 @@ namespace LANBEREL.Tax.Module.EventHandlers
                 parameter.SendedCount += _dalFacade.Repositories.DocumentRepository.QueryCount(new TaxDocumentQueryParam
                 {
                     RelatedConnectionsIdentifiers = relatedConnectionsIdentifiers,
-                    Direction = Direction.Outbox,
+                    Direction = Direction.Outgoing,
                     IsDirty = false,
                     IsReadyToSend = false,
                     IsTopDocument = true

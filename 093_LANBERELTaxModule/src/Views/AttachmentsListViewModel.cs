@@ -92,7 +92,7 @@ namespace LANBEREL.Tax.Module.Views
                         RelatedForDocument = _document,
                         IsWaiting = false,
                         IsAttachment = false,
-                        Direction = Direction.OutputDocType,
+                        Direction = Direction.Outgoing,
                         DocumentContentTypes = new[] { DocumentContentType.Description }
                     };
                     // True only for a real document that has at least one related outgoing,
@@ -115,7 +115,7 @@ namespace LANBEREL.Tax.Module.Views
         {
             get
             {
-                return _viewMode == ViewMode.OnlyView;
+                return _viewMode == ViewMode.ReadOnly;
             }
         }
 

@@ -200,7 +200,7 @@ namespace LANBEREL.Tax.Module.Views
             return Task.Factory.StartNew(() =>
             {
                 // The whole document content is read into memory and rendered in read-only mode.
-                return _htmlFormRendererFactory.CreateRenderer(new TaxNameCreator(), _catalog, htmlName, _document.Content.ReadAllBytes(), ViewMode.OnlyRead);
+                return _htmlFormRendererFactory.CreateRenderer(new TaxNameCreator(), _catalog, htmlName, _document.Content.ReadAllBytes(), ViewMode.ReadOnly);
             });
         }
     }

@@ -342,7 +342,7 @@ namespace LANBEREL.Tax.Module.Views
 						TotalItemsCount = (int)docRepo.QueryCount(queryParams);
 					}
 
-					queryParams.OrderByCreationDate = OrderBy.Descending;
+					queryParams.OrderByCreationDate = OrderBy.Desc;
 					queryParams.TakeCount = ItemsPerPage;
 					// Pages are 1-based: page 1 with 5 per page skips 0 and takes 5, page 3 skips
 					// 10. A page number of 0 would give a negative skip.

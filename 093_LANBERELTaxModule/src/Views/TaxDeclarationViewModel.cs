@@ -393,7 +393,7 @@ namespace LANBEREL.Tax.Module.Views
 								}
 
 								var paramsCatalog = new ParamsCatalog<DocumentSaveParams>();
-								paramsCatalog.AddParameter(DocumentSaveParams.FileName, new Func<string>(() =>
+								paramsCatalog.AddParameter(DocumentSaveParams.NameGenerator, new Func<string>(() =>
 									{
 										return GetDocumentFileName(fileName);
 									}));
@@ -407,8 +407,8 @@ namespace LANBEREL.Tax.Module.Views
 							    // TalmetraErCount is 0 when no check has run yet, so a document saved
 							    // without a check is marked Correct.
 							    _document.CheckState = TalmetraErCount == 0
-							        ? CheckDocumentState.Correct
-							        : CheckDocumentState.Wrong;
+							        ? CheckDocumentState.Validate
+							        : CheckDocumentState.Error;
 
 								strategy.SaveDocument(_document, (d) => { });
 

@@ -116,7 +116,7 @@ namespace LANBEREL.Tax.Module.Views
             {
                 // Moving ToDate to the end of its day keeps documents created during that last day
                 // inside the range.
-                result.CreationDateRestrictions.Add(Relation.LessThanOrEqual, ToDate.Value.ToEndDay());
+                result.CreationDateRestrictions.Add(Relation.LessThan, ToDate.Value.ToEndDay());
             }
 
             if (SelectedPeriod.IsNotNull())

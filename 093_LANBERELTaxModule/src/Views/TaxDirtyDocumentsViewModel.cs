@@ -290,7 +290,7 @@ namespace LANBEREL.Tax.Module.Views
 					query.SkipCount = null;
 					TotalItemsCount = repo.QueryCount(query);
 				}
-				query.OrderByCreationDate = OrderBy.Descending;
+				query.OrderByCreationDate = OrderBy.Desc;
 				query.TakeCount = takeCount;
 				query.SkipCount = skipCount;
 				var includeDataToGetReports = _dalFacade.Includes.DocumentIncludes.IncludeRoute

@@ -113,7 +113,7 @@ namespace LANBEREL.Tax.Module.Views
             // Selected workers are added only when the list is non-empty.
             if (this._selectedWorkers != null && this._selectedWorkers.Count > 0)
             {
-                _catalog.AddParameter(LANBEREL.FormInfrastructure.FormParams.FormParams.Shared.Workers, this._selectedWorkers);
+                _catalog.AddParameter(LANBEREL.FormInfrastructure.FormParams.FormParams.Shared.dictionaryWorkers, this._selectedWorkers);
             }
         }
 

@@ -13,6 +13,7 @@ using TORDALOR.Crypto;
 using LANBEREL.FormInfrastructure.FormRendering;
 using LANBEREL.FormInfrastructure.Interfaces;
 using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
@@ -59,7 +60,7 @@ namespace LANBEREL.Tax.Module.Views
 		{
 			var initialDocumentBaseIdentifier = arg.AttachmentName;
 
-			using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Instance))
+			using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Current))
 			{
 				var procurationInfo = GetProcurationInfo();
 				string innFromAbonentOrrepresentative;
@@ -169,7 +170,7 @@ namespace LANBEREL.Tax.Module.Views
 		{
 			var initialDocumentBaseIdentifier = arg.AttachmentName;
 
-			using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Instance))
+			using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Current))
 			{
 				var procurationInfo = GetProcurationInfo();
 				string innFromAbonentOrrepresentative;
@@ -276,7 +277,7 @@ namespace LANBEREL.Tax.Module.Views
 				var forFileName = request.AttachmentName;
 				IDocument document;
 
-				using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Instance))
+				using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Current))
 				{
 					var procurationInfo = GetProcurationInfo();
 					string innFromAbonentOrrepresentative;
@@ -363,7 +364,7 @@ namespace LANBEREL.Tax.Module.Views
 							}
 							else
 							{
-								if (company.TaxpayerType == TaxpayerTypeEnum.Legal)
+								if (company.TaxpayerType == TaxpayerTypeEnum.Organization)
 								{
 									myBuilder.SetOrgSender(company.InnString, _document.RelatedRoute.KppString, company.CompanyFullName);
 								}
@@ -439,7 +440,7 @@ namespace LANBEREL.Tax.Module.Views
 
 		private void SetUserProcessCanExecute()
 		{
-			using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.Instance))
+			using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.Current))
 			{
 				IDocumentRepository documentRepository = _dalFacade.Repositories.DocumentRepository;
 				// Waiting documents and attachments are left out, so they never affect the checks
@@ -448,18 +449,18 @@ namespace LANBEREL.Tax.Module.Views
 
 				var entities = documentRepository.Query(parameter).ToArray();
 				// Only existence matters here, so LastOrDefault works the same as Any.
-				bool isExsitsSignature = entities.LastOrDefault(t => t.Direction == Direction.Input && t.ContentType == DocumentContentType.DocNalNalogPlatOsuUvedSign) != null;
-				bool isExsitsProcessed = entities.LastOrDefault(t => t.Direction == Direction.Input && t.ContentType == DocumentContentType.DocNalNalogPlatOsuUvedPropis) != null;
+				bool isExsitsSignature = entities.LastOrDefault(t => t.Direction == Direction.Incoming && t.ContentType == DocumentContentType.DocNalNalogPlatOsuUvedSign) != null;
+				bool isExsitsProcessed = entities.LastOrDefault(t => t.Direction == Direction.Incoming && t.ContentType == DocumentContentType.DocNalNalogPlatOsuUvedPropis) != null;
 
 				// The second condition walks the related documents backwards, in the order the
 				// query returns them, stopping at the nearest incoming notice of either kind. It
 				// holds only if an outgoing requirement response lies in that run, that is, after
 				// the latest notice.
-				bool userCanProcessed = entities.Any(t => (t.Direction == Direction.Input && (t.ContentType == DocumentContentType.DocNalNalogPlatOsuUvedPropis || t.ContentType == DocumentContentType.DocNalNalogPlatOsuUvedSign)))
+				bool userCanProcessed = entities.Any(t => (t.Direction == Direction.Incoming && (t.ContentType == DocumentContentType.DocNalNalogPlatOsuUvedPropis || t.ContentType == DocumentContentType.DocNalNalogPlatOsuUvedSign)))
 					&& entities
 						.Reverse()
-						.TakeWhile(t => !(t.Direction == Direction.Input && (t.ContentType == DocumentContentType.DocNalNalogPlatOsuUvedPropis || t.ContentType == DocumentContentType.DocNalNalogPlatOsuUvedSign)))
-						.FirstOrDefault(t => t.Direction == Direction.Output && t.ContentType == DocumentContentType.DocRequirementResponse).IsNotNull();
+						.TakeWhile(t => !(t.Direction == Direction.Incoming && (t.ContentType == DocumentContentType.DocNalNalogPlatOsuUvedPropis || t.ContentType == DocumentContentType.DocNalNalogPlatOsuUvedSign)))
+						.FirstOrDefault(t => t.Direction == Direction.Outgoing && t.ContentType == DocumentContentType.DocRequirementResponse).IsNotNull();
 
 				// A user may respond when no notice has arrived yet, or when one has arrived and a
 				// response follows the latest one. Archived companies and a missing connection

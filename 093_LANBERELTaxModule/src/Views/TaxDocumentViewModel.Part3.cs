@@ -190,7 +190,7 @@ namespace LANBEREL.Tax.Module.Views
                     () =>
                     {
                         afterSendAction.IfNotNullExecute(action =>
-                            action(activity.RunningStatus != ActivityRunningStatus.FinishedWithErrors));
+                            action(activity.RunningStatus != ActivityRunningStatus.Error));
                     });
             }
 
@@ -255,7 +255,7 @@ namespace LANBEREL.Tax.Module.Views
                 {
                     _document.CheckState = checksViewModel.TalmetraErCount != 0 || checksViewModel.CameralErCount != 0
                         ? CheckDocumentState.Error
-                        : CheckDocumentState.Passed;
+                        : CheckDocumentState.Validate;
 
                     contentStream?.Dispose();
                     _dispatcherService.ExecuteInUIThread(() => { _freezeIndeicator.UnFreeze(); });
@@ -401,7 +401,7 @@ namespace LANBEREL.Tax.Module.Views
         /// Sending is allowed in any editable mode, and in read-only mode only for a dirty
         /// document.
         /// </summary>
-        private bool CanSend() => _viewMode != ViewMode.Readonly ||
+        private bool CanSend() => _viewMode != ViewMode.ReadOnly ||
                                   (_document.IsNotNull() && _document.IsDirty);
 
         #endregion
@@ -524,7 +524,7 @@ namespace LANBEREL.Tax.Module.Views
                     // beginning.
                     var content = ActualData(true);
 
-                    if (_viewMode != ViewMode.Readonly)
+                    if (_viewMode != ViewMode.ReadOnly)
                     {
                         _document.Content.SetLength(0);
                         _document.Content.WriteData(content);
@@ -565,7 +565,7 @@ namespace LANBEREL.Tax.Module.Views
                         {
                             // The check for a change by another user runs in its own new
                             // transaction so it reads the current stored state.
-                            using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequereNew))
+                            using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiresNew))
                             {
                                 if (_dalFacade.Repositories.DocumentRepository.SessionIsChanged(_document))
                                 {
@@ -631,7 +631,7 @@ namespace LANBEREL.Tax.Module.Views
         /// <summary>
         /// Deleting is blocked in read-only mode.
         /// </summary>
-        private bool CanDelete() => _viewMode != ViewMode.Readonly;
+        private bool CanDelete() => _viewMode != ViewMode.ReadOnly;
         #endregion
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using LANBEREL.Tax.DAL.ImplementationDemo;
 using LANBEREL.Infrastructure.Interface.Entities;
 using System.Collections.Generic;
 using System.IO;

@@ -557,7 +557,7 @@ namespace LANBEREL.Tax.Module.Views
 					if (_viewMode != ViewMode.Default)
 					{
 						// CR 72462
-						var updatedContentData = ActualData(forceAssembly: true);
+						var updatedContentData = ActualData(true);
 
 						// Ну допустим в документе данных уже хватает чтобы выполнить очередную сборку и вернуть IsDirty
 						// но сам документ все еще закрыт для редактирования (ViewMode != Default, CanCloseDialog = false)

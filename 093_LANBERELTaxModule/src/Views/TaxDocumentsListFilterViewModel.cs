@@ -239,10 +239,10 @@ namespace LANBEREL.Tax.Module.Views
                 queryFilter.Viewed = false;
 
             if (FromDate != null)
-                queryFilter.CreationDateRestrictions.Add(Relation.GreaterThanEquals, FromDate.Value);
+                queryFilter.CreationDateRestrictions.Add(Relation.GreaterThan, FromDate.Value);
 
             if (ToDate != null)
-                queryFilter.CreationDateRestrictions.Add(Relation.LessThanEquals, ToDate.Value.ToEndDay());
+                queryFilter.CreationDateRestrictions.Add(Relation.LessThan, ToDate.Value.ToEndDay());
 
             if (SelectedPeriod.IsNotNull())
                 queryFilter.PeriodCodes = new[]{ SelectedPeriod.PeriodCode };

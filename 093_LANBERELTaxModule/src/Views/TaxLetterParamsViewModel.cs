@@ -206,9 +206,9 @@ namespace LANBEREL.Tax.Module.Views
 
 			_regionManager.RequestNavigate(hostContent.RegionName, ViewNames.TaxDocumentView);
 
-			// A null document with ViewMode.Creation asks the document view for a new letter on
+			// A null document with ViewMode.Create asks the document view for a new letter on
 			// the chosen route.
-			_eventAggregator.GetEvent<ViewDocumentEvent>().Publish(new ViewDocumentEventArg(null, ViewMode.Creation, _connection, _selectedForm, SelectedRoute, false));
+			_eventAggregator.GetEvent<ViewDocumentEvent>().Publish(new ViewDocumentEventArg(null, ViewMode.Create, _connection, _selectedForm, SelectedRoute, false));
 		}
 
 		#endregion

@@ -247,7 +247,7 @@ namespace LANBEREL.Tax.Module.Views
                     IDocumentRepository rep = _dalFacade.Repositories.DocumentRepository;
                     var param = new TaxDocumentQueryParam
                         {
-                            OrderByCreationDate = OrderBy.OrderByDescending,
+                            OrderByCreationDate = OrderBy.Desc,
                             IsTopDocument = true,
                             IsAcceptedLetter = false,
                             KndCollection = new []{ args.Knd },

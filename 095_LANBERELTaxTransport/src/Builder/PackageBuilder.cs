@@ -223,7 +223,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			// Like the other standard descriptions, this file is zipped but not encrypted, and it
 			// is typed as a common file with type code 2.
 			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
-			info.ContentType = ContentType.CommonFiles;
+			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
 			info.OriginalFileName = "TR_DEKL.xml";
@@ -239,7 +239,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
 			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
-			info.ContentType = ContentType.CommonFiles;
+			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
 			info.OriginalFileName = "TR_ZVLRPOK.xml";
@@ -256,7 +256,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
 			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
-			info.ContentType = ContentType.CommonFiles;
+			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
 			info.OriginalFileName = "TR_NDFL2.xml";
@@ -272,7 +272,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
 			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
-			info.ContentType = ContentType.CommonFiles;
+			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
 			info.OriginalFileName = "TR_ZAPION.xml";
@@ -292,7 +292,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
 			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
-			info.ContentType = ContentType.CommonFiles;
+			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
 			info.OriginalFileName = "TR_PISRAS.xml";
@@ -322,7 +322,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
 			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
-			info.ContentType = ContentType.CommonFiles;
+			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
 			info.OriginalFileName = "TR_FVBG.xml";
@@ -337,7 +337,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
 			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
-			info.ContentType = ContentType.CommonFiles;
+			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
 			info.OriginalFileName = "TR_PROTDOC.xml";
@@ -354,7 +354,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
 			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
-			info.ContentType = ContentType.CommonFiles;
+			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
 			info.OriginalFileName = "TR_ISUEDOSF.xml";

@@ -90,7 +90,7 @@ namespace LANBEREL.Tax.Transport.Packages
                 }
 
                 X509Certificate2[] packageCerts = _GetCertificatesByThumbprint(gpr3Thumbprint,
-                    SignerRole.PackageCrypt.FriendlyName());
+                    SignerRole.Crypter.FriendlyName());
 
                 // Recipient certificates come in this order: tax package certificates, then server
                 // certificates in CE mode, then the sender's own certificate.
@@ -100,7 +100,7 @@ namespace LANBEREL.Tax.Transport.Packages
                 {
                     // Unlike the package thumbprint, the server thumbprint is not checked for
                     // emptiness before the lookup.
-                    string signerRole = SignerRole.WorkflowTaxcomGpr1.FriendlyName();
+                    string signerRole = SignerRole.PostServer.FriendlyName();
 
                     string sosServerThumbprint =
                         _settings.GetSetting<string>("inf:SosServerThumbprint");
@@ -198,7 +198,7 @@ namespace LANBEREL.Tax.Transport.Packages
 
             foreach (ISignature sign in doc.Signatures)
             {
-                bu.AddSignature(docXml, sign.Content, RepositorySignerRole.Taxpayer);
+                bu.AddSignature(docXml, sign.Content, RepositorySignerRole.Abonent);
             }
         }
 
@@ -216,7 +216,7 @@ namespace LANBEREL.Tax.Transport.Packages
 
             foreach (ISignature sign in attach.Signatures)
             {
-                bu.AddSignature(docXml, sign.Content, RepositorySignerRole.Taxpayer);
+                bu.AddSignature(docXml, sign.Content, RepositorySignerRole.Abonent);
             }
         }
 
@@ -284,9 +284,9 @@ namespace LANBEREL.Tax.Transport.Packages
 
                     // The packed file is named after the file id from the XML, e.g. id "ABC" gives
                     // "ABC.xml".
-                    pair.Second.Setup("доверенность", procDocTypeCode, ContentType.Other, idFileName + ".xml");
+                    pair.Second.Setup("доверенность", procDocTypeCode, ContentType.Xml, idFileName + ".xml");
 
-                    bu.AddSignature(pair.Second, procSign, RepositorySignerRole.Taxpayer);
+                    bu.AddSignature(pair.Second, procSign, RepositorySignerRole.Abonent);
                 }
             }
             catch (Exception ex)

@@ -97,13 +97,13 @@ namespace LANBEREL.Tax.Transport.Packages
                         // The content type is chosen once per call, so it can differ between
                         // documents of the same form.
                         ExchangeContentTypeEnum ec = _chooseExchangePackageContent.ChooseContentType();
-                        if (ec == ExchangeContentTypeEnum.Pdf)
+                        if (ec == ExchangeContentTypeEnum.PdfA)
                         {
                             result = new PdfAPackager(_dalFacade, _settings, _pdfAService, _formSchemasFacade,
                                 _cryptoService);
                             return result;
                         }
-                        else if (ec == ExchangeContentTypeEnum.CannotBeNull)
+                        else if (ec == ExchangeContentTypeEnum.Uncnown)
                         {
                             // An unset content type is reported as an error instead of quietly
                             // choosing a format.

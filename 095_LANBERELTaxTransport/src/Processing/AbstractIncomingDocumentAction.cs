@@ -147,7 +147,7 @@ namespace LANBEREL.Tax.Transport.Processing
 						xmlInfo = FindIncomingDocument(bu, "письмо");
 						SetTaxCodesFromDocName(xmlInfo.OriginalFileName, ref taxCode, ref relayTaxCode, ref kpp);
 						doc = CreateIncomingDocument(db, xmlInfo, connection, taxCode, relayTaxCode, kpp,
-							DocumentContentType.IncomingNOLetter, ContentType.NORequest, cntx);
+							DocumentContentType.IncomingNOLetter, ContentType.Xml, cntx);
 					}
 					break;
 
@@ -169,7 +169,7 @@ namespace LANBEREL.Tax.Transport.Processing
 						if (connection.Routes.Any(r => r.TaxCode == taxCode.ToString("0000")))
 						{
 							doc = CreateIncomingDocument(db, xmlInfo, connection, taxCode, relayTaxCode, kpp,
-								exchangeType == "Рассылка" ? DocumentContentType.IncomingBroadcast : DocumentContentType.IncomingGroupBroadcast, ContentType.NONotification, cntx);
+								exchangeType == "Рассылка" ? DocumentContentType.IncomingBroadcast : DocumentContentType.IncomingGroupBroadcast, ContentType.Xml, cntx);
 						}
 						else
 						{
@@ -186,7 +186,7 @@ namespace LANBEREL.Tax.Transport.Processing
 						xmlInfo = FindIncomingDocument(bu, "рассылкаСОС");
 						SetTaxCodesFromDocName(xmlInfo.OriginalFileName, ref taxCode, ref relayTaxCode, ref kpp);
 						doc = CreateIncomingDocument(db, xmlInfo, connection, taxCode, relayTaxCode, kpp,
-							DocumentContentType.IncomingSOUN, ContentType.NONotification, cntx);
+							DocumentContentType.IncomingSOUN, ContentType.Xml, cntx);
 					}
 					break;
 
@@ -200,7 +200,7 @@ namespace LANBEREL.Tax.Transport.Processing
 						isIndividualNARequest = bu.PackageXml.Documents.Any(d => d.OriginalFileName.StartsWith(@"IU_OTVAGALOB"));
 						SetTaxCodesFromDocName(xmlInfo.OriginalFileName, ref taxCode, ref relayTaxCode, ref kpp);
 						doc = CreateIncomingDocument(db, xmlInfo, connection, taxCode, relayTaxCode, kpp,
-							isIndividualNARequest ? DocumentContentType.IncomingNARequest : DocumentContentType.IncomingNORequest, ContentType.NORequest, cntx);
+							isIndividualNARequest ? DocumentContentType.IncomingNARequest : DocumentContentType.IncomingNORequest, ContentType.Xml, cntx);
 						var repo = db.Repositories.DocumentRepository;
 						// заглушечку для ТКС сразу сохраняем
 						var stt = repo.CreateWaitingFakeDocument(doc, DocumentContentType.StatusInfo, Direction.Outgoing);
@@ -249,7 +249,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			foreach (var x in xmlDocs)
 			{
 				var attachDoc = CreateIncomingDocument(db, x, connection, taxCode, relayTaxCode, kpp,
-					DocumentContentType.IncomingAttachment, ContentType.Undefined, cntx);
+					DocumentContentType.IncomingAttachment, ContentType.Unknown, cntx);
 
 				attachDoc.TopDocument = doc;
 				// Dictionary.Add throws if two attachments in one package share a file name.

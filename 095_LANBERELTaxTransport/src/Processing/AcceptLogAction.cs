@@ -88,8 +88,9 @@ namespace LANBEREL.Tax.Transport.Processing
 				// overwritten with the actual kind.
 				contDoc.ContentType = contentType;
 				contDoc.Description = string.Empty;
+				var oldState = topDoc.AcceptState;
 				topDoc.AcceptState = DocumentAcceptState.Rejected;
-				reportingStatistic.UpdateCounterOnAcceptStateChanged(connection.Company, topDoc);
+				reportingStatistic.UpdateCounterOnAcceptStateChanged(connection.Company, topDoc, oldState);
 				var param = new TaxDocumentQueryParam
 				{
 					RelatedForDocument = topDoc,
@@ -131,8 +132,9 @@ namespace LANBEREL.Tax.Transport.Processing
 				// for the top document.
 				if (db.Repositories.DocumentRepository.QueryCount(param) == 0)
 				{
+					var oldState = topDoc.AcceptState;
 					topDoc.AcceptState = DocumentAcceptState.Accepted;
-					reportingStatistic.UpdateCounterOnAcceptStateChanged(connection.Company, topDoc);
+					reportingStatistic.UpdateCounterOnAcceptStateChanged(connection.Company, topDoc, oldState);
 				}
 			}
 			TaxTransportHelper.SaveSignatures(db, connection, bu, docInfo, contDoc, checker, settings);

@@ -318,12 +318,12 @@ namespace LANBEREL.Tax.Transport.Processing
 			{
 				if (_topDocument.HasProcuration)
 				{
-					rep = _topDocument.ProcurationContent.ReadAllBytes().GetRepresentative();
+					rep = Representative.GetRepresentative(_topDocument.ProcurationContent.ReadAllBytes());
 				}
 				else
 				{
 					_connection = _db.Repositories.ConnectionRepository.Reload(_connection, _db.Includes.ConnectionIncludesSet.IncludeProcuration.With(_db.Includes.ConnectionIncludesSet.LoadRoutesProcurations));
-					rep = _procurationService.GetProcurationContent(_connection, _topDocument.RelatedRoute).GetRepresentative();
+					rep = Representative.GetRepresentative(_procurationService.GetProcurationContent(_connection, _topDocument.RelatedRoute));
 				}
 			}
 
@@ -430,11 +430,11 @@ namespace LANBEREL.Tax.Transport.Processing
 			AcceptNotificationXml acceptNoteXml = CreateAcceptNote(docFileNameParts, rep);
 
 			var fileDocXml = outputPackageBuilder.AddAcceptNoteXml(acceptNoteXml);
-			fileDocXml.Second.Setup(packageRule.DocumentType, (int)packageRule.DocumentTypeCode, ContentType.binary, acceptNoteXml.FileId + ".xml");
+			fileDocXml.Second.Setup(packageRule.DocumentType, (int)packageRule.DocumentTypeCode, ContentType.Xml, acceptNoteXml.FileId + ".xml");
 			// The note is signed with the certificate chosen above, including the CEO certificate
 			// when that was chosen, while the stored signature entity records the additional
 			// signer's thumbprint and the chosen role.
-			var fileDocSig = outputPackageBuilder.AddSignature(fileDocXml.Second, fileDocXml.First.ContentAsStream, cert, LANBEREL.Tax.Repository.Enums.SignerRole.Agent);
+			var fileDocSig = outputPackageBuilder.AddSignature(fileDocXml.Second, fileDocXml.First.ContentAsStream, cert, LANBEREL.Tax.Repository.Enums.SignerRole.Abonent);
 
 			// Сохраняем документ в БД
 			var newAccepteNote = _db.Repositories.DocumentRepository.CreateNew()

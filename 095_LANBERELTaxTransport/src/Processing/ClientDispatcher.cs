@@ -420,7 +420,7 @@ namespace LANBEREL.Tax.Transport.Processing
                             InitialMessages = true,
                             MessageIdParam = new MessageIdParams
                             {
-                                MessageId = message.MessageID, OperationType = OperationType.Request,
+                                MessageId = message.MessageID, OperationType = OperationType.Equal,
                             },
                             XMessageId = message.XMessageID
                         };
@@ -448,7 +448,7 @@ namespace LANBEREL.Tax.Transport.Processing
                             // In agent mode the reply is moved to the connection of the original
                             // request, so it is filed with the represented company and not with
                             // the agent.
-                            if (message.RelatedConnection.Company.RepresentativeMode == RepresentativeModeEnum.Agent)
+                            if (message.RelatedConnection.Company.RepresentativeMode == RepresentativeModeEnum.Representative)
                             {
                                 message.RelatedConnection = parentMessage.RelatedConnection;
                             }
@@ -561,7 +561,7 @@ namespace LANBEREL.Tax.Transport.Processing
 
                 // History is written after the commit and outside any transaction. A message that
                 // failed or was discarded gets no history entry.
-                this._userHistoryService.WriteHistory(LANBEREL.Infrastructure.DAL.Enums.UserActionType.MessageProcessed, string.Format("MessageId={0},XMessageId={1}", message.Identifier, message.XMessageID));
+                this._userHistoryService.WriteHistory(LANBEREL.Infrastructure.DAL.Enums.UserActionType.ReceiveRecept, string.Format("MessageId={0},XMessageId={1}", message.Identifier, message.XMessageID));
 
                 return new ProcessMessageResult(documentType, MessageProcessState.Success);
             }
@@ -587,7 +587,7 @@ namespace LANBEREL.Tax.Transport.Processing
                     message.SetFlags(MessageFlags.ProcessError, true);
                     // The error counter is per company; null is passed for the document because
                     // the failure is tied to the message.
-                    this._reportingStatistic.IncrementCounter(this.Connection.Company, null, CounterType.ErrorCounter);
+                    this._reportingStatistic.IncrementCounter(this.Connection.Company, null, CounterType.ErrorMessagesCount);
                     this._dalFacade.Repositories.MessageRepository.Save(message);
                     transaction.Commit();
                 }

@@ -124,7 +124,7 @@ namespace LANBEREL.Tax.Transport.Processing
                                 InitialMessages = true, XMessageId = message.XMessageID,
                                 MessageIdParam = new MessageIdParams
                                 {
-                                    MessageId = message.MessageID, OperationType = OperationType.Request,
+                                    MessageId = message.MessageID, OperationType = OperationType.Equal,
                                 },
                             }).FirstOrDefault();
 
@@ -137,7 +137,7 @@ namespace LANBEREL.Tax.Transport.Processing
                                 InitialMessages = true,
                                 MessageIdParam = new MessageIdParams
                                 {
-                                    MessageId = message.XMessageID, OperationType = OperationType.Answer,
+                                    MessageId = message.XMessageID, OperationType = OperationType.Equal,
                                 },
                             }).FirstOrDefault();
                         }
@@ -176,7 +176,7 @@ namespace LANBEREL.Tax.Transport.Processing
                         replayDocument.IsReceived = true;
                         replayDocument.IsWaiting = false;
                         replayDocument.IsSynchronized = false;
-                        replayDocument.Order693ContentType = ContentType.PlainText;
+                        replayDocument.Order693ContentType = ContentType.Plain1251;
                         replayDocument.RelatedMessage = message;
 
                         // Залили содержимое сообщения с ошибкой в документ.
@@ -233,7 +233,7 @@ namespace LANBEREL.Tax.Transport.Processing
 #pragma warning restore 618
                         , false);
                     message.SetFlags(MessageFlags.ProcessError, true);
-                    this._reportingStatistic.IncrementCounter(this._connection.Company, null, CounterType.ErrorCounter);
+                    this._reportingStatistic.IncrementCounter(this._connection.Company, null, CounterType.ErrorMessagesCount);
                     this._dalFacade.Repositories.MessageRepository.Save(message);
                     transaction.Commit();
                 }

@@ -100,7 +100,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			// Only the first certificate that matches the thumbprint is used for decryption.
 			X509Certificate2[] certificates = new TORDALOR.Tax.RepositoryXml.CertificateSearch().Add("My",
 																		  certThumbprint,
-																		  SignerRole.Operator.FriendlyName()).Certificates();
+																		  SignerRole.Ceo.FriendlyName()).Certificates();
 			if (certificates.Count() == 0)
 			{
 				string errorMessage = "Не найден сертификат для расшифровки сообщения. Отпечаток: {0}.".SetParams(certThumbprint);
@@ -164,7 +164,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			                             		MessageIdParam = new MessageIdParams
 			                             		                 	{
 			                             		                 		MessageId = message.MessageID,
-			                             		                 		OperationType = OperationType.IsDepositedIdParam
+			                             		                 		OperationType = OperationType.Equal
 			                             		                 	}
 			                             	};
 
@@ -220,7 +220,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			                             		MessageIdParam = new MessageIdParams
 			                             		                 	{
 			                             		                 		MessageId = message.MessageID,
-			                             		                 		OperationType = OperationType.IsOperIdParam
+			                             		                 		OperationType = OperationType.Equal
 			                             		                 	},
 			                             		RelatedConnectionsIdentifiers = new List<string> {connection.Identifier.ToString()},
 			                             		XMessageId = message.XMessageID,

@@ -114,7 +114,7 @@ namespace LANBEREL.Tax.Transport.Processing
 
             var doc = TaxTransportHelper.SaveIncomingDocument(cntx.InputBuilder.Package, errorXml, topDoc, msg, db,
                 DocumentContentType.Error);
-            doc.Order693ContentType = ContentType.CommonTax;
+            doc.Order693ContentType = ContentType.Xml;
 
             // The top document is saved before the error document so its changed state and flags
             // are stored with the new reply.
@@ -169,7 +169,7 @@ namespace LANBEREL.Tax.Transport.Processing
 
             var doc = TaxTransportHelper.SaveTopIncomingDocument(cntx.InputBuilder.Package, errorXml, route, msg, db,
                 DocumentContentType.Error, DocumentAcceptState.NegativeEssContract);
-            doc.Order693ContentType = ContentType.CommonTax;
+            doc.Order693ContentType = ContentType.Xml;
 
             db.Repositories.DocumentRepository.Save(doc);
             reportingStatisctic.AddIncomingTransaction(connection.Company, doc, null);

@@ -102,7 +102,7 @@ namespace LANBEREL.Tax.Transport.Processing
 
             // The receipt is built for the first document of the CommonTax content type; null if
             // none is present.
-            IDocument doc693 = documents.Any() ? documents.FirstOrDefault(d => d.Order693ContentType == ContentType.CommonTax) : null;
+            IDocument doc693 = documents.Any() ? documents.FirstOrDefault(d => d.Order693ContentType == ContentType.Xml) : null;
 
             var helper = new AcceptNoteHelper(db, connection, topDoc, cntx, doc693, varResources, settings, transportFacade, procurationService);
             helper.Create(); // создаем квитанцию

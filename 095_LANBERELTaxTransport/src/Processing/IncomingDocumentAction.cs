@@ -121,7 +121,7 @@ namespace LANBEREL.Tax.Transport.Processing
             {
                 IDocument attachment = CreateIncomingDocument(
                     db, attXml, connection, taxCode, relayTaxCode, kpp,
-                    DocumentContentType.Attachment, ContentType.Other, cntx);
+                    DocumentContentType.Attachment, ContentType.Unknown, cntx);
 
                 attachment.TopDocument = doc;
 
@@ -136,11 +136,11 @@ namespace LANBEREL.Tax.Transport.Processing
 
                         attachment.AsAttachProperties = new Dictionary<AttachmentParam, object>();
 
-                        attachment.AsAttachProperties.Add(AttachmentParam.FileProprtyDateWithTime, d.Parent.Attribute(XName.Get("ДатаФайлДок")).With(b => b.Value));
-                        attachment.AsAttachProperties.Add(AttachmentParam.FileNo, d.Parent.Attribute(XName.Get("НомФайлДок")).With(b => b.Value));
+                        attachment.AsAttachProperties.Add(AttachmentParam.DocDate, d.Parent.Attribute(XName.Get("ДатаФайлДок")).With(b => b.Value));
+                        attachment.AsAttachProperties.Add(AttachmentParam.DocNumber, d.Parent.Attribute(XName.Get("НомФайлДок")).With(b => b.Value));
 
                         if (!string.IsNullOrEmpty(attachment.Knd))
-                            attachment.AsAttachProperties.Add(AttachmentParam.ContentKnd, attachment.Knd);
+                            attachment.AsAttachProperties.Add(AttachmentParam.KNDCode, attachment.Knd);
                     }                    
                 }
 

@@ -59,12 +59,12 @@ namespace LANBEREL.Tax.Transport.Processing
             // Fan-out to represented companies happens only for a full representative and only
             // when the message has no TopMessage; otherwise the document is handled once for the
             // current connection.
-            if (connection.Company.RepresentativeMode == RepresentativeModeEnum.Full && message.TopMessage.IsNull())
+            if (connection.Company.RepresentativeMode == RepresentativeModeEnum.Representative && message.TopMessage.IsNull())
             {
                 // When a representative sent the package, its ID is the tax office code; otherwise
                 // the code is taken from the name of the "рассылка" document, formatted to four
                 // digits, so 46 becomes "0046".
-                var senderTax = cntx.InputBuilder.PackageXml.Sender.Role == ParticipantRole.Representative
+                var senderTax = cntx.InputBuilder.PackageXml.Sender.Role == ParticipantRole.Tax
                                     ? cntx.InputBuilder.PackageXml.Sender.ID
                                     : Util.CreateTaxName(FindIncomingDocument(cntx.InputBuilder, "рассылка").OriginalFileName).
                                           TargetTaxCode.ToString("0000");

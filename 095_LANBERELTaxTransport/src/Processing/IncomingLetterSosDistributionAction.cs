@@ -47,7 +47,7 @@ namespace LANBEREL.Tax.Transport.Processing
             var mainDoc = cntx.Environment.TransactionRule.MainDocument;
             // Only a full representative with no TopMessage needs the end company resolved;
             // otherwise the current connection handles the document.
-            if (connection.Company.RepresentativeMode == RepresentativeModeEnum.Full && message.TopMessage.IsNull())
+            if (connection.Company.RepresentativeMode == RepresentativeModeEnum.Representative && message.TopMessage.IsNull())
             {
                 // Single throws if the package holds no document, or more than one, of the main
                 // document type.

@@ -66,10 +66,10 @@ namespace LANBEREL.Tax.Transport.Processing
             // The accept state is captured before SaveDocument changes it, so the statistics
             // update at the end can compare the old state with the new one.
             DocumentAcceptState docAcceptState = topDoc.AcceptState;
-            // Statistics are attributed to the current connection unless the company runs without
-            // representative restriction. In that case the first available connection on the
+            // Statistics are attributed to the current connection unless the company is a
+            // representative. In that case the first available connection on the
             // report's route is used, and First throws if none exists.
-            IConnection statisticsConnection = connection.Company.RepresentativeMode != RepresentativeModeEnum.WithoutRestriction
+            IConnection statisticsConnection = connection.Company.RepresentativeMode != RepresentativeModeEnum.Representative
                                                    ? connection
                                                    : facade.Repositories.ConnectionRepository.Query(new ConnectionQueryParam
                                                        {

@@ -47,7 +47,7 @@ namespace LANBEREL.Tax.Transport.Processing
 
             string mainDoc = cntx.Environment.TransactionRule.MainDocument;
 
-            IConnection statisticsConnection = connection.Company.RepresentativeMode != RepresentativeModeEnum.WithoutRestriction
+            IConnection statisticsConnection = connection.Company.RepresentativeMode != RepresentativeModeEnum.Representative
                                                    ? connection
                                                    : facade.Repositories.ConnectionRepository.Query(new ConnectionQueryParam
                                                        {

@@ -487,7 +487,7 @@ namespace LANBEREL.Tax.Transport.UserDrivenProcessing
                     {
                         RelatedForDocument = Document,
                         IsWaiting = true,
-                        Direction = Direction.Hi,
+                        Direction = Direction.Outgoing,
                         IsAttachment = false,
                     };
                     var oldEMessage = rep.Query(query)
@@ -522,7 +522,7 @@ namespace LANBEREL.Tax.Transport.UserDrivenProcessing
                 doc.Name = docXml.OriginalFileName;
                 doc.OriginalName = docXml.OriginalFileName;
                 doc.Description = string.Empty;
-                doc.Direction = Direction.Hi;
+                doc.Direction = Direction.Outgoing;
                 // This is copied so the reply keeps the same relay routing as the source document.
                 doc.RelayTaxDepartmentCode = Document.RelayTaxDepartmentCode;
                 doc.TopDocument = Document;
@@ -601,7 +601,7 @@ namespace LANBEREL.Tax.Transport.UserDrivenProcessing
             {
                 RecipientCertificates.Add(_searchCertFunc("AddressBook",
                                                           _settings.GetSetting<string>("inf:SosServerThumbprint"),
-                                                          SignerRole.Sos.FriendlyName()).First());
+                                                          LANBEREL.Tax.DAL.Enums.SignerRole.PostServer.FriendlyName()).First());
             }
             else
             {
@@ -612,7 +612,7 @@ namespace LANBEREL.Tax.Transport.UserDrivenProcessing
 
                 var gpr3Thumbprint = _settings.GetSetting<string>("tax:GPR3Thumbprint");
 
-                var recipients = _searchCertFunc("AddressBook", gpr3Thumbprint, SignerRole.Gpr.FriendlyName());
+                var recipients = _searchCertFunc("AddressBook", gpr3Thumbprint, LANBEREL.Tax.DAL.Enums.SignerRole.Crypter.FriendlyName());
                 RecipientCertificates.AddRange(recipients);
             }
 

@@ -47,9 +47,9 @@ namespace LANBEREL.Tax.Transport.UserDrivenProcessing
       
       kvDocFile.Setup("квитанцияОПриеме",
         6,
-        ContentType.XmlSigned,
+        ContentType.Xml,
         kvFileId + ".xml");
-      pkgBuilder.AddSignature(kvDocFile, kvSgnFile, SignerRole.Recepient);
+      pkgBuilder.AddSignature(kvDocFile, kvSgnFile, LANBEREL.Tax.Repository.Enums.SignerRole.Abonent);
     }
 
     protected override void OnProcessingCompleted()

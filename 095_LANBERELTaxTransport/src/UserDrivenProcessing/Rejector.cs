@@ -64,9 +64,9 @@ namespace LANBEREL.Tax.Transport.UserDrivenProcessing
 			DocumentInfoXml uoInfo = pkgBuilder.AddFile(uoFile, true, true,
 														RecipientCertificates.Union(new[] { SelfCertificate }).ToArray());
 
-			uoInfo.Setup("уведомлениеОбОтказе", 5, ContentType.NO, uoFileName + ".xml");
+			uoInfo.Setup("уведомлениеОбОтказе", 5, ContentType.Xml, uoFileName + ".xml");
 
-			pkgBuilder.AddSignature(uoInfo, sigFile, SignerRole.Sender);
+			pkgBuilder.AddSignature(uoInfo, sigFile, SignerRole.Abonent);
 		}
 
 		protected override void OnProcessingCompleted()

@@ -100,7 +100,7 @@ using LANBEREL.Utility.MVVM;
 				var count = GetRandom(0, 5);
 				switch (РискПроверки)
 				{
-					case РискПроверки.Средний:
+					case РискПроверки.Неизвестно:
 						// A medium risk always gets at least one description line; for example, a
 						// count of 0 becomes 1.
 						if (count < 1)
@@ -111,11 +111,11 @@ using LANBEREL.Utility.MVVM;
 							.Select(x => Guid.NewGuid().ToString()));
 						break;
 					// A high risk may get zero to four lines.
-					case РискПроверки.Высокий:
+					case РискПроверки.ЕстьРиск:
 						Описание = new System.Collections.Generic.List<String>(Enumerable.Range(0, count)
 							.Select(x => Guid.NewGuid().ToString()));
 						break;
-					case РискПроверки.Низкий:
+					case РискПроверки.НетРиска:
 						// A low risk leaves the description null rather than empty.
 						break;
 				}

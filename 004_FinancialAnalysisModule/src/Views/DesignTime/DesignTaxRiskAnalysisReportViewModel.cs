@@ -113,7 +113,7 @@ using LANBEREL.Utility.MVVM;
 				var count = GetRandom(0, 5);
 				switch (РискПроверки)
 				{
-					case РискПроверки.Средний:
+					case РискПроверки.Неизвестно:
 						// A medium risk always gets at least one description line.
 						if (count < 1)
 						{
@@ -122,12 +122,12 @@ using LANBEREL.Utility.MVVM;
 						Описание = new System.Collections.Generic.List<String>(Enumerable.Range(0, count)
 							.Select(x => Guid.NewGuid().ToString()));
 						break;
-					case РискПроверки.Высокий:
+					case РискПроверки.ЕстьРиск:
 						Описание = new System.Collections.Generic.List<String>(Enumerable.Range(0, count)
 							.Select(x => Guid.NewGuid().ToString()));
 						break;
 					// A low risk leaves the description null rather than empty.
-					case РискПроверки.Низкий:
+					case РискПроверки.НетРиска:
 						break;
 				}
 			}

@@ -14,6 +14,9 @@ namespace LANBEREL.Repository.Enums
     ActionByParams = 7,
     ActionByParamsSynch = 8,
     Edo = 9,
-    DataUpdate
+    DataUpdate,
+    // Pending actions of the tax module, the second kind stays after it has run.
+    Natsgalizapusk,
+    NatsgalizapuskNotAutoRemove
 }
 }

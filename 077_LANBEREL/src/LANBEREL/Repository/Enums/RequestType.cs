@@ -21,6 +21,8 @@ namespace LANBEREL.Repository.Enums
     /// Заявление о назначении страховой пенсии и (или) накопительной пенсии
     /// </summary>
     PfrPreRetirement,
-    VR
+    VR,
+    // No request type chosen.
+    None
   }
 }

@@ -12,6 +12,8 @@ namespace LANBEREL.Repository.Enums
     [StringValue("AddressBook")]
     Public = 2,
     AddressBook,
-    LocalMachine
+    LocalMachine,
+    // Trusted root certification authorities.
+    Root
   }
 }

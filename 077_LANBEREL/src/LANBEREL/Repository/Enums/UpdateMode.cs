@@ -15,6 +15,8 @@ namespace LANBEREL.Repository.Enums
     SaveTransient = 0x20,
     Auto = 0x40,
     Found = 0x80,
-    Upsert = 0x100
+    Upsert = 0x100,
+    // Update run as a step of a document import.
+    Import = 0x200
   }
 }

@@ -50,6 +50,15 @@ namespace LANBEREL.Tax.Repository.Enums
         UnviewedInformationResponse,
         UnviewedInvoiceCancellationRequest,
         UnviewedQueryTransaction,
-        Waiting
+        Waiting,
+        Packages,
+        NARequest,
+        Receipts,
+        NOLetter,
+        NORequest,
+        NotAcceptedDocumentsCount,
+        NotAcceptedQueriesCount,
+        NegativeEssContractCount,
+        NegativeEssContractQueriesCount
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LANBEREL.CameralCheckModel.Entities;
+using NO_NDFL3_1_033_00_05_13_01 = LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_13_01;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Utility.Extensions;
 

@@ -1,0 +1,57 @@
+// Classes of the format's XML schema that the control-ratio checks read, written from their use
+// there in the shape of the format's other versions: scalar values are XML attributes, repeated
+// elements are arrays.
+namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_81_1_003_02_05_05_02
+{
+    using System.Xml.Serialization;
+
+    [XmlRoot("Файл")]
+    public class Файл
+    {
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументКнигаПокупДЛ
+    {
+        [System.Xml.Serialization.XmlElementAttribute("КнПокДЛСтр")]
+        public ФайлДокументКнигаПокупДЛКнПокДЛСтр[] КнПокДЛСтр { get; set; }
+
+        [XmlAttribute]
+        public decimal СумНДСИтКПк { get; set; }
+
+        [XmlAttribute]
+        public decimal СумНДСИтП1Р8 { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class NO_NDS_81_1_003_02_05_05_02
+    {
+        public ФайлДокумент Документ { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public enum ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер
+    {
+        Значение9,
+        Значение8,
+        Значение2,
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументКнигаПокупДЛКнПокДЛСтр
+    {
+        [XmlElement("КодВидОпер")]
+        public ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер[] КодВидОпер { get; set; }
+
+        [XmlAttribute]
+        public decimal СумНДС { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокумент
+    {
+        [XmlAttribute]
+        public ФайлДокументКнигаПокупДЛ КнигаПокупДЛ { get; set; }
+    }
+
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of IFNSDistributionViewModel.
+    /// </summary>
+    public class ZENDATRADistributionView : BaseView<IFNSDistributionViewModel>
+    {
+        public ZENDATRADistributionView(IFNSDistributionViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}
