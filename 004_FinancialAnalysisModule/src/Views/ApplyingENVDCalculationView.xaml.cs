@@ -267,8 +267,8 @@ namespace FinancialAnalysis.Module.Views
                             {
                                 if (adapter.Item.Компания != null)
                                 {
-                                    IsIndividual = adapter.Item.Компания.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.ИП
-                                        || adapter.Item.Компания.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.КФХ;
+                                    IsIndividual = adapter.Item.Компания.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithoutWorkers
+                                        || adapter.Item.Компания.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithWorkers;
                                 }
 
                                 // Adapter must be set before the lookup below, which reads

@@ -179,7 +179,7 @@ namespace FinancialAnalysis.Module.Views
                         {
                             // Sole proprietors and notaries or lawyers are both treated as
                             // individuals; every other taxpayer type counts as an organisation.
-                            IsIndividual = adapter.Item.Компания.TaxpayerType == TaxpayerTypeEnum.IP || adapter.Item.Компания.TaxpayerType == TaxpayerTypeEnum.NotarLawyer;
+                            IsIndividual = adapter.Item.Компания.TaxpayerType == TaxpayerTypeEnum.IndividualWithoutWorkers || adapter.Item.Компания.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers;
                         }
 
                         Adapter = adapter;

@@ -174,7 +174,7 @@ namespace FinancialAnalysis.Module.Views
             param.RegistrateParam("34", "exCreate:Period");
             // Organisations with an OGRN get one KND form code, while every other taxpayer type
             // gets the other.
-            if(_applying.Компания.TaxpayerType == TaxpayerTypeEnum.Ogrn)
+            if(_applying.Компания.TaxpayerType == TaxpayerTypeEnum.Organization)
             {
                 param.RegistrateParam("1111022", "exCreate:ZendatraFormKnd");
             }
@@ -199,7 +199,7 @@ namespace FinancialAnalysis.Module.Views
             Result = _applying.ВозможностьПрименения;
             if(_applying.Компания != null)
             {
-                IsIndividual = _applying.Компания.TaxpayerType == TaxpayerTypeEnum.IP || _applying.Компания.TaxpayerType == TaxpayerTypeEnum.NotarLawyer;
+                IsIndividual = _applying.Компания.TaxpayerType == TaxpayerTypeEnum.IndividualWithoutWorkers || _applying.Компания.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers;
             }
         }
     }

@@ -279,8 +279,8 @@ namespace FinancialAnalysis.Module.Views
             {
                 if (context.ApplyingParametrs.Компания != null)
                 {
-                    IsIndividual = context.ApplyingParametrs.Компания.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.ИП
-                        || context.ApplyingParametrs.Компания.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.КФХ;
+                    IsIndividual = context.ApplyingParametrs.Компания.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithoutWorkers
+                        || context.ApplyingParametrs.Компания.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithWorkers;
                 }
 
                 Adapter = new Module.Views.TaxAnalysis.TransitionToUSNPart.ПоказателиПримененияЕНВДАдаптер(context.ApplyingParametrs);
@@ -331,8 +331,8 @@ namespace FinancialAnalysis.Module.Views
                                     {
                                         if (adapter.Item.Компания != null)
                                         {
-                                            IsIndividual = adapter.Item.Компания.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.ИП
-                                                || adapter.Item.Компания.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.КФХ;
+                                            IsIndividual = adapter.Item.Компания.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithoutWorkers
+                                                || adapter.Item.Компания.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithWorkers;
                                         }
 
                                         Adapter = adapter;

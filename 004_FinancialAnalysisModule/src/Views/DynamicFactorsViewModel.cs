@@ -80,7 +80,7 @@ namespace FinancialAnalysis.Module.Views
 			}
 		}
 
-		public string Annotation { get { return Analysis.Text.Report_DynamicFactorsText; } }
+		public string Annotation { get { return Text.Report_DynamicFactorsText; } }
 
 		#endregion
 

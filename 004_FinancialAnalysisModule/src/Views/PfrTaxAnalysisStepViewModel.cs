@@ -195,7 +195,7 @@ namespace FinancialAnalysis.Module.Views
                     // connection. The query is deferred, so it runs against whatever
                     // _cachedDocumentsEx holds when Documents copies it.
                     docuemnts = _cachedDocumentsEx
-                        .Where(x => x.Status == StatementStatus.Valid)
+                        .Where(x => x.Status == StatementStatus.Accepted)
                         .GroupBy(x => x.DocumentExchange.RelatedConnectionIdentifier)
                         .Select(g => FirstOrDefaultByCorrectionNumberAndDate(g))
                         .Where(x => x != null);
@@ -481,7 +481,7 @@ namespace FinancialAnalysis.Module.Views
                                 // setter. It runs inside the dispatcher callback when Documents
                                 // enumerates it.
                                 docuemnts = _cachedDocumentsEx
-                                    .Where(x => x.Status == StatementStatus.Valid)
+                                    .Where(x => x.Status == StatementStatus.Accepted)
                                     .GroupBy(x => x.DocumentExchange.RelatedConnectionIdentifier)
                                     .Select(g => FirstOrDefaultByCorrectionNumberAndDate(g))
                                     .Where(x => x != null);

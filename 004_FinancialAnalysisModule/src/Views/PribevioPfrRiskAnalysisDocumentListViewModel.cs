@@ -799,11 +799,11 @@ namespace FinancialAnalysis.Module.Views
                         // transactions.
                         _cachedPribevioDocumentsEx = exEx
                             .Select(a => new DocumentPribevioExchangeAdapter(a.Transactions.FirstOrDefault().Documents.First(), _pribevioStatusDetector.Get(a), a.Transactions.FirstOrDefault().Documents.First().Type.FriendlyName().ToString())).Cast<DocumentPribevioExchangeAdapter>().ToList();
-                        // Documents from the document repository get Waiting status.
+                        // Documents from the document repository get Requirements status.
                         // DirtyDocuments is passed to that query.
                         _cachedPribevioDocumentsEx =
                             _cachedPribevioDocumentsEx.Union((IEnumerable<DocumentPribevioExchangeAdapter>)(docRepo.Query(queryDocParam, include)
-                            .Select(a => new DocumentPribevioExchangeAdapter(a, StatementStatus.Waiting, a.Type.FriendlyName().ToString()))))
+                            .Select(a => new DocumentPribevioExchangeAdapter(a, StatementStatus.Requirements, a.Type.FriendlyName().ToString()))))
                             .ToList();
                     }
                 }
@@ -1478,9 +1478,9 @@ namespace FinancialAnalysis.Module.Views
                 IList<Warning> warnings = new List<Warning>();
 
                 // Отсутствует документ «Форма Форма-4 ФСС» за полугодие
-                if (!groupedByPeriod.Any(x => x.Key == PribevioReportingPeriodType.SixMonths.ToStringValue()))
+                if (!groupedByPeriod.Any(x => x.Key == PribevioReportingPeriodType.HalfYear.ToStringValue()))
                 {
-                    warnings.Add(new Warning(PribevioReportingPeriodType.SixMonths.ToStringValue(),
+                    warnings.Add(new Warning(PribevioReportingPeriodType.HalfYear.ToStringValue(),
                                      _docEx.Count() > 0 ? _docEx.FirstOrDefault().Description : "Форма-4 ФСС РФ"));
                 }
 
@@ -1492,16 +1492,16 @@ namespace FinancialAnalysis.Module.Views
                 }
 
                 // Отсутствует документ «Форма Форма-4 ФСС» за I квартал
-                if (!groupedByPeriod.Any(x => x.Key == PribevioReportingPeriodType.TreeMonths.ToStringValue()))
+                if (!groupedByPeriod.Any(x => x.Key == PribevioReportingPeriodType.OneQuarter.ToStringValue()))
                 {
-                    warnings.Add(new Warning(PribevioReportingPeriodType.TreeMonths.ToStringValue(),
+                    warnings.Add(new Warning(PribevioReportingPeriodType.OneQuarter.ToStringValue(),
                                      _docEx.Count() > 0 ? _docEx.FirstOrDefault().Description : "Форма-4 ФСС РФ"));
                 }
 
                 // Missing twelve-month period.
-                if (!groupedByPeriod.Any(x => x.Key == PribevioReportingPeriodType.TwelveMonths.ToStringValue()))
+                if (!groupedByPeriod.Any(x => x.Key == PribevioReportingPeriodType.Year.ToStringValue()))
                 {
-                    warnings.Add(new Warning(PribevioReportingPeriodType.TwelveMonths.ToStringValue(),
+                    warnings.Add(new Warning(PribevioReportingPeriodType.Year.ToStringValue(),
                                       _docEx.Count() > 0 ? _docEx.FirstOrDefault().Description : "Форма-4 ФСС РФ"));
                 }
 

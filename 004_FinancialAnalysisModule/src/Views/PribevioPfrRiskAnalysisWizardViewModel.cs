@@ -7,7 +7,7 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Tax.Module.Views;
+using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions.Prism;
 using LANBEREL.Utility.Interactions;

@@ -394,7 +394,7 @@ namespace FinancialAnalysis.Module.Views
                                 RelatedConnections = new List<string> { _connection.Identifier.ToString() },
                                 Year = _year,
                                 Period = Map(_period),
-                                Type = DocumentType.Form,
+                                Type = DocumentType.Pribevio4,
                                 DirtyDocuments = true,
                             };
 
@@ -457,8 +457,8 @@ namespace FinancialAnalysis.Module.Views
                         }    
 
                         // Automatic mode keeps one document per connection, chosen only among
-                        // documents whose status is Actual.
-                        AutoFindedDocuments = Documents?.Where(d => d.StatementStatus == StatementStatus.Actual)
+                        // documents whose status is Sent.
+                        AutoFindedDocuments = Documents?.Where(d => d.StatementStatus == StatementStatus.Sent)
                         .GroupBy(g => g.Document.RelatedConnectionIdentifier)
                         .Select(c => FirstOrDefaultByCorrectionNumberAndDate(c))
                         .Where(x => x!=null);
@@ -492,13 +492,13 @@ namespace FinancialAnalysis.Module.Views
         {
             switch (quart)
             {
-                case PribevioReportingPeriodType.Quart1:
+                case PribevioReportingPeriodType.OneQuarter:
                     return PeriodType.QuaterI;
-                case PribevioReportingPeriodType.Quart2:
+                case PribevioReportingPeriodType.HalfYear:
                     return PeriodType.QuaterII;
-                case PribevioReportingPeriodType.Quart3:
+                case PribevioReportingPeriodType.NineMonths:
                     return PeriodType.QuaterIII;
-                case PribevioReportingPeriodType.Quart4:
+                case PribevioReportingPeriodType.Year:
                     return PeriodType.QuaterIV;
                 default:
                     throw new NotSupportedException("Неверный период в документа");

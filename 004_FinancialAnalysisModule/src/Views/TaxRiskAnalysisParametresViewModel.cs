@@ -452,7 +452,7 @@ namespace FinancialAnalysis.Module.Views
 											// with tax data and Active status are candidates,
 											// highest correction number first; a group with no
 											// such filing yields nothing here.
-											var activeDocs = g.Where(d => d.Tax != null).Where(d => _docStatusService.GetStatementStatusOf(d) == StatementStatus.Active).OrderByDescending(x => x.Tax.CorrectionNumber);
+											var activeDocs = g.Where(d => d.Tax != null).Where(d => _docStatusService.GetStatementStatusOf(d) == StatementStatus.Accepted).OrderByDescending(x => x.Tax.CorrectionNumber);
 											var corrDoc = activeDocs.FirstOrDefault();
 											if (corrDoc != null)
 											{
@@ -469,11 +469,11 @@ namespace FinancialAnalysis.Module.Views
 											// this falls back to the newest active filing across
 											// all loaded documents, not just this group, so one
 											// filing can be picked for several groups.
-											if (corrDoc == null) corrDoc = documents.Where(d => _docStatusService.GetStatementStatusOf(d) == StatementStatus.Active).OrderByDescending(x => x.CreationDate).FirstOrDefault();
+											if (corrDoc == null) corrDoc = documents.Where(d => _docStatusService.GetStatementStatusOf(d) == StatementStatus.Accepted).OrderByDescending(x => x.CreationDate).FirstOrDefault();
 											// A group with nothing active at all is dropped; the
 											// Where below removes these nulls.
 											if (corrDoc == null) return null;
-											return new GroupDocumentsAdapter(new [] { corrDoc }, _formsFacade.GetFormInfo(corrDoc.Knd).With(d => d.Label), StatementStatus.Active);
+											return new GroupDocumentsAdapter(new [] { corrDoc }, _formsFacade.GetFormInfo(corrDoc.Knd).With(d => d.Label), StatementStatus.Accepted);
 										})
 										.Where(a => a != null)
 										.ToArray();

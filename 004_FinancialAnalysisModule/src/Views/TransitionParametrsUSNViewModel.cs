@@ -139,9 +139,9 @@ namespace FinancialAnalysis.Module.Views
                     // individuals; with no company IsIndividual keeps its previous value.
                     this.IsIndividual =
                         context.TransitionParametrs.Компания.TaxpayerType ==
-                        TaxpayerTypeEnum.ИП ||
+                        TaxpayerTypeEnum.IndividualWithoutWorkers ||
                         context.TransitionParametrs.Компания.TaxpayerType ==
-                        TaxpayerTypeEnum.НотариусЗанимающийсяЧастнойПрактикой;
+                        TaxpayerTypeEnum.IndividualWithWorkers;
                 }
                 this.Adapter = new ПоказателиПереходаНаУСНАдаптер(context.TransitionParametrs);
             }
@@ -181,9 +181,9 @@ namespace FinancialAnalysis.Module.Views
                                     {
                                         this.IsIndividual =
                                             adapter.Item.Компания.TaxpayerType ==
-                                            TaxpayerTypeEnum.ИП ||
+                                            TaxpayerTypeEnum.IndividualWithoutWorkers ||
                                             adapter.Item.Компания.TaxpayerType ==
-                                            TaxpayerTypeEnum.НотариусЗанимающийсяЧастнойПрактикой;
+                                            TaxpayerTypeEnum.IndividualWithWorkers;
                                     }
                                     this.Adapter = adapter;
                                 }

@@ -453,7 +453,7 @@ namespace FinancialAnalysis.Module.Views
 							{
 								// Both a private person and a sole entrepreneur count as
 								// individuals.
-								IsIndividual = adapter.Item.Компания.TaxpayerType == TaxpayerTypeEnum.ФизЛицо || adapter.Item.Компания.TaxpayerType == TaxpayerTypeEnum.ИП;
+								IsIndividual = adapter.Item.Компания.TaxpayerType == TaxpayerTypeEnum.IndividualWithoutWorkers || adapter.Item.Компания.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers;
 							}
 
 							// Adapter is assigned last, so anything reacting to its change already

@@ -621,7 +621,7 @@ namespace FinancialAnalysis.Module.Views
                                                 // FirstOrDefaultByCorrectionNumberAndDate returns
                                                 // only Actual returns. The status computed in the
                                                 // first pass is not kept.
-                                                return new DocumentAdapter(docs, a.Description, StatementStatus.Actual);
+                                                return new DocumentAdapter(docs, a.Description, StatementStatus.Accepted);
                                             }).Where(a => a.Documents != null && a.Documents.Any()), x.Description);
                                 })
                                 .Where(x => x.Documents != null && x.Documents.Any())
@@ -697,7 +697,7 @@ namespace FinancialAnalysis.Module.Views
         private IDocument FirstOrDefaultByCorrectionNumberAndDate(IEnumerable<IDocument> documents) 
         {
             var orderdDocuments = documents.Where(d => d.Tax != null)
-                                            .Where(d => _docStatusService.GetStatementStatusOf(d) == StatementStatus.Actual)
+                                            .Where(d => _docStatusService.GetStatementStatusOf(d) == StatementStatus.Accepted)
                                             .OrderByDescending(x => x.Tax.CorrectionNumber);
             var fstDoc = orderdDocuments.FirstOrDefault();
             if (fstDoc != null) 
@@ -718,7 +718,7 @@ namespace FinancialAnalysis.Module.Views
             // returns is Actual.
             if (fstDoc == null) 
             {
-                fstDoc = documents.Where(d => _docStatusService.GetStatementStatusOf(d) == StatementStatus.Actual)
+                fstDoc = documents.Where(d => _docStatusService.GetStatementStatusOf(d) == StatementStatus.Accepted)
                               .OrderByDescending(x => x.CreationDate).FirstOrDefault();
             }
 

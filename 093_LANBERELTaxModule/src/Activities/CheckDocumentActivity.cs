@@ -466,7 +466,7 @@ namespace LANBEREL.Tax.Module.Activities
 
 			// Statement mode applies only to documents with status Done whose company is not
 			// archived; connection must not be null here.
-			var viewMode = this._docStatusService.GetStatementStatusOf(document) == StatementStatus.Done && !connection.Company.IsArchive
+			var viewMode = this._docStatusService.GetStatementStatusOf(document) == StatementStatus.Completed && !connection.Company.IsArchive
 							 ? LANBEREL.FormInfrastructure.ViewMode.Statement
 							 : LANBEREL.FormInfrastructure.ViewMode.Default;
 

@@ -395,7 +395,7 @@ namespace LANBEREL.Tax.Module.ReportingInformationUpdaters
 			// completed nor voided.
 			if (IsDeclaration(reportingInfo)
 				&& reportingInfo.Status != StatementStatus.Completed
-				&& reportingInfo.Status != StatementStatus.Voided)
+				&& reportingInfo.Status != StatementStatus.Canceled)
 			{
 				AddCopyIDAction(reportingInfo);
 			}

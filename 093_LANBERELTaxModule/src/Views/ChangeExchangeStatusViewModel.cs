@@ -267,7 +267,7 @@ namespace LANBEREL.Tax.Module.Views
                 scope.Commit();
             }
 
-            _userHistoryService.WriteHistory(UserActionType.CloseDocument, string.Format("Id={0},FileName={1}",
+            _userHistoryService.WriteHistory(UserActionType.ManualChangeState, string.Format("Id={0},FileName={1}",
                                                                                          document.Identifier,
                                                                                          document.OriginalName));
 
@@ -299,10 +299,10 @@ namespace LANBEREL.Tax.Module.Views
             switch (acceptState)
             {
                 case DocumentAcceptState.Accepted:
-                    return DocumentHistoryAction.Accepted;
+                    return DocumentHistoryAction.MarkedAccepted;
 
                 case DocumentAcceptState.Rejected:
-                    return DocumentHistoryAction.Rejected;
+                    return DocumentHistoryAction.MarkedRejected;
 
                 case DocumentAcceptState.Concepted:
                     return DocumentHistoryAction.ActionWithConcept;
@@ -319,10 +319,10 @@ namespace LANBEREL.Tax.Module.Views
         {
             switch (action)
             {
-                case DocumentHistoryAction.Accepted:
+                case DocumentHistoryAction.MarkedAccepted:
                     return DocumentAcceptState.Accepted;
 
-                case DocumentHistoryAction.Rejected:
+                case DocumentHistoryAction.MarkedRejected:
                     return DocumentAcceptState.Rejected;
 
                 case DocumentHistoryAction.ActionWithConcept:

@@ -62,10 +62,10 @@ namespace LANBEREL.Tax.Module.Views
                 {
                     // Each assignment updates the stored sync info and the value shown on screen
                     // together, so both reset to not synced with no dates.
-                    conection.SyncInfo.ExchangesSyncState = base.ExchangesSyncState = SyncStates.NotSync;
+                    conection.SyncInfo.ExchangesSyncState = base.ExchangesSyncState = SyncStates.None;
                     conection.SyncInfo.LastExchangesSyncDate = base.LastExchangesDateSync = null;
                     conection.SyncInfo.LastParametersSyncDate = base.LastParametersDateSync = null;
-                    conection.SyncInfo.ParametersSyncState = base.ConnectionSyncState = SyncStates.NotSync;
+                    conection.SyncInfo.ParametersSyncState = base.ConnectionSyncState = SyncStates.None;
 
                     _dalFacade.Repositories.ConnectionRepository.Save(conection);
 

@@ -295,9 +295,9 @@ namespace LANBEREL.Tax.Module.Views
 
                         // A View history record is written only once per document, on the first
                         // opening.
-                        if (!_document.HistoryRecords.Any(h => h.Action == DocumentHistoryAction.View))
+                        if (!_document.HistoryRecords.Any(h => h.Action == DocumentHistoryAction.FirstOpen))
                         {
-                            _document.AddHistoryRecord(DocumentHistoryAction.View, DateTime.Now, _windowsIdentifyService.GetCurrentUserLogin());
+                            _document.AddHistoryRecord(DocumentHistoryAction.FirstOpen, DateTime.Now, _windowsIdentifyService.GetCurrentUserLogin());
                             _dalFacade.Repositories.DocumentRepository.Save(_document);
                         }
                         scope.Commit();

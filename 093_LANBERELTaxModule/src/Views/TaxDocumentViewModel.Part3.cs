@@ -449,7 +449,7 @@ namespace LANBEREL.Tax.Module.Views
                         }
                     });
                 else
-                    _printFacade.GetPdfAndOpen(documentContent, key, _catalog, forcePdfA: _formInfo.IsPdfA);
+                    _printFacade.GetPdfAndOpen(documentContent, key, _catalog, isPdfA: _formInfo.IsPdfA);
             }
             catch (Exception ex)
             {

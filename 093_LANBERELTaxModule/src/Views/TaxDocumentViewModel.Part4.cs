@@ -652,7 +652,7 @@ namespace LANBEREL.Tax.Module.Views
             var hasCrypt = doc.CryptDate != null;
             var isNotSent = doc.SentReceiveDate == null;
             var isOutgoing = doc.Direction == Direction.Outgoing;
-            var isAcl = doc.AcceptState == DocumentAcceptState.NotAccepted;
+            var isAcl = doc.AcceptState == DocumentAcceptState.None;
             // A document is ready to send only when it is not yet accepted and needs no user
             // acceptance, and it is either an encrypted, unsent outgoing document or IsDocument is
             // set.

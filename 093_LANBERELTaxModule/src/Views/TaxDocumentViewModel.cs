@@ -672,8 +672,8 @@ namespace LANBEREL.Tax.Module.Views
 						formInfo,
                         GetCurrentRoute(),
 						() => Save(closeDialog: false),
-						document: document,
-						data: data
+						demandDocument: document,
+						dataAnswer: data
 						)
 					);
 			}

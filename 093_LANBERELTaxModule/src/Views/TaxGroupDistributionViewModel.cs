@@ -358,13 +358,13 @@ namespace LANBEREL.Tax.Module.Views
             {
                 // Only one "viewed" history record is kept per document, so opening it again adds
                 // nothing and saves nothing.
-                if (_document.HistoryRecords.Any(h => h.Action == DocumentHistoryAction.HasBeenViewed))
+                if (_document.HistoryRecords.Any(h => h.Action == DocumentHistoryAction.FirstOpen))
                 {
                     return;
                 }
 
                 // The record takes the local time and the current Windows login.
-                _document.AddHistoryRecord(DocumentHistoryAction.HasBeenViewed, DateTime.Now,_windowsIdentifyService.GetCurrentUserLogin());
+                _document.AddHistoryRecord(DocumentHistoryAction.FirstOpen, DateTime.Now,_windowsIdentifyService.GetCurrentUserLogin());
                 this._dalFacade.Repositories.DocumentRepository.Save(_document);
                 scope.Commit();
             }

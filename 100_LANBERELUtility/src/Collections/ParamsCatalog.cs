@@ -34,6 +34,14 @@ namespace LANBEREL.Utility.Collections
             get { return _parameters.Keys; }
         }
 
+        /// <summary>
+        /// A new catalog with the same keys, values and value getters.
+        /// </summary>
+        internal ParamsCatalog<TKey> CloneCatalog()
+        {
+            return new ParamsCatalog<TKey>(_parameters);
+        }
+
         public IParamsCatalog<TKey> AddParameter(TKey key, object value)
         {
             _parameters[key] = value;

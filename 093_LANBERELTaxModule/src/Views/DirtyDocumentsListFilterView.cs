@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of ITaxDirtyDocumentsListFilterViewModel.
+    /// </summary>
+    public class DirtyDocumentsListFilterView : BaseView<ITaxDirtyDocumentsListFilterViewModel>
+    {
+        public DirtyDocumentsListFilterView(ITaxDirtyDocumentsListFilterViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

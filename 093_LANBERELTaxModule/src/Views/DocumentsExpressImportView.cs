@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of IDocumentsExpressImportViewModel.
+    /// </summary>
+    public class DocumentsExpressImportView : BaseView<IDocumentsExpressImportViewModel>
+    {
+        public DocumentsExpressImportView(IDocumentsExpressImportViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

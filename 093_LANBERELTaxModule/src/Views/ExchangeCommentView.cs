@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of IExchangeCommentViewModel.
+    /// </summary>
+    public class ExchangeCommentView : BaseView<IExchangeCommentViewModel>
+    {
+        public ExchangeCommentView(IExchangeCommentViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

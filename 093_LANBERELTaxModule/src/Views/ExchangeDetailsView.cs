@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of IExchangeDetailsViewModel.
+    /// </summary>
+    public class ExchangeDetailsView : BaseView<IExchangeDetailsViewModel>
+    {
+        public ExchangeDetailsView(IExchangeDetailsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of ITaxCompanyMailSettingsViewModel.
+    /// </summary>
+    public class TaxCompanyMailSettingsView : BaseView<ITaxCompanyMailSettingsViewModel>
+    {
+        public TaxCompanyMailSettingsView(ITaxCompanyMailSettingsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}

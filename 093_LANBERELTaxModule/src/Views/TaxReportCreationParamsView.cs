@@ -1,0 +1,15 @@
+using LANBEREL.Utility.MVVM;
+
+namespace LANBEREL.Tax.Module.Views
+{
+    /// <summary>
+    /// Plain view of ITaxReportParamsViewModel: the parameters of a new report.
+    /// </summary>
+    public class TaxReportCreationParamsView : BaseView<ITaxReportParamsViewModel>
+    {
+        public TaxReportCreationParamsView(ITaxReportParamsViewModel viewModel)
+            : base(viewModel)
+        {
+        }
+    }
+}
