@@ -476,7 +476,7 @@ namespace LANBEREL.Tax.Module
             // dialog.
             var procurationContent = GetProcurationContent(connection, document);
 
-            return _signerInfoFactory.CreateSigner(signerThumbprint, SignerRole.SignerUser, procurationContent);
+            return _signerInfoFactory.CreateSigner(signerThumbprint, LANBEREL.Tax.DAL.Enums.SignerRole.SignerUser, procurationContent);
         }
 
         private byte[] GetProcurationContent(IConnection connection, IDocument document)

@@ -416,6 +416,8 @@ namespace LANBEREL.FormInfrastructure.SearchParamEngine
         [StringValue("ТипПодразд")]
         ТипПодразд,
         [StringValue("Фамилия")]
-        Фамилия
+        Фамилия,
+        [StringValue("ЭлектрРеэстрИдПредИЮЛ_01")]
+        ЭлектрРеэстрИдПредИЮЛ_01
     }
 }

@@ -158,7 +158,8 @@ namespace LANBEREL.Tax.Module.Views
         {
             _attachmentsService.EditAttachment(_document, attachment.Attachment, () =>
             {
-                AttachmentsList = MapAttachmentToAdapterEnumerable(_document.Attachments);
+                _attachmentsList = MapAttachmentToAdapterEnumerable(_document.Attachments).ToList();
+                RaisePropertyChanged(() => AttachmentsList);
             }, _viewMode);
             // Asks WPF to re-query CanExecute of bound commands, since the edit may change what is
             // allowed.
@@ -184,7 +185,8 @@ namespace LANBEREL.Tax.Module.Views
             {
                 _attachmentsService.AddAttachments(_document, () =>
                 {
-                    AttachmentsList = MapAttachmentToAdapterEnumerable(_document.Attachments);
+                    _attachmentsList = MapAttachmentToAdapterEnumerable(_document.Attachments).ToList();
+                    RaisePropertyChanged(() => AttachmentsList);
                     _addAttachmantCommand.RaiseCanExecuteChanged();
                 }, (string messageText, Func<string> changeFilesAction, Func<string> cancelAction) =>
                 {

@@ -10,6 +10,7 @@ using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.Repository.Enums;
 using LANBEREL.Tax.Repository.Services;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.ObjectExtensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;

@@ -288,7 +288,7 @@ namespace LANBEREL.Tax.Module.Views
 					// one page.
 					query.TakeCount = null;
 					query.SkipCount = null;
-					TotalItemsCount = repo.QueryCount(query);
+					TotalItemsCount = (int)repo.QueryCount(query);
 				}
 				query.OrderByCreationDate = OrderBy.Desc;
 				query.TakeCount = takeCount;

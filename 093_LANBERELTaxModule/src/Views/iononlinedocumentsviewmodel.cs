@@ -293,7 +293,7 @@ namespace LANBEREL.Tax.Module.Views
             }
             catch (Exception ex)
             {
-                _logger.Log(ex.Message, Category.Exception, Priority.High);
+                _logger.Log(ex.Message, Microsoft.Practices.Prism.Logging.Category.Exception, Priority.High);
             }
         }
 

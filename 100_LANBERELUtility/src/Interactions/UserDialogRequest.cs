@@ -20,6 +20,14 @@ namespace LANBEREL.Utility.Interactions
         }
 
         /// <summary>
+        /// Shows typed <paramref name="content"/>; the same as the object form.
+        /// </summary>
+        public void Raise<TContent>(TContent content, params CommandInfo[] commands)
+        {
+            Raise((object)content, commands);
+        }
+
+        /// <summary>
         /// Shows the dialog's own content with the given commands.
         /// </summary>
         public void Raise(params CommandInfo[] commands)

@@ -92,7 +92,7 @@ namespace LANBEREL.Tax.Module.WorkWithDocuments.Attachments
                     Document = document,
                     Continuation = continueAction,
                     ChoisedAttachType = AttachmentType.VCardOpinionInventory,
-                    ViewMode = ViewMode.View
+                    ViewMode = LANBEREL.FormInfrastructure.ViewMode.View
                 };
 
                 eventAggregator.GetEvent<SetDocumentForAttachmentsEvent>().Publish(obj);
@@ -124,7 +124,7 @@ namespace LANBEREL.Tax.Module.WorkWithDocuments.Attachments
                 {
                     Document = document,
                     Continuation = continueAction,
-                    ViewMode = ViewMode.View
+                    ViewMode = LANBEREL.FormInfrastructure.ViewMode.View
                 });
 
             return true;
@@ -294,7 +294,7 @@ namespace LANBEREL.Tax.Module.WorkWithDocuments.Attachments
                 {
                     Document = document,
                     Continuation = continueAction,
-                    ViewMode = ViewMode.View
+                    ViewMode = LANBEREL.FormInfrastructure.ViewMode.View
                 });
 
             return true;
@@ -323,7 +323,7 @@ namespace LANBEREL.Tax.Module.WorkWithDocuments.Attachments
                     {
                         Document = document,
                         Continuation = continueAction,
-                        ViewMode = ViewMode.View
+                        ViewMode = LANBEREL.FormInfrastructure.ViewMode.View
                     });
 
             return true;
