@@ -23,6 +23,7 @@ using LANBEREL.Tax.Module.Events;
 using LANBEREL.Tax.Repository.Enums;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.Extensions.ObjectExtensions;
 using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
