@@ -176,7 +176,7 @@ namespace LANBEREL.Tax.Module.Views
                 {
                     var entity = _editableConnection.AddRoute(route.Kpp, route.TaxCode);
                     // The first flag tells the adapter whether the taxpayer is a legal entity.
-                    var routeAdapter = new TaxRouteAdapter(entity, _editableConnection.Company.TaxpayerType == TaxpayerTypeEnum.JuridicalPerson, true, _onMainKppChanged, UnSetIsMain );
+                    var routeAdapter = new TaxRouteAdapter(entity, _editableConnection.Company.TaxpayerType == TaxpayerTypeEnum.Organization, true, _onMainKppChanged, UnSetIsMain );
                     routeAdapter.IsMain = route.isMain;
                     _originalRoutes.Add(routeAdapter);
                 }
