@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
@@ -24,6 +25,15 @@ namespace LANBEREL.Utility.Extensions.Prism
         public static void NavigateView<TView>(this IRegionManager regionManager, string regionName)
         {
             regionManager.RequestNavigate(regionName, typeof(TView).FullName);
+        }
+
+        /// <summary>
+        /// Navigates the region to a view of type <typeparamref name="TView"/> and hands the
+        /// navigation result to <paramref name="navigationCallback"/>.
+        /// </summary>
+        public static void NavigateView<TView>(this IRegionManager regionManager, string regionName, Action<NavigationResult> navigationCallback)
+        {
+            regionManager.RequestNavigate(regionName, typeof(TView).FullName, navigationCallback);
         }
 
         /// <summary>
