@@ -300,7 +300,7 @@ namespace LANBEREL.Tax.Module
             // SNILS applies only to individuals and sole proprietors. Without a proxy it is read
             // from the CEO certificate and normalised through VerifiableSnils. With a proxy the
             // stored company value is used as is.
-            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.Individual || connection.Company.TaxpayerType == TaxpayerTypeEnum.SoleProprietor)
+            if (connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithoutWorkers || connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers)
             {
                 if (connection.Company.RepresentativeMode != RepresentativeModeEnum.Proxy)
                 {
@@ -742,7 +742,7 @@ namespace LANBEREL.Tax.Module
 
         private void AddFullName(IConnection _connection, IParamsCatalog<object> _formParamsCatalog)
         {
-            if (_connection.Company.TaxpayerType == TaxpayerTypeEnum.Individual || _connection.Company.TaxpayerType == TaxpayerTypeEnum.SoleProprietor)
+            if (_connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithoutWorkers || _connection.Company.TaxpayerType == TaxpayerTypeEnum.IndividualWithWorkers)
             {
                 // For individuals the full name is "last first middle". Missing parts leave extra
                 // spaces rather than being skipped.
@@ -758,8 +758,8 @@ namespace LANBEREL.Tax.Module
         private void AddShortName(IConnection connection, IParamsCatalog<object> catalog)
         {
             // Short names are added only for organisations. Individuals get none.
-            if (connection.Company.TaxpayerType != TaxpayerTypeEnum.Individual
-                && connection.Company.TaxpayerType != TaxpayerTypeEnum.SoleProprietor)
+            if (connection.Company.TaxpayerType != TaxpayerTypeEnum.IndividualWithoutWorkers
+                && connection.Company.TaxpayerType != TaxpayerTypeEnum.IndividualWithWorkers)
             {
                 catalog.AddParameter(FormParams.Shared.abonentShortName, connection.Company.CompanyShortName);
             }

@@ -18,7 +18,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_AKCTABAK_1_168_00_05_01_01
         public ФайлДокументАкцТабак АкцТабак { get; set; }
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public ФайлДокументПериод Период { get; set; }
+        public string Период { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -33,17 +33,6 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_AKCTABAK_1_168_00_05_01_01
 
         [XmlElement("РеалТабИздЭксп")]
         public ФайлДокументАкцТабакРеалТабИздЭксп[] РеалТабИздЭксп { get; set; }
-    }
-
-    [XmlType(AnonymousType = true)]
-    public enum ФайлДокументПериод
-    {
-        [XmlEnum("34")]
-        Item34,
-        [XmlEnum("90")]
-        Item90,
-        [XmlEnum("96")]
-        Item96,
     }
 
     [XmlType(AnonymousType = true)]
@@ -181,7 +170,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_AKCTABAK_1_168_00_05_01_01
         public string МаксЦенаУпак { get; set; }
 
         [XmlAttribute]
-        public PrilogenieOPT СумАкцРасчКомб { get; set; }
+        public string СумАкцРасчКомб { get; set; }
 
         [XmlAttribute]
         public string СумАкцизСтав { get; set; }
@@ -189,11 +178,19 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_AKCTABAK_1_168_00_05_01_01
         [XmlAttribute]
         public string СумАкцРасчАдв { get; set; }
 
-        [XmlAttribute]
-        public PrilogenieOPT Item { get; set; }
+        /// <summary>
+        /// Строка 150 или строка 151 - сумма акциза по комбинированной или по минимальной ставке
+        /// </summary>
+        [XmlElement("СумАкцКомб", typeof(string))]
+        [XmlElement("СумАкцМин", typeof(string))]
+        [XmlChoiceIdentifier("ItemElementName")]
+        public string Item { get; set; }
+
+        [XmlIgnore]
+        public ItemChoiceType ItemElementName { get; set; }
 
         [XmlAttribute]
-        public PrilogenieOPT СумАкцРасчМин { get; set; }
+        public string СумАкцРасчМин { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -308,9 +305,11 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_AKCTABAK_1_168_00_05_01_01
         public string СумАкциз { get; set; }
     }
 
-    [XmlType(AnonymousType = true)]
-    public class PrilogenieOPT
+    [XmlType(IncludeInSchema = false)]
+    public enum ItemChoiceType
     {
+        СумАкцКомб,
+        СумАкцМин,
     }
 
 }

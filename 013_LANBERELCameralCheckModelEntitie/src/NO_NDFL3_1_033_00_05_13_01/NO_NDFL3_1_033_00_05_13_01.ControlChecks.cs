@@ -28,7 +28,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_13_01
     public class ФайлДокументНДФЛ3ВычСоцИнв219РасчПенсВзносРасчДопСВВыч
     {
         [XmlAttribute]
-        public string СумВзносУпл { get; set; }
+        public decimal СумВзносУпл { get; set; }
     }
 
 }

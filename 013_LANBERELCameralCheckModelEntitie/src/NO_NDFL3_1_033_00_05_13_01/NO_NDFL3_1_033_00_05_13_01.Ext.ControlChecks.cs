@@ -29,25 +29,25 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_13_01
     public partial class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычПродУК
     {
         [XmlAttribute]
-        public string ВычПдтвРасхПродУК { get; set; }
+        public decimal ВычПдтвРасхПродУК { get; set; }
     }
 
     public partial class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычПрдСр
     {
         [XmlAttribute]
-        public string ВычПдтвРасхПрдСр { get; set; }
+        public decimal ВычПдтвРасхПрдСр { get; set; }
     }
 
     public partial class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычУмСтУК
     {
         [XmlAttribute]
-        public string ВычПдтвРасхУмСтУК { get; set; }
+        public decimal ВычПдтвРасхУмСтУК { get; set; }
     }
 
     public partial class ФайлДокументНДФЛ3ИмущНалВычПрРасхВычУстПрав
     {
         [XmlAttribute]
-        public string ВычПдтвРасхУстПрав { get; set; }
+        public decimal ВычПдтвРасхУстПрав { get; set; }
     }
 
 }

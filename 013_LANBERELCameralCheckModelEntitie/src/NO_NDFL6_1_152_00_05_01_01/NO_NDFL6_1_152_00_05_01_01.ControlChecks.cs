@@ -3,25 +3,35 @@
 // elements are arrays.
 namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_1_152_00_05_01_01
 {
-    using System.Xml.Serialization;
+    using System.Globalization;
 
-    [XmlType(AnonymousType = true)]
+    /// <summary>
+    /// Строки 010 - 050 раздела 1 по одной ставке налога (элемент СумСтавка)
+    /// </summary>
     public class Р1Строки
     {
-        [XmlAttribute]
-        public double Р1Стр010 { get; set; }
+        private readonly ФайлДокументНДФЛ6ОбобщПоказСумСтавка _data;
 
-        [XmlAttribute]
-        public double Р1Стр020 { get; set; }
+        public Р1Строки(ФайлДокументНДФЛ6ОбобщПоказСумСтавка data)
+        {
+            _data = data;
+        }
 
-        [XmlAttribute]
-        public double Р1Стр030 { get; set; }
+        public double Р1Стр010 => Число(_data.Ставка);
 
-        [XmlAttribute]
-        public double Р1Стр040 { get; set; }
+        public double Р1Стр020 => (double)_data.НачислДох;
 
-        [XmlAttribute]
-        public double Р1Стр050 { get; set; }
+        public double Р1Стр030 => (double)_data.ВычетНал;
+
+        public double Р1Стр040 => Число(_data.ИсчислНал);
+
+        public double Р1Стр050 => Число(_data.АвансПлат);
+
+        private static double Число(string значение)
+        {
+            double result;
+            return double.TryParse(значение, NumberStyles.Number, CultureInfo.InvariantCulture, out result) ? result : 0;
+        }
     }
 
 }

@@ -3,15 +3,20 @@
 // elements are arrays.
 namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_1_152_00_05_01_01
 {
-    using System.Xml.Serialization;
+    using System.Collections.Generic;
+    using System.Linq;
 
     public partial class Раздел1
     {
-        [XmlElement("Р1Строки")]
-        public string[] Р1Строки { get; set; }
+        /// <summary>
+        /// Строки 010 - 050 по каждой ставке налога
+        /// </summary>
+        public IEnumerable<Р1Строки> Р1Строки => (_data.СумСтавка ?? new ФайлДокументНДФЛ6ОбобщПоказСумСтавка[0]).Select(e => new Р1Строки(e)).ToList();
 
-        [XmlAttribute]
-        public string Р1Стр060 { get; set; }
+        /// <summary>
+        /// Строка 060 - количество физических лиц, получивших доход
+        /// </summary>
+        public string Р1Стр060 => _data.КолФЛДоход;
     }
 
 }

@@ -1,6 +1,7 @@
 // Classes of the format's XML schema that the control-ratio checks read, written from their use
-// there in the shape of the format's other versions: scalar values are XML attributes, repeated
-// elements are arrays.
+// there in the shape of the schema classes of the other formats: scalar values are XML
+// attributes, integer sums and codes are text, rates and coefficients are decimals (optional ones
+// with *Specified), repeated elements are arrays.
 namespace LANBEREL.CameralCheckModel.Entities.NO_ZEMND_1_075_00_05_06_01
 {
     using System.Xml.Serialization;
@@ -50,56 +51,25 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_ZEMND_1_075_00_05_06_01
     [XmlType(AnonymousType = true)]
     public class ФайлДокументЗемНалНДСумПУРасчПлатЗН
     {
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчисл СумНалИсчисл { get; set; }
-
         public ФайлДокументЗемНалНДСумПУРасчПлатЗНОпрНалБаза ОпрНалБаза { get; set; }
 
-        [XmlElement("ДоляЗУ")]
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНДоляЗУ[] ДоляЗУ { get; set; }
+        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчисл СумНалИсчисл { get; set; }
 
         [XmlAttribute]
-        public string СтКадастрЗУ { get; set; }
+        public string КатегорЗем { get; set; }
 
         [XmlAttribute]
         public string ПерСтр { get; set; }
 
         [XmlAttribute]
-        public string НалСтав { get; set; }
+        public decimal СтКадастрЗУ { get; set; }
+
+        // The plot share as written in the return, "numerator/denominator".
+        [XmlAttribute]
+        public string ДоляЗУ { get; set; }
 
         [XmlAttribute]
-        public string КатегорЗем { get; set; }
-    }
-
-    [XmlType(AnonymousType = true)]
-    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчисл
-    {
-        [XmlAttribute]
-        public string СумНалУплат { get; set; }
-
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2Осв Льгот387_2Осв { get; set; }
-
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот395 Льгот395 { get; set; }
-
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2УмСум Льгот387_2УмСум { get; set; }
-
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2СнСт Льгот387_2СнСт { get; set; }
-
-        [XmlAttribute]
-        public string КолМесЛьгот { get; set; }
-
-        [XmlAttribute]
-        public string Кл { get; set; }
-
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислСумНалИсчисл СумНалИсчисл { get; set; }
-
-        [XmlAttribute]
-        public string КолМесВлЗУ { get; set; }
-
-        [XmlAttribute]
-        public string Кв { get; set; }
-
-        [XmlAttribute]
-        public int Ки { get; set; }
+        public decimal НалСтав { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
@@ -114,15 +84,72 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_ZEMND_1_075_00_05_06_01
     }
 
     [XmlType(AnonymousType = true)]
-    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНДоляЗУ
+    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНОпрНалБазаЛьгот387_2Сум
     {
+        // Benefit codes of article 387 are written "code/reference to the local law".
+        [XmlAttribute]
+        public string КодНалЛьгот { get; set; }
+
+        [XmlAttribute]
+        public string СумНеОбл1 { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНОпрНалБазаЛьгот387_2Пл
+    {
+        [XmlAttribute]
+        public string КодНалЛьгот { get; set; }
+
+        // The non-taxable area share, "numerator/denominator".
+        [XmlAttribute]
+        public string ДоляПлЗУ { get; set; }
+    }
+
+    [XmlType(AnonymousType = true)]
+    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчисл
+    {
+        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2Осв Льгот387_2Осв { get; set; }
+
+        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот395 Льгот395 { get; set; }
+
+        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2УмСум Льгот387_2УмСум { get; set; }
+
+        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2СнСт Льгот387_2СнСт { get; set; }
+
+        [XmlAttribute]
+        public string КолМесВлЗУ { get; set; }
+
+        [XmlAttribute]
+        public decimal Кв { get; set; }
+
+        // Ки and Кл are optional: when absent they read as 0.
+        [XmlAttribute]
+        public decimal Ки { get; set; }
+
+        [XmlIgnore]
+        public bool КиSpecified { get; set; }
+
+        [XmlAttribute]
+        public string СумНалИсчисл { get; set; }
+
+        [XmlAttribute]
+        public string КолМесЛьгот { get; set; }
+
+        [XmlAttribute]
+        public decimal Кл { get; set; }
+
+        [XmlIgnore]
+        public bool КлSpecified { get; set; }
+
+        [XmlAttribute]
+        public string СумНалУплат { get; set; }
     }
 
     [XmlType(AnonymousType = true)]
     public class ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2Осв
     {
-        [XmlElement("КодНалЛьгот")]
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2ОсвКодНалЛьгот[] КодНалЛьгот { get; set; }
+        [XmlAttribute]
+        public string КодНалЛьгот { get; set; }
 
         [XmlAttribute]
         public string СумЛьг { get; set; }
@@ -131,8 +158,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_ZEMND_1_075_00_05_06_01
     [XmlType(AnonymousType = true)]
     public class ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот395
     {
-        [XmlElement("КодНалЛьгот")]
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот395КодНалЛьгот[] КодНалЛьгот { get; set; }
+        [XmlAttribute]
+        public string КодНалЛьгот { get; set; }
 
         [XmlAttribute]
         public string СумЛьг { get; set; }
@@ -141,8 +168,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_ZEMND_1_075_00_05_06_01
     [XmlType(AnonymousType = true)]
     public class ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2УмСум
     {
-        [XmlElement("КодНалЛьгот")]
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2УмСумКодНалЛьгот[] КодНалЛьгот { get; set; }
+        [XmlAttribute]
+        public string КодНалЛьгот { get; set; }
 
         [XmlAttribute]
         public string СумЛьг { get; set; }
@@ -151,71 +178,10 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_ZEMND_1_075_00_05_06_01
     [XmlType(AnonymousType = true)]
     public class ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2СнСт
     {
-        [XmlElement("КодНалЛьгот")]
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2СнСтКодНалЛьгот[] КодНалЛьгот { get; set; }
+        [XmlAttribute]
+        public string КодНалЛьгот { get; set; }
 
         [XmlAttribute]
         public string СумЛьг { get; set; }
     }
-
-    [XmlType(AnonymousType = true)]
-    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислСумНалИсчисл
-    {
-    }
-
-    [XmlType(AnonymousType = true)]
-    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНОпрНалБазаЛьгот387_2Сум
-    {
-        [XmlAttribute]
-        public string СумНеОбл1 { get; set; }
-
-        [XmlElement("КодНалЛьгот")]
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНОпрНалБазаЛьгот387_2СумКодНалЛьгот[] КодНалЛьгот { get; set; }
-    }
-
-    [XmlType(AnonymousType = true)]
-    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНОпрНалБазаЛьгот387_2Пл
-    {
-        [XmlElement("КодНалЛьгот")]
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНОпрНалБазаЛьгот387_2ПлКодНалЛьгот[] КодНалЛьгот { get; set; }
-
-        [XmlElement("ДоляПлЗУ")]
-        public ФайлДокументЗемНалНДСумПУРасчПлатЗНОпрНалБазаЛьгот387_2ПлДоляПлЗУ[] ДоляПлЗУ { get; set; }
-    }
-
-    [XmlType(AnonymousType = true)]
-    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2ОсвКодНалЛьгот
-    {
-    }
-
-    [XmlType(AnonymousType = true)]
-    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот395КодНалЛьгот
-    {
-    }
-
-    [XmlType(AnonymousType = true)]
-    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2УмСумКодНалЛьгот
-    {
-    }
-
-    [XmlType(AnonymousType = true)]
-    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНСумНалИсчислЛьгот387_2СнСтКодНалЛьгот
-    {
-    }
-
-    [XmlType(AnonymousType = true)]
-    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНОпрНалБазаЛьгот387_2СумКодНалЛьгот
-    {
-    }
-
-    [XmlType(AnonymousType = true)]
-    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНОпрНалБазаЛьгот387_2ПлКодНалЛьгот
-    {
-    }
-
-    [XmlType(AnonymousType = true)]
-    public class ФайлДокументЗемНалНДСумПУРасчПлатЗНОпрНалБазаЛьгот387_2ПлДоляПлЗУ
-    {
-    }
-
 }

@@ -9,5 +9,9 @@ namespace LANBEREL.FormInfrastructure.Interfaces
         void SetToNotChangedState();
         void SetToChangedState();
         bool IsLoadComplete { get; }
+        /// <summary>
+        /// True when the form holds document content.
+        /// </summary>
+        bool IsNotEmpty { get; }
     }
 }

@@ -26,7 +26,10 @@ namespace LANBEREL.Tax.FormInfrastructure.Forms
         IFormInfo GetFormInfo(string knd, decimal version, string periodCode, int year);
         IFormInfo GetActualFormInfo(string knd, decimal version);
         IFormInfo GetFormByPeriod(IReportingInfo info, IReportingPeriod period, int year, bool onlyWithVisualForm = false);
-        IEnumerable<IReportingInfo> GetAllInfosForCreating(int? year);
+        /// <summary>
+        /// Without a year no form is dropped for its validity years.
+        /// </summary>
+        IEnumerable<IReportingInfo> GetAllInfosForCreating(int? year = null);
         IEnumerable<IReportingPeriod> GetPeriodsFor(IReportingInfo reportingInfo);
         IEnumerable<IReportingPeriod> GetPeriodsFor(IReportingInfo reportingInfo, int year);
 

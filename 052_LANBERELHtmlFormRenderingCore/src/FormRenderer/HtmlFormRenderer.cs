@@ -67,6 +67,14 @@ namespace LANBEREL.HtmlFormRenderingCore.FormRenderer
             }
         }
 
+        /// <summary>
+        /// True when the form was opened with document content.
+        /// </summary>
+        public bool IsNotEmpty
+        {
+            get { return _openedXmlContent != null && _openedXmlContent.Length > 0; }
+        }
+
         public bool IsLoadComplete
         {
             get

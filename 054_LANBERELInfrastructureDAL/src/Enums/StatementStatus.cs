@@ -178,5 +178,66 @@ namespace LANBEREL.Infrastructure.DAL.Enums
         ApprovedKAL,
         RejectedKAL,
         RejectedAfterAccept,
+
+        /// <summary>
+        /// Принято частично.
+        /// </summary>
+        [StringValue("Принято частично")]
+        PartiallyAccepted,
+
+        /// <summary>
+        /// Подтверждено.
+        /// </summary>
+        [StringValue("Подтверждено")]
+        Confirmed,
+
+        /// <summary>
+        /// Проблемы маршрутизации: документ не удалось направить по маршруту.
+        /// </summary>
+        [StringValue("Проблемы маршрутизации")]
+        RoutingProblems,
+
+        /// <summary>
+        /// Требования без состояния приёма: квитанция о приёме ещё не подписана.
+        /// </summary>
+        [StringValue("Квитанция не подписана")]
+        AswerOnlyNotSign,
+
+        /// <summary>
+        /// Сервис. Отбор, не возвращающий документов.
+        /// </summary>
+        ReturnEmpty,
+
+        /// <summary>
+        /// Документ без отправки (черновик, по которому обмена ещё нет).
+        /// </summary>
+        [StringValue("Черновик")]
+        NonExisent,
+
+        // Синонимы существующих состояний; стоят последними, чтобы не сдвигать нумерацию.
+
+        /// <summary>
+        /// Новый (ещё не отправленный) документ, то же, что <see cref="Dirty"/>.
+        /// </summary>
+        [StringValue("Черновик")]
+        New = Dirty,
+
+        /// <summary>
+        /// Изменённый документ, то же, что <see cref="Dirty"/>.
+        /// </summary>
+        [StringValue("Черновик")]
+        Changed = Dirty,
+
+        /// <summary>
+        /// Отправляется или ожидает ответа, то же, что <see cref="Processing"/>.
+        /// </summary>
+        [StringValue("В процессе")]
+        IsSending = Processing,
+
+        /// <summary>
+        /// Ответ отредактирован и отправлен, то же, что <see cref="Sent"/>.
+        /// </summary>
+        [StringValue("Отправлено")]
+        EditedSended = Sent,
     }
 }

@@ -554,6 +554,10 @@ namespace LANBEREL.Pfr.Repository.Enums
         XmlForReportDSV_3,
         XmlForReportSZV_M,
         ZaprosNaOtmenuSvedenijOZastrahovannyh,
-        ZppvPreRetirementRequest
+        ZppvPreRetirementRequest,
+        /// <summary>
+        /// Документ с данными формы КНД 1151021, по которому шаг анализа ПФР отбирает обмены.
+        /// </summary>
+        INFF_1151021
     }
 }

@@ -76,5 +76,86 @@ namespace LANBEREL.Tax.DAL.Enums
 
         [StringValue("BelongsToMainDoc", 0)]
         BelongsToMainDoc,
+
+        /// <summary>
+        /// Заголовок вложения, передаваемый в форму.
+        /// </summary>
+        [StringValue("Title", 0)]
+        Title,
+
+        /// <summary>
+        /// Адрес представления (схемы формы) вложения.
+        /// </summary>
+        [StringValue("ViewUrl", 0)]
+        ViewUrl,
+
+        /// <summary>
+        /// Вложение создано в режиме экспресс-отправки.
+        /// </summary>
+        [StringValue("ExpressSelected", 0)]
+        ExpressSelected,
+
+        // Синонимы существующих ключей; стоят последними, чтобы не сдвигать нумерацию. Ключ
+        // хранится числом, текстовое значение синонима совпадает с основным членом.
+
+        /// <summary>
+        /// КНД вложения, то же, что <see cref="KNDCode"/>.
+        /// </summary>
+        [StringValue("KNDCode", 0)]
+        AttachKnd = KNDCode,
+
+        /// <summary>
+        /// КНД формы вложения (по нему выбирается способ открытия), то же, что <see cref="KNDCode"/>.
+        /// </summary>
+        [StringValue("KNDCode", 0)]
+        Oid = KNDCode,
+
+        /// <summary>
+        /// Код документа в описи, то же, что <see cref="InventoryDocumentCode"/>.
+        /// </summary>
+        [StringValue("InventoryDocumentCode", 0)]
+        InventoryCode = InventoryDocumentCode,
+
+        /// <summary>
+        /// Вид вложения описи (значение InventoryDocumentCodes), то же, что <see cref="InventoryDocumentCode"/>.
+        /// </summary>
+        [StringValue("InventoryDocumentCode", 0)]
+        InventoryClass = InventoryDocumentCode,
+
+        /// <summary>
+        /// Дата формирования документа-вложения (ДатаФайлДок), то же, что <see cref="DocDate"/>.
+        /// </summary>
+        [StringValue("DocDate", 0)]
+        AttachmentCreationDate = DocDate,
+
+        /// <summary>
+        /// Номер документа-основания (НомФайлДок требования), то же, что <see cref="DocNumber"/>.
+        /// </summary>
+        [StringValue("DocNumber", 0)]
+        InitialDocNumber = DocNumber,
+
+        /// <summary>
+        /// Ключ группы вложений, то же, что <see cref="GroupId"/>.
+        /// </summary>
+        [StringValue("GroupId", 0)]
+        AttachmentCatalog = GroupId,
+
+        /// <summary>
+        /// Ключ группы вложений, то же, что <see cref="GroupId"/>.
+        /// </summary>
+        [StringValue("GroupId", 0)]
+        CommonTag = GroupId,
+
+        /// <summary>
+        /// Наименование представляемого документа группы, то же, что <see cref="DocName"/>.
+        /// </summary>
+        [StringValue("DocName", 0)]
+        ProvidingDocument = DocName,
+
+        /// <summary>
+        /// Наименование документа, заданное пользователем, то же, что <see cref="DocName"/>.
+        /// </summary>
+        [StringValue("DocName", 0)]
+        UserCaption = DocName,
     }
 }

@@ -182,5 +182,128 @@ namespace LANBEREL.Tax.DAL.Enums
 		Monitoring = 18,
 
 		Exonerement = 19,
+
+		/// <summary>
+		/// Опись вложений к электронному реестру (открывается сразу, без выбора вида вложения)
+		/// </summary>
+		VCardOpinionInventory = 20,
+
+		// Синонимы существующих видов; стоят последними, чтобы не сдвигать нумерацию. Вид хранится
+		// числом; у синонимов видов с ресурсом названия указан тот же ресурс.
+
+		/// <summary>
+		/// Вид не выбран (значение по умолчанию), то же, что <see cref="Nonformal"/>
+		/// </summary>
+		[FriendlyName(typeof(Text), @"AttachmentType_Nonformal")]
+		Undefined = Nonformal,
+
+		/// <summary>
+		/// Произвольный файл, то же, что <see cref="Nonformal"/>
+		/// </summary>
+		[FriendlyName(typeof(Text), @"AttachmentType_Nonformal")]
+		General = Nonformal,
+
+		/// <summary>
+		/// Файл, выбранный пользователем, то же, что <see cref="Nonformal"/>
+		/// </summary>
+		[FriendlyName(typeof(Text), @"AttachmentType_Nonformal")]
+		UserDefined = Nonformal,
+
+		/// <summary>
+		/// Пояснительная записка, то же, что <see cref="Note"/>
+		/// </summary>
+		[FriendlyName(typeof(Text), @"AttachmentType_Note")]
+		NoteToAuditReport = Note,
+
+		/// <summary>
+		/// Заключение ревизионного союза, то же, что <see cref="AuditUnion"/>
+		/// </summary>
+		[FriendlyName(typeof(Text), @"AttachmentType_AuditUnion")]
+		UnionsConclusion = AuditUnion,
+
+		/// <summary>
+		/// Сканированный документ, то же, что <see cref="DocScan"/>
+		/// </summary>
+		[FriendlyName(typeof(Text), @"AttachmentType_DocScan")]
+		Scan = DocScan,
+
+		/// <summary>
+		/// Файл скана (pdf, изображение), то же, что <see cref="DocScan"/>
+		/// </summary>
+		[FriendlyName(typeof(Text), @"AttachmentType_DocScan")]
+		PdfFile = DocScan,
+
+		/// <summary>
+		/// Файл XML, то же, что <see cref="DocXml"/>
+		/// </summary>
+		[FriendlyName(typeof(Text), @"AttachmentType_DocXml")]
+		Normal = DocXml,
+
+		/// <summary>
+		/// Файл XML, то же, что <see cref="DocXml"/>
+		/// </summary>
+		[FriendlyName(typeof(Text), @"AttachmentType_DocXml")]
+		Xml = DocXml,
+
+		/// <summary>
+		/// Файл XML, то же, что <see cref="DocXml"/>
+		/// </summary>
+		[FriendlyName(typeof(Text), @"AttachmentType_DocXml")]
+		XmlFile = DocXml,
+
+		/// <summary>
+		/// Примечания к референтным файлам, то же, что <see cref="NotesToRaws"/>
+		/// </summary>
+		NOTES_TO_RAWS_IN_ZENDATRA = NotesToRaws,
+
+		/// <summary>
+		/// То же, что <see cref="OtchDvSrUstDeyat"/>
+		/// </summary>
+		OTCH_DV_SR_USTDEYAT = OtchDvSrUstDeyat,
+
+		/// <summary>
+		/// То же, что <see cref="OtchPotDenSr"/>
+		/// </summary>
+		OTCH_POT_DEN_SR = OtchPotDenSr,
+
+		/// <summary>
+		/// То же, что <see cref="OtchIsmKap"/>
+		/// </summary>
+		OTCH_ISM_KAP = OtchIsmKap,
+
+		/// <summary>
+		/// То же, что <see cref="PrimechStr"/>
+		/// </summary>
+		PRIMECH_STR = PrimechStr,
+
+		/// <summary>
+		/// То же, что <see cref="OtchDvSrUstDeyat"/>
+		/// </summary>
+		AmountOfIncome = OtchDvSrUstDeyat,
+
+		/// <summary>
+		/// То же, что <see cref="OtchPotDenSr"/>
+		/// </summary>
+		AmountOfCreditsInSocialTax = OtchPotDenSr,
+
+		/// <summary>
+		/// То же, что <see cref="OtchIsmKap"/>
+		/// </summary>
+		AmountOfCreditsInEnterpriseSocialTax = OtchIsmKap,
+
+		/// <summary>
+		/// То же, что <see cref="PrimechStr"/>
+		/// </summary>
+		RecalculationInformation = PrimechStr,
+
+		/// <summary>
+		/// Документ налогового мониторинга, то же, что <see cref="Monitoring"/>
+		/// </summary>
+		Document = Monitoring,
+
+		/// <summary>
+		/// Вложение описи, то же, что <see cref="Inventory"/>
+		/// </summary>
+		InventoryAttach = Inventory,
 	}
 }

@@ -44,6 +44,11 @@ namespace LANBEREL.Tax.DAL.Enums
 		/// <summary>
 		/// Документ получен
 		/// </summary>
-		Recieved
+		Recieved,
+
+		/// <summary>
+		/// Документу задано состояние приёма «Concepted»
+		/// </summary>
+		ActionWithConcept
 	}
 }

@@ -320,6 +320,18 @@ namespace LANBEREL.Tax.DAL.Enums
 		/// </summary>
 		[StringValue(@"9999")]
 		Code_9999,
+
+		/// <summary>
+		/// Вложение, добавленное к описи (не код формы: StringValue не числовой, как у Code_OtherKnd)
+		/// </summary>
+		[StringValue(@"Attachment")]
+		Attachment,
+
+		/// <summary>
+		/// Действующая опись документа: пока она есть, новую опись не создают (StringValue не числовой)
+		/// </summary>
+		[StringValue(@"Actual")]
+		Actual,
 	}
 
 }

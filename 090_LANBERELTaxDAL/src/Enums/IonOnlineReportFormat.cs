@@ -32,6 +32,12 @@ namespace LANBEREL.Tax.DAL.Enums
 		/// Формат pdf
 		/// </summary>
 		[StringValue("3")]
-		Pdf = 3
+		Pdf = 3,
+
+		/// <summary>
+		/// Формат html
+		/// </summary>
+		[StringValue("4")]
+		Html = 4
 	}
 }

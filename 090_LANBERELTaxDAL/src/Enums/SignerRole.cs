@@ -39,6 +39,11 @@ namespace LANBEREL.Tax.DAL.Enums
 		/// <summary>
 		/// Неопределенный тип подписи
 		/// </summary>
-		Unknown = byte.MaxValue
+		Unknown = byte.MaxValue,
+
+		/// <summary>
+		/// Пользователь: подписант, выбранный при подписании (подписывает по доверенности)
+		/// </summary>
+		SignerUser = 5
 	}
 }

@@ -11,6 +11,10 @@ namespace LANBEREL.Tax.LogicLayer.Enums
 
         ByRoutes = 2,
 
-        ByIfns = 3
+        ByIfns = 3,
+
+        ByRoutesAndDocMonth = 4,
+
+        ByRoutesAndTaxReportingPeriod = 5
     }
 }

@@ -300,7 +300,7 @@ namespace LANBEREL.Tax.Module.Activities
 						// have read the stream.
 						doc.Content.Position = 0L;
 						var result =
-						this._printFacade.GetPdfContent(doc.Content.ReadAllBytes(), key, parameters: parameters);
+						this._printFacade.GetPdfContent(doc.Content.ReadAllBytes(), key, catalog: parameters);
 						// The file is named after the document's original name, so documents with
 						// the same name may write to the same path.
 						using (var outStream = this._fileService.CreateFile(Path.Combine(this._filePath, $"{doc.OriginalName}.pdf")))

@@ -46,16 +46,16 @@ namespace LANBEREL.Tax.Module.EventHandlers
             long comingLetters = _reportingStatistic.GetCounter(company, null, CounterType.DeliveryLetters);
             long comingMaling = _reportingStatistic.GetCounter(company, null, CounterType.PostcardsConfirmDelivery);
             long dirty = _reportingStatistic.GetCounter(company, null, CounterType.Dirty);
-            long error = _reportingStatistic.GetCounter(company, null, CounterType.Error);
+            long error = _reportingStatistic.GetCounter(company, null, CounterType.ErrorMessagesCount);
             long processed = _reportingStatistic.GetCounter(company, null, CounterType.Processed);
             long rejected = _reportingStatistic.GetCounter(company, null, CounterType.Refused);
-            long requirements = _reportingStatistic.GetCounter(company, null, CounterType.Requirements);
-            long complaints = _reportingStatistic.GetCounter(company, null, CounterType.Complaint);
+            long requirements = _reportingStatistic.GetCounter(company, null, CounterType.NotifyRequirements);
+            long complaints = _reportingStatistic.GetCounter(company, null, CounterType.NotifyComplaints);
             long specificationRequared = _reportingStatistic.GetCounter(company, null, CounterType.SpecificationRequired);
             long receipts = _reportingStatistic.GetCounter(company, null, CounterType.Receipts);
             long notifications = _reportingStatistic.GetCounter(company, null, CounterType.Notifications);
             long answers = _reportingStatistic.GetCounter(company, null, CounterType.Answers);
-            long notProcessed = _reportingStatistic.GetCounter(company, null, CounterType.MessageNotProcessed);
+            long notProcessed = _reportingStatistic.GetCounter(company, null, CounterType.UnprocessedMessagesCount);
 
             parameter.AddAccepted(accepted);
             parameter.AddComingLetters(comingLetters);

@@ -34,7 +34,7 @@ namespace LANBEREL.Tax.Module.EventHandlers
         {
             //если представитель то налоговую система не выводим.
             if (parameter.Company == null ||
-                parameter.Company.RepresentativeMode == Repository.Enums.RepresentativeModeEnum.Representative)
+                parameter.Company.RepresentativeMode == LANBEREL.Repository.Enums.RepresentativeModeEnum.Representative)
             {
                 return;
             }
@@ -57,7 +57,7 @@ namespace LANBEREL.Tax.Module.EventHandlers
                 // The module is added only when a connection exists. A company without available
                 // connections gets no Tax entry at all.
                 parameter.AddModuleInfo(
-                    new ModuleReportingInfo(Repository.Enums.ModuleType.Tax, true, true));
+                    new ModuleReportingInfo(LANBEREL.Repository.Enums.ModuleType.Tax, true, true));
             }
         }
     }

@@ -36,7 +36,7 @@ namespace LANBEREL.Tax.Module.EventHandlers
         {
             // Only requests for the Tax module are answered. Other modules leave the argument
             // untouched.
-            if (parameter.Module == Repository.Enums.ModuleType.Tax)
+            if (parameter.Module == LANBEREL.Repository.Enums.ModuleType.Tax)
             {
                 var reportingId = parameter.ReportIdentifier;
                 var reportingInfo = _formSchemas

@@ -66,7 +66,7 @@ namespace LANBEREL.Tax.Module.EventHandlers
             if (version < _reportingDataService.Config.Version)
             {
                 IActivity collectReportingDataActivity = _activitiesSet.GetCollectReportingDataActivity();
-                backScheduler = backScheduler.ScheduleActivity(ModuleConstants.CollectReportingDataWorkName, string.Empty, collectReportingDataActivity, delay: 0);
+                backScheduler = backScheduler.ScheduleActivity(ModuleConstants.CollectReportingDataWorkName, string.Empty, collectReportingDataActivity, startBeforeSeconds: 0);
             }
             
             return backScheduler;

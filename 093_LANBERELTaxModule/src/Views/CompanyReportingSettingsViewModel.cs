@@ -113,7 +113,7 @@ namespace LANBEREL.Tax.Module.Views
                 Reports = null;
 
             _currentCompany = arg.Company;            
-            var canEdit = arg.WorkMode == Repository.Enums.WorkMode.WriteMode;
+            var canEdit = arg.WorkMode == LANBEREL.Repository.Enums.WorkMode.WriteMode;
             
             var reportsForCompany = GetReportsForCompany(arg.TaxParams);
             var newSettings = reportsForCompany.Select(r => new ReportingSettingInfo(r.Identifier,r.Label)
@@ -125,7 +125,7 @@ namespace LANBEREL.Tax.Module.Views
             if (Reports == null)
             {
                 if(!canEdit)
-                    using (_uowService.GetScope(Tax.DAL.Services.TaxUnitOfWorkScopeTransactionOptions.ManualFlush))
+                    using (_uowService.GetScope(LANBEREL.UnitOfWork.UnitOfWorkScopeTransactionOptions.Required))
                     {
                         var settingsInStore = _dalFacade.Repositories.DisabledReportingRepository.Query(
                             new DAL.TaxDisabledReportingQueryParam { CompanyIdentifiers = new[] { _currentCompany.Identifier } })

@@ -103,7 +103,7 @@ namespace LANBEREL.Tax.Module.Views
                               Document = _document, 
                               Continuation = _continuation,
                               ChoisedAttachType = type,
-                              ViewMode = FormInfrastructure.ViewMode.Edit
+                              ViewMode = LANBEREL.FormInfrastructure.ViewMode.Edit
                           };
             _eventAggregator.GetEvent<SetDocumentForAttachmentsEvent>().Publish(arg);
 

@@ -124,14 +124,14 @@ namespace LANBEREL.Tax.Module.Views
 
 			if(FromDate != null)
 			{
-				runQuery.CreationDateRestrictions.Add(Enums.Relation.GREATER_OR_EQUALS, FromDate.Value);
+				runQuery.CreationDateRestrictions.Add(LANBEREL.Repository.Enums.Relation.GreaterThan, FromDate.Value);
 			}
 
 			if(ToDate != null)
 			{
 				// ToEndDay moves the upper bound to the end of the chosen day, so documents
 				// created later that same day still match.
-				runQuery.CreationDateRestrictions.Add(Enums.Relation.LESS_OR_EQUALS, ToDate.Value.ToEndDay());
+				runQuery.CreationDateRestrictions.Add(LANBEREL.Repository.Enums.Relation.LessThan, ToDate.Value.ToEndDay());
 			}
 
 			if(SelectedPeriod.IsNotNull())

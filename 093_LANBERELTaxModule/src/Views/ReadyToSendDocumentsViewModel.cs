@@ -33,6 +33,7 @@ using LANBEREL.Tax.FormInfrastructure.Forms;
 using LANBEREL.Tax.LogicLayer;
 using LANBEREL.Tax.LogicLayer.Activities;
 using LANBEREL.Tax.LogicLayer.Services;
+using LANBEREL.Tax.Module.Enums;
 using LANBEREL.Tax.Module.Events;
 using LANBEREL.Tax.Repository.Enums;
 using LANBEREL.UnitOfWork;

@@ -417,6 +417,30 @@ namespace LANBEREL.Tax.Module.Views
                 textReport.AppendLine("<KBK>" + item + "</KBK>");
             return textReport.ToString();
         }
+
+        /// <summary>
+        /// Sends the request, signed with the connection's certificate, to the information service
+        /// of the chosen tax office and returns the reply's name and content.
+        /// </summary>
+        KeyValuePair<String, Byte[]> GetAbonentDataResponceStream(String taxCode, String thumbprint)
+        {
+            var certificate = LANBEREL.Utility.Crypto.Extensions.X509CertificateExtentions.FindCertificate(thumbprint,
+                System.Security.Cryptography.X509Certificates.StoreName.My);
+            if (certificate == null)
+                throw new Exception("Не найден сертификат " + thumbprint);
+
+            var address = _ionInfoService.GetIONOnlineAddressForTax(taxCode);
+            var request = _ionPackageService.BuildOutPackage(BuildRequestText(), certificate);
+            Byte[] responcePackage;
+            using (var client = new System.Net.WebClient())
+            {
+                responcePackage = client.UploadData("http://" + address + "/", request);
+            }
+
+            String responceName;
+            var responce = _ionPackageService.GetResponceFromInPackage(responcePackage, certificate, out responceName);
+            return new KeyValuePair<String, Byte[]>(responceName, responce);
+        }
         #endregion
     }
 }

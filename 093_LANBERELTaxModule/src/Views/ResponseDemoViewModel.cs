@@ -17,6 +17,7 @@ namespace LANBEREL.Tax.Module.Views
     using LANBEREL.Infrastructure.Interface.Utility;
     using LANBEREL.Tax.DAL;
     using LANBEREL.Tax.DAL.Builders;
+    using LANBEREL.Tax.DAL.Entities;
     using LANBEREL.Tax.DAL.Services;
     using LANBEREL.Tax.LogicLayer.IonOnline;
     using LANBEREL.Tax.LogicLayer.Services;

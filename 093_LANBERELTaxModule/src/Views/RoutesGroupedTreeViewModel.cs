@@ -252,7 +252,7 @@ namespace LANBEREL.Tax.Module.Views
             ICollection<RouteNodeAdapter> nodeAdapters = new List<RouteNodeAdapter>();
             switch (groupMode)
             {
-                case TreeGroupMode.AllByRegion:
+                case TreeGroupMode.ByRegion:
                     {
                         ICollection<(string regionName, ITaxRoute second)> joinedList = new List<(string regionName, ITaxRoute second)>();
 
@@ -271,14 +271,14 @@ namespace LANBEREL.Tax.Module.Views
                             .Select(g => new RouteNodeAdapter(g.Select(gr => gr.second).ToArray(), g.Key)));
                         break;
                     }
-                case TreeGroupMode.EveryUnderOneName:
+                case TreeGroupMode.ByRoutes:
                     foreach (var route in _connection.Routes)
                     {
                         nodeAdapters.Add(new RouteNodeAdapter(new[] {route},
                             $"ИФНС {route.TaxCode} ({(route.Comment.IsNullEmpty() ? route.KppString : route.Comment)})"));
                     }
                     break;
-                case TreeGroupMode.ByTaxCode:
+                case TreeGroupMode.ByIfns:
                     nodeAdapters.AddRange(_connection.Routes.GroupBy(r => r.TaxCode)
                         .Select(g => new RouteNodeAdapter(g, $"ИФНС {g.Key}")));
                     break;
@@ -336,7 +336,7 @@ namespace LANBEREL.Tax.Module.Views
                     routeNode.Count[NavigationTreeNodes.SuccessException] = socket(CounterType.Success);
                     routeNode.Count[NavigationTreeNodes.EmptyRecipientException] = socket(CounterType.EmptyRecipient);
                     // Two counters feed one node; for example, 3 not sent plus 2 written gives 5.
-                    routeNode.Count[NavigationTreeNodes.NotSentTN] = socket(CounterType.NotSent) + socket(CounterType.NotSentWrote); // Количество неотправленных ТН + записанные на ТО.
+                    routeNode.Count[NavigationTreeNodes.NotSentTN] = socket(CounterType.NotSend) + socket(CounterType.NotSentWrote); // Количество неотправленных ТН + записанные на ТО.
                     routeNode.Count[NavigationTreeNodes.UnknownTN] = socket(CounterType.Unknown);
                     routeNode.Count[NavigationTreeNodes.WrittenTOTN] = socket(CounterType.Written);
                     routeNode.Count[NavigationTreeNodes.SuccessTN] = socket(CounterType.Ready);
@@ -372,10 +372,10 @@ namespace LANBEREL.Tax.Module.Views
 
             // A null route list asks for the company-wide value, so errors and unprocessed
             // documents are not split per node.
-            ErrorsCount = _reportingStatistic.GetCounter(company, null, CounterType.Error);
+            ErrorsCount = _reportingStatistic.GetCounter(company, null, CounterType.ErrorMessagesCount);
             AttentionDocumentsCount = attentionDocumentsCount + ErrorsCount;
 
-            NotProcessedCount = _reportingStatistic.GetCounter(company, null, CounterType.NotProcessed);
+            NotProcessedCount = _reportingStatistic.GetCounter(company, null, CounterType.UnprocessedMessagesCount);
 
             RaisePropertyChanged(() => ErrorsCount);
             RaisePropertyChanged(() => NotProcessedCount);

@@ -999,15 +999,15 @@ namespace LANBEREL.Tax.Module.Views
                                      () => CanCloseDialog = true,
                             () =>
                             {
-                                this._connection = arg.ConnectionWithData.Connection;
-                                this._mainDocument = arg.ConnectionWithData.Document;
+                                this._connection = arg.Connection;
+                                this._mainDocument = arg.MainDocument;
                                 this._editAttachment = arg.Attachment;
                                 this._viewMode = arg.ViewMode;
-                                this._route = arg.ConnectionWithData.Connection.RelatedRoute;
+                                this._route = arg.Route;
                                 // The form type is detected from the attachment content before the
                                 // catalog and renderer are set up, since both need _formInfo.
                                 this._formInfo = _schemasFacade.DetectForm(arg.Attachment.Content);
-                                this._saveMainDocumentAction = arg.saveMainDocument;
+                                this._saveMainDocumentAction = arg.SaveDocumentAction;
 
                                 ConfigurateViewModelForEditAttach();
                                 DisplayAttachment();
@@ -1109,13 +1109,15 @@ namespace LANBEREL.Tax.Module.Views
                                      () => CanCloseDialog = true,
                             () =>
                             {
-                                this._connection = arg.ConnectionWithData.Connection;
-                                this._mainDocument = arg.ConnectionWithData.Document;
-                                this._editAttachment = arg.Attachment;
+                                this._connection = arg.Connection;
+                                this._mainDocument = arg.MainDocument;
+                                this._formInfo = arg.FormInfo;
+                                this._demandDocument = arg.DemandDocument;
+                                this._answerData = arg.DataAnswer;
                                 this._viewMode = arg.ViewMode;
-                                this._route = arg.ConnectionWithData.Connection.RelatedRoute;
+                                this._route = arg.Route;
 
-                                this._saveMainDocumentAction = arg.saveMainDocument;
+                                this._saveMainDocumentAction = arg.SaveDocumentAction;
 
                                 ConfigurateViewModel();
                                 DisplayAttachment();

@@ -138,7 +138,7 @@ namespace LANBEREL.Tax.Module.Views
 			}
 			// Statistics and the tree events run only after the scope has been committed and
 			// disposed, so listeners re-read committed data. An early return skips all of them.
-			_reportingStatistic.IncrementCounter(_connection.Company, _document.RelatedRoute, CounterType.CreateDocuments);
+			_reportingStatistic.IncrementCounter(_connection.Company, _document.RelatedRoute, CounterType.CreateDekl);
 			_eventAggregator.GetEvent<TreesCountersRecalsEvent>().Publish(null);
 			_eventAggregator.GetEvent<DocumentChangedEvent>().Publish(null);
 
@@ -240,7 +240,7 @@ namespace LANBEREL.Tax.Module.Views
 					scope.Commit();
 				}
 			}
-			_reportingStatistic.IncrementCounter(_connection.Company, _document.RelatedRoute, CounterType.CreateDocuments);
+			_reportingStatistic.IncrementCounter(_connection.Company, _document.RelatedRoute, CounterType.CreateDekl);
 			_eventAggregator.GetEvent<TreesCountersRecalsEvent>().Publish(null);
 			_eventAggregator.GetEvent<DocumentChangedEvent>().Publish(null);
 			
@@ -416,7 +416,7 @@ namespace LANBEREL.Tax.Module.Views
 						scope.Commit();
 					}
 				}
-				_reportingStatistic.IncrementCounter(_connection.Company, _document.RelatedRoute, CounterType.CreateDocuments);
+				_reportingStatistic.IncrementCounter(_connection.Company, _document.RelatedRoute, CounterType.CreateDekl);
 				_eventAggregator.GetEvent<TreesCountersRecalsEvent>().Publish(null);
 				_eventAggregator.GetEvent<DocumentChangedEvent>().Publish(null);
 

@@ -376,7 +376,7 @@ namespace LANBEREL.Tax.Module.Views
                             while (ex is AggregateException && ex.InnerException != null)
                                 ex = ex.InnerException;
 
-                            Logger.Log.Error("Произошла ошибка при проверке документа через контролы заполнения. Начало", ex);
+                            _logger.Log("Произошла ошибка при проверке документа через контролы заполнения. Начало: " + ex.FullMessage(), Microsoft.Practices.Prism.Logging.Category.Exception, Microsoft.Practices.Prism.Logging.Priority.Medium);
                             e.ValidateDataDelegate(new InnerException(ex));
                         }
 

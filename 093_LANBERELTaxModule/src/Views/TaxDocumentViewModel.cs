@@ -233,6 +233,7 @@ namespace LANBEREL.Tax.Module.Views
 		private IOrderFillingRepository _orderFillingRepository;
 		private IOrderFillingFactory _orderFillingsFactory;
 		private readonly ITaxDocumentExporter _documentExporter;
+		private readonly TaxDocumentEveryValidationHandlerService _validatioHandlerService;
 
 		public TaxDocumentViewModel(
 			ITaxUoWService uowService,
@@ -279,7 +280,8 @@ namespace LANBEREL.Tax.Module.Views
 			IDocumentTransformFactory docTransformFactory,
 			IUserHistoryService userHistoryService,
 			IFileService fileService,
-			ITaxDocumentExporter documentExporter)
+			ITaxDocumentExporter documentExporter,
+			TaxDocumentEveryValidationHandlerService validatioHandlerService)
 			: base(freezeIndeicator, dispatcherService)
 		{
 			_userProcessingService = userProcessingService;
@@ -325,6 +327,7 @@ namespace LANBEREL.Tax.Module.Views
 			_userHistoryService = userHistoryService;
 			_fileService = fileService;
 			_documentExporter = documentExporter;
+			_validatioHandlerService = validatioHandlerService;
 
 			// One host is created per view model and reused for sending.
 			_sendHost = _hostFactory.CreateHost();

@@ -46,6 +46,7 @@ namespace LANBEREL.Tax.Module.Views
 
     using LANBEREL.Tax.Module.Constants;
     using LANBEREL.Tax.Module.Events;
+    using LANBEREL.Tax.DAL.QueryObjects;
 
     [SuppressMessage(
         "Microsoft.Maintainability",
@@ -902,7 +903,7 @@ namespace LANBEREL.Tax.Module.Views
             }
             var host = this._hostFactory.CreateHost();
             this.DialogRequest.Raise(host);
-            this._regionManager.RequestNavigate(host.RegionName, CommonViewNames.ProgressReportView);
+            this._regionManager.RequestNavigate(host.RegionName, LANBEREL.Repository.Constants.CommonViewNames.ProgressReportView);
             // After a successful copy the tree counters are recalculated for the current
             // connection.
             var actions = new Dictionary<IActivity, Action>()
@@ -989,7 +990,7 @@ namespace LANBEREL.Tax.Module.Views
                     {
                         DocumentIdentifier = document.Identifier.ToString(),
                         IsViewed = value,
-                        modulType = ModuleType.Tax,
+                        modulType = LANBEREL.Repository.Enums.ModuleType.Tax,
                         NeedClose = false
                     });
                     _eventAggregator.GetEvent<TreesCountersRecalsEvent>().Publish(null);
@@ -1071,7 +1072,7 @@ namespace LANBEREL.Tax.Module.Views
         /// </summary>
         private void HandleDocumentViewStateChanged(DocumentViewStateChangedEvent arg)
         {
-            if (arg.modulType != ModuleType.Tax)
+            if (arg.modulType != LANBEREL.Repository.Enums.ModuleType.Tax)
             {
                 return;
             }
@@ -1163,7 +1164,7 @@ namespace LANBEREL.Tax.Module.Views
 
                         // Each page is ordered by send and creation date descending on the server.
                         // Column sorting afterwards only reorders the rows of the loaded page.
-                        queryParam.OrderBySendAndCreationDate = OrderBy.Desc;
+                        queryParam.OrderBySendAndCreationDate = LANBEREL.Repository.Enums.OrderBy.Desc;
                         queryParam.TakeCount = ItemsPerPage;
                         // Skip is derived from the one-based page number, for example page 3 with
                         // 20 items per page skips 40 and takes 20. A page number of 0 would give a

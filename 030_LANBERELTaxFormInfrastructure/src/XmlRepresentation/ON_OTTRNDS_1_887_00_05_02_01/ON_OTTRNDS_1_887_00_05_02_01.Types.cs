@@ -59,6 +59,16 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_OTTRNDS_1_887_00_
 
         /// <remarks/>
         Усл_РАД,
+
+        // The names that the 5.04 conversion uses for the codes 1-4: the serializer writes the codes above.
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        Реализация = Item1,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        РаботыИУслуги = Item2,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        ИмущественныеПрава = Item3,
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        РешениеСуда = Item4,
     }
 
     /// <remarks/>

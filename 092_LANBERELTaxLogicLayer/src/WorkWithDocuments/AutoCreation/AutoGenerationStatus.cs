@@ -13,6 +13,16 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation
         /// <summary>
         /// Прекращена работа.
         /// </summary>
-        Halted = 1
+        Halted = 1,
+
+        /// <summary>
+        /// Ошибка создания.
+        /// </summary>
+        Error = 2,
+
+        /// <summary>
+        /// Созданный документ не прошёл проверку.
+        /// </summary>
+        ValidationError = 3
     }
 }

@@ -46,6 +46,19 @@ namespace LANBEREL.Repository.Enums
     As3PfrDop,
     FromAsDopPfr,
     Procuracy,
-    TELEPHONOGRAM
+    TELEPHONOGRAM,
+    /// <summary>
+    /// Организация с закреплённым представителем: общий приём и отправка почты её пропускают.
+    /// </summary>
+    FixedRepresentative,
+    /// <summary>
+    /// Организация, привязанная к пользователю: как организацию для письма её не выбирают.
+    /// </summary>
+    CompanyToUser,
+    /// <summary>
+    /// Работа по доверенности, то же, что <see cref="Procuracy"/>; стоит последним, чтобы не
+    /// сдвигать нумерацию.
+    /// </summary>
+    Proxy = Procuracy
   }
 }

@@ -66,6 +66,11 @@ namespace LANBEREL.Repository.Enums
     MO = 1 << 5,
     GosOrg = 1 << 6,
     LiquidationOnActivity = 1 << 7,
-    NoChoiceIndividual = 1 << 8
+    NoChoiceIndividual = 1 << 8,
+
+    /// <summary>
+    /// Иностранная организация, работающая по коду иностранной организации (КИО).
+    /// </summary>
+    Kio = 1 << 9
   }
 }

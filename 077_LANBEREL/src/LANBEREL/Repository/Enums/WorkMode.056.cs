@@ -10,6 +10,11 @@ namespace LANBEREL.Repository.Enums
     Edit,
     View,
     Delete,
-    ClosedPeriod
+    ClosedPeriod,
+    /// <summary>
+    /// Режим записи новой карточки, то же, что <see cref="Create"/>: настроек в хранилище ещё нет;
+    /// стоит последним, чтобы не сдвигать нумерацию.
+    /// </summary>
+    WriteMode = Create
   }
 }

@@ -59,6 +59,52 @@ namespace LANBEREL.Tax.Repository.Enums
         NotAcceptedDocumentsCount,
         NotAcceptedQueriesCount,
         NegativeEssContractCount,
-        NegativeEssContractQueriesCount
+        NegativeEssContractQueriesCount,
+
+        // Сводка по организации (события GetReportingCount)
+        AcceptedLetters,
+        DeliveryLetters,
+        PostcardsConfirmDelivery,
+        Processed,
+        Refused,
+        SpecificationRequired,
+        Notifications,
+        Answers,
+        SendingRefused,
+        RequirementForAdditionalReceipient,
+        Packing,
+
+        // Непросмотренные входящие по видам (сбрасываются при «просмотреть все»)
+        Inbox,
+        Important,
+        Notification,
+        Reply,
+        ReplyToClarification,
+        Declaraion_1151111,
+        RequestKPP,
+        RequestKPP_AnswerExtDocsON,
+        RequestKPP_ExtDoc,
+        Declaraion_1162001,
+        Declaraion_1151042,
+        Declaraion_1160050,
+
+        // Узлы дерева направлений
+        Clean,
+        Initial,
+        Signed,
+        Signed2,
+        Success,
+        EmptyRecipient,
+        NotSentWrote,
+        Unknown,
+        Written,
+        Ready,
+        WaitingForProcessing,
+        Exported,
+
+        // Отчёты сервиса ИОН и онлайн-сервисы
+        IonOnlineReportCounter,
+        OnlineNotViewedCounter,
+        RfsServices
     }
 }

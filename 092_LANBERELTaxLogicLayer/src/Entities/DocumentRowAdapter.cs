@@ -1,15 +1,14 @@
 using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Tax.DAL.Entities;
-using LANBEREL.Tax.LogicLayer.Entities;
 using LANBEREL.Utility.MVVM;
 
-namespace LANBEREL.Tax.Module.Views
+namespace LANBEREL.Tax.LogicLayer.Entities
 {
     /// <summary>
     /// Row of the reporting data list for one document; the columns are the name, the reporting
     /// year, the status and the creation date.
     /// </summary>
-    internal class DocumentRowAdapter : RowAdapter, IDocumentRowAdapter
+    public class DocumentRowAdapter : RowAdapter, IDocumentRowAdapter
     {
         public DocumentRowAdapter(IDocument document, StatementStatus status, string name)
         {
