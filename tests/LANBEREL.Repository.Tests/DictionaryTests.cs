@@ -41,6 +41,14 @@ namespace LANBEREL.Repository.Tests
         }
 
         [Fact]
+        public void AFormNameIsLookedUpByItsKnd()
+        {
+            Assert.Equal("Налоговая декларация по налогу на прибыль организаций", FormInfrastructure.Dictionary.NameByKnd("1151006"));
+            Assert.Equal("Запрос налогоплательщика", FormInfrastructure.Dictionary.NameByKndAndVersion("1166101", 5.04m));
+            Assert.Equal("", FormInfrastructure.Dictionary.NameByKnd("1999999"));
+        }
+
+        [Fact]
         public void ShippedPribevioDocCodesAndLicenseTypesLoad()
         {
             var docCodes = NewService().GetDictionaryByName("IdentyDocCodePRIBEVIO.xml");

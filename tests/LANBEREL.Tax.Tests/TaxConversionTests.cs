@@ -23,7 +23,7 @@ namespace LANBEREL.Tax.Tests
             return new MemoryStream(Encoding.UTF8.GetBytes(xml));
         }
 
-        [Fact(Skip = "030: the demand formats (ON_TRNDS_1_888_00_05_0x_01) declare enums without members, so XmlSerializer refuses them")]
+        [Fact]
         public void DemandForExplanations_IsConvertedIntoItsAnswer()
         {
             var conversion = new XMLConversionFactory().GetTrndsToOttrndsConversion(new DocumentEntity(false, null) { Version = 5.01m });
@@ -38,7 +38,7 @@ namespace LANBEREL.Tax.Tests
             Assert.Equal("01.02.2021", answer.Root.Element("Документ").Attribute("ДатаДок").Value);
             var row = answer.Descendants().Single(e => (string)e.Attribute("НомСчФ") == "17");
             Assert.Equal("120", (string)row.Attribute("СтоимТовСНалВс"));
-            Assert.Equal("7709876543", (string)row.Descendants().Single().Attribute("ИННЮЛ"));
+            Assert.Equal("7709876543", (string)row.Descendants("СведЮЛ").Single().Attribute("ИННЮЛ"));
         }
 
         [Fact]

@@ -71,6 +71,7 @@ namespace LANBEREL.Tax.Tests
             _search.Setup(s => s.GetParamValue(It.IsAny<string>(), TaxParamNames.Knd)).Returns("1151001");
             _search.Setup(s => s.GetParamValue(It.IsAny<string>(), TaxParamNames.Inn)).Returns("7701234567");
             _search.Setup(s => s.GetParamValue(It.IsAny<string>(), TaxParamNames.Kpp)).Returns("770101001");
+            _search.Setup(s => s.GetParamValue(It.IsAny<string>(), TaxParamNames.Version)).Returns("5.08");
             _search.Setup(s => s.GetParamValue(It.IsAny<Stream>(), TaxParamNames.KND)).Returns("1151001");
             _search.Setup(s => s.GetParamValue(It.IsAny<Stream>(), TaxParamNames.FormVersion)).Returns("5.08");
             _search.Setup(s => s.GetParamValue(It.IsAny<Stream>(), TaxParamNames.Year)).Returns("2021");
@@ -127,7 +128,7 @@ namespace LANBEREL.Tax.Tests
             return XDocument.Load(_document.Content).Root.Attribute("ИдФайл").Value;
         }
 
-        [Fact(Skip = "020 lacks the KND dictionary (Dictionaries/KND.xml): Dictionary.NameByKnd throws, so CanDocImportActivity refuses every declaration")]
+        [Fact]
         public void XmlDeclaration_IsImportedThroughTheImportActivity()
         {
             CanDocImportActivity check;

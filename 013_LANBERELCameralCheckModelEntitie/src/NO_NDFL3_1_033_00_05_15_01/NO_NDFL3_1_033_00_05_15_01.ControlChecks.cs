@@ -26,7 +26,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_15_01
         public ФайлДокументНДФЛ3НалБазаРасчНалПУ РасчНалПУ { get; set; }
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public ФайлДокументНДФЛ3НалБазаВидДоход ВидДоход { get; set; }
+        public string ВидДоход { get; set; }
 
         public ФайлДокументНДФЛ3НалБазаРасчНалБаза РасчНалБаза { get; set; }
 
@@ -38,7 +38,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_15_01
     public class ФайлДокументНДФЛ3ДоходИстРФ
     {
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public ФайлДокументНДФЛ3ДоходИстРФВидДоход ВидДоход { get; set; }
+        public string ВидДоход { get; set; }
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public decimal Доход { get; set; }
@@ -168,11 +168,6 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_15_01
     }
 
     [XmlType(AnonymousType = true)]
-    public enum ФайлДокументНДФЛ3НалБазаВидДоход
-    {
-    }
-
-    [XmlType(AnonymousType = true)]
     public class ФайлДокументНДФЛ3НалБазаРасчНалБаза
     {
         [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -195,11 +190,6 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_15_01
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public decimal НалБаза { get; set; }
-    }
-
-    [XmlType(AnonymousType = true)]
-    public enum ФайлДокументНДФЛ3ДоходИстРФВидДоход
-    {
     }
 
     [XmlType(AnonymousType = true)]

@@ -18,12 +18,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL6_2_1_231_00_05_01_01
         public ФайлДокументНДФЛ62 НДФЛ62 { get; set; }
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public ФайлДокументПериод Период { get; set; }
-    }
-
-    [XmlType(AnonymousType = true)]
-    public enum ФайлДокументПериод
-    {
+        public string Период { get; set; }
     }
 
 }

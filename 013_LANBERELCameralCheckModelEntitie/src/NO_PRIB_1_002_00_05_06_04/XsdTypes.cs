@@ -13,6 +13,17 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_06_04
 
     public enum РаспрНалСубРФТипОбязУплНалОП
     {
+        // Codes of the format, carried as they are (single-digit codes).
+        [System.Xml.Serialization.XmlEnumAttribute("0")] Item0,
+        [System.Xml.Serialization.XmlEnumAttribute("1")] Item1,
+        [System.Xml.Serialization.XmlEnumAttribute("2")] Item2,
+        [System.Xml.Serialization.XmlEnumAttribute("3")] Item3,
+        [System.Xml.Serialization.XmlEnumAttribute("4")] Item4,
+        [System.Xml.Serialization.XmlEnumAttribute("5")] Item5,
+        [System.Xml.Serialization.XmlEnumAttribute("6")] Item6,
+        [System.Xml.Serialization.XmlEnumAttribute("7")] Item7,
+        [System.Xml.Serialization.XmlEnumAttribute("8")] Item8,
+        [System.Xml.Serialization.XmlEnumAttribute("9")] Item9,
     }
 
     public class СумВычТип
@@ -61,6 +72,17 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_06_04
 
     public enum ФайлДокументПрибыльРасчНалРасхРеалВнеРеалТипНП
     {
+        // Codes of the format, carried as they are (single-digit codes).
+        [System.Xml.Serialization.XmlEnumAttribute("0")] Item0,
+        [System.Xml.Serialization.XmlEnumAttribute("1")] Item1,
+        [System.Xml.Serialization.XmlEnumAttribute("2")] Item2,
+        [System.Xml.Serialization.XmlEnumAttribute("3")] Item3,
+        [System.Xml.Serialization.XmlEnumAttribute("4")] Item4,
+        [System.Xml.Serialization.XmlEnumAttribute("5")] Item5,
+        [System.Xml.Serialization.XmlEnumAttribute("6")] Item6,
+        [System.Xml.Serialization.XmlEnumAttribute("7")] Item7,
+        [System.Xml.Serialization.XmlEnumAttribute("8")] Item8,
+        [System.Xml.Serialization.XmlEnumAttribute("9")] Item9,
     }
 
     public class ФайлДокументПрибыльРасчНалРасчРасхОперВыручРеалПТ
@@ -73,6 +95,17 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_06_04
 
     public enum ФайлДокументПрибыльРасчНалРасчРасхОперТипНП
     {
+        // Codes of the format, carried as they are (single-digit codes).
+        [System.Xml.Serialization.XmlEnumAttribute("0")] Item0,
+        [System.Xml.Serialization.XmlEnumAttribute("1")] Item1,
+        [System.Xml.Serialization.XmlEnumAttribute("2")] Item2,
+        [System.Xml.Serialization.XmlEnumAttribute("3")] Item3,
+        [System.Xml.Serialization.XmlEnumAttribute("4")] Item4,
+        [System.Xml.Serialization.XmlEnumAttribute("5")] Item5,
+        [System.Xml.Serialization.XmlEnumAttribute("6")] Item6,
+        [System.Xml.Serialization.XmlEnumAttribute("7")] Item7,
+        [System.Xml.Serialization.XmlEnumAttribute("8")] Item8,
+        [System.Xml.Serialization.XmlEnumAttribute("9")] Item9,
     }
 
     public class ФайлДокументПрибыльРасчНалРасчРасхОперУбытРеалПТ1
@@ -97,5 +130,16 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_06_04
 
     public enum ФайлДокументПрибыльСведДохФЛФЛПолучДохСтатусНП
     {
+        // Codes of the format, carried as they are (single-digit codes).
+        [System.Xml.Serialization.XmlEnumAttribute("0")] Item0,
+        [System.Xml.Serialization.XmlEnumAttribute("1")] Item1,
+        [System.Xml.Serialization.XmlEnumAttribute("2")] Item2,
+        [System.Xml.Serialization.XmlEnumAttribute("3")] Item3,
+        [System.Xml.Serialization.XmlEnumAttribute("4")] Item4,
+        [System.Xml.Serialization.XmlEnumAttribute("5")] Item5,
+        [System.Xml.Serialization.XmlEnumAttribute("6")] Item6,
+        [System.Xml.Serialization.XmlEnumAttribute("7")] Item7,
+        [System.Xml.Serialization.XmlEnumAttribute("8")] Item8,
+        [System.Xml.Serialization.XmlEnumAttribute("9")] Item9,
     }
 }

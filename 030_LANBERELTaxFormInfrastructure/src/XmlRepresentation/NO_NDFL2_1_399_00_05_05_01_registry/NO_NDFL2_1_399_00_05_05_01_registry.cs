@@ -46,6 +46,10 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NO_NDFL2_1_399_00_05
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public enum ФайлКНД {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1151078")]
+        Item1151078,
     }
     
     /// <remarks/>

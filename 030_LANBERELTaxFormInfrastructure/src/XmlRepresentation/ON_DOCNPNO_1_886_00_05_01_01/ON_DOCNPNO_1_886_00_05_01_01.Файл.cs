@@ -38,6 +38,10 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_DOCNPNO_1_886_00_
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public enum ФайлДокументКНД {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1184002")]
+        Item1184002,
     }
     
     /// <remarks/>

@@ -38,6 +38,10 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_OPDOCNO_1_912_01_
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public enum ФайлДокументКНД {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1165034")]
+        Item1165034,
     }
     
     /// <remarks/>

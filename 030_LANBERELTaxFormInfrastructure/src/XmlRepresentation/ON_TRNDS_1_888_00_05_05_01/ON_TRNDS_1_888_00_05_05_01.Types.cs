@@ -6,6 +6,11 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_TRNDS_1_888_00_05
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public enum ПериодЗапТипПериодСв {
+        // Tax period codes of the VAT forms (the list the VAT registry formats of this part carry).
+        [XmlEnum("01")] Item01, [XmlEnum("02")] Item02, [XmlEnum("03")] Item03, [XmlEnum("04")] Item04, [XmlEnum("05")] Item05, [XmlEnum("06")] Item06, [XmlEnum("07")] Item07, [XmlEnum("08")] Item08, [XmlEnum("09")] Item09, [XmlEnum("10")] Item10,
+        [XmlEnum("11")] Item11, [XmlEnum("12")] Item12, [XmlEnum("21")] Item21, [XmlEnum("22")] Item22, [XmlEnum("23")] Item23, [XmlEnum("24")] Item24, [XmlEnum("51")] Item51, [XmlEnum("54")] Item54, [XmlEnum("55")] Item55, [XmlEnum("56")] Item56,
+        [XmlEnum("71")] Item71, [XmlEnum("72")] Item72, [XmlEnum("73")] Item73, [XmlEnum("74")] Item74, [XmlEnum("75")] Item75, [XmlEnum("76")] Item76, [XmlEnum("77")] Item77, [XmlEnum("78")] Item78, [XmlEnum("79")] Item79, [XmlEnum("80")] Item80,
+        [XmlEnum("81")] Item81, [XmlEnum("82")] Item82,
     }
 
     /// <remarks/>
@@ -31,6 +36,8 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_TRNDS_1_888_00_05
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public enum СпрКодОшТипКодОш {
+        // Error codes of the demand's reference list, carried as they are.
+        [XmlEnum("1")] Item1, [XmlEnum("2")] Item2, [XmlEnum("3")] Item3, [XmlEnum("4")] Item4, [XmlEnum("5")] Item5, [XmlEnum("6")] Item6, [XmlEnum("7")] Item7, [XmlEnum("8")] Item8, [XmlEnum("9")] Item9,
     }
 
     /// <remarks/>
@@ -38,6 +45,8 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_TRNDS_1_888_00_05
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public enum ФайлДокументКНД {
+        // The form code of the demand.
+        [XmlEnum("1160070")] Item1160070,
     }
 
     /// <remarks/>
@@ -45,6 +54,11 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_TRNDS_1_888_00_05
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public enum ФайлДокументПериод {
+        // Tax period codes of the VAT forms (the list the VAT registry formats of this part carry).
+        [XmlEnum("01")] Item01, [XmlEnum("02")] Item02, [XmlEnum("03")] Item03, [XmlEnum("04")] Item04, [XmlEnum("05")] Item05, [XmlEnum("06")] Item06, [XmlEnum("07")] Item07, [XmlEnum("08")] Item08, [XmlEnum("09")] Item09, [XmlEnum("10")] Item10,
+        [XmlEnum("11")] Item11, [XmlEnum("12")] Item12, [XmlEnum("21")] Item21, [XmlEnum("22")] Item22, [XmlEnum("23")] Item23, [XmlEnum("24")] Item24, [XmlEnum("51")] Item51, [XmlEnum("54")] Item54, [XmlEnum("55")] Item55, [XmlEnum("56")] Item56,
+        [XmlEnum("71")] Item71, [XmlEnum("72")] Item72, [XmlEnum("73")] Item73, [XmlEnum("74")] Item74, [XmlEnum("75")] Item75, [XmlEnum("76")] Item76, [XmlEnum("77")] Item77, [XmlEnum("78")] Item78, [XmlEnum("79")] Item79, [XmlEnum("80")] Item80,
+        [XmlEnum("81")] Item81, [XmlEnum("82")] Item82,
     }
 
     /// <remarks/>

@@ -43,6 +43,10 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.ON_UVNPDUS_1_918_01_
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public enum ФайлДокументКНД {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1125045")]
+        Item1125045,
     }
     
     /// <remarks/>

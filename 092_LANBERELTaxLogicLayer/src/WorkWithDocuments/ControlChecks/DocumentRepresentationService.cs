@@ -82,13 +82,16 @@ namespace LANBEREL.CameralCheckModel.Services
         }
 
         /// <summary>
-        /// Корень формата: класс "Файл" или класс с именем формата, помеченный XmlRoot("Файл")
+        /// Корень формата: класс "Файл" или класс с именем формата, помеченный XmlRoot("Файл");
+        /// класс с именем формата ищется и в других пространствах LANBEREL.CameralCheckModel.Entities.*
+        /// (например, NO_USN.NO_USN_1_030_00_05_05_01)
         /// </summary>
         private static Type FindRepresentationType(string formatName)
         {
             var assembly = typeof(IDeclarationInfo).Assembly;
             var ns = EntitiesNamespace + formatName;
-            return assembly.GetType(ns + ".Файл") ?? assembly.GetType(ns + "." + formatName);
+            return assembly.GetType(ns + ".Файл") ?? assembly.GetType(ns + "." + formatName)
+                ?? assembly.GetTypes().FirstOrDefault(t => t.Name == formatName && t.Namespace != null && t.Namespace.StartsWith(EntitiesNamespace, StringComparison.Ordinal));
         }
 
         private class DeclarationInfo : IDeclarationInfo

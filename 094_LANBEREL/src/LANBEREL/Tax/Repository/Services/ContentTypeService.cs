@@ -27,12 +27,8 @@ namespace LANBEREL.Tax.Repository.Services
             foreach (var type in cTypes)
             {
                 var extensions = ExtensionsByContentType(type).ToArray();
-                // This join prefixes "*." on every step, so it yields correct patterns only for
-                // two extensions; three would prefix the first item again. A type with no
-                // extensions makes Aggregate throw InvalidOperationException.
-                filterValue = extensions.Count() == 1 ?
-                    "*." + extensions[0] :
-                    extensions.Aggregate((s1, s2) => "*." + s1 + ";*." + s2);
+                // A type with no extensions makes Aggregate throw InvalidOperationException.
+                filterValue = "*." + extensions.Aggregate((s1, s2) => s1 + ";*." + s2);
 
                 // A separator is added only after the first pattern so the combined filter has no
                 // leading semicolon.
@@ -63,9 +59,7 @@ namespace LANBEREL.Tax.Repository.Services
             foreach (var contentType in contentTypes)
             {
                 var extensions = ExtensionsByContentType(contentType).ToArray();
-                filterValue = extensions.Count() == 1 ?
-                    "*." + extensions[0] :
-                    extensions.Aggregate((s1, s2) => "*." + s1 + ";*." + s2);
+                filterValue = "*." + extensions.Aggregate((s1, s2) => s1 + ";*." + s2);
 
                 __fullFilter += __fullFilter.Length > 0 ? ";" : "";
                 __fullFilter += filterValue;
@@ -129,6 +123,18 @@ namespace LANBEREL.Tax.Repository.Services
                     break;
                 case ContentType.Sgn:
                     lst.Add("sgn");
+                    break;
+                // A scan or photo of a document: the files the scan pickers offer.
+                case ContentType.Image:
+                case ContentType.Scan:
+                    lst.AddRange(new[] { "pdf", "png", "jpg", "jpeg", "tif", "tiff" });
+                    break;
+                case ContentType.Photo:
+                    lst.AddRange(new[] { "jpg", "jpeg", "png" });
+                    break;
+                case ContentType.OutgoingDocument:
+                case ContentType.IncomingDocument:
+                    lst.AddRange(new[] { "pdf", "doc", "docx", "rtf" });
                     break;
             }
 
