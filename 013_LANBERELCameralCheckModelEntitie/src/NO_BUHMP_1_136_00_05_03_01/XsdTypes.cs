@@ -38,10 +38,16 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_BUHMP_1_136_00_05_03_01
 
     public enum ФайлДокументКНД
     {
+        // Form codes of the simplified accounting report: the one filed in this format and the one the analysis reads through it.
+        [System.Xml.Serialization.XmlEnumAttribute("0710096")] Item0710096,
+        [System.Xml.Serialization.XmlEnumAttribute("0710098")] Item0710098,
     }
 
     public enum ФайлДокументОКЕИ
     {
+        // Units of the sums: thousands or millions of roubles.
+        [System.Xml.Serialization.XmlEnumAttribute("384")] Item384,
+        [System.Xml.Serialization.XmlEnumAttribute("385")] Item385,
     }
 
     public class ФайлДокументОтчетИзмКап
@@ -50,6 +56,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_BUHMP_1_136_00_05_03_01
 
     public enum ФайлДокументПериод
     {
+        // The code of the reporting period: the year.
+        [System.Xml.Serialization.XmlEnumAttribute("34")] Item34,
     }
 
     public class ФайлДокументПодписант

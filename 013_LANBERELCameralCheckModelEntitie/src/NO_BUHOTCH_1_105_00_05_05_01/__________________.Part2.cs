@@ -24,7 +24,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_BUHOTCH_1_105_00_05_05_01
 
         private ОПТип _остатКонОтч ;
 
-        private ФайлДокументЦелИспОКУД _оКУД ;
+        private string _оКУД ;
 
         public ФайлДокументЦелИсп()
         {
@@ -88,7 +88,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_BUHOTCH_1_105_00_05_05_01
         
         /// <remarks/>
         [XmlAttributeAttribute()]
-        public ФайлДокументЦелИспОКУД ОКУД 
+        public string ОКУД 
         {
             get 
             {

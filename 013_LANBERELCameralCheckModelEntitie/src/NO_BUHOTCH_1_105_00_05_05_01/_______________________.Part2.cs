@@ -16,7 +16,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_BUHOTCH_1_105_00_05_05_01 {
         private ОПТип _остНачОтч;
         private ОПТип _остКонОтч;
         private ОПТип _влИзмКурс;
-        private ФайлДокументДвижениеДенОКУД _оКУД;
+        private string _оКУД;
         
         public ФайлДокументДвижениеДен() {
             this._влИзмКурс = new ОПТип();
@@ -92,7 +92,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_BUHOTCH_1_105_00_05_05_01 {
         }
         
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public ФайлДокументДвижениеДенОКУД ОКУД {
+        public string ОКУД {
             get {
                 return this._оКУД;
             }

@@ -10,6 +10,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDPI_1_010_00_05_04_02_1
 
     public enum ФайлДокументКНД
     {
+        // The form code of the mineral extraction tax return.
+        [System.Xml.Serialization.XmlEnumAttribute("1151054")] Item1151054,
     }
 
     public class ФайлДокументНДПИ
@@ -437,10 +439,27 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDPI_1_010_00_05_04_02_1
 
     public enum ФайлДокументПериод
     {
+        // The tax period is a month: codes of the months.
+        [System.Xml.Serialization.XmlEnumAttribute("01")] Item01,
+        [System.Xml.Serialization.XmlEnumAttribute("02")] Item02,
+        [System.Xml.Serialization.XmlEnumAttribute("03")] Item03,
+        [System.Xml.Serialization.XmlEnumAttribute("04")] Item04,
+        [System.Xml.Serialization.XmlEnumAttribute("05")] Item05,
+        [System.Xml.Serialization.XmlEnumAttribute("06")] Item06,
+        [System.Xml.Serialization.XmlEnumAttribute("07")] Item07,
+        [System.Xml.Serialization.XmlEnumAttribute("08")] Item08,
+        [System.Xml.Serialization.XmlEnumAttribute("09")] Item09,
+        [System.Xml.Serialization.XmlEnumAttribute("10")] Item10,
+        [System.Xml.Serialization.XmlEnumAttribute("11")] Item11,
+        [System.Xml.Serialization.XmlEnumAttribute("12")] Item12,
     }
 
     public enum ФайлДокументПоМесту
     {
+        // Codes of the place of filing: the entrepreneur's residence, the largest taxpayer's registration, the organisation's location.
+        [System.Xml.Serialization.XmlEnumAttribute("120")] Item120,
+        [System.Xml.Serialization.XmlEnumAttribute("213")] Item213,
+        [System.Xml.Serialization.XmlEnumAttribute("214")] Item214,
     }
 
     public class ФайлДокументПодписант
@@ -449,5 +468,12 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDPI_1_010_00_05_04_02_1
 
     public enum ФайлДокументСвНПНПЮЛСвРеоргЮЛФормРеорг
     {
+        // Codes of the form of reorganisation (liquidation).
+        [System.Xml.Serialization.XmlEnumAttribute("0")] Item0,
+        [System.Xml.Serialization.XmlEnumAttribute("1")] Item1,
+        [System.Xml.Serialization.XmlEnumAttribute("2")] Item2,
+        [System.Xml.Serialization.XmlEnumAttribute("3")] Item3,
+        [System.Xml.Serialization.XmlEnumAttribute("5")] Item5,
+        [System.Xml.Serialization.XmlEnumAttribute("6")] Item6,
     }
 }

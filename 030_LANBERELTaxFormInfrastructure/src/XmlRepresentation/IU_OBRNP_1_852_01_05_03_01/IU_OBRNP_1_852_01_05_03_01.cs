@@ -220,4 +220,39 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.IU_OBRNP_1_852_01_05
         [System.Xml.Serialization.XmlEnumAttribute("2")]
         PolnomochDok,
     }
+
+    // The form's version and code, which the auto-creation reads back from the built document.
+    public partial class Файл {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ФайлВерсФорм ВерсФорм { get; set; }
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public enum ФайлВерсФорм {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("5.03")]
+        Item503,
+    }
+    
+    public partial class ФайлДокумент {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ФайлДокументКНД КНД { get; set; }
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public enum ФайлДокументКНД {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1166102")]
+        Item1166102,
+    }
 }

@@ -146,4 +146,39 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.UT_POYASNSOOB_1_788_
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string НаимДок { get; set; }
     }
+
+    // The form's version and code, which the auto-creation reads back from the built document.
+    public partial class Файл {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ФайлВерсФорм ВерсФорм { get; set; }
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public enum ФайлВерсФорм {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("5.01")]
+        Item501,
+    }
+    
+    public partial class ФайлДокумент {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ФайлДокументКНД КНД { get; set; }
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public enum ФайлДокументКНД {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1150129")]
+        Item1150129,
+    }
 }
