@@ -73,6 +73,7 @@ namespace LANBEREL.FormInfrastructure
         ViewWithoutSave,
         CardView,
         AnswerForInventory,
-        Browse
+        Browse,
+        Normal = View
     }
 }

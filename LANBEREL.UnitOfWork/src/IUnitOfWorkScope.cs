@@ -8,7 +8,7 @@ namespace LANBEREL.UnitOfWork
     /// its own transaction rolls it back when something was written in it but the scope itself
     /// was not committed.
     /// </summary>
-    public interface IUnitOfWorkScope : IDisposable
+    public interface IUnitOfWorkScope : IReadonlyUnitOfWorkScope, IDisposable
     {
         void Commit();
     }

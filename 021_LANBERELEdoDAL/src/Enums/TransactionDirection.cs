@@ -23,6 +23,8 @@ namespace LANBEREL.Edo.DAL.Enums
 
         Internal = 2,
 
-        Unknown = 3
+        Unknown = 3,
+
+        Outgoing = Out
     }
 }

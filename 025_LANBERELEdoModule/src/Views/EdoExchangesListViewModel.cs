@@ -568,7 +568,7 @@ namespace LANBEREL.Edo.Module.Views
                     {
                         Document = doc,
                         ViewMode =
-                            !locked || doc.Connection.Company.IsArchive ? ViewMode.View : ViewMode.Edit
+                            !locked || doc.Connection.Company.IsArchive ? ViewMode.Normal : ViewMode.Edit
                     };
             _eventAggregator.GetEvent<EdoShowDocumentEvent>().Publish(eventArgs);
         }
@@ -714,7 +714,7 @@ namespace LANBEREL.Edo.Module.Views
         private void HandleOpenExchange(IExchangeAdapter adapter)
         {
             IDocumentExchange exchange;
-            using (IUnitOfWorkScope scope = _uowService.GetReadonlyScope())
+            using (IReadonlyUnitOfWorkScope scope = _uowService.GetReadonlyScope())
             {
                 // A document with no exchange gives null here, which opens it as a draft.
                 exchange =
@@ -1024,13 +1024,13 @@ namespace LANBEREL.Edo.Module.Views
 
             // The direction of the first transaction decides between the sent and the received
             // message view.
-            if (docEx.FirstTransaction.Direction == TransactionDirection.Out)
+            if (docEx.FirstTransaction.Direction == TransactionDirection.Outgoing)
             {
                 _regionManager.NavigateView<SendMessageView>("edo:ContentPanelRegion");
                 ViewMessageEvent eventArgs =
                     new ViewMessageEvent
                     {
-                        ViewMode = ViewMode.View,
+                        ViewMode = ViewMode.Normal,
                         Document = doc,
                         GroupIdentifire = docEx.GroupExchangeIdentifier
                     };
@@ -1042,7 +1042,7 @@ namespace LANBEREL.Edo.Module.Views
                 ViewMessageEvent eventArgs =
                     new ViewMessageEvent
                     {
-                        ViewMode = ViewMode.View,
+                        ViewMode = ViewMode.Normal,
                         Document = doc,
                         SelectedDocument = doc,
                         GroupIdentifire = docEx.GroupExchangeIdentifier
@@ -1145,13 +1145,13 @@ namespace LANBEREL.Edo.Module.Views
                 _reportingStatistic.DecrementCounter(mainDoc.Connection.Company,
                                                      CounterType.AllDocumentsNotViewed);
             }
-            if (direction == TransactionDirection.Out)
+            if (direction == TransactionDirection.Outgoing)
             {
                 _regionManager.NavigateView<SendMessageView>("edo:ContentPanelRegion");                
                 ViewMessageEvent eventArgs =
                     new ViewMessageEvent
                         {
-                            ViewMode = ViewMode.View,
+                            ViewMode = ViewMode.Normal,
                             Document = mainDoc,
                             SelectedAttachment = selectedAttach,
                             GroupIdentifire = docEx.GroupExchangeIdentifier
@@ -1164,7 +1164,7 @@ namespace LANBEREL.Edo.Module.Views
                 ViewMessageEvent eventArgs = 
                     new ViewMessageEvent
                     {
-                        ViewMode = ViewMode.View,
+                        ViewMode = ViewMode.Normal,
                         Document = mainDoc,
                         SelectedDocument = doc,
                         GroupIdentifire = docEx.GroupExchangeIdentifier
