@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
-using TORDALOR.Crypto;
 using TORDALOR.Tax.RepositoryXml;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
 using LANBEREL.Infrastructure.Interface;
@@ -98,21 +97,15 @@ namespace LANBEREL.Tax.Transport
         }
 
         /// <summary>
-        /// Открепленная подпись всего содержимого, с сертификатом подписанта.
+        /// Открепленная подпись всего содержимого, с сертификатом подписанта, как у файлов подписей пакета.
         /// </summary>
         private static byte[] Sign(Stream content, X509Certificate2 cert)
         {
             content.NotNull("content");
-            cert.NotNull("cert");
-
-            content.Position = 0;
             try
             {
-                using (var signature = new MemoryStream())
-                {
-                    CMS.Sign(cert, content, signature, true, X509IncludeOption.EndCertOnly, null);
-                    return signature.ToArray();
-                }
+                using (var signature = SignatureFile.Create(PackageFile.NewName(), content, cert))
+                    return signature.ContentAsArray;
             }
             finally
             {

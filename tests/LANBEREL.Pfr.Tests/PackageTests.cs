@@ -16,6 +16,7 @@ using LANBEREL.Pfr.Transport;
 using LANBEREL.Pfr.Transport.Packaging;
 using LANBEREL.Pfr.Transport.Packaging.Builders;
 using LANBEREL.Utility.Crypto;
+using LANBEREL.Tests;
 using Xunit;
 
 namespace LANBEREL.Pfr.Tests

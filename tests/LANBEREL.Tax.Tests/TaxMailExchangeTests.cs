@@ -33,6 +33,7 @@ using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.Module.Activities;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Crypto;
+using LANBEREL.Tests;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Unity;

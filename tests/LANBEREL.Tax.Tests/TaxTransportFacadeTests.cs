@@ -28,6 +28,7 @@ using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Send;
 using LANBEREL.Tax.Transport;
 using LANBEREL.Tax.Transport.Packages;
 using LANBEREL.Tax.Transport.Packages.Xml;
+using LANBEREL.Tests;
 using Microsoft.Practices.Prism.Logging;
 using Moq;
 using TORDALOR.Crypto;

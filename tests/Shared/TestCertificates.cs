@@ -12,10 +12,11 @@ using Org.BouncyCastle.Pkcs;
 using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509;
 
-namespace LANBEREL.Tax.Tests
+namespace LANBEREL.Tests
 {
     /// <summary>
-    /// Self-signed certificates made for the tests: RSA with its private key, GOST public only.
+    /// Self-signed certificates made for the tests: RSA with its private key, GOST public only
+    /// (compiled into the test projects that need them).
     /// </summary>
     internal static class TestCertificates
     {
