@@ -4,6 +4,8 @@ using System.Reflection;
 using System.Windows;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
+using Microsoft.Practices.Unity;
+using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.LogicLayer;
 using LANBEREL.Utility.Log;
 using LANBEREL.Utility.WPF;
@@ -28,6 +30,16 @@ namespace LANBEREL.Users.Shell
         protected override DependencyObject CreateShell()
         {
             return null;
+        }
+
+        /// <summary>
+        /// The light infrastructure module's notify service shows its tips through the observer
+        /// that the full program's infrastructure module registers.
+        /// </summary>
+        protected override void ConfigureContainer()
+        {
+            base.ConfigureContainer();
+            Container.RegisterType<IShowTip, NotifyObserver>(new ContainerControlledLifetimeManager());
         }
 
         protected override ILoggerFacade CreateLogger()

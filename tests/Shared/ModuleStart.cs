@@ -1,0 +1,323 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows;
+using LANBEREL.Infrastructure.LogicLayer;
+using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Prism.Logging;
+using Microsoft.Practices.Prism.Modularity;
+using Microsoft.Practices.Prism.Regions;
+using Microsoft.Practices.Prism.UnityExtensions;
+using Microsoft.Practices.ServiceLocation;
+using Microsoft.Practices.Unity;
+using Mono.Cecil;
+using Mono.Cecil.Cil;
+using Moq;
+using Xunit;
+
+namespace LANBEREL.Tests
+{
+    /// <summary>
+    /// A module's start as its program makes it, as far as this machine allows. The container
+    /// gets Prism's services and the bootstrappers' shared registrations (BaseBootstrapper's own
+    /// ConfigureContainer). The program's bootstrapper and the other modules of its catalog need
+    /// WPF (and SQL Server) to run, so what they register stands in the container as mocks: the
+    /// types are read from their built code, so a service that nobody registers stays missing.
+    /// The module's Initialize then runs through the Prism/Unity replacement on a container that
+    /// records its registrations, up to its first type that needs WPF (its views), and each
+    /// registration made by then can be resolved.
+    /// </summary>
+    public class ModuleStart
+    {
+        private readonly RecordingContainer _container = new RecordingContainer();
+
+        private readonly string _program;
+
+        private readonly string _bootstrapper;
+
+        /// <summary>Services registered in the program that can't be mocked without WPF.</summary>
+        private readonly HashSet<Type> _wpfBound = new HashSet<Type>();
+
+        private ModuleStart(string program, string bootstrapper)
+        {
+            _program = program;
+            _bootstrapper = bootstrapper;
+            _container.RegisterInstance<IEventAggregator>(new EventAggregator());
+            _container.RegisterType<IServiceLocator, UnityServiceLocatorAdapter>(new ContainerControlledLifetimeManager());
+            ServiceLocator.SetLocatorProvider(() => _container.Resolve<IServiceLocator>());
+            _container.RegisterType<IRegionViewRegistry, RegionViewRegistry>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IRegionManager, RegionManager>(new ContainerControlledLifetimeManager());
+            new SharedRegistrations().Configure(_container);
+        }
+
+        /// <summary>The main program: its bootstrapper and the fourteen modules of its catalog.</summary>
+        public static ModuleStart MainShell()
+        {
+            return new ModuleStart("LANBEREL.Infrastructure.Shell.exe", "LANBEREL.Infrastructure.Shell.Bootstrapping.CustomBootstrapper");
+        }
+
+        /// <summary>The users' program: its bootstrapper and the light modules.</summary>
+        public static ModuleStart UsersShell()
+        {
+            return new ModuleStart("LANBEREL.Users.Shell.exe", "LANBEREL.Users.Shell.UsersBootsrapper");
+        }
+
+        public IUnityContainer Container
+        {
+            get { return _container; }
+        }
+
+        /// <summary>
+        /// Keeps <paramref name="instance"/> for <typeparamref name="T"/> whatever the module
+        /// registers for it (the DAL's facades and units of work: SQL Server is a host we lack).
+        /// </summary>
+        public ModuleStart Keep<T>(T instance)
+        {
+            _container.RegisterInstance(typeof(T), null, instance, null);
+            _container.Kept.Add(typeof(T));
+            return this;
+        }
+
+        /// <summary>
+        /// Makes the module from the container and runs its Initialize; the error that stopped it
+        /// must be WPF's absence.
+        /// </summary>
+        public ModuleStart Initialize(Type moduleType)
+        {
+            RegisterTheProgramsOtherServices(moduleType);
+            var module = (IModule)_container.Resolve(moduleType, null);
+            _container.Registered.Clear();
+            try
+            {
+                module.Initialize();
+            }
+            catch (Exception ex)
+            {
+                Assert.True(NeedsWpf(ex), ex.ToString());
+                // What the module registers after the views it could not reach stands as mocks.
+                MockWhereMissing(RegisteredTypes(moduleType.Assembly.Location, moduleType.FullName));
+            }
+            return this;
+        }
+
+        /// <summary>The module's registrations, by the interface or type registered.</summary>
+        public IList<Type> Registered
+        {
+            get { return _container.Registered.Select(r => r.Key).ToList(); }
+        }
+
+        /// <summary>
+        /// Resolves each registration the module made: none may fail for another reason than WPF's
+        /// absence.
+        /// </summary>
+        public void AssertEachRegistrationResolves()
+        {
+            var failures = new List<string>();
+            foreach (var registration in _container.Registered.Distinct().ToList())
+            {
+                try
+                {
+                    _container.Resolve(registration.Key, registration.Value);
+                }
+                catch (Exception ex) when (!NeedsWpf(ex) && !GivenByCaller(ex))
+                {
+                    failures.Add(registration.Key.FullName + ": " + ex.Message.Split('\n')[0]);
+                }
+                catch (Exception)
+                {
+                }
+            }
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+        }
+
+        /// <summary>
+        /// Whether the error comes from WPF's absence. Every part compiles against the framework's
+        /// reference assemblies, so a type that fails to load here (a method signature naming a
+        /// WPF type, say) is one of WPF's.
+        /// </summary>
+        private static bool NeedsWpf(Exception ex)
+        {
+            for (var inner = ex; inner != null; inner = inner.InnerException)
+                if (inner is TypeLoadException)
+                    return true;
+            var text = ex.ToString();
+            return new[] { "PresentationFramework", "PresentationCore", "ReachFramework", "System.Printing", "UIAutomation" }.Any(text.Contains);
+        }
+
+        /// <summary>
+        /// Whether what failed to resolve is no service: a value that the caller hands in when it
+        /// resolves (an enum, a stream, a string), or a service that only WPF could mock.
+        /// </summary>
+        private bool GivenByCaller(Exception ex)
+        {
+            var match = Regex.Match(ex.Message.Split('\n')[0], @"for type (.+)\.$");
+            var missing = match.Success
+                ? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(match.Groups[1].Value.Trim())).FirstOrDefault(t => t != null)
+                : null;
+            return missing != null && (_wpfBound.Contains(missing) || !(missing.IsInterface || missing.IsAbstract));
+        }
+
+        /// <summary>
+        /// Mocks of what the program's bootstrapper and the other modules of its catalog register,
+        /// where nothing stands for them yet.
+        /// </summary>
+        private void RegisterTheProgramsOtherServices(Type moduleType)
+        {
+            var program = Locate(_program);
+            List<TypeReference> modules;
+            using (var assembly = AssemblyDefinition.ReadAssembly(program))
+            {
+                modules = assembly.MainModule.GetType(_bootstrapper).Methods.Single(m => m.Name == "CreateModuleCatalog").Body.Instructions
+                    .Where(i => i.OpCode == OpCodes.Ldtoken).Select(i => (TypeReference)i.Operand).ToList();
+            }
+            var types = RegisteredTypes(program, _bootstrapper);
+            foreach (var module in modules.Where(m => m.FullName != moduleType.FullName))
+            {
+                types.AddRange(RegisteredTypes(Locate(module.Scope.Name + ".dll"), module.FullName));
+            }
+            MockWhereMissing(types);
+        }
+
+        private void MockWhereMissing(IEnumerable<Type> types)
+        {
+            foreach (var type in types.Where(t => t.IsInterface && t.IsVisible && !_container.IsRegistered(t, null)).Distinct().ToList())
+            {
+                try
+                {
+                    var mock = (Mock)Activator.CreateInstance(typeof(Mock<>).MakeGenericType(type));
+                    mock.DefaultValue = DefaultValue.Mock;
+                    _container.RegisterInstance(type, null, mock.Object, null);
+                }
+                catch (Exception ex) when (NeedsWpf(ex))
+                {
+                    _wpfBound.Add(type);
+                }
+            }
+        }
+
+        /// <summary>A built assembly: beside the tests, or in the output of the project that builds it.</summary>
+        private static string Locate(string file)
+        {
+            var own = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
+            return File.Exists(own)
+                ? own
+                : Directory.GetDirectories(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".."))
+                    .Select(d => Path.Combine(d, "release", file)).First(File.Exists);
+        }
+
+        /// <summary>
+        /// The types that the named class (with its bases in its assembly and its nested classes)
+        /// registers in the container: the first type argument of each RegisterType and
+        /// RegisterInstance call in its code.
+        /// </summary>
+        private static List<Type> RegisteredTypes(string assemblyPath, string typeName)
+        {
+            using (var assembly = AssemblyDefinition.ReadAssembly(assemblyPath))
+            {
+                var classes = new List<TypeDefinition>();
+                for (var type = assembly.MainModule.GetType(typeName); type != null; type = type.BaseType == null ? null : assembly.MainModule.GetType(type.BaseType.FullName))
+                {
+                    classes.Add(type);
+                    classes.AddRange(type.NestedTypes);
+                }
+                return classes.SelectMany(t => t.Methods)
+                    .Where(m => m.HasBody)
+                    .SelectMany(m => m.Body.Instructions)
+                    .Select(i => i.Operand as GenericInstanceMethod)
+                    .Where(m => m != null && (m.Name == "RegisterType" || m.Name == "RegisterInstance"))
+                    .Select(m => ToType(m.GenericArguments[0], assembly.Name.Name))
+                    .Where(t => t != null)
+                    .ToList();
+            }
+        }
+
+        private static Type ToType(TypeReference type, string assemblyName)
+        {
+            var generic = type as GenericInstanceType;
+            var element = generic == null ? type : generic.ElementType;
+            var result = Type.GetType(element.FullName.Replace('/', '+') + ", " + (element.Scope is AssemblyNameReference name ? name.Name : assemblyName));
+            if (result == null || generic == null)
+                return result;
+            var arguments = generic.GenericArguments.Select(a => ToType(a, assemblyName)).ToArray();
+            return arguments.Contains(null) ? null : result.MakeGenericType(arguments);
+        }
+
+        /// <summary>The registrations every program's bootstrapper makes (BaseBootstrapper's own).</summary>
+        private class SharedRegistrations : BaseBootstrapper
+        {
+            public SharedRegistrations() : base("LANBEREL")
+            {
+            }
+
+            public void Configure(IUnityContainer container)
+            {
+                Container = container;
+                Logger = new TextLogger(TextWriter.Null);
+                ModuleCatalog = new ModuleCatalog();
+                ConfigureContainer();
+            }
+
+            protected override DependencyObject CreateShell()
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The Unity replacement, recording what is registered; kept types keep the test's instance.
+        /// </summary>
+        private class RecordingContainer : IUnityContainer
+        {
+            private readonly UnityContainer _inner = new UnityContainer();
+
+            public readonly List<KeyValuePair<Type, string>> Registered = new List<KeyValuePair<Type, string>>();
+
+            public readonly HashSet<Type> Kept = new HashSet<Type>();
+
+            public RecordingContainer()
+            {
+                _inner.RegisterInstance(typeof(IUnityContainer), null, this, null);
+            }
+
+            public IUnityContainer RegisterType(Type from, Type to, string name, LifetimeManager lifetimeManager, params InjectionMember[] injectionMembers)
+            {
+                if (!Kept.Contains(from ?? to))
+                {
+                    Registered.Add(new KeyValuePair<Type, string>(from ?? to, name));
+                    _inner.RegisterType(from, to, name, lifetimeManager, injectionMembers);
+                }
+                return this;
+            }
+
+            public IUnityContainer RegisterInstance(Type t, string name, object instance, LifetimeManager lifetime)
+            {
+                if (!Kept.Contains(t))
+                {
+                    _inner.RegisterInstance(t, name, instance, lifetime);
+                }
+                return this;
+            }
+
+            public object Resolve(Type t, string name, params ResolverOverride[] resolverOverrides)
+            {
+                return _inner.Resolve(t, name, resolverOverrides);
+            }
+
+            public IEnumerable<object> ResolveAll(Type t, params ResolverOverride[] resolverOverrides)
+            {
+                return _inner.ResolveAll(t, resolverOverrides);
+            }
+
+            public bool IsRegistered(Type t, string name)
+            {
+                return _inner.IsRegistered(t, name);
+            }
+
+            public void Dispose()
+            {
+            }
+        }
+    }
+}
