@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading;
 using LANBEREL.Admin.DAL;
 using LANBEREL.Admin.DAL.Entities;
 using LANBEREL.Admin.DAL.Facade;
@@ -6,6 +10,7 @@ using LANBEREL.Admin.Module.Enums;
 using LANBEREL.Admin.Module.Events;
 using LANBEREL.Admin.Module.Views;
 using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.Repository.Enums;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Services;
 using LANBEREL.Utility.Specifications;
@@ -99,6 +104,47 @@ namespace LANBEREL.Admin.Tests
         {
             Assert.NotNull(LoginCheck(null, true));
             Assert.Null(LoginCheck(null, false));
+        }
+
+        private static ICompanyUser CompanyUser(string securityIdentifier, bool taxAvailable)
+        {
+            return Mock.Of<ICompanyUser>(u => u.User == Mock.Of<IUser>(x => x.SecurityIdentifier == securityIdentifier)
+                && u.DepartmentsAvailability == new Dictionary<ModuleType, bool> { { ModuleType.Tax, taxAvailable } });
+        }
+
+        [Fact]
+        public void CompanyAccess_Applied_KeepsTheListedUsersWithRights_AndRemovesTheDeletedAndThoseWithoutRights()
+        {
+            var events = new EventAggregator();
+            var company = new Mock<ICompany>();
+            company.Setup(c => c.Users).Returns(new[] { CompanyUser("S-KEEP", true), CompanyUser("S-NONE", false), CompanyUser("S-GONE", true) });
+            var dal = new Mock<IAdminDalFacade> { DefaultValue = DefaultValue.Mock };
+            Mock.Get(dal.Object.Repositories.CompanyRepository).Setup(r => r.Reload(company.Object)).Returns(company.Object);
+            var uow = new Mock<IAdminUoWService> { DefaultValue = DefaultValue.Mock };
+            var changed = false;
+            events.GetEvent<CompanyUsersChangedEvent>().Subscribe(e => changed = true);
+            var dialog = new AddUserDialogViewModel(events, uow.Object, dal.Object, new ViewModelErrorsInfo(), null, null);
+
+            events.GetEvent<CompanySelectedEvent>().Publish(company.Object);
+            Assert.True(SpinWait.SpinUntil(() => !dialog.IsBusy && dialog.UserInfos.Count() == 3, 5000));
+            dialog.Commands["DeleteUser"].Execute(dialog.UserInfos.Single(u => u.SecurityIdentifier == "S-GONE"));
+            dialog.Commands["Apply"].Execute(null);
+
+            company.Verify(c => c.RemoveUser("S-GONE"));
+            company.Verify(c => c.RemoveUser("S-NONE"));
+            company.Verify(c => c.RemoveUser("S-KEEP"), Times.Never());
+            Mock.Get(dal.Object.Repositories.CompanyRepository).Verify(r => r.Save(company.Object));
+            Assert.True(changed && dialog.CanCloseDialog);
+        }
+
+        [Fact]
+        public void AddingAUser_ThatWindowsDoesNotKnow_IsRefusedWithItsError()
+        {
+            var dialog = new AddUserDialogViewModel(new EventAggregator(), null, null, new ViewModelErrorsInfo(), null, null) { UserName = "нет-такого-пользователя" };
+
+            dialog.Commands["AddUser"].Execute(null);
+
+            Assert.Equal("Не удается найти пользователя с таким именем", ((IDataErrorInfo)dialog)["UserName"]);
         }
     }
 }

@@ -4,16 +4,27 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using LANBEREL.Fsrar.DAL;
+using LANBEREL.Fsrar.DAL.Builders;
 using LANBEREL.Fsrar.DAL.Entities;
+using LANBEREL.Fsrar.DAL.Enums;
+using LANBEREL.Fsrar.DAL.QueryObjects;
+using LANBEREL.Fsrar.FormInfrastructure;
 using LANBEREL.Fsrar.FormInfrastructure.Enums;
 using LANBEREL.Fsrar.FormInfrastructure.SearchParams;
 using LANBEREL.Fsrar.LogicLayer.Activities.Documents;
+using LANBEREL.Fsrar.LogicLayer.ReportingStatistic;
+using LANBEREL.Fsrar.LogicLayer.WorkWithDocuments.Import;
+using LANBEREL.Fsrar.Module.Activities;
 using LANBEREL.Fsrar.LogicLayer.Settings;
 using LANBEREL.Fsrar.Transport;
 using LANBEREL.Fsrar.Transport.Packaging;
 using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Repository.ProgressReport;
+using LANBEREL.Utility.IO;
+using Moq;
 using TORDALOR.Crypto;
 using Xunit;
 
@@ -109,7 +120,7 @@ namespace LANBEREL.Fsrar.Tests
 
             var results = new[] { pdf, invoice }.Select(path =>
             {
-                var activity = new CanDocImportActivity(new SearchParamService(new FormCodeConfig()), null, null, null, null, null, null, null);
+                var activity = new CanDocImportActivity(new SearchParamService(new DeclarationConfig()), null, null, null, null, null, null, null);
                 activity.SetImporInfo(path);
                 activity.Run(Progress());
                 return activity;
@@ -119,6 +130,42 @@ namespace LANBEREL.Fsrar.Tests
             Assert.Equal("ФСРАР. Документ не может быть импортирован.", results[0].ImportDescription);
             Assert.Equal("Документ не является алкогольной декларацией.", results[1].ImportDescription);
             Assert.Empty(_errors);
+        }
+
+        [Fact]
+        public void Declaration_Imported_IsSavedForTheConnectionOfItsInn_WithItsPeriodAndFormVersion()
+        {
+            var path = Path.Combine(_directory, FileName);
+            File.WriteAllText(path, "<Файл ВерсФорм=\"4.31\"><ФормаОтч НомФорм=\"11\" ОтчПер=\"9\" ОтчГод=\"2024\"/><Организация ИНН=\"7701234567\" КПП=\"770101001\"/></Файл>");
+            var connection = Mock.Of<IConnection>(c => c.Identifier == Guid.NewGuid() && c.Company.CompanyShortName == "ООО Ромашка");
+            var dal = new Mock<IFsrarDalFacade> { DefaultValue = DefaultValue.Mock };
+            Mock.Get(dal.Object.Repositories.ConnectionRepository)
+                .Setup(r => r.Query(It.Is<FsrarConnectionQueryParam>(q => q.CompanyInn == "7701234567"))).Returns(new[] { connection });
+            var documents = Mock.Get(dal.Object.Repositories.DocumentRepository);
+            documents.Setup(r => r.CreateNew()).Returns(() => new DocumentBuilder(new DocumentEntity(s => { }, () => new ISignature[0])));
+            IDocument saved = null;
+            documents.Setup(r => r.Save(It.IsAny<IDocument>())).Callback<IDocument>(d => saved = d);
+            var uow = new Mock<IFsrarUoWService> { DefaultValue = DefaultValue.Mock }.Object;
+            var search = new SearchParamService(new DeclarationConfig());
+            var forms = new FsrarFormInfoRepository();
+            var activities = new FsrarActivitiesSet(search, dal.Object, uow, new FileImportersFactory(dal.Object, search, forms), new Mock<IFsrarReportingStatisticRepository>().Object,
+                null, null, null, null, null, null, new Mock<IInfrastructureDalFacade> { DefaultValue = DefaultValue.Mock }.Object, null, forms, null, null, null, null, new FileService());
+            var activity = (CanDocImportActivity)activities.GetCanDocImportActivity();
+            activity.SetImporInfo(path);
+
+            activity.Run(Progress());
+            Assert.True(activity.CanImport, activity.ImportDescription);
+            Assert.Equal("ООО Ромашка", activity.CompanyName);
+            activity.ImportActivity.Run(Progress());
+
+            Assert.Empty(_errors);
+            Assert.NotNull(activity.ImportActivity.CheckActivity);
+            Assert.Equal(FileName, saved.FileName);
+            Assert.Equal(connection.Identifier, saved.ConnectionIdentifier);
+            Assert.Equal(DocumentState.Created, saved.State);
+            Assert.Equal(new object[] { "11", "4.31", 2024, PeriodType.ThirdQuart },
+                new object[] { saved.ReportInfo.FormCode, saved.ReportInfo.Version, saved.ReportInfo.Year, saved.ReportInfo.Period });
+            Assert.Equal(File.ReadAllText(path), new StreamReader(saved.Content, Encoding.UTF8).ReadToEnd());
         }
 
         private class Settings : Dictionary<string, string>, IFsrarSettingsRepository
@@ -142,13 +189,25 @@ namespace LANBEREL.Fsrar.Tests
         }
 
         /// <summary>
-        /// Search configuration that knows only where the declaration keeps its form number.
+        /// Search configuration of the test declarations: the repository holds no declaration
+        /// format, so the paths are the tests' own.
         /// </summary>
-        private class FormCodeConfig : ISearchParamConfig
+        private class DeclarationConfig : ISearchParamConfig
         {
+            private static readonly Dictionary<FsrarReportParams, string> Pathes = new Dictionary<FsrarReportParams, string>
+            {
+                { FsrarReportParams.FormCode, "Файл/ФормаОтч/@НомФорм" },
+                { FsrarReportParams.FormVersion, "Файл/@ВерсФорм" },
+                { FsrarReportParams.ReportingPeriod, "Файл/ФормаОтч/@ОтчПер" },
+                { FsrarReportParams.ReportingYear, "Файл/ФормаОтч/@ОтчГод" },
+                { FsrarReportParams.INN_NP, "Файл/Организация/@ИНН" },
+                { FsrarReportParams.KPP_NP, "Файл/Организация/@КПП" }
+            };
+
             public IEnumerable<string> GetDefaultPathesXml(FsrarReportParams paramName)
             {
-                return paramName == FsrarReportParams.FormCode ? new[] { "Файл/ФормаОтч/@НомФорм" } : new string[0];
+                string path;
+                return Pathes.TryGetValue(paramName, out path) ? new[] { path } : new string[0];
             }
 
             public IEnumerable<string> GetAllPathesXml(FsrarReportParams paramName) { return GetDefaultPathesXml(paramName); }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
@@ -22,7 +23,9 @@ using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import.Utility;
 using LANBEREL.Tax.Repository.Enums;
+using LANBEREL.Tax.Repository.Services;
 using LANBEREL.UnitOfWork;
+using LANBEREL.Utility.IO;
 using LANBEREL.Utility.Services;
 using Moq;
 using Xunit;
@@ -43,7 +46,7 @@ namespace LANBEREL.Tax.Tests
         private readonly Mock<IConnection> _connection = new Mock<IConnection>();
         private readonly Mock<ITaxRoute> _route = new Mock<ITaxRoute>();
         private readonly Mock<IProcurationService> _procuration = new Mock<IProcurationService>();
-        private readonly DocumentEntity _document = new DocumentEntity(false, null);
+        private readonly DocumentEntity _document = new DocumentEntity(false, new Mock<Microsoft.Practices.Prism.Logging.ILoggerFacade>().Object);
         private readonly Mock<IConnectionRepository> _connections = new Mock<IConnectionRepository>();
         private readonly Mock<ISearchParamEngineService> _search = new Mock<ISearchParamEngineService>();
         private readonly Mock<IUserHistoryService> _history = new Mock<IUserHistoryService>();
@@ -219,6 +222,78 @@ namespace LANBEREL.Tax.Tests
             Assert.Contains("NO_NDS.8_7701_7702_1.xml", error.Message);
             Assert.Contains("../NO_NDS.9_7701_7702_1.xml", error.Message);
             _documents.Verify(r => r.CreateNew(), Times.Never());
+        }
+    
+        [Fact]
+        public void GroupOfFiles_WithAnNdsDeclarationAndItsSections_IsImportedAsOneDeclaration()
+        {
+            var declaration = Write(FileName, "<Файл ИдФайл=\"NO_NDS\"><Документ><НДС><КнигаПокуп НаимКнПок=\"NO_NDS.8_7701_7702_1.xml\"/>" +
+                                              "<КнигаПрод НаимКнПрод=\"NO_NDS.9_7701_7702_1.xml\"/></НДС></Документ></Файл>");
+            var sections = new[] { Write("NO_NDS.8_7701_7702_1.xml", "<Файл/>"), Write("NO_NDS.9_7701_7702_1.xml", "<Файл/>") };
+            _search.Setup(s => s.GetParamValue(It.IsAny<Stream>(), TaxParamNames.ContentDate)).Returns("5.08");
+            var settings = new Mock<ITaxSettingsService>();
+            settings.Setup(s => s.GetSetting<string>("tax:MaxNdsGroupSizeMB")).Returns("100");
+            var group = new CanDocsGroupImportActivity(null, settings.Object, _search.Object, _dal.Object, _uow.Object, _statistic.Object, null, null,
+                new Mock<ITaxActivitiesSet>().Object, null, null, new FileNameTransformsFactory(_procuration.Object), _names.Object, _user.Object, null, null, null);
+            group.SetImporInfo(new[] { sections[0], declaration, sections[1] });
+
+            group.Run(new Mock<IProgressReport>().Object);
+
+            Assert.False(group.IsHalted);
+            Assert.True(group.CanImport);
+            Assert.IsType<NdsWithSectionsImportActivity>(group.ImportActivities.Single());
+            Assert.Equal(new[] { declaration, sections[0], sections[1] }, group.FilesToGroupImport);
+        }
+
+        [Fact]
+        public void GroupHoldingAFileAlreadyImported_IsRefusedWhole()
+        {
+            var declaration = Write(FileName, Declaration());
+            _documents.Setup(r => r.QueryExists(It.Is<TaxDocumentQueryParam>(q => q.OriginalName == FileName))).Returns(true);
+            var group = new CanDocsGroupImportActivity(null, new Mock<ITaxSettingsService>().Object, _search.Object, _dal.Object, _uow.Object, _statistic.Object,
+                null, null, new Mock<ITaxActivitiesSet>().Object, null, null, new FileNameTransformsFactory(_procuration.Object), _names.Object, _user.Object, null, null, null);
+            group.SetImporInfo(new[] { declaration });
+
+            var error = Assert.Throws<Exception>(() => group.Run(new Mock<IProgressReport>().Object));
+
+            Assert.Contains(FileName, error.Message);
+            Assert.False(group.CanImport);
+        }
+    
+        [Fact]
+        public void MonitoringPlan_IsImportedWithItsFiles_AttachedByTheActTheyAreListedUnder()
+        {
+            const string path = "/Файл/Документ/ПланПров/Сведения/ИмяФайл";
+            var plan = Write("ON_UCHPOLNALMON_7701_7702_7701234567770101001_20210305_0a1b2c3d-4e5f.xml",
+                "<Файл><Документ><ПланПров><Сведения НаимДок=\"Акт 1\"><ИмяФайл>a.pdf</ИмяФайл><ИмяФайл>b.pdf</ИмяФайл></Сведения>" +
+                "<Сведения НаимДок=\"Акт 2\"><ИмяФайл>c.pdf</ИмяФайл></Сведения></ПланПров></Документ></Файл>");
+            foreach (var file in new[] { "a.pdf", "b.pdf", "c.pdf" })
+                Write(file, file);
+            _search.Setup(s => s.GetParamPathes(It.IsAny<Stream>(), TaxParamNames.MonitoringAttachName)).Returns(new[] { path });
+            _search.Setup(s => s.GetParamPathes(It.IsAny<Stream>(), TaxParamNames.AnnexName)).Returns(new[] { path });
+            _search.Setup(s => s.GetParamValue(It.IsAny<Stream>(), TaxParamNames.TitleInnfl)).Returns("7701234567");
+            _search.Setup(s => s.GetParamValue(It.IsAny<Stream>(), TaxParamNames.TitleKpp)).Returns("770101001");
+            _search.Setup(s => s.GetParamValue(It.IsAny<Stream>(), TaxParamNames.GeneralKND)).Returns("1110400");
+            _search.Setup(s => s.GetParamValue(It.IsAny<Stream>(), TaxParamNames.GeneralVersion)).Returns("5.01");
+            _connections.Setup(r => r.Query(It.Is<ConnectionQueryParam>(q => q.Inn == "7701234567" && q.Kpp == "770101001"))).Returns(new[] { _connection.Object });
+            _document.Attachments = new IAttachment[0];
+            var group = new CanDocsGroupImportActivity(null, new Mock<ITaxSettingsService>().Object, _search.Object, _dal.Object, _uow.Object, _statistic.Object,
+                new Mock<IReportingDataManageService>().Object, new Microsoft.Practices.Prism.Events.EventAggregator(), new Mock<ITaxActivitiesSet>().Object,
+                new Mock<IDocumentSaveService> { DefaultValue = DefaultValue.Mock }.Object, new Mock<IFormSchemasFacade>().Object,
+                new FileNameTransformsFactory(_procuration.Object), _names.Object, _user.Object, null, new ContentTypeService(), new FileService());
+            group.SetImporInfo(new[] { plan });
+
+            group.Run(new Mock<IProgressReport>().Object);
+            group.ImportActivities.Single().Run(new Mock<IProgressReport>().Object);
+
+            Assert.IsType<MonitoringGroupImportActivity>(group.ImportActivities.Single());
+            var attachments = _document.Attachments.ToDictionary(a => a.OriginalName);
+            Assert.Equal(new[] { "a.pdf", "b.pdf", "c.pdf" }, attachments.Keys.OrderBy(k => k));
+            Assert.All(attachments.Values, a => Assert.Equal(AttachmentType.Monitoring, a.Type));
+            Assert.Equal("Акт 1", attachments["a.pdf"].CommonAttachData[AttachmentParam.DocName]);
+            Assert.Equal(attachments["a.pdf"].CommonAttachData[AttachmentParam.GroupId], attachments["b.pdf"].CommonAttachData[AttachmentParam.GroupId]);
+            Assert.Equal("Акт 2", attachments["c.pdf"].CommonAttachData[AttachmentParam.DocName]);
+            Assert.NotEqual(attachments["a.pdf"].CommonAttachData[AttachmentParam.GroupId], attachments["c.pdf"].CommonAttachData[AttachmentParam.GroupId]);
         }
     }
 }

@@ -213,11 +213,17 @@ namespace LANBEREL.Tax.Tests
         /// sent earlier, run through ProcessMessage. The connection's certificate sits in "My" for
         /// the dispatcher's look-up.
         /// </summary>
+        private MessageEntity _reply;
+
         private ProcessMessageResult ProcessReply(IDocument sent, int exchangeCode, string exchange, int transactionCode, string transaction,
             string documentType, string fileName)
         {
             _dal.DefaultValue = DefaultValue.Mock;
-            _documents.Setup(r => r.GetTopDocumentFor(It.IsAny<IMessage>(), true)).Returns(sent);
+            // The repository throws for a message whose document it doesn't hold, as the DAL does.
+            if (sent == null)
+                _documents.Setup(r => r.GetTopDocumentFor(It.IsAny<IMessage>(), true)).Throws(new InvalidOperationException("Не найден документ сообщения"));
+            else
+                _documents.Setup(r => r.GetTopDocumentFor(It.IsAny<IMessage>(), true)).Returns(sent);
             _documents.Setup(r => r.CreateNew()).Returns(() => new DocumentBuilder(new DocumentEntity(false, new Mock<ILoggerFacade>().Object)));
             Mock.Get(_dal.Object.Repositories.MessageRepository).Setup(r => r.CreateAnswer(It.IsAny<IMessage>())).Returns(() => new MessageEntity());
             _connection.Setup(c => c.CeoCertificateThumbprint).Returns(Ceo.Thumbprint);
@@ -237,10 +243,10 @@ namespace LANBEREL.Tax.Tests
             var package = new Package();
             package.AddFile(PackageFile.From(PackageFileNames.DescriptionFileName, xml));
             package.AddFile(new PackageFile("reply.bin", Encoding.UTF8.GetBytes("<Файл/>")));
-            var reply = new MessageEntity { Identifier = Guid.NewGuid(), MessageID = "1", XMessageID = "2", ContentDisposition_FileName = "reply.zip" };
-            package.SaveAsMimeToMessage(reply, false, _dal.Object);
+            _reply = new MessageEntity { Identifier = Guid.NewGuid(), MessageID = "1", XMessageID = "2", ContentDisposition_FileName = "reply.zip" };
+            package.SaveAsMimeToMessage(_reply, false, _dal.Object);
 
-            return WithCertificateIn("My", Ceo, () => facade.ProcessMessage(_connection.Object, reply));
+            return WithCertificateIn("My", Ceo, () => facade.ProcessMessage(_connection.Object, _reply));
         }
 
         [Fact]
@@ -253,6 +259,17 @@ namespace LANBEREL.Tax.Tests
             Assert.Equal(MessageProcessState.Success, result.ProcessState);
             Assert.Equal(DocumentContentType.Error, result.DocumentType);
             Assert.True(declaration.IsError);
+        }
+    
+        [Fact]
+        public void ReplyForAnUnknownDocument_IsMarkedAsAProcessingError_AndNothingIsAttached()
+        {
+            var error = Assert.Throws<InvalidOperationException>(() =>
+                ProcessReply(null, 7, "ОшибкаОбработкиПакета", 1, "СообщениеОбОшибке", "сообщениеОбОшибке", "error.xml"));
+
+            Assert.Contains("Не найден документ", error.Message);
+            Assert.True(_reply.GetFlags(MessageFlags.ProcessError, true));
+            _documents.Verify(r => r.Save(It.IsAny<IDocument>()), Times.Never());
         }
     }
 }

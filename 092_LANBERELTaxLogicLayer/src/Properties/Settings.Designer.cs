@@ -40,6 +40,7 @@ namespace LANBEREL.Tax.LogicLayer.Properties {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Forms")]
         public string FormsDir {
             get {
                 return ((string)(this["FormsDir"]));

@@ -34,12 +34,14 @@ namespace LANBEREL.Users.Shell
 
         /// <summary>
         /// The light infrastructure module's notify service shows its tips through the observer
-        /// that the full program's infrastructure module registers.
+        /// that the full program's infrastructure module registers; the dispatcher service is
+        /// registered as the other programs' bootstrappers do.
         /// </summary>
         protected override void ConfigureContainer()
         {
             base.ConfigureContainer();
             Container.RegisterType<IShowTip, NotifyObserver>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IDispatcherService, DispatcherService>();
         }
 
         protected override ILoggerFacade CreateLogger()

@@ -3,6 +3,7 @@ using Microsoft.Practices.Unity;
 using LANBEREL.Repository;
 using LANBEREL.WpfFormEngine.Axe;
 using LANBEREL.WpfFormEngine.ExecutionForms;
+using LANBEREL.WpfFormEngine.Infrastructure.FormRendering;
 using LANBEREL.WpfFormEngine.Resources;
 using LANBEREL.WpfFormEngine.Services;
 using LANBEREL.WpfFormEngine.Services.Fuction;
@@ -63,6 +64,9 @@ namespace LANBEREL.WpfFormEngine.Module
             _container.RegisterType<IFormControllerInternal, FormController>();
             _container.RegisterType<INameControllerInternal, FormController>();
             _container.RegisterType<IAsyncFormControllerInternal, AsyncFormController>();
+
+            // form renderers of the modules' XAML forms
+            _container.RegisterType<IWpfFormRendererFactory, WpfFormRendererFactory>(new ContainerControlledLifetimeManager());
 
             // loading data into forms
             _container.RegisterType<IXmlLoaderFactory, XmlLoaderFactory>();

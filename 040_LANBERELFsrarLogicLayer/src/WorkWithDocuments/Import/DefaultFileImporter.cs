@@ -57,7 +57,7 @@ namespace LANBEREL.Fsrar.LogicLayer.WorkWithDocuments.Import
             document.State = DocumentState.Created;
             document.Viewed = false;
 
-            // The period type, period number, form code and tax registration code are read from
+            // The period type, period number, form code and form version are read from
             // the file; int.Parse throws when the period number is missing or not numeric.
             var periodType = (_searchService.GetParamValue(document.Content, FsrarReportParams.ReportingPeriod) as string)
                 .FromStringValue<PeriodType>();
@@ -66,7 +66,7 @@ namespace LANBEREL.Fsrar.LogicLayer.WorkWithDocuments.Import
 
             var formCode = _searchService.GetParamValue(document.Content, FsrarReportParams.FormCode) as string;
 
-            var kpp = _searchService.GetParamValue(document.Content, FsrarReportParams.KPP_NP) as string;
+            var version = _searchService.GetParamValue(document.Content, FsrarReportParams.FormVersion) as string;
 
             // When no reporting info matches the form code, the file name becomes the document
             // name.
@@ -74,7 +74,7 @@ namespace LANBEREL.Fsrar.LogicLayer.WorkWithDocuments.Import
 
             var docName = reporingInfo != null ? reporingInfo.Label : fileName;
 
-            document.SetReportInfo(docName, periodNum, periodType, formCode, kpp);
+            document.SetReportInfo(docName, periodNum, periodType, formCode, version);
 
             // The document is returned without being saved here; persisting it is left to the
             // caller.
