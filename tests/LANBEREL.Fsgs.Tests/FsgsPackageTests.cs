@@ -21,7 +21,11 @@ using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsgs.DAL.Includes;
 using LANBEREL.Fsgs.DAL.Repositories;
 using LANBEREL.Fsgs.LogicLayer.Entities;
+using LANBEREL.Fsgs.LogicLayer.Entities.Exchange;
 using LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem;
+using LANBEREL.Fsgs.LogicLayer.Services;
+using LANBEREL.Fsgs.DAL.Builders;
+using LANBEREL.Tests;
 using LANBEREL.Fsgs.LogicLayer.Enums;
 using LANBEREL.Fsgs.LogicLayer.ReportingStatistic;
 using LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Repositories;
@@ -176,6 +180,160 @@ namespace LANBEREL.Fsgs.Tests
             queue.Verify(q => q.Delete(It.IsAny<IProcessingQueueItem>()), Times.Never());
             statistic.Verify(s => s.DecrementCounter(connection.Object, CounterType.NotProcessed));
             statistic.Verify(s => s.IncrementCounter(connection.Object, CounterType.Error));
+        }
+
+        [Fact]
+        public void IncomingProtocol_ForASentReport_JoinsItsExchange_AndLeavesTheQueue()
+        {
+            var crypto = new FakeCrypto();
+            var facade = new PackageFacade(new PackageBuilderParams
+            {
+                ExchangeType = ExchangeType.Report, TransactionType = TransactionType.Protocol, DocumentExchangeID = "ex-1",
+                SenderRole = ParticipantRole.FsgsDepartment, SenderIdentificator = Department, SenderCertThumbprint = "TOGS",
+                RecipientRole = ParticipantRole.Respondent, RecipientIdentificator = Respondent,
+                RecipientCertThumbprints = new List<string> { "CEO" }, SenderSystem = "srv", CryptoService = crypto
+            });
+            facade.AddDocument(new MemoryStream(Encoding.UTF8.GetBytes("<protocol/>")), "protocol.xml", ContentType.Xml, DocumentType.ReportAcceptedNotification);
+            var zip = new MemoryStream();
+            facade.GetPackage().SaveZip(zip);
+
+            var connection = new Mock<IConnection>();
+            connection.Setup(c => c.Company).Returns(new Mock<LANBEREL.Infrastructure.DAL.Entities.ICompany>().Object);
+            var item = new Mock<IProcessingQueueItem>();
+            item.SetupAllProperties();
+            item.Setup(i => i.Content).Returns(new MemoryStream(zip.ToArray()));
+            item.Object.Connection = connection.Object;
+            item.Object.ItemType = ProcessingItemType.Packet;
+            var transaction = new Mock<ITransaction>();
+            transaction.SetupAllProperties();
+            transaction.Setup(t => t.ZipContent).Returns(new MemoryStream());
+            var received = new List<IDocument>();
+            transaction.Setup(t => t.AddDocument(It.IsAny<IDocument>())).Callback<IDocument>(received.Add);
+            var exchange = new Mock<IDocumentExchange> { DefaultValue = DefaultValue.Mock };
+            exchange.Setup(e => e.Connection).Returns(connection.Object);
+            exchange.Setup(e => e.AddTransaction(TransactionType.Protocol, TransactionDirection.In)).Returns(transaction.Object);
+            var sent = new Mock<ITransaction> { DefaultValue = DefaultValue.Mock };
+            exchange.Setup(e => e.Transactions).Returns(new[] { sent.Object, transaction.Object });
+            var dal = new Mock<IFsgsDalFacade> { DefaultValue = DefaultValue.Mock };
+            dal.Setup(d => d.Repositories.ProcessingItemRepository.Reload(item.Object, It.IsAny<IInclude<IProcessingQueueItem>[]>())).Returns(item.Object);
+            dal.Setup(d => d.Repositories.ExchangeRepository.Query(It.Is<FsgsExchangeQueryParam>(q => q.ExchangeId == "ex-1"))).Returns(new[] { exchange.Object });
+            dal.Setup(d => d.Repositories.DocumentRepository.CreateNew().ForConnection(connection.Object).Done()).Returns(() => Stored(null, DocumentType.Unknown, "").Object);
+            var status = new Mock<IExchangeStatusService>();
+            var handlers = new Mock<IMessageHandlersFactory>();
+            var statistic = new Mock<IFsgsReportingStatisticRepository>();
+
+            new MessageHandleService(dal.Object, crypto, status.Object, handlers.Object, statistic.Object, new Mock<IMetaFormRepository>().Object,
+                new Mock<IWindowsIdentifyService>().Object, new Mock<ILoggerFacade>().Object, new Mock<IUserHistoryService>().Object)
+                .HandleProcessingItems(item.Object, null);
+
+            Assert.Null(item.Object.Note);
+            Assert.Equal(TransactionStatus.Commited, transaction.Object.Status);
+            Assert.Equal(Department, transaction.Object.FromRegNumber);
+            var protocol = Assert.Single(received, d => d.Type == DocumentType.ReportAcceptedNotification);
+            Assert.Equal("<protocol/>", Encoding.UTF8.GetString(((MemoryStream)protocol.Content).ToArray()));
+            Assert.Equal(zip.ToArray(), ((MemoryStream)transaction.Object.ZipContent).ToArray());
+            handlers.Verify(h => h.CreateHandler(transaction.Object, It.IsAny<Package>()));
+            status.Verify(s => s.UpdateStatus(transaction.Object, exchange.Object, TransactionStatus.Commited));
+            dal.Verify(d => d.Repositories.ExchangeRepository.Save(exchange.Object));
+            dal.Verify(d => d.Repositories.ProcessingItemRepository.Delete(item.Object));
+            statistic.Verify(s => s.UpdateOnTransactionChanged(exchange.Object, It.IsAny<bool>(), It.IsAny<DocumentExchangeStatus>(), It.IsAny<DocumentExchangeCategory>()));
+        }
+
+        [Fact]
+        public void ReportExchange_PackedByThePackageService_CarriesTheSignedReportAndItsDescription()
+        {
+            var report = Stored("0601009_4_4_12345678_2024_3__202403251530.xml", DocumentType.Report,
+                "<report code=\"0601009\" year=\"2024\" period=\"3\"/>");
+            var exchange = Exchange(ExchangeType.Report, TransactionType.Report, report.Object);
+            var status = new Mock<IExchangeStatusService>();
+            var crypto = new FakeCrypto();
+
+            var package = Pack(exchange, crypto, status.Object);
+
+            var transaction = exchange.Object.Transactions.Single();
+            Assert.Equal(exchange.Object.ExchangeID, package.ExchangeID);
+            Assert.StartsWith("STAT_srv.12345678_045-001_", transaction.PackageName);
+            Assert.Equal(Encoding.UTF8.GetBytes("<report code=\"0601009\" year=\"2024\" period=\"3\"/>"),
+                package.GetFileByOriginalName(report.Object.FileName.ToLower()).Content);
+            var description = package.FirstDocumentOfType<ReportDescriptionXml>(DocumentType.ReportDecription);
+            Assert.Equal("0601009", description.Form.Identificator);
+            Assert.Equal("квартал", description.PeriodType);
+            report.Verify(d => d.AddSignature(It.IsAny<Stream>(), exchange.Object.Connection.Company.CeoCertificate.Thumbprint));
+            status.Verify(s => s.UpdateStatus(transaction, exchange.Object, TransactionStatus.Packed));
+        }
+
+        [Fact]
+        public void LetterExchange_PackedByThePackageService_CarriesTheLettersSubject()
+        {
+            var exchange = Exchange(ExchangeType.RespondentLetter, TransactionType.Letter, Stored("letter.txt", DocumentType.Letter, "Добрый день").Object);
+            exchange.Setup(e => e.HasAttribute(AttributeType.LetterSubject)).Returns(true);
+            exchange.Setup(e => e.GetAttributeValue(AttributeType.LetterSubject)).Returns("О сроках сдачи П-1");
+
+            var package = Pack(exchange, new FakeCrypto(), new Mock<IExchangeStatusService>().Object);
+
+            Assert.Equal("О сроках сдачи П-1", package.FirstDocumentOfType<LetterDescriptionXml>(DocumentType.LetterDescription).Subject);
+        }
+
+        /// <summary>An exchange of the respondent's connection with its first transaction holding the document.</summary>
+        private static Mock<IDocumentExchange> Exchange(ExchangeType type, TransactionType transactionType, IDocument document)
+        {
+            var company = new Mock<LANBEREL.Infrastructure.DAL.Entities.ICompany>();
+            company.Setup(c => c.CeoCertificate).Returns(TestCertificates.Rsa("CEO"));
+            var connection = new Mock<IConnection>();
+            connection.Setup(c => c.Company).Returns(company.Object);
+            connection.Setup(c => c.Department.RegNumber).Returns(Department);
+            connection.Setup(c => c.Okpo).Returns("12345678");
+            connection.Setup(c => c.CryptMode).Returns(LANBEREL.Repository.Enums.CryptMode.ToTransporter);
+            var transaction = new Mock<ITransaction>();
+            transaction.SetupAllProperties();
+            transaction.Setup(t => t.Type).Returns(transactionType);
+            transaction.Setup(t => t.Documents).Returns(new[] { document });
+            transaction.Setup(t => t.ZipContent).Returns(new MemoryStream());
+            var exchange = new Mock<IDocumentExchange>();
+            exchange.SetupAllProperties();
+            exchange.Setup(e => e.Type).Returns(type);
+            exchange.Setup(e => e.Connection).Returns(connection.Object);
+            exchange.Setup(e => e.Transactions).Returns(new[] { transaction.Object });
+            return exchange;
+        }
+
+        /// <summary>Packs the exchange through the module's package service and reads the package back.</summary>
+        private static Package Pack(Mock<IDocumentExchange> exchange, FakeCrypto crypto, IExchangeStatusService status)
+        {
+            var builder = new Mock<IDocumentBuilder>();
+            builder.Setup(b => b.ForConnection(exchange.Object.Connection).Done()).Returns(() => Stored(null, DocumentType.Unknown, "").Object);
+            var dal = new Mock<IFsgsDalFacade>();
+            dal.Setup(d => d.Repositories.DocumentRepository.CreateNew()).Returns(builder.Object);
+            var settings = new Mock<IFsgsSettingsService>();
+            settings.Setup(s => s.GetSetting<string>("fsgs:FsgsServerName")).Returns("srv");
+            settings.Setup(s => s.GetSetting<string>("inf:SosServerThumbprint")).Returns("SOS");
+
+            new PackageService(new ExchangeConfiguration(), settings.Object, crypto, status, dal.Object).PackExchange(exchange.Object);
+
+            return Read(((MemoryStream)exchange.Object.Transactions.Single().ZipContent).ToArray(), crypto);
+        }
+
+        /// <summary>A document of the store, with its content and signatures.</summary>
+        private static Mock<IDocument> Stored(string fileName, DocumentType type, string content)
+        {
+            var document = new Mock<IDocument>();
+            document.SetupAllProperties();
+            document.Object.FileName = fileName;
+            document.Object.Type = type;
+            document.Object.ContentType = ContentType.Xml;
+            var stream = new MemoryStream();
+            stream.Write(Encoding.UTF8.GetBytes(content), 0, Encoding.UTF8.GetByteCount(content));
+            stream.Position = 0;
+            document.Setup(d => d.Content).Returns(stream);
+            document.Setup(d => d.Attachments).Returns(new IDocument[0]);
+            document.Setup(d => d.AddSignature(It.IsAny<Stream>(), It.IsAny<string>())).Returns(() =>
+            {
+                var signature = new Mock<ISignature>();
+                signature.SetupAllProperties();
+                signature.Setup(g => g.Content).Returns(new MemoryStream());
+                return signature.Object;
+            });
+            return document;
         }
 
         private static byte[] Rezip(byte[] zip, Func<string, bool> dropFirst)

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using LANBEREL.DictionaryRepository;
+using LANBEREL.FormInfrastructure.SearchParamEngine;
 using LANBEREL.OrgStructure.DAL.Builders;
 using LANBEREL.OrgStructure.DAL.Entities;
 using LANBEREL.OrgStructure.DAL.Implementation;
@@ -32,6 +34,36 @@ namespace LANBEREL.OrgStructure.Tests
         public void Dispose()
         {
             Directory.Delete(_store, true);
+        }
+
+        /// <summary>
+        /// The import the workers list starts: the activity asks the tax module's search service for the
+        /// file's version, rewinds, takes the importer of that version and saves each recipient as a
+        /// worker of the company.
+        /// </summary>
+        [Theory]
+        [InlineData("5.04", "<Документ><ПолучДох ИННФЛ=\"500100732259\" Статус=\"1\"><ФИО Фамилия=\"Петров\" Имя=\"Иван\"/><АдрМЖРФ Город=\"Москва\"/></ПолучДох></Документ>")]
+        [InlineData("5.05", "<Документ><ПолучДох ИННФЛ=\"500100732259\" Статус=\"1\"><ФИО Фамилия=\"Петров\" Имя=\"Иван\"/></ПолучДох></Документ>")]
+        [InlineData("5.06", "<Документ><НДФЛ2><ПолучДох ИННФЛ=\"500100732259\" Статус=\"1\"><ФИО Фамилия=\"Петров\" Имя=\"Иван\"/></ПолучДох></НДФЛ2></Документ>")]
+        public void TheImportActivity_SavesTheRecipientsOfAFileOfEachSupportedVersionAsWorkersOfTheCompany(string version, string document)
+        {
+            var file = new MemoryStream(Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><Файл ВерсФорм=\"" + version + "\">" + document + "</Файл>"));
+            var activities = new OrgStructureActivitiesSet(new OrgStructureDalFacade(), new WorkerPartBuilder(),
+                new SerializableDictionaryService(new DictionariesRepository(_store)), new TaxSearchParamEngineService(), _factory);
+            var company = new LANBEREL.Infrastructure.DAL.Entities.ProxyCompanyEntity((string)null) { Identifier = Guid.NewGuid() };
+            var saved = new List<IWorker>();
+            var progress = new Progress();
+
+            var activity = activities.GetImportWorkersFrom2NdflActivity(file, saved.Add);
+            activity.ForCompany(company);
+            activity.Run(progress);
+
+            var worker = Assert.Single(saved);
+            Assert.Equal("Петров", worker.LastName);
+            Assert.Equal("500100732259", worker.INN);
+            Assert.Equal(company.Identifier.ToString(), worker.RelatedCompanyIdentifier);
+            Assert.Equal(version == "5.04" ? "Москва" : null, worker.RegistrationAddress?.City);
+            Assert.Equal("Импорт завершен.", progress.Messages.Last());
         }
 
         [Fact]

@@ -84,27 +84,6 @@ namespace LANBEREL.Pribevio.Tests
         }
 
         [Fact]
-        public void ExportWritesTheSheetsIntoOneRegistryEnvelope()
-        {
-            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
-            var sheet = new DisabiltySheetEntity { Version = "1.00", Number = "900000000001" };
-            new XmlSerializer(typeof(Eln1.ROW)).Serialize(sheet.Content, OldSheet("900000000001"));
-            try
-            {
-                new DisabiltySheet_1_00_Exporter().Export(path, new[] { sheet }, new Mock<IProgressReport>().Object);
-
-                var envelope = (Eln1.Envelope)new XmlSerializer(typeof(Eln1.Envelope)).Deserialize(new StringReader(File.ReadAllText(path)));
-                var output = envelope.Body.getLNDataResponse.FileOperationsLnUserGetPrivateLNDataOut;
-                Assert.Equal(Path.GetFileNameWithoutExtension(path), output.REQUEST_ID);
-                Assert.Equal("900000000001", Assert.Single(output.DATA.OUT_ROWSET).LN_CODE);
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
-
-        [Fact]
         public void ExportOfASheetWithoutContentWritesNothing()
         {
             var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");

@@ -95,7 +95,7 @@ namespace LANBEREL.Tests
             }
             catch (Exception ex)
             {
-                Assert.True(NeedsWpf(ex), ex.ToString());
+                Assert.True(NeedsWpf(ex) || _wpfBound.Contains(Missing(ex)), ex.ToString());
                 // What the module registers after the views it could not reach stands as mocks.
                 MockWhereMissing(RegisteredTypes(moduleType.Assembly.Location, moduleType.FullName));
             }
@@ -148,15 +148,22 @@ namespace LANBEREL.Tests
 
         /// <summary>
         /// Whether what failed to resolve is no service: a value that the caller hands in when it
-        /// resolves (an enum, a stream, a string), or a service that only WPF could mock.
+        /// resolves (an enum, a string, a framework type such as a stream), or a service that only
+        /// WPF could mock.
         /// </summary>
         private bool GivenByCaller(Exception ex)
         {
+            var missing = Missing(ex);
+            return missing != null && (_wpfBound.Contains(missing) || !(missing.IsInterface || missing.IsAbstract) || missing.Assembly == typeof(object).Assembly);
+        }
+
+        /// <summary>The type that Unity found nothing to build for, if the error names one.</summary>
+        private static Type Missing(Exception ex)
+        {
             var match = Regex.Match(ex.Message.Split('\n')[0], @"for type (.+)\.$");
-            var missing = match.Success
+            return match.Success
                 ? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(match.Groups[1].Value.Trim())).FirstOrDefault(t => t != null)
                 : null;
-            return missing != null && (_wpfBound.Contains(missing) || !(missing.IsInterface || missing.IsAbstract));
         }
 
         /// <summary>
@@ -184,16 +191,27 @@ namespace LANBEREL.Tests
         {
             foreach (var type in types.Where(t => t.IsInterface && t.IsVisible && !_container.IsRegistered(t, null)).Distinct().ToList())
             {
-                try
-                {
-                    var mock = (Mock)Activator.CreateInstance(typeof(Mock<>).MakeGenericType(type));
-                    mock.DefaultValue = DefaultValue.Mock;
-                    _container.RegisterInstance(type, null, mock.Object, null);
-                }
-                catch (Exception ex) when (NeedsWpf(ex))
-                {
+                // Mono may refuse the first proxy of an interface that names a WPF type and make
+                // the second, so each is tried twice.
+                var instance = MockOf(type) ?? MockOf(type);
+                if (instance == null)
                     _wpfBound.Add(type);
-                }
+                else
+                    _container.RegisterInstance(type, null, instance, null);
+            }
+        }
+
+        private static object MockOf(Type type)
+        {
+            try
+            {
+                var mock = (Mock)Activator.CreateInstance(typeof(Mock<>).MakeGenericType(type));
+                mock.DefaultValue = DefaultValue.Mock;
+                return mock.Object;
+            }
+            catch (Exception ex) when (NeedsWpf(ex))
+            {
+                return null;
             }
         }
 

@@ -70,9 +70,9 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 
 		/// <summary>
 		/// Order matters: build the body, mark it with the Id it is signed under, sign, then
-		/// encrypt, and decrypt the reply on return.
+		/// encrypt, and decrypt the reply on return; the reply's Body is handed back.
 		/// </summary>
-		public virtual XmlDocument SignAndSend(IProgressReport progress, byte[] content, string messageType)
+		public virtual XmlNode SignAndSend(IProgressReport progress, byte[] content, string messageType)
 		{
 			var request = new PutMessageRequest
 			{
@@ -135,7 +135,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 
 			progress.ReportProgress("Расшифровка ответа...");
 			response = _gostCryptoService.DecryptSoap(response);
-			return response;
+			return response.GetElementsByTagName("Body", "http://schemas.xmlsoap.org/soap/envelope/")[0];
 		}
 	}
 }

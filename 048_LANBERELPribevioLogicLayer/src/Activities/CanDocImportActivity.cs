@@ -83,7 +83,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 
         public ModuleType ModuleType
         {
-            get { return ModuleType.Pfr; }
+            get { return ModuleType.Pribevio; }
         }
 
         /// <summary>

@@ -52,23 +52,23 @@ namespace LANBEREL.Pfr.LogicLayer.Services
 				//что бы получить код ПФР для отправки ЭВД из наименования пакета,
 				//нужно перезаписать тип устанавливаемой информации в доп параметрах
 				targetDepartment = GetDepartment(transaction, connection, docEx, PFRLetterKind.LayotEDV);
-				// An EVD layout exchange that also has one of the flags below would add DocKind
+				// An EVD layout exchange that also has one of the flags below would add PFRLetterKind
 				// twice and throw.
-				additParams.Add(AdditionalDocFlowParams.DocKind, PFRLetterKind.LayotEDV);
+				additParams.Add(AdditionalDocFlowParams.PFRLetterKind, PFRLetterKind.LayotEDV);
 			}
 			additParams.Add(AdditionalDocFlowParams.PFRDepartment, targetDepartment);
 
 			if (docEx.IsConcessionalProfessions)
-				additParams.Add(AdditionalDocFlowParams.DocKind, PFRLetterKind.ConcessionalProfessions);
+				additParams.Add(AdditionalDocFlowParams.PFRLetterKind, PFRLetterKind.ConcessionalProfessions);
 			else if (docEx.IsPensionAssignment)
-				additParams.Add(AdditionalDocFlowParams.DocKind, PFRLetterKind.PensionAssignment);
+				additParams.Add(AdditionalDocFlowParams.PFRLetterKind, PFRLetterKind.PensionAssignment);
 			else if (docEx.IsWorkerStateRequest)
-				additParams.Add(AdditionalDocFlowParams.DocKind, PFRLetterKind.WorkerStateRequest);
+				additParams.Add(AdditionalDocFlowParams.PFRLetterKind, PFRLetterKind.WorkerStateRequest);
 			else if (docEx.IsInformationCollectionForm)
 			{
 				// First throws if no document of the exchange matches a known information
 				// collection form type.
-				additParams.Add(AdditionalDocFlowParams.DocKind,
+				additParams.Add(AdditionalDocFlowParams.PFRLetterKind,
 					InformationCollectionForm
 						.Items
 						.First(f => docEx

@@ -3,6 +3,7 @@ using Microsoft.Practices.Unity;
 using LANBEREL.Repository;
 using LANBEREL.WpfFormEngine.Axe;
 using LANBEREL.WpfFormEngine.ExecutionForms;
+using LANBEREL.WpfFormEngine.FormBuild;
 using LANBEREL.WpfFormEngine.Infrastructure.FormRendering;
 using LANBEREL.WpfFormEngine.Resources;
 using LANBEREL.WpfFormEngine.Services;
@@ -64,6 +65,8 @@ namespace LANBEREL.WpfFormEngine.Module
             _container.RegisterType<IFormControllerInternal, FormController>();
             _container.RegisterType<INameControllerInternal, FormController>();
             _container.RegisterType<IAsyncFormControllerInternal, AsyncFormController>();
+            _container.RegisterType<IFormBuilder, FormBuilder>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IFormModel, FormModel>(new ContainerControlledLifetimeManager());
 
             // form renderers of the modules' XAML forms
             _container.RegisterType<IWpfFormRendererFactory, WpfFormRendererFactory>(new ContainerControlledLifetimeManager());

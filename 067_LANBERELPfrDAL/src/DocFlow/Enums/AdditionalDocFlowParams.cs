@@ -9,6 +9,5 @@ namespace LANBEREL.Pfr.DAL.DocFlow.Enums
     PFRDepartment,
     TargetCErtificatesThumbprints,
     MainKPP,
-    DocKind
   }
 }

@@ -42,8 +42,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Infrastructure
         /// The longer choice, with a system part after the date, comes first so that a trailing
         /// system part is captured and not just skipped.
         /// </summary>
-        private const string DateAndSysInfoTemplate = @"(?<DateAndSysInfo>__(?:((" + DateTemplate + @"_(?<Sysinfo>.+))" + @"|" + DateTemplate + "))";
-        private const string DateAndSysInfoTemplateWithoutTime = @"(?<DateAndSysInfo>__(?:((" + DateTemplateWithoutTime + @"_(?<Sysinfo>.+))" + @"|" + DateTemplateWithoutTime + "))";
+        private const string DateAndSysInfoTemplate = @"(?<DateAndSysInfo>__(?:(" + DateTemplate + @"_(?<Sysinfo>.+))" + @"|" + DateTemplate + "))";
+        private const string DateAndSysInfoTemplateWithoutTime = @"(?<DateAndSysInfo>__(?:(" + DateTemplateWithoutTime + @"_(?<Sysinfo>.+))" + @"|" + DateTemplateWithoutTime + "))";
         private const string DateTemplateWithoutTime = @"(?<Date>(?<Year>\d{4})(?<Month>\d{2})(?<Day>\d{2}))";
         /// <summary>
         /// The pattern has no "$" anchor and the dot before "xml" is not escaped. Matching

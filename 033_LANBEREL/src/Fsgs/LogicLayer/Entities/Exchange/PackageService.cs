@@ -273,7 +273,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
             param.RecipientDivisionIdentificator = param.IsInvertSenderRicepient ? null
                 : connection.DepartmentDivisionCode.NullIfEmpty();
 
-            // Если это отчётность, то заполняем элементы письма
+            // Если это письмо, то заполняем элементы письма
             FillLetterDataIfNeeded(exchange, param);
 
             FillReportDataIfNeeded(exchange, transaction, param);
@@ -293,12 +293,12 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
         }
 
         /// <summary>
-        /// Letter fields are only filled for Report transactions, and only the attributes the
+        /// Letter fields are only filled for Letter transactions, and only the attributes the
         /// exchange has.
         /// </summary>
         private void FillLetterDataIfNeeded(IDocumentExchange exchange, PackageBuilderParams param)
         {
-            if (param.TransactionType != TransactionType.Report)
+            if (param.TransactionType != TransactionType.Letter)
             {
                 return;
             }
@@ -319,9 +319,9 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Exchange
         private void FillReportDataIfNeeded(
             IDocumentExchange exchange, ITransaction transaction, PackageBuilderParams param)
         {
-            // Report info is only needed for ConditionConfirm; a balance declaration reads the
+            // Report info is only needed for the report transaction; a balance declaration reads the
             // accountant XML, otherwise the statistical report.
-            if (param.TransactionType != TransactionType.Confirm)
+            if (param.TransactionType != TransactionType.Report)
             {
                 return;
             }
