@@ -40,6 +40,7 @@ using Moq;
 using TORDALOR.Utility.Misc;
 using Xunit;
 using Sync = LANBEREL.EdoSyncServiceProxy.EdoSyncService;
+using static LANBEREL.Tests.FakeWcfClients;
 
 namespace LANBEREL.Edo.Tests
 {
@@ -53,19 +54,6 @@ namespace LANBEREL.Edo.Tests
             return new PackageFileFacadeService(new PackageFileCreateService(), new PackageFileVerifyService(),
                 new PackageFileCryptoService(), new PackageFileZipService(),
                 new XmlSerializationService(new XmlSerializersFactory()));
-        }
-
-        /// <summary>
-        /// The generated WCF clients take their endpoint from the application's configuration only,
-        /// so the client is made without a constructor and the fake service set as its channel.
-        /// </summary>
-        static IWCFProxyHelper<TClient, TChannel> Client<TClient, TChannel>(Mock<TChannel> service)
-            where TClient : ClientBase<TChannel> where TChannel : class
-        {
-            var client = (TClient)FormatterServices.GetUninitializedObject(typeof(TClient));
-            typeof(ClientBase<TChannel>).GetField("inner_channel", BindingFlags.Instance | BindingFlags.NonPublic)
-                .SetValue(client, service.As<IClientChannel>().Object);
-            return Mock.Of<IWCFProxyHelper<TClient, TChannel>>(h => h.Proxy == client);
         }
 
         [Fact]

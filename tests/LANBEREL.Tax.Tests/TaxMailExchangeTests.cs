@@ -45,6 +45,7 @@ using CounterType = LANBEREL.Tax.Repository.Enums.CounterType;
 using MailExchangeMode = LANBEREL.Tax.Repository.Enums.MailExchangeMode;
 using IConnection = LANBEREL.Tax.DAL.Entities.IConnection;
 using SessionMode = LANBEREL.Repository.Enums.SessionMode;
+using static LANBEREL.Tests.FakeWcfClients;
 
 namespace LANBEREL.Tax.Tests
 {
@@ -129,19 +130,6 @@ namespace LANBEREL.Tax.Tests
             store.Open(OpenFlags.ReadWrite);
             action(store);
             store.Close();
-        }
-
-        /// <summary>
-        /// The generated WCF clients take their endpoint from the application's configuration only,
-        /// so the client is made without a constructor and the fake service set as its channel.
-        /// </summary>
-        private static IWCFProxyHelper<TClient, TChannel> Client<TClient, TChannel>(Mock<TChannel> service)
-            where TClient : ClientBase<TChannel> where TChannel : class
-        {
-            var client = (TClient)FormatterServices.GetUninitializedObject(typeof(TClient));
-            typeof(ClientBase<TChannel>).GetField("inner_channel", BindingFlags.Instance | BindingFlags.NonPublic)
-                .SetValue(client, service.As<IClientChannel>().Object);
-            return Mock.Of<IWCFProxyHelper<TClient, TChannel>>(h => h.Proxy == client);
         }
 
         private IMailClient SignedIn(IMailClient client)

@@ -21,6 +21,7 @@ using Microsoft.Practices.Unity;
 using Moq;
 using TORDALOR.Utility.Misc;
 using Xunit;
+using static LANBEREL.Tests.FakeWcfClients;
 
 namespace LANBEREL.Tax.Tests
 {
@@ -89,15 +90,6 @@ namespace LANBEREL.Tax.Tests
             {
                 return null;
             }
-        }
-
-        private static IWCFProxyHelper<TClient, TChannel> Client<TClient, TChannel>(Mock<TChannel> service)
-            where TClient : ClientBase<TChannel> where TChannel : class
-        {
-            var client = (TClient)FormatterServices.GetUninitializedObject(typeof(TClient));
-            typeof(ClientBase<TChannel>).GetField("inner_channel", BindingFlags.Instance | BindingFlags.NonPublic)
-                .SetValue(client, service.As<IClientChannel>().Object);
-            return Mock.Of<IWCFProxyHelper<TClient, TChannel>>(h => h.Proxy == client);
         }
     }
 }

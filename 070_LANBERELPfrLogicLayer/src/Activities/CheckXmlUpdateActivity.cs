@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using LANBEREL.Infrastructure.Interface.Utility;
+using LANBEREL.Pfr.FormInfrastructure.Talmetra;
 using LANBEREL.Pfr.LogicLayer.Services;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
@@ -24,6 +25,9 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
         private readonly IPfrSettingsService _settingsService;
         private readonly IWcfFactory _wcfFactory;
         private UpdateInfoEx _updateInfo;
+        // The server's own description of the update, sent back as it came when the content is
+        // asked for: the server's contract knows no UpdateInfoEx.
+        private TORDALOR.UpdateServiceProxy.UpdateInfo _serverUpdateInfo;
 
         public CheckXmlUpdateActivity(UpdateMode mode, IPfrSettingsService settingsService, IWcfFactory wcfFactory)
         {
@@ -39,7 +43,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 
         public bool IsExistCheckXml
         {
-            get { return Directory.Exists(CheckXmlPath) && Directory.EnumerateFiles(CheckXmlPath, "*.exe").Any(); }
+            get { return Directory.Exists(CheckXmlPath) && File.Exists(LibraryPath); }
         }
 
         public bool UpdateIsOn
@@ -48,7 +52,15 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
         }
 
         /// <summary>
-        /// Version of the installed program (of its first executable), or null when none is installed.
+        /// The program's library that the check loads from the folder (<see cref="CheckXMLHelper"/>).
+        /// </summary>
+        private string LibraryPath
+        {
+            get { return Path.Combine(CheckXmlPath, CheckXMLHelper.DllName); }
+        }
+
+        /// <summary>
+        /// Version of the installed program (of its library), or null when none is installed.
         /// </summary>
         public string Version
         {
@@ -58,7 +70,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                 {
                     return null;
                 }
-                return FileVersionInfo.GetVersionInfo(Directory.EnumerateFiles(CheckXmlPath, "*.exe").First()).FileVersion;
+                return FileVersionInfo.GetVersionInfo(LibraryPath).FileVersion;
             }
         }
 
@@ -82,6 +94,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                 else
                 {
                     _updateInfo = new UpdateInfoEx { Version = info.Version, FileName = info.FileName, Size = info.Size };
+                    _serverUpdateInfo = info;
                 }
             }
             return _updateInfo;
@@ -103,7 +116,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
             {
                 new LANBEREL.Repository.DTO.ContentReader().ReadContent(
                     file,
-                    offset => helper.Proxy.GetUpdateContent(ProductName, _updateInfo, offset),
+                    offset => helper.Proxy.GetUpdateContent(ProductName, _serverUpdateInfo, offset),
                     () => IsHalted);
             }
         }
