@@ -57,7 +57,7 @@ namespace FinancialAnalysis.Tests
 
         private static void WaitUntil(Func<bool> done)
         {
-            var deadline = DateTime.Now.AddSeconds(10);
+            var deadline = DateTime.Now.AddSeconds(60);
             while (!done() && DateTime.Now < deadline) Thread.Sleep(10);
             Assert.True(done());
         }

@@ -40,6 +40,7 @@ using LANBEREL.Repository.Enums;
 using TORDALOR.FSGS.LogicLayer.Infrastructure;
 using TORDALOR.Utility.Misc;
 using Xunit;
+using static LANBEREL.Tests.FakeWcfClients;
 
 namespace LANBEREL.Fsgs.Tests
 {
@@ -257,19 +258,6 @@ namespace LANBEREL.Fsgs.Tests
             registry.Verify(r => r.RegisterRepresentedFsgsAbonent(It.Is<FsgsRepresentedRegData>(d =>
                 d.Inn == "7701234567" && d.Okpo == "12345678" && d.DepartmentCode == "045-001" && d.RepresentativeIdentifier == "abonent-7")));
             _progress.Verify(p => p.ReportError(It.IsAny<string>()), Times.Never());
-        }
-
-        /// <summary>
-        /// The generated WCF clients take their endpoint from the application's configuration only,
-        /// so the client is made without a constructor and the fake service set as its channel.
-        /// </summary>
-        private static IWCFProxyHelper<TClient, TChannel> Client<TClient, TChannel>(Mock<TChannel> service)
-            where TClient : ClientBase<TChannel> where TChannel : class
-        {
-            var client = (TClient)FormatterServices.GetUninitializedObject(typeof(TClient));
-            typeof(ClientBase<TChannel>).GetField("inner_channel", BindingFlags.Instance | BindingFlags.NonPublic)
-                .SetValue(client, service.As<IClientChannel>().Object);
-            return Mock.Of<IWCFProxyHelper<TClient, TChannel>>(h => h.Proxy == client);
         }
     }
 }
