@@ -579,11 +579,17 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.RegistryInfo_1_7_7 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://ru/ibs/pribevio/ln/ws/FileOperationsLn.wsdl")]
     public enum ROWSETROWREASON2 {
+
+        [System.Xml.Serialization.XmlEnumAttribute("0")]
+        Item0,
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://ru/ibs/pribevio/ln/ws/FileOperationsLn.wsdl")]
     public enum ROWSETROWREASON3 {
+
+        [System.Xml.Serialization.XmlEnumAttribute("0")]
+        Item0,
     }
 
     [System.SerializableAttribute()]
@@ -618,6 +624,9 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.RegistryInfo_1_7_7 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ru/ibs/pribevio/ln/ws/FileOperationsLn.wsdl")]
     public enum CalcConditionType {
+
+        [System.Xml.Serialization.XmlEnumAttribute("0")]
+        Item0,
     }
 
     [System.SerializableAttribute()]
