@@ -1,14 +1,7 @@
-using System;
-using System.Collections.Generic;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsgs.LogicLayer.Activities;
 using LANBEREL.Fsgs.LogicLayer.Services;
 using LANBEREL.Fsgs.Module;
-using LANBEREL.Infrastructure.DAL;
-using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Infrastructure.DAL.Facade;
-using LANBEREL.Infrastructure.DAL.Services;
-using LANBEREL.Infrastructure.DAL.SettingsConverters;
 using LANBEREL.Tests;
 using Moq;
 using Xunit;
@@ -18,19 +11,11 @@ namespace LANBEREL.Fsgs.Tests
     public class FsgsModuleStartTests
     {
         /// <summary>
-        /// SQL Server is a host we lack: the FSGS DAL stays behind its interfaces, and the
-        /// infrastructure's settings store makes its settings as the database would. The
-        /// infrastructure module starts first and makes the application's settings service, whose
-        /// user settings (the database directory) the module's own settings service reads.
+        /// SQL Server is a host we lack: the FSGS DAL stays behind its interfaces.
         /// </summary>
         private static ModuleStart WithDatabase(ModuleStart start)
         {
-            var infrastructure = new Mock<IInfrastructureDalFacade> { DefaultValue = DefaultValue.Mock };
-            infrastructure.Setup(f => f.Repositories.SettingsRepository.CreateNew())
-                .Returns(() => new SettingBuilder(new Mock<ISetting>().SetupAllProperties().Object));
-            new ApplicationSettingsService(new Mock<IInfrastructureUoWService> { DefaultValue = DefaultValue.Mock }.Object, infrastructure.Object,
-                new Dictionary<Type, object> { { typeof(IEnumerable<DayOfWeek>), new DaysOfWeekSettingsConverter() } });
-            return start.Keep(infrastructure.Object)
+            return start.WithInfrastructureSettings()
                 .Keep(new Mock<IFsgsDalFacade> { DefaultValue = DefaultValue.Mock }.Object)
                 .Keep(new Mock<IFsgsUoWService> { DefaultValue = DefaultValue.Mock }.Object);
         }

@@ -1,10 +1,4 @@
-using System;
-using System.Collections.Generic;
-using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Infrastructure.DAL.Facade;
-using LANBEREL.Infrastructure.DAL.Services;
-using LANBEREL.Infrastructure.DAL.SettingsConverters;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.QueryObjects;
@@ -26,21 +20,13 @@ namespace LANBEREL.Tax.Tests
         private readonly Mock<IDocument> _document = new Mock<IDocument> { DefaultValue = DefaultValue.Mock };
 
         /// <summary>
-        /// SQL Server is a host we lack: the DAL stays behind its interfaces, the infrastructure's
-        /// settings store making settings as the database would. The infrastructure module starts
-        /// first and makes the application's settings service, whose user settings (the database
-        /// directory) the module's own settings service reads.
+        /// SQL Server is a host we lack: the tax DAL stays behind its interfaces, with a connection.
         /// </summary>
         private ModuleStart WithDatabase(ModuleStart start)
         {
-            var infrastructure = new Mock<IInfrastructureDalFacade> { DefaultValue = DefaultValue.Mock };
-            infrastructure.Setup(f => f.Repositories.SettingsRepository.CreateNew())
-                .Returns(() => new SettingBuilder(new Mock<ISetting>().SetupAllProperties().Object));
-            new ApplicationSettingsService(new Mock<IInfrastructureUoWService> { DefaultValue = DefaultValue.Mock }.Object, infrastructure.Object,
-                new Dictionary<Type, object> { { typeof(IEnumerable<DayOfWeek>), new DaysOfWeekSettingsConverter() } });
             _dal.Setup(d => d.Repositories.ConnectionRepository.Query(It.IsAny<ConnectionQueryParam>()))
                 .Returns(new[] { new Mock<IConnection> { DefaultValue = DefaultValue.Mock }.Object });
-            return start.Keep(infrastructure.Object)
+            return start.WithInfrastructureSettings()
                 .Keep(_dal.Object)
                 .Keep(new Mock<ITaxUoWService> { DefaultValue = DefaultValue.Mock }.Object);
         }

@@ -4,6 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
+using LANBEREL.Infrastructure.DAL;
+using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.DAL.Facade;
+using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.Infrastructure.DAL.SettingsConverters;
 using LANBEREL.Infrastructure.LogicLayer;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
@@ -78,6 +83,23 @@ namespace LANBEREL.Tests
             _container.RegisterInstance(typeof(T), null, instance, null);
             _container.Kept.Add(typeof(T));
             return this;
+        }
+
+        /// <summary>
+        /// The infrastructure module's start as far as the settings: its DAL stays behind its
+        /// interfaces (SQL Server is a host we lack), its settings store making settings as the
+        /// database would, and the application's settings service is made over them, as the
+        /// infrastructure module makes it before the other modules, whose settings services read
+        /// its user settings (the database directory).
+        /// </summary>
+        public ModuleStart WithInfrastructureSettings()
+        {
+            var infrastructure = new Mock<IInfrastructureDalFacade> { DefaultValue = DefaultValue.Mock };
+            infrastructure.Setup(f => f.Repositories.SettingsRepository.CreateNew())
+                .Returns(() => new SettingBuilder(new Mock<ISetting>().SetupAllProperties().Object));
+            new ApplicationSettingsService(new Mock<IInfrastructureUoWService> { DefaultValue = DefaultValue.Mock }.Object, infrastructure.Object,
+                new Dictionary<Type, object> { { typeof(IEnumerable<DayOfWeek>), new DaysOfWeekSettingsConverter() } });
+            return Keep(infrastructure.Object);
         }
 
         /// <summary>
