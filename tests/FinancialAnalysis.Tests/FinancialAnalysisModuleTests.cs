@@ -181,7 +181,8 @@ namespace FinancialAnalysis.Tests
         [Fact]
         public void TheUsnWizard_ShowsTheServiceVerdictOnItsFigures_AndCarriesItToTheResultStep()
         {
-            // The service stands in: the parameter and deflator workbooks it reads ship without values.
+            // The service stands in; its own verdict from the shipped workbooks is tested from the
+            // module's registrations (FinancialAnalysisModuleStartTests).
             var figures = Mock.Of<ИПоказателиПереходаНаУСН>();
             var verdict = Mock.Of<ИВозможностьПереходаНаУСН>(v => v.Компания == _company && v.Год == 2015 && v.ВозможностьПерехода == true
                 && v.ПоДоходу9Мес == Mock.Of<ИЧислоПоказатель>(n => n.Факт == 45000000 && n.ДопустимоеЗначение == 59805000 && n.Соответствие == true));

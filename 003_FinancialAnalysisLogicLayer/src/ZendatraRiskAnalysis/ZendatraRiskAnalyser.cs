@@ -100,7 +100,7 @@ namespace FinancialAnalysis.LogicLayer.ZendatraRiskAnalysis
                     var строка190 = int.Parse(d.Раздел3.Строка190);
                     var строка110 = int.Parse(d.Раздел3.Строка110);
 
-                    if ((строка190 * 3 / (100 * строка110)) >= баннер)
+                    if ((строка190 * 100L / строка110) >= баннер)
                     {
                         // ЕстьРиск is sticky. A later declaration without risk only replaces
                         // Неизвестно and never clears a found risk.
@@ -389,7 +389,7 @@ namespace FinancialAnalysis.LogicLayer.ZendatraRiskAnalysis
                             case "07":
                                 лимит = _параметрыПроверки.ПолучитьПараметр("ПлощадьЗалаТорговли").Значение;
                                 break;
-                            case "11 ":
+                            case "11":
                                 лимит = _параметрыПроверки.ПолучитьПараметр("ПлощадьЗалаОбслуживания").Значение;
                                 break;
                             case "05":

@@ -535,6 +535,27 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.RegistryInfo_1_7_6 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://ru/ibs/pribevio/ln/ws/FileOperationsLn.wsdl")]
     public enum ROWSETROWMSE_RESULT {
+
+        [System.Xml.Serialization.XmlEnumAttribute("31")]
+        Item31,
+
+        [System.Xml.Serialization.XmlEnumAttribute("32")]
+        Item32,
+
+        [System.Xml.Serialization.XmlEnumAttribute("33")]
+        Item33,
+
+        [System.Xml.Serialization.XmlEnumAttribute("34")]
+        Item34,
+
+        [System.Xml.Serialization.XmlEnumAttribute("35")]
+        Item35,
+
+        [System.Xml.Serialization.XmlEnumAttribute("36")]
+        Item36,
+
+        [System.Xml.Serialization.XmlEnumAttribute("37")]
+        Item37,
     }
 
     [System.SerializableAttribute()]

@@ -614,11 +614,41 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.RegistryInfo_1_7_7 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://ru/ibs/pribevio/ln/ws/FileOperationsLn.wsdl")]
     public enum ROWSETROWMSE_RESULT {
+
+        [System.Xml.Serialization.XmlEnumAttribute("31")]
+        Item31,
+
+        [System.Xml.Serialization.XmlEnumAttribute("32")]
+        Item32,
+
+        [System.Xml.Serialization.XmlEnumAttribute("33")]
+        Item33,
+
+        [System.Xml.Serialization.XmlEnumAttribute("34")]
+        Item34,
+
+        [System.Xml.Serialization.XmlEnumAttribute("35")]
+        Item35,
+
+        [System.Xml.Serialization.XmlEnumAttribute("36")]
+        Item36,
+
+        [System.Xml.Serialization.XmlEnumAttribute("37")]
+        Item37,
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://ru/ibs/pribevio/ln/ws/FileOperationsLn.wsdl")]
     public enum ROWSETROWMSE_INVALID_GROUP {
+
+        [System.Xml.Serialization.XmlEnumAttribute("1")]
+        Item1,
+
+        [System.Xml.Serialization.XmlEnumAttribute("2")]
+        Item2,
+
+        [System.Xml.Serialization.XmlEnumAttribute("3")]
+        Item3,
     }
 
     [System.SerializableAttribute()]
