@@ -27,8 +27,9 @@ namespace LANBEREL.Tests
     /// <summary>
     /// A module's start as its program makes it, as far as this machine allows. The container
     /// gets Prism's services and the bootstrappers' shared registrations (BaseBootstrapper's own
-    /// ConfigureContainer). The program's bootstrapper and the other modules of its catalog need
-    /// WPF (and SQL Server) to run, so what they register stands in the container as mocks: the
+    /// ConfigureContainer; Prism's only for the admin program, whose bootstrapper is Prism's).
+    /// The program's bootstrapper and the other modules of its catalog need WPF (and SQL Server)
+    /// to run, so what they register stands in the container as mocks: the
     /// types are read from their built code, so a service that nobody registers stays missing.
     /// The module's Initialize then runs through the Prism/Unity replacement on a container that
     /// records its registrations, up to its first type that needs WPF (its views), and each
@@ -45,7 +46,7 @@ namespace LANBEREL.Tests
         /// <summary>Services registered in the program that can't be mocked without WPF.</summary>
         private readonly HashSet<Type> _wpfBound = new HashSet<Type>();
 
-        private ModuleStart(string program, string bootstrapper)
+        private ModuleStart(string program, string bootstrapper, bool sharedRegistrations = true)
         {
             _program = program;
             _bootstrapper = bootstrapper;
@@ -54,7 +55,10 @@ namespace LANBEREL.Tests
             ServiceLocator.SetLocatorProvider(() => _container.Resolve<IServiceLocator>());
             _container.RegisterType<IRegionViewRegistry, RegionViewRegistry>(new ContainerControlledLifetimeManager());
             _container.RegisterType<IRegionManager, RegionManager>(new ContainerControlledLifetimeManager());
-            new SharedRegistrations().Configure(_container);
+            if (sharedRegistrations)
+                new SharedRegistrations().Configure(_container);
+            else
+                new PrismRegistrations().Configure(_container);
         }
 
         /// <summary>The main program: its bootstrapper and the fourteen modules of its catalog.</summary>
@@ -67,6 +71,12 @@ namespace LANBEREL.Tests
         public static ModuleStart UsersShell()
         {
             return new ModuleStart("LANBEREL.Users.Shell.exe", "LANBEREL.Users.Shell.UsersBootsrapper");
+        }
+
+        /// <summary>The admin program: its bootstrapper (over Prism's, not BaseBootstrapper) and the admin module.</summary>
+        public static ModuleStart AdminShell()
+        {
+            return new ModuleStart("LANBEREL.Admin.exe", "LANBEREL.Admin.Bootstrapping.AdminBootstrapper", false);
         }
 
         public IUnityContainer Container
@@ -104,9 +114,13 @@ namespace LANBEREL.Tests
 
         /// <summary>
         /// Makes the module from the container and runs its Initialize; the error that stopped it
-        /// must be WPF's absence.
+        /// must be WPF's absence. Mono refuses to compile (on the first call) a whole method that
+        /// names a WPF type, so none of its registrations run, nor those of the methods called
+        /// after it: the registrations of the <paramref name="refusedMethods"/> named (the refused
+        /// one and those it kept from running) are then made from the module's built code, by
+        /// their types only.
         /// </summary>
-        public ModuleStart Initialize(Type moduleType)
+        public ModuleStart Initialize(Type moduleType, params string[] refusedMethods)
         {
             RegisterTheProgramsOtherServices(moduleType);
             var module = (IModule)_container.Resolve(moduleType, null);
@@ -118,6 +132,8 @@ namespace LANBEREL.Tests
             catch (Exception ex)
             {
                 Assert.True(NeedsWpf(ex) || _wpfBound.Contains(Missing(ex)), ex.ToString());
+                foreach (var registration in RegisteredPairs(moduleType, refusedMethods))
+                    _container.RegisterType(registration.Key, registration.Value, null, null);
                 // What the module registers after the views it could not reach stands as mocks.
                 MockWhereMissing(RegisteredTypes(moduleType.Assembly.Location, moduleType.FullName));
             }
@@ -273,6 +289,35 @@ namespace LANBEREL.Tests
             }
         }
 
+        /// <summary>
+        /// The RegisterType&lt;TFrom, TTo&gt; calls in the named methods of the module's class, read
+        /// from its built code (a WPF type among them fails as WPF's when resolved); the lifetime is
+        /// left out, and a call that hands in an InjectionConstructor (values of the caller's) is
+        /// left out too: its service then stands as a mock.
+        /// </summary>
+        private static List<KeyValuePair<Type, Type>> RegisteredPairs(Type moduleType, string[] methods)
+        {
+            var pairs = new List<KeyValuePair<Type, Type>>();
+            using (var assembly = AssemblyDefinition.ReadAssembly(moduleType.Assembly.Location))
+            {
+                foreach (var method in assembly.MainModule.GetType(moduleType.FullName).Methods.Where(m => m.HasBody && methods.Contains(m.Name)))
+                {
+                    var injected = false;
+                    foreach (var called in method.Body.Instructions.Select(i => i.Operand as MethodReference).Where(m => m != null))
+                    {
+                        injected |= called.DeclaringType.Name == "InjectionConstructor";
+                        var register = called as GenericInstanceMethod;
+                        if (register == null || register.Name != "RegisterType")
+                            continue;
+                        if (!injected && register.GenericArguments.Count == 2)
+                            pairs.Add(new KeyValuePair<Type, Type>(ToType(register.GenericArguments[0], assembly.Name.Name), ToType(register.GenericArguments[1], assembly.Name.Name)));
+                        injected = false;
+                    }
+                }
+            }
+            return pairs.Where(p => p.Key != null && p.Value != null).ToList();
+        }
+
         private static Type ToType(TypeReference type, string assemblyName)
         {
             var generic = type as GenericInstanceType;
@@ -291,6 +336,23 @@ namespace LANBEREL.Tests
             {
             }
 
+            public void Configure(IUnityContainer container)
+            {
+                Container = container;
+                Logger = new TextLogger(TextWriter.Null);
+                ModuleCatalog = new ModuleCatalog();
+                ConfigureContainer();
+            }
+
+            protected override DependencyObject CreateShell()
+            {
+                return null;
+            }
+        }
+
+        /// <summary>The registrations of Prism's own bootstrapper, which the admin program's extends.</summary>
+        private class PrismRegistrations : UnityBootstrapper
+        {
             public void Configure(IUnityContainer container)
             {
                 Container = container;
