@@ -110,6 +110,10 @@ namespace LANBEREL.Fsrar.Tests
             Assert.Equal("Транспортный контейнер для документа " + FileName + " в указанной дирректории уже существует.", _errors[2]);
         }
 
+        /// <summary>The declaration's search configuration as the module loads it.</summary>
+        private static readonly SearchParamConfig DeclarationMap = SearchParamConfig.Load(
+            "LANBEREL.Fsrar.FormInfrastructure.SearchParams.Configuration.Implementation_Xml.SearchParamMap.xml", typeof(SearchParamConfig).Assembly);
+
         [Fact]
         public void FileOfAnotherFormat_IsRefusedForImport()
         {
@@ -120,7 +124,7 @@ namespace LANBEREL.Fsrar.Tests
 
             var results = new[] { pdf, invoice }.Select(path =>
             {
-                var activity = new CanDocImportActivity(new SearchParamService(new DeclarationConfig()), null, null, null, null, null, null, null);
+                var activity = new CanDocImportActivity(new SearchParamService(DeclarationMap), null, null, null, null, null, null, null);
                 activity.SetImporInfo(path);
                 activity.Run(Progress());
                 return activity;
@@ -136,7 +140,8 @@ namespace LANBEREL.Fsrar.Tests
         public void Declaration_Imported_IsSavedForTheConnectionOfItsInn_WithItsPeriodAndFormVersion()
         {
             var path = Path.Combine(_directory, FileName);
-            File.WriteAllText(path, "<Файл ВерсФорм=\"4.31\"><ФормаОтч НомФорм=\"11\" ОтчПер=\"9\" ОтчГод=\"2024\"/><Организация ИНН=\"7701234567\" КПП=\"770101001\"/></Файл>");
+            File.WriteAllText(path, "<Файл ВерсФорм=\"4.31\"><ФормаОтч НомФорм=\"11\" ПризПериодОтч=\"9\" ГодПериодОтч=\"2024\"/><Документ><Организация><Реквизиты>"
+                + "<ЮЛ ИННЮЛ=\"7701234567\" КППЮЛ=\"770101001\"/></Реквизиты></Организация></Документ></Файл>");
             var connection = Mock.Of<IConnection>(c => c.Identifier == Guid.NewGuid() && c.Company.CompanyShortName == "ООО Ромашка");
             var dal = new Mock<IFsrarDalFacade> { DefaultValue = DefaultValue.Mock };
             Mock.Get(dal.Object.Repositories.ConnectionRepository)
@@ -146,7 +151,7 @@ namespace LANBEREL.Fsrar.Tests
             IDocument saved = null;
             documents.Setup(r => r.Save(It.IsAny<IDocument>())).Callback<IDocument>(d => saved = d);
             var uow = new Mock<IFsrarUoWService> { DefaultValue = DefaultValue.Mock }.Object;
-            var search = new SearchParamService(new DeclarationConfig());
+            var search = new SearchParamService(DeclarationMap);
             var forms = new FsrarFormInfoRepository();
             var activities = new FsrarActivitiesSet(search, dal.Object, uow, new FileImportersFactory(dal.Object, search, forms), new Mock<IFsrarReportingStatisticRepository>().Object,
                 null, null, null, null, null, null, new Mock<IInfrastructureDalFacade> { DefaultValue = DefaultValue.Mock }.Object, null, forms, null, null, null, null, new FileService());
@@ -186,33 +191,6 @@ namespace LANBEREL.Fsrar.Tests
             public bool CanSign(X509Certificate2 cert) { return _canSign; }
 
             public void ShowCompaniesForRereleaseCert(List<string> companiesName) { }
-        }
-
-        /// <summary>
-        /// Search configuration of the test declarations: the repository holds no declaration
-        /// format, so the paths are the tests' own.
-        /// </summary>
-        private class DeclarationConfig : ISearchParamConfig
-        {
-            private static readonly Dictionary<FsrarReportParams, string> Pathes = new Dictionary<FsrarReportParams, string>
-            {
-                { FsrarReportParams.FormCode, "Файл/ФормаОтч/@НомФорм" },
-                { FsrarReportParams.FormVersion, "Файл/@ВерсФорм" },
-                { FsrarReportParams.ReportingPeriod, "Файл/ФормаОтч/@ОтчПер" },
-                { FsrarReportParams.ReportingYear, "Файл/ФормаОтч/@ОтчГод" },
-                { FsrarReportParams.INN_NP, "Файл/Организация/@ИНН" },
-                { FsrarReportParams.KPP_NP, "Файл/Организация/@КПП" }
-            };
-
-            public IEnumerable<string> GetDefaultPathesXml(FsrarReportParams paramName)
-            {
-                string path;
-                return Pathes.TryGetValue(paramName, out path) ? new[] { path } : new string[0];
-            }
-
-            public IEnumerable<string> GetAllPathesXml(FsrarReportParams paramName) { return GetDefaultPathesXml(paramName); }
-
-            public IEnumerable<string> GetSpecialPathesXml(string formUniqueNumber, string formVersion, FsrarReportParams paramName) { return null; }
         }
     }
 }
