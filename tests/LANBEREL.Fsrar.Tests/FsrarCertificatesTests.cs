@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
 using LANBEREL.Fsrar.DAL;
@@ -18,6 +16,7 @@ using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
+using LANBEREL.Tests;
 using Moq;
 using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
 using Xunit;
@@ -62,20 +61,14 @@ namespace LANBEREL.Fsrar.Tests
         [Fact]
         public void CertificatesUpdate_InstallsBothReceiversCertificatesAndStoresTheirThumbprints()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            var port = LocalUpdateServer.FreePort();
             var settings = new Settings
             {
                 { "inf:UpdateServerHost", "localhost" }, { "inf:UpdateServerPort", port }, { "inf:ProxyUsage", (int)ProxyUsage.NoProxy },
                 { "fsrar:FsrarCertificateThumbprint", string.Empty }, { "fsrar:AuthorityCertificateThumbprint", string.Empty }
             };
             var server = new UpdateServer { Fsrar = FsrarTransportTests.Rsa("FSRAR"), Authority = FsrarTransportTests.Rsa("Authority") };
-            var host = new ServiceHost(server);
-            host.AddServiceEndpoint(typeof(IFsrarCertificatesService), new BasicHttpBinding(BasicHttpSecurityMode.TransportCredentialOnly),
-                string.Format("http://localhost:{0}/UpdateService.svc", port));
-            host.Open();
+            var host = LocalUpdateServer.Open(server, typeof(IFsrarCertificatesService), port);
             var errors = new List<Exception>();
             var locks = new Locks();
             try

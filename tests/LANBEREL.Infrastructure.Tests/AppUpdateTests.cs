@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceModel;
 using LANBEREL.Infrastructure.DAL;
@@ -14,6 +12,7 @@ using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Infrastructure.LogicLayer.Activities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
+using LANBEREL.Tests;
 using Microsoft.Practices.Prism.Logging;
 using Moq;
 using TORDALOR.UpdateServiceProxy;
@@ -84,10 +83,7 @@ namespace LANBEREL.Infrastructure.Tests
 
         public AppUpdateTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            _port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            _port = LocalUpdateServer.FreePort();
             _settings.SaveSetting("inf:UpdateServerHost", "localhost");
             _settings.SaveSetting("inf:UpdateServerPort", _port);
             _settings.SaveSetting("inf:ProxyUsage", (int)ProxyUsage.NoProxy);
@@ -105,11 +101,7 @@ namespace LANBEREL.Infrastructure.Tests
 
         private ServiceHost Host(UpdateServer server)
         {
-            var host = new ServiceHost(server);
-            host.AddServiceEndpoint(typeof(IUpdateService), new BasicHttpBinding(BasicHttpSecurityMode.TransportCredentialOnly),
-                string.Format("http://localhost:{0}/UpdateService.svc", _port));
-            host.Open();
-            return host;
+            return LocalUpdateServer.Open(server, typeof(IUpdateService), _port);
         }
 
         [Fact]

@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.Text;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Pfr.LogicLayer.Services;
 using LANBEREL.Pfr.Module.Activities;
 using LANBEREL.Repository.Enums;
+using LANBEREL.Tests;
 using TORDALOR.UpdateServiceProxy;
 using TORDALOR.UpdateServiceProxy.UpdateServiceReference;
 using Xunit;
@@ -72,20 +71,14 @@ namespace LANBEREL.Pfr.Tests
 		[Fact]
 		public void CheckXmlUpdateWhereTheServerHasANewerPackage_OffersItAndInstallsItIntoTheCheckXmlFolder()
 		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
+			var port = LocalUpdateServer.FreePort();
 			var settings = new Settings
 			{
 				{ "inf:UpdateServerHost", "localhost" }, { "inf:UpdateServerPort", port }, { "inf:ProxyUsage", (int)ProxyUsage.NoProxy },
 				{ "pfr:CheckXmlPath", _dir }
 			};
 			var server = new UpdateServer();
-			var host = new ServiceHost(server);
-			host.AddServiceEndpoint(typeof(IUpdateService), new BasicHttpBinding(BasicHttpSecurityMode.TransportCredentialOnly),
-				string.Format("http://localhost:{0}/UpdateService.svc", port));
-			host.Open();
+			var host = LocalUpdateServer.Open(server, typeof(IUpdateService), port);
 			try
 			{
 				var activities = new PfrActivitiesSet(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null,
