@@ -15,6 +15,7 @@ using LANBEREL.Pribevio.ControlRelationships.Services;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Builders;
 using LANBEREL.Pribevio.DAL.Entities;
+using LANBEREL.Pribevio.FormInfrastructure.Forms;
 using LANBEREL.Pribevio.LogicLayer.Enums;
 using LANBEREL.Pribevio.LogicLayer.ReportingStatistic;
 using LANBEREL.Pribevio.LogicLayer.Synchronization;
@@ -40,8 +41,8 @@ namespace LANBEREL.Pribevio.Tests
     /// Reports' jobs started from the activities set that the module registers: the import
     /// analysis, the file import and the check it offers, with the control relations that the
     /// module loads at start-up, and the reporting sync through the fund's sync proxy (a server we
-    /// lack); the store and the file's format validation (its schemas) stay behind their
-    /// interfaces.
+    /// lack); the store, the detection of the file's form and the form configuration stay behind
+    /// their interfaces.
     /// </summary>
     public class ReportJobsTests
     {
@@ -57,22 +58,18 @@ namespace LANBEREL.Pribevio.Tests
             documents.Setup(r => r.CreateNew()).Returns(() => new DocumentBuilder(new DocumentEntity(false)));
             documents.Setup(r => r.Save(It.IsAny<IDocument>())).Callback<IDocument>(d => saved = d);
             documents.Setup(r => r.Reload(It.IsAny<IDocument>(), It.IsAny<LANBEREL.UnitOfWork.IInclude<IDocument>[]>())).Returns((IDocument d, LANBEREL.UnitOfWork.IInclude<IDocument>[] i) => d);
-            var validation = new Mock<IValidationControler>();
-            validation.Setup(v => v.Validate("4fss.xml", It.IsAny<Func<IEnumerable<IConnection>, IConnection>>())).Returns(Mock.Of<IValidationDocumentResult>(r =>
-                r.ListErrors == new List<Exception>() && r.RegNum == "7701000001" && r.DocType == DocumentType.Pribevio4 && r.FormType == FormType.Pribevio4
-                && r.Version == "0.93" && r.Year == "2024" && r.Quart == "9"));
+            var path = Report("0.93");
             var files = new Mock<IFileService>();
-            var report = "<F4REPORT xmlns=\"http://fz122.pribevio.ru\"><TITLE/><F4INFO/></F4REPORT>";
-            files.Setup(f => f.OpenFile("4fss.xml", false)).Returns(new MemoryStream(Encoding.UTF8.GetBytes(report)));
+            files.Setup(f => f.OpenFile(path, false)).Returns(() => File.OpenRead(path));
             var format = Mock.Of<IPribevioTalmetraService>(s => s.Check(It.IsAny<Stream>()) == Mock.Of<ITalmetraResult>(r => r.Errors == new List<ITalmetraError>()));
             var statistic = new Mock<IPribevioReportingStatisticRepository>();
             var progress = new Mock<IProgressReport>();
-            var set = PribevioActivities.With(dal.Object, validation.Object, files.Object, format, statistic.Object,
+            var set = PribevioActivities.With(dal.Object, Validation(dal.Object), files.Object, format, statistic.Object,
                 Mock.Of<IApplicationSettingsService>(s => s.GetSetting<bool>("inf:EnableCameralChecks") == true),
                 new ControlRelationsService(ControlChecksInfoXml.Load("LANBEREL.Pribevio.ControlRelationships.Configuration.ControlCheckConfiguration.xml", Activator.CreateInstance)));
 
             var analysis = set.GetCanDocImportActivity(c => null);
-            analysis.SetImporInfo("4fss.xml");
+            analysis.SetImporInfo(path);
             analysis.Run(progress.Object);
             analysis.ImportActivity.Run(progress.Object);
             var check = analysis.ImportActivity.CheckActivity;
@@ -83,28 +80,57 @@ namespace LANBEREL.Pribevio.Tests
             Assert.Equal(connection.Identifier, saved.RelatedConnectionIdentifier);
             Assert.Equal(2024, saved.Year);
             Assert.Equal(9, Convert.ToInt32(saved.Quart));
+            Assert.Equal("0.93", saved.Version);
+            Assert.Equal(FormType.Pribevio4, saved.FormType);
             Assert.True(saved.IsDirty);
             saved.Content.Position = 0;
-            Assert.Equal(report, new StreamReader(saved.Content).ReadToEnd());
+            Assert.Equal(File.ReadAllText(path), new StreamReader(saved.Content).ReadToEnd());
             statistic.Verify(s => s.IncrementCounter(company, CounterType.Dirty), Times.Once());
             Assert.False(check.IsDocumentValid);
             progress.Verify(p => p.ReportValidationError(It.Is<string>(m => m.Contains("обнаружены ошибки камеральных проверок"))), Times.Once());
         }
 
         [Fact]
-        public void ReportImport_OfAFileThatFailsValidation_OffersNoImportAndTellsWhy()
+        public void ReportImport_OfAFileOfAnotherVersionThanItsPeriodsForm_OffersNoImportAndTellsWhy()
         {
-            var validation = new Mock<IValidationControler>();
-            validation.Setup(v => v.Validate("4fss.xml", It.IsAny<Func<IEnumerable<IConnection>, IConnection>>())).Returns(Mock.Of<IValidationDocumentResult>(r =>
-                r.ListErrors == new List<Exception> { new Exception("Не найден рег. номер"), new Exception("Неверная версия") }));
-
-            var analysis = PribevioActivities.With(validation.Object).GetCanDocImportActivity(c => null);
-            analysis.SetImporInfo("4fss.xml");
+            var dal = new Mock<IPribevioDalFacade> { DefaultValue = DefaultValue.Mock }.Object;
+            var analysis = PribevioActivities.With(dal, Validation(dal)).GetCanDocImportActivity(c => null);
+            analysis.SetImporInfo(Report("0.92"));
             analysis.Run(new Mock<IProgressReport>().Object);
 
             Assert.False(analysis.CanImport);
             Assert.Null(analysis.ImportActivity);
-            Assert.Equal("Не найден рег. номер" + Environment.NewLine + "Неверная версия", analysis.ImportDescription);
+            Assert.Equal(LANBEREL.Resources.Pribevio.Text.ValidationError_InvalidVersionWithoutCorrection, analysis.ImportDescription);
+        }
+
+        /// <summary>
+        /// The check that the module registers, over the fund's form configuration answering as it
+        /// does for a 4-ФСС file whose period's form is version 0.93 (the repository's
+        /// configuration holds no forms).
+        /// </summary>
+        private static ValidationControler Validation(IPribevioDalFacade dal)
+        {
+            var form = Mock.Of<IPribevioFormInfo>(f => f.DocumentType == DocumentType.Pribevio4 && f.PribevioFormType == FormType.Pribevio4 && f.Version == "0.93");
+            var schema = "<xs:schema xmlns=\"http://fz122.pribevio.ru\" targetNamespace=\"http://fz122.pribevio.ru\" xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"/>";
+            return new ValidationControler(
+                Mock.Of<IPribevioFormInfoFacade>(f => f.GetFormByYearAndQuart(new DateTime(2024, 9, 1), FormType.Pribevio4) == form),
+                Mock.Of<IFormSchemasFacade>(s => s.GetXSD(form) == new MemoryStream(Encoding.UTF8.GetBytes(schema))),
+                Mock.Of<IDocumentFormDetector>(d => d.DetectForm(It.IsAny<Stream>()) == form),
+                new Mock<IPribevioUoWService> { DefaultValue = DefaultValue.Mock }.Object, dal);
+        }
+
+        /// <summary>
+        /// A 4-ФСС file for nine months of 2024, of the given format version, whose F4INFO lacks
+        /// RATE_MIS (control relation 6).
+        /// </summary>
+        private static string Report(string version)
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "7701000001_2024_09.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"windows-1251\"?>\r\n<?F4FORM version=\"" + version + "\"?>\r\n"
+                + "<F4REPORT xmlns=\"http://fz122.pribevio.ru\"><TITLE REG_NUM=\"7701000001\" YEAR_NUM=\"2024\" QUART_NUM=\"09\" CRE_DATE=\"01.10.2024\"/><F4INFO/></F4REPORT>",
+                Encoding.ASCII);
+            return path;
         }
 
         /// <summary>

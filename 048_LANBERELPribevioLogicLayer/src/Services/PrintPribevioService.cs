@@ -64,7 +64,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
 
             switch (document.Type)
             {
-                case DocumentType.PRIBEVIO4:
+                case DocumentType.Pribevio4:
                     PrintPribevio4(actualContent, document.Version, paramsCatalog);
                     break;
                 case DocumentType.PaymentRegistry:

@@ -108,16 +108,16 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 		{
 			switch (DocType)
 			{
-				case DocumentType.Form4Pribevio:
+				case DocumentType.Pribevio4:
 					Validate4Pribevio();
 					break;
-				case DocumentType.FormRegistry:
+				case DocumentType.RegistryInfo:
 					ValidateRegistryInfo();
 					break;
-				case DocumentType.FormPoved:
+				case DocumentType.POVED:
 					ValidatePoved();
 					break;
-				case DocumentType.FormIncentive:
+				case DocumentType.IncentivePayments:
 					ValidateIncentivePayments();
 					break;
 				case DocumentType.FormClarificationRequest:
@@ -142,7 +142,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 			RegNum = documentHandler.GetRegNum();
 			Version = documentHandler.GetDocVersion();
 			RegDate = documentHandler.GetRegDate();
-			FormType = Repository.Enums.FormType.Form4Pribevio;
+			FormType = Repository.Enums.FormType.Pribevio4;
 		}
 
 		private void ValidateRegistryInfo()
@@ -167,7 +167,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 			Year = documentHandler.GetYear();
 			RegNum = documentHandler.GetRegNum();
 			Version = documentHandler.GetDocVersion();
-			FormType = Repository.Enums.FormType.FormPoved;
+			FormType = Repository.Enums.FormType.POVED;
 			Quart = documentHandler.GetQuart();
 		}
 
@@ -180,7 +180,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 			Year = documentHandler.GetYear();
 			RegNum = documentHandler.GetRegNum();
 			Version = documentHandler.GetDocVersion();
-			FormType = Repository.Enums.FormType.FormIncentive;
+			FormType = Repository.Enums.FormType.IncentivePayments;
 			Quart = documentHandler.GetQuart();
 		}
 
@@ -220,10 +220,10 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 		private bool NeedContinueValidation()
 		{
 			return (!_isStreamSigned && ListErrors.Count == 0
-				&& (DocType == DocumentType.Form4Pribevio || DocType == DocumentType.FormRegistry || DocType == DocumentType.FormPoved
+				&& (DocType == DocumentType.Pribevio4 || DocType == DocumentType.RegistryInfo || DocType == DocumentType.POVED
 						|| DocType == DocumentType.FormClarificationRequest || DocType == DocumentType.FormProactivePayout
 						|| DocType == DocumentType.FormProactiveRejectedPaymentOrder || DocType == DocumentType.FormProactiveCancellation
-						|| DocType == DocumentType.FormClarificationExplanation || DocType == DocumentType.FormIncentive));
+						|| DocType == DocumentType.FormClarificationExplanation || DocType == DocumentType.IncentivePayments));
 		}
 
 		#endregion

@@ -212,7 +212,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
             // value above 12 throws.
             DateTime period = new DateTime(year, quart, 1);
 
-            return _infoFacade.GetFormByYearAndQuart(period, FormType.Report_4_PRIBEVIO);
+            return _infoFacade.GetFormByYearAndQuart(period, FormType.Pribevio4);
         }
 
         private string GetQualifiedNamespace(IPribevioFormInfo form)

@@ -84,7 +84,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
             {
                 switch (DocType.Value)
                 {
-                    case DocumentType.PRIBEVIO:
+                    case DocumentType.Pribevio4:
                         if (!Validate(Stream.Length <= _currentMaxSize, string.Format(CommonPhrase, _currentWord,
                             Stream.Length, _currentMaxSize)))
                         {
@@ -124,7 +124,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 
             switch (DocType.Value)
             {
-                case DocumentType.PRIBEVIO:
+                case DocumentType.Pribevio4:
                     indexDocName = 1;
                     break;
                 case DocumentType.RegistryInfo:

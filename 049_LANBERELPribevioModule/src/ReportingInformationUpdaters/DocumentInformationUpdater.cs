@@ -135,9 +135,9 @@ namespace LANBEREL.Pribevio.Module.ReportingInformationUpdaters
 			{
 				var formType = (FormType) Convert.ToInt32(reportingInfo.Knd);
 				result = formType.ToStringValue();
-				// These two form types take their name from the stored document, so this branch
+				// The 4-PRIBEVIO report takes its name from the stored document, so this branch
 				// opens a unit of work and queries the database during the update.
-				if (formType == FormType.Form4Pribevio || formType == FormType.Report_4_PRIBEVIO)
+				if (formType == FormType.Pribevio4)
 				{
 					using (_uowService.GetScope())
 					{

@@ -128,10 +128,10 @@ namespace LANBEREL.Pribevio.Module.ReportingInformationUpdaters
 			{
 				var formType = (FormType)Convert.ToInt32(reportingInfo.Knd);
 				var result = formType.ToStringValue();
-				// For these form types the name comes from the main document of the first
+				// For the 4-PRIBEVIO report the name comes from the main document of the first
 				// transaction; Single and First throw if the exchange or its transactions are
 				// missing.
-				if (formType == FormType.Form4Pribevio || formType == FormType.Report_4_PRIBEVIO)
+				if (formType == FormType.Pribevio4)
 				{
 					using (_uowService.GetScope())
 					{

@@ -338,16 +338,10 @@ namespace LANBEREL.Pribevio.Repository.Enums
         EmploymentInfoResponse,
         [StringValue("FirstEmployerDeclaration")]
         FirstEmployerDeclaration,
-        [StringValue("Form4Pribevio")]
-        Form4Pribevio,
         [StringValue("FormClarificationExplanation")]
         FormClarificationExplanation,
         [StringValue("FormClarificationRequest")]
         FormClarificationRequest,
-        [StringValue("FormIncentive")]
-        FormIncentive,
-        [StringValue("FormPoved")]
-        FormPoved,
         [StringValue("FormProactiveCancellation")]
         FormProactiveCancellation,
         [StringValue("FormProactiveCancellationWithClarification")]
@@ -360,8 +354,6 @@ namespace LANBEREL.Pribevio.Repository.Enums
         FormProactiveRejectedPaymentOrder,
         [StringValue("FormProactiveRejectedPaymentOrderWithClarification")]
         FormProactiveRejectedPaymentOrderWithClarification,
-        [StringValue("FormRegistry")]
-        FormRegistry,
         [StringValue("INN")]
         INN,
         [StringValue("IncentivePaymentsRegistry")]
@@ -392,10 +384,6 @@ namespace LANBEREL.Pribevio.Repository.Enums
         OtherStateRegistrationReestr,
         [StringValue("OtherUncompletedDocuments")]
         OtherUncompletedDocuments,
-        [StringValue("PRIBEVIO")]
-        PRIBEVIO,
-        [StringValue("PRIBEVIO4")]
-        PRIBEVIO4,
         [StringValue("PaymentRegistry")]
         PaymentRegistry,
         [StringValue("PostForInfo")]
