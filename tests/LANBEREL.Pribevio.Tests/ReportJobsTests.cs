@@ -41,8 +41,7 @@ namespace LANBEREL.Pribevio.Tests
     /// Reports' jobs started from the activities set that the module registers: the import
     /// analysis, the file import and the check it offers, with the control relations that the
     /// module loads at start-up, and the reporting sync through the fund's sync proxy (a server we
-    /// lack); the store, the detection of the file's form and the form configuration stay behind
-    /// their interfaces.
+    /// lack); the store and the form configuration stay behind their interfaces.
     /// </summary>
     public class ReportJobsTests
     {
@@ -104,19 +103,21 @@ namespace LANBEREL.Pribevio.Tests
         }
 
         /// <summary>
-        /// The check that the module registers, over the fund's form configuration answering as it
-        /// does for a 4-ФСС file whose period's form is version 0.93 (the repository's
-        /// configuration holds no forms).
+        /// The check and the form detector that the module registers, over the fund's form
+        /// configuration answering as it does when it holds the 4-ФСС forms and the period's form is
+        /// version 0.93 (the repository's configuration holds no forms).
         /// </summary>
         private static ValidationControler Validation(IPribevioDalFacade dal)
         {
-            var form = Mock.Of<IPribevioFormInfo>(f => f.DocumentType == DocumentType.Pribevio4 && f.PribevioFormType == FormType.Pribevio4 && f.Version == "0.93");
+            Func<string, IPribevioFormInfo> form = version => Mock.Of<IPribevioFormInfo>(f => f.DocumentType == DocumentType.Pribevio4 && f.PribevioFormType == FormType.Pribevio4 && f.Version == version);
+            var periodForm = form("0.93");
+            var forms = new Mock<IPribevioFormInfoFacade>();
+            forms.Setup(f => f.GetFormByTypeAndVersion(FormType.Pribevio4, It.IsAny<string>())).Returns((FormType type, string version) => form(version));
+            forms.Setup(f => f.GetFormByYearAndQuart(new DateTime(2024, 9, 1), FormType.Pribevio4)).Returns(periodForm);
             var schema = "<xs:schema xmlns=\"http://fz122.pribevio.ru\" targetNamespace=\"http://fz122.pribevio.ru\" xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"/>";
-            return new ValidationControler(
-                Mock.Of<IPribevioFormInfoFacade>(f => f.GetFormByYearAndQuart(new DateTime(2024, 9, 1), FormType.Pribevio4) == form),
-                Mock.Of<IFormSchemasFacade>(s => s.GetXSD(form) == new MemoryStream(Encoding.UTF8.GetBytes(schema))),
-                Mock.Of<IDocumentFormDetector>(d => d.DetectForm(It.IsAny<Stream>()) == form),
-                new Mock<IPribevioUoWService> { DefaultValue = DefaultValue.Mock }.Object, dal);
+            return new ValidationControler(forms.Object,
+                Mock.Of<IFormSchemasFacade>(s => s.GetXSD(periodForm) == new MemoryStream(Encoding.UTF8.GetBytes(schema))),
+                new DocumentFormDetector(forms.Object), new Mock<IPribevioUoWService> { DefaultValue = DefaultValue.Mock }.Object, dal);
         }
 
         /// <summary>

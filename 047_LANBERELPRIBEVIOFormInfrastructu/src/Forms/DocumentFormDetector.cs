@@ -9,10 +9,14 @@ namespace LANBEREL.Pribevio.FormInfrastructure.Forms
 {
     /// <summary>
     /// Finds the form of a fund document by the name of its root element: the name is read as a
-    /// form type, and the actual form of that type is returned. Unknown roots give no form.
+    /// form type, and the actual form of that type is returned. A 4-PRIBEVIO report (root F4REPORT)
+    /// gets the form of the version its F4FORM processing instruction names. Unknown roots give no
+    /// form.
     /// </summary>
     public class DocumentFormDetector : IDocumentFormDetector
     {
+        private const string Pribevio4Root = "F4REPORT";
+
         private readonly IPribevioFormInfoFacade _formInfoFacade;
 
         public DocumentFormDetector(IPribevioFormInfoFacade formInfoFacade)
@@ -22,6 +26,11 @@ namespace LANBEREL.Pribevio.FormInfrastructure.Forms
 
         public IPribevioFormInfo DetectForm(Stream document)
         {
+            var pribevio4Version = GetPribevio4Version(document);
+            if (pribevio4Version != null)
+            {
+                return _formInfoFacade.GetFormByTypeAndVersion(FormType.Pribevio4, pribevio4Version);
+            }
             var formName = GetFormName(document);
             FormType formType;
             return formName != null && Enum.TryParse(formName, true, out formType)
@@ -49,6 +58,34 @@ namespace LANBEREL.Pribevio.FormInfrastructure.Forms
                 var root = GetFormRootElement(XElement.Load(document));
                 FormType formType;
                 return Enum.TryParse(root.Name.LocalName, true, out formType) ? root.Name.LocalName : null;
+            }
+            catch (System.Xml.XmlException)
+            {
+                return null;
+            }
+            finally
+            {
+                if (document.CanSeek)
+                {
+                    document.Position = 0;
+                }
+            }
+        }
+
+        private static string GetPribevio4Version(Stream document)
+        {
+            if (document == null)
+            {
+                return null;
+            }
+            if (document.CanSeek)
+            {
+                document.Position = 0;
+            }
+            try
+            {
+                var xml = XDocument.Load(document);
+                return xml.Root.Name.LocalName == Pribevio4Root ? Pribevio4Helper.GetPribevio4Version(xml) : null;
             }
             catch (System.Xml.XmlException)
             {
