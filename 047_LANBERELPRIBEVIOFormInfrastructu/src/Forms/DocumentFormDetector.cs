@@ -26,12 +26,17 @@ namespace LANBEREL.Pribevio.FormInfrastructure.Forms
 
         public IPribevioFormInfo DetectForm(Stream document)
         {
-            var pribevio4Version = GetPribevio4Version(document);
-            if (pribevio4Version != null)
+            var xml = Load(document);
+            if (xml == null)
             {
-                return _formInfoFacade.GetFormByTypeAndVersion(FormType.Pribevio4, pribevio4Version);
+                return null;
             }
-            var formName = GetFormName(document);
+            if (xml.Root.Name.LocalName == Pribevio4Root)
+            {
+                var version = Pribevio4Helper.GetPribevio4Version(xml);
+                return version != null ? _formInfoFacade.GetFormByTypeAndVersion(FormType.Pribevio4, version) : null;
+            }
+            var formName = GetFormName(xml);
             FormType formType;
             return formName != null && Enum.TryParse(formName, true, out formType)
                 ? _formInfoFacade.GetActualForm(formType)
@@ -45,34 +50,22 @@ namespace LANBEREL.Pribevio.FormInfrastructure.Forms
 
         public string GetFormName(Stream document)
         {
-            if (document == null)
-            {
-                return null;
-            }
-            if (document.CanSeek)
-            {
-                document.Position = 0;
-            }
-            try
-            {
-                var root = GetFormRootElement(XElement.Load(document));
-                FormType formType;
-                return Enum.TryParse(root.Name.LocalName, true, out formType) ? root.Name.LocalName : null;
-            }
-            catch (System.Xml.XmlException)
-            {
-                return null;
-            }
-            finally
-            {
-                if (document.CanSeek)
-                {
-                    document.Position = 0;
-                }
-            }
+            var xml = Load(document);
+            return xml != null ? GetFormName(xml) : null;
         }
 
-        private static string GetPribevio4Version(Stream document)
+        private string GetFormName(XDocument xml)
+        {
+            var root = GetFormRootElement(xml.Root);
+            FormType formType;
+            return Enum.TryParse(root.Name.LocalName, true, out formType) ? root.Name.LocalName : null;
+        }
+
+        /// <summary>
+        /// The document read from the stream's start, or null when it is no XML; the stream is left
+        /// at its start.
+        /// </summary>
+        private static XDocument Load(Stream document)
         {
             if (document == null)
             {
@@ -84,8 +77,7 @@ namespace LANBEREL.Pribevio.FormInfrastructure.Forms
             }
             try
             {
-                var xml = XDocument.Load(document);
-                return xml.Root.Name.LocalName == Pribevio4Root ? Pribevio4Helper.GetPribevio4Version(xml) : null;
+                return XDocument.Load(document);
             }
             catch (System.Xml.XmlException)
             {
