@@ -10,28 +10,26 @@ using LANBEREL.Infrastructure.DAL.SyncBlocking;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.Interface.Utility;
-using LANBEREL.Pribevio.ControlRelationships.Config;
-using LANBEREL.Pribevio.ControlRelationships.Services;
+using LANBEREL.FormInfrastructure.Data;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Builders;
 using LANBEREL.Pribevio.DAL.Entities;
-using LANBEREL.Pribevio.FormInfrastructure.Forms;
+using LANBEREL.Pribevio.LogicLayer.Activities;
 using LANBEREL.Pribevio.LogicLayer.Enums;
 using LANBEREL.Pribevio.LogicLayer.ReportingStatistic;
 using LANBEREL.Pribevio.LogicLayer.Synchronization;
-using LANBEREL.Pribevio.LogicLayer.Validators;
+using LANBEREL.Pribevio.Module;
 using LANBEREL.Pribevio.Module.Activities;
 using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
+using LANBEREL.TalmetraCore;
 using LANBEREL.Tests;
-using LANBEREL.TalmetraCore.Entities;
 using LANBEREL.Utility.IO;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using Moq;
-using Pribevio.FormInfrastructure.TALMETRA;
 using Xunit;
 using IConnection = LANBEREL.Pribevio.DAL.Entities.IConnection;
 
@@ -41,7 +39,7 @@ namespace LANBEREL.Pribevio.Tests
     /// Reports' jobs started from the activities set that the module registers: the import
     /// analysis, the file import and the check it offers, with the control relations that the
     /// module loads at start-up, and the reporting sync through the fund's sync proxy (a server we
-    /// lack); the store and the form configuration stay behind their interfaces.
+    /// lack); the store stays behind its interfaces.
     /// </summary>
     public class ReportJobsTests
     {
@@ -57,15 +55,13 @@ namespace LANBEREL.Pribevio.Tests
             documents.Setup(r => r.CreateNew()).Returns(() => new DocumentBuilder(new DocumentEntity(false)));
             documents.Setup(r => r.Save(It.IsAny<IDocument>())).Callback<IDocument>(d => saved = d);
             documents.Setup(r => r.Reload(It.IsAny<IDocument>(), It.IsAny<LANBEREL.UnitOfWork.IInclude<IDocument>[]>())).Returns((IDocument d, LANBEREL.UnitOfWork.IInclude<IDocument>[] i) => d);
-            var path = Report("0.93");
+            var path = Report(2024);
             var files = new Mock<IFileService>();
             files.Setup(f => f.OpenFile(path, false)).Returns(() => File.OpenRead(path));
-            var format = Mock.Of<IPribevioTalmetraService>(s => s.Check(It.IsAny<Stream>()) == Mock.Of<ITalmetraResult>(r => r.Errors == new List<ITalmetraError>()));
             var statistic = new Mock<IPribevioReportingStatisticRepository>();
             var progress = new Mock<IProgressReport>();
-            var set = PribevioActivities.With(dal.Object, Validation(dal.Object), files.Object, format, statistic.Object,
-                Mock.Of<IApplicationSettingsService>(s => s.GetSetting<bool>("inf:EnableCameralChecks") == true),
-                new ControlRelationsService(ControlChecksInfoXml.Load("LANBEREL.Pribevio.ControlRelationships.Configuration.ControlCheckConfiguration.xml", Activator.CreateInstance)));
+            var set = Activities(dal.Object, ModuleStart.MainShell().Keep(files.Object).Keep(statistic.Object)
+                .Keep(Mock.Of<IApplicationSettingsService>(s => s.GetSetting<bool>("inf:EnableCameralChecks") == true)));
 
             var analysis = set.GetCanDocImportActivity(c => null);
             analysis.SetImporInfo(path);
@@ -86,50 +82,48 @@ namespace LANBEREL.Pribevio.Tests
             Assert.Equal(File.ReadAllText(path), new StreamReader(saved.Content).ReadToEnd());
             statistic.Verify(s => s.IncrementCounter(company, CounterType.Dirty), Times.Once());
             Assert.False(check.IsDocumentValid);
-            progress.Verify(p => p.ReportValidationError(It.Is<string>(m => m.Contains("обнаружены ошибки камеральных проверок"))), Times.Once());
+            progress.Verify(p => p.ReportValidationError(It.Is<string>(m => m.Contains("обнаружены ошибки камеральных проверок") && !m.Contains("ФЛК"))), Times.Once());
         }
 
         [Fact]
-        public void ReportImport_OfAFileOfAnotherVersionThanItsPeriodsForm_OffersNoImportAndTellsWhy()
+        public void ReportImport_ForAPeriodBeforeItsFormCameInForce_OffersNoImportAndTellsWhy()
         {
-            var dal = new Mock<IPribevioDalFacade> { DefaultValue = DefaultValue.Mock }.Object;
-            var analysis = PribevioActivities.With(dal, Validation(dal)).GetCanDocImportActivity(c => null);
-            analysis.SetImporInfo(Report("0.92"));
+            var analysis = Activities(new Mock<IPribevioDalFacade> { DefaultValue = DefaultValue.Mock }.Object, ModuleStart.MainShell()).GetCanDocImportActivity(c => null);
+            analysis.SetImporInfo(Report(2016));
             analysis.Run(new Mock<IProgressReport>().Object);
 
             Assert.False(analysis.CanImport);
             Assert.Null(analysis.ImportActivity);
-            Assert.Equal(LANBEREL.Resources.Pribevio.Text.ValidationError_InvalidVersionWithoutCorrection, analysis.ImportDescription);
+            Assert.Equal(string.Format(LANBEREL.Resources.Pribevio.Text.ValidationError_FormNotFoundByYearAndQuart, 2016, 9), analysis.ImportDescription);
         }
 
         /// <summary>
-        /// The check and the form detector that the module registers, over the fund's form
-        /// configuration answering as it does when it holds the 4-ФСС forms and the period's form is
-        /// version 0.93 (the repository's configuration holds no forms).
+        /// The activities set as the module registers it at start-up, over the fund's form
+        /// configuration, schemas, form check and control relations that the program ships, and
+        /// the schema repository and validating reader that the infrastructure and tax modules
+        /// register; the store stays behind its interfaces, and what the start is given stands in
+        /// for the program's own.
         /// </summary>
-        private static ValidationControler Validation(IPribevioDalFacade dal)
+        private static IPribevioActivitiesSet Activities(IPribevioDalFacade dal, ModuleStart start)
         {
-            Func<string, IPribevioFormInfo> form = version => Mock.Of<IPribevioFormInfo>(f => f.DocumentType == DocumentType.Pribevio4 && f.PribevioFormType == FormType.Pribevio4 && f.Version == version);
-            var periodForm = form("0.93");
-            var forms = new Mock<IPribevioFormInfoFacade>();
-            forms.Setup(f => f.GetFormByTypeAndVersion(FormType.Pribevio4, It.IsAny<string>())).Returns((FormType type, string version) => form(version));
-            forms.Setup(f => f.GetFormByYearAndQuart(new DateTime(2024, 9, 1), FormType.Pribevio4)).Returns(periodForm);
-            var schema = "<xs:schema xmlns=\"http://fz122.pribevio.ru\" targetNamespace=\"http://fz122.pribevio.ru\" xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"/>";
-            return new ValidationControler(forms.Object,
-                Mock.Of<IFormSchemasFacade>(s => s.GetXSD(periodForm) == new MemoryStream(Encoding.UTF8.GetBytes(schema))),
-                new DocumentFormDetector(forms.Object), new Mock<IPribevioUoWService> { DefaultValue = DefaultValue.Mock }.Object, dal);
+            var talmetra = new TalmetraEntitiesFactory();
+            start.Keep(dal).Keep(new Mock<IPribevioUoWService> { DefaultValue = DefaultValue.Mock }.Object)
+                .Keep<IXsdRepository>(new XsdRepository()).Keep<ITalmetraEntitiesFactory>(talmetra)
+                .Keep<ITalmetraValidatingReaderFactory>(new TalmetraValidatingReaderFactory(talmetra))
+                .Initialize(typeof(PribevioModule));
+            return (IPribevioActivitiesSet)start.Container.Resolve(typeof(IPribevioActivitiesSet), null);
         }
 
         /// <summary>
-        /// A 4-ФСС file for nine months of 2024, of the given format version, whose F4INFO lacks
+        /// A 4-ФСС file of format version 0.93 for nine months of the given year, whose F4INFO lacks
         /// RATE_MIS (control relation 6).
         /// </summary>
-        private static string Report(string version)
+        private static string Report(int year)
         {
-            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "7701000001_2024_09.xml");
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "7701000001_" + year + "_09.xml");
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"windows-1251\"?>\r\n<?F4FORM version=\"" + version + "\"?>\r\n"
-                + "<F4REPORT xmlns=\"http://fz122.pribevio.ru\"><TITLE REG_NUM=\"7701000001\" YEAR_NUM=\"2024\" QUART_NUM=\"09\" CRE_DATE=\"01.10.2024\"/><F4INFO/></F4REPORT>",
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"windows-1251\"?>\r\n<?F4FORM version=\"0.93\"?>\r\n"
+                + "<F4REPORT xmlns=\"http://fz122.pribevio.ru\"><TITLE REG_NUM=\"7701000001\" YEAR_NUM=\"" + year + "\" QUART_NUM=\"9\" CRE_DATE=\"01.10.2024\"/><F4INFO/></F4REPORT>",
                 Encoding.ASCII);
             return path;
         }
