@@ -86,15 +86,20 @@ namespace LANBEREL.Pribevio.Tests
         }
 
         [Fact]
-        public void ReportImport_ForAPeriodBeforeItsFormCameInForce_OffersNoImportAndTellsWhy()
+        public void ReportImport_OfAVersionWithoutForm_OrForAPeriodBeforeItsFormCameInForce_OffersNoImportAndTellsWhy()
         {
             var analysis = Activities(new Mock<IPribevioDalFacade> { DefaultValue = DefaultValue.Mock }.Object, ModuleStart.MainShell()).GetCanDocImportActivity(c => null);
-            analysis.SetImporInfo(Report(2016));
-            analysis.Run(new Mock<IProgressReport>().Object);
+            string Refusal(string report)
+            {
+                analysis.SetImporInfo(report);
+                analysis.Run(new Mock<IProgressReport>().Object);
+                Assert.False(analysis.CanImport);
+                Assert.Null(analysis.ImportActivity);
+                return analysis.ImportDescription;
+            }
 
-            Assert.False(analysis.CanImport);
-            Assert.Null(analysis.ImportActivity);
-            Assert.Equal(string.Format(LANBEREL.Resources.Pribevio.Text.ValidationError_FormNotFoundByYearAndQuart, 2016, 9), analysis.ImportDescription);
+            Assert.Equal(LANBEREL.Resources.Pribevio.Text.ErrFileFormat, Refusal(Report(2024, "0.94")));
+            Assert.Equal(string.Format(LANBEREL.Resources.Pribevio.Text.ValidationError_FormNotFoundByYearAndQuart, 2016, 9), Refusal(Report(2016)));
         }
 
         /// <summary>
@@ -115,14 +120,14 @@ namespace LANBEREL.Pribevio.Tests
         }
 
         /// <summary>
-        /// A 4-ФСС file of format version 0.93 for nine months of the given year, whose F4INFO lacks
-        /// RATE_MIS (control relation 6).
+        /// A 4-ФСС file of the given format version for nine months of the given year, whose F4INFO
+        /// lacks RATE_MIS (control relation 6).
         /// </summary>
-        private static string Report(int year)
+        private static string Report(int year, string version = "0.93")
         {
             var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "7701000001_" + year + "_09.xml");
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"windows-1251\"?>\r\n<?F4FORM version=\"0.93\"?>\r\n"
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"windows-1251\"?>\r\n<?F4FORM version=\"" + version + "\"?>\r\n"
                 + "<F4REPORT xmlns=\"http://fz122.pribevio.ru\"><TITLE REG_NUM=\"7701000001\" YEAR_NUM=\"" + year + "\" QUART_NUM=\"9\" CRE_DATE=\"01.10.2024\"/><F4INFO/></F4REPORT>",
                 Encoding.ASCII);
             return path;
