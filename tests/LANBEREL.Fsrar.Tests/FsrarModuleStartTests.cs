@@ -1,12 +1,10 @@
 using System.IO;
 using System.Linq;
 using System.Text;
-using LANBEREL.FormInfrastructure.Data;
 using LANBEREL.Fsrar.DAL;
 using LANBEREL.Fsrar.FormInfrastructure.Talmetra;
 using LANBEREL.Fsrar.LogicLayer.Activities;
 using LANBEREL.Fsrar.Module;
-using LANBEREL.TalmetraCore;
 using LANBEREL.Tests;
 using Moq;
 using Xunit;
@@ -39,9 +37,7 @@ namespace LANBEREL.Fsrar.Tests
         [Fact]
         public void Declaration_IsCheckedByTheSchemaOfItsFormAndVersion()
         {
-            var start = Start()
-                .Keep<IXsdRepository>(new XsdRepository())
-                .Keep<ITalmetraEntitiesFactory>(new TalmetraEntitiesFactory());
+            var start = Start().WithFormChecks();
             var talmetra = (IFsrarTalmetraService)start.Container.Resolve(typeof(IFsrarTalmetraService), null);
             string[] Check(string version, string period, string inn)
             {

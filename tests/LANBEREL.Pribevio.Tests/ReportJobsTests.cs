@@ -10,7 +10,6 @@ using LANBEREL.Infrastructure.DAL.SyncBlocking;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.Interface.Utility;
-using LANBEREL.FormInfrastructure.Data;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Builders;
 using LANBEREL.Pribevio.DAL.Entities;
@@ -24,7 +23,6 @@ using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
-using LANBEREL.TalmetraCore;
 using LANBEREL.Tests;
 using LANBEREL.Utility.IO;
 using Microsoft.Practices.Prism.Events;
@@ -111,10 +109,7 @@ namespace LANBEREL.Pribevio.Tests
         /// </summary>
         private static IPribevioActivitiesSet Activities(IPribevioDalFacade dal, ModuleStart start)
         {
-            var talmetra = new TalmetraEntitiesFactory();
-            start.Keep(dal).Keep(new Mock<IPribevioUoWService> { DefaultValue = DefaultValue.Mock }.Object)
-                .Keep<IXsdRepository>(new XsdRepository()).Keep<ITalmetraEntitiesFactory>(talmetra)
-                .Keep<ITalmetraValidatingReaderFactory>(new TalmetraValidatingReaderFactory(talmetra))
+            start.Keep(dal).Keep(new Mock<IPribevioUoWService> { DefaultValue = DefaultValue.Mock }.Object).WithFormChecks()
                 .Initialize(typeof(PribevioModule));
             return (IPribevioActivitiesSet)start.Container.Resolve(typeof(IPribevioActivitiesSet), null);
         }

@@ -4,12 +4,14 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
+using LANBEREL.FormInfrastructure.Data;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.DAL.SettingsConverters;
 using LANBEREL.Infrastructure.LogicLayer;
+using LANBEREL.TalmetraCore;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
@@ -110,6 +112,18 @@ namespace LANBEREL.Tests
             new ApplicationSettingsService(new Mock<IInfrastructureUoWService> { DefaultValue = DefaultValue.Mock }.Object, infrastructure.Object,
                 new Dictionary<Type, object> { { typeof(IEnumerable<DayOfWeek>), new DaysOfWeekSettingsConverter() } });
             return Keep(infrastructure.Object);
+        }
+
+        /// <summary>
+        /// The form checks' shared services as the program registers them: the schema repository
+        /// and the check errors' factory (the infrastructure module) and the validating reader (the
+        /// tax and alcohol modules).
+        /// </summary>
+        public ModuleStart WithFormChecks()
+        {
+            var talmetra = new TalmetraEntitiesFactory();
+            return Keep<IXsdRepository>(new XsdRepository()).Keep<ITalmetraEntitiesFactory>(talmetra)
+                .Keep<ITalmetraValidatingReaderFactory>(new TalmetraValidatingReaderFactory(talmetra));
         }
 
         /// <summary>
