@@ -110,6 +110,7 @@ namespace LANBEREL.Pfr.Repository.Enums
         /// numbered sequence.
         /// </summary>
         PackageDescription = 255,
+        [EnumDescription("подтверждение")]
         Confirm = 32,
         CompressedServiceFileVersion_1_2 = 33,
         DataServicesJournal = 34,

@@ -94,10 +94,10 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
         #region Private Methods
 
         /// <summary>
-        /// The error document is always looked up under the version 1.2 type, whatever version was
-        /// passed to the constructor.
+        /// The error document is looked up under the same type whatever version was passed to the
+        /// constructor.
         /// </summary>
-        private string GetErrorDescription() => MiscUtil.PackageFileToXml<ErrorDescriptionXml>(Package.FirstDocumentOfType(DocumentType.ErrorMessageVersion_v1_2)).Description;
+        private string GetErrorDescription() => MiscUtil.PackageFileToXml<ErrorDescriptionXml>(Package.FirstDocumentOfType(DocumentType.ErrorDescription)).Description;
 
         #endregion
     }

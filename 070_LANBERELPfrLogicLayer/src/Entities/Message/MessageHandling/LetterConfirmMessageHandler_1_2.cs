@@ -51,13 +51,13 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     }
 
     /// <summary>
-    /// Reads the receipt date from the EDO system protocol using the 1.2 layout and converts it to
+    /// Reads the receipt date from the receipt confirmation using the 1.2 layout and converts it to
     /// UTC; throws if that document is missing.
     /// </summary>
     private DateTime GetReceiveDateFromReceiveConfirm() {
-      var receiveConfirm = Package.FirstDocumentOfType(DocumentType.ProtocolSystemEDO);
+      var receiveConfirm = Package.FirstDocumentOfType(DocumentType.ReceiveConfirm);
       if (receiveConfirm == null) {
-        throw new Repository.PFRException(string.Format(Text.ErrFileNotFound, DocumentType.ProtocolSystemEDO.FriendlyName()));
+        throw new Repository.PFRException(string.Format(Text.ErrFileNotFound, DocumentType.ReceiveConfirm.FriendlyName()));
       }
       var confirmInfo = MiscUtil.PackageFileToXml<LetterReceiveConfirmXml_1_2>(receiveConfirm);
       return GetUtcDateTime(confirmInfo.ReceiveDate.ToPFRDateTime());

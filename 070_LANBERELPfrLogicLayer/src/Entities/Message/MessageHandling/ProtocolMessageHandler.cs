@@ -59,9 +59,9 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     private ProtocolInformationXml Protocol {
       get {
         if (_protocol == null) {
-          var protocol = Package.FirstDocumentOfType(DocumentType.ProtocolSystemMessage);
+          var protocol = Package.FirstDocumentOfType(DocumentType.Protocol);
           if (protocol == null) {
-            throw new Repository.PFRException(string.Format(Text.ErrFileNotFound, DocumentType.ProtocolSystemMessage.FriendlyName()));
+            throw new Repository.PFRException(string.Format(Text.ErrFileNotFound, DocumentType.Protocol.FriendlyName()));
           }
           _protocol = MiscUtil.PackageFileToXml<ProtocolInformationXml>(protocol);
         }
@@ -115,7 +115,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     private string GetTextFromReceivedDocuments() {
       StringBuilder body = new StringBuilder();
 
-      foreach (var item in Package.DocumentsOfType(DocumentType.ProtocolTextual)) {
+      foreach (var item in Package.DocumentsOfType(DocumentType.ProtocolAttachment)) {
         // Only plain text and Word content of textual protocol documents is collected; other
         // content types are skipped.
         if (item.ContentType == ContentType.Plain1251 || item.ContentType == ContentType.WordDoc) {

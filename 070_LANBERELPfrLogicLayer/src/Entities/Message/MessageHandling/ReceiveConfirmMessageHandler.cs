@@ -36,14 +36,14 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling {
     }
 
     /// <summary>
-    /// Parsed once and cached; throws if the package has no system EDO protocol document.
+    /// Parsed once and cached; throws if the package has no receipt confirmation document.
     /// </summary>
     private ReceiveConfirmInformationXml ReciveConfirm {
       get {
         if (_reciveConfirm == null) {
-          var receiveConfirm = Package.FirstDocumentOfType(DocumentType.ProtocolSystemEDO);
+          var receiveConfirm = Package.FirstDocumentOfType(DocumentType.ReceiveConfirm);
           if (receiveConfirm == null) {
-            throw new Repository.PFRException(string.Format(Text.ErrFileNotFound, DocumentType.ProtocolSystemEDO.FriendlyName()));
+            throw new Repository.PFRException(string.Format(Text.ErrFileNotFound, DocumentType.ReceiveConfirm.FriendlyName()));
           }
           _reciveConfirm = MiscUtil.PackageFileToXml<ReceiveConfirmInformationXml>(receiveConfirm);
         }

@@ -87,7 +87,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
             {
                 if (_reciveConfirm == null)
                 {
-                    var reciveConfirmFile = Package.FirstDocumentOfType(DocumentType.ReceiveConfirmationInformationMessage_v1_2);
+                    var reciveConfirmFile = Package.FirstDocumentOfType(DocumentType.ReceiveConfirm);
                     _reciveConfirm = MiscUtil.PackageFileToXml<ReceiveConfirmInformationXml_1_2>(reciveConfirmFile);
                 }
                 return _reciveConfirm;
