@@ -428,10 +428,15 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.Sedo
     [XmlType(Namespace = "http://www.pribevio.ru/integration/types/sedo/v01")]
     public enum IdType1
     {
+        [XmlEnum("7")]
         Item7,
+        [XmlEnum("9")]
         Item9,
+        [XmlEnum("10")]
         Item10,
+        [XmlEnum("12")]
         Item12,
+        [XmlEnum("23")]
         Item23
     }
 
@@ -442,10 +447,15 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.Sedo
     [XmlType(Namespace = "http://www.pribevio.ru/integration/types/sedo/v01")]
     public enum NoticeTerminationRequestTypeRowHolidType
     {
+        [XmlEnum("0")]
         Item0,
+        [XmlEnum("1")]
         Item1,
+        [XmlEnum("2")]
         Item2,
+        [XmlEnum("3")]
         Item3,
+        [XmlEnum("4")]
         Item4
     }
 

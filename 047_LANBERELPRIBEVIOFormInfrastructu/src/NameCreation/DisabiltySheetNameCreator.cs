@@ -8,16 +8,16 @@ namespace LANBEREL.Pribevio.FormInfrastructure.NameCreation
 	public class DisabiltySheetNameCreator : IFormNameCreator
 	{
 		/// <summary>
-		/// The series is optional and falls back to 00001; the registration code and receipt time
-		/// are required. Example: code 5, time 2019-01-09, no series gives
-		/// GETLNINS_5_2019_01_09_00001.xml.
+		/// The number in the file is optional and falls back to 00001; the registration number and
+		/// closing date are required. Example: number 1234567890, date 2019-01-09, no number in the
+		/// file gives GETLNINS_1234567890_2019_01_09_00001.xml.
 		/// </summary>
 		public string CreateFormName(IParamsCatalog<FormNameCreateParams> paramsCatalog)
 		{
-			var regNum = paramsCatalog.GetParameter(FormNameCreateParams.DepartmentRegCode);//регистрационный номер фонда - DepartmentRegCode - 7
+			var regNum = paramsCatalog.GetParameter(FormNameCreateParams.RegNumber);
 
-			var receiptTime = paramsCatalog.GetParameter(FormNameCreateParams.FormReceiptTime); //ReceiptTime - 5
-			var series = paramsCatalog.GetParameter(FormNameCreateParams.BN_Series); //BnSeries - 39
+			var receiptTime = paramsCatalog.GetParameter(FormNameCreateParams.ClosingDate);
+			var series = paramsCatalog.GetParameter(FormNameCreateParams.NumberInFile);
 			var seriesValue = series ?? "00001";
 			if (regNum != null && receiptTime != null)
 			{

@@ -13,9 +13,9 @@ namespace LANBEREL.Pribevio.FormInfrastructure.NameCreation
 		/// </summary>
 		public string CreateFormName(IParamsCatalog<FormNameCreateParams> paramsCatalog)
 		{
-			var regNum = paramsCatalog.GetParameter(FormNameCreateParams.DepartmentRegCode);
-			var receiptTime = paramsCatalog.GetParameter(FormNameCreateParams.FormReceiptTime);
-			var serialNum = paramsCatalog.GetParameter(FormNameCreateParams.SerialNum);
+			var regNum = paramsCatalog.GetParameter(FormNameCreateParams.AccountNumber);
+			var receiptTime = paramsCatalog.GetParameter(FormNameCreateParams.Date);
+			var serialNum = paramsCatalog.GetParameter(FormNameCreateParams.Number);
 			if (regNum != null && receiptTime != null && serialNum != null)
 			{
 				var dt = Convert.ToDateTime(receiptTime);

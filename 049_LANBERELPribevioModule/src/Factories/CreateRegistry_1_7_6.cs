@@ -369,12 +369,12 @@ namespace LANBEREL.Pribevio.Module.Factories
         /// <returns>Тип отправляемого документа</returns>
         private ROWSETROWDOC_TYPE GetRowSetDocType(FormType formType)
         {
-            // Maps the internal form type to the DOC_TYPE value written into the file. Form 4.7-6
-            // maps to Item0 and the 4.11 forms map to Item1 through Item5; any other form type
+            // Maps the internal form type to the DOC_TYPE value written into the file. The temporary
+            // disability registry (sick-leave sheets) maps to Item0 and the 4.11 forms map to Item1 through Item5; any other form type
             // throws, so a new form type must be added here before it can be exported.
             switch (formType)
             {
-                case FormType.Form4_7_6:
+                case FormType.ReestrTemporaryDisability:
                     return ROWSETROWDOC_TYPE.Item0; // ЭЛН
                 case FormType.Form4_11_1_1:
                     return ROWSETROWDOC_TYPE.Item1; // ЭПБ

@@ -416,7 +416,7 @@ namespace LANBEREL.Pribevio.Module.Factories {
         {
             switch (formType)
             {
-                case FormType.Reg_Rson_Osago:
+                case FormType.ReestrTemporaryDisability:
                     return ROWSETROWDOC_TYPE.Item0;
                 case FormType.Reg_Rson_21_July:
                     return ROWSETROWDOC_TYPE.Item1;

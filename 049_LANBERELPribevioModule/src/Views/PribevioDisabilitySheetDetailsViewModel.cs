@@ -352,8 +352,8 @@ namespace LANBEREL.Pribevio.Module.Views
             // using the connection's registration number and today's date.
             string id = this._formInfoFacade.GetFormByTypeAndVersion(LANBEREL.Pribevio.Repository.Enums.FormType.ELN, this._currentDisabiltySheet.Version)
                 .NameCreator.CreateFormName(new Utility.Collections.ParamsCatalog<LANBEREL.FormInfrastructure.Enums.FormNameCreateParams>()
-                .AddParameter(LANBEREL.FormInfrastructure.Enums.FormNameCreateParams.RegistrationNumber, this._currentDisabiltySheet.Connection.RegNumber)
-                .AddParameter(LANBEREL.FormInfrastructure.Enums.FormNameCreateParams.CreateDate, DateTime.Today));
+                .AddParameter(LANBEREL.FormInfrastructure.Enums.FormNameCreateParams.RegNumber, this._currentDisabiltySheet.Connection.RegNumber)
+                .AddParameter(LANBEREL.FormInfrastructure.Enums.FormNameCreateParams.ClosingDate, DateTime.Today));
             saveFileDialog.FileName = id;
 
             // Nothing is exported and no dialog is shown unless the user confirms the save dialog.

@@ -67,7 +67,7 @@ namespace LANBEREL.Pribevio.DocumentObjectMode.ELN_2_00 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pribevio.ru/integration/types/eln/ins/v01")]
     public partial class OutRowset {
 
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.pribevio.ru/integration/types/eln/ins/v01")]
         public ResponseRow responseRow { get; set; }
     }
 
