@@ -64,7 +64,10 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                 // The annual return is preferred to the advance-payment calculations of the year.
                 var имущество = ПоКнд("1152026");
                 result.НалогНаИмущество = new ImuCalculator().Calculate(имущество.Any() ? имущество : ПоКнд("1152028"), ref errors);
+                result.ЗемельныйНалог = new ZemndCalculator().Calculate(ПоКнд("1153005"));
                 result.ТорговыйСбор = _trading;
+                result.ВзносыНаОПСиОМС = new PfrCalculator().Calculate(_pfr);
+                result.ВзносыФСС = new PribevioCalculator().Calculate(_pribevio);
             }
             catch (Exception ex)
             {
