@@ -83,9 +83,11 @@ namespace LANBEREL.Fsrar.Tests
         [Fact]
         public void Declaration_Uploaded_LeavesTheContainerForBothReceiversInTheDirectory()
         {
-            Upload().Run(Progress());
+            var upload = Upload();
+            upload.Run(Progress());
 
             Assert.Empty(_errors);
+            Assert.False(upload.IsHalted);
             var container = File.ReadAllBytes(Path.Combine(_directory, FileName + ".sig.zip.enc"));
             var recipients = CMS.GetRecipients(new MemoryStream(container)).Select(r => r.SerialNumber).ToArray();
             Assert.Equal(new[] { _fsrar.SerialNumber, _authority.SerialNumber }.OrderBy(s => s), recipients.OrderBy(s => s));
@@ -96,14 +98,17 @@ namespace LANBEREL.Fsrar.Tests
         {
             var existing = Path.Combine(_directory, FileName + ".sig.zip.enc");
 
-            Upload(ceoCanSign: false).Run(Progress());
-            Upload(fsrarThumbprint: string.Empty).Run(Progress());
+            var refused = new[] { Upload(ceoCanSign: false), Upload(fsrarThumbprint: string.Empty), Upload() };
+            refused[0].Run(Progress());
+            refused[1].Run(Progress());
             Assert.False(File.Exists(existing));
 
             File.WriteAllText(existing, "earlier");
-            Upload().Run(Progress());
+            refused[2].Run(Progress());
 
             Assert.Equal("earlier", File.ReadAllText(existing));
+            // A halted upload is what leaves the declaration's state as it was (not "выгружен").
+            Assert.All(refused, a => Assert.True(a.IsHalted));
             Assert.Equal(3, _errors.Count);
             Assert.Contains("перевыпустить сертификат", _errors[0]);
             Assert.Equal("Сертификат ФСРАР не задан в настройках или не установлен в системе.", _errors[1]);

@@ -54,6 +54,7 @@ namespace LANBEREL.Fsrar.LogicLayer.Activities.Documents
                 {
                     _checkNeedRereleaseCertificate.ShowCompaniesForRereleaseCert(new List<string>() { _connection.Company.TitleWithComment });
                     progress.ReportError("ФСРАР. Подпись документа отменена. Необходимо перевыпустить сертификат ключа проверки электронной подписи (СКПЭП, ЭП)");
+                    Halt();
                     return;
                 }
 
@@ -66,14 +67,14 @@ namespace LANBEREL.Fsrar.LogicLayer.Activities.Documents
 
                 if (fsrarCert.IsNull())
                 {
-                    progress.ReportError("Сертификат ФСРАР не задан в настройках или не установлен в системе."); return;
+                    progress.ReportError("Сертификат ФСРАР не задан в настройках или не установлен в системе."); Halt(); return;
                 }
 
                 var execAuthoryCert = authorityCertThumbPrint.FindAnyCertificate();
 
                 if (execAuthoryCert.IsNull())
                 {
-                    progress.ReportError("Сертификат органа исполнительной власти не задан в настройках или не установлен в системе."); return;
+                    progress.ReportError("Сертификат органа исполнительной власти не задан в настройках или не установлен в системе."); Halt(); return;
                 }
 
                 receiverCerts.Add(fsrarCert);
@@ -86,6 +87,7 @@ namespace LANBEREL.Fsrar.LogicLayer.Activities.Documents
                 if (!Directory.Exists(_directoryForUpload))
                 {
                     progress.ReportError("Дирректория для выгрузки с указанным именем не существует.");
+                    Halt();
                     return;
                 }
 
@@ -95,6 +97,7 @@ namespace LANBEREL.Fsrar.LogicLayer.Activities.Documents
                 if (File.Exists(fileName))
                 {
                     progress.ReportError("Транспортный контейнер для документа {0} в указанной дирректории уже существует.".SetParams(_document.FileName));
+                    Halt();
                     return;
                 }
 
