@@ -295,7 +295,7 @@ namespace LANBEREL.Fsgs.Module.Views
         private void OpenDirectoryCommandExecute()
         {
             // The operation does nothing when the templates path setting is empty.
-            var path = _settingsService.GetSetting<string>("galviza:MetaFormTemplatesPath");
+            var path = _settingsService.GetSetting<string>("fsgs:MetaFormTemplatesPath");
             if (!path.IsNullEmpty()) _externalHelper.Open(path);
         }
 
@@ -340,7 +340,7 @@ namespace LANBEREL.Fsgs.Module.Views
                                                                                  .FileNames)
                                                                                  File.Copy(filename,
                                                                                            Path.Combine(_settingsService
-                                                                                                       .GetSetting<string>("galviza:MetaFormTemplatesPath"),
+                                                                                                       .GetSetting<string>("fsgs:MetaFormTemplatesPath"),
                                                                                                         Path.GetFileName(filename)), true);
 
                                                                              _metaFormRepository.Reload();
