@@ -10,6 +10,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_08_01
 
     public enum ФайлДокументИндекс
     {
+        [System.Xml.Serialization.XmlEnumAttribute("0000080")] Item0000080,
     }
 
     public partial class ФайлДокументКнигаПокупКнПокСтр
@@ -18,5 +19,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_08_01
 
     public enum ФайлДокументПризнСвед8
     {
+        [System.Xml.Serialization.XmlEnumAttribute("0")] Item0,
+        [System.Xml.Serialization.XmlEnumAttribute("1")] Item1,
     }
 }

@@ -10,6 +10,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_08_01
 
     public enum ФайлДокументИндекс
     {
+        [System.Xml.Serialization.XmlEnumAttribute("0000091")] Item0000091,
     }
 
     public enum ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер
@@ -19,5 +20,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_08_01
 
     public enum ФайлДокументПризнСвед91
     {
+        [System.Xml.Serialization.XmlEnumAttribute("0")] Item0,
+        [System.Xml.Serialization.XmlEnumAttribute("1")] Item1,
     }
 }

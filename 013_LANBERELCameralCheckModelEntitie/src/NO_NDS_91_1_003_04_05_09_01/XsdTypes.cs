@@ -18,6 +18,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_09_01
 
     public enum ФайлДокументИндекс
     {
+        [System.Xml.Serialization.XmlEnumAttribute("0000080")] Item0000080,
     }
 
     public partial class ФайлДокументКнигаПокупКнПокСтр
@@ -26,5 +27,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_09_01
 
     public enum ФайлДокументПризнСвед8
     {
+        [System.Xml.Serialization.XmlEnumAttribute("0")] Item0,
+        [System.Xml.Serialization.XmlEnumAttribute("1")] Item1,
     }
 }

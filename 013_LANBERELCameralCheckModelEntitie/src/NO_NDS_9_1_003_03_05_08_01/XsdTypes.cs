@@ -5,6 +5,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_08_01
 {
     public enum ФайлДокументИндекс
     {
+        [System.Xml.Serialization.XmlEnumAttribute("0000090")] Item0000090,
     }
 
     public enum ФайлДокументКнигаПродКнПродСтрКодВидОпер
@@ -14,5 +15,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_08_01
 
     public enum ФайлДокументПризнСвед9
     {
+        [System.Xml.Serialization.XmlEnumAttribute("0")] Item0,
+        [System.Xml.Serialization.XmlEnumAttribute("1")] Item1,
     }
 }
