@@ -19,20 +19,22 @@ namespace LANBEREL.Edo.DAL.Utility
             switch (exchangeType)
             {
                 case DocumentExchangeType.CommercialInvoice:
-                case DocumentExchangeType.OuterCommercialInvoice:
                 case DocumentExchangeType.CorrectionCommercialInvoice:
-                    // For these three types the start is the Invoice transaction
-                    // in sequence order, not the earliest one by date.
-                    T first = transaction.First(t => t.Type == TransactionType.Invoice);
+                    // For these types the start is the Outgoing transaction that the invoice
+                    // creators put first, in sequence order, not the earliest one by date.
+                    T first = transaction.First(t => t.Type == TransactionType.Outgoing);
                     return first;
 
+                case DocumentExchangeType.OuterCommercialInvoice:
+                    return transaction.First(t => t.Type == TransactionType.MainDocument);
+
                 case DocumentExchangeType.Letter:
-                    return transaction.First(t => t.Type == TransactionType.Letter);
+                    return transaction.First(t => t.Type == TransactionType.SentNotification);
 
                 case DocumentExchangeType.OuterTorg:
-                    // When several TorgDoc transactions exist, the earliest created one is
-                    // taken.
-                    return transaction.OrderBy(t => t.CreationDate).First(t => t.Type == TransactionType.TorgDoc);
+                    // When several TorgMainDocument transactions exist, the earliest created one
+                    // is taken.
+                    return transaction.OrderBy(t => t.CreationDate).First(t => t.Type == TransactionType.TorgMainDocument);
 
                 default:
                     // If several transactions share the minimal date, the first of them in
