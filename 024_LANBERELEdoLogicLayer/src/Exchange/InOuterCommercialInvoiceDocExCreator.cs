@@ -123,7 +123,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
         protected override DocumentExchangeType CreatedExchangeType
         {
             // Both commercial invoice creators report Amendmant as the created exchange type.
-            get { return DocumentExchangeType.Amendmant; }
+            get { return DocumentExchangeType.OuterCommercialInvoice; }
         }
     }
 }

@@ -116,7 +116,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
 
         protected override DocumentExchangeType CreatedExchangeType
         {
-            get { return DocumentExchangeType.Amendmant; }
+            get { return DocumentExchangeType.OuterCommercialInvoice; }
         }
     }
 }

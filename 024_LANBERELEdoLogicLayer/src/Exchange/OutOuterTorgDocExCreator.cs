@@ -113,7 +113,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
 
         protected override DocumentExchangeType CreatedExchangeType
         {
-            get { return DocumentExchangeType.UniversalXml; }
+            get { return DocumentExchangeType.OuterTorg; }
         }
     }
 }

@@ -41,7 +41,7 @@ namespace LANBEREL.Edo.LogicLayer.Package
 			// The package type comes from the first document of the first transaction. A
 			// transaction with no documents makes First() throw.
 			var bldr = builder.CreateNew(new DefaultPackage(docEx.FirstTransaction.RelatedDocuments.First().Type));
-			bldr.SetupExchange(DocumentExchangeType.Normal, docEx.ExchangeGuid, 1, TransactionType.Original.ToStringValue(), docEx.GroupExchangeIdentifier);
+			bldr.SetupExchange(DocumentExchangeType.CommercialInvoice, docEx.ExchangeGuid, 1, TransactionType.Original.ToStringValue(), docEx.GroupExchangeIdentifier);
 			bldr.SetupVersions("ЭДО:1.0", _varResources.XTaxSystem);
 			// The first argument pair gives this connection's abonent, and the second pair gives
 			// the target party's abonent. Both pairs pass the Sender role as the code stands.

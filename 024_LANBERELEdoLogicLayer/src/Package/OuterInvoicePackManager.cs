@@ -52,7 +52,7 @@ namespace LANBEREL.Edo.LogicLayer.Package
             var newPackBuilder = builder.CreateNew(new Repository.Package.DefaultPackage(docEx.FirstTransaction.RelatedDocuments.First().Type));
 
             newPackBuilder.SetupExchange(
-                DocumentExchangeType.RoamingInvoice,
+                DocumentExchangeType.OuterCommercialInvoice,
                 docEx.ExchangeGuid,
                 (int)TransactionType.ReceiverUpdateSf,
                 TransactionType.ReceiverUpdateSf.ToStringValue(),

@@ -55,7 +55,7 @@ namespace LANBEREL.Edo.LogicLayer.Package
             // The exchange is marked with the receiver-creation transaction, and its code is
             // passed both as a number and as its string value, which must stay in step.
             newPackBuilder.SetupExchange(
-                DocumentExchangeType.TorgSOrDEInvitRequest,
+                DocumentExchangeType.OuterTorg,
                 docEx.ExchangeGuid,
                 (int)TransactionType.ReceiverCreateTorgS,
                 TransactionType.ReceiverCreateTorgS.ToStringValue(),

@@ -143,9 +143,9 @@ namespace LANBEREL.Edo.LogicLayer.Package
                     return new LetterPackManager(builder, _dalFacade, _varResources, _eventAggregator, _roleDetector);
                 case DocumentExchangeType.Invitation:
                     return new InvitationPackManager(builder, _dalFacade, _varResources, _eventAggregator);
-                case DocumentExchangeType.RoamingInvoice:
+                case DocumentExchangeType.OuterCommercialInvoice:
                     return new OuterInvoicePackManager(builder, _dalFacade, _varResources, _eventAggregator);
-                case DocumentExchangeType.TorgSOrDEInvitRequest:
+                case DocumentExchangeType.OuterTorg:
                     return new OuterTorgPackManager(builder, _dalFacade, _varResources, _eventAggregator);
                 // Unsupported exchange types return null rather than throwing, so callers must
                 // check the result.

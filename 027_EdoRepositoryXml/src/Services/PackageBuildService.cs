@@ -7,6 +7,7 @@ using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Edo.Repository.Package;
 using LANBEREL.Edo.Repository.PackageBuilder;
 using LANBEREL.Edo.Repository.Services;
+using LANBEREL.Utility.Extensions.EnumExtensions;
 
 namespace Edo.Repository.Xml.Services
 {
@@ -62,7 +63,7 @@ namespace Edo.Repository.Xml.Services
             if (_exchangeType.HasValue)
             {
                 description.ExchangeTypeCode = (int)_exchangeType.Value;
-                description.ExchangeType = _exchangeType.Value.ToString();
+                description.ExchangeType = _exchangeType.Value.ToDescription();
             }
             return CreateNew(package, description);
         }
@@ -125,7 +126,7 @@ namespace Edo.Repository.Xml.Services
         public void SetupExchange(DocumentExchangeType exchType, string exchangeId, int transactionCode, string transactionType, string groupExchangeIdentifier)
         {
             _description.ExchangeTypeCode = (int)exchType;
-            _description.ExchangeType = exchType.ToString();
+            _description.ExchangeType = exchType.ToDescription();
             _description.ExchangeGuid = exchangeId;
             _description.TransactionCode = transactionCode;
             _description.TransactionType = transactionType;

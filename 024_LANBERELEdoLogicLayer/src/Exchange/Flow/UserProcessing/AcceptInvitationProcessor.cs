@@ -45,11 +45,11 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			// The same type decides both the package header and the transaction in
 			// CreateDocuments, so the two stay in agreement.
 			var newInvitationType = GetNewInvitationType(docEx);
-			var packageBuilder = _packageBuildService.GetBuilderBy(DocumentExchangeType.Providing2).CreateNew(new DefaultPackage(DocumentType.Invitation));
+			var packageBuilder = _packageBuildService.GetBuilderBy(DocumentExchangeType.Invitation).CreateNew(new DefaultPackage(DocumentType.Invitation));
 
 			// The numeric transaction type doubles as the exchange code, so changing enum values
 			// changes what is sent.
-			packageBuilder.SetupExchange(DocumentExchangeType.Providing2, docEx.ExchangeGuid, (int)newInvitationType, newInvitationType.ToStringValue(), docEx.GroupExchangeIdentifier);
+			packageBuilder.SetupExchange(DocumentExchangeType.Invitation, docEx.ExchangeGuid, (int)newInvitationType, newInvitationType.ToStringValue(), docEx.GroupExchangeIdentifier);
 
 			packageBuilder.SetupVersions("ЭДО:1.0", _varResources.XTaxSystem);
 

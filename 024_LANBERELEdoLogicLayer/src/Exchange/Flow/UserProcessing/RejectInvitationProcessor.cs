@@ -41,11 +41,11 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 
 		protected override INewPackageBuilder ConfigurePackageBuilder(IDocumentExchange docEx)
 		{
-			var packageBuilder = _packageBuildService.GetBuilderBy(DocumentExchangeType.Providing2).CreateNew(new DefaultPackage(DocumentType.Invitation));
+			var packageBuilder = _packageBuildService.GetBuilderBy(DocumentExchangeType.Invitation).CreateNew(new DefaultPackage(DocumentType.Invitation));
 
 			// The code 50 is sent alongside the ResultInvitationReject string, unlike the accept
 			// path, which casts the transaction type itself.
-			packageBuilder.SetupExchange(DocumentExchangeType.Providing2, docEx.ExchangeGuid, 50, TransactionType.ResultInvitationReject.ToStringValue(), docEx.GroupExchangeIdentifier);
+			packageBuilder.SetupExchange(DocumentExchangeType.Invitation, docEx.ExchangeGuid, 50, TransactionType.ResultInvitationReject.ToStringValue(), docEx.GroupExchangeIdentifier);
 
 			packageBuilder.SetupVersions("ЭДО:1.0", _varResources.XTaxSystem);
 
