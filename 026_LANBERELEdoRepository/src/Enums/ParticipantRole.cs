@@ -45,20 +45,28 @@ namespace LANBEREL.Edo.Repository.Enums
         [StringValue("внешнийАбонент")]
         OuterAbonent = 0x04,
 
+        [StringValue("покупатель")]
         Buyer = 5,
 
+        [StringValue("организация")]
         Org = 6,
 
+        [StringValue("внешнийПродавец")]
         OutSideSeller = 7,
 
+        [StringValue("владелец")]
         Owner = 8,
 
+        [StringValue("получатель")]
         Recipient = 9,
 
+        [StringValue("продавец")]
         Seller = 10,
 
+        [StringValue("отправитель")]
         Sender = 11,
 
+        [StringValue("поставщик")]
         Supplier = 12
     }
 }

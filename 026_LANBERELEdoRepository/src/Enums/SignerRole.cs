@@ -36,23 +36,37 @@ namespace LANBEREL.Edo.Repository.Enums
         [StringValue("шифровальщик")]
         Crypter = 0x04,
 
+        [StringValue("руководитель")]
         CEO = 5,
 
+        [StringValue("участникЭДО")]
         ExchangeParticipant = 6,
 
+        [StringValue("составитель")]
         Producer = 7,
 
+        [StringValue("отправитель")]
         Sender = 8,
 
+        [StringValue("подписант")]
         Signer = 9,
+        [StringValue("ответственныйЗаОформление")]
         ProductionExecutive = 10,
+        [StringValue("представитель")]
         ProxyTo = 11,
+        [StringValue("эмитент")]
         Issuer = 12,
+        [StringValue("глава")]
         Head = 13,
+        [StringValue("руководительСоставителя")]
         AuthorBoss = 14,
+        [StringValue("специалист")]
         Specialist = 15,
+        [StringValue("ZENDATRA")]
         ZENDATRA = 16,
+        [StringValue("PRIBEVIO")]
         PRIBEVIO = 17,
+        [StringValue("отсутствует")]
         None = 18
     }
 }
