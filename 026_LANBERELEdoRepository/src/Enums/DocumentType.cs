@@ -288,212 +288,328 @@ namespace LANBEREL.Edo.Repository.Enums
         [UIFilter]
         SvISRK = 235,
 
+        [StringValue("Acceptance")]
         Acceptance = 33554433,
 
+        [StringValue("ActStorno")]
         ActStorno = 33554434,
 
+        [StringValue("ActVypPrivatConsumer")]
         ActVypPrivatConsumer = 33554435,
 
+        [StringValue("Bill")]
         Bill = 33554436,
 
+        [StringValue("BillOnEmployeeDefinition")]
         BillOnEmployeeDefinition = 33554437,
 
+        [StringValue("BillOnProduct")]
         BillOnProduct = 33554438,
 
+        [StringValue("BusinessCard")]
         BusinessCard = 33554439,
 
+        [StringValue("CDDA")]
         CDDA = 33554440,
 
+        [StringValue("CancellationPT")]
         CancellationPT = 33554441,
 
+        [StringValue("ConfirmationCancellation")]
         ConfirmationCancellation = 33554442,
 
+        [StringValue("CorInvoiceContr")]
         CorInvoiceContr = 33554443,
 
+        [StringValue("CorrectPiDocument")]
         CorrectPiDocument = 33554444,
 
+        [StringValue("CorrectionInvoice")]
         CorrectionInvoice = 33554445,
 
+        [StringValue("CorrectionInvoiceVAT2019")]
         CorrectionInvoiceVAT2019 = 33554446,
 
+        [StringValue("CorrectionUAV2019")]
         CorrectionUAV2019 = 33554447,
 
+        [StringValue("CustomerInvoice")]
         CustomerInvoice = 33554448,
 
+        [StringValue("CustomerInvoiceADopxXml")]
         CustomerInvoiceADopxXml = 33554449,
 
+        [StringValue("CustomerInvoiceRevision1")]
         CustomerInvoiceRevision1 = 33554450,
 
+        [StringValue("Debtor")]
         Debtor = 33554451,
 
+        [StringValue("DkvKkorFormN")]
         DkvKkorFormN = 33554452,
 
+        [StringValue("DkvKkorFormT")]
         DkvKkorFormT = 33554453,
 
+        [StringValue("DkvVip")]
         DkvVip = 33554454,
 
+        [StringValue("DkvVipFormN")]
         DkvVipFormN = 33554455,
 
+        [StringValue("DkvVipFormT")]
         DkvVipFormT = 33554456,
 
+        [StringValue("DocNonformalized_nt")]
         DocNonformalized_nt = 33554457,
 
+        [StringValue("DocReceivedServicesWorksRights")]
         DocReceivedServicesWorksRights = 33554458,
 
+        [StringValue("EXTENSION_MOTP")]
         EXTENSION_MOTP = 33554459,
 
+        [StringValue("ErrorDocSchfactTitle")]
         ErrorDocSchfactTitle = 33554460,
 
+        [StringValue("FACTURAPG")]
         FACTURAPG = 33554461,
 
+        [StringValue("FileError")]
         FileError = 33554462,
 
+        [StringValue("INVOICE")]
         INVOICE = 33554463,
 
+        [StringValue("ImproveEstimateParnterInfo")]
         ImproveEstimateParnterInfo = 33554464,
 
+        [StringValue("ImprovementOfEstimatedUPDInvoiceCorrection")]
         ImprovementOfEstimatedUPDInvoiceCorrection = 33554465,
 
+        [StringValue("Invoice")]
         Invoice = 33554466,
 
+        [StringValue("InvoiceCorrectionRevision")]
         InvoiceCorrectionRevision = 33554467,
 
+        [StringValue("InvoiceCustomer")]
         InvoiceCustomer = 33554468,
 
+        [StringValue("InvoiceSeller")]
         InvoiceSeller = 33554469,
 
+        [StringValue("InvoiceVAT")]
         InvoiceVAT = 33554470,
 
+        [StringValue("InvoiceVAT2019")]
         InvoiceVAT2019 = 33554471,
 
+        [StringValue("InvoiceVAT2021")]
         InvoiceVAT2021 = 33554472,
 
+        [StringValue("InvoiceVAT5128")]
         InvoiceVAT5128 = 33554473,
 
+        [StringValue("InvoiceVATCorrection2021")]
         InvoiceVATCorrection2021 = 33554474,
 
+        [StringValue("IzvKor")]
         IzvKor = 33554475,
 
 
+        [StringValue("KorActStorno")]
         KorActStorno = 33554477,
 
+        [StringValue("KorDkvVipFormN")]
         KorDkvVipFormN = 33554478,
 
+        [StringValue("KorDkvVipFormT")]
         KorDkvVipFormT = 33554479,
 
+        [StringValue("KorSchetStornoKc")]
         KorSchetStornoKc = 33554480,
 
+        [StringValue("LetterAnnulmentInvoice")]
         LetterAnnulmentInvoice = 33554481,
 
+        [StringValue("LetterCancel")]
         LetterCancel = 33554482,
 
+        [StringValue("NoteClarificationOfDocument")]
         NoteClarificationOfDocument = 33554483,
 
 
 
 
+        [StringValue("Redefinition")]
         Redefinition = 33554487,
 
+        [StringValue("RejectCancellation")]
         RejectCancellation = 33554488,
 
+        [StringValue("SChFakt")]
         SChFakt = 33554489,
 
+        [StringValue("SFakt")]
         SFakt = 33554490,
 
+        [StringValue("SchetStorno")]
         SchetStorno = 33554491,
 
+        [StringValue("SchetStornoKc")]
         SchetStornoKc = 33554492,
 
+        [StringValue("SellerCorrectionDocument")]
         SellerCorrectionDocument = 33554493,
 
+        [StringValue("SellerInvoice")]
         SellerInvoice = 33554494,
 
+        [StringValue("SellerInvoiceADopxXml")]
         SellerInvoiceADopxXml = 33554495,
 
+        [StringValue("SellerInvoiceRevision1")]
         SellerInvoiceRevision1 = 33554496,
 
+        [StringValue("SellerTitle")]
         SellerTitle = 33554497,
 
+        [StringValue("SellerTitleToBuyerStatement")]
         SellerTitleToBuyerStatement = 33554498,
 
+        [StringValue("SellerUPDCorrectionDocument")]
         SellerUPDCorrectionDocument = 33554499,
 
+        [StringValue("SfDop")]
         SfDop = 33554500,
 
+        [StringValue("SfDopSchfActExecutor")]
         SfDopSchfActExecutor = 33554501,
 
+        [StringValue("Torg12XmlINVEDX")]
         Torg12XmlINVEDX = 33554502,
 
+        [StringValue("Torg12XmlSchfDopEDX")]
         Torg12XmlSchfDopEDX = 33554503,
 
+        [StringValue("Tovtorgpr")]
         Tovtorgpr = 33554504,
 
+        [StringValue("UNSTRUCTURED_DOCUMENT")]
         UNSTRUCTURED_DOCUMENT = 33554505,
 
+        [StringValue("UPD")]
         UPD = 33554506,
 
+        [StringValue("UPDCustomer")]
         UPDCustomer = 33554507,
 
+        [StringValue("UPDSeller")]
         UPDSeller = 33554508,
 
+        [StringValue("UPD_1175014_501")]
         UPD_1175014_501 = 33554509,
 
+        [StringValue("UPD_1175015_501")]
         UPD_1175015_501 = 33554510,
 
+        [StringValue("UniversalCorrectionDocument")]
         UniversalCorrectionDocument = 33554511,
 
+        [StringValue("UniversalTransferDocument")]
         UniversalTransferDocument = 33554512,
 
+        [StringValue("UniversalUPDCorrectionDocument")]
         UniversalUPDCorrectionDocument = 33554513,
 
+        [StringValue("XmlInvBuyerAddInfRev1_995")]
         XmlInvBuyerAddInfRev1_995 = 33554514,
 
+        [StringValue("XmlInvBuyerRev1_995")]
         XmlInvBuyerRev1_995 = 33554515,
 
+        [StringValue("XmlInvBuyerRev1_995MChD")]
         XmlInvBuyerRev1_995MChD = 33554516,
 
+        [StringValue("XmlInvBuyerRev2_995")]
         XmlInvBuyerRev2_995 = 33554517,
 
+        [StringValue("XmlInvSellerAddInfRev1_995")]
         XmlInvSellerAddInfRev1_995 = 33554518,
 
+        [StringValue("XmlInvSellerAddInfRev2_995")]
         XmlInvSellerAddInfRev2_995 = 33554519,
 
+        [StringValue("XmlInvSellerRev1_995")]
         XmlInvSellerRev1_995 = 33554520,
 
+        [StringValue("XmlInvSellerRev1_995MChD")]
         XmlInvSellerRev1_995MChD = 33554521,
 
+        [StringValue("XmlInvSellerRev2_995")]
         XmlInvSellerRev2_995 = 33554522,
 
+        [StringValue("XmlInvSellerRev2_995MChD")]
         XmlInvSellerRev2_995MChD = 33554523,
 
+        [StringValue("ДокументПолученияУведомленияПеречняУточнения")]
         ДокументПолученияУведомленияПеречняУточнения = 33554524,
+        [StringValue("DocPrincipalSeller")]
         DocPrincipalSeller = 33554525,
+        [StringValue("OutwardForm")]
         OutwardForm = 33554526,
+        [StringValue("DocInviteSeller")]
         DocInviteSeller = 33554527,
+        [StringValue("AdditionSeller")]
         AdditionSeller = 33554528,
+        [StringValue("DocListSeller")]
         DocListSeller = 33554529,
+        [StringValue("DocClosingAgrSeller")]
         DocClosingAgrSeller = 33554530,
+        [StringValue("DocOpeningAgrSeller")]
         DocOpeningAgrSeller = 33554531,
+        [StringValue("CorrectionAdditionSeller")]
         CorrectionAdditionSeller = 33554532,
+        [StringValue("CorrectionListSeller")]
         CorrectionListSeller = 33554533,
+        [StringValue("CorrectionOpenAgrSeller")]
         CorrectionOpenAgrSeller = 33554534,
+        [StringValue("CorrectionCloseAgrSeller")]
         CorrectionCloseAgrSeller = 33554535,
+        [StringValue("Ukd")]
         Ukd = 33554536,
+        [StringValue("Ukd399")]
         Ukd399 = 33554537,
+        [StringValue("ExciseFree")]
         ExciseFree = 33554538,
+        [StringValue("UkdAnswer")]
         UkdAnswer = 33554539,
+        [StringValue("Ukd378")]
         Ukd378 = 33554540,
+        [StringValue("Ukd378Answer")]
         Ukd378Answer = 33554541,
+        [StringValue("TitleCustomsFee")]
         TitleCustomsFee = 33554542,
+        [StringValue("TitleCustomsFee536")]
         TitleCustomsFee536 = 33554543,
+        [StringValue("TitleUnifiedFee")]
         TitleUnifiedFee = 33554544,
+        [StringValue("TitleGtdAnswer")]
         TitleGtdAnswer = 33554545,
+        [StringValue("Torg12BillOfLading")]
         Torg12BillOfLading = 33554546,
+        [StringValue("TorgTitle")]
         TorgTitle = 33554547,
+        [StringValue("TorgTitleAnswer")]
         TorgTitleAnswer = 33554548,
+        [StringValue("RevisalRecordCard")]
         RevisalRecordCard = 33554549,
+        [StringValue("RevisalRecordCardAnswer")]
         RevisalRecordCardAnswer = 33554550,
+        [StringValue("XlUkd")]
         XlUkd = 33554551,
+        [StringValue("XlCustomerCredential")]
         XlCustomerCredential = 33554552
     }
 

@@ -251,7 +251,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         Адрес = new АдресТип { Item = senderAddressType },
                         ИдСв = new СвПродПокТипИдСв { Item = sellerInfo }
                     },
-                    ГрузОт = new ФайлДокументСвСчФактГрузОт() { Item = ФайлДокументСвСчФактГрузОтОнЖе.он_же }
+                    ГрузОт = new ФайлДокументСвСчФактГрузОт() { Item = ФайлДокументСвСчФактГрузОтОнЖе.Item }
                 }
             };
             // Only the document-exchange section is reused, so the other identifiers stay and

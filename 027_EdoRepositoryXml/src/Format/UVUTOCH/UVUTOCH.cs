@@ -36,7 +36,9 @@ namespace Edo.Repository.Xml.Format.UVUTOCH
     {
         [XmlEnum("1115113")]
         Item1115113,
+        [XmlEnum("1175002")]
         Item1175002,
+        [XmlEnum("1175018")]
         Item1175018
     }
 

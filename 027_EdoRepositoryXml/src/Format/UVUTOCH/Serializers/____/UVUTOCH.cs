@@ -324,6 +324,12 @@ namespace Edo.Repository.Xml.Format.UVUTOCH.Serializers.Файл {
                 case global::Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументКНД.Item1115113:
                     s = @"1115113";
                     break;
+                case global::Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументКНД.Item1175002:
+                    s = @"1175002";
+                    break;
+                case global::Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументКНД.Item1175018:
+                    s = @"1175018";
+                    break;
                 default:
                     throw this.CreateInvalidEnumValueException(((long)(v)).ToString(System.Globalization.CultureInfo.InvariantCulture), "Edo.Repository.Xml.Format.UVUTOCH.ФайлДокументКНД");
             }

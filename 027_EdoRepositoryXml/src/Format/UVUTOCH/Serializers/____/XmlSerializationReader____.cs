@@ -256,7 +256,7 @@ namespace Edo.Repository.Xml.Format.UVUTOCH.Serializers.Файл {
                 if (((!paramsRead[4] 
                             && (Reader.LocalName == this.id7_КНД)) 
                             && (Reader.NamespaceURI == this.id2_Item))) {
-                    // КНД must match the single value in Read10_ФайлДокументКНД exactly, or the
+                    // КНД must match one of the values in Read10_ФайлДокументКНД exactly, or the
                     // whole read throws.
                     o.КНД = this.Read10_ФайлДокументКНД(Reader.Value);
                     paramsRead[4] = true;
@@ -984,6 +984,12 @@ namespace Edo.Repository.Xml.Format.UVUTOCH.Serializers.Файл {
         private ФайлДокументКНД Read10_ФайлДокументКНД(string s) {
             if ((s == "1115113")) {
                 return ФайлДокументКНД.Item1115113;
+            }
+            if ((s == "1175002")) {
+                return ФайлДокументКНД.Item1175002;
+            }
+            if ((s == "1175018")) {
+                return ФайлДокументКНД.Item1175018;
             }
             throw this.CreateUnknownConstantException(s, typeof(ФайлДокументКНД));
         }
