@@ -305,6 +305,7 @@ namespace LANBEREL.Edo.Repository.Enums
         [StringValue("подтверждениеОтправкиТитул")]
         SendConfirmTitleCustomer = 57,
 
+        [StringValue("APPROVE")]
         APPROVE = 58,
 
         AUTOREJECT = 59,
@@ -335,6 +336,7 @@ namespace LANBEREL.Edo.Repository.Enums
 
         Certified = 72,
 
+        [StringValue("Confirm")]
         Confirm = 73,
 
         ConfirmationCancellation = 74,
@@ -383,6 +385,7 @@ namespace LANBEREL.Edo.Repository.Enums
 
         LetterReceipt = 96,
 
+        [StringValue("MainDocument")]
         MainDocument = 97,
 
         MemberDeny = 98,
@@ -407,6 +410,7 @@ namespace LANBEREL.Edo.Repository.Enums
 
         Original = 108,
 
+        [StringValue("Outgoing")]
         Outgoing = 109,
 
         PartlyRejected = 110,
@@ -419,6 +423,7 @@ namespace LANBEREL.Edo.Repository.Enums
 
         ProcessingNotification = 114,
 
+        [StringValue("REJECT")]
         REJECT = 115,
 
         ReadNotice = 116,
@@ -427,10 +432,12 @@ namespace LANBEREL.Edo.Repository.Enums
 
         ReceiptCertified = 118,
 
+        [StringValue("ReceiptNotice")]
         ReceiptNotice = 119,
 
         ReceiveConfirmation = 120,
 
+        [StringValue("ReceiveConfirmationNotification")]
         ReceiveConfirmationNotification = 121,
 
         ReceiveConfirmationRequest = 122,
@@ -453,6 +460,7 @@ namespace LANBEREL.Edo.Repository.Enums
 
         ResultInvitationRequest = 131,
 
+        [StringValue("SENTED")]
         SENTED = 132,
 
         SendConfirmation = 133,
@@ -469,6 +477,7 @@ namespace LANBEREL.Edo.Repository.Enums
 
         SendResponse = 139,
 
+        [StringValue("SentNotification")]
         SentNotification = 140,
 
         Signature = 141,
@@ -487,6 +496,7 @@ namespace LANBEREL.Edo.Repository.Enums
 
         TorgDeliveryConfirm = 148,
 
+        [StringValue("TorgMainDocument")]
         TorgMainDocument = 149,
 
         TorgReject = 150,

@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using Edo.Repository.Xml.DocumentContentParsing;
+using Edo.Repository.Xml.ExchangeFlow;
+using Edo.Repository.Xml.ExchangeFlow.Config;
+using LANBEREL.Edo.DAL;
+using LANBEREL.Edo.DAL.Builders;
+using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Edo.DAL.Enums;
+using LANBEREL.Edo.DAL.QueryObjects;
+using LANBEREL.Edo.FormInfrastructure.SearchParam;
+using LANBEREL.Edo.LogicLayer.Document.Transform;
+using LANBEREL.Edo.LogicLayer.Enums;
+using LANBEREL.Edo.LogicLayer.Exchange;
+using LANBEREL.Edo.LogicLayer.Mail;
+using LANBEREL.Edo.LogicLayer.ReportingStatistic;
+using LANBEREL.Edo.LogicLayer.Services;
+using LANBEREL.Edo.Module;
+using LANBEREL.Edo.Repository.Enums;
+using LANBEREL.Edo.Repository.ExchangeFlow.Core;
+using LANBEREL.Edo.Repository.Package;
+using LANBEREL.Edo.Repository.PackageBuilder;
+using LANBEREL.Edo.Repository.Services;
+using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.Infrastructure.Interface.Utility;
+using LANBEREL.Repository;
+using LANBEREL.Tests;
+using LANBEREL.Utility.Crypto;
+using LANBEREL.Utility.Extensions.EnumExtensions;
+using LANBEREL.Utility.Services;
+using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Unity;
+using Moq;
+using Xunit;
+using SFAKT = Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01;
+
+namespace LANBEREL.Edo.Tests
+{
+    /// <summary>Incoming packages run through the module's shipped exchange flow, with the services the mail dispatcher hands it.</summary>
+    public class EdoIncomingFlowTests
+    {
+        static readonly X509Certificate2 Certificate = TestCertificates.Rsa("EDO incoming test");
+
+        readonly Mock<IEdoDalFacade> _dal = new Mock<IEdoDalFacade> { DefaultValue = DefaultValue.Mock };
+        readonly Mock<IConnection> _connection = new Mock<IConnection> { DefaultValue = DefaultValue.Mock };
+        readonly Mock<IContractingParty> _partner = new Mock<IContractingParty> { DefaultValue = DefaultValue.Mock };
+        readonly List<Guid> _routes = new List<Guid>();
+        readonly IUnityContainer _container;
+
+        public EdoIncomingFlowTests()
+        {
+            _dal.Setup(f => f.Repositories.DocumentExchangeRepository.CreateNew()).Returns(() => new DocumentExchangeBuilder(
+                (IDocumentExchange)Activator.CreateInstance(typeof(IDocumentExchange).Assembly.GetType("LANBEREL.Edo.DAL.Entities.DocumentExchangeEntity"), true)));
+            // The documents the DAL would store: its own entities behind its own builder.
+            var dal = typeof(IDocument).Assembly;
+            _dal.Setup(f => f.Repositories.DocumentRepository.CreateNew()).Returns(() => (IDocumentBuilder)Activator.CreateInstance(
+                dal.GetType("LANBEREL.Edo.DAL.Builders.DocumentBuilder"), Activator.CreateInstance(dal.GetType("LANBEREL.Edo.DAL.Entities.DocumentEntity"))));
+            _partner.SetupGet(p => p.AbonentIdentifier).Returns("partner-id");
+            _partner.SetupGet(p => p.Routes).Returns(new IContractorRoute[0]);
+            _partner.Setup(p => p.AddRoute(It.IsAny<Guid>(), It.IsAny<ContractorRouteState>())).Callback<Guid, ContractorRouteState>((c, s) => _routes.Add(c));
+            _dal.Setup(f => f.Repositories.ContractingPartyRepository.Query(It.Is<EdoContractorQueryParam>(q => q.AbonentIdentifier == "partner-id")))
+                .Returns(new[] { _partner.Object });
+            _connection.SetupGet(c => c.Identifier).Returns(Guid.NewGuid());
+            _connection.SetupGet(c => c.AbonentIdentifier).Returns("self-id");
+            _connection.SetupGet(c => c.Company.CeoCertificate).Returns(Certificate);
+            _connection.SetupGet(c => c.Company.CeoCertificateThumbprint).Returns(Certificate.Thumbprint);
+            var resources = new Mock<IVariableResources>();
+            resources.SetupGet(r => r.ProductVersion).Returns("1.0");
+            var settings = new Mock<IApplicationSettingsService>();
+            settings.Setup(s => s.GetSetting<bool>("UI:DocumentsPage.IsShowPage")).Returns(true);
+            // The operator's info service, a server we lack, knows the partner as its own subscriber.
+            var contractors = new Mock<ICounterAgentWcfService>();
+            contractors.Setup(c => c.IsInnerContractor(_partner.Object)).Returns(true);
+            _container = ModuleStart.MainShell()
+                .Keep(_dal.Object)
+                .Keep(new Mock<IEdoUoWService> { DefaultValue = DefaultValue.Mock }.Object)
+                .Keep(resources.Object)
+                .Keep(contractors.Object)
+                .Keep(settings.Object)
+                .Initialize(typeof(EdoModule)).Container;
+        }
+
+        /// <summary>The flow as the mail dispatcher reads it from the logic layer's resources.</summary>
+        IConfiguredExchangeFlowService Flow()
+        {
+            using (var stream = typeof(ClientDispatcher).Assembly.GetManifestResourceStream("LANBEREL.Edo.LogicLayer.Exchange.Flow.Config.Flow.Config.xml"))
+                return _container.Resolve<IExchangeFlowService>().Configure(
+                    new ExchangeFlowConfigProxy(_container.Resolve<ISerializationService>().Deserialize<ExchangeFlowConfig>(stream)));
+        }
+
+        /// <summary>The package as the sending side writes it, read back as the dispatcher reads a received one.</summary>
+        INewPackageBuilder Received(DocumentExchangeType exchange, int transactionCode, string transactionType,
+            ParticipantRole sender, ParticipantRole recipient, DocumentType documentType, byte[] document)
+        {
+            var build = _container.Resolve<IPackageBuildService>();
+            var files = _container.Resolve<IPackageFileFacadeService>();
+            var builder = build.GetBuilderBy(exchange).CreateNew(new DefaultPackage(documentType));
+            builder.SetupExchange(exchange, "exchange-1", transactionCode, transactionType, "group-1");
+            builder.SetupParticipants(sender, "partner-id", recipient, "self-id");
+            var file = builder.AddFile(document, false, false, new X509Certificate2[0]);
+            file.Second.DocumentTypeCode = (int)documentType;
+            file.Second.OriginalFileName = "document.xml";
+            builder.PackDescription();
+            var stream = new MemoryStream();
+            var packages = _container.Resolve<IPackageService<IPackageValidationResult>>();
+            packages.Write(builder.GetResult(), stream);
+            stream.Position = 0;
+            var package = build.GetDefaultBuilder().CreateNew().GetResult();
+            packages.Read(package, stream);
+            return build.GetDefaultBuilder().CreateNew(package, files.To<IPackageDescription>(package.GetDescriptionFile()));
+        }
+
+        /// <summary>What the dispatcher puts into the flow's context.</summary>
+        DictionaryFlowContext Context()
+        {
+            var context = new DictionaryFlowContext();
+            Action<ExchangeActionsContextParams, object> put = (key, value) => context.PutData(key.ToStringValue(), value);
+            put(ExchangeActionsContextParams.CurrentMessage, new Mock<IMessage> { DefaultValue = DefaultValue.Mock }.Object);
+            put(ExchangeActionsContextParams.DalFacade, _dal.Object);
+            put(ExchangeActionsContextParams.Connection, _connection.Object);
+            put(ExchangeActionsContextParams.SerializationService, _container.Resolve<ISerializationService>());
+            put(ExchangeActionsContextParams.PackageFileFacadeService, _container.Resolve<IPackageFileFacadeService>());
+            put(ExchangeActionsContextParams.DocumentTransformFactory, _container.Resolve<IDocumentTransformFactory>());
+            put(ExchangeActionsContextParams.ExchangeFactory, _container.Resolve<IDocExFactory>());
+            put(ExchangeActionsContextParams.EDOSettingsService, _container.Resolve<IEdoSettingsService>());
+            put(ExchangeActionsContextParams.VarResources, _container.Resolve<IVariableResources>());
+            put(ExchangeActionsContextParams.ReportingStatistic, _container.Resolve<IEdoReportingStatisticRepository>());
+            put(ExchangeActionsContextParams.SearchParamService, _container.Resolve<IEdoSearchParamEngineService>());
+            put(ExchangeActionsContextParams.WcfFactory, _container.Resolve<IWcfFactory>());
+            put(ExchangeActionsContextParams.ContentParserFactory, _container.Resolve<IDocumentContentParserFactory>());
+            put(ExchangeActionsContextParams.EventAggregator, _container.Resolve<IEventAggregator>());
+            put(ExchangeActionsContextParams.RoleDetector, _container.Resolve<IRoleDetector>());
+            put(ExchangeActionsContextParams.CryptoService, _container.Resolve<ICryptoService>());
+            put(ExchangeActionsContextParams.IdentityService, _container.Resolve<IWindowsIdentifyService>());
+            put(ExchangeActionsContextParams.DocumentSummaryService, _container.Resolve<IDocumentSummaryService>());
+            put(ExchangeActionsContextParams.PackBuildService, _container.Resolve<IPackageBuildService>());
+            return context;
+        }
+
+        [Fact]
+        public void IncomingInvitation_OpensItsExchangeAndARouteToTheInvitingCounterparty()
+        {
+            var input = Received(DocumentExchangeType.Invitation, (int)TransactionType.Invitation, TransactionType.Invitation.ToStringValue(),
+                ParticipantRole.Sender, ParticipantRole.Owner, DocumentType.Invitation, Encoding.UTF8.GetBytes("<Приглашение/>"));
+            var context = Context();
+
+            Flow().Run(input, context);
+
+            var exchange = context.GetData<IDocumentExchange>(ExchangeActionsContextParams.TargetExchange.ToStringValue());
+            Assert.Equal(DocumentExchangeType.Invitation, exchange.Type);
+            Assert.Equal("exchange-1", exchange.ExchangeGuid);
+            Assert.Same(_partner.Object, exchange.TargetContractingParty);
+            Assert.Contains(exchange.RelatedTransactions, t => t.Type == TransactionType.SENTED && t.Status == TransactionStatus.Delivered && t.Direction == TransactionDirection.In);
+            Assert.Equal(new[] { _connection.Object.Identifier }, _routes);
+        }
+
+        [Fact]
+        public void IncomingInvoice_IsStoredInItsNewExchangeAndAReceiptNoticeIsSignedForTheReply()
+        {
+            var invoice = new SFAKT.Файл
+            {
+                ИдФайл = "ON_SFAKT_A_B_20240131_F1", ВерсПрог = "P1", ВерсФорм = SFAKT.ФайлВерсФорм.Item502,
+                Документ = new SFAKT.ФайлДокумент
+                {
+                    КНД = SFAKT.ФайлДокументКНД.Item1115101,
+                    СвСчФакт = new SFAKT.ФайлДокументСвСчФакт { НомерСчФ = "42", ДатаСчФ = "31.01.2024", КодОКВ = "643" }
+                }
+            };
+            byte[] content;
+            using (var xml = (MemoryStream)_container.Resolve<ISerializationService>().Serialize(invoice, Encoding.GetEncoding(1251)))
+                content = xml.ToArray();
+            var input = Received(DocumentExchangeType.CommercialInvoice, 1, TransactionType.Original.ToStringValue(),
+                ParticipantRole.Sender, ParticipantRole.Sender, DocumentType.CommercialInvoice, content);
+            var context = Context();
+
+            var replies = Flow().Run(input, context);
+
+            var exchange = context.GetData<IDocumentExchange>(ExchangeActionsContextParams.TargetExchange.ToStringValue());
+            Assert.Equal(DocumentExchangeType.CommercialInvoice, exchange.Type);
+            Assert.Equal(TransactionStatus.Delivered, exchange.FirstTransaction.Status);
+            Assert.Equal(TransactionDirection.In, exchange.FirstTransaction.Direction);
+            var reply = replies.Single().PackageDescription;
+            Assert.Equal(1, reply.ExchangeTypeCode);
+            Assert.Equal(TransactionType.ReceiptNotice.ToStringValue(), reply.TransactionType);
+            Assert.Equal(SignerRole.CEO, reply.Documents.Single().Signatures.Single().Role);
+        }
+
+        [Fact]
+        public void Package_OfAnExchangeTheFlowDoesNotDescribe_IsRefused()
+        {
+            var input = Received(DocumentExchangeType.CorrectionCommercialInvoice, 1, TransactionType.Original.ToStringValue(),
+                ParticipantRole.Sender, ParticipantRole.Sender, DocumentType.CommercialInvoice, new byte[] { 1 });
+
+            var error = Assert.Throws<ApplicationException>(() => Flow().Run(input, Context()));
+            Assert.Contains("Обмен 4 ", error.Message);
+        }
+    }
+}
