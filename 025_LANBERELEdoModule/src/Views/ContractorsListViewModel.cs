@@ -1,12 +1,20 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.QueryObjects;
+using LANBEREL.Edo.LogicLayer.ActivitiesSet;
+using LANBEREL.Infrastructure.Interface.Events;
+using LANBEREL.Infrastructure.Interface.Services;
+using LANBEREL.Repository.Activities;
+using LANBEREL.Repository.Constants;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Commands;
+using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Prism.Regions;
 
 namespace LANBEREL.Edo.Module.Views
 {
@@ -17,6 +25,11 @@ namespace LANBEREL.Edo.Module.Views
     {
         private readonly IEdoDalFacade _dalFacade;
         private readonly IEdoUoWService _uowService;
+        private readonly IEdoActivitiesSet _activities;
+        private readonly IEventAggregator _eventAggregator;
+        private readonly IHostContentFactory _hostFactory;
+        private readonly IRegionManager _regionManager;
+        private bool _isGroupEditorMode;
         private bool _isSelectedAllContractors;
         private string _contractorNameFilterValue;
         private string _innFilterValue;
@@ -28,10 +41,15 @@ namespace LANBEREL.Edo.Module.Views
         private IEnumerable<GroupAdapter> _groupAdapters = new GroupAdapter[0];
         private GroupAdapter _selectedTargetGroup;
 
-        public ContractorsListViewModel(IEdoDalFacade dalFacade, IEdoUoWService uowService)
+        public ContractorsListViewModel(IEdoDalFacade dalFacade, IEdoUoWService uowService, IEdoActivitiesSet activities,
+            IEventAggregator eventAggregator, IHostContentFactory hostFactory, IRegionManager regionManager)
         {
             _dalFacade = dalFacade;
             _uowService = uowService;
+            _activities = activities;
+            _eventAggregator = eventAggregator;
+            _hostFactory = hostFactory;
+            _regionManager = regionManager;
             ContractorAdapters = new ObservableCollection<IContractorAdapter>();
             DialogRequest = new CanCloseUserDialogRequestt();
             ChooseDialogRequest = new CanCloseUserDialogRequestt();
@@ -43,6 +61,12 @@ namespace LANBEREL.Edo.Module.Views
             IsShowContractorInn = true;
             IsShowContractorGroupName = true;
             _commands["Refresh"] = new DelegateCommand(() => RunBusy(LoadContractors));
+            _commands["Invite"] = new DelegateCommand<IContractorAdapter>(Invite);
+            _commands["Remove"] = new DelegateCommand<IContractorAdapter>(Remove);
+            _commands["GroupEditorMode"] = new DelegateCommand(() => { _isGroupEditorMode = !_isGroupEditorMode; RaisePropertyChanged("IsGroupEditorMode"); });
+            _commands["NewGroup"] = new DelegateCommand(NewGroup);
+            _commands["DeleteGroup"] = new DelegateCommand<GroupAdapter>(DeleteGroup);
+            _commands["MoveToGroup"] = new DelegateCommand(MoveToGroup);
         }
 
         public CanCloseUserDialogRequestt DialogRequest { get; private set; }
@@ -52,7 +76,7 @@ namespace LANBEREL.Edo.Module.Views
         public UserDialogRequest ConfirmDeleteEmptyContractorsGroupDialog { get; private set; }
         public UserDialogRequest ConfirmDeleteRequest { get; private set; }
 
-        public bool IsGroupEditorMode { get { return false; } }
+        public bool IsGroupEditorMode { get { return _isGroupEditorMode; } }
 
         public bool IsShownOnlyActiveContractors { get { return ShowActiveFilterValue && !ShowArchivedFilterValue; } }
 
@@ -117,6 +141,86 @@ namespace LANBEREL.Edo.Module.Views
                 ContractorAdapters.Add(new ContractorAdapter(contractor));
             RaisePropertyChanged("GroupFilterAdapters");
             RaisePropertyChanged("GroupAdapters");
+        }
+
+        /// <summary>
+        /// Invites the counterparty through the connection chosen among the active ones.
+        /// </summary>
+        private void Invite(IContractorAdapter contractor)
+        {
+            IConnection[] connections;
+            using (_uowService.GetReadonlyScope())
+                connections = _dalFacade.Repositories.ConnectionRepository.Query(new EdoConnectionQueryParam { IsArchive = false }).ToArray();
+            ChooseDialogRequest.Raise(connections, CommandInfo.GetInfo<IConnection>("utility:OKCommand",
+                connection => RunActivity(_activities.GetContractorInviteActivity(contractor.AdaptedItem, connection), "Приглашение", "Приглашение отправлено")));
+        }
+
+        private void Remove(IContractorAdapter contractor)
+        {
+            ConfirmDeleteRequest.Raise(contractor.Name, CommandInfo.GetInfo("utility:OKCommand",
+                () => RunActivity(_activities.GetContractorRemoveActivity(contractor.AdaptedItem), "Удаление", "Удаление завершено")));
+        }
+
+        private void NewGroup()
+        {
+            NewGroupNameInputDialog.Raise(CommandInfo.GetInfo<string>("utility:OKCommand", name =>
+            {
+                using (var scope = _uowService.GetScope())
+                {
+                    var repository = _dalFacade.Repositories.ContractorsGroupRepository;
+                    repository.Save(repository.CreateNew().SetGroupName(name).Done());
+                    scope.Commit();
+                }
+                LoadContractors();
+            }));
+        }
+
+        /// <summary>
+        /// Deletes the group after the question that fits it; its counterparties stay, without a group.
+        /// </summary>
+        private void DeleteGroup(GroupAdapter group)
+        {
+            var dialog = group.Count > 0 ? ConfirmDeleteFullContractorsGroupDialog : ConfirmDeleteEmptyContractorsGroupDialog;
+            dialog.Raise(group.Name, CommandInfo.GetInfo("utility:OKCommand", () =>
+            {
+                using (var scope = _uowService.GetScope())
+                {
+                    var contractors = _dalFacade.Repositories.ContractingPartyRepository;
+                    foreach (var contractor in contractors.Query(new EdoContractorQueryParam()).Where(c => c.ContractorGroup != null && c.ContractorGroup.Identifier == group.AdaptedItem.Identifier))
+                    {
+                        contractor.ContractorGroup = null;
+                        contractors.Save(contractor);
+                    }
+                    _dalFacade.Repositories.ContractorsGroupRepository.Delete(group.AdaptedItem);
+                    scope.Commit();
+                }
+                LoadContractors();
+            }));
+        }
+
+        private void MoveToGroup()
+        {
+            if (SelectedTargetGroup == null)
+                return;
+            using (var scope = _uowService.GetScope())
+            {
+                foreach (var adapter in ContractorAdapters.Where(a => a.IsSelected))
+                {
+                    adapter.AdaptedItem.ContractorGroup = SelectedTargetGroup.AdaptedItem;
+                    _dalFacade.Repositories.ContractingPartyRepository.Save(adapter.AdaptedItem);
+                }
+                scope.Commit();
+            }
+            LoadContractors();
+        }
+
+        private void RunActivity(IActivity activity, string title, string finished)
+        {
+            var host = _hostFactory.CreateHost();
+            DialogRequest.Raise(host);
+            _regionManager.RequestNavigate(host.RegionName, CommonViewNames.ProgressReportView);
+            _eventAggregator.GetEvent<ActivityRunReportingEvent>().Publish(
+                new ActivityRunReportingEventArg(title, finished, new Dictionary<IActivity, Action> { { activity, LoadContractors } }));
         }
     }
 }
