@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Practices.Prism.Commands;
 using LANBEREL.DictionaryRepository;
+using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Repository;
@@ -79,7 +80,10 @@ namespace LANBEREL.Infrastructure.Interface.ControlViews
 
         public bool IsNotShowMailing { get { return _isNotShowMailing; } set { _isNotShowMailing = value; RaisePropertyChanged(() => IsNotShowMailing); } }
 
-        public bool IsFilterExpanded { get { return _isFilterExpanded; } set { _isFilterExpanded = value; RaisePropertyChanged(() => IsFilterExpanded); } }
+        /// <summary>
+        /// The panel stays expanded while folding of filters is turned off (inf:DisableFilterFolding).
+        /// </summary>
+        public bool IsFilterExpanded { get { return _isFilterExpanded || _appSettings.GetSetting<bool>(SettingsNames.DisableFilterFolding); } set { _isFilterExpanded = value; RaisePropertyChanged(() => IsFilterExpanded); } }
 
         public bool IsFilterAccepted { get { return _isFilterAccepted; } set { _isFilterAccepted = value; RaisePropertyChanged(() => IsFilterAccepted); } }
 
