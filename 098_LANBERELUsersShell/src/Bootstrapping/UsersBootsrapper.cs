@@ -5,11 +5,13 @@ using System.Windows;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Unity;
+using LANBEREL.Infrastructure.Interface.ControlViews;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.LogicLayer;
 using LANBEREL.Utility.Log;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.App;
+using LANBEREL.Utility.WPF.NotifyIcon;
 
 namespace LANBEREL.Users.Shell
 {
@@ -34,13 +36,16 @@ namespace LANBEREL.Users.Shell
 
         /// <summary>
         /// The light infrastructure module's notify service shows its tips through the observer
-        /// that the full program's infrastructure module registers; the dispatcher service is
-        /// registered as the other programs' bootstrappers do.
+        /// that the full program's infrastructure module registers, and the tray icon is handed
+        /// to that observer by the same notify view model; the dispatcher service is registered as
+        /// the other programs' bootstrappers do.
         /// </summary>
         protected override void ConfigureContainer()
         {
             base.ConfigureContainer();
             Container.RegisterType<IShowTip, NotifyObserver>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<INotifyObserver, NotifyObserver>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<INotifyViewModel, Infrastructure.Module.Views.InfrastructureNotifyViewModel>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IDispatcherService, DispatcherService>();
         }
 
@@ -64,6 +69,9 @@ namespace LANBEREL.Users.Shell
         {
             Logger.Log("Начало инициализации модулей...", Category.Info, Priority.Medium);
             base.InitializeModules();
+            // The program has no window: its icon in the notification area shows the light
+            // modules' tips.
+            Container.Resolve<INotifyViewModel>().InitNotify(new ProxyTaskbarIcon(new TaskbarIcon()), null);
             SetCustomAppDomainProperties();
             Logger.Log("Инициализация модулей завершена.", Category.Info, Priority.Medium);
         }
