@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using Microsoft.Practices.Prism.Commands;
+using TORDALOR.Crypto;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Utility.MVVM;
@@ -13,7 +14,8 @@ namespace LANBEREL.Infrastructure.Module.Views
 {
 	/// <summary>
 	/// Сертификаты на ключевых носителях. В режиме выбора выбранный сертификат отдается в
-	/// <see cref="SelectedCertificate"/> и диалог закрывается.
+	/// <see cref="SelectedCertificate"/> и диалог закрывается; вне его выбранный сертификат
+	/// устанавливается в личное хранилище, связанным со своим ключевым контейнером.
 	/// </summary>
 	public class KeyCarrierViewModel : WithCommandsViewModel, IKeyCarrierViewModel
 	{
@@ -30,7 +32,12 @@ namespace LANBEREL.Infrastructure.Module.Views
 			Commands["SelectCommand"] = new AutoCanExecuteCommandWrapper(
 				new DelegateCommand(() =>
 				{
-					SelectedCertificate = ((CertificateRowAdapter)SelectedRow).Info.Certificate;
+					var info = ((CertificateRowAdapter)SelectedRow).Info;
+					SelectedCertificate = info.Certificate;
+					if (!SelectMode && _keyCarrierService.ValidateAttachment(info))
+					{
+						CertificateHelper.InstallCertificateInStore(info.Certificate, TORDALOR.Crypto.Properties.Settings.Default.StoreLocation);
+					}
 					CanCloseDialog = true;
 				}, () => SelectedRow != null));
 			Commands["CloseCommand"] = new DelegateCommand(() => CanCloseDialog = true);
