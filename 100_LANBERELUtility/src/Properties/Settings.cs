@@ -57,7 +57,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string AdditionalTabsFontFamily
         {
             get { return (string)this["AdditionalTabsFontFamily"]; }
@@ -169,7 +169,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string DirtyTreeNodeHeaderFontFamily
         {
             get { return (string)this["DirtyTreeNodeHeaderFontFamily"]; }
@@ -209,7 +209,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string FieldsCaptionFontFamily
         {
             get { return (string)this["FieldsCaptionFontFamily"]; }
@@ -233,7 +233,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string FieldsTextFontFamily
         {
             get { return (string)this["FieldsTextFontFamily"]; }
@@ -401,7 +401,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string HeadersFontFamily
         {
             get { return (string)this["HeadersFontFamily"]; }
@@ -449,7 +449,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string LeftMenuFontFamily
         {
             get { return (string)this["LeftMenuFontFamily"]; }
@@ -489,7 +489,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string LeftSubMenuFontFamily
         {
             get { return (string)this["LeftSubMenuFontFamily"]; }
@@ -513,7 +513,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string LinksFontFamily
         {
             get { return (string)this["LinksFontFamily"]; }
@@ -561,7 +561,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string MainTabsFontFamily
         {
             get { return (string)this["MainTabsFontFamily"]; }
@@ -609,7 +609,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string ModuleTreeHeaderFontFamily
         {
             get { return (string)this["ModuleTreeHeaderFontFamily"]; }
@@ -841,7 +841,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string TableCaptionFontFamily
         {
             get { return (string)this["TableCaptionFontFamily"]; }
@@ -865,7 +865,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string TableFontFamily
         {
             get { return (string)this["TableFontFamily"]; }
@@ -929,7 +929,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string TreeCaptionFontFamily
         {
             get { return (string)this["TreeCaptionFontFamily"]; }
@@ -969,7 +969,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string TreeNodeHeaderFontFamily
         {
             get { return (string)this["TreeNodeHeaderFontFamily"]; }
@@ -1017,7 +1017,7 @@ namespace LANBEREL.Utility.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("Segoe UI")]
+        [DefaultSettingValue("./#Segoe UI")]
         public string WatermarkFontFamily
         {
             get { return (string)this["WatermarkFontFamily"]; }
