@@ -4,6 +4,7 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Module.Events;
 using LANBEREL.Utility.MVVM;
 
@@ -11,23 +12,28 @@ namespace LANBEREL.Infrastructure.Module.Views
 {
 	/// <summary>
 	/// Фильтр списка организаций по ИНН, имени и группам. Применение и сброс публикуют
-	/// <see cref="CompanyFilterChanged"/>.
+	/// <see cref="CompanyFilterChanged"/>. Группы перечитываются при их изменении
+	/// (<see cref="CompanyGroupsChanged"/>) и показывают число действующих организаций в них.
 	/// </summary>
 	public class CompaniesFilterViewModel : WithCommandsViewModel, ICompaniesFilterViewModel
 	{
 		private readonly IEventAggregator _eventAggregator;
+		private readonly IInfrastructureDalFacade _dalFacade;
+		private readonly IInfrastructureUoWService _uowService;
+		private readonly IApplicationState _applicationState;
+		private IEnumerable<CompanyGroupAdapter> _companyGroupAdapters;
 		private string _inn;
 		private string _companyName;
 		private bool _showUngroupedFilterValue = true;
 
-		public CompaniesFilterViewModel(IEventAggregator eventAggregator, IInfrastructureDalFacade dalFacade, IInfrastructureUoWService uowService)
+		public CompaniesFilterViewModel(IEventAggregator eventAggregator, IInfrastructureDalFacade dalFacade, IInfrastructureUoWService uowService, IApplicationState applicationState)
 		{
 			_eventAggregator = eventAggregator;
-			using (uowService.GetScope())
-			{
-				CompanyGroupAdapters = dalFacade.Repositories.CompanyGroupsRepository.GetAll()
-					.Select(group => new CompanyGroupAdapter(group, () => 0)).ToList();
-			}
+			_dalFacade = dalFacade;
+			_uowService = uowService;
+			_applicationState = applicationState;
+			LoadGroups(null);
+			_eventAggregator.GetEvent<CompanyGroupsChanged>().Subscribe(LoadGroups);
 
 			Commands["ApplyFilterCommand"] = new DelegateCommand(ApplyFilter);
 			Commands["ClearFilterCommand"] = new DelegateCommand(ClearFilter);
@@ -63,7 +69,28 @@ namespace LANBEREL.Infrastructure.Module.Views
 			}
 		}
 
-		public IEnumerable<CompanyGroupAdapter> CompanyGroupAdapters { get; private set; }
+		public IEnumerable<CompanyGroupAdapter> CompanyGroupAdapters
+		{
+			get { return _companyGroupAdapters; }
+			private set
+			{
+				_companyGroupAdapters = value;
+				RaisePropertyChanged(() => CompanyGroupAdapters);
+			}
+		}
+
+		/// <summary>
+		/// Группы с числом действующих организаций в каждой, считаемым, как на странице организаций.
+		/// </summary>
+		private void LoadGroups(object arg)
+		{
+			using (_uowService.GetScope())
+			{
+				CompanyGroupAdapters = _dalFacade.Repositories.CompanyGroupsRepository.GetAll()
+					.Select(group => new CompanyGroupAdapter(group, () => _applicationState.CompaniesAvailableForCurrentUser.Count(
+						company => !company.IsArchive && company.CompanyGroup?.Identifier.ToString() == group.Identifier.ToString()))).ToList();
+			}
+		}
 
 		private void ApplyFilter()
 		{

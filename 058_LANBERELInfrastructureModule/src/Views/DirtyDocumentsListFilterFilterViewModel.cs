@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.DictionaryRepository;
@@ -15,7 +16,8 @@ namespace LANBEREL.Infrastructure.Module.Views
 {
 	/// <summary>
 	/// Фильтр списка черновиков по комментарию и региону; применение и сброс публикуют
-	/// <see cref="DirtyDocumentsListFilterChangedEvent"/>.
+	/// <see cref="DirtyDocumentsListFilterChangedEvent"/>, как и фильтр, заданный при переходе к
+	/// черновикам (<see cref="SetupDirtyDocumentsListFilterEvent"/>).
 	/// </summary>
 	internal class DirtyDocumentsListFilterFilterViewModel : FilterCommentAndRegionViewModel, IDirtyDocumentsListFilterFilterViewModel
 	{
@@ -31,6 +33,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 		{
 			_eventAggregator = eventAggregator;
 			_appState = appState;
+			_eventAggregator.GetEvent<SetupDirtyDocumentsListFilterEvent>().Subscribe(OnSetupFilter);
 		}
 
 		public bool IsBusy
@@ -63,6 +66,25 @@ namespace LANBEREL.Infrastructure.Module.Views
 			if (_appState.CurrentSelectedCompany != null)
 			{
 				query.ForCompanies = new List<ICompany> { _appState.CurrentSelectedCompany };
+			}
+			_eventAggregator.GetEvent<DirtyDocumentsListFilterChangedEvent>().Publish(query);
+		}
+
+		/// <summary>
+		/// Фильтр, пришедший извне, заменяет введенный на панели.
+		/// </summary>
+		private void OnSetupFilter(DirtyDocumentsFilterArg arg)
+		{
+			ClearFilter();
+			IsFilterAccepted = false;
+			var query = new ReportingInformationQueryParam { Identifier = arg.DocumentIdentifier, ShowArchived = false };
+			if (arg.Companies != null)
+			{
+				query.ForCompanies = arg.Companies.ToList();
+			}
+			if (arg.Module.HasValue)
+			{
+				query.ForModules.Add(arg.Module.Value);
 			}
 			_eventAggregator.GetEvent<DirtyDocumentsListFilterChangedEvent>().Publish(query);
 		}
