@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
+using System.Linq;
 using Microsoft.Practices.Prism.Commands;
+using LANBEREL.Resources.Infrastructure;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 
@@ -10,7 +12,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 {
 	/// <summary>
 	/// Список файлов, прикладываемых к письму в поддержку. Изменения отдаются вызывающему только
-	/// по сохранению.
+	/// по сохранению. Файл, уже стоящий в списке, второй раз не добавляется.
 	/// </summary>
 	public class LetterToSupportAttachmentsViewModel : WithCommandsViewModel, ILetterToSupportAttachmentsViewModel
 	{
@@ -76,6 +78,11 @@ namespace LANBEREL.Infrastructure.Module.Views
 			}
 			foreach (var fileName in dialog.FileNames)
 			{
+				if (AttachmentsList.Any(file => string.Equals(file.FullName, fileName, StringComparison.OrdinalIgnoreCase)))
+				{
+					ErrorDialog.Raise(string.Format(Text.ErrLetterToSupport_AttachmentAlredyAdded, Path.GetFileName(fileName)));
+					continue;
+				}
 				try
 				{
 					AttachmentsList.Add(new FileInfo(fileName));
