@@ -469,8 +469,8 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
                     using (var stream = File.Open(path, FileMode.Open, FileAccess.Read))
                     {
-                        var innParam = _searchService.GetParamValue(stream, TaxParamNames.Inn);
-                        // Only a file whose Inn parameter holds exactly this value gets an
+                        var innParam = _searchService.GetParamValue(stream, TaxParamNames.KND);
+                        // Only a file whose form code (KND) is exactly this value gets an
                         // activity.
                         if (innParam.IsNotNull() && ((string)innParam) == "1166102")
                         {
@@ -641,8 +641,8 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             var path = validFiles.First().Key;
             using (var stream = File.Open(path, FileMode.Open, FileAccess.Read))
             {
-                var innParam = _searchService.GetParamValue(stream, TaxParamNames.Inn);
-                // Only a file whose Inn parameter holds exactly this value is taken.
+                var innParam = _searchService.GetParamValue(stream, TaxParamNames.KND);
+                // Only a file whose form code (KND) is exactly this value is taken.
                 if (innParam.IsNotNull() && ((string)innParam) == "0710099")
                 {
                     var buhFileName = validFiles.First().Value;
@@ -771,7 +771,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             var path = validFiles.First().Key;
             using (var stream = File.Open(path, FileMode.Open, FileAccess.Read))
             {
-                var innParam = _searchService.GetParamValue(stream, TaxParamNames.Inn);
+                var innParam = _searchService.GetParamValue(stream, TaxParamNames.KND);
                 if (innParam.IsNotNull() && ((string)innParam) == "1153006")
                 {
                     var svobnalFileName = validFiles.First().Value;
@@ -966,7 +966,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                  .Where(d => d.Value.IsNotNull())
                 .Where(t => t.Value.TaxType == "NP" && t.Value.TaxSubtype == "GALB");
 
-            // One complaint file exactly, type NP and subtype GALB, whose Inn parameter holds the
+            // One complaint file exactly, type NP and subtype GALB, whose form code (KND) is the
             // fixed value below.
             if (validFiles.Count() != 1)
             {
@@ -977,7 +977,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             // This and the later checks open files through the file service rather than File.Open.
             using (var stream = _fileService.OpenFile(path, false))
             {
-                var innParam = _searchService.GetParamValue(stream, TaxParamNames.Inn);
+                var innParam = _searchService.GetParamValue(stream, TaxParamNames.KND);
                 if (innParam.IsNotNull() && ((string)innParam) == "1110121")
                 {
                     var jalobaFilename = validFiles.First().Value;
@@ -1069,7 +1069,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             var path = validFiles.First().Key;
             using (var stream = _fileService.OpenFile(path, false))
             {
-                var innParam = _searchService.GetParamValue(stream, TaxParamNames.Inn);
+                var innParam = _searchService.GetParamValue(stream, TaxParamNames.KND);
                 if (innParam.IsNotNull() && ((string)innParam) == "1184013")
                 {
                     var fileName = validFiles.First().Value;
