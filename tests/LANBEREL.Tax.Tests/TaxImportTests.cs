@@ -32,7 +32,7 @@ using Xunit;
 
 namespace LANBEREL.Tax.Tests
 {
-    public class TaxImportTests : IDisposable
+    public partial class TaxImportTests : IDisposable
     {
         private const string FileName = "NO_NDS_7701_7702_7701234567770101001_20210305_0a1b2c3d-4e5f.xml";
         private const string Procuration =

@@ -1,0 +1,130 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml.Linq;
+using System;
+using LANBEREL.FormInfrastructure.SearchParamEngine;
+using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.Interface.Services;
+using LANBEREL.Repository.DAL.Builders;
+using LANBEREL.Repository.ProgressReport;
+using LANBEREL.Tax.DAL.Builders;
+using LANBEREL.Tax.DAL.Entities;
+using LANBEREL.Tax.DAL.Enums;
+using LANBEREL.Tax.DAL.QueryObjects;
+using LANBEREL.Tax.DAL.Repositories;
+using LANBEREL.Tax.DAL.Services;
+using LANBEREL.Tax.DAL;
+using LANBEREL.Tax.FormInfrastructure.Forms;
+using LANBEREL.Tax.LogicLayer.Activities;
+using LANBEREL.Tax.LogicLayer.Procuration.Services;
+using LANBEREL.Tax.LogicLayer.ReportingStatistic;
+using LANBEREL.Tax.LogicLayer.Services;
+using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import.Utility;
+using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Transform;
+using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import;
+using LANBEREL.Tax.Repository.Enums;
+using LANBEREL.Tax.Repository.Services;
+using LANBEREL.UnitOfWork;
+using LANBEREL.Utility.IO;
+using LANBEREL.Utility.Services;
+using Moq;
+using Xunit;
+
+namespace LANBEREL.Tax.Tests
+{
+    /// <summary>
+    /// Group imports whose files are read through the shipped tax parameter map.
+    /// </summary>
+    public partial class TaxImportTests
+    {
+        private const string Title = "<СвНП><НПЮЛ НаимОрг=\"ООО Ромашка\" ИННЮЛ=\"7701234567\" КПП=\"770101001\"/></СвНП>";
+
+        private CanDocsGroupImportActivity GroupThroughTheMap(params string[] files)
+        {
+            var map = new TaxSearchParamEngineService();
+            _search.Setup(s => s.GetParamValue(It.IsAny<Stream>(), It.IsAny<TaxParamNames>()))
+                .Returns((Stream s, TaxParamNames n) => map.GetParamValue(s, n));
+            _search.Setup(s => s.GetParamValue(It.IsAny<Stream>(), It.IsAny<TaxParamNames>(), It.IsAny<Encoding>()))
+                .Returns((Stream s, TaxParamNames n, Encoding e) => map.GetParamValue(s, n, e));
+            _search.Setup(s => s.GetParamPathes(It.IsAny<Stream>(), It.IsAny<TaxParamNames>()))
+                .Returns((Stream s, TaxParamNames n) => map.GetParamPathes(s, n));
+            var settings = new Mock<ITaxSettingsService>();
+            settings.Setup(s => s.GetSetting<string>("tax:MaxNdsGroupSizeMB")).Returns("100");
+            var group = new CanDocsGroupImportActivity(null, settings.Object, _search.Object, _dal.Object, _uow.Object, _statistic.Object,
+                new Mock<IReportingDataManageService>().Object, new Microsoft.Practices.Prism.Events.EventAggregator(), new Mock<ITaxActivitiesSet>().Object,
+                new Mock<IDocumentSaveService> { DefaultValue = DefaultValue.Mock }.Object, new Mock<IFormSchemasFacade>().Object,
+                new FileNameTransformsFactory(_procuration.Object), _names.Object, _user.Object,
+                new DocumentTransformFactory(new FileNameTransformsFactory(_procuration.Object), _search.Object), new ContentTypeService(), new FileService());
+            group.SetImporInfo(files);
+            _document.Attachments = new IAttachment[0];
+            return group;
+        }
+
+        private string VatWithSections()
+        {
+            return Write(FileName, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Файл ИдФайл=\"NO_NDS\" ВерсФорм=\"5.08\"><Документ КНД=\"1151001\" Период=\"21\" ОтчетГод=\"2021\">" +
+                                   Title + "<НДС><КнигаПокуп НаимКнПок=\"NO_NDS.8_7701_7702_1.xml\"/><КнигаПрод НаимКнПрод=\"NO_NDS.9_7701_7702_1.xml\"/></НДС></Документ></Файл>");
+        }
+
+        [Fact]
+        public void VatDeclarationOfAKnownFormatVersion_IsGroupedWithItsSections()
+        {
+            var declaration = VatWithSections();
+            var sections = new[] { Write("NO_NDS.8_7701_7702_1.xml", "<Файл ВерсФорм=\"5.08\"><Документ КНД=\"0000080\"/></Файл>"),
+                                    Write("NO_NDS.9_7701_7702_1.xml", "<Файл ВерсФорм=\"5.08\"><Документ КНД=\"0000090\"/></Файл>") };
+            var group = GroupThroughTheMap(sections[0], declaration, sections[1]);
+
+            group.Run(new Mock<IProgressReport>().Object);
+
+            Assert.True(group.CanImport);
+            Assert.IsType<NdsWithSectionsImportActivity>(group.ImportActivities.Single());
+            Assert.Equal(new[] { declaration, sections[0], sections[1] }, group.FilesToGroupImport);
+        }
+
+        [Fact]
+        public void VatDeclarationGroup_WithoutTheFileOfASection_IsRefused()
+        {
+            var declaration = VatWithSections();
+            var group = GroupThroughTheMap(Write("NO_NDS.8_7701_7702_1.xml", "<Файл/>"), declaration);
+
+            var error = Assert.Throws<Exception>(() => group.Run(new Mock<IProgressReport>().Object));
+
+            Assert.Contains("NO_NDS.9_7701_7702_1.xml", error.Message);
+            Assert.False(group.CanImport);
+        }
+
+        [Fact]
+        public void AccountingReport_IsImportedWithItsNote()
+        {
+            var report = Write("NO_BUHOTCH_7701_7702_7701234567770101001_20210305_0a1b2c3d-4e5f.xml",
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><Файл ИдФайл=\"NO_BUHOTCH\" ВерсФорм=\"5.05\"><Документ КНД=\"0710099\" ОтчетГод=\"2020\">" + Title +
+                "<Пояснения НаимФайлПЗ=\"note.pdf\"/></Документ></Файл>");
+            Write("note.pdf", "note");
+            var group = GroupThroughTheMap(report);
+
+            group.Run(new Mock<IProgressReport>().Object);
+            Assert.True(group.CanImport);
+            Assert.IsType<BuhOtchGroupImportActivity>(group.ImportActivities.Single());
+            group.ImportActivities.Single().Run(new Mock<IProgressReport>().Object);
+
+            Assert.Equal(AttachmentType.Note, _document.Attachments.Single(a => a.OriginalName == "note.pdf").Type);
+        }
+
+        [Fact]
+        public void MonitoringPlan_IsImportedWithTheFilesItLists()
+        {
+            var plan = Write("ON_UCHPOLNALMON_7701_7702_7701234567770101001_20210305_0a1b2c3d-4e5f.xml",
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><Файл ИдФайл=\"ON_UCHPOLNALMON\" ВерсФорм=\"5.01\"><Документ КНД=\"1110400\">" + Title +
+                "<ПланПров><Сведения НаимДок=\"Акт 1\"><ИмяФайл>a.pdf</ИмяФайл></Сведения></ПланПров></Документ></Файл>");
+            Write("a.pdf", "a");
+            var group = GroupThroughTheMap(plan);
+
+            group.Run(new Mock<IProgressReport>().Object);
+            group.ImportActivities.Single().Run(new Mock<IProgressReport>().Object);
+
+            Assert.IsType<MonitoringGroupImportActivity>(group.ImportActivities.Single());
+            Assert.Equal(AttachmentType.Monitoring, _document.Attachments.Single(a => a.OriginalName == "a.pdf").Type);
+        }
+    }
+}
