@@ -89,7 +89,7 @@ namespace LANBEREL.Tax.Tests
         }
 
         [Fact]
-        public void FormsOfTheConfiguration_HaveTheirSchemas_AndTheFormsOfTheirChecksLeadToTheirChecks()
+        public void FormsOfTheConfiguration_HaveTheirSchemas_TheirChecks_AndThePowerOfAttorneyItsForm()
         {
             var forms = Resolve<IFormSchemasFacade>();
 
@@ -97,7 +97,7 @@ namespace LANBEREL.Tax.Tests
             foreach (var form in forms.GetFormsInfo())
                 Assert.NotNull(forms.GetXSD(form));
             Assert.True(Resolve<IControlChecksInfo>().HasCheckFor("1152017", "5.05"));
-            Assert.Equal("1167005", forms.GetFormInfo("1167005", 5.02m).KND);
+            Assert.Empty(Resolve<ITaxTalmetraService>().CheckProcuration(Xml("<Файл ИдФайл=\"1\" ВерсФорм=\"5.02\"><Документ КНД=\"1167005\"/></Файл>")).Errors);
         }
     }
 }
