@@ -197,7 +197,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                     System.IO.FileInfo fileInfo = new System.IO.FileInfo(fileName);
                     alreadyDownloaded = fileInfo.Length == UpdateInfo.Size;
                 }
-                progress.ReportProgress(string.Format(Text.AppUpdateUpdateSaveIn, fileName));
+                progress.ReportProgress(string.Format(Text.AppUpdateUpdateSaveIn, UpdateInfo.Size / 1024d, fileName));
                 if (!alreadyDownloaded)
                 {
                     if (IsHalted)

@@ -50,17 +50,25 @@ namespace LANBEREL.Infrastructure.DAL.Implementation
 
         public void RestoreFrom(string parametr)
         {
+            // The restore recorded as pending is the copy's path, followed by "?" and a suffix when the
+            // copy was made under another database name.
+            var parts = parametr.Split('?');
+            var path = parts[0];
+            if (parts.Length > 1)
+            {
+                NeedRestoreWithRenameBD = true;
+            }
             var db = QuoteName(DatabaseName);
             using (var connection = OpenMaster())
             {
                 var moves = new List<string>();
-                var parameters = new List<SqlParameter> { new SqlParameter("@path", parametr) };
+                var parameters = new List<SqlParameter> { new SqlParameter("@path", path) };
                 if (NeedRestoreWithRenameBD)
                 {
                     var targetFiles = GetDatabaseFiles(connection);
                     using (var command = new SqlCommand("RESTORE FILELISTONLY FROM DISK = @path", connection))
                     {
-                        command.Parameters.AddWithValue("@path", parametr);
+                        command.Parameters.AddWithValue("@path", path);
                         using (var reader = command.ExecuteReader())
                         {
                             while (reader.Read())
