@@ -99,7 +99,7 @@ namespace LANBEREL.Shell.Tests
 
             var appender = Logger.Repository.GetAppenders().OfType<RollingFileAppender>().Single();
             Assert.Equal("RollingFile", appender.Name);
-            Assert.EndsWith("LANBEREL.log", appender.File);
+            Assert.EndsWith("LANBEREL[" + System.Diagnostics.Process.GetCurrentProcess().Id + "]." + DateTime.Today.ToString("yyyy.MM.dd") + ".log", appender.File);
             Assert.Equal(Path.GetDirectoryName(appender.File), log.GetPathToLogs());
             var lines = System.IO.File.ReadAllLines(appender.File).Where(l => l.Contains(marker)).ToList();
             Assert.Single(lines);
