@@ -51,10 +51,10 @@ namespace LANBEREL.Edo.Module
             var connSetsUpdateHour = edoSettingsService.GetSetting<int>("inf:UpdateConnectionsSettingsHour");
             var connSetsUpdateMinute = edoSettingsService.GetSetting<int>("inf:UpdateConnectionsSettingsMinute");
 
-            // The activities are built with UpdateMode.ByDemand so that the scheduler, not the
-            // activity itself, decides when they run.
-            var updateConnectionParamsActivity = edoActivitiesSet.GetUpdateConnectionSettingsActivity(UpdateMode.ByDemand);
-            var updateSpecopParamsActivity = edoActivitiesSet.GetUpdateSpecopSettingsActivity(UpdateMode.ByDemand);
+            // The activities are built with UpdateMode.Update, so they apply what they find; the
+            // scheduler, not the activity itself, decides when they run.
+            var updateConnectionParamsActivity = edoActivitiesSet.GetUpdateConnectionSettingsActivity(UpdateMode.Update);
+            var updateSpecopParamsActivity = edoActivitiesSet.GetUpdateSpecopSettingsActivity(UpdateMode.Update);
 
             // Both refreshes run as one scheduled unit, connection settings first and then
             // special-operation settings. The meaning of the false flag is defined by

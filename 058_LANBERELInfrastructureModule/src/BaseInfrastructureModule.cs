@@ -56,9 +56,9 @@ namespace LANBEREL.Infrastructure.Module
         {
             IInfrastructureActivitiesSet infraActivitiesSet = _container.Resolve<IInfrastructureActivitiesSet>();
 
-            IUpdateActivity updateActivity = infraActivitiesSet.GetAppUpdateActivity(UpdateMode.Manual, false);
-            // Timing values are fixed here rather than read from settings. Manual mode,
-            // whereas the other jobs run silently.
+            IUpdateActivity updateActivity = infraActivitiesSet.GetAppUpdateActivity(UpdateMode.CheckOnly, false);
+            // Timing values are fixed here rather than read from settings. Check only: a newer
+            // version is notified and installed when the user asks; the other jobs apply silently.
             backScheduler.SchedulePeriodicalActivity("inf:AppUpdateCheckWorkName", string.Empty, updateActivity, 6, 300);
         }
 

@@ -36,9 +36,9 @@ namespace LANBEREL.Pfr.Module {
                 int hour1 = settingsService.GetSetting<int>("inf:UpdateConnectionsSettingsHour");
                 int minute1 = settingsService.GetSetting<int>("inf:UpdateConnectionsSettingsMinute");
                 var activity1 = new CompoundActivity(false,
-                    servicesApi.GetUpdatePostServerSettingsActivity(UpdateMode.Found), 
-                    servicesApi.GetUpdateAllConnectionsActivity(UpdateMode.Found),
-                    servicesApi.GetUpdateDepartmentsActivity(UpdateMode.Found)
+                    servicesApi.GetUpdatePostServerSettingsActivity(UpdateMode.Update), 
+                    servicesApi.GetUpdateAllConnectionsActivity(UpdateMode.Update),
+                    servicesApi.GetUpdateDepartmentsActivity(UpdateMode.Update)
                     );
                 backScheduler.SchedulePeriodicalActivity(wortTask1, String.Empty, activity1, schedule1,hour1,minute1);
             }

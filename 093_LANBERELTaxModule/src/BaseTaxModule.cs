@@ -62,8 +62,8 @@ namespace LANBEREL.Tax.Module
                 int updateMinute = settingsService.GetSetting<int>("inf:UpdateConnectionsSettingsMinute");
 
                 // Post server settings and certificates are refreshed as one compound activity
-                // under a single schedule entry, both in automatic mode.
-                IActivity compoundActivity = new CompoundActivity(false, activitiesSet.GetUpdatePostServerActivity(UpdateMode.Auto), activitiesSet.GetUpdateCertificatesActivity(UpdateMode.Auto));
+                // under a single schedule entry, both in update mode.
+                IActivity compoundActivity = new CompoundActivity(false, activitiesSet.GetUpdatePostServerActivity(UpdateMode.Update), activitiesSet.GetUpdateCertificatesActivity(UpdateMode.Update));
                 // The schedule runs on the configured weekdays at the configured hour and minute,
                 // e.g. Monday and Thursday at 3 and 30 means 03:30 on those days.
                 backScheduler.SchedulePeriodicalActivity("tax:TaxConnectionsSettingsUpdateWorkName", string.Empty, compoundActivity, updateDays, updateHour, updateMinute);
@@ -89,7 +89,7 @@ namespace LANBEREL.Tax.Module
                 // The cache file sits inside the templates directory, e.g. a directory
                 // "C:\Templates" gives "C:\Templates\cache.xml".
                 string cacheFilePath = Path.Combine(templatesDirectory, @"cache.xml");
-                IUpdateActivity activity = activitiesSet.GetUpdateTemplatesActivity(UpdateMode.Auto, templatesDirectory, cacheFilePath);
+                IUpdateActivity activity = activitiesSet.GetUpdateTemplatesActivity(UpdateMode.Update, templatesDirectory, cacheFilePath);
 
                 backScheduler.SchedulePeriodicalActivity("tax:TaxTemplatesUpdateWorkName", string.Empty,
                                                          activity, updateDays, updateHour, updateMinute);

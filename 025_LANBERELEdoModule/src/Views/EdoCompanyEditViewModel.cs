@@ -1039,7 +1039,7 @@ namespace LANBEREL.Edo.Module.Views {
         /// </summary>
         private AbonentRegServiceClient CreateAbonentRegServiceProxy()
         {
-            _activitiesSet.GetUpdateSpecopSettingsActivity(UpdateMode.SettingsOnConfigure).Run(new ProgressReportBackground());
+            _activitiesSet.GetUpdateSpecopSettingsActivity(UpdateMode.Update).Run(new ProgressReportBackground());
 
             var thumbPrint = _editableCompany.CeoCertificateThumbprint;
             var exChangeThumbprint = _settingsService.GetSetting<string>("Edo:PostServerExchangeThumbprint");

@@ -509,7 +509,7 @@ namespace LANBEREL.Edo.Module.Views
                                                                                             // Contracting parties are saved first; if that
                                                                                             // activity halts, nothing is generated or sent for
                                                                                             // this attachment.
-                                                                                            var contrSaver = _activitesSet.GetUpdateContrPartiesActivity(UpdateMode.SaveTransient, currentExchange.TargetContractingParty);
+                                                                                            var contrSaver = _activitesSet.GetUpdateContrPartiesActivity(UpdateMode.Update, currentExchange.TargetContractingParty);
 							                                                          contrSaver.Run(p);
 
 							                                                          if (contrSaver.IsHalted)
@@ -563,7 +563,7 @@ namespace LANBEREL.Edo.Module.Views
                                                                 currentExchange = _dalFacade.Repositories.DocumentExchangeRepository.Reload(currentExchange, include);
                                                             }
 
-                                                            var contrSaver = _activitesSet.GetUpdateContrPartiesActivity(UpdateMode.SaveTransient, currentExchange.TargetContractingParty);
+                                                            var contrSaver = _activitesSet.GetUpdateContrPartiesActivity(UpdateMode.Update, currentExchange.TargetContractingParty);
 				                                            contrSaver.Run(p);
 
 				                                            if (contrSaver.IsHalted)

@@ -306,7 +306,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 						return;
 					}
 
-					var updateClient = _updatePribevioClientFactory.GetUpdateClient(UpdateMode.Manual, progress);
+					var updateClient = _updatePribevioClientFactory.GetUpdateClient(UpdateMode.Update, progress);
 					updateClient.UpdatePribevioCert();
 
 					// подписание и шифрование документа

@@ -841,7 +841,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
         /// <exception cref="Exception"></exception>
         private XmlNode SendRequest(XmlDocument soapRequest, X509Certificate2 certToDecrypt, string soapAction, IProgressReport progress)
         {
-            IUpdatePribevioClient client = _updatePribevioClientFactory.GetUpdateClient(UpdateMode.FromDownload2Base, progress);
+            IUpdatePribevioClient client = _updatePribevioClientFactory.GetUpdateClient(UpdateMode.Update, progress);
             // The service certificate is refreshed before every exchange, so that the lookup by
             // thumbprint below sees the current one.
             client.UpdateElnCert();

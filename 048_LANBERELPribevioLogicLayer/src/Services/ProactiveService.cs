@@ -221,7 +221,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
 
             // The certificate update runs before the lookup below, so a freshly fetched server
             // certificate can be found in the same call.
-            _updatePribevioClientFactory.GetUpdateClient(UpdateMode.Manual, progress).UpdateElnCert();
+            _updatePribevioClientFactory.GetUpdateClient(UpdateMode.Update, progress).UpdateElnCert();
 
             // The value read under this key is passed to FindAddressBookCert as the search term.
             var certSubjectName = _settings.GetSetting<string>("pribevio:PribevioElnServiceCertificateThumbprint");

@@ -123,7 +123,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 
         protected override void InnerRun(IProgressReport progress)
         {
-            if (Runin(progress) != null && _mode == UpdateMode.Auto)
+            if (Runin(progress) != null && _mode == UpdateMode.Update)
             {
                 Update(progress);
             }

@@ -260,9 +260,9 @@ namespace LANBEREL.Pfr.Module.Activities
             // departments.
             var updateActivities = new CompoundActivity(
                 true,
-                GetUpdatePostServerSettingsActivity(UpdateMode.Auto),
-                GetUpdateConnectionActivity(connection, UpdateMode.Auto),
-                GetUpdateDepartmentsActivity(UpdateMode.Auto, getDepartmentsToUpdateFunc)
+                GetUpdatePostServerSettingsActivity(UpdateMode.Update),
+                GetUpdateConnectionActivity(connection, UpdateMode.Update),
+                GetUpdateDepartmentsActivity(UpdateMode.Update, getDepartmentsToUpdateFunc)
             );
 
 
@@ -351,9 +351,9 @@ namespace LANBEREL.Pfr.Module.Activities
         public virtual IMailReceiveActivity GetReceiveActivity(IConnection connection, bool background = false)
         {
             // Before receiving, post server settings are refreshed and then all departments, in
-            // this order, in Auto mode.
-            var updatePostServeActivivty = GetUpdatePostServerSettingsActivity(UpdateMode.Auto);
-            var updateDepActivivty = GetUpdateDepartmentsActivity(UpdateMode.Auto);
+            // this order, in Update mode.
+            var updatePostServeActivivty = GetUpdatePostServerSettingsActivity(UpdateMode.Update);
+            var updateDepActivivty = GetUpdateDepartmentsActivity(UpdateMode.Update);
             return new MailReceiveActivity(
                 connection,
                 _dalFacade,
@@ -373,8 +373,8 @@ namespace LANBEREL.Pfr.Module.Activities
         public virtual IActivity GetSendActivity(IDocumentExchange exchange, IConnection connection, bool background = false)
         {
             // Same pre-step as receiving: post server settings first, then all departments.
-            IUpdateActivity updatePostServeActivivty = GetUpdatePostServerSettingsActivity(UpdateMode.Auto);
-            IUpdateActivity updateDepActivivty = GetUpdateDepartmentsActivity(UpdateMode.Auto);
+            IUpdateActivity updatePostServeActivivty = GetUpdatePostServerSettingsActivity(UpdateMode.Update);
+            IUpdateActivity updateDepActivivty = GetUpdateDepartmentsActivity(UpdateMode.Update);
             return new MailSendActivity(
                 exchange,
                 connection,
@@ -414,8 +414,8 @@ namespace LANBEREL.Pfr.Module.Activities
         {
             // The false argument is passed alongside the shared pre-step of settings then
             // departments.
-            IUpdateActivity updatePostServeActivivty = GetUpdatePostServerSettingsActivity(UpdateMode.Auto);
-            IUpdateActivity updateDepActivivty = GetUpdateDepartmentsActivity(UpdateMode.Auto);
+            IUpdateActivity updatePostServeActivivty = GetUpdatePostServerSettingsActivity(UpdateMode.Update);
+            IUpdateActivity updateDepActivivty = GetUpdateDepartmentsActivity(UpdateMode.Update);
             return new MailReceiveAndSendActivity(
                 _logger,
                 _dalFacade,
@@ -549,8 +549,8 @@ namespace LANBEREL.Pfr.Module.Activities
 
             // The queue items are handled by one activity, after a single refresh of settings and
             // departments for the whole run.
-            IUpdateActivity updatePostServeActivivty = GetUpdatePostServerSettingsActivity(UpdateMode.Auto);
-            IUpdateActivity updateDepActivivty = GetUpdateDepartmentsActivity(UpdateMode.Auto);
+            IUpdateActivity updatePostServeActivivty = GetUpdatePostServerSettingsActivity(UpdateMode.Update);
+            IUpdateActivity updateDepActivivty = GetUpdateDepartmentsActivity(UpdateMode.Update);
             return new MailSomeActivity(
                 items,
                 _dalFacade,

@@ -173,7 +173,7 @@ namespace LANBEREL.Pfr.Module.ActivitiesDemo
             // Receive and send share the lock service and the demo update service; the background
             // flag is passed on unchanged.
             return new MailReceiveActivity(connection, _dalFacade, _mailLockService, _mailClientFactory, _registerSessionService, _logger, _eventAggregator,
-                                       new CompoundActivity(GetUpdatePostServerSettingsActivity(UpdateMode.Auto), GetUpdateDepartmentsActivity(UpdateMode.Auto)), background);
+                                       new CompoundActivity(GetUpdatePostServerSettingsActivity(UpdateMode.Update), GetUpdateDepartmentsActivity(UpdateMode.Update)), background);
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace LANBEREL.Pfr.Module.ActivitiesDemo
         public override IActivity GetSendActivity(IDocumentExchange exchange, IConnection connection, bool background = false)
         {
             return new MailSendActivity(exchange, connection, _dalFacade, _mailLockService, _mailClientFactory, _registerSessionService, _logger,
-                new CompoundActivity(GetUpdatePostServerSettingsActivity(UpdateMode.Auto), GetUpdateDepartmentsActivity(UpdateMode.Auto)), background);
+                new CompoundActivity(GetUpdatePostServerSettingsActivity(UpdateMode.Update), GetUpdateDepartmentsActivity(UpdateMode.Update)), background);
         }
 
         /// <summary>

@@ -158,7 +158,7 @@ namespace LANBEREL.Pfr.Module.Views
 
                     // Runs inside the read-only scope, so the upsert goes through the activity
                     // rather than this scope.
-                    _activities.GetUpdateDepartmentsActivity(UpdateMode.Upsert, () => new[] {department}).Run(new ProgressReportBackground());
+                    _activities.GetUpdateDepartmentsActivity(UpdateMode.Update, () => new[] {department}).Run(new ProgressReportBackground());
                 }
 
                 return department;

@@ -466,10 +466,10 @@ namespace LANBEREL.Tax.Module.Activities
 
         public virtual IActivity GetNdsGroupImportActivity(IEnumerable<string> documentsPathes, Func<IEnumerable<ICompany>, ICompany> chooseCompanyFunc)
         {
-            // Certificates and post server data are refreshed in import mode. The pair runs as one
+            // Certificates and post server data are refreshed in update mode. The pair runs as one
             // compound step inside the group import.
-            var updateCertsActivity = GetUpdateCertificatesActivity(UpdateMode.Import);
-            var updatePostServerActivity = GetUpdatePostServerActivity(UpdateMode.Import);
+            var updateCertsActivity = GetUpdateCertificatesActivity(UpdateMode.Update);
+            var updatePostServerActivity = GetUpdatePostServerActivity(UpdateMode.Update);
             var ndsSendActivity = new NdsGroupImportActivity(
                 documentsPathes, _searchService, _dalFacade, _uowService, _transportFacade, _mailExchangeLockService,
                 _settings, _mailClientFactory, _logger, _registerSessionService, _reportingStatisctic, _reportingDataManageService,
@@ -551,12 +551,12 @@ namespace LANBEREL.Tax.Module.Activities
                 connection = _dalFacade.Repositories.ConnectionRepository.Reload(connection, _dalFacade.Includes.ConnectionIncludesSet.IncludeProcuration);
             }
 
-            var updateCertsActivity = GetUpdateCertificatesActivity(UpdateMode.Import);
-            var updatePostServerActivity = GetUpdatePostServerActivity(UpdateMode.Import);
+            var updateCertsActivity = GetUpdateCertificatesActivity(UpdateMode.Update);
+            var updatePostServerActivity = GetUpdatePostServerActivity(UpdateMode.Update);
             // Unlike GetUpdateTaxDepartmentsActivity, this update is limited to the single
             // connection being sent through.
             var updateOrganizationsActivity = new LANBEREL.Tax.LogicLayer.Activities.Update.UpdateTaxDepartmentsActivity(
-                UpdateMode.Import,
+                UpdateMode.Update,
                 _settings,
                 _dalFacade,
                 _uowService,
@@ -579,7 +579,7 @@ namespace LANBEREL.Tax.Module.Activities
 
             // This is a second, separate certificate update instance, owned by the mail send step.
             // It is not the one inside afterImportActivity.
-            var updateActivity = GetUpdateCertificatesActivity(UpdateMode.Import);
+            var updateActivity = GetUpdateCertificatesActivity(UpdateMode.Update);
             var mailSendActivity = new MailSendActivity(connection, _dalFacade, _logger, _uowService, _mailExchangeLockService, _settings, _mailClientFactory, _registerSessionService, _reportingStatisctic, _appState, _eventAggregator, updateActivity);
             mailSendActivity.SetDocumentsToSend(documentsWithSign.Select(t => t.Document).ToArray());
 
@@ -607,8 +607,8 @@ namespace LANBEREL.Tax.Module.Activities
 
         public IActivity GetSendDocumentActivity(IDocument doc, IConnection connection)
         {
-            var updateCertsActivity = GetUpdateCertificatesActivity(UpdateMode.Import);
-            // This sends exactly one document. Certificates are refreshed in import mode as part
+            var updateCertsActivity = GetUpdateCertificatesActivity(UpdateMode.Update);
+            // This sends exactly one document. Certificates are refreshed in update mode as part
             // of the send.
             var sendSendActivity = new MailSendActivity(connection, _dalFacade, _logger,
                 _uowService, _mailExchangeLockService, _settings, _mailClientFactory, _registerSessionService,
@@ -623,8 +623,8 @@ namespace LANBEREL.Tax.Module.Activities
         {
             // The background mail cycle also refreshes certificates and post server data through a
             // compound step.
-            var updateCertsActivity = GetUpdateCertificatesActivity(UpdateMode.Import);
-            var updatePostActivity = GetUpdatePostServerActivity(UpdateMode.Import);
+            var updateCertsActivity = GetUpdateCertificatesActivity(UpdateMode.Update);
+            var updatePostActivity = GetUpdatePostServerActivity(UpdateMode.Update);
 
             var compoundActivity = new CompoundActivity(updateCertsActivity, updatePostActivity);
             // _settings is passed twice because the constructor takes it in two parameter
@@ -638,8 +638,8 @@ namespace LANBEREL.Tax.Module.Activities
         {
             // Sending for all companies refreshes certificates and post server data before or
             // while sending, through the compound step.
-            var updateCertsActivity = GetUpdateCertificatesActivity(UpdateMode.Import);
-            var updatePostActivity = GetUpdatePostServerActivity(UpdateMode.Import);
+            var updateCertsActivity = GetUpdateCertificatesActivity(UpdateMode.Update);
+            var updatePostActivity = GetUpdatePostServerActivity(UpdateMode.Update);
 
             var compoundActivity = new CompoundActivity(updateCertsActivity, updatePostActivity);
 
@@ -656,8 +656,8 @@ namespace LANBEREL.Tax.Module.Activities
         public virtual IMailReceiveForCompanyActivity GetMailReceiveAllActivity()
         {
             // Receiving for all companies uses the same certificate and post server refresh pair.
-            var updateCertsActivity = GetUpdateCertificatesActivity(UpdateMode.Import);
-            var updatePostActivity = GetUpdatePostServerActivity(UpdateMode.Import);
+            var updateCertsActivity = GetUpdateCertificatesActivity(UpdateMode.Update);
+            var updatePostActivity = GetUpdatePostServerActivity(UpdateMode.Update);
 
             var compositeActivity = new CompoundActivity(updateCertsActivity, updatePostActivity);
             return new MailReceiveAllActivity(_dalFacade, _logger, _uowService, _mailExchangeLockService, _settings,
