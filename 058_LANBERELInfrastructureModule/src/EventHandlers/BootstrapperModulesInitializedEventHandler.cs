@@ -60,6 +60,7 @@ namespace LANBEREL.Infrastructure.Module.EventHandlers
                 // entries are dropped.
                 var updateActivities = _updateService.RequestSet(UpdateMode.Update).
                     Request(UpdateRequestNames.SignCertificates).
+                    Request(UpdateRequestNames.UpdateCertificatesFsrar).
                     Request(UpdateRequestNames.ProductionCalendar).
                     Request(UpdateRequestNames.SpareConnectionsToZendatra).
                     Request(UpdateRequestNames.PfrToolsUpdates).

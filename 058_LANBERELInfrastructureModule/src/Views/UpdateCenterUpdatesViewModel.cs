@@ -82,8 +82,9 @@ namespace LANBEREL.Infrastructure.Module.Views
             _scheduler = scheduler;
             // Groups scheduled activities by their activity group, so the group started and
             // completed events carry an UpdateActivityGroupName that matches the keys of
-            // _updateGroups.
-            _scheduler.GroupActivitiesBy(s => s.Activity.Group);
+            // _updateGroups; certificates, settings and connection parameters make the connection group.
+            _scheduler.GroupActivitiesBy(s => s.Activity.Group == UpdateActivityGroupName.CertAndSettings
+                || s.Activity.Group == UpdateActivityGroupName.ConnectionParams ? UpdateActivityGroupName.Connection : s.Activity.Group);
             AppUpdateChangesDialog = new CanCloseUserDialogRequestt();
 
             SetupViewModel();
@@ -626,7 +627,17 @@ namespace LANBEREL.Infrastructure.Module.Views
                     break;
                 case UpdateRequestNames.GetVersionDelta:
                     break;
-                case UpdateRequestNames.ServerSettings:
+                case UpdateRequestNames.Certificates:
+                case UpdateRequestNames.TaxDepartments:
+                case UpdateRequestNames.UpdatePostServer:
+                case UpdateRequestNames.ConnectionParameters:
+                case UpdateRequestNames.UpdatePfrDepartments:
+                case UpdateRequestNames.PostServerSettings:
+                case UpdateRequestNames.UpdatePribevioCertificate:
+                case UpdateRequestNames.UpdateEdoConnectionsSettings:
+                case UpdateRequestNames.UpdateSpecialOpeartorSettings:
+                case UpdateRequestNames.TrustCertificatesCenters:
+                case UpdateRequestNames.UpdateCertificatesFsrar:
                     if (fillUpdatesCount)
                     {
                         _updateGroups[UpdateActivityGroupName.Connection].Updates[e.Activity.ByRequestName] = e.Activity.UpdatesCount;
@@ -759,7 +770,16 @@ namespace LANBEREL.Infrastructure.Module.Views
                         requests = requests.Request(UpdateRequestNames.GetAppUpdateInfo);
                         break;
                     case UpdateActivityGroupName.Connection:
-                        requests = requests.Request(UpdateRequestNames.ServerSettings);
+                        requests = requests
+                            .Request(UpdateRequestNames.Update)
+                            .Request(UpdateRequestNames.UpdatePostServer)
+                            .Request(UpdateRequestNames.PfrAbonents)
+                            .Request(UpdateRequestNames.PostServerSettings)
+                            .Request(UpdateRequestNames.UpdatePribevioCertificate)
+                            .Request(UpdateRequestNames.UpdateEdoConnectionsSettings)
+                            .Request(UpdateRequestNames.UpdateSpecialOpeartorSettings)
+                            .Request(UpdateRequestNames.TrustCertificatesCenters)
+                            .Request(UpdateRequestNames.UpdateCertificatesFsrar);
                         break;
                     case UpdateActivityGroupName.Dictionaries:
                         requests = requests
