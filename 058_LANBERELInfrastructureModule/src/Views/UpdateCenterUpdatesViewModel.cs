@@ -640,7 +640,12 @@ namespace LANBEREL.Infrastructure.Module.Views
                 case UpdateRequestNames.UpdateCertificatesFsrar:
                     if (fillUpdatesCount)
                     {
-                        _updateGroups[UpdateActivityGroupName.Connection].Updates[e.Activity.ByRequestName] = e.Activity.UpdatesCount;
+                        // Filed under the request that brings the activity, which the group's update asks again.
+                        var request = e.Activity.ByRequestName == UpdateRequestNames.Certificates || e.Activity.ByRequestName == UpdateRequestNames.TaxDepartments ? UpdateRequestNames.Update
+                            : e.Activity.ByRequestName == UpdateRequestNames.ConnectionParameters || e.Activity.ByRequestName == UpdateRequestNames.UpdatePfrDepartments ? UpdateRequestNames.PfrAbonents : e.Activity.ByRequestName;
+                        int found;
+                        _updateGroups[UpdateActivityGroupName.Connection].Updates.TryGetValue(request, out found);
+                        _updateGroups[UpdateActivityGroupName.Connection].Updates[request] = found + e.Activity.UpdatesCount;
                     }
                     break;
 
