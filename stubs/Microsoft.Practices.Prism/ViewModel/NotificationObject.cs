@@ -29,11 +29,18 @@ namespace Microsoft.Practices.Prism.ViewModel
 
         /// <summary>
         /// Raises for the property that <paramref name="propertyExpression"/> reads, as in
-        /// <c>RaisePropertyChanged(() => Name)</c>.
+        /// <c>RaisePropertyChanged(() => Name)</c>, also under the boxing of a value-typed property.
         /// </summary>
         protected void RaisePropertyChanged<T>(Expression<Func<T>> propertyExpression)
         {
-            RaisePropertyChanged(((MemberExpression)propertyExpression.Body).Member.Name);
+            var body = propertyExpression.Body;
+            var unary = body as UnaryExpression;
+            if (unary != null && (unary.NodeType == ExpressionType.Convert || unary.NodeType == ExpressionType.ConvertChecked))
+            {
+                body = unary.Operand;
+            }
+
+            RaisePropertyChanged(((MemberExpression)body).Member.Name);
         }
     }
 }
