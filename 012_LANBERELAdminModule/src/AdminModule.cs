@@ -12,6 +12,17 @@ using LANBEREL.Admin.Module.Events;
 using LANBEREL.Admin.Module.Views;
 using LANBEREL.Admin.Transfer.Services;
 using LANBEREL.Admin.LogicLayer.Constants;
+using LANBEREL.Fsgs.DAL;
+using LANBEREL.Fsgs.DAL.Facade;
+using LANBEREL.Fsgs.DAL.Implementation;
+using LANBEREL.Fsgs.LogicLayer.Services;
+using LANBEREL.Pfr.DAL;
+using LANBEREL.Pfr.DAL.Implementation;
+using LANBEREL.Pfr.DAL.Implimentation.Content.UoWFactory;
+using LANBEREL.Tax.DAL;
+using LANBEREL.Tax.DAL.Implementation;
+using LANBEREL.Tax.DAL.Implimentation.Content.UoWFactory;
+using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Facade;
@@ -132,6 +143,17 @@ namespace LANBEREL.Admin.Module
             _container.RegisterType<IInfrastructureUoWService, InfrastructureUoWService>(new ContainerControlledLifetimeManager());
             _container.RegisterType<IInfrastructureDalFacade, InfrastructureDalFacade>(new ContainerControlledLifetimeManager());
             _container.RegisterType<IHostContentFactory, HostContentFactory>(new ContainerControlledLifetimeManager());
+
+            // tax, pension fund and statistics data, which the clean-up works on (as the main program registers them)
+            _container.RegisterType<ITaxDalFacade, TaxDalFacade>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<ITaxUoWFactory, TaxUoWFactory>();
+            _container.RegisterType<ITaxUoWService, TaxUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IPfrDalFacade, PfrDalFacade>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IPfrUoWFactory, PfrUoWFactory>();
+            _container.RegisterType<IPfrUoWService, PfrUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IFsgsDalFacade, FsgsDalFacade>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IFsgsUoWFactory, FsgsUoWFactory>();
+            _container.RegisterType<IFsgsUoWService, FsgsUoWService>(new ContainerControlledLifetimeManager());
 
             // admin logic services
             _container.RegisterType<IAdminActivitiesSet, AdminActivitiesSet>(new ContainerControlledLifetimeManager());
