@@ -92,5 +92,24 @@ namespace LANBEREL.Admin.Tests
             _taxScope.Verify(s => s.Commit());
             progress.Verify(p => p.ReportProgress("Письма ФНС: удалено 2"));
         }
+
+        [Fact]
+        public void Cleanup_WhoseFirstKindFails_ReportsTheErrorUncommitted_AndStillCleansTheNextKind()
+        {
+            var start = Start();
+            var cleaner = start.Container.Resolve<ICleanerService>();
+            TaxDocument(DocumentContentType.SosDistribution, new DateTime(2020, 3, 1));
+            var failure = new InvalidOperationException("нет связи с базой");
+            Mock.Get(start.Container.Resolve<ITaxDalFacade>().Repositories.DocumentRepository)
+                .Setup(r => r.Query(It.Is<TaxDocumentQueryParam>(q => q.DocumentContentTypes[0] == DocumentContentType.Letter))).Throws(failure);
+            var progress = new Mock<IProgressReport>();
+
+            cleaner.DatabaseCleanUp(true, false, false, true, false, false, progress.Object, d => true);
+
+            progress.Verify(p => p.ReportError(failure));
+            progress.Verify(p => p.ReportProgress("Рассылки ФНС: удалено 1"));
+            _taxScope.Verify(s => s.Commit(), Times.Once());
+            Assert.Empty(_taxDocuments);
+        }
     }
 }
