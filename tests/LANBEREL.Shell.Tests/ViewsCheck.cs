@@ -1,0 +1,772 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
+using Mono.Cecil;
+
+namespace LANBEREL.Shell.Tests
+{
+    /// <summary>
+    /// Reads the programs' sources (C# and XAML of every part) and their built assemblies (Mono.Cecil, so no WPF is
+    /// loaded) and lists what the views lack: regions the code shows views in that no XAML hosts, view names navigated
+    /// to that no module registers, resource keys read that nothing defines, bindings naming a member that the view's
+    /// view model lacks, and commands a view model offers that its view doesn't bind. What it can't judge (names
+    /// computed at run time, bindings with their own source or inside templates, views whose view model is unknown) is
+    /// listed apart and doesn't count.
+    /// </summary>
+    public class ViewsCheck
+    {
+        public class Finding
+        {
+            public string Kind, Program, Module, View, Text, Where;
+        }
+
+        public readonly List<Finding> Findings = new List<Finding>();
+        public readonly List<Finding> Skipped = new List<Finding>();
+
+        private readonly string _root;
+        private readonly List<Part> _parts = new List<Part>();
+        private readonly Dictionary<string, TypeDefinition> _types = new Dictionary<string, TypeDefinition>();
+        private readonly Dictionary<string, List<Tuple<string, string>>> _consts = new Dictionary<string, List<Tuple<string, string>>>();
+        private readonly Dictionary<string, List<TypeDefinition>> _implementations = new Dictionary<string, List<TypeDefinition>>();
+
+        private class Part
+        {
+            public string Folder, Assembly, Program;
+            public AssemblyDefinition Built;
+            public List<string> Sources = new List<string>(), Xaml = new List<string>();
+        }
+
+        private class Use
+        {
+            public Part Part;
+            public string File, Owner, Value, Text;
+            public int Line;
+        }
+
+        public ViewsCheck(string root)
+        {
+            _root = root;
+            var resolver = new DefaultAssemblyResolver();
+            foreach (var dir in Directory.GetDirectories(Path.Combine(root, "artifacts", "bin")))
+                if (Directory.Exists(Path.Combine(dir, "release")))
+                    resolver.AddSearchDirectory(Path.Combine(dir, "release"));
+            foreach (var project in Directory.GetDirectories(root).SelectMany(d => Directory.GetFiles(d, "*.csproj")).OrderBy(p => p))
+            {
+                var folder = Path.GetDirectoryName(project);
+                var name = Path.GetFileName(folder);
+                if (name == "tests" || name == "stubs")
+                    continue;
+                var assembly = Regex.Match(File.ReadAllText(project), "<AssemblyName>([^<]+)</AssemblyName>").Groups[1].Value;
+                if (assembly == "")
+                    assembly = Path.GetFileNameWithoutExtension(project);
+                var part = new Part { Folder = name, Assembly = assembly, Program = ProgramOf(name) };
+                part.Sources.AddRange(Directory.GetFiles(folder, "*.cs", SearchOption.AllDirectories).Where(f => !f.Contains(Path.DirectorySeparatorChar + "obj" + Path.DirectorySeparatorChar)));
+                part.Xaml.AddRange(Directory.GetFiles(folder, "*.xaml", SearchOption.AllDirectories));
+                var bin = Path.Combine(root, "artifacts", "bin", Path.GetFileNameWithoutExtension(project), "release", assembly);
+                var file = File.Exists(bin + ".dll") ? bin + ".dll" : bin + ".exe";
+                if (File.Exists(file))
+                    part.Built = AssemblyDefinition.ReadAssembly(file, new ReaderParameters { AssemblyResolver = resolver });
+                _parts.Add(part);
+            }
+            foreach (var part in _parts.Where(p => p.Built != null))
+                foreach (var type in part.Built.MainModule.GetTypes())
+                {
+                    _types[type.FullName.Replace('/', '.')] = type;
+                    foreach (var field in type.Fields.Where(f => f.HasConstant && f.Constant is string))
+                        AddConst(type.Name, field.Name, part.Assembly, (string)field.Constant);
+                    foreach (var face in Bases(type).SelectMany(t => t.Interfaces.Select(i => i.InterfaceType.FullName)).Distinct())
+                        if (!type.IsAbstract && !type.IsInterface)
+                            Get(_implementations, face).Add(type);
+                }
+            // Constants inherited by a constants class (PfrRegionsNames : RegionsNames) are read through it too.
+            foreach (var type in _types.Values.ToList())
+                foreach (var based in Bases(type).Skip(1))
+                    foreach (var field in based.Fields.Where(f => f.HasConstant && f.Constant is string))
+                        AddConst(type.Name, field.Name, type.Module.Assembly.Name.Name, (string)field.Constant);
+            // Names held in static string fields (not const) are read from the source.
+            foreach (var part in _parts)
+                foreach (var file in part.Sources)
+                {
+                    var text = File.ReadAllText(file);
+                    foreach (Match m in Regex.Matches(text, @"static\s+(?:readonly\s+)?string\s+(\w+)\s*=\s*""([^""]*)""\s*;"))
+                        AddConst(OwnerAt(text, m.Index), m.Groups[1].Value, part.Assembly, m.Groups[2].Value);
+                }
+        }
+
+        private static string ProgramOf(string folder)
+        {
+            if (folder.StartsWith("009") || folder.StartsWith("010") || folder.StartsWith("011") || folder.StartsWith("012") || folder == "LANBEREL.Admin.LogicLayer")
+                return "admin program (009-012)";
+            return folder.StartsWith("098") ? "users shell (098)" : "main program (059) and its modules";
+        }
+
+        private void AddConst(string type, string field, string assembly, string value)
+        {
+            var list = Get(_consts, type + "." + field);
+            if (!list.Any(c => c.Item1 == assembly && c.Item2 == value))
+                list.Add(Tuple.Create(assembly, value));
+        }
+
+        private static List<T> Get<TKey, T>(Dictionary<TKey, List<T>> map, TKey key)
+        {
+            List<T> list;
+            if (!map.TryGetValue(key, out list))
+                map[key] = list = new List<T>();
+            return list;
+        }
+
+        private static IEnumerable<TypeDefinition> Bases(TypeDefinition type)
+        {
+            for (var t = type; t != null; t = Resolve(t.BaseType))
+                yield return t;
+        }
+
+        private static TypeDefinition Resolve(TypeReference type)
+        {
+            try { return type == null ? null : type.Resolve(); }
+            catch (AssemblyResolutionException) { return null; }
+        }
+
+        private static string OwnerAt(string text, int index)
+        {
+            var m = Regex.Matches(text.Substring(0, index), @"(?m)^[\t ]*(?:(?:public|internal|private|protected|static|sealed|abstract|partial|new)\s+)*(?:class|interface|struct)\s+(\w+)").Cast<Match>().LastOrDefault();
+            return m == null ? "" : m.Groups[1].Value;
+        }
+
+        private static int LineAt(string text, int index)
+        {
+            return text.Take(index).Count(c => c == '\n') + 1;
+        }
+
+        private string Rel(string file)
+        {
+            return file.Substring(_root.Length).TrimStart(Path.DirectorySeparatorChar).Replace('\\', '/');
+        }
+
+        /// <summary>The arguments of the call whose opening bracket stands at <paramref name="open"/>.</summary>
+        private static List<string> Arguments(string text, int open)
+        {
+            var args = new List<string>();
+            var depth = 0;
+            var start = open + 1;
+            for (var i = open; i < text.Length; i++)
+            {
+                var c = text[i];
+                if (c == '"')
+                {
+                    var verbatim = i > 0 && text[i - 1] == '@';
+                    for (i++; i < text.Length; i++)
+                    {
+                        if (!verbatim && text[i] == '\\') i++;
+                        else if (text[i] == '"' && verbatim && i + 1 < text.Length && text[i + 1] == '"') i++;
+                        else if (text[i] == '"') break;
+                    }
+                }
+                else if (c == '(' || c == '[' || c == '{' || c == '<' && i > open && char.IsLetter(text[i + 1]))
+                    depth++;
+                else if (c == ')' || c == ']' || c == '}' || c == '>' && depth > 1 && text[i - 1] != '=')
+                {
+                    if (--depth == 0)
+                    {
+                        var last = text.Substring(start, i - start).Trim();
+                        if (last != "" || args.Count > 0)
+                            args.Add(last);
+                        return args;
+                    }
+                }
+                else if (c == ',' && depth == 1)
+                {
+                    args.Add(text.Substring(start, i - start).Trim());
+                    start = i + 1;
+                }
+            }
+            return args;
+        }
+
+        /// <summary>
+        /// The string an expression of the code stands for: a literal, a constant (Class.NAME, or NAME of the
+        /// enclosing class), typeof(View).FullName, nameof, new Uri(...), or the first part of a concatenation (the
+        /// rest being the navigation's query). Null when it is computed at run time.
+        /// </summary>
+        private string Value(string expression, Part part, string owner)
+        {
+            var e = expression.Trim();
+            if (e.StartsWith("(") && e.EndsWith(")") && Arguments(e, 0).Count == 1 && Arguments(e, 0)[0].Length == e.Length - 2)
+                e = e.Substring(1, e.Length - 2).Trim();
+            var m = Regex.Match(e, @"^@?""((?:[^""\\]|\\.)*)""$");
+            if (m.Success)
+                return m.Groups[1].Value;
+            m = Regex.Match(e, @"^typeof\(([\w.]+)\)\.(FullName|ToString\(\)|Name)$");
+            if (m.Success)
+                return (m.Groups[2].Value == "Name" ? "" : "type:") + m.Groups[1].Value.Split('.').Last();
+            m = Regex.Match(e, @"^nameof\(([\w.]+)\)$");
+            if (m.Success)
+                return m.Groups[1].Value.Split('.').Last();
+            m = Regex.Match(e, @"^new\s+(?:System\.)?Uri\s*\(");
+            if (m.Success)
+                return Value(Arguments(e, m.Length - 1).FirstOrDefault() ?? "", part, owner);
+            var plus = Split(e, '+');
+            if (plus.Count > 1)
+            {
+                var values = plus.Select(p => Value(p, part, owner)).ToList();
+                if (values[0] == null)
+                    return null;
+                return values.All(v => v != null) ? string.Concat(values) : values[0];
+            }
+            if (!Regex.IsMatch(e, @"^[\w.]+$") || char.IsDigit(e[0]))
+                return null;
+            var names = e.Split('.');
+            var key = names.Length == 1 ? owner + "." + names[0] : names[names.Length - 2] + "." + names[names.Length - 1];
+            List<Tuple<string, string>> found;
+            if (!_consts.TryGetValue(key, out found))
+                return null;
+            var own = found.Where(c => c.Item1 == part.Assembly).ToList();
+            if (own.Count > 0)
+                return own[0].Item2;
+            var references = part.Built == null ? new HashSet<string>() : new HashSet<string>(part.Built.MainModule.AssemblyReferences.Select(r => r.Name));
+            var seen = found.Where(c => references.Contains(c.Item1)).ToList();
+            return (seen.Count > 0 ? seen : found)[0].Item2;
+        }
+
+        private static List<string> Split(string e, char by)
+        {
+            var parts = new List<string>();
+            int depth = 0, start = 0;
+            for (var i = 0; i < e.Length; i++)
+            {
+                if (e[i] == '"')
+                    for (i++; i < e.Length && e[i] != '"'; i++)
+                        if (e[i] == '\\') i++;
+                if (i >= e.Length) break;
+                if (e[i] == '(' || e[i] == '[') depth++;
+                else if (e[i] == ')' || e[i] == ']') depth--;
+                else if (e[i] == by && depth == 0)
+                {
+                    parts.Add(e.Substring(start, i - start));
+                    start = i + 1;
+                }
+            }
+            parts.Add(e.Substring(start));
+            return parts;
+        }
+
+        private static string Query(string name)
+        {
+            var q = name.IndexOf('?');
+            return q < 0 ? name : name.Substring(0, q);
+        }
+
+        private void Add(List<Finding> list, string kind, Part part, string view, string text, string where)
+        {
+            list.Add(new Finding { Kind = kind, Program = part.Program, Module = part.Folder, View = view, Text = text, Where = where });
+        }
+
+        // ---- What the code asks for -------------------------------------------------------------------------------
+
+        private readonly List<Use> _regionUses = new List<Use>();
+        private readonly List<Use> _navigations = new List<Use>();
+        private readonly HashSet<string> _registered = new HashSet<string>();
+        private readonly List<Use> _codeResources = new List<Use>();
+        private readonly HashSet<string> _codeDefinedResources = new HashSet<string>();
+        // command keys of Commands dictionaries by the class that fills them; global commands apart
+        private readonly Dictionary<string, List<Use>> _commandKeys = new Dictionary<string, List<Use>>();
+        private readonly List<Use> _globalCommands = new List<Use>();
+
+        private void ReadCode()
+        {
+            foreach (var part in _parts)
+                foreach (var file in part.Sources)
+                {
+                    var text = File.ReadAllText(file);
+                    Func<int, string, string, Use> use = (at, value, expression) =>
+                        new Use { Part = part, File = file, Owner = OwnerAt(text, at), Line = LineAt(text, at), Value = value, Text = expression };
+                    foreach (Match m in Regex.Matches(text, @"(\.|\b)(RequestNavigate|RegisterViewWithRegion|NavigateView|NavigateExistView)\s*(<\s*([\w.]+)\s*>)?\s*\("))
+                    {
+                        if (m.Groups[1].Value == "" && Regex.IsMatch(text.Substring(Math.Max(0, m.Index - 40), Math.Min(40, m.Index)), @"\w\s+$"))
+                            continue; // a declaration
+                        var args = Arguments(text, m.Index + m.Length - 1);
+                        if (args.Count == 0 || args[0].StartsWith("this "))
+                            continue;
+                        var owner = OwnerAt(text, m.Index);
+                        var onRegion = m.Groups[2].Value == "RequestNavigate" && (args.Count == 1 || text.Substring(0, m.Index).TrimEnd().EndsWith("]") || args[0].StartsWith("new Uri"));
+                        if (!onRegion)
+                            _regionUses.Add(use(m.Index, Value(args[0], part, owner), args[0]));
+                        if (m.Groups[2].Value == "NavigateView" && m.Groups[4].Value == "")
+                        {
+                            if (args.Count > 1) // a view model's own NavigateView(region, viewName)
+                                _navigations.Add(use(m.Index, Value(args[1], part, owner) == null ? null : Query(Value(args[1], part, owner)), args[1]));
+                        }
+                        else if (m.Groups[2].Value == "NavigateView")
+                            _navigations.Add(use(m.Index, "type:" + m.Groups[4].Value.Split('.').Last(), m.Groups[4].Value));
+                        else if (m.Groups[2].Value == "RequestNavigate")
+                        {
+                            var source = onRegion ? args[0] : args[1];
+                            var value = Value(source, part, owner);
+                            _navigations.Add(use(m.Index, value == null ? null : Query(value), source));
+                        }
+                    }
+                    foreach (Match m in Regex.Matches(text, @"\bRegions\s*\["))
+                    {
+                        var args = Arguments(text, m.Index + m.Length - 1);
+                        if (args.Count == 1)
+                            _regionUses.Add(use(m.Index, Value(args[0], part, OwnerAt(text, m.Index)), args[0]));
+                    }
+                    foreach (Match m in Regex.Matches(text, @"RegisterType\s*<\s*(?:System\.)?[Oo]bject\s*,\s*([\w.]+)\s*>\s*\("))
+                    {
+                        var args = Arguments(text, m.Index + m.Length - 1);
+                        var name = args.Count > 0 ? Value(args[0], part, OwnerAt(text, m.Index)) : null;
+                        if (name != null)
+                            _registered.Add(name.Contains(".") ? "type:" + name.Split('.').Last() : name);
+                    }
+                    foreach (Match m in Regex.Matches(text, @"RegisterView\s*<\s*([\w.]+)\s*>\s*\(\s*\)"))
+                        _registered.Add("type:" + m.Groups[1].Value.Split('.').Last());
+                    foreach (Match m in Regex.Matches(text, @"\b(TryFindResource|FindResource|Resources\s*\[)\s*\(?\s*(@?""[^""]*"")\s*[)\]]\s*(=(?!=))?"))
+                    {
+                        var key = Value(m.Groups[2].Value, part, "");
+                        if (m.Groups[3].Success)
+                            _codeDefinedResources.Add(key);
+                        else
+                            _codeResources.Add(use(m.Index, key, m.Value));
+                    }
+                    foreach (Match m in Regex.Matches(text, @"\bResources\.Add\s*\(\s*(@?""[^""]*"")"))
+                        _codeDefinedResources.Add(Value(m.Groups[1].Value, part, ""));
+                    foreach (Match m in Regex.Matches(text, @"(?<![\w.])(?:this\.)?(_commands|Commands)\s*(\[|\.Add\s*\()"))
+                    {
+                        var args = Arguments(text, m.Index + m.Length - 1);
+                        var after = text.Substring(m.Index + m.Length).IndexOf(m.Groups[2].Value == "[" ? ']' : ',');
+                        if (args.Count == 0 || m.Groups[2].Value == "[" && !Regex.IsMatch(text.Substring(m.Index + m.Length + after + 1), @"^\s*=(?!=)"))
+                            continue;
+                        var owner = OwnerAt(text, m.Index);
+                        var ns = Regex.Matches(text.Substring(0, m.Index), @"\bnamespace\s+([\w.]+)").Cast<Match>().LastOrDefault();
+                        Get(_commandKeys, (ns == null ? "" : ns.Groups[1].Value + ".") + owner).Add(use(m.Index, Value(args[0], part, owner), args[0]));
+                    }
+                    foreach (Match m in Regex.Matches(text, @"\.RegisterCommand\s*\("))
+                    {
+                        var args = Arguments(text, m.Index + m.Length - 1);
+                        if (args.Count > 1)
+                            _globalCommands.Add(use(m.Index, Value(args[0], part, OwnerAt(text, m.Index)), args[0]));
+                    }
+                }
+        }
+
+        // ---- What the views hold ----------------------------------------------------------------------------------
+
+        private class View
+        {
+            public Part Part;
+            public string File;
+            public XDocument Xaml;
+            public TypeDefinition Type;
+            public List<TypeDefinition> Models = new List<TypeDefinition>();
+            public List<string> Paths = new List<string>();
+        }
+
+        private readonly List<View> _views = new List<View>();
+        private readonly HashSet<string> _hosted = new HashSet<string>();
+        private readonly HashSet<string> _globalResources = new HashSet<string>();
+        private static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2006/xaml";
+        private static readonly string[] Templates = { "DataTemplate", "HierarchicalDataTemplate", "ControlTemplate", "Style", "ItemsPanelTemplate", "GridView" };
+
+        private void ReadXaml()
+        {
+            foreach (var part in _parts)
+                foreach (var file in part.Xaml)
+                {
+                    XDocument xaml;
+                    try { xaml = XDocument.Load(file, LoadOptions.SetLineInfo); }
+                    catch (System.Xml.XmlException e)
+                    {
+                        Add(Findings, "unreadable XAML", part, Rel(file), e.Message, Rel(file));
+                        continue;
+                    }
+                    var root = xaml.Root;
+                    var keys = root.DescendantsAndSelf().Select(e => (string)e.Attribute(X + "Key")).Where(k => k != null);
+                    var dictionary = root.Name.LocalName == "ResourceDictionary" || root.Name.LocalName.Contains("Application");
+                    if (dictionary)
+                        _globalResources.UnionWith(keys);
+                    foreach (var attribute in root.DescendantsAndSelf().SelectMany(e => e.Attributes()).Where(a => a.Name.LocalName == "RegionManager.RegionName"))
+                    {
+                        var name = StaticValue(attribute.Value, attribute.Parent);
+                        if (name != null)
+                            _hosted.Add(name);
+                    }
+                    var type = (string)root.Attribute(X + "Class");
+                    if (type != null && !dictionary)
+                    {
+                        var view = new View { Part = part, File = file, Xaml = xaml };
+                        _types.TryGetValue(type, out view.Type);
+                        _views.Add(view);
+                    }
+                }
+        }
+
+        /// <summary>A XAML value that is a literal or an {x:Static prefix:Class.NAME} of a constant.</summary>
+        private string StaticValue(string value, XElement at)
+        {
+            var m = Regex.Match(value, @"^\{x:Static\s+(?:(\w+):)?([\w.]+)\.(\w+)\s*\}$");
+            if (!m.Success)
+                return value.StartsWith("{") ? null : value;
+            var ns = at.GetNamespaceOfPrefix(m.Groups[1].Value);
+            var clr = ns == null ? null : Regex.Match(ns.NamespaceName, @"clr-namespace:([\w.]+)").Groups[1].Value;
+            TypeDefinition type;
+            if (clr != null && _types.TryGetValue(clr + "." + m.Groups[2].Value, out type))
+                foreach (var t in Bases(type))
+                {
+                    var field = t.Fields.FirstOrDefault(f => f.Name == m.Groups[3].Value && f.HasConstant);
+                    if (field != null)
+                        return field.Constant as string;
+                }
+            List<Tuple<string, string>> found;
+            return _consts.TryGetValue(m.Groups[2].Value.Split('.').Last() + "." + m.Groups[3].Value, out found) ? found[0].Item2 : null;
+        }
+
+        /// <summary>
+        /// The view model of a view, as the views are given theirs: the TViewModel of BaseView&lt;TViewModel&gt; or
+        /// IView&lt;TViewModel&gt;; else the view model its constructor takes and its code-behind makes its DataContext;
+        /// else the view model named after it (XView: XViewModel or IXViewModel). An interface stands for itself and
+        /// every class of the programs that implements it.
+        /// </summary>
+        private void MapModels(View view)
+        {
+            if (view.Type == null)
+                return;
+            TypeReference model = null;
+            foreach (var t in Bases(view.Type))
+            {
+                var generic = new[] { t.BaseType }.Concat(t.Interfaces.Select(i => i.InterfaceType)).OfType<GenericInstanceType>()
+                    .FirstOrDefault(g => g.ElementType.Name == "BaseView`1" || g.ElementType.Name == "IView`1");
+                if (generic != null) { model = generic.GenericArguments[0]; break; }
+            }
+            if (model == null)
+                model = view.Type.Methods.Where(m => m.IsConstructor && !m.IsStatic).SelectMany(m => m.Parameters)
+                    .Select(p => p.ParameterType).FirstOrDefault(p => p.Name.EndsWith("ViewModel"));
+            if (model == null)
+            {
+                var stem = Regex.Replace(view.Type.FullName, @"(View|Window|Dialog)$", "");
+                var ns = view.Type.Namespace + ".";
+                var name = stem.Substring(ns.Length);
+                TypeDefinition found;
+                if (_types.TryGetValue(stem + "ViewModel", out found) || _types.TryGetValue(ns + "I" + name + "ViewModel", out found))
+                    model = found;
+            }
+            var definition = Resolve(model);
+            if (definition == null)
+                return;
+            view.Models.Add(definition);
+            if (definition.IsInterface)
+                view.Models.AddRange(Get(_implementations, definition.FullName));
+        }
+
+        private static PropertyDefinition Property(TypeDefinition type, string name)
+        {
+            var seen = new HashSet<TypeDefinition>();
+            var todo = new Queue<TypeDefinition>(new[] { type });
+            while (todo.Count > 0)
+            {
+                var t = todo.Dequeue();
+                if (t == null || !seen.Add(t))
+                    continue;
+                var p = t.Properties.FirstOrDefault(x => x.Name == name || x.Name.EndsWith("." + name));
+                if (p != null)
+                    return p;
+                todo.Enqueue(Resolve(t.BaseType));
+                foreach (var i in t.Interfaces)
+                    todo.Enqueue(Resolve(i.InterfaceType));
+            }
+            return null;
+        }
+
+        /// <summary>Types a binding resolves against when the path is read on <paramref name="types"/>; null when unknown.</summary>
+        private List<TypeDefinition> Step(List<TypeDefinition> types, string name, out bool missing)
+        {
+            missing = false;
+            if (types.Any(t => Bases(t).Any(b => b.FullName == "System.Dynamic.DynamicObject" || b.FullName == "System.Object" && t == b)
+                               || t.Interfaces.Any(i => i.InterfaceType.Name == "ICustomTypeDescriptor")))
+                return null;
+            var property = types.Select(t => Property(t, name)).FirstOrDefault(p => p != null);
+            if (property == null)
+            {
+                missing = true;
+                return null;
+            }
+            var type = Resolve(property.PropertyType);
+            if (type == null || property.PropertyType.IsGenericParameter || type.FullName == "System.Object")
+                return null;
+            var next = new List<TypeDefinition> { type };
+            if (type.IsInterface)
+                next.AddRange(Get(_implementations, type.FullName));
+            return next;
+        }
+
+        private static readonly Regex BindingRegex = new Regex(@"\{Binding\b");
+
+        private void ReadBindings(View view)
+        {
+            foreach (var element in view.Xaml.Root.DescendantsAndSelf())
+            {
+                var line = ((System.Xml.IXmlLineInfo)element).LineNumber;
+                var where = Rel(view.File) + ":" + line;
+                var texts = element.Attributes().Select(a => Tuple.Create(a.Name.LocalName, a.Value)).ToList();
+                if (element.Name.LocalName == "Binding" && element.Attribute("Path") != null)
+                    texts.Add(Tuple.Create("Binding", "{Binding " + element.Attribute("Path").Value + "}"));
+                foreach (var text in texts)
+                {
+                    foreach (Match m in Regex.Matches(text.Item2, @"\{(StaticResource|DynamicResource)\s+(?:ResourceKey=)?([^},\s]+)"))
+                        ReadResource(view, m.Groups[2].Value, element, where);
+                    foreach (Match m in BindingRegex.Matches(text.Item2))
+                    {
+                        var end = Arguments(text.Item2.Replace('{', '(').Replace('}', ')'), m.Index);
+                        var args = end.Count == 0 ? new List<string>() : Split(string.Join(",", end).Substring("Binding".Length).Trim(), ',').Select(a => a.Trim()).ToList();
+                        var path = args.FirstOrDefault(a => a != "" && !Regex.IsMatch(a, @"^\w+\s*=")) ??
+                                   args.Where(a => a.StartsWith("Path=")).Select(a => a.Substring(5).Trim()).FirstOrDefault();
+                        if (string.IsNullOrEmpty(path) || path == ".")
+                            continue;
+                        view.Paths.Add(path);
+                        var source = args.FirstOrDefault(a => Regex.IsMatch(a, @"^(ElementName|RelativeSource|Source)\s*="));
+                        if (source != null)
+                        {
+                            Add(Skipped, "binding with its own source", view.Part, Rel(view.File), path + " (" + source.Split('=')[0].Trim() + ")", where);
+                            continue;
+                        }
+                        string reason;
+                        var context = text.Item1 == "DataContext" ? Context(view, element.Parent, out reason) : Context(view, element, out reason);
+                        if (context == null)
+                        {
+                            Add(Skipped, reason, view.Part, Rel(view.File), path, where);
+                            continue;
+                        }
+                        CheckPath(view, context, path, where);
+                    }
+                }
+                if (element.Name.LocalName == "StaticResource" || element.Name.LocalName == "DynamicResource")
+                    ReadResource(view, (string)element.Attribute("ResourceKey") ?? "", element, where);
+            }
+        }
+
+        private void ReadResource(View view, string key, XElement at, string where)
+        {
+            if (key.StartsWith("{") || key == "")
+            {
+                Add(Skipped, "resource key that is no name", view.Part, Rel(view.File), key, where);
+                return;
+            }
+            var local = view.Xaml.Root.Descendants().Any(d => (string)d.Attribute(X + "Key") == key);
+            if (!local && !_globalResources.Contains(key) && !_codeDefinedResources.Contains(key))
+                Add(Findings, "undefined resource", view.Part, Rel(view.File), key, where);
+        }
+
+        /// <summary>What the bindings of <paramref name="element"/> read: the view model, or what a DataContext binding above points at.</summary>
+        private List<TypeDefinition> Context(View view, XElement element, out string reason)
+        {
+            reason = null;
+            if (element != null && element.AncestorsAndSelf().Any(e => Templates.Contains(e.Name.LocalName) || e.Name.LocalName.EndsWith(".Columns")))
+            {
+                reason = "binding inside a template or list column (item type unknown)";
+                return null;
+            }
+            for (; element != null && element.Attribute("DataContext") == null; element = element.Parent) { }
+            if (element == null)
+            {
+                reason = view.Models.Count == 0 ? "view whose view model is unknown" : null;
+                return view.Models.Count == 0 ? null : view.Models;
+            }
+            var types = Context(view, element.Parent, out reason);
+            if (types == null)
+                return null;
+            var m = Regex.Match(element.Attribute("DataContext").Value, @"^\{Binding\s+(?:Path=)?([\w.]+)\s*\}$");
+            if (!m.Success)
+            {
+                reason = "binding under a DataContext that is no plain path";
+                return null;
+            }
+            foreach (var name in m.Groups[1].Value.Split('.'))
+            {
+                bool missing;
+                types = Step(types, name, out missing);
+                if (types == null)
+                {
+                    reason = "binding under a DataContext of unknown type";
+                    return null;
+                }
+            }
+            return types;
+        }
+
+        private void CheckPath(View view, List<TypeDefinition> context, string path, string where)
+        {
+            var types = context;
+            foreach (var segment in path.Split('.'))
+            {
+                var m = Regex.Match(segment, @"^(\w*)(?:\[([^\]]*)\])?$");
+                if (!m.Success)
+                    return; // attached properties, casts
+                bool missing;
+                var owner = types;
+                if (m.Groups[1].Value != "")
+                {
+                    types = Step(types, m.Groups[1].Value, out missing);
+                    if (missing)
+                    {
+                        Add(Findings, "binding to a missing member", view.Part, Rel(view.File),
+                            path + ": " + string.Join(" / ", owner.Select(t => t.Name).Distinct()) + " has no " + m.Groups[1].Value, where);
+                        return;
+                    }
+                }
+                if (m.Groups[2].Success)
+                {
+                    if (m.Groups[1].Value == "Commands")
+                    {
+                        var keys = owner.SelectMany(CommandKeys).Select(k => k.Value).ToList();
+                        if (keys.Count > 0 && !keys.Contains(m.Groups[2].Value))
+                            Add(Findings, "binding to a missing member", view.Part, Rel(view.File),
+                                path + ": " + string.Join(" / ", owner.Select(t => t.Name).Distinct()) + " puts no " + m.Groups[2].Value + " in its Commands", where);
+                    }
+                    return;
+                }
+                if (types == null)
+                    return;
+            }
+        }
+
+        private IEnumerable<Use> CommandKeys(TypeDefinition type)
+        {
+            return Bases(type).SelectMany(t => Get(_commandKeys, t.FullName)).Where(k => k.Value != null);
+        }
+
+        private static bool IsCommand(TypeReference type)
+        {
+            var t = Resolve(type);
+            return t != null && (t.FullName == "System.Windows.Input.ICommand" || Bases(t).Any(b => b.Interfaces.Any(i => i.InterfaceType.FullName == "System.Windows.Input.ICommand")));
+        }
+
+        // ---- The run ----------------------------------------------------------------------------------------------
+
+        public ViewsCheck Run()
+        {
+            ReadCode();
+            ReadXaml();
+            foreach (var view in _views)
+            {
+                MapModels(view);
+                ReadBindings(view);
+            }
+            var partOf = _parts.GroupBy(p => p.Assembly).ToDictionary(g => g.Key, g => g.First());
+
+            // 1. regions shown in and not hosted
+            var regionConstants = new List<Tuple<Part, string, string>>();
+            foreach (var part in _parts.Where(p => p.Built != null))
+                foreach (var type in part.Built.MainModule.GetTypes())
+                    foreach (var field in type.Fields.Where(f => f.HasConstant && f.Constant is string s && s != "" && (f.Name.ToLower().Contains("region") || type.Name.ToLower().Contains("region"))))
+                        regionConstants.Add(Tuple.Create(part, type.Name + "." + field.Name, (string)field.Constant));
+            foreach (var use in _regionUses)
+            {
+                if (use.Value == null)
+                    Add(Skipped, "region named at run time", use.Part, Rel(use.File), use.Text, Rel(use.File) + ":" + use.Line);
+                else if (!_hosted.Contains(use.Value))
+                    Add(Findings, "unhosted region", use.Part, Rel(use.File), use.Value, Rel(use.File) + ":" + use.Line);
+            }
+            var used = new HashSet<string>(_regionUses.Select(u => u.Value).Where(v => v != null));
+            foreach (var c in regionConstants.Where(c => !_hosted.Contains(c.Item3) && !used.Contains(c.Item3)).GroupBy(c => c.Item3))
+                Add(Findings, "unhosted region", c.First().Item1, "region constants", c.Key + " (" + string.Join(", ", c.Select(x => x.Item2)) + ", declared only)", c.First().Item1.Folder);
+
+            // 2. navigation targets nobody registers
+            foreach (var use in _navigations)
+            {
+                if (use.Value == null)
+                    Add(Skipped, "view name computed at run time", use.Part, Rel(use.File), use.Text, Rel(use.File) + ":" + use.Line);
+                else if (!_registered.Contains(use.Value) && !_registered.Contains("type:" + use.Value.Split('.').Last()))
+                    Add(Findings, "unregistered navigation target", use.Part, Rel(use.File), use.Value.Replace("type:", "") + " (" + use.Text + ")", Rel(use.File) + ":" + use.Line);
+            }
+
+            // 3. resources read by code
+            foreach (var use in _codeResources.Where(u => !_globalResources.Contains(u.Value) && !_codeDefinedResources.Contains(u.Value)))
+                Add(Findings, "undefined resource", use.Part, Rel(use.File), use.Value, Rel(use.File) + ":" + use.Line);
+
+            // 5. commands offered and not bound
+            var modelViews = new Dictionary<TypeDefinition, List<View>>();
+            foreach (var view in _views)
+                foreach (var model in view.Models.Where(m => !m.IsInterface))
+                    Get(modelViews, model).Add(view);
+            foreach (var type in _types.Values.Where(t => t.IsClass && !t.IsAbstract && (t.Name.EndsWith("ViewModel") || t.Interfaces.Any(i => i.InterfaceType.Name.EndsWith("ViewModel")))))
+            {
+                var part = partOf[type.Module.Assembly.Name.Name];
+                var offered = Bases(type).TakeWhile(t => partOf.ContainsKey(t.Module.Assembly.Name.Name))
+                    .SelectMany(t => t.Properties.Where(p => p.GetMethod != null && p.GetMethod.IsPublic && IsCommand(p.PropertyType)).Select(p => Tuple.Create(p.Name, p.Name, "")))
+                    .Concat(CommandKeys(type).Select(k => Tuple.Create(k.Value, "Commands[" + k.Value + "]", Rel(k.File) + ":" + k.Line)))
+                    .GroupBy(c => c.Item2).Select(g => g.First()).ToList();
+                if (offered.Count == 0)
+                    continue;
+                List<View> views;
+                if (!modelViews.TryGetValue(type, out views))
+                {
+                    foreach (var c in offered)
+                        Add(Skipped, "command of a view model that no view takes (bound through a template or a parent)", part, type.FullName, c.Item2, c.Item3);
+                    continue;
+                }
+                var viewNames = string.Join(", ", views.Select(v => Rel(v.File)));
+                foreach (var c in offered)
+                {
+                    if (views.Any(v => v.Paths.Any(p => Bound(p, c.Item1, c.Item2 != c.Item1))))
+                        continue;
+                    var elsewhere = _views.Except(views).Where(v => v.Paths.Any(p => p.Contains(".") && Bound(p, c.Item1, c.Item2 != c.Item1) && !p.StartsWith("DataContext."))).ToList();
+                    if (elsewhere.Count > 0)
+                        Add(Skipped, "command bound by another (parent) view", views[0].Part, viewNames, type.Name + "." + c.Item2 + " in " + string.Join(", ", elsewhere.Select(v => Rel(v.File))), c.Item3);
+                    else
+                        Add(Findings, "unbound command", views[0].Part, viewNames, type.Name + "." + c.Item2, c.Item3 == "" ? type.FullName : c.Item3);
+                }
+            }
+            var paths = _views.SelectMany(v => v.Paths).ToList();
+            foreach (var use in _globalCommands)
+            {
+                if (use.Value == null)
+                    Add(Skipped, "global command named at run time", use.Part, Rel(use.File), use.Text, Rel(use.File) + ":" + use.Line);
+                else if (!paths.Any(p => p.Contains("[" + use.Value + "]")))
+                    Add(Findings, "unbound command", use.Part, "global commands", use.Value, Rel(use.File) + ":" + use.Line);
+            }
+            foreach (var view in _views.Where(v => v.Models.Count == 0))
+                Add(Skipped, "view whose view model is unknown", view.Part, Rel(view.File), view.Type == null ? "class not built" : view.Type.FullName, Rel(view.File));
+            return this;
+        }
+
+        private static bool Bound(string path, string name, bool key)
+        {
+            return key ? path.EndsWith("[" + name + "]") : path == name || path.EndsWith("." + name);
+        }
+
+        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "unbound command", "unreadable XAML" };
+
+        public string Report()
+        {
+            var text = new StringBuilder();
+            text.AppendLine("Views check: " + Findings.Count + " findings");
+            foreach (var kind in Findings.GroupBy(f => f.Kind).OrderBy(g => Array.IndexOf(Kinds, g.Key)))
+                text.AppendLine("  " + kind.Key + ": " + kind.Count());
+            foreach (var program in Findings.GroupBy(f => f.Program).OrderBy(g => g.Key))
+            {
+                text.AppendLine().AppendLine("== " + program.Key);
+                foreach (var module in program.GroupBy(f => f.Module).OrderBy(g => g.Key))
+                {
+                    text.AppendLine().AppendLine("-- " + module.Key + " (" + string.Join(", ", module.GroupBy(f => f.Kind).Select(g => g.Key + " " + g.Count())) + ")");
+                    foreach (var view in module.GroupBy(f => f.View).OrderBy(g => g.Key))
+                    {
+                        text.AppendLine("   " + view.Key);
+                        foreach (var f in view.OrderBy(f => Array.IndexOf(Kinds, f.Kind)).ThenBy(f => f.Where))
+                            text.AppendLine("      " + f.Kind + ": " + f.Text + "  [" + f.Where + "]");
+                    }
+                }
+            }
+            text.AppendLine().AppendLine("== Not judged (" + Skipped.Count + "): the check can't tell what these read; they don't count");
+            foreach (var kind in Skipped.GroupBy(f => f.Kind).OrderBy(g => g.Key))
+            {
+                text.AppendLine().AppendLine("-- " + kind.Key + ": " + kind.Count());
+                foreach (var f in kind.OrderBy(f => f.Module).ThenBy(f => f.Where))
+                    text.AppendLine("   " + f.Module + " " + f.View + ": " + f.Text + "  [" + f.Where + "]");
+            }
+            return text.ToString();
+        }
+    }
+}
