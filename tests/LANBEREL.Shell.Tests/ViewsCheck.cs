@@ -363,6 +363,7 @@ namespace LANBEREL.Shell.Tests
             public TypeDefinition Type;
             public List<TypeDefinition> Models = new List<TypeDefinition>();
             public List<string> Paths = new List<string>();
+            public string Name;
         }
 
         private readonly List<View> _views = new List<View>();
@@ -397,7 +398,7 @@ namespace LANBEREL.Shell.Tests
                     var type = (string)root.Attribute(X + "Class");
                     if (type != null && !dictionary)
                     {
-                        var view = new View { Part = part, File = file, Xaml = xaml };
+                        var view = new View { Part = part, File = file, Xaml = xaml, Name = Rel(file) };
                         _types.TryGetValue(type, out view.Type);
                         _views.Add(view);
                     }
@@ -649,18 +650,24 @@ namespace LANBEREL.Shell.Tests
         {
             ReadCode();
             ReadXaml();
+            var partOf = _parts.GroupBy(p => p.Assembly).ToDictionary(g => g.Key, g => g.First());
+            // views written in code alone (a BaseView<TViewModel> class with no XAML) bind nothing
+            var written = new HashSet<TypeDefinition>(_views.Select(v => v.Type).Where(t => t != null));
+            foreach (var type in _types.Values.Where(t => t.IsClass && !t.IsAbstract && !written.Contains(t) && Bases(t).Any(b => b.BaseType is GenericInstanceType g && g.ElementType.Name == "BaseView`1")))
+                _views.Add(new View { Part = partOf[type.Module.Assembly.Name.Name], Type = type, Name = type.FullName + " (a class with no XAML)" });
             foreach (var view in _views)
             {
                 MapModels(view);
-                ReadBindings(view);
+                if (view.Xaml != null)
+                    ReadBindings(view);
             }
-            var partOf = _parts.GroupBy(p => p.Assembly).ToDictionary(g => g.Key, g => g.First());
 
             // 1. regions shown in and not hosted
             var regionConstants = new List<Tuple<Part, string, string>>();
             foreach (var part in _parts.Where(p => p.Built != null))
                 foreach (var type in part.Built.MainModule.GetTypes())
-                    foreach (var field in type.Fields.Where(f => f.HasConstant && f.Constant is string s && s != "" && (f.Name.ToLower().Contains("region") || type.Name.ToLower().Contains("region"))))
+                    foreach (var field in type.Fields.Where(f => f.HasConstant && f.Constant is string s && Regex.IsMatch(s, @"^\w+:\w+$")
+                        && (type.Name.Contains("Region") || f.Name.ToLower().Contains("region") && s.EndsWith("Region"))))
                         regionConstants.Add(Tuple.Create(part, type.Name + "." + field.Name, (string)field.Constant));
             foreach (var use in _regionUses)
             {
@@ -707,14 +714,14 @@ namespace LANBEREL.Shell.Tests
                         Add(Skipped, "command of a view model that no view takes (bound through a template or a parent)", part, type.FullName, c.Item2, c.Item3);
                     continue;
                 }
-                var viewNames = string.Join(", ", views.Select(v => Rel(v.File)));
+                var viewNames = string.Join(", ", views.Select(v => v.Name));
                 foreach (var c in offered)
                 {
                     if (views.Any(v => v.Paths.Any(p => Bound(p, c.Item1, c.Item2 != c.Item1))))
                         continue;
                     var elsewhere = _views.Except(views).Where(v => v.Paths.Any(p => p.Contains(".") && Bound(p, c.Item1, c.Item2 != c.Item1) && !p.StartsWith("DataContext."))).ToList();
                     if (elsewhere.Count > 0)
-                        Add(Skipped, "command bound by another (parent) view", views[0].Part, viewNames, type.Name + "." + c.Item2 + " in " + string.Join(", ", elsewhere.Select(v => Rel(v.File))), c.Item3);
+                        Add(Skipped, "command bound by another (parent) view", views[0].Part, viewNames, type.Name + "." + c.Item2 + " in " + string.Join(", ", elsewhere.Select(v => v.Name)), c.Item3);
                     else
                         Add(Findings, "unbound command", views[0].Part, viewNames, type.Name + "." + c.Item2, c.Item3 == "" ? type.FullName : c.Item3);
                 }
@@ -728,7 +735,7 @@ namespace LANBEREL.Shell.Tests
                     Add(Findings, "unbound command", use.Part, "global commands", use.Value, Rel(use.File) + ":" + use.Line);
             }
             foreach (var view in _views.Where(v => v.Models.Count == 0))
-                Add(Skipped, "view whose view model is unknown", view.Part, Rel(view.File), view.Type == null ? "class not built" : view.Type.FullName, Rel(view.File));
+                Add(Skipped, "view whose view model is unknown", view.Part, view.Name, view.Type == null ? "class not built" : view.Type.FullName, view.Name);
             return this;
         }
 
