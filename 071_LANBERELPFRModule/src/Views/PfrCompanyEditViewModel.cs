@@ -17,6 +17,7 @@ using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.LogicLayer;
 using LANBEREL.Pfr.LogicLayer.Activities;
+using LANBEREL.Pfr.LogicLayer.Entities;
 using LANBEREL.Pfr.LogicLayer.Services;
 using LANBEREL.Pfr.LogicLayer.Synchronization;
 using LANBEREL.Pfr.LogicLayer.Utility;
@@ -196,7 +197,15 @@ namespace LANBEREL.Pfr.Module.Views
             IsReadOnly = parameters.IsReadOnly;
             IsAllowEditGeneratedData = parameters.IsAllowEditGeneratedData;
             _connectionsToRemove.Clear();
-            SetEditableConnection();
+            var importActivity = parameters.IsImport ? _connectionImporter.ImportActivity as IPfrConnectionImportActivity : null;
+            if (importActivity != null)
+            {
+                SetParamsImport(importActivity.PfrParamsList);
+            }
+            else
+            {
+                SetEditableConnection();
+            }
             RaisePropertyChanged(() => IsReadOnly);
             GetObserver(parameters.ChangeObserver);
             SubscribeEvents();
@@ -233,6 +242,33 @@ namespace LANBEREL.Pfr.Module.Views
                     _originalConnectionAdapters.Add(new ConnectionAdapter(
                         _dalFacade.Repositories.ConnectionRepository.CreateNew().ForCompany(_editableCompany).Done(), true));
                     ConnectionIsNeeded = false;
+                }
+            });
+            UpdateView();
+        }
+
+        /// <summary>
+        /// Заполняет подключения параметрами, полученными при импорте; без них создаётся одно пустое.
+        /// </summary>
+        protected void SetParamsImport(IEnumerable<PfrConnectionParams> connectionParams)
+        {
+            IsCreateMode = true;
+            var adapters = connectionParams.Where(p => !p.HasError).Select(p =>
+            {
+                var connection = _dalFacade.Repositories.ConnectionRepository.CreateNew().ForCompany(_editableCompany).Done();
+                connection.RegistrationNumber = p.PFRRegisterNumber;
+                connection.Email = p.Email;
+                connection.MainPfrDepartment = p.PFRDepartment;
+                return new ConnectionAdapter(connection, true);
+            }).ToList();
+            _dispatcherService.ExecuteInUIThread(() =>
+            {
+                _originalConnectionAdapters.Clear();
+                adapters.ForEach(_originalConnectionAdapters.Add);
+                ConnectionIsNeeded = adapters.Any();
+                if (!adapters.Any())
+                {
+                    AddConnection();
                 }
             });
             UpdateView();
