@@ -175,7 +175,7 @@ namespace LANBEREL.Pribevio.Module.Views
 
         /// <summary>
         /// Принимает данные карточки компании: при импорте подключения берутся из активности импорта,
-        /// иначе из хранилища.
+        /// иначе из хранилища; карточке сообщается, есть ли у компании действующие подключения к ФСС.
         /// </summary>
         public virtual void Setup(CompanyForEditLoadedEvent parameters)
         {
@@ -193,6 +193,7 @@ namespace LANBEREL.Pribevio.Module.Views
             {
                 SetEditableConnection();
             }
+            parameters.OnActivePribevio?.Invoke(ConnectionIsNeeded && _originalConnectionAdapters.Any(a => !a.IsDisabled));
 
             RaisePropertyChanged(() => IsReadOnly);
             GetObsever(parameters.ChangeObserver);
