@@ -11,8 +11,8 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pfr.Module.Views
 {
     /// <summary>
-    /// Подробности обмена-черновика (или обмена с ошибкой): его можно открыть для правки или
-    /// удалить.
+    /// Подробности обмена-черновика (или обмена с ошибкой): его можно открыть для правки, отправить
+    /// или удалить.
     /// </summary>
     public class PfrDirtyDetailsViewModel : WithCommandsViewModel, IPfrDirtyDetailsViewModel
     {
@@ -33,6 +33,8 @@ namespace LANBEREL.Pfr.Module.Views
             ConfirmDialog = new UserDialogRequest();
             DisabledPOPDErrorDialog = new UserDialogRequest();
             _commands["Edit"] = new DelegateCommand(Edit, () => _exchange != null);
+            _commands["Send"] = new DelegateCommand(
+                () => ConfirmSendDialog.Raise(CommandInfo.GetInfo("utility:OKCommand", Send)), () => _exchange != null);
             _commands["Remove"] = new DelegateCommand(Remove, () => _exchange != null);
         }
 
@@ -68,23 +70,38 @@ namespace LANBEREL.Pfr.Module.Views
             }
         }
 
+        private void Send()
+        {
+            try
+            {
+                _activitiesSet.GetExpressSendActivity(_exchange, GetConnection()).Run(new ProgressReportBackground());
+            }
+            catch (Exception ex)
+            {
+                ErrorDialog.Raise(ex.Message);
+            }
+        }
+
         private void Remove()
         {
             try
             {
-                IConnection connection;
-                using (_uowService.GetReadonlyScope())
-                {
-                    connection = _dalFacade.Repositories.ConnectionRepository
-                        .Query(new PfrConnectionQueryParam { ConnectionIdentifiers = new[] { _exchange.RelatedConnectionIdentifier } })
-                        .FirstOrDefault();
-                }
-                _activitiesSet.GetRemoveExchangeActivity(_exchange, connection).Run(new ProgressReportBackground());
+                _activitiesSet.GetRemoveExchangeActivity(_exchange, GetConnection()).Run(new ProgressReportBackground());
                 Exchange = null;
             }
             catch (Exception ex)
             {
                 ErrorDialog.Raise(ex.Message);
+            }
+        }
+
+        private IConnection GetConnection()
+        {
+            using (_uowService.GetReadonlyScope())
+            {
+                return _dalFacade.Repositories.ConnectionRepository
+                    .Query(new PfrConnectionQueryParam { ConnectionIdentifiers = new[] { _exchange.RelatedConnectionIdentifier } })
+                    .FirstOrDefault();
             }
         }
     }
