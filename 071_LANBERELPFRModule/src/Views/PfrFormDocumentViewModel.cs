@@ -25,9 +25,10 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pfr.Module.Views
 {
     /// <summary>
-    /// Editor of a PFR form document: the form of the CreateExchangeEvent published after
-    /// navigation is rendered (empty, or with the main document of the given exchange), and
-    /// saving stores the form's content through the save strategy of the open mode.
+    /// Editor of a PFR form document: the form of the CreateExchangeEvent or
+    /// ViewDocumentInExchangeEvent published after navigation is rendered (empty, with the main
+    /// document of the given exchange, or with the document opened in an exchange), and saving
+    /// stores the form's content through the save strategy of the open mode.
     /// </summary>
     public abstract class PfrFormDocumentViewModel : WithCommandsViewModel
     {
@@ -61,6 +62,7 @@ namespace LANBEREL.Pfr.Module.Views
             SendConfirmYesNoDialog = new UserDialogRequest();
             ErrorDialog = new UserDialogRequest();
             _eventAggregator.GetEvent<CreateExchangeEvent>().Subscribe(CreateExchangeHandle);
+            _eventAggregator.GetEvent<ViewDocumentInExchangeEvent>().Subscribe(ViewDocumentInExchangeHandle);
         }
 
         public UIElement VisualReportForm
@@ -117,20 +119,36 @@ namespace LANBEREL.Pfr.Module.Views
 
         private void CreateExchangeHandle(CreateExchangeEventArgs arg)
         {
+            Open(arg.Connection, arg.FormInfo, arg.ViewMode, arg.CopiedExchange == null ? null : (Func<IDocument>)(() =>
+                _dalFacade.Repositories.ExchangeRepository.Reload(arg.CopiedExchange, _dalFacade.Includes.DocumentExchangeIncludesSet.LoadDocuments).MainDocument));
+        }
+
+        private void ViewDocumentInExchangeHandle(ViewExchangeEventArgs arg)
+        {
+            Open(arg.Connection, arg.FormInfo, arg.ViewMode, arg.IncludeOpenDocument == null ? null : (Func<IDocument>)(() =>
+                _dalFacade.Repositories.DocumentRepository.Reload(arg.IncludeOpenDocument, _dalFacade.Includes.DocuemntIncludesSet.LoadContent)));
+        }
+
+        /// <summary>
+        /// Renders the form, with the content of the loaded document when there is one; only the
+        /// first of the two events is taken.
+        /// </summary>
+        private void Open(IConnection connection, IPfrFormInfo formInfo, ViewMode mode, Func<IDocument> loadDocument)
+        {
             _eventAggregator.GetEvent<CreateExchangeEvent>().Unsubscribe(CreateExchangeHandle);
-            _connection = arg.Connection;
-            _formInfo = arg.FormInfo;
-            _mode = arg.ViewMode;
+            _eventAggregator.GetEvent<ViewDocumentInExchangeEvent>().Unsubscribe(ViewDocumentInExchangeHandle);
+            _connection = connection;
+            _formInfo = formInfo;
+            _mode = mode;
             CompanyName = _connection.Company == null ? null : _connection.Company.CompanyShortName;
             CreationDate = DateTime.Now;
 
             byte[] xml = null;
-            if (arg.CopiedExchange != null)
+            if (loadDocument != null)
             {
                 using (_uowService.GetReadonlyScope())
                 {
-                    var exchange = _dalFacade.Repositories.ExchangeRepository.Reload(arg.CopiedExchange, _dalFacade.Includes.DocumentExchangeIncludesSet.LoadDocuments);
-                    _document = exchange.MainDocument;
+                    _document = loadDocument();
                     if (_document != null)
                     {
                         _document.Content.Position = 0;
@@ -158,7 +176,7 @@ namespace LANBEREL.Pfr.Module.Views
         {
             Commands.Clear();
             Commands["CloseCommand"] = new DelegateCommand(Close);
-            if (_mode != ViewMode.View)
+            if (_mode != ViewMode.View && _mode != ViewMode.Observation)
             {
                 Commands["SaveCommand"] = new DelegateCommand(() => Save());
                 Commands["SaveAndCloseCommand"] = new DelegateCommand(() => { if (Save()) { Close(); } });

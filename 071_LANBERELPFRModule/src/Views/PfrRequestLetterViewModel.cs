@@ -329,7 +329,8 @@ namespace LANBEREL.Pfr.Module.Views
         }
 
         /// <summary>
-        /// Opens the letter: a new one in Edit mode, the given one in View and Copy modes.
+        /// Opens the letter: a new one in Edit and Create modes, the given one in View, Copy and
+        /// AddVersion modes.
         /// </summary>
         protected void Open(ViewMode mode, IDocumentExchange exchange, IConnection connection)
         {
@@ -337,6 +338,7 @@ namespace LANBEREL.Pfr.Module.Views
             switch (mode)
             {
                 case ViewMode.Edit:
+                case ViewMode.Create:
                     CanEdit = true;
                     break;
                 case ViewMode.View:
@@ -344,6 +346,7 @@ namespace LANBEREL.Pfr.Module.Views
                     FillFromExchange(exchange);
                     break;
                 case ViewMode.Copy:
+                case ViewMode.AddVersion:
                     CanEdit = true;
                     FillFromExchange(exchange);
                     break;
