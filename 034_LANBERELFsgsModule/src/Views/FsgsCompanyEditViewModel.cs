@@ -12,6 +12,7 @@ using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsgs.LogicLayer;
 using LANBEREL.Fsgs.LogicLayer.Activities;
+using LANBEREL.Fsgs.LogicLayer.Entities;
 using LANBEREL.Fsgs.LogicLayer.Services;
 using LANBEREL.Fsgs.LogicLayer.Synchronization;
 using LANBEREL.Fsgs.Repository.CommonTypes;
@@ -185,10 +186,18 @@ namespace LANBEREL.Fsgs.Module.Views
             _removedConnections.Clear();
 
             List<IConnection> connections;
-            using (_uowService.GetScope())
+            var importActivity = parameters.IsImport ? _connectionImporter.ImportActivity as IFsgsConnectionImportActivity : null;
+            if (importActivity != null)
             {
-                connections = _dalFacade.Repositories.ConnectionRepository.Query(
-                    new FsgsConnectionQueryParam { CompanyIdentifiers = new[] { _editableCompany.Identifier } }).ToList();
+                connections = importActivity.FsgsParams.Where(p => !p.HasError).Select(CreateImportedConnection).ToList();
+            }
+            else
+            {
+                using (_uowService.GetScope())
+                {
+                    connections = _dalFacade.Repositories.ConnectionRepository.Query(
+                        new FsgsConnectionQueryParam { CompanyIdentifiers = new[] { _editableCompany.Identifier } }).ToList();
+                }
             }
 
             _dispatcherService.ExecuteInUIThread(() =>
@@ -196,7 +205,7 @@ namespace LANBEREL.Fsgs.Module.Views
                 ConnectionAdapters.Clear();
                 foreach (IConnection connection in connections)
                 {
-                    ConnectionAdapters.Add(new ConnectionAdapter(connection, false));
+                    ConnectionAdapters.Add(new ConnectionAdapter(connection, importActivity != null));
                 }
                 ConnectionIsNeeded = ConnectionAdapters.Any();
                 RaisePropertyChanged(() => IsReadOnly);
@@ -205,6 +214,20 @@ namespace LANBEREL.Fsgs.Module.Views
             });
 
             PublishEvents();
+        }
+
+        /// <summary>
+        /// Маршрут компании из параметров, полученных при импорте.
+        /// </summary>
+        private IConnection CreateImportedConnection(FsgsConnectionParams connectionParams)
+        {
+            IConnection connection = _dalFacade.Repositories.ConnectionRepository.CreateNew().Done();
+            connection.Company = _editableCompany;
+            connection.Okpo = connectionParams.OKPO;
+            connection.Department = connectionParams.FSGSDepartment;
+            connection.DepartmentDivisionCode = connectionParams.DepartmentDivisionCode;
+            connection.Email = connectionParams.Email;
+            return connection;
         }
 
         #endregion

@@ -24,6 +24,7 @@ using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.InfoServiceProxy.AbonentRegService;
 using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
+using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.Exceptions;
 using LANBEREL.Utility.Extensions.Validation;
@@ -36,8 +37,8 @@ using SresService = LANBEREL.Resources.Common.Text;
 namespace LANBEREL.Fsgs.Module.Views
 {
     /// <summary>
-    /// Company edit for a company registered by itself: the ordinary company edit, which leaves
-    /// out the registration on the server.
+    /// Company edit for a company registered by itself: the ordinary company edit, whose new or
+    /// changed connections are registered on the server before the company is saved.
     /// </summary>
     public class FsgsCompanySelfRegistrationViewModel : FsgsCompanyEditViewModel, IFsgsCompanySelfRegistrationViewModel
     {
@@ -53,6 +54,48 @@ namespace LANBEREL.Fsgs.Module.Views
             regionManager, settingsService, certBoxFactory, uowService, dalFacade, connectionImporter, activitiesSet, variableResources,
             fsgsSyncService, wcfFactory, logger, departmentDialogFactory, appSettings, dispatcherService)
         {
+        }
+
+        public override bool CanRegistrateOnServer
+        {
+            get { return true; }
+        }
+
+        protected override void PublishEvents()
+        {
+            _eventAggregator.GetEvent<SetModuleEditingCompanyActionEvent>().Publish(new SetModuleEditingCompanyActionEvent
+            {
+                ModuleType = ModuleType.Fsgs,
+                SaveAction = RunConnectionSave,
+                RegistrationAction = Register,
+                Validation = () => Validate()
+            });
+        }
+
+        /// <summary>
+        /// Registers each new or changed connection as a subscriber; the address the server gives
+        /// it must belong to no other connection. Null when no connection is needed.
+        /// </summary>
+        private bool? Register()
+        {
+            if (!ConnectionIsNeeded)
+            {
+                return null;
+            }
+            var modified = ConnectionAdapters.Where(a => a.IsModified).ToList();
+            foreach (var adapter in modified)
+            {
+                var connection = adapter.AdaptedItem;
+                connection.Company = _editableCompany;
+                connection.Email = null;
+                _activitiesSet.GetRegisterConnectionsActivity(new[] { connection }).Run(new ProgressReportBackground());
+                var postValidation = string.IsNullOrEmpty(connection.Email)
+                    ? new PostRegValidationResult { IsSuccess = false, PostValidationMessage = string.Format("Абонент {0} не зарегистрирован", connection.Okpo) }
+                    : PostValidation(connection.Email, connection.Identifier);
+                adapter.ConnectionRegistered = postValidation.IsSuccess;
+                adapter.AdditionalRegistrationMessage = postValidation.PostValidationMessage;
+            }
+            return modified.All(a => a.ConnectionRegistered);
         }
     }
 }

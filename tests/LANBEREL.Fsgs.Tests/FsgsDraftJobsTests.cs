@@ -1,0 +1,156 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+using LANBEREL.Fsgs.DAL;
+using LANBEREL.Fsgs.DAL.Builders;
+using LANBEREL.Fsgs.DAL.Entities;
+using LANBEREL.Fsgs.DAL.Facade;
+using LANBEREL.Fsgs.LogicLayer;
+using LANBEREL.Fsgs.LogicLayer.Activities;
+using LANBEREL.Fsgs.LogicLayer.Entities;
+using LANBEREL.Fsgs.LogicLayer.Infrastructure;
+using LANBEREL.Fsgs.LogicLayer.ReportName;
+using LANBEREL.Fsgs.LogicLayer.Services;
+using LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities;
+using LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Repositories;
+using LANBEREL.Fsgs.Module;
+using LANBEREL.Fsgs.Module.Views;
+using LANBEREL.Fsgs.Repository.Enums;
+using LANBEREL.Infrastructure.Interface.Events;
+using LANBEREL.Repository.Activities;
+using LANBEREL.Repository.ProgressReport;
+using LANBEREL.Tests;
+using LANBEREL.UnitOfWork;
+using LANBEREL.Utility.Interactions;
+using LANBEREL.Utility.MVVM;
+using LANBEREL.Utility.WPF;
+using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Unity;
+using Moq;
+using Xunit;
+
+namespace LANBEREL.Fsgs.Tests
+{
+    /// <summary>
+    /// A statistics report's draft from its creation to its send, and a company import, through
+    /// the module's registrations; SQL Server is a host we lack, so the DAL stays behind its
+    /// interfaces, and WPF doesn't run here, so the form isn't rendered.
+    /// </summary>
+    public class FsgsDraftJobsTests
+    {
+        private readonly Mock<IFsgsDalFacade> _dal = new Mock<IFsgsDalFacade> { DefaultValue = DefaultValue.Mock };
+        private readonly Mock<IConnection> _connection = new Mock<IConnection> { DefaultValue = DefaultValue.Mock };
+
+        public FsgsDraftJobsTests()
+        {
+            _connection.SetupAllProperties();
+            _connection.Setup(c => c.Identifier).Returns(Guid.NewGuid());
+            _connection.Object.Okpo = "12345678";
+        }
+
+        private ModuleStart Start(params Action<ModuleStart>[] keep)
+        {
+            var start = ModuleStart.MainShell().WithInfrastructureSettings().Keep(_dal.Object)
+                .Keep(new Mock<IFsgsUoWService> { DefaultValue = DefaultValue.Mock }.Object)
+                .Keep<IDispatcherService>(new Inline());
+            foreach (var k in keep)
+                k(start);
+            return start.Initialize(typeof(FsgsModule), "ConfigureOtherClasses");
+        }
+
+        [Fact]
+        public void NewReport_BuiltInItsForm_IsSavedAsADraftThatTheModuleReadsBack()
+        {
+            var form = Encoding.UTF8.GetBytes("<metaForm code=\"601009\" idp=\"4\" idf=\"1\" shifr=\"0601009\" name=\"П-1\" OKUD=\"601009\" version=\"01012024\">" +
+                                              "<title><item field=\"okpo\" name=\"ОКПО\"/></title></metaForm>");
+            var container = Start().Container;
+
+            // The form's builder stamps the new report with its form and the period the user picks.
+            var metaForm = container.Resolve<IMetaFormRepository>().GetBySummary(new MetaFormSummaryXml(() => new MemoryStream(form), () => form.Length, () => "P1.xml"));
+            var report = new StatReportImplementation(new StatisticalReportXML())
+            {
+                Code = metaForm.Code, Form = metaForm.IdF, Shifr = metaForm.Shifr, Version = metaForm.Version, Year = "2024", Period = "0403"
+            };
+            foreach (var item in metaForm.Title)
+                report.Title.AddTitleItem(item.Field, _connection.Object.Okpo);
+            var fileName = container.Resolve<IReportNameFactory>().GetReportName(_connection.Object, report, metaForm);
+            var content = new MemoryStream();
+            using (var writer = XmlWriter.Create(content, new XmlWriterSettings { Encoding = Encoding.GetEncoding(1251), CloseOutput = false }))
+                report.SaveToXml().WriteTo(writer);
+
+            var name = new ReportNameParser();
+            name.Parse(fileName);
+            Assert.True(name.IsValid, fileName);
+            Assert.Equal("0601009", name.Okud);
+            Assert.Equal(2024, name.Year);
+            Assert.True(name.HasGuid);
+            content.Position = 0;
+            var saved = new StatReportImplementation((StatisticalReportXML)new XmlSerializer(typeof(StatisticalReportXML)).Deserialize(content));
+            Assert.Equal(601009UL, saved.Code);
+            Assert.Equal("0403", saved.Period);
+            Assert.Equal("12345678", saved.Title.Single(i => i.Name == "okpo").Value);
+        }
+
+        [Fact]
+        public void Draft_SentFromItsDetails_GoesToItsConnection_AndLeavesTheDetails()
+        {
+            var draft = new Mock<IDocument>();
+            draft.Setup(d => d.Type).Returns(DocumentType.Report);
+            draft.Setup(d => d.RelatedConnectionIdentifier).Returns(_connection.Object.Identifier);
+            _dal.Setup(d => d.Repositories.DocumentRepository.Reload(draft.Object, It.IsAny<IInclude<IDocument>[]>())).Returns(draft.Object);
+            _dal.Setup(d => d.Repositories.ConnectionRepository.Query(It.Is<FsgsConnectionQueryParam>(q => q.ConnectionIdentifiers.Single() == _connection.Object.Identifier)))
+                .Returns(new[] { _connection.Object });
+            var send = new Mock<IDocumentSendActivity>();
+            send.Setup(s => s.IsDocumentSendCorrect).Returns(true);
+            var activities = new Mock<IFsgsActivitiesSet> { DefaultValue = DefaultValue.Mock };
+            activities.Setup(a => a.GetExpressStatisticalSendActivity(draft.Object, _connection.Object)).Returns(send.Object);
+            var details = Start(s => s.Keep(activities.Object)).Container.Resolve<IFsgsDirtyDetailsViewModel>();
+            details.ConfirmSendDialog.Raised += (sender, e) => ((UserDialogNotification)e.Context).Commands.Single().Command.Execute(null);
+
+            details.SetDocument(draft.Object, _ => { });
+            details.Commands["Send"].Execute(null);
+
+            send.Verify(s => s.Run(It.IsAny<IProgressReport>()));
+            Assert.False(details.Commands["Send"].CanExecute(null));
+        }
+
+        [Fact]
+        public void CompanyImport_KeepsTheStatisticsConnection_AndSavesItWithTheCompany()
+        {
+            var company = new Mock<LANBEREL.Infrastructure.DAL.Entities.ICompany>();
+            var created = new Mock<IConnection>();
+            created.SetupAllProperties();
+            _dal.Setup(d => d.Repositories.ConnectionRepository.CreateNew().Done()).Returns(created.Object);
+            var events = new EventAggregator();
+            SetModuleEditingCompanyActionEvent actions = null;
+            events.GetEvent<SetModuleEditingCompanyActionEvent>().Subscribe(e => actions = e);
+            var container = Start(s => s.Keep<IEventAggregator>(events)).Container;
+            var department = new Mock<IDepartment>().Object;
+            // The module registers its importer as one instance, the run's parameters kept in it.
+            var importer = container.Resolve<IFsgsConnectionImporter>();
+            container.RegisterInstance(importer);
+            ((IFsgsConnectionImportActivity)importer.ImportActivity).FsgsParams.Add(
+                new FsgsConnectionParams { OKPO = "87654321", FSGSDepartment = department, Email = "p1@example.org" });
+            var edit = container.Resolve<IFsgsCompanyEditViewModel>();
+
+            edit.Setup(new CompanyForEditLoadedEvent { Company = company.Object, IsImport = true });
+            actions.SaveAction();
+
+            Assert.Equal("87654321", created.Object.Okpo);
+            Assert.Same(department, created.Object.Department);
+            Assert.Equal("p1@example.org", created.Object.Email);
+            _dal.Verify(d => d.Repositories.ConnectionRepository.Save(created.Object));
+        }
+
+        private class Inline : IDispatcherService
+        {
+            public void ExecuteInUIThread(Action action)
+            {
+                action();
+            }
+        }
+    }
+}
