@@ -30,6 +30,7 @@ using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Services;
+using LANBEREL.Utility.WPF.Commands;
 using LANBEREL.WpfFormEngine;
 
 namespace LANBEREL.Fsgs.Module.Views
@@ -90,8 +91,9 @@ namespace LANBEREL.Fsgs.Module.Views
             _hostFactory = hostFactory;
             DialogRequest = new CanCloseUserDialogRequestt();
             ConfirmCloseDialog = new UserDialogRequest();
-            _commands["Save"] = new DelegateCommand(() => Save(), () => _report != null);
-            _commands["Send"] = new DelegateCommand(Send, () => _viewMode != ViewMode.View && _connection != null && (_report != null || _document != null));
+            _commands["Save"] = new AutoCanExecuteCommandWrapper(new DelegateCommand(() => Save(), () => _report != null));
+            _commands["Send"] = new AutoCanExecuteCommandWrapper(new DelegateCommand(Send,
+                () => _viewMode != ViewMode.View && _connection != null && (_report != null || _document != null)));
             _commands["Close"] = new DelegateCommand(Close);
             eventAggregator.GetEvent<ViewDocumentEvent>().Subscribe(OnViewDocument);
         }
@@ -161,6 +163,8 @@ namespace LANBEREL.Fsgs.Module.Views
             _document = document;
             _connection = arg.Connection;
             _viewMode = arg.ViewMode;
+            _report = null;
+            _savedContent = null;
             if (document == null)
             {
                 CreateReport(arg.MetaFormSummary);
