@@ -19,6 +19,8 @@ using LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Repositories;
 using LANBEREL.Fsgs.Module;
 using LANBEREL.Fsgs.Module.Views;
 using LANBEREL.Fsgs.Repository.Enums;
+using LANBEREL.InfoServiceProxy.AbonentRegService;
+using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.ProgressReport;
@@ -31,11 +33,13 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity;
 using Moq;
 using Xunit;
+using static LANBEREL.Tests.FakeWcfClients;
 
 namespace LANBEREL.Fsgs.Tests
 {
     /// <summary>
-    /// A statistics report's draft from its creation to its send, and a company import, through
+    /// A statistics report's draft from its creation to its send, and a company's import and
+    /// self-registration, through
     /// the module's registrations; SQL Server is a host we lack, so the DAL stays behind its
     /// interfaces, and WPF doesn't run here, so the form isn't rendered.
     /// </summary>
@@ -142,6 +146,41 @@ namespace LANBEREL.Fsgs.Tests
             Assert.Equal("87654321", created.Object.Okpo);
             Assert.Same(department, created.Object.Department);
             Assert.Equal("p1@example.org", created.Object.Email);
+            _dal.Verify(d => d.Repositories.ConnectionRepository.Save(created.Object));
+        }
+
+        [Fact]
+        public void SelfRegisteredCompany_RegistersItsNewConnectionOnTheServer_BeforeItIsSaved()
+        {
+            var company = new Mock<LANBEREL.Infrastructure.DAL.Entities.ICompany>();
+            company.Setup(c => c.CeoCertificateThumbprint).Returns("ab12");
+            company.Setup(c => c.InnString).Returns("7701234567");
+            company.Setup(c => c.Title).Returns("ООО Ромашка");
+            var created = new Mock<IConnection>();
+            created.SetupAllProperties();
+            _dal.Setup(d => d.Repositories.ConnectionRepository.CreateNew().Done()).Returns(created.Object);
+            var registry = new Mock<IAbonentRegService>();
+            registry.Setup(r => r.RegisterFsgsAbonentForOwner(It.Is<FsgsRegData>(d => d.Okpo == "87654321" && d.DepartmentCode == "045-001" && d.Inn == "7701234567")))
+                .Returns(new FsgsRegResult { IsSuccess = true, Email = "p1@example.org" });
+            var wcf = new Mock<IWcfFactory> { DefaultValue = DefaultValue.Mock };
+            wcf.Setup(f => f.CreateAbonentRegServiceProxy(It.IsAny<string>(), It.IsAny<int>(), "ab12", It.IsAny<string>(), false, CERepEntityType.FSGS))
+                .Returns(() => Client<AbonentRegServiceClient, IAbonentRegService>(registry));
+            var events = new EventAggregator();
+            SetModuleEditingCompanyActionEvent actions = null;
+            events.GetEvent<SetModuleEditingCompanyActionEvent>().Subscribe(e => actions = e);
+            var container = Start(s => s.Keep<IEventAggregator>(events), s => s.Keep(wcf.Object)).Container;
+            var importer = container.Resolve<IFsgsConnectionImporter>();
+            container.RegisterInstance(importer);
+            ((IFsgsConnectionImportActivity)importer.ImportActivity).FsgsParams.Add(
+                new FsgsConnectionParams { OKPO = "87654321", FSGSDepartment = Mock.Of<IDepartment>(d => d.RegNumber == "045-001") });
+            var edit = container.Resolve<IFsgsCompanySelfRegistrationViewModel>();
+
+            edit.Setup(new CompanyForEditLoadedEvent { Company = company.Object, IsImport = true });
+
+            Assert.True(actions.RegistrationAction());
+            Assert.Equal("p1@example.org", created.Object.Email);
+            actions.SaveAction();
+            Assert.True(edit.IsSuccessRegistration);
             _dal.Verify(d => d.Repositories.ConnectionRepository.Save(created.Object));
         }
 

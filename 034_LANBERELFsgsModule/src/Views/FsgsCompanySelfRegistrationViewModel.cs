@@ -73,8 +73,9 @@ namespace LANBEREL.Fsgs.Module.Views
         }
 
         /// <summary>
-        /// Registers each new or changed connection as a subscriber; the address the server gives
-        /// it must belong to no other connection. Null when no connection is needed.
+        /// Registers each new or changed connection as a subscriber, but for one imported with the
+        /// server's address; the address the server gives must belong to no other connection. Null
+        /// when no connection is needed.
         /// </summary>
         private bool? Register()
         {
@@ -86,6 +87,12 @@ namespace LANBEREL.Fsgs.Module.Views
             foreach (var adapter in modified)
             {
                 var connection = adapter.AdaptedItem;
+                if (adapter.IsEmptyCreated && !string.IsNullOrEmpty(connection.Email))
+                {
+                    // Imported from the server with its address: a subscriber already.
+                    adapter.ConnectionRegistered = true;
+                    continue;
+                }
                 connection.Company = _editableCompany;
                 connection.Email = null;
                 _activitiesSet.GetRegisterConnectionsActivity(new[] { connection }).Run(new ProgressReportBackground());
