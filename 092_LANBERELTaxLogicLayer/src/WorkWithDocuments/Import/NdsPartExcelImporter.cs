@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -17,6 +18,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
     /// goes to the place its spec names: "Name" an attribute of the row, "Name/" child elements
     /// (a cell may list several values separated by ';'), "Elem@Name" an attribute of a child
     /// element, "Elem@ИНН" and "Elem@КПП" the participant's СведЮЛ or СведИП by the INN length.
+    /// The book's totals are the sums of the rows' values that they total.
     /// </summary>
     internal abstract class NdsPartExcelImporter : INdsPartExcelImporter
     {
@@ -41,6 +43,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
 
         /// <summary>Назначение столбцов по порядку</summary>
         protected abstract string[] Columns { get; }
+
+        /// <summary>Итоги книги: атрибут строки и атрибут книги, в который идёт его сумма по строкам</summary>
+        protected abstract IDictionary<string, string> Totals { get; }
 
         public void Import(string fileName, Stream targetStream)
         {
@@ -73,10 +78,24 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
                     }
                 }
             }
+            WriteTotals(book);
 
             using (var writer = XmlWriter.Create(targetStream, new XmlWriterSettings { Encoding = Encoding.GetEncoding(1251), Indent = true, CloseOutput = false }))
                 document.Save(writer);
             targetStream.Position = 0;
+        }
+
+        /// <summary>
+        /// Each total is written when a row carries the value it sums.
+        /// </summary>
+        private void WriteTotals(XmlElement book)
+        {
+            foreach (var total in Totals)
+            {
+                var values = book.ChildNodes.OfType<XmlElement>().Select(r => r.GetAttribute(total.Key)).Where(v => v.Length > 0).ToList();
+                if (values.Any())
+                    book.SetAttribute(total.Value, values.Sum(v => decimal.Parse(v, NumberStyles.Number, CultureInfo.InvariantCulture)).ToString("0.00", CultureInfo.InvariantCulture));
+            }
         }
 
         private static string CellText(ExcelWorksheet sheet, int row, int column)

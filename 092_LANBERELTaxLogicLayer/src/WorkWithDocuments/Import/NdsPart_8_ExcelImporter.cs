@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using LANBEREL.Repository;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
@@ -18,6 +19,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
             "ОКВ", "СтоимПокупВ", "СумНДСВыч"
         };
 
+        private static readonly IDictionary<string, string> PurchaseBookTotals = new Dictionary<string, string>
+        {
+            { "СумНДСВыч", "СумНДСВсКПк" }
+        };
+
         public NdsPart_8_ExcelImporter(IProgressReport progress, string documentId, IFormInfo info, IVariableResources varRes)
             : base(progress, documentId, info, varRes)
         {
@@ -28,6 +34,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
         protected override string RowElement { get { return "КнПокСтр"; } }
 
         protected override string[] Columns { get { return PurchaseBookColumns; } }
+
+        protected override IDictionary<string, string> Totals { get { return PurchaseBookTotals; } }
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using LANBEREL.Repository;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
@@ -19,6 +20,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
             "СумНДССФ20", "СумНДССФ10", "СтоимПродОсв"
         };
 
+        private static readonly IDictionary<string, string> SalesBookTotals = new Dictionary<string, string>
+        {
+            { "СтоимПродСФ20", "СтПродБезНДС20" }, { "СтоимПродСФ10", "СтПродБезНДС10" }, { "СтоимПродСФ0", "СтПродБезНДС0" },
+            { "СумНДССФ20", "СумНДСВсКПр20" }, { "СумНДССФ10", "СумНДСВсКПр10" }, { "СтоимПродОсв", "СтПродОсвВсКПр" }
+        };
+
         public NdsPart_9_ExcelImporter_5_06(IProgressReport progress, string documentId, IFormInfo info, IVariableResources varRes)
             : base(progress, documentId, info, varRes)
         {
@@ -29,6 +36,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
         protected override string RowElement { get { return "КнПродСтр"; } }
 
         protected override string[] Columns { get { return SalesBookColumns; } }
+
+        protected override IDictionary<string, string> Totals { get { return SalesBookTotals; } }
     }
 
     /// <summary>
