@@ -30,7 +30,8 @@ namespace LANBEREL.Tax.Module.Views
 {
     /// <summary>
     /// Base of the tax navigation tree of one connection: node commands show the documents of the
-    /// connection (or of the chosen routes), the errors and the not processed messages.
+    /// connection (or of the chosen routes), its drafts and ready-to-send documents, the errors and
+    /// the not processed messages.
     /// </summary>
     public abstract class BaseTreeViewModel : WithCommandsViewModel
     {
@@ -80,9 +81,12 @@ namespace LANBEREL.Tax.Module.Views
 
             _nodeCommands[NavigationTreeNodes.Connection] = new DelegateCommand(ShowDocuments);
             _nodeCommands[NavigationTreeNodes.NotProcessedTN] = new DelegateCommand(ShowNotProcessed);
+            _nodeCommands[NavigationTreeNodes.DirtyDocuments] = new DelegateCommand(ShowDirtyDocuments);
+            _nodeCommands[NavigationTreeNodes.ReadyToSend] = new DelegateCommand(ShowReadyToSend);
             _commands["ShowErrors"] = new DelegateCommand(ShowErrors);
             _commands["SetViewed"] = new DelegateCommand<CounterType?>(c => { if (c.HasValue) { DecrementCounter(c.Value); SetupCounters(); } });
             _eventAggregatorBase.GetEvent<RecalcTreeCounters>().Subscribe(OnRecalcCounters, ThreadOption.UIThread);
+            _eventAggregatorBase.GetEvent<TaxTreeNodeSelectionEvent>().Subscribe(OnNodeChanged, ThreadOption.UIThread);
         }
 
         public ICompany Company => _connection?.Company;
@@ -148,6 +152,16 @@ namespace LANBEREL.Tax.Module.Views
                 SetupCounters();
         }
 
+        /// <summary>
+        /// A list that changed documents of this connection (drafts sent, documents viewed) has the
+        /// counters read again.
+        /// </summary>
+        private void OnNodeChanged(TaxTreeNodeSelectionArg arg)
+        {
+            if (_connection != null && arg.CompanyIdentifier == _connection.Identifier)
+                SetupCounters();
+        }
+
         protected string GetNavigationPath()
         {
             return _connection?.Company?.TitleWithComment;
@@ -166,6 +180,49 @@ namespace LANBEREL.Tax.Module.Views
             _eventAggregatorBase.GetEvent<TaxTreeViewStateChanged>().Publish(State);
             _eventAggregatorBase.GetEvent<NavigationTreeChangedFilter>()
                 .Publish(new TaxFilterChangedEventArg(query, _connection, _routes, GetNavigationPath(), IsNeedExtendedInfo));
+            SetSelected();
+        }
+
+        /// <summary>
+        /// The drafts of the connection (or of the chosen routes), handed to the drafts list
+        /// through its filter.
+        /// </summary>
+        private void ShowDirtyDocuments()
+        {
+            State = NavigationTreeNodes.DirtyDocuments;
+            var query = new TaxDocumentQueryParam
+            {
+                IsDirty = true,
+                RelatedConnectionsIdentifiers = new List<string> { _connection.Identifier.ToString() },
+                ByTaxRoutesIdentifiers = _routes?.Select(r => r.Identifier).ToArray()
+            };
+            _regionManager.RequestNavigate(RegionsNames.REPORTING_CONTENT_PANEL_REGION, ViewNames.TaxDirtyDocumentsView);
+            _regionManager.RequestNavigate(TaxRegionsNames.TAX_DIRTY_DOCUMENTS_FILTER_REGION, ViewNames.DirtyDocumentsListFilterView);
+            _eventAggregatorBase.GetEvent<TaxTreeViewStateChanged>().Publish(State);
+            _eventAggregatorBase.GetEvent<TaxDirtyTreeFilterChangedEvent>().Publish(new TaxDirtyFilterChangedArg(_connection, query));
+            SetSelected();
+        }
+
+        /// <summary>
+        /// The documents ready to send, as their counter counts them, handed to their list through
+        /// its filter.
+        /// </summary>
+        private void ShowReadyToSend()
+        {
+            State = NavigationTreeNodes.ReadyToSend;
+            var query = new TaxDocumentQueryParam
+            {
+                IsXmlQuery = false,
+                IsAcceptedLetter = false,
+                IsRequirement = false,
+                IsReadyToSend = true,
+                RelatedConnectionsIdentifiers = new List<string> { _connection.Identifier.ToString() },
+                ByTaxRoutesIdentifiers = _routes?.Select(r => r.Identifier).ToArray()
+            };
+            _regionManager.RequestNavigate(RegionsNames.REPORTING_CONTENT_PANEL_REGION, ViewNames.ReadyToSendDocumentsView);
+            _regionManager.RequestNavigate(TaxRegionsNames.TAX_READYTOSEND_DOCUMENTS_FILTER_REGION, ViewNames.ReadyToSendDocumentsFilterView);
+            _eventAggregatorBase.GetEvent<TaxTreeViewStateChanged>().Publish(State);
+            _eventAggregatorBase.GetEvent<ReadyToSendDocumentsTreeFilterChangedEvent>().Publish(new ReadyToSendDocumentsFilterChangedArg(_connection, query));
             SetSelected();
         }
 
