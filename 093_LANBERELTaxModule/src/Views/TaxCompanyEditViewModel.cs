@@ -24,6 +24,7 @@ using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Tax.FormInfrastructure.Talmetra;
 using LANBEREL.Tax.LogicLayer;
 using LANBEREL.Tax.LogicLayer.Activities;
+using LANBEREL.Tax.LogicLayer.Entities;
 using LANBEREL.Tax.LogicLayer.Procuration.Services;
 using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.Module.Views.Utility;
@@ -288,8 +289,9 @@ namespace LANBEREL.Tax.Module.Views
         #region Setup
 
         /// <summary>
-        /// Takes the company, loads its connection and routes, registers the observer and hands
-        /// saving, registration and validation to the company card.
+        /// Takes the company, loads its connection and routes (on import filled from the import
+        /// activity), registers the observer and hands saving, registration and validation to the
+        /// company card.
         /// </summary>
         public virtual void Setup(CompanyForEditLoadedEvent parameters)
         {
@@ -300,6 +302,11 @@ namespace LANBEREL.Tax.Module.Views
             AccountantCertificateBox = _certBoxFactory.CreateCertificateBox();
 
             SetEditableConnection();
+            var importActivity = parameters.IsImport ? _connectionImporter.ImportActivity as ITaxConnectionImportActivity : null;
+            if (importActivity != null)
+            {
+                SetParamsImport(importActivity.TaxConnectionParams);
+            }
 
             // The route list is bound to the view, so it is filled on the UI thread.
             _runInUI(() =>
@@ -346,6 +353,26 @@ namespace LANBEREL.Tax.Module.Views
             {
                 AccountantCertificateBox.CertificateThumbprint = _editableConnection.AccountantCertificateThumbprint;
             }
+        }
+
+        /// <summary>
+        /// Fills the connection with the parameters the company import got from the server (the
+        /// first route is the main one); an import that found none leaves the connection as loaded.
+        /// </summary>
+        protected void SetParamsImport(ZendatraConnectionParams connectionParams)
+        {
+            if (connectionParams == null || connectionParams.HasError)
+            {
+                return;
+            }
+            _editableConnection.Email = connectionParams.Email;
+            _editableConnection.Order693Guid = connectionParams.Order693Guid;
+            foreach (var route in connectionParams.Routes)
+            {
+                var isMain = !_editableConnection.Routes.Any(r => r.IsMain);
+                _editableConnection.AddRoute(route.Kpp, route.TaxCode).IsMain = isMain;
+            }
+            ConnectionIsNeeded = true;
         }
 
         protected virtual void GetObserver(PropertyChangeObserver changeObserver)
