@@ -18,9 +18,9 @@ namespace LANBEREL.Edo.DAL.Specifications
         {
             if (candidate.Type == DocumentExchangeType.CommercialInvoice)
             {
-                // Requires an Invoice transaction with direction In.
+                // Requires an Outgoing transaction with direction In.
                 return candidate.RelatedTransactions
-                    .Any(t => t.Type == TransactionType.Invoice &&
+                    .Any(t => t.Type == TransactionType.Outgoing &&
                               t.Direction == TransactionDirection.In);
             }
             return false;

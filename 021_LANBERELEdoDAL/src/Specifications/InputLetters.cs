@@ -8,7 +8,7 @@ using LANBEREL.Utility.Specifications;
 namespace LANBEREL.Edo.DAL.Specifications
 {
 	/// <summary>
-	/// Matches a letter exchange with at least one incoming Letter transaction.
+	/// Matches a letter exchange with at least one incoming SentNotification transaction.
 	/// </summary>
 	public class InputLetters : CompositeSpecification<IDocumentExchange>
 	{
@@ -20,7 +20,7 @@ namespace LANBEREL.Edo.DAL.Specifications
 		{
 			if(candidate.Type==DocumentExchangeType.Letter)
 			{
-				return candidate.RelatedTransactions.Any(t => t.Type==TransactionType.Letter && t.Direction==TransactionDirection.In);
+				return candidate.RelatedTransactions.Any(t => t.Type==TransactionType.SentNotification && t.Direction==TransactionDirection.In);
 			}
 			// Any exchange that is not a letter exchange is rejected, whatever its transactions.
 			return false;

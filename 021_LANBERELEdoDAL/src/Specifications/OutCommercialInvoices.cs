@@ -21,7 +21,7 @@ namespace LANBEREL.Edo.DAL.Specifications
                 // Uses the same transaction type as the input variant and differs only in
                 // requiring direction Out.
                 return candidate.RelatedTransactions
-                    .Any(t => t.Type == TransactionType.Invoice &&
+                    .Any(t => t.Type == TransactionType.Outgoing &&
                               t.Direction == TransactionDirection.Out);
             }
             return false;

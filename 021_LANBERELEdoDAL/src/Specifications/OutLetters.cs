@@ -8,7 +8,7 @@ using LANBEREL.Utility.Specifications;
 namespace LANBEREL.Edo.DAL.Specifications
 {
 	/// <summary>
-	/// Matches a letter exchange with at least one outgoing Letter transaction.
+	/// Matches a letter exchange with at least one outgoing SentNotification transaction.
 	/// </summary>
 	public class OutLetters : CompositeSpecification<IDocumentExchange>
 	{
@@ -19,7 +19,7 @@ namespace LANBEREL.Edo.DAL.Specifications
 		{
 			if(candidate.Type==DocumentExchangeType.Letter)
 			{
-				return candidate.RelatedTransactions.Any(t => t.Type==TransactionType.Letter && t.Direction==TransactionDirection.Out);
+				return candidate.RelatedTransactions.Any(t => t.Type==TransactionType.SentNotification && t.Direction==TransactionDirection.Out);
 			}
 			// Any exchange that is not a letter exchange is rejected, whatever its transactions.
 			return false;

@@ -120,9 +120,10 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
 	    protected override IQueryable<DocumentExchange> ExecuteQuery(EdoDataContext context, EdoExchangeQueryParam query)
         {
 	        IQueryable<DocumentExchange> queryResult = context.DocumentExchanges.AsQueryable();
-            byte invTranType = 1;
-            byte letterTranType = 11;
-            byte torgTranType = 38;
+            byte invTranType = 109;
+            byte outerInvTranType = 97;
+            byte letterTranType = 140;
+            byte torgTranType = 149;
 
 			// A null list skips this filter. An empty list is still passed to the contains
 			// expression, so its result depends on that helper.
@@ -149,16 +150,16 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
             //by direction
             if (query.Direction.HasValue)
             {
-                // An exchange matches the direction when any of its transactions of type 1, 11 or
-                // 38 has that direction; transactions of other types are ignored.
+                // An exchange matches the direction when any of its first transactions (types 109,
+                // 97, 140 or 149) has that direction; transactions of other types are ignored.
                 byte tranDirection = (byte)query.Direction.Value;
                 //inv
-                Expression<Func<DocumentExchange, bool>> invTran = e => e.Transactions.Any(t => t.Type == invTranType && t.Direction == tranDirection);
+                Expression<Func<DocumentExchange, bool>> invTran = e => e.Transactions.Any(t => (t.Type == invTranType || t.Type == outerInvTranType) && t.Direction == tranDirection);
                 //letter
                 Expression<Func<DocumentExchange, bool>> letterTran = e => e.Transactions.Any(t => t.Type == letterTranType && t.Direction == tranDirection);
                 //torg
                 Expression<Func<DocumentExchange, bool>> torgTran = e => e.Transactions.Any(t => t.Type == torgTranType && t.Direction == tranDirection);
-                // The three conditions are joined with Or, so a single matching transaction of any
+                // The conditions are joined with Or, so a single matching transaction of any
                 // of the three types is enough.
                 queryResult = queryResult.Where(invTran.Or(letterTran).Or(torgTran));
             }

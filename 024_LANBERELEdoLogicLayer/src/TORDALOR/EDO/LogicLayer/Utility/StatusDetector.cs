@@ -36,7 +36,7 @@ namespace TORDALOR.EDO.LogicLayer.Utility {
             // never reaches the invitation rules.
             var first = exchange.FirstTransaction;
             if (first.Type == TransactionType.Document) return GetDocumentStatus(exchange, first);
-            if (first.Type == TransactionType.Letter) return GetLetterStatus(exchange, first, attachStatus);
+            if (first.Type == TransactionType.SentNotification) return GetLetterStatus(exchange, first, attachStatus);
             if (exchange.Type == DocumentExchangeType.Invitation) return GetInvitationStatus(exchange);
             if (first.Type == TransactionType.UniversalDocument) return GetUniversalDocumentStatus(exchange, first);
 
