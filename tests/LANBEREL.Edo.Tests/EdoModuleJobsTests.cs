@@ -93,10 +93,10 @@ namespace LANBEREL.Edo.Tests
             var uow = new Mock<IEdoUoWService>();
             uow.Setup(u => u.GetScope()).Returns(new Mock<IUnitOfWorkScope>().Object);
             var activity = new Mock<IActivity>();
-            var activities = new Mock<IEdoActivitiesSet>();
+            var activities = new Mock<IEdoActivitiesSet> { DefaultValue = DefaultValue.Mock };
             activities.Setup(a => a.GetCreateGroupEchangeActivity(document.Object)).Returns(activity.Object);
             var viewModel = new SendMessageViewModel(new EventAggregator(), facade.Object, uow.Object, activities.Object,
-                new XmlSerializationService(new XmlSerializersFactory()))
+                new XmlSerializationService(new XmlSerializersFactory()), null)
             {
                 SelectedConnection = new Mock<IConnection>().Object,
                 LetterTheme = "Тема",

@@ -2,6 +2,7 @@ using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.ActivitiesSet;
 using LANBEREL.Edo.Module.Events;
+using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.FormInfrastructure;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
@@ -11,7 +12,7 @@ using Microsoft.Practices.Prism.Events;
 namespace LANBEREL.Edo.Module.Views
 {
     /// <summary>
-    /// Details of a draft document: it can be opened for editing or removed.
+    /// Details of a draft document: it can be opened for editing, sent after confirmation or removed.
     /// </summary>
     public class EdoDirtyDetailsViewModel : WithCommandsViewModel, IEdoDirtyDetailsViewModel
     {
@@ -30,6 +31,8 @@ namespace LANBEREL.Edo.Module.Views
             ConfirmDialog = new UserDialogRequest();
             _commands["Edit"] = new DelegateCommand(Edit, () => Document != null);
             _commands["Remove"] = new DelegateCommand(Remove, () => Document != null);
+            _commands["Send"] = new DelegateCommand(
+                () => ConfirmSendDialog.Raise(CommandInfo.GetInfo("utility:OKCommand", Send)), () => Document != null);
         }
 
         public IDocument Document
@@ -56,6 +59,22 @@ namespace LANBEREL.Edo.Module.Views
         private void Edit()
         {
             _eventAggregator.GetEvent<EdoShowDocumentEvent>().Publish(new ShowDocumentEventArgs { Document = Document, ViewMode = ViewMode.Edit });
+        }
+
+        /// <summary>
+        /// Creates the draft's exchange, then sends the connection's mail, as the drafts list does.
+        /// </summary>
+        private void Send()
+        {
+            try
+            {
+                _activitiesSet.GetCreateGroupEchangeActivity(Document).Run(new ProgressReportBackground());
+                _activitiesSet.GetMailActivityBy(Document.Connection, MailExchangeMode.Both, MailExchangeInitiator.User).Run(new ProgressReportBackground());
+            }
+            catch (System.Exception ex)
+            {
+                ErrorDialog.Raise(ex.Message);
+            }
         }
 
         private void Remove()

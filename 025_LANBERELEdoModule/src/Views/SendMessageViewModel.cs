@@ -5,6 +5,7 @@ using System.Linq;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.ActivitiesSet;
+using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.Module.Events;
 using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Edo.Repository.Services;
@@ -17,13 +18,14 @@ using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
+using Letter = global::Edo.Repository.Xml.Format.LETTER;
 
 namespace LANBEREL.Edo.Module.Views
 {
     /// <summary>
     /// Outgoing letter: the sender connection, the recipient, the theme, the text and the
-    /// attachments. A letter shown in view mode is read-only. Sending stores the letter and
-    /// creates its exchange; the mail activities send it later.
+    /// attachments. A letter shown in view mode is read-only; a draft opened for editing is the
+    /// letter that is sent. Sending stores the letter, creates its exchange and sends the mail.
     /// </summary>
     public class SendMessageViewModel : WithCommandsViewModel, ISendMessageViewModel
     {
@@ -31,6 +33,8 @@ namespace LANBEREL.Edo.Module.Views
         private readonly IEdoUoWService _uowService;
         private readonly IEdoActivitiesSet _activitiesSet;
         private readonly ISerializationService _serializationService;
+        private readonly IDocumentSummaryService _summaryService;
+        private IDocument _document;
         private IEnumerable<IConnection> _connections = new IConnection[0];
         private IConnection _selectedConnection;
         private IContractingParty _selectedContractingParty;
@@ -42,12 +46,13 @@ namespace LANBEREL.Edo.Module.Views
         private bool _isViewMode;
 
         public SendMessageViewModel(IEventAggregator eventAggregator, IEdoDalFacade dalFacade, IEdoUoWService uowService,
-            IEdoActivitiesSet activitiesSet, ISerializationService serializationService)
+            IEdoActivitiesSet activitiesSet, ISerializationService serializationService, IDocumentSummaryService summaryService)
         {
             _dalFacade = dalFacade;
             _uowService = uowService;
             _activitiesSet = activitiesSet;
             _serializationService = serializationService;
+            _summaryService = summaryService;
             Attachments = new ObservableCollection<IAttachmentAdapter>();
             UserRequest = new CanCloseUserDialogRequestt();
             DialogRequest = new CanCloseUserDialogRequestt();
@@ -67,6 +72,8 @@ namespace LANBEREL.Edo.Module.Views
                 () => !IsViewMode);
             _commands["Send"] = new DelegateCommand(() => Send(),
                 () => !IsViewMode && SelectedConnection != null && SelectedContractingParty != null);
+            _commands["AddAttachments"] = new DelegateCommand<string>(AddAttachments, p => !IsViewMode);
+            _commands["RemoveAttachment"] = new DelegateCommand<IAttachmentAdapter>(RemoveAttachment, a => !IsViewMode && a != null);
         }
 
         public ObservableCollection<IAttachmentAdapter> Attachments { get; private set; }
@@ -151,7 +158,7 @@ namespace LANBEREL.Edo.Module.Views
 
         public double TotalCost
         {
-            get { return 0d; }
+            get { return Attachments.OfType<AttachmentAdapter>().Sum(a => a.Cost); }
         }
 
         public int CountSchFact
@@ -175,37 +182,91 @@ namespace LANBEREL.Edo.Module.Views
         }
 
         /// <summary>
-        /// Stores the letter of the selected connection to the selected contracting party and
-        /// creates its exchange.
+        /// Stores the letter (the draft being edited, or a new one) of the selected connection to
+        /// the selected contracting party with its attachments, the ones to sign named in it, then
+        /// creates its exchange and sends the connection's mail, as the drafts list does.
         /// </summary>
         public IDocument Send()
         {
-            var letter = new global::Edo.Repository.Xml.Format.LETTER.Файл
+            var toSign = Attachments.Where(a => a.NeedSignature && a.CanRequestSignature)
+                .Select(a => new Letter.СвТребОтвПодпТипНаПодпись { Имя = a.Name }).ToList();
+            var letter = new Letter.Файл
             {
-                Документ = new global::Edo.Repository.Xml.Format.LETTER.ФайлДокумент
+                Документ = new Letter.ФайлДокумент
                 {
-                    СвПисьм = new global::Edo.Repository.Xml.Format.LETTER.ФайлДокументСвПисьм
+                    СвПисьм = new Letter.ФайлДокументСвПисьм
                     {
                         ТемаПисьма = LetterTheme,
-                        ТекстПисьма = LetterBody
+                        ТекстПисьма = LetterBody,
+                        СвТребОтвПодп = toSign.Any() ? new Letter.СвТребОтвПодпТип { НаПодпись = toSign } : null
                     }
                 }
             };
-            IDocument document;
+            IDocument document = Draft();
             using (var scope = _uowService.GetScope())
             {
-                document = _dalFacade.Repositories.DocumentRepository.CreateNew()
-                    .Configure(LetterTheme ?? string.Empty, string.Empty, LetterTheme, DateTime.UtcNow, DocumentType.Letter, true)
-                    .AssociateWithConnection(SelectedConnection)
-                    .AssociateWithContractingParty(SelectedContractingParty)
-                    .Done();
+                document.Name = LetterTheme ?? string.Empty;
+                document.Description = LetterTheme;
+                document.Connection = SelectedConnection;
+                document.AssociateContractingParty = SelectedContractingParty;
+                foreach (var attachment in Attachments.Select(a => a.Attachment))
+                {
+                    attachment.ConnectionIdentifier = SelectedConnection.Identifier;
+                    attachment.ContractorIdentifier = SelectedContractingParty.Identifier;
+                }
+                document.Content.SetLength(0);
                 document.Content.WriteData(_serializationService.Serialize(letter, Encodings.Windows1251).ReadAllBytes());
                 _dalFacade.Repositories.DocumentRepository.Save(document);
                 scope.Commit();
             }
             _activitiesSet.GetCreateGroupEchangeActivity(document).Run(new ProgressReportBackground());
+            _activitiesSet.GetMailActivityBy(document.Connection, MailExchangeMode.Both, MailExchangeInitiator.User).Run(new ProgressReportBackground());
             IsViewMode = true;
             return document;
+        }
+
+        /// <summary>
+        /// The letter being composed: the draft opened, or a new one made on first need.
+        /// </summary>
+        private IDocument Draft()
+        {
+            return _document ?? (_document = _dalFacade.Repositories.DocumentRepository.CreateNew()
+                .Configure(LetterTheme ?? string.Empty, string.Empty, LetterTheme, DateTime.UtcNow, DocumentType.Letter, true)
+                .AssociateWithConnection(SelectedConnection)
+                .AssociateWithContractingParty(SelectedContractingParty)
+                .Done());
+        }
+
+        /// <summary>
+        /// Attaches each file of the folder through the import activity, typed as the summary
+        /// service types an attachment (a file it doesn't know stays a plain attachment).
+        /// </summary>
+        private void AddAttachments(string folder)
+        {
+            _activitiesSet.GetImportDocumentsActivity((stream, name) =>
+            {
+                var attachment = Draft().AddAttachment(name, name, string.Empty, DateTime.UtcNow, true);
+                attachment.Content.WriteData(stream.ReadAllBytes());
+                var type = _summaryService.GetAttachmentType(attachment);
+                if (type != DocumentType.Unknown)
+                    attachment.Type = type;
+                Attachments.Add(new AttachmentAdapter(attachment, false));
+            }, folder).Run(new ProgressReportBackground());
+            RaiseAttachmentsChanged();
+        }
+
+        private void RemoveAttachment(IAttachmentAdapter adapter)
+        {
+            Draft().DeleteAttachment(adapter.Attachment);
+            Attachments.Remove(adapter);
+            RaiseAttachmentsChanged();
+        }
+
+        private void RaiseAttachmentsChanged()
+        {
+            RaisePropertyChanged("CountAttach");
+            RaisePropertyChanged("CountSchFact");
+            RaisePropertyChanged("TotalCost");
         }
 
         private void LoadConnections()
@@ -223,20 +284,30 @@ namespace LANBEREL.Edo.Module.Views
             LoadConnections();
             IsViewMode = arg.ViewMode == ViewMode.View;
             Attachments.Clear();
-            var document = arg.Document;
+            var document = _document = arg.Document;
             if (document == null)
             {
                 LetterTheme = null;
                 LetterBody = null;
                 SelectedContractingParty = null;
                 SelectedConnection = Connections.FirstOrDefault();
+                RaiseAttachmentsChanged();
                 return;
             }
+            using (_uowService.GetReadonlyScope())
+                document = _document = _dalFacade.Repositories.DocumentRepository.Reload(document,
+                    _dalFacade.Includes.DocumentIncludesSet.IncludeContent.With(_dalFacade.Includes.DocumentIncludesSet.LoadAttachments));
             SelectedConnection = Connections.FirstOrDefault(c => c.Identifier == document.Connection?.Identifier) ?? document.Connection;
             SelectedContractingParty = document.AssociateContractingParty;
-            LetterTheme = document.Description;
-            RaisePropertyChanged("CountAttach");
-            RaisePropertyChanged("CountSchFact");
+            // The letter's own text, and the attachments it asked to sign.
+            document.Content.Position = 0;
+            var letter = document.Type != DocumentType.Letter || document.Content.Length == 0 ? null : _serializationService.Deserialize<Letter.Файл>(document.Content)?.Документ?.СвПисьм;
+            var toSign = letter?.СвТребОтвПодп?.НаПодпись ?? new List<Letter.СвТребОтвПодпТипНаПодпись>();
+            LetterTheme = letter?.ТемаПисьма ?? document.Description;
+            LetterBody = letter?.ТекстПисьма;
+            foreach (var attachment in document.Attachments)
+                Attachments.Add(new AttachmentAdapter(attachment, toSign.Any(s => s.Имя == attachment.Name)));
+            RaiseAttachmentsChanged();
         }
 
         public bool IsNavigationTarget(NavigationContext navigationContext)
