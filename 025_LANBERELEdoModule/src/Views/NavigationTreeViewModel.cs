@@ -1,23 +1,32 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.Infrastructure.Interface.Entities;
+using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Utility.MVVM;
+using LANBEREL.Utility.Specifications;
 using Microsoft.Practices.Prism.Commands;
+using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 
 namespace LANBEREL.Edo.Module.Views
 {
     /// <summary>
-    /// Companies of the EDO navigation tree, filtered by name or INN and by the archive flag.
+    /// Companies of the EDO navigation tree: those the current user has rights to, filtered by name,
+    /// short name, INN or OGRN, the archive flag, an expiring certificate, not received messages
+    /// and not viewed documents, as the main navigation tree filters them.
     /// </summary>
     public class NavigationTreeViewModel : WithCommandsViewModel, INavigationTreeViewModel
     {
         private readonly IInfrastructureUoWService _uowService;
         private readonly IInfrastructureDalFacade _dalFacade;
+        private readonly IApplicationState _appState;
+        private readonly IEventAggregator _eventAggregator;
         private string _filterText;
         private bool _onlyWithNotViewed;
         private bool _onlyWithNotReceivedMessages;
@@ -25,10 +34,13 @@ namespace LANBEREL.Edo.Module.Views
         private bool _isShowArchive;
         private ICompany _selectedCompany;
 
-        public NavigationTreeViewModel(IInfrastructureUoWService uowService, IInfrastructureDalFacade dalFacade)
+        public NavigationTreeViewModel(IInfrastructureUoWService uowService, IInfrastructureDalFacade dalFacade,
+            IApplicationState appState, IEventAggregator eventAggregator)
         {
             _uowService = uowService;
             _dalFacade = dalFacade;
+            _appState = appState;
+            _eventAggregator = eventAggregator;
             Companies = new ObservableCollection<ICompany>();
             _commands["Refresh"] = new DelegateCommand(LoadCompanies);
         }
@@ -50,19 +62,19 @@ namespace LANBEREL.Edo.Module.Views
         public bool OnlyWithNotViewed
         {
             get { return _onlyWithNotViewed; }
-            set { _onlyWithNotViewed = value; RaisePropertyChanged("OnlyWithNotViewed"); }
+            set { _onlyWithNotViewed = value; RaisePropertyChanged("OnlyWithNotViewed"); LoadCompanies(); }
         }
 
         public bool OnlyWithNotReceivedMessages
         {
             get { return _onlyWithNotReceivedMessages; }
-            set { _onlyWithNotReceivedMessages = value; RaisePropertyChanged("OnlyWithNotReceivedMessages"); }
+            set { _onlyWithNotReceivedMessages = value; RaisePropertyChanged("OnlyWithNotReceivedMessages"); LoadCompanies(); }
         }
 
         public bool OnlyWithExpiringCert
         {
             get { return _onlyWithExpiringCert; }
-            set { _onlyWithExpiringCert = value; RaisePropertyChanged("OnlyWithExpiringCert"); }
+            set { _onlyWithExpiringCert = value; RaisePropertyChanged("OnlyWithExpiringCert"); LoadCompanies(); }
         }
 
         public bool IsShowArchive
@@ -78,21 +90,34 @@ namespace LANBEREL.Edo.Module.Views
 
         private void LoadCompanies()
         {
-            ICompany[] companies;
-            using (_uowService.GetReadonlyScope())
+            var specifications = _dalFacade.Specifications.CompaniesSpecifications;
+            var query = specifications.AllAvailableCompanies;
+            if (!string.IsNullOrEmpty(FilterText))
+                query = query.And(specifications.AvailableByName(FilterText)
+                    .Or(specifications.AvailableByShortName(FilterText))
+                    .Or(specifications.AvailableByInn(FilterText))
+                    .Or(specifications.AvailableByOgrn(FilterText)));
+            if (!IsShowArchive)
+                query = query.And(specifications.IsNotArchiveAvailable);
+            if (OnlyWithExpiringCert)
+                query = query.And(specifications.AvailableWithExpiringCert);
+            var companies = _appState.CompaniesAvailableForCurrentUser.Where(c => query.IsSatisfiedBy(c));
+            if (OnlyWithNotReceivedMessages)
             {
-                companies = _dalFacade.Repositories.CompaniesRepository
-                    .Query(new CompanyQueryParam { IsArchive = IsShowArchive ? (bool?)null : false })
-                    .ToArray();
+                var notReceived = new CompaniesWithNotReceivedMessagesRequestEventArg();
+                _eventAggregator.GetEvent<CompaniesWithNotReceivedMessagesRequestEvent>().Publish(notReceived);
+                companies = companies.Where(c => notReceived.CompaniesIdentifiers.Contains(c.Identifier));
             }
-            var filter = FilterText;
+            if (OnlyWithNotViewed)
+            {
+                List<string> notViewed;
+                using (_uowService.GetReadonlyScope())
+                    notViewed = _dalFacade.Repositories.ReportingInfoRepository.GetCompaniesWithNotViewed();
+                companies = companies.Where(c => notViewed.Contains(c.Identifier.ToString()));
+            }
             Companies.Clear();
-            foreach (var company in companies.Where(c => string.IsNullOrEmpty(filter)
-                                                         || (c.CompanyFullName ?? string.Empty).IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0
-                                                         || (c.InnString ?? string.Empty).Contains(filter)))
-            {
+            foreach (var company in companies.ToArray())
                 Companies.Add(company);
-            }
         }
 
         public bool IsNavigationTarget(NavigationContext navigationContext)
