@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Windows.Controls;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.Infrastructure.DAL.Entities;
@@ -18,6 +19,33 @@ namespace FinancialAnalysis.Module.Views
         {
             InitializeComponent();
             SetupTree(treeConFactory);
+            FillTree(viewModel);
+        }
+
+        /// <summary>
+        /// The tree has no items source: it is refilled from the view model's companies whenever
+        /// the list changes or is replaced (the view model swaps it on a reload).
+        /// </summary>
+        void FillTree(ICompaniesTreeViewModel viewModel)
+        {
+            var companies = viewModel.Companies;
+            NotifyCollectionChangedEventHandler refill = (s, e) =>
+            {
+                CompanyTree.Clear();
+                foreach (var company in viewModel.Companies)
+                    CompanyTree.AddCompany(company);
+            };
+            companies.CollectionChanged += refill;
+            viewModel.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName != "Companies")
+                    return;
+                companies.CollectionChanged -= refill;
+                companies = viewModel.Companies;
+                companies.CollectionChanged += refill;
+                refill(companies, null);
+            };
+            refill(companies, null);
         }
 
         /// <summary>
