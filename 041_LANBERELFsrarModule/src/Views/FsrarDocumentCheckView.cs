@@ -5,11 +5,12 @@ namespace LANBEREL.Fsrar.Module.Views
     /// <summary>
     /// Представление результатов проверки документа, встраиваемое в панель.
     /// </summary>
-    public class FsrarDocumentCheckView : BaseView<IFsrarDocumentCheckViewModel>
+    public partial class FsrarDocumentCheckView : BaseView<IFsrarDocumentCheckViewModel>
     {
         public FsrarDocumentCheckView(IFsrarDocumentCheckViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

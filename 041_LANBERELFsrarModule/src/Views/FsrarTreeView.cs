@@ -8,11 +8,12 @@ namespace LANBEREL.Fsrar.Module.Views
     /// <summary>
     /// Представление узла дерева навигации ФСРАР для одной компании.
     /// </summary>
-    internal class FsrarTreeView : BaseView<IFsrarTreeViewModel>, IConnectionTree
+    internal partial class FsrarTreeView : BaseView<IFsrarTreeViewModel>, IConnectionTree
     {
         public FsrarTreeView(IFsrarTreeViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
 
         public ICompany Company { get { return ViewModel.Company; } }
