@@ -8,11 +8,12 @@ namespace LANBEREL.CalviNia.Module.Views
     /// <summary>
     /// Представление узла дерева навигации Роструда для одной компании.
     /// </summary>
-    public class CalviNiaTreeView : BaseView<ICalviNiaTreeViewModel>, IConnectionTree
+    public partial class CalviNiaTreeView : BaseView<ICalviNiaTreeViewModel>, IConnectionTree
     {
         public CalviNiaTreeView(ICalviNiaTreeViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
 
         public ICompany Company { get { return ViewModel.Company; } }
