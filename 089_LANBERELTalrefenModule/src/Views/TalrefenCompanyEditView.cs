@@ -5,11 +5,12 @@ namespace LANBEREL.Talrefen.Module.Views
   /// <summary>
   /// Представление настроек РПН в карточке компании.
   /// </summary>
-  internal class TalrefenCompanyEditView : BaseView<ITalrefenCompanyEditViewModel>
+  internal partial class TalrefenCompanyEditView : BaseView<ITalrefenCompanyEditViewModel>
   {
     public TalrefenCompanyEditView(ITalrefenCompanyEditViewModel viewModel)
     : base(viewModel)
     {
+      InitializeComponent();
     }
   }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Talrefen.Module.Views
   /// <summary>
   /// Представление детализации документа РПН.
   /// </summary>
-  internal class TalrefenDocumentDetailsView : BaseView<ITalrefenDocumentDetailsViewModel>
+  internal partial class TalrefenDocumentDetailsView : BaseView<ITalrefenDocumentDetailsViewModel>
   {
     public TalrefenDocumentDetailsView(ITalrefenDocumentDetailsViewModel viewModel)
     : base(viewModel)
     {
+      InitializeComponent();
     }
   }
 }

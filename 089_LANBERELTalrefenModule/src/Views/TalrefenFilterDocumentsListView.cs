@@ -5,11 +5,12 @@ namespace LANBEREL.Talrefen.Module.Views
   /// <summary>
   /// Представление фильтра списка документов РПН.
   /// </summary>
-  internal class TalrefenFilterDocumentsListView : BaseView<ITalrefenFilterDocumentsListViewModel>
+  internal partial class TalrefenFilterDocumentsListView : BaseView<ITalrefenFilterDocumentsListViewModel>
   {
     public TalrefenFilterDocumentsListView(ITalrefenFilterDocumentsListViewModel viewModel)
     : base(viewModel)
     {
+      InitializeComponent();
     }
   }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Talrefen.Module.Views
   /// <summary>
   /// Представление параметров создания документа РПН.
   /// </summary>
-  internal class TalrefenReportCreationParamsView : BaseView<ITalrefenReportCreationParamsViewModel>
+  internal partial class TalrefenReportCreationParamsView : BaseView<ITalrefenReportCreationParamsViewModel>
   {
     public TalrefenReportCreationParamsView(ITalrefenReportCreationParamsViewModel viewModel)
     : base(viewModel)
     {
+      InitializeComponent();
     }
   }
 }

@@ -8,11 +8,12 @@ namespace LANBEREL.Talrefen.Module.Views
   /// <summary>
   /// Представление узла дерева навигации РПН для одной компании.
   /// </summary>
-  public class TalrefenTreeView : BaseView<ITalrefenTreeViewModel>, IConnectionTree
+  public partial class TalrefenTreeView : BaseView<ITalrefenTreeViewModel>, IConnectionTree
   {
     public TalrefenTreeView(ITalrefenTreeViewModel viewModel)
     : base(viewModel)
     {
+      InitializeComponent();
     }
 
     public ICompany Company { get { return ViewModel.Company; } }
