@@ -31,6 +31,7 @@ namespace LANBEREL.Shell.Tests
         private readonly List<Part> _parts = new List<Part>();
         private readonly Dictionary<string, TypeDefinition> _types = new Dictionary<string, TypeDefinition>();
         private readonly Dictionary<string, List<Tuple<string, string>>> _consts = new Dictionary<string, List<Tuple<string, string>>>();
+        private readonly Dictionary<string, string> _aliases = new Dictionary<string, string>();
         private readonly Dictionary<string, List<TypeDefinition>> _implementations = new Dictionary<string, List<TypeDefinition>>();
 
         private class Part
@@ -94,6 +95,9 @@ namespace LANBEREL.Shell.Tests
                     var text = File.ReadAllText(file);
                     foreach (Match m in Regex.Matches(text, @"static\s+(?:readonly\s+)?string\s+(\w+)\s*=\s*""([^""]*)""\s*;"))
                         AddConst(OwnerAt(text, m.Index), m.Groups[1].Value, part.Assembly, m.Groups[2].Value);
+                    // A class named through a using alias (using EdoViewNames = ...Constants.ViewNames;).
+                    foreach (Match m in Regex.Matches(text, @"^\s*using\s+(\w+)\s*=\s*[\w.]*?(\w+)\s*;", RegexOptions.Multiline))
+                        _aliases[m.Groups[1].Value] = m.Groups[2].Value;
                 }
         }
 
@@ -220,7 +224,9 @@ namespace LANBEREL.Shell.Tests
             if (!Regex.IsMatch(e, @"^[\w.]+$") || char.IsDigit(e[0]))
                 return null;
             var names = e.Split('.');
-            var key = names.Length == 1 ? owner + "." + names[0] : names[names.Length - 2] + "." + names[names.Length - 1];
+            string alias;
+            var holder = names.Length == 1 ? owner : names[names.Length - 2];
+            var key = (_aliases.TryGetValue(holder, out alias) ? alias : holder) + "." + names[names.Length - 1];
             List<Tuple<string, string>> found;
             if (!_consts.TryGetValue(key, out found))
                 return null;
