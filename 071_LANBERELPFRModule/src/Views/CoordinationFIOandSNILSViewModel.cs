@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.Prism.Commands;
+using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
+using LANBEREL.Pfr.DAL.Entities;
+using LANBEREL.Pfr.Module.Events;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 
@@ -15,8 +18,9 @@ namespace LANBEREL.Pfr.Module.Views
     /// </summary>
     public class CoordinationFIOandSNILSViewModel : WithCommandsViewModel, ICoordinationFIOandSNILSViewModel
     {
-        public CoordinationFIOandSNILSViewModel()
+        public CoordinationFIOandSNILSViewModel(IEventAggregator eventAggregator)
         {
+            eventAggregator.GetEvent<PfrRequestSelectedConnectionChangedEvent>().Subscribe(OnConnectionChanged);
             ErrorDialog = new UserDialogRequest();
             DialogRequest = new CanCloseUserDialogRequestt();
             Exceptions = new List<Exception>();
@@ -25,6 +29,11 @@ namespace LANBEREL.Pfr.Module.Views
             _commands["DeleteCommand"] = new DelegateCommand<IFioAndSnils>(item => FioAndSnilsList.Remove(item));
             _commands["CheckCommand"] = new DelegateCommand(() => Validate());
         }
+
+        /// <summary>
+        /// The connection chosen on the request screen, which the request is made for.
+        /// </summary>
+        public IConnection Connection { get; private set; }
 
         public UserDialogRequest ErrorDialog { get; set; }
 
@@ -60,6 +69,11 @@ namespace LANBEREL.Pfr.Module.Views
                 isValid &= results.IsValid;
             }
             return isValid;
+        }
+
+        private void OnConnectionChanged(IConnection connection)
+        {
+            Connection = connection;
         }
 
         public bool IsNavigationTarget(NavigationContext navigationContext)

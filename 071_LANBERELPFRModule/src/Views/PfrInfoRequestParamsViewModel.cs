@@ -198,17 +198,18 @@ namespace LANBEREL.Pfr.Module.Views
 					case ExchangeType.IncomingRequestVR_DP:
 					case ExchangeType.IncomingRequestVR_OKBUL:
 						break;
-					case ExchangeType.OutgoingRequestVR_DP:
+					case ExchangeType.PaymentsClarification:
 						_regionManager.RequestNavigate("pfr:PfrInfoRequestParamsRegion", ViewNames.PfrSendDetailsView);
-						_eventAggregator.GetEvent<SelectedRequestTypeEvent>().Publish(RequestType.VR);
+						_eventAggregator.GetEvent<SelectedRequestTypeEvent>().Publish(RequestType.PfrClarification);
 						break;
-					case ExchangeType.OutgoingRequestSNILS_FIOs:
+					case ExchangeType.CoordinationFIOandSNILS:
 						_regionManager.RequestNavigate("pfr:PfrInfoRequestParamsRegion", ViewNames.CoordinationFIOandSNILSView);
 						_eventAggregator.GetEvent<SelectedRequestTypeEvent>().Publish(RequestType.PfrFIOandSnils);
 						break;
-					case ExchangeType.OutgoingRequestVR_JuridicalPerson:
-						// The command is registered only for this type; the other outgoing types
-						// navigate the params region to their own entry view instead.
+					case ExchangeType.PreRetirementRequest:
+						// The command is registered here for this type; the other outgoing types
+						// navigate the params region to their own entry view instead (the payments
+						// query's view registers its own).
 						_globalCommands.RegisterCommand("inf:SendVerificationRequestCommand", new DelegateCommand(CreatePreRetirementRequest), false);
 						_eventAggregator.GetEvent<SelectedRequestTypeEvent>().Publish(RequestType.PfrPreRetirement);
 						break;

@@ -36,6 +36,8 @@ namespace LANBEREL.Pfr.LogicLayer.DocumentExchange.Configuration
                 case ExchangeType.Query:
                 case ExchangeType.InformationRequest:
                 case ExchangeType.PreRetirementRequest:
+                case ExchangeType.PaymentsClarification:
+                case ExchangeType.CoordinationFIOandSNILS:
                     chain.Add(new TransactionInfo(TransactionType.Request, false));
                     chain.Add(new TransactionInfo(TransactionType.RequestConfirm, true));
                     chain.Add(new TransactionInfo(TransactionType.Response, true));
