@@ -154,6 +154,10 @@ namespace LANBEREL.Admin.Module
             _container.RegisterType<IFsgsDalFacade, FsgsDalFacade>(new ContainerControlledLifetimeManager());
             _container.RegisterType<IFsgsUoWFactory, FsgsUoWFactory>();
             _container.RegisterType<IFsgsUoWService, FsgsUoWService>(new ContainerControlledLifetimeManager());
+            // each DAL's move of document contents between the database and the file store
+            _container.RegisterType<ITaxContentStoreMigration, TaxContentStoreMigration>();
+            _container.RegisterType<IPfrContentStoreMigration, PfrContentStoreMigration>();
+            _container.RegisterType<IFsgsContentStoreMigration, FsgsContentStoreMigration>();
 
             // admin logic services
             _container.RegisterType<IAdminActivitiesSet, AdminActivitiesSet>(new ContainerControlledLifetimeManager());

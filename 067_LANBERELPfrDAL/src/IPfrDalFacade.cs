@@ -9,6 +9,11 @@ namespace LANBEREL.Pfr.DAL
   public interface IPfrDalFacade
   {
     IRepositorySet Repositories { get; }
+
+    /// <summary>
+    /// Набор репозиториев, хранящий содержимое в файлах (useFileStore) или в базе данных.
+    /// </summary>
+    IRepositorySet GetRepositories(bool useFileStore);
     IIncludesSets Includes { get; }
   }
 }

@@ -38,6 +38,11 @@ namespace LANBEREL.Pfr.DAL.Implementation
             get { return new RepositorySet(_settingsSvc, _appState); }
         }
 
+        public IRepositorySet GetRepositories(bool useFileStore)
+        {
+            return new RepositorySet(_settingsSvc, _appState, useFileStore);
+        }
+
         /// <summary>
         /// Возвращает набор объектов для выполнения предварительных инклюдов.
         /// </summary>

@@ -11,6 +11,11 @@ namespace LANBEREL.Tax.DAL
     {
         IRepositorySet Repositories { get; }
 
+        /// <summary>
+        /// Набор репозиториев, хранящий содержимое в файлах (useFileStore) или в базе данных.
+        /// </summary>
+        IRepositorySet GetRepositories(bool useFileStore);
+
         IIncludesSets Includes { get; }
     }
 }

@@ -32,6 +32,11 @@ namespace LANBEREL.Tax.DAL.Implementation
             get { return new RepositorySet(_variableResources, _settingsService, _appState, _logger); }
         }
 
+        public IRepositorySet GetRepositories(bool useFileStore)
+        {
+            return new RepositorySet(_variableResources, _settingsService, _appState, _logger, useFileStore);
+        }
+
         public IIncludesSets Includes
         {
             // Each read also returns a new IncludesSets.

@@ -21,10 +21,10 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories {
         private IApplicationSettingsService _settingsSvc;
         private readonly IApplicationDataState _appState;
 
-        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState) {
+        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null) {
             // The store mode is read once here, so a later change to "inf:UseFileStore" only takes
             // effect for a new RepositorySet.
-            _useFileStore = settingsSvc.GetSetting<bool>("inf:UseFileStore");
+            _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
             _settingsSvc = settingsSvc;
             _appState = appState;
         }

@@ -36,13 +36,13 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
         #region Constructor
 
         public RepositorySet(IVariableResources variableResources, IApplicationSettingsService settingsSvc,
-            IApplicationDataState appState, ILoggerFacade logger)
+            IApplicationDataState appState, ILoggerFacade logger, bool? useFileStore = null)
         {
             _variableResources = variableResources;
             _settingsSvc = settingsSvc;
             // The store choice is read once here, so a later change to "inf:UseFileStore" only
             // takes effect for sets built after it.
-            _useFileStore = settingsSvc.GetSetting<bool>("inf:UseFileStore");
+            _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
             _appState = appState;
             _logger = logger;
         }

@@ -1,23 +1,47 @@
 using System;
 using LANBEREL.Admin.LogicLayer.Services;
+using LANBEREL.Infrastructure.DAL;
+using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.Fsgs.DAL.Facade;
+using LANBEREL.Pfr.DAL;
 using LANBEREL.Repository.ProgressReport;
+using LANBEREL.Tax.DAL.Services;
 
 namespace LANBEREL.Admin.Transfer.Services
 {
     /// <summary>
-    /// Перенос данных между базами и хранилищами. Схемы модулей, которые он переносит, в этой
-    /// сборке не описаны, поэтому перенос отказывает, ничего не меняя.
+    /// Перенос данных между базами и хранилищами.
     /// </summary>
     public class TransferService : ITransferService
     {
+        private readonly IApplicationSettingsService _settings;
+        private readonly IContentStoreMigration[] _migrations;
+
+        public TransferService(IApplicationSettingsService settings, ITaxContentStoreMigration taxMigration,
+            IPfrContentStoreMigration pfrMigration, IFsgsContentStoreMigration fsgsMigration)
+        {
+            _settings = settings;
+            _migrations = new IContentStoreMigration[] { taxMigration, pfrMigration, fsgsMigration };
+        }
+
         public void ImportDataFromDb(string connectionString, string storageFolderPath, IProgressReport progress)
         {
             throw new NotSupportedException("Импорт организаций из другой базы данных недоступен");
         }
 
+        /// <summary>
+        /// Переносит содержимое каждого модуля в другое хранилище и лишь затем переключает
+        /// inf:UseFileStore; ошибка модуля прерывает перенос, и настройка остается прежней
+        /// (перенесенное уже модулями остается и в прежнем хранилище).
+        /// </summary>
         public void MigrateToAnotherStorage(IProgressReport progress)
         {
-            throw new NotSupportedException("Перенос содержимого документов в другое хранилище недоступен");
+            var toFileStore = !_settings.GetSetting<bool>(SettingsNames.UseFileStore);
+            progress.ReportProgress(toFileStore ? "Перенос содержимого в файловое хранилище" : "Перенос содержимого в базу данных");
+            foreach (var migration in _migrations)
+                migration.MoveContent(toFileStore, progress);
+            _settings.SaveSetting(SettingsNames.UseFileStore, toFileStore);
+            progress.ReportProgress("Перенос завершен");
         }
     }
 }

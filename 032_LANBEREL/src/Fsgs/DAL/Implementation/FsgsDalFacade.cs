@@ -25,6 +25,11 @@ namespace LANBEREL.Fsgs.DAL.Implementation
             get { return new RepositorySet(_settingsSvc, _appState); }
         }
 
+        public LANBEREL.Fsgs.DAL.Repositories.IRepositorySet GetRepositories(bool useFileStore)
+        {
+            return new RepositorySet(_settingsSvc, _appState, useFileStore);
+        }
+
         public LANBEREL.Fsgs.DAL.Includes.IIncludesSets Includes
         {
             // A new includes set is also built on every read.

@@ -10,6 +10,11 @@ namespace LANBEREL.Fsgs.DAL.Facade
     public interface IFsgsDalFacade
     {
         IRepositorySet Repositories { get; }
+
+        /// <summary>
+        /// Набор репозиториев, хранящий содержимое в файлах (useFileStore) или в базе данных.
+        /// </summary>
+        IRepositorySet GetRepositories(bool useFileStore);
         IIncludesSets Includes { get; }
     }
 }

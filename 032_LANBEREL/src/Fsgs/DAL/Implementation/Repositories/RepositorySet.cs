@@ -32,11 +32,11 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
 
         #region Constructors
 
-        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState)
+        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null)
         {
             // The storage mode is read once, here. A later change to the setting has no effect on
             // this instance.
-            _useFileStore = settingsSvc.GetSetting<bool>("inf:UseFileStore");
+            _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
             _settingsSvc = settingsSvc;
             _appState = appState;
         }
