@@ -11,7 +11,8 @@ namespace LANBEREL.Tax.DAL.Implementation
     /// <summary>
     /// Переносит содержимое документов (с доверенностями и подписями), сообщений, транзакций и
     /// отчетов ИОН между базой данных и файлами: каждую запись читает через набор репозиториев
-    /// текущего хранилища и сохраняет через набор другого, все в одной единице работы.
+    /// текущего хранилища и сохраняет через набор другого, все в одной единице работы. Документы без
+    /// маршрута не переносятся: файловое хранилище раскладывает документы по организации маршрута.
     /// </summary>
     public class TaxContentStoreMigration : ITaxContentStoreMigration
     {
@@ -31,7 +32,7 @@ namespace LANBEREL.Tax.DAL.Implementation
             {
                 var from = _dalFacade.GetRepositories(!toFileStore);
                 var to = _dalFacade.GetRepositories(toFileStore);
-                Move("Документы", from.DocumentRepository.Query(new TaxDocumentQueryParam()), d =>
+                Move("Документы", from.DocumentRepository.Query(new TaxDocumentQueryParam { WithRoute = true }), d =>
                 {
                     Load(d);
                     Load(d.ProcurationContent);
