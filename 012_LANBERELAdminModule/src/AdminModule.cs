@@ -16,6 +16,15 @@ using LANBEREL.Fsgs.DAL;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsgs.DAL.Implementation;
 using LANBEREL.Fsgs.LogicLayer.Services;
+using LANBEREL.Fsrar.DAL;
+using LANBEREL.Fsrar.DAL.Implementation;
+using LANBEREL.Fsrar.DAL.Implementation.UoWFactory;
+using LANBEREL.Talrefen.DAL;
+using LANBEREL.Talrefen.DAL.Implementation;
+using LANBEREL.Talrefen.DAL.Implementation.UoWFactory;
+using LANBEREL.CalviNia.DAL;
+using LANBEREL.CalviNia.DAL.Implementation;
+using LANBEREL.CalviNia.DAL.Implementation.UoWFactory;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Implementation;
 using LANBEREL.Pfr.DAL.Implimentation.Content.UoWFactory;
@@ -158,6 +167,15 @@ namespace LANBEREL.Admin.Module
             _container.RegisterType<ITaxContentStoreMigration, TaxContentStoreMigration>();
             _container.RegisterType<IPfrContentStoreMigration, PfrContentStoreMigration>();
             _container.RegisterType<IFsgsContentStoreMigration, FsgsContentStoreMigration>();
+            _container.RegisterType<IFsrarUoWFactory, FsrarUoWFactory>();
+            _container.RegisterType<IFsrarUoWService, FsrarUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IFsrarContentStoreMigration, FsrarContentStoreMigration>();
+            _container.RegisterType<ITalrefenUoWFactory, TalrefenUoWFactory>();
+            _container.RegisterType<ITalrefenUoWService, TalrefenUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<ITalrefenContentStoreMigration, TalrefenContentStoreMigration>();
+            _container.RegisterType<ICalviNiaUoWFactory, CalviNiaUoWFactory>();
+            _container.RegisterType<ICalviNiaUoWService, CalviNiaUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<ICalviNiaContentStoreMigration, CalviNiaContentStoreMigration>();
 
             // admin logic services
             _container.RegisterType<IAdminActivitiesSet, AdminActivitiesSet>(new ContainerControlledLifetimeManager());

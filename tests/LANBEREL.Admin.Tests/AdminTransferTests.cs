@@ -60,6 +60,9 @@ namespace LANBEREL.Admin.Tests
                 .Keep(new Mock<IPfrUoWService> { DefaultValue = DefaultValue.Mock }.Object)
                 .Keep(new Mock<IFsgsDalFacade> { DefaultValue = DefaultValue.Mock }.Object)
                 .Keep(new Mock<IFsgsUoWService> { DefaultValue = DefaultValue.Mock }.Object)
+                .Keep(new Mock<LANBEREL.Fsrar.DAL.IFsrarContentStoreMigration>().Object)
+                .Keep(new Mock<LANBEREL.Talrefen.DAL.ITalrefenContentStoreMigration>().Object)
+                .Keep(new Mock<LANBEREL.CalviNia.DAL.ICalviNiaContentStoreMigration>().Object)
                 .Initialize(typeof(AdminModule), "ConfigureContainerServices", "ConfigureContainerViewModels");
         }
 

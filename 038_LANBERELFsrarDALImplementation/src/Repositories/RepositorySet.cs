@@ -15,9 +15,9 @@ namespace LANBEREL.Fsrar.DAL.Implementation.Repositories
         IApplicationSettingsService _settings;
         IApplicationDataState _appState;
 
-        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState)
+        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null)
         {
-            _useFileStore = settingsSvc.GetSetting<bool>("inf:UseFileStore");
+            _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
             _settings = settingsSvc;
             _appState = appState;
         }

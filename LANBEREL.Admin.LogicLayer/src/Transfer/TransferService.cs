@@ -2,9 +2,12 @@ using System;
 using LANBEREL.Admin.LogicLayer.Services;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.CalviNia.DAL;
 using LANBEREL.Fsgs.DAL.Facade;
+using LANBEREL.Fsrar.DAL;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Repository.ProgressReport;
+using LANBEREL.Talrefen.DAL;
 using LANBEREL.Tax.DAL.Services;
 
 namespace LANBEREL.Admin.Transfer.Services
@@ -18,10 +21,12 @@ namespace LANBEREL.Admin.Transfer.Services
         private readonly IContentStoreMigration[] _migrations;
 
         public TransferService(IApplicationSettingsService settings, ITaxContentStoreMigration taxMigration,
-            IPfrContentStoreMigration pfrMigration, IFsgsContentStoreMigration fsgsMigration)
+            IPfrContentStoreMigration pfrMigration, IFsgsContentStoreMigration fsgsMigration, IFsrarContentStoreMigration fsrarMigration,
+            ITalrefenContentStoreMigration talrefenMigration, ICalviNiaContentStoreMigration calviNiaMigration)
         {
             _settings = settings;
-            _migrations = new IContentStoreMigration[] { taxMigration, pfrMigration, fsgsMigration };
+            _migrations = new IContentStoreMigration[]
+                { taxMigration, pfrMigration, fsgsMigration, fsrarMigration, talrefenMigration, calviNiaMigration };
         }
 
         public void ImportDataFromDb(string connectionString, string storageFolderPath, IProgressReport progress)

@@ -15,11 +15,11 @@ namespace LANBEREL.CalviNia.DAL.Implementation.Repositories
         bool _useFileStore;
         IApplicationSettingsService _settings;
         IApplicationDataState _appState;
-        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState)
+        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null)
         {
             // The flag is read once per set. The facade creates a set on every access, so a
             // changed setting applies to the next access.
-            _useFileStore = settingsSvc.GetSetting<bool>("inf:UseFileStore");
+            _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
             _settings = settingsSvc;
             _appState = appState;
 
