@@ -25,6 +25,9 @@ using LANBEREL.Talrefen.DAL.Implementation.UoWFactory;
 using LANBEREL.CalviNia.DAL;
 using LANBEREL.CalviNia.DAL.Implementation;
 using LANBEREL.CalviNia.DAL.Implementation.UoWFactory;
+using LANBEREL.Pribevio.DAL;
+using LANBEREL.Pribevio.DAL.Implementation;
+using LANBEREL.Pribevio.DAL.Implimentation.Content.UoWFactory;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Implementation;
 using LANBEREL.Pfr.DAL.Implimentation.Content.UoWFactory;
@@ -176,6 +179,9 @@ namespace LANBEREL.Admin.Module
             _container.RegisterType<ICalviNiaUoWFactory, CalviNiaUoWFactory>();
             _container.RegisterType<ICalviNiaUoWService, CalviNiaUoWService>(new ContainerControlledLifetimeManager());
             _container.RegisterType<ICalviNiaContentStoreMigration, CalviNiaContentStoreMigration>();
+            _container.RegisterType<IPribevioUoWFactory, PribevioUoWFactory>();
+            _container.RegisterType<IPribevioUoWService, PribevioUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IPribevioContentStoreMigration, PribevioContentStoreMigration>();
 
             // admin logic services
             _container.RegisterType<IAdminActivitiesSet, AdminActivitiesSet>(new ContainerControlledLifetimeManager());

@@ -63,6 +63,7 @@ namespace LANBEREL.Admin.Tests
                 .Keep(new Mock<LANBEREL.Fsrar.DAL.IFsrarContentStoreMigration>().Object)
                 .Keep(new Mock<LANBEREL.Talrefen.DAL.ITalrefenContentStoreMigration>().Object)
                 .Keep(new Mock<LANBEREL.CalviNia.DAL.ICalviNiaContentStoreMigration>().Object)
+                .Keep(new Mock<LANBEREL.Pribevio.DAL.IPribevioContentStoreMigration>().Object)
                 .Initialize(typeof(AdminModule), "ConfigureContainerServices", "ConfigureContainerViewModels");
         }
 

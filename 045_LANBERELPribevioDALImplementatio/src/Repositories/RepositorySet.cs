@@ -33,9 +33,9 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
 		/// <summary>
 		/// Initializes a new instance of the <see cref="RepositorySet"/> class.
 		/// </summary>
-		public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState)
+		public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null)
 	    {
-		    _useFileStore = settingsSvc.GetSetting<bool>("inf:UseFileStore");
+		    _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
 		    _settings     = settingsSvc;
 		    _appState     = appState;
 	    }

@@ -6,6 +6,7 @@ using LANBEREL.CalviNia.DAL;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsrar.DAL;
 using LANBEREL.Pfr.DAL;
+using LANBEREL.Pribevio.DAL;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Talrefen.DAL;
 using LANBEREL.Tax.DAL.Services;
@@ -22,11 +23,12 @@ namespace LANBEREL.Admin.Transfer.Services
 
         public TransferService(IApplicationSettingsService settings, ITaxContentStoreMigration taxMigration,
             IPfrContentStoreMigration pfrMigration, IFsgsContentStoreMigration fsgsMigration, IFsrarContentStoreMigration fsrarMigration,
-            ITalrefenContentStoreMigration talrefenMigration, ICalviNiaContentStoreMigration calviNiaMigration)
+            ITalrefenContentStoreMigration talrefenMigration, ICalviNiaContentStoreMigration calviNiaMigration,
+            IPribevioContentStoreMigration pribevioMigration)
         {
             _settings = settings;
             _migrations = new IContentStoreMigration[]
-                { taxMigration, pfrMigration, fsgsMigration, fsrarMigration, talrefenMigration, calviNiaMigration };
+                { taxMigration, pfrMigration, fsgsMigration, pribevioMigration, fsrarMigration, talrefenMigration, calviNiaMigration };
         }
 
         public void ImportDataFromDb(string connectionString, string storageFolderPath, IProgressReport progress)
