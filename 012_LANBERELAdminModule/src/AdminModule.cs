@@ -26,6 +26,10 @@ using LANBEREL.CalviNia.DAL;
 using LANBEREL.CalviNia.DAL.Implementation;
 using LANBEREL.CalviNia.DAL.Implementation.UoWFactory;
 using LANBEREL.Pribevio.DAL;
+using LANBEREL.Edo.DAL;
+using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Edo.DAL.Implementation;
+using LANBEREL.Edo.DAL.Implimentation.Content.UoWFactory;
 using LANBEREL.Pribevio.DAL.Implementation;
 using LANBEREL.Pribevio.DAL.Implimentation.Content.UoWFactory;
 using LANBEREL.Pfr.DAL;
@@ -182,6 +186,10 @@ namespace LANBEREL.Admin.Module
             _container.RegisterType<IPribevioUoWFactory, PribevioUoWFactory>();
             _container.RegisterType<IPribevioUoWService, PribevioUoWService>(new ContainerControlledLifetimeManager());
             _container.RegisterType<IPribevioContentStoreMigration, PribevioContentStoreMigration>();
+            _container.RegisterType<IMessageMimeStrategy, MessageMimeStrategy>();
+            _container.RegisterType<IEdoUoWFactory, EdoUoWFactory>();
+            _container.RegisterType<IEdoUoWService, EdoUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IEdoContentStoreMigration, EdoContentStoreMigration>();
 
             // admin logic services
             _container.RegisterType<IAdminActivitiesSet, AdminActivitiesSet>(new ContainerControlledLifetimeManager());

@@ -64,6 +64,7 @@ namespace LANBEREL.Admin.Tests
                 .Keep(new Mock<LANBEREL.Talrefen.DAL.ITalrefenContentStoreMigration>().Object)
                 .Keep(new Mock<LANBEREL.CalviNia.DAL.ICalviNiaContentStoreMigration>().Object)
                 .Keep(new Mock<LANBEREL.Pribevio.DAL.IPribevioContentStoreMigration>().Object)
+                .Keep(new Mock<LANBEREL.Edo.DAL.IEdoContentStoreMigration>().Object)
                 .Initialize(typeof(AdminModule), "ConfigureContainerServices", "ConfigureContainerViewModels");
         }
 

@@ -15,13 +15,13 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
         private IApplicationSettingsService _settingsSvc;
         private bool _useFileStore;
 
-        public RepositorySet(IMessageMimeStrategy mimeStrategy, IApplicationSettingsService settingsSvc, IApplicationDataState appState)
+        public RepositorySet(IMessageMimeStrategy mimeStrategy, IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null)
         {
             _mimeStrategy = mimeStrategy;
             _settingsSvc = settingsSvc;
             // The store mode is read once here, so a later change to the setting only affects
             // repository sets built afterwards.
-            _useFileStore = settingsSvc.GetSetting<bool>("inf:UseFileStore");
+            _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
             _appState = appState;
         }
 

@@ -3,6 +3,7 @@ using LANBEREL.Admin.LogicLayer.Services;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.CalviNia.DAL;
+using LANBEREL.Edo.DAL;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsrar.DAL;
 using LANBEREL.Pfr.DAL;
@@ -24,11 +25,14 @@ namespace LANBEREL.Admin.Transfer.Services
         public TransferService(IApplicationSettingsService settings, ITaxContentStoreMigration taxMigration,
             IPfrContentStoreMigration pfrMigration, IFsgsContentStoreMigration fsgsMigration, IFsrarContentStoreMigration fsrarMigration,
             ITalrefenContentStoreMigration talrefenMigration, ICalviNiaContentStoreMigration calviNiaMigration,
-            IPribevioContentStoreMigration pribevioMigration)
+            IPribevioContentStoreMigration pribevioMigration, IEdoContentStoreMigration edoMigration)
         {
             _settings = settings;
             _migrations = new IContentStoreMigration[]
-                { taxMigration, pfrMigration, fsgsMigration, pribevioMigration, fsrarMigration, talrefenMigration, calviNiaMigration };
+                {
+                    taxMigration, pfrMigration, fsgsMigration, pribevioMigration, edoMigration, fsrarMigration, talrefenMigration,
+                    calviNiaMigration
+                };
         }
 
         public void ImportDataFromDb(string connectionString, string storageFolderPath, IProgressReport progress)
