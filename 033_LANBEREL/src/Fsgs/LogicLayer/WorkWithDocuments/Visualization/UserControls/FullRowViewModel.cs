@@ -30,7 +30,20 @@ public class FullRowViewModel : BaseViewModel
     }
   }
 
-  public InputCommand RemoveRowCommand { get; set; }
+  private InputCommand _removeRowCommand;
+
+  /// <summary>
+  /// Set after the FullRow is created, so it notifies the delete button's binding.
+  /// </summary>
+  public InputCommand RemoveRowCommand
+  {
+    get => this._removeRowCommand;
+    set
+    {
+      this._removeRowCommand = value;
+      this.RaisePropertyChanged<InputCommand>(() => this.RemoveRowCommand);
+    }
+  }
 
   /// <summary>
   /// Set once before the FullRow is created and raises no change notification, so a later
