@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsDocumentViewModel.
     /// </summary>
-    public class FsgsDocumentView : BaseView<IFsgsDocumentViewModel>
+    public partial class FsgsDocumentView : BaseView<IFsgsDocumentViewModel>
     {
         public FsgsDocumentView(IFsgsDocumentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsExchangesListViewModel.
     /// </summary>
-    public class FsgsExchangesListView : BaseView<IFsgsExchangesListViewModel>
+    public partial class FsgsExchangesListView : BaseView<IFsgsExchangesListViewModel>
     {
         public FsgsExchangesListView(IFsgsExchangesListViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }
