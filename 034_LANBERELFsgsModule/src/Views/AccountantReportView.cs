@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IAccountantReportViewModel.
     /// </summary>
-    public class AccountantReportView : BaseView<IAccountantReportViewModel>
+    public partial class AccountantReportView : BaseView<IAccountantReportViewModel>
     {
         public AccountantReportView(IAccountantReportViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IChooseRouteViewModel.
     /// </summary>
-    public class ChooseRouteView : BaseView<IChooseRouteViewModel>
+    public partial class ChooseRouteView : BaseView<IChooseRouteViewModel>
     {
         public ChooseRouteView(IChooseRouteViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

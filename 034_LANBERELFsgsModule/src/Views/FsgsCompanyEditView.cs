@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsCompanyEditViewModel.
     /// </summary>
-    public class FsgsCompanyEditView : BaseView<IFsgsCompanyEditViewModel>
+    public partial class FsgsCompanyEditView : BaseView<IFsgsCompanyEditViewModel>
     {
         public FsgsCompanyEditView(IFsgsCompanyEditViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

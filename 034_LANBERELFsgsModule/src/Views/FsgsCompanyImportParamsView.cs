@@ -6,11 +6,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление параметров импорта подключения ФСГС.
     /// </summary>
-    public class FsgsCompanyImportParamsView : BaseView<IFsgsCompanyImportParamsViewModel>, IConnectionImportParamsView
+    public partial class FsgsCompanyImportParamsView : BaseView<IFsgsCompanyImportParamsViewModel>, IConnectionImportParamsView
     {
         public FsgsCompanyImportParamsView(IFsgsCompanyImportParamsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
 
         IConnectionImportParamsViewModel IConnectionImportParamsView.ViewModel

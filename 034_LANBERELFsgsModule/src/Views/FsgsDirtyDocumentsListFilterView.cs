@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsDirtyDocumentsListFilterViewModel.
     /// </summary>
-    public class FsgsDirtyDocumentsListFilterView : BaseView<IFsgsDirtyDocumentsListFilterViewModel>
+    public partial class FsgsDirtyDocumentsListFilterView : BaseView<IFsgsDirtyDocumentsListFilterViewModel>
     {
         public FsgsDirtyDocumentsListFilterView(IFsgsDirtyDocumentsListFilterViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -2,11 +2,12 @@ using LANBEREL.Utility.MVVM;
 
 namespace LANBEREL.Fsgs.Module.Views
 {
-    public class FsgsDocumentsListFilterView : BaseView<IFsgsDocumentsListFilterViewModel>
+    public partial class FsgsDocumentsListFilterView : BaseView<IFsgsDocumentsListFilterViewModel>
     {
         public FsgsDocumentsListFilterView(IFsgsDocumentsListFilterViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

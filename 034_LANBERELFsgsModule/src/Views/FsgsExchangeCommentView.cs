@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsExchangeCommentViewModel.
     /// </summary>
-    public class FsgsExchangeCommentView : BaseView<IFsgsExchangeCommentViewModel>
+    public partial class FsgsExchangeCommentView : BaseView<IFsgsExchangeCommentViewModel>
     {
         public FsgsExchangeCommentView(IFsgsExchangeCommentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -8,11 +8,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление узла дерева навигации ФСГС для одной компании.
     /// </summary>
-    public class FsgsGroupTreeView : BaseView<IFsgsGroupTreeViewModel>, IConnectionTree
+    public partial class FsgsGroupTreeView : BaseView<IFsgsGroupTreeViewModel>, IConnectionTree
     {
         public FsgsGroupTreeView(IFsgsGroupTreeViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
 
         public ICompany Company { get { return ViewModel.Company; } }

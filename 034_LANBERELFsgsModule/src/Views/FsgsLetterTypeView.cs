@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsLetterTypeViewModel.
     /// </summary>
-    public class FsgsLetterTypeView : BaseView<IFsgsLetterTypeViewModel>
+    public partial class FsgsLetterTypeView : BaseView<IFsgsLetterTypeViewModel>
     {
         public FsgsLetterTypeView(IFsgsLetterTypeViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

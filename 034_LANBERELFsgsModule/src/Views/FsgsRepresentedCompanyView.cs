@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsRepresentedCompanyViewModel.
     /// </summary>
-    public class FsgsRepresentedCompanyView : BaseView<IFsgsRepresentedCompanyViewModel>
+    public partial class FsgsRepresentedCompanyView : BaseView<IFsgsRepresentedCompanyViewModel>
     {
         public FsgsRepresentedCompanyView(IFsgsRepresentedCompanyViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

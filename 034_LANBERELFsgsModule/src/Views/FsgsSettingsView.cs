@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsSettingsViewModel.
     /// </summary>
-    public class FsgsSettingsView : BaseView<IFsgsSettingsViewModel>
+    public partial class FsgsSettingsView : BaseView<IFsgsSettingsViewModel>
     {
         public FsgsSettingsView(IFsgsSettingsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -8,11 +8,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление узла дерева навигации ФСГС для одной компании.
     /// </summary>
-    public class FsgsStandartTreeView : BaseView<IFsgsStandartTreeViewModel>, IConnectionTree
+    public partial class FsgsStandartTreeView : BaseView<IFsgsStandartTreeViewModel>, IConnectionTree
     {
         public FsgsStandartTreeView(IFsgsStandartTreeViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
 
         public ICompany Company { get { return ViewModel.Company; } }

@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsXmlDocumentViewModel.
     /// </summary>
-    public class FsgsXmlDocumentView : BaseView<IFsgsXmlDocumentViewModel>
+    public partial class FsgsXmlDocumentView : BaseView<IFsgsXmlDocumentViewModel>
     {
         public FsgsXmlDocumentView(IFsgsXmlDocumentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

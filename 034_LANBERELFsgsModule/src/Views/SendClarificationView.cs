@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для ISendClarificationViewModel.
     /// </summary>
-    public class SendClarificationView : BaseView<ISendClarificationViewModel>
+    public partial class SendClarificationView : BaseView<ISendClarificationViewModel>
     {
         public SendClarificationView(ISendClarificationViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IUpdateFsgsTemplateViewModel.
     /// </summary>
-    public class UpdateFsgsTemplateView : BaseView<IUpdateFsgsTemplateViewModel>
+    public partial class UpdateFsgsTemplateView : BaseView<IUpdateFsgsTemplateViewModel>
     {
         public UpdateFsgsTemplateView(IUpdateFsgsTemplateViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }
