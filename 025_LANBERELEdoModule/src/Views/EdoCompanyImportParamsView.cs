@@ -6,11 +6,12 @@ namespace LANBEREL.Edo.Module.Views
     /// <summary>
     /// View of the EDO routes offered when a company is imported.
     /// </summary>
-    public class EdoCompanyImportParamsView : BaseView<IEdoCompanyImportParamsViewModel>, IConnectionImportParamsView
+    public partial class EdoCompanyImportParamsView : BaseView<IEdoCompanyImportParamsViewModel>, IConnectionImportParamsView
     {
         public EdoCompanyImportParamsView(IEdoCompanyImportParamsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
 
         IConnectionImportParamsViewModel IConnectionImportParamsView.ViewModel
