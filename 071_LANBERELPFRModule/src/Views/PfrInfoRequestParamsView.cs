@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Параметры запроса в ПФР.
     /// </summary>
-    public class PfrInfoRequestParamsView : BaseView<IPfrInfoRequestParamsViewModel>
+    public partial class PfrInfoRequestParamsView : BaseView<IPfrInfoRequestParamsViewModel>
     {
         public PfrInfoRequestParamsView(IPfrInfoRequestParamsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Отправка уточнения в ПФР.
     /// </summary>
-    public class SendClarificationView : BaseView<ISendClarificationViewModel>
+    public partial class SendClarificationView : BaseView<ISendClarificationViewModel>
     {
         public SendClarificationView(ISendClarificationViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }
