@@ -2,11 +2,12 @@ using LANBEREL.Utility.MVVM;
 
 namespace LANBEREL.Pfr.Module.Views
 {
-    public class AnswerForRetroConvertionView : BaseView<IAnswerForRetroConvertionViewModel>
+    public partial class AnswerForRetroConvertionView : BaseView<IAnswerForRetroConvertionViewModel>
     {
         public AnswerForRetroConvertionView(IAnswerForRetroConvertionViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Вложение обмена ПФР.
     /// </summary>
-    public class AttachmentView : BaseView<IAttachmentViewModel>
+    public partial class AttachmentView : BaseView<IAttachmentViewModel>
     {
         public AttachmentView(IAttachmentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

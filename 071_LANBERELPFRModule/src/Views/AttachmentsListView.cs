@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Представление списка вложений транзакции.
     /// </summary>
-    public class AttachmentsListView : BaseView<IAttachmentsListViewModel>
+    public partial class AttachmentsListView : BaseView<IAttachmentsListViewModel>
     {
         public AttachmentsListView(IAttachmentsListViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Изменение статуса обмена ПФР.
     /// </summary>
-    internal class ChangeExchangeStatusView : BaseView<IChangeExchangeStatusViewModel>
+    internal partial class ChangeExchangeStatusView : BaseView<IChangeExchangeStatusViewModel>
     {
         public ChangeExchangeStatusView(IChangeExchangeStatusViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Сверка ФИО и СНИЛС.
     /// </summary>
-    public class CoordinationFIOandSNILSView : BaseView<ICoordinationFIOandSNILSViewModel>
+    public partial class CoordinationFIOandSNILSView : BaseView<ICoordinationFIOandSNILSViewModel>
     {
         public CoordinationFIOandSNILSView(ICoordinationFIOandSNILSViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Фильтр списка черновиков ПФР.
     /// </summary>
-    public class DirtyDocumentsListFilterView : BaseView<IPfrDirtyDocumentsListFilterViewModel>
+    public partial class DirtyDocumentsListFilterView : BaseView<IPfrDirtyDocumentsListFilterViewModel>
     {
         public DirtyDocumentsListFilterView(IPfrDirtyDocumentsListFilterViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Макет ЭДВ.
     /// </summary>
-    public class LayotEDVView : BaseView<ILayotEDVViewModel>
+    public partial class LayotEDVView : BaseView<ILayotEDVViewModel>
     {
         public LayotEDVView(ILayotEDVViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Выбор вида письма в ПФР.
     /// </summary>
-    public class PFRLetterTypeView : BaseView<IPFRLetterTypeViewModel>
+    public partial class PFRLetterTypeView : BaseView<IPFRLetterTypeViewModel>
     {
         public PFRLetterTypeView(IPFRLetterTypeViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Назначение пенсии.
     /// </summary>
-    public class PensionAssignmenView : BaseView<IPensionAssignmenViewModel>
+    public partial class PensionAssignmenView : BaseView<IPensionAssignmenViewModel>
     {
         public PensionAssignmenView(IPensionAssignmenViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

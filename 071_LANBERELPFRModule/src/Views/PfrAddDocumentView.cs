@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Добавление документов в пачку ПФР.
     /// </summary>
-    public class PfrAddDocumentView : BaseView<IPfrAddDocumentViewModel>
+    public partial class PfrAddDocumentView : BaseView<IPfrAddDocumentViewModel>
     {
         public PfrAddDocumentView(IPfrAddDocumentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Представление параметров организации для ПФР.
     /// </summary>
-    public class PfrCompanyEditView : BaseView<IPfrCompanyEditViewModel>
+    public partial class PfrCompanyEditView : BaseView<IPfrCompanyEditViewModel>
     {
         public PfrCompanyEditView(IPfrCompanyEditViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -6,11 +6,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Представление параметров импорта подключения ПФР.
     /// </summary>
-    public class PfrCompanyImportParamsView : BaseView<IPfrCompanyImportParamsViewModel>, IConnectionImportParamsView
+    public partial class PfrCompanyImportParamsView : BaseView<IPfrCompanyImportParamsViewModel>, IConnectionImportParamsView
     {
         public PfrCompanyImportParamsView(IPfrCompanyImportParamsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
 
         IConnectionImportParamsViewModel IConnectionImportParamsView.ViewModel

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Представление списка отделений ПФР.
     /// </summary>
-    public class PfrDepartmentListView : BaseView<IPfrDepartmentListViewModel>
+    public partial class PfrDepartmentListView : BaseView<IPfrDepartmentListViewModel>
     {
         public PfrDepartmentListView(IPfrDepartmentListViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Документ ПФР.
     /// </summary>
-    public class PfrDocumentView : BaseView<IPfrDocumentViewModel>
+    public partial class PfrDocumentView : BaseView<IPfrDocumentViewModel>
     {
         public PfrDocumentView(IPfrDocumentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Список вложений обмена ПФР.
     /// </summary>
-    internal class PfrExchangeAttachmentsListView : BaseView<IPfrExchangeAttachmentsListViewModel>
+    internal partial class PfrExchangeAttachmentsListView : BaseView<IPfrExchangeAttachmentsListViewModel>
     {
         public PfrExchangeAttachmentsListView(IPfrExchangeAttachmentsListViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Комментарий к обмену с ПФР.
     /// </summary>
-    public class PfrExchangeCommentView : BaseView<IPfrExchangeCommentViewModel>
+    public partial class PfrExchangeCommentView : BaseView<IPfrExchangeCommentViewModel>
     {
         public PfrExchangeCommentView(IPfrExchangeCommentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Обмен с ПФР.
     /// </summary>
-    public class PfrExchangeView : BaseView<IPfrExchangeViewModel>
+    public partial class PfrExchangeView : BaseView<IPfrExchangeViewModel>
     {
         public PfrExchangeView(IPfrExchangeViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Документ, включаемый в пачку ПФР.
     /// </summary>
-    public class PfrIncludeDocumentView : BaseView<IPfrIncludeDocumentViewModel>
+    public partial class PfrIncludeDocumentView : BaseView<IPfrIncludeDocumentViewModel>
     {
         public PfrIncludeDocumentView(IPfrIncludeDocumentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

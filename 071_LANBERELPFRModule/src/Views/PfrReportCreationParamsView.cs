@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Параметры создания отчета ПФР.
     /// </summary>
-    public class PfrReportCreationParamsView : BaseView<IPfrReportParamsViewModel>
+    public partial class PfrReportCreationParamsView : BaseView<IPfrReportParamsViewModel>
     {
         public PfrReportCreationParamsView(IPfrReportParamsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

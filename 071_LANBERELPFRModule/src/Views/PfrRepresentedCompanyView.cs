@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Параметры представляемой организации для ПФР.
     /// </summary>
-    public class PfrRepresentedCompanyView : BaseView<IPfrRepresentedCompanyViewModel>
+    public partial class PfrRepresentedCompanyView : BaseView<IPfrRepresentedCompanyViewModel>
     {
         public PfrRepresentedCompanyView(IPfrRepresentedCompanyViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

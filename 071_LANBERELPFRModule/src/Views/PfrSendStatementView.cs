@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Отправка заявления в ПФР.
     /// </summary>
-    public class PfrSendStatementView : BaseView<IPfrSendStatementViewModel>
+    public partial class PfrSendStatementView : BaseView<IPfrSendStatementViewModel>
     {
         public PfrSendStatementView(IPfrSendStatementViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Настройки модуля ПФР.
     /// </summary>
-    public class PfrSettingsView : BaseView<IPfrSettingsViewModel>
+    public partial class PfrSettingsView : BaseView<IPfrSettingsViewModel>
     {
         public PfrSettingsView(IPfrSettingsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

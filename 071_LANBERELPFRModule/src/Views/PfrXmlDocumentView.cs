@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// XML документа ПФР.
     /// </summary>
-    public class PfrXmlDocumentView : BaseView<IPfrXmlDocumentViewModel>
+    public partial class PfrXmlDocumentView : BaseView<IPfrXmlDocumentViewModel>
     {
         public PfrXmlDocumentView(IPfrXmlDocumentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Ошибка обновления проверки XML.
     /// </summary>
-    public class UpdateCheckXmlErrorView : BaseView<IUpdateCheckXmlErrorViewModel>
+    public partial class UpdateCheckXmlErrorView : BaseView<IUpdateCheckXmlErrorViewModel>
     {
         public UpdateCheckXmlErrorView(IUpdateCheckXmlErrorViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Описание транзакции ПФР.
     /// </summary>
-    public class pfrDescView : BaseView<IpfrDescViewModel>
+    public partial class pfrDescView : BaseView<IpfrDescViewModel>
     {
         public pfrDescView(IpfrDescViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }
