@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Настройки отчетности организации для ПФР.
     /// </summary>
-    public class CompanyReportingSettingsView : BaseView<ICompanyReportingSettingsViewModel>
+    public partial class CompanyReportingSettingsView : BaseView<ICompanyReportingSettingsViewModel>
     {
         public CompanyReportingSettingsView(ICompanyReportingSettingsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Настройки обмена почтой подключений ПФР организации.
     /// </summary>
-    public class PfrCompanyMailSettingsView : BaseView<IPfrCompanyMailSettingsViewModel>
+    public partial class PfrCompanyMailSettingsView : BaseView<IPfrCompanyMailSettingsViewModel>
     {
         public PfrCompanyMailSettingsView(IPfrCompanyMailSettingsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Сведения о синхронизации подключений ПФР организации.
     /// </summary>
-    public class PfrCompanySynsView : BaseView<IPfrCompanySynsViewModel>
+    public partial class PfrCompanySynsView : BaseView<IPfrCompanySynsViewModel>
     {
         public PfrCompanySynsView(IPfrCompanySynsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

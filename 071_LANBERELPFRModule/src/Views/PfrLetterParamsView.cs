@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Параметры письма в ПФР.
     /// </summary>
-    public class PfrLetterParamsView : BaseView<IPfrLetterParamsViewModel>
+    public partial class PfrLetterParamsView : BaseView<IPfrLetterParamsViewModel>
     {
         public PfrLetterParamsView(IPfrLetterParamsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

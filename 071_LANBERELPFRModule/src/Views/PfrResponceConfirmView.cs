@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Подтверждение ответа ПФР.
     /// </summary>
-    public class PfrResponceConfirmView : BaseView<IPfrResponceConfirmViewModel>
+    public partial class PfrResponceConfirmView : BaseView<IPfrResponceConfirmViewModel>
     {
         public PfrResponceConfirmView(IPfrResponceConfirmViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

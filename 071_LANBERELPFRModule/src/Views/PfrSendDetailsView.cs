@@ -5,11 +5,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Подробности отправки в ПФР.
     /// </summary>
-    public class PfrSendDetailsView : BaseView<IPfrSendDetailsViewModel>
+    public partial class PfrSendDetailsView : BaseView<IPfrSendDetailsViewModel>
     {
         public PfrSendDetailsView(IPfrSendDetailsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

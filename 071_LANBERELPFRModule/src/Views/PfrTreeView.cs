@@ -8,11 +8,12 @@ namespace LANBEREL.Pfr.Module.Views
     /// <summary>
     /// Представление узла дерева навигации ПФР для одной компании.
     /// </summary>
-    public class PfrTreeView : BaseView<IPfrTreeViewModel>, IConnectionTree
+    public partial class PfrTreeView : BaseView<IPfrTreeViewModel>, IConnectionTree
     {
         public PfrTreeView(IPfrTreeViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
 
         public ICompany Company { get { return ViewModel.Company; } }
