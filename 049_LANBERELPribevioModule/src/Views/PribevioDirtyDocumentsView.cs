@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioDirtyDocumentsViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioDirtyDocumentsViewModel.
     /// </summary>
-    public class PribevioDirtyDocumentsView : BaseView<IPribevioDirtyDocumentsViewModel>
+    public partial class PribevioDirtyDocumentsView : BaseView<IPribevioDirtyDocumentsViewModel>
     {
         public PribevioDirtyDocumentsView(IPribevioDirtyDocumentsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioDisabiltySheetViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioDisabiltySheetViewModel.
     /// </summary>
-    public class PribevioDisabiltySheetView : BaseView<IPribevioDisabiltySheetViewModel>
+    public partial class PribevioDisabiltySheetView : BaseView<IPribevioDisabiltySheetViewModel>
     {
         public PribevioDisabiltySheetView(IPribevioDisabiltySheetViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

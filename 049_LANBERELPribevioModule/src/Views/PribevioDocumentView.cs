@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioDocumentViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioDocumentViewModel.
     /// </summary>
-    public class PribevioDocumentView : BaseView<IPribevioDocumentViewModel>
+    public partial class PribevioDocumentView : BaseView<IPribevioDocumentViewModel>
     {
         public PribevioDocumentView(IPribevioDocumentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioRequestDisabiltySheetViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioRequestDisabiltySheetViewModel.
     /// </summary>
-    public class PribevioRequestDisabiltySheetView : BaseView<IPribevioRequestDisabiltySheetViewModel>
+    public partial class PribevioRequestDisabiltySheetView : BaseView<IPribevioRequestDisabiltySheetViewModel>
     {
         public PribevioRequestDisabiltySheetView(IPribevioRequestDisabiltySheetViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }
