@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IAttachmentsListViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IAttachmentsListViewModel.
     /// </summary>
-    public class AttachmentsListView : BaseView<IAttachmentsListViewModel>
+    public partial class AttachmentsListView : BaseView<IAttachmentsListViewModel>
     {
         public AttachmentsListView(IAttachmentsListViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IChangeExchangeStatusViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IChangeExchangeStatusViewModel.
     /// </summary>
-    public class ChangeExchangeStatusView : BaseView<IChangeExchangeStatusViewModel>
+    public partial class ChangeExchangeStatusView : BaseView<IChangeExchangeStatusViewModel>
     {
         public ChangeExchangeStatusView(IChangeExchangeStatusViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioDirtyDocumentsListFilterViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioDirtyDocumentsListFilterViewModel.
     /// </summary>
-    public class DirtyDocumentsListFilterView : BaseView<IPribevioDirtyDocumentsListFilterViewModel>
+    public partial class DirtyDocumentsListFilterView : BaseView<IPribevioDirtyDocumentsListFilterViewModel>
     {
         public DirtyDocumentsListFilterView(IPribevioDirtyDocumentsListFilterViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

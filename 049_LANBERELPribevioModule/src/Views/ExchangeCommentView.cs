@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IExchangeCommentViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IExchangeCommentViewModel.
     /// </summary>
-    public class ExchangeCommentView : BaseView<IExchangeCommentViewModel>
+    public partial class ExchangeCommentView : BaseView<IExchangeCommentViewModel>
     {
         public ExchangeCommentView(IExchangeCommentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IExchangeDocumentViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IExchangeDocumentViewModel.
     /// </summary>
-    public class ExchangeDocumentView : BaseView<IExchangeDocumentViewModel>
+    public partial class ExchangeDocumentView : BaseView<IExchangeDocumentViewModel>
     {
         public ExchangeDocumentView(IExchangeDocumentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioChooseFormTypeViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioChooseFormTypeViewModel.
     /// </summary>
-    public class PribevioChooseFormTypeView : BaseView<IPribevioChooseFormTypeViewModel>
+    public partial class PribevioChooseFormTypeView : BaseView<IPribevioChooseFormTypeViewModel>
     {
         public PribevioChooseFormTypeView(IPribevioChooseFormTypeViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

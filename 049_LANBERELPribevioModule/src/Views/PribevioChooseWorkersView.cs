@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioChooseWorkersViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioChooseWorkersViewModel.
     /// </summary>
-    public class PribevioChooseWorkersView : BaseView<IPribevioChooseWorkersViewModel>
+    public partial class PribevioChooseWorkersView : BaseView<IPribevioChooseWorkersViewModel>
     {
         public PribevioChooseWorkersView(IPribevioChooseWorkersViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

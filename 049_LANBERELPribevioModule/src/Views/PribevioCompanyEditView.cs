@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioCompanyEditViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioCompanyEditViewModel.
     /// </summary>
-    public class PribevioCompanyEditView : BaseView<IPribevioCompanyEditViewModel>
+    public partial class PribevioCompanyEditView : BaseView<IPribevioCompanyEditViewModel>
     {
         public PribevioCompanyEditView(IPribevioCompanyEditViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

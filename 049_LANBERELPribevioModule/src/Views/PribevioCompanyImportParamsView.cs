@@ -6,11 +6,12 @@ namespace LANBEREL.Pribevio.Module.Views
     /// <summary>
     /// Представление параметров импорта подключения ФСС.
     /// </summary>
-    public class PribevioCompanyImportParamsView : BaseView<IPribevioCompanyImportParamsViewModel>, IConnectionImportParamsView
+    public partial class PribevioCompanyImportParamsView : BaseView<IPribevioCompanyImportParamsViewModel>, IConnectionImportParamsView
     {
         public PribevioCompanyImportParamsView(IPribevioCompanyImportParamsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
 
         IConnectionImportParamsViewModel IConnectionImportParamsView.ViewModel

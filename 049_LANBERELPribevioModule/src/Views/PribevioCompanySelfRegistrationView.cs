@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioCompanySelfRegistrationViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioCompanySelfRegistrationViewModel.
     /// </summary>
-    public class PribevioCompanySelfRegistrationView : BaseView<IPribevioCompanySelfRegistrationViewModel>
+    public partial class PribevioCompanySelfRegistrationView : BaseView<IPribevioCompanySelfRegistrationViewModel>
     {
         public PribevioCompanySelfRegistrationView(IPribevioCompanySelfRegistrationViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

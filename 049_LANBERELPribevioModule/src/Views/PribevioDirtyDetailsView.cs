@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioDirtyDetailsViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioDirtyDetailsViewModel.
     /// </summary>
-    public class PribevioDirtyDetailsView : BaseView<IPribevioDirtyDetailsViewModel>
+    public partial class PribevioDirtyDetailsView : BaseView<IPribevioDirtyDetailsViewModel>
     {
         public PribevioDirtyDetailsView(IPribevioDirtyDetailsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioDisabilitySheetDetailsViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioDisabilitySheetDetailsViewModel.
     /// </summary>
-    public class PribevioDisabilitySheetDetailsView : BaseView<IPribevioDisabilitySheetDetailsViewModel>
+    public partial class PribevioDisabilitySheetDetailsView : BaseView<IPribevioDisabilitySheetDetailsViewModel>
     {
         public PribevioDisabilitySheetDetailsView(IPribevioDisabilitySheetDetailsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -4,13 +4,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioImportWorkersModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioImportWorkersModel.
     /// </summary>
-    public class PribevioImportWorkersView : BaseView<IPribevioImportWorkersModel>, INavigationWorkersListView
+    public partial class PribevioImportWorkersView : BaseView<IPribevioImportWorkersModel>, INavigationWorkersListView
     {
         public PribevioImportWorkersView(IPribevioImportWorkersModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
 
         INavigationWorkerListViewModel INavigationWorkersListView.ViewModel

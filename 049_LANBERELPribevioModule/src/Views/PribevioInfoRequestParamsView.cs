@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioInfoRequestParamsViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioInfoRequestParamsViewModel.
     /// </summary>
-    public class PribevioInfoRequestParamsView : BaseView<IPribevioInfoRequestParamsViewModel>
+    public partial class PribevioInfoRequestParamsView : BaseView<IPribevioInfoRequestParamsViewModel>
     {
         public PribevioInfoRequestParamsView(IPribevioInfoRequestParamsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

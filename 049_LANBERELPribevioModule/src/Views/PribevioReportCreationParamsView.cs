@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioReportParamsViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioReportParamsViewModel.
     /// </summary>
-    public class PribevioReportCreationParamsView : BaseView<IPribevioReportParamsViewModel>
+    public partial class PribevioReportCreationParamsView : BaseView<IPribevioReportParamsViewModel>
     {
         public PribevioReportCreationParamsView(IPribevioReportParamsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioRepresentedCompanyViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioRepresentedCompanyViewModel.
     /// </summary>
-    public class PribevioRepresentedCompanyView : BaseView<IPribevioRepresentedCompanyViewModel>
+    public partial class PribevioRepresentedCompanyView : BaseView<IPribevioRepresentedCompanyViewModel>
     {
         public PribevioRepresentedCompanyView(IPribevioRepresentedCompanyViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioSettingsViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioSettingsViewModel.
     /// </summary>
-    public class PribevioSettingsView : BaseView<IPribevioSettingsViewModel>
+    public partial class PribevioSettingsView : BaseView<IPribevioSettingsViewModel>
     {
         public PribevioSettingsView(IPribevioSettingsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioWorkersSelectionViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioWorkersSelectionViewModel.
     /// </summary>
-    public class PribevioWorkersSelectionView : BaseView<IPribevioWorkersSelectionViewModel>
+    public partial class PribevioWorkersSelectionView : BaseView<IPribevioWorkersSelectionViewModel>
     {
         public PribevioWorkersSelectionView(IPribevioWorkersSelectionViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IPribevioXmlDocumentViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IPribevioXmlDocumentViewModel.
     /// </summary>
-    public class PribevioXmlDocumentView : BaseView<IPribevioXmlDocumentViewModel>
+    public partial class PribevioXmlDocumentView : BaseView<IPribevioXmlDocumentViewModel>
     {
         public PribevioXmlDocumentView(IPribevioXmlDocumentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -3,13 +3,14 @@ using LANBEREL.Utility.MVVM;
 namespace LANBEREL.Pribevio.Module.Views
 {
     /// <summary>
-    /// Представление для IProactiveChangeStatusViewModel (разметка не задана: модель представления отображается шаблоном данных).
+    /// Представление для IProactiveChangeStatusViewModel.
     /// </summary>
-    public class ProactiveChangeStatusView : BaseView<IProactiveChangeStatusViewModel>
+    public partial class ProactiveChangeStatusView : BaseView<IProactiveChangeStatusViewModel>
     {
         public ProactiveChangeStatusView(IProactiveChangeStatusViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }
