@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of IReadyToSendDocumentsViewModel.
     /// </summary>
-    public class ReadyToSendDocumentsView : BaseView<IReadyToSendDocumentsViewModel>
+    public partial class ReadyToSendDocumentsView : BaseView<IReadyToSendDocumentsViewModel>
     {
         public ReadyToSendDocumentsView(IReadyToSendDocumentsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

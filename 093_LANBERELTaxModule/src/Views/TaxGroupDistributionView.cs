@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxGroupDistributionViewModel.
     /// </summary>
-    public class TaxGroupDistributionView : BaseView<ITaxGroupDistributionViewModel>
+    public partial class TaxGroupDistributionView : BaseView<ITaxGroupDistributionViewModel>
     {
         public TaxGroupDistributionView(ITaxGroupDistributionViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

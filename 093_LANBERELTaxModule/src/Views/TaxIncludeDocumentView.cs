@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxIncludeDocumentViewModel.
     /// </summary>
-    public class TaxIncludeDocumentView : BaseView<ITaxIncludeDocumentViewModel>
+    public partial class TaxIncludeDocumentView : BaseView<ITaxIncludeDocumentViewModel>
     {
         public TaxIncludeDocumentView(ITaxIncludeDocumentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

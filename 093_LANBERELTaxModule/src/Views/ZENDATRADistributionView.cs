@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of IFNSDistributionViewModel.
     /// </summary>
-    public class ZENDATRADistributionView : BaseView<IFNSDistributionViewModel>
+    public partial class ZENDATRADistributionView : BaseView<IFNSDistributionViewModel>
     {
         public ZENDATRADistributionView(IFNSDistributionViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }
