@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of IBuhAttachmentsViewModel.
     /// </summary>
-    public class BuhAttachmentsView : BaseView<IBuhAttachmentsViewModel>
+    public partial class BuhAttachmentsView : BaseView<IBuhAttachmentsViewModel>
     {
         public BuhAttachmentsView(IBuhAttachmentsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

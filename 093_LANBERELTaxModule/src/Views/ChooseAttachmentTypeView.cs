@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of IChooseAttachmentTypeViewModel.
     /// </summary>
-    public class ChooseAttachmentTypeView : BaseView<IChooseAttachmentTypeViewModel>
+    public partial class ChooseAttachmentTypeView : BaseView<IChooseAttachmentTypeViewModel>
     {
         public ChooseAttachmentTypeView(IChooseAttachmentTypeViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxDirtyDocumentsListFilterViewModel.
     /// </summary>
-    public class DirtyDocumentsListFilterView : BaseView<ITaxDirtyDocumentsListFilterViewModel>
+    public partial class DirtyDocumentsListFilterView : BaseView<ITaxDirtyDocumentsListFilterViewModel>
     {
         public DirtyDocumentsListFilterView(ITaxDirtyDocumentsListFilterViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

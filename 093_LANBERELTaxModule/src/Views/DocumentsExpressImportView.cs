@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of IDocumentsExpressImportViewModel.
     /// </summary>
-    public class DocumentsExpressImportView : BaseView<IDocumentsExpressImportViewModel>
+    public partial class DocumentsExpressImportView : BaseView<IDocumentsExpressImportViewModel>
     {
         public DocumentsExpressImportView(IDocumentsExpressImportViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

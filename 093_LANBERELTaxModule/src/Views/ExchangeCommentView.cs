@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of IExchangeCommentViewModel.
     /// </summary>
-    public class ExchangeCommentView : BaseView<IExchangeCommentViewModel>
+    public partial class ExchangeCommentView : BaseView<IExchangeCommentViewModel>
     {
         public ExchangeCommentView(IExchangeCommentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

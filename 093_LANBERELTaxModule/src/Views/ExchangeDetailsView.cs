@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of IExchangeDetailsViewModel.
     /// </summary>
-    public class ExchangeDetailsView : BaseView<IExchangeDetailsViewModel>
+    public partial class ExchangeDetailsView : BaseView<IExchangeDetailsViewModel>
     {
         public ExchangeDetailsView(IExchangeDetailsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of INO_NDFL2_RegistryViewModel.
     /// </summary>
-    public class NO_NDFL2_RegistryView : BaseView<INO_NDFL2_RegistryViewModel>
+    public partial class NO_NDFL2_RegistryView : BaseView<INO_NDFL2_RegistryViewModel>
     {
         public NO_NDFL2_RegistryView(INO_NDFL2_RegistryViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

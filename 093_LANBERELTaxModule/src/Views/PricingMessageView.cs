@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of IPricingMessageViewModel.
     /// </summary>
-    public class PricingMessageView : BaseView<IPricingMessageViewModel>
+    public partial class PricingMessageView : BaseView<IPricingMessageViewModel>
     {
         public PricingMessageView(IPricingMessageViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

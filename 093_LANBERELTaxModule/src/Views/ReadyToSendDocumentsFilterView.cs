@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of IReadyToSendDocumentsFilterViewModel.
     /// </summary>
-    public class ReadyToSendDocumentsFilterView : BaseView<IReadyToSendDocumentsFilterViewModel>
+    public partial class ReadyToSendDocumentsFilterView : BaseView<IReadyToSendDocumentsFilterViewModel>
     {
         public ReadyToSendDocumentsFilterView(IReadyToSendDocumentsFilterViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of IRequisitesViewModel.
     /// </summary>
-    public class RequisitesView : BaseView<IRequisitesViewModel>
+    public partial class RequisitesView : BaseView<IRequisitesViewModel>
     {
         public RequisitesView(IRequisitesViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of IResponceViewModel.
     /// </summary>
-    public class ResponceView : BaseView<IResponceViewModel>
+    public partial class ResponceView : BaseView<IResponceViewModel>
     {
         public ResponceView(IResponceViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ISendClarificationViewModel.
     /// </summary>
-    public class SendClarificationView : BaseView<ISendClarificationViewModel>
+    public partial class SendClarificationView : BaseView<ISendClarificationViewModel>
     {
         public SendClarificationView(ISendClarificationViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

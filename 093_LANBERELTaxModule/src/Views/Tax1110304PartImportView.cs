@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITax1110304PartImportViewModel.
     /// </summary>
-    public class Tax1110304PartImportView : BaseView<ITax1110304PartImportViewModel>
+    public partial class Tax1110304PartImportView : BaseView<ITax1110304PartImportViewModel>
     {
         public Tax1110304PartImportView(ITax1110304PartImportViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -6,11 +6,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of the import parameters of a tax connection.
     /// </summary>
-    public class TaxCompanyImportParamsView : BaseView<ITaxCompanyImportParamsViewModel>, IConnectionImportParamsView
+    public partial class TaxCompanyImportParamsView : BaseView<ITaxCompanyImportParamsViewModel>, IConnectionImportParamsView
     {
         public TaxCompanyImportParamsView(ITaxCompanyImportParamsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
 
         IConnectionImportParamsViewModel IConnectionImportParamsView.ViewModel

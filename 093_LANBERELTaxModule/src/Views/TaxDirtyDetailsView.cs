@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxDirtyDetailsViewModel.
     /// </summary>
-    public class TaxDirtyDetailsView : BaseView<ITaxDirtyDetailsViewModel>
+    public partial class TaxDirtyDetailsView : BaseView<ITaxDirtyDetailsViewModel>
     {
         public TaxDirtyDetailsView(ITaxDirtyDetailsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxLetterTypeViewModel.
     /// </summary>
-    public class TaxLetterTypeView : BaseView<ITaxLetterTypeViewModel>
+    public partial class TaxLetterTypeView : BaseView<ITaxLetterTypeViewModel>
     {
         public TaxLetterTypeView(ITaxLetterTypeViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxReportParamsViewModel: the parameters of a new report.
     /// </summary>
-    public class TaxReportCreationParamsView : BaseView<ITaxReportParamsViewModel>
+    public partial class TaxReportCreationParamsView : BaseView<ITaxReportParamsViewModel>
     {
         public TaxReportCreationParamsView(ITaxReportParamsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

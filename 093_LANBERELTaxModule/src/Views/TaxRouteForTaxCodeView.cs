@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxRouteForTaxCodeViewModel.
     /// </summary>
-    public class TaxRouteForTaxCodeView : BaseView<ITaxRouteForTaxCodeViewModel>
+    public partial class TaxRouteForTaxCodeView : BaseView<ITaxRouteForTaxCodeViewModel>
     {
         public TaxRouteForTaxCodeView(ITaxRouteForTaxCodeViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

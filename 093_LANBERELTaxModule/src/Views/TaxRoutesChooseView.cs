@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxRoutesChooseViewModel.
     /// </summary>
-    public class TaxRoutesChooseView : BaseView<ITaxRoutesChooseViewModel>
+    public partial class TaxRoutesChooseView : BaseView<ITaxRoutesChooseViewModel>
     {
         public TaxRoutesChooseView(ITaxRoutesChooseViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxSettingsViewModel.
     /// </summary>
-    public class TaxSettingsView : BaseView<ITaxSettingsViewModel>
+    public partial class TaxSettingsView : BaseView<ITaxSettingsViewModel>
     {
         public TaxSettingsView(ITaxSettingsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxSignerOptionsViewModel.
     /// </summary>
-    public class TaxSignerOptionsView : BaseView<ITaxSignerOptionsViewModel>
+    public partial class TaxSignerOptionsView : BaseView<ITaxSignerOptionsViewModel>
     {
         public TaxSignerOptionsView(ITaxSignerOptionsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

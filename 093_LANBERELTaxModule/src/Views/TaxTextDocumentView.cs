@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxTextDocumentViewModel.
     /// </summary>
-    public class TaxTextDocumentView : BaseView<ITaxTextDocumentViewModel>
+    public partial class TaxTextDocumentView : BaseView<ITaxTextDocumentViewModel>
     {
         public TaxTextDocumentView(ITaxTextDocumentViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxUpdateSonoViewModel.
     /// </summary>
-    public class TaxUpdateSonoView : BaseView<ITaxUpdateSonoViewModel>
+    public partial class TaxUpdateSonoView : BaseView<ITaxUpdateSonoViewModel>
     {
         public TaxUpdateSonoView(ITaxUpdateSonoViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }
