@@ -190,6 +190,7 @@ namespace LANBEREL.Admin.Module
             _container.RegisterType<IEdoUoWFactory, EdoUoWFactory>();
             _container.RegisterType<IEdoUoWService, EdoUoWService>(new ContainerControlledLifetimeManager());
             _container.RegisterType<IEdoContentStoreMigration, EdoContentStoreMigration>();
+            _container.RegisterType<IInfrastructureContentStoreMigration, InfrastructureContentStoreMigration>();
 
             // admin logic services
             _container.RegisterType<IAdminActivitiesSet, AdminActivitiesSet>(new ContainerControlledLifetimeManager());

@@ -65,6 +65,7 @@ namespace LANBEREL.Admin.Tests
                 .Keep(new Mock<LANBEREL.CalviNia.DAL.ICalviNiaContentStoreMigration>().Object)
                 .Keep(new Mock<LANBEREL.Pribevio.DAL.IPribevioContentStoreMigration>().Object)
                 .Keep(new Mock<LANBEREL.Edo.DAL.IEdoContentStoreMigration>().Object)
+                .Keep(new Mock<IInfrastructureContentStoreMigration>().Object)
                 .Initialize(typeof(AdminModule), "ConfigureContainerServices", "ConfigureContainerViewModels");
         }
 

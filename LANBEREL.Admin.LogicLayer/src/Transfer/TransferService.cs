@@ -25,13 +25,14 @@ namespace LANBEREL.Admin.Transfer.Services
         public TransferService(IApplicationSettingsService settings, ITaxContentStoreMigration taxMigration,
             IPfrContentStoreMigration pfrMigration, IFsgsContentStoreMigration fsgsMigration, IFsrarContentStoreMigration fsrarMigration,
             ITalrefenContentStoreMigration talrefenMigration, ICalviNiaContentStoreMigration calviNiaMigration,
-            IPribevioContentStoreMigration pribevioMigration, IEdoContentStoreMigration edoMigration)
+            IPribevioContentStoreMigration pribevioMigration, IEdoContentStoreMigration edoMigration,
+            IInfrastructureContentStoreMigration infrastructureMigration)
         {
             _settings = settings;
             _migrations = new IContentStoreMigration[]
                 {
                     taxMigration, pfrMigration, fsgsMigration, pribevioMigration, edoMigration, fsrarMigration, talrefenMigration,
-                    calviNiaMigration
+                    calviNiaMigration, infrastructureMigration
                 };
         }
 
