@@ -32,6 +32,11 @@ using LANBEREL.Edo.DAL.Implementation;
 using LANBEREL.Edo.DAL.Implimentation.Content.UoWFactory;
 using LANBEREL.Pribevio.DAL.Implementation;
 using LANBEREL.Pribevio.DAL.Implimentation.Content.UoWFactory;
+using LANBEREL.Repository.CommonTypes;
+using LANBEREL.Services.DAL;
+using LANBEREL.Services.DAL.Implementation;
+using LANBEREL.Services.DAL.Implimentation.Content.UoWFactory;
+using LANBEREL.Services.DAL.Services;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Implementation;
 using LANBEREL.Pfr.DAL.Implimentation.Content.UoWFactory;
@@ -191,6 +196,12 @@ namespace LANBEREL.Admin.Module
             _container.RegisterType<IEdoUoWService, EdoUoWService>(new ContainerControlledLifetimeManager());
             _container.RegisterType<IEdoContentStoreMigration, EdoContentStoreMigration>();
             _container.RegisterType<IInfrastructureContentStoreMigration, InfrastructureContentStoreMigration>();
+            _container.RegisterType<IInnFactory, InnFactory>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IOgrnFactory, OgrnFactory>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IOkpoFactory, OkpoFactory>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IServicesUoWFactory, UoWFactory>();
+            _container.RegisterType<IServicesUoWService, ServicesUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IServicesContentStoreMigration, ServicesContentStoreMigration>();
 
             // admin logic services
             _container.RegisterType<IAdminActivitiesSet, AdminActivitiesSet>(new ContainerControlledLifetimeManager());

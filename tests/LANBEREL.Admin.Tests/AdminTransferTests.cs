@@ -66,6 +66,7 @@ namespace LANBEREL.Admin.Tests
                 .Keep(new Mock<LANBEREL.Pribevio.DAL.IPribevioContentStoreMigration>().Object)
                 .Keep(new Mock<LANBEREL.Edo.DAL.IEdoContentStoreMigration>().Object)
                 .Keep(new Mock<IInfrastructureContentStoreMigration>().Object)
+                .Keep(new Mock<LANBEREL.Services.DAL.IServicesContentStoreMigration>().Object)
                 .Initialize(typeof(AdminModule), "ConfigureContainerServices", "ConfigureContainerViewModels");
         }
 

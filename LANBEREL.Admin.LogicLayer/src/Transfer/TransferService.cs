@@ -9,6 +9,7 @@ using LANBEREL.Fsrar.DAL;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Repository.ProgressReport;
+using LANBEREL.Services.DAL;
 using LANBEREL.Talrefen.DAL;
 using LANBEREL.Tax.DAL.Services;
 
@@ -26,13 +27,13 @@ namespace LANBEREL.Admin.Transfer.Services
             IPfrContentStoreMigration pfrMigration, IFsgsContentStoreMigration fsgsMigration, IFsrarContentStoreMigration fsrarMigration,
             ITalrefenContentStoreMigration talrefenMigration, ICalviNiaContentStoreMigration calviNiaMigration,
             IPribevioContentStoreMigration pribevioMigration, IEdoContentStoreMigration edoMigration,
-            IInfrastructureContentStoreMigration infrastructureMigration)
+            IInfrastructureContentStoreMigration infrastructureMigration, IServicesContentStoreMigration servicesMigration)
         {
             _settings = settings;
             _migrations = new IContentStoreMigration[]
                 {
                     taxMigration, pfrMigration, fsgsMigration, pribevioMigration, edoMigration, fsrarMigration, talrefenMigration,
-                    calviNiaMigration, infrastructureMigration
+                    calviNiaMigration, infrastructureMigration, servicesMigration
                 };
         }
 

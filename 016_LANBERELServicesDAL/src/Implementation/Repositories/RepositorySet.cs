@@ -30,14 +30,14 @@ namespace LANBEREL.Services.DAL.Implementation.Repositories
         /// The file-store flag is read once here, so a set keeps its storage mode even if the
         /// setting changes later.
         /// </summary>
-        public RepositorySet(IApplicationSettingsService settings, IInnFactory innFactory, IOgrnFactory ogrnFactory, IOkpoFactory okpoFactory)
+        public RepositorySet(IApplicationSettingsService settings, IInnFactory innFactory, IOgrnFactory ogrnFactory, IOkpoFactory okpoFactory, bool? useFileStore = null)
         {
             _innFactory = innFactory;
             _ogrnFactory = ogrnFactory;
             _okpoFactory = okpoFactory;
             _settings = settings;
 
-            _useFileStore = settings.GetSetting<bool>("inf:UseFileStore");
+            _useFileStore = useFileStore ?? settings.GetSetting<bool>("inf:UseFileStore");
         }
 
         public IOrderedStatementRepository OrderedStatementRepository
