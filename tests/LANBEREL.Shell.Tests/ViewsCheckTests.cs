@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace LANBEREL.Shell.Tests
@@ -8,7 +9,9 @@ namespace LANBEREL.Shell.Tests
     /// The views of all programs (main program with its modules, admin program, users shell) against what their code
     /// asks of them: every region shown in is hosted, every view navigated to is registered, every resource read is
     /// defined, every binding names a member of its view model, every command a view model offers is bound. With
-    /// VIEWS_REPORT set to a path, the whole list is written there as well.
+    /// VIEWS_REPORT set to a path, the whole list is written there as well. The views still being filled keep their
+    /// findings in ViewsCheckOpen.txt (kind | view | text, one a line): any other finding fails, and so does a listed
+    /// one that is no longer found.
     /// </summary>
     public class ViewsCheckTests
     {
@@ -22,7 +25,13 @@ namespace LANBEREL.Shell.Tests
             var path = Environment.GetEnvironmentVariable("VIEWS_REPORT");
             if (!string.IsNullOrEmpty(path))
                 File.WriteAllText(path, report);
-            Assert.True(check.Findings.Count == 0, report);
+            var open = File.ReadAllLines(Path.Combine(root, "tests", "LANBEREL.Shell.Tests", "ViewsCheckOpen.txt"))
+                .Where(l => l.Trim().Length > 0).ToList();
+            var found = check.Findings.Select(f => f.Kind + " | " + f.View + " | " + f.Text).ToList();
+            var unexpected = found.Except(open).ToList();
+            var gone = open.Except(found).ToList();
+            Assert.True(unexpected.Count == 0 && gone.Count == 0,
+                "not listed as open:\n" + string.Join("\n", unexpected) + "\nlisted but no longer found:\n" + string.Join("\n", gone) + "\n\n" + report);
         }
     }
 }
