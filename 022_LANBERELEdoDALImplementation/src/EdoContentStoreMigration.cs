@@ -28,6 +28,11 @@ namespace LANBEREL.Edo.DAL.Implementation
             _appState = appState;
         }
 
+        public void ImportFrom(string connectionString, bool sourceUsesFileStore, string storageFolderPath, IProgressReport progress)
+        {
+            throw new System.NotSupportedException();
+        }
+
         public void MoveContent(bool toFileStore, IProgressReport progress)
         {
             progress.ReportHeader("ЭДО");

@@ -26,6 +26,16 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation
             _settings = settings;
         }
 
+        public bool SourceUsesFileStore(string connectionString)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void ImportFrom(string connectionString, bool sourceUsesFileStore, string storageFolderPath, IProgressReport progress)
+        {
+            throw new System.NotSupportedException();
+        }
+
         public void MoveContent(bool toFileStore, IProgressReport progress)
         {
             progress.ReportHeader("Архивы сертификатов организаций");

@@ -20,6 +20,11 @@ namespace LANBEREL.Pfr.DAL.Implementation
             _dalFacade = dalFacade;
         }
 
+        public void ImportFrom(string connectionString, bool sourceUsesFileStore, string storageFolderPath, IProgressReport progress)
+        {
+            throw new System.NotSupportedException();
+        }
+
         public void MoveContent(bool toFileStore, IProgressReport progress)
         {
             progress.ReportHeader("ПФР");

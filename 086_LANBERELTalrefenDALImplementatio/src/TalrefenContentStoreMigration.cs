@@ -25,6 +25,11 @@ namespace LANBEREL.Talrefen.DAL.Implementation
             _appState = appState;
         }
 
+        public void ImportFrom(string connectionString, bool sourceUsesFileStore, string storageFolderPath, IProgressReport progress)
+        {
+            throw new System.NotSupportedException();
+        }
+
         public void MoveContent(bool toFileStore, IProgressReport progress)
         {
             progress.ReportHeader("Талрефен");

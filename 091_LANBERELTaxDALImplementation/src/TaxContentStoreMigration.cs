@@ -25,6 +25,11 @@ namespace LANBEREL.Tax.DAL.Implementation
             _dalFacade = dalFacade;
         }
 
+        public void ImportFrom(string connectionString, bool sourceUsesFileStore, string storageFolderPath, IProgressReport progress)
+        {
+            throw new System.NotSupportedException();
+        }
+
         public void MoveContent(bool toFileStore, IProgressReport progress)
         {
             progress.ReportHeader("ФНС");

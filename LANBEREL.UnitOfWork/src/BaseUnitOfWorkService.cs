@@ -56,6 +56,16 @@ namespace LANBEREL.UnitOfWork
         }
 
         /// <summary>
+        /// A scope of its own, outside any transaction, over a new unit of work of the given
+        /// factory (such as one over another database): the repositories of its store read through
+        /// that unit until the scope is disposed.
+        /// </summary>
+        public static IUnitOfWorkScope StartReadonlyScope(IUnitOfWorkFactory factory)
+        {
+            return UnitOfWorkScope.Start(factory, TransactionScopeOption.Suppress, System.Transactions.IsolationLevel.ReadCommitted);
+        }
+
+        /// <summary>
         /// The isolation level that a scope starting its own transaction gets for the requested
         /// one.
         /// </summary>

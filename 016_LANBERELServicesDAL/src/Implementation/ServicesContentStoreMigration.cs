@@ -31,6 +31,11 @@ namespace LANBEREL.Services.DAL.Implementation
             _okpoFactory = okpoFactory;
         }
 
+        public void ImportFrom(string connectionString, bool sourceUsesFileStore, string storageFolderPath, IProgressReport progress)
+        {
+            throw new System.NotSupportedException();
+        }
+
         public void MoveContent(bool toFileStore, IProgressReport progress)
         {
             progress.ReportHeader("Проверка контрагентов");

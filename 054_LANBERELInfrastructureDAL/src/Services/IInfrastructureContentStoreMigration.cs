@@ -5,5 +5,11 @@ namespace LANBEREL.Infrastructure.DAL.Services
     /// </summary>
     public interface IInfrastructureContentStoreMigration : IContentStoreMigration
     {
+        /// <summary>
+        /// Читает настройку inf:UseFileStore другой базы (connectionString); база, настроек или
+        /// организаций которой не прочесть, не считается базой этой программы
+        /// (InvalidOperationException).
+        /// </summary>
+        bool SourceUsesFileStore(string connectionString);
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using LANBEREL.Admin.LogicLayer.Services;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Services;
@@ -21,6 +22,7 @@ namespace LANBEREL.Admin.Transfer.Services
     public class TransferService : ITransferService
     {
         private readonly IApplicationSettingsService _settings;
+        private readonly IInfrastructureContentStoreMigration _infrastructureMigration;
         private readonly IContentStoreMigration[] _migrations;
 
         public TransferService(IApplicationSettingsService settings, ITaxContentStoreMigration taxMigration,
@@ -30,16 +32,28 @@ namespace LANBEREL.Admin.Transfer.Services
             IInfrastructureContentStoreMigration infrastructureMigration, IServicesContentStoreMigration servicesMigration)
         {
             _settings = settings;
+            _infrastructureMigration = infrastructureMigration;
+            // Организации (инфраструктура) идут первыми: данные модулей ссылаются на них.
             _migrations = new IContentStoreMigration[]
                 {
-                    taxMigration, pfrMigration, fsgsMigration, pribevioMigration, edoMigration, fsrarMigration, talrefenMigration,
-                    calviNiaMigration, infrastructureMigration, servicesMigration
+                    infrastructureMigration, taxMigration, pfrMigration, fsgsMigration, pribevioMigration, edoMigration, fsrarMigration,
+                    talrefenMigration, calviNiaMigration, servicesMigration
                 };
         }
 
+        /// <summary>
+        /// Переносит организации другой базы этой программы и их данные в каждом модуле; база,
+        /// хранящая документы в файлах, требует папку своего хранилища.
+        /// </summary>
         public void ImportDataFromDb(string connectionString, string storageFolderPath, IProgressReport progress)
         {
-            throw new NotSupportedException("Импорт организаций из другой базы данных недоступен");
+            progress.ReportProgress("Импорт организаций из другой базы данных");
+            var sourceUsesFileStore = _infrastructureMigration.SourceUsesFileStore(connectionString);
+            if (sourceUsesFileStore && !Directory.Exists(storageFolderPath))
+                throw new InvalidOperationException("База данных хранит документы в файлах: укажите папку ее хранилища");
+            foreach (var migration in _migrations)
+                migration.ImportFrom(connectionString, sourceUsesFileStore, storageFolderPath, progress);
+            progress.ReportProgress("Импорт завершен");
         }
 
         /// <summary>

@@ -22,6 +22,11 @@ namespace LANBEREL.Fsgs.DAL.Implementation
             _dalFacade = dalFacade;
         }
 
+        public void ImportFrom(string connectionString, bool sourceUsesFileStore, string storageFolderPath, IProgressReport progress)
+        {
+            throw new System.NotSupportedException();
+        }
+
         public void MoveContent(bool toFileStore, IProgressReport progress)
         {
             progress.ReportHeader("ФСГС");
