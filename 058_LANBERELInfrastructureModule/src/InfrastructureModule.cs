@@ -311,6 +311,7 @@ namespace LANBEREL.Infrastructure.Module
 			_container.RegisterType<IUIStructureSettingsViewModel, UIStructureSettingsViewModel>();
 			_container.RegisterType<IThemeSettingsViewModel, ThemeSettingsViewModel>();
 			_container.RegisterType<ISessionReportsViewModel, SessionReportsViewModel>();
+			_container.RegisterType<ISummarySentDocumentsListViewModel, SummarySentDocumentsListViewModel>();
 			_container.RegisterType<ILetterToSupportAttachmentsViewModel, LetterToSupportAttachmentsViewModel>();
 			_container.RegisterType<IDirtyDocumentsListViewModel, DirtyDocumentsListViewModel>();
 			_container.RegisterType<ISyncSettingsViewModel, SyncSettingsViewModel>();
@@ -508,6 +509,7 @@ namespace LANBEREL.Infrastructure.Module
             _container.RegisterType<object, UpdateCenterSettingsView>(ViewNames.UpdateCenterSettingsView);
             _container.RegisterType<object, ModulesSettingsView>(ViewNames.ModulesSettingsView);
 			_container.RegisterType<object, SessionReportsView>(ViewNames.SessionReportsView);
+			_container.RegisterType<object, SummarySentDocumentsListView>(ViewNames.SummarySentDocumentsListView);
 			_container.RegisterType<object, StartLetterCreationView>(ViewNames.StartLetterCreationView);
 			_container.RegisterType<object, ProgressReportView>(CommonViewNames.ProgressReportView);
 			_container.RegisterType<object, ImportReportView>(ViewNames.ImportReportView);
