@@ -16,6 +16,12 @@ namespace LANBEREL.Tax.DAL
         /// </summary>
         IRepositorySet GetRepositories(bool useFileStore);
 
+        /// <summary>
+        /// Набор репозиториев хранилища (useFileStore), файлы которого лежат в папке storageFolderPath
+        /// (хранилище другой базы).
+        /// </summary>
+        IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath);
+
         IIncludesSets Includes { get; }
     }
 }

@@ -37,6 +37,11 @@ namespace LANBEREL.Tax.DAL.Implementation
             return new RepositorySet(_variableResources, _settingsService, _appState, _logger, useFileStore);
         }
 
+        public IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath)
+        {
+            return new RepositorySet(_variableResources, _settingsService, _appState, _logger, useFileStore, storageFolderPath);
+        }
+
         public IIncludesSets Includes
         {
             // Each read also returns a new IncludesSets.

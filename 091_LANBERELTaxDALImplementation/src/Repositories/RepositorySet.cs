@@ -28,6 +28,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
         protected readonly IApplicationSettingsService _settingsSvc;
         private readonly IApplicationDataState _appState;
         protected readonly bool _useFileStore;
+        private readonly string _storageFolderPath;
         private readonly ILoggerFacade _logger;
         #endregion
 
@@ -36,7 +37,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
         #region Constructor
 
         public RepositorySet(IVariableResources variableResources, IApplicationSettingsService settingsSvc,
-            IApplicationDataState appState, ILoggerFacade logger, bool? useFileStore = null)
+            IApplicationDataState appState, ILoggerFacade logger, bool? useFileStore = null, string storageFolderPath = null)
         {
             _variableResources = variableResources;
             _settingsSvc = settingsSvc;
@@ -45,6 +46,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
             _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
             _appState = appState;
             _logger = logger;
+            _storageFolderPath = storageFolderPath;
         }
 
         #endregion
@@ -98,7 +100,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
                             // added to one branch usually needs its counterpart in the other.
                             if (_useFileStore)
                             {
-                                var pathBuilder = new FilePathBuilder(_settingsSvc);
+                                var pathBuilder = GetPathBuilder();
                                 // The signature mapper is built first because the attachment and
                                 // document mappers both depend on this same instance.
                                 var signatureMapper = new FilestoreSignatureMapper(dataContext, pathBuilder);
@@ -140,7 +142,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
                             _appState, dataContext);
 
                         if (_useFileStore)
-                            return new FilestoreMessageMapper(new FilePathBuilder(_settingsSvc), connRepo, dataContext);
+                            return new FilestoreMessageMapper(GetPathBuilder(), connRepo, dataContext);
                         return new DatabaseMessageMapper(connRepo, dataContext);
                     }), _variableResources);
             }
@@ -166,12 +168,12 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
                             var connRepo = new ConnectionMapper(routeMapper, _appState, dataContext);
                             if (_useFileStore)
                             {
-                                var pathBuilder = new FilePathBuilder(_settingsSvc);
+                                var pathBuilder = GetPathBuilder();
                                 return new FilestoreTransferMapper(connRepo,
                                     dataContext, pathBuilder);
                             }
                             return new DatabaseTransferMapper(connRepo, dataContext);
-                        }), new FilePathBuilder(_settingsSvc));
+                        }), GetPathBuilder());
             }
         }
 
@@ -192,7 +194,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
                                 _appState, dataContext);
                             if (_useFileStore)
                             {
-                                var pathBuilder = new FilePathBuilder(_settingsSvc);
+                                var pathBuilder = GetPathBuilder();
                                 return new FilestoreIonOnlineReportMapper(pathBuilder, connMapper,
                                     dataContext);
                             }
@@ -249,12 +251,12 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
         }
 
         /// <summary>
-        /// A fresh path builder is made on each call; every builder is built from the same settings
-        /// service.
+        /// A fresh path builder is made on each call: over the given storage folder, else from the
+        /// settings service.
         /// </summary>
         private IFilePathBuilder GetPathBuilder()
         {
-            return new FilePathBuilder(_settingsSvc);
+            return _storageFolderPath != null ? new FilePathBuilder(_storageFolderPath) : new FilePathBuilder(_settingsSvc);
         }
     }
 }

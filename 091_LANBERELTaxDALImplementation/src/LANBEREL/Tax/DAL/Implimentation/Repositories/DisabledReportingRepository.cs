@@ -87,11 +87,12 @@ namespace LANBEREL.Tax.DAL.Implimentation.Repositories
         }
 
         /// <summary>
-        /// An existing row is matched on Knd alone, and the first match is used.
+        /// An existing row is matched on the company and Knd: each company keeps its own rows.
         /// </summary>
         protected override DisabledReporting Find(IDisabledReporting bEntity)
         {
-            return Table.FirstOrDefault(e => e.Knd == bEntity.Knd);
+            var company = bEntity.CompanyIdentifier.ToString();
+            return Table.FirstOrDefault(e => e.Knd == bEntity.Knd && e.Company.Identifier == company);
         }
         #endregion Extract
     }
