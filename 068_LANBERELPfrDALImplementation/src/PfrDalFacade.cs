@@ -43,6 +43,11 @@ namespace LANBEREL.Pfr.DAL.Implementation
             return new RepositorySet(_settingsSvc, _appState, useFileStore);
         }
 
+        public IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath)
+        {
+            return new RepositorySet(_settingsSvc, _appState, useFileStore, storageFolderPath);
+        }
+
         /// <summary>
         /// Возвращает набор объектов для выполнения предварительных инклюдов.
         /// </summary>

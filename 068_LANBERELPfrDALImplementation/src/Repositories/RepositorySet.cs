@@ -20,13 +20,22 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories {
         private bool _useFileStore;
         private IApplicationSettingsService _settingsSvc;
         private readonly IApplicationDataState _appState;
+        private readonly string _storageFolderPath;
 
-        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null) {
+        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null, string storageFolderPath = null) {
             // The store mode is read once here, so a later change to "inf:UseFileStore" only takes
             // effect for a new RepositorySet.
             _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
             _settingsSvc = settingsSvc;
             _appState = appState;
+            _storageFolderPath = storageFolderPath;
+        }
+
+        /// <summary>
+        /// Files of the given storage folder (another database's), else of the folder the settings name.
+        /// </summary>
+        private FilePathBuilder PathBuilder() {
+            return _storageFolderPath != null ? new FilePathBuilder(_storageFolderPath) : new FilePathBuilder(_settingsSvc);
         }
 
         public IConnectionRepository ConnectionRepository {
@@ -44,7 +53,7 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories {
                         // and document mapper share one FilePathBuilder so both resolve paths the
                         // same way.
                         if (_useFileStore) {
-                            var fpb = new FilePathBuilder(_settingsSvc);
+                            var fpb = PathBuilder();
                             var fsm = new FilestoreSignatureMapper(fpb, d);
                             return new FilestoreDocumentMapper(fpb, fsm, d);
                         }
@@ -62,7 +71,7 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories {
                         // the chain here has to match the store mode chosen for
                         // DocumentRepository.
                         if (_useFileStore) {
-                            var fpb = new FilePathBuilder(_settingsSvc);
+                            var fpb = PathBuilder();
                             var fsm = new FilestoreSignatureMapper(fpb, d);
                             var fdm = new FilestoreDocumentMapper(fpb, fsm, d);
                             return new DocumentExchangeMapper(new FilestoreTransactionMapper(fpb, fdm, d), d);

@@ -30,6 +30,11 @@ namespace LANBEREL.Fsgs.DAL.Implementation
             return new RepositorySet(_settingsSvc, _appState, useFileStore);
         }
 
+        public LANBEREL.Fsgs.DAL.Repositories.IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath)
+        {
+            return new RepositorySet(_settingsSvc, _appState, useFileStore, storageFolderPath);
+        }
+
         public LANBEREL.Fsgs.DAL.Includes.IIncludesSets Includes
         {
             // A new includes set is also built on every read.

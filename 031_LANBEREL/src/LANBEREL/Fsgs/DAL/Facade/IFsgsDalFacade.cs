@@ -15,6 +15,11 @@ namespace LANBEREL.Fsgs.DAL.Facade
         /// Набор репозиториев, хранящий содержимое в файлах (useFileStore) или в базе данных.
         /// </summary>
         IRepositorySet GetRepositories(bool useFileStore);
+
+        /// <summary>
+        /// Набор репозиториев другой базы: файлы ее хранилища (useFileStore) ищутся в папке storageFolderPath.
+        /// </summary>
+        IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath);
         IIncludesSets Includes { get; }
     }
 }

@@ -27,18 +27,28 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
 
         private IApplicationSettingsService _settingsSvc;
         private readonly IApplicationDataState _appState;
+        private readonly string _storageFolderPath;
 
         #endregion
 
         #region Constructors
 
-        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null)
+        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null, string storageFolderPath = null)
         {
             // The storage mode is read once, here. A later change to the setting has no effect on
             // this instance.
             _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
             _settingsSvc = settingsSvc;
             _appState = appState;
+            _storageFolderPath = storageFolderPath;
+        }
+
+        /// <summary>
+        /// Files of the given storage folder (another database's), else of the folder the settings name.
+        /// </summary>
+        private FilePathBuilder PathBuilder()
+        {
+            return _storageFolderPath != null ? new FilePathBuilder(_storageFolderPath) : new FilePathBuilder(_settingsSvc);
         }
 
         #endregion
@@ -71,7 +81,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
                   {
                       if (_useFileStore)
                       {
-                          var pathBuilder = new FilePathBuilder(_settingsSvc);
+                          var pathBuilder = PathBuilder();
                           var signatureMapper = new FilestoreSignatureMapper(pathBuilder, d);
                           return new FilestoreDocumentMapper(pathBuilder, signatureMapper, d);
                       }
@@ -97,7 +107,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
                         // so the whole chain is chosen by _useFileStore.
                         if (_useFileStore)
                         {
-                            var pathBuilder = new FilePathBuilder(_settingsSvc);
+                            var pathBuilder = PathBuilder();
                             var signatureMapper = new FilestoreSignatureMapper(pathBuilder, d);
                             var docMapper = new FilestoreDocumentMapper(pathBuilder, signatureMapper, d);
                             var transMapper = new FilestoreTransactionMapper(pathBuilder, docMapper, d);

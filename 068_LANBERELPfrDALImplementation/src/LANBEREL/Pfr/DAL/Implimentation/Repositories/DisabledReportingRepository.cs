@@ -93,11 +93,12 @@ namespace LANBEREL.Pfr.DAL.Implimentation.Repositories
         }
 
         /// <summary>
-        /// Records are matched by ReportIdentifier, not by ID.
+        /// Records are matched by the company and ReportIdentifier, not by ID.
         /// </summary>
         protected override Implementation.Content.DataContext.DisabledReporting Find(IDisabledReporting bEntity)
         {
-            return this.Table.FirstOrDefault(e => e.ReportIdentifier == bEntity.ReportIdentifier);
+            var company = bEntity.CompanyIdentifier.ToString();
+            return this.Table.FirstOrDefault(e => e.ReportIdentifier == bEntity.ReportIdentifier && e.Company.Identifier == company);
         }
     }
 }
