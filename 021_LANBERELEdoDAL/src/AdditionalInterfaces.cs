@@ -40,6 +40,12 @@ namespace LANBEREL.Edo.DAL
         /// </summary>
         IRepositorySet Repositories { get; }
 
+        /// <summary>
+        /// Набор репозиториев, хранящий содержимое в файлах (useFileStore) или в базе данных;
+        /// файлы ищутся в папке storageFolderPath (null — в папке из настроек).
+        /// </summary>
+        IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath);
+
         ISpecificationsSets Specifications { get; }
         
         IIncludesSets Includes { get; }

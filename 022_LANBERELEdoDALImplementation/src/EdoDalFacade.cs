@@ -30,6 +30,11 @@ namespace LANBEREL.Edo.DAL.Implementation
             get { return new RepositorySet(_mimeStrategy, _settingsSvc, _appState); }
         }
 
+        public IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath)
+        {
+            return new RepositorySet(_mimeStrategy, _settingsSvc, _appState, useFileStore, storageFolderPath);
+        }
+
         /// <summary>
         /// This is also rebuilt on every read, and only the application data state is passed to it.
         /// </summary>

@@ -15,6 +15,12 @@ namespace LANBEREL.Pribevio.DAL
         IRepositorySet Repositories { get; }
 
         /// <summary>
+        /// Набор репозиториев, хранящий содержимое в файлах (useFileStore) или в базе данных;
+        /// файлы ищутся в папке storageFolderPath (null — в папке из настроек).
+        /// </summary>
+        IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath);
+
+        /// <summary>
         /// Gets доступ к includes
         /// </summary>
         IIncludesSets Includes { get; }

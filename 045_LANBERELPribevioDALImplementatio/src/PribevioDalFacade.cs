@@ -25,6 +25,11 @@ namespace LANBEREL.Pribevio.DAL.Implementation
             get { return new RepositorySet(_settingsSvc, _appState); }
         }
 
+        public IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath)
+        {
+            return new RepositorySet(_settingsSvc, _appState, useFileStore, storageFolderPath);
+        }
+
         public IIncludesSets Includes
         {
             // A new IncludesSets is built on every read as well.

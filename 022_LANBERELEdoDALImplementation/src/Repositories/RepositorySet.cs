@@ -14,8 +14,9 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
         private IMessageMimeStrategy _mimeStrategy;
         private IApplicationSettingsService _settingsSvc;
         private bool _useFileStore;
+        private readonly string _storageFolderPath;
 
-        public RepositorySet(IMessageMimeStrategy mimeStrategy, IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null)
+        public RepositorySet(IMessageMimeStrategy mimeStrategy, IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null, string storageFolderPath = null)
         {
             _mimeStrategy = mimeStrategy;
             _settingsSvc = settingsSvc;
@@ -23,6 +24,15 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
             // repository sets built afterwards.
             _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
             _appState = appState;
+            _storageFolderPath = storageFolderPath;
+        }
+
+        /// <summary>
+        /// Files lie in the given folder, else in the one the settings name.
+        /// </summary>
+        private FilePathBuilder GetPathBuilder()
+        {
+            return _storageFolderPath == null ? new FilePathBuilder(_settingsSvc) : new FilePathBuilder(_storageFolderPath);
         }
 
 
@@ -63,7 +73,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
                         // work through one shared FilePathBuilder.
                         if (_useFileStore)
                         {
-                            var builder = new FilePathBuilder(_settingsSvc);
+                            var builder = GetPathBuilder();
                             var fsigmapper = new FilestoreSignatureMapper(d, builder);
                             var fmscmapper = new FilestoreMessageMapper(builder, connectionMapper, dataContextAccessor);
                             var fatmapper = new FilestoreAttachmentMapper(builder, fsigmapper, fmscmapper, contractorMapper,
@@ -98,7 +108,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
                         var connectionMapper = new ConnectionMapper(_appState, contractorMapper, d);
                         if (_useFileStore)
                         {
-                            var builder = new FilePathBuilder(_settingsSvc);
+                            var builder = GetPathBuilder();
                             var fsigmapper = new FilestoreSignatureMapper(d, builder);
                             var fmscmapper = new FilestoreMessageMapper(builder, connectionMapper, dataContextAccessor);
                             var fatmapper = new FilestoreAttachmentMapper(builder, fsigmapper, fmscmapper, contractorMapper,
@@ -139,7 +149,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
                         var connectionMapper = new ConnectionMapper(_appState, contractorMapper, d);
                         if (_useFileStore)
                         {
-                            var fmscmapper = new FilestoreMessageMapper(new FilePathBuilder(_settingsSvc), connectionMapper, dataContextAccessor);
+                            var fmscmapper = new FilestoreMessageMapper(GetPathBuilder(), connectionMapper, dataContextAccessor);
                             return fmscmapper;
                         }
                         var mscmapper = new DatabaseMessageMapper(connectionMapper, dataContextAccessor);

@@ -29,16 +29,26 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
         bool _useFileStore;
         IApplicationSettingsService _settings;
         readonly IApplicationDataState _appState;
+        readonly string _storageFolderPath;
      
 		/// <summary>
 		/// Initializes a new instance of the <see cref="RepositorySet"/> class.
 		/// </summary>
-		public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null)
+		public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null, string storageFolderPath = null)
 	    {
 		    _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
 		    _settings     = settingsSvc;
 		    _appState     = appState;
+		    _storageFolderPath = storageFolderPath;
 	    }
+
+		/// <summary>
+		/// Files lie in the given folder, else in the one the settings name.
+		/// </summary>
+		private FilePathBuilder GetPathBuilder()
+		{
+			return _storageFolderPath == null ? new FilePathBuilder(_settings) : new FilePathBuilder(_storageFolderPath);
+		}
 
 
         #region IRepositorySet Members
@@ -68,7 +78,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
 										if(_useFileStore)
 										{
 											var pathBuilder = 
-												new FilePathBuilder(_settings);
+												GetPathBuilder();
 
 											var signatureMapper = 
 												new FilestoreSignatureMapper
@@ -118,7 +128,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
 									if(_useFileStore)
 									{
 										var pathBuilder = 
-											new FilePathBuilder(_settings);
+											GetPathBuilder();
 
 										var signatureMapper = 
 											new FilestoreSignatureMapper
@@ -229,7 +239,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
 														if(_useFileStore)
 														{
 															var pathBuilder =
-																new FilePathBuilder(_settings);
+																GetPathBuilder();
 															var connMapper =  new ConnectionMapper(_appState, db);
 															return new FilestoreDisabilteSheetMapper(pathBuilder, db, connMapper);
 														}
