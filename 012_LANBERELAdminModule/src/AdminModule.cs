@@ -190,10 +190,12 @@ namespace LANBEREL.Admin.Module
             _container.RegisterType<ICalviNiaContentStoreMigration, CalviNiaContentStoreMigration>();
             _container.RegisterType<IPribevioUoWFactory, PribevioUoWFactory>();
             _container.RegisterType<IPribevioUoWService, PribevioUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IPribevioDalFacade, PribevioDalFacade>(new ContainerControlledLifetimeManager());
             _container.RegisterType<IPribevioContentStoreMigration, PribevioContentStoreMigration>();
             _container.RegisterType<IMessageMimeStrategy, MessageMimeStrategy>();
             _container.RegisterType<IEdoUoWFactory, EdoUoWFactory>();
             _container.RegisterType<IEdoUoWService, EdoUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IEdoDalFacade, EdoDalFacade>();
             _container.RegisterType<IEdoContentStoreMigration, EdoContentStoreMigration>();
             _container.RegisterType<IInfrastructureContentStoreMigration, InfrastructureContentStoreMigration>();
             _container.RegisterType<IInnFactory, InnFactory>(new ContainerControlledLifetimeManager());

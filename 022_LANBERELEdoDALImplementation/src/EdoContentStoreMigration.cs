@@ -21,12 +21,6 @@ namespace LANBEREL.Edo.DAL.Implementation
         private readonly IEdoUoWService _uowService;
         private readonly IEdoDalFacade _dalFacade;
 
-        public EdoContentStoreMigration(IEdoUoWService uowService, IMessageMimeStrategy mimeStrategy,
-            IApplicationSettingsService settings, IApplicationDataState appState)
-            : this(uowService, new EdoDalFacade(mimeStrategy, settings, appState))
-        {
-        }
-
         public EdoContentStoreMigration(IEdoUoWService uowService, IEdoDalFacade dalFacade)
         {
             _uowService = uowService;

@@ -20,11 +20,6 @@ namespace LANBEREL.Pribevio.DAL.Implementation
         private readonly IPribevioUoWService _uowService;
         private readonly IPribevioDalFacade _dalFacade;
 
-        public PribevioContentStoreMigration(IPribevioUoWService uowService, IApplicationSettingsService settings, IApplicationDataState appState)
-            : this(uowService, new PribevioDalFacade(settings, appState))
-        {
-        }
-
         public PribevioContentStoreMigration(IPribevioUoWService uowService, IPribevioDalFacade dalFacade)
         {
             _uowService = uowService;

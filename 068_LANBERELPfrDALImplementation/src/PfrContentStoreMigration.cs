@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using LANBEREL.Infrastructure.DAL;
-using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Implementation.Content.DataContext;
@@ -20,18 +18,11 @@ namespace LANBEREL.Pfr.DAL.Implementation
     {
         private readonly IPfrUoWService _uowService;
         private readonly IPfrDalFacade _dalFacade;
-        private readonly IApplicationDataState _appState;
-        private readonly IInfrastructureUoWService _infrastructureUoW;
-        private readonly IInfrastructureDalFacade _infrastructure;
 
-        public PfrContentStoreMigration(IPfrUoWService uowService, IPfrDalFacade dalFacade, IApplicationDataState appState,
-            IInfrastructureUoWService infrastructureUoW, IInfrastructureDalFacade infrastructure)
+        public PfrContentStoreMigration(IPfrUoWService uowService, IPfrDalFacade dalFacade)
         {
             _uowService = uowService;
             _dalFacade = dalFacade;
-            _appState = appState;
-            _infrastructureUoW = infrastructureUoW;
-            _infrastructure = infrastructure;
         }
 
         /// <summary>
@@ -42,9 +33,6 @@ namespace LANBEREL.Pfr.DAL.Implementation
         public void ImportFrom(string connectionString, bool sourceUsesFileStore, string storageFolderPath, IProgressReport progress)
         {
             progress.ReportHeader("ПФР");
-            // The connection mapper takes each connection's company from the application state.
-            using (_infrastructureUoW.GetReadonlyScope())
-                _appState.CompaniesAvailableForCurrentUser = _infrastructure.Repositories.CompaniesRepository.Query(new CompanyQueryParam()).ToList();
             List<IConnection> connections;
             List<IDisabledReporting> disabledReports;
             List<IDocumentExchange> exchanges;

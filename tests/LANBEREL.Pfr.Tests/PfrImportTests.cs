@@ -40,9 +40,7 @@ namespace LANBEREL.Pfr.Tests
 			facade.Setup(f => f.Repositories).Returns(target.Object);
 			var progress = new Mock<IProgressReport>();
 
-			new PfrContentStoreMigration(new Mock<IPfrUoWService> { DefaultValue = DefaultValue.Mock }.Object, facade.Object,
-					Mock.Of<IApplicationDataState>(), new Mock<IInfrastructureUoWService> { DefaultValue = DefaultValue.Mock }.Object,
-					new Mock<IInfrastructureDalFacade> { DefaultValue = DefaultValue.Mock }.Object)
+			new PfrContentStoreMigration(new Mock<IPfrUoWService> { DefaultValue = DefaultValue.Mock }.Object, facade.Object)
 				.ImportFrom("Data Source=nowhere", false, "", progress.Object);
 
 			targetTasks.Verify(r => r.AddTask(route, SyncTaskType.UpdateConnection), Times.Once());

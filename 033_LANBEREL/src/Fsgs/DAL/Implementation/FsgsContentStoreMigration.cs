@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using LANBEREL.Infrastructure.DAL;
-using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Facade;
@@ -22,18 +20,11 @@ namespace LANBEREL.Fsgs.DAL.Implementation
     {
         private readonly IFsgsUoWService _uowService;
         private readonly IFsgsDalFacade _dalFacade;
-        private readonly IApplicationDataState _appState;
-        private readonly IInfrastructureUoWService _infrastructureUoW;
-        private readonly IInfrastructureDalFacade _infrastructure;
 
-        public FsgsContentStoreMigration(IFsgsUoWService uowService, IFsgsDalFacade dalFacade, IApplicationDataState appState,
-            IInfrastructureUoWService infrastructureUoW, IInfrastructureDalFacade infrastructure)
+        public FsgsContentStoreMigration(IFsgsUoWService uowService, IFsgsDalFacade dalFacade)
         {
             _uowService = uowService;
             _dalFacade = dalFacade;
-            _appState = appState;
-            _infrastructureUoW = infrastructureUoW;
-            _infrastructure = infrastructure;
         }
 
         /// <summary>
@@ -44,7 +35,6 @@ namespace LANBEREL.Fsgs.DAL.Implementation
         public void ImportFrom(string connectionString, bool sourceUsesFileStore, string storageFolderPath, IProgressReport progress)
         {
             progress.ReportHeader("ФСГС");
-            LoadCompanies();
             List<IConnection> connections;
             List<IDocumentExchange> exchanges;
             List<IDocument> documents;
@@ -111,20 +101,9 @@ namespace LANBEREL.Fsgs.DAL.Implementation
                 Load(attachment);
         }
 
-        /// <summary>
-        /// The connection mapper takes each connection's company from the application state, which the
-        /// admin program doesn't fill: it gets the companies of this base.
-        /// </summary>
-        private void LoadCompanies()
-        {
-            using (_infrastructureUoW.GetReadonlyScope())
-                _appState.CompaniesAvailableForCurrentUser = _infrastructure.Repositories.CompaniesRepository.Query(new CompanyQueryParam()).ToList();
-        }
-
         public void MoveContent(bool toFileStore, IProgressReport progress)
         {
             progress.ReportHeader("ФСГС");
-            LoadCompanies();
             using (var scope = _uowService.GetScope())
             {
                 var to = _dalFacade.GetRepositories(toFileStore).ExchangeRepository;
