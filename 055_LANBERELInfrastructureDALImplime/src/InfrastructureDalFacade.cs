@@ -25,6 +25,11 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation
             get { return new Repositories.RepositorySet(_applicationDataState, _getSettingsSvcFunc); }
         }
 
+        public IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath)
+        {
+            return new Repositories.RepositorySet(_applicationDataState, _getSettingsSvcFunc, useFileStore, storageFolderPath);
+        }
+
         public ISpecificationsSets Specifications
         {
             get { return new Specifications.SpecificationsSets(_applicationDataState); }

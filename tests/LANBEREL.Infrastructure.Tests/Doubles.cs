@@ -135,6 +135,7 @@ namespace LANBEREL.Infrastructure.Tests
         public InMemorySettingsRepository Settings { get; } = new InMemorySettingsRepository();
 
         public IRepositorySet Repositories { get { return this; } }
+        public IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath) { throw new NotSupportedException(); }
         public ISpecificationsSets Specifications { get { throw new NotSupportedException(); } }
         public IIncludesSets Includes { get { throw new NotSupportedException(); } }
 

@@ -31,9 +31,15 @@ namespace LANBEREL.Services.DAL.Implementation
             _okpoFactory = okpoFactory;
         }
 
+        /// <summary>
+        /// Выписки и бухгалтерская отчетность хранятся без ссылки на организацию (по ИНН и ОГРН
+        /// контрагента и справочнику контрагентов ЭДО, общему для базы): импорт организаций их не
+        /// переносит.
+        /// </summary>
         public void ImportFrom(string connectionString, bool sourceUsesFileStore, string storageFolderPath, IProgressReport progress)
         {
-            throw new System.NotSupportedException();
+            progress.ReportHeader("Проверка контрагентов");
+            progress.ReportProgress("Выписки и бухгалтерская отчетность не относятся к организациям: не переносятся");
         }
 
         public void MoveContent(bool toFileStore, IProgressReport progress)

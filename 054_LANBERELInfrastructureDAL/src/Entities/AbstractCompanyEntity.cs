@@ -258,9 +258,9 @@ namespace LANBEREL.Infrastructure.DAL.Entities
         }
 
         /// <summary>
-        /// Set only by adding records; nothing here clears it.
+        /// Set by adding records or by a copy into another database; nothing here clears it.
         /// </summary>
-        public bool IsCertificatesHistoryChanged { get; private set; }
+        public bool IsCertificatesHistoryChanged { get; set; }
 
         protected abstract void LoadCertificatesHistory();
     }

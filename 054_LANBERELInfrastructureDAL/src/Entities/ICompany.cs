@@ -213,8 +213,7 @@ namespace LANBEREL.Infrastructure.DAL.Entities
         IBankRequisites AddBankRequisites(string bik, string bankName, string account, string korrAccount);
         void RemoveBankRequisit(IBankRequisites bankRequisit);
         /// <summary>
-        /// Change flag kept apart from the BankRequisites sequence. It is settable, unlike
-        /// IsCertificatesHistoryChanged.
+        /// Change flag kept apart from the BankRequisites sequence.
         /// </summary>
         bool IsBankRequisitesChanged { get; set; }
 
@@ -231,8 +230,9 @@ namespace LANBEREL.Infrastructure.DAL.Entities
         IEnumerable<ICompanyCertificatesHistoryRecord> CertificatesHistory { get; }
         ICompanyCertificatesHistoryRecord AddCertificatesHistory(byte[] documentsZipContent);
         /// <summary>
-        /// Read-only, unlike IsBankRequisitesChanged, so callers cannot reset it.
+        /// Set by AddCertificatesHistory, or by a copy of the company into another database, so
+        /// that the save writes the records the stored company lacks.
         /// </summary>
-        bool IsCertificatesHistoryChanged { get; }
+        bool IsCertificatesHistoryChanged { get; set; }
     }
 }

@@ -15,6 +15,12 @@ namespace LANBEREL.Infrastructure.DAL.Facade
         IRepositorySet Repositories { get; }
 
         /// <summary>
+        /// Репозитории хранилища, заданного явно (useFileStore), с файлами в папке storageFolderPath
+        /// (например, другой базы при импорте организаций).
+        /// </summary>
+        IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath);
+
+        /// <summary>
         /// Спецификации для UoW
         /// </summary>
         ISpecificationsSets Specifications { get; }

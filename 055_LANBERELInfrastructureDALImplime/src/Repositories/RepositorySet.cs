@@ -21,13 +21,21 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
         /// repository reads the current value rather than one captured when this set was built.
         /// </summary>
         private readonly Func<IApplicationSettingsService> _getSettingsSvcFunc;
+        /// <summary>
+        /// The store and the folder of its files given explicitly (null: the current settings).
+        /// </summary>
+        private readonly bool? _useFileStore;
+        private readonly string _storageFolderPath;
 
         #region Конструкторы
 
-        public RepositorySet(IApplicationDataState applicationDataState, Func<IApplicationSettingsService> getSettingsSvcFunc)
+        public RepositorySet(IApplicationDataState applicationDataState, Func<IApplicationSettingsService> getSettingsSvcFunc,
+            bool? useFileStore = null, string storageFolderPath = null)
         {
             _applicationDataState = applicationDataState;
             _getSettingsSvcFunc = getSettingsSvcFunc;
+            _useFileStore = useFileStore;
+            _storageFolderPath = storageFolderPath;
         }
 
         #endregion
@@ -48,9 +56,9 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
                     // The archive store is chosen each time a mapper is built: with
                     // "inf:UseFileStore" true the archives go to files through FilePathBuilder,
                     // otherwise into the database column.
-                    var companyCertsHistoryMapper = _getSettingsSvcFunc().GetSetting<bool>("inf:UseFileStore")
+                    var companyCertsHistoryMapper = (_useFileStore ?? _getSettingsSvcFunc().GetSetting<bool>("inf:UseFileStore"))
                         ? (IRepositoryMapper<ICompanyCertificatesHistoryRecord, CompanyCertificatesHistory>) 
-                            new FsCompanyCertificatesHistoryMapper(dataContextAccessor, new FilePathBuilder(_getSettingsSvcFunc()))
+                            new FsCompanyCertificatesHistoryMapper(dataContextAccessor, FilePathBuilder())
                         : new DbCompanyCertificatesHistoryMapper(dataContextAccessor);
                     // Unlike the other mappers, the group mapper gets a context instance obtained
                     // now from the accessor, not the accessor itself.
@@ -58,6 +66,11 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
                     return new CompanyMapper(bankReqMapper, companyCertsHistoryMapper, dataContextAccessor, groupsMapper);
                 }, _applicationDataState);
             }
+        }
+
+        private FilePathBuilder FilePathBuilder()
+        {
+            return _storageFolderPath != null ? new FilePathBuilder(_storageFolderPath) : new FilePathBuilder(_getSettingsSvcFunc());
         }
 
         public ISettingsRepository SettingsRepository
