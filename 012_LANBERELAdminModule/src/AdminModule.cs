@@ -63,6 +63,7 @@ using LANBEREL.Utility.Services;
 using LANBEREL.UnitOfWork;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using LANBEREL.Repository.DAL;
 using LANBEREL.Admin.DAL.Entities;
 
@@ -101,6 +102,7 @@ namespace LANBEREL.Admin.Module
         public void Initialize()
         { 
             ConfigureContainer();
+            FillAvailableCompanies();
             ConfigureEventHandling();
             RegisterViews();
          }
@@ -131,6 +133,19 @@ namespace LANBEREL.Admin.Module
             _container.RegisterType<IUserListViewModel, UserListViewModel>();
             _container.RegisterType<IUserSettingsViewModel, UserSettingsViewModel>();
 
+        }
+
+        /// <summary>
+        /// The DALs' mappers find each connection's company among the application's companies, which
+        /// the main program fills at its start; the admin program works on every company of the base.
+        /// </summary>
+        private void FillAvailableCompanies()
+        {
+            using (_container.Resolve<IInfrastructureUoWService>().GetScope())
+            {
+                _container.Resolve<IApplicationDataState>().CompaniesAvailableForCurrentUser =
+                    _container.Resolve<IInfrastructureDalFacade>().Repositories.CompaniesRepository.Query(new CompanyQueryParam()).ToList();
+            }
         }
 
         //----------------------------

@@ -27,13 +27,15 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation
         private readonly IInfrastructureUoWService _uowService;
         private readonly IApplicationSettingsService _settings;
         private readonly IInfrastructureDalFacade _dalFacade;
+        private readonly IApplicationDataState _appState;
 
         public InfrastructureContentStoreMigration(IInfrastructureUoWService uowService, IApplicationSettingsService settings,
-            IInfrastructureDalFacade dalFacade)
+            IInfrastructureDalFacade dalFacade, IApplicationDataState appState)
         {
             _uowService = uowService;
             _settings = settings;
             _dalFacade = dalFacade;
+            _appState = appState;
         }
 
         /// <summary>
@@ -105,6 +107,8 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation
                     target.CompaniesRepository.Save(company);
                 }
                 scope.Commit();
+                // Соединения модулей находят свою организацию среди организаций приложения.
+                _appState.CompaniesAvailableForCurrentUser = target.CompaniesRepository.Query(new CompanyQueryParam()).ToList();
                 foreach (var taxParam in taxParams)
                     target.TaxparamsRepository.Save(taxParam);
                 scope.Commit();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using LANBEREL.Admin.Module;
+using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Implimentation;
 using LANBEREL.Infrastructure.DAL.Implimentation.Content.DataContext;
 using LANBEREL.Infrastructure.DAL.Services;
@@ -24,6 +25,8 @@ namespace LANBEREL.Admin.Tests
             var settings = new Mock<IApplicationSettingsService>();
             settings.Setup(s => s.GetSetting<string>("inf:DatabaseDirrectoryPath")).Returns(folder);
             var migration = (InfrastructureContentStoreMigration)ModuleStart.AdminShell().Keep(settings.Object)
+                .Keep(new Mock<IInfrastructureDalFacade> { DefaultValue = DefaultValue.Mock }.Object)
+                .Keep(new Mock<IInfrastructureUoWService> { DefaultValue = DefaultValue.Mock }.Object)
                 .Initialize(typeof(AdminModule), "ConfigureContainerServices", "ConfigureContainerViewModels")
                 .Container.Resolve<IInfrastructureContentStoreMigration>();
             var row = new CompanyCertificatesHistory
