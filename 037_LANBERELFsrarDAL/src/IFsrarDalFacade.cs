@@ -10,6 +10,12 @@ namespace LANBEREL.Fsrar.DAL
     {
         IRepositorySet Repositories { get; }
 
+        /// <summary>
+        /// Набор репозиториев, хранящий содержимое в файлах (useFileStore; в папке storageFolderPath,
+        /// а без нее в папке из настроек) или в базе данных.
+        /// </summary>
+        IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath);
+
         IIncludesSets Includes { get; }
     }
 }

@@ -32,6 +32,11 @@ namespace LANBEREL.Fsrar.DAL.Implementation
             }
         }
 
+        public IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath)
+        {
+            return new RepositorySet(_settingsSvc, _appState, useFileStore, storageFolderPath);
+        }
+
         public IIncludesSets Includes
         {
             get

@@ -1,33 +1,89 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using LANBEREL.Infrastructure.DAL;
+using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Repository.ProgressReport;
-using LANBEREL.Talrefen.DAL.Implementation.Repositories;
+using LANBEREL.Talrefen.DAL.Entities;
+using LANBEREL.Talrefen.DAL.Implementation.DataContext;
 using LANBEREL.Talrefen.DAL.QueryObjects;
+using LANBEREL.UnitOfWork;
+using LANBEREL.UnitOfWork.Linq2Sql;
 
 namespace LANBEREL.Talrefen.DAL.Implementation
 {
     /// <summary>
     /// Переносит содержимое документов Талрефен между базой данных и файлами: каждый
     /// документ читает через набор репозиториев текущего хранилища и сохраняет через набор
-    /// другого, все в одной единице работы.
+    /// другого, все в одной единице работы. Импорт из другой базы переносит подключения и
+    /// документы (с содержимым и вложениями).
     /// </summary>
     public class TalrefenContentStoreMigration : ITalrefenContentStoreMigration
     {
         private readonly ITalrefenUoWService _uowService;
-        private readonly IApplicationSettingsService _settings;
+        private readonly ITalrefenDalFacade _dalFacade;
         private readonly IApplicationDataState _appState;
+        private readonly Func<List<ICompany>> _companies;
 
-        public TalrefenContentStoreMigration(ITalrefenUoWService uowService, IApplicationSettingsService settings, IApplicationDataState appState)
+        public TalrefenContentStoreMigration(ITalrefenUoWService uowService, IApplicationSettingsService settings, IApplicationDataState appState,
+            IInfrastructureDalFacade infrastructure, IInfrastructureUoWService infrastructureUoW)
+            : this(uowService, new TalrefenDalFacade(settings, appState), appState, () =>
+            {
+                using (infrastructureUoW.GetScope())
+                    return infrastructure.Repositories.CompaniesRepository.Query(new CompanyQueryParam()).ToList();
+            })
         {
-            _uowService = uowService;
-            _settings = settings;
-            _appState = appState;
         }
 
+        /// <summary>
+        /// companies: the companies of this database, among which the connections' mapper looks up
+        /// each connection's company in the application state.
+        /// </summary>
+        public TalrefenContentStoreMigration(ITalrefenUoWService uowService, ITalrefenDalFacade dalFacade, IApplicationDataState appState, Func<List<ICompany>> companies)
+        {
+            _uowService = uowService;
+            _dalFacade = dalFacade;
+            _appState = appState;
+            _companies = companies;
+        }
+
+        /// <summary>
+        /// Организации уже перенесены (модуль инфраструктуры идет первым). Содержимое документов и
+        /// вложений, которое прочтет сохранение, читается, пока открыта другая база (прочитанное
+        /// содержимое документа считается измененным и записывается); подключения записываются
+        /// раньше документов, которые ищут свое подключение в базе.
+        /// </summary>
         public void ImportFrom(string connectionString, bool sourceUsesFileStore, string storageFolderPath, IProgressReport progress)
         {
-            throw new System.NotSupportedException();
+            progress.ReportHeader("Талрефен");
+            _appState.CompaniesAvailableForCurrentUser = _companies();
+            List<IConnection> connections;
+            List<IDocument> documents;
+            using (BaseUnitOfWorkService.StartReadonlyScope(new LinqToSqlUnitOfWorkFactory<TalrefenDataContext>()
+                .SetDataContextProvider(() => new TalrefenDataContext(connectionString))))
+            {
+                var from = _dalFacade.GetRepositories(sourceUsesFileStore, storageFolderPath);
+                connections = from.ConnectionRepository.Query(new TalrefenConnectionQueryParam()).ToList();
+                documents = from.DocumentRepository.Query(new TalrefenDocumentQueryParam()).ToList();
+                foreach (var document in documents)
+                {
+                    document.Content.Position = 0;
+                    foreach (var attachment in document.Attachments)
+                        attachment.Content.Position = 0;
+                }
+            }
+            using (var scope = _uowService.GetScope())
+            {
+                var to = _dalFacade.Repositories;
+                connections.ForEach(to.ConnectionRepository.Save);
+                scope.Commit();
+                documents.ForEach(to.DocumentRepository.Save);
+                scope.Commit();
+            }
+            progress.ReportProgress(string.Format("Подключения: перенесено {0}", connections.Count));
+            progress.ReportProgress(string.Format("Документы: перенесено {0}", documents.Count));
         }
 
         public void MoveContent(bool toFileStore, IProgressReport progress)
@@ -35,8 +91,8 @@ namespace LANBEREL.Talrefen.DAL.Implementation
             progress.ReportHeader("Талрефен");
             using (var scope = _uowService.GetScope())
             {
-                var to = new RepositorySet(_settings, _appState, toFileStore).DocumentRepository;
-                var documents = new RepositorySet(_settings, _appState, !toFileStore).DocumentRepository
+                var to = _dalFacade.GetRepositories(toFileStore, null).DocumentRepository;
+                var documents = _dalFacade.GetRepositories(!toFileStore, null).DocumentRepository
                     .Query(new TalrefenDocumentQueryParam()).ToList();
                 foreach (var document in documents)
                 {

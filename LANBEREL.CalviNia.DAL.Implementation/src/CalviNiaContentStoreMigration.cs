@@ -1,33 +1,84 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using LANBEREL.Infrastructure.DAL;
+using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Repository.ProgressReport;
-using LANBEREL.CalviNia.DAL.Implementation.Repositories;
+using LANBEREL.CalviNia.DAL.Entities;
+using LANBEREL.CalviNia.DAL.Implementation.DataContext;
 using LANBEREL.CalviNia.DAL.QueryObjects;
+using LANBEREL.UnitOfWork;
+using LANBEREL.UnitOfWork.Linq2Sql;
 
 namespace LANBEREL.CalviNia.DAL.Implementation
 {
     /// <summary>
     /// Переносит содержимое документов КальвиНиа между базой данных и файлами: каждый
     /// документ читает через набор репозиториев текущего хранилища и сохраняет через набор
-    /// другого, все в одной единице работы.
+    /// другого, все в одной единице работы. Импорт из другой базы переносит подключения и
+    /// документы с содержимым.
     /// </summary>
     public class CalviNiaContentStoreMigration : ICalviNiaContentStoreMigration
     {
         private readonly ICalviNiaUoWService _uowService;
-        private readonly IApplicationSettingsService _settings;
+        private readonly ICalviNiaDalFacade _dalFacade;
         private readonly IApplicationDataState _appState;
+        private readonly Func<List<ICompany>> _companies;
 
-        public CalviNiaContentStoreMigration(ICalviNiaUoWService uowService, IApplicationSettingsService settings, IApplicationDataState appState)
+        public CalviNiaContentStoreMigration(ICalviNiaUoWService uowService, IApplicationSettingsService settings, IApplicationDataState appState,
+            IInfrastructureDalFacade infrastructure, IInfrastructureUoWService infrastructureUoW)
+            : this(uowService, new CalviNiaDalFacade(settings, appState), appState, () =>
+            {
+                using (infrastructureUoW.GetScope())
+                    return infrastructure.Repositories.CompaniesRepository.Query(new CompanyQueryParam()).ToList();
+            })
         {
-            _uowService = uowService;
-            _settings = settings;
-            _appState = appState;
         }
 
+        /// <summary>
+        /// companies: the companies of this database, among which the connections' mapper looks up
+        /// each connection's company in the application state.
+        /// </summary>
+        public CalviNiaContentStoreMigration(ICalviNiaUoWService uowService, ICalviNiaDalFacade dalFacade, IApplicationDataState appState, Func<List<ICompany>> companies)
+        {
+            _uowService = uowService;
+            _dalFacade = dalFacade;
+            _appState = appState;
+            _companies = companies;
+        }
+
+        /// <summary>
+        /// Организации уже перенесены (модуль инфраструктуры идет первым). Содержимое документов
+        /// читается, пока открыта другая база (прочитанное считается измененным и записывается);
+        /// подключения записываются раньше документов, которые ищут свое подключение в базе.
+        /// </summary>
         public void ImportFrom(string connectionString, bool sourceUsesFileStore, string storageFolderPath, IProgressReport progress)
         {
-            throw new System.NotSupportedException();
+            progress.ReportHeader("КальвиНиа");
+            _appState.CompaniesAvailableForCurrentUser = _companies();
+            List<IConnection> connections;
+            List<IDocument> documents;
+            using (BaseUnitOfWorkService.StartReadonlyScope(new LinqToSqlUnitOfWorkFactory<CalviNiaDataContext>()
+                .SetDataContextProvider(() => new CalviNiaDataContext(connectionString))))
+            {
+                var from = _dalFacade.GetRepositories(sourceUsesFileStore, storageFolderPath);
+                connections = from.ConnectionRepository.Query(new CalviNiaConnectionQueryParam()).ToList();
+                documents = from.DocumentRepository.Query(new CalviNiaDocumentQueryParam()).ToList();
+                foreach (var document in documents)
+                    document.Content.Position = 0;
+            }
+            using (var scope = _uowService.GetScope())
+            {
+                var to = _dalFacade.Repositories;
+                connections.ForEach(to.ConnectionRepository.Save);
+                scope.Commit();
+                documents.ForEach(to.DocumentRepository.Save);
+                scope.Commit();
+            }
+            progress.ReportProgress(string.Format("Подключения: перенесено {0}", connections.Count));
+            progress.ReportProgress(string.Format("Документы: перенесено {0}", documents.Count));
         }
 
         public void MoveContent(bool toFileStore, IProgressReport progress)
@@ -35,8 +86,8 @@ namespace LANBEREL.CalviNia.DAL.Implementation
             progress.ReportHeader("КальвиНиа");
             using (var scope = _uowService.GetScope())
             {
-                var to = new RepositorySet(_settings, _appState, toFileStore).DocumentRepository;
-                var documents = new RepositorySet(_settings, _appState, !toFileStore).DocumentRepository
+                var to = _dalFacade.GetRepositories(toFileStore, null).DocumentRepository;
+                var documents = _dalFacade.GetRepositories(!toFileStore, null).DocumentRepository
                     .Query(new CalviNiaDocumentQueryParam()).ToList();
                 foreach (var document in documents)
                 {

@@ -28,6 +28,11 @@ namespace LANBEREL.CalviNia.DAL.Implementation
             }
         }
 
+        public IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath)
+        {
+            return new RepositorySet(_settingsSvc, _appState, useFileStore, storageFolderPath);
+        }
+
         public IIncludesSets Includes
         {
             get

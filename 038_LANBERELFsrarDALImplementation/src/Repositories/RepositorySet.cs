@@ -14,12 +14,14 @@ namespace LANBEREL.Fsrar.DAL.Implementation.Repositories
 
         IApplicationSettingsService _settings;
         IApplicationDataState _appState;
+        string _storageFolderPath;
 
-        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null)
+        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null, string storageFolderPath = null)
         {
             _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
             _settings = settingsSvc;
             _appState = appState;
+            _storageFolderPath = storageFolderPath;
         }
 
         public IConnectionRepository ConnectionRepository
@@ -49,9 +51,7 @@ namespace LANBEREL.Fsrar.DAL.Implementation.Repositories
                 {
                     if (_useFileStore)
                     {
-                        // This builder is built from settings, so its root folder always comes
-                        // from the stored setting.
-                        var pathBuilder = new FilePathBuilder(_settings);
+                        var pathBuilder = PathBuilder();
                         var sgnMapper = new FilestoreSignatureMapper(pathBuilder, d);
                         return new FilestoreDocumentMapper(pathBuilder, d, sgnMapper);
                     }
@@ -60,6 +60,15 @@ namespace LANBEREL.Fsrar.DAL.Implementation.Repositories
                     return new DatabaseDocumentMapper(d, dbSignatureMapper);
                 });
             }
+        }
+
+        /// <summary>
+        /// The file store's folder: the one the set was given (another database's), else the one
+        /// from settings.
+        /// </summary>
+        private FilePathBuilder PathBuilder()
+        {
+            return _storageFolderPath == null ? new FilePathBuilder(_settings) : new FilePathBuilder(_storageFolderPath);
         }
     }
 }

@@ -15,13 +15,15 @@ namespace LANBEREL.Talrefen.DAL.Implementation.Repositories
         bool _useFileStore;
         IApplicationSettingsService _settings;
         IApplicationDataState _appState;
-        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null)
+        string _storageFolderPath;
+        public RepositorySet(IApplicationSettingsService settingsSvc, IApplicationDataState appState, bool? useFileStore = null, string storageFolderPath = null)
         {
             // The flag is read once per set. The facade creates a set on every access, so a
             // changed setting applies to the next access.
             _useFileStore = useFileStore ?? settingsSvc.GetSetting<bool>("inf:UseFileStore");
             _settings = settingsSvc;
             _appState = appState;
+            _storageFolderPath = storageFolderPath;
 
         }
 
@@ -50,7 +52,7 @@ namespace LANBEREL.Talrefen.DAL.Implementation.Repositories
                 {
                     if (_useFileStore)
                     { 
-                        var pathBuilder = new FilePathBuilder(_settings);
+                        var pathBuilder = PathBuilder();
                         var _attachmentMapper = new FilestoreAttachmentMapper(pathBuilder, context);
 
                         return new FilestoreDocumentMapper(pathBuilder, _attachmentMapper, context);
@@ -60,6 +62,15 @@ namespace LANBEREL.Talrefen.DAL.Implementation.Repositories
                 
                 return new DocumentRepository(getMapper); 
             }
+        }
+
+        /// <summary>
+        /// The file store's folder: the one the set was given (another database's), else the one
+        /// from settings.
+        /// </summary>
+        private FilePathBuilder PathBuilder()
+        {
+            return _storageFolderPath == null ? new FilePathBuilder(_settings) : new FilePathBuilder(_storageFolderPath);
         }
     }
 }
