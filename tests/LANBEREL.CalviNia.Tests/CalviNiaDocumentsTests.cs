@@ -153,6 +153,7 @@ namespace LANBEREL.CalviNia.Tests
             private readonly Documents _documents;
             public Facade(Documents documents) { _documents = documents; }
             public IRepositorySet Repositories { get { return this; } }
+            public IRepositorySet GetRepositories(bool useFileStore, string storageFolderPath) { throw new NotSupportedException(); }
             public IIncludesSets Includes { get { throw new NotSupportedException(); } }
             public IDocumentRepository DocumentRepository { get { return _documents; } }
             public IConnectionRepository ConnectionRepository { get { throw new NotSupportedException(); } }
