@@ -38,8 +38,9 @@ namespace LANBEREL.Fsrar.DAL.Implementation
         }
 
         /// <summary>
-        /// companies: the companies of this database, among which the connections' mapper looks up
-        /// each connection's company in the application state.
+        /// companies reads this database's companies (the imported ones among them): the import puts
+        /// them in the application state, where the connections' mapper looks up each connection's
+        /// company.
         /// </summary>
         public FsrarContentStoreMigration(IFsrarUoWService uowService, IFsrarDalFacade dalFacade, IApplicationDataState appState, Func<List<ICompany>> companies)
         {
