@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LANBEREL.Infrastructure.DAL;
-using LANBEREL.Infrastructure.DAL.Entities;
-using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Talrefen.DAL.Entities;
@@ -24,30 +21,11 @@ namespace LANBEREL.Talrefen.DAL.Implementation
     {
         private readonly ITalrefenUoWService _uowService;
         private readonly ITalrefenDalFacade _dalFacade;
-        private readonly IApplicationDataState _appState;
-        private readonly Func<List<ICompany>> _companies;
 
-        public TalrefenContentStoreMigration(ITalrefenUoWService uowService, IApplicationSettingsService settings, IApplicationDataState appState,
-            IInfrastructureDalFacade infrastructure, IInfrastructureUoWService infrastructureUoW)
-            : this(uowService, new TalrefenDalFacade(settings, appState), appState, () =>
-            {
-                using (infrastructureUoW.GetScope())
-                    return infrastructure.Repositories.CompaniesRepository.Query(new CompanyQueryParam()).ToList();
-            })
-        {
-        }
-
-        /// <summary>
-        /// companies reads this database's companies (the imported ones among them): the import puts
-        /// them in the application state, where the connections' mapper looks up each connection's
-        /// company.
-        /// </summary>
-        public TalrefenContentStoreMigration(ITalrefenUoWService uowService, ITalrefenDalFacade dalFacade, IApplicationDataState appState, Func<List<ICompany>> companies)
+        public TalrefenContentStoreMigration(ITalrefenUoWService uowService, ITalrefenDalFacade dalFacade)
         {
             _uowService = uowService;
             _dalFacade = dalFacade;
-            _appState = appState;
-            _companies = companies;
         }
 
         /// <summary>
@@ -59,7 +37,6 @@ namespace LANBEREL.Talrefen.DAL.Implementation
         public void ImportFrom(string connectionString, bool sourceUsesFileStore, string storageFolderPath, IProgressReport progress)
         {
             progress.ReportHeader("Талрефен");
-            _appState.CompaniesAvailableForCurrentUser = _companies();
             List<IConnection> connections;
             List<IDocument> documents;
             using (BaseUnitOfWorkService.StartReadonlyScope(new LinqToSqlUnitOfWorkFactory<TalrefenDataContext>()

@@ -5,8 +5,6 @@ using LANBEREL.Fsrar.DAL.Entities;
 using LANBEREL.Fsrar.DAL.Implementation;
 using LANBEREL.Fsrar.DAL.QueryObjects;
 using LANBEREL.Fsrar.DAL.Repositories;
-using LANBEREL.Infrastructure.DAL;
-using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.UnitOfWork;
 using Moq;
@@ -45,16 +43,12 @@ namespace LANBEREL.Fsrar.Tests
             scope.Setup(s => s.Commit()).Callback(() => events.Add("commit"));
             var uow = new Mock<IFsrarUoWService>();
             uow.Setup(u => u.GetScope()).Returns(() => { events.Add("write"); return scope.Object; });
-            var state = new Mock<IApplicationDataState>();
-            state.SetupProperty(s => s.CompaniesAvailableForCurrentUser);
-            var company = Mock.Of<ICompany>();
             var progress = new Mock<IProgressReport>();
 
-            new FsrarContentStoreMigration(uow.Object, facade.Object, state.Object, () => new List<ICompany> { company })
+            new FsrarContentStoreMigration(uow.Object, facade.Object)
                 .ImportFrom("Data Source=nowhere", true, "folder", progress.Object);
 
             Assert.Equal(new[] { "licences", "areas", "content", "signature", "write", "save connection", "commit", "save document", "commit" }, events);
-            Assert.Equal(new[] { company }, state.Object.CompaniesAvailableForCurrentUser);
             progress.Verify(p => p.ReportProgress("Подключения: перенесено 1"));
             progress.Verify(p => p.ReportProgress("Документы: перенесено 1"));
         }
