@@ -37,6 +37,10 @@ using LANBEREL.Services.DAL;
 using LANBEREL.Services.DAL.Implementation;
 using LANBEREL.Services.DAL.Implimentation.Content.UoWFactory;
 using LANBEREL.Services.DAL.Services;
+using LANBEREL.OrgStructure.DAL;
+using LANBEREL.OrgStructure.DAL.Implementation;
+using LANBEREL.OrgStructure.DAL.Implementation.Content.UoWFactory;
+using LANBEREL.OrgStructure.DAL.UoW;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Implementation;
 using LANBEREL.Pfr.DAL.Implimentation.Content.UoWFactory;
@@ -219,6 +223,11 @@ namespace LANBEREL.Admin.Module
             _container.RegisterType<IServicesUoWFactory, UoWFactory>();
             _container.RegisterType<IServicesUoWService, ServicesUoWService>(new ContainerControlledLifetimeManager());
             _container.RegisterType<IServicesContentStoreMigration, ServicesContentStoreMigration>();
+            // org structure (as the main program's org structure module registers it)
+            _container.RegisterType<IOrgStructureDalFacade, OrgStructureDalFacade>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IOrgStructureUoWFactory, OrgStructureUoWFactory>();
+            _container.RegisterType<IOrgStructureUoWService, OrgStructureUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IOrgStructureContentStoreMigration, OrgStructureContentStoreMigration>();
 
             // admin logic services
             _container.RegisterType<IAdminActivitiesSet, AdminActivitiesSet>(new ContainerControlledLifetimeManager());

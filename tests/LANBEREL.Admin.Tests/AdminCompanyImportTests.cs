@@ -72,6 +72,7 @@ namespace LANBEREL.Admin.Tests
                 .Keep(new Mock<LANBEREL.Pribevio.DAL.IPribevioContentStoreMigration>().Object)
                 .Keep(new Mock<LANBEREL.Edo.DAL.IEdoContentStoreMigration>().Object)
                 .Keep(new Mock<LANBEREL.Services.DAL.IServicesContentStoreMigration>().Object)
+                .Keep(new Mock<LANBEREL.OrgStructure.DAL.IOrgStructureContentStoreMigration>().Object)
                 .Initialize(typeof(AdminModule), "ConfigureContainerServices", "ConfigureContainerViewModels")
                 .Container.Resolve<ITransferService>();
         }

@@ -67,6 +67,7 @@ namespace LANBEREL.Admin.Tests
                 .Keep(new Mock<LANBEREL.Edo.DAL.IEdoContentStoreMigration>().Object)
                 .Keep(new Mock<IInfrastructureContentStoreMigration>().Object)
                 .Keep(new Mock<LANBEREL.Services.DAL.IServicesContentStoreMigration>().Object)
+                .Keep(new Mock<LANBEREL.OrgStructure.DAL.IOrgStructureContentStoreMigration>().Object)
                 .Initialize(typeof(AdminModule), "ConfigureContainerServices", "ConfigureContainerViewModels");
         }
 

@@ -7,6 +7,7 @@ using LANBEREL.CalviNia.DAL;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsrar.DAL;
+using LANBEREL.OrgStructure.DAL;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Repository.ProgressReport;
@@ -29,14 +30,15 @@ namespace LANBEREL.Admin.Transfer.Services
             IPfrContentStoreMigration pfrMigration, IFsgsContentStoreMigration fsgsMigration, IFsrarContentStoreMigration fsrarMigration,
             ITalrefenContentStoreMigration talrefenMigration, ICalviNiaContentStoreMigration calviNiaMigration,
             IPribevioContentStoreMigration pribevioMigration, IEdoContentStoreMigration edoMigration,
-            IInfrastructureContentStoreMigration infrastructureMigration, IServicesContentStoreMigration servicesMigration)
+            IInfrastructureContentStoreMigration infrastructureMigration, IServicesContentStoreMigration servicesMigration,
+            IOrgStructureContentStoreMigration orgStructureMigration)
         {
             _settings = settings;
             _infrastructureMigration = infrastructureMigration;
             // Организации (инфраструктура) идут первыми: данные модулей ссылаются на них.
             _migrations = new IContentStoreMigration[]
                 {
-                    infrastructureMigration, taxMigration, pfrMigration, fsgsMigration, pribevioMigration, edoMigration, fsrarMigration,
+                    infrastructureMigration, orgStructureMigration, taxMigration, pfrMigration, fsgsMigration, pribevioMigration, edoMigration, fsrarMigration,
                     talrefenMigration, calviNiaMigration, servicesMigration
                 };
         }
