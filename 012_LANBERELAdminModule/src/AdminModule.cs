@@ -200,12 +200,15 @@ namespace LANBEREL.Admin.Module
             _container.RegisterType<IFsgsContentStoreMigration, FsgsContentStoreMigration>();
             _container.RegisterType<IFsrarUoWFactory, FsrarUoWFactory>();
             _container.RegisterType<IFsrarUoWService, FsrarUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<IFsrarDalFacade, FsrarDalFacade>(new ContainerControlledLifetimeManager());
             _container.RegisterType<IFsrarContentStoreMigration, FsrarContentStoreMigration>();
             _container.RegisterType<ITalrefenUoWFactory, TalrefenUoWFactory>();
             _container.RegisterType<ITalrefenUoWService, TalrefenUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<ITalrefenDalFacade, TalrefenDalFacade>(new ContainerControlledLifetimeManager());
             _container.RegisterType<ITalrefenContentStoreMigration, TalrefenContentStoreMigration>();
             _container.RegisterType<ICalviNiaUoWFactory, CalviNiaUoWFactory>();
             _container.RegisterType<ICalviNiaUoWService, CalviNiaUoWService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<ICalviNiaDalFacade, CalviNiaDalFacade>(new ContainerControlledLifetimeManager());
             _container.RegisterType<ICalviNiaContentStoreMigration, CalviNiaContentStoreMigration>();
             _container.RegisterType<IPribevioUoWFactory, PribevioUoWFactory>();
             _container.RegisterType<IPribevioUoWService, PribevioUoWService>(new ContainerControlledLifetimeManager());
