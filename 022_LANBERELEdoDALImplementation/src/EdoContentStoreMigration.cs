@@ -3,8 +3,6 @@ using System.Linq;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Implementation.Content.DataContext;
 using LANBEREL.Edo.DAL.QueryObjects;
-using LANBEREL.Infrastructure.DAL;
-using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.UnitOfWork;
 using LANBEREL.UnitOfWork.Linq2Sql;

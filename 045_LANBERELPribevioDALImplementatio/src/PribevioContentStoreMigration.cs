@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using LANBEREL.Infrastructure.DAL;
-using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.DAL.Implementation.Content.DataContext;
 using LANBEREL.Repository.ProgressReport;

@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Talrefen.DAL.Entities;
 using LANBEREL.Talrefen.DAL.Implementation.DataContext;
