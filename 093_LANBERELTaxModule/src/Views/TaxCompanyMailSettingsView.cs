@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxCompanyMailSettingsViewModel.
     /// </summary>
-    public class TaxCompanyMailSettingsView : BaseView<ITaxCompanyMailSettingsViewModel>
+    public partial class TaxCompanyMailSettingsView : BaseView<ITaxCompanyMailSettingsViewModel>
     {
         public TaxCompanyMailSettingsView(ITaxCompanyMailSettingsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }
