@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of IIonOnlineWizardViewModel.
     /// </summary>
-    public class IonOnlineWizardView : BaseView<IIonOnlineWizardViewModel>
+    public partial class IonOnlineWizardView : BaseView<IIonOnlineWizardViewModel>
     {
         public IonOnlineWizardView(IIonOnlineWizardViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Tax.Module.Views
     /// <summary>
     /// Plain view of ITaxLetterParamsViewModel.
     /// </summary>
-    public class TaxLetterParamsView : BaseView<ITaxLetterParamsViewModel>
+    public partial class TaxLetterParamsView : BaseView<ITaxLetterParamsViewModel>
     {
         public TaxLetterParamsView(ITaxLetterParamsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }
