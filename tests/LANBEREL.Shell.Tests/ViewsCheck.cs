@@ -13,7 +13,8 @@ namespace LANBEREL.Shell.Tests
     /// Reads the programs' sources (C# and XAML of every part) and their built assemblies (Mono.Cecil, so no WPF is
     /// loaded) and lists what the views lack: regions the code shows views in that no XAML hosts, view names navigated
     /// to that no module registers, resource keys read that nothing defines, bindings naming a member that the view's
-    /// view model lacks, and commands a view model offers that its view doesn't bind. What it can't judge (names
+    /// view model lacks, commands a view model offers that its view doesn't bind, and dialog requests a view model raises
+    /// that no view showing it binds. What it can't judge (names
     /// computed at run time, bindings with their own source or inside templates, views whose view model is unknown) is
     /// listed apart and doesn't count.
     /// </summary>
@@ -282,6 +283,20 @@ namespace LANBEREL.Shell.Tests
         private readonly Dictionary<string, List<Use>> _commandKeys = new Dictionary<string, List<Use>>();
         private readonly List<Use> _globalCommands = new List<Use>();
 
+        // by class (namespace.Name): the names raised, the flows target = source (with the initialized type); methods' parameters by name
+        private readonly Dictionary<string, List<Use>> _raises = new Dictionary<string, List<Use>>();
+        private readonly Dictionary<string, List<Tuple<string, string, string>>> _flows = new Dictionary<string, List<Tuple<string, string, string>>>();
+        private readonly Dictionary<string, List<Tuple<string, List<string>>>> _methods = new Dictionary<string, List<Tuple<string, List<string>>>>();
+        private readonly Dictionary<string, List<string>> _classFiles = new Dictionary<string, List<string>>();
+
+        private static string Key(TypeDefinition type)
+        {
+            var outer = type;
+            while (outer.DeclaringType != null)
+                outer = outer.DeclaringType;
+            return (outer.Namespace == "" ? "" : outer.Namespace + ".") + type.Name.Split('`')[0];
+        }
+
         private void ReadCode()
         {
             foreach (var part in _parts)
@@ -350,6 +365,28 @@ namespace LANBEREL.Shell.Tests
                         var ns = Regex.Matches(text.Substring(0, m.Index), @"\bnamespace\s+([\w.]+)").Cast<Match>().LastOrDefault();
                         Get(_commandKeys, (ns == null ? "" : ns.Groups[1].Value + ".") + owner).Add(use(m.Index, Value(args[0], part, owner), args[0]));
                     }
+                    // dialog requests: what is raised, what flows into what (aliases, initializers), the methods' parameters
+                    var declared = Regex.Matches(text, @"\bnamespace\s+([\w.]+)|^[\t ]*(?:(?:public|internal|private|protected|static|sealed|abstract|partial|new)\s+)*class\s+(\w+)", RegexOptions.Multiline).Cast<Match>().ToList();
+                    Func<int, string> classAt = at =>
+                    {
+                        var before = declared.TakeWhile(d => d.Index < at).ToList();
+                        var ns = before.LastOrDefault(d => d.Groups[1].Success);
+                        var owner = before.LastOrDefault(d => d.Groups[2].Success);
+                        return (ns == null ? "" : ns.Groups[1].Value + ".") + (owner == null ? "" : owner.Groups[2].Value);
+                    };
+                    foreach (Match m in Regex.Matches(text, @"(?<![\w.])(?:this\.)?(\w+)\s*\??\.\s*Raise\s*\("))
+                        Get(_raises, classAt(m.Index)).Add(use(m.Index, m.Groups[1].Value, m.Value));
+                    foreach (Match m in Regex.Matches(text, @"(?<![\w.])(?:this\.)?(\w+)\s*\??\.\s*\w+\s*\(\s*(\w+)\s*=>\s*\2\s*\??\.\s*Raise\s*\("))
+                        Get(_raises, classAt(m.Index)).Add(use(m.Index, m.Groups[1].Value, m.Value)); // x.IfNotNullExecute(d => d.Raise(...))
+                    foreach (Match m in Regex.Matches(text, @"(?<![\w.])(?:this\.)?(\w+)\s*=\s*(?:this\.)?(\w+)\s*([;,}\)])"))
+                    {
+                        var init = m.Groups[3].Value == ";" ? null : Regex.Match(text.Substring(Math.Max(0, m.Index - 300), Math.Min(300, m.Index)), @"new\s+([\w.]+)\s*(?:\(\s*\))?\s*\{[^{}]*$");
+                        Get(_flows, classAt(m.Index)).Add(Tuple.Create(m.Groups[1].Value, m.Groups[2].Value, init != null && init.Success ? init.Groups[1].Value.Split('.').Last() : null));
+                    }
+                    foreach (Match m in Regex.Matches(text, @"\b(\w+)\s*(?:<[\w\s,<>]*>)?\s*\(([^()]*)\)\s*(?:\{|=>)"))
+                        Get(_methods, m.Groups[1].Value).Add(Tuple.Create(classAt(m.Index), m.Groups[2].Value.Split(',').Select(a => Regex.Match(a, @"\w\s+(\w+)\s*(=.*)?$").Groups[1].Value).ToList()));
+                    foreach (var m in declared.Where(d => d.Groups[2].Success))
+                        Get(_classFiles, classAt(m.Index + 1)).Add(file);
                     foreach (Match m in Regex.Matches(text, @"\.RegisterCommand\s*\("))
                     {
                         var args = Arguments(text, m.Index + m.Length - 1);
@@ -373,6 +410,7 @@ namespace LANBEREL.Shell.Tests
         }
 
         private readonly List<View> _views = new List<View>();
+        private readonly List<View> _templates = new List<View>();
         private readonly HashSet<string> _hosted = new HashSet<string>();
         private readonly HashSet<string> _globalResources = new HashSet<string>();
         private static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2006/xaml";
@@ -400,6 +438,15 @@ namespace LANBEREL.Shell.Tests
                         var name = StaticValue(attribute.Value, attribute.Parent);
                         if (name != null)
                             _hosted.Add(name);
+                    }
+                    foreach (var template in root.Descendants().Where(e => e.Name.LocalName == "DataTemplate" && e.Attribute("DataType") != null))
+                    {
+                        var m = Regex.Match(template.Attribute("DataType").Value, @"^\{x:Type\s+(?:(\w+):)?(\w+)\s*\}$");
+                        var ns = m.Success ? template.GetNamespaceOfPrefix(m.Groups[1].Value) : null;
+                        TypeDefinition model;
+                        if (ns != null && _types.TryGetValue(Regex.Match(ns.NamespaceName, @"clr-namespace:([\w.]+)").Groups[1].Value + "." + m.Groups[2].Value, out model))
+                            _templates.Add(new View { Part = part, File = file, Name = Rel(file) + " (DataTemplate for " + model.Name + ")", Models = { model },
+                                Paths = Regex.Matches(template.ToString(), @"\{Binding\s+(?:Path=)?([\w.\[\]]+)|<Binding\s[^>]*Path=""([\w.\[\]]+)""").Cast<Match>().Select(b => b.Groups[1].Value + b.Groups[2].Value).ToList() });
                     }
                     var type = (string)root.Attribute(X + "Class");
                     if (type != null && !dictionary)
@@ -732,6 +779,27 @@ namespace LANBEREL.Shell.Tests
                         Add(Findings, "unbound command", views[0].Part, viewNames, type.Name + "." + c.Item2, c.Item3 == "" ? type.FullName : c.Item3);
                 }
             }
+            // 6. dialog requests raised and bound by no view that shows the view model (or a DataTemplate for it, or its code-behind)
+            foreach (var t in _templates)
+                foreach (var model in t.Models)
+                    Get(modelViews, model).Add(t);
+            foreach (var pair in modelViews)
+            {
+                var type = pair.Key;
+                var views = pair.Value;
+                var viewNames = string.Join(", ", views.Select(v => v.Name));
+                var codeBehind = string.Concat(views.Where(v => v.File != null && File.Exists(v.File + ".cs")).Select(v => File.ReadAllText(v.File + ".cs")));
+                foreach (var request in Bases(type).TakeWhile(t => partOf.ContainsKey(t.Module.Assembly.Name.Name)).SelectMany(t => t.Properties)
+                    .Where(p => p.GetMethod != null && p.GetMethod.IsPublic && IsRequest(p.PropertyType)).GroupBy(p => p.Name).Select(g => g.First()))
+                {
+                    var where = Raised(type, request);
+                    if (where == null || views.Any(v => v.Paths.Any(p => p == request.Name || p.EndsWith("DataContext." + request.Name)))
+                        || Regex.IsMatch(codeBehind, @"\b" + request.Name + @"\b"))
+                        continue;
+                    Add(Findings, "unbound dialog request", views[0].Part, viewNames, type.Name + "." + request.Name, where);
+                }
+            }
+
             var paths = _views.SelectMany(v => v.Paths).ToList();
             foreach (var use in _globalCommands)
             {
@@ -745,12 +813,77 @@ namespace LANBEREL.Shell.Tests
             return this;
         }
 
+        private static bool IsRequest(TypeReference type)
+        {
+            var t = Resolve(type);
+            return t != null && Bases(t).Any(b => b.Interfaces.Any(i => i.InterfaceType.Name == "IInteractionRequest"));
+        }
+
+        /// <summary>The names raised in the classes given (and their bases): Raise called on them, or on what they flow into.</summary>
+        private HashSet<string> RaisedNames(IEnumerable<string> keys)
+        {
+            keys = keys.ToList();
+            var names = new HashSet<string>(keys.SelectMany(k => Get(_raises, k)).Select(u => u.Value));
+            var flows = keys.SelectMany(k => Get(_flows, k)).Where(f => f.Item3 == null).ToList();
+            while (flows.RemoveAll(f => names.Contains(f.Item1) && names.Add(f.Item2)) > 0) { }
+            return names;
+        }
+
+        private IEnumerable<string> Keys(TypeDefinition type)
+        {
+            return Bases(type).Select(Key);
+        }
+
+        /// <summary>Where the view model raises the request (its property, backing field or an alias; or the request handed to a method or an initialized object that raises it); null when nowhere.</summary>
+        private string Raised(TypeDefinition type, PropertyDefinition request)
+        {
+            var names = new[] { request.Name, BackingField(request) }.Where(n => n != null && Regex.IsMatch(n, @"^\w+$")).ToList();
+            var named = "(?:this\\.)?(?:" + string.Join("|", names) + ")";
+            var keys = Keys(type).ToList();
+            var aliases = new HashSet<string>(names);
+            var flows = keys.SelectMany(k => Get(_flows, k)).Where(f => f.Item3 == null).ToList();
+            while (flows.RemoveAll(f => aliases.Contains(f.Item2) && aliases.Add(f.Item1)) > 0) { }
+            var site = keys.SelectMany(k => Get(_raises, k)).FirstOrDefault(u => aliases.Contains(u.Value));
+            if (site != null)
+                return Rel(site.File) + ":" + site.Line;
+            foreach (var flow in keys.SelectMany(k => Get(_flows, k)).Where(f => f.Item3 != null && names.Contains(f.Item2)))
+            {
+                TypeDefinition target = _types.Values.FirstOrDefault(t => t.Name == flow.Item3);
+                if (target != null && RaisedNames(Keys(target)).Contains(flow.Item1))
+                    return "handed to " + target.Name + "." + flow.Item1;
+            }
+            foreach (var file in keys.SelectMany(k => Get(_classFiles, k)).Distinct())
+            {
+                var text = File.ReadAllText(file);
+                foreach (Match m in Regex.Matches(text, @"(?<![\w.])" + named + @"\s*[,)]"))
+                {
+                    var call = Regex.Matches(text.Substring(0, m.Index), @"(\w+)\s*\(").Cast<Match>().Where(c => c.Index > m.Index - 300).LastOrDefault(c => Arguments(text, c.Index + c.Length - 1).Any(a => Regex.IsMatch(a, "^" + named + "$")));
+                    if (call == null)
+                        continue;
+                    var index = Arguments(text, call.Index + call.Length - 1).FindIndex(a => Regex.IsMatch(a, "^" + named + "$"));
+                    foreach (var method in Get(_methods, call.Groups[1].Value).Where(d => d.Item2.Count > index && d.Item2[index] != ""))
+                    {
+                        var owner = _types.Values.FirstOrDefault(t => Key(t) == method.Item1);
+                        if (owner != null && RaisedNames(Keys(owner)).Contains(method.Item2[index]))
+                            return Rel(file) + ":" + LineAt(text, m.Index) + " handed to " + owner.Name + "." + call.Groups[1].Value;
+                    }
+                }
+            }
+            return null;
+        }
+
+        private static string BackingField(PropertyDefinition property)
+        {
+            var load = property.GetMethod.HasBody ? property.GetMethod.Body.Instructions.FirstOrDefault(i => i.OpCode.Code == Mono.Cecil.Cil.Code.Ldfld || i.OpCode.Code == Mono.Cecil.Cil.Code.Ldsfld) : null;
+            return load == null ? null : ((FieldReference)load.Operand).Name;
+        }
+
         private static bool Bound(string path, string name, bool key)
         {
             return key ? path.EndsWith("[" + name + "]") : path == name || path.EndsWith("." + name);
         }
 
-        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "unbound command", "unreadable XAML" };
+        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "unbound command", "unbound dialog request", "unreadable XAML" };
 
         public string Report()
         {
