@@ -13,23 +13,31 @@ using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.DAL.QueryObjects;
 using LANBEREL.Edo.FormInfrastructure.SearchParam;
+using LANBEREL.Edo.LogicLayer.ActivitiesSet;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
 using LANBEREL.Edo.LogicLayer.Enums;
 using LANBEREL.Edo.LogicLayer.Exchange;
 using LANBEREL.Edo.LogicLayer.Mail;
+using LANBEREL.Edo.LogicLayer.Package;
 using LANBEREL.Edo.LogicLayer.ReportingStatistic;
 using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.Module;
+using LANBEREL.Edo.Module.Events;
+using LANBEREL.Edo.Module.Views;
 using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Edo.Repository.ExchangeFlow.Core;
 using LANBEREL.Edo.Repository.Package;
 using LANBEREL.Edo.Repository.PackageBuilder;
 using LANBEREL.Edo.Repository.Services;
+using LANBEREL.FormInfrastructure;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Repository;
+using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Tests;
+using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Crypto;
+using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Utility.Services;
 using Microsoft.Practices.Prism.Events;
@@ -37,6 +45,7 @@ using Microsoft.Practices.Unity;
 using Moq;
 using Xunit;
 using SFAKT = Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01;
+using Letter = Edo.Repository.Xml.Format.LETTER;
 
 namespace LANBEREL.Edo.Tests
 {
@@ -49,6 +58,8 @@ namespace LANBEREL.Edo.Tests
         readonly Mock<IConnection> _connection = new Mock<IConnection> { DefaultValue = DefaultValue.Mock };
         readonly Mock<IContractingParty> _partner = new Mock<IContractingParty> { DefaultValue = DefaultValue.Mock };
         readonly List<Guid> _routes = new List<Guid>();
+        readonly Mock<IConnection> _sender = new Mock<IConnection> { DefaultValue = DefaultValue.Mock };
+        readonly Mock<IContractingParty> _self = new Mock<IContractingParty> { DefaultValue = DefaultValue.Mock };
         readonly IUnityContainer _container;
 
         public EdoIncomingFlowTests()
@@ -64,6 +75,10 @@ namespace LANBEREL.Edo.Tests
             _partner.Setup(p => p.AddRoute(It.IsAny<Guid>(), It.IsAny<ContractorRouteState>())).Callback<Guid, ContractorRouteState>((c, s) => _routes.Add(c));
             _dal.Setup(f => f.Repositories.ContractingPartyRepository.Query(It.Is<EdoContractorQueryParam>(q => q.AbonentIdentifier == "partner-id")))
                 .Returns(new[] { _partner.Object });
+            // The sending side: the partner's own connection, and this connection's company as its contractor.
+            _sender.SetupGet(c => c.Identifier).Returns(Guid.NewGuid());
+            _sender.SetupGet(c => c.AbonentIdentifier).Returns("partner-id");
+            _self.SetupGet(p => p.AbonentIdentifier).Returns("self-id");
             _connection.SetupGet(c => c.Identifier).Returns(Guid.NewGuid());
             _connection.SetupGet(c => c.AbonentIdentifier).Returns("self-id");
             _connection.SetupGet(c => c.Company.CeoCertificate).Returns(Certificate);
@@ -97,7 +112,6 @@ namespace LANBEREL.Edo.Tests
             ParticipantRole sender, ParticipantRole recipient, DocumentType documentType, byte[] document)
         {
             var build = _container.Resolve<IPackageBuildService>();
-            var files = _container.Resolve<IPackageFileFacadeService>();
             var builder = build.GetBuilderBy(exchange).CreateNew(new DefaultPackage(documentType));
             builder.SetupExchange(exchange, "exchange-1", transactionCode, transactionType, "group-1");
             builder.SetupParticipants(sender, "partner-id", recipient, "self-id");
@@ -105,13 +119,53 @@ namespace LANBEREL.Edo.Tests
             file.Second.DocumentTypeCode = (int)documentType;
             file.Second.OriginalFileName = "document.xml";
             builder.PackDescription();
+            return Read(builder.GetResult());
+        }
+
+        /// <summary>A package written as the mail carries it and read back, unwrapped, as the dispatcher reads a received one.</summary>
+        INewPackageBuilder Read(IPackage sent)
+        {
+            var build = _container.Resolve<IPackageBuildService>();
+            var files = _container.Resolve<IPackageFileFacadeService>();
             var stream = new MemoryStream();
             var packages = _container.Resolve<IPackageService<IPackageValidationResult>>();
-            packages.Write(builder.GetResult(), stream);
+            packages.Write(sent, stream);
             stream.Position = 0;
             var package = build.GetDefaultBuilder().CreateNew().GetResult();
             packages.Read(package, stream);
+            packages.Unwrap(package, Certificate);
             return build.GetDefaultBuilder().CreateNew(package, files.To<IPackageDescription>(package.GetDescriptionFile()));
+        }
+
+        /// <summary>A document of the partner's connection to this one.</summary>
+        IDocument Document(DocumentType type, string name, byte[] content)
+        {
+            var document = _dal.Object.Repositories.DocumentRepository.CreateNew().Configure(name, name, name, DateTime.UtcNow, type)
+                .AssociateWithConnection(_sender.Object).AssociateWithContractingParty(_self.Object).Done();
+            document.Content.WriteData(content);
+            return document;
+        }
+
+        /// <summary>The package of a document as this program sends it: in the exchange the factory's creator
+        /// makes for it (or for the exchange type given), signed with the company's certificate and packed by the exchange's packager.</summary>
+        INewPackageBuilder Sent(IDocument document, IDocExCreator creator = null)
+        {
+            var exchange = (creator ?? _container.Resolve<IDocExFactory>().GetDocExchangeCreator(new[] { document })).For(_self.Object).Create(document);
+            new SignDocumentExchangeActivity(exchange, Certificate, _dal.Object, _container.Resolve<IPackageFileFacadeService>()).Run(new Mock<IProgressReport>().Object);
+            return Read(_container.Resolve<IPackagingService>().GetPackager(exchange).BuildPackage(exchange));
+        }
+
+        /// <summary>The exchange the flow made for a received document, with the document stored in its first transaction.</summary>
+        IDocument Stored(DictionaryFlowContext context, DocumentExchangeType type, IDocument sent)
+        {
+            var exchange = context.GetData<IDocumentExchange>(ExchangeActionsContextParams.TargetExchange.ToStringValue());
+            Assert.Equal(type, exchange.Type);
+            Assert.Same(_partner.Object, exchange.TargetContractingParty);
+            Assert.Equal(TransactionDirection.In, exchange.FirstTransaction.Direction);
+            var stored = exchange.FirstTransaction.RelatedDocuments.Single();
+            Assert.Equal(sent.Type, stored.Type);
+            Assert.Equal(sent.Content.ReadAllBytes(), stored.Content.ReadAllBytes());
+            return stored;
         }
 
         /// <summary>What the dispatcher puts into the flow's context.</summary>
@@ -158,8 +212,8 @@ namespace LANBEREL.Edo.Tests
             Assert.Equal(new[] { _connection.Object.Identifier }, _routes);
         }
 
-        [Fact]
-        public void IncomingInvoice_IsStoredInItsNewExchangeAndAReceiptNoticeIsSignedForTheReply()
+        /// <summary>An invoice of the format's version 5.02.</summary>
+        byte[] Invoice()
         {
             var invoice = new SFAKT.Файл
             {
@@ -170,11 +224,15 @@ namespace LANBEREL.Edo.Tests
                     СвСчФакт = new SFAKT.ФайлДокументСвСчФакт { НомерСчФ = "42", ДатаСчФ = "31.01.2024", КодОКВ = "643" }
                 }
             };
-            byte[] content;
             using (var xml = (MemoryStream)_container.Resolve<ISerializationService>().Serialize(invoice, Encoding.GetEncoding(1251)))
-                content = xml.ToArray();
+                return xml.ToArray();
+        }
+
+        [Fact]
+        public void IncomingInvoice_IsStoredInItsNewExchangeAndAReceiptNoticeIsSignedForTheReply()
+        {
             var input = Received(DocumentExchangeType.CommercialInvoice, 1, TransactionType.Original.ToStringValue(),
-                ParticipantRole.Sender, ParticipantRole.Sender, DocumentType.CommercialInvoice, content);
+                ParticipantRole.Sender, ParticipantRole.Sender, DocumentType.CommercialInvoice, Invoice());
             var context = Context();
 
             var replies = Flow().Run(input, context);
@@ -187,6 +245,73 @@ namespace LANBEREL.Edo.Tests
             Assert.Equal(1, reply.ExchangeTypeCode);
             Assert.Equal(TransactionType.ReceiptNotice.ToStringValue(), reply.TransactionType);
             Assert.Equal(SignerRole.CEO, reply.Documents.Single().Signatures.Single().Role);
+        }
+
+        [Fact]
+        public void Letter_WithTwoAttachmentsAsTheLetterScreenSendsIt_IsStoredWithItsAttachments()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "договор.txt"), "условия");
+            File.WriteAllText(Path.Combine(folder, "акт.txt"), "работы");
+            _dal.Setup(f => f.Repositories.DocumentRepository.Reload(It.IsAny<IDocument>(), It.IsAny<IInclude<IDocument>[]>()))
+                .Returns((IDocument d, IInclude<IDocument>[] i) => d);
+            // The screen's own import of a folder's files; the exchange and the mail it starts are the sender's below.
+            var module = _container.Resolve<IEdoActivitiesSet>();
+            var activities = new Mock<IEdoActivitiesSet> { DefaultValue = DefaultValue.Mock };
+            activities.Setup(a => a.GetImportDocumentsActivity(It.IsAny<Action<Stream, string>>(), folder))
+                .Returns((Action<Stream, string> add, string path) => module.GetImportDocumentsActivity(add, path));
+            _container.RegisterInstance(activities.Object);
+            var draft = Document(DocumentType.Letter, "Договор", new byte[0]);
+            var screen = _container.Resolve<ISendMessageViewModel>();
+            _container.Resolve<IEventAggregator>().GetEvent<ViewMessageEvent>().Publish(new ViewMessageEvent { ViewMode = ViewMode.Edit, Document = draft });
+            screen.Commands["AddAttachments"].Execute(folder);
+            screen.Attachments.Single(a => a.Name == "договор.txt").NeedSignature = true;
+            screen.LetterTheme = "Договор";
+            screen.Commands["Send"].Execute(null);
+            var context = Context();
+
+            Flow().Run(Sent(draft), context);
+
+            var letter = Stored(context, DocumentExchangeType.Letter, draft);
+            Assert.True(letter.DocumentSignatures.Single().IsCorrect);
+            var sent = _container.Resolve<ISerializationService>().Deserialize<Letter.Файл>(draft.Content);
+            Assert.Equal(sent.ИдФайл + ".xml", letter.Name);
+            Assert.StartsWith("LETTER_partner-id_self-id_", sent.ИдФайл);
+            var attachments = letter.Attachments.OrderBy(a => a.Name).ToList();
+            Assert.Equal(new[] { "акт.txt", "договор.txt" }, attachments.Select(a => a.Name));
+            Assert.Equal("условия", Encoding.UTF8.GetString(attachments[1].Content.ReadAllBytes()));
+            Assert.Equal(new[] { AttachmentStatus.ResolutionRequired, AttachmentStatus.ExternalViewRequired }, attachments.Select(a => a.AttachmentStatus).ToArray());
+            Assert.All(attachments, a => Assert.True(a.DocumentSignatures.Single().IsCorrect));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void OuterInvoice_AsThisProgramSendsIt_IsStoredInItsNewExchange()
+        {
+            var invoice = Document(DocumentType.CommercialInvoice, "ON_SFAKT_A_B_20240131_F1.xml", Invoice());
+            // The factory routes no invoice type that the receiving side reads to an outer exchange; its creator
+            // for the outer invoice is taken by the exchange type, as the receiving side takes it.
+            var creator = _container.Resolve<IDocExFactory>().GetDocExchangeCreator(DocumentExchangeType.OuterCommercialInvoice, _sender.Object,
+                new Dictionary<ExchangeCreateParam, object> { { ExchangeCreateParam.IsOutput, true } });
+
+            var context = Context();
+            Flow().Run(Sent(invoice, creator), context);
+
+            var stored = Stored(context, DocumentExchangeType.OuterCommercialInvoice, invoice);
+            Assert.Equal("ON_SFAKT_A_B_20240131_F1.xml", stored.Name);
+            Assert.True(stored.DocumentSignatures.Single().IsCorrect);
+        }
+
+        [Fact]
+        public void TorgDocument_AsThisProgramSendsIt_IsStoredInItsNewExchange()
+        {
+            var torg = Document(DocumentType.TitleBuer, "DP_TOVTORGPR_A_B_20240131_F1.xml", Encoding.UTF8.GetBytes("<Файл ИдФайл=\"DP_TOVTORGPR_A_B_20240131_F1\"/>"));
+
+            var context = Context();
+            Flow().Run(Sent(torg), context);
+
+            Assert.Equal("DP_TOVTORGPR_A_B_20240131_F1.xml", Stored(context, DocumentExchangeType.OuterTorg, torg).Name);
         }
 
         [Fact]

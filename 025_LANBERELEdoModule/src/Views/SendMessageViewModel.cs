@@ -4,13 +4,16 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Edo.FormInfrastructure.NameCreators;
 using LANBEREL.Edo.LogicLayer.ActivitiesSet;
 using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.Module.Events;
 using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Edo.Repository.Services;
 using LANBEREL.FormInfrastructure;
+using LANBEREL.FormInfrastructure.Enums;
 using LANBEREL.Repository.ProgressReport;
+using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.Common;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
@@ -190,8 +193,18 @@ namespace LANBEREL.Edo.Module.Views
         {
             var toSign = Attachments.Where(a => a.NeedSignature && a.CanRequestSignature)
                 .Select(a => new Letter.СвТребОтвПодпТипНаПодпись { Имя = a.Name }).ToList();
+            // The letter's file name as the program names a letter, and the version of its format
+            // (1.03, the one its class holds) that the receiving side reads.
             var letter = new Letter.Файл
             {
+                ИдФайл = new LetterNameCreator().CreateFormName(new ParamsCatalog<FormNameCreateParams>(new Dictionary<FormNameCreateParams, object>
+                {
+                    { FormNameCreateParams.FormDate, DateTime.UtcNow },
+                    { FormNameCreateParams.DocumentSenderId, SelectedConnection?.AbonentIdentifier },
+                    { FormNameCreateParams.DocumentRecipientId, SelectedContractingParty?.AbonentIdentifier },
+                    { FormNameCreateParams.DocumentFileName, Guid.NewGuid().ToString() }
+                })),
+                ВерсФорм = "1.03",
                 Документ = new Letter.ФайлДокумент
                 {
                     СвПисьм = new Letter.ФайлДокументСвПисьм

@@ -385,8 +385,11 @@ namespace LANBEREL.Edo.Repository.Enums
 
         LetterReceipt = 96,
 
+        /// <summary>
+        /// Main document of an outer invoice exchange; shares the code of ReceiverUpdateSf, which its package carries.
+        /// </summary>
         [StringValue("MainDocument")]
-        MainDocument = 97,
+        MainDocument = 124,
 
         MemberDeny = 98,
 
@@ -477,8 +480,11 @@ namespace LANBEREL.Edo.Repository.Enums
 
         SendResponse = 139,
 
+        /// <summary>
+        /// Letter sent in a letter exchange; shares the code of Letter, which its package carries.
+        /// </summary>
         [StringValue("SentNotification")]
-        SentNotification = 140,
+        SentNotification = 11,
 
         Signature = 141,
 
@@ -496,8 +502,11 @@ namespace LANBEREL.Edo.Repository.Enums
 
         TorgDeliveryConfirm = 148,
 
+        /// <summary>
+        /// Main document of a torg exchange; shares the code of ReceiverCreateTorgS, which its package carries.
+        /// </summary>
         [StringValue("TorgMainDocument")]
-        TorgMainDocument = 149,
+        TorgMainDocument = 123,
 
         TorgReject = 150,
 

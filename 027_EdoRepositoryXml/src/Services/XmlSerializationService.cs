@@ -37,8 +37,13 @@ namespace Edo.Repository.Xml.Services
             return result;
         }
 
+        /// <summary>
+        /// Сущность из XML потока; поток с произвольным доступом читается с начала.
+        /// </summary>
         public T Deserialize<T>(Stream data) where T : class
         {
+            if (data.CanSeek)
+                data.Position = 0;
             return (T)_serializers.GetSerializer<T>().Deserialize(data);
         }
     }

@@ -14,6 +14,9 @@ namespace Edo.Repository.Xml.Format.LETTER
         [XmlAttribute]
         public string ВерсПрог { get; set; }
 
+        [XmlAttribute]
+        public string ВерсФорм { get; set; }
+
         public ФайлДокумент Документ { get; set; }
     }
 
