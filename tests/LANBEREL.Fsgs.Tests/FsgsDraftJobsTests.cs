@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
+using System.Windows.Input;
 using System.Xml;
 using System.Xml.Serialization;
 using LANBEREL.Fsgs.DAL;
@@ -11,17 +13,22 @@ using LANBEREL.Fsgs.DAL.Facade;
 using LANBEREL.Fsgs.LogicLayer;
 using LANBEREL.Fsgs.LogicLayer.Activities;
 using LANBEREL.Fsgs.LogicLayer.Entities;
+using LANBEREL.Fsgs.LogicLayer.Entities.Document;
 using LANBEREL.Fsgs.LogicLayer.Infrastructure;
 using LANBEREL.Fsgs.LogicLayer.ReportName;
 using LANBEREL.Fsgs.LogicLayer.Services;
 using LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities;
+using LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Enums;
 using LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Repositories;
 using LANBEREL.Fsgs.Module;
+using LANBEREL.Fsgs.Module.Constants;
 using LANBEREL.Fsgs.Module.Views;
 using LANBEREL.Fsgs.Repository.Enums;
 using LANBEREL.InfoServiceProxy.AbonentRegService;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Infrastructure.Interface.Events;
+using LANBEREL.Infrastructure.Interface.Services;
+using LANBEREL.Infrastructure.LogicLayer.Services;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Tests;
@@ -30,6 +37,7 @@ using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.WPF;
 using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Unity;
 using Moq;
 using Xunit;
@@ -96,6 +104,66 @@ namespace LANBEREL.Fsgs.Tests
             Assert.Equal(601009UL, saved.Code);
             Assert.Equal("0403", saved.Period);
             Assert.Equal("12345678", saved.Title.Single(i => i.Name == "okpo").Value);
+        }
+
+        /// <summary>
+        /// A report begun on the creation page in the template chosen from the template list is
+        /// saved with the template's version (ddMMyyyy, as the form's builder stamps it), and its
+        /// check finds that template by it and runs its controls.
+        /// </summary>
+        [Fact]
+        public void NewReport_OfATemplateChosenOnTheCreationPage_IsSaved_AndItsCheckFindsAWrongSum()
+        {
+            var templates = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(templates, "P1.xml"),
+                "<metaForm code='601009' idp='4' idf='1' shifr='0601009' name='П-1' obj='okpo' OKUD='601009' version='27072012'>" +
+                "<title><item field='okpo' name='ОКПО'/></title><sections><section code='1' name='Раздел 1'><columns>" +
+                "<column code='3' type='Z' name='Всего'><default-cell column='3' format='N(10,2)' inputType='0'/></column></columns>" +
+                "<rows><row code='1' type='F' name='Итого'/><row code='2' type='F' name='a'/><row code='3' type='F' name='b'/></rows></section></sections>" +
+                "<controls><control id='1' name='Итого' rule='{[1][1][3]} = {[1][2][3]} + {[1][3][3]}' condition='' periodClause='' tip='1'/></controls><dics/></metaForm>");
+            var company = Mock.Of<LANBEREL.Infrastructure.DAL.Entities.ICompany>(c => c.Identifier == Guid.NewGuid());
+            _dal.Setup(d => d.Repositories.ConnectionRepository.Query(It.Is<FsgsConnectionQueryParam>(q => q.CompanyIdentifiers.Single() == company.Identifier)))
+                .Returns(new[] { _connection.Object });
+            var container = Start(s => s.Keep(Mock.Of<IFsgsModuleEnvironment>(e => e.GetParameter(ModuleEnvironmentParams.ReportingCompany) == company)),
+                s => s.Keep<IErrorsHandlerService>(new ErrorsHandlerService(new EventAggregator(), Mock.Of<ILoggerFacade>(), null))).Container;
+            container.Resolve<IFsgsSettingsService>().SaveSetting("fsgs:MetaFormTemplatesPath", templates);
+            var page = container.Resolve<IFsgsReportCreationParamViewModel>();
+            page.OnNavigatedTo(null);
+
+            // The page's template choice opens the template list as a dialog and takes its choice
+            // when it closes; WPF doesn't run here, so the list's model stands for its view.
+            var list = container.Resolve<IReportListViewModel>();
+            Assert.True(SpinWait.SpinUntil(() => list.MetaForms.Count == 1, 5000));
+            list.SelectedMetaForm = list.MetaForms.Single();
+            list.Commands["SelectCommand"].Execute(null);
+            Assert.True(list.CanCloseDialog);
+            page.SelectedMetaForm = list.SelectedMetaForm;
+            Mock.Get(container.Resolve<IGlobalCommands>())
+                .Verify(g => g.RegisterCommand("inf:ConfirmReportingCreationCommand", It.Is<ICommand>(c => c.CanExecute(null)), true));
+
+            var metaForm = container.Resolve<IMetaFormRepository>().GetBySummary(page.SelectedMetaForm);
+            var report = new StatReportImplementation(new StatisticalReportXML())
+            {
+                Code = metaForm.Code, Form = metaForm.IdF, Shifr = metaForm.Shifr, Version = metaForm.Version, Year = "2024", Period = "0403"
+            };
+            foreach (var item in metaForm.Title)
+                report.Title.AddTitleItem(item.Field, _connection.Object.Okpo);
+            report.Sections.AddReportSection(1);
+            foreach (var value in new[] { 10.0, 4, 5 })
+            {
+                var code = (ulong)report.Sections[1].Rows.Count() + 1;
+                report.Sections[1].Rows.AddRow(code);
+                report.Sections[1].Rows[code].Cells.AddCell("3", value);
+            }
+            var draft = new Mock<IDocument>();
+            draft.Setup(d => d.Content).Returns(new MemoryStream());
+            using (var writer = XmlWriter.Create(draft.Object.Content, new XmlWriterSettings { Encoding = Encoding.GetEncoding(1251), CloseOutput = false }))
+                report.SaveToXml().WriteTo(writer);
+
+            var results = container.Resolve<IDocumentCheckService>().Check(draft.Object);
+
+            Assert.Equal("27072012", report.Version);
+            Assert.Equal(ControlCheckResultType.Warning, results.OfType<IControlCheckResult>().Single().CheckResultType);
         }
 
         [Fact]

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Text;
 using LANBEREL.FormInfrastructure;
 using LANBEREL.InfoServiceProxy.InfoService;
 using LANBEREL.Infrastructure.DAL.Entities;
@@ -8,6 +10,7 @@ using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Builders;
 using LANBEREL.Pfr.DAL.Entities;
+using LANBEREL.Pfr.DAL.Enums;
 using LANBEREL.Pfr.LogicLayer;
 using LANBEREL.Pfr.LogicLayer.Activities;
 using LANBEREL.Pfr.LogicLayer.Entities;
@@ -112,6 +115,41 @@ namespace LANBEREL.Pfr.Tests
 
 			Assert.Equal(1, confirmations);
 			send.Verify(a => a.Run(It.IsAny<IProgressReport>()));
+		}
+
+		/// <summary>
+		/// A draft letter opened from its details opens editable in the letter editor with its
+		/// body, and saving writes the edited body into the draft's own exchange.
+		/// </summary>
+		[Fact]
+		public void DraftLetterOpenedFromItsDetailsIsEditedAndSavedIntoItsExchange()
+		{
+			var container = Start().Initialize(typeof(PfrModule), "ConfigureContainerCommonAfter").Container;
+			var content = new MemoryStream();
+			content.Write(Encoding.GetEncoding(1251).GetBytes("Черновик"), 0, 8);
+			content.Position = 0;
+			var body = Mock.Of<IDocument>(d => d.DocumentType == PFRDocumentType.OPFR_MAIL_BODY && d.Content == content);
+			var draft = new Mock<IDocumentExchange> { DefaultValue = DefaultValue.Mock };
+			draft.Setup(e => e.Status).Returns(DocumentExchangeStatus.Created);
+			draft.Setup(e => e.Type).Returns(ExchangeType.Letter);
+			draft.Setup(e => e.Transactions).Returns(new[] { Mock.Of<ITransaction>(t => t.Documents == new[] { body } && t.MainDocument == body) });
+			draft.Setup(e => e.HistoryRecords).Returns(new[] { Mock.Of<IPfrHistoryRecord>(h => h.Action == DocumentExchangeHistoryAction.FirstOpen) });
+			var exchanges = Mock.Get(_dal.Object.Repositories.ExchangeRepository);
+			exchanges.Setup(r => r.Reload(draft.Object)).Returns(draft.Object);
+			Mock.Get(_dal.Object.Repositories.ConnectionRepository).Setup(r => r.Query(It.IsAny<PfrConnectionQueryParam>())).Returns(new[] { Connection() });
+			// The details open the editor in the reporting panel; WPF doesn't run here, so the
+			// editor's model stands for its view.
+			var editor = (WriteMailViewModel)container.Resolve<IWriteMailViewModel>();
+			var details = container.Resolve<IPfrDirtyDetailsViewModel>();
+			details.SetExchange(draft.Object);
+
+			details.Commands["Edit"].Execute(null);
+			Assert.True(editor.CanEdit);
+			editor.BodyText = "Исправлено";
+			editor.Commands["SaveCommand"].Execute(null);
+
+			Assert.Equal("Исправлено", Encoding.GetEncoding(1251).GetString(content.ToArray()));
+			exchanges.Verify(r => r.Save(draft.Object));
 		}
 
 		/// <summary>

@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsReportCreationParamViewModel.
     /// </summary>
-    public class FsgsReportCreationParamView : BaseView<IFsgsReportCreationParamViewModel>
+    public partial class FsgsReportCreationParamView : BaseView<IFsgsReportCreationParamViewModel>
     {
         public FsgsReportCreationParamView(IFsgsReportCreationParamViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -50,6 +50,7 @@ namespace LANBEREL.Fsgs.Module.Views
             _globalCommands = globalCommands;
             _hostFactory = hostFactory;
             DialogRequest = new CanCloseUserDialogRequestt();
+            _commands["SelectMetaForm"] = new DelegateCommand(HandleSelectMetaForm);
         }
 
         public CanCloseUserDialogRequestt DialogRequest { get; private set; }
@@ -127,6 +128,18 @@ namespace LANBEREL.Fsgs.Module.Views
                 MetaFormSummary = _selectedMetaForm,
                 Connection = _selectedConnection.AdaptedItem
             });
+        }
+
+        /// <summary>
+        /// Shows the template list in a dialog; when it closes, its choice (none when it was closed
+        /// without one) becomes the report's template.
+        /// </summary>
+        private void HandleSelectMetaForm()
+        {
+            var host = _hostFactory.CreateHost();
+            host.AfterClose(list => SelectedMetaForm = ((IReportListViewModel)list).SelectedMetaForm);
+            DialogRequest.Raise(host);
+            _regionManager.RequestNavigate(host.RegionName, ViewNames.ReportListView);
         }
 
         private void SetupConnections(ICompany company)

@@ -107,9 +107,14 @@ namespace LANBEREL.Pfr.Module.Activities
 			StatementStatus status = _statusDetector.Get(exchange);
 			IConnection connection = GetConnectionForExchange(exchange);
 			// AddVersion only when the status is RejectedAfterAccept and the company is not
-			// archived; every other status, or any archived company, opens read-only.
-			ViewMode viewMode = StatementStatus.RejectedAfterAccept == status && !connection.Company.IsArchive
-				? ViewMode.AddVersion : ViewMode.View;
+			// archived; a draft letter of such a company opens in Copy, the letter editors' mode
+			// for editing the letter in its own exchange (an information collection form is a form
+			// document, which Copy would save as a new one); every other status, or any archived
+			// company, opens read-only.
+			ViewMode viewMode = connection.Company.IsArchive ? ViewMode.View
+				: StatementStatus.RejectedAfterAccept == status ? ViewMode.AddVersion
+				: StatementStatus.Dirty == status && exchange.Type == ExchangeType.Letter && !exchange.IsInformationCollectionForm ? ViewMode.Copy
+				: ViewMode.View;
 			// The view mode and connection are computed once here and captured, so the open
 			// callback reuses them instead of querying the status and connection again; its
 			// callback argument is ignored.

@@ -331,10 +331,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
       if (!statReport.Version.IsNullEmpty())
       {
         // в новом формате есть версия. поиск по коду формы и дате текущего.
-        DateTime version;
-        // пробуем распарсить версию
-        DateTime.TryParse(statReport.Version, out version);
-        metaFormSummary = _metaFormRepository.GetMetaFormByCodeAndVersion(statReport.Code, version);
+        metaFormSummary = _metaFormRepository.GetMetaFormByCodeAndVersion(statReport.Code, statReport.Version.ParceDate());
       }
       else
       {

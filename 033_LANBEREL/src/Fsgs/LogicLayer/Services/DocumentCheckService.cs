@@ -223,10 +223,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Services
             // lookup is by code alone.
             if (!report.Version.IsNullEmpty())
             {
-                DateTime version;
-                DateTime.TryParse(report.Version, out version);
                 metaFormSum = this._metaFormRep
-                    .GetMetaFormByCodeAndVersion(report.Code, version);
+                    .GetMetaFormByCodeAndVersion(report.Code, report.Version.ParceDate());
             }
             else
             {
