@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
@@ -99,9 +100,9 @@ namespace LANBEREL.Fsgs.Module.ReportingInformationUpdaters
             }
 
             DateTime version;
-            // The parse result is ignored; an unparsable or null Version leaves DateTime.MinValue,
-            // which is then passed to the form lookup.
-            DateTime.TryParse(reportingInfo.Version, out version);
+            // The version is written ddMMyyyy, as the templates hold it; an unparsable or null Version leaves
+            // DateTime.MinValue, which is then passed to the form lookup.
+            DateTime.TryParseExact(reportingInfo.Version, "ddMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out version);
             bool docHasForm = _metaFormRepository.GetMetaFormByNameAndVersion(reportingInfo.Description, version).IsNotNull();
 
             reportingInfo.IsDocumentHasTheForm = docHasForm;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -751,9 +752,9 @@ namespace LANBEREL.Fsgs.Module.Views
 		}
 		private IDirtyAdapter Map(IDocument doc)
 		{
-			// A version that does not parse leaves the date at DateTime.MinValue. The metadata
-			// lookup still runs with that date.
-			DateTime.TryParse(doc.Version, out DateTime docTime);
+			// The version is written ddMMyyyy, as the templates hold it; one that does not parse leaves the date
+			// at DateTime.MinValue. The metadata lookup still runs with that date.
+			DateTime.TryParseExact(doc.Version, "ddMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime docTime);
 			var isFromFormEngine = _metaFormRepository.GetMetaFormByNameAndVersion(doc.Description, docTime).IsNotNull();
 			return new DirtyAdapter(doc, isFromFormEngine);
 		}
