@@ -28,28 +28,45 @@ namespace LANBEREL.Tax.Tests
         }
 
         /// <summary>
-        /// A VAT declaration of format 5.08 is checked with its purchase book (section 8, index 0000080)
-        /// attached: the check reads the book through its format classes and compares its total with
-        /// its rows (ratio 1.32).
+        /// A VAT declaration of format 5.08 checked with its purchase book (section 8, index 0000080)
+        /// attached: the check reads the book through its format classes.
         /// </summary>
-        [Fact]
-        public void VatDeclaration_IsCheckedWithItsPurchaseBook()
+        private static ICameralCheckResult CheckWithPurchaseBook(string book)
         {
             var form = new Mock<IFormInfo>();
             form.Setup(f => f.SchemaResource).Returns("Schemas/NO_NDS_1_003_00_05_08_01.xsd");
             var schemas = new Mock<IFormSchemasFacade>();
             schemas.Setup(f => f.DetectForm(It.IsAny<Stream>())).Returns(form.Object);
             var declaration = Document("1151001", "<?xml version=\"1.0\" encoding=\"utf-8\"?><Файл ВерсФорм=\"5.08\"><Документ НомКорр=\"0\" ОтчетГод=\"2024\"><НДС/></Документ></Файл>");
-            var book = Document("0000080", "<?xml version=\"1.0\" encoding=\"utf-8\"?><Файл ВерсФорм=\"5.08\"><Документ Индекс=\"0000080\" НомКорр=\"0\" ПризнСвед8=\"0\">"
-                + "<КнигаПокуп СумНДСВсКПк=\"300\"><КнПокСтр СумНДСВыч=\"100\"/><КнПокСтр СумНДСВыч=\"200\"/></КнигаПокуп></Документ></Файл>");
             var searchParams = new Mock<ISearchParamEngineService>();
             var env = new ControlRelationsEnvironment(new DocumentRepresentationService(schemas.Object, searchParams.Object), null, null, searchParams.Object, null);
             env.SetDocument(declaration);
             var check = new InCodeCheckProxy(typeof(NO_NDS_1_003_00_05_08_01_Check).AssemblyQualifiedName, new string[0], new UnityContainer());
 
-            var results = check.Execute(env, declaration, new[] { book }).ToList();
+            return check.Execute(env, declaration, new[] { Document("0000080", "<?xml version=\"1.0\" encoding=\"utf-8\"?><Файл ВерсФорм=\"5.08\">" +
+                "<Документ Индекс=\"0000080\" НомКорр=\"0\" ПризнСвед8=\"0\">" + book + "</Документ></Файл>") }).Single(r => r.CheckNumber == "1.32");
+        }
 
-            Assert.Equal(ControlCheckStatus.Success, results.Single(r => r.CheckNumber == "1.32").CheckStatus);
+        /// <summary>
+        /// The book's total is compared with its rows (ratio 1.32).
+        /// </summary>
+        [Fact]
+        public void VatDeclaration_IsCheckedWithItsPurchaseBook()
+        {
+            var result = CheckWithPurchaseBook("<КнигаПокуп СумНДСВсКПк=\"300\"><КнПокСтр СумНДСВыч=\"100\"/><КнПокСтр СумНДСВыч=\"200\"/></КнигаПокуп>");
+
+            Assert.Equal(ControlCheckStatus.Success, result.CheckStatus);
+        }
+
+        /// <summary>
+        /// Rows carrying the format's two-digit operation codes (01 here) are read and checked.
+        /// </summary>
+        [Fact]
+        public void PurchaseBookWithOperationCode01_IsChecked()
+        {
+            var result = CheckWithPurchaseBook("<КнигаПокуп СумНДСВсКПк=\"100\"><КнПокСтр СумНДСВыч=\"100\"><КодВидОпер>01</КодВидОпер></КнПокСтр></КнигаПокуп>");
+
+            Assert.Equal(ControlCheckStatus.Success, result.CheckStatus);
         }
     }
 }

@@ -1,17 +1,24 @@
 namespace LANBEREL.Tax.Module.Views
 {
     using System;
+    using System.Collections.Generic;
     using System.Linq;
+    using System.Threading;
+    using System.Threading.Tasks;
     using Microsoft.Practices.Prism.Commands;
+    using LANBEREL.Infrastructure.Interface;
     using LANBEREL.Repository.ProgressReport;
     using LANBEREL.Tax.DAL;
     using LANBEREL.Tax.DAL.Entities;
     using LANBEREL.Tax.DAL.QueryObjects;
     using LANBEREL.Tax.DAL.Services;
     using LANBEREL.Tax.LogicLayer.Activities;
+    using LANBEREL.Tax.LogicLayer.Entities;
+    using LANBEREL.Tax.LogicLayer.Services;
     using LANBEREL.Tax.Module.Activities;
     using LANBEREL.Utility.Interactions;
     using LANBEREL.Utility.MVVM;
+    using LANBEREL.Utility.WPF;
 
     /// <summary>
     /// Details of a draft: it can be opened for editing, checked (the results go to the checks
@@ -22,14 +29,21 @@ namespace LANBEREL.Tax.Module.Views
         private readonly ITaxActivitiesSet _activitiesSet;
         private readonly ITaxUoWService _uowService;
         private readonly ITaxDalFacade _dalFacade;
+        private readonly IDocumentInfoFactory _documentInfoFactory;
+        private readonly ICheckNeedRereleaseCertificate _checkNeedRereleaseCertificate;
+        private readonly IDispatcherService _dispatcherService;
         private IDocument _document;
         private Action<object> _navigateChecksViewAction;
 
-        public TaxDirtyDetailsViewModel(ITaxActivitiesSet activitiesSet, ITaxUoWService uowService, ITaxDalFacade dalFacade)
+        public TaxDirtyDetailsViewModel(ITaxActivitiesSet activitiesSet, ITaxUoWService uowService, ITaxDalFacade dalFacade,
+            IDocumentInfoFactory documentInfoFactory, ICheckNeedRereleaseCertificate checkNeedRereleaseCertificate, IDispatcherService dispatcherService)
         {
             _activitiesSet = activitiesSet;
             _uowService = uowService;
             _dalFacade = dalFacade;
+            _documentInfoFactory = documentInfoFactory;
+            _checkNeedRereleaseCertificate = checkNeedRereleaseCertificate;
+            _dispatcherService = dispatcherService;
             DialogRequest = new CanCloseUserDialogRequestt();
             ConfirmSendDialog = new UserDialogRequest();
             InfoDialog = new UserDialogRequest();
@@ -40,7 +54,7 @@ namespace LANBEREL.Tax.Module.Views
             _commands["Edit"] = new DelegateCommand(Edit, () => _document != null);
             _commands["Check"] = new DelegateCommand(Check, () => _document != null);
             _commands["Send"] = new DelegateCommand(
-                () => ConfirmSendDialog.Raise(CommandInfo.GetInfo("utility:OKCommand", () => Run(() => _activitiesSet.GetSendDocumentActivity(_document, GetConnection())))),
+                () => ConfirmSendDialog.Raise(CommandInfo.GetInfo("utility:OKCommand", () => Send(_document))),
                 () => _document != null);
             _commands["Remove"] = new DelegateCommand(
                 () => ConfirmDialog.Raise(CommandInfo.GetInfo("utility:OKCommand", Remove)),
@@ -90,9 +104,53 @@ namespace LANBEREL.Tax.Module.Views
             });
         }
 
+        /// <summary>
+        /// Sends the draft as the drafts list does: signed by the signer chosen for it, through the
+        /// express send. It runs on a worker thread, since choosing the signer and the send's
+        /// questions wait for the user.
+        /// </summary>
+        private void Send(IDocument document)
+        {
+            Task.Factory.StartNew(() =>
+            {
+                try
+                {
+                    var connection = GetConnection(document);
+                    var signer = _documentInfoFactory.GetSignerFor(document, connection);
+                    if (signer == null || !_checkNeedRereleaseCertificate.CanSign(signer.Certificate))
+                    {
+                        _checkNeedRereleaseCertificate.ShowCompaniesForRereleaseCert(new List<string> { connection.Company.TitleWithComment });
+                        return;
+                    }
+
+                    _activitiesSet.GetExpressSendActivity(connection, new List<IDocumentWithSign> { new DocumentWithSign(document, signer) }, ShowConfirm)
+                        .Run(new ProgressReportBackground());
+                }
+                catch (Exception ex)
+                {
+                    _dispatcherService.ExecuteInUIThread(() => ErrorDialog.Raise(ex.Message));
+                }
+            }, TaskCreationOptions.LongRunning);
+        }
+
+        /// <summary>
+        /// Asks the send's question and waits on the worker thread for the answer; only OK agrees.
+        /// </summary>
+        private bool ShowConfirm(string text)
+        {
+            var answer = false;
+            var waiter = new AutoResetEvent(false);
+            _dispatcherService.ExecuteInUIThread(() => ConfirmYesNoDialog.Raise(text,
+                CommandInfo.GetInfo("utility:OKCommand", () => { answer = true; waiter.Set(); }),
+                CommandInfo.GetInfo("utility:CancelCommand", () => waiter.Set()),
+                CommandInfo.GetInfo("utility:CloseCommand", () => waiter.Set())));
+            waiter.WaitOne();
+            return answer;
+        }
+
         private void Remove()
         {
-            Run(() => _activitiesSet.GetRemoveDocumentsActivity(_document, GetConnection(), true));
+            Run(() => _activitiesSet.GetRemoveDocumentsActivity(_document, GetConnection(_document), true));
             Document = null;
         }
 
@@ -108,12 +166,12 @@ namespace LANBEREL.Tax.Module.Views
             }
         }
 
-        private IConnection GetConnection()
+        private IConnection GetConnection(IDocument document)
         {
             using (_uowService.GetReadonlyScope())
             {
                 return _dalFacade.Repositories.ConnectionRepository
-                    .Query(new ConnectionQueryParam { RouteIdentifier = _document.RelatedRoute.Identifier.ToString() })
+                    .Query(new ConnectionQueryParam { RouteIdentifier = document.RelatedRoute.Identifier.ToString() })
                     .FirstOrDefault();
             }
         }
