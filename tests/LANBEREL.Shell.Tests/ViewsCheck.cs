@@ -13,8 +13,10 @@ namespace LANBEREL.Shell.Tests
     /// Reads the programs' sources (C# and XAML of every part) and their built assemblies (Mono.Cecil, so no WPF is
     /// loaded) and lists what the views lack: regions the code shows views in that no XAML hosts, view names navigated
     /// to that no module registers, resource keys read that nothing defines, bindings naming a member that the view's
-    /// view model lacks, commands a view model offers that its view doesn't bind, and dialog requests a view model raises
-    /// that no view showing it binds. What it can't judge (names
+    /// view model lacks, commands a view model offers that its view doesn't bind, dialog requests a view model raises
+    /// that no view showing it binds, and inputs (public setters) that a bound command's CanExecute reads and no view
+    /// showing it binds; an input that code sets too (outside its setter and the constructors) is listed apart as set by
+    /// code. What it can't judge (names
     /// computed at run time, bindings with their own source or inside templates, views whose view model is unknown) is
     /// listed apart and doesn't count.
     /// </summary>
@@ -800,6 +802,43 @@ namespace LANBEREL.Shell.Tests
                 }
             }
 
+            // 7. inputs (public setters) that the CanExecute of a bound command reads and no view showing the view model binds
+            var inputs = new List<Tuple<TypeDefinition, List<View>, PropertyDefinition, string>>();
+            foreach (var pair in modelViews)
+            {
+                var chain = Bases(pair.Key).TakeWhile(t => partOf.ContainsKey(t.Module.Assembly.Name.Name)).ToList();
+                var bound = pair.Value.SelectMany(v => v.Paths).ToList();
+                Func<string, bool> binds = name => bound.Any(p => p == name || p.StartsWith(name + ".") || p.EndsWith("DataContext." + name) || p.Contains("DataContext." + name + "."));
+                foreach (var command in chain.SelectMany(CanExecutes).Where(c => (c.Item3.StartsWith("global") ? _views.SelectMany(v => v.Paths) : bound).Any(p => Bound(p, c.Item1, c.Item1 != c.Item3)))
+                    .GroupBy(c => c.Item3).Select(g => g.First()))
+                    foreach (var input in Reads(command.Item2, chain).Where(p => p.SetMethod != null && p.SetMethod.IsPublic && !binds(p.Name)))
+                        if (!inputs.Any(i => i.Item1 == pair.Key && i.Item3.Name == input.Name))
+                            inputs.Add(Tuple.Create(pair.Key, pair.Value, input, command.Item2.DeclaringType.Name + "." + command.Item2.Name + " for " + command.Item3));
+            }
+            // code that sets an input (its setter or backing field) outside the setter and the view model's constructors;
+            // writing null or 0 only clears it
+            var setters = new HashSet<string>(inputs.SelectMany(i => new[] { "set_" + i.Item3.Name, BackingField(i.Item3) ?? "" }));
+            var sets = new List<Tuple<MemberReference, MethodDefinition>>();
+            foreach (var method in _types.Values.SelectMany(t => t.Methods).Where(m => m.HasBody))
+                foreach (var i in method.Body.Instructions.Where(i => (i.OpCode.Code == Mono.Cecil.Cil.Code.Call || i.OpCode.Code == Mono.Cecil.Cil.Code.Callvirt || i.OpCode.Code == Mono.Cecil.Cil.Code.Stfld)
+                    && setters.Contains(((MemberReference)i.Operand).Name) && !(i.Previous.OpCode.Code == Mono.Cecil.Cil.Code.Ldnull || i.Previous.OpCode.Code == Mono.Cecil.Cil.Code.Ldc_I4_0)))
+                    sets.Add(Tuple.Create((MemberReference)i.Operand, method));
+            foreach (var input in inputs)
+            {
+                var part = input.Item2[0].Part;
+                var viewNames = string.Join(", ", input.Item2.Select(v => v.Name));
+                var field = BackingField(input.Item3);
+                var faces = Bases(input.Item1).SelectMany(t => t.Interfaces).Select(f => f.InterfaceType.FullName).ToList();
+                var by = sets.Where(x => x.Item2 != input.Item3.SetMethod && !(x.Item2.IsConstructor && Bases(input.Item1).Contains(x.Item2.DeclaringType))
+                    && (x.Item1.Name == field && Resolve(x.Item1.DeclaringType) == input.Item3.DeclaringType
+                        || x.Item1.Name == input.Item3.SetMethod.Name && Resolve(x.Item1.DeclaringType) is TypeDefinition d && (Bases(input.Item1).Contains(d) || faces.Contains(d.FullName))))
+                    .Select(x => x.Item2.DeclaringType.Name + "." + x.Item2.Name).Distinct().ToList();
+                if (by.Count > 0)
+                    Add(Skipped, "input set by code", part, viewNames, input.Item1.Name + "." + input.Item3.Name, "set in " + string.Join(", ", by.Take(3)) + (by.Count > 3 ? ", ..." : ""));
+                else
+                    Add(Findings, "unbound input", part, viewNames, input.Item1.Name + "." + input.Item3.Name, "read by " + input.Item4);
+            }
+
             var paths = _views.SelectMany(v => v.Paths).ToList();
             foreach (var use in _globalCommands)
             {
@@ -872,6 +911,83 @@ namespace LANBEREL.Shell.Tests
             return null;
         }
 
+        /// <summary>
+        /// The commands a class makes with a can-execute delegate (DelegateCommand and the like, wrapped or not): the
+        /// name views bind, the can-execute method, and the binding name (Commands[key] for a dictionary entry, global
+        /// Commands[key] for a global command it registers).
+        /// </summary>
+        private static IEnumerable<Tuple<string, MethodDefinition, string>> CanExecutes(TypeDefinition type)
+        {
+            foreach (var method in type.Methods.Where(m => m.HasBody))
+            {
+                MethodDefinition can = null, made = null;
+                string key = null;
+                foreach (var i in method.Body.Instructions)
+                {
+                    var callee = i.Operand as MethodReference;
+                    if (i.OpCode.Code == Mono.Cecil.Cil.Code.Ldstr)
+                        key = key ?? (string)i.Operand;
+                    else if (i.OpCode.Code == Mono.Cecil.Cil.Code.Newobj && i.Previous != null && (i.Previous.OpCode.Code == Mono.Cecil.Cil.Code.Ldftn || i.Previous.OpCode.Code == Mono.Cecil.Cil.Code.Ldvirtftn)
+                             && callee.DeclaringType is GenericInstanceType g && (g.Name.StartsWith("Func") && g.GenericArguments.Last().FullName == "System.Boolean" || g.Name == "Predicate`1"))
+                        can = Resolve(((MethodReference)i.Previous.Operand).DeclaringType) == null ? null : ((MethodReference)i.Previous.Operand).Resolve();
+                    else if (i.OpCode.Code == Mono.Cecil.Cil.Code.Newobj && can != null && IsCommand(callee.DeclaringType))
+                    {
+                        made = can;
+                        can = null;
+                    }
+                    var store = i.OpCode.Code == Mono.Cecil.Cil.Code.Stfld || callee != null && (callee.Name.StartsWith("set_") || callee.Name == "Add");
+                    var field = i.OpCode.Code == Mono.Cecil.Cil.Code.Stfld ? (FieldReference)i.Operand : null;
+                    var property = made == null || field == null ? null : type.Properties.FirstOrDefault(p => p.GetMethod != null && BackingField(p) == field.Name);
+                    if (made != null && callee != null && (callee.Name == "set_Item" || callee.Name == "Add" || callee.Name == "RegisterCommand"))
+                    {
+                        if (key != null)
+                            yield return Tuple.Create(key, made, (callee.Name == "RegisterCommand" ? "global " : "") + "Commands[" + key + "]");
+                        made = null;
+                    }
+                    else if (made != null && (property != null || callee != null && callee.Name.StartsWith("set_")))
+                    {
+                        var name = property == null ? callee.Name.Substring(4) : property.Name;
+                        yield return Tuple.Create(name, made, name);
+                        made = null;
+                    } // a local the closure holds (stfld of another field) keeps the command for the next store
+                    if (store)
+                        can = null;
+                    if (store || i.OpCode.Code == Mono.Cecil.Cil.Code.Pop || i.OpCode.Name.StartsWith("stloc"))
+                        key = null;
+                }
+            }
+        }
+
+        /// <summary>The properties of <paramref name="chain"/> a method reads (their getters or backing fields), following calls into the chain's own methods and lambdas.</summary>
+        private static List<PropertyDefinition> Reads(MethodDefinition method, List<TypeDefinition> chain)
+        {
+            var read = new List<PropertyDefinition>();
+            var seen = new HashSet<MethodDefinition>();
+            var todo = new Queue<MethodDefinition>(new[] { method });
+            Func<TypeDefinition, bool> own = t => { for (; t != null; t = t.DeclaringType) if (chain.Contains(t)) return true; return false; };
+            while (todo.Count > 0)
+            {
+                var m = todo.Dequeue();
+                if (m == null || !m.HasBody || !seen.Add(m) || !own(m.DeclaringType))
+                    continue;
+                foreach (var i in m.Body.Instructions)
+                {
+                    var callee = i.Operand as MethodReference;
+                    var field = i.Operand as FieldReference;
+                    if (callee != null && Resolve(callee.DeclaringType) != null)
+                    {
+                        var target = callee.Resolve();
+                        todo.Enqueue(target);
+                        if (target != null && target.IsGetter && chain.Contains(target.DeclaringType))
+                            read.Add(target.DeclaringType.Properties.First(p => p.GetMethod == target));
+                    }
+                    else if (field != null && i.OpCode.Code == Mono.Cecil.Cil.Code.Ldfld)
+                        read.AddRange(chain.Where(t => t == Resolve(field.DeclaringType)).SelectMany(t => t.Properties).Where(p => p.GetMethod != null && BackingField(p) == field.Name));
+                }
+            }
+            return read.Distinct().ToList();
+        }
+
         private static string BackingField(PropertyDefinition property)
         {
             var load = property.GetMethod.HasBody ? property.GetMethod.Body.Instructions.FirstOrDefault(i => i.OpCode.Code == Mono.Cecil.Cil.Code.Ldfld || i.OpCode.Code == Mono.Cecil.Cil.Code.Ldsfld) : null;
@@ -883,7 +999,7 @@ namespace LANBEREL.Shell.Tests
             return key ? path.EndsWith("[" + name + "]") : path == name || path.EndsWith("." + name);
         }
 
-        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "unbound command", "unbound dialog request", "unreadable XAML" };
+        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "unbound command", "unbound dialog request", "unbound input", "unreadable XAML" };
 
         public string Report()
         {
