@@ -12,6 +12,7 @@ using LANBEREL.Infrastructure.Module;
 using LANBEREL.Infrastructure.Module.Views;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Tests;
+using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.IO;
 using Microsoft.Practices.Unity;
 using Moq;
@@ -33,7 +34,7 @@ namespace LANBEREL.Infrastructure.Tests
             var database = new Mock<IInfrastructureDalFacade> { DefaultValue = DefaultValue.Mock };
             database.Setup(f => f.Repositories.CompaniesRepository.Query(It.IsAny<CompanyQueryParam>())).Returns(new[] { company });
             database.Setup(f => f.Repositories.SessionRepository.Query(It.IsAny<SessionReportQueryParam>()))
-                .Callback<SessionReportQueryParam>(queries.Add)
+                .Callback<SessionReportQueryParam, IInclude<ISession>[]>((query, includes) => queries.Add(query))
                 .Returns(new[] { Mock.Of<ISession>(s => s.LogMessage == "NO_NDS sent" && s.StartDate == new DateTime(2026, 3, 2)) });
             var state = new Mock<IApplicationState>();
             state.SetupProperty(s => s.CurrentSelectedCompany, Mock.Of<ICompany>(c => c.InnString == "7701000001"));

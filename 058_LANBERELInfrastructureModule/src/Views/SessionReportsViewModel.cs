@@ -262,8 +262,10 @@ namespace LANBEREL.Infrastructure.Module.Views
                 ICompany selectedCompany = null;
                 // With exactly one company, that company is chosen by default.
                 if (_companies.Count() == 1) selectedCompany = _companies.First();
+                // The program's company may be archived or represented, which the list leaves
+                // out; then nothing is chosen, as on the summary page.
                 if (_appState.CurrentSelectedCompany.IsNotNull())
-                    selectedCompany = _companies.First(c => c.InnString == _appState.CurrentSelectedCompany.InnString);
+                    selectedCompany = _companies.FirstOrDefault(c => c.InnString == _appState.CurrentSelectedCompany.InnString);
                 // The index is set only when the choice changes, to avoid a needless selection
                 // notification.
                 if (_selectedCompany != selectedCompany)
