@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsCompanyMailSettingsViewModel.
     /// </summary>
-    public class FsgsCompanyMailSettingsView : BaseView<IFsgsCompanyMailSettingsViewModel>
+    public partial class FsgsCompanyMailSettingsView : BaseView<IFsgsCompanyMailSettingsViewModel>
     {
         public FsgsCompanyMailSettingsView(IFsgsCompanyMailSettingsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsCompanySyncViewModel.
     /// </summary>
-    public class FsgsCompanySyncView : BaseView<IFsgsCompanySyncViewModel>
+    public partial class FsgsCompanySyncView : BaseView<IFsgsCompanySyncViewModel>
     {
         public FsgsCompanySyncView(IFsgsCompanySyncViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

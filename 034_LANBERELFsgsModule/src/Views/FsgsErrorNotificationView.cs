@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsErrorNotificationViewModel.
     /// </summary>
-    public class FsgsErrorNotificationView : BaseView<IFsgsErrorNotificationViewModel>
+    public partial class FsgsErrorNotificationView : BaseView<IFsgsErrorNotificationViewModel>
     {
         public FsgsErrorNotificationView(IFsgsErrorNotificationViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

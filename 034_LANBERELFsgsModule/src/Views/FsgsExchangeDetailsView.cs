@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsExchangeDetailsViewModel.
     /// </summary>
-    public class FsgsExchangeDetailsView : BaseView<IFsgsExchangeDetailsViewModel>
+    public partial class FsgsExchangeDetailsView : BaseView<IFsgsExchangeDetailsViewModel>
     {
         public FsgsExchangeDetailsView(IFsgsExchangeDetailsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsLetterParamsViewModel.
     /// </summary>
-    public class FsgsLetterParamsView : BaseView<IFsgsLetterParamsViewModel>
+    public partial class FsgsLetterParamsView : BaseView<IFsgsLetterParamsViewModel>
     {
         public FsgsLetterParamsView(IFsgsLetterParamsViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsNotificationViewModel.
     /// </summary>
-    public class FsgsNotificationView : BaseView<IFsgsNotificationViewModel>
+    public partial class FsgsNotificationView : BaseView<IFsgsNotificationViewModel>
     {
         public FsgsNotificationView(IFsgsNotificationViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }

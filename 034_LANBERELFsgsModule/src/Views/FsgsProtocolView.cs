@@ -5,11 +5,12 @@ namespace LANBEREL.Fsgs.Module.Views
     /// <summary>
     /// Представление для IFsgsProtocolViewModel.
     /// </summary>
-    public class FsgsProtocolView : BaseView<IFsgsProtocolViewModel>
+    public partial class FsgsProtocolView : BaseView<IFsgsProtocolViewModel>
     {
         public FsgsProtocolView(IFsgsProtocolViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }
