@@ -8,11 +8,12 @@ namespace LANBEREL.Pribevio.Module.Views
     /// <summary>
     /// Узел навигационного дерева ФСС для компании.
     /// </summary>
-    public class PribevioTreeView : BaseView<IPribevioTreeViewModel>, IConnectionTree
+    public partial class PribevioTreeView : BaseView<IPribevioTreeViewModel>, IConnectionTree
     {
         public PribevioTreeView(IPribevioTreeViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
 
         public ICompany Company { get { return ViewModel.Company; } }

@@ -5,11 +5,12 @@ namespace LANBEREL.Pribevio.Module.Views
     /// <summary>
     /// Представление для IServerConfirmViewModel (разметка не задана: модель представления отображается шаблоном данных).
     /// </summary>
-    public class ServerConfirmView : BaseView<IServerConfirmViewModel>
+    public partial class ServerConfirmView : BaseView<IServerConfirmViewModel>
     {
         public ServerConfirmView(IServerConfirmViewModel viewModel)
             : base(viewModel)
         {
+            InitializeComponent();
         }
     }
 }
