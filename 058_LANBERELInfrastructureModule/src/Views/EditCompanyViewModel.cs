@@ -2336,8 +2336,8 @@ namespace LANBEREL.Infrastructure.Module.Views
                         if (_syncService.IsNeedSyncCompany(_targetCompany))
                         {
                             // The save thread blocks on this event until the user answers the
-                            // dialog shown on the UI thread. Both buttons must set it, otherwise
-                            // the thread waits forever.
+                            // dialog shown on the UI thread. Every button, closing included, must
+                            // set it, otherwise the thread waits forever.
                             var answer = false;
                             var waiter = new AutoResetEvent(false);
                             _runInUIAction(()=>
@@ -2351,7 +2351,8 @@ namespace LANBEREL.Infrastructure.Module.Views
                                 {
                                     answer = false;
                                     waiter.Set();
-                                }));
+                                }),
+                                CommandInfo.GetInfo("utility:CloseCommand", () => waiter.Set()));
                             });
 
                             waiter.WaitOne();
