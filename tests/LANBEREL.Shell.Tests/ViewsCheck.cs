@@ -16,7 +16,8 @@ namespace LANBEREL.Shell.Tests
     /// view model lacks, commands a view model offers that its view doesn't bind, dialog requests a view model raises
     /// that no view showing it binds, and inputs (public setters) that a bound command's CanExecute reads and no view
     /// showing it binds; an input that code sets too (outside its setter and the constructors) is listed apart as set by
-    /// code. What it can't judge (names
+    /// code; and lists whose rows show their item's type name (no DisplayMemberPath, item template, DataType template in
+    /// scope or ToString of the item type). What it can't judge (names
     /// computed at run time, bindings with their own source or inside templates, views whose view model is unknown) is
     /// listed apart and doesn't count.
     /// </summary>
@@ -415,6 +416,8 @@ namespace LANBEREL.Shell.Tests
         private readonly List<View> _templates = new List<View>();
         private readonly HashSet<string> _hosted = new HashSet<string>();
         private readonly HashSet<string> _globalResources = new HashSet<string>();
+        private readonly HashSet<string> _dictionaries = new HashSet<string>();
+        private readonly List<Tuple<string, XElement>> _styles = new List<Tuple<string, XElement>>();
         private static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2006/xaml";
         private static readonly string[] Templates = { "DataTemplate", "HierarchicalDataTemplate", "ControlTemplate", "Style", "ItemsPanelTemplate", "GridView" };
 
@@ -434,7 +437,11 @@ namespace LANBEREL.Shell.Tests
                     var keys = root.DescendantsAndSelf().Select(e => (string)e.Attribute(X + "Key")).Where(k => k != null);
                     var dictionary = root.Name.LocalName == "ResourceDictionary" || root.Name.LocalName.Contains("Application");
                     if (dictionary)
+                    {
                         _globalResources.UnionWith(keys);
+                        _dictionaries.Add(file);
+                    }
+                    _styles.AddRange(root.DescendantsAndSelf().Where(e => e.Name.LocalName == "Style").Select(e => Tuple.Create(file, e)));
                     foreach (var attribute in root.DescendantsAndSelf().SelectMany(e => e.Attributes()).Where(a => a.Name.LocalName == "RegionManager.RegionName"))
                     {
                         var name = StaticValue(attribute.Value, attribute.Parent);
@@ -596,6 +603,8 @@ namespace LANBEREL.Shell.Tests
                             continue;
                         }
                         CheckPath(view, context, path, where);
+                        if (text.Item1 == "ItemsSource" || text.Item1 == "OriginalItemsSource")
+                            CheckRows(view, element, context, path, where);
                     }
                 }
                 if (element.Name.LocalName == "StaticResource" || element.Name.LocalName == "DynamicResource")
@@ -686,6 +695,102 @@ namespace LANBEREL.Shell.Tests
                 if (types == null)
                     return;
             }
+        }
+
+        /// <summary>
+        /// A list's rows show the item's type name when nothing shows it otherwise: no DisplayMemberPath, item template or
+        /// selector (set on the list or by its style), no DataType template in the view or a dictionary, and an item type
+        /// that is no string, number, enum or date, no view and has no ToString of its own (for an interface: each class
+        /// implementing it). Grids and list views with columns show columns; items of unknown type aren't judged.
+        /// </summary>
+        private void CheckRows(View view, XElement list, List<TypeDefinition> context, string path, string where)
+        {
+            if (list.Name.LocalName == "DataGrid" || list.Attribute("View") != null || list.Elements().Any(e => e.Name.LocalName.EndsWith(".View")) || Shows(view, list))
+                return;
+            var names = path.Split('.');
+            if (names.Any(n => !Regex.IsMatch(n, @"^\w+$")))
+                return;
+            bool missing;
+            var types = context;
+            foreach (var name in names.Take(names.Length - 1))
+                if ((types = Step(types, name, out missing)) == null)
+                    return;
+            var property = types.Select(t => Property(t, names.Last())).FirstOrDefault(p => p != null);
+            var item = property == null ? null : ItemType(property.PropertyType);
+            if (item is GenericInstanceType nullable && nullable.ElementType.FullName == "System.Nullable`1")
+                item = nullable.GenericArguments[0];
+            var type = item == null || item.IsGenericParameter ? null : Resolve(item);
+            if (type == null || type.FullName == "System.Object")
+                Add(Skipped, "list whose item type is unknown", view.Part, Rel(view.File), path, where);
+            if (type == null || type.FullName == "System.Object" || type.IsEnum || type.IsPrimitive
+                || new[] { "System.String", "System.Decimal", "System.DateTime", "System.DateTimeOffset", "System.TimeSpan", "System.Guid" }.Contains(type.FullName))
+                return;
+            var templated = _templates.Where(t => t.File == view.File || _dictionaries.Contains(t.File)).SelectMany(t => t.Models).ToList();
+            var kinds = type.IsInterface && Get(_implementations, type.FullName).Count > 0 ? Get(_implementations, type.FullName) : new List<TypeDefinition> { type };
+            var shown = type.FullName != "System.Collections.Generic.KeyValuePair`2" && kinds.All(k => Bases(k).Any(b =>
+                templated.Contains(b) || new[] { b.FullName, b.BaseType == null ? "" : b.BaseType.FullName }.Any(n => n.StartsWith("System.Windows.Controls.") || n == "System.Windows.FrameworkElement")
+                || b.FullName != "System.Object" && b.FullName != "System.ValueType" && b.Methods.Any(m => m.Name == "ToString" && !m.HasParameters && !m.IsStatic)));
+            if (!shown)
+                Add(Findings, "row shows a type name", view.Part, Rel(view.File), path + " -> " + Regex.Replace(item.FullName, @"[\w.]*\.|`\d+", ""), where);
+        }
+
+        private static readonly Regex RowShown = new Regex(@"(^|\.)(DisplayMemberPath|ItemTemplate|ItemTemplateSelector)$");
+
+        /// <summary>DisplayMemberPath, ItemTemplate or ItemTemplateSelector set on the list, or by its own, keyed or implicit style (and what it is based on).</summary>
+        private bool Shows(View view, XElement list)
+        {
+            if (list.Attributes().Select(a => a.Name.LocalName).Concat(list.Elements().Select(e => e.Name.LocalName)).Any(RowShown.IsMatch))
+                return true;
+            var styles = _styles.Where(s => s.Item1 == view.File || _dictionaries.Contains(s.Item1)).Select(s => s.Item2).ToList();
+            Func<string, IEnumerable<XElement>> keyed = value => styles.Where(s => s.Attribute(X + "Key") != null
+                && Regex.IsMatch(value ?? "", @"^\{(Static|Dynamic)Resource\s+(ResourceKey=)?" + Regex.Escape(s.Attribute(X + "Key").Value) + @"\s*\}$"));
+            var todo = new Queue<XElement>(list.Elements().Where(e => e.Name.LocalName.EndsWith(".Style")).SelectMany(e => e.Elements())
+                .Concat(keyed((string)list.Attribute("Style")))
+                .Concat(styles.Where(s => s.Attribute(X + "Key") == null && Regex.IsMatch((string)s.Attribute("TargetType") ?? "", @"^(\{x:Type\s+)?(\w+:)?" + list.Name.LocalName + @"\s*\}?$"))));
+            for (var seen = new HashSet<XElement>(); todo.Count > 0;)
+            {
+                var style = todo.Dequeue();
+                if (!seen.Add(style))
+                    continue;
+                if (style.Descendants().Any(e => e.Name.LocalName == "Setter" && e.Ancestors().First(a => a.Name.LocalName == "Style") == style && RowShown.IsMatch((string)e.Attribute("Property") ?? "")))
+                    return true;
+                foreach (var based in keyed((string)style.Attribute("BasedOn")))
+                    todo.Enqueue(based);
+            }
+            return false;
+        }
+
+        /// <summary>The T of the IEnumerable&lt;T&gt; a collection type is (its bases and interfaces read with their generic arguments); null when none.</summary>
+        private static TypeReference ItemType(TypeReference collection)
+        {
+            var todo = new Queue<TypeReference>(new[] { collection });
+            while (todo.Count > 0)
+            {
+                var type = todo.Dequeue();
+                var generic = type as GenericInstanceType;
+                if (generic != null && generic.ElementType.FullName == "System.Collections.Generic.IEnumerable`1")
+                    return generic.GenericArguments[0];
+                var definition = Resolve(type);
+                if (definition == null)
+                    continue;
+                Func<TypeReference, TypeReference> put = null;
+                put = t =>
+                {
+                    var p = t as GenericParameter;
+                    if (p != null && p.Type == GenericParameterType.Type && generic != null && p.Position < generic.GenericArguments.Count)
+                        return generic.GenericArguments[p.Position];
+                    var g = t as GenericInstanceType;
+                    if (g == null)
+                        return t;
+                    var made = new GenericInstanceType(g.ElementType);
+                    foreach (var a in g.GenericArguments)
+                        made.GenericArguments.Add(put(a));
+                    return made;
+                };
+                foreach (var next in new[] { definition.BaseType }.Concat(definition.Interfaces.Select(i => i.InterfaceType)).Where(t => t != null))
+                    todo.Enqueue(put(next));
+            }
+            return null;
         }
 
         private IEnumerable<Use> CommandKeys(TypeDefinition type)
@@ -999,7 +1104,7 @@ namespace LANBEREL.Shell.Tests
             return key ? path.EndsWith("[" + name + "]") : path == name || path.EndsWith("." + name);
         }
 
-        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "unbound command", "unbound dialog request", "unbound input", "unreadable XAML" };
+        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "unbound command", "unbound dialog request", "unbound input", "row shows a type name", "unreadable XAML" };
 
         public string Report()
         {

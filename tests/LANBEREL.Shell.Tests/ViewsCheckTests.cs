@@ -9,7 +9,8 @@ namespace LANBEREL.Shell.Tests
     /// The views of all programs (main program with its modules, admin program, users shell) against what their code
     /// asks of them: every region shown in is hosted, every view navigated to is registered, every resource read is
     /// defined, every binding names a member of its view model, every command a view model offers is bound, and so are
-    /// every dialog request it raises and every input its bound commands' CanExecute reads. With
+    /// every dialog request it raises and every input its bound commands' CanExecute reads, and every list shows its rows
+    /// as more than their type name. With
     /// VIEWS_REPORT set to a path, the whole list is written there as well. The views still being filled keep their
     /// findings in ViewsCheckOpen.txt (kind | view | text, one a line): any other finding fails, and so does a listed
     /// one that is no longer found.
