@@ -60,6 +60,7 @@ namespace LANBEREL.Edo.Tests
         readonly List<Guid> _routes = new List<Guid>();
         readonly Mock<IConnection> _sender = new Mock<IConnection> { DefaultValue = DefaultValue.Mock };
         readonly Mock<IContractingParty> _self = new Mock<IContractingParty> { DefaultValue = DefaultValue.Mock };
+        readonly List<IDocumentExchange> _sent = new List<IDocumentExchange>();
         readonly IUnityContainer _container;
 
         public EdoIncomingFlowTests()
@@ -79,6 +80,10 @@ namespace LANBEREL.Edo.Tests
             _sender.SetupGet(c => c.Identifier).Returns(Guid.NewGuid());
             _sender.SetupGet(c => c.AbonentIdentifier).Returns("partner-id");
             _self.SetupGet(p => p.AbonentIdentifier).Returns("self-id");
+            // The sending side's database holds the exchanges it sent.
+            _dal.Setup(f => f.Repositories.DocumentExchangeRepository.Query(It.IsAny<EdoExchangeQueryParam>(), It.IsAny<IInclude<IDocumentExchange>[]>()))
+                .Returns((EdoExchangeQueryParam q, IInclude<IDocumentExchange>[] i) => _sent.Where(e =>
+                    q.RelatedConnectionsIdentifiers.Contains(e.AssociatedConnection.Identifier.ToString()) && q.ExchangeGuids.Contains(e.ExchangeGuid)).ToList());
             _connection.SetupGet(c => c.Identifier).Returns(Guid.NewGuid());
             _connection.SetupGet(c => c.AbonentIdentifier).Returns("self-id");
             _connection.SetupGet(c => c.Company.CeoCertificate).Returns(Certificate);
@@ -147,10 +152,11 @@ namespace LANBEREL.Edo.Tests
         }
 
         /// <summary>The package of a document as this program sends it: in the exchange the factory's creator
-        /// makes for it (or for the exchange type given), signed with the company's certificate and packed by the exchange's packager.</summary>
-        INewPackageBuilder Sent(IDocument document, IDocExCreator creator = null)
+        /// makes for it, signed with the company's certificate and packed by the exchange's packager.</summary>
+        INewPackageBuilder Sent(IDocument document)
         {
-            var exchange = (creator ?? _container.Resolve<IDocExFactory>().GetDocExchangeCreator(new[] { document })).For(_self.Object).Create(document);
+            var exchange = _container.Resolve<IDocExFactory>().GetDocExchangeCreator(new[] { document }).For(_self.Object).Create(document);
+            _sent.Add(exchange);
             new SignDocumentExchangeActivity(exchange, Certificate, _dal.Object, _container.Resolve<IPackageFileFacadeService>()).Run(new Mock<IProgressReport>().Object);
             return Read(_container.Resolve<IPackagingService>().GetPackager(exchange).BuildPackage(exchange));
         }
@@ -168,14 +174,26 @@ namespace LANBEREL.Edo.Tests
             return stored;
         }
 
-        /// <summary>What the dispatcher puts into the flow's context.</summary>
-        DictionaryFlowContext Context()
+        /// <summary>The receipt notice of a reply as the dispatcher sends it, received by the sending connection:
+        /// stored, with its signature, in the transaction of its type in the exchange the sender sent.</summary>
+        IDocument Notice(INewPackageBuilder reply, TransactionType type)
+        {
+            reply.PackDescription();
+            Flow().Run(Read(reply.GetResult()), Context(_sender.Object));
+            var notice = _sent.Single().RelatedTransactions.Last(t => t.Type == type).RelatedDocuments.Single();
+            Assert.Equal(DocumentType.NoteConfirm, notice.Type);
+            Assert.True(notice.DocumentSignatures.Single().IsCorrect);
+            return notice;
+        }
+
+        /// <summary>What the dispatcher of a connection (this one unless given) puts into the flow's context.</summary>
+        DictionaryFlowContext Context(IConnection connection = null)
         {
             var context = new DictionaryFlowContext();
             Action<ExchangeActionsContextParams, object> put = (key, value) => context.PutData(key.ToStringValue(), value);
             put(ExchangeActionsContextParams.CurrentMessage, new Mock<IMessage> { DefaultValue = DefaultValue.Mock }.Object);
             put(ExchangeActionsContextParams.DalFacade, _dal.Object);
-            put(ExchangeActionsContextParams.Connection, _connection.Object);
+            put(ExchangeActionsContextParams.Connection, connection ?? _connection.Object);
             put(ExchangeActionsContextParams.SerializationService, _container.Resolve<ISerializationService>());
             put(ExchangeActionsContextParams.PackageFileFacadeService, _container.Resolve<IPackageFileFacadeService>());
             put(ExchangeActionsContextParams.DocumentTransformFactory, _container.Resolve<IDocumentTransformFactory>());
@@ -248,7 +266,7 @@ namespace LANBEREL.Edo.Tests
         }
 
         [Fact]
-        public void Letter_WithTwoAttachmentsAsTheLetterScreenSendsIt_IsStoredWithItsAttachments()
+        public void Letter_WithTwoAttachmentsAsTheLetterScreenSendsIt_IsStoredWithItsAttachments_AndItsReceiptNoticeByTheSender()
         {
             var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -262,16 +280,20 @@ namespace LANBEREL.Edo.Tests
             activities.Setup(a => a.GetImportDocumentsActivity(It.IsAny<Action<Stream, string>>(), folder))
                 .Returns((Action<Stream, string> add, string path) => module.GetImportDocumentsActivity(add, path));
             _container.RegisterInstance(activities.Object);
+            // The folder the user picks in the screen's folder dialog.
+            var dialogs = new Mock<IDialogService>();
+            dialogs.Setup(d => d.ExecuteSelectFolderDialog()).Returns(new Pair<System.Windows.Forms.DialogResult, string>(System.Windows.Forms.DialogResult.OK, folder));
+            _container.RegisterInstance(dialogs.Object);
             var draft = Document(DocumentType.Letter, "Договор", new byte[0]);
             var screen = _container.Resolve<ISendMessageViewModel>();
             _container.Resolve<IEventAggregator>().GetEvent<ViewMessageEvent>().Publish(new ViewMessageEvent { ViewMode = ViewMode.Edit, Document = draft });
-            screen.Commands["AddAttachments"].Execute(folder);
+            screen.Commands["AddAttachments"].Execute(null);
             screen.Attachments.Single(a => a.Name == "договор.txt").NeedSignature = true;
             screen.LetterTheme = "Договор";
             screen.Commands["Send"].Execute(null);
             var context = Context();
 
-            Flow().Run(Sent(draft), context);
+            var reply = Flow().Run(Sent(draft), context).First();
 
             var letter = Stored(context, DocumentExchangeType.Letter, draft);
             Assert.True(letter.DocumentSignatures.Single().IsCorrect);
@@ -283,35 +305,34 @@ namespace LANBEREL.Edo.Tests
             Assert.Equal("условия", Encoding.UTF8.GetString(attachments[1].Content.ReadAllBytes()));
             Assert.Equal(new[] { AttachmentStatus.ResolutionRequired, AttachmentStatus.ExternalViewRequired }, attachments.Select(a => a.AttachmentStatus).ToArray());
             Assert.All(attachments, a => Assert.True(a.DocumentSignatures.Single().IsCorrect));
+            Notice(reply, TransactionType.ReceiveConfirmationNotification);
             Directory.Delete(folder, true);
         }
 
         [Fact]
-        public void OuterInvoice_AsThisProgramSendsIt_IsStoredInItsNewExchange()
+        public void Invoice_AsThisProgramSendsIt_IsStoredWithItsSignature_AndTheReceiptNoticeInTheSendersExchange()
         {
-            var invoice = Document(DocumentType.CommercialInvoice, "ON_SFAKT_A_B_20240131_F1.xml", Invoice());
-            // The factory routes no invoice type that the receiving side reads to an outer exchange; its creator
-            // for the outer invoice is taken by the exchange type, as the receiving side takes it.
-            var creator = _container.Resolve<IDocExFactory>().GetDocExchangeCreator(DocumentExchangeType.OuterCommercialInvoice, _sender.Object,
-                new Dictionary<ExchangeCreateParam, object> { { ExchangeCreateParam.IsOutput, true } });
+            var invoice = Document(DocumentType.SellerInvoice, "ON_SFAKT_A_B_20240131_F1.xml", Invoice());
 
             var context = Context();
-            Flow().Run(Sent(invoice, creator), context);
+            var reply = Flow().Run(Sent(invoice), context).Single();
 
             var stored = Stored(context, DocumentExchangeType.OuterCommercialInvoice, invoice);
             Assert.Equal("ON_SFAKT_A_B_20240131_F1.xml", stored.Name);
             Assert.True(stored.DocumentSignatures.Single().IsCorrect);
+            Notice(reply, TransactionType.Confirm);
         }
 
         [Fact]
-        public void TorgDocument_AsThisProgramSendsIt_IsStoredInItsNewExchange()
+        public void TorgDocument_AsThisProgramSendsIt_IsStoredInItsNewExchange_AndItsReceiptNoticeByTheSender()
         {
             var torg = Document(DocumentType.TitleBuer, "DP_TOVTORGPR_A_B_20240131_F1.xml", Encoding.UTF8.GetBytes("<Файл ИдФайл=\"DP_TOVTORGPR_A_B_20240131_F1\"/>"));
 
             var context = Context();
-            Flow().Run(Sent(torg), context);
+            var reply = Flow().Run(Sent(torg), context).Single();
 
             Assert.Equal("DP_TOVTORGPR_A_B_20240131_F1.xml", Stored(context, DocumentExchangeType.OuterTorg, torg).Name);
+            Notice(reply, TransactionType.Confirm);
         }
 
         [Fact]

@@ -96,7 +96,7 @@ namespace LANBEREL.Edo.Tests
             var activities = new Mock<IEdoActivitiesSet> { DefaultValue = DefaultValue.Mock };
             activities.Setup(a => a.GetCreateGroupEchangeActivity(document.Object)).Returns(activity.Object);
             var viewModel = new SendMessageViewModel(new EventAggregator(), facade.Object, uow.Object, activities.Object,
-                new XmlSerializationService(new XmlSerializersFactory()), null)
+                new XmlSerializationService(new XmlSerializersFactory()), null, null)
             {
                 SelectedConnection = new Mock<IConnection>().Object,
                 LetterTheme = "Тема",

@@ -18,6 +18,7 @@ using LANBEREL.Utility.Common;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
+using LANBEREL.Utility.Services;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
@@ -37,6 +38,7 @@ namespace LANBEREL.Edo.Module.Views
         private readonly IEdoActivitiesSet _activitiesSet;
         private readonly ISerializationService _serializationService;
         private readonly IDocumentSummaryService _summaryService;
+        private readonly IDialogService _dialogService;
         private IDocument _document;
         private IEnumerable<IConnection> _connections = new IConnection[0];
         private IConnection _selectedConnection;
@@ -49,13 +51,15 @@ namespace LANBEREL.Edo.Module.Views
         private bool _isViewMode;
 
         public SendMessageViewModel(IEventAggregator eventAggregator, IEdoDalFacade dalFacade, IEdoUoWService uowService,
-            IEdoActivitiesSet activitiesSet, ISerializationService serializationService, IDocumentSummaryService summaryService)
+            IEdoActivitiesSet activitiesSet, ISerializationService serializationService, IDocumentSummaryService summaryService,
+            IDialogService dialogService)
         {
             _dalFacade = dalFacade;
             _uowService = uowService;
             _activitiesSet = activitiesSet;
             _serializationService = serializationService;
             _summaryService = summaryService;
+            _dialogService = dialogService;
             Attachments = new ObservableCollection<IAttachmentAdapter>();
             UserRequest = new CanCloseUserDialogRequestt();
             DialogRequest = new CanCloseUserDialogRequestt();
@@ -252,10 +256,18 @@ namespace LANBEREL.Edo.Module.Views
 
         /// <summary>
         /// Attaches each file of the folder through the import activity, typed as the summary
-        /// service types an attachment (a file it doesn't know stays a plain attachment).
+        /// service types an attachment (a file it doesn't know stays a plain attachment). With no
+        /// folder given, the user picks one; nothing is added unless the dialog returns OK.
         /// </summary>
         private void AddAttachments(string folder)
         {
+            if (folder == null)
+            {
+                var dialogResult = _dialogService.ExecuteSelectFolderDialog();
+                if (dialogResult.First != System.Windows.Forms.DialogResult.OK)
+                    return;
+                folder = dialogResult.Second;
+            }
             _activitiesSet.GetImportDocumentsActivity((stream, name) =>
             {
                 var attachment = Draft().AddAttachment(name, name, string.Empty, DateTime.UtcNow, true);

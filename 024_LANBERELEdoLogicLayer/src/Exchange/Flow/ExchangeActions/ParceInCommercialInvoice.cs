@@ -4,6 +4,7 @@ using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.Repository.Package;
 using LANBEREL.Edo.LogicLayer.Enums;
+using LANBEREL.Edo.LogicLayer.Utility;
 using LANBEREL.Repository.DAL.Entities;
 using System;
 using LANBEREL.Utility.Extensions;
@@ -44,9 +45,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
         protected override bool CanExecute()
         {
             var target = Context.InputBuilder.PackageDescription.AnyFirstDocumentByType(Context.Environment.TransactionRule.MainDocuments);
-            // Only the listed invoice and transfer document types are processed; any other main
-            // document cancels the action.
-            return      target.DocumentType == DocumentType.CommercialInvoice.ToStringValue()
+            // Only the listed invoice and transfer document types, and the seller invoices and bills
+            // that this program sends in invoice exchanges, are processed; any other main document
+            // cancels the action.
+            var type = (DocumentType)target.DocumentTypeCode;
+            return      type.IsSellerInvoice() || type == DocumentType.BillOnProduct || type == DocumentType.BillOnEmployeeDefinition
+                     || target.DocumentType == DocumentType.CommercialInvoice.ToStringValue()
                      || target.DocumentType == DocumentType.UniversalTransferDocument.ToStringValue()
                      || target.DocumentType == DocumentType.DocNonformalized_nt.ToStringValue()
                      || target.DocumentType == DocumentType.InvoiceVAT.ToStringValue()
