@@ -109,7 +109,7 @@ namespace LANBEREL.Pfr.Tests
 				Mock.Of<IGostCryptoService>(), new EventAggregator()).Run(progress.Object);
 
 			Assert.Empty(errors);
-			Assert.Equal(TransactionStatus.AwatingToSend, transaction.Object.Status);
+			Assert.Equal(TransactionStatus.SendReady, transaction.Object.Status);
 			var package = Package.Load(transaction.Object.ZipContent, true, true, false, crypto, PfrDepartment);
 			Assert.Equal(exchange.ExchangeID, package.ExchangeID);
 			Assert.Equal(TransactionType.Letter, package.TransactionType);

@@ -106,7 +106,7 @@ namespace LANBEREL.Pfr.LogicLayer.Services
 			// The packet is signed with the CEO certificate of the connection company.
 			PackageManager.CreateManager(transaction, docEx, connection, _cryptoService, _packageFactory, additParams)
 				.BuildPacket(role, thumprint, responseTo, additParams, false);
-			_statusUpdater.UpdateTransactionStatus(docEx, transaction, global::LANBEREL.Pfr.DAL.Enums.TransactionStatus.AwatingToSend);
+			_statusUpdater.UpdateTransactionStatus(docEx, transaction, global::LANBEREL.Pfr.DAL.Enums.TransactionStatus.SendReady);
 		}
 
 		/// <summary>

@@ -93,6 +93,12 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange
                 foreach (var file in files)
                 {
                     var document = file.CreateDocument(_dalFacade, transaction, _connection);
+                    // A letter's body, its attachments and a request go into the package as the
+                    // types of their kind.
+                    document.ExchangeDocType = document.DocumentType == PFRDocumentType.OPFR_MAIL_BODY ? DocumentType.Letter
+                        : document.DocumentType == PFRDocumentType.OPFR_MAIL_ATTACHMENT ? DocumentType.LetterAttachment
+                        : document.DocumentType == PFRDocumentType.Request ? DocumentType.Request
+                        : document.ExchangeDocType;
                     if (file.DocumentContent != null)
                     {
                         document.ClearContent();

@@ -399,7 +399,10 @@ namespace LANBEREL.Pfr.Module.Views
             _connection = arg.Connection;
             switch (arg.ViewMode)
             {
-                // Edit starts an empty new letter, with _exchange left null.
+                // Edit, and Create/Created as the report and request parameters screens open it,
+                // start an empty new letter, with _exchange left null.
+                case ViewMode.Create:
+                case ViewMode.Created:
                 case ViewMode.Edit:
                     CanEdit = true;
                     break;
