@@ -22,6 +22,7 @@ using LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Enums;
 using LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Repositories;
 using LANBEREL.Fsgs.Module;
 using LANBEREL.Fsgs.Module.Constants;
+using LANBEREL.Fsgs.Module.Factories;
 using LANBEREL.Fsgs.Module.Views;
 using LANBEREL.Fsgs.Repository.Enums;
 using LANBEREL.InfoServiceProxy.AbonentRegService;
@@ -187,6 +188,51 @@ namespace LANBEREL.Fsgs.Tests
 
             send.Verify(s => s.Run(It.IsAny<IProgressReport>()));
             Assert.False(details.Commands["Send"].CanExecute(null));
+        }
+
+        /// <summary>
+        /// The draft checked from its details shows its results in the panel the details were
+        /// given; WPF doesn't run here, so the check view and its model (whose print facade needs
+        /// WPF) stand as mocks.
+        /// </summary>
+        [Fact]
+        public void Draft_CheckedFromItsDetails_ShowsItsResultsInThePanel()
+        {
+            var templates = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(templates, "P1.xml"),
+                "<metaForm code='601009' idp='4' idf='1' shifr='0601009' name='П-1' obj='okpo' OKUD='601009' version='27072012'>" +
+                "<title><item field='okpo' name='ОКПО'/></title><sections><section code='1' name='Раздел 1'><columns>" +
+                "<column code='3' type='Z' name='Всего'><default-cell column='3' format='N(10,2)' inputType='0'/></column></columns>" +
+                "<rows><row code='1' type='F' name='Итого'/><row code='2' type='F' name='a'/><row code='3' type='F' name='b'/></rows></section></sections>" +
+                "<controls><control id='1' name='Итого' rule='{[1][1][3]} = {[1][2][3]} + {[1][3][3]}' condition='' periodClause='' tip='1'/></controls><dics/></metaForm>");
+            var checks = new Mock<IFsgsDocumentCheckViewModel>().SetupProperty(c => c.CheckResult);
+            var view = Mock.Of<IView<IFsgsDocumentCheckViewModel>>(v => v.ViewModel == checks.Object);
+            var container = Start(s => s.Keep(Mock.Of<IFsgsViewFactory>(f => f.GetCheckView() == view))).Container;
+            container.Resolve<IFsgsSettingsService>().SaveSetting("fsgs:MetaFormTemplatesPath", templates);
+            var report = new StatReportImplementation(new StatisticalReportXML()) { Code = 601009, Form = 1, Shifr = "0601009", Version = "27072012", Year = "2024", Period = "0403" };
+            report.Title.AddTitleItem("okpo", _connection.Object.Okpo);
+            report.Sections.AddReportSection(1);
+            foreach (var value in new[] { 10.0, 4, 5 })
+            {
+                var code = (ulong)report.Sections[1].Rows.Count() + 1;
+                report.Sections[1].Rows.AddRow(code);
+                report.Sections[1].Rows[code].Cells.AddCell("3", value);
+            }
+            var draft = new Mock<IDocument>();
+            draft.Setup(d => d.Type).Returns(DocumentType.Report);
+            draft.Setup(d => d.Content).Returns(new MemoryStream());
+            using (var writer = XmlWriter.Create(draft.Object.Content, new XmlWriterSettings { Encoding = Encoding.GetEncoding(1251), CloseOutput = false }))
+                report.SaveToXml().WriteTo(writer);
+            _dal.Setup(d => d.Repositories.DocumentRepository.Reload(draft.Object, It.IsAny<IInclude<IDocument>[]>())).Returns(draft.Object);
+            _dal.Setup(d => d.Repositories.ConnectionRepository.Query(It.IsAny<FsgsConnectionQueryParam>())).Returns(new[] { _connection.Object });
+            var details = container.Resolve<IFsgsDirtyDetailsViewModel>();
+            object shown = null;
+            details.SetDocument(draft.Object, panel => shown = panel);
+
+            details.Commands["Check"].Execute(null);
+
+            Assert.Same(view, shown);
+            Assert.Equal(ControlCheckResultType.Warning, checks.Object.CheckResult.Single().CheckResultType);
         }
 
         [Fact]

@@ -1,70 +1,198 @@
 using System;
-using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
+using System.ServiceModel;
+using System.Text;
 using System.Threading;
+using LANBEREL.InfoServiceProxy.InfoService;
+using LANBEREL.InfoServiceProxy.MsgService;
+using LANBEREL.Infrastructure.DAL;
+using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.DAL.Enums;
+using LANBEREL.Infrastructure.DAL.Facade;
+using LANBEREL.Infrastructure.DAL.MailLock;
 using LANBEREL.Infrastructure.Interface;
-using LANBEREL.Repository.Activities;
+using LANBEREL.Infrastructure.Interface.Events;
+using LANBEREL.Infrastructure.Interface.Utility;
+using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Tax.DAL;
+using LANBEREL.Tax.DAL.Builders;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.DAL.QueryObjects;
 using LANBEREL.Tax.DAL.Services;
-using LANBEREL.Tax.LogicLayer;
 using LANBEREL.Tax.LogicLayer.Activities;
-using LANBEREL.Tax.LogicLayer.Entities;
+using LANBEREL.Tax.LogicLayer.MailExchange;
+using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.Module;
+using LANBEREL.Tax.Module.Activities;
 using LANBEREL.Tax.Module.Views;
+using LANBEREL.Tax.Transport.Packages;
 using LANBEREL.Tests;
+using LANBEREL.UnitOfWork;
+using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Interactions;
-using LANBEREL.Utility.WPF;
+using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity;
 using Moq;
+using TORDALOR.Crypto;
+using TORDALOR.Net.MIME;
+using TORDALOR.Utility.Misc;
 using Xunit;
+using static LANBEREL.Tests.FakeWcfClients;
+using ContentType = LANBEREL.Tax.Repository.Enums.ContentType;
+using MailExchangeMode = LANBEREL.Tax.Repository.Enums.MailExchangeMode;
 
 namespace LANBEREL.Tax.Tests
 {
     public class TaxDraftDetailsTests
     {
+        private const string DeclarationName = "NO_NDS_7701_7701_7701234567770101001_20210305_1.xml";
+        private static readonly X509Certificate2 Ceo = TestCertificates.Rsa("CEO");
+        private static readonly X509Certificate2 TaxOffice = TestCertificates.Rsa("GPR3");
+
+        private static void Store(string name, X509Certificate2 certificate, bool add)
+        {
+            var store = new X509Store(name, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadWrite);
+            if (add)
+                store.Add(new X509Certificate2(certificate.RawData));
+            else
+                store.Remove(certificate);
+            store.Close();
+        }
+
+        /// <summary>What the container makes of the type; null for the print facade, whose WPF Mono lacks.</summary>
+        private static object Resolved(IUnityContainer container, Type type)
+        {
+            try
+            {
+                return container.Resolve(type);
+            }
+            catch (TypeLoadException)
+            {
+                return null;
+            }
+        }
+
         /// <summary>
-        /// The draft the details show is sent, once the send is confirmed, through the express
-        /// send with the signer of its company's director.
+        /// The draft the details show is sent, once the send is confirmed, through the module's
+        /// express send handed to the progress view: signed by its company's director and encrypted
+        /// for the tax office, it reaches the operator's message service. Hosts stood in: the
+        /// database (the DAL behind its interfaces, with its update and mail locks free and the
+        /// outgoing message's transfer), the operator's info and message services, and the crypto
+        /// provider's key store, which Mono's store lacks: the director's key is handed to the
+        /// signing by the activity set's certificate look-up, the mail client starts signed in,
+        /// and the re-release check lets the RSA certificate sign. WPF doesn't run here: the
+        /// program's dispatcher stands as a mock, and the progress view as the run of what it is
+        /// handed.
         /// </summary>
         [Fact]
-        public void DraftSentFromItsDetails_IsSignedAndSentThroughTheExpressSend()
+        public void DraftSentFromItsDetails_ReachesTheOperatorSigned()
         {
-            var draft = new DocumentEntity(false, null) { RelatedRoute = Mock.Of<ITaxRoute>(r => r.Identifier == Guid.NewGuid()) };
+            var draft = new DocumentEntity(false, null)
+            {
+                Name = DeclarationName, OriginalName = DeclarationName, ContentType = DocumentContentType.DeclarationXml,
+                Order693ContentType = ContentType.Xml, TaxDepartmentCode = 7701,
+                RelatedRoute = Mock.Of<ITaxRoute>(r => r.Identifier == Guid.NewGuid() && r.TaxCode == "7701"),
+                Tax = Mock.Of<ITax>(t => t.Name == "НДС" && t.Knd == "1151001" && t.Order693PeriodCode == "21" && t.Year == 2021)
+            };
+            var xml = Encoding.UTF8.GetBytes("<Файл ИдФайл=\"NO_NDS\"><Документ КНД=\"1151001\"/></Файл>");
+            draft.Content.Write(xml, 0, xml.Length);
             var connection = new Mock<IConnection> { DefaultValue = DefaultValue.Mock };
             connection.Setup(c => c.IsCeo).Returns(true);
-            connection.Setup(c => c.Company.CeoCertificateThumbprint).Returns("AB12");
+            connection.Setup(c => c.Company.CeoCertificateThumbprint).Returns(Ceo.Thumbprint);
+            connection.Setup(c => c.CeoCertificate).Returns(Ceo);
+            connection.Setup(c => c.Email).Returns("np@example.org");
+            connection.Setup(c => c.Order693Guid).Returns("2AA1234567890");
             var dal = new Mock<ITaxDalFacade> { DefaultValue = DefaultValue.Mock };
             dal.Setup(d => d.Repositories.ConnectionRepository.Query(It.Is<ConnectionQueryParam>(q => q.RouteIdentifier == draft.RelatedRoute.Identifier.ToString())))
                 .Returns(new[] { connection.Object });
-            var signer = new SignerInfo("Иванов И. И.", SignerRole.SignerUser, "AB12", "2030", null);
-            var sent = new ManualResetEventSlim();
-            var express = new Mock<IDocumentSendActivity>();
-            express.Setup(a => a.Run(It.IsAny<IProgressReport>())).Callback(() => sent.Set());
-            IList<IDocumentWithSign> sending = null;
-            var activities = new Mock<ITaxActivitiesSet>();
-            activities.Setup(a => a.GetExpressSendActivity(connection.Object, It.IsAny<IList<IDocumentWithSign>>(), It.IsAny<Func<string, bool>>()))
-                .Callback<IConnection, IList<IDocumentWithSign>, Func<string, bool>>((c, documents, confirm) => sending = documents)
-                .Returns(express.Object);
-            var dispatcher = new Mock<IDispatcherService>();
-            dispatcher.Setup(d => d.ExecuteInUIThread(It.IsAny<Action>())).Callback<Action>(action => action());
-            var container = ModuleStart.MainShell().WithInfrastructureSettings()
-                .Keep(dal.Object).Keep(new Mock<ITaxUoWService> { DefaultValue = DefaultValue.Mock }.Object).Keep(activities.Object)
-                .Keep(Mock.Of<ISignerInfoFactory>(f => f.CreateSigner("AB12", SignerRole.SignerUser, null) == signer))
-                .Keep(Mock.Of<ICheckNeedRereleaseCertificate>(c => c.CanSign(null) == true)).Keep(dispatcher.Object)
-                .Initialize(typeof(TaxModule)).Container;
+            dal.Setup(d => d.Repositories.ConnectionRepository.Reload(connection.Object, It.IsAny<IInclude<IConnection>[]>())).Returns(connection.Object);
+            dal.Setup(d => d.Repositories.DocumentRepository.Reload(draft, It.IsAny<IInclude<IDocument>[]>())).Returns(draft);
+            dal.Setup(d => d.Repositories.MessageRepository.CreateNew()).Returns(() => new MessageBuilder(new MessageEntity { Identifier = Guid.NewGuid() }));
+            dal.Setup(d => d.Repositories.MessageRepository.Query(It.IsAny<TaxMessageQueryParam>())).Returns(() => new[] { draft.RelatedMessage });
+            dal.Setup(d => d.Repositories.TransferRepository.Query(It.Is<TaxTransferQueryParam>(q => q.ForMessages.Single() == draft.RelatedMessage.Identifier), It.IsAny<IInclude<ITransfer>[]>()))
+                .Returns(() =>
+                {
+                    var transfer = new TransferEntity { RelatedMessageIdentifier = draft.RelatedMessage.Identifier, Direction = Direction.Outgoing };
+                    draft.RelatedMessage.Content.Position = 0;
+                    draft.RelatedMessage.Content.CopyTo(transfer.Content);
+                    return new[] { transfer };
+                });
+            byte[] received = null;
+            var service = new Mock<IMsgService>();
+            service.Setup(s => s.SendMessage(It.IsAny<Stream>())).Callback<Stream>(s => { var copy = new MemoryStream(); s.CopyTo(copy); received = copy.ToArray(); });
+            var info = new Mock<IInfoService>();
+            info.Setup(s => s.GetSelfPostServerInfo()).Returns(new PostServerInfo { CertificateData = TestCertificates.Rsa("POST").RawData, Email = "post@example.org" });
+            var infoClient = new InfoServiceClient(new BasicHttpBinding(), new EndpointAddress("http://localhost/InfoService.svc"));
+            typeof(ClientBase<IInfoService>).GetField("inner_channel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(infoClient, info.As<IClientChannel>().Object);
+            var wcf = new Mock<IWcfFactory> { DefaultValue = DefaultValue.Mock };
+            wcf.Setup(f => f.CreateInfoServiceProxy(It.IsAny<string>(), It.IsAny<int>(), It.IsAny<string>(), It.IsAny<int?>()))
+                .Returns(Mock.Of<IWCFProxyHelper<InfoServiceClient, IInfoService>>(h => h.Proxy == infoClient));
+            wcf.Setup(f => f.CreateMsgServiceProxy(It.IsAny<string>(), It.IsAny<int>(), It.IsAny<string>(), It.IsAny<int?>()))
+                .Returns(() => Client<MsgServiceClient, IMsgService>(service));
+            IUnityContainer container = null;
+            var mailClients = new Mock<IMailClientFactory>();
+            mailClients.Setup(f => f.CreateWcfClient(It.IsAny<IConnection>(), It.IsAny<MailExchangeMode>())).Returns<IConnection, MailExchangeMode>((c, mode) =>
+            {
+                var client = new MailClientFactory(container.Resolve<ITaxSettingsService>(), wcf.Object, new CryptInfoFactory()).CreateWcfClient(c, mode);
+                client.GetType().GetField("_isAuthDone", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(client, true);
+                return client;
+            });
+            container = ModuleStart.MainShell().WithInfrastructureSettings()
+                .Keep(dal.Object).Keep(new Mock<ITaxUoWService> { DefaultValue = DefaultValue.Mock }.Object).Keep(wcf.Object).Keep(mailClients.Object)
+                .Keep(Mock.Of<ICheckNeedRereleaseCertificate>(c => c.CanSign(It.IsAny<X509Certificate2>())))
+                .Keep(Mock.Of<IMailExchangeLockRepository>(l => l.GraspLock(ModuleType.Tax, It.IsAny<IMailExchangeLockKey>(), 120)))
+                .Initialize(typeof(TaxModule), "ConfigurerCommonAfter").Container;
+            var updateLock = Mock.Of<IUpdateLock>();
+            Mock.Get(container.Resolve<IInfrastructureDalFacade>().Repositories.UpdateLockRepository)
+                .Setup(r => r.GraspLock(It.IsAny<int>(), It.IsAny<UpdateLockType>(), out updateLock)).Returns(true);
+            var settings = container.Resolve<ITaxSettingsService>();
+            settings.SaveSetting("tax:GPR3Thumbprint", TaxOffice.Thumbprint);
+            settings.SaveSetting("inf:SosServerHost", "localhost");
+            var constructor = typeof(TaxActivitiesSet).GetConstructors().Single(c => c.GetParameters().Any(p => p.ParameterType == typeof(Func<string, string, X509Certificate2>)));
+            container.RegisterInstance<ITaxActivitiesSet>((TaxActivitiesSet)constructor.Invoke(constructor.GetParameters()
+                .Select(p => p.ParameterType == typeof(Func<string, string, X509Certificate2>)
+                    ? new Func<string, string, X509Certificate2>((thumbprint, role) => thumbprint == Ceo.Thumbprint ? Ceo : null)
+                    : Resolved(container, p.ParameterType)).ToArray()));
+            var shown = new ManualResetEventSlim();
+            container.Resolve<IEventAggregator>().GetEvent<ActivityRunReportingEvent>().Subscribe(run =>
+            {
+                foreach (var activity in run.ActivitiesWithCallback.Keys)
+                    activity.Run(new Mock<IProgressReport>().Object);
+                shown.Set();
+            }, true);
             var details = container.Resolve<ITaxDirtyDetailsViewModel>();
             details.SetDocument(draft, view => { });
             details.ConfirmSendDialog.Raised += (s, e) => ((UserDialogNotification)e.Context).Commands.Single(c => c.Name == "utility:OKCommand").Command.Execute(null);
+            Store("My", Ceo, true);
+            Store("AddressBook", TaxOffice, true);
 
-            details.Commands["Send"].Execute(null);
+            try
+            {
+                details.Commands["Send"].Execute(null);
 
-            Assert.True(sent.Wait(TimeSpan.FromSeconds(30)));
-            Assert.Same(draft, sending.Single().Document);
-            Assert.Same(signer, sending.Single().SignInfo);
+                Assert.True(shown.Wait(TimeSpan.FromSeconds(60)));
+            }
+            finally
+            {
+                Store("My", Ceo, false);
+                Store("AddressBook", TaxOffice, false);
+            }
+            Assert.NotNull(received);
+            var zip = new MemoryStream();
+            Mime.ParseFromStart(new MemoryStream(received), zip);
+            zip.Position = 0;
+            var package = new Package();
+            package.ReadUnwrapped(zip, TaxOffice);
+            var declaration = package.GetDescriptionFile().To<LANBEREL.Tax.Transport.Packages.Xml.PackageXml>().GetMainDocument();
+            X509Certificate2 signer = null;
+            CMS.Verify(ref signer, new MemoryStream(package[declaration.Signatures.Single().Name].ContentAsArray), new MemoryStream(xml));
+            Assert.Equal(Ceo.Thumbprint, signer.Thumbprint);
         }
     }
 }

@@ -88,6 +88,7 @@ namespace LANBEREL.Fsgs.Module.Views
         {
             var activity = _activitiesSet.GetCheckActivity(_document);
             activity.SetShowCheckResultsTo(true);
+            (activity as IDocumentCheckDisplayEmbeddedActivity)?.SetShowInPanelAction(_navigateChecksViewAction);
             activity.Run(new ProgressReportBackground());
             if (activity.IsDocumentValid == false)
                 ErrorDialog.Raise("Документ содержит ошибки.");

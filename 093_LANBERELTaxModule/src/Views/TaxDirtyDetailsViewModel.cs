@@ -6,7 +6,13 @@ namespace LANBEREL.Tax.Module.Views
     using System.Threading;
     using System.Threading.Tasks;
     using Microsoft.Practices.Prism.Commands;
+    using Microsoft.Practices.Prism.Events;
+    using Microsoft.Practices.Prism.Regions;
     using LANBEREL.Infrastructure.Interface;
+    using LANBEREL.Infrastructure.Interface.Events;
+    using LANBEREL.Infrastructure.Interface.Services;
+    using LANBEREL.Repository.Activities;
+    using LANBEREL.Repository.Constants;
     using LANBEREL.Repository.ProgressReport;
     using LANBEREL.Tax.DAL;
     using LANBEREL.Tax.DAL.Entities;
@@ -32,11 +38,15 @@ namespace LANBEREL.Tax.Module.Views
         private readonly IDocumentInfoFactory _documentInfoFactory;
         private readonly ICheckNeedRereleaseCertificate _checkNeedRereleaseCertificate;
         private readonly IDispatcherService _dispatcherService;
+        private readonly IHostContentFactory _hostFactory;
+        private readonly IRegionManager _regionManager;
+        private readonly IEventAggregator _eventAggregator;
         private IDocument _document;
         private Action<object> _navigateChecksViewAction;
 
         public TaxDirtyDetailsViewModel(ITaxActivitiesSet activitiesSet, ITaxUoWService uowService, ITaxDalFacade dalFacade,
-            IDocumentInfoFactory documentInfoFactory, ICheckNeedRereleaseCertificate checkNeedRereleaseCertificate, IDispatcherService dispatcherService)
+            IDocumentInfoFactory documentInfoFactory, ICheckNeedRereleaseCertificate checkNeedRereleaseCertificate, IDispatcherService dispatcherService,
+            IHostContentFactory hostFactory, IRegionManager regionManager, IEventAggregator eventAggregator)
         {
             _activitiesSet = activitiesSet;
             _uowService = uowService;
@@ -44,6 +54,9 @@ namespace LANBEREL.Tax.Module.Views
             _documentInfoFactory = documentInfoFactory;
             _checkNeedRereleaseCertificate = checkNeedRereleaseCertificate;
             _dispatcherService = dispatcherService;
+            _hostFactory = hostFactory;
+            _regionManager = regionManager;
+            _eventAggregator = eventAggregator;
             DialogRequest = new CanCloseUserDialogRequestt();
             ConfirmSendDialog = new UserDialogRequest();
             InfoDialog = new UserDialogRequest();
@@ -99,6 +112,7 @@ namespace LANBEREL.Tax.Module.Views
             Run(() =>
             {
                 var checkActivity = _activitiesSet.GetDocumentCheckActivity(_document);
+                checkActivity.SetShowCheckResultsTo(true);
                 (checkActivity as CheckDocumentActivity)?.SetShowInPanelAction(_navigateChecksViewAction);
                 return checkActivity;
             });
@@ -106,8 +120,8 @@ namespace LANBEREL.Tax.Module.Views
 
         /// <summary>
         /// Sends the draft as the drafts list does: signed by the signer chosen for it, through the
-        /// express send. It runs on a worker thread, since choosing the signer and the send's
-        /// questions wait for the user.
+        /// express send, shown in the progress view. It runs on a worker thread, since choosing the
+        /// signer and the send's questions wait for the user.
         /// </summary>
         private void Send(IDocument document)
         {
@@ -123,8 +137,15 @@ namespace LANBEREL.Tax.Module.Views
                         return;
                     }
 
-                    _activitiesSet.GetExpressSendActivity(connection, new List<IDocumentWithSign> { new DocumentWithSign(document, signer) }, ShowConfirm)
-                        .Run(new ProgressReportBackground());
+                    var activity = _activitiesSet.GetExpressSendActivity(connection, new List<IDocumentWithSign> { new DocumentWithSign(document, signer) }, ShowConfirm);
+                    _dispatcherService.ExecuteInUIThread(() =>
+                    {
+                        var host = _hostFactory.CreateHost();
+                        DialogRequest.Raise(host);
+                        _regionManager.RequestNavigate(host.RegionName, CommonViewNames.ProgressReportView);
+                    });
+                    _eventAggregator.GetEvent<ActivityRunReportingEvent>().Publish(new ActivityRunReportingEventArg("Отправка документов", "Отправка документов прошла успешно",
+                        new Dictionary<IActivity, Action> { { activity, null } }));
                 }
                 catch (Exception ex)
                 {

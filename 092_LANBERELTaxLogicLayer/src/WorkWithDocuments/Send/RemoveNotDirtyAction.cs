@@ -26,9 +26,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Send
             // Iterates a snapshot because documents are removed inside the loop.
             foreach (var docToSend in docsToSend.ToArray())
             {
-                // Any status other than Ready removes the document, and each removal is reported
-                // as an error.
-                if (_docStatusService.GetStatementStatusOf(docToSend.Document) != StatementStatus.ReadyToSend)
+                // Only drafts and documents ready to send stay; each removal is reported as an error.
+                var status = _docStatusService.GetStatementStatusOf(docToSend.Document);
+                if (status != StatementStatus.Dirty && status != StatementStatus.ReadyToSend)
                 {
                     docsToSend.Remove(docToSend);
                     progress.ReportError($"Не удалось отправить документ {docToSend.Document.Name}");
