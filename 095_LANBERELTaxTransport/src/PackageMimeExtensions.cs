@@ -15,7 +15,7 @@ namespace LANBEREL.Tax.Transport
         /// <param name="message">Сообщение, содержимое которого заменяется</param>
         /// <param name="distort">Признак отправки искаженных (тестовых) пакетов; искажение задаётся режимом
         /// пакета <see cref="IPackage.GetDistortMode"/>, который здесь не применяется</param>
-        /// <param name="db">Фасад DAL</param>
+        /// <param name="db">Фасад DAL: в нём сообщению создаётся исходящий трансфер, который забирает отправка почты</param>
         public static void SaveAsMimeToMessage(this IPackage package, IMessage message, bool distort, ITaxDalFacade db)
         {
             var mime = message.ToMime();
@@ -29,6 +29,7 @@ namespace LANBEREL.Tax.Transport
                 mime.ToStream(message.Content);
             }
             message.Content.Position = 0;
+            db.Repositories.TransferRepository.Save(db.Repositories.TransferRepository.CreateOutgoingTransfer(message));
         }
     }
 }

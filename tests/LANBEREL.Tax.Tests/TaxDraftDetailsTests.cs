@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -82,8 +83,8 @@ namespace LANBEREL.Tax.Tests
         /// The draft the details show is sent, once the send is confirmed, through the module's
         /// express send handed to the progress view: signed by its company's director and encrypted
         /// for the tax office, it reaches the operator's message service. Hosts stood in: the
-        /// database (the DAL behind its interfaces, with its update and mail locks free and the
-        /// outgoing message's transfer), the operator's info and message services, and the crypto
+        /// database (the DAL behind its interfaces, with its update and mail locks free, keeping the
+        /// transfers saved), the operator's info and message services, and the crypto
         /// provider's key store, which Mono's store lacks: the director's key is handed to the
         /// signing by the activity set's certificate look-up, the mail client starts signed in,
         /// and the re-release check lets the RSA certificate sign. WPF doesn't run here: the
@@ -115,14 +116,17 @@ namespace LANBEREL.Tax.Tests
             dal.Setup(d => d.Repositories.DocumentRepository.Reload(draft, It.IsAny<IInclude<IDocument>[]>())).Returns(draft);
             dal.Setup(d => d.Repositories.MessageRepository.CreateNew()).Returns(() => new MessageBuilder(new MessageEntity { Identifier = Guid.NewGuid() }));
             dal.Setup(d => d.Repositories.MessageRepository.Query(It.IsAny<TaxMessageQueryParam>())).Returns(() => new[] { draft.RelatedMessage });
-            dal.Setup(d => d.Repositories.TransferRepository.Query(It.Is<TaxTransferQueryParam>(q => q.ForMessages.Single() == draft.RelatedMessage.Identifier), It.IsAny<IInclude<ITransfer>[]>()))
-                .Returns(() =>
-                {
-                    var transfer = new TransferEntity { RelatedMessageIdentifier = draft.RelatedMessage.Identifier, Direction = Direction.Outgoing };
-                    draft.RelatedMessage.Content.Position = 0;
-                    draft.RelatedMessage.Content.CopyTo(transfer.Content);
-                    return new[] { transfer };
-                });
+            var transfers = new List<ITransfer>();
+            dal.Setup(d => d.Repositories.TransferRepository.CreateOutgoingTransfer(It.IsAny<IMessage>())).Returns((IMessage m) =>
+            {
+                var transfer = new TransferEntity { RelatedMessageIdentifier = m.Identifier, Direction = Direction.Outgoing };
+                m.Content.Position = 0;
+                m.Content.CopyTo(transfer.Content);
+                return transfer;
+            });
+            dal.Setup(d => d.Repositories.TransferRepository.Save(It.IsAny<ITransfer>())).Callback<ITransfer>(transfers.Add);
+            dal.Setup(d => d.Repositories.TransferRepository.Query(It.IsAny<TaxTransferQueryParam>(), It.IsAny<IInclude<ITransfer>[]>()))
+                .Returns((TaxTransferQueryParam q, IInclude<ITransfer>[] i) => transfers.Where(t => q.ForMessages.Contains(t.RelatedMessageIdentifier.Value)).ToList());
             byte[] received = null;
             var service = new Mock<IMsgService>();
             service.Setup(s => s.SendMessage(It.IsAny<Stream>())).Callback<Stream>(s => { var copy = new MemoryStream(); s.CopyTo(copy); received = copy.ToArray(); });

@@ -172,7 +172,7 @@ namespace LANBEREL.Tax.Tests
             var message = new MessageEntity { FromName = "ООО Ромашка", FromEmail = "np@example.org", ToEmail = "tax@example.org",
                                                Subject = "ФНС:1.0-декларация-декларация", ContentDisposition_FileName = "package.zip", Date = DateTime.Now };
 
-            package.SaveAsMimeToMessage(message, false, null);
+            package.SaveAsMimeToMessage(message, false, new Mock<ITaxDalFacade> { DefaultValue = DefaultValue.Mock }.Object);
 
             var zip = new MemoryStream();
             var mime = Mime.ParseFromStart(message.Content, zip);

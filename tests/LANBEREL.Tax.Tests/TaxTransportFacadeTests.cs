@@ -66,6 +66,7 @@ namespace LANBEREL.Tax.Tests
             var repositories = new Mock<IRepositorySet>();
             repositories.Setup(r => r.DocumentRepository).Returns(_documents.Object);
             repositories.Setup(r => r.MessageRepository).Returns(messages.Object);
+            repositories.Setup(r => r.TransferRepository).Returns(new Mock<ITransferRepository>().Object);
             _dal.Setup(d => d.Repositories).Returns(repositories.Object);
 
             var settings = new Mock<ITaxSettingsService>();
