@@ -417,9 +417,10 @@ namespace LANBEREL.Infrastructure.Module.Views
                     AfterProgressViewClosed = () =>
                     {
                         #region Автоматическое создание компании в системе
-                        // Automatic creation is considered only when the company was not found on
-                        // the server (NotFoundInSos); every other status ends here.
-                        if (_companyImportStatus != ImportCompanyStatus.NotFoundInSos)
+                        // The company goes on to its card only after a successful import (Success,
+                        // which the importer reports for a company found by its certificate); every
+                        // other status ends here.
+                        if (_companyImportStatus != ImportCompanyStatus.Success)
                         {
                             return;
                         }
@@ -427,7 +428,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                         // representative is an Employee. Otherwise the company is registered when
                         // the server allows free registration for this certificate, and imported
                         // with connections when it does not.
-                        if (_companyImportStatus == ImportCompanyStatus.NotFoundInSos && _afterImportReceivedArgs.IsNotNull() && _afterImportReceivedArgs.RepresentativeMode != RepresentativeModeEnum.Employee)
+                        if (_companyImportStatus == ImportCompanyStatus.Success && _afterImportReceivedArgs.IsNotNull() && _afterImportReceivedArgs.RepresentativeMode != RepresentativeModeEnum.Employee)
                         {                            
                             if (_afterImportReceivedArgs.RepresentativeMode != RepresentativeModeEnum.Employee && CanUserRegistrateNewCompanyOnServer(certificate))
                             {

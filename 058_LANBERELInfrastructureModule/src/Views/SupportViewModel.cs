@@ -201,7 +201,6 @@ namespace LANBEREL.Infrastructure.Module.Views
                 new AutoCanExecuteCommandWrapper(new DelegateCommand(SendToSupport, CanSendLetterToSupport));
             _commands["CloseCommand"] = new DelegateCommand(CloseView);
             _commands["OpenAttachmentsCommand"] = new DelegateCommand(HandleOpenAttachmentsCommand);
-            _commands["GoToUrl"] = new DelegateCommand<string>(urlString => Process.Start(urlString));
         }
 
         /// <summary>
