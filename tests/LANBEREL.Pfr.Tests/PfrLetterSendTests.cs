@@ -73,10 +73,9 @@ namespace LANBEREL.Pfr.Tests
         /// <summary>The info service's client over the fake service, with the endpoint the program shows.</summary>
         private static IWCFProxyHelper<InfoServiceClient, IInfoService> InfoClient(Mock<IInfoService> service)
         {
-            var client = FakeWcfClients.Client<InfoServiceClient, IInfoService>(service);
-            typeof(ClientBase<IInfoService>).GetField("factory", BindingFlags.Instance | BindingFlags.NonPublic)
-                .SetValue(client.Proxy, new ChannelFactory<IInfoService>(new BasicHttpBinding(), "http://operator.example/info"));
-            return client;
+            var client = new InfoServiceClient(new BasicHttpBinding(), new EndpointAddress("http://operator.example/info"));
+            typeof(ClientBase<IInfoService>).GetField("inner_channel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(client, service.As<IClientChannel>().Object);
+            return Mock.Of<IWCFProxyHelper<InfoServiceClient, IInfoService>>(h => h.Proxy == client);
         }
 
         /// <summary>
