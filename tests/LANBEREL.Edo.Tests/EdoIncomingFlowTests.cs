@@ -61,6 +61,7 @@ namespace LANBEREL.Edo.Tests
         readonly Mock<IConnection> _sender = new Mock<IConnection> { DefaultValue = DefaultValue.Mock };
         readonly Mock<IContractingParty> _self = new Mock<IContractingParty> { DefaultValue = DefaultValue.Mock };
         readonly List<IDocumentExchange> _sent = new List<IDocumentExchange>();
+        readonly Mock<ICounterAgentWcfService> _contractors = new Mock<ICounterAgentWcfService>();
         readonly IUnityContainer _container;
 
         public EdoIncomingFlowTests()
@@ -93,13 +94,12 @@ namespace LANBEREL.Edo.Tests
             var settings = new Mock<IApplicationSettingsService>();
             settings.Setup(s => s.GetSetting<bool>("UI:DocumentsPage.IsShowPage")).Returns(true);
             // The operator's info service, a server we lack, knows the partner as its own subscriber.
-            var contractors = new Mock<ICounterAgentWcfService>();
-            contractors.Setup(c => c.IsInnerContractor(_partner.Object)).Returns(true);
+            _contractors.Setup(c => c.IsInnerContractor(_partner.Object)).Returns(true);
             _container = ModuleStart.MainShell()
                 .Keep(_dal.Object)
                 .Keep(new Mock<IEdoUoWService> { DefaultValue = DefaultValue.Mock }.Object)
                 .Keep(resources.Object)
-                .Keep(contractors.Object)
+                .Keep(_contractors.Object)
                 .Keep(settings.Object)
                 .Initialize(typeof(EdoModule)).Container;
         }
@@ -321,6 +321,20 @@ namespace LANBEREL.Edo.Tests
             Assert.Equal("ON_SFAKT_A_B_20240131_F1.xml", stored.Name);
             Assert.True(stored.DocumentSignatures.Single().IsCorrect);
             Notice(reply, TransactionType.Confirm);
+        }
+
+        [Fact]
+        public void Invoice_ToASubscriberOfTheOperator_IsStoredInAnInvoiceExchange_AndTheBuyersReceiptNoticeInTheSellersExchange()
+        {
+            // The operator's info service knows this company, the buyer, as its own subscriber too.
+            _contractors.Setup(c => c.IsInnerContractor(_self.Object)).Returns(true);
+            var invoice = Document(DocumentType.SellerInvoice, "ON_SFAKT_A_B_20240131_F1.xml", Invoice());
+
+            var context = Context();
+            var reply = Flow().Run(Sent(invoice), context).Single();
+
+            Assert.True(Stored(context, DocumentExchangeType.CommercialInvoice, invoice).DocumentSignatures.Single().IsCorrect);
+            Notice(reply, TransactionType.ReceiptNotice);
         }
 
         [Fact]

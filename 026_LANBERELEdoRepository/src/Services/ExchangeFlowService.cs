@@ -32,11 +32,13 @@ namespace LANBEREL.Edo.Repository.Services {
 			var exchange = _config.Exchanges.FirstOrDefault(e => e.TypeCode == description.ExchangeTypeCode);
 			if(exchange == null)
 				throw new ApplicationException(string.Format("Обмен {0} не описан в диаграмме документооборота", description.ExchangeTypeCode));
-			var transaction = exchange.Transactions.FirstOrDefault(t => t.TypeCode == description.TransactionCode);
-			if(transaction == null)
+			// Одним кодом транзакции обмен может описывать разные транзакции разных отправителей (извещение абонента и подтверждение спецоператора).
+			var transactions = exchange.Transactions.Where(t => t.TypeCode == description.TransactionCode).ToList();
+			if(transactions.Count == 0)
 				throw new ApplicationException(string.Format("Транзакция {0} не допустима в обмене {1}", description.TransactionCode, exchange.TypeCode));
 
 			var results = new List<INewPackageBuilder>();
+			foreach(var transaction in transactions)
 			foreach(var rule in transaction.Rules.Where(r => Matches(r.Sender, description.Sender) && Matches(r.Recipient, description.Recipient))) {
 				environment.Exchange = exchange;
 				environment.TransactionRule = transaction;
