@@ -82,9 +82,9 @@ namespace LANBEREL.Pfr.Tests
 			connections.Setup(r => r.Query(It.Is<PfrConnectionQueryParam>(q => q.RegNumber == regNumber && q.IsAvailable == true))).Returns(new[] { connection.Object });
 		}
 
-		private string SzvM(string regNumber)
+		internal static string SzvM(string dir, string regNumber)
 		{
-			var path = Path.Combine(_dir, string.Format("ПФР_{0}_087001_СЗВ-М_20170210_{1}.xml", regNumber.Replace("-", ""), Guid.NewGuid()));
+			var path = Path.Combine(dir, string.Format("ПФР_{0}_087001_СЗВ-М_20170210_{1}.xml", regNumber.Replace("-", ""), Guid.NewGuid()));
 			File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?><ЭДПФР xmlns=\"http://пф.рф/СЗВ-М/2017-01-01\"><СЗВ-М>" +
 				"<Страхователь><РегНомер>" + regNumber + "</РегНомер></Страхователь>" +
 				"<ОтчетныйПериод><Месяц>01</Месяц><КалендарныйГод>2017</КалендарныйГод></ОтчетныйПериод></СЗВ-М></ЭДПФР>", Encoding.UTF8);
@@ -96,7 +96,7 @@ namespace LANBEREL.Pfr.Tests
 		{
 			HasCompany(RegNumber);
 
-			var import = Import(SzvM(RegNumber));
+			var import = Import(SzvM(_dir, RegNumber));
 			import.Run(_progress);
 
 			Assert.Empty(_errors);
@@ -119,7 +119,7 @@ namespace LANBEREL.Pfr.Tests
 			var malformed = Path.Combine(_dir, "ПФР_087001123456_087001_СЗВ-М_20170210_" + Guid.NewGuid() + ".xml");
 			File.WriteAllText(malformed, "<ЭДПФР><СЗВ-М>");
 
-			var import = Import(SzvM(RegNumber), malformed);
+			var import = Import(SzvM(_dir, RegNumber), malformed);
 			import.Run(_progress);
 
 			Assert.Empty(import.ImportedDocuments);
@@ -205,7 +205,7 @@ namespace LANBEREL.Pfr.Tests
 			var builders = new Mock<IExchangeBuilderFactory>();
 			builders.Setup(f => f.GetBuilder(connection.Object, ExchangeType.PFRInformationCollectionForm, It.IsAny<PackageVersion>())).Returns(builder.Object);
 			container.RegisterInstance(builders.Object);
-			var form = new DocumentInfoFactory(null).CreateDocumentInfo(SzvM(RegNumber), PFRDocumentType.OperativeInformationCollectionOnWages);
+			var form = new DocumentInfoFactory(null).CreateDocumentInfo(SzvM(_dir, RegNumber), PFRDocumentType.OperativeInformationCollectionOnWages);
 
 			var import = container.Resolve<LANBEREL.Pfr.Module.Activities.PfrActivitiesSet>().GetImportExchangeActivity(connection.Object, new[] { form }, null);
 			import.Run(_progress);

@@ -16,6 +16,7 @@ using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Servic
 using LANBEREL.Pfr.LogicLayer.Enums;
 using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
 using LANBEREL.Pfr.LogicLayer.Services;
+using LANBEREL.Pfr.LogicLayer.Utility;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Pfr.Repository.Helpers;
 using LANBEREL.Repository.Activities;
@@ -85,6 +86,10 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
             // exchange behind.
             using (IUnitOfWorkScope unitOfWork = _uoWService.GetScope(UnitOfWorkScopeTransactionOptions.RequiredNew))
             {
+                // Each file gets its package type and signers by the main department's package
+                // version.
+                foreach (var document in _documents)
+                    VersionRepository.UpdatePFRFile(document, _connection.MainPfrDepartment.PackageVersion);
                 IDocumentExchangeBuilder builder = _exchangeBuilderFactory.GetBuilder(_connection,
                     DocumentTypeClass.GetExchangeType(_documents.Select(d => d.PFRDocumentType)), _connection.MainPfrDepartment.PackageVersion);
                 // The document sequence is copied to an array, so the builder gets a fixed
