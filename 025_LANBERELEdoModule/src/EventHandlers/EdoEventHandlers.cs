@@ -25,21 +25,27 @@ using ModuleType = LANBEREL.Repository.Enums.ModuleType;
 namespace LANBEREL.Edo.Module.EventHandlers
 {
     /// <summary>
-    /// Shows the dialog of choosing a contracting party and hands the chosen one to the caller.
+    /// Shows the dialog of choosing a contracting party of the request's sender connection and
+    /// hands the chosen one to the caller.
     /// </summary>
     internal class ChooseAgentHandler : IPracticesEventHandler<OpenChooseAgentHandler>
     {
         private readonly Func<ChooseAgentDialogView> _getViewFunc;
+        private readonly IEventAggregator _eventAggregator;
 
-        public ChooseAgentHandler(Func<ChooseAgentDialogView> getViewFunc)
+        public ChooseAgentHandler(Func<ChooseAgentDialogView> getViewFunc, IEventAggregator eventAggregator)
         {
             _getViewFunc = getViewFunc;
+            _eventAggregator = eventAggregator;
         }
 
         public void Handle(OpenChooseAgentHandler parameter)
         {
             var view = _getViewFunc();
             var viewModel = view.ViewModel;
+            // The dialog's model, made with its view, lists the counterparties routed to this connection.
+            if (parameter.Connection != null)
+                _eventAggregator.GetEvent<SenderConnectionSelectedEvent>().Publish(parameter.Connection);
             parameter.DialogRequest.Raise(view,
                 new CommandInfo("Выбрать", new DelegateCommand(() =>
                 {

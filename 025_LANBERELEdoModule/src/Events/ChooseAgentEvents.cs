@@ -8,11 +8,13 @@ namespace LANBEREL.Edo.Module.Events
 {
     /// <summary>
     /// Request to open the dialog of choosing a contracting party; the request shows the dialog,
-    /// the action receives the chosen party.
+    /// the dialog lists the parties routed to the sender connection, the action receives the chosen party.
     /// </summary>
     public class OpenChooseAgentHandler : CompositePresentationEvent<OpenChooseAgentHandler>
     {
         public UserDialogRequest DialogRequest { get; set; }
+
+        public IConnection Connection { get; set; }
 
         public Action<IContractingParty> ChooseAction { get; set; }
     }

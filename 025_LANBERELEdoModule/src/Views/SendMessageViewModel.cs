@@ -74,6 +74,7 @@ namespace LANBEREL.Edo.Module.Views
                 () => eventAggregator.GetEvent<OpenChooseAgentHandler>().Publish(new OpenChooseAgentHandler
                 {
                     DialogRequest = DialogRequest,
+                    Connection = SelectedConnection,
                     ChooseAction = p => SelectedContractingParty = p
                 }),
                 () => !IsViewMode);
