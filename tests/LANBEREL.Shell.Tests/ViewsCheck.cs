@@ -13,7 +13,8 @@ namespace LANBEREL.Shell.Tests
     /// Reads the programs' sources (C# and XAML of every part) and their built assemblies (Mono.Cecil, so no WPF is
     /// loaded) and lists what the views lack: regions the code shows views in that no XAML hosts, view names navigated
     /// to that no module registers, resource keys read that nothing defines, bindings naming a member that the view's
-    /// view model lacks, commands a view model offers that its view doesn't bind, dialog requests a view model raises
+    /// view model lacks, two-way bindings (said, or by their target property's default) over a member with no public
+    /// setter, commands a view model offers that its view doesn't bind, dialog requests a view model raises
     /// that no view showing it binds, and inputs (public setters) that a bound command's CanExecute reads and no view
     /// showing it binds; an input that code sets too (outside its setter and the constructors) is listed apart as set by
     /// code; and lists whose rows show their item's type name (no DisplayMemberPath, item template, DataType template in
@@ -390,6 +391,14 @@ namespace LANBEREL.Shell.Tests
                         Get(_methods, m.Groups[1].Value).Add(Tuple.Create(classAt(m.Index), m.Groups[2].Value.Split(',').Select(a => Regex.Match(a, @"\w\s+(\w+)\s*(=.*)?$").Groups[1].Value).ToList()));
                     foreach (var m in declared.Where(d => d.Groups[2].Success))
                         Get(_classFiles, classAt(m.Index + 1)).Add(file);
+                    // dependency properties the programs' controls register to bind two-way by default
+                    foreach (Match m in Regex.Matches(text, @"\bDependencyProperty\.Register(?:Attached)?\s*\("))
+                    {
+                        var args = Arguments(text, m.Index + m.Length - 1);
+                        var owner = args.Count > 3 ? Regex.Match(args[2], @"^typeof\(([\w.]+)\)$") : Match.Empty;
+                        if (owner.Success && args[3].Contains("BindsTwoWayByDefault"))
+                            _twoWay.Add(owner.Groups[1].Value.Split('.').Last() + "." + Value(args[0], part, OwnerAt(text, m.Index)));
+                    }
                     foreach (Match m in Regex.Matches(text, @"\.RegisterCommand\s*\("))
                     {
                         var args = Arguments(text, m.Index + m.Length - 1);
@@ -420,6 +429,23 @@ namespace LANBEREL.Shell.Tests
         private readonly List<Tuple<string, XElement>> _styles = new List<Tuple<string, XElement>>();
         private static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2006/xaml";
         private static readonly string[] Templates = { "DataTemplate", "HierarchicalDataTemplate", "ControlTemplate", "Style", "ItemsPanelTemplate", "GridView" };
+
+        // Control.Property that a binding makes two-way unless it says otherwise: WPF's own registered BindsTwoWayByDefault
+        // (its reference assemblies hold no registrations to read), and those the programs' controls register so (ReadCode)
+        private readonly HashSet<string> _twoWay = new HashSet<string>
+        {
+            "TextBox.Text", "ComboBox.Text", "ToggleButton.IsChecked", "MenuItem.IsChecked", "Selector.SelectedItem", "Selector.SelectedValue",
+            "Selector.SelectedIndex", "Selector.IsSelected", "ListBoxItem.IsSelected", "TabItem.IsSelected", "TreeViewItem.IsSelected",
+            "TreeViewItem.IsExpanded", "Expander.IsExpanded", "Popup.IsOpen", "RangeBase.Value", "DatePicker.SelectedDate", "Calendar.SelectedDate", "Run.Text"
+        };
+
+        // WPF controls by the one they derive from, up to the one declaring a property above
+        private static readonly Dictionary<string, string> WpfBases = new Dictionary<string, string>
+        {
+            { "CheckBox", "ToggleButton" }, { "RadioButton", "ToggleButton" }, { "ListBox", "Selector" }, { "ComboBox", "Selector" }, { "TabControl", "Selector" },
+            { "DataGrid", "Selector" }, { "ListView", "ListBox" }, { "ComboBoxItem", "ListBoxItem" }, { "ListViewItem", "ListBoxItem" },
+            { "Slider", "RangeBase" }, { "ProgressBar", "RangeBase" }, { "ScrollBar", "RangeBase" }
+        };
 
         private void ReadXaml()
         {
@@ -543,12 +569,18 @@ namespace LANBEREL.Shell.Tests
             return null;
         }
 
+        /// <summary>Types whose members a binding finds only at run time (dynamic, object, own type descriptor).</summary>
+        private static bool Untyped(List<TypeDefinition> types)
+        {
+            return types.Any(t => Bases(t).Any(b => b.FullName == "System.Dynamic.DynamicObject" || b.FullName == "System.Object" && t == b)
+                                  || t.Interfaces.Any(i => i.InterfaceType.Name == "ICustomTypeDescriptor"));
+        }
+
         /// <summary>Types a binding resolves against when the path is read on <paramref name="types"/>; null when unknown.</summary>
         private List<TypeDefinition> Step(List<TypeDefinition> types, string name, out bool missing)
         {
             missing = false;
-            if (types.Any(t => Bases(t).Any(b => b.FullName == "System.Dynamic.DynamicObject" || b.FullName == "System.Object" && t == b)
-                               || t.Interfaces.Any(i => i.InterfaceType.Name == "ICustomTypeDescriptor")))
+            if (Untyped(types))
                 return null;
             var property = types.Select(t => Property(t, name)).FirstOrDefault(p => p != null);
             if (property == null)
@@ -573,9 +605,9 @@ namespace LANBEREL.Shell.Tests
             {
                 var line = ((System.Xml.IXmlLineInfo)element).LineNumber;
                 var where = Rel(view.File) + ":" + line;
-                var texts = element.Attributes().Select(a => Tuple.Create(a.Name.LocalName, a.Value)).ToList();
+                var texts = element.Attributes().Select(a => Tuple.Create(a.Name.LocalName, a.Value, a.Name)).ToList();
                 if (element.Name.LocalName == "Binding" && element.Attribute("Path") != null)
-                    texts.Add(Tuple.Create("Binding", "{Binding " + element.Attribute("Path").Value + "}"));
+                    texts.Add(Tuple.Create("Binding", "{Binding " + element.Attribute("Path").Value + (element.Attribute("Mode") == null ? "" : ", Mode=" + element.Attribute("Mode").Value) + "}", element.Parent.Name));
                 foreach (var text in texts)
                 {
                     foreach (Match m in Regex.Matches(text.Item2, @"\{(StaticResource|DynamicResource)\s+(?:ResourceKey=)?([^},\s]+)"))
@@ -603,6 +635,9 @@ namespace LANBEREL.Shell.Tests
                             continue;
                         }
                         CheckPath(view, context, path, where);
+                        var mode = args.Select(a => Regex.Match(a, @"^Mode\s*=\s*(\w+)$")).Where(x => x.Success).Select(x => x.Groups[1].Value).FirstOrDefault() ?? "Default";
+                        if (mode == "TwoWay" || mode == "OneWayToSource" || mode == "Default" && TwoWayByDefault(element, text.Item3))
+                            CheckWrite(view, context, path, (text.Item3.LocalName.Contains(".") ? "" : element.Name.LocalName + ".") + text.Item3.LocalName + (mode == "Default" ? "" : " (" + mode + ")"), where);
                         if (text.Item1 == "ItemsSource" || text.Item1 == "OriginalItemsSource")
                             CheckRows(view, element, context, path, where);
                     }
@@ -695,6 +730,50 @@ namespace LANBEREL.Shell.Tests
                 if (types == null)
                     return;
             }
+        }
+
+        /// <summary>
+        /// Whether a binding on the property binds two-way by default: the control the property is set on (or named in an
+        /// attached or property element name) is a WPF control, or a control of the programs whose bases are, that declares
+        /// the property so, or a control of the programs that registers it so.
+        /// </summary>
+        private bool TwoWayByDefault(XElement element, XName property)
+        {
+            var dotted = property.LocalName.Split('.');
+            var control = dotted.Length == 1 ? element.Name : XName.Get(dotted[0], property.NamespaceName);
+            var names = new List<string> { control.LocalName };
+            var clr = Regex.Match(control.NamespaceName, @"^clr-namespace:([\w.]+)");
+            TypeDefinition type;
+            if (clr.Success && _types.TryGetValue(clr.Groups[1].Value + "." + control.LocalName, out type))
+                names = Bases(type).SelectMany(b => new[] { b.Name, b.BaseType == null ? "" : b.BaseType.Name }).ToList();
+            string based;
+            for (var i = 0; i < names.Count; i++)
+                if (WpfBases.TryGetValue(names[i], out based))
+                    names.Add(based);
+            return names.Any(n => _twoWay.Contains(n + "." + dotted.Last()));
+        }
+
+        /// <summary>
+        /// A two-way binding's last member has a public setter on each class the path reaches (on the interface when no
+        /// class of the programs implements it); paths with indexers, casts or attached properties aren't judged.
+        /// </summary>
+        private void CheckWrite(View view, List<TypeDefinition> context, string path, string target, string where)
+        {
+            var names = path.Split('.');
+            if (names.Any(n => !Regex.IsMatch(n, @"^\w+$")))
+                return;
+            bool missing;
+            var types = context;
+            foreach (var name in names.Take(names.Length - 1))
+                if ((types = Step(types, name, out missing)) == null)
+                    return;
+            if (Untyped(types))
+                return;
+            var classes = types.Where(t => !t.IsInterface).ToList();
+            var readOnly = (classes.Count > 0 ? classes : types).Select(t => Property(t, names.Last())).Where(p => p != null && (p.SetMethod == null || !p.SetMethod.IsPublic)).ToList();
+            if (readOnly.Count > 0)
+                Add(Findings, "binding can't write back", view.Part, Rel(view.File),
+                    path + ": " + target + " binds two-way, " + string.Join(" / ", readOnly.Select(p => p.DeclaringType.Name + "." + p.Name).Distinct()) + " has no public setter", where);
         }
 
         /// <summary>
@@ -1104,7 +1183,7 @@ namespace LANBEREL.Shell.Tests
             return key ? path.EndsWith("[" + name + "]") : path == name || path.EndsWith("." + name);
         }
 
-        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "unbound command", "unbound dialog request", "unbound input", "row shows a type name", "unreadable XAML" };
+        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "binding can't write back", "unbound command", "unbound dialog request", "unbound input", "row shows a type name", "unreadable XAML" };
 
         public string Report()
         {

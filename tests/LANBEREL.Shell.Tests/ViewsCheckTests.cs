@@ -8,7 +8,8 @@ namespace LANBEREL.Shell.Tests
     /// <summary>
     /// The views of all programs (main program with its modules, admin program, users shell) against what their code
     /// asks of them: every region shown in is hosted, every view navigated to is registered, every resource read is
-    /// defined, every binding names a member of its view model, every command a view model offers is bound, and so are
+    /// defined, every binding names a member of its view model and, where it binds two-way, one with a public setter,
+    /// every command a view model offers is bound, and so are
     /// every dialog request it raises and every input its bound commands' CanExecute reads, and every list shows its rows
     /// as more than their type name. With
     /// VIEWS_REPORT set to a path, the whole list is written there as well. The views still being filled keep their
