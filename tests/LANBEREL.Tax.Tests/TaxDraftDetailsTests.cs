@@ -67,7 +67,7 @@ namespace LANBEREL.Tax.Tests
         }
 
         /// <summary>What the container makes of the type; null for the print facade, whose WPF Mono lacks.</summary>
-        private static object Resolved(IUnityContainer container, Type type)
+        internal static object Resolved(IUnityContainer container, Type type)
         {
             try
             {

@@ -15,8 +15,16 @@ namespace LANBEREL.Infrastructure.Interface.Attachments
     public class AttachmentsSettings: IAttachmentsSettings
     {
         /// <summary>
-        /// Each repeated DocumentSettings element becomes one entry. With no elements, the list may
-        /// stay null.
+        /// The list is created up front, so settings with no DocumentSettings element (or no settings
+        /// resource at all) give an empty list, not null.
+        /// </summary>
+        public AttachmentsSettings()
+        {
+            DocumentsSettings = new List<DocumentSettings>();
+        }
+
+        /// <summary>
+        /// Each repeated DocumentSettings element becomes one entry.
         /// </summary>
         [XmlElement("DocumentSettings")]
         public List<DocumentSettings> DocumentsSettings { get; set; }
@@ -25,7 +33,6 @@ namespace LANBEREL.Infrastructure.Interface.Attachments
 
         IEnumerable<IDocumentAttachmentsSettings> IAttachmentsSettings.DocumentsSettings
         {
-	        // Cast is lazy, so a null list throws only when the sequence is enumerated.
 	        get { return DocumentsSettings.Cast<IDocumentAttachmentsSettings>(); }
         }
 
