@@ -17,8 +17,11 @@ namespace LANBEREL.Shell.Tests
     /// setter, commands a view model offers that its view doesn't bind, dialog requests a view model raises
     /// that no view showing it binds, and inputs (public setters) that a bound command's CanExecute reads and no view
     /// showing it binds; an input that code sets too (outside its setter and the constructors) is listed apart as set by
-    /// code; and lists whose rows show their item's type name (no DisplayMemberPath, item template, DataType template in
-    /// scope or ToString of the item type). What it can't judge (names
+    /// code; lists whose rows show their item's type name (no DisplayMemberPath, item template, DataType template in
+    /// scope or ToString of the item type); and buttons (command sources) outside the row templates that hand their
+    /// command a list's selection (SelectedItem of a named list, or a member of it; a view model property a list's
+    /// SelectedItem binds) whose CanExecute or handler reads a member of it before testing it for null, as a command
+    /// that always gets its row would. What it can't judge (names
     /// computed at run time, bindings with their own source or inside templates, views whose view model is unknown) is
     /// listed apart and doesn't count.
     /// </summary>
@@ -805,7 +808,10 @@ namespace LANBEREL.Shell.Tests
                 || new[] { "System.String", "System.Decimal", "System.DateTime", "System.DateTimeOffset", "System.TimeSpan", "System.Guid" }.Contains(type.FullName))
                 return;
             var templated = _templates.Where(t => t.File == view.File || _dictionaries.Contains(t.File)).SelectMany(t => t.Models).ToList();
-            var kinds = type.IsInterface && Get(_implementations, type.FullName).Count > 0 ? Get(_implementations, type.FullName) : new List<TypeDefinition> { type };
+            // an interface's rows are of the classes implementing it, an abstract class's of the classes deriving from it
+            var kinds = type.IsInterface ? Get(_implementations, type.FullName) : type.IsAbstract ? _types.Values.Where(t => !t.IsAbstract && Bases(t).Skip(1).Contains(type)).ToList() : new List<TypeDefinition>();
+            if (kinds.Count == 0)
+                kinds = new List<TypeDefinition> { type };
             var shown = type.FullName != "System.Collections.Generic.KeyValuePair`2" && kinds.All(k => Bases(k).Any(b =>
                 templated.Contains(b) || new[] { b.FullName, b.BaseType == null ? "" : b.BaseType.FullName }.Any(n => n.StartsWith("System.Windows.Controls.") || n == "System.Windows.FrameworkElement")
                 || b.FullName != "System.Object" && b.FullName != "System.ValueType" && b.Methods.Any(m => m.Name == "ToString" && !m.HasParameters && !m.IsStatic)));
@@ -993,7 +999,7 @@ namespace LANBEREL.Shell.Tests
                 var chain = Bases(pair.Key).TakeWhile(t => partOf.ContainsKey(t.Module.Assembly.Name.Name)).ToList();
                 var bound = pair.Value.SelectMany(v => v.Paths).ToList();
                 Func<string, bool> binds = name => bound.Any(p => p == name || p.StartsWith(name + ".") || p.EndsWith("DataContext." + name) || p.Contains("DataContext." + name + "."));
-                foreach (var command in chain.SelectMany(CanExecutes).Where(c => (c.Item3.StartsWith("global") ? _views.SelectMany(v => v.Paths) : bound).Any(p => Bound(p, c.Item1, c.Item1 != c.Item3)))
+                foreach (var command in chain.SelectMany(CanExecutes).Where(c => c.Item2 != null && (c.Item3.StartsWith("global") ? _views.SelectMany(v => v.Paths) : bound).Any(p => Bound(p, c.Item1, c.Item1 != c.Item3)))
                     .GroupBy(c => c.Item3).Select(g => g.First()))
                     foreach (var input in Reads(command.Item2, chain).Where(p => p.SetMethod != null && p.SetMethod.IsPublic && !binds(p.Name)))
                         if (!inputs.Any(i => i.Item1 == pair.Key && i.Item3.Name == input.Name))
@@ -1030,6 +1036,38 @@ namespace LANBEREL.Shell.Tests
                     Add(Skipped, "global command named at run time", use.Part, Rel(use.File), use.Text, Rel(use.File) + ":" + use.Line);
                 else if (!paths.Any(p => p.Contains("[" + use.Value + "]")))
                     Add(Findings, "unbound command", use.Part, "global commands", use.Value, Rel(use.File) + ":" + use.Line);
+            }
+
+            // 8. buttons outside the rows that hand their command a list's selection (null while no row is chosen), which
+            // the command's CanExecute or handler reads a member of before testing it for null
+            foreach (var view in _views.Where(v => v.Xaml != null))
+            {
+                var outside = view.Xaml.Root.DescendantsAndSelf().Where(e => !e.Ancestors().Any(a => a.Name.LocalName == "DataTemplate" || a.Name.LocalName == "HierarchicalDataTemplate")).ToList();
+                var selections = outside.Select(e => Regex.Match((string)e.Attribute("SelectedItem") ?? "", @"^\{Binding\s+(?:Path=)?(\w+)\s*\}$")).Where(m => m.Success).Select(m => m.Groups[1].Value).ToList();
+                foreach (var button in outside.Where(e => e.Attribute("Command") != null && e.Attribute("CommandParameter") != null))
+                {
+                    var parameter = Regex.Match(button.Attribute("CommandParameter").Value, @"^\{Binding\s+(?:Path=)?([\w.]+)\s*(,\s*ElementName=\w+\s*)?\}$");
+                    var command = Regex.Match(button.Attribute("Command").Value, @"^\{Binding\s+(?:Path=)?([\w\[\]]+)\s*\}$");
+                    string reason;
+                    var context = command.Success && parameter.Success && (parameter.Groups[2].Success ? Regex.IsMatch(parameter.Groups[1].Value, @"^SelectedItem(\.\w+)?$") : selections.Contains(parameter.Groups[1].Value))
+                        ? Context(view, button, out reason) : null;
+                    if (context == null)
+                        continue;
+                    foreach (var c in context.Where(t => !t.IsInterface).SelectMany(t => Bases(t).TakeWhile(b => partOf.ContainsKey(b.Module.Assembly.Name.Name))).Distinct()
+                        .SelectMany(CanExecutes).Where(c => c.Item3 == command.Groups[1].Value))
+                    {
+                        // a CanExecute that tests it first keeps the handler from it
+                        var tested = false;
+                        var can = c.Item2 != null && c.Item2.HasParameters ? ReadFirst(c.Item2, new[] { "arg" + c.Item2.Parameters[0].Sequence }, new HashSet<string>(), out tested) : null;
+                        var handler = can == null && !tested && c.Item4 != null ? ReadFirst(c.Item4, new[] { "arg" + c.Item4.Parameters[0].Sequence }, new HashSet<string>(), out tested) : null;
+                        if (can == null && handler == null)
+                            continue;
+                        var by = can != null ? "CanExecute " + Name(c.Item2) + (can == c.Item2 ? "" : " (in " + Name(can) + ")") : "handler " + Name(c.Item4) + (handler == c.Item4 ? "" : " (in " + Name(handler) + ")");
+                        Add(Findings, "button acts on a row it may not have", view.Part, Rel(view.File), command.Groups[1].Value + " gets " + button.Attribute("CommandParameter").Value
+                            + ": its " + by + " reads a member of it before testing it for null", Rel(view.File) + ":" + ((System.Xml.IXmlLineInfo)button).LineNumber);
+                        break;
+                    }
+                }
             }
             foreach (var view in _views.Where(v => v.Models.Count == 0))
                 Add(Skipped, "view whose view model is unknown", view.Part, view.Name, view.Type == null ? "class not built" : view.Type.FullName, view.Name);
@@ -1096,15 +1134,17 @@ namespace LANBEREL.Shell.Tests
         }
 
         /// <summary>
-        /// The commands a class makes with a can-execute delegate (DelegateCommand and the like, wrapped or not): the
-        /// name views bind, the can-execute method, and the binding name (Commands[key] for a dictionary entry, global
-        /// Commands[key] for a global command it registers).
+        /// The commands a class makes with a can-execute or a one-parameter execute delegate (DelegateCommand and the
+        /// like, wrapped or not): the name views bind, the can-execute method (null when none), the binding name
+        /// (Commands[key] for a dictionary entry, global Commands[key] for a global command it registers), and the
+        /// execute method (null when it takes no parameter).
         /// </summary>
-        private static IEnumerable<Tuple<string, MethodDefinition, string>> CanExecutes(TypeDefinition type)
+        private static IEnumerable<Tuple<string, MethodDefinition, string, MethodDefinition>> CanExecutes(TypeDefinition type)
         {
             foreach (var method in type.Methods.Where(m => m.HasBody))
             {
-                MethodDefinition can = null, made = null;
+                MethodDefinition can = null, run = null;
+                Tuple<MethodDefinition, MethodDefinition> made = null;
                 string key = null;
                 foreach (var i in method.Body.Instructions)
                 {
@@ -1114,10 +1154,13 @@ namespace LANBEREL.Shell.Tests
                     else if (i.OpCode.Code == Mono.Cecil.Cil.Code.Newobj && i.Previous != null && (i.Previous.OpCode.Code == Mono.Cecil.Cil.Code.Ldftn || i.Previous.OpCode.Code == Mono.Cecil.Cil.Code.Ldvirtftn)
                              && callee.DeclaringType is GenericInstanceType g && (g.Name.StartsWith("Func") && g.GenericArguments.Last().FullName == "System.Boolean" || g.Name == "Predicate`1"))
                         can = Resolve(((MethodReference)i.Previous.Operand).DeclaringType) == null ? null : ((MethodReference)i.Previous.Operand).Resolve();
-                    else if (i.OpCode.Code == Mono.Cecil.Cil.Code.Newobj && can != null && IsCommand(callee.DeclaringType))
+                    else if (i.OpCode.Code == Mono.Cecil.Cil.Code.Newobj && i.Previous != null && (i.Previous.OpCode.Code == Mono.Cecil.Cil.Code.Ldftn || i.Previous.OpCode.Code == Mono.Cecil.Cil.Code.Ldvirtftn)
+                             && callee.DeclaringType is GenericInstanceType a && a.Name == "Action`1")
+                        run = Resolve(((MethodReference)i.Previous.Operand).DeclaringType) == null ? null : ((MethodReference)i.Previous.Operand).Resolve();
+                    else if (i.OpCode.Code == Mono.Cecil.Cil.Code.Newobj && (can != null || run != null) && IsCommand(callee.DeclaringType))
                     {
-                        made = can;
-                        can = null;
+                        made = Tuple.Create(can, run);
+                        can = run = null;
                     }
                     var store = i.OpCode.Code == Mono.Cecil.Cil.Code.Stfld || callee != null && (callee.Name.StartsWith("set_") || callee.Name == "Add");
                     var field = i.OpCode.Code == Mono.Cecil.Cil.Code.Stfld ? (FieldReference)i.Operand : null;
@@ -1125,18 +1168,18 @@ namespace LANBEREL.Shell.Tests
                     if (made != null && callee != null && (callee.Name == "set_Item" || callee.Name == "Add" || callee.Name == "RegisterCommand"))
                     {
                         if (key != null)
-                            yield return Tuple.Create(key, made, (callee.Name == "RegisterCommand" ? "global " : "") + "Commands[" + key + "]");
+                            yield return Tuple.Create(key, made.Item1, (callee.Name == "RegisterCommand" ? "global " : "") + "Commands[" + key + "]", made.Item2);
                         made = null;
                     }
                     else if (made != null && (property != null || callee != null && callee.Name.StartsWith("set_")))
                     {
                         var name = property == null ? callee.Name.Substring(4) : property.Name;
-                        yield return Tuple.Create(name, made, name);
+                        yield return Tuple.Create(name, made.Item1, name, made.Item2);
                         made = null;
                     } // a local the closure holds (stfld of another field) keeps the command for the next store
                     if (store)
-                        can = null;
-                    if (store || i.OpCode.Code == Mono.Cecil.Cil.Code.Pop || i.OpCode.Name.StartsWith("stloc"))
+                        can = run = null;
+                    if (store || i.OpCode.Code == Mono.Cecil.Cil.Code.Pop && i.Previous.OpCode.FlowControl != Mono.Cecil.Cil.FlowControl.Cond_Branch || i.OpCode.Name.StartsWith("stloc"))
                         key = null;
                 }
             }
@@ -1172,6 +1215,113 @@ namespace LANBEREL.Shell.Tests
             return read.Distinct().ToList();
         }
 
+        /// <summary>
+        /// The method that reads a member of a value <paramref name="method"/> holds in <paramref name="copies"/> (argN
+        /// for its argument in IL slot N) before any null test of it (a branch or comparison on it, an equality operator,
+        /// Equals, string.IsNullOrEmpty): a call on it, its fields or elements. Followed into its copies (locals, closure
+        /// fields, casts), the lambdas reading those fields that LINQ or a collection runs at once, and the programs' own
+        /// methods it is handed to (an interface's through the classes implementing it); null when it is tested first
+        /// (<paramref name="tested"/>) or not read.
+        /// </summary>
+        private MethodDefinition ReadFirst(MethodDefinition method, IEnumerable<string> copies, HashSet<string> seen, out bool tested)
+        {
+            tested = false;
+            var held = new HashSet<string>(copies);
+            if (method == null || !method.HasBody || !seen.Add(method.FullName + " " + string.Join(" ", held)))
+                return null;
+            foreach (var load in method.Body.Instructions)
+            {
+                var lambda = load.OpCode.Code == Mono.Cecil.Cil.Code.Ldftn && held.Any(c => c.Contains(" " + ((MethodReference)load.Operand).DeclaringType.FullName + "::"))
+                    ? ((MethodReference)load.Operand).Resolve() : null;
+                var runs = lambda == null ? null : method.Body.Instructions.SkipWhile(i => i != load).Skip(2).Select(i => i.Operand as MethodReference).FirstOrDefault(m => m != null);
+                if (runs != null && Regex.IsMatch(runs.DeclaringType.Namespace, @"^System\.(Linq|Collections)"))
+                {
+                    var read = ReadFirst(lambda, held.Where(c => c.StartsWith("fld ")), seen, out tested);
+                    if (read != null || tested)
+                        return read;
+                }
+                if (!load.OpCode.Name.StartsWith("ld") || !held.Contains(Slot(load)))
+                    continue;
+                foreach (var use in Uses(method, load))
+                {
+                    var i = use.Item1;
+                    var index = use.Item2;
+                    var code = i.OpCode.Code;
+                    var callee = i.Operand as MethodReference;
+                    if (i.OpCode.FlowControl == Mono.Cecil.Cil.FlowControl.Cond_Branch || code == Mono.Cecil.Cil.Code.Ceq || code == Mono.Cecil.Cil.Code.Cgt_Un
+                        || callee != null && new[] { "op_Equality", "op_Inequality", "Equals", "ReferenceEquals", "IsNullOrEmpty", "IsNullOrWhiteSpace" }.Contains(callee.Name) && !(callee.HasThis && index == 0))
+                    {
+                        tested = true;
+                        return null;
+                    }
+                    if (callee != null && callee.HasThis && code != Mono.Cecil.Cil.Code.Newobj && index == 0 || code == Mono.Cecil.Cil.Code.Stfld && index == 0
+                        || index == 0 && (code == Mono.Cecil.Cil.Code.Ldfld || code == Mono.Cecil.Cil.Code.Ldflda || code == Mono.Cecil.Cil.Code.Ldlen || i.OpCode.Name.StartsWith("ldelem") || i.OpCode.Name.StartsWith("stelem")))
+                        return method;
+                    if (Slot(i) != null)
+                        held.Add(Slot(i));
+                    var target = callee == null || Resolve(callee.DeclaringType) == null ? null : callee.Resolve();
+                    var targets = target == null || !_types.ContainsKey(target.DeclaringType.FullName.Replace('/', '.')) ? new List<MethodDefinition>()
+                        : target.HasBody ? new List<MethodDefinition> { target }
+                        : Get(_implementations, target.DeclaringType.FullName).Select(t => Bases(t).SelectMany(b => b.Methods).FirstOrDefault(m => m.HasBody
+                            && (m.Name == target.Name || m.Name.EndsWith("." + target.Name)) && m.Parameters.Count == target.Parameters.Count)).ToList();
+                    foreach (var called in targets)
+                    {
+                        var read = ReadFirst(called, new[] { "arg" + (index + (code == Mono.Cecil.Cil.Code.Newobj ? 1 : 0)) }, seen, out tested);
+                        if (read != null || tested)
+                            return read;
+                    }
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The instructions that take the value <paramref name="load"/> pushes (through casts and dup), each with the place
+        /// of the value among the values it takes (from the first), up to the next jump.
+        /// </summary>
+        private static IEnumerable<Tuple<Mono.Cecil.Cil.Instruction, int>> Uses(MethodDefinition method, Mono.Cecil.Cil.Instruction load)
+        {
+            var depths = new List<int> { 0 }; // where the value stands on the stack, counted from its top
+            for (var i = load.Next; i != null && depths.Count > 0; i = i.Next)
+            {
+                var code = i.OpCode.Code;
+                var callee = i.Operand as MethodReference;
+                var name = i.OpCode.StackBehaviourPop.ToString();
+                var pops = name == "Pop0" ? 0 : name == "PopAll" ? int.MaxValue : name != "Varpop" ? name.Split('_').Length
+                    : callee == null ? (method.ReturnType.FullName == "System.Void" ? 0 : 1) : callee.Parameters.Count + (callee.HasThis && code != Mono.Cecil.Cil.Code.Newobj ? 1 : 0);
+                var pushes = i.OpCode.StackBehaviourPush == Mono.Cecil.Cil.StackBehaviour.Push0 ? 0 : i.OpCode.StackBehaviourPush == Mono.Cecil.Cil.StackBehaviour.Push1_push1 ? 2
+                    : i.OpCode.StackBehaviourPush == Mono.Cecil.Cil.StackBehaviour.Varpush && callee != null && code != Mono.Cecil.Cil.Code.Newobj && callee.ReturnType.FullName == "System.Void" ? 0 : 1;
+                var taken = depths.Where(d => d < pops).ToList();
+                if (taken.Count > 0 && (code == Mono.Cecil.Cil.Code.Castclass || code == Mono.Cecil.Cil.Code.Isinst || code == Mono.Cecil.Cil.Code.Unbox_Any))
+                    continue;
+                depths = code == Mono.Cecil.Cil.Code.Dup && taken.Count > 0 ? depths.Select(d => d + 1).Concat(new[] { 0 }).ToList()
+                    : depths.Where(d => d >= pops).Select(d => d - pops + pushes).ToList();
+                if (taken.Count > 0 && code != Mono.Cecil.Cil.Code.Dup)
+                    yield return Tuple.Create(i, pops - 1 - taken[0]);
+                if (i.OpCode.FlowControl == Mono.Cecil.Cil.FlowControl.Branch || i.OpCode.FlowControl == Mono.Cecil.Cil.FlowControl.Return || i.OpCode.FlowControl == Mono.Cecil.Cil.FlowControl.Throw)
+                    break;
+            }
+        }
+
+        /// <summary>The argument (argN), local (locN) or field (fld name) an instruction loads or stores; null for any other.</summary>
+        private static string Slot(Mono.Cecil.Cil.Instruction i)
+        {
+            var m = Regex.Match(i.OpCode.Name, @"^(?:ld|st)(arg|loc)(?:\.(\d)|\.s)?$");
+            if (m.Success)
+                return m.Groups[1].Value + (m.Groups[2].Success ? m.Groups[2].Value : i.Operand is ParameterDefinition p ? p.Sequence.ToString() : ((Mono.Cecil.Cil.VariableDefinition)i.Operand).Index.ToString());
+            return i.OpCode.Code == Mono.Cecil.Cil.Code.Ldfld || i.OpCode.Code == Mono.Cecil.Cil.Code.Stfld ? "fld " + ((FieldReference)i.Operand).FullName : null;
+        }
+
+        /// <summary>Class.Method, or "a lambda in Class.Method" by the class and method it is written in.</summary>
+        private static string Name(MethodDefinition method)
+        {
+            var type = method.DeclaringType;
+            while (type.DeclaringType != null && type.Name.StartsWith("<"))
+                type = type.DeclaringType;
+            var lambda = Regex.Match(method.Name, @"^<([^>]+)>b__");
+            return lambda.Success ? "a lambda in " + type.Name + "." + lambda.Groups[1].Value : type.Name + "." + method.Name;
+        }
+
         private static string BackingField(PropertyDefinition property)
         {
             var load = property.GetMethod.HasBody ? property.GetMethod.Body.Instructions.FirstOrDefault(i => i.OpCode.Code == Mono.Cecil.Cil.Code.Ldfld || i.OpCode.Code == Mono.Cecil.Cil.Code.Ldsfld) : null;
@@ -1183,7 +1333,7 @@ namespace LANBEREL.Shell.Tests
             return key ? path.EndsWith("[" + name + "]") : path == name || path.EndsWith("." + name);
         }
 
-        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "binding can't write back", "unbound command", "unbound dialog request", "unbound input", "row shows a type name", "unreadable XAML" };
+        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "binding can't write back", "unbound command", "unbound dialog request", "unbound input", "row shows a type name", "button acts on a row it may not have", "unreadable XAML" };
 
         public string Report()
         {

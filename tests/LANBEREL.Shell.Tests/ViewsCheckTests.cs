@@ -10,8 +10,9 @@ namespace LANBEREL.Shell.Tests
     /// asks of them: every region shown in is hosted, every view navigated to is registered, every resource read is
     /// defined, every binding names a member of its view model and, where it binds two-way, one with a public setter,
     /// every command a view model offers is bound, and so are
-    /// every dialog request it raises and every input its bound commands' CanExecute reads, and every list shows its rows
-    /// as more than their type name. With
+    /// every dialog request it raises and every input its bound commands' CanExecute reads, every list shows its rows
+    /// as more than their type name, and no button outside a list's rows hands its command a selection that the command
+    /// uses before testing it for null. With
     /// VIEWS_REPORT set to a path, the whole list is written there as well. The views still being filled keep their
     /// findings in ViewsCheckOpen.txt (kind | view | text, one a line): any other finding fails, and so does a listed
     /// one that is no longer found.

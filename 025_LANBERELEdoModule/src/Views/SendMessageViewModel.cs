@@ -77,7 +77,7 @@ namespace LANBEREL.Edo.Module.Views
                     Connection = SelectedConnection,
                     ChooseAction = p => SelectedContractingParty = p
                 }),
-                () => !IsViewMode);
+                () => !IsViewMode && SelectedConnection != null);
             _commands["Send"] = new DelegateCommand(() => Send(),
                 () => !IsViewMode && SelectedConnection != null && SelectedContractingParty != null);
             _commands["AddAttachments"] = new DelegateCommand<string>(AddAttachments, p => !IsViewMode);
@@ -95,7 +95,12 @@ namespace LANBEREL.Edo.Module.Views
         public IConnection SelectedConnection
         {
             get { return _selectedConnection; }
-            set { _selectedConnection = value; RaisePropertyChanged("SelectedConnection"); }
+            set
+            {
+                _selectedConnection = value;
+                RaisePropertyChanged("SelectedConnection");
+                (_commands["ChooseContractor"] as DelegateCommand)?.RaiseCanExecuteChanged();
+            }
         }
 
         public IContractingParty SelectedContractingParty
