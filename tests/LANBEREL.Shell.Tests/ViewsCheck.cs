@@ -1266,9 +1266,12 @@ namespace LANBEREL.Shell.Tests
                             && (m.Name == target.Name || m.Name.EndsWith("." + target.Name)) && m.Parameters.Count == target.Parameters.Count)).ToList();
                     foreach (var called in targets)
                     {
+                        // a method handed the value that tests it is a test for the caller when it answers the test (IsNotNull);
+                        // one that only skips its own work keeps the caller's later reads from nothing
                         var read = ReadFirst(called, new[] { "arg" + (index + (code == Mono.Cecil.Cil.Code.Newobj ? 1 : 0)) }, seen, out tested);
-                        if (read != null || tested)
+                        if (read != null || tested && called.ReturnType.FullName == "System.Boolean")
                             return read;
+                        tested = false;
                     }
                 }
             }
