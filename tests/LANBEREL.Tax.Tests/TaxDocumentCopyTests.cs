@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using LANBEREL.Infrastructure.Interface.Events;
@@ -17,7 +16,6 @@ using LANBEREL.Tax.DAL.QueryObjects;
 using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Tax.LogicLayer.Activities;
 using LANBEREL.Tax.Module;
-using LANBEREL.Tax.Module.Activities;
 using LANBEREL.Tax.Module.Events;
 using LANBEREL.Tax.Module.Views;
 using LANBEREL.Tests;
@@ -65,9 +63,7 @@ namespace LANBEREL.Tax.Tests
                 .Keep(dal.Object).Keep(new Mock<ITaxUoWService> { DefaultValue = DefaultValue.Mock }.Object)
                 .Keep<IErrorsHandlerService>(new ErrorsHandlerService(new EventAggregator(), Mock.Of<ILoggerFacade>(), null))
                 .Initialize(typeof(TaxModule), "ConfigurerCommonAfter").Container;
-            var constructor = typeof(TaxActivitiesSet).GetConstructors().Single(c => c.GetParameters().All(p => p.ParameterType != typeof(Func<string, string, X509Certificate2>)));
-            container.RegisterInstance<ITaxActivitiesSet>((TaxActivitiesSet)constructor.Invoke(constructor.GetParameters()
-                .Select(p => TaxDraftDetailsTests.Resolved(container, p.ParameterType)).ToArray()));
+            TaxDraftDetailsTests.RegisterActivitySet(container);
             var events = container.Resolve<IEventAggregator>();
             var list = container.Resolve<ITaxDocumentsListViewModel>();
             events.GetEvent<TaxDocumentsFilterChangedEvent>().Publish(new TaxFilterChangedEventArg(new TaxDocumentQueryParam(), connection.Object, new[] { route }, "", false));

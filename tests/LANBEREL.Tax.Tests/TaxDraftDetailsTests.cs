@@ -67,7 +67,7 @@ namespace LANBEREL.Tax.Tests
         }
 
         /// <summary>What the container makes of the type; null for the print facade, whose WPF Mono lacks.</summary>
-        internal static object Resolved(IUnityContainer container, Type type)
+        private static object Resolved(IUnityContainer container, Type type)
         {
             try
             {
@@ -77,6 +77,19 @@ namespace LANBEREL.Tax.Tests
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Registers the module's activity set, its services made by the container (Resolved); with
+        /// <paramref name="searchCertificate"/> given, through the constructor that takes it as the
+        /// certificate look-up, else through the container's own.
+        /// </summary>
+        internal static void RegisterActivitySet(IUnityContainer container, Func<string, string, X509Certificate2> searchCertificate = null)
+        {
+            var constructor = typeof(TaxActivitiesSet).GetConstructors()
+                .Single(c => c.GetParameters().Any(p => p.ParameterType == typeof(Func<string, string, X509Certificate2>)) == (searchCertificate != null));
+            container.RegisterInstance<ITaxActivitiesSet>((TaxActivitiesSet)constructor.Invoke(constructor.GetParameters()
+                .Select(p => p.ParameterType == typeof(Func<string, string, X509Certificate2>) ? searchCertificate : Resolved(container, p.ParameterType)).ToArray()));
         }
 
         /// <summary>
@@ -158,11 +171,7 @@ namespace LANBEREL.Tax.Tests
             var settings = container.Resolve<ITaxSettingsService>();
             settings.SaveSetting("tax:GPR3Thumbprint", TaxOffice.Thumbprint);
             settings.SaveSetting("inf:SosServerHost", "localhost");
-            var constructor = typeof(TaxActivitiesSet).GetConstructors().Single(c => c.GetParameters().Any(p => p.ParameterType == typeof(Func<string, string, X509Certificate2>)));
-            container.RegisterInstance<ITaxActivitiesSet>((TaxActivitiesSet)constructor.Invoke(constructor.GetParameters()
-                .Select(p => p.ParameterType == typeof(Func<string, string, X509Certificate2>)
-                    ? new Func<string, string, X509Certificate2>((thumbprint, role) => thumbprint == Ceo.Thumbprint ? Ceo : null)
-                    : Resolved(container, p.ParameterType)).ToArray()));
+            RegisterActivitySet(container, (thumbprint, role) => thumbprint == Ceo.Thumbprint ? Ceo : null);
             var shown = new ManualResetEventSlim();
             container.Resolve<IEventAggregator>().GetEvent<ActivityRunReportingEvent>().Subscribe(run =>
             {
