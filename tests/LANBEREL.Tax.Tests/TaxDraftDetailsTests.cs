@@ -116,6 +116,21 @@ namespace LANBEREL.Tax.Tests
             };
             var xml = Encoding.UTF8.GetBytes("<Файл ИдФайл=\"NO_NDS\"><Документ КНД=\"1151001\"/></Файл>");
             draft.Content.Write(xml, 0, xml.Length);
+
+            var package = SendFromDetails(draft);
+
+            var declaration = package.GetDescriptionFile().To<LANBEREL.Tax.Transport.Packages.Xml.PackageXml>().GetMainDocument();
+            X509Certificate2 signer = null;
+            CMS.Verify(ref signer, new MemoryStream(package[declaration.Signatures.Single().Name].ContentAsArray), new MemoryStream(xml));
+            Assert.Equal(Ceo.Thumbprint, signer.Thumbprint);
+        }
+
+        /// <summary>
+        /// Sends the draft from its details, as <see cref="DraftSentFromItsDetails_ReachesTheOperatorSigned"/> tells, and
+        /// answers the package that reached the operator's message service, opened with the tax office's key.
+        /// </summary>
+        internal static Package SendFromDetails(DocumentEntity draft)
+        {
             var connection = new Mock<IConnection> { DefaultValue = DefaultValue.Mock };
             connection.Setup(c => c.IsCeo).Returns(true);
             connection.Setup(c => c.Company.CeoCertificateThumbprint).Returns(Ceo.Thumbprint);
@@ -202,10 +217,7 @@ namespace LANBEREL.Tax.Tests
             zip.Position = 0;
             var package = new Package();
             package.ReadUnwrapped(zip, TaxOffice);
-            var declaration = package.GetDescriptionFile().To<LANBEREL.Tax.Transport.Packages.Xml.PackageXml>().GetMainDocument();
-            X509Certificate2 signer = null;
-            CMS.Verify(ref signer, new MemoryStream(package[declaration.Signatures.Single().Name].ContentAsArray), new MemoryStream(xml));
-            Assert.Equal(Ceo.Thumbprint, signer.Thumbprint);
+            return package;
         }
     }
 }

@@ -111,6 +111,28 @@ namespace LANBEREL.Tax.Tests
             Assert.Equal(AttachmentType.Note, _document.Attachments.Single(a => a.OriginalName == "note.pdf").Type);
         }
 
+        /// <summary>
+        /// An accounting report brought in by the group import is sent from the drafts as the single
+        /// import's report is: packed as a declaration, it reaches the operator's message service.
+        /// </summary>
+        [Fact]
+        public void AccountingReportOfTheGroupImport_IsSentToTheOperator()
+        {
+            _documents.Setup(r => r.CreateNew()).Returns(() => new DocumentBuilder(_document));
+            var group = GroupThroughTheMap(Write("NO_BUHOTCH_7701_7702_7701234567770101001_20210305_0a1b2c3d-4e5f.xml",
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><Файл ИдФайл=\"NO_BUHOTCH\" ВерсФорм=\"5.05\"><Документ КНД=\"0710099\" ОтчетГод=\"2020\">" + Title + "</Документ></Файл>"));
+            group.Run(new Mock<IProgressReport>().Object);
+            group.ImportActivities.Single().Run(new Mock<IProgressReport>().Object);
+
+            var package = TaxDraftDetailsTests.SendFromDetails(_document);
+
+            var report = package.GetDescriptionFile().To<LANBEREL.Tax.Transport.Packages.Xml.PackageXml>().GetMainDocument();
+            var imported = new MemoryStream();
+            _document.Content.Position = 0;
+            _document.Content.CopyTo(imported);
+            Assert.Equal(imported.ToArray(), package[report.File.Name].ContentAsArray);
+        }
+
         [Fact]
         public void MonitoringPlan_IsImportedWithTheFilesItLists()
         {

@@ -489,7 +489,10 @@ namespace LANBEREL.Tax.DAL.Enums
 
 		StatusInfo = 168,
 
-		Tax = 169,
+		/// <summary>
+		/// Отчет, загруженный групповым импортом: тот же отчет в формате XML
+		/// </summary>
+		Tax = DeclarationXml,
 
 		TaxReportRecodeErrorProtocol = 170,
 
