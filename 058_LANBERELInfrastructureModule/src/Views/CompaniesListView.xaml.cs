@@ -1,3 +1,5 @@
+using System;
+using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Utility.MVVM;
 
 namespace LANBEREL.Infrastructure.Module.Views
@@ -7,9 +9,12 @@ namespace LANBEREL.Infrastructure.Module.Views
     /// </summary>
     public partial class CompaniesListView : BaseView<ICompaniesListViewModel>
     {
-        public CompaniesListView(ICompaniesListViewModel viewModel)
+        public CompaniesListView(ICompaniesListViewModel viewModel, IApplicationState appState)
             : base(viewModel)
         {
+            // Page size fills the start height after 190 units of fixed chrome, at 32 per row, as
+            // the documents list sets it.
+            viewModel.ItemsPerPage = Convert.ToInt32(Math.Floor((appState.WindowStartHeight - 190) / 32));
             InitializeComponent();
         }
     }
