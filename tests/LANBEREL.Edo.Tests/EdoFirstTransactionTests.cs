@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -44,18 +45,22 @@ namespace LANBEREL.Edo.Tests
         {
             var incoming = Exchange(TransactionType.Outgoing, TransactionDirection.In);
             var rows = new[] { incoming, Exchange(TransactionType.Outgoing, TransactionDirection.Out), Exchange(TransactionType.Signed, TransactionDirection.In) };
+            var found = Query(new EdoExchangeQueryParam { Direction = TransactionDirection.In }, rows);
+
+            Assert.Same(incoming, Assert.Single(found));
+        }
+
+        /// <summary>The query the exchange repository builds for the parameter, run over these rows in place of the table.</summary>
+        internal static List<DocumentExchange> Query(EdoExchangeQueryParam param, params DocumentExchange[] rows)
+        {
             var dal = typeof(DocumentExchange).Assembly;
             var repository = dal.GetType("LANBEREL.Edo.DAL.Implementation.Repositories.DocumentExchangeRepository");
             var instance = repository.GetConstructors().First(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType.Name.StartsWith("Func"))
                 .Invoke(new object[] { null });
             var context = Activator.CreateInstance(dal.GetType("LANBEREL.Edo.DAL.Implementation.Content.DataContext.EdoDataContext"), "Data Source=none");
             var query = (IQueryable<DocumentExchange>)repository.GetMethod("ExecuteQuery", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(instance, new object[] { context, new EdoExchangeQueryParam { Direction = TransactionDirection.In } });
-
-            // The query the repository builds, run over these rows in place of the table.
-            var found = rows.AsQueryable().Provider.CreateQuery<DocumentExchange>(new TableSwap(rows.AsQueryable()).Visit(query.Expression)).ToList();
-
-            Assert.Same(incoming, Assert.Single(found));
+                .Invoke(instance, new object[] { context, param });
+            return rows.AsQueryable().Provider.CreateQuery<DocumentExchange>(new TableSwap(rows.AsQueryable()).Visit(query.Expression)).ToList();
         }
 
         static DocumentExchange Exchange(TransactionType type, TransactionDirection direction)

@@ -54,7 +54,7 @@ namespace LANBEREL.Edo.Tests
     {
         static readonly X509Certificate2 Certificate = TestCertificates.Rsa("EDO incoming test");
 
-        readonly Mock<IEdoDalFacade> _dal = new Mock<IEdoDalFacade> { DefaultValue = DefaultValue.Mock };
+        internal readonly Mock<IEdoDalFacade> _dal = new Mock<IEdoDalFacade> { DefaultValue = DefaultValue.Mock };
         readonly Mock<IConnection> _connection = new Mock<IConnection> { DefaultValue = DefaultValue.Mock };
         readonly Mock<IContractingParty> _partner = new Mock<IContractingParty> { DefaultValue = DefaultValue.Mock };
         readonly List<Guid> _routes = new List<Guid>();
@@ -62,7 +62,7 @@ namespace LANBEREL.Edo.Tests
         readonly Mock<IContractingParty> _self = new Mock<IContractingParty> { DefaultValue = DefaultValue.Mock };
         readonly List<IDocumentExchange> _sent = new List<IDocumentExchange>();
         readonly Mock<ICounterAgentWcfService> _contractors = new Mock<ICounterAgentWcfService>();
-        readonly IUnityContainer _container;
+        internal readonly IUnityContainer _container;
 
         public EdoIncomingFlowTests()
         {
@@ -105,7 +105,7 @@ namespace LANBEREL.Edo.Tests
         }
 
         /// <summary>The flow as the mail dispatcher reads it from the logic layer's resources.</summary>
-        IConfiguredExchangeFlowService Flow()
+        internal IConfiguredExchangeFlowService Flow()
         {
             using (var stream = typeof(ClientDispatcher).Assembly.GetManifestResourceStream("LANBEREL.Edo.LogicLayer.Exchange.Flow.Config.Flow.Config.xml"))
                 return _container.Resolve<IExchangeFlowService>().Configure(
@@ -143,7 +143,7 @@ namespace LANBEREL.Edo.Tests
         }
 
         /// <summary>A document of the partner's connection to this one.</summary>
-        IDocument Document(DocumentType type, string name, byte[] content)
+        internal IDocument Document(DocumentType type, string name, byte[] content)
         {
             var document = _dal.Object.Repositories.DocumentRepository.CreateNew().Configure(name, name, name, DateTime.UtcNow, type)
                 .AssociateWithConnection(_sender.Object).AssociateWithContractingParty(_self.Object).Done();
@@ -153,7 +153,7 @@ namespace LANBEREL.Edo.Tests
 
         /// <summary>The package of a document as this program sends it: in the exchange the factory's creator
         /// makes for it, signed with the company's certificate and packed by the exchange's packager.</summary>
-        INewPackageBuilder Sent(IDocument document)
+        internal INewPackageBuilder Sent(IDocument document)
         {
             var exchange = _container.Resolve<IDocExFactory>().GetDocExchangeCreator(new[] { document }).For(_self.Object).Create(document);
             _sent.Add(exchange);
@@ -187,7 +187,7 @@ namespace LANBEREL.Edo.Tests
         }
 
         /// <summary>What the dispatcher of a connection (this one unless given) puts into the flow's context.</summary>
-        DictionaryFlowContext Context(IConnection connection = null)
+        internal DictionaryFlowContext Context(IConnection connection = null)
         {
             var context = new DictionaryFlowContext();
             Action<ExchangeActionsContextParams, object> put = (key, value) => context.PutData(key.ToStringValue(), value);

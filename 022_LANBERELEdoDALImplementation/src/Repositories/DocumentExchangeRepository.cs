@@ -120,10 +120,10 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
 	    protected override IQueryable<DocumentExchange> ExecuteQuery(EdoDataContext context, EdoExchangeQueryParam query)
         {
 	        IQueryable<DocumentExchange> queryResult = context.DocumentExchanges.AsQueryable();
-            byte invTranType = 109;
-            byte outerInvTranType = 97;
-            byte letterTranType = 140;
-            byte torgTranType = 149;
+            byte invTranType = (byte)Repository.Enums.TransactionType.Outgoing;
+            byte outerInvTranType = (byte)Repository.Enums.TransactionType.MainDocument;
+            byte letterTranType = (byte)Repository.Enums.TransactionType.SentNotification;
+            byte torgTranType = (byte)Repository.Enums.TransactionType.TorgMainDocument;
 
 			// A null list skips this filter. An empty list is still passed to the contains
 			// expression, so its result depends on that helper.
@@ -150,8 +150,9 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
             //by direction
             if (query.Direction.HasValue)
             {
-                // An exchange matches the direction when any of its first transactions (types 109,
-                // 97, 140 or 149) has that direction; transactions of other types are ignored.
+                // An exchange matches the direction when any of its first transactions (Outgoing,
+                // MainDocument, SentNotification or TorgMainDocument) has that direction;
+                // transactions of other types are ignored.
                 byte tranDirection = (byte)query.Direction.Value;
                 //inv
                 Expression<Func<DocumentExchange, bool>> invTran = e => e.Transactions.Any(t => (t.Type == invTranType || t.Type == outerInvTranType) && t.Direction == tranDirection);

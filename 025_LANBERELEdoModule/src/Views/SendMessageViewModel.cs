@@ -204,7 +204,7 @@ namespace LANBEREL.Edo.Module.Views
             var toSign = Attachments.Where(a => a.NeedSignature && a.CanRequestSignature)
                 .Select(a => new Letter.СвТребОтвПодпТипНаПодпись { Имя = a.Name }).ToList();
             // The letter's file name as the program names a letter, and the version of its format
-            // (1.03, the one its class holds) that the receiving side reads.
+            // (1.03, the one its class holds) and its form code (0000001) that the receiving side reads.
             var letter = new Letter.Файл
             {
                 ИдФайл = new LetterNameCreator().CreateFormName(new ParamsCatalog<FormNameCreateParams>(new Dictionary<FormNameCreateParams, object>
@@ -217,6 +217,7 @@ namespace LANBEREL.Edo.Module.Views
                 ВерсФорм = "1.03",
                 Документ = new Letter.ФайлДокумент
                 {
+                    КНД = "0000001",
                     СвПисьм = new Letter.ФайлДокументСвПисьм
                     {
                         ТемаПисьма = LetterTheme,

@@ -24,6 +24,9 @@ namespace Edo.Repository.Xml.Format.LETTER
     [XmlType(AnonymousType = true)]
     public class ФайлДокумент
     {
+        [XmlAttribute]
+        public string КНД { get; set; }
+
         public СвСост Составитель { get; set; }
 
         public ФайлДокументСвПисьм СвПисьм { get; set; }
