@@ -36,7 +36,7 @@ namespace LANBEREL.Edo.Tests
             uow.Setup(u => u.GetReadonlyScope()).Returns(new Mock<IUnitOfWorkScope>().Object);
             uow.Setup(u => u.GetScope()).Returns(_scope.Object);
             // The progress host's factory makes WPF's controls, which don't run here: it is not handed in.
-            _list = new ContractorsListViewModel(_dal.Object, uow.Object, _activities.Object, new EventAggregator(), null, new Mock<IRegionManager>().Object);
+            _list = new ContractorsListViewModel(_dal.Object, uow.Object, _activities.Object, new EventAggregator(), null, new Mock<IRegionManager>().Object, null, null);
             _list.LoadContractors();
         }
 

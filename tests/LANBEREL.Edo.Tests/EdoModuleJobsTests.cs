@@ -69,7 +69,7 @@ namespace LANBEREL.Edo.Tests
             var uow = new Mock<IEdoUoWService>();
             uow.Setup(u => u.GetReadonlyScope()).Returns(new Mock<IUnitOfWorkScope>().Object);
 
-            var viewModel = new ContractorsListViewModel(facade.Object, uow.Object, null, null, null, null) { InnFilterValue = "7700000000" };
+            var viewModel = new ContractorsListViewModel(facade.Object, uow.Object, null, null, null, null, null, null) { InnFilterValue = "7700000000" };
             viewModel.LoadContractors();
 
             Assert.Same(contractor, viewModel.ContractorAdapters.Single().AdaptedItem);

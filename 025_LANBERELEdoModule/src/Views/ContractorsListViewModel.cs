@@ -6,6 +6,7 @@ using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.QueryObjects;
 using LANBEREL.Edo.LogicLayer.ActivitiesSet;
+using LANBEREL.Edo.Module.Factories;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Activities;
@@ -15,6 +16,7 @@ using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
+using Microsoft.Practices.Unity;
 
 namespace LANBEREL.Edo.Module.Views
 {
@@ -29,6 +31,8 @@ namespace LANBEREL.Edo.Module.Views
         private readonly IEventAggregator _eventAggregator;
         private readonly IHostContentFactory _hostFactory;
         private readonly IRegionManager _regionManager;
+        private readonly IUnityContainer _container;
+        private readonly IContractorsInfoFactory _contractorsInfoFactory;
         private bool _isGroupEditorMode;
         private bool _isSelectedAllContractors;
         private string _contractorNameFilterValue;
@@ -42,8 +46,11 @@ namespace LANBEREL.Edo.Module.Views
         private GroupAdapter _selectedTargetGroup;
 
         public ContractorsListViewModel(IEdoDalFacade dalFacade, IEdoUoWService uowService, IEdoActivitiesSet activities,
-            IEventAggregator eventAggregator, IHostContentFactory hostFactory, IRegionManager regionManager)
+            IEventAggregator eventAggregator, IHostContentFactory hostFactory, IRegionManager regionManager,
+            IUnityContainer container, IContractorsInfoFactory contractorsInfoFactory)
         {
+            _container = container;
+            _contractorsInfoFactory = contractorsInfoFactory;
             _dalFacade = dalFacade;
             _uowService = uowService;
             _activities = activities;
@@ -63,6 +70,7 @@ namespace LANBEREL.Edo.Module.Views
             _commands["Refresh"] = new DelegateCommand(() => RunBusy(LoadContractors));
             _commands["Invite"] = new DelegateCommand<IContractorAdapter>(Invite);
             _commands["Remove"] = new DelegateCommand<IContractorAdapter>(Remove);
+            _commands["OpenCard"] = new DelegateCommand<IContractorAdapter>(OpenCard);
             _commands["GroupEditorMode"] = new DelegateCommand(() => { _isGroupEditorMode = !_isGroupEditorMode; RaisePropertyChanged("IsGroupEditorMode"); });
             _commands["NewGroup"] = new DelegateCommand(NewGroup);
             _commands["DeleteGroup"] = new DelegateCommand<GroupAdapter>(DeleteGroup);
@@ -159,6 +167,50 @@ namespace LANBEREL.Edo.Module.Views
         {
             ConfirmDeleteRequest.Raise(contractor.Name, CommandInfo.GetInfo("utility:OKCommand",
                 () => RunActivity(_activities.GetContractorRemoveActivity(contractor.AdaptedItem), "Удаление", "Удаление завершено")));
+        }
+
+        /// <summary>
+        /// Opens the counterparty's card in a dialog and sets it up once it stands there: only
+        /// then are the card's regions, which take the services' panels, in the region manager.
+        /// </summary>
+        private void OpenCard(IContractorAdapter contractor)
+        {
+            var view = _container.Resolve<ContractorEditView>();
+            var host = _hostFactory.CreateHost();
+            DialogRequest.Raise(host);
+            _regionManager.AddToRegion(host.RegionName, view);
+            SetupCard(view.ViewModel, contractor.AdaptedItem);
+        }
+
+        /// <summary>
+        /// The card's save stores the counterparty, runs the services' panels' saves and reloads
+        /// the list; its cancel runs the panels' cancels. The panels join the card through
+        /// OpenContractorEvent.
+        /// </summary>
+        private void SetupCard(IContractorEditViewModel card, IContractingParty contractor)
+        {
+            var saveActions = new List<Action>();
+            var cancelActions = new List<Action>();
+            card.UpdateAbonentIdentifierActions = identifier => { };
+            card.Contractor = contractor;
+            card.SetupObserver();
+            card.SaveAction = party =>
+            {
+                using (var scope = _uowService.GetScope())
+                {
+                    _dalFacade.Repositories.ContractingPartyRepository.Save(party);
+                    scope.Commit();
+                }
+                saveActions.ForEach(save => save());
+                LoadContractors();
+            };
+            card.CancelAction = () => cancelActions.ForEach(cancel => cancel());
+            _eventAggregator.GetEvent<OpenContractorEvent>().Publish(new OpenContractorEventArg
+            {
+                GetContractorFunc = () => _contractorsInfoFactory.GetInfo(card.Contractor, false),
+                AddSaveAction = saveActions.Add,
+                AddCancelAction = cancelActions.Add
+            });
         }
 
         private void NewGroup()
