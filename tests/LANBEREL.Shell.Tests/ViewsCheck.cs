@@ -41,6 +41,7 @@ namespace LANBEREL.Shell.Tests
         private readonly Dictionary<string, List<Tuple<string, string>>> _consts = new Dictionary<string, List<Tuple<string, string>>>();
         private readonly Dictionary<string, string> _aliases = new Dictionary<string, string>();
         private readonly Dictionary<string, List<TypeDefinition>> _implementations = new Dictionary<string, List<TypeDefinition>>();
+        private TypeDefinition _model; // the view model whose command ReadFirst follows, for the overrides it runs
 
         private class Part
         {
@@ -1053,11 +1054,13 @@ namespace LANBEREL.Shell.Tests
                         ? Context(view, button, out reason) : null;
                     if (context == null)
                         continue;
-                    foreach (var c in context.Where(t => !t.IsInterface).SelectMany(t => Bases(t).TakeWhile(b => partOf.ContainsKey(b.Module.Assembly.Name.Name))).Distinct()
-                        .SelectMany(CanExecutes).Where(c => c.Item3 == command.Groups[1].Value))
+                    foreach (var m in context.Where(t => !t.IsInterface).SelectMany(t => Bases(t).TakeWhile(b => partOf.ContainsKey(b.Module.Assembly.Name.Name))
+                        .SelectMany(CanExecutes).Where(c => c.Item3 == command.Groups[1].Value).Select(c => Tuple.Create(t, c))))
                     {
                         // a CanExecute that tests it first keeps the handler from it
+                        var c = m.Item2;
                         var tested = false;
+                        _model = m.Item1;
                         var can = c.Item2 != null && c.Item2.HasParameters ? ReadFirst(c.Item2, new[] { "arg" + c.Item2.Parameters[0].Sequence }, new HashSet<string>(), out tested) : null;
                         var handler = can == null && !tested && c.Item4 != null ? ReadFirst(c.Item4, new[] { "arg" + c.Item4.Parameters[0].Sequence }, new HashSet<string>(), out tested) : null;
                         if (can == null && handler == null)
@@ -1219,26 +1222,32 @@ namespace LANBEREL.Shell.Tests
         /// The method that reads a member of a value <paramref name="method"/> holds in <paramref name="copies"/> (argN
         /// for its argument in IL slot N) before any null test of it (a branch or comparison on it, an equality operator,
         /// Equals, string.IsNullOrEmpty): a call on it, its fields or elements. Followed into its copies (locals, closure
-        /// fields, casts), the lambdas reading those fields that LINQ or a collection runs at once, and the programs' own
-        /// methods it is handed to (an interface's through the classes implementing it); null when it is tested first
-        /// (<paramref name="tested"/>) or not read.
+        /// fields, casts), the lambdas reading those fields (run at once or later: a callback handed to a dialog or a
+        /// task, unless the method it is handed to tests the value first), and the programs' own methods it is handed to
+        /// (an interface's through the classes implementing it, a virtual one through the override <see cref="_model"/>
+        /// runs, a constructor's on to the methods of its object reading the fields it keeps it in); null when it is
+        /// tested first (<paramref name="tested"/>) or not read.
         /// </summary>
         private MethodDefinition ReadFirst(MethodDefinition method, IEnumerable<string> copies, HashSet<string> seen, out bool tested)
         {
             tested = false;
             var held = new HashSet<string>(copies);
+            var skipping = new HashSet<Mono.Cecil.Cil.Instruction>(); // calls whose callee tests it, skipping the callbacks handed to it too
             if (method == null || !method.HasBody || !seen.Add(method.FullName + " " + string.Join(" ", held)))
                 return null;
             foreach (var load in method.Body.Instructions)
             {
-                var lambda = load.OpCode.Code == Mono.Cecil.Cil.Code.Ldftn && held.Any(c => c.Contains(" " + ((MethodReference)load.Operand).DeclaringType.FullName + "::"))
-                    ? ((MethodReference)load.Operand).Resolve() : null;
-                var runs = lambda == null ? null : method.Body.Instructions.SkipWhile(i => i != load).Skip(2).Select(i => i.Operand as MethodReference).FirstOrDefault(m => m != null);
-                if (runs != null && Regex.IsMatch(runs.DeclaringType.Namespace, @"^System\.(Linq|Collections)"))
+                var lambda = load.OpCode.Code == Mono.Cecil.Cil.Code.Ldftn && Resolve(((MethodReference)load.Operand).DeclaringType) != null ? ((MethodReference)load.Operand).Resolve() : null;
+                var runs = lambda == null ? null : method.Body.Instructions.SkipWhile(i => i != load).Skip(2).FirstOrDefault(i => i.Operand is MethodReference);
+                if (lambda != null && lambda.HasBody && lambda.Name.StartsWith("<") && !skipping.Contains(runs) && lambda.Body.Instructions.Any(i => i.OpCode.Code == Mono.Cecil.Cil.Code.Ldfld && held.Contains(Slot(i))))
                 {
+                    // a test in the lambda answers whoever runs it, not this method; First, Single and Last throw when no
+                    // element answers it, as none does while it is null
+                    var by = runs == null ? null : (MethodReference)runs.Operand;
                     var read = ReadFirst(lambda, held.Where(c => c.StartsWith("fld ")), seen, out tested);
-                    if (read != null || tested)
-                        return read;
+                    if (read != null || tested && by != null && by.DeclaringType.FullName == "System.Linq.Enumerable" && new[] { "First", "Single", "Last" }.Contains(by.Name))
+                        return read ?? method;
+                    tested = false;
                 }
                 if (!load.OpCode.Name.StartsWith("ld") || !held.Contains(Slot(load)))
                     continue;
@@ -1260,8 +1269,10 @@ namespace LANBEREL.Shell.Tests
                     if (Slot(i) != null)
                         held.Add(Slot(i));
                     var target = callee == null || Resolve(callee.DeclaringType) == null ? null : callee.Resolve();
+                    var over = target == null || !target.IsVirtual || _model == null || !Bases(_model).Any(b => b.FullName == target.DeclaringType.FullName) ? null
+                        : Bases(_model).SelectMany(b => b.Methods).FirstOrDefault(m => m.HasBody && m.IsVirtual && m.Name == target.Name && m.Parameters.Count == target.Parameters.Count);
                     var targets = target == null || !_types.ContainsKey(target.DeclaringType.FullName.Replace('/', '.')) ? new List<MethodDefinition>()
-                        : target.HasBody ? new List<MethodDefinition> { target }
+                        : over != null ? new List<MethodDefinition> { over } : target.HasBody ? new List<MethodDefinition> { target }
                         : Get(_implementations, target.DeclaringType.FullName).Select(t => Bases(t).SelectMany(b => b.Methods).FirstOrDefault(m => m.HasBody
                             && (m.Name == target.Name || m.Name.EndsWith("." + target.Name)) && m.Parameters.Count == target.Parameters.Count)).ToList();
                     foreach (var called in targets)
@@ -1271,10 +1282,21 @@ namespace LANBEREL.Shell.Tests
                         var read = ReadFirst(called, new[] { "arg" + (index + (code == Mono.Cecil.Cil.Code.Newobj ? 1 : 0)) }, seen, out tested);
                         if (read != null || tested && called.ReturnType.FullName == "System.Boolean")
                             return read;
+                        if (tested)
+                            skipping.Add(i);
                         tested = false;
                     }
                 }
             }
+            // a constructor that keeps it in its object's fields hands it to the object's methods reading them
+            var kept = held.Where(c => method.IsConstructor && c.Contains(" " + method.DeclaringType.FullName + "::")).ToList();
+            foreach (var other in method.DeclaringType.Methods.Where(m => kept.Count > 0 && !m.IsConstructor && m.HasBody))
+            {
+                var read = ReadFirst(other, kept, seen, out tested);
+                if (read != null)
+                    return read;
+            }
+            tested = false;
             return null;
         }
 

@@ -757,7 +757,8 @@ namespace LANBEREL.Fsgs.Module.Views
 		{
 			Commands["EditDocumentCommand"] = new DelegateCommand<IFsgsReportingInfoAdapter>(EditDocument);
 			Commands["ViewDocumentCommand"] = new DelegateCommand<IFsgsReportingInfoAdapter>(ViewDocument);
-			Commands["SetViewed"] = new DelegateCommand<IFsgsReportingInfoAdapter>(HandleSetViewedCommand);
+			// Only an item that has a viewed action (an exchange; a draft has none) can be marked viewed.
+			Commands["SetViewed"] = new DelegateCommand<IFsgsReportingInfoAdapter>(HandleSetViewedCommand, arg => arg.AdaptedItem.SetViewedAction != null);
 			Commands["ViewDetails"] = new DelegateCommand<IFsgsReportingInfoAdapter>(ShowDetails);
 		}
 

@@ -600,7 +600,8 @@ namespace LANBEREL.Pribevio.Module.Views
 
 			this._commands["ViewDocumentCommand"] = new DelegateCommand<IPribevioReportingListAdapter>(ViewDocument);
 
-			this._commands["SetViewed"] = new DelegateCommand<IPribevioReportingListAdapter>(HandleSetViewedCommand);
+			// Only an item that has a viewed action (an exchange; a draft has none) can be marked viewed.
+			this._commands["SetViewed"] = new DelegateCommand<IPribevioReportingListAdapter>(HandleSetViewedCommand, arg => arg.AdaptedItem.SetViewedAction != null);
 
 			this._commands["ViewDetails"] = new DelegateCommand<IPribevioReportingListAdapter>(ShowDetails);
 		}

@@ -81,6 +81,9 @@ namespace LANBEREL.Pribevio.Module.Views
 						.Select(connection => new ConnectionAdapter(connection)).ToList()
 				}
 			};	   
+			// A row's «Выбрать сотрудника» is asked again when the row's connection is chosen.
+			DisabiltySheetList.CollectionChanged += (s, e) => WatchConnection(e.NewItems);
+			WatchConnection(DisabiltySheetList);
 		}
 
 		public UserDialogRequest InfoDialog { get; private set; }
@@ -131,7 +134,19 @@ namespace LANBEREL.Pribevio.Module.Views
 			_commands["AddDisabiltySheet"] = new AutoCanExecuteCommandWrapper(
 				new DelegateCommand(AddDisabiltySheet, CanAddDisabiltySheet));
 			_commands["RemoveDisabiltySheet"] = new DelegateCommand<IRequestDisabiltySheetAdapter>(RemoveDisabiltySheet);
-			_commands["ChooseWorker"] = new DelegateCommand<IRequestDisabiltySheetAdapter>(HandleChooseWorker);
+			_commands["ChooseWorker"] = new DelegateCommand<IRequestDisabiltySheetAdapter>(HandleChooseWorker, sheet => sheet.SelectedConnection != null);
+		}
+
+		private void WatchConnection(System.Collections.IList sheets)
+		{
+			foreach (IRequestDisabiltySheetAdapter sheet in sheets ?? new object[0])
+			{
+				sheet.PropertyChanged += (s, e) =>
+				{
+					if (e.PropertyName == "SelectedConnection")
+						((DelegateCommand<IRequestDisabiltySheetAdapter>)_commands["ChooseWorker"]).RaiseCanExecuteChanged();
+				};
+			}
 		}
 
 		private void HandleChooseWorker(IRequestDisabiltySheetAdapter disabiltySheet)
