@@ -176,6 +176,7 @@ namespace LANBEREL.Edo.Module.Views
         private void OpenCard(IContractorAdapter contractor)
         {
             var view = _container.Resolve<ContractorEditView>();
+            view.ViewModel = _container.Resolve<IContractorEditViewModel>();
             var host = _hostFactory.CreateHost();
             DialogRequest.Raise(host);
             _regionManager.AddToRegion(host.RegionName, view);

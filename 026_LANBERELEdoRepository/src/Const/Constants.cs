@@ -42,7 +42,20 @@ namespace LANBEREL.Edo.Repository
             DocumentType.StructureData,
             DocumentType.Nonformal,
             DocumentType.Letter,
-            DocumentType.Invitation
+            DocumentType.Invitation,
+            DocumentType.SellerInvoice,
+            DocumentType.SellerInvoiceADopxXml,
+            DocumentType.XmlInvSellerRev1_995,
+            DocumentType.XmlInvSellerRev1_995MChD,
+            DocumentType.XmlInvSellerRev2_995,
+            DocumentType.XmlInvSellerRev2_995MChD,
+            DocumentType.XmlInvSellerAddInfRev1_995,
+            DocumentType.XmlInvSellerAddInfRev2_995,
+            DocumentType.Torg12XmlINVEDX,
+            DocumentType.Torg12XmlSchfDopEDX,
+            DocumentType.SellerInvoiceRevision1,
+            DocumentType.INVOICE,
+            DocumentType.FACTURAPG
         };
 
         /// <summary>
