@@ -13,6 +13,7 @@ using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Infrastructure.Interface;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Activities;
+using LANBEREL.Utility.Interactions;
 using ICompany = LANBEREL.Infrastructure.DAL.Entities.ICompany;
 
 namespace LANBEREL.Fsgs.Module.Views
@@ -33,6 +34,7 @@ namespace LANBEREL.Fsgs.Module.Views
             _uowService = uowService;
             _dalFacade = dalFacade;
             _activitiesSet = activitiesSet;
+            InfoDialog = new UserDialogRequest();
         }
 
         protected override void OnSyncAccountDelete(ICompany company)

@@ -10,6 +10,7 @@ using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.LogicLayer.Activities;
 using LANBEREL.Repository.Activities;
+using LANBEREL.Utility.Interactions;
 using ICompany = LANBEREL.Infrastructure.DAL.Entities.ICompany;
 
 namespace LANBEREL.Pribevio.Module.Views
@@ -31,6 +32,7 @@ namespace LANBEREL.Pribevio.Module.Views
             _uowService = uowService;
             _dalFacade = dalFacade;
             _activitiesSet = activitiesSet;
+            InfoDialog = new UserDialogRequest();
         }
 
         protected override void OnSyncAccountDelete(ICompany company)

@@ -11,6 +11,7 @@ using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.LogicLayer.Activities;
 using LANBEREL.Pfr.Module.Events;
 using LANBEREL.Repository.Activities;
+using LANBEREL.Utility.Interactions;
 using ICompany = LANBEREL.Infrastructure.DAL.Entities.ICompany;
 
 namespace LANBEREL.Pfr.Module.Views
@@ -32,6 +33,7 @@ namespace LANBEREL.Pfr.Module.Views
             _uowService = uowService;
             _dalFacade = dalFacade;
             _activitiesSet = activitiesSet;
+            InfoDialog = new UserDialogRequest();
         }
 
         protected override void SubscribeEvents()
