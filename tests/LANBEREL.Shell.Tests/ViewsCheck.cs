@@ -14,7 +14,10 @@ namespace LANBEREL.Shell.Tests
     /// loaded) and lists what the views lack: regions the code shows views in that no XAML hosts, view names navigated
     /// to that no module registers, resource keys read that nothing defines, bindings naming a member that the view's
     /// view model lacks, two-way bindings (said, or by their target property's default) over a member with no public
-    /// setter, commands a view model offers that its view doesn't bind, dialog requests a view model raises
+    /// setter, commands a view model offers (its command properties, and the keys, strings or enum members, it puts in its
+    /// command dictionaries: Commands, NodeCommands, ContextMenuCommands, ...) that its view doesn't bind and no code runs
+    /// (Commands[key].Execute), forms (UI elements, as a report's visual form) a view model sets that no view showing it
+    /// shows (binds, or names in its code), dialog requests a view model raises
     /// that no view showing it binds, and inputs (public setters) that a bound command's CanExecute reads and no view
     /// showing it binds; an input that code sets too (outside its setter and the constructors) is listed apart as set by
     /// code; lists whose rows show their item's type name (no DisplayMemberPath, item template, DataType template in
@@ -41,6 +44,7 @@ namespace LANBEREL.Shell.Tests
         private readonly Dictionary<string, List<Tuple<string, string>>> _consts = new Dictionary<string, List<Tuple<string, string>>>();
         private readonly Dictionary<string, string> _aliases = new Dictionary<string, string>();
         private readonly Dictionary<string, List<TypeDefinition>> _implementations = new Dictionary<string, List<TypeDefinition>>();
+        private readonly HashSet<string> _enumMembers = new HashSet<string>(); // Enum.Member
         private TypeDefinition _model; // the view model whose command ReadFirst follows, for the overrides it runs
 
         private class Part
@@ -53,7 +57,7 @@ namespace LANBEREL.Shell.Tests
         private class Use
         {
             public Part Part;
-            public string File, Owner, Value, Text;
+            public string File, Owner, Value, Text, Dictionary;
             public int Line;
         }
 
@@ -88,6 +92,8 @@ namespace LANBEREL.Shell.Tests
                     _types[type.FullName.Replace('/', '.')] = type;
                     foreach (var field in type.Fields.Where(f => f.HasConstant && f.Constant is string))
                         AddConst(type.Name, field.Name, part.Assembly, (string)field.Constant);
+                    if (type.IsEnum)
+                        _enumMembers.UnionWith(type.Fields.Where(f => f.IsStatic).Select(f => type.Name + "." + f.Name));
                     foreach (var face in Bases(type).SelectMany(t => t.Interfaces.Select(i => i.InterfaceType.FullName)).Distinct())
                         if (!type.IsAbstract && !type.IsInterface)
                             Get(_implementations, face).Add(type);
@@ -287,9 +293,26 @@ namespace LANBEREL.Shell.Tests
         private readonly HashSet<string> _registered = new HashSet<string>();
         private readonly List<Use> _codeResources = new List<Use>();
         private readonly HashSet<string> _codeDefinedResources = new HashSet<string>();
-        // command keys of Commands dictionaries by the class that fills them; global commands apart
+        // command keys of command dictionaries (Commands, NodeCommands, ...) by the class that fills them; global commands apart
         private readonly Dictionary<string, List<Use>> _commandKeys = new Dictionary<string, List<Use>>();
         private readonly List<Use> _globalCommands = new List<Use>();
+        private readonly List<Use> _runCommands = new List<Use>(); // Dictionary[key] entries code executes, by the file it does it in
+
+        /// <summary>A command dictionary's key: a string (<see cref="Value"/>), or an enum member (NavigationTreeNodes.X), bound as X.</summary>
+        private string CommandKey(string expression, Part part, string owner)
+        {
+            var names = expression.Trim().Split('.');
+            string alias;
+            var holder = names.Length < 2 ? "" : _aliases.TryGetValue(names[names.Length - 2], out alias) ? alias : names[names.Length - 2];
+            return Value(expression, part, owner) ?? (_enumMembers.Contains(holder + "." + names.Last()) ? names.Last() : null);
+        }
+
+        /// <summary>The property a command dictionary is bound through: the field _nodeCommands stands for NodeCommands.</summary>
+        private static string Dictionary(string name)
+        {
+            name = name.TrimStart('_');
+            return char.ToUpperInvariant(name[0]) + name.Substring(1);
+        }
 
         // by class (namespace.Name): the names raised, the flows target = source (with the initialized type); methods' parameters by name
         private readonly Dictionary<string, List<Use>> _raises = new Dictionary<string, List<Use>>();
@@ -363,15 +386,30 @@ namespace LANBEREL.Shell.Tests
                     }
                     foreach (Match m in Regex.Matches(text, @"\bResources\.Add\s*\(\s*(@?""[^""]*"")"))
                         _codeDefinedResources.Add(Value(m.Groups[1].Value, part, ""));
-                    foreach (Match m in Regex.Matches(text, @"(?<![\w.])(?:this\.)?(_commands|Commands)\s*(\[|\.Add\s*\()"))
+                    // command dictionaries: Commands, NodeCommands, ContextMenuCommands, ... (a field _xCommands stands for XCommands),
+                    // and a local filled before it is put in one (var menu = new CommandCollection(); ...; _contextMenuCommands = menu;)
+                    var filled = Regex.Matches(text, @"(?<![\w.])(?:this\.)?(_\w*[Cc]ommands|(?:[A-Z]\w*)?Commands)\s*=\s*([a-z]\w*)\s*;").Cast<Match>().ToList();
+                    foreach (Match m in Regex.Matches(text, @"(?<![\w.])(?:this\.)?(_\w*[Cc]ommands|(?:[A-Z]\w*)?Commands|[a-z]\w*)\s*(\[|\.Add\s*\()"))
                     {
+                        var local = char.IsLower(m.Groups[1].Value[0]) ? filled.FirstOrDefault(f => f.Groups[2].Value == m.Groups[1].Value && f.Index > m.Index && OwnerAt(text, f.Index) == OwnerAt(text, m.Index)) : null;
+                        if (char.IsLower(m.Groups[1].Value[0]) && local == null)
+                            continue;
                         var args = Arguments(text, m.Index + m.Length - 1);
                         var after = text.Substring(m.Index + m.Length).IndexOf(m.Groups[2].Value == "[" ? ']' : ',');
                         if (args.Count == 0 || m.Groups[2].Value == "[" && !Regex.IsMatch(text.Substring(m.Index + m.Length + after + 1), @"^\s*=(?!=)"))
                             continue;
                         var owner = OwnerAt(text, m.Index);
                         var ns = Regex.Matches(text.Substring(0, m.Index), @"\bnamespace\s+([\w.]+)").Cast<Match>().LastOrDefault();
-                        Get(_commandKeys, (ns == null ? "" : ns.Groups[1].Value + ".") + owner).Add(use(m.Index, Value(args[0], part, owner), args[0]));
+                        var key = use(m.Index, CommandKey(args[0], part, owner), args[0]);
+                        key.Dictionary = Dictionary(local == null ? m.Groups[1].Value : local.Groups[1].Value);
+                        Get(_commandKeys, (ns == null ? "" : ns.Groups[1].Value + ".") + owner).Add(key);
+                    }
+                    // command dictionary entries code runs (ViewModel.Commands["Exit"].Execute(null))
+                    foreach (Match m in Regex.Matches(text, @"(?<!\w)(_\w*[Cc]ommands|(?:[A-Z]\w*)?Commands)\s*\[([^\[\]]+)\]\s*\??\.\s*Execute\s*\("))
+                    {
+                        var key = CommandKey(m.Groups[2].Value, part, OwnerAt(text, m.Index));
+                        if (key != null)
+                            _runCommands.Add(use(m.Index, Dictionary(m.Groups[1].Value) + "[" + key + "]", m.Value));
                     }
                     // dialog requests: what is raised, what flows into what (aliases, initializers), the methods' parameters
                     var declared = Regex.Matches(text, @"\bnamespace\s+([\w.]+)|^[\t ]*(?:(?:public|internal|private|protected|static|sealed|abstract|partial|new)\s+)*class\s+(\w+)", RegexOptions.Multiline).Cast<Match>().ToList();
@@ -722,12 +760,12 @@ namespace LANBEREL.Shell.Tests
                 }
                 if (m.Groups[2].Success)
                 {
-                    if (m.Groups[1].Value == "Commands")
+                    if (m.Groups[1].Value.EndsWith("Commands"))
                     {
-                        var keys = owner.SelectMany(CommandKeys).Select(k => k.Value).ToList();
+                        var keys = owner.SelectMany(CommandKeys).Where(k => k.Dictionary == m.Groups[1].Value).Select(k => k.Value).ToList();
                         if (keys.Count > 0 && !keys.Contains(m.Groups[2].Value))
                             Add(Findings, "binding to a missing member", view.Part, Rel(view.File),
-                                path + ": " + string.Join(" / ", owner.Select(t => t.Name).Distinct()) + " puts no " + m.Groups[2].Value + " in its Commands", where);
+                                path + ": " + string.Join(" / ", owner.Select(t => t.Name).Distinct()) + " puts no " + m.Groups[2].Value + " in its " + m.Groups[1].Value, where);
                     }
                     return;
                 }
@@ -949,7 +987,7 @@ namespace LANBEREL.Shell.Tests
                 var part = partOf[type.Module.Assembly.Name.Name];
                 var offered = Bases(type).TakeWhile(t => partOf.ContainsKey(t.Module.Assembly.Name.Name))
                     .SelectMany(t => t.Properties.Where(p => p.GetMethod != null && p.GetMethod.IsPublic && IsCommand(p.PropertyType)).Select(p => Tuple.Create(p.Name, p.Name, "")))
-                    .Concat(CommandKeys(type).Select(k => Tuple.Create(k.Value, "Commands[" + k.Value + "]", Rel(k.File) + ":" + k.Line)))
+                    .Concat(CommandKeys(type).Where(k => Property(type, k.Dictionary) != null).Select(k => Tuple.Create(k.Value, k.Dictionary + "[" + k.Value + "]", Rel(k.File) + ":" + k.Line)))
                     .GroupBy(c => c.Item2).Select(g => g.First()).ToList();
                 if (offered.Count == 0)
                     continue;
@@ -961,11 +999,13 @@ namespace LANBEREL.Shell.Tests
                     continue;
                 }
                 var viewNames = string.Join(", ", views.Select(v => v.Name));
+                // the view model's own code or its views' code-behind may run an entry
+                var code = new HashSet<string>(Bases(type).Concat(views.Select(v => v.Type).Where(t => t != null)).SelectMany(t => Get(_classFiles, Key(t))));
                 foreach (var c in offered)
                 {
-                    if (views.Any(v => v.Paths.Any(p => Bound(p, c.Item1, c.Item2 != c.Item1))))
+                    if (views.Any(v => v.Paths.Any(p => Bound(p, c.Item2, false))) || _runCommands.Any(r => r.Value == c.Item2 && code.Contains(r.File)))
                         continue;
-                    var elsewhere = _views.Except(views).Where(v => v.Paths.Any(p => p.Contains(".") && Bound(p, c.Item1, c.Item2 != c.Item1) && !p.StartsWith("DataContext."))).ToList();
+                    var elsewhere = _views.Except(views).Where(v => v.Paths.Any(p => p.Contains(".") && Bound(p, c.Item2, false) && !p.StartsWith("DataContext."))).ToList();
                     if (elsewhere.Count > 0)
                         Add(Skipped, "command bound by another (parent) view", views[0].Part, viewNames, type.Name + "." + c.Item2 + " in " + string.Join(", ", elsewhere.Select(v => v.Name)), c.Item3);
                     else
@@ -1072,9 +1112,48 @@ namespace LANBEREL.Shell.Tests
                     }
                 }
             }
+            // 9. forms (UI elements: a report's visual form and the like) a view model sets that no view showing it shows
+            // (binds, or names in its code); setting null only clears it
+            foreach (var pair in modelViews)
+            {
+                var chain = Bases(pair.Key).TakeWhile(t => partOf.ContainsKey(t.Module.Assembly.Name.Name)).ToList();
+                var views = pair.Value;
+                var code = string.Concat(views.Where(v => v.Type != null).SelectMany(v => Get(_classFiles, Key(v.Type))).Distinct().Select(File.ReadAllText));
+                var methods = chain.SelectMany(Nested).SelectMany(t => t.Methods).Where(m => m.HasBody).ToList();
+                foreach (var form in chain.SelectMany(t => t.Properties).Where(p => p.GetMethod != null && p.GetMethod.IsPublic && IsElement(p.PropertyType)).GroupBy(p => p.Name).Select(g => g.First()))
+                {
+                    if (views.Any(v => v.Paths.Any(p => Bound(p, form.Name, false))) || Regex.IsMatch(code, @"\b" + form.Name + @"\b"))
+                        continue;
+                    var field = BackingField(form);
+                    var set = methods.FirstOrDefault(m => m != form.SetMethod && m.Body.Instructions.Any(i => i.Previous != null && i.Previous.OpCode.Code != Mono.Cecil.Cil.Code.Ldnull
+                        && (i.Operand is MethodReference c && c.Name == "set_" + form.Name && chain.Contains(Resolve(c.DeclaringType))
+                            || i.OpCode.Code == Mono.Cecil.Cil.Code.Stfld && ((FieldReference)i.Operand).Name == field && chain.Contains(Resolve(((FieldReference)i.Operand).DeclaringType)))));
+                    if (set != null)
+                        Add(Findings, "unshown form", views[0].Part, string.Join(", ", views.Select(v => v.Name)), pair.Key.Name + "." + form.Name, "set in " + Name(set));
+                }
+            }
             foreach (var view in _views.Where(v => v.Models.Count == 0))
                 Add(Skipped, "view whose view model is unknown", view.Part, view.Name, view.Type == null ? "class not built" : view.Type.FullName, view.Name);
             return this;
+        }
+
+        /// <summary>A type and the types nested in it (lambdas' closures, iterators' and async methods' state machines).</summary>
+        private static IEnumerable<TypeDefinition> Nested(TypeDefinition type)
+        {
+            return new[] { type }.Concat(type.NestedTypes.SelectMany(Nested));
+        }
+
+        /// <summary>A UI element: WPF's UIElement, FrameworkElement or a control, or a class of the programs deriving from one (WPF itself isn't read).</summary>
+        private static bool IsElement(TypeReference type)
+        {
+            for (var t = type; t != null; t = Resolve(t).BaseType)
+            {
+                if (t.FullName == "System.Windows.UIElement" || t.FullName == "System.Windows.FrameworkElement" || t.Namespace == "System.Windows.Controls" && !(t is GenericInstanceType))
+                    return true;
+                if (Resolve(t) == null)
+                    return false;
+            }
+            return false;
         }
 
         private static bool IsRequest(TypeReference type)
@@ -1358,7 +1437,7 @@ namespace LANBEREL.Shell.Tests
             return key ? path.EndsWith("[" + name + "]") : path == name || path.EndsWith("." + name);
         }
 
-        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "binding can't write back", "unbound command", "unbound dialog request", "unbound input", "row shows a type name", "button acts on a row it may not have", "unreadable XAML" };
+        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "binding can't write back", "unbound command", "unbound dialog request", "unbound input", "row shows a type name", "button acts on a row it may not have", "unshown form", "unreadable XAML" };
 
         public string Report()
         {

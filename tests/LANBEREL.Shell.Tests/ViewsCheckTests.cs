@@ -9,7 +9,8 @@ namespace LANBEREL.Shell.Tests
     /// The views of all programs (main program with its modules, admin program, users shell) against what their code
     /// asks of them: every region shown in is hosted, every view navigated to is registered, every resource read is
     /// defined, every binding names a member of its view model and, where it binds two-way, one with a public setter,
-    /// every command a view model offers is bound, and so are
+    /// every command a view model offers (a command property or a key of its command dictionaries: Commands,
+    /// NodeCommands, ContextMenuCommands, ...) is bound or run by code, every form (UI element) it sets is shown, and so are
     /// every dialog request it raises and every input its bound commands' CanExecute reads, every list shows its rows
     /// as more than their type name, and no button outside a list's rows hands its command a selection that the command
     /// uses before testing it for null. With

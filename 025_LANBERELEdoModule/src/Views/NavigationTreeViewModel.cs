@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using LANBEREL.Edo.Module.Constants;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Events;
+using LANBEREL.Infrastructure.Interface.Services;
+using LANBEREL.Utility.Extensions.Prism;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Specifications;
 using Microsoft.Practices.Prism.Commands;
@@ -19,7 +22,8 @@ namespace LANBEREL.Edo.Module.Views
     /// <summary>
     /// Companies of the EDO navigation tree: those the current user has rights to, filtered by name,
     /// short name, INN or OGRN, the archive flag, an expiring certificate, not received messages
-    /// and not viewed documents, as the main navigation tree filters them.
+    /// and not viewed documents, as the main navigation tree filters them. The chosen company's EDO
+    /// tree is shown in edo:TreeRegion.
     /// </summary>
     public class NavigationTreeViewModel : WithCommandsViewModel, INavigationTreeViewModel
     {
@@ -27,6 +31,8 @@ namespace LANBEREL.Edo.Module.Views
         private readonly IInfrastructureDalFacade _dalFacade;
         private readonly IApplicationState _appState;
         private readonly IEventAggregator _eventAggregator;
+        private readonly ITreeViewNodeService _treeViewNodeService;
+        private readonly IRegionManager _regionManager;
         private string _filterText;
         private bool _onlyWithNotViewed;
         private bool _onlyWithNotReceivedMessages;
@@ -35,12 +41,14 @@ namespace LANBEREL.Edo.Module.Views
         private ICompany _selectedCompany;
 
         public NavigationTreeViewModel(IInfrastructureUoWService uowService, IInfrastructureDalFacade dalFacade,
-            IApplicationState appState, IEventAggregator eventAggregator)
+            IApplicationState appState, IEventAggregator eventAggregator, ITreeViewNodeService treeViewNodeService, IRegionManager regionManager)
         {
             _uowService = uowService;
             _dalFacade = dalFacade;
             _appState = appState;
             _eventAggregator = eventAggregator;
+            _treeViewNodeService = treeViewNodeService;
+            _regionManager = regionManager;
             Companies = new ObservableCollection<ICompany>();
             _commands["Refresh"] = new DelegateCommand(LoadCompanies);
         }
@@ -50,7 +58,7 @@ namespace LANBEREL.Edo.Module.Views
         public ICompany SelectedCompany
         {
             get { return _selectedCompany; }
-            set { _selectedCompany = value; RaisePropertyChanged("SelectedCompany"); }
+            set { _selectedCompany = value; RaisePropertyChanged("SelectedCompany"); ShowCompanyTree(); }
         }
 
         public string FilterText
@@ -86,6 +94,18 @@ namespace LANBEREL.Edo.Module.Views
         public bool CanManualAcceptFilter
         {
             get { return false; }
+        }
+
+        /// <summary>
+        /// Replaces the tree in edo:TreeRegion with the chosen company's; none is shown when no company
+        /// is chosen (the list reloaded) or the company has no EDO connection.
+        /// </summary>
+        private void ShowCompanyTree()
+        {
+            _regionManager.ClearRegionSafely(EdoRegionsNames.EDO_TREE_REGION);
+            var tree = _selectedCompany == null ? null : _treeViewNodeService.GetEdoTreeConnectionView(_selectedCompany);
+            if (tree != null)
+                _regionManager.AddToRegion(EdoRegionsNames.EDO_TREE_REGION, tree);
         }
 
         private void LoadCompanies()

@@ -51,9 +51,12 @@ namespace LANBEREL.Infrastructure.Interface.Controls
       Func<ICompany, IConnectionTree> addUsrConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.OrgStructure);
       Func<ICompany, IConnectionTree> addEdoConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.Edo);
       Func<ICompany, IConnectionTree> addTaxConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.Tax);
+      Func<ICompany, IConnectionTree> addFsrarConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.Fsrar);
+      Func<ICompany, IConnectionTree> addCalviNiaConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.CalviNia);
+      Func<ICompany, IConnectionTree> addTalrefenConnection = (company) => this._treeConFactory.GetInfrastructureTreeConnectionView(company, ModuleType.Talrefen);
       // Each call builds new delegates. Every created tree receives its own set, but all of them
       // capture this factory's node service.
-      return new[] { addSprConnection, addBoConnection, addFsgsConnection, addPfrConnection, addEdoConnection, addUsrConnection, addTaxConnection };
+      return new[] { addSprConnection, addBoConnection, addFsgsConnection, addPfrConnection, addEdoConnection, addUsrConnection, addTaxConnection, addFsrarConnection, addCalviNiaConnection, addTalrefenConnection };
     }
   }
 }

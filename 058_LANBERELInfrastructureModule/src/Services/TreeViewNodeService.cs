@@ -49,8 +49,9 @@ namespace LANBEREL.Infrastructure.Module.Services
         /// </summary>
         public IConnectionTree GetInfrastructureTreeConnectionView(ICompany forCompany, ModuleType forModule)
         {
-            // Throws KeyNotFoundException if no function was registered for this module.
-            return _getInfConnectionViewFuncs[forModule].Invoke(forCompany);
+            // A module that registered no function has no tree: null, which the trees skip.
+            Func<ICompany, IConnectionTree> getConnectionViewFunc;
+            return _getInfConnectionViewFuncs.TryGetValue(forModule, out getConnectionViewFunc) ? getConnectionViewFunc.Invoke(forCompany) : null;
         }
 
         public void RegistrateInfrastructureTreeAddConnectionFunction(Func<ICompany, IConnectionTree> getConnectionViewFunc, ModuleType forModule)
