@@ -231,7 +231,7 @@ namespace LANBEREL.Edo.Tests
         }
 
         /// <summary>An invoice of the format's version 5.02.</summary>
-        byte[] Invoice()
+        internal byte[] Invoice()
         {
             var invoice = new SFAKT.Файл
             {

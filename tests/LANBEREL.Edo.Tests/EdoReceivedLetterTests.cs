@@ -33,16 +33,24 @@ namespace LANBEREL.Edo.Tests
         readonly EdoIncomingFlowTests _flow = new EdoIncomingFlowTests();
 
         /// <summary>The stored exchanges that the exchange repository's own query finds, run over rows standing for them in place of the table.</summary>
-        static IEnumerable<IDocumentExchange> Found(EdoExchangeQueryParam param, params IDocumentExchange[] stored)
+        internal static IEnumerable<IDocumentExchange> Found(EdoExchangeQueryParam param, params IDocumentExchange[] stored)
         {
             var rows = stored.ToDictionary(e =>
             {
-                var row = new DocumentExchange { GroupExchangeIdentifier = e.GroupExchangeIdentifier };
+                var row = new DocumentExchange
+                {
+                    GroupExchangeIdentifier = e.GroupExchangeIdentifier,
+                    Connection = new Connection { Identifier = e.AssociatedConnection.Identifier.ToString() }
+                };
                 foreach (var t in e.RelatedTransactions)
                 {
                     var transaction = new Transaction { Type = (byte)t.Type, Direction = (byte)t.Direction };
                     foreach (var d in t.RelatedDocuments)
-                        transaction.Documents.Add(new Document { Message = d.RelatedMessageIdentifier == null ? null : new Message { Identifier = d.RelatedMessageIdentifier.ToString() } });
+                        transaction.Documents.Add(new Document
+                        {
+                            Identifier = d.Identifier.ToString(),
+                            Message = d.RelatedMessageIdentifier == null ? null : new Message { Identifier = d.RelatedMessageIdentifier.ToString() }
+                        });
                     row.Transactions.Add(transaction);
                 }
                 return row;
