@@ -113,7 +113,7 @@ namespace LANBEREL.Edo.Tests
         }
 
         /// <summary>The package as the sending side writes it, read back as the dispatcher reads a received one.</summary>
-        INewPackageBuilder Received(DocumentExchangeType exchange, int transactionCode, string transactionType,
+        internal INewPackageBuilder Received(DocumentExchangeType exchange, int transactionCode, string transactionType,
             ParticipantRole sender, ParticipantRole recipient, DocumentType documentType, byte[] document)
         {
             var build = _container.Resolve<IPackageBuildService>();

@@ -7,6 +7,7 @@ using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.DAL.Specifications;
 using LANBEREL.Infrastructure.Interface.Entities;
+using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.LogicLayer.Entities;
 using LANBEREL.Infrastructure.Module;
 using LANBEREL.Infrastructure.Module.Views;
@@ -60,7 +61,8 @@ namespace LANBEREL.Infrastructure.Tests
         /// view sets from a start height of 700, lists the user's 25 companies on two pages, each
         /// as full as that size allows. Hosts stood in: the database (the DAL behind its
         /// interfaces, with its own company specifications) and WPF (the view, whose page size is
-        /// read from its code, and the UI thread, which runs what it is handed).
+        /// read from its code, the UI thread, which runs what it is handed, and the dialogs' host
+        /// factory, which the paging never calls).
         /// </summary>
         [Fact]
         public void CompaniesList_WithItsViewsPageSize_Lists25CompaniesOnTwoPages()
@@ -74,6 +76,10 @@ namespace LANBEREL.Infrastructure.Tests
             uiThread.Setup(d => d.ExecuteInUIThread(It.IsAny<Action>())).Callback<Action>(a => a());
             var container = start.Keep(database.Object).Keep(new Mock<IInfrastructureUoWService> { DefaultValue = DefaultValue.Mock }.Object)
                 .Keep<IApplicationState>(state).Keep(uiThread.Object)
+                // HostContentFactory's CreateHost returns a WPF content (BaseCanCloseContent): where
+                // its type is set up before that content's type was ever looked up, as the light
+                // module's start test does when xunit runs it first, Mono refuses it for the process.
+                .Keep<IHostContentFactory>(null)
                 .Initialize(typeof(InfrastructureModule), "ConfigureContainerCommon", "ConfigureContainerServices", "ConfigureContainerServicesHeavy", "ConfigureContainerViewModels").Container;
             var list = container.Resolve<ICompaniesListViewModel>();
             var pageSize = PageSizeOf("LANBEREL.Infrastructure.Module.Views.CompaniesListView", state.WindowStartHeight);

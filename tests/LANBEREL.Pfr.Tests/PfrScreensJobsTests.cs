@@ -5,7 +5,9 @@ using System.Text;
 using LANBEREL.FormInfrastructure;
 using LANBEREL.InfoServiceProxy.InfoService;
 using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.Interface.Enums;
 using LANBEREL.Infrastructure.Interface.Events;
+using LANBEREL.Infrastructure.Interface.Events.Args;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Builders;
@@ -191,6 +193,29 @@ namespace LANBEREL.Pfr.Tests
 			Assert.Equal("087001@pfr.example", connection.Email);
 			Assert.Same(department, connection.MainPfrDepartment);
 			Mock.Get(repositories.ConnectionRepository).Verify(r => r.Save(connection));
+		}
+
+		/// <summary>
+		/// The errors list of a company with two connections asks the module for its messages (the
+		/// module subscribes its handler, made by the container, to the list's request): both of
+		/// its failed queue items are listed, each to be hidden from the list.
+		/// </summary>
+		[Fact]
+		public void ErrorsListOfACompanyListsItsTwoFailedQueueItems()
+		{
+			var container = Start().Initialize(typeof(PfrModule), "ConfigureContainerCommonAfter").Container;
+			var company = Mock.Of<ICompany>(c => c.Identifier == Guid.NewGuid());
+			var connections = new[] { Connection(), Connection() };
+			Mock.Get(_dal.Object.Repositories.ConnectionRepository).Setup(r => r.Query(It.IsAny<PfrConnectionQueryParam>())).Returns(connections);
+			var items = new[] { Mock.Of<IProcessingQueueItem>(i => i.Note == "Пакет не расшифрован"), Mock.Of<IProcessingQueueItem>(i => i.Note == "Пакет не подписан") };
+			Mock.Get(_dal.Object.Repositories.ProcessingQueueItemRepository)
+				.Setup(r => r.Query(It.Is<PfrProcessingItemQueryParam>(q => q.Status == ProcessingStatus.Completed))).Returns(items);
+			var request = new GetMessagesEventArg(company, ShowStateMessagesEnum.ShowError, LANBEREL.Repository.Enums.ModuleType.Pfr, null);
+
+			container.Resolve<LANBEREL.Pfr.Module.EventHandlers.GetErrorMessagesHandler>().Handle(request);
+
+			Assert.Equal(items.Select(i => i.Note), request.Messages.Select(m => m.Title));
+			Assert.All(request.Messages, m => Assert.True(m.CanHide));
 		}
 	}
 }

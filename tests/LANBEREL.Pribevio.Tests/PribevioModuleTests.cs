@@ -103,6 +103,18 @@ namespace LANBEREL.Pribevio.Tests
             Assert.Null(detector.GetFormName(new MemoryStream(Encoding.UTF8.GetBytes("not xml"))));
         }
 
+        /// <summary>
+        /// A 4-ФСС report's content names the form that DetectForm reads it as (Pribevio4), so the
+        /// exchange's document view asks the renderer for it.
+        /// </summary>
+        [Fact]
+        public void FormDetector_NamesTheFormOfA4FssReport()
+        {
+            var report = Encoding.UTF8.GetBytes("<?F4FORM version=\"0.93\"?><F4REPORT xmlns=\"http://fz122.pribevio.ru\"><TITLE REG_NUM=\"7701000001\"/></F4REPORT>");
+
+            Assert.Equal(FormType.Pribevio4.ToString(), new DocumentFormDetector(Mock.Of<IPribevioFormInfoFacade>()).GetFormName(new MemoryStream(report)));
+        }
+
         [Fact]
         public void DraftsFilter_AddsTheUserCriteriaToTheTreeQuery()
         {

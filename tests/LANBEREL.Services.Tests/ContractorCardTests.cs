@@ -21,6 +21,7 @@ using LANBEREL.Services.DAL.Services;
 using LANBEREL.Services.Module;
 using LANBEREL.Services.Module.Views;
 using LANBEREL.Tests;
+using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.WPF;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity;
@@ -41,10 +42,11 @@ namespace LANBEREL.Services.Tests
     /// </summary>
     public class ContractorCardTests
     {
-        static IContractingParty Party(string name, string inn, string ogrn)
+        static IContractingParty Party(string name, string inn, string ogrn, Guid? identifier = null, string email = null)
         {
             var party = new Mock<IContractingParty> { DefaultValue = DefaultValue.Mock }.SetupAllProperties().Object;
-            party.Identifier = Guid.NewGuid();
+            party.Identifier = identifier ?? Guid.NewGuid();
+            party.Email = email;
             party.LegalInfo = Mock.Of<ILegalInfo>(l => l.Title == name && l.Inn == inn && l.Ogrn == ogrn && l.PartyLawType == LawType.Legal);
             return party;
         }
@@ -85,9 +87,13 @@ namespace LANBEREL.Services.Tests
             var romashka = Party("Ромашка", "7701000001", "1027700000001");
             var partner = Party("Партнер", "7802000002", "1027800000002");
             var dal = new Mock<IEdoDalFacade> { DefaultValue = DefaultValue.Mock };
-            dal.Setup(f => f.Repositories.ContractingPartyRepository.Query(It.IsAny<EdoContractorQueryParam>())).Returns(() => new[] { romashka, partner });
+            // The store: a query or a reload gives a new copy of each stored row, as the database does.
+            var store = new[] { romashka, partner }.ToDictionary(p => p.Identifier);
+            Func<IContractingParty, IContractingParty> copy = p => Party(p.LegalInfo.Title, p.LegalInfo.Inn, p.LegalInfo.Ogrn, p.Identifier, p.Email);
+            dal.Setup(f => f.Repositories.ContractingPartyRepository.Query(It.IsAny<EdoContractorQueryParam>())).Returns(() => store.Values.Select(copy).ToArray());
+            dal.Setup(f => f.Repositories.ContractingPartyRepository.Reload(It.IsAny<IContractingParty>())).Returns<IContractingParty, IInclude<IContractingParty>[]>((p, i) => copy(store[p.Identifier]));
             var saved = new List<string>();
-            dal.Setup(f => f.Repositories.ContractingPartyRepository.Save(It.IsAny<IContractingParty>())).Callback<IContractingParty>(p => saved.Add(p.Email));
+            dal.Setup(f => f.Repositories.ContractingPartyRepository.Save(It.IsAny<IContractingParty>())).Callback<IContractingParty>(p => { saved.Add(p.Email); store[p.Identifier] = p; });
             // The services' store holds an extract and a financial statement of Ромашка.
             var services = new Mock<IServicesDalFacade> { DefaultValue = DefaultValue.Mock };
             var extract = new Mock<IOrderedStatement> { DefaultValue = DefaultValue.Mock }.SetupAllProperties().Object;

@@ -11,8 +11,11 @@ using LANBEREL.Fsrar.DAL.QueryObjects;
 using LANBEREL.Fsrar.Module;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.Interface.Controls;
+using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Infrastructure.Interface.Services;
+using LANBEREL.Infrastructure.LogicLayer.Entities;
 using LANBEREL.Infrastructure.Module.Services;
+using LANBEREL.Infrastructure.Module.Views;
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.Module;
 using LANBEREL.Pribevio.DAL;
@@ -77,6 +80,27 @@ namespace LANBEREL.Shell.Tests
             }).Where(m => m != null).ToList();
 
             Assert.Equal(new[] { "LANBEREL.Pribevio.Module", "LANBEREL.Pfr.Module", "LANBEREL.Fsrar.Module", "LANBEREL.CalviNia.Module", "LANBEREL.Talrefen.Module" }, reached);
+        }
+
+        /// <summary>
+        /// The navigation tree's «Просмотрено» hands no company: the company chosen in the tree (the
+        /// application state's) reaches a module's handler, the social fund's, which looks up its
+        /// connection to mark its exchanges viewed.
+        /// </summary>
+        [Fact]
+        public void SetViewed_WithNoParameter_ReachesAModulesHandler_WithTheChosenCompany()
+        {
+            var start = ModuleStart.MainShell();
+            var appState = new ApplicationState(start.Container.Resolve<IEventAggregator>());
+            var fss = new Mock<IPribevioDalFacade> { DefaultValue = DefaultValue.Mock };
+            start.Keep<IApplicationState>(appState).Keep(fss.Object).Keep(new Mock<IPribevioUoWService> { DefaultValue = DefaultValue.Mock }.Object).Initialize(typeof(PribevioModule));
+            var tree = start.Container.Resolve<NavigationTreeViewModel>();
+            var company = Mock.Of<ICompany>(c => c.Identifier == Guid.NewGuid());
+            appState.CurrentSelectedCompany = company;
+
+            tree.Commands["SetViewed"].Execute(null);
+
+            fss.Verify(d => d.Repositories.ConnectionRepository.Query(It.Is<PribevioConnectionQueryParam>(q => q.CompanyIdentifier == company.Identifier)));
         }
     }
 }

@@ -24,7 +24,8 @@ namespace LANBEREL.Shell.Tests
     /// scope or ToString of the item type); and buttons (command sources) outside the row templates that hand their
     /// command a list's selection (SelectedItem of a named list, or a member of it; a view model property a list's
     /// SelectedItem binds) whose CanExecute or handler reads a member of it before testing it for null, as a command
-    /// that always gets its row would. What it can't judge (names
+    /// that always gets its row would; and trees (IConnectionTree views) whose view model isn't an ICompanyConnectionInfo,
+    /// through which a company's row reads their counts. What it can't judge (names
     /// computed at run time, bindings with their own source or inside templates, views whose view model is unknown) is
     /// listed apart and doesn't count.
     /// </summary>
@@ -1132,9 +1133,20 @@ namespace LANBEREL.Shell.Tests
                         Add(Findings, "unshown form", views[0].Part, string.Join(", ", views.Select(v => v.Name)), pair.Key.Name + "." + form.Name, "set in " + Name(set));
                 }
             }
+            // 10. trees (IConnectionTree views, which a company's row adds under it) whose view model isn't the
+            // ICompanyConnectionInfo the row reads their counts through
+            foreach (var view in _views.Where(v => v.Type != null && Implements(v.Type, "LANBEREL.Infrastructure.Interface.Controls.IConnectionTree")))
+                foreach (var model in view.Models.Where(m => !Implements(m, "LANBEREL.Infrastructure.Interface.Entities.ICompanyConnectionInfo")))
+                    Add(Findings, "tree whose view model isn't a connection info", view.Part, view.Name, model.FullName, view.Name);
             foreach (var view in _views.Where(v => v.Models.Count == 0))
                 Add(Skipped, "view whose view model is unknown", view.Part, view.Name, view.Type == null ? "class not built" : view.Type.FullName, view.Name);
             return this;
+        }
+
+        /// <summary>Whether the type (a class or an interface) or one of its bases implements the interface named.</summary>
+        private static bool Implements(TypeDefinition type, string face)
+        {
+            return Bases(type).SelectMany(t => t.Interfaces).Any(i => i.InterfaceType.FullName == face || Resolve(i.InterfaceType) is TypeDefinition d && Implements(d, face));
         }
 
         /// <summary>A type and the types nested in it (lambdas' closures, iterators' and async methods' state machines).</summary>

@@ -1,8 +1,10 @@
 using System;
 using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.Interface.Entities;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Services;
+using LANBEREL.Tax.LogicLayer.ReportingStatistic;
 using LANBEREL.Tax.Module;
 using LANBEREL.Tax.Module.Events;
 using LANBEREL.Tax.Module.Views;
@@ -17,16 +19,22 @@ namespace LANBEREL.Tax.Tests
 {
     /// <summary>
     /// The tax tree of a connection hands its drafts node to the drafts list through the list's
-    /// filter, as the module joins them.
+    /// filter, as the module joins them, and tells the company's row in the navigation tree its count.
     /// </summary>
     public class TaxTreeNodesTests
     {
+        /// <summary>The tax module started over its database (a host we lack) behind its interfaces.</summary>
+        private static ModuleStart Started()
+        {
+            return ModuleStart.MainShell().WithInfrastructureSettings()
+                .Keep(new Mock<ITaxDalFacade> { DefaultValue = DefaultValue.Mock }.Object)
+                .Keep(new Mock<ITaxUoWService> { DefaultValue = DefaultValue.Mock }.Object).Initialize(typeof(TaxModule));
+        }
+
         [Fact]
         public void DraftsNodeSelected_ReachesTheDraftsListFilter_WithTheConnectionsDrafts()
         {
-            var start = ModuleStart.MainShell().WithInfrastructureSettings()
-                .Keep(new Mock<ITaxDalFacade> { DefaultValue = DefaultValue.Mock }.Object)
-                .Keep(new Mock<ITaxUoWService> { DefaultValue = DefaultValue.Mock }.Object).Initialize(typeof(TaxModule));
+            var start = Started();
             var connection = Mock.Of<IConnection>(c => c.Identifier == Guid.NewGuid() && c.Company == Mock.Of<ICompany>(m => m.TitleWithComment == "ООО Ромашка"));
             var tree = start.Container.Resolve<CommonTreeViewModel>();
             tree.InitializeConnection(connection);
@@ -41,6 +49,28 @@ namespace LANBEREL.Tax.Tests
             Assert.Same(connection, listFilter.Connection);
             Assert.True(listFilter.QueryFilter.Value.IsDirty);
             Assert.Equal(new[] { connection.Identifier.ToString() }, listFilter.QueryFilter.Value.RelatedConnectionsIdentifiers);
+        }
+
+        /// <summary>
+        /// The tree as the tax tree factory makes it in its default mode (its view needs WPF), for
+        /// a company with an unviewed document: the company's row reads it as a connection info and
+        /// gets its count when it recounts.
+        /// </summary>
+        [Fact]
+        public void TreeOfACompanyWithAnUnviewedDocument_RaisesCountChanged_WithItsCount_AfterARecount()
+        {
+            var start = Started();
+            var connection = Mock.Of<IConnection>(c => c.Identifier == Guid.NewGuid() && c.Company == Mock.Of<ICompany>(m => m.Identifier == Guid.NewGuid()));
+            start.Container.Resolve<ITaxReportingStatisticRepository>().UpdateCounterOnViewedChanged(connection.Company, Mock.Of<IDocument>(d => d.IsDocument));
+            var tree = start.Container.Resolve<CommonTreeViewModel>();
+            tree.InitializeConnection(connection);
+            var info = (ICompanyConnectionInfo)(object)tree;
+            long? counted = null;
+            info.CountChanged += (s, e) => counted = ((ICompanyConnectionInfo)s).AttentionDocumentsCount;
+
+            start.Container.Resolve<IEventAggregator>().GetEvent<RecalcTreeCounters>().Publish(connection);
+
+            Assert.Equal(1, counted);
         }
     }
 }

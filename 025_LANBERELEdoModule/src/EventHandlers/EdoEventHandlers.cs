@@ -119,7 +119,7 @@ namespace LANBEREL.Edo.Module.EventHandlers
     }
 
     /// <summary>
-    /// Collects the EDO messages with errors.
+    /// Collects the EDO messages with errors, or those waiting for processing.
     /// </summary>
     internal class GetErrorMessagesHandler : IPracticesEventHandler<GetMessagesEventArg>
     {
@@ -138,7 +138,7 @@ namespace LANBEREL.Edo.Module.EventHandlers
         {
             if (arg.Module.HasValue && arg.Module != ModuleType.Edo)
                 return;
-            if (arg.ShowStateMessages != ShowStateMessagesEnum.ShowError)
+            if (arg.ShowStateMessages != ShowStateMessagesEnum.ShowError && arg.ShowStateMessages != ShowStateMessagesEnum.ShowNotProcessed)
                 return;
 
             using (_uowService.GetReadonlyScope())
@@ -153,7 +153,8 @@ namespace LANBEREL.Edo.Module.EventHandlers
                 var messages = _dalFacade.Repositories.MessageRepository
                     .Query(new EdoMessageQueryParam
                     {
-                        GetError = true,
+                        GetError = arg.ShowStateMessages == ShowStateMessagesEnum.ShowError ? true : (bool?)null,
+                        ToProcess = arg.ShowStateMessages == ShowStateMessagesEnum.ShowNotProcessed ? true : (bool?)null,
                         RelatedConnectionsIdentifiers = connections.Select(c => c.Identifier.ToString()).ToList()
                     })
                     .ToList();

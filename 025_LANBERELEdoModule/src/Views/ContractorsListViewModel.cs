@@ -193,7 +193,9 @@ namespace LANBEREL.Edo.Module.Views
             var saveActions = new List<Action>();
             var cancelActions = new List<Action>();
             card.UpdateAbonentIdentifierActions = identifier => { };
-            card.Contractor = contractor;
+            // The card edits its own copy, loaded again, so a cancelled card leaves the row's one as stored.
+            using (_uowService.GetReadonlyScope())
+                card.Contractor = _dalFacade.Repositories.ContractingPartyRepository.Reload(contractor);
             card.SetupObserver();
             card.SaveAction = party =>
             {

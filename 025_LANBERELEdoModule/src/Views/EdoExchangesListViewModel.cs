@@ -870,6 +870,13 @@ namespace LANBEREL.Edo.Module.Views
 
                                                              foreach (IDocumentExchange exchange in exchanges)
                                                              {
+                                                                 // The main document is the first transaction's first one, else the
+                                                                 // exchange's first in any transaction (a received invitation's first
+                                                                 // transaction holds none); an exchange with no document isn't listed.
+                                                                 var mainDocument = exchange.FirstTransaction.RelatedDocuments.FirstOrDefault()
+                                                                     ?? exchange.RelatedTransactions.SelectMany(t => t.RelatedDocuments).FirstOrDefault();
+                                                                 if (mainDocument == null)
+                                                                     continue;
                                                                  var shortInfo = shortInfos.FirstOrDefault(i => i.Identifier == exchange.Identifier.ToString());
                                                                  // Only documents on the exchange's own connection are
                                                                  // listed, in the order of creation.
@@ -883,7 +890,7 @@ namespace LANBEREL.Edo.Module.Views
                                                                  var direction = exchange.FirstTransaction.Direction == TransactionDirection.Out
                                                                      ? MessageDirection.Out
                                                                      : MessageDirection.In;
-                                                                 adapters.Add(new ExchangeAdapter(direction, exchange.FirstTransaction.RelatedDocuments.FirstOrDefault(), documents));
+                                                                 adapters.Add(new ExchangeAdapter(direction, mainDocument, documents));
                                                              }
 
                                                              // Flat list of every document adapter on the page.

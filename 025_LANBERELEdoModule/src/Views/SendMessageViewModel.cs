@@ -339,6 +339,10 @@ namespace LANBEREL.Edo.Module.Views
             LetterBody = letter?.ТекстПисьма;
             foreach (var attachment in document.Attachments)
                 Attachments.Add(new AttachmentAdapter(attachment, toSign.Any(s => s.Имя == attachment.Name)));
+            // The document opened from the list that isn't one of the letter's own attachments
+            // (an invoice sent by itself), as the received message screen lists it.
+            if (arg.SelectedAttachment != null)
+                Attachments.Add(new AttachmentAdapter(arg.SelectedAttachment, false));
             RaiseAttachmentsChanged();
         }
 

@@ -55,7 +55,16 @@ namespace LANBEREL.Edo.Repository
             DocumentType.Torg12XmlSchfDopEDX,
             DocumentType.SellerInvoiceRevision1,
             DocumentType.INVOICE,
-            DocumentType.FACTURAPG
+            DocumentType.FACTURAPG,
+            DocumentType.UniversalTransferDocument,
+            DocumentType.DocNonformalized_nt,
+            DocumentType.InvoiceVAT,
+            DocumentType.InvoiceVAT2019,
+            DocumentType.InvoiceVAT2021,
+            DocumentType.InvoiceVAT5128,
+            DocumentType.DocReceivedServicesWorksRights,
+            DocumentType.BillOnProduct,
+            DocumentType.BillOnEmployeeDefinition
         };
 
         /// <summary>

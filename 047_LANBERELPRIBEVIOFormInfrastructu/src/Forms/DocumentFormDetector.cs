@@ -57,6 +57,11 @@ namespace LANBEREL.Pribevio.FormInfrastructure.Forms
         private string GetFormName(XDocument xml)
         {
             var root = GetFormRootElement(xml.Root);
+            // A 4-PRIBEVIO report's root names no form type; DetectForm reads it as Pribevio4.
+            if (root.Name.LocalName == Pribevio4Root)
+            {
+                return FormType.Pribevio4.ToString();
+            }
             FormType formType;
             return Enum.TryParse(root.Name.LocalName, true, out formType) ? root.Name.LocalName : null;
         }

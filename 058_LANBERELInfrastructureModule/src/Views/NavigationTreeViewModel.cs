@@ -299,7 +299,8 @@ namespace LANBEREL.Infrastructure.Module.Views
         {
             base.ConfigureCommands();
 
-            _commands[@"SetViewed"] = new DelegateCommand<ICompany>(SetViewed);
+            // With no company handed, the company chosen in the tree is marked; off while none is.
+            _commands[@"SetViewed"] = new DelegateCommand<ICompany>(SetViewed, c => (c ?? _appState.CurrentSelectedCompany) != null);
             _commands[@"ShowSettingsCommand"] = new DelegateCommand(ShowSettingsHandle);
             // The wrapper re-queries CanRecalCounters, so the command enables or disables as the
             // setting changes without an explicit notification.
@@ -352,12 +353,13 @@ namespace LANBEREL.Infrastructure.Module.Views
 
 
         /// <summary>
-        /// Marks everything viewed, asks all trees to recount, then shows the documents list and
-        /// republishes the filter event so the list reloads with the new state.
+        /// Marks the company's documents viewed (the company chosen in the tree when none is
+        /// handed), asks all trees to recount, then shows the documents list and republishes the
+        /// filter event so the list reloads with the new state.
         /// </summary>
         private void SetViewed(ICompany company)
         {
-            _eventAggregator.GetEvent<SetAllViewedEvent>().Publish(company);
+            _eventAggregator.GetEvent<SetAllViewedEvent>().Publish(company ?? _appState.CurrentSelectedCompany);
             _eventAggregator.GetEvent<TreesCountersRecalsEvent>().Publish(null);
             //Перейти на список документов
             _regionManager.RequestNavigate("inf:ReportingContentPanelRegion", CommonViewNames.ListDocumentsView);
@@ -538,6 +540,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private void SelectedCompanyChangedHandler(ICompany company)
         {
+            ((DelegateCommand<ICompany>)_commands[@"SetViewed"]).RaiseCanExecuteChanged();
             if (_navigationTree is ICompanySelector)
             {
                 ((ICompanySelector)_navigationTree).SelectCompany(company);

@@ -118,9 +118,8 @@ namespace LANBEREL.Pfr.Module.EventHandlers
                     var message = new MessageInfo(item.Note, item.Date, item.Subject, ModuleType.Pfr, connection.Company)
                                       {ReprocessActivity = GetReprocessActivity(item)};
                     message.SetOriginalMessage(item);
-                    // The Delete action only hides the item (Hide); Remove deletes it from the
-                    // queue.
-                    message.SetAction(ErrorMessageAction.Remove, Hide);
+                    // The Hide action only hides the item; Remove deletes it from the queue.
+                    message.SetAction(ErrorMessageAction.Hide, Hide);
                     message.SetAction(ErrorMessageAction.Remove, Remove);
                     message.SetAction(ErrorMessageAction.OpenMime, OpenMIME);
                     message.SetAction(ErrorMessageAction.SaveMime, SaveMIME);

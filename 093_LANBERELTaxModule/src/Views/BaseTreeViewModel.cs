@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Practices.Prism.Commands;
@@ -33,7 +34,7 @@ namespace LANBEREL.Tax.Module.Views
     /// connection (or of the chosen routes), its drafts and ready-to-send documents, the errors and
     /// the not processed messages.
     /// </summary>
-    public abstract class BaseTreeViewModel : WithCommandsViewModel
+    public abstract class BaseTreeViewModel : WithCommandsViewModel, ICompanyConnectionInfo
     {
         protected readonly ITaxDalFacade _dalFacade;
         protected readonly IEventAggregator _eventAggregatorBase;
@@ -91,7 +92,7 @@ namespace LANBEREL.Tax.Module.Views
 
         public ICompany Company => _connection?.Company;
 
-        public ModuleType Module => ModuleType.Tax;
+        public ModuleType ModuleType => ModuleType.Tax;
 
         public ICommandCollection<NavigationTreeNodes> NodeCommands => _nodeCommands;
 
@@ -118,6 +119,18 @@ namespace LANBEREL.Tax.Module.Views
             }
         }
 
+        public event EventHandler CountChanged;
+
+        /// <summary>
+        /// Undoes the event subscriptions and drops the CountChanged listeners.
+        /// </summary>
+        public virtual void Dispose()
+        {
+            _eventAggregatorBase.GetEvent<RecalcTreeCounters>().Unsubscribe(OnRecalcCounters);
+            _eventAggregatorBase.GetEvent<TaxTreeNodeSelectionEvent>().Unsubscribe(OnNodeChanged);
+            CountChanged = null;
+        }
+
         public abstract void InitializeConnection(IConnection connection);
 
         protected abstract void Setup();
@@ -131,6 +144,7 @@ namespace LANBEREL.Tax.Module.Views
             if (_connection == null)
                 return;
             Setup();
+            CountChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>

@@ -149,6 +149,13 @@ namespace LANBEREL.Tax.Module.Views
             ClearSellectedRoute();
         }
 
+        /// <inheritdoc />
+        public override void Dispose()
+        {
+            _eventAggregator.GetEvent<CleanTreeSelectionEvent>().Unsubscribe(HandleCleanTreeSelection);
+            base.Dispose();
+        }
+
         #endregion
 
         #region Supporting methods and helpers

@@ -12,6 +12,7 @@ using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
+using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Tax.FormInfrastructure;
 using LANBEREL.Tax.FormInfrastructure.Forms;
@@ -184,7 +185,27 @@ namespace LANBEREL.Tax.Module.Views
 
         private void AddHandler(IAddPartDocumentAdapter obj)
         {
-            OpenDocumentHandler(ViewMode.New, obj);
+            OpenDocumentHandler(ViewMode.New, obj, CreateDocument(obj.IncludeInfo));
+        }
+
+        /// <summary>
+        /// A new document of the section, made as the section's import makes one, named by the
+        /// section's form, with empty content, under the main return; it is stored on the row only
+        /// when the editor saves it.
+        /// </summary>
+        private IDocument CreateDocument(IFormInfo includeInfo)
+        {
+            var document = _dalFacade.Repositories.DocumentRepository.CreateNew().CreationDate(DateTime.Now).Knd(includeInfo.KND)
+                .Version(includeInfo.Version.Value).WithDocumentContentType(DocumentContentType.ReportingAttachmentPart)
+                .ForRoute(_mainDocument.RelatedRoute).Done();
+            document.Viewed = true;
+            document.TopDocument = _mainDocument;
+            document.Order693ContentType = Repository.Enums.ContentType.Xml;
+            document.Name = includeInfo.Label;
+            document.OriginalName = includeInfo.Label;
+            document.TaxDepartmentCode = _mainDocument.TaxDepartmentCode;
+            document.RelayTaxDepartmentCode = _mainDocument.RelayTaxDepartmentCode;
+            return document;
         }
 
         private void RemoveHandler(IDocument document)
@@ -294,11 +315,10 @@ namespace LANBEREL.Tax.Module.Views
             return _printFacade.CanPrintPdf(pdfKey);
         }
 
-        private void OpenDocumentHandler(ViewMode viewMode, IAddPartDocumentAdapter adapter)
+        private void OpenDocumentHandler(ViewMode viewMode, IAddPartDocumentAdapter adapter, IDocument doc)
         {
             try
             {
-                IDocument doc = adapter.Document;
                 IFormInfo includeInfo = adapter.IncludeInfo;
 
                 var content = _hostFactory.CreateHost();
@@ -355,7 +375,7 @@ namespace LANBEREL.Tax.Module.Views
                     canOpen, 
                     AddHandler, 
                     canOpen,
-                    x => OpenDocumentHandler(openMode, x),
+                    x => OpenDocumentHandler(openMode, x, x.Document),
                     ImportHandler,
                     PrintHandler,
                     CanPrint
