@@ -32,24 +32,27 @@ using ModuleType = LANBEREL.Repository.Enums.ModuleType;
 
 namespace LANBEREL.Edo.Tests
 {
-    /// <summary>The e-documents page's lists of a company: its exchanges, its messages waiting for processing, and opening a row.</summary>
+    /// <summary>The e-documents page's lists of a company: its exchanges, its messages waiting for processing, and opening a row (a sent or a received invoice).</summary>
     public class EdoExchangesListTests
     {
         readonly EdoIncomingFlowTests _flow = new EdoIncomingFlowTests();
 
-        /// <summary>The exchange the flow made for a received package.</summary>
+        /// <summary>The exchange the flow made for a received package, with the received message as the dispatcher stored it.</summary>
         IDocumentExchange Run(INewPackageBuilder package)
         {
             var context = _flow.Context();
+            context.PutData(ExchangeActionsContextParams.CurrentMessage.ToStringValue(), Mock.Of<IMessage>(m => m.Identifier == Guid.NewGuid()));
             _flow.Flow().Run(package, context);
             return context.GetData<IDocumentExchange>(ExchangeActionsContextParams.TargetExchange.ToStringValue());
         }
 
-        /// <summary>The exchanges list, over the stored exchanges the exchange repository's own query finds.</summary>
+        /// <summary>The exchanges list, over the stored exchanges the exchange repository's own query finds and their documents.</summary>
         IEdoExchangesListViewModel List(params IDocumentExchange[] stored)
         {
             _flow._dal.Setup(f => f.Repositories.DocumentExchangeRepository.Query(It.IsAny<EdoExchangeQueryParam>(), It.IsAny<IInclude<IDocumentExchange>[]>()))
                 .Returns((EdoExchangeQueryParam q, IInclude<IDocumentExchange>[] i) => EdoReceivedLetterTests.Found(q, stored));
+            _flow._dal.Setup(f => f.Repositories.DocumentRepository.Reload(It.IsAny<IDocument>(), It.IsAny<IInclude<IDocument>[]>()))
+                .Returns((IDocument d, IInclude<IDocument>[] i) => d);
             _flow._container.RegisterInstance<IErrorsHandlerService>(new ErrorsHandlerService(_flow._container.Resolve<IEventAggregator>(), Mock.Of<ILoggerFacade>(), null));
             return _flow._container.Resolve<IEdoExchangesListViewModel>();
         }
@@ -104,8 +107,6 @@ namespace LANBEREL.Edo.Tests
             // The exchange this program makes for the invoice it sends.
             var exchange = _flow._container.Resolve<IDocExFactory>().GetDocExchangeCreator(new[] { invoice }).For(invoice.AssociateContractingParty).Create(invoice);
             Assert.Equal(DocumentExchangeType.CommercialInvoice, exchange.Type);
-            _flow._dal.Setup(f => f.Repositories.DocumentRepository.Reload(It.IsAny<IDocument>(), It.IsAny<IInclude<IDocument>[]>()))
-                .Returns((IDocument d, IInclude<IDocument>[] i) => d);
             var list = List(exchange);
             var screen = _flow._container.Resolve<ISendMessageViewModel>();
 
@@ -113,6 +114,19 @@ namespace LANBEREL.Edo.Tests
             list.Commands["OpenExchange"].Execute(new ExchangeAdapter(MessageDirection.Out, invoice, new List<IDocumentAdapter>()));
 
             Assert.Equal(new[] { "ON_SFAKT_A_B_20240131_F1.xml" }, screen.Attachments.Select(a => a.Name));
+        }
+
+        [Fact]
+        public void ReceivedInvoice_OpensFromItsRow_InTheReceivedMessageScreen_WithTheInvoiceListed()
+        {
+            var exchange = Run(_flow.Sent(_flow.Document(DocumentType.SellerInvoice, "ON_SFAKT_A_B_20240131_F1.xml", _flow.Invoice())));
+            var list = List(exchange);
+            var screen = (ReceivedMessageViewModel)_flow._container.Resolve<IReceivedMessageViewModel>();
+
+            // The row as the list makes it for the exchange, and its «Открыть».
+            list.Commands["OpenExchange"].Execute(new ExchangeAdapter(MessageDirection.In, exchange.FirstTransaction.RelatedDocuments.Single(), new List<IDocumentAdapter>()));
+
+            Assert.Equal(new[] { "ON_SFAKT_A_B_20240131_F1.xml" }, screen.Documents.Select(d => d.DocumentName));
         }
     }
 }

@@ -64,7 +64,7 @@ namespace LANBEREL.Tax.Tests
             start.Container.Resolve<ITaxReportingStatisticRepository>().UpdateCounterOnViewedChanged(connection.Company, Mock.Of<IDocument>(d => d.IsDocument));
             var tree = start.Container.Resolve<CommonTreeViewModel>();
             tree.InitializeConnection(connection);
-            var info = (ICompanyConnectionInfo)(object)tree;
+            ICompanyConnectionInfo info = tree;
             long? counted = null;
             info.CountChanged += (s, e) => counted = ((ICompanyConnectionInfo)s).AttentionDocumentsCount;
 

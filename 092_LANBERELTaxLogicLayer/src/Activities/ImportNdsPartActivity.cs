@@ -198,18 +198,28 @@ namespace LANBEREL.Tax.LogicLayer.Activities
         /// </summary>
         protected IDocument CreateDocument(string fileName)
         {
+            return CreateDocument(_dalFacade, _info, _mainDocument, fileName);
+        }
+
+        /// <summary>
+        /// A new, not yet stored document of the part <paramref name="info"/> under
+        /// <paramref name="mainDocument"/>, as the import makes one; the sections screen makes
+        /// one so for a section added by hand.
+        /// </summary>
+        public static IDocument CreateDocument(ITaxDalFacade dalFacade, IFormInfo info, IDocument mainDocument, string fileName)
+        {
             var document =
-              _dalFacade.Repositories.DocumentRepository.CreateNew().CreationDate(DateTime.Now).Knd(_info.KND).
-                Version(_info.Version.Value).WithDocumentContentType(
+              dalFacade.Repositories.DocumentRepository.CreateNew().CreationDate(DateTime.Now).Knd(info.KND).
+                Version(info.Version.Value).WithDocumentContentType(
                   DAL.Enums.DocumentContentType.ReportingAttachmentPart).ForRoute(
-                    _mainDocument.RelatedRoute).Done();
+                    mainDocument.RelatedRoute).Done();
             document.Viewed = true;
-            document.TopDocument = _mainDocument;
+            document.TopDocument = mainDocument;
             document.Order693ContentType = ContentType.Xml;
             document.Name = fileName;
             document.OriginalName = fileName;
-            document.TaxDepartmentCode = _mainDocument.TaxDepartmentCode;
-            document.RelayTaxDepartmentCode = _mainDocument.RelayTaxDepartmentCode;
+            document.TaxDepartmentCode = mainDocument.TaxDepartmentCode;
+            document.RelayTaxDepartmentCode = mainDocument.RelayTaxDepartmentCode;
             return document;
         }
     }

@@ -12,7 +12,6 @@ using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
-using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Tax.FormInfrastructure;
 using LANBEREL.Tax.FormInfrastructure.Forms;
@@ -185,27 +184,9 @@ namespace LANBEREL.Tax.Module.Views
 
         private void AddHandler(IAddPartDocumentAdapter obj)
         {
-            OpenDocumentHandler(ViewMode.New, obj, CreateDocument(obj.IncludeInfo));
-        }
-
-        /// <summary>
-        /// A new document of the section, made as the section's import makes one, named by the
-        /// section's form, with empty content, under the main return; it is stored on the row only
-        /// when the editor saves it.
-        /// </summary>
-        private IDocument CreateDocument(IFormInfo includeInfo)
-        {
-            var document = _dalFacade.Repositories.DocumentRepository.CreateNew().CreationDate(DateTime.Now).Knd(includeInfo.KND)
-                .Version(includeInfo.Version.Value).WithDocumentContentType(DocumentContentType.ReportingAttachmentPart)
-                .ForRoute(_mainDocument.RelatedRoute).Done();
-            document.Viewed = true;
-            document.TopDocument = _mainDocument;
-            document.Order693ContentType = Repository.Enums.ContentType.Xml;
-            document.Name = includeInfo.Label;
-            document.OriginalName = includeInfo.Label;
-            document.TaxDepartmentCode = _mainDocument.TaxDepartmentCode;
-            document.RelayTaxDepartmentCode = _mainDocument.RelayTaxDepartmentCode;
-            return document;
+            // A section with no document yet gets a new one, made as the section's import makes
+            // one and named by the section's form; it is stored only when the editor saves it.
+            OpenDocumentHandler(ViewMode.New, obj, ImportNdsPartActivity.CreateDocument(_dalFacade, obj.IncludeInfo, _mainDocument, obj.IncludeInfo.Label));
         }
 
         private void RemoveHandler(IDocument document)
