@@ -128,5 +128,17 @@ namespace LANBEREL.Edo.Tests
 
             Assert.Equal(new[] { "ON_SFAKT_A_B_20240131_F1.xml" }, screen.Documents.Select(d => d.DocumentName));
         }
+
+        [Fact]
+        public void ReceivedInvitation_OpensFromItsRow_InTheInvitationScreen()
+        {
+            var invitation = Run(_flow.Received(DocumentExchangeType.Invitation, (int)TransactionType.Invitation, TransactionType.Invitation.ToStringValue(),
+                ParticipantRole.Sender, ParticipantRole.Owner, DocumentType.Invitation, Encoding.UTF8.GetBytes("<Приглашение/>")));
+            var list = List(invitation);
+            var row = new ExchangeAdapter(MessageDirection.In, invitation.RelatedTransactions.SelectMany(t => t.RelatedDocuments).Single(), new List<IDocumentAdapter>());
+
+            // The invitation screen's dialog host is WPF's, which Mono lacks: «Открыть» gets as far as opening it.
+            Assert.Throws<TypeLoadException>(() => list.Commands["OpenExchange"].Execute(row));
+        }
     }
 }

@@ -21,8 +21,9 @@ namespace LANBEREL.Shell.Tests
     /// that no view showing it binds, and inputs (public setters) that a bound command's CanExecute reads and no view
     /// showing it binds; an input that code sets too (outside its setter and the constructors) is listed apart as set by
     /// code; lists whose rows show their item's type name (no DisplayMemberPath, item template, DataType template in
-    /// scope or ToString of the item type); and buttons (command sources) outside the row templates that hand their
-    /// command a list's selection (SelectedItem of a named list, or a member of it; a view model property a list's
+    /// scope or ToString of the item type); lists bound to a member that nothing sets; and buttons (command sources)
+    /// outside the row templates that hand their command a list's selection (SelectedItem of a named list, or a member
+    /// of it; a view model property a list's
     /// SelectedItem binds) whose CanExecute or handler reads a member of it before testing it for null, as a command
     /// that always gets its row would; and trees (IConnectionTree views) whose view model isn't an ICompanyConnectionInfo,
     /// through which a company's row reads their counts. What it can't judge (names
@@ -682,7 +683,10 @@ namespace LANBEREL.Shell.Tests
                         if (mode == "TwoWay" || mode == "OneWayToSource" || mode == "Default" && TwoWayByDefault(element, text.Item3))
                             CheckWrite(view, context, path, (text.Item3.LocalName.Contains(".") ? "" : element.Name.LocalName + ".") + text.Item3.LocalName + (mode == "Default" ? "" : " (" + mode + ")"), where);
                         if (text.Item1 == "ItemsSource" || text.Item1 == "OriginalItemsSource")
+                        {
                             CheckRows(view, element, context, path, where);
+                            CheckSet(view, context, path, where);
+                        }
                     }
                 }
                 if (element.Name.LocalName == "StaticResource" || element.Name.LocalName == "DynamicResource")
@@ -817,6 +821,47 @@ namespace LANBEREL.Shell.Tests
             if (readOnly.Count > 0)
                 Add(Findings, "binding can't write back", view.Part, Rel(view.File),
                     path + ": " + target + " binds two-way, " + string.Join(" / ", readOnly.Select(p => p.DeclaringType.Name + "." + p.Name).Distinct()) + " has no public setter", where);
+        }
+
+        // the setters called and the fields stored (or handed by ref) by the programs' methods, by name; storing null only clears
+        private Dictionary<string, List<Tuple<MemberReference, MethodDefinition>>> _stores;
+
+        /// <summary>
+        /// A list's rows come from a member something sets: its setter (on its class, a base or an interface) is called, or
+        /// the field its getter returns is stored, outside the setter itself; other getters and indexed paths aren't judged.
+        /// </summary>
+        private void CheckSet(View view, List<TypeDefinition> context, string path, string where)
+        {
+            var names = path.Split('.');
+            if (names.Any(n => !Regex.IsMatch(n, @"^\w+$")))
+                return;
+            bool missing;
+            var types = context;
+            foreach (var name in names.Take(names.Length - 1))
+                if ((types = Step(types, name, out missing)) == null)
+                    return;
+            if (Untyped(types))
+                return;
+            if (_stores == null)
+            {
+                _stores = new Dictionary<string, List<Tuple<MemberReference, MethodDefinition>>>();
+                foreach (var method in _types.Values.SelectMany(t => t.Methods).Where(m => m.HasBody))
+                    foreach (var i in method.Body.Instructions.Where(i => i.Previous != null && i.Previous.OpCode.Code != Mono.Cecil.Cil.Code.Ldnull))
+                        if (i.Operand is FieldReference && new[] { "stfld", "stsfld", "ldflda", "ldsflda" }.Contains(i.OpCode.Name) || i.Operand is MethodReference c && c.Name.StartsWith("set_"))
+                            Get(_stores, ((MemberReference)i.Operand).Name).Add(Tuple.Create((MemberReference)i.Operand, method));
+            }
+            Func<MemberReference, string> owner = m => m.DeclaringType.GetElementType().FullName;
+            var unset = new List<PropertyDefinition>();
+            foreach (var p in types.Where(t => !t.IsInterface).Select(t => Property(t, names.Last())).Where(p => p != null && p.GetMethod != null && p.GetMethod.HasBody))
+            {
+                var read = p.GetMethod.Body.Instructions.Where(i => (i.OpCode.Name == "ldfld" || i.OpCode.Name == "ldsfld") && i.Next.OpCode.Code == Mono.Cecil.Cil.Code.Ret)
+                    .Select(i => (FieldReference)i.Operand).FirstOrDefault();
+                if (read != null && !Get(_stores, read.Name).Concat(Get(_stores, "set_" + p.Name)).Any(s => s.Item2 != p.SetMethod && (s.Item1 is FieldReference
+                    ? s.Item1.Name == read.Name && owner(s.Item1) == owner(read) : Bases(p.DeclaringType).Any(b => b.FullName == owner(s.Item1)) || Implements(p.DeclaringType, owner(s.Item1)))))
+                    unset.Add(p);
+            }
+            if (unset.Count > 0)
+                Add(Findings, "list bound to what nothing sets", view.Part, Rel(view.File), path + ": " + string.Join(" / ", unset.Select(p => p.DeclaringType.Name + "." + p.Name).Distinct()) + " is set by nothing", where);
         }
 
         /// <summary>
@@ -1449,7 +1494,7 @@ namespace LANBEREL.Shell.Tests
             return key ? path.EndsWith("[" + name + "]") : path == name || path.EndsWith("." + name);
         }
 
-        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "binding can't write back", "unbound command", "unbound dialog request", "unbound input", "row shows a type name", "button acts on a row it may not have", "unshown form", "unreadable XAML" };
+        private static readonly string[] Kinds = { "unhosted region", "unregistered navigation target", "undefined resource", "binding to a missing member", "binding can't write back", "unbound command", "unbound dialog request", "unbound input", "row shows a type name", "list bound to what nothing sets", "button acts on a row it may not have", "unshown form", "unreadable XAML" };
 
         public string Report()
         {

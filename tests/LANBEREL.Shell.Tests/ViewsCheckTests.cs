@@ -11,9 +11,9 @@ namespace LANBEREL.Shell.Tests
     /// defined, every binding names a member of its view model and, where it binds two-way, one with a public setter,
     /// every command a view model offers (a command property or a key of its command dictionaries: Commands,
     /// NodeCommands, ContextMenuCommands, ...) is bound or run by code, every form (UI element) it sets is shown, and so are
-    /// every dialog request it raises and every input its bound commands' CanExecute reads, every list shows its rows
-    /// as more than their type name, and no button outside a list's rows hands its command a selection that the command
-    /// uses before testing it for null. With
+    /// every dialog request it raises and every input its bound commands' CanExecute reads, every list shows its rows,
+    /// from a member something sets, as more than their type name, and no button outside a list's rows hands its command
+    /// a selection that the command uses before testing it for null. With
     /// VIEWS_REPORT set to a path, the whole list is written there as well. The views still being filled keep their
     /// findings in ViewsCheckOpen.txt (kind | view | text, one a line): any other finding fails, and so does a listed
     /// one that is no longer found.

@@ -1,6 +1,7 @@
 using System;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.Interface.Entities;
+using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Services;
@@ -69,6 +70,27 @@ namespace LANBEREL.Tax.Tests
             info.CountChanged += (s, e) => counted = ((ICompanyConnectionInfo)s).AttentionDocumentsCount;
 
             start.Container.Resolve<IEventAggregator>().GetEvent<RecalcTreeCounters>().Publish(connection);
+
+            Assert.Equal(1, counted);
+        }
+
+        /// <summary>
+        /// A mail check, a send from the header and «Просмотрено» change the counters and ask every
+        /// tree to recount (TreesCountersRecalsEvent): the tax tree tells the company's row its new
+        /// count.
+        /// </summary>
+        [Fact]
+        public void TreeOfACompany_RaisesCountChanged_WithItsNewCount_OnTreesCountersRecals()
+        {
+            var start = Started();
+            var connection = Mock.Of<IConnection>(c => c.Identifier == Guid.NewGuid() && c.Company == Mock.Of<ICompany>(m => m.Identifier == Guid.NewGuid()));
+            var tree = start.Container.Resolve<CommonTreeViewModel>();
+            tree.InitializeConnection(connection);
+            start.Container.Resolve<ITaxReportingStatisticRepository>().UpdateCounterOnViewedChanged(connection.Company, Mock.Of<IDocument>(d => d.IsDocument));
+            long? counted = null;
+            ((ICompanyConnectionInfo)tree).CountChanged += (s, e) => counted = ((ICompanyConnectionInfo)s).AttentionDocumentsCount;
+
+            start.Container.Resolve<IEventAggregator>().GetEvent<TreesCountersRecalsEvent>().Publish(null);
 
             Assert.Equal(1, counted);
         }

@@ -987,7 +987,7 @@ namespace LANBEREL.Edo.Module.Views
                 OpenDirty(doc);
                 return;
             }
-            if (doc.Type == DocumentType.Invitation)
+            if (doc.Type == DocumentType.Invitation || docEx.Type == DocumentExchangeType.Invitation)
             {
                 OpenInvite(doc);
                 return;

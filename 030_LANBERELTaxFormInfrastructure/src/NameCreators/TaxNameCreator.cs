@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using LANBEREL.FormInfrastructure.Enums;
 using LANBEREL.FormInfrastructure.Interfaces;
 using LANBEREL.Utility.Collections;
@@ -15,17 +16,24 @@ namespace LANBEREL.Tax.FormInfrastructure.NameCreators
     {
         public string CreateFormName(IParamsCatalog<FormNameCreateParams> paramsCatalog)
         {
-            var isIndividual = Convert.ToBoolean(paramsCatalog.GetParameter(FormNameCreateParams.IsIndividual));
-            var date = Convert.ToDateTime(paramsCatalog.GetParameter(FormNameCreateParams.Date));
+            // The form controller hands the names of FormNameParamsFactory (TaxType, TaxSubtype,
+            // GUID); the other callers hand Prefix, SubPrefix and Guid, or the KppFrom set.
+            var isIndividual = Convert.ToBoolean(Get(paramsCatalog, FormNameCreateParams.IsIndividual, FormNameCreateParams.IsInfoPerson));
+            var date = Convert.ToDateTime(Get(paramsCatalog, FormNameCreateParams.Date, FormNameCreateParams.CreationDate));
             return string.Format(CultureInfo.InvariantCulture, "{0}_{1}_{2}_{3}_{4}{5}_{6:yyyyMMdd}_{7}",
-                paramsCatalog.GetParameter(FormNameCreateParams.Prefix),
-                paramsCatalog.GetParameter(FormNameCreateParams.SubPrefix),
-                paramsCatalog.GetParameter(FormNameCreateParams.RelayTaxCode),
-                paramsCatalog.GetParameter(FormNameCreateParams.TargetTaxCode),
+                Get(paramsCatalog, FormNameCreateParams.Prefix, FormNameCreateParams.TaxType, FormNameCreateParams.OperatorCode),
+                Get(paramsCatalog, FormNameCreateParams.SubPrefix, FormNameCreateParams.TaxSubtype, FormNameCreateParams.AdditionalInfo),
+                Get(paramsCatalog, FormNameCreateParams.RelayTaxCode, FormNameCreateParams.KppThrough),
+                Get(paramsCatalog, FormNameCreateParams.TargetTaxCode, FormNameCreateParams.KppTo),
                 paramsCatalog.GetParameter(FormNameCreateParams.Inn),
-                isIndividual ? string.Empty : paramsCatalog.GetParameter(FormNameCreateParams.Kpp),
+                isIndividual ? string.Empty : Get(paramsCatalog, FormNameCreateParams.Kpp, FormNameCreateParams.KppFrom),
                 date,
-                paramsCatalog.GetParameter(FormNameCreateParams.Guid));
+                Get(paramsCatalog, FormNameCreateParams.Guid, FormNameCreateParams.GUID));
+        }
+
+        private static object Get(IParamsCatalog<FormNameCreateParams> paramsCatalog, params FormNameCreateParams[] names)
+        {
+            return names.Select(name => paramsCatalog.GetParameter(name)).FirstOrDefault(value => value != null);
         }
     }
 }

@@ -45,6 +45,7 @@ using LANBEREL.Utility.Crypto;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Interactions;
 using LANBEREL.Utility.MVVM;
+using LANBEREL.Utility.TPL;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.Commands;
 using LANBEREL.Utility.XSD;
@@ -63,6 +64,77 @@ namespace LANBEREL.Pribevio.Module.Views
     /// </summary>
     public class ExchangeDocumentViewModel : WithCommandsViewModel, IExchangeDocumentViewModel
     {
+        #region Constructors and Destructors
+
+        public ExchangeDocumentViewModel(
+            IEventAggregator eventAggregator,
+            IFormControllerBuilder controllerBuilder,
+            IPribevioUoWService uowService,
+            IPribevioDalFacade dalFacade,
+            IRegionManager regionManager,
+            IPribevioModuleEnvironment moduleEnvironment,
+            IHostContentFactory hostFactory,
+            IXmlValidationByXsdService xmlValidationByXsdService,
+            IUnityContainer container,
+            IVariableResources varRes,
+            IErrorsHandlerService errorService,
+            ILoggerFacade logger,
+            ICryptoService cryptoService,
+            IPrintFacade printFacade,
+            IDocumentFormDetector formDetectService,
+            IPribevioFormRendererFactory formRendererFactory,
+            IDocumentParamsCatalogFactory paramsFactory,
+            IPribevioSettingsService settingsService,
+            Pribevio.LogicLayer.Activities.IPribevioActivitiesSet activities)
+        {
+            DialogRequest = new CanCloseUserDialogRequestt();
+            InfoDialog = new UserDialogRequest();
+            ErrorDialog = new UserDialogRequest();
+
+            _tokenSource = new CancellationTokenSource();
+            _taskFactory = new TaskFactory<Func<UIElement>>(
+                _tokenSource.Token,
+                TaskCreationOptions.LongRunning,
+                TaskContinuationOptions.ExecuteSynchronously,
+                new CustomTaskScheduler(2, 2));
+
+            _xmlValidationByXsdService = xmlValidationByXsdService;
+            _hostFactory = hostFactory;
+            _uowService = uowService;
+            _dalFacade = dalFacade;
+            _regionManager = regionManager;
+            _eventAggregator = eventAggregator;
+            _moduleEnvironment = moduleEnvironment;
+            _controllerBuilder = controllerBuilder;
+            _isBusy = false;
+            _container = container;
+            _varRes = varRes;
+
+            _errorService = errorService;
+            _logger = logger;
+            _cryptoService = cryptoService;
+
+            _printFacade = printFacade;
+            _formDetectService = formDetectService;
+            _formRendererFactory = formRendererFactory;
+            _paramsFactory = paramsFactory;
+            _settingsService = settingsService;
+            _activities = activities;
+
+            // The social fund's SEDO documents: those its SEDO message activities store.
+            _sedoTypes = new[]
+            {
+                DocumentType.noticeDocGuid, DocumentType.failDocGuid, DocumentType.confirmReadGuid,
+                DocumentType.insuredPersonMismatchGuid, DocumentType.insuredPersonResponseGuid,
+                DocumentType.approveSocialAssistResultGuid, DocumentType.confirmationRequestDocGuid,
+                DocumentType.ConfirmMessageReadRequest
+            };
+
+            ConfigureCommands();
+            ConfigureEvent();
+        }
+
+        #endregion
 
 
         #region Fields

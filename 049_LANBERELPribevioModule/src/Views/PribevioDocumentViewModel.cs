@@ -1280,12 +1280,14 @@ namespace LANBEREL.Pribevio.Module.Views
                 {
                     _viewMode = arg.Mode;
                     Microsoft.Practices.Unity.Utility.Guard.ArgumentNotNull(arg, "arg");
-                    Microsoft.Practices.Unity.Utility.Guard.ArgumentNotNull(arg.Document, "document");
 
                     _document = arg.Document;
                     _connection = arg.Connection;
+                    _formInfo = arg.SelectedFormInfo;
                     _selectedPeriod = arg.SelectedPeriod;
+                    _selectedYear = arg.SelectedYear;
                     _exchange = arg.Exchange;
+                    _selectedWorkers = arg.SelectedWorkers;
 
                     Setup();
 

@@ -88,6 +88,7 @@ namespace LANBEREL.Tax.Module.Views
             _commands["SetViewed"] = new DelegateCommand<CounterType?>(c => { if (c.HasValue) { DecrementCounter(c.Value); SetupCounters(); } });
             _eventAggregatorBase.GetEvent<RecalcTreeCounters>().Subscribe(OnRecalcCounters, ThreadOption.UIThread);
             _eventAggregatorBase.GetEvent<TaxTreeNodeSelectionEvent>().Subscribe(OnNodeChanged, ThreadOption.UIThread);
+            _eventAggregatorBase.GetEvent<TreesCountersRecalsEvent>().Subscribe(OnTreesCountersRecals, ThreadOption.UIThread);
         }
 
         public ICompany Company => _connection?.Company;
@@ -128,6 +129,7 @@ namespace LANBEREL.Tax.Module.Views
         {
             _eventAggregatorBase.GetEvent<RecalcTreeCounters>().Unsubscribe(OnRecalcCounters);
             _eventAggregatorBase.GetEvent<TaxTreeNodeSelectionEvent>().Unsubscribe(OnNodeChanged);
+            _eventAggregatorBase.GetEvent<TreesCountersRecalsEvent>().Unsubscribe(OnTreesCountersRecals);
             CountChanged = null;
         }
 
@@ -164,6 +166,11 @@ namespace LANBEREL.Tax.Module.Views
         {
             if (_connection != null && connection != null && connection.Identifier == _connection.Identifier)
                 SetupCounters();
+        }
+
+        private void OnTreesCountersRecals(TreesCountersRecalsEvent arg)
+        {
+            SetupCounters();
         }
 
         /// <summary>

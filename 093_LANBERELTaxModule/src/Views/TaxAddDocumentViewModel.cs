@@ -6,6 +6,7 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.FormInfrastructure;
+using LANBEREL.FormInfrastructure.FormParams;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Activities;
@@ -184,9 +185,13 @@ namespace LANBEREL.Tax.Module.Views
 
         private void AddHandler(IAddPartDocumentAdapter obj)
         {
-            // A section with no document yet gets a new one, made as the section's import makes
-            // one and named by the section's form; it is stored only when the editor saves it.
-            OpenDocumentHandler(ViewMode.New, obj, ImportNdsPartActivity.CreateDocument(_dalFacade, obj.IncludeInfo, _mainDocument, obj.IncludeInfo.Label));
+            // A section with no document yet gets a new one, made and named as the section's import
+            // from Excel makes and names one; it is stored only when the editor saves it.
+            _controllerBuilder.RegistrateNameCreator(obj.IncludeInfo.NameCreator);
+            _catalog.AddParameter(FormParams.Tax.taxType, obj.IncludeInfo.TaxType());
+            _catalog.AddParameter(FormParams.Tax.taxSubtype, obj.IncludeInfo.TaxSubType());
+            var fileName = _controllerBuilder.BuildNameController().GetDocumentId(_catalog) + ".xml";
+            OpenDocumentHandler(ViewMode.New, obj, ImportNdsPartActivity.CreateDocument(_dalFacade, obj.IncludeInfo, _mainDocument, fileName));
         }
 
         private void RemoveHandler(IDocument document)

@@ -432,6 +432,7 @@ namespace LANBEREL.Tax.Module.Views
 
                     if (_formInfo == null)
                     {
+                        _formName = _schemasFacade.GetFormName(_document.Content);
                         return _formRendererFactory.CreateRenderer(_formName, _catalog, _viewMode, _document.Content
                             .ReadAllBytes(), ControllerValidationEventHabdler);
                     }
