@@ -55,44 +55,29 @@ namespace LANBEREL.Tax.Tests
         /// <summary>
         /// The tree as the tax tree factory makes it in its default mode (its view needs WPF), for
         /// a company with an unviewed document: the company's row reads it as a connection info and
-        /// gets its count when it recounts.
+        /// gets its count when it recounts, and its new count when a mail check, a send from the
+        /// header or «Просмотрено» ask every tree to recount (TreesCountersRecalsEvent).
         /// </summary>
         [Fact]
-        public void TreeOfACompanyWithAnUnviewedDocument_RaisesCountChanged_WithItsCount_AfterARecount()
+        public void TreeOfACompanyWithAnUnviewedDocument_RaisesCountChanged_WithItsCount_AfterARecount_AndOnTreesCountersRecals()
         {
             var start = Started();
             var connection = Mock.Of<IConnection>(c => c.Identifier == Guid.NewGuid() && c.Company == Mock.Of<ICompany>(m => m.Identifier == Guid.NewGuid()));
-            start.Container.Resolve<ITaxReportingStatisticRepository>().UpdateCounterOnViewedChanged(connection.Company, Mock.Of<IDocument>(d => d.IsDocument));
+            var statistic = start.Container.Resolve<ITaxReportingStatisticRepository>();
+            statistic.UpdateCounterOnViewedChanged(connection.Company, Mock.Of<IDocument>(d => d.IsDocument));
             var tree = start.Container.Resolve<CommonTreeViewModel>();
             tree.InitializeConnection(connection);
             ICompanyConnectionInfo info = tree;
             long? counted = null;
             info.CountChanged += (s, e) => counted = ((ICompanyConnectionInfo)s).AttentionDocumentsCount;
+            var events = start.Container.Resolve<IEventAggregator>();
 
-            start.Container.Resolve<IEventAggregator>().GetEvent<RecalcTreeCounters>().Publish(connection);
-
+            events.GetEvent<RecalcTreeCounters>().Publish(connection);
             Assert.Equal(1, counted);
-        }
 
-        /// <summary>
-        /// A mail check, a send from the header and «Просмотрено» change the counters and ask every
-        /// tree to recount (TreesCountersRecalsEvent): the tax tree tells the company's row its new
-        /// count.
-        /// </summary>
-        [Fact]
-        public void TreeOfACompany_RaisesCountChanged_WithItsNewCount_OnTreesCountersRecals()
-        {
-            var start = Started();
-            var connection = Mock.Of<IConnection>(c => c.Identifier == Guid.NewGuid() && c.Company == Mock.Of<ICompany>(m => m.Identifier == Guid.NewGuid()));
-            var tree = start.Container.Resolve<CommonTreeViewModel>();
-            tree.InitializeConnection(connection);
-            start.Container.Resolve<ITaxReportingStatisticRepository>().UpdateCounterOnViewedChanged(connection.Company, Mock.Of<IDocument>(d => d.IsDocument));
-            long? counted = null;
-            ((ICompanyConnectionInfo)tree).CountChanged += (s, e) => counted = ((ICompanyConnectionInfo)s).AttentionDocumentsCount;
-
-            start.Container.Resolve<IEventAggregator>().GetEvent<TreesCountersRecalsEvent>().Publish(null);
-
-            Assert.Equal(1, counted);
+            statistic.UpdateCounterOnViewedChanged(connection.Company, Mock.Of<IDocument>(d => d.IsDocument));
+            events.GetEvent<TreesCountersRecalsEvent>().Publish(null);
+            Assert.Equal(2, counted);
         }
     }
 }

@@ -78,11 +78,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
         protected void ImportExcel(string filePath, IProgressReport progress)
         {
             progress.ReportProgress(Resources.Tax.Text.Import_StartImportExcel);
-            // Type and subtype must be in the catalog before GetDocumentId, which builds the id
-            // from it.
-            _catalog.AddParameter(FormParams.Tax.taxType, _info.TaxType());
-            _catalog.AddParameter(FormParams.Tax.taxSubtype, _info.TaxSubType());
-            var documentId = _nameController.GetDocumentId(_catalog);
+            var documentId = GetDocumentId(_nameController, _info, _catalog);
             INdsPartExcelImporter importer = null;
             // Importer is chosen by КНД and then by form version; an unlisted version falls to the
             // default importer of that КНД rather than failing.
@@ -190,6 +186,19 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             {
                 progress.ReportError(new Exception(Resources.Tax.Text.FileIsNotNdsPart));
             }
+        }
+
+        /// <summary>
+        /// The id that names a new document of the part <paramref name="info"/>; the sections screen
+        /// names a section added by hand so.
+        /// </summary>
+        public static string GetDocumentId(INameController nameController, IFormInfo info, IParamsCatalog<object> catalog)
+        {
+            // Type and subtype must be in the catalog before GetDocumentId, which builds the id
+            // from it.
+            catalog.AddParameter(FormParams.Tax.taxType, info.TaxType());
+            catalog.AddParameter(FormParams.Tax.taxSubtype, info.TaxSubType());
+            return nameController.GetDocumentId(catalog);
         }
 
         /// <summary>

@@ -6,7 +6,6 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using LANBEREL.FormInfrastructure;
-using LANBEREL.FormInfrastructure.FormParams;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.Activities;
@@ -188,9 +187,7 @@ namespace LANBEREL.Tax.Module.Views
             // A section with no document yet gets a new one, made and named as the section's import
             // from Excel makes and names one; it is stored only when the editor saves it.
             _controllerBuilder.RegistrateNameCreator(obj.IncludeInfo.NameCreator);
-            _catalog.AddParameter(FormParams.Tax.taxType, obj.IncludeInfo.TaxType());
-            _catalog.AddParameter(FormParams.Tax.taxSubtype, obj.IncludeInfo.TaxSubType());
-            var fileName = _controllerBuilder.BuildNameController().GetDocumentId(_catalog) + ".xml";
+            var fileName = ImportNdsPartActivity.GetDocumentId(_controllerBuilder.BuildNameController(), obj.IncludeInfo, _catalog) + ".xml";
             OpenDocumentHandler(ViewMode.New, obj, ImportNdsPartActivity.CreateDocument(_dalFacade, obj.IncludeInfo, _mainDocument, fileName));
         }
 
