@@ -78,6 +78,7 @@ namespace LANBEREL.Tax.Tests
             statistic.UpdateCounterOnViewedChanged(connection.Company, Mock.Of<IDocument>(d => d.IsDocument));
             events.GetEvent<TreesCountersRecalsEvent>().Publish(null);
             Assert.Equal(2, counted);
+            GC.KeepAlive(tree);
         }
     }
 }
