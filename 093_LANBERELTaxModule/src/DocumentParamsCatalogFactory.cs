@@ -493,7 +493,8 @@ namespace LANBEREL.Tax.Module
                         .FirstOrDefault(e => e.Key == targetTaxCode)?.Label ?? string.Empty;
                 catalog
                 .AddParameter(FormParams.Tax.TaxDescription, targetTaxDescription)
-                .AddParameter(FormParams.Tax.TaxCode, targetTaxCode);
+                .AddParameter(FormParams.Tax.TaxCode, targetTaxCode)
+                .AddParameter(FormParams.Tax.targettaxcode, targetTaxCode);
             }
 
             if (document.RelatedRoute.IsNotNull())
@@ -501,19 +502,22 @@ namespace LANBEREL.Tax.Module
                 catalog.AddParameter(FormParams.Shared.abonentkpp, document.RelatedRoute.KppString);
             }
 
-            // A one-window tax code, when present, replaces the route's code for both the main and
-            // the related route parameters. The route code is only the fallback.
+            // A one-window tax code, when present, replaces the route's code for the main and the
+            // related route parameters and the relay code of file names. The route code is only
+            // the fallback.
             if (connection.OneWindowTaxCode.IsNotNull())
             {
                 catalog
                     .AddParameter(FormParams.Tax.MainRouteTaxCode, connection.OneWindowTaxCode)
-                    .AddParameter(FormParams.Tax.RelatedRouteTaxCode, connection.OneWindowTaxCode);
+                    .AddParameter(FormParams.Tax.RelatedRouteTaxCode, connection.OneWindowTaxCode)
+                    .AddParameter(FormParams.Tax.relaytaxcode, connection.OneWindowTaxCode);
             }
             else if (document.RelatedRoute.IsNotNull())
             {
                 catalog
                     .AddParameter(FormParams.Tax.MainRouteTaxCode, document.RelatedRoute.TaxCode)
-                    .AddParameter(FormParams.Tax.RelatedRouteTaxCode, document.RelatedRoute.TaxCode);
+                    .AddParameter(FormParams.Tax.RelatedRouteTaxCode, document.RelatedRoute.TaxCode)
+                    .AddParameter(FormParams.Tax.relaytaxcode, document.RelatedRoute.TaxCode);
             }
         }
 
@@ -700,6 +704,7 @@ namespace LANBEREL.Tax.Module
                 {
                     catalog.AddParameter(FormParams.Representative.representativelawtype, connection.IsIndividual ? "individual" : "legal")
                         .AddParameter(FormParams.Representative.representativeinn, connection.Company.InnString)
+                        .AddParameter(FormParams.Representative.representativekpp, document.RelatedRoute.KppString)
                         .AddParameter(FormParams.Representative.representativeShortName, connection.Company.Title);
                 }
                 else

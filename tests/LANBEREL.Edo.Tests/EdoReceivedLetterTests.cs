@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.DAL.Implementation.Content.DataContext;
 using LANBEREL.Edo.LogicLayer.ActivitiesSet;
 using LANBEREL.Edo.LogicLayer.Enums;
@@ -26,7 +27,7 @@ using Xunit;
 
 namespace LANBEREL.Edo.Tests
 {
-    /// <summary>A letter received through the flow, opened in the received message screen.</summary>
+    /// <summary>A letter sent through the flow, opened in the received message screen by its sender and by its receiver.</summary>
     public class EdoReceivedLetterTests
     {
         /// <summary>The module, the sender's packing and the receiving flow as the incoming flow tests run them.</summary>
@@ -59,7 +60,7 @@ namespace LANBEREL.Edo.Tests
         }
 
         [Fact]
-        public void LetterWithTwoAttachments_SentAndReceived_OpensWithItsAttachmentsThemeAndText()
+        public void LetterWithTwoAttachments_SentAndReceived_OpensForItsSenderAndItsReceiverWithItsAttachmentsThemeAndText()
         {
             var container = _flow._container;
             var dal = _flow._dal;
@@ -92,6 +93,17 @@ namespace LANBEREL.Edo.Tests
             _flow.Flow().Run(_flow.Sent(draft), context);
             var exchange = context.GetData<IDocumentExchange>(ExchangeActionsContextParams.TargetExchange.ToStringValue());
             var letter = exchange.FirstTransaction.RelatedDocuments.Single();
+            // The sending side's database holds the exchange it sent; its exchanges list opens the sent letter's row.
+            var sent = dal.Object.Repositories.DocumentExchangeRepository.Query(new EdoExchangeQueryParam
+            {
+                RelatedConnectionsIdentifiers = new List<string> { draft.Connection.Identifier.ToString() }, ExchangeGuids = new List<string> { exchange.ExchangeGuid }
+            }).Single();
+            dal.Setup(f => f.Repositories.DocumentExchangeRepository.Query(It.IsAny<EdoExchangeQueryParam>(), It.IsAny<IInclude<IDocumentExchange>[]>()))
+                .Returns((EdoExchangeQueryParam q, IInclude<IDocumentExchange>[] i) => Found(q, sent));
+            var list = container.Resolve<IEdoExchangesListViewModel>();
+            var senderScreen = (ReceivedMessageViewModel)container.Resolve<IReceivedMessageViewModel>();
+            list.Commands["OpenExchange"].Execute(new ExchangeAdapter(MessageDirection.Out, draft, new List<IDocumentAdapter>()));
+            Assert.Equal(new[] { "акт.txt", "договор.txt" }, senderScreen.Documents.Select(d => d.DocumentName).OrderBy(n => n));
             // The receiving side's database holds the received exchange.
             dal.Setup(f => f.Repositories.DocumentExchangeRepository.Query(It.IsAny<EdoExchangeQueryParam>(), It.IsAny<IInclude<IDocumentExchange>[]>()))
                 .Returns((EdoExchangeQueryParam q, IInclude<IDocumentExchange>[] i) => Found(q, exchange));

@@ -7,6 +7,9 @@ using System.Threading;
 using System.Windows.Input;
 using System.Xml.Linq;
 using LANBEREL.Infrastructure.DAL.Enums;
+using LANBEREL.Infrastructure.Interface.Enums;
+using LANBEREL.Infrastructure.Interface.Events;
+using LANBEREL.Infrastructure.Interface.Events.Args;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.LogicLayer.Services;
 using LANBEREL.Tax.DAL;
@@ -20,6 +23,8 @@ using LANBEREL.Tax.Module.Views;
 using LANBEREL.Tax.Module.Views.ExchangeDetailsViewUtil;
 using LANBEREL.Tests;
 using LANBEREL.UnitOfWork;
+using LANBEREL.Utility.Extensions.Prism;
+using LANBEREL.Utility.Prism;
 using LANBEREL.Utility.WPF;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
@@ -87,6 +92,47 @@ namespace LANBEREL.Tax.Tests
 
             Assert.Throws<TypeLoadException>(() => openReceipt.Execute(null));
             dal.Verify(d => d.Repositories.DocumentRepository.Reload(receipt, It.IsAny<IInclude<IDocument>[]>()));
+        }
+
+        /// <summary>
+        /// «Скрыть» on one of the two failed messages of the tax «Ошибки» list, as the list invokes it
+        /// (the message's Hide action, then it asks for its messages again): the reloaded list holds
+        /// the other one, and «Скрытые» the hidden one. The lists' request is answered by the module's
+        /// handler, subscribed as the module subscribes it (Mono doesn't reach the module's
+        /// subscriptions: its views are WPF's). Hosts stood in: the database (the DAL behind its
+        /// interfaces, its message query selecting by the flag asked for, as its SQL does).
+        /// </summary>
+        [Fact]
+        public void HiddenError_LeavesTheErrorsList_AndStandsInTheHiddenList()
+        {
+            var company = Mock.Of<LANBEREL.Infrastructure.DAL.Entities.ICompany>(c => c.Identifier == Guid.NewGuid());
+            var connection = Mock.Of<IConnection>(c => c.Identifier == Guid.NewGuid() && c.Company == company);
+            var messages = new[] { "Пакет не расшифрован", "Пакет не подписан" }
+                .Select(text => new MessageEntity { Identifier = Guid.NewGuid(), BodyText = text, RelatedConnection = connection }).ToList();
+            messages.ForEach(m => m.SetFlags(MessageFlags.ProcessError, true));
+            var dal = new Mock<ITaxDalFacade> { DefaultValue = DefaultValue.Mock };
+            dal.Setup(d => d.Repositories.MessageRepository.Query(It.IsAny<TaxMessageQueryParam>(), It.IsAny<IInclude<IMessage>[]>()))
+                .Returns((TaxMessageQueryParam q, IInclude<IMessage>[] i) => messages.Where(m => q.RelatedConnectionsIdentifiers.Contains(m.RelatedConnection.Identifier.ToString())
+                    && m.GetFlags(q.WithFlags.First, true)).ToList());
+            var container = ModuleStart.MainShell().WithInfrastructureSettings()
+                .Keep(dal.Object).Keep(new Mock<ITaxUoWService> { DefaultValue = DefaultValue.Mock }.Object)
+                .Initialize(typeof(TaxModule), "ConfigurerCommonAfter").Container;
+            TaxDraftDetailsTests.RegisterActivitySet(container);
+            var events = container.Resolve<IEventAggregator>();
+            var handler = (IPracticesEventHandler<GetMessagesEventArg>)container.Resolve(typeof(TaxModule).Assembly.GetType("LANBEREL.Tax.Module.EventHandlers.GetErrorMessagesHandler"));
+            events.GetEvent<GetMessagesEvent>().Subscribe(handler);
+            Func<ShowStateMessagesEnum, GetMessagesEventArg> list = state =>
+            {
+                var request = new GetMessagesEventArg(company, state, LANBEREL.Repository.Enums.ModuleType.Tax, new[] { connection.Identifier.ToString() });
+                events.GetEvent<GetMessagesEvent>().Publish(request);
+                return request;
+            };
+
+            list(ShowStateMessagesEnum.ShowError).Messages.First().DoHide();
+
+            Assert.Equal(new[] { "Пакет не подписан" }, list(ShowStateMessagesEnum.ShowError).Messages.Select(m => m.Title));
+            Assert.Equal(new[] { "Пакет не расшифрован" }, list(ShowStateMessagesEnum.ShowHidden).Messages.Select(m => m.Title));
+            GC.KeepAlive(handler);
         }
     }
 }

@@ -9,6 +9,7 @@ using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Utility.Extensions.EnumExtensions;
 using LANBEREL.Tax.DAL.Services;
 using LANBEREL.Tax.FormInfrastructure.Forms;
+using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
 using LANBEREL.Tax.FormInfrastructure.Talmetra;
 using LANBEREL.Tax.LogicLayer.ControlChecks;
 using LANBEREL.Tax.LogicLayer.Services;
@@ -89,13 +90,17 @@ namespace LANBEREL.Tax.Tests
         }
 
         [Fact]
-        public void FormsOfTheConfiguration_HaveTheirSchemas_TheirChecks_AndThePowerOfAttorneyItsForm()
+        public void FormsOfTheConfiguration_HaveTheirSchemas_TheirTaxTypes_TheirChecks_AndThePowerOfAttorneyItsForm()
         {
             var forms = Resolve<IFormSchemasFacade>();
 
             Assert.NotEmpty(forms.GetAllInfosForCreating(null));
             foreach (var form in forms.GetFormsInfo())
                 Assert.NotNull(forms.GetXSD(form));
+            foreach (var form in forms.GetFormsInfo().Where(f => f.CanCreatedByUser))
+                Assert.NotEmpty(form.TaxType());
+            var vat = forms.GetFormInfo("1151001", 5.08m);
+            Assert.Equal(new[] { "NO", "NDS" }, new[] { vat.TaxType(), vat.TaxSubType() });
             Assert.True(Resolve<IControlChecksInfo>().HasCheckFor("1152017", "5.05"));
             Assert.Empty(Resolve<ITaxTalmetraService>().CheckProcuration(Xml("<Файл ИдФайл=\"1\" ВерсФорм=\"5.02\"><Документ КНД=\"1167005\"/></Файл>")).Errors);
         }

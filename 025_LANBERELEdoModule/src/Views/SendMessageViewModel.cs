@@ -230,6 +230,8 @@ namespace LANBEREL.Edo.Module.Views
             using (var scope = _uowService.GetScope())
             {
                 document.Name = LetterTheme ?? string.Empty;
+                // Its file name, as the receiving side names the letter and the package carries it.
+                document.OriginalName = letter.ИдФайл + ".xml";
                 document.Description = LetterTheme;
                 document.Connection = SelectedConnection;
                 document.AssociateContractingParty = SelectedContractingParty;

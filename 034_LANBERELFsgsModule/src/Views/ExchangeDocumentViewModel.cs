@@ -354,7 +354,7 @@ namespace LANBEREL.Fsgs.Module.Views
         private void ViewCert()
         {
             // This throws if no signature has content. The command has no CanExecute guard, so it
-            // relies on the signature panel being shown only when a signature is loaded.
+            // relies on the view enabling «Сертификат» only while Signatur is set.
             var sign = _currentDocument.Signatures.First(s => s.Content != null);
             X509Certificate2 pCert=null;
             try

@@ -81,6 +81,9 @@ namespace LANBEREL.Tax.Module.EventHandlers
                 };
                 foreach (IMessage message in _dalFacade.Repositories.MessageRepository.Query(query).ToList())
                 {
+                    // Hide only adds the Hidden flag, so the other lists leave hidden messages out.
+                    if (flag != MessageFlags.Hidden && message.GetFlags(MessageFlags.Hidden, true))
+                        continue;
                     var info = new MessageInfo(message.BodyText, message.Date, message.Subject, ModuleType.Tax, message.RelatedConnection.Company);
                     info.ReprocessActivity = GetReprocessActivity(message);
                     info.SetOriginalMessage(message);
