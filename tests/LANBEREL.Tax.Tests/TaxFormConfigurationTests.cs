@@ -101,6 +101,9 @@ namespace LANBEREL.Tax.Tests
                 Assert.NotEmpty(form.TaxType());
             var vat = forms.GetFormInfo("1151001", 5.08m);
             Assert.Equal(new[] { "NO", "NDS" }, new[] { vat.TaxType(), vat.TaxSubType() });
+            Assert.Equal(new[] { "SR ZPRUSN", "UT ENVD1", "UT ENVD2", "ON OPDOCNO" },
+                new[] { forms.GetFormInfo("1150001", 5.02m), forms.GetFormInfo("1111021", 5.03m), forms.GetFormInfo("1112021", 5.03m), forms.GetFormInfo("1165034", 5.03m) }
+                    .Select(form => form.TaxType() + " " + form.TaxSubType()));
             Assert.True(Resolve<IControlChecksInfo>().HasCheckFor("1152017", "5.05"));
             Assert.Empty(Resolve<ITaxTalmetraService>().CheckProcuration(Xml("<Файл ИдФайл=\"1\" ВерсФорм=\"5.02\"><Документ КНД=\"1167005\"/></Файл>")).Errors);
         }

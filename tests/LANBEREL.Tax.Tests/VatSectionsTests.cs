@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 using LANBEREL.CameralCheckModel.Entities;
 using LANBEREL.CameralCheckModel.Enums;
 using LANBEREL.FormInfrastructure.SearchParamEngine;
@@ -21,6 +22,7 @@ using LANBEREL.Tax.LogicLayer.Activities;
 using LANBEREL.Tax.LogicLayer.ControlChecks;
 using LANBEREL.Tax.LogicLayer.Procuration.Services;
 using LANBEREL.Tax.LogicLayer.ReportingStatistic;
+using LANBEREL.Tax.LogicLayer.Enums;
 using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import.Utility;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Transform;
@@ -29,6 +31,7 @@ using LANBEREL.Tax.Module.Activities;
 using LANBEREL.Tax.Module.Factories;
 using LANBEREL.Tax.Module.Views;
 using LANBEREL.Tests;
+using LANBEREL.Utility.Collections;
 using LANBEREL.Utility.MVVM;
 using LANBEREL.Utility.Services;
 using Microsoft.Practices.Prism.Events;
@@ -45,6 +48,10 @@ namespace LANBEREL.Tax.Tests
     public class VatSectionsTests : IDisposable
     {
         private const string Name = "NO_NDS_7701_7702_7701234567770101001_20210420_0a1b2c3d-4e5f";
+
+        private static readonly string Declaration = "<Документ КНД=\"1151001\" ДатаДок=\"20.04.2021\" Период=\"21\" ОтчетГод=\"2021\" КодНО=\"7702\" НомКорр=\"0\" ПоМесту=\"214\">" +
+            "<СвНП><НПЮЛ НаимОрг=\"ООО Ромашка\" ИННЮЛ=\"7701234567\" КПП=\"770101001\"/></СвНП><Подписант ПрПодп=\"1\"/>" +
+            "<НДС><КнигаПокуп НаимКнПок=\"" + Name.Replace("NO_NDS", "NO_NDS.8") + ".xml\"/><КнигаПрод НаимКнПрод=\"" + Name.Replace("NO_NDS", "NO_NDS.9") + ".xml\"/></НДС></Документ>";
 
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "vat-sections-" + Guid.NewGuid().ToString("N"));
         private readonly Mock<ITaxDalFacade> _dal = new Mock<ITaxDalFacade> { DefaultValue = DefaultValue.Mock };
@@ -69,11 +76,9 @@ namespace LANBEREL.Tax.Tests
         }
 
         /// <summary>
-        /// The sections are saved under their indexes; the declaration's check sees them, each passing
-        /// its format's schema, and its purchase book's total differs from its rows (ratio 1.32).
+        /// The module's services over the DAL stand-in, which stores what is saved.
         /// </summary>
-        [Fact]
-        public void VatDeclarationImportedWithItsSections_IsCheckedWithThem()
+        private IUnityContainer Services()
         {
             var route = Mock.Of<ITaxRoute>(r => r.TaxCode == "7702" && r.KppString == "770101001");
             var connection = new Mock<IConnection> { DefaultValue = DefaultValue.Mock };
@@ -90,7 +95,18 @@ namespace LANBEREL.Tax.Tests
                 .Initialize(typeof(TaxModule));
             start.Container.RegisterType(typeof(ICheckProxyFactory), typeof(TaxModule).Assembly.GetType("LANBEREL.Tax.Module.Factories.CheckProxyFactory", true), null, null);
             start.Container.RegisterInstance<IControlChecksInfo>(new ControlChecksInfoLogic(ControlChecksInfoXml.Load(), start.Container));
-            var services = start.Container;
+            start.Container.RegisterType<IDocumentContentSyncFactory, DocumentContentSyncFactory>();
+            return start.Container;
+        }
+
+        /// <summary>
+        /// The sections are saved under their indexes; the declaration's check sees them, each passing
+        /// its format's schema, and its purchase book's total differs from its rows (ratio 1.32).
+        /// </summary>
+        [Fact]
+        public void VatDeclarationImportedWithItsSections_IsCheckedWithThem()
+        {
+            var services = Services();
 
             ITalmetraResult formats = null;
             IEnumerable<ICameralCheckResult> results = null;
@@ -110,9 +126,7 @@ namespace LANBEREL.Tax.Tests
                 return check;
             });
 
-            var declaration = Write(Name, "<Документ КНД=\"1151001\" ДатаДок=\"20.04.2021\" Период=\"21\" ОтчетГод=\"2021\" КодНО=\"7702\" НомКорр=\"0\" ПоМесту=\"214\">" +
-                "<СвНП><НПЮЛ НаимОрг=\"ООО Ромашка\" ИННЮЛ=\"7701234567\" КПП=\"770101001\"/></СвНП><Подписант ПрПодп=\"1\"/>" +
-                "<НДС><КнигаПокуп НаимКнПок=\"" + Name.Replace("NO_NDS", "NO_NDS.8") + ".xml\"/><КнигаПрод НаимКнПрод=\"" + Name.Replace("NO_NDS", "NO_NDS.9") + ".xml\"/></НДС></Документ>");
+            var declaration = Write(Name, Declaration);
             Write(Name.Replace("NO_NDS", "NO_NDS.8"), "<Документ Индекс=\"0000080\" НомКорр=\"0\" ПризнСвед8=\"0\">" +
                 "<КнигаПокуп СумНДСВсКПк=\"301\"><КнПокСтр НомерПор=\"1\" СумНДСВыч=\"100\"/><КнПокСтр НомерПор=\"2\" СумНДСВыч=\"200\"/></КнигаПокуп></Документ>");
             Write(Name.Replace("NO_NDS", "NO_NDS.9"), "<Документ Индекс=\"0000090\" НомКорр=\"0\" ПризнСвед9=\"0\"><КнигаПрод/></Документ>");
@@ -128,6 +142,31 @@ namespace LANBEREL.Tax.Tests
             Assert.Equal(new[] { "0000080", "0000090" }, _saved.Where(d => d.TopDocument != null).Select(d => d.Knd));
             Assert.Empty(formats.Errors);
             Assert.Equal(ControlCheckStatus.Error, results.Single(r => r.CheckNumber == "1.32").CheckStatus);
+        }
+
+        /// <summary>
+        /// The declaration view saves a declaration through the strategy that the save service gives
+        /// for it, configured with the name generator only: it is stored under its new name and keeps
+        /// its sections' references.
+        /// </summary>
+        [Fact]
+        public void VatDeclarationWithSections_SavedAsTheDeclarationViewSavesIt_KeepsItsSections()
+        {
+            var services = Services();
+            var declaration = new DocumentEntity(false, null) { Name = Name + ".xml", Knd = "1151001", Version = 5.08m };
+            var content = File.ReadAllBytes(Write(Name, Declaration));
+            declaration.Content.Write(content, 0, content.Length);
+            var parameters = new ParamsCatalog<DocumentSaveParams>();
+            parameters.AddParameter(DocumentSaveParams.NameGenerator, new Func<string>(() => Name.Replace("0a1b2c3d", "9f8e7d6c") + ".xml"));
+
+            services.Resolve<IDocumentSaveService>().GetSaveManagerFor(Name, declaration.Knd, declaration.Version).Configure(parameters).SaveDocument(declaration, d => { });
+
+            Assert.Same(declaration, _saved.Single());
+            declaration.Content.Position = 0;
+            var root = XDocument.Load(declaration.Content).Root;
+            Assert.Equal(Name.Replace("0a1b2c3d", "9f8e7d6c"), root.Attribute("ИдФайл").Value);
+            Assert.Equal(new[] { Name.Replace("NO_NDS", "NO_NDS.8") + ".xml", Name.Replace("NO_NDS", "NO_NDS.9") + ".xml" },
+                root.Descendants("НДС").Elements().Select(e => e.Attributes().Single().Value));
         }
     }
 }

@@ -46,6 +46,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
         private static XName ExistRazdel_12_Name = XName.Get("ПризнНал12");
         public void SyncDocumentContent(IDocument mainDocument, System.Collections.Generic.IEnumerable<IDocument> includedDocuments)
         {
+            // A save that hands no sections leaves the declaration's content as it stands.
+            if (includedDocuments.IsNull())
+            {
+                return;
+            }
             // Content may have been read before; without rewinding, the XML reader would start
             // mid-stream or at the end.
             mainDocument.Content.Position = 0;
