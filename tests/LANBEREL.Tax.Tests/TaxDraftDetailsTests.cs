@@ -95,7 +95,9 @@ namespace LANBEREL.Tax.Tests
         /// <summary>
         /// The draft the details show is sent, once the send is confirmed, through the module's
         /// express send handed to the progress view: signed by its company's director and encrypted
-        /// for the tax office, it reaches the operator's message service. Hosts stood in: the
+        /// for the tax office, it reaches the operator's message service, with its stored sections
+        /// (and not the placeholders of its exchange) packed as its attachments are, each signed by
+        /// the director too. Hosts stood in: the
         /// database (the DAL behind its interfaces, with its update and mail locks free, keeping the
         /// transfers saved), the operator's info and message services, and the crypto
         /// provider's key store, which Mono's store lacks: the director's key is handed to the
@@ -105,7 +107,7 @@ namespace LANBEREL.Tax.Tests
         /// handed.
         /// </summary>
         [Fact]
-        public void DraftSentFromItsDetails_ReachesTheOperatorSigned()
+        public void DraftSentFromItsDetails_ReachesTheOperatorSignedWithItsSections()
         {
             var draft = new DocumentEntity(false, null)
             {
@@ -116,17 +118,29 @@ namespace LANBEREL.Tax.Tests
             };
             var xml = Encoding.UTF8.GetBytes("<Файл ИдФайл=\"NO_NDS\"><Документ КНД=\"1151001\"/></Файл>");
             draft.Content.Write(xml, 0, xml.Length);
+            var related = new[] { DocumentContentType.DeclarationAttachment, DocumentContentType.ReportingAttachmentPart, DocumentContentType.WaitTicketRai }
+                .Select((type, i) => new DocumentEntity(false, null) { Name = "NO_NDS." + (8 + i) + "_7701_7701_1.xml", ContentType = type, Order693ContentType = ContentType.Xml }).ToArray();
+            foreach (var document in related)
+                document.Content.Write(xml, 0, xml.Length);
+            draft.RelatedDocuments = related;
 
             var package = SendFromDetails(draft);
 
-            var declaration = package.GetDescriptionFile().To<LANBEREL.Tax.Transport.Packages.Xml.PackageXml>().GetMainDocument();
-            X509Certificate2 signer = null;
-            CMS.Verify(ref signer, new MemoryStream(package[declaration.Signatures.Single().Name].ContentAsArray), new MemoryStream(xml));
-            Assert.Equal(Ceo.Thumbprint, signer.Thumbprint);
+            var description = package.GetDescriptionFile().To<LANBEREL.Tax.Transport.Packages.Xml.PackageXml>();
+            Func<LANBEREL.Tax.Transport.Packages.Xml.DocumentInfoXml, string> signer = file =>
+            {
+                X509Certificate2 certificate = null;
+                CMS.Verify(ref certificate, new MemoryStream(package[file.Signatures.Single().Name].ContentAsArray), new MemoryStream(package[file.File.Name].ContentAsArray));
+                return certificate.Thumbprint;
+            };
+            Assert.Equal(Ceo.Thumbprint, signer(description.GetMainDocument()));
+            var sections = description.Documents.Where(d => d.DocumentType == "приложение").ToArray();
+            Assert.Equal(related.Take(2).Select(d => d.Name), sections.Select(d => d.OriginalFileName));
+            Assert.All(sections, d => Assert.Equal(Ceo.Thumbprint, signer(d)));
         }
 
         /// <summary>
-        /// Sends the draft from its details, as <see cref="DraftSentFromItsDetails_ReachesTheOperatorSigned"/> tells, and
+        /// Sends the draft from its details, as <see cref="DraftSentFromItsDetails_ReachesTheOperatorSignedWithItsSections"/> tells, and
         /// answers the package that reached the operator's message service, opened with the tax office's key.
         /// </summary>
         internal static Package SendFromDetails(DocumentEntity draft)

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -25,9 +27,13 @@ using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Transform;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import;
 using LANBEREL.Tax.Repository.Enums;
 using LANBEREL.Tax.Repository.Services;
+using LANBEREL.Tax.Module;
+using LANBEREL.Tests;
 using LANBEREL.UnitOfWork;
+using LANBEREL.Utility.Common;
 using LANBEREL.Utility.IO;
 using LANBEREL.Utility.Services;
+using Microsoft.Practices.Unity;
 using Moq;
 using Xunit;
 
@@ -40,6 +46,9 @@ namespace LANBEREL.Tax.Tests
     {
         private const string Title = "<СвНП><НПЮЛ НаимОрг=\"ООО Ромашка\" ИННЮЛ=\"7701234567\" КПП=\"770101001\"/></СвНП>";
 
+        private const string Ansi = "<?xml version=\"1.0\" encoding=\"windows-1251\"?>";
+        private static readonly string Section8 = FileName.Replace("NO_NDS", "NO_NDS.8"), Section9 = FileName.Replace("NO_NDS", "NO_NDS.9");
+
         private CanDocsGroupImportActivity GroupThroughTheMap(params string[] files)
         {
             var map = new TaxSearchParamEngineService();
@@ -49,11 +58,18 @@ namespace LANBEREL.Tax.Tests
                 .Returns((Stream s, TaxParamNames n, Encoding e) => map.GetParamValue(s, n, e));
             _search.Setup(s => s.GetParamPathes(It.IsAny<Stream>(), It.IsAny<TaxParamNames>()))
                 .Returns((Stream s, TaxParamNames n) => map.GetParamPathes(s, n));
-            var settings = new Mock<ITaxSettingsService>();
-            settings.Setup(s => s.GetSetting<string>("tax:MaxNdsGroupSizeMB")).Returns("100");
-            var group = new CanDocsGroupImportActivity(null, settings.Object, _search.Object, _dal.Object, _uow.Object, _statistic.Object,
+            // The settings, save and form services as the module registers them. Mono writes a user
+            // setting that still holds its declared default empty whenever the settings are saved (the
+            // settings service's first start saves them): the declared default is put back, as .NET
+            // Framework gives it from a fresh settings file.
+            var program = ModuleStart.MainShell().WithInfrastructureSettings().WithFormChecks().Keep(_dal.Object).Keep(_uow.Object)
+                .Initialize(typeof(TaxModule), "ConfigurerCommonAfter").Container;
+            var settings = program.Resolve<ITaxSettingsService>();
+            settings.SaveSetting("tax:MaxNdsGroupSizeMB", (string)((ApplicationSettingsBase)settings.GetType().Assembly.GetType("LANBEREL.Tax.LogicLayer.Properties.Settings")
+                .GetProperty("Default").GetValue(null)).Properties["MaxNdsGroupSizeMB"].DefaultValue);
+            var group = new CanDocsGroupImportActivity(null, settings, _search.Object, _dal.Object, _uow.Object, _statistic.Object,
                 new Mock<IReportingDataManageService>().Object, new Microsoft.Practices.Prism.Events.EventAggregator(), new Mock<ITaxActivitiesSet>().Object,
-                new Mock<IDocumentSaveService> { DefaultValue = DefaultValue.Mock }.Object, new Mock<IFormSchemasFacade>().Object,
+                program.Resolve<IDocumentSaveService>(), program.Resolve<IFormSchemasFacade>(),
                 new FileNameTransformsFactory(_procuration.Object), _names.Object, _user.Object,
                 new DocumentTransformFactory(new FileNameTransformsFactory(_procuration.Object), _search.Object), new ContentTypeService(), new FileService());
             group.SetImporInfo(files);
@@ -63,34 +79,42 @@ namespace LANBEREL.Tax.Tests
 
         private string VatWithSections()
         {
-            return Write(FileName, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Файл ИдФайл=\"NO_NDS\" ВерсФорм=\"5.08\"><Документ КНД=\"1151001\" Период=\"21\" ОтчетГод=\"2021\">" +
-                                   Title + "<НДС><КнигаПокуп НаимКнПок=\"NO_NDS.8_7701_7702_1.xml\"/><КнигаПрод НаимКнПрод=\"NO_NDS.9_7701_7702_1.xml\"/></НДС></Документ></Файл>");
+            return Write(FileName, Ansi + "<Файл ИдФайл=\"NO_NDS\" ВерсФорм=\"5.08\"><Документ КНД=\"1151001\" Период=\"21\" ОтчетГод=\"2021\">" +
+                                   Title + "<НДС><КнигаПокуп НаимКнПок=\"" + Section8 + "\"/><КнигаПрод НаимКнПрод=\"" + Section9 + "\"/></НДС></Документ></Файл>", Encodings.Windows1251);
         }
 
         [Fact]
         public void VatDeclarationOfAKnownFormatVersion_IsGroupedWithItsSections()
         {
             var declaration = VatWithSections();
-            var sections = new[] { Write("NO_NDS.8_7701_7702_1.xml", "<Файл ВерсФорм=\"5.08\"><Документ КНД=\"0000080\"/></Файл>"),
-                                    Write("NO_NDS.9_7701_7702_1.xml", "<Файл ВерсФорм=\"5.08\"><Документ КНД=\"0000090\"/></Файл>") };
+            var sections = new[] { Write(Section8, Ansi + "<Файл ВерсФорм=\"5.08\"><Документ КНД=\"0000080\"/></Файл>", Encodings.Windows1251),
+                                    Write(Section9, Ansi + "<Файл ВерсФорм=\"5.08\"><Документ КНД=\"0000090\"/></Файл>", Encodings.Windows1251) };
+            var saved = new List<IDocument>();
+            _documents.Setup(r => r.CreateNew()).Returns(() => new DocumentBuilder(new DocumentEntity(false, null)));
+            _documents.Setup(r => r.Save(It.IsAny<IDocument>())).Callback<IDocument>(saved.Add);
             var group = GroupThroughTheMap(sections[0], declaration, sections[1]);
 
             group.Run(new Mock<IProgressReport>().Object);
-
             Assert.True(group.CanImport);
             Assert.IsType<NdsWithSectionsImportActivity>(group.ImportActivities.Single());
             Assert.Equal(new[] { declaration, sections[0], sections[1] }, group.FilesToGroupImport);
+            group.ImportActivities.Single().Run(new Mock<IProgressReport>().Object);
+
+            // Stored as a draft declaration, with its sections.
+            Assert.Equal(DocumentContentType.DeclarationXml, saved[0].ContentType);
+            Assert.True(saved[0].IsDirty);
+            Assert.Equal(new[] { "0000080", "0000090" }, saved.Where(d => d.TopDocument == saved[0]).Select(d => d.Knd));
         }
 
         [Fact]
         public void VatDeclarationGroup_WithoutTheFileOfASection_IsRefused()
         {
             var declaration = VatWithSections();
-            var group = GroupThroughTheMap(Write("NO_NDS.8_7701_7702_1.xml", "<Файл/>"), declaration);
+            var group = GroupThroughTheMap(Write(Section8, "<Файл/>"), declaration);
 
             var error = Assert.Throws<Exception>(() => group.Run(new Mock<IProgressReport>().Object));
 
-            Assert.Contains("NO_NDS.9_7701_7702_1.xml", error.Message);
+            Assert.Contains(Section9, error.Message);
             Assert.False(group.CanImport);
         }
 

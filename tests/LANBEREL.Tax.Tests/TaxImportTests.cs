@@ -97,10 +97,10 @@ namespace LANBEREL.Tax.Tests
             Directory.Delete(_dir, true);
         }
 
-        private string Write(string fileName, string content)
+        private string Write(string fileName, string content, Encoding encoding = null)
         {
             var path = Path.Combine(_dir, fileName);
-            File.WriteAllText(path, content, Encoding.UTF8);
+            File.WriteAllText(path, content, encoding ?? Encoding.UTF8);
             return path;
         }
 
@@ -224,27 +224,6 @@ namespace LANBEREL.Tax.Tests
             _documents.Verify(r => r.CreateNew(), Times.Never());
         }
     
-        [Fact]
-        public void GroupOfFiles_WithAnNdsDeclarationAndItsSections_IsImportedAsOneDeclaration()
-        {
-            var declaration = Write(FileName, "<Файл ИдФайл=\"NO_NDS\"><Документ><НДС><КнигаПокуп НаимКнПок=\"NO_NDS.8_7701_7702_1.xml\"/>" +
-                                              "<КнигаПрод НаимКнПрод=\"NO_NDS.9_7701_7702_1.xml\"/></НДС></Документ></Файл>");
-            var sections = new[] { Write("NO_NDS.8_7701_7702_1.xml", "<Файл/>"), Write("NO_NDS.9_7701_7702_1.xml", "<Файл/>") };
-            _search.Setup(s => s.GetParamValue(It.IsAny<Stream>(), TaxParamNames.ContentDate)).Returns("5.08");
-            var settings = new Mock<ITaxSettingsService>();
-            settings.Setup(s => s.GetSetting<string>("tax:MaxNdsGroupSizeMB")).Returns("100");
-            var group = new CanDocsGroupImportActivity(null, settings.Object, _search.Object, _dal.Object, _uow.Object, _statistic.Object, null, null,
-                new Mock<ITaxActivitiesSet>().Object, null, null, new FileNameTransformsFactory(_procuration.Object), _names.Object, _user.Object, null, null, null);
-            group.SetImporInfo(new[] { sections[0], declaration, sections[1] });
-
-            group.Run(new Mock<IProgressReport>().Object);
-
-            Assert.False(group.IsHalted);
-            Assert.True(group.CanImport);
-            Assert.IsType<NdsWithSectionsImportActivity>(group.ImportActivities.Single());
-            Assert.Equal(new[] { declaration, sections[0], sections[1] }, group.FilesToGroupImport);
-        }
-
         [Fact]
         public void GroupHoldingAFileAlreadyImported_IsRefusedWhole()
         {

@@ -275,7 +275,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                                                                          .CreationDate(DateTime.Now)
                                                                          .Knd(knd)
                                                                          .Version(version.ToDecimal())
-                                                                         .WithDocumentContentType(DocumentContentType.DeclarationForZENDATRA)
+                                                                         .WithDocumentContentType(DocumentContentType.DeclarationXml)
                                                                          .ForRoute(targetRoute)
                                                                          .Done();
             ndsDocument.Order693ContentType = ContentType.Xml;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.ProgressReport;
@@ -14,8 +15,8 @@ using LANBEREL.Utility.Streams;
 namespace LANBEREL.Tax.LogicLayer.Activities
 {
 	/// <summary>
-	/// Signs each selected document and its attachments with a single certificate per document,
-	/// found by thumbprint and role.
+	/// Signs each selected document, its attachments and its stored sections with a single
+	/// certificate per document, found by thumbprint and role.
 	/// </summary>
 	public sealed class SignDocumentsActivity : Activity
 	{
@@ -41,6 +42,15 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 		/// fails.
 		/// </summary>
 		public bool SignedAnyDocument { get; private set; }
+
+		/// <summary>
+		/// The stored sections of a declaration, signed and sent with it: its related documents that
+		/// the section imports made, not the placeholders and answers of its exchange.
+		/// </summary>
+		public static IEnumerable<IDocument> SectionsOf(IDocument document)
+		{
+			return (document.RelatedDocuments ?? new IDocument[0]).Where(d => d.ContentType == DocumentContentType.DeclarationAttachment || d.ContentType == DocumentContentType.ReportingAttachmentPart);
+		}
 
 		protected override void InnerRun(IProgressReport progress)
 		{
@@ -82,6 +92,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 					// in the attach loop below.
 					attachSignature[document_item.Identifier.ToString()] = _transportFacade.CreateSign(document_item, cert);
 				}
+				var sectionSignatures = SectionsOf(document).ToDictionary(section => section, section => _transportFacade.CreateSign(section, cert));
 
 				var name = _transportFacade.CreateSignatureFileNameBy(document.Name);
 
@@ -105,8 +116,18 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 						});
 				}
 
-				// The signature date is set only after the document and all its attachments have
-				// signatures.
+				foreach (var section in sectionSignatures)
+				{
+					section.Key.AddSignature(StreamLocator.GetTempStream(section.Value), signerinfo.Certificate?.Thumbprint.EmptyIfNull())
+						.Do(x =>
+						{
+							x.Name = _transportFacade.CreateSignatureFileNameBy(section.Key.Name);
+							x.SignerRole = signerinfo.Role;
+						});
+				}
+
+				// The signature date is set only after the document and all its attachments and
+				// sections have signatures.
 				document.SignatureDate = DateTime.Now;
 
 				SignedAnyDocument = true;

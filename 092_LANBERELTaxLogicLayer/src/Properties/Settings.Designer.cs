@@ -51,6 +51,7 @@ namespace LANBEREL.Tax.LogicLayer.Properties {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
         public string MaxNdsGroupSizeMB {
             get {
                 return ((string)(this["MaxNdsGroupSizeMB"]));

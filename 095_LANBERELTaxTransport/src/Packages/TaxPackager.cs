@@ -4,6 +4,7 @@ using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.DAL.Repositories;
+using LANBEREL.Tax.LogicLayer.Activities;
 using LANBEREL.Tax.LogicLayer.Services;
 using LANBEREL.Tax.Repository.Enums;
 using LANBEREL.Tax.Transport.Builder;
@@ -13,7 +14,7 @@ using LANBEREL.Utility.Extensions;
 namespace LANBEREL.Tax.Transport.Packages
 {
     /// <summary>
-    /// Упаковщик налоговой декларации (расчета): документ, приложения, описание TR_DEKL и доверенность.
+    /// Упаковщик налоговой декларации (расчета): документ, приложения, разделы, описание TR_DEKL и доверенность.
     /// </summary>
     internal sealed class TaxPackager : Packager
     {
@@ -35,6 +36,13 @@ namespace LANBEREL.Tax.Transport.Packages
                 DocumentInfoXml aInfoXml = bu.AddFile(attachment.Content, true, true, cryptCerts).Second;
                 aInfoXml.Setup("приложение", 3, attachment.ContentType, attachment.OriginalName);
                 PackAllSignatures(attachment, aInfoXml, bu);
+            }
+
+            foreach (IDocument section in SignDocumentsActivity.SectionsOf(doc))
+            {
+                DocumentInfoXml sInfoXml = bu.AddFile(section.Content, true, true, cryptCerts).Second;
+                sInfoXml.Setup("приложение", 3, section.Order693ContentType, section.Name);
+                PackAllSignatures(section, sInfoXml, bu);
             }
 
             var tax = doc.Tax;

@@ -4,6 +4,7 @@ using LANBEREL.Repository;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Builders;
+using LANBEREL.Tax.LogicLayer.Activities;
 using LANBEREL.Tax.LogicLayer.Entities;
 using LANBEREL.Tax.LogicLayer.ReportingStatistic;
 using LANBEREL.Tax.Repository.Enums;
@@ -72,6 +73,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Send
                 // The related message is saved before the document that refers to it.
                 _dalFacade.Repositories.MessageRepository.Save(docWithSign.Document.RelatedMessage);
                 _dalFacade.Repositories.DocumentRepository.Save(docWithSign.Document);
+                // The sections signed with the document keep their new signatures.
+                foreach (var section in SignDocumentsActivity.SectionsOf(docWithSign.Document))
+                    _dalFacade.Repositories.DocumentRepository.Save(section);
 
                 _userHistoryService.WriteHistory(UserActionType.SendDoc,
                     string.Format("Id={0},FileName={1},XMessageId={2}",
