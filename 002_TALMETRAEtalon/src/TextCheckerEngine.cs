@@ -111,7 +111,9 @@ namespace TALMETRA.Etalon
         formatKnd == "1152022" ||
         formatKnd == "1152023" ||
         formatKnd == "1152024" ||
-        formatKnd == "1152025")
+        formatKnd == "1152025" ||
+        formatKnd == "1152026" ||
+        formatKnd == "1152027")
       {
         emptyNumber = null;
         emptyString = null;
@@ -735,11 +737,12 @@ namespace TALMETRA.Etalon
         // Peeks the following line only so CheckLine can tell a stray line from a missing one. On
         // the last line this reads null, which StringBuilder.Append treats as empty.
         nextLineText.Append(reader.ReadLine());
-        // Skips one line plus a two-byte CR LF terminator, counted in characters of a single-byte
-        // code page. A file with bare LF endings drifts forward one byte per line, and the last
-        // line without a terminator leaves Position beyond Length, which CheckBySchema reports as
-        // a missing final line break.
-        source.Position = lastPosition + lineText.Length + 2;
+        // Skips one line plus its terminator, one byte for a bare LF and otherwise two, counted in
+        // characters of a single-byte code page. The last line without a terminator leaves
+        // Position beyond Length, which CheckBySchema reports as a missing final line break.
+        source.Position = lastPosition + lineText.Length;
+        var terminator = source.ReadByte();
+        source.Position = lastPosition + lineText.Length + (terminator == '\n' ? 1 : 2);
       }
     }
 
@@ -866,11 +869,15 @@ namespace TALMETRA.Etalon
           // "A,B" becomes ",A,B,", so key "A" matches but "AB" does not. Lines are skipped until
           // one of these keys or end of stream.
           var skipLine = ',' + node.Attributes["skip"].Value.ToUpper() + ',';
+          if (fix)
+            outputWriter.WriteLine(lineText.ToString());
           NextLine();
           while (source.Position < source.Length)
           {
             if (Regex.IsMatch(skipLine, string.Format("^.*,{0},.*$", Regex.Escape(GetKey(lineText.ToString()).ToUpper()))))
               break;
+            if (fix)
+              outputWriter.WriteLine(lineText.ToString());
             NextLine();
           }
         }
