@@ -365,12 +365,12 @@ namespace TALMETRA.Etalon
                     xmlNextName = xmlRoot.ChildNodes[xmlIndex + 1].Name;
                 }
 
-                // Matching order: exact name, then one extra node before the expected tag, then
+                // Matching order: name ignoring letter case, then one extra node before the expected tag, then
                 // the document's next tag being the schema's next tag (expected tag absent), then
                 // a mandatory tag replaced by something else. An optional tag whose name does not
                 // match leaves xmlIndex unchanged so the node can be matched by the next schema
                 // entry.
-                if (xmlTagName == tagName)
+                if (xmlTagName.ToUpper() == tagName.ToUpper())
                 {
                     CheckPok(schemaNode, xmlRoot.ChildNodes[xmlIndex], level);
                     xmlIndex++;
@@ -674,7 +674,7 @@ namespace TALMETRA.Etalon
                 // tag; otherwise the closing tag is written after the children at 654.
                 if (xmlNode.ChildNodes.Count == 1 && xmlNode.ChildNodes[0].NodeType == XmlNodeType.Text)
                 {
-                    sb.Append(xmlNode.ChildNodes[0].InnerText);
+                    sb.Append(TextValue(xmlNode.ChildNodes[0].InnerText));
                     sb.Append("</");
                     sb.Append(tmp);
                     sb.Append(">");
@@ -756,6 +756,11 @@ namespace TALMETRA.Etalon
                 if (!isEmpty)
                 {
                     AddError(lineNumber, string.Format("Нет значения тега {0}.", xmlRoot.Name)); // Missing value
+                }
+
+                if (!console)
+                {
+                    lineNumber++;
                 }
             }
             else
