@@ -291,9 +291,9 @@ namespace FinancialAnalysis.LogicLayer.Chart
 
 			ChartHost.InvalidateVisual();
 
-			// The pixel size comes from the logical Width and Height, while the DPI taken from the
-			// main window scales the rendered content.
-			_cache = new RenderTargetBitmap((int)ChartHost.Width, (int)ChartHost.Height, DpiX, DpiY, PixelFormats.Pbgra32);
+			// The pixel size is the logical Width and Height scaled by the DPI taken from the
+			// main window, which also scales the rendered content.
+			_cache = new RenderTargetBitmap((int)Math.Ceiling(ChartHost.Width * DpiX / 96), (int)Math.Ceiling(ChartHost.Height * DpiY / 96), DpiX, DpiY, PixelFormats.Pbgra32);
 			
 			_cache.Render(ChartHost);
 
@@ -329,7 +329,7 @@ namespace FinancialAnalysis.LogicLayer.Chart
 			// This centres the label in the slot to the left of currentPosition. With an offset of
 			// 100 and position 200, the centre is at 150.
 			Canvas.SetLeft(container, currentPosition - (HorizontalOffset / 2 + container.ActualWidth / 2) + CanvasMargin.Left);
-			Canvas.SetTop(container, CanvasHeight + CanvasMargin.Bottom / 2 - container.ActualHeight / 2);
+			Canvas.SetTop(container, CanvasMargin.Top + CanvasHeight + CanvasMargin.Bottom / 2 - container.ActualHeight / 2);
 
 			ChartHost.Children.Add(container);
 		}
@@ -421,6 +421,7 @@ namespace FinancialAnalysis.LogicLayer.Chart
 		private void RecalcVerticalParams()
 		{
 			if (_config.IsNull() || _lowerScale.IsNull() || _diagramms.IsNull()) return;
+			if (!_diagramms.Keys.Any(e => e.IsVisible)) return;
 
 			Double maxVal = GetMaxValueFromDiagramms();
 			Double minVal = GetMinValueFromDiagramms();
@@ -453,8 +454,8 @@ namespace FinancialAnalysis.LogicLayer.Chart
 
 		private Double GetMaxValueFromDiagramms()
 		{
-			// Visibility is read from the DiagrammInfo keys, not the adapters. Max throws
-			// InvalidOperationException when no series is visible.
+			// Visibility is read from the DiagrammInfo keys, not the adapters. RecalcVerticalParams
+			// calls this only while a series is visible, as Max throws on an empty sequence.
 			var visible = _diagramms.Where(e => e.Key.IsVisible).Select(e => e.Value);
 
 			return Math.Max(visible.Select(e => e.Points.Max()).Max(), Math.Max(visible.Select(e => e.StartPoint).Max(), visible.Select(e => e.EndPoint).Max()));
