@@ -120,10 +120,10 @@ namespace FinancialAnalysis.LogicLayer.CreditStanding
     abstract class СбербанкКредитоСпособность: Shared.БухгалтерскийОтчет5_05, ИСбербанкКредитоСпособность
     {
         /// <summary>
-        /// Unanchored at the start, so IsMatch finds the pattern anywhere in the code. A match
+        /// Anchored at the start, so IsMatch checks only the leading group of the code. A match
         /// means Торговля, otherwise Производство.
         /// </summary>
-        Regex торговаяПринадлежность = new Regex("50$|((50.(([0-1]|[3-9])\\d))|51|52).*",RegexOptions.Compiled);
+        Regex торговаяПринадлежность = new Regex("^(50$|(50\\.(([0-1]|[3-9])\\d))|51|52).*",RegexOptions.Compiled);
 
         public Double К1
         {
@@ -192,13 +192,13 @@ namespace FinancialAnalysis.LogicLayer.CreditStanding
 
         protected override void Расчет()
         {
-            // К1–К3 share the denominator 1500 − 1530 − 1520, and К4 uses 1400 − 1500 − 1530 −
+            // К1–К3 share the denominator 1500 − 1530 − 1520, and К4 uses 1400 + 1500 − 1530 −
             // 1520. Проверить rejects exact zeros in these; a zero here would give infinity or
             // NaN, not an exception.
             К1 = строка1250 / ( строка1500 - строка1530 - строка1520 );
             К2 = ( строка1250 + строка1240 + строка1230 ) / ( строка1500 - строка1530 - строка1520 );
             К3 = строка1200 / ( строка1500 - строка1530 - строка1520 );
-            К4 = строка1300 / ( строка1400 - строка1500 - строка1530 - строка1520 );
+            К4 = строка1300 / ( строка1400 + строка1500 - строка1530 - строка1520 );
             К5 = строка2200 / строка2110;
             // Weighted score whose weights sum to 1.0. For example, К1=1, К2=1, К3=2, К4=1, К5=0.1
             // gives 0.11+0.05+0.84+0.21+0.021 = 1.231.
@@ -223,8 +223,8 @@ namespace FinancialAnalysis.LogicLayer.CreditStanding
             if ( строка1500 - строка1530 - строка1520 == 0 )
                 ошибки.AppendLine("строка1500 - строка1530 - строка1520 равно 0");
 
-            if ( строка1400 - строка1500 - строка1530 - строка1520 == 0 )
-                ошибки.AppendLine("строка1400 - строка1500 - строка1530 - строка1520 равно 0");
+            if ( строка1400 + строка1500 - строка1530 - строка1520 == 0 )
+                ошибки.AppendLine("строка1400 + строка1500 - строка1530 - строка1520 равно 0");
 
             if ( строка2110 == 0 )
                 ошибки.AppendLine( "строка2110 равна 0" );
