@@ -11,16 +11,16 @@ namespace FinancialAnalysis.LogicLayer.FinancialResults.Calculation
         public РасчетТаблицПоказателейФР() { }
 
         /// <summary>
-        /// Turns one report into one or two yearly entries. Once an entry exists from an earlier
-        /// report, only that report's previous-year column is taken, as a single entry. This state
+        /// Turns one report into one or two yearly entries. Once a previous-year entry exists from an
+        /// earlier report, only that report's previous-year column is taken, as a single entry. This state
         /// is cleared in ПодготовкаКРасчету.
         /// </summary>
         protected override IEnumerable<ИФинансовыеРезультаты> РасчетОтчета(NO_BUHOTCH_1_105_00_05_05_01 отчет)
         {
             var empty = new Shared.NO_BUHOTCH_Empty( отчет );
 
-            // Only the first report after ПодготовкаКРасчету gets the current-year column.
-            if ( !последнийОбработанный.Отсутствует() )
+            // A report gets the current-year column unless an earlier report already gave it as its previous year.
+            if ( !последнийОбработанный.Отсутствует() && последнийОбработанный is ФРПредыдущийГод )
             {
                 var ФРПрошлогоГода = new ФРПредыдущийГод( отчет );
                 последнийОбработанный = ФРПрошлогоГода;
