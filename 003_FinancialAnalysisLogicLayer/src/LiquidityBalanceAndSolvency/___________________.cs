@@ -35,10 +35,10 @@ namespace FinancialAnalysis.LogicLayer.LiquidityBalanceAndSolvency
 
         protected override void Расчет()
         {
-            // A2 and A3 both include строка1230, so the sum А1+А2+А3 counts it twice.
+            // Each asset line falls into exactly one of А1..А4.
             А1 = строка1240 + строка1250;
-            А2 = строка1230 + строка1260;
-            А3 = строка1210 + строка1220 + строка1230;
+            А2 = строка1230;
+            А3 = строка1210 + строка1220 + строка1260;
             А4 = строка1100;
 
             П1 = строка1520;
