@@ -31,10 +31,14 @@ namespace FinancialAnalysis.LogicLayer.LiquidityBalanceAndSolvency.Calculation
             }
 
             var ТекущегоГода = new ЛБТекущийГод(отчет);
+            // A newer report whose pre-previous column was empty already gave this year as its
+            // previous one, so it is not yielded again.
+            var текущийГодУжеДан = последнийОбработанныйГод == ТекущегоГода.Год;
 
             if (empty.ПредыдущийГодБалансаЗаполнен)
             {
-                yield return ТекущегоГода;
+                if (!текущийГодУжеДан)
+                    yield return ТекущегоГода;
 
                 var ПредыдущегоГода = new ЛБПредыдущийГод(отчет);
 
@@ -57,7 +61,8 @@ namespace FinancialAnalysis.LogicLayer.LiquidityBalanceAndSolvency.Calculation
             else
             {
                 последнийОбработанныйГод = ТекущегоГода.Год;
-                yield return ТекущегоГода;
+                if (!текущийГодУжеДан)
+                    yield return ТекущегоГода;
             }
         }
 

@@ -32,13 +32,17 @@ namespace FinancialAnalysis.LogicLayer.MarketStability.Calculation
             }
 
             var ТекущегоГода = new РУТекущийГод(отчет);
+            // A newer report whose pre-previous column was empty already gave this year as its
+            // previous one, so it is not yielded again.
+            var текущийГодУжеДан = последнийОбработанныйГод == ТекущегоГода.Год;
 
             // The previous-year and pre-previous-year columns are used only when the balance for
             // that year is filled, so a report with an empty previous year yields just the current
             // year.
             if (empty.ПредыдущийГодБалансаЗаполнен)
             {
-                yield return ТекущегоГода;
+                if (!текущийГодУжеДан)
+                    yield return ТекущегоГода;
 
                 var ПредыдущегоГода = new РУПредыдущийГод(отчет);
 
@@ -61,7 +65,8 @@ namespace FinancialAnalysis.LogicLayer.MarketStability.Calculation
             else
             {
                 последнийОбработанныйГод = ТекущегоГода.Год;
-                yield return ТекущегоГода;
+                if (!текущийГодУжеДан)
+                    yield return ТекущегоГода;
             }
         }
 

@@ -42,11 +42,15 @@ namespace FinancialAnalysis.LogicLayer.ValuationAssets.Calculation
             }
 
             var год = new СЧАТекущийГод(отчет);
+            // A newer report whose pre-previous column was empty already gave this year as its
+            // previous one, so it is not yielded again.
+            var текущийГодУжеДан = последнийОбработанныйГод == год.Год;
             // Earlier years appear only when the previous-year balance column is filled. The year
             // before the previous one also needs its own column.
             if (empty.ПредыдущийГодБалансаЗаполнен)
             {
-                yield return год;
+                if (!текущийГодУжеДан)
+                    yield return год;
 
                 var anos = new СЧАПредыдущийГод(отчет);
                 if (empty.ПредшествующийПредыдущемуГодБалансаЗаполнен)
@@ -67,7 +71,8 @@ namespace FinancialAnalysis.LogicLayer.ValuationAssets.Calculation
             else
             {
                 последнийОбработанныйГод = год.Год;
-                yield return год;
+                if (!текущийГодУжеДан)
+                    yield return год;
             }
         }
 
