@@ -61,7 +61,7 @@ namespace FinancialAnalysis.LogicLayer.PfrPribevioRiskAnalysis
                 ПоРасходамНаСтрахование = ПоРасходамНаСтрахованиеРасчетРиска(pribevioDocuments, year),
                 ПоНачислениюВыплатРаботникам = ПоНачислениюВыплатРаботникамРасчетРиска(pribevioDocuments, year),
                 ПоНесоответствиюВОтчетахНачисленийПРФиФСС = ПоНесоответствиюВОтчетахНачисленийПФРиФССРасчетРиска(pfrDocuments, pribevioDocuments, year),
-                ПоУменьшениеСуммыНачисленныхВзносов = ПоУменьшениеСуммыНачисленныхВзносовРасчетРиска(pribevioDocuments.Concat(pribevioDocsFromPreviousYear), year)
+                ПоУменьшениеСуммыНачисленныхВзносов = ПоУменьшениеСуммыНачисленныхВзносовРасчетРиска(pribevioDocuments.IsNotNull() ? pribevioDocuments.Concat(pribevioDocsFromPreviousYear ?? Enumerable.Empty<IDocument>()) : null, year)
             };
 
             // This is the only flag where true means no risk. The other flags are negated, so for
@@ -446,7 +446,7 @@ namespace FinancialAnalysis.LogicLayer.PfrPribevioRiskAnalysis
             РискПроверки riskLevel = РискПроверки.Неизвестно;
             var resultDescription = Enumerable.Empty<ИРискПроверки>();
             IEnumerable<string> description = Enumerable.Empty<string>();
-            if (декларацииФСС.IsNotNull())
+            if (декларацииФСС.IsNotNull() && декларацииПФР.IsNotNull())
             {
                 #region Нормализуем исходные данные
                 var декларацииФССпоКварталам = декларацииФСС.Where(x => x.Year == год && x.Quart.HasValue).GroupBy(x => x.Quart.Value);
