@@ -71,6 +71,7 @@ namespace FinancialAnalysis.LogicLayer.Shared
 				{
 					var r = new CompanyReport<T>(_company, Enumerable.Empty<T>());
 					_reports[t] = r;
+					return r;
 				}
 			}
 
