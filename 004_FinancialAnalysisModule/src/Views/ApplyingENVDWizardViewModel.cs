@@ -195,7 +195,9 @@ namespace FinancialAnalysis.Module.Views
                             // the next page. UpdateViewStep then reads and stores it a second time
                             // on the forward move.
                             var viewModel = this.GetViewModel<ApplyingENVDReportViewModel>();
-                            _context.Result = viewModel.With(x => x.Adapter.Item);
+                            _context.Result = viewModel.With(x => x.Adapter).With(x => x.Item);
+                            if (_context.Result == null)
+                                return;
                             // When the regime cannot be applied, Calculation is skipped and the
                             // wizard goes straight to Result. In that case Back from Result is not
                             // offered.
