@@ -7,6 +7,7 @@ using FinancialAnalysis.LogicLayer.Shared;
 using FinancialAnalysis.Module.Events;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
+using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Resources.Analysis;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.MVVM;
@@ -160,23 +161,31 @@ namespace FinancialAnalysis.Module.Views
 				_cts.Cancel();
 
 			_cts = new CancellationTokenSource();
+			var token = _cts.Token;
 			IsBusy = true;
 
 			Task.Factory.StartNew(() =>
 			{
-				_report = arg.Calculator.GetReport<ИДеловаяАктовность>();
-			}, _cts.Token)
+				return arg.Calculator.GetReport<ИДеловаяАктовность>();
+			}, token)
 				.ContinueWith(t =>
 				{
 					if (t.IsCanceled)
 						return;
 
+					if (t.IsFaulted)
+					{
+						_eventASggregator.GetEvent<ApplicationErrorEvent>().Publish(t.Exception);
+						return;
+					}
+
+					var report = t.Result;
 					BusinessActivityTableAdapter adapter = null;
 
 					// The table is only built when the report has no errors; on errors the
 					// previous Adapter is kept and only the errors are refreshed.
-					if (!HasErrors)
-						adapter = new BusinessActivityTableAdapter(_report.Table);
+					if (!(report.IsNotNull() && report.HasErrors))
+						adapter = new BusinessActivityTableAdapter(report.Table);
 
 					if (t.IsCanceled)
 						return;
@@ -188,6 +197,9 @@ namespace FinancialAnalysis.Module.Views
 					// bindings read them.
 					UIThreadDispatcher.Instance.BeginInvoke(() =>
 					{
+						if (token.IsCancellationRequested)
+							return;
+						_report = report;
 						RaisePropertyChanged(() => HasErrors);
 						RaisePropertyChanged(() => Errors);
 						if (!HasErrors)
