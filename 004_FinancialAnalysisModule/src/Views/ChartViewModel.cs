@@ -125,6 +125,8 @@ namespace FinancialAnalysis.Module.Views
 
             _chartConfiguration.CanvasWidth = ChartWidth;
             _chartConfiguration.CanvasHeight = ChartHeight;
+
+            this.RaisePropertyChanged(() => ChartCanvas);
         }
 
         private void OnUpdateLegend(DiagrammInfo info)
