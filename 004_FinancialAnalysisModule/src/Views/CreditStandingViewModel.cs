@@ -20,6 +20,7 @@ using FinancialAnalysis.LogicLayer.CreditStanding;
 using FinancialAnalysis.LogicLayer.Shared;
 using FinancialAnalysis.Module.Events;
 using FinancialAnalysis.LogicLayer.Chart;
+using LANBEREL.Infrastructure.Interface.Events;
 
 namespace FinancialAnalysis.Module.Views
 {
@@ -187,6 +188,8 @@ namespace FinancialAnalysis.Module.Views
 			// skip, so an older request is not shown over a newer one.
 			if (_cts != null) { _cts.Cancel(); }
 			_cts = new CancellationTokenSource();
+			var token = _cts.Token;
+			ICompanyReport<ИТаблицаПоказателейСКС> report = null;
 
 			IsBusy = true;
 
@@ -194,7 +197,7 @@ namespace FinancialAnalysis.Module.Views
 				() =>
 				{
 					// Получаем данные
-					_creditStanding = arg.Calculator.GetReport<ИТаблицаПоказателейСКС>();
+					report = arg.Calculator.GetReport<ИТаблицаПоказателейСКС>();
 				}, _cts.Token)
  				.ContinueWith((t) =>
 				{
@@ -203,10 +206,19 @@ namespace FinancialAnalysis.Module.Views
 					if (t.IsCanceled)
 					{ return; }
 
+					if (t.IsFaulted)
+					{
+						_eventASggregator.GetEvent<ApplicationErrorEvent>().Publish(t.Exception);
+						return;
+					}
+
 					// Table and chart updates must run on the UI thread because the
 					// ObservableCollection and the chart are bound to the view.
 					UIThreadDispatcher.Instance.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
 						{
+							if (token.IsCancellationRequested) { return; }
+							_creditStanding = report;
+
 							// Публикуем ошибки
 							RaisePropertyChanged(() => HasErrors);
 							RaisePropertyChanged(() => Errors);
