@@ -10,6 +10,7 @@ using LANBEREL.Utility;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Threading;
+using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Resources.Analysis;
 using FinancialAnalysis.LogicLayer;
 using FinancialAnalysis.LogicLayer.DynamicFactors;
@@ -143,6 +144,7 @@ namespace FinancialAnalysis.Module.Views
 		{
 			if (_cts != null) { _cts.Cancel(); }
 			_cts = new CancellationTokenSource();
+			var token = _cts.Token;
 
 			IsBusy = true;
 
@@ -150,26 +152,37 @@ namespace FinancialAnalysis.Module.Views
 				() =>
 				{
 					// Получаем данные
-					_report = arg.Calculator.GetReport<ИДинамикаФакторов>();
+					return arg.Calculator.GetReport<ИДинамикаФакторов>();
 				}, _cts.Token)
  				.ContinueWith((t) =>
 				{
 					if (t.IsCanceled)
 					{ return; }
 
+					if (t.IsFaulted)
+					{
+						_eventASggregator.GetEvent<ApplicationErrorEvent>().Publish(t.Exception);
+						return;
+					}
+
 					// The adapter is built on the worker thread, which leaves only the property
 					// assignment for the UI thread.
+					var report = t.Result;
 					DynamicFactorsTableAdapter adapter = null;
-					if (!HasErrors)
-					{ adapter = new DynamicFactorsTableAdapter(_report.Table); }
+					if (!report.HasErrors)
+					{ adapter = new DynamicFactorsTableAdapter(report.Table); }
 
-					if (t.IsCanceled)
+					if (token.IsCancellationRequested)
 					{ return; }
 
 					// Adapter raises PropertyChanged for the bound view, so it is assigned on the
 					// UI thread.
 					UIThreadDispatcher.Instance.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
 					{
+							if (token.IsCancellationRequested)
+							{ return; }
+							_report = report;
+
 							// Публикуем ошибки
 							RaisePropertyChanged(() => HasErrors);
 							RaisePropertyChanged(() => Errors);
