@@ -8,6 +8,7 @@ using FinancialAnalysis.LogicLayer.Shared;
 using FinancialAnalysis.Module.Events;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
+using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Resources.Analysis;
 using LANBEREL.Utility;
 using LANBEREL.Utility.Extensions;
@@ -133,31 +134,42 @@ namespace FinancialAnalysis.Module.Views
                 _cts.Cancel();
 
             _cts = new CancellationTokenSource();
+            var token = _cts.Token;
             IsBusy = true;
 
             Task.Factory.StartNew(() =>
             {
-                _report = arg.Calculator.GetReport<ИФинансовыеРезультаты>();
+                return arg.Calculator.GetReport<ИФинансовыеРезультаты>();
             }, _cts.Token)
             .ContinueWith((t) =>
             {
-                if (t.IsCanceled)
+                if (token.IsCancellationRequested)
                     return;
 
+                if (t.IsFaulted)
+                {
+                    _eventASggregator.GetEvent<ApplicationErrorEvent>().Publish(t.Exception);
+                    return;
+                }
+
+                var report = t.Result;
                 FinancialResultsTableAdapter adapter = null;
                 
                 // The adapter is built off the UI thread, and only when the report has no errors.
-                if(!HasErrors)
+                if(!report.HasErrors)
                 {
-                    adapter = new FinancialResultsTableAdapter(_report.Table);
+                    adapter = new FinancialResultsTableAdapter(report.Table);
                 }
 
-                if(t.IsCanceled)
+                if(token.IsCancellationRequested)
                     return;
                 // Property changes and the Adapter assignment go through the UI dispatcher, since
                 // this continuation runs on a worker thread.
                 UIThreadDispatcher.Instance.BeginInvoke(DispatcherPriority.Normal, (Action)(() =>
                     {
+                        if (token.IsCancellationRequested)
+                            return;
+                        _report = report;
                         RaisePropertyChanged(() => HasErrors);
                         RaisePropertyChanged(() => Errors);
                         // On errors the previous Adapter stays in place, and only the error
