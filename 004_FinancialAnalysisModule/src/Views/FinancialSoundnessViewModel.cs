@@ -8,6 +8,7 @@ using FinancialAnalysis.LogicLayer.Shared;
 using FinancialAnalysis.Module.Events;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
+using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.MVVM;
 
@@ -27,7 +28,6 @@ namespace FinancialAnalysis.Module.Views
     private ICompanyReport<ИФинансоваяУстойчивость> _report;
     private FinancialSoundnessTableAdapter _adapter;
     private System.Threading.CancellationTokenSource _cts;
-    private ICompanyReport<ИФинансоваяУстойчивость> _previous;
     private bool _isBusy;
 
     #endregion
@@ -151,21 +151,28 @@ namespace FinancialAnalysis.Module.Views
       }
 
       _cts = new System.Threading.CancellationTokenSource();
+      var token = _cts.Token;
       IsBusy = true;
       System.Threading.Tasks.Task.Factory.StartNew(() =>
       {
         // Runs on a worker thread so that building the report does not block the UI.
-        _previous = arg.Calculator.GetReport<ИФинансоваяУстойчивость>();
+        return arg.Calculator.GetReport<ИФинансоваяУстойчивость>();
       }, _cts.Token).ContinueWith(t =>
       {
         if (t.IsCanceled)
           return;
+        if (t.IsFaulted)
+        {
+          _eventASggregator.GetEvent<ApplicationErrorEvent>().Publish(t.Exception);
+          return;
+        }
+        var previous = t.Result;
         FinancialSoundnessTableAdapter adapter = null;
-        if (!HasErrors)
+        if (!previous.HasErrors)
         {
           // The table is built here, off the UI thread; only the finished adapter is handed to the
           // dispatcher.
-          adapter = new FinancialSoundnessTableAdapter(_previous.Table);
+          adapter = new FinancialSoundnessTableAdapter(previous.Table);
         }
 
         if (t.IsCanceled)
@@ -174,10 +181,12 @@ namespace FinancialAnalysis.Module.Views
         // Property changes are raised on the UI thread because the bindings observe them there.
         LANBEREL.Utility.WPF.UIThreadDispatcher.Instance.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
         {
+          if (token.IsCancellationRequested)
+            return;
           // Nothing is raised when the same report object comes back.
-          if (ReferenceEquals(_previous, _report) == false)
+          if (ReferenceEquals(previous, _report) == false)
           {
-            _report = _previous;
+            _report = previous;
             RaisePropertyChanged(() => HasErrors);
             RaisePropertyChanged(() => Errors);
             if (!HasErrors)
