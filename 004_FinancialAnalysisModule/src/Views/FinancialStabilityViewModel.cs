@@ -12,6 +12,7 @@ using FinancialAnalysis.Module.Events;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
+using LANBEREL.Infrastructure.Interface.Events;
 using TORDALOR.Utility.Misc;
 using LANBEREL.Resources.Analysis;
 using LANBEREL.Utility.Interactions;
@@ -227,12 +228,13 @@ namespace FinancialAnalysis.Module.Views
 
             _cts = new System.Threading.CancellationTokenSource();
             IsBusy = true;
-            // The cancellation token only stops the task before it starts; a calculation already
-            // running still finishes and overwrites _stability.
+            // The cancellation token stops the task before it starts; a calculation already
+            // running still finishes, but its report is dropped once a newer query exists.
+            var token = _cts.Token;
             System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
-                _stability = arg.Calculator.GetReport<ИТаблицаПоказателейФС>();
-            }, _cts.Token)
+                return arg.Calculator.GetReport<ИТаблицаПоказателейФС>();
+            }, token)
             .ContinueWith(t =>
             {
                 // The continuations use the token of the source that was current when they were
@@ -240,8 +242,20 @@ namespace FinancialAnalysis.Module.Views
                 if (t.IsCanceled)
                     return;
 
+                if (t.IsFaulted)
+                {
+                    _eventASggregator.GetEvent<ApplicationErrorEvent>().Publish(t.Exception);
+                    return;
+                }
+
+                var report = t.Result;
+
                 UIThreadDispatcher.Instance.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
                 {
+                    if (token.IsCancellationRequested)
+                        return;
+
+                    _stability = report;
                     RaisePropertyChanged(() => HasErrors);
                     RaisePropertyChanged(() => Errors);
                     // The table is cleared even when the report has errors, so stale rows from an
