@@ -10,6 +10,7 @@ namespace FinancialAnalysis.Module.Views
     using FinancialAnalysis.Module.Events;
     using Microsoft.Practices.Prism.Events;
     using Microsoft.Practices.Prism.Regions;
+    using LANBEREL.Infrastructure.Interface.Events;
     using LANBEREL.Utility.Extensions;
     using LANBEREL.Utility.MVVM;
     using LANBEREL.Utility.WPF;
@@ -144,13 +145,14 @@ namespace FinancialAnalysis.Module.Views
             if (_cts != null) _cts.Cancel();
 
             _cts = new CancellationTokenSource();
+            var token = _cts.Token;
 
             IsBusy = true;
             Task.Factory.StartNew(() =>
                 {
-                    // Runs off the UI thread; the report is written to the field that HasErrors
-                    // and Errors later read.
-                    _report = arg.Calculator.GetReport<ИЛиквидностьБаланса>();
+                    // Runs off the UI thread; the report is handed to the continuation, which
+                    // publishes it to the field that HasErrors and Errors later read.
+                    return arg.Calculator.GetReport<ИЛиквидностьБаланса>();
                 }, _cts.Token)
                 .ContinueWith((t) =>
                 {
@@ -158,12 +160,19 @@ namespace FinancialAnalysis.Module.Views
                     // is reached only if cancellation happened while it was starting.
                     if (t.IsCanceled) return;
 
+                    if (t.IsFaulted)
+                    {
+                        if (!token.IsCancellationRequested) _eventASggregator.GetEvent<ApplicationErrorEvent>().Publish(t.Exception);
+                        return;
+                    }
+
+                    var report = t.Result;
                     LiquidityBalanceAdapter adapter = null;
-                    if (!HasErrors)
+                    if (!report.HasErrors)
                     {
                         // The adapter is built on the background thread, and only the finished
                         // object is handed over to the UI thread.
-                        adapter = new LiquidityBalanceAdapter(_report.Table);
+                        adapter = new LiquidityBalanceAdapter(report.Table);
                     }
 
                     if (t.IsCanceled) return;
@@ -172,6 +181,9 @@ namespace FinancialAnalysis.Module.Views
                     // true, the previous Adapter is left in place.
                     UIThreadDispatcher.Instance.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
                     {
+                        if (token.IsCancellationRequested) return;
+
+                        _report = report;
                         this.RaisePropertyChanged(() => HasErrors);
                         this.RaisePropertyChanged(() => Errors);
 
