@@ -8,6 +8,7 @@ using FinancialAnalysis.LogicLayer.Shared;
 using FinancialAnalysis.Module.Events;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
+using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Resources.Analysis;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.MVVM;
@@ -125,35 +126,44 @@ namespace FinancialAnalysis.Module.Views
 
         private void OnQueryChanged(FinancialStabilityDocumentsChangedArg arg)
         {
-            // Cancels the calculation that is still running, so an older report cannot overwrite a
+            // Cancels the previous calculation, so an older report cannot overwrite a
             // newer one. Each request then gets its own token source.
             if (_cts != null)
                 _cts.Cancel();
 
             _cts = new CancellationTokenSource();
+            var token = _cts.Token;
 
             IsBusy = true;
 
             Task.Factory
-                .StartNew(() => _report = arg.Calculator.GetReport<ИРыночнаяУстойчивость>(), _cts.Token)
+                .StartNew(() => arg.Calculator.GetReport<ИРыночнаяУстойчивость>(), token)
                 .ContinueWith(t =>
                 {
                     // Cancellation may arrive after the report has been computed. Checking again
                     // here drops that stale result before the table is built.
-                    if (t.IsCanceled) return;
+                    if (t.IsCanceled || token.IsCancellationRequested) return;
+                    if (t.IsFaulted)
+                    {
+                        _eventAggregator.GetEvent<ApplicationErrorEvent>().Publish(t.Exception);
+                        return;
+                    }
 
+                    var report = t.Result;
                     MarketStabilityTableAdapter adapter = null;
-                    if (!HasErrors)
-                        adapter = new MarketStabilityTableAdapter(_report.Table);
+                    if (!(report.IsNotNull() && report.HasErrors))
+                        adapter = new MarketStabilityTableAdapter(report.Table);
 
                     // Building the adapter can take a while, so cancellation is checked once more
                     // before touching the UI.
-                    if (t.IsCanceled) return;
+                    if (token.IsCancellationRequested) return;
 
                     // Property change notifications and the Adapter swap go through the UI
                     // dispatcher, because this continuation runs on a pool thread.
                     UIThreadDispatcher.Instance.BeginInvoke(DispatcherPriority.Normal, (Action)(() =>
                     {
+                        if (token.IsCancellationRequested) return;
+                        _report = report;
                         RaisePropertyChanged(() => HasErrors);
                         RaisePropertyChanged(() => Errors);
                         // When the report has errors, the previous table is kept and only the
