@@ -125,6 +125,7 @@ namespace FinancialAnalysis.Module.Views
         private bool _conectionNoExist;
         private IEnumerable<IConnection> _connections;
         private CancellationTokenSource _ctsLoadDocuments;
+        private readonly object _cacheLock = new object();
         private IConnection _selectedConnection;
 
         public PfrTaxAnalysisStepViewModel(
@@ -393,13 +394,17 @@ namespace FinancialAnalysis.Module.Views
         {
 
             // Cancelling the previous token stops a load that has not started yet, and its
-            // continuation. A load already running keeps going and still writes
-            // _cachedDocumentsEx.
+            // continuation. A load already running keeps going but writes _cachedDocumentsEx
+            // only if it has not been cancelled.
             if (_ctsLoadDocuments != null)
             {
-                _ctsLoadDocuments.Cancel();
+                lock (_cacheLock)
+                {
+                    _ctsLoadDocuments.Cancel();
+                }
             }
             _ctsLoadDocuments = new CancellationTokenSource();
+            var token = _ctsLoadDocuments.Token;
             IsBusy = true;
             Task.Factory.StartNew(() =>
                                       {
@@ -436,7 +441,7 @@ namespace FinancialAnalysis.Module.Views
                                                   // document is of type INFF_1151021 are kept. First
                                                   // throws if an exchange has no transactions, and
                                                   // that shows up as a task exception.
-                                                  _cachedDocumentsEx = exchangeRepo.Query(prm, include)
+                                                  var loaded = exchangeRepo.Query(prm, include)
                                                                                    .Where(
                                                                                        ex =>
                                                                                        ex.Transactions.First().MainDocument.
@@ -447,6 +452,11 @@ namespace FinancialAnalysis.Module.Views
                                                                                        a.Type.FriendlyName(),
                                                                                        _statusDetector.Get(a)))
                                                                                    .ToArray();
+                                                  lock (_cacheLock)
+                                                  {
+                                                      if (!token.IsCancellationRequested)
+                                                          _cachedDocumentsEx = loaded;
+                                                  }
                                               }
                                               else
                                               {
@@ -509,23 +519,20 @@ namespace FinancialAnalysis.Module.Views
 
         private DocumentExchangeAdapter FirstOrDefaultByCorrectionNumberAndDate(IEnumerable<DocumentExchangeAdapter> adapters)
         {
-            // Correction numbers are compared as strings, so the ordering is by text, not by
-            // number: "10" sorts before "9", and a null correction number sorts last in descending
-            // order.
+            // Correction numbers are compared as numbers, and a null correction number sorts last
+            // in descending order.
             var docExchs = adapters
-                                              .OrderByDescending(x => x.CorrectionNumber);
+                                              .OrderByDescending(x => x.DocumentExchange.CorrectionNumber);
 
             var docEx = docExchs.FirstOrDefault();
             if (docEx != null)
             {
-                // If the two highest-ranked adapters share a correction number, the newest
-                // document by create date is taken. That re-sort runs over the whole group, not
-                // only the tied entries, so it can return an adapter with a lower correction
-                // number.
+                // If the two highest-ranked adapters share a correction number, the newest of the
+                // tied documents by create date is taken.
                 var docEx2 = docExchs.Skip(1).FirstOrDefault();
                 if (docEx2 != null && string.Equals(docEx.CorrectionNumber, docEx2.CorrectionNumber))
                 {
-                    docEx = docExchs.OrderByDescending(x => x.CreateDate).FirstOrDefault();
+                    docEx = docExchs.Where(x => string.Equals(x.CorrectionNumber, docEx2.CorrectionNumber)).OrderByDescending(x => x.CreateDate).FirstOrDefault();
                 }
             }
             // This fallback is reached only when the group is empty. It returns null then too, and

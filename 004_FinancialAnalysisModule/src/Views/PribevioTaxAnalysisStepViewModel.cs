@@ -359,13 +359,14 @@ namespace FinancialAnalysis.Module.Views
         private void LoadDocuments()
         {
             // Cancels the previous load so a late result cannot overwrite the documents for a
-            // newer year or period. The token only cancels tasks that have not started yet and the
-            // continuation; a body already running finishes its queries.
+            // newer year or period. A body already running finishes its queries, but keeps its
+            // lists only if it has not been cancelled.
             if (_ctsLoadDocuments != null)
             {
                 _ctsLoadDocuments.Cancel();
             }
             _ctsLoadDocuments = new CancellationTokenSource();
+            var token = _ctsLoadDocuments.Token;
             IsBusy = true;
             Task
                 .Factory
@@ -404,7 +405,7 @@ namespace FinancialAnalysis.Module.Views
 
                             // Draft documents have no exchange, so they are shown with the
                             // NonExisent status and are never picked by automatic mode.
-                            _dirtyDocAdapted = documentRepository.Query(paramOfDIRTYDocument, includeSet).Select(a => new DocumentExchangeAdapter(a, StatementStatus.NonExisent,
+                            var dirtyDocAdapted = documentRepository.Query(paramOfDIRTYDocument, includeSet).Select(a => new DocumentExchangeAdapter(a, StatementStatus.NonExisent,
                                                                             a.Type
                                                                             .FriendlyName())).Cast<DocumentExchangeAdapter>().ToList();
 
@@ -413,11 +414,18 @@ namespace FinancialAnalysis.Module.Views
                             // Each exchange is shown through the first document of its first
                             // transaction. An exchange with no documents would throw and end the
                             // load through the exception branch.
-                            _exchangesAdapted = docs.Select(a => new DocumentExchangeAdapter(a.Transactions.FirstOrDefault().Documents.First(),
+                            var exchangesAdapted = docs.Select(a => new DocumentExchangeAdapter(a.Transactions.FirstOrDefault().Documents.First(),
                                                                             _statusDetector.Get(a),
                                                                             a.Transactions.FirstOrDefault().Documents.First().Type
                                                                             .FriendlyName())).Cast<DocumentExchangeAdapter>().ToList();
-                            
+
+                            // A load cancelled by a newer one leaves the lists to the newer load.
+                            if (!token.IsCancellationRequested)
+                            {
+                                ConectionNoExist = false;
+                                _dirtyDocAdapted = dirtyDocAdapted;
+                                _exchangesAdapted = exchangesAdapted;
+                            }
                         }
                         else
                         {
@@ -507,9 +515,9 @@ namespace FinancialAnalysis.Module.Views
 
         /// <summary>
         /// Picks the document with the highest correction number. When the top two share that
-        /// number, the newest by creation date among all the documents wins instead. For example,
-        /// corrections 2 created 1 March, 2 created 5 March and 1 created 9 March give the one
-        /// created 5 March. With 2, 1 and 1, the 2 wins no matter what the dates are.
+        /// number, the newest of those by creation date wins instead. For example, corrections 2
+        /// created 1 March, 2 created 5 March and 1 created 9 March give the one created 5 March.
+        /// With 2, 1 and 1, the 2 wins no matter what the dates are.
         /// </summary>
         private DocumentExchangeAdapter FirstOrDefaultByCorrectionNumberAndDate(IEnumerable<DocumentExchangeAdapter> adapters)
         {
@@ -523,9 +531,8 @@ namespace FinancialAnalysis.Module.Views
                 {
                     if (adapter.Document.CorrectionNumber.Equals(adapterBySameCorrectionNumber.Document.CorrectionNumber))
                     {
-                        // Sorting the whole array by date can also pick a document with a lower
-                        // correction number, when it is newer than both of the top ones.
                         adapter = adapterByCorrectionNumber
+                                        .Where(x => x.Document.CorrectionNumber.Equals(adapterBySameCorrectionNumber.Document.CorrectionNumber))
                                         .OrderByDescending(x => x.Document.CreationDate)
                                         .FirstOrDefault();
                     }
