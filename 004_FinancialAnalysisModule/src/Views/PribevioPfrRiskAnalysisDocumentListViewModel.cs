@@ -160,15 +160,7 @@ namespace FinancialAnalysis.Module.Views
             }
             set
             {
-                if (value != null && _selectedDocumentsPfr != null)
-                {
-                    _selectedDocumentsPfr.Cast<DocumentPfrExchangeAdapter>().ToList()
-                    .Add(value.Cast<DocumentPfrExchangeAdapter>().FirstOrDefault());
-                }
-                else
-                {
-                    _selectedDocumentsPfr = value;
-                }
+                _selectedDocumentsPfr = value;
 
                 RaisePropertyChanged(() => SelectedDocumentsPfr);
             }
@@ -278,15 +270,7 @@ namespace FinancialAnalysis.Module.Views
             }
             set
             {
-                if (value != null && _selectedDocumentsPribevio != null)
-                {
-                    _selectedDocumentsPribevio.Cast<DocumentPribevioExchangeAdapter>().ToList()
-                    .Add(value.Cast<DocumentPribevioExchangeAdapter>().FirstOrDefault());
-                }
-                else
-                {
-                    _selectedDocumentsPribevio = value;
-                }
+                _selectedDocumentsPribevio = value;
 
                 RaisePropertyChanged(() => SelectedDocumentsPribevio);
             }
@@ -566,8 +550,7 @@ namespace FinancialAnalysis.Module.Views
         /// <summary>
         /// Runs validation synchronously on the calling thread. It returns true only when the
         /// activity is an PRIBEVIO validation activity, the file has both a year and a quarter, and the
-        /// year equals _selectedYear. Note that this is the selected year, not the previous year
-        /// that the lists load.
+        /// year equals _selectedYear minus one, the year that the lists load.
         /// </summary>
         private bool CheckImportedDocumentCompatibility(ICanDocImportActivity<string> activity)
         {
@@ -594,7 +577,7 @@ namespace FinancialAnalysis.Module.Views
                 }
 
 
-                if (year != _selectedYear)
+                if (year != _selectedYear - 1)
                     return false;
 
                 return true;
@@ -973,15 +956,14 @@ namespace FinancialAnalysis.Module.Views
         }
 
         /// <summary>
-        /// Picks the document with the highest correction number. Correction numbers are strings,
-        /// so ordering is textual: "9" ranks above "10", and "000" ranks below "1". It also records
+        /// Picks the document with the highest correction number, compared as a number. It also records
         /// the highest and lowest correction number on the chosen adapter.
         /// </summary>
         private DocumentPfrExchangeAdapter PfrFirstOrDefaultByPeriodAndDate(IEnumerable<DocumentPfrExchangeAdapter> adapters)
         {
             DocumentPfrExchangeAdapter adapter = null;
 
-            var orderedList = adapters.OrderByDescending(x => x.CorrectionNumber);
+            var orderedList = adapters.OrderByDescending(x => x.DocumentExchange.CorrectionNumber);
             adapter = orderedList.FirstOrDefault();
             adapter.MaxCorrectionNumberForPeriod = adapter.CorrectionNumber;
             // The values recorded here come from the top-ranked adapter. If the tie-break below
@@ -995,11 +977,9 @@ namespace FinancialAnalysis.Module.Views
                 {
                     if (adapter.CorrectionNumber.Equals(secondAdapter.CorrectionNumber))
                     {
-                        // When the top two correction numbers are equal, the newest document of
-                        // the whole group wins, not only the newest among the tied ones. For
-                        // example, corrections "1", "1", "0" with the "0" created last returns the
-                        // "0".
-                        adapter = orderedList.OrderByDescending(x => x.CreateDate).FirstOrDefault();
+                        // When the top two correction numbers are equal, the newest of the tied
+                        // documents wins.
+                        adapter = orderedList.Where(x => string.Equals(x.CorrectionNumber, secondAdapter.CorrectionNumber)).OrderByDescending(x => x.CreateDate).FirstOrDefault();
                     }
                 }
             }
@@ -1021,7 +1001,7 @@ namespace FinancialAnalysis.Module.Views
         {
             DocumentPribevioExchangeAdapter adapter = null;
 
-            var orderedList = adapters.OrderByDescending(x => x.CorrectionNumber);
+            var orderedList = adapters.OrderByDescending(x => x.Document.CorrectionNumber);
             adapter = orderedList.FirstOrDefault();
             adapter.MaxCorrectionNumberForPeriod = adapter.CorrectionNumber;
             adapter.MinCorrectionNumberForPeriod = orderedList.LastOrDefault().CorrectionNumber;
@@ -1033,7 +1013,7 @@ namespace FinancialAnalysis.Module.Views
                 {
                     if (adapter.CorrectionNumber.Equals(secondAdapter.CorrectionNumber))
                     {
-                        adapter = orderedList.OrderByDescending(x => x.CreationDate).FirstOrDefault();
+                        adapter = orderedList.Where(x => string.Equals(x.CorrectionNumber, secondAdapter.CorrectionNumber)).OrderByDescending(x => x.CreationDate).FirstOrDefault();
                     }
                 }
             }
@@ -1047,8 +1027,8 @@ namespace FinancialAnalysis.Module.Views
         }
 
         /// <summary>
-        /// Same rule for raw documents: the highest textual correction number wins, and on a tie
-        /// with the runner-up the newest in the group is chosen. No min/max values are recorded.
+        /// Same rule for raw documents: the highest correction number wins, and on a tie with the
+        /// runner-up the newest of the tied documents is chosen. No min/max values are recorded.
         /// </summary>
         private IDocument PribevioFirstOrDefaultByPeriodAndDate(IEnumerable<IDocument> documents)
         {
@@ -1062,7 +1042,7 @@ namespace FinancialAnalysis.Module.Views
                 {
                     if (document.CorrectionNumber.Equals(secondDocument.CorrectionNumber))
                     {
-                        document = orderedList.OrderByDescending(x => x.CreationDate).FirstOrDefault();
+                        document = orderedList.Where(x => x.CorrectionNumber.Equals(secondDocument.CorrectionNumber)).OrderByDescending(x => x.CreationDate).FirstOrDefault();
                     }
                 }
             }
