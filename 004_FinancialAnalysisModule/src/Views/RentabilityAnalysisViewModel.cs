@@ -7,6 +7,7 @@ using FinancialAnalysis.LogicLayer.Shared;
 using FinancialAnalysis.Module.Events;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
+using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Resources.Analysis;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.MVVM;
@@ -169,38 +170,49 @@ namespace FinancialAnalysis.Module.Views
 			if (_cts != null)
 				_cts.Cancel();
 
-			_cts = new CancellationTokenSource();
+			var cts = new CancellationTokenSource();
+			_cts = cts;
 			IsBusy = true;
 
 			// The report is calculated off the UI thread and IsBusy stays true until the chain
 			// ends.
 			Task.Factory.StartNew(() =>
 			{
-				_stability = arg.Calculator.GetReport<ИАнализРентабельности>();
-			}, _cts.Token)
+				return arg.Calculator.GetReport<ИАнализРентабельности>();
+			}, cts.Token)
 				.ContinueWith(t =>
 				{
-					if (t.IsCanceled)
+					if (t.IsCanceled || cts.IsCancellationRequested)
 						return;
 
+					if (t.IsFaulted)
+					{
+						_eventASggregator.GetEvent<ApplicationErrorEvent>().Publish(t.Exception);
+						return;
+					}
+
+					var report = t.Result;
 					RentabilityAnalysisTableAdapter adapter = null;
 
 					// The table is only built when the report has no errors, so on errors the
 					// previous Adapter stays in place while the errors are shown.
-					if(!HasErrors)
-						adapter = new RentabilityAnalysisTableAdapter(_stability.Table);
+					if(!(report.IsNotNull() && report.HasErrors))
+						adapter = new RentabilityAnalysisTableAdapter(report.Table);
 
 					// Property change notices and the Adapter swap are sent to the UI thread
 					// because bindings read them there.
 					UIThreadDispatcher.Instance.BeginInvoke(() =>
 					{
+						if (cts.IsCancellationRequested)
+							return;
+						_stability = report;
 						RaisePropertyChanged(() => HasErrors);
 						RaisePropertyChanged(() => Errors);
 						if (!HasErrors)
 							Adapter = adapter;
 					});
-				}, _cts.Token)
-				.ContinueWith(t => IsBusy = false, _cts.Token);
+				}, cts.Token)
+				.ContinueWith(t => IsBusy = false, cts.Token);
 		}
 
 		#endregion
