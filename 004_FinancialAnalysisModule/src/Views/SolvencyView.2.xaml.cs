@@ -14,6 +14,7 @@ namespace FinancialAnalysis.Module.Views
     using FinancialAnalysis.Module.Events;
     using Microsoft.Practices.Prism.Events;
     using Microsoft.Practices.Prism.Regions;
+    using LANBEREL.Infrastructure.Interface.Events;
     using LANBEREL.Resources.Analysis;
     using LANBEREL.Utility.Extensions;
     using LANBEREL.Utility.MVVM;
@@ -146,6 +147,7 @@ namespace FinancialAnalysis.Module.Views
             }
 
             _cts = new CancellationTokenSource();
+            var token = _cts.Token;
 
             IsBusy = true;
 
@@ -155,10 +157,10 @@ namespace FinancialAnalysis.Module.Views
                 .Factory
                 .StartNew(() =>
                 {
-                    // _report is written from a background thread and read later by HasErrors on
+                    // The report is computed on a background thread and stored into _report on
                     // the UI thread.
-                    _report = arg.Calculator.GetReport<ИПлатежеспособность>();
-                }, _cts.Token)
+                    return arg.Calculator.GetReport<ИПлатежеспособность>();
+                }, token)
                 .ContinueWith(t =>
                 {
                     if (t.IsCanceled)
@@ -166,11 +168,18 @@ namespace FinancialAnalysis.Module.Views
                         return;
                     }
 
+                    if (t.IsFaulted)
+                    {
+                        _eventASggregator.GetEvent<ApplicationErrorEvent>().Publish(t.Exception);
+                        return;
+                    }
+
+                    var report = t.Result;
                     SolvencyTableAdapter adapter = null;
 
-                    if (!HasErrors)
+                    if (!(report.IsNotNull() && report.HasErrors))
                     {
-                        adapter = new SolvencyTableAdapter(_report.Table);
+                        adapter = new SolvencyTableAdapter(report.Table);
                     }
 
                     // Cancellation is checked again after the adapter is built, so a newer query
@@ -186,6 +195,12 @@ namespace FinancialAnalysis.Module.Views
                         .Instance
                         .BeginInvoke(DispatcherPriority.Normal, new Action(() =>
                         {
+                            if (token.IsCancellationRequested)
+                            {
+                                return;
+                            }
+
+                            _report = report;
                             RaisePropertyChanged(() => HasErrors);
                             RaisePropertyChanged(() => Errors);
 
