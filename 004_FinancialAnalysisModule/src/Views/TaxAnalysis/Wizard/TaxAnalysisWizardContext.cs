@@ -216,6 +216,11 @@ namespace FinancialAnalysis.Module.Views.TaxAnalysis.Wizard
 		{
 			// Disposing runs the same path as cancel, so completion subscribers and the cancel
 			// callback fire here as well.
+			if (_subscribesOnComplited == null)
+			{
+				return;
+			}
+
 			CancelCommand.Execute(null);
 			// After this, subscribing or raising throws, because the lists are gone.
 			_subscribesOnComplited = null;
