@@ -138,7 +138,10 @@ namespace FinancialAnalysis.Module.Views
         /// <param name="navigationContext">The navigation context.</param>
         public void OnNavigatedFrom(NavigationContext navigationContext)
         {
-            _context.Dispose();
+            if (_context.IsNotNull())
+            {
+                _context.Dispose();
+            }
         }
         /// <summary>
         /// Срабатывает по завершению навигации на страницу модуля.
