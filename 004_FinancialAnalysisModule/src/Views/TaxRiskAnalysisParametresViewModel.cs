@@ -317,7 +317,9 @@ namespace FinancialAnalysis.Module.Views
 																	.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
 																							{
 																								_regionManager.NavigateView<TaxRiskAnalysisParametresView>("an:RiskAnalisysPartRegion");
-																								ErrorDialog.Raise(error.Message);
+																								// The region shows a new instance now, so the error goes to its dialog.
+																								_regionManager.Regions["an:RiskAnalisysPartRegion"].Views.OfType<IView<TaxRiskAnalysisParametresViewModel>>().FirstOrDefault()
+																									.With(x => x.ViewModel).Do(x => x.ErrorDialog.Raise(error.Message));
 																							}));
 			                            });
 		}
@@ -385,6 +387,11 @@ namespace FinancialAnalysis.Module.Views
 			if (_ctsLoadDocuments != null) _ctsLoadDocuments.Cancel();
 			_ctsLoadDocuments = new CancellationTokenSource();
 
+			var token = _ctsLoadDocuments.Token;
+			IEnumerable<SimpleDocumentAdapter> loadedDocuments = null;
+			IEnumerable<GroupDocumentsAdapter> loadedAutoDocuments = null;
+			IEnumerable<Warning> loadedWarnings = null;
+
 			IsBusy = true;
 			// The query runs off the UI thread; every change to bound properties goes back through
 			// the UI dispatcher.
@@ -432,7 +439,7 @@ namespace FinancialAnalysis.Module.Views
 
 							// Both the manual list and the automatic selection are built from the
 							// same query result, so switching modes later needs no new query.
-							_cachedDocuments = documents.Select(x =>
+							loadedDocuments = documents.Select(x =>
 							{
 								var status = _docStatusService.GetStatementStatusOf(x);
 								var descr = _docInfoFactory.GetName(x);
@@ -441,7 +448,7 @@ namespace FinancialAnalysis.Module.Views
 
 							// Grouping is by form code and status together, so the same form can
 							// appear once per status before the active filter narrows each group.
-							_cachedAutoDocuments = documents.GroupBy(x =>
+							loadedAutoDocuments = documents.GroupBy(x =>
 							{
 								var status = _docStatusService.GetStatementStatusOf(x);
 								return new { x.Knd, status };
@@ -463,7 +470,7 @@ namespace FinancialAnalysis.Module.Views
 												// repository order.
 												if (nextDoc != null)
 													if (corrDoc.Tax.CorrectionNumber.Equals(nextDoc.Tax.CorrectionNumber))
-														corrDoc = activeDocs.OrderByDescending(x => x.CreationDate).FirstOrDefault();
+														corrDoc = activeDocs.Where(x => x.Tax.CorrectionNumber.Equals(nextDoc.Tax.CorrectionNumber)).OrderByDescending(x => x.CreationDate).FirstOrDefault();
 											}
 											// If the group has no active candidate with tax data,
 											// this falls back to the newest active filing across
@@ -481,13 +488,13 @@ namespace FinancialAnalysis.Module.Views
 							var ard = new AnalysisReportingDetector(_formsFacade);
 							// Warnings name the expected forms that have no filing in the
 							// automatic selection.
-							_cachedWarnings = ard.Detect(_cachedAutoDocuments.Select(x => x.Documents).Union());
+							loadedWarnings = ard.Detect(loadedAutoDocuments.Select(x => x.Documents).Union());
 						}
 						else
 						{
-							_cachedDocuments = null;
-							_cachedAutoDocuments = null;
-							_cachedWarnings = null;
+							loadedDocuments = null;
+							loadedAutoDocuments = null;
+							loadedWarnings = null;
 							// Without a connection for the company the caches are cleared, but the
 							// flag is never reset to false once set.
 							ConectionNoExist = true;
@@ -502,6 +509,11 @@ namespace FinancialAnalysis.Module.Views
 					{
 						UIThreadDispatcher.Instance.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
 						{
+							if (token.IsCancellationRequested)
+								return;
+							_cachedDocuments = loadedDocuments;
+							_cachedAutoDocuments = loadedAutoDocuments;
+							_cachedWarnings = loadedWarnings;
 							if (IsAutoMode)
 							{
 								Documents = null;
@@ -518,6 +530,8 @@ namespace FinancialAnalysis.Module.Views
 								// enabled without a click.
 								if (_cachedDocuments != null && _cachedDocuments.Any())
 									SelectedDocuments = new [] { _cachedDocuments.First() };
+								else
+									SelectedDocuments = null;
 							}
 							IsBusy = false;
 						}));
