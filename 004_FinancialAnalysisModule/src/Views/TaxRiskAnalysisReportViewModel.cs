@@ -227,6 +227,10 @@ namespace FinancialAnalysis.Module.Views
 							if(specifiedDocuments.Any())
 							{
 								specifiedDocuments = specifiedDocuments.Select(d => documentRepository.Reload(d, includes.IncludeTax.With(includes.IncludeRoute))).ToArray();
+							}
+
+							if(connection != null && specifiedDocuments.Any())
+							{
 
 								// Prior-year query: same connection, year one less than the
 								// context year (for 2024 it is 2023), same Knd values and only the
@@ -290,7 +294,8 @@ namespace FinancialAnalysis.Module.Views
 										if(previousYearDocumentSecond != null && previousYearDocument.Tax.CorrectionNumber.Equals(previousYearDocumentSecond.Tax.CorrectionNumber))
 										{
 											// выбираем из последней корректировки последний по дате
-											previousYearDocument = acceptedByCorrection.OrderByDescending(x => x.CreationDate).FirstOrDefault();
+											previousYearDocument = acceptedByCorrection.Where(x => x.Tax.CorrectionNumber.Equals(previousYearDocumentSecond.Tax.CorrectionNumber))
+											                                           .OrderByDescending(x => x.CreationDate).FirstOrDefault();
 										}
 									}
 									else
