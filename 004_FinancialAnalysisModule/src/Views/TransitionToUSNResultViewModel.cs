@@ -130,6 +130,8 @@ namespace FinancialAnalysis.Module.Views
 		private void OnTransition()
 		{
 			// Requires ContextInit to have run first, since transition is null until then.
+			if (transition == null)
+				return;
 			Stream resultStream = _converter.ConvertToXml(transition);
 			BaseCanCloseContent host = _hostFactory.CreateHost();
 			DialogRequest.Raise(host);
