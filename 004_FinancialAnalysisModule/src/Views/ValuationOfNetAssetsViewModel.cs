@@ -3,6 +3,7 @@ using FinancialAnalysis.LogicLayer.ValuationAssets;
 using FinancialAnalysis.Module.Events;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
+using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Resources;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.MVVM;
@@ -153,22 +154,29 @@ namespace FinancialAnalysis.Module.Views
                 _cts.Cancel();
             }
             _cts = new CancellationTokenSource();
+            var token = _cts.Token;
             IsBusy = true;
             Task.Factory.StartNew(() =>
             {
                 // The report is calculated on a background thread.
-                _stability = arg.Calculator.GetReport<ИСтоимостьАктивов>();
+                return arg.Calculator.GetReport<ИСтоимостьАктивов>();
             }, _cts.Token).ContinueWith(t =>
             {
                 if (t.IsCanceled)
                 {
                     return;
                 }
+                if (t.IsFaulted)
+                {
+                    _eventASggregator.GetEvent<ApplicationErrorEvent>().Publish(t.Exception);
+                    return;
+                }
+                var stability = t.Result;
                 ValuationOfNetAssetsTableAdapter adapter = null;
                 // The table is built off the UI thread, and only when the report has no errors.
-                if (!HasErrors)
+                if (!stability.HasErrors)
                 {
-                    adapter = new ValuationOfNetAssetsTableAdapter(_stability.Table);
+                    adapter = new ValuationOfNetAssetsTableAdapter(stability.Table);
                 }
                 if (t.IsCanceled)
                 {
@@ -178,6 +186,11 @@ namespace FinancialAnalysis.Module.Views
                 // the report has errors, the previous Adapter is kept.
                 UIThreadDispatcher.Instance.BeginInvoke(DispatcherPriority.Normal, (Action)(() =>
                 {
+                    if (token.IsCancellationRequested)
+                    {
+                        return;
+                    }
+                    _stability = stability;
                     RaisePropertyChanged(() => HasErrors);
                     RaisePropertyChanged(() => Errors);
                     if (!HasErrors)
