@@ -363,12 +363,12 @@ namespace FinancialAnalysis.Module.Views
             IEnumerable<IDocument> documents = null;
             if (IsAutoMode)
             {
-                // In auto mode only the first document of each month or period entry is passed on.
+                // In auto mode every document kept for each month or period entry is passed on.
                 // After the second pass, that is the single chosen return, or with no route, the
-                // return for the first KPP.
+                // return for each KPP.
                 documents = AutoDocuments
                     .With(x => x.Select(g => g.Documents)
-                               .Select(g => g.Select(d => d.Documents.First()))
+                               .Select(g => g.SelectMany(d => d.Documents))
                                .Union());
             }
             else
@@ -414,8 +414,8 @@ namespace FinancialAnalysis.Module.Views
         /// route if there is one. The work runs on a pool thread inside its own new unit-of-work
         /// scope. The results go into the _cached* fields and are then pushed to the bound
         /// properties on the UI thread. A load still running when this is called again is cancelled
-        /// first. Cancellation is checked only before the work starts and before the continuation,
-        /// so a load already inside the body still finishes and writes the cached fields.
+        /// first. A load already inside the body still finishes, but it writes the cached fields only
+        /// if it has not been cancelled.
         /// </summary>
         private void LoadDocuments()
         {
@@ -428,6 +428,7 @@ namespace FinancialAnalysis.Module.Views
             }
 
             _ctsLoadDocuments = new CancellationTokenSource();
+            var token = _ctsLoadDocuments.Token;
 
             IsBusy = true;
 
@@ -450,9 +451,9 @@ namespace FinancialAnalysis.Module.Views
                         {
                             // Routes are filled only once, on the first load that finds them, so a
                             // reload does not reset the user's route choice. The first route is
-                            // preselected only when there are two or more routes. Setting the
-                            // field directly skips the SelectedRoute setter, so no second
-                            // LoadDocuments is started.
+                            // preselected only when there are two or more routes. Setting it
+                            // through the SelectedRoute setter starts a reload with the route
+                            // filter.
                             if (Routes == null)
                             {
                                 UIThreadDispatcher.Instance.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
@@ -460,8 +461,7 @@ namespace FinancialAnalysis.Module.Views
                                      Routes = connection.Routes;
                                      if (Routes.Skip(1).Any())
                                      {
-                                         _selectedRoute = Routes.First();
-                                         RaisePropertyChanged(() => SelectedRoute);
+                                         SelectedRoute = Routes.First();
                                      }
                                  }));
                             }
@@ -631,6 +631,9 @@ namespace FinancialAnalysis.Module.Views
                         var warnings = detector.Detect(order693Periods
                             .Select(x => x.Documents.Select(a => a.Documents)).Union().Union(), _context.Period);
 
+                        // A load cancelled by a newer one leaves the cached fields to the newer load.
+                        if (token.IsCancellationRequested) return;
+                        ConectionNoExist = false;
                         _cachedDocuments = cachedDocuments;
                         _cachedAutoDocuments = order693Periods;
                         _cachedWarnings = warnings;
@@ -647,8 +650,8 @@ namespace FinancialAnalysis.Module.Views
             }, _ctsLoadDocuments.Token).ContinueWith(t =>
             {
                 // Success publishes nothing to the UI when the load was cancelled or failed, or
-                // once ConectionNoExist has been set. ConectionNoExist is only ever set to true,
-                // so after one company with no connection, later loads never publish results.
+                // when ConectionNoExist is set. ConectionNoExist is reset by each load that finds
+                // a connection.
                 // IsBusy is cleared here on the pool thread.
                 if (t.IsCanceled || t.Exception != null || ConectionNoExist)
                 {
@@ -706,10 +709,9 @@ namespace FinancialAnalysis.Module.Views
                 if (scndDoc != null && fstDoc.Tax.CorrectionNumber.Equals(scndDoc.Tax.CorrectionNumber))
                 {
                     // Two or more Actual returns share the top correction number here. Only then
-                    // is the newest of them by creation date taken; the sort runs over every
-                    // Actual return that has a Tax, and all of those share the top number. For
-                    // example, corrections 2, 2 and 1 give the newer of the two number-2 returns.
-                    fstDoc = orderdDocuments.OrderByDescending(x => x.CreationDate).FirstOrDefault();
+                    // is the newest of them by creation date taken. For example, corrections 2, 2
+                    // and 1 give the newer of the two number-2 returns.
+                    fstDoc = orderdDocuments.Where(x => x.Tax.CorrectionNumber.Equals(scndDoc.Tax.CorrectionNumber)).OrderByDescending(x => x.CreationDate).FirstOrDefault();
                 }
             }
             
