@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 
 namespace Draveno.Cyrovel.Velbevo.Reports
@@ -32,9 +33,10 @@ namespace Draveno.Cyrovel.Velbevo.Reports
                 reader.MoveToContent();
                 if (reader.Encoding.Equals(Encoding.GetEncoding("windows-1251")))
                 {
-                    // The whole byte array is decoded again with the declared encoding, so the
-                    // declaration itself stays in the text even though the output is UTF-8.
+                    // The whole byte array is decoded again with the declared encoding, and the
+                    // declaration is changed to utf-8 because the output is UTF-8.
                     inputString = Encoding.GetEncoding("windows-1251").GetString(bytes);
+                    inputString = Regex.Replace(inputString, @"^(\s*<\?xml[^>]*?\bencoding\s*=\s*[""'])[^""']*([""'])", "${1}utf-8${2}");
                 }
                 else
                 {
