@@ -277,6 +277,9 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Packages
 		/// <returns> Имя файла с ним, если такой есть, иначе он будет пустой.</returns>
 		public string FindDocument( string documentType )
 		{
+			if ( this.Documents == null )
+				return string.Empty;
+
 			// Пробегаемся по списку
 			foreach ( DocumentEntry entry in this.Documents )
 			{
@@ -300,6 +303,9 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Packages
 		/// <returns> Имя файла с подписью.</returns>
 		public string FindDocumentSignature( string documentType, string role )
 		{
+			if ( this.Documents == null )
+				return string.Empty;
+
 			// Пробегаемся по списку 
 			foreach ( DocumentEntry entry in this.Documents )
 			{
