@@ -205,9 +205,9 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Templates
 		{
 			reader.MoveToContent();
 			var name = reader.Name;
-			// Root names are matched case-sensitively and in lower case only, so "metaForm" as
-			// written by WsrtTemplate is not among them.
-			if (name == "metaform" || name == "report" || name == "draft")
+			// The metaform root name is matched ignoring case, so "metaForm" as written by
+			// WsrtTemplate is accepted; the other root names are matched exactly.
+			if (string.Equals(name, "metaform", StringComparison.OrdinalIgnoreCase) || name == "report" || name == "draft")
 			{
 				string strValue = reader.GetAttribute("code");
 				if (!string.IsNullOrEmpty(strValue) && !long.TryParse(strValue, out _code))
