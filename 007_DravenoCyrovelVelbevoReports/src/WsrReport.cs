@@ -880,7 +880,7 @@ namespace Draveno.Cyrovel.Velbevo.Reports
 		{
 			var result = new ReportValidationResult(template.Settings.Validation, template.Version);
 
-			var resultTitleValidate = ValidateTitle();
+			var resultTitleValidate = ValidateTitle(template);
 			result.AddRange(resultTitleValidate);
 
 			bool notEmpty = false;
@@ -1520,7 +1520,9 @@ namespace Draveno.Cyrovel.Velbevo.Reports
 				{
 					for (int i = 0; i < conditionalRows.Count; i++)
 					{
-						conditionalRows[i][0] = distinctRowCodes[distinctConditionalCodes.IndexOf(conditionalRows[i][0])];
+						int conditionalIndex = distinctConditionalCodes.IndexOf(conditionalRows[i][0]);
+						if (conditionalIndex >= 0)
+							conditionalRows[i][0] = distinctRowCodes[conditionalIndex];
 					}
 					var comparer = new SpecificComparer()
 					{
@@ -1533,7 +1535,7 @@ namespace Draveno.Cyrovel.Velbevo.Reports
 					{
 						// Merged addresses with all specific parts empty are dropped. Each fixed
 						// specific must then equal its single requested value.
-						if (addr.Length == 1 || (addr[1] != string.Empty || addr.Length <= 2 || addr[2] != string.Empty || addr.Length <= 3 || addr[3] != string.Empty))
+						if (addr.Length == 1 || (addr[1] != string.Empty || (addr.Length > 2 && addr[2] != string.Empty) || (addr.Length > 3 && addr[3] != string.Empty)))
 						{
 							if (specificFilter[0] || specifics.Count <= 0 || addr.Length < 2 || addr[1] == specifics[0][0])
 							{
@@ -1823,6 +1825,7 @@ namespace Draveno.Cyrovel.Velbevo.Reports
 			ValidatePeriodNumberOrThrow(periodNumber);
 			_year = year;
 			_periodNumber = periodNumber;
+			_rawPeriod = ((int)_periodType.Value * 100) + _periodNumber;
 			_titleItems = new WsrTitleItemList(this);
 			_sections = new WsrSectionList(this, null, false);
 		}
