@@ -510,7 +510,7 @@ namespace Draveno.Cyrovel.Velbevo.Reports
         /// <private/>
         public String GetCaptionForMultiLine()
         {
-            if (TemplateRow.RowType != WsrtSectionRowType.MultipleInput)
+            if (TemplateRow == null || TemplateRow.RowType != WsrtSectionRowType.MultipleInput)
                 return String.Empty;
             var result = new StringBuilder();
 
