@@ -21,11 +21,11 @@ namespace Draveno.Cyrovel.Velbevo.Reports
             }
             foreach (String ns in manager)
             {
-                if (!String.IsNullOrEmpty(ns))
+                if (!String.IsNullOrEmpty(ns) && ns != "xml" && ns != "xmlns")
                 {
                     // A prefix still used by an element or attribute cannot be dropped without
                     // losing data, so serialization fails instead.
-                    if (doc.SelectNodes(String.Format("{0}:*|@{0}:*", ns), manager).Count > 0)
+                    if (doc.SelectNodes(String.Format("//{0}:*|//@{0}:*", ns), manager).Count > 0)
                         throw new SystemException("Не удаётся сериализовать отчёт-ЭВФ");
 
                     doc.DocumentElement.RemoveAttribute(String.Format("xmlns:{0}", ns));
