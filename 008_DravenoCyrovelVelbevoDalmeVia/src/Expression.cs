@@ -142,7 +142,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia
             Expr[ExpressionPart.PeriodClause] = new Rule(periodClause, GrammarType.PeriodClause);
             Precision = precision ?? 2;
             Fault = fault ?? 0d;
-            Mode = mode ?? Mode.Normal;
+            Mode = mode ?? (Mode == Mode.Blocked ? Mode.Blocked : Mode.Normal);
 
             foreach (var rule_ in Expr)
             {
