@@ -21,6 +21,8 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia
         public ParserStage Stage { get; private set; }
         public bool IsValid { get; private set; }
 
+        private readonly object _faultLock = new object();
+
         public bool IsCrossPeriod
         {
             get { return Expr[ExpressionPart.Rule].IsCrossPeriod || Expr[ExpressionPart.Condition].IsCrossPeriod; }
@@ -75,8 +77,11 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia
                 id = XmlConvert.ToInt32(controlNode.Attributes["id"].Value);
             }
             catch { Mode = Mode.Blocked; }
+            var blocked = Mode == Mode.Blocked;
             Init(id, controlNode.Attributes["name"].Value, controlNode.Attributes["rule"].Value,
                  condition, periodClause, precision, fault, mode);
+            if (blocked)
+                Mode = Mode.Blocked;
         }
 
         public ExpressionStateless(int id, string name, string rule, string condition, string periodClause,
@@ -90,6 +95,22 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia
             return controlNode.Attributes[attrName] != null &&
                 !string.IsNullOrEmpty(controlNode.Attributes[attrName].Value)
                 && controlNode.Attributes[attrName].Value.Trim() != string.Empty;
+        }
+
+        private T WithFaultLock<T>(Func<T> evaluate)
+        {
+            lock (_faultLock)
+                return evaluate();
+        }
+
+        private T WithZeroFault<T>(Func<T> evaluate)
+        {
+            lock (_faultLock)
+            {
+                var faultSaver = Fault; Fault = 0;
+                try { return evaluate(); }
+                finally { Fault = faultSaver; }
+            }
         }
 
         private void Init(int id, string name, string rule, string condition, string periodClause, int? precision,
@@ -143,10 +164,8 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia
             if (Mode != Mode.Blocked && Expr[ExpressionPart.PeriodClause].Run(externalRuntime, null, true) == RunResult.True)
             {
                 // The condition is evaluated with a zero tolerance, then Fault is put back for the
-                // rule; an exception in between would leave Fault at 0.
-                var faultSaver = Fault; Fault = 0;
-                var exprCondResult = Expr[ExpressionPart.Condition].Execute(externalRuntime, this, true);
-                Fault = faultSaver;
+                // rule, even if the evaluation throws.
+                var exprCondResult = WithZeroFault(() => Expr[ExpressionPart.Condition].Execute(externalRuntime, this, true));
                 // If the condition holds nowhere and selected no rows, the rule is skipped and the
                 // control passes.
                 if (!exprCondResult.WeakValue && !exprCondResult.BySpecificFilter)
@@ -158,7 +177,8 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia
                 if (string.IsNullOrEmpty(Expr[ExpressionPart.Condition].Expr))
                     arg = new List<string[]>();
 
-                var exprRuleResult = Expr[ExpressionPart.Rule].Execute(externalRuntime, this, false, result, arg);
+                var runResult = result;
+                var exprRuleResult = WithFaultLock(() => Expr[ExpressionPart.Rule].Execute(externalRuntime, this, false, runResult, arg));
 
                 // Cell-wise gating is used when the dimensions match, or when both sides are
                 // filtered by the same row codes and their columns match or one side has a single
