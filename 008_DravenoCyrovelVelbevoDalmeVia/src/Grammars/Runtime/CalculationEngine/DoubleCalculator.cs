@@ -82,7 +82,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.CalculationEngine
         public bool NE(Double? a, Double? b, double fault, bool strong)
         {
             return a.HasValue || b.HasValue ? (a.GetValueOrDefault() != 0 || b.GetValueOrDefault() != 0)
-                && Math.Abs(a.GetValueOrDefault() - b.GetValueOrDefault()) > fault : true;
+                && Math.Abs(a.GetValueOrDefault() - b.GetValueOrDefault()) > fault : false;
         }
 
         public Double? Abs(Double? a)
