@@ -69,7 +69,8 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.CalculationEngine
 
         public bool NE(Int32? a, Int32? b, double fault, bool strong)
         {
-            return Math.Abs(a.GetValueOrDefault() - b.GetValueOrDefault()) > fault;
+            return a.GetValueOrDefault() != b.GetValueOrDefault()
+                && Math.Abs(a.GetValueOrDefault() - b.GetValueOrDefault()) >= fault;
         }
 
         public Int32? Abs(Int32? a)
