@@ -477,8 +477,8 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types
       // The dimension is recorded on this matrix even when it is returned unchanged or folded by
       // the plain path.
       ConvolutionSpecific = 1;
-      // Rows[0] is read first, so a matrix with no rows throws here before the WithoutRows check.
-      if (Rows[0].Length <= 1) // если строки не многомерные, то обычная свертка по сводному
+      // A matrix with no rows skips the plain fold and goes on to the WithoutRows check.
+      if (Rows.Count > 0 && Rows[0].Length <= 1) // если строки не многомерные, то обычная свертка по сводному
         return ColConvolution(op);
       if (WithoutRows)
       {
@@ -503,7 +503,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types
         // Grouping is by consecutive runs of equal first and second key parts, so rows must
         // already be ordered by these parts for each group to appear once.
         for (int row = 0; row < rowCount; row++)
-          if (Rows[row][0] != first || Rows[row][1] != second)
+          if (Rows[row][0] != first || ((Rows[row].Length > 1) ? Rows[row][1] : string.Empty) != second)
           {
             first = Rows[row][0];
             second = (Rows[row].Length > 1) ? Rows[row][1] : string.Empty;
@@ -527,7 +527,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types
           int cur_row = 0;
           for (int row = 0; row < rowCount; row++)
           {
-            if (Rows[row][0] != first || Rows[row][1] != second)
+            if (Rows[row][0] != first || ((Rows[row].Length > 1) ? Rows[row][1] : string.Empty) != second)
             {
               // A group is flushed only after one has started; an empty first key part would never
               // start a group.
@@ -566,7 +566,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types
     public RawMatrix<T> ColSpecNConvolution(ValueOp op, int n)
     {
       ConvolutionSpecific = n;
-      if (Rows[0].Length <= 1) // если строки не многомерные, то обычная свертка по сводному
+      if (Rows.Count > 0 && Rows[0].Length <= 1) // если строки не многомерные, то обычная свертка по сводному
         return ColConvolution(op);
       if (WithoutRows)
       {
@@ -587,11 +587,12 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types
         string specN = string.Empty;
         List<string[]> CoRows = new List<string[]>();
         for (int row = 0; row < rowCount; row++)
-          if (Rows[row][0] != first || Rows[row][n] != specN)
+          if (Rows[row][0] != first || ((Rows[row].Length > n) ? Rows[row][n] : string.Empty) != specN)
           {
             first = Rows[row][0];
             specN = (Rows[row].Length > n) ? Rows[row][n] : string.Empty;
-            CoRows.Add(new string[] { first, specN });
+            if (!CoRows.Exists(delegate(String[] x) { return x[0] == first && x[1] == specN; }))
+              CoRows.Add(new string[] { first, specN });
           }
         bool[] specFilter = new bool[3] { true, false, false };
         // Groups are sorted after collection, so unlike the single-level fold, rows need not be
@@ -613,7 +614,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types
             // comparisons per column.
             int di = CoRows.FindIndex(delegate(String[] x)
             {
-              return ((String.CompareOrdinal(x[0], Rows[row][0]) == 0) && (String.CompareOrdinal(x[1], Rows[row][n]) == 0));
+              return ((String.CompareOrdinal(x[0], Rows[row][0]) == 0) && (String.CompareOrdinal(x[1], (Rows[row].Length > n) ? Rows[row][n] : string.Empty) == 0));
             });
             // Every row should find its group since groups were built from the same keys; a miss
             // throws.
