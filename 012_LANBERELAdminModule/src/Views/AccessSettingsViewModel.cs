@@ -180,7 +180,14 @@ namespace LANBEREL.Admin.Module.Views
                                         }
                                     }, cancellationToken).ContinueWith(t =>
                                                                             {
-                                                                                CompanyInfos = t.Result;
+                                                                                if (t.IsFaulted)
+                                                                                {
+                                                                                    t.Exception.Handle(e => true);
+                                                                                }
+                                                                                else
+                                                                                {
+                                                                                    CompanyInfos = t.Result;
+                                                                                }
                                                                                 IsBusy = false;
                                                                             }, cancellationToken);
 
