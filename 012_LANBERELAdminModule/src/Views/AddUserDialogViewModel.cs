@@ -299,7 +299,17 @@ namespace LANBEREL.Admin.Module.Views
             }, cancellaionToken)
             .ContinueWith(t =>
             {
-                UserInfos = t.Result;
+                if (t.IsFaulted)
+                {
+                    t.Exception.Handle(e => true);
+                }
+                // A load started for an earlier selection must not overwrite the current list.
+                if (!ReferenceEquals(_currentCompany, company))
+                    return;
+                if (!t.IsFaulted)
+                {
+                    UserInfos = t.Result;
+                }
                 IsBusy = false;
             }, cancellaionToken);
 		}
