@@ -232,9 +232,7 @@ namespace LANBEREL.Admin.Module.Views
             // The end date is pushed one day forward so records created during the chosen last day
             // still pass the "<=" test, e.g. ToDate 10.03 00:00 becomes 11.03 00:00.
             var tDate = this.ToDate.Value.AddDays(1);
-            // The shifted date is written back to the bound property, so the field shows one day
-            // later and each further run shifts it again.
-            this.ToDate = tDate;
+            // The shifted date is kept only in a local, so the field keeps the date the user chose.
 
             // The protocol list is cleared on the UI thread before the worker starts, so later
             // messages from AddMessage only append.
@@ -245,8 +243,8 @@ namespace LANBEREL.Admin.Module.Views
             {
                 try
                 {
-                    // The filter lambda reads this.ToDate when it is called rather than a copy, so
-                    // a change to ToDate during the run alters which records match.
+                    // The filter lambda reads the local shifted end date, so a change to ToDate
+                    // during the run does not alter which records match.
                     this._cleanerService.DatabaseCleanUp(
                         this._isNotDistributionZendatra,
                         this._isNotDistributionPfr,
@@ -255,7 +253,7 @@ namespace LANBEREL.Admin.Module.Views
                         this._isNotLetterPfr,
                         this._isNotLetterFsgs,
                         this,
-                        (DateTime dateCreate) => dateCreate <= this.ToDate && dateCreate >= fDate
+                        (DateTime dateCreate) => dateCreate <= tDate && dateCreate >= fDate
                     );
                 }
 
