@@ -179,9 +179,9 @@ namespace LANBEREL.Admin.Module.Views
             {
                 try
                 {
-                    // StorageFolderPath is passed even when folder use is off, so the service
-                    // receives whatever path was last entered.
-                    this._transferService.ImportDataFromDb(this.SqlConnectionString, this.StorageFolderPath, this);
+                    // StorageFolderPath is passed only when folder use is on; otherwise the
+                    // service receives no folder.
+                    this._transferService.ImportDataFromDb(this.SqlConnectionString, this.IsUseStorageFolderPath ? this.StorageFolderPath : null, this);
                 }
 
                 catch (Exception ex)
