@@ -180,11 +180,14 @@ namespace LANBEREL.Admin.Module.Views
 			set
 			{
 				_authenticationType = value;
-				ConnectionString.IntegratedSecurity = _authenticationType == AuthenticationType.Windows;
+				if (ConnectionString != null)
+				{
+					ConnectionString.IntegratedSecurity = _authenticationType == AuthenticationType.Windows;
+				}
 
 				// Windows login drops any SQL credentials. Switching to SQL login keeps whatever
 				// is already entered.
-				if (value == AuthenticationType.Windows)
+				if (value == AuthenticationType.Windows && ConnectionString != null)
 				{
 					ConnectionString.UserName = "";
 					ConnectionString.Password = "";
