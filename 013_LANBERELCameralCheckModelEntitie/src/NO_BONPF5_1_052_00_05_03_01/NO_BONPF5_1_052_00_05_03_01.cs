@@ -40,7 +40,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_BONPF5_1_052_00_05_03_01
                 // whole ПрилБалансНПФ and Лист4 takes Справка. Each sheet class expects exactly
                 // the section passed here.
                 return
-                    Документ.ПрилБалансНПФ.ПенсРезерв.With(s => new Лист1(s));
+                    Документ.ПрилБалансНПФ.With(p => p.ПенсРезерв).With(s => new Лист1(s));
             }
         }
 
@@ -70,7 +70,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_BONPF5_1_052_00_05_03_01
             get
             {
                 return
-                    Документ.ПрилБалансНПФ.Справка.With(s => new Лист4(s));
+                    Документ.ПрилБалансНПФ.With(p => p.Справка).With(s => new Лист4(s));
             }
         }
 
