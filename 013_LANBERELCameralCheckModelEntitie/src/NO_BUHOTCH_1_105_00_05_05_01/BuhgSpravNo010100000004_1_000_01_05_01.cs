@@ -119,19 +119,18 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_BUHOTCH_1_105_00_05_05_01
 		[InCameralCheckName("Строка1110")]
 		public ОтчетСтрока Строка1110 // Нематериальные активы
 		{
-			// Unlike the With calls in ОборотныеАктивы, this dereferences НематАкт directly, so a
-			// null sub-element throws here instead of yielding null.
-			get { return new ОтчетСтрока(new ОПП_ВПТип { СумОтч = _внеОба.НематАкт.СумОтч, СумПрдщ = _внеОба.НематАкт.СумПрдщ, СумПрдшв = _внеОба.НематАкт.СумПрдшв }); }
+			// As with the With calls in ОборотныеАктивы, a null НематАкт sub-element yields null.
+			get { return _внеОба.НематАкт.With(e => new ОтчетСтрока(new ОПП_ВПТип { СумОтч = e.СумОтч, СумПрдщ = e.СумПрдщ, СумПрдшв = e.СумПрдшв })); }
 		}
 		[InCameralCheckName("Строка1120")]
 		public ОтчетСтрока Строка1120 // Результаты исследований и разработок
 		{
-			get { return new ОтчетСтрока(new ОПП_ВПТип { СумОтч = _внеОба.РезИсслед.СумОтч, СумПрдщ = _внеОба.РезИсслед.СумПрдщ, СумПрдшв = _внеОба.РезИсслед.СумПрдшв }); }
+			get { return _внеОба.РезИсслед.With(e => new ОтчетСтрока(new ОПП_ВПТип { СумОтч = e.СумОтч, СумПрдщ = e.СумПрдщ, СумПрдшв = e.СумПрдшв })); }
 		}
 		[InCameralCheckName("Строка1150")]
 		public ОтчетСтрока Строка1150 // Основные средства
 		{
-			get { return new ОтчетСтрока(new ОПП_ВПТип { СумОтч = _внеОба.ОснСр.СумОтч, СумПрдщ = _внеОба.ОснСр.СумПрдщ, СумПрдшв = _внеОба.ОснСр.СумПрдшв }); }
+			get { return _внеОба.ОснСр.With(e => new ОтчетСтрока(new ОПП_ВПТип { СумОтч = e.СумОтч, СумПрдщ = e.СумПрдщ, СумПрдшв = e.СумПрдшв })); }
 		}
 	}
 	public class ОборотныеАктивы
@@ -187,12 +186,14 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_BUHOTCH_1_105_00_05_05_01
 			_пассив = пассив;
 		}
 		/// <summary>
-		/// These two have no InCameralCheckName, so the check cannot reach them by name.
+		/// These two carry InCameralCheckName, so the check can reach them by name.
 		/// </summary>
+		[InCameralCheckName("ДолгосрочныеОбязательства")]
 		public ДолгосрочныеОбязательства ДолгосрочныеОбязательства
 		{
 			get { return _пассив.ДолгосрОбяз.With(e => new ДолгосрочныеОбязательства(e)); }
 		}
+		[InCameralCheckName("КраткосрочныеОбязательства")]
 		public КраткосрочныеОбязательства КраткосрочныеОбязательства
 		{
 			get { return _пассив.КраткосрОбяз.With(e => new КраткосрочныеОбязательства(e)); }
