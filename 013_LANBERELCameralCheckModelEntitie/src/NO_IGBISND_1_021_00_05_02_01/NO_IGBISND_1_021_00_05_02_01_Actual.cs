@@ -79,9 +79,9 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_IGBISND_1_021_00_05_02_01
 
         public int Строка030
         {
-            // Dereferences Раздел1 without a check, so reading this on a return that has no
-            // СумНалПУ throws NullReferenceException rather than returning 0.
-            get { return Раздел1.НалПУ; }
+            // Checks Раздел1 for null, so reading this on a return that has no СумНалПУ
+            // returns 0.
+            get { var razdel1 = Раздел1; return razdel1 != null ? razdel1.НалПУ : 0; }
         }
 
         #endregion
@@ -436,8 +436,12 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_IGBISND_1_021_00_05_02_01
         {
             get
             {
-                // Both ИзмКолСтВс and its ИзмКолСт list are dereferenced unguarded; Разделы_2_1
-                // returns an empty list when its container is absent, this one throws instead.
+                // Like Разделы_2_1, this returns an empty list when ИзмКолСтВс is absent.
+                if (_izmkolobper.ИзмКолСтВс == null)
+                {
+                    return new List<Раздел_3_1>();
+                }
+
                 return _izmkolobper.ИзмКолСтВс.ИзмКолСт.Select(a => new Раздел_3_1(a)).ToList();
             }
         }
@@ -445,33 +449,33 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_IGBISND_1_021_00_05_02_01
         [InCameralCheckName("Строка_010")]
         public int Строка_010
         {
-            // Unlike Строка_060 below, this does not check ИзмКолСтВс for null, so a section 3
-            // without that element throws NullReferenceException here while Строка_060 returns 0.
-            get { return XmlConvert.ToInt32(_izmkolobper.ИзмКолСтВс.КолОбНачПер ?? "0"); }
+            // Like Строка_060 below, this checks ИзмКолСтВс for null, so a section 3 without
+            // that element returns 0 here.
+            get { return XmlConvert.ToInt32((_izmkolobper.ИзмКолСтВс != null && _izmkolobper.ИзмКолСтВс.КолОбНачПер != null) ? _izmkolobper.ИзмКолСтВс.КолОбНачПер : "0"); }
         }
 
         [InCameralCheckName("Строка_020")]
         public int Строка_020
         {
-            get { return XmlConvert.ToInt32(_izmkolobper.ИзмКолСтВс.КолОбУстДо15 ?? "0"); }
+            get { return XmlConvert.ToInt32((_izmkolobper.ИзмКолСтВс != null && _izmkolobper.ИзмКолСтВс.КолОбУстДо15 != null) ? _izmkolobper.ИзмКолСтВс.КолОбУстДо15 : "0"); }
         }
 
         [InCameralCheckName("Строка_030")]
         public int Строка_030
         {
-            get { return XmlConvert.ToInt32(_izmkolobper.ИзмКолСтВс.КолОбВыбПос15 ?? "0"); }
+            get { return XmlConvert.ToInt32((_izmkolobper.ИзмКолСтВс != null && _izmkolobper.ИзмКолСтВс.КолОбВыбПос15 != null) ? _izmkolobper.ИзмКолСтВс.КолОбВыбПос15 : "0"); }
         }
 
         [InCameralCheckName("Строка_040")]
         public int Строка_040
         {
-            get { return XmlConvert.ToInt32(_izmkolobper.ИзмКолСтВс.КолОбУстПос15 ?? "0"); }
+            get { return XmlConvert.ToInt32((_izmkolobper.ИзмКолСтВс != null && _izmkolobper.ИзмКолСтВс.КолОбУстПос15 != null) ? _izmkolobper.ИзмКолСтВс.КолОбУстПос15 : "0"); }
         }
 
         [InCameralCheckName("Строка_050")]
         public int Строка_050
         {
-            get { return XmlConvert.ToInt32(_izmkolobper.ИзмКолСтВс.КолОбВыбДо15 ?? "0"); }
+            get { return XmlConvert.ToInt32((_izmkolobper.ИзмКолСтВс != null && _izmkolobper.ИзмКолСтВс.КолОбВыбДо15 != null) ? _izmkolobper.ИзмКолСтВс.КолОбВыбДо15 : "0"); }
         }
 
         [InCameralCheckName("Строка_060")]
