@@ -230,9 +230,9 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_IMUD_1_084_00_05_03_01
                 {
                     return 0;                    
                 }
-                _rasOb1.ДанРас.НалСтав = _rasOb1.ДанРас.НалСтав.Replace('.', ',');
+                string rate = _rasOb1.ДанРас.НалСтав.Replace(',', '.');
                 
-                return System.Convert.ToDouble(_rasOb1.ДанРас.НалСтав);
+                return XmlConvert.ToDouble(rate);
             }
         }
 
