@@ -71,9 +71,11 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_IMUR_1_085_00_05_03_01
         public string ИдФайл { get; set; }
 
         /// <remarks/>
+        [XmlAttributeAttribute("ВерсПрог")]
         public string ВерсПрог { get; set; }
 
         /// <remarks/>
+        [XmlAttributeAttribute("ВерсФорм")]
         public string ВерсФорм { get; set; }
 
     }

@@ -34,6 +34,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_09_01 {
             }
         }
 
+        [System.Xml.Serialization.XmlAttributeAttribute()]
         public string ВерсПрог {
             get {
                 return this.версПрогField;
@@ -43,6 +44,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_09_01 {
             }
         }
 
+        [System.Xml.Serialization.XmlAttributeAttribute()]
         public string ВерсФорм {
             get {
                 return this.версФормField;
