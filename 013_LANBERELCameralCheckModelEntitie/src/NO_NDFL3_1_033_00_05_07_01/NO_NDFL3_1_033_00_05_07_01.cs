@@ -77,10 +77,9 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_07_01
         {
             get
             {
-                // Each entry of ПодлУплВозв becomes its own Раздел6. The null fallback covers only
-                // a missing НДФЛ3; if ПодлУплВозв itself is null, Select is called on it directly
-                // rather than through With.
-                return Документ.НДФЛ3.With(f => f.ПодлУплВозв.Select(x => new Раздел6(x)).ToList())??new List<Раздел6>();
+                // Each entry of ПодлУплВозв becomes its own Раздел6. The null fallback covers a
+                // missing НДФЛ3 and a missing ПодлУплВозв, which is also reached through With.
+                return Документ.НДФЛ3.With(f => f.ПодлУплВозв.With(a => a.Select(x => new Раздел6(x)).ToList()))??new List<Раздел6>();
             }
         }
         [InCameralCheckName("ЛистыА")]
@@ -89,13 +88,13 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_07_01
             get
             {
                 // ИтогУплВозв and СведДохВыч are reached through With, so a missing level yields
-                // null and the ?? turns that into an empty list. ДоходИстРФ itself is passed
-                // straight to Select, not through With. A new list is built on every get, so
+                // null and the ?? turns that into an empty list. ДоходИстРФ itself is also
+                // reached through With before Select. A new list is built on every get, so
                 // adding to it never changes the return.
                 return Документ.НДФЛ3.With(f => 
                     f.ИтогУплВозв.With(x => 
                         x.СведДохВыч.With(y=>
-                            y.ДоходИстРФ.Select(r=>new ЛистА(r)).ToList()
+                            y.ДоходИстРФ.With(a => a.Select(r=>new ЛистА(r)).ToList())
                             )
                         )
                     )??new List<ЛистА>();
@@ -111,7 +110,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_07_01
                 return Документ.НДФЛ3.With(f =>
                     f.ИтогУплВозв.With(x =>
                         x.СведДохВыч.With(y =>
-                            y.ДоходИстИно.Select(r => new ЛистБ(r)).ToList()
+                            y.ДоходИстИно.With(a => a.Select(r => new ЛистБ(r)).ToList())
                             )
                         )
                     ) ?? new List<ЛистБ>();
@@ -182,7 +181,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_07_01
                          .With(x =>
                              x.СведДохВыч
                                  .With(y => 
-                                      y.ВычПрофВозн.Select(r=> new ЛистД(r)).ToList()))
+                                      y.ВычПрофВозн.With(a => a.Select(r=> new ЛистД(r)).ToList())))
                    ) ?? new List<ЛистД>();
             }
         }
@@ -299,6 +298,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_07_01
             }
         }
 
+        [System.Xml.Serialization.XmlAttributeAttribute()]
         public string ВерсПрог
         {
             get
@@ -311,6 +311,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_07_01
             }
         }
 
+        [System.Xml.Serialization.XmlAttributeAttribute()]
         public string ВерсФорм
         {
             get
