@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using System.Xml;
 using LANBEREL.CameralCheckModel.Attributes;
 using LANBEREL.Utility.Extensions;
@@ -262,8 +264,14 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_07_01
             {
                 var res = 0;
                 // ИтогВычСтанд sits directly on _stand, so no With chain is needed. A total with a
-                // fractional part fails TryParse and reads as 0, not as a rounded value.
-                int.TryParse(_stand.ИтогВычСтанд, out res);
+                // fractional part is rounded to a whole value; an unparsable or out-of-range value reads as 0.
+                decimal total;
+                if (decimal.TryParse(_stand.ИтогВычСтанд, NumberStyles.Float, CultureInfo.InvariantCulture, out total))
+                {
+                    total = Math.Round(total, MidpointRounding.AwayFromZero);
+                    if (total >= int.MinValue && total <= int.MaxValue)
+                        res = (int)total;
+                }
                 return res;
             }
         }
