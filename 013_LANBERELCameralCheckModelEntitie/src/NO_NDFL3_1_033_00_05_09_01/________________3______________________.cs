@@ -16,6 +16,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_09_01
 		private decimal общРасхПрмВычField;
 
 		/// <remarks/>
+		[XmlAttribute()]
 		public decimal ОбщДохСовОпер {
 			get {
 				return this.общДохСовОперField;
@@ -27,6 +28,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_09_01
 		}
 
 		/// <remarks/>
+		[XmlAttribute()]
 		public decimal ОбщДоходОбл {
 			get {
 				return this.общДоходОблField;
@@ -37,6 +39,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_09_01
 		}
 
 		/// <remarks/>
+		[XmlAttribute()]
 		public decimal ОбщРасхПрмВыч {
 			get {
 				return this.общРасхПрмВычField;
