@@ -1275,10 +1275,10 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDPI_1_010_00_05_03_01
         }
         
         /// <summary>
-        /// The XML name here is exactly "СерЛицНерд", and it differs from the backing field's
+        /// The XML name here is exactly "СерЛицНедр", and it differs from the property's
         /// spelling. Input must use the attribute spelling to be read.
         /// </summary>
-        [System.Xml.Serialization.XmlAttributeAttribute("СерЛицНерд")]
+        [System.Xml.Serialization.XmlAttributeAttribute("СерЛицНедр")]
         public string СерЛицНерд
         {
             get
@@ -1308,7 +1308,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDPI_1_010_00_05_03_01
         /// As with СерЛицНерд, the attribute string, not the field name, decides the XML name that
         /// is matched.
         /// </summary>
-        [System.Xml.Serialization.XmlAttributeAttribute("ВидЛицНерд")]
+        [System.Xml.Serialization.XmlAttributeAttribute("ВидЛицНедр")]
         public string ВидЛицНерд
         {
             get
