@@ -40,7 +40,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDPI_1_010_00_05_03_01
         /// </summary>
         [InCameralCheckName("Разделы_2")]
         [XmlIgnore]
-        public List<Раздел_2> Разделы_2 => Документ.НДПИ.ИсчУплНал.With(b => b.Select(q => new Раздел_2(q))).ToList() ?? new List<Раздел_2>();
+        public List<Раздел_2> Разделы_2 => Документ.НДПИ.ИсчУплНал.With(b => b.Select(q => new Раздел_2(q)).ToList()) ?? new List<Раздел_2>();
 
         /// <summary>
         /// Раздел 3
