@@ -83,15 +83,15 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01
 
         /// <summary>
         /// This converts line 030 of section 1 to Int32. A non-integer value becomes 0 because the
-        /// TryParse result is ignored. Раздел1 is null when СумУплНП is absent, so this throws
-        /// NullReferenceException in that case, and the same holds for lines 040 and 050.
+        /// TryParse result is ignored. Раздел1 is null when СумУплНП is absent, so this gives 0
+        /// in that case, and the same holds for lines 040 and 050.
         /// </summary>
         public Int32 Строка030Раздел1
         {
             get
             {
                 var result = 0;
-                if (!String.IsNullOrEmpty(Раздел1.Строка030))
+                if (Раздел1 != null && !String.IsNullOrEmpty(Раздел1.Строка030))
                 {
                     var strVar = 0;
                     Int32.TryParse(Раздел1.Строка030, out strVar);
@@ -106,7 +106,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01
             get
             {
                 var result = 0;
-                if (!String.IsNullOrEmpty(Раздел1.Строка040))
+                if (Раздел1 != null && !String.IsNullOrEmpty(Раздел1.Строка040))
                 {
                     var strVar = 0;
                     Int32.TryParse(Раздел1.Строка040, out strVar);
@@ -121,7 +121,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01
             get
             {
                 var result = 0;
-                if (!String.IsNullOrEmpty(Раздел1.Строка050))
+                if (Раздел1 != null && !String.IsNullOrEmpty(Раздел1.Строка050))
                 {
                     var strVar = 0;
                     Int32.TryParse(Раздел1.Строка050, out strVar);
