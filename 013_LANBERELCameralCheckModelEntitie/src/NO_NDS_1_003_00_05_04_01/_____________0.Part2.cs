@@ -48,6 +48,13 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01
             set { this.СумОпер1010450Field = value; }
         }
 
+        [XmlAttribute("НалБазаИт")]
+        public string НалБазаИт
+        {
+            get { return this.налБазаИтField; }
+            set { this.налБазаИтField = value; }
+        }
+
         /// <summary>
         /// The totals are taken from the file as text and are not recomputed from the rows.
         /// </summary>
