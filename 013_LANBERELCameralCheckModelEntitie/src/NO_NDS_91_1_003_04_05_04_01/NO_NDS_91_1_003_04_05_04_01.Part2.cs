@@ -79,18 +79,23 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_04_01
 
     public class СвУчСдТип
     {
+        [XmlElement("СведИП", typeof(СвУчСдТипСведИП))]
+        [XmlElement("СведЮЛ", typeof(СвУчСдТипСведЮЛ))]
         public object Item { get; set; }
     }
 
     public class СвУчСдТипСведИП
     {
+        [XmlAttribute("ИННФЛ")]
         public string ИННФЛ { get; set; }
     }
 
     public class СвУчСдТипСведЮЛ
     {
+        [XmlAttribute("ИННЮЛ")]
         public string ИННЮЛ { get; set; }
 
+        [XmlAttribute("КПП")]
         public string КПП { get; set; }
     }
 
