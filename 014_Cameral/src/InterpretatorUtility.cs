@@ -228,7 +228,7 @@ public static partial class InterpretatorUtility
                         {
                             // Для более строгого приведения. 
                             // В случае, если исходное значение -  дробное, то преобразование к целочисленному будет ошибочным
-                            var tryParseResult = parseInt.Invoke(vData.ToString());
+                            var tryParseResult = parseInt.Invoke(vData == null ? null : vData.ToString());
 
                             if (tryParseResult != null)
                             {
@@ -254,7 +254,7 @@ public static partial class InterpretatorUtility
                         }
                     case 1://DOUBLE
                         {
-                            var tryParseResult = parseDouble.Invoke(vData.ToString());
+                            var tryParseResult = parseDouble.Invoke(vData == null ? null : vData.ToString());
 
                             if (tryParseResult != null)
                             {
@@ -286,7 +286,7 @@ public static partial class InterpretatorUtility
                         {
                             // Only text that Boolean.TryParse accepts converts. There is no
                             // numeric fallback, so an Int 1 gives an Error, not true.
-                            var tryParseResult = parseBool.Invoke(vData.ToString());
+                            var tryParseResult = parseBool.Invoke(vData == null ? null : vData.ToString());
 
                             if (tryParseResult != null)
                             {
