@@ -62,8 +62,9 @@ namespace LANBEREL.Services.DAL.ImplementationDemo.Repositories
             if (query.UseThenBy)
             {
                 if (query.OrderByCreationDate.HasValue) orderedQuery = query.OrderByCreationDate.Value == OrderBy.Asc ? orderedQuery.OrderBy(x => x.CreationDate) : orderedQuery.OrderByDescending(x => x.CreationDate);
-                if (query.OrderByInn.HasValue) orderedQuery = query.OrderByInn.Value == OrderBy.Asc ? orderedQuery.ThenBy(x => x.Inn) : orderedQuery.ThenByDescending(x => x.Inn);
-                if (query.OrderByFormatType.HasValue) orderedQuery = query.OrderByFormatType.Value == OrderBy.Asc ? orderedQuery.ThenBy(x => x.FormatType) : orderedQuery.ThenByDescending(x => x.FormatType);
+                if (query.OrderByInn.HasValue) orderedQuery = query.OrderByCreationDate.HasValue ? (query.OrderByInn.Value == OrderBy.Asc ? orderedQuery.ThenBy(x => x.Inn) : orderedQuery.ThenByDescending(x => x.Inn)) : (query.OrderByInn.Value == OrderBy.Asc ? orderedQuery.OrderBy(x => x.Inn) : orderedQuery.OrderByDescending(x => x.Inn));
+                if (query.OrderByFormatType.HasValue) orderedQuery = (query.OrderByCreationDate.HasValue || query.OrderByInn.HasValue) ? (query.OrderByFormatType.Value == OrderBy.Asc ? orderedQuery.ThenBy(x => x.FormatType) : orderedQuery.ThenByDescending(x => x.FormatType)) : (query.OrderByFormatType.Value == OrderBy.Asc ? orderedQuery.OrderBy(x => x.FormatType) : orderedQuery.OrderByDescending(x => x.FormatType));
+                orderedQuery = orderedQuery.ThenBy(x => x.Identifier);
             }
             else
             {

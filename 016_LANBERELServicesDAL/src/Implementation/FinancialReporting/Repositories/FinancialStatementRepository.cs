@@ -141,12 +141,19 @@ namespace LANBEREL.Services.DAL.Implementation.FinancialReporting.Repositories
                 }
                 if (query.OrderByInn.HasValue)
                 {
-                    orderedResult = query.OrderByInn.Value == OrderBy.Asc ? orderedResult.ThenBy(x => x.Inn) : orderedResult.ThenByDescending(x => x.Inn);
+                    if (query.OrderByCreationDate.HasValue)
+                        orderedResult = query.OrderByInn.Value == OrderBy.Asc ? orderedResult.ThenBy(x => x.Inn) : orderedResult.ThenByDescending(x => x.Inn);
+                    else
+                        orderedResult = query.OrderByInn.Value == OrderBy.Asc ? orderedResult.OrderBy(x => x.Inn) : orderedResult.OrderByDescending(x => x.Inn);
                 }
                 if (query.OrderByFormatType.HasValue)
                 {
-                    orderedResult = query.OrderByFormatType.Value == OrderBy.Asc ? orderedResult.ThenBy(x => x.FormatType) : orderedResult.ThenByDescending(x => x.FormatType);
+                    if (query.OrderByCreationDate.HasValue || query.OrderByInn.HasValue)
+                        orderedResult = query.OrderByFormatType.Value == OrderBy.Asc ? orderedResult.ThenBy(x => x.FormatType) : orderedResult.ThenByDescending(x => x.FormatType);
+                    else
+                        orderedResult = query.OrderByFormatType.Value == OrderBy.Asc ? orderedResult.OrderBy(x => x.FormatType) : orderedResult.OrderByDescending(x => x.FormatType);
                 }
+                orderedResult = orderedResult.ThenBy(x => x.Identifier);
             }
             else
             {
