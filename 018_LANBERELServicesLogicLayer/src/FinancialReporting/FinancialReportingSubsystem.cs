@@ -263,8 +263,10 @@ namespace LANBEREL.Services.LogicLayer.FinancialReporting
                         queueItem = _downloadQueue.Dequeue();
                     }
 
-                    // There is no catch here: a failed download propagates out of the timer
-                    // callback and the dequeued item is lost.
+                    // A failed download is logged and does not leave the timer callback; the
+                    // dequeued item is dropped.
+                    try
+                    {
                     using (var client = _serviceInstanceAccessor.Invoke())
                     {
                         _configureServiceMethod.Invoke(client, queueItem.ClientCert);
@@ -291,6 +293,11 @@ namespace LANBEREL.Services.LogicLayer.FinancialReporting
                             stream.Position = 0;
                             handler.Invoke(stream);
                         }
+                    }
+                    }
+                    catch (Exception e)
+                    {
+                        _logger.Log(e.ToString(), Category.Exception, Priority.High);
                     }
                 }
             }
