@@ -129,7 +129,8 @@ namespace LANBEREL.Services.Module.Views
         public void OnNavigatedFrom(NavigationContext navigationContext)
 		{
             // A token passed to StartNew only stops a task that has not started yet; the polling
-            // loop inside RequestStatement never checks it.
+            // loop inside RequestStatement goes on, so the statement is still saved while the
+            // user is away. Only a new Setup stops it.
             if (_cancellationTokenSource != null)
                 _cancellationTokenSource.Cancel();
 
@@ -282,6 +283,9 @@ namespace LANBEREL.Services.Module.Views
             // Polls the order status every 30 seconds, i.e. a 30 * 1000 = 30000 ms sleep between
             // checks.
             int secondsBetweenCheckState = 30;
+            // A new Setup replaces the token source; the loop then stops without touching the
+            // state of the new request.
+            var requestSource = _cancellationTokenSource;
             Task.Factory.StartNew(_errorHandleService.CreateAction(this, "RequestStatementWithSignHandle", String.Empty,
                 () => { },
                 () =>
@@ -293,7 +297,10 @@ namespace LANBEREL.Services.Module.Views
                         long orderId = _subSystem.QueryStatementWithSignaturesByOgrn(ogrn.StringRepresentation, cert);
                         // The status is read once before the loop, so an order that is already
                         // finished skips the wait.
-                        RequestState = _subSystem.GetQueryStatus(orderId, cert);
+                        var initialStatus = _subSystem.GetQueryStatus(orderId, cert);
+                        if (_cancellationTokenSource != requestSource)
+                            return;
+                        RequestState = initialStatus;
 
                         // Any status other than InProgress ends polling. Only Ok downloads a
                         // statement; other statuses end with no dialog.
@@ -301,13 +308,18 @@ namespace LANBEREL.Services.Module.Views
                         {
                             Thread.Sleep(secondsBetweenCheckState * 1000); // ждать заданный интервал времени
 
-                            RequestState = _subSystem.GetQueryStatus(orderId, cert);
+                            var status = _subSystem.GetQueryStatus(orderId, cert);
+                            if (_cancellationTokenSource != requestSource)
+                                return;
+                            RequestState = status;
                         }
 
                         if (RequestState == (EgrulQueryStatus.Success))
                         {
                             // загружаем выписку
                             byte[] content = _subSystem.DownloadStatementWithSignaturesPDF(orderId, cert);
+                            if (_cancellationTokenSource != requestSource)
+                                return;
                             using (var scope = _uowService.GetReadWriteScope(false))
                             {
                                 // The statement is saved with its name, INN and OGRN, and the
@@ -335,6 +347,8 @@ namespace LANBEREL.Services.Module.Views
                         // Any failure while ordering, polling, downloading or saving is logged,
                         // shown to the user and ends the request as Error.
                         _logger.Log(ex.FullMessage(), Category.Exception, Priority.Medium);
+                        if (_cancellationTokenSource != requestSource)
+                            return;
                         _dispatcherService.ExecuteInUIThread(() =>
                                 ErrorRequest.Raise(ex.Message)
                                 );
