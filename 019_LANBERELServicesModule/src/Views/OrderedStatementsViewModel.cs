@@ -54,6 +54,8 @@ namespace LANBEREL.Services.Module.Views
 
         private CancellationTokenSource _cancelToken;
 
+        private readonly object _loadLock = new object();
+
         private IRegionManager _regionManager;
         private IHostContentFactory _hostFactory;
 
@@ -325,8 +327,8 @@ namespace LANBEREL.Services.Module.Views
         }
 
         /// <summary>
-        /// Loads the current page on a worker task. A newer call cancels the older token, but a
-        /// task already running is not stopped and may still overwrite the list. When
+        /// Loads the current page on a worker task. Loads run one at a time, and a newer call
+        /// cancels the older token, so an older load does not overwrite the list. When
         /// recalcItemsCount is true, the total is counted before the page is fetched.
         /// </summary>
         private void UpdateDocumentsPerPage(bool recalcItemsCount)
@@ -337,11 +339,13 @@ namespace LANBEREL.Services.Module.Views
                 _cancelToken.Cancel();
 
             _cancelToken = new CancellationTokenSource();
+            var token = _cancelToken.Token;
 
             Task.Factory.StartNew(() =>
             {
                 try
                 {
+                    lock (_loadLock)
                     using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Required))
                     {
                         var repository = _dataFacade.Repositories.OrderedStatementRepository;
@@ -366,7 +370,12 @@ namespace LANBEREL.Services.Module.Views
                         _lastQuery.TakeCount = ItemsPerPage;
                         _lastQuery.SkipCount = (CurrentPageNumber-1) * ItemsPerPage;
 
-                        OrderedStatements = repository.Query(_lastQuery).ToObservableCollection();
+                        var statements = repository.Query(_lastQuery).ToObservableCollection();
+
+                        if (token.IsCancellationRequested)
+                            return;
+
+                        OrderedStatements = statements;
 
                         // Resets the date toggle to descending to match the server order. Its
                         // setter also re-sorts the page just loaded.
@@ -426,6 +435,8 @@ namespace LANBEREL.Services.Module.Views
             // The incoming query object is reused and modified by later loads, including its
             // paging and ordering fields.
             _lastQuery = query;
+            _currentPageNumber = 1;
+            RaisePropertyChanged(() => CurrentPageNumber);
 
             UpdateDocumentsPerPage(true);
         }
