@@ -296,17 +296,28 @@ namespace LANBEREL.Services.Module.Views
 
             // GetInn runs on a thread pool task; the continuation hands processing back to the UI
             // dispatcher because it touches bound properties and dialogs. prevTask.Result rethrows
-            // if GetInn failed, and then EnabledFillInn is not set back to true.
+            // if GetInn failed; the error is then shown, and EnabledFillInn is set back to true either way.
             System.Threading.Tasks.Task.Factory.StartNew(() => _innService.GetInn(getInnInput)).ContinueWith(prevTask =>
             {
                 var dispatcher = UIThreadDispatcher.Instance;
                 dispatcher.Invoke(() =>
                 {
-                    var currentFio = new FioEntity(getInnInput.LastName, getInnInput.FirstName, getInnInput.MiddleName);
-                    // The birth date comes from the captured input; BirthDate.Value cannot throw
-                    // here because it was filled from DateBirth.
-                    InnRequestResutProcessing(prevTask.Result, currentFio, getInnInput.BirthDate.Value);
-                    EnabledFillInn = true;
+                    try
+                    {
+                        var currentFio = new FioEntity(getInnInput.LastName, getInnInput.FirstName, getInnInput.MiddleName);
+                        // The birth date comes from the captured input; BirthDate.Value cannot throw
+                        // here because it was filled from DateBirth.
+                        InnRequestResutProcessing(prevTask.Result, currentFio, getInnInput.BirthDate.Value);
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger.Log(ex.ToString(), Category.Exception, Priority.High);
+                        InfoDialog.Raise(ex.GetBaseException().Message);
+                    }
+                    finally
+                    {
+                        EnabledFillInn = true;
+                    }
                 }, DispatcherPriority.Normal);
             });
         }
