@@ -361,12 +361,12 @@ namespace LANBEREL.Services.Module.Views
             //если все поля, кроме ИНН пустые, запускаем поиск по ИНН
             if (_innFactory.CanParce(_individualINN))
             {
-                _subSystem.StartSearchQueryAsync(_individualName, _individualSurname, _individualPatronimyc,
+                _currentQueryIdentifire = _subSystem.StartSearchQueryAsync(_individualName, _individualSurname, _individualPatronimyc,
                     _innFactory.Parce(_individualINN), _regionNumber, results => OnSearchReturnIndividualResult(results, certForEgrul),
                     certForEgrul);
                 return;
             }
-            _subSystem.StartSearchQueryAsync(_individualName, _individualSurname,
+            _currentQueryIdentifire = _subSystem.StartSearchQueryAsync(_individualName, _individualSurname,
                 _individualPatronimyc, _regionNumber, results => OnSearchReturnIndividualResult(results, certForEgrul), certForEgrul);
         }
 
@@ -530,9 +530,8 @@ namespace LANBEREL.Services.Module.Views
         {
 
             // Only the query whose identifier was stored by the last search may report an error.
-            // Search sets the identifier to null before starting, so errors from stopped queries,
-            // and from the individual-person search, which never stores an identifier, are dropped
-            // here.
+            // Search sets the identifier to null before starting, so errors from stopped queries
+            // are dropped here.
             if (_currentQueryIdentifire.IsNullEmpty() || !_currentQueryIdentifire.Equals(identifire)) return;
             //если поиск завершился с ошибкой - сообщим пользователю
             UIThreadDispatcher.Instance.Invoke(() => UserRequest.Raise(ex.Message), DispatcherPriority.Normal);
