@@ -403,8 +403,8 @@ namespace LANBEREL.Services.Module.Views
 					_downloadInfo = null;
 					break;
 				case RequestType.ResultRequest:
-					// ToList is required: Map returns a lazy query, and without materialising it
-					// every enumeration would build new adapters and rerun the repository lookups.
+					// ToList copies the adapters already built by Map, so every enumeration sees
+					// the same adapters with their statuses.
 					_downloadInfo = Map(arg.Result, arg.RequestCert).ToList();
 					IsWaiting = false;
 					break;
@@ -432,10 +432,9 @@ namespace LANBEREL.Services.Module.Views
 		{
 			// Each row gets its own command that captures the certificate of the search that
 			// produced it, so a later extract order is sent with that same certificate.
-			var dest = source.Select(e => new SearchQueryInfoAdapter(e, OrgInfoStatus.No, new DelegateCommand<ISearchQueryInfoAdapter>(result => { OnProcess(result, requestCert); })).WithApplyAbbreviations(_orgTypesDictionary)).OfType<ISearchQueryInfoAdapter>();
+			var dest = source.Select(e => new SearchQueryInfoAdapter(e, OrgInfoStatus.No, new DelegateCommand<ISearchQueryInfoAdapter>(result => { OnProcess(result, requestCert); })).WithApplyAbbreviations(_orgTypesDictionary)).OfType<ISearchQueryInfoAdapter>().ToList();
 
-			// This iterates the lazy query once; the caller's ToList creates fresh adapters, so
-			// statuses set here do not carry over unless the adapter type caches them.
+			// The adapters are built once, so statuses set here carry over to the caller's list.
 			UpdateInfoStatus(dest);
 
 			return dest;
@@ -443,7 +442,7 @@ namespace LANBEREL.Services.Module.Views
 
 		private IEnumerable<ISearchQueryInfoAdapter> Map(IEnumerable<ISearchQueryPersonInfo> source, X509Certificate2 requestCert)
 		{
-			var dest = source.Select(e => new SearchQueryInfoAdapter(e, OrgInfoStatus.No, new DelegateCommand<ISearchQueryInfoAdapter>(result => { OnProcess(result, requestCert); })).WithApplyAbbreviations(_orgTypesDictionary)).OfType<ISearchQueryInfoAdapter>();
+			var dest = source.Select(e => new SearchQueryInfoAdapter(e, OrgInfoStatus.No, new DelegateCommand<ISearchQueryInfoAdapter>(result => { OnProcess(result, requestCert); })).WithApplyAbbreviations(_orgTypesDictionary)).OfType<ISearchQueryInfoAdapter>().ToList();
 
 			UpdateInfoStatus(dest);
 
@@ -452,7 +451,7 @@ namespace LANBEREL.Services.Module.Views
 
 		private IEnumerable<ISearchQueryInfoAdapter> Map(IEnumerable<ISearchIPInfo> source, X509Certificate2 requestCert)
 		{
-			var dest = source.Select(e => new SearchQueryInfoAdapter(e, OrgInfoStatus.No, new DelegateCommand<ISearchQueryInfoAdapter>(result => { OnProcess(result, requestCert); })).WithApplyAbbreviations(_orgTypesDictionary)).OfType<ISearchQueryInfoAdapter>();
+			var dest = source.Select(e => new SearchQueryInfoAdapter(e, OrgInfoStatus.No, new DelegateCommand<ISearchQueryInfoAdapter>(result => { OnProcess(result, requestCert); })).WithApplyAbbreviations(_orgTypesDictionary)).OfType<ISearchQueryInfoAdapter>().ToList();
 
 			UpdateInfoStatus(dest);
 
@@ -542,7 +541,8 @@ namespace LANBEREL.Services.Module.Views
 						// A failed download removes the row from the full result list; Info is not
 						// rebuilt here, so the visible page still shows that row until the next
 						// refresh.
-						_downloadInfo.Remove(source);
+						if (_downloadInfo != null)
+							_downloadInfo.Remove(source);
 					}, DispatcherPriority.Normal);
 				return;
 			}
