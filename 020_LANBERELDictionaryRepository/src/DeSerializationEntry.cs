@@ -71,10 +71,9 @@ namespace LANBEREL.DictionaryRepository
             _contentByNameAccessor = contentByNameAccessor;
             _entriesList = new List<IEditableDicEntry>();
             _externalEntryList = new List<IDictionaryEntry>();
-            // group.Items is assumed non-null here; an empty Group element deserializes with a
-            // null Items array.
-            InitEntries(group.Items.OfType<EntryType>().ToArray());
-            InitExternalEntries(group.Items.OfType<ExternalEntryType>().ToArray());
+            // An empty Group element deserializes with a null Items array, which yields no children.
+            InitEntries(group.Items != null ? group.Items.OfType<EntryType>().ToArray() : null);
+            InitExternalEntries(group.Items != null ? group.Items.OfType<ExternalEntryType>().ToArray() : null);
         }
 
         /// <summary>

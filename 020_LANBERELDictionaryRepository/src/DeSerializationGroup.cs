@@ -25,7 +25,7 @@ namespace LANBEREL.DictionaryRepository
         {
             // Entries and external entries are set up by the base constructor; only nested groups
             // are handled here, recursively.
-            InitGroups(group.Items.OfType<GroupType>());
+            InitGroups(group.Items != null ? group.Items.OfType<GroupType>() : Linq.Empty<GroupType>());
         }
 
         /// <summary>
