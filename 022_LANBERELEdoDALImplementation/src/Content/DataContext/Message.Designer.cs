@@ -403,6 +403,12 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.DataContext {
 				if ((this._Store.Entity != value)) {
 					this.SendPropertyChanging();
 					this._Store.Entity = value;
+					if ((value != null)) {
+						this._ZipStoreID = value.ID;
+					}
+					else {
+						this._ZipStoreID = default(Nullable<long>);
+					}
 					this.SendPropertyChanged("ZipStore");
 				}
 			}
@@ -417,6 +423,12 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.DataContext {
 				if ((this._Store1.Entity != value)) {
 					this.SendPropertyChanging();
 					this._Store1.Entity = value;
+					if ((value != null)) {
+						this._StoreID = value.ID;
+					}
+					else {
+						this._StoreID = default(Nullable<long>);
+					}
 					this.SendPropertyChanged("MimeStore");
 				}
 			}

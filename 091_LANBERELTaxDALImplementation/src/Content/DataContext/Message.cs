@@ -654,13 +654,21 @@ namespace LANBEREL.Tax.DAL.Implementation.Content.DataContext
 				{
 					this.SendPropertyChanging();
 					this._ZipStore.Entity = value;
+					if ((value != null))
+					{
+						this._ZipStoreID = value.ID;
+					}
+					else
+					{
+						this._ZipStoreID = default(System.Nullable<long>);
+					}
 					this.SendPropertyChanged("ZipStore");
 				}
 			}
 		}
 		
 		/// <summary>
-		/// As with ZipStore, only the reference is replaced here.
+		/// As with ZipStore, the reference and its key column are replaced here.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Store_Message1", Storage="_Store", ThisKey="StoreID", OtherKey="ID", IsForeignKey=true)]
 		public Store Store
@@ -675,6 +683,14 @@ namespace LANBEREL.Tax.DAL.Implementation.Content.DataContext
 				{
 					this.SendPropertyChanging();
 					this._Store.Entity = value;
+					if ((value != null))
+					{
+						this._StoreID = value.ID;
+					}
+					else
+					{
+						this._StoreID = default(System.Nullable<long>);
+					}
 					this.SendPropertyChanged("Store");
 				}
 			}
