@@ -206,10 +206,10 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
 		private void MapSignaturesBusinesToStorage(IAttachment bEntity, Document sEntity)
 		{
 			// удаление уже ненужных подписей
-			var signaturesToRemove = sEntity.Signatures.Where(s => bEntity.DocumentSignatures.All(x => x.CertificateThumbprint != s.Thumbprint));
-			// Removal matches on thumbprint alone, while the insert/update loop below matches on
-			// thumbprint plus name; a signature whose name changed but thumbprint stayed is kept
-			// and is not matched for update.
+			var signaturesToRemove = sEntity.Signatures.Where(s => bEntity.DocumentSignatures.All(x => x.CertificateThumbprint + x.Name.EmptyIfNull() != s.Thumbprint + s.Name.EmptyIfNull()));
+			// Removal matches on thumbprint plus name, as the insert/update loop below does; a
+			// signature whose name changed but thumbprint stayed has its old row removed and a
+			// new row inserted.
 			DataContext.Signatures.DeleteAllOnSubmit(signaturesToRemove);
 
 			// добавление новых
