@@ -55,7 +55,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
         {
             var cmpanyidentifier = sEntity.Connection.Company.Identifier;
 
-            // Unlike the byte getters below, this throws when either file is missing.
+            // Unlike the byte getters below, this throws when the MIME file is missing; a missing zip file is skipped.
             using (var file = File.OpenRead(_pathBuilder.GetPathForMime(cmpanyidentifier, sEntity.Identifier, (MessageDirection)sEntity.Direction, sEntity.CreateDate)))
             {
                 bEntity.MimeContent.Position = 0;
@@ -64,12 +64,16 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
                 bEntity.MimeContent.Position = 0;
             }
 
-            using (var file = File.OpenRead(_pathBuilder.GetPathForZip(cmpanyidentifier, sEntity.Identifier, (MessageDirection)sEntity.Direction, sEntity.CreateDate)))
+            var zipPath = _pathBuilder.GetPathForZip(cmpanyidentifier, sEntity.Identifier, (MessageDirection)sEntity.Direction, sEntity.CreateDate);
+            if (File.Exists(zipPath))
             {
-                bEntity.ZipContent.Position = 0;
-                file.Position = 0;
-                file.StreamCopyTo(bEntity.ZipContent);
-                bEntity.ZipContent.Position = 0;
+                using (var file = File.OpenRead(zipPath))
+                {
+                    bEntity.ZipContent.Position = 0;
+                    file.Position = 0;
+                    file.StreamCopyTo(bEntity.ZipContent);
+                    bEntity.ZipContent.Position = 0;
+                }
             }
         }
 
