@@ -158,7 +158,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
             bEntity.DocNumber = sEntity.DocNumber;
 
             // Attachments copy the parent's Connection and counterparty identifiers, so both must
-            // already be set above; a null Connection fails here.
+            // already be set above; the connection identifier is copied only when a Connection is set.
             MapAttachmentsToBusiness(sEntity, bEntity);
 
             if (sEntity.Message.IsNotNull())
@@ -211,7 +211,8 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
             foreach (var item in sEntity.RelatedDocuments)
             {
                 var doc = _attachmentMapper.MapStorageToBusines(item);
-                doc.ConnectionIdentifier = bEntity.Connection.Identifier;
+                if (bEntity.Connection.IsNotNull())
+                    doc.ConnectionIdentifier = bEntity.Connection.Identifier;
                 doc.ContractorIdentifier = bEntity.AssociateContractingParty.Identifier;
                 bEntity.AddAttachment(doc);
             }
