@@ -97,14 +97,17 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
 
         /// <summary>
         /// True when at least one Document row references the partner. Only documents are counted,
-        /// not DocumentExchanges. If no row has the identifier, lContractingParty is null and
-        /// reading its ID throws.
+        /// not DocumentExchanges. If no row has the identifier, returns false.
         /// </summary>
         public bool HasExchanges(IContractingParty contractingParty)
         {
             Guid identifier = contractingParty.Identifier;
 
             Edo_ContractingParty lContractingParty = DataContext.Edo_ContractingParties.FirstOrDefault(e => e.Identifier == identifier.ToString());
+            if (lContractingParty == null)
+            {
+                return false;
+            }
 
             int count = DataContext.Documents.Where(d => d.ContractingPartyID == lContractingParty.ID).Count();
             if (count <= 0)
