@@ -48,23 +48,21 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
             }
 
             string selectCommand = set.ToString();
-            // The UPDATE reuses the translated SELECT from its FROM clause onward, so it depends
-            // on LINQ to SQL aliasing the document table as [t0]; if the text is not found,
-            // IndexOf returns -1 and Substring throws.
-            selectCommand = selectCommand.Substring(selectCommand.IndexOf("FROM [dbo].[Edo_Document] AS [t0]"));
+            // The UPDATE matches rows by ID against the whole translated SELECT, used as a derived
+            // table, so a TOP or row-number clause in it still limits which rows are updated.
 
-            // SQL Server rejects ORDER BY in an UPDATE, so the trailing ordering added by
-            // ExecuteQuery is cut off. Skip/Take clauses are not removed, so paging in the query
-            // changes what gets updated.
+            // SQL Server rejects ORDER BY in a derived table without TOP, so the trailing ordering
+            // added by ExecuteQuery is cut off unless TOP is present. Skip/Take clauses are not
+            // removed, so paging in the query changes what gets updated.
             var orderPosition = selectCommand.LastIndexOf("ORDER BY");
-            if (orderPosition > -1)
+            if (orderPosition > -1 && !selectCommand.TrimStart().StartsWith("SELECT TOP"))
                 selectCommand = selectCommand.Substring(0, orderPosition);
 
             // The bit 4 is ORed in, so other flag bits survive and running the method twice gives
             // the same result. It is the same bit that the Viewed filter in ExecuteQuery tests.
-            string updateCommand = string.Format("UPDATE t0 SET t0.Flags = (t0.Flags | {0}) {1}", 4.ToString(), selectCommand);
+            string updateCommand = string.Format("UPDATE t0 SET t0.Flags = (t0.Flags | {0}) FROM [dbo].[Edo_Document] AS [t0] WHERE [t0].[ID] IN (SELECT [q].[ID] FROM ({1}) AS [q])", 4.ToString(), selectCommand);
 
-            // Parameter values are passed in the order GetCommand produced them. The FROM text
+            // Parameter values are passed in the order GetCommand produced them. The SELECT text
             // still names them @p0, @p1 and so on, which ExecuteCommand binds by position. The
             // return value is the number of rows updated.
             return DataContext.ExecuteCommand(updateCommand, p.ToArray());
@@ -586,9 +584,9 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
             {
                 // True requires other documents in the exchange, all of them unloaded. False
                 // returns the rest, including documents with no transaction.
-                qry = qry.Where(d => d.TransactionID.HasValue
+                qry = qry.Where(d => (d.TransactionID.HasValue
                     && d.Transaction.DocumentExchange.Transactions.Any(t => t.Documents.Any(td => td.TransactionID != d.TransactionID))
-                    && !d.Transaction.DocumentExchange.Transactions.Any(t => t.Documents.Any(td => td.TransactionID != d.TransactionID && td.IsUnload == false)) == query.IsUnload);
+                    && !d.Transaction.DocumentExchange.Transactions.Any(t => t.Documents.Any(td => td.TransactionID != d.TransactionID && td.IsUnload == false))) == query.IsUnload);
             }
 
             if (query.Descriptions != null)
