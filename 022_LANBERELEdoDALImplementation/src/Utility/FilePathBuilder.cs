@@ -29,7 +29,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Utility
         }
 
         /// <summary>
-        /// _dbRootDir is used only when that directory exists; otherwise the
+        /// _dbRootDir is used when that directory exists or no settings service was given; otherwise the
         /// inf:DatabaseDirrectoryPath setting is used. With the settings constructor _dbRootDir is
         /// null, and Directory.Exists(null) returns false.
         /// </summary>
@@ -37,7 +37,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Utility
         {
             get
             {
-                if (Directory.Exists(_dbRootDir))
+                if (_settingsService == null || Directory.Exists(_dbRootDir))
                 {
                     return _dbRootDir;
                 }

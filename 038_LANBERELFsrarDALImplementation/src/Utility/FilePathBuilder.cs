@@ -37,15 +37,15 @@ namespace LANBEREL.Fsrar.DAL.Implementation.Utility
 
 
         /// <summary>
-        /// The directory passed to the constructor is used only while it exists on disk; otherwise
-        /// the stored setting is read again on every call.
+        /// The directory passed to the constructor is used while it exists on disk or no settings
+        /// service was given; otherwise the stored setting is read again on every call.
         /// </summary>
         private string DbRootDir
         {
             get
             {
 
-                return Directory.Exists(_dbRootDir) ? _dbRootDir : _settingsService.GetSetting<string>("inf:DatabaseDirrectoryPath");
+                return _settingsService == null || Directory.Exists(_dbRootDir) ? _dbRootDir : _settingsService.GetSetting<string>("inf:DatabaseDirrectoryPath");
 
                 
             }

@@ -27,14 +27,14 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Utility
         }
 
         /// <summary>
-        /// The directory given to the constructor is used only while it exists on disk.
+        /// The directory given to the constructor is used while it exists on disk or no settings service was given.
         /// Directory.Exists is false for null, so the settings path is used when none was given.
         /// </summary>
         private string DbRootDir
         {
             get
             {
-                if (System.IO.Directory.Exists(_dbRootDir))
+                if (_settingsService == null || System.IO.Directory.Exists(_dbRootDir))
                     return _dbRootDir;
                 else
                     return _settingsService.GetSetting<string>("inf:DatabaseDirrectoryPath");

@@ -43,10 +43,10 @@ namespace LANBEREL.Pfr.DAL.Implementation.Utility
         {
             get
             {
-                // The given root is used only while that folder exists on disk. Directory.Exists
+                // The given root is used while that folder exists on disk or no settings service was given. Directory.Exists
                 // returns false for null, so with the settings constructor this always falls back
                 // to the setting.
-                if (Directory.Exists(_dbRootDir))
+                if (_settingsService == null || Directory.Exists(_dbRootDir))
                     return _dbRootDir;
 
                 // Read on every access and not cached here.

@@ -25,14 +25,14 @@ namespace LANBEREL.Talrefen.DAL.Implementation.Utility
         }
 
         /// <summary>
-        /// The directory given to the constructor is used only while it exists on disk. Otherwise,
+        /// The directory given to the constructor is used while it exists on disk or no settings service was given. Otherwise,
         /// including when it is null, the root comes from the "inf:DatabaseDirrectoryPath" setting.
         /// </summary>
         private string DbRootDir
         {
             get
             {
-                if (Directory.Exists(_dbRootDir))
+                if (_settingsService == null || Directory.Exists(_dbRootDir))
                     return _dbRootDir;
                 return _settingsService.GetSetting<string>("inf:DatabaseDirrectoryPath");
             }

@@ -32,13 +32,13 @@ namespace LANBEREL.Tax.DAL.Implementation.Utility
         }
 
         /// <summary>
-        /// The folder given to the constructor is used only while it exists on disk. Otherwise the
+        /// The folder given to the constructor is used while it exists on disk or no settings service was given. Otherwise the
         /// setting is read on every access. A null _dbRootDir makes Directory.Exists return false.
         /// </summary>
         private string DbRootDir
         {
             get {
-                if(Directory.Exists(_dbRootDir))
+                if(_settingsService == null || Directory.Exists(_dbRootDir))
                 {
                     return _dbRootDir;
                 }
