@@ -261,7 +261,7 @@ namespace LANBEREL.Edo.FormInfrastructure.Forms.Configuration
 
         DateTime? IFormInfo.End
         {
-            get { return End; }
+            get { return EndSpecified ? End : (DateTime?)null; }
         }
 
         string IFormInfo.SchemaResource
