@@ -110,7 +110,7 @@ namespace LANBEREL.Edo.FormInfrastructure.Formservice.Facade
                 // The stream may have been read already by the caller, so parsing starts from the
                 // beginning.
                 xml.Position = 0;
-                using (var streamReader = new StreamReader(xml, xml.GetEncoding()))
+                using (var streamReader = new StreamReader(xml, xml.GetEncoding(), true, 1024, true))
                 {
                     using (var reader = XmlReader.Create(streamReader))
                     {
