@@ -338,22 +338,21 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                 case DocumentType.UPDCustomer:
                 case DocumentType.Acceptance:
                     {
-                        // In this method the customer types only get an empty-body generator, with
-                        // no filling step; the params-catalog path uses the real customer
-                        // transforms instead.
+                        // The customer types get the same customer transforms as the params-catalog
+                        // path, filled from the seller document.
                         switch (_knd)
                         {
                             case "1115126":
                                 {
                                     if (_version != null && _version == 5.02m)
                                     {
-                                        return new GenerateEmpty<ФайлUPDCustomer502>(_serializationService);
+                                        return new UPDCustomerTransform502(_serializationService, updateMode, _settingService, _varResources, _sellerDocumentFromAnswer);
                                     }
-                                    return new GenerateEmpty<ФайлUPDCustomer501>(_serializationService);
+                                    return new UPDCustomerTransform(_serializationService, updateMode, _settingService, _varResources, _sellerDocumentFromAnswer);
                                 }
                             default:
                                 {
-                                    return new GenerateEmpty<ФайлUPDCustomer1115131>(_serializationService);
+                                    return new UPDCustomerTransform1115131(_serializationService, updateMode, _settingService, _varResources, _sellerDocumentFromAnswer);
                                 }
                         }
                     }
