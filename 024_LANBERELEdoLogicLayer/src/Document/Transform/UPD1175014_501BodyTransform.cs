@@ -275,19 +275,15 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             // The buyer block filled in UpdateContractingPartyInfo expects Документ to exist
             // already, so when both update modes are set, this method has to run first. If the
             // seller block here is skipped, that later step dereferences a null Документ.
-            documentBody.Документ = documentBody.Документ ?? new ФайлДокумент
-                {
-                    СодФХЖ1 = new ФайлДокументСодФХЖ1
-                    {
-                        Продавец = new УчастникТип
+            documentBody.Документ = documentBody.Документ ?? new ФайлДокумент();
+            documentBody.Документ.СодФХЖ1 = documentBody.Документ.СодФХЖ1 ?? new ФайлДокументСодФХЖ1();
+            documentBody.Документ.СодФХЖ1.Продавец = new УчастникТип
                             {
                                 Адрес = new АдресТип { Item = jurAddress },
                                 ИдСв = new УчастникТипИдСв { Item = person },
                                 Контакт = new КонтактТип { Тлф = document.Connection.Company.PhoneNumber },
                                 ОКПО = _formParamsCatalog != null ? _formParamsCatalog.GetParameter(LANBEREL.FormInfrastructure.FormParams.FormParams.OrgCodes.OKPO).With(p => p.ToString()) : string.Empty
-                            }
-                    }
-                }; // Сведения о документе о факте хозяйственной жизни;
+                            }; // Сведения о документе о факте хозяйственной жизни;
 
             #region БанкРекв (Банковские реквизиты)
 
@@ -296,8 +292,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             var bankInfo = document.Connection.Company.BankRequisites.FirstOrDefault();
             if (bankInfo != null)
             {
-                // Продавец is only created together with a new Документ. If the incoming body
-                // already had a Документ without СодФХЖ1 or Продавец, this assignment throws.
+                // Продавец is set above on every run, with СодФХЖ1 created when it was missing.
                 documentBody.Документ.СодФХЖ1.Продавец.БанкРекв = new УчастникТипБанкРекв
                 {
                     НомерСчета = bankInfo.Account != null ? bankInfo.Account : "",
