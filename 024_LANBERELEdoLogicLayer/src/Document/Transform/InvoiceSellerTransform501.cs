@@ -339,11 +339,11 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 		}
 
 		/// <summary>
-		/// Always 5.02, even though this body type is 5.01.
+		/// Always 5.01, the version of this body type.
 		/// </summary>
 		protected override decimal? GetVersion(global::Edo.Repository.Xml.Format.DP_TOVTORGPR_1_992_01_05_01_04.Файл documentBody)
 		{
-			return 5.02m;
+			return 5.01m;
 		}
 		#endregion
 

@@ -191,7 +191,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 
     protected override decimal? GetVersion(ON_SCHFDOPPOK_1_995_02_05_01_05.Файл documentBody)
     {
-      return new decimal(5.02);
+      return new decimal(5.01);
     }
 
   }

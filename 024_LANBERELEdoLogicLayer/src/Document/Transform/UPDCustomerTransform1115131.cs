@@ -192,8 +192,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 
         protected override decimal? GetVersion(Файл documentBody)
         {
-            // Scale 2 turns the integer 502 into 5.02.
-            return new decimal(502, 0, 0, false, 2);
+            // Scale 2 turns the integer 501 into 5.01.
+            return new decimal(501, 0, 0, false, 2);
         }
     }
 }

@@ -267,11 +267,11 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 		}
 
 		/// <summary>
-		/// The format version is fixed at 5.02 whatever the body contains.
+		/// The format version is fixed at 5.01 whatever the body contains.
 		/// </summary>
 		protected override decimal? GetVersion(Файл documentBody)
 		{
-			return new decimal(5.02);
+			return new decimal(5.01);
 		}
 	}
 }

@@ -345,7 +345,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
       /// </summary>
       protected override decimal? GetVersion(Файл documentBody)
       {
-         return 5.02m;
+         return 5.01m;
       }
    }
 }
