@@ -68,9 +68,9 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             switch (TransType)
             {
                 case TransactionType.ReceiptNotice:
-                    // Here the sender is the Outgoing step's sender, while AddTransactions uses
-                    // our connection for the same ReceiptNotice step.
-                    return newDocEx.AddTransaction(sendingSideContractor, string.Empty, TransType: TransactionType.ReceiptNotice, order: 4);
+                    // Here the sender is the Outgoing step's receiver, our connection, as in
+                    // AddTransactions for the same ReceiptNotice step.
+                    return newDocEx.AddTransaction(rcvSide, string.Empty, TransType: TransactionType.ReceiptNotice, order: 4);
                 case TransactionType.Signed:
                     return newDocEx.AddTransaction(sendingSideContractor, rcvSide,
                         enTransactionDirection: DAL.Enums.TransactionDirection.Out,
@@ -164,7 +164,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             switch (TransType)
             {
                 case TransactionType.OperatorConfirmation:
-                    return newDocEx.AddTransaction(string.Empty, rcvSide, TransType: TransactionType.OperatorConfirmation, order: 2);
+                    return newDocEx.AddTransaction(string.Empty, sendingSideContractor, TransType: TransactionType.OperatorConfirmation, order: 2);
                 case TransactionType.Signed:
                     return newDocEx.AddTransaction(sendingSideContractor, rcvSide, TransType: TransactionType.Signed, order: 6);
                 case TransactionType.ExchangePreparingError:
@@ -173,8 +173,8 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                         TransType: TransactionType.ExchangePreparingError,
                         order: 9);
                 case TransactionType.ReceiptCertified:
-                    // ReceiptCertified is sent to the Outgoing step's sender, unlike
-                    // OperatorConfirmation, which goes to the receiver.
+                    // ReceiptCertified is sent to the Outgoing step's sender, like
+                    // OperatorConfirmation.
                     return newDocEx.AddTransaction(string.Empty, sendingSideContractor, TransType: TransactionType.ReceiptCertified, order: 7);
                 case TransactionType.DocumentExchangeRejected:
                     return newDocEx.AddTransaction(sendingSideContractor, rcvSide, 
