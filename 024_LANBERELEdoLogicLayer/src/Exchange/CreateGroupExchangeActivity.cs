@@ -193,7 +193,10 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 {
                     //Письмо поодиночке
                     if (CreateLetterExchange(notLetterAttachments, progress, groupId) == false)
-                        return;      
+                    {
+                        IsHalted = true;
+                        return;
+                    }
 
                     //Созданет копий вложений. Создаем копии для того, чтобы
                     //на каждое письмо пришелся свой счет фактура (пакет)
@@ -216,7 +219,10 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                     // A false result returns without Commit, so exchanges already saved in this
                     // scope are discarded.
                     if (CreateCommercialInvoiceExchange(attachmentsCoples.ElementAt(i), progress, groupId) == false)
+                    {
+                        IsHalted = true;
                         return;
+                    }
                     //принудительная попытка освобождения памяти между итерациями
                     GC.Collect();
                 }
@@ -245,7 +251,10 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                     {
                         progress.ReportProgress(string.Format("Формирование документооборота торговых документов {0} из {1}...", i + 1, attachmentsTC.Count));
                         if (CreateTorgExchange(attachmentsTC.ElementAt(i), progress, groupId) == false)
+                        {
+                            IsHalted = true;
                             return;
+                        }
                         //принудительная попытка освобождения памяти между итерациями
                         GC.Collect();
                     }
