@@ -47,7 +47,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             createParams.Add(ExchangeCreateParam.IsOutput, true);
 
             //предполагаем, что у всех документов одинаковый тип, даже если не проверяем это
-            if(docs.Count() == 1)
+            if(docs.Count() >= 1)
             {
                 //ищем под какой обмен попадают документы
                 IDocument doc = docs.First();
@@ -70,12 +70,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                 else if ( Repository.Constants.TorgDocumentsTypes.Contains( docType ) )
                     exType = DocumentExchangeType.OuterTorg;
 
-                // The type and connection of the single document decide the package builder for
+                // The type and connection of the first document decide the package builder for
                 // the whole batch.
                 return GetDocExchangeCreator( exType, doc.Connection, createParams );
             }
 
-            // Zero documents, or more than one, give no builder; callers must handle null.
+            // Zero documents give no builder; callers must handle null.
             return null;
         }
 
