@@ -186,9 +186,9 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 IPackageFile attachPackageDocument = inputPackage.GetFile(attachDocumentDescription.File.Name);
 
                 var attachDoc = newDocument.AddAttachment(attachDocumentDescription.OriginalFileName, attachDocumentDescription.OriginalFileName, attachDocumentDescription.DocumentUserDescription, DateTime.UtcNow, false);
-                // Unlike the main document, an empty or missing Guid here makes the Guid
-                // constructor throw.
-                attachDoc.InPackageId = new Guid(attachDocumentDescription.Guid);
+                // As for the main document, the Guid is applied only when present.
+                if (!string.IsNullOrEmpty(attachDocumentDescription.Guid))
+                    attachDoc.InPackageId = new Guid(attachDocumentDescription.Guid);
 
                 var attachDocType = StringValueAttribute.GetFromStringValue<DocumentType>(attachDocumentDescription.DocumentType);
                 // A letter type is stored as a simple attachment; every other type is kept as is.

@@ -27,9 +27,10 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             var attOriginalFileName = mainDocInfo.OriginalFileName;
 
             // The attachment keeps the original file name and is linked to the package entry by
-            // its Guid. new Guid throws if that string is malformed.
+            // its Guid, when present, as for the main document.
             var attach = newDocument.AddAttachment(attOriginalFileName, attOriginalFileName, DocumentType.Letter.ToDescription(), DateTime.UtcNow, false);
-            attach.InPackageId = new Guid(mainDocInfo.Guid);
+            if (!string.IsNullOrEmpty(mainDocInfo.Guid))
+                attach.InPackageId = new Guid(mainDocInfo.Guid);
             attach.Type = DocumentType.BusinessCard;
             attach.AttachmentStatus = AttachmentStatus.Unknown;
 
