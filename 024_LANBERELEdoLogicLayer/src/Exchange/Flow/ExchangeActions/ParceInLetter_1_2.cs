@@ -84,9 +84,9 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 
         protected override void UpdateAttachment(IAttachment attachDoc)
         {
-            // Convert.ToBoolean throws FormatException for text other than "True" or "False", in
-            // any case. A null value gives false.
-            if (Convert.ToBoolean(letter.Документ.СвПисьм.ОтветнПодп))
+            // TryParse treats an unparsable or missing flag as false instead of throwing.
+            bool respSign;
+            if (Boolean.TryParse(letter.Документ.СвПисьм.ОтветнПодп, out respSign) && respSign)
             {
                 attachDoc.AttachmentStatus = Edo.DAL.Enums.AttachmentStatus.ConfirmationRequired;
             }
