@@ -29,14 +29,15 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
         }
 
         /// <summary>
-        /// Picks the first IzvKor document across all related transactions; the base class reads
+        /// Picks the first CorrectPiDocument, the received corrective invoice whose form code and
+        /// version chose this processor, across all related transactions; the base class reads
         /// its creation date, name, signature and content, so a null here fails in CreateDocument.
         /// </summary>
         public override IDocument GetDocument(IDocumentExchange docExchange)
         {
             return
                 docExchange.RelatedTransactions.SelectMany(t => t.RelatedDocuments)
-                   .FirstOrDefault(d => d.Type == DocumentType.IzvKor);
+                   .FirstOrDefault(d => d.Type == DocumentType.CorrectPiDocument);
         }
 
         /// <summary>
