@@ -62,10 +62,10 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             // NullReferenceException.
             IDocExTransaction mainDoc = newDocEx.RelatedTransactions.FirstOrDefault(t => t.Type == TransactionType.MainDocument);
 
-            // Here orgEmail is the main document's sender, which in this incoming chain is the
-            // counterparty address set in AddTransactions, not conn.Email.
-            string orgEmail = mainDoc.FromEmail;
-            string contEmail = mainDoc.ToEmail;
+            // Here orgEmail is the main document's recipient, which in this incoming chain is
+            // conn.Email, and contEmail is its sender, the counterparty set in AddTransactions.
+            string orgEmail = mainDoc.ToEmail;
+            string contEmail = mainDoc.FromEmail;
 
             switch (TransType)
             {
