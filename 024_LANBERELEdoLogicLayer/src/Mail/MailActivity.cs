@@ -113,7 +113,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
                 _logger.Log(log, Category.Exception, Priority.High);
                 // Errors are kept in _error and _errorText for callers instead of being rethrown.
                 _error = true;
-                _errorText = string.Format(Text.ErrMailActivity.SetParams(_activeConnection.Company.CompanyShortName, ex.Message));
+                _errorText = Text.ErrMailActivity.SetParams(_activeConnection.Company.CompanyShortName, ex.Message);
                 progress.ReportError(ex.Message);
             }
             finally
