@@ -223,8 +223,8 @@ namespace LANBEREL.Edo.LogicLayer.Mail
         #region Утилитные методы
 
         /// <summary>
-        /// Disposes only the proxies that were opened. The client can be reopened afterwards, but
-        /// authentication is not repeated because the done flag is never reset.
+        /// Disposes only the proxies that were opened. The client can be reopened afterwards, and
+        /// authentication is repeated for the new message session.
         /// </summary>
         public void Close()
         {
@@ -233,6 +233,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
                 _messagesClient.Dispose();
                 _messagesClient = null;
                 _messageClientOpen = false;
+                _isAuthDone = false;
             }
 
             if (_infoClientOpen)
