@@ -131,10 +131,12 @@ namespace LANBEREL.Edo.LogicLayer.ReportingStatistic
 								// not kept out by this lock.
 								lock (locker)
 								{
-									// Add throws on a duplicate key. Two connections with the same
-									// company would make the second item throw before Signal, and
-									// Wait would then block.
-									_countersCache.Add(connection.Company.Identifier, ConstructCountersData(counter => calculator.GetCounterValue(counter)));
+									// Two connections with the same company share one entry; the
+									// item that adds first keeps it and later items skip the add.
+									if (!_countersCache.ContainsKey(connection.Company.Identifier))
+									{
+										_countersCache.Add(connection.Company.Identifier, ConstructCountersData(counter => calculator.GetCounterValue(counter)));
+									}
 								}
 								_logger.Log(string.Format("Заполнение счётчиков для подключения {0} завершено.", connection.Email), Category.Debug, Priority.Low);
 								// Signal is called only after a successful add. Any exception
