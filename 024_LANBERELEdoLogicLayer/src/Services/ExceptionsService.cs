@@ -37,11 +37,11 @@ namespace LANBEREL.Edo.LogicLayer.Services
         }
 
         /// <summary>
-        /// This overload has no catch, so exceptions from the function reach the caller.
+        /// With no handler an exception from the function is swallowed and default(T) is returned.
         /// </summary>
         public T RunWithExceptionHandling<T>(Func<T> function)
         {
-            return function();
+            return RunWithExceptionHandling(function, ex => { });
         }
 
         public T RunWithExceptionHandling<T>(Func<T> function, Action<Exception> showException)
