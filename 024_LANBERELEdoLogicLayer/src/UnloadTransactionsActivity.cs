@@ -155,8 +155,10 @@ namespace LANBEREL.Edo.LogicLayer
 		                    UpdateDocument(v);
 		            }
 			    // Advances by the number of documents actually returned, so a page shorter than 25
-			    // still moves the index forward; an empty page leaves it unchanged.
+			    // still moves the index forward; an empty page ends the export.
 			    currentIndex += documents.Count();
+			    if (documents.Count == 0)
+			        break;
                 // The percentage is computed in double before truncation, e.g. 50 of 120 gives 41.
                 progress.ReportProgress((int)(1.0*currentIndex/totalCount*100));
 	        }
