@@ -170,14 +170,18 @@ namespace LANBEREL.Edo.Module.Activities
                                 .GetViewModel<IEdoCompanySelectImportViewModel>(modalRegionName)
                                 .Configure(abonents.Abonents, (a) =>
                                 {
-                                    // A null choice leaves the parameters unset, so with no error
-                                    // added HasParameters still reports true.
+                                    // A null choice leaves the parameters unset and is recorded
+                                    // as an error, so HasParameters reports false.
                                     if (a != null)
                                     {
                                         this.MapAbonentToParams(a);
+                                        progress.ReportProgress(@"ЭДО. " + Text.GotParameters);
                                     }
-
-                                    progress.ReportProgress(@"ЭДО. " + Text.GotParameters);
+                                    else
+                                    {
+                                        EdoParams.AddError(Text.EdoParametersNotFound);
+                                        progress.ReportProgress(Text.EdoParametersNotFound);
+                                    }
                                     // If the callback never runs, WaitOne blocks this activity
                                     // forever, so the view model must invoke it on every close
                                     // path.
