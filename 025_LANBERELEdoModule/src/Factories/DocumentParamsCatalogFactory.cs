@@ -294,8 +294,8 @@ namespace LANBEREL.Edo.Module.Factories
 
         private void AddKpp(IConnection connection, IParamsCatalog<object> catalog)
         {
-            // Codes is not null-checked here, unlike in AddOrgCodes, so it must be set.
-            if (!connection.Company.Codes.MainKpp.IsNullEmptyOrWhiteSpace())
+            // Codes may be missing, as in AddOrgCodes; then no KPP is added.
+            if (connection.Company.Codes.IsNotNull() && !connection.Company.Codes.MainKpp.IsNullEmptyOrWhiteSpace())
             {
                 catalog.AddParameter(Shared.abonentkpp, connection.Company.Codes.MainKpp);
             }
