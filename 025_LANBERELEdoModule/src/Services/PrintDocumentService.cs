@@ -88,7 +88,7 @@ namespace LANBEREL.Edo.Module.Services
                     {
                         _paramsFactory.AddAdditionalSignToCatalog(customerDocument, paramsCatalog, true);
                         AddSellerDocContentToCustomerDoc(customerDocument.Content, sellerContent, customerDocument.Name);
-                        sellerContent.Position = 0;
+                        customerDocument.Content.Position = 0;
                         // The merged result is written into the buyer document's stream, not the
                         // seller's. This relies on Content returning the same stream object on
                         // each access.
