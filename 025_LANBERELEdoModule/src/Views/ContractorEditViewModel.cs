@@ -1216,7 +1216,7 @@ namespace LANBEREL.Edo.Module.Views
 
                 // SaveHandler turns a null identifier into an empty string before calling this.
                 // This dialog is raised directly, not through the dispatcher.
-                if (Contractor.AbonentIdentifier.IsNotNull() && InnVal.IsNullEmptyOrWhiteSpace())
+                if (!Contractor.AbonentIdentifier.IsNullEmptyOrWhiteSpace() && InnVal.IsNullEmptyOrWhiteSpace())
                 {
                     InfoDialog.Raise("Для сохранения контрагента с возможностью проведения документооборота \r\n необходимо указать ИНН");
                     thirdPart = false;
