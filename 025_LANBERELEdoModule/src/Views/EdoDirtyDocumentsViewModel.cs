@@ -442,7 +442,7 @@ namespace LANBEREL.Edo.Module.Views
 			_documents = null;
 			RaisePropertyChanged(() => Documents);
 			IsBusy = true;
-			Task.Factory.StartNew(_errorsHandlerService.CreateFunction(this, "UpdateDocumentsPerPage", "Start Task", () =>
+			Task.Factory.StartNew(_errorsHandlerService.CreateFunction(this, "UpdateDocumentsPerPage", "Start Task", () => new List<IDirtyAdapter>(), () =>
 			{
 				using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiresNew))
 				{
@@ -469,8 +469,8 @@ namespace LANBEREL.Edo.Module.Views
 				}
 			})).ContinueWith(t =>
 			{
-				// t.Result throws if the background function faulted, so on a failure IsBusy is
-				// never reset. This continuation runs on a task thread, not the UI thread.
+				// A failed load yields an empty list from the error handler, so IsBusy is still
+				// reset. This continuation runs on a task thread, not the UI thread.
 				_documents = new List<IDirtyAdapter>(t.Result);
 				RaisePropertyChanged(() => Documents);
 				RaisePropertyChanged(() => TotalItemsCount);

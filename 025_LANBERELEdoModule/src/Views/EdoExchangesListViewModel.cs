@@ -805,6 +805,7 @@ namespace LANBEREL.Edo.Module.Views
             IsBusy = true;
             Task.Factory.StartNew(
                 _errorsHandlerService.CreateFunction(this, "UpdateDocumentsPerPage", "Start Task",
+                                                     () => new List<IExchangeAdapter>(),
                                                      () =>
                                                      {
                                                          
