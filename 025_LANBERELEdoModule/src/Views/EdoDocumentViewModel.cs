@@ -552,9 +552,9 @@ namespace LANBEREL.Edo.Module.Views
 						{
 							using(var from = new MemoryStream(currentData))
 							{
-								// OpenOrCreate does not truncate, so a longer existing file can
-								// keep trailing bytes past the new content.
-								using(var to = File.Open(dlg.FileName, FileMode.OpenOrCreate))
+								// Create truncates an existing file, so no trailing bytes remain
+								// past the new content.
+								using(var to = File.Open(dlg.FileName, FileMode.Create))
 								{
 									from.SaveXmlToStream(to);
 								}
@@ -823,9 +823,10 @@ namespace LANBEREL.Edo.Module.Views
 				ConfigureViewModelByDocument(args.Document, args.ViewMode, args.SaveDocumentFunction, args.Exchange);
 				DisplayDocument();
 			}
-			catch
+			catch (Exception e)
 			{
-				CleanViewModel();
+				ShowErrorAndClose(e);
+				CloseModalView();
 			}
 		}
 
