@@ -625,14 +625,15 @@ namespace LANBEREL.Edo.Module.Views
             try
             {
                 // Any failure while configuring or starting the display tears the view model down
-                // instead of leaving a half-loaded document visible; the exception itself is not
-                // reported here.
+                // instead of leaving a half-loaded document visible; the exception message is
+                // shown to the user.
                 ConfigureViewModelByDocument(document);
                 DisplayDocument();
             }
-            catch
+            catch (Exception e)
             {
-                CleanViewModel();                
+                ShowErrorAndClose(e);
+                CloseModalView();
             }
         }
 
