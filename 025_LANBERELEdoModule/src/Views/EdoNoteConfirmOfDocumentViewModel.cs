@@ -873,11 +873,16 @@ namespace LANBEREL.Edo.Module.Views
                 ConfigureViewModelByDocument(document);
                 DisplayDocument();
             }
-            catch
+            catch (Exception ex)
             {
-                // Any failure is swallowed without a message. Cleanup unsubscribes, so this
-                // instance ignores later documents after a failed load.
+                // The failure is reported to the user. Cleanup unsubscribes, so the subscription
+                // is restored to keep receiving later documents.
                 CleanViewModel();
+                SubscribeEvents();
+                UIThreadDispatcher.Instance.Invoke(() =>
+                {
+                    ErrorDialog.Raise(ex.Message);
+                }, System.Windows.Threading.DispatcherPriority.Normal);
             }
         }
 
@@ -1129,8 +1134,8 @@ namespace LANBEREL.Edo.Module.Views
         /// </summary>
         private void CleanViewModel()
         {
-            // Cleanup also unsubscribes, so after closing or a failed load this instance ignores
-            // further show-document events.
+            // Cleanup also unsubscribes, so after closing this instance ignores further
+            // show-document events; a failed load subscribes again.
             UnsubscribeEvents();
 
             if (_formRenderer != null)
