@@ -260,14 +260,37 @@ namespace LANBEREL.Edo.Module.Views
             // null property set.
             if (string.IsNullOrEmpty(certField))
 			    return null;
-			// Splits the subject or issuer text on ", " and keeps only pieces with '=', keyed by
-			// the text before the first '='. Example: "CN=A, O=\"B, C\"" gives CN→A, O→"B and
-			// C"→C", because a comma inside quotes is also split. A repeated key such as two OU
-			// entries makes ToDictionary throw.
-			return certField.Split(new[] { ", " }, StringSplitOptions.None)
-												 .Where(s => s.Contains('='))
-												 .ToDictionary(s => s.Substring(0, s.IndexOf('=')),
-												 s => FixQuotes(s.Substring(s.IndexOf('=') + 1)));
+			// Splits the subject or issuer text on ", " outside quotes and keeps only pieces with '=', keyed by
+			// the text before the first '='. Example: "CN=A, O=\"B, C\"" gives CN→A, O→B, C.
+			// For a repeated key such as two OU entries, the first value is kept.
+			var result = new Dictionary<string, string>();
+			foreach (var s in SplitCertField(certField).Where(s => s.Contains('=')))
+			{
+				var key = s.Substring(0, s.IndexOf('='));
+				if (!result.ContainsKey(key))
+					result[key] = FixQuotes(s.Substring(s.IndexOf('=') + 1));
+			}
+			return result;
+		}
+
+		private static List<string> SplitCertField(string certField)
+		{
+			var parts = new List<string>();
+			var inQuotes = false;
+			var start = 0;
+			for (var i = 0; i < certField.Length; i++)
+			{
+				if (certField[i] == '"')
+					inQuotes = !inQuotes;
+				else if (!inQuotes && certField[i] == ',' && i + 1 < certField.Length && certField[i + 1] == ' ')
+				{
+					parts.Add(certField.Substring(start, i - start));
+					start = i + 2;
+					i++;
+				}
+			}
+			parts.Add(certField.Substring(start));
+			return parts;
 		}
 
 		private string FixQuotes(string source)

@@ -14,6 +14,7 @@ using System;
 using TORDALOR.Crypto;
 using System.Xml;
 using System.Linq;
+using System.Text.RegularExpressions;
 namespace LANBEREL.Pribevio.LogicLayer.Entities.DocumentExchange
 {
     /// <summary>
@@ -119,19 +120,20 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.DocumentExchange
         }
 
         /// <summary>
-        /// Parses a subject such as `CN=X, OGRN=1` into pairs, splitting only on ", ". A comma
-        /// without a following space inside a value stays part of that value. A repeated key makes
-        /// ToDictionary throw.
+        /// Parses a subject such as `CN=X, OGRN=1` into pairs, splitting only on ", " outside
+        /// quotes. A comma without a following space inside a value stays part of that value. For a
+        /// repeated key the first value is kept.
         /// </summary>
         private IDictionary<string, string> GetCertFiledProperties(string certField)
         {
             if (string.IsNullOrEmpty(certField))
                 return null;
 
-            return certField.Split(new[] { ", " }, StringSplitOptions.None)
+            return Regex.Split(certField, ", (?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)")
                 .Where(s => s.Contains('='))
-                .ToDictionary(s => s.Substring(0, s.IndexOf('=')),
-                              s => this.FixQuotes(s.Substring(s.IndexOf('=') + 1)));
+                .GroupBy(s => s.Substring(0, s.IndexOf('=')))
+                .ToDictionary(g => g.Key,
+                              g => this.FixQuotes(g.First().Substring(g.Key.Length + 1)));
         }
 
         /// <summary>
