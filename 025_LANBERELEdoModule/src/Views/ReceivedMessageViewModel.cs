@@ -363,12 +363,14 @@ namespace LANBEREL.Edo.Module.Views
 							                                               var entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry(document.Name);
 							                                               zipStream.PutNextEntry(entry);
 
+							                                               document.Content.Position = 0;
 							                                               document.Content.StreamCopyTo(zipStream);
 
 							                                               foreach (var sign in signs)
 							                                               {
 								                                               entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry(sign.Name);
 								                                               zipStream.PutNextEntry(entry);
+								                                               sign.Content.Position = 0;
 								                                               sign.Content.StreamCopyTo(zipStream);
 							                                               }
 
@@ -449,9 +451,9 @@ namespace LANBEREL.Edo.Module.Views
 				{
 					stream.StreamCopyTo(fs);
 					fs.Close();
-					// The source stream is closed after copying, so the same document content
-					// cannot be exported again without reloading it.
-					stream.Close();
+					// The source stream is rewound after copying, so the same document content
+					// can be exported or viewed again.
+					stream.Position = 0;
 				}
 			}
 		}
@@ -976,9 +978,10 @@ namespace LANBEREL.Edo.Module.Views
 
 		private void SendAnswerHandle(IDocument invoiceDocument)
 		{
-			// The format-logic check runs on the invoice content. On failure the user may still
+			// The format-logic check runs on the answer content. On failure the user may still
 			// confirm and send anyway.
-			var result = _talmetraService.Check(invoiceDocument.Content);
+			var answerDocument = GetAnswerDocumentBy(invoiceDocument) ?? invoiceDocument;
+			var result = _talmetraService.Check(answerDocument.Content);
 			if (result.Status == TalmetraStatus.NoError)
 			{
 				DoSendAnswer(invoiceDocument);
