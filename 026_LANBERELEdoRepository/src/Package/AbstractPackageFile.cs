@@ -144,8 +144,12 @@ namespace LANBEREL.Edo.Repository.Package {
       _file.Reset();
     }
     public IPackageFile Clone() {
-      // Returns a clone of the wrapped file only, so the copy loses the owner and certificate.
-      return _file.Clone();
+      // Wraps a clone of the wrapped file, keeping the owner and certificate.
+      IPackageFile fileClone = _file.Clone();
+      AbstractPackageFile<T> typedClone = fileClone as AbstractPackageFile<T>;
+      if(typedClone == null)
+        return fileClone;
+      return new SignatureFile<T>(typedClone, _owner, _certificate);
     }
     public void Dispose() {
       _file.Dispose();
