@@ -49,12 +49,14 @@ namespace LANBEREL.Edo.Repository.Package {
     public override IPackageFile Clone() {
       if(!this.HasContent)
         return this;
-      // The copy starts at the current position, so bytes before it are not cloned; the position
+      // The copy starts at the beginning, so all bytes are cloned; the position
       // is restored after.
       long pos = _container.Position;
       MemoryStream memoryStream = new MemoryStream();
+      _container.Position = 0;
       _container.StreamCopyTo(memoryStream, 0x10000, null, null);
       _container.Position = pos;
+      memoryStream.Position = 0;
       return new StreamedPackageFile(_name, memoryStream);
     }
 
