@@ -93,6 +93,7 @@ namespace LANBEREL.Edo.Repository.Services.PackageFileServices
         // The caller's stream position is saved and restored so copying the content does not move
         // it.
         long p = pFile.ContentAsStream.Position;
+        pFile.ContentAsStream.Seek(0L, SeekOrigin.Begin);
         // Копируем контент файла в поток работы с крипто.
         pFile.ContentAsStream.StreamCopyTo(tempStream);
         pFile.ContentAsStream.Position = p;

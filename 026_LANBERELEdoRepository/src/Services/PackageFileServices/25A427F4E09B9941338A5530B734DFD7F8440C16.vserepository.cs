@@ -72,6 +72,7 @@ namespace LANBEREL.Edo.Repository.Services.PackageFileServices
       {
         // The source position is preserved across the copy so callers see no change in it.
         long p = pFile.ContentAsStream.Position;
+        pFile.ContentAsStream.Seek(0L, System.IO.SeekOrigin.Begin);
         // Копируем контент файла в поток работы с ZIP.
         pFile.ContentAsStream.StreamCopyTo(tempStream);
         pFile.ContentAsStream.Position = p;
