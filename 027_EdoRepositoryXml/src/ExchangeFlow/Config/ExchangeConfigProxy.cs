@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Runtime.CompilerServices;
 using LANBEREL.Edo.Repository.ExchangeFlow.Core;
 
 namespace Edo.Repository.Xml.ExchangeFlow.Config
@@ -11,6 +12,9 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
     {
         private readonly ExchangeConfig _xmlRep;
 
+        private static readonly ConditionalWeakTable<ITransactionConfig, TransactionConfig> ProxyTargets =
+            new ConditionalWeakTable<ITransactionConfig, TransactionConfig>();
+
         public ExchangeConfigProxy(ExchangeConfig xmlRep)
         {
             _xmlRep = xmlRep;
@@ -22,13 +26,22 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
             {
                 // Lazy projection: each enumeration builds fresh proxies, so changes to the
                 // proxies still reach the same XML objects.
-                var collection = _xmlRep.TransactionsXml.Select(v => new TransactionConfigProxy(v));
+                var collection = _xmlRep.TransactionsXml.Select(v =>
+                {
+                    ITransactionConfig proxy = new TransactionConfigProxy(v);
+                    ProxyTargets.Add(proxy, v);
+                    return proxy;
+                });
                 return collection;
             }
             set
             {
-                // An item that is not a TransactionConfig becomes null in the stored list.
-                var collection = value.Select(v => v as TransactionConfig);
+                // An item that is neither a TransactionConfig nor a proxy built here becomes null in the stored list.
+                var collection = value.Select(v =>
+                {
+                    TransactionConfig xml;
+                    return v != null && ProxyTargets.TryGetValue(v, out xml) ? xml : v as TransactionConfig;
+                });
                 _xmlRep.TransactionsXml = collection.ToList();
             }
         }

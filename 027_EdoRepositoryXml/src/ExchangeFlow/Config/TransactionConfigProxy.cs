@@ -29,8 +29,9 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
             }
             set
             {
-                // Rules that are not PackageRule instances are stored as null.
-                var collection = value.Select(v => v as PackageRule);
+                // Proxies from the getter store their own rule; other items that are not PackageRule
+                // instances are stored as null.
+                var collection = value.Select(v => v is PackageRuleProxy ? ((PackageRuleProxy)v).XmlRep : v as PackageRule);
                 _xmlRep.RulesXml = collection.ToList();
             }
         }
