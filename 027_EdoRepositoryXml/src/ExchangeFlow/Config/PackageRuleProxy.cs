@@ -21,6 +21,8 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
             _xmlRep = xmlRep;
         }
 
+        internal PackageRule XmlRep { get { return _xmlRep; } }
+
         public ParticipantRole Sender
         {
             get
@@ -67,9 +69,10 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
             }
             set
             {
-                // Only the short type name is kept, while the loader resolves the name through
-                // Type.GetType, which usually needs a namespace-qualified name.
-                var xmlModels = value.Select(v => new ExchangeActions.ProcessActionProxy {ActionType = v.GetType().Name});
+                // Wrappers from the getter keep their stored entry; other actions store the full type
+                // name with the assembly name, as the config does, so Type.GetType can load it.
+                var xmlModels = value.Select(v => v is ProcessActionProxyLogic ? ((ProcessActionProxyLogic)v).XmlRep
+                    : new ExchangeActions.ProcessActionProxy {ActionType = v.GetType().FullName + ", " + v.GetType().Assembly.GetName().Name});
                 _xmlRep.ActionsXml = xmlModels.ToList();
             }
         }

@@ -15,6 +15,9 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
         {
             _xmlRep = xmlRep;
         }
+
+        internal ExchangeActions.ProcessActionProxy XmlRep { get { return _xmlRep; } }
+
         public override void Execute(ActionContext context)
         {
             if (impl == null)
