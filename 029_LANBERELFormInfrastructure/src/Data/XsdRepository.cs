@@ -64,11 +64,12 @@ namespace LANBEREL.FormInfrastructure.Data
         }
 
         /// <summary>
-        /// This constructor leaves the assembly unset, so only GetSchemaStream uses the given
-        /// function; GetSchemaStreams still reads from the assembly.
+        /// Only GetSchemaStream uses the given function; GetSchemaStreams still reads from the
+        /// assembly.
         /// </summary>
         public XsdRepository(Func<string, Stream> getStreamFunc)
         {
+            _assembly = this.GetType().Assembly;
             GetStreamFunc = (xsdName, assembly) => getStreamFunc(xsdName);
         }
         
@@ -105,8 +106,8 @@ namespace LANBEREL.FormInfrastructure.Data
         }
 
         /// <summary>
-        /// Walks includes depth first. A schema name already present is not added again, yet it is
-        /// still parsed and walked each time it is met.
+        /// Walks includes depth first. A schema name already present is skipped, so each schema is
+        /// parsed and walked once.
         /// </summary>
         public void FillIncludeSchemas(IEnumerable<IIncludeSchemaInfo> includes, IEnumerable<XsdSchema.AliasToNamespaceLink> namespacesWithAlias, IDictionary<string, IXsdSchema> schemasDictionary)
         {
@@ -117,6 +118,9 @@ namespace LANBEREL.FormInfrastructure.Data
 
             foreach (var includeSchema in includes)
             {
+                if (schemasDictionary.ContainsKey(includeSchema.SchemaName))
+                    continue;
+
                 var schema = GetSchemaElementByName(includeSchema.SchemaName, namespacesWithAlias);
 
                 schema.IsInclude = true;
