@@ -74,7 +74,7 @@ namespace LANBEREL.FormInfrastructure.SearchParamEngine
 
 		public IEnumerable<string> GetAllPathes(TaxGroupNames Group, TaxParamNames paramName)
 		{
-			// Can be null, in which case Union below throws.
+			// Can be null, in which case it is treated as an empty sequence below.
 			var onWay = GetDefaultPathes(Group, paramName);
 
 			IEnumerable<string> pathes = new List<string>();
@@ -84,7 +84,7 @@ namespace LANBEREL.FormInfrastructure.SearchParamEngine
 				pathes = pathes.Union(gr.Params.Pathes.Where(e => e.Name == paramName.GetStringValueFrom()).Select(p => p.Path));
 			}
 
-			return onWay.Union(pathes);
+			return (onWay ?? Enumerable.Empty<string>()).Union(pathes);
 		}
 
 		public IEnumerable<string> GetSpecialPathes(object knd, object formVersion, TaxGroupNames Group, TaxParamNames paramName)

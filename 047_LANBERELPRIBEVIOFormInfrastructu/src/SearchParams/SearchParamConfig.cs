@@ -96,9 +96,8 @@ namespace LANBEREL.Pribevio.FormInfrastructure.SearchParams
                 allFromConfigPathes = allFromConfigPathes.Union(queryPathes);
             }
 
-            // GetDefaultPathesXml may return null, and Union on a null source throws
-            // ArgumentNullException.
-            return allDefaultPathes.Union(allFromConfigPathes);
+            // GetDefaultPathesXml may return null, which is taken as no default paths.
+            return (allDefaultPathes ?? Enumerable.Empty<string>()).Union(allFromConfigPathes);
         }
 
         /// <summary>
