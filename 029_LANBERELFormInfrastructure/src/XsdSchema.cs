@@ -118,9 +118,8 @@ namespace LANBEREL.FormInfrastructure
 		/// </summary>
 		public string DefaultNamespaceName {
 			get {
-				// Throws if the root has no xmlns attribute, since First is used rather than
-				// FirstOrDefault.
-				return XDocumentSchema.Root.Attributes().First(e => e.Name.LocalName == DefaultNamespace).Value;
+				// Null if the root has no xmlns attribute.
+				return XDocumentSchema.Root.Attributes().FirstOrDefault(e => e.Name.LocalName == DefaultNamespace)?.Value;
 			}
 		}
 
