@@ -125,7 +125,7 @@ namespace LANBEREL.Tax.FormInfrastructure.Forms
             var infos = new List<IFormInfo>();
             // The version is compared as a decimal, so "5.03" and "5.030" match the same form.
             Func<string, decimal, IFormInfo, bool> isSuitable = (string KND, decimal vers, IFormInfo form)
-                => form.KND == KND && vers.Equals(form.Version.Value);
+                => form.KND == KND && form.Version.HasValue && vers.Equals(form.Version.Value);
             foreach (var form in this.GetFormsInfo())
             {
                 if (isSuitable(knd, versionDecimal, form))
@@ -287,7 +287,7 @@ namespace LANBEREL.Tax.FormInfrastructure.Forms
             // Rewinds before reading, and again after the lookup, so callers can reuse the stream.
             // The stream must be seekable.
             xml.Position = 0;
-            using (StreamReader sr = new StreamReader(xml, xml.GetEncoding()))
+            StreamReader sr = new StreamReader(xml, xml.GetEncoding());
             using (XmlReader reader = XmlReader.Create(sr))
             {
                 XDocument doc = XDocument.Load(reader);
