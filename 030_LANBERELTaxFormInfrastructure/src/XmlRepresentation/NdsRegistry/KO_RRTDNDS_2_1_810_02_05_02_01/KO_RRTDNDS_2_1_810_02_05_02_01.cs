@@ -229,6 +229,7 @@ namespace LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRTDN
         Item1011413,
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         [System.Xml.Serialization.XmlEnumAttribute("1010442")]
         Item10104421,
 
