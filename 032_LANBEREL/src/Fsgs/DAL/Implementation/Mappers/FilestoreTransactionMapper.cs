@@ -36,11 +36,12 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Mappers
 				// after saving leaves the old file unreached.
 				var mimePath = _pathBuilder.GetPathForMime(ico, bEntity.Subject, (TORDALOR.FSGS.DAL.Enums.TransactionDirection) sEntity.Direction,
 					sEntity.CreateDate);
-				// OpenWrite does not truncate an existing file, so content shorter than before
-				// keeps the old file's trailing bytes.
+				// OpenWrite does not truncate an existing file, so the stream is cut to zero
+				// length before the content is written.
 				using (var outputStream = File.Exists(mimePath) ? File.OpenWrite(mimePath) : File.Create(mimePath))
 				{
 					bEntity.MimeContent.Position = 0;
+					outputStream.SetLength(0);
 					outputStream.Position = 0;
 					bEntity.MimeContent.StreamCopyTo(outputStream);
 				}
@@ -52,6 +53,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Mappers
 				using (var outputStream = File.Exists(zipPath) ? File.OpenWrite(zipPath) : File.Create(zipPath))
 				{
 					bEntity.ZipContent.Position = 0;
+					outputStream.SetLength(0);
 					outputStream.Position = 0;
 					bEntity.ZipContent.StreamCopyTo(outputStream);
 				}
