@@ -69,9 +69,13 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
         public void SetViewed(FsgsExchangeQueryParam query)
         {
             // Paging from the query is kept, so only documents of the exchanges on the requested
-            // page are marked. A TakeCount of 0 yields an empty query whose SQL has no FROM clause
-            // of this table.
+            // page are marked. A TakeCount of 0 or ReturnEmpty yields an empty query that selects no
+            // exchange, so nothing is marked.
             var selectQuery = this.ExecuteQuery(DataContext, query);
+            if ((query.ReturnEmpty.HasValue && query.ReturnEmpty.Value) || query.TakeCount == 0)
+            {
+                return;
+            }
 
             // Parameter values are collected in command order, so the @p0, @p1 names in the
             // generated SQL map to the {0}, {1} placeholders that ExecuteCommand builds from the
@@ -84,14 +88,15 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
             }
 
             var select = selectQuery.ToString();
-            // Only the ID column and the text from the FROM clause onward are kept, so the query
-            // can serve as an IN subquery. If the generated SQL never contains this exact FROM
-            // text, IndexOf returns -1 and Substring throws.
-            select = "SELECT t0.ID " + select.Substring(select.IndexOf("FROM [dbo].[Fsgs_DocumentExchange]"));
+            // Only the ID column, any TOP clause and the text from the FROM clause onward are kept,
+            // so the query can serve as an IN subquery. If the generated SQL never contains this
+            // exact FROM text, IndexOf returns -1 and Substring throws.
+            var top = select.StartsWith("SELECT TOP ") ? select.Substring(7, select.IndexOf(')') - 6) + " " : string.Empty;
+            select = "SELECT " + top + "t0.ID " + select.Substring(select.IndexOf("FROM [dbo].[Fsgs_DocumentExchange]"));
 
-            // SQL Server rejects ORDER BY in an IN subquery unless TOP is present. Each ORDER BY
-            // is cut up to the end of its line, and the text after that line is kept.
-            var ob = select.IndexOf("ORDER BY");
+            // SQL Server rejects ORDER BY in an IN subquery unless TOP is present. Without TOP, each
+            // ORDER BY is cut up to the end of its line, and the text after that line is kept.
+            var ob = top.Length == 0 ? select.IndexOf("ORDER BY") : -1;
             while (ob > -1)
             {
                 var afterText = select.Substring(ob);
