@@ -29,7 +29,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Utility
         }
 
 	/// <summary>
-	/// With this overload the given directory is used only while it exists on disk.
+	/// With this overload the given directory is always used and is created on disk when a path is built.
 	/// </summary>
 	public FilePathBuilder(string dbRootDir)
 	{
@@ -42,7 +42,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Utility
             {
 				// Directory.Exists returns false for null, so with the settings-service
 				// constructor the configured database path is always used.
-				if (Directory.Exists(this._dbRootDir))
+				if (_settingsService == null || Directory.Exists(this._dbRootDir))
 					return this._dbRootDir;
                 return _settingsService.GetSetting<string>("inf:DatabaseDirrectoryPath");
             }
