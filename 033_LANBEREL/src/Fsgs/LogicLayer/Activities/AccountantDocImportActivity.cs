@@ -176,8 +176,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 			CheckActivity = _getCheckActivityFunc(doc);
 			RemoveActivity = _getRemoveActivityFunc(doc, _connection);
 			// A send that already completed correctly is not offered again, so SendActivity
-			// becomes null; this assumes InnerRun already set SendActivity.
-			if (!SendActivity.IsDocumentSendCorrect)
+			// becomes null and stays null on later refreshes.
+			if (SendActivity != null && !SendActivity.IsDocumentSendCorrect)
 			{
 				SendActivity = _getSendActivityFunc(doc, _connection);
 			}
