@@ -165,9 +165,9 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                     _showCheckResults, _uoWService, _dalFacade, _logger);
             RemoveActivity = _mailActivities.GetRemoveExchangeActivity(exchange, _connection);
             ViewActivity = _mailActivities.GetViewExchangeActivity(exchange);
-            // Reads SendActivity before replacing it, so it must already exist from a successful
-            // run. Once a send is correct, sending is no longer offered.
-            if (SendActivity.IsDocumentSendCorrect)
+            // Once a send is correct, or after a refresh that already took the send away, sending
+            // is no longer offered.
+            if (SendActivity == null || SendActivity.IsDocumentSendCorrect)
             {                
                 SendActivity = null;
             }

@@ -153,7 +153,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 
         /// <summary>
         /// Rebuilds the activities from a freshly reloaded document so they see changes such as new
-        /// signatures. Call only after InnerRun, since SendActivity must exist.
+        /// signatures. Call only after InnerRun, since the document must exist.
         /// </summary>
         public void RefreshActivities()
         {
@@ -172,7 +172,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 
             // Once the document has been sent successfully, no send activity is offered, which
             // blocks sending the same draft twice.
-            if (!SendActivity.IsDocumentSendCorrect)
+            if (SendActivity != null && !SendActivity.IsDocumentSendCorrect)
             {
                 SendActivity = _getSendActivityFunc(doc, _connection);
             }
