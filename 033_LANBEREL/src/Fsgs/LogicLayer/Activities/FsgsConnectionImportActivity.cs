@@ -112,6 +112,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
             {
                 var searchResp = proxyHelper.Proxy.SearchFsgsAbonentByCert(_certificate.Thumbprint);
 
+                if (searchResp.Abonents != null)
                 foreach (var abonent in searchResp.Abonents)
                 {
                     var fsgsParam = new FsgsConnectionParams();
