@@ -252,6 +252,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                 processingQueueItem.Status = ProcessingQueueItemStatus.Downloading;
                 processingQueueItem.ItemType = ProcessingItemType.Mime;
                 processingQueueItem.Note = "newMessage.msg";
+                processingQueueItem.RemoteTransferId = transferId;
             }
             return processingQueueItem;
         }
