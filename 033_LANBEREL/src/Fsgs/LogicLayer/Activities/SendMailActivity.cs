@@ -90,7 +90,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
             Exception currentIterationException = null;
 
             progress.ReportProgress(InfrastructureText.ConnectingToServer);
-            using (var sendMailClient = _clientsRepository.GetSendClient(_settingsService, _exchange.Connection.CryptMode))
+            using (var sendMailClient = CreateOrReleaseLock(() => _clientsRepository.GetSendClient(_settingsService, _exchange.Connection.CryptMode)))
             {
                 try
                 {
@@ -229,6 +229,19 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
             }
             transaction.RemoteTransferId = sendMailClient.CreateTransfer();
             return 0;
+        }
+
+        private T CreateOrReleaseLock<T>(Func<T> create)
+        {
+            try
+            {
+                return create();
+            }
+            catch
+            {
+                _mailLockService.ReleaseLock(ModuleType.Fsgs, ConnectionMailLockKey.Create(_exchange.Connection));
+                throw;
+            }
         }
 
         private void OnErrorEncounted(IProgressReport progress, Exception ex)
