@@ -145,11 +145,11 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                             {
                                 var foundConnection = searchResult.Abonents.First();
                                 // если найдены противоречия с подключением, которое в базе, то вносим коррективы
-                                if (foundConnection.DepartmentCode != connection.Department.RegNumber //регистрационный номер филиала отличается
-                                    || ((!String.IsNullOrEmpty(foundConnection.DepartmentCode) && connection.Department.RegNumber == null)        //или у найденного в наличии, а в текущем нет
-                                    || (String.IsNullOrEmpty(foundConnection.DepartmentCode) && connection.Department.RegNumber != null)     // или наоборот
-                                    || (!String.IsNullOrEmpty(foundConnection.DepartmentCode) && connection.Department.RegNumber != null    // если они не пустые как в найденном, так и в текущем
-                                        && foundConnection.DepartmentCode != connection.Department.RegNumber))                              // но отличаются между собой
+                                if (foundConnection.DepartmentCode != connection.Department?.RegNumber //регистрационный номер филиала отличается
+                                    || ((!String.IsNullOrEmpty(foundConnection.DepartmentCode) && connection.Department?.RegNumber == null)        //или у найденного в наличии, а в текущем нет
+                                    || (String.IsNullOrEmpty(foundConnection.DepartmentCode) && connection.Department?.RegNumber != null)     // или наоборот
+                                    || (!String.IsNullOrEmpty(foundConnection.DepartmentCode) && connection.Department?.RegNumber != null    // если они не пустые как в найденном, так и в текущем
+                                        && foundConnection.DepartmentCode != connection.Department?.RegNumber))                              // но отличаются между собой
                                     || foundConnection.DivisionCode != connection.DepartmentDivisionCode)                                   // или код подразделения филиала отличается
                                 {
                                     progress.ReportProgress("ФСГС. Найдены обновления органов ФСГС для подключения.");
@@ -167,9 +167,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                                         {
                                             // A department missing locally is created from server
                                             // data before it is bound; a null or empty code from
-                                            // the server takes this path too and is passed to
-                                            // CreateDepartmentFromServer.
-                                            if (foundConnection.DepartmentCode != connection.Department.RegNumber)
+                                            // the server skips this path.
+                                            if (!String.IsNullOrEmpty(foundConnection.DepartmentCode) && foundConnection.DepartmentCode != connection.Department?.RegNumber)
                                             {
                                                 var department = this._dalFacade.Repositories.DepartmentRepository.Query(new FsgsDepartmentQueryParam
                                                 {
@@ -184,10 +183,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                                                 connection.DepartmentDivisionCode = foundConnection.DivisionCode;
                                             }
                                             // If the server has no department for this connection,
-                                            // the local binding is cleared; any later check that
-                                            // reads connection.Department.RegNumber then works on
-                                            // a null Department.
-                                            if (String.IsNullOrEmpty(foundConnection.DepartmentCode) && connection.Department.RegNumber != null)
+                                            // the local binding is cleared.
+                                            if (String.IsNullOrEmpty(foundConnection.DepartmentCode) && connection.Department?.RegNumber != null)
                                             {
                                                 connection.Department = null;
                                             }
