@@ -80,9 +80,9 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
 		  IUpdateLock updateLock = null;
 		  try
 		  {
-        using (_uowInfrastructureService.GetReadWriteScope())
+        using (var lockScope = _uowInfrastructureService.GetReadWriteScope())
         {
-          // The lock is grasped in a read-write scope that is never committed here, unlike in
+          // The lock is grasped in a read-write scope that is committed here, as in
           // UpdateFormsActivity. When it fails, the run halts and the finally block has nothing to
           // release.
           if (!_updateLockRepository.GraspLock(FsgsConnectionParamsLifetime_Seconds, UpdateLockType.FsgsConnectionParams, out updateLock))
@@ -90,6 +90,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
             Halt();
             return;
           }
+          lockScope.Commit();
         }
 
         // In this mode, with no available non-archive connections, the refresh is skipped. The
