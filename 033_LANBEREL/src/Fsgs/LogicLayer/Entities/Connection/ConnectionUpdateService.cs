@@ -79,9 +79,13 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.Connection
 
 			foreach(var con in _connections)
 			{
-				// The out value is overwritten for each connection, so after the loop it holds the
-				// result for the last one.
-				UpdateConnection(con, updateMode, out hasUpdates);
+				// Once any step reports updates, the out value keeps reporting them.
+				HasUpdates conUpdates;
+				UpdateConnection(con, updateMode, out conUpdates);
+				if(hasUpdates != HasUpdates.Yes)
+				{
+					hasUpdates = conUpdates;
+				}
 				if(updateMode == UpdateMode.Update)
 				{
 					BindConnectionToDepartment(con);
