@@ -326,11 +326,14 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
 
                 transaction.AddDocument(document);
                 // Empty content means the package refers to a document that was sent earlier. The
-                // bytes are taken from the stored document, and the new document's own Content
-                // stream is not written here.
+                // bytes are taken from the stored document and written to the new document's own
+                // Content stream.
                 if (packageFile.Content.Length == 0)
                 {
                     FillContentFromExistingFile(packageFile, documentExchange);
+                    document.Content.Position = 0;
+                    document.Content.WriteData(packageFile.Content);
+                    document.Content.Position = 0;
                 }
                 else
                 {
