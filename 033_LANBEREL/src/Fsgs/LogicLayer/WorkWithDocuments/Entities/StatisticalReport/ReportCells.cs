@@ -26,8 +26,10 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport 
 			}
 			set {
 				var reportCellXML = _reportRowXML.Cells.FirstOrDefault(c => c.Code == code);
-                if (reportCellXML.IsNull())
+                if (reportCellXML.IsNull()) {
 					reportCellXML = new ReportColXML { Code = code, Value = "0" };
+					_reportRowXML.Cells = _reportRowXML.Cells.Add(reportCellXML);
+				}
 
 				reportCellXML.Value = value.Value;
 				OnPropertyChanged("ReportCells");
