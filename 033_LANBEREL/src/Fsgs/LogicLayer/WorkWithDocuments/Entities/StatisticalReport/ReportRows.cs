@@ -33,13 +33,15 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport 
 			}
 			set {
 				var reportRowXML = GetRowsBy(code, s1, s2, s3).FirstOrDefault();
-                if (reportRowXML.IsNull())
+                if (reportRowXML.IsNull()) {
 					reportRowXML = new ReportRowXML { Code = code };
+					XmlReportRows = XmlReportRows.Add(reportRowXML);
+				}
 
 				reportRowXML.S1 = value.S1;
 				reportRowXML.S2 = value.S2;
 				reportRowXML.S3 = value.S3;
-				reportRowXML.Cells = value.Cells.Select(c => new ReportColXML()).Cast<ReportColXML>().ToArray();
+				reportRowXML.Cells = value.Cells.Select(c => new ReportColXML {Code = c.Code, Value = c.Value}).Cast<ReportColXML>().ToArray();
 				OnPropertyChanged("ReportRows");
 			}
 		}
