@@ -26,8 +26,10 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport 
 			}
 			set {
 				var reportSectionXML = _reportSectionXML.FirstOrDefault(s => s.Code == code);
-				if (reportSectionXML.IsNull())
+				if (reportSectionXML.IsNull()) {
 					reportSectionXML = new ReportSectionXML { Code = code };
+					_reportSectionXML = _reportSectionXML.Add(reportSectionXML);
+				}
 
 				reportSectionXML.Code = value.Code;
 				reportSectionXML.Rows = value.Rows.Select(r => new ReportRowXML()).Cast<ReportRowXML>().ToArray();
