@@ -125,9 +125,8 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport
         {
             get
             {
-                // Throws NullReferenceException when Value is null, for example when serializing a
-                // cell that was never assigned.
-                return Value.ToString();
+                // Returns Value as is; a cell that was never assigned is written as an empty element.
+                return Value;
             }
             set
             {
@@ -196,6 +195,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport
         {
             //обнуляем счетчики количества изменений
             _codeChangesCount = _s3ChangesCount = _s2ChangesCount = _s1ChangesCount = 0;
+            _cells = new ReportColXML[0];
         }
         /// <summary>
         /// Код строки раздела отчета
@@ -291,9 +291,8 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport
             {
                 return _cells;
             }
-            // Null is replaced by an empty array so HasChanges can call Any; _cells itself stays
-            // null until something is assigned, so a row with no cells assigned throws in
-            // HasChanges.
+            // Null is replaced by an empty array so HasChanges can call Any; _cells also starts
+            // empty in the constructor, so a row with no cells assigned reports no cell changes.
             set
             {
                 //если переданны значение то сохраняем в класс. если нет то сохраняем пустой массив
