@@ -30,8 +30,10 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.StatisticalReport 
 			}
 			set {
 				var reportTitleItemXML = _reportTitleItemsXML.FirstOrDefault(i => i.Name == name);
-                if (reportTitleItemXML.IsNull())
+                if (reportTitleItemXML.IsNull()) {
 					reportTitleItemXML = new ReportTitleItemXML { Name = name, Value = string.Empty };
+					_reportTitleItemsXML = _reportTitleItemsXML.Add(reportTitleItemXML);
+				}
 
 				reportTitleItemXML.Value = value.Value;
 				OnPropertyChanged("ReportTitle");
