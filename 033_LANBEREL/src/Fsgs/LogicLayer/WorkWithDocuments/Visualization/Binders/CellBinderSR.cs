@@ -16,10 +16,10 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Binders
     public class CellBinderSR : IBinder<TextBox, IReportCell>
     {
         /// <summary>
-        /// This single Binding object is reused by every Bind call on this binder instance, so each
-        /// call sets up this same object again.
+        /// This Binding object is replaced by every Bind call on this binder instance, so each
+        /// call sets up a new object.
         /// </summary>
-        private readonly Binding _binding = new Binding();
+        private Binding _binding = new Binding();
         /// <param name="element">Элемент для привязки.</param>
         /// <param name="source">Источник.</param>
         /// <param name="propAccess">Выражение через необходимое свойство</param>
@@ -29,6 +29,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Binders
         public void Bind(TextBox element, IReportCell source, Expression<Func<IReportCell,string>> propAccess, BindingMode bindingMode, 
         IValueConverter converter, UpdateSourceTrigger trigger)
         {
+            _binding = new Binding();
             _binding.Mode = bindingMode;
             _binding.Source = source;
             _binding.UpdateSourceTrigger = trigger;
