@@ -8,7 +8,7 @@ using System.Linq.Expressions;
 namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Binders
 {
     /// <summary>
-    /// A single Binding object is kept per binder, so each call reconfigures that shared binding
+    /// A new Binding object is created on each call and configured
     /// before it is applied.
     /// </summary>
     public class ColumnBinder : IBinder<TextBlock, IMetaFormColumn>
@@ -19,6 +19,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Binders
         public void Bind(TextBlock element, IMetaFormColumn source, Expression<Func<IMetaFormColumn, string>> propAccess, System.Windows.Data.BindingMode bindingMode)
         {
 
+            _binding = new Binding();
             _binding.Mode = bindingMode;
             _binding.Source = source;
             var expression = propAccess.Compile();
