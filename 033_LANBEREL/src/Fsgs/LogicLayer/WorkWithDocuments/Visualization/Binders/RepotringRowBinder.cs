@@ -21,6 +21,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Binders
 
         public void Bind(TextBox element, IReportRow source, Expression<Func<IReportRow, string>> propAccess, System.Windows.Data.BindingMode bindingMode)
         {
+            _binding = new Binding();
             _binding.Mode = bindingMode;
             _binding.Source = source;
          
