@@ -18,6 +18,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Binders
         public void Bind(TabItem element, IMetaFormSection source, Expression<Func<IMetaFormSection, string>> propAccess, System.Windows.Data.BindingMode bindingMode)
         {
 
+            _binding = new Binding();
             _binding.Mode = bindingMode;
             _binding.Source = source;
             var expression = propAccess.Compile();
