@@ -8,7 +8,7 @@ using System.Linq.Expressions;
 namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Binders
 {
     /// <summary>
-    /// Both overloads reuse and reconfigure the same Binding field.
+    /// Both overloads store a freshly configured Binding in the same field.
     /// </summary>
     public class TextBlockCellBinder : IBinder<TextBlock, IMetaFormCell>
     {
@@ -18,6 +18,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Binders
         public void Bind(TextBlock element, IMetaFormCell source, Expression<Func<IMetaFormCell, string>> propAccess, System.Windows.Data.BindingMode bindingMode)
         {
 
+            _binding = new Binding();
             _binding.Mode = bindingMode;
             _binding.Source = source;
             var expression = propAccess.Compile();
@@ -38,6 +39,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Binders
         public void Bind(TextBlock element, IMetaFormDefaultCell source, Expression<Func<IMetaFormDefaultCell, string>> propAccess, System.Windows.Data.BindingMode bindingMode)
         {
 
+            _binding = new Binding();
             _binding.Mode = bindingMode;
             _binding.Source = source;
             var expression = propAccess.Compile();
