@@ -19,6 +19,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Binders
         public void Bind(TextBlock element, IMetaFormTitleItem source, Expression<Func<IMetaFormTitleItem, string>> propAccess, System.Windows.Data.BindingMode bindingMode)
         {
 
+            _binding = new Binding();
             _binding.Mode = bindingMode;
             _binding.Source = source;
            
