@@ -10,11 +10,12 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.Binders
     public class TitleItemBinderSR : IBinder<TextBox, IReportTitleItem>
     {
         /// <summary>
-        /// This one Binding object is shared by every Bind call on this instance.
+        /// This Binding object is replaced by every Bind call on this instance.
         /// </summary>
-        private readonly Binding _binding = new Binding();
+        private Binding _binding = new Binding();
 		public void Bind(TextBox element, IReportTitleItem source, Expression<Func<IReportTitleItem, string>> propAccess, BindingMode bindingMode)
         {
+            _binding = new Binding();
             _binding.Mode = bindingMode;
             _binding.Source = source;
             var func = propAccess.Compile();
