@@ -172,9 +172,15 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization
             // text block.
             if (row.Code.HasValue)
             {
-                // If the section is absent from the report, rows go into a detached ReportRows
-                // that is not attached to the report, so those values are not kept in it.
+                // Outside input mode, if the section is absent from the report, rows go into a detached
+                // ReportRows that is not attached to the report, so those values are not kept in it.
                 var reportSection = _statReport.Sections.FirstOrDefault(s => s.Code == section.Code);
+
+                if (reportSection == null && mode == ViewMode.Inputting)
+                {
+                    _statReport.Sections.AddReportSection(section.Code);
+                    reportSection = _statReport.Sections.FirstOrDefault(s => s.Code == section.Code);
+                }
 
                 //Если раздел в отчете еще не создан, создаем его.
                 var reportRows = reportSection == null ? (new ReportRows(new ReportSectionXML())) as IReportRows : reportSection.Rows;
