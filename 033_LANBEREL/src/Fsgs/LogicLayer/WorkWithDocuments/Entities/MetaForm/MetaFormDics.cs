@@ -137,8 +137,8 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.MetaForm
                 if (!aditionalAttributes.IsNullEmpty())
                 {
                     // MoreAttributes returns null for a term without extra attributes, so such a
-                    // term would throw here rather than match.
-                    return ElementCollection.FirstOrDefault(e => e.Id == id && e.MoreAttributes.All(a => aditionalAttributes.Contains(a)));
+                    // term has none to check and matches.
+                    return ElementCollection.FirstOrDefault(e => e.Id == id && (e.MoreAttributes == null || e.MoreAttributes.All(a => aditionalAttributes.Contains(a))));
                 }
                 return ElementCollection.FirstOrDefault(e => e.Id == id);
             }
