@@ -135,7 +135,14 @@ namespace LANBEREL.Fsgs.Module.IntermodularInteraction
                     act.Run(progressReport);
                     if (!act.IsDocumentSendCorrect)
                     {
-                        _dalFacade.Repositories.DocumentRepository.Delete(doc);
+                        // The outer scope is left without commit, so what the activity wrote is rolled back;
+                        // the document, committed apart, is then deleted in a new scope.
+                        scope.Dispose();
+                        using (var deleteScope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.CreateNew))
+                        {
+                            _dalFacade.Repositories.DocumentRepository.Delete(doc);
+                            deleteScope.Commit();
+                        }
                         return false;
                     }
                     scope.Commit();
