@@ -87,7 +87,7 @@ namespace LANBEREL.Fsgs.Module.Views
             if (SelectedYear != null)
             {
                 qry.CreatedAfterDate = new DateTime((int)SelectedYear, 1, 1);
-                qry.CreatedBeforeDate = new DateTime((int)SelectedYear, 12, 31);
+                qry.CreatedBeforeDate = new DateTime((int)SelectedYear, 12, 31).ToEndDay();
             }
 
             if (FromDate != null) qry.CreatedAfterDate = FromDate;
