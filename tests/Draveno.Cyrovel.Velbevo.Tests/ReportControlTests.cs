@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using Draveno.Cyrovel.Velbevo.DalmeVia;
+using Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types;
 using Draveno.Cyrovel.Velbevo.Reports;
 using Draveno.Cyrovel.Velbevo.Reports.Templates;
 using Xunit;
@@ -142,6 +143,28 @@ namespace Draveno.Cyrovel.Velbevo.Tests
         }
 
         [Fact]
+        public void TwoEmptyCells_AreEqual_AndNotUnequal()
+        {
+            var template = Forms.Template(
+                Forms.Control(1, "{[1][2][3]} = {[1][3][3]}"),
+                Forms.Control(2, "{[1][2][3]} <> {[1][3][3]}"));
+
+            Assert.Equal(new[] { "2" }, Forms.FailedControls(template, "10"));
+        }
+
+        [Fact]
+        public void FoldBySecondSpecific_SumsInterleavedRowsIntoOneRowPerKey()
+        {
+            var matrix = new RawMatrix<double>(1, new[] { new[] { "1", "a", "x" }, new[] { "1", "b", "y" }, new[] { "1", "c", "x" } }, new[] { "3" });
+            matrix[0, 0] = 1; matrix[1, 0] = 2; matrix[2, 0] = 4;
+
+            var folded = matrix.ColSpecNConvolution((a, b) => a.GetValueOrDefault() + b.GetValueOrDefault(), 2);
+
+            Assert.Equal(new[] { "1,x", "1,y" }, folded.Rows.Select(r => string.Join(",", r)));
+            Assert.Equal(new double?[] { 5, 2 }, new[] { folded[0, 0], folded[1, 0] });
+        }
+
+        [Fact]
         public void Condition_GatesTheRule()
         {
             var template = Forms.Template(
@@ -169,6 +192,30 @@ namespace Draveno.Cyrovel.Velbevo.Tests
 
             Assert.Empty(Forms.FailedControls(template, "10", "4", "6"));
             Assert.True(template.Controls[0].Run(Forms.Report(template, "10"), out _));
+        }
+    }
+
+    public class ReportFileTests
+    {
+        [Fact]
+        public void Windows1251Report_WithAnIllegalCharacter_LoadsItsCyrillicText()
+        {
+            var xml = "<?xml version='1.0' encoding='windows-1251'?><report code='1' form='1' year='2023' period='402'>" +
+                      "<title><item name='okpo' value='Ромашка\u0001'/></title><sections/></report>";
+
+            var report = WsrReport.LoadFromBytes(Encoding.GetEncoding("windows-1251").GetBytes(xml), Forms.Template(), true);
+
+            Assert.Equal("Ромашка", report.TitleItems["okpo"].Value);
+        }
+
+        [Fact]
+        public void NewReport_SavedInTheOldPeriodFormat_LoadsBackItsPeriod()
+        {
+            var template = Forms.Template();
+
+            var saved = new WsrReport(2023, 2, template).GetXmlBytes(true, false);
+
+            Assert.Equal(2, WsrReport.LoadFromBytes(saved, template, true).PeriodNumber);
         }
     }
 

@@ -160,11 +160,11 @@ namespace FinancialAnalysis.Tests
             report.Документ.ПрибУб = new ФайлДокументПрибУб { Выруч = Income(2000), ПрибПрод = Income(400),
                 ПрибУбДоНал = new ОтчПредОДопТип { СумОтч = "400", СумПред = "0" }, ЧистПрибУб = new ОтчПредОТип { СумОтч = "320", СумПред = "0" } };
 
-            // The bank's ratios: cash 60 of short-term debts 200 is class I, own capital against the
-            // debts' balance class III; the weighted score S is class I.
+            // The bank's ratios: cash 60 of short-term debts 200 is class I, own capital 780 against
+            // the liabilities 300 class I; the weighted score S is class I.
             var credit = Started.Value.Container.Resolve<РасчетТаблицПоказателейСКС>().Расчитать(new[] { report }).Single();
             Assert.Equal(КлассСКС.I, credit.К1.КлассПоМетодуСбербанк);
-            Assert.Equal(КлассСКС.III, credit.К4.КлассПоМетодуСбербанк);
+            Assert.Equal(КлассСКС.I, credit.К4.КлассПоМетодуСбербанк);
             Assert.Equal(КлассСКС.I, credit.S.КлассПоМетодуСбербанк);
 
             // Scores 8 + 0 + 16.5 + 17 + 12 + 6 of the six ratios' ratings put the company in class III.

@@ -145,6 +145,31 @@ namespace FinancialAnalysis.Tests
         }
 
         [Fact]
+        public void AnOlderCalculationFinishingLate_DoesNotReplaceTheNewerReport()
+        {
+            var aggregator = new EventAggregator();
+            var soundness = new FinancialSoundnessViewModel(aggregator);
+            var rows = new РасчетТаблицПоказателейФУ().Расчитать(new[] { BalanceReport() }).ToList();
+            var olderStarted = new ManualResetEventSlim();
+            var olderGo = new ManualResetEventSlim();
+            var olderDone = new ManualResetEventSlim();
+            var older = Mock.Of<ICompanyReport<ИФинансоваяУстойчивость>>(r => r.HasErrors == true && r.Errors == new[] { "Старые документы" });
+            var newer = new Mock<ICompanyReport<ИФинансоваяУстойчивость>>();
+            // The older calculation ends while the newer table is being built.
+            newer.Setup(r => r.Table).Returns(() => { olderGo.Set(); olderDone.Wait(5000); Thread.Sleep(200); return rows; });
+            var olderCalculator = new Mock<ICompanyCalculator>();
+            olderCalculator.Setup(c => c.GetReport<ИФинансоваяУстойчивость>()).Returns(() => { olderStarted.Set(); olderGo.Wait(); olderDone.Set(); return older; });
+
+            Publish(aggregator, olderCalculator.Object);
+            olderStarted.Wait();
+            Publish(aggregator, Mock.Of<ICompanyCalculator>(c => c.GetReport<ИФинансоваяУстойчивость>() == newer.Object));
+
+            WaitUntil(() => (soundness.Adapter != null || soundness.HasErrors) && !soundness.IsBusy);
+            Assert.False(soundness.HasErrors);
+            Assert.NotNull(soundness.Adapter);
+        }
+
+        [Fact]
         public void AReportWithoutContent_IsReportedByEveryResultView_WithoutTables()
         {
             var aggregator = new EventAggregator();

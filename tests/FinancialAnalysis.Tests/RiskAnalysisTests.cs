@@ -36,6 +36,10 @@ namespace FinancialAnalysis.Tests
             Assert.Equal(РискПроверки.ЕстьРиск, result.ПоНаличиюЗадолжностиСтраховыхВзносов.РискПроверки);
             Assert.Equal(РискПроверки.НетРиска, result.ПоПрименениюПонижающихТарифов.РискПроверки);
             Assert.Equal(РискПроверки.Неизвестно, result.ПоНесоответствиюВОтчетахНачисленийПРФиФСС.РискПроверки);
+
+            // The wizard hands on no list where it loaded none.
+            result = new PfrPribevioRiskAnalyser().Analyse(null, 2015, null, Enumerable.Empty<PribevioDocument>(), сведения, null);
+            Assert.Equal(РискПроверки.Неизвестно, result.ПоНесоответствиюВОтчетахНачисленийПРФиФСС.РискПроверки);
         }
     }
 }

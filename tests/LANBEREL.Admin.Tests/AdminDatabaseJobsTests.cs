@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using LANBEREL.Admin.DAL;
 using LANBEREL.Admin.DAL.Facade;
 using LANBEREL.Admin.LogicLayer.Services;
@@ -73,6 +74,29 @@ namespace LANBEREL.Admin.Tests
             view.ToDate = new DateTime(2020, 3, 10);
 
             Assert.Equal(new[] { "ToDate", "ToDate" }, raised);
+        }
+
+        [Fact]
+        public void TheCleanupScreen_RunTwice_KeepsItsEndDate()
+        {
+            var start = Start();
+            var filters = new List<Func<DateTime, bool>>();
+            var cleaner = new Mock<ICleanerService>();
+            cleaner.Setup(c => c.DatabaseCleanUp(false, false, false, true, false, false, It.IsAny<IProgressReport>(), It.IsAny<Func<DateTime, bool>>()))
+                .Callback(new InvocationAction(i => filters.Add((Func<DateTime, bool>)i.Arguments[7])));
+            start.Container.RegisterInstance(cleaner.Object);
+            var view = (DatabaseCleanupViewModel)start.Container.Resolve<IDatabaseCleanupViewModel>();
+            view.IsNotLetterZendatra = true;
+            view.ToDate = new DateTime(2020, 3, 10);
+
+            for (var run = 0; run < 2; run++)
+            {
+                view.Commands["Clear"].Execute(null);
+                Assert.True(SpinWait.SpinUntil(() => !view.IsBusy, 60000));
+            }
+
+            Assert.Equal(new DateTime(2020, 3, 10), view.ToDate);
+            Assert.Equal(new[] { false, false }, filters.Select(f => f(new DateTime(2020, 3, 11, 12, 0, 0))));
         }
 
         [Fact]

@@ -130,6 +130,20 @@ namespace LANBEREL.Edo.Tests
         }
 
         [Fact]
+        public void PackedFile_IsUnzippedWhole_AfterItsContentWasReadToTheEnd()
+        {
+            var files = _container.Resolve<IPackageFileFacadeService>();
+            var file = new StreamedPackageFile("invoice.xml", new MemoryStream()) { ContentAsArray = new byte[] { 1, 2, 3 } };
+            files.Zip(file);
+            // A signature check reads the content to its end.
+            file.ContentAsStream.Position = file.ContentAsStream.Length;
+
+            files.UnZip(file);
+
+            Assert.Equal(new byte[] { 1, 2, 3 }, file.ContentAsArray);
+        }
+
+        [Fact]
         public void RefusalToSignNotice_IsWrittenAndReadBackWithItsFormCode()
         {
             var serialization = new XmlSerializationService(new XmlSerializersFactory());

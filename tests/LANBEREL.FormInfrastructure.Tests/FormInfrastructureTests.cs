@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -139,6 +140,24 @@ namespace LANBEREL.FormInfrastructure.Tests
 
             var unknownCreator = string.Format(config, "<Editor NameCreator='LANBEREL.Edo.FormInfrastructure.NameCreators.NoSuchCreator'/>");
             Assert.ThrowsAny<TypeLoadException>(() => FormInfoRepositoryOf.Read(unknownCreator));
+        }
+
+        [Fact]
+        public void XsdRepository_SchemasThatIncludeEachOtherAreLoadedOnce()
+        {
+            const string xs = "<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema' elementFormDefault='qualified'";
+            var schemas = new Dictionary<string, string>
+            {
+                { "main.xsd", xs + " xmlns='urn:main' targetNamespace='urn:main'><xs:include schemaLocation='part.xsd'/></xs:schema>" },
+                // The included part declares no default namespace and includes the main schema back.
+                { "part.xsd", xs + "><xs:include schemaLocation='main.xsd'/><xs:simpleType name='Code'><xs:restriction base='xs:string'/></xs:simpleType></xs:schema>" },
+            };
+            var repository = new Data.XsdRepository(name => new MemoryStream(Encoding.UTF8.GetBytes(schemas[name])));
+
+            var loaded = repository.Load("main.xsd").ToList();
+
+            Assert.Equal(new[] { true, false }, loaded.Select(s => s.IsMain));
+            Assert.Equal("Code", loaded[1].TypesElements.Single().Attribute("name").Value);
         }
 
         [Fact]

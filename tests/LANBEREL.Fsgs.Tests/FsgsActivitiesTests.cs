@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using LANBEREL.Fsgs.DAL;
 using LANBEREL.Fsgs.DAL.Builders;
 using LANBEREL.Fsgs.DAL.Entities;
 using LANBEREL.Fsgs.DAL.Enums;
@@ -12,8 +13,12 @@ using LANBEREL.Fsgs.LogicLayer.Enums;
 using LANBEREL.Fsgs.LogicLayer.ReportingStatistic;
 using LANBEREL.Fsgs.LogicLayer.Services;
 using LANBEREL.Fsgs.Repository.Enums;
+using LANBEREL.InfoServiceProxy.InfoService;
 using LANBEREL.Infrastructure.DAL.Enums;
 using LANBEREL.Infrastructure.Interface.Services;
+using LANBEREL.Infrastructure.Interface.Utility;
+using LANBEREL.Repository.Activities;
+using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.IO;
@@ -21,6 +26,7 @@ using LANBEREL.Utility.Services;
 using Moq;
 using TORDALOR.FSGS.DAL.Enums;
 using Xunit;
+using static LANBEREL.Tests.FakeWcfClients;
 
 namespace LANBEREL.Fsgs.Tests
 {
@@ -76,6 +82,50 @@ namespace LANBEREL.Fsgs.Tests
             _scope.Verify(s => s.Commit());
             _statistic.Verify(s => s.IncrementCounter(_connection.Object, CounterType.Dirty));
             _history.Verify(h => h.WriteHistory(UserActionType.ImportDoc, It.IsAny<string>()));
+        }
+
+        [Fact]
+        public void FileImport_RefreshedAgainAfterItsReportWasSent_OffersNoSend()
+        {
+            _dal.DefaultValue = DefaultValue.Mock;
+            var builder = new Mock<IDocumentBuilder>();
+            var built = new Mock<LANBEREL.Repository.DAL.Builders.IEntityBuilder<IDocument>>();
+            builder.Setup(b => b.CreationDate(It.IsAny<DateTime>())).Returns(builder.Object);
+            builder.Setup(b => b.ForConnection(_connection.Object)).Returns(built.Object);
+            built.Setup(b => b.Done()).Returns(Mock.Of<IDocument>(d => d.Content == new MemoryStream()));
+            _documents.Setup(r => r.CreateNew()).Returns(builder.Object);
+            var files = Mock.Of<IFileService>(f => f.OpenFile("c:/p1.xml", true) == new MemoryStream());
+            var sent = Mock.Of<IDocumentSendActivity>(a => a.IsDocumentSendCorrect);
+            var activity = new FileDocImportActivity(_connection.Object, "c:/p1.xml", "П-1", "P1.xml", "3", 2024, null,
+                _uow.Object, _dal.Object, _statistic.Object, new Mock<IWindowsIdentifyService>().Object, files, _history.Object,
+                d => null, d => null, (d, c) => null, (d, c) => sent);
+            activity.Run(new Mock<IProgressReport>().Object);
+
+            activity.RefreshActivities();
+            activity.RefreshActivities();
+
+            Assert.Null(activity.SendActivity);
+        }
+
+        [Fact]
+        public void UpdateConnections_ClearsADepartmentTheServerNoLongerNames_AndUpdatesAConnectionWithNone()
+        {
+            Mock.Get(_dal.Object.Repositories).DefaultValue = DefaultValue.Mock;
+            var bound = new Mock<IConnection>().SetupAllProperties();
+            bound.Object.Department = Mock.Of<IDepartment>(d => d.RegNumber == "045-001");
+            var unbound = new Mock<IConnection>().SetupAllProperties();
+            var info = new Mock<IInfoService>();
+            info.Setup(i => i.SearchFsgsAbonent(It.IsAny<string>())).Returns(new FsgsAbonentSearchResult { Abonents = new[] { new FsgsAbonentInfo { DepartmentCode = "", DivisionCode = "7" } } });
+            var wcf = new Mock<IWcfFactory>();
+            wcf.Setup(f => f.CreateInfoServiceProxy(It.IsAny<string>(), It.IsAny<int>(), It.IsAny<string>(), It.IsAny<int?>())).Returns(() => Client<InfoServiceClient, IInfoService>(info));
+            _uow.Setup(u => u.GetReadWriteScope(false)).Returns(_scope.Object);
+
+            new UpdateConnectionsActivity(UpdateMode.Update, _uow.Object, _dal.Object, wcf.Object, new Mock<IFsgsSettingsService>().Object, new[] { bound.Object, unbound.Object })
+                .Run(new Mock<IProgressReport>().Object);
+
+            Assert.Null(bound.Object.Department);
+            Assert.Equal("7", unbound.Object.DepartmentDivisionCode);
+            _dal.Verify(d => d.Repositories.DepartmentRepository.Query(It.IsAny<FsgsDepartmentQueryParam>()), Times.Never());
         }
 
         [Fact]

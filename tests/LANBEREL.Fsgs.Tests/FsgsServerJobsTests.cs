@@ -136,9 +136,24 @@ namespace LANBEREL.Fsgs.Tests
             mail.Verify(m => m.CompleteTransfer(MD5.Create().ComputeHash(message)));
             Assert.Equal(ProcessingQueueItemStatus.Ready, item.Object.Status);
             Assert.Same(_connection.Object, item.Object.Connection);
+            Assert.Equal(77L, item.Object.RemoteTransferId);
             _dal.Verify(d => d.Repositories.ProcessingItemRepository.Save(item.Object));
             _statistic.Verify(s => s.IncrementCounter(_connection.Object, CounterType.NotProcessed));
             handler.Verify(h => h.HandleProcessingItems(item.Object, _progress.Object));
+            locks.Verify(l => l.ReleaseLock(ModuleType.Fsgs, It.IsAny<IMailExchangeLockKey>()));
+        }
+
+        [Fact]
+        public void MailSend_WhoseClientCannotBeMade_ReleasesTheConnectionsLock()
+        {
+            var clients = new Mock<IClientsRepository>();
+            clients.Setup(c => c.GetSendClient(It.IsAny<IFsgsSettingsService>(), It.IsAny<CryptMode>())).Throws(new InvalidOperationException());
+            var locks = new Mock<IMailExchangeLockRepository>();
+            locks.Setup(l => l.GraspLock(ModuleType.Fsgs, It.IsAny<IMailExchangeLockKey>(), 120)).Returns(true);
+            var send = new LANBEREL.Fsgs.LogicLayer.Activities.SendMailActivity(Mock.Of<IDocumentExchange>(e => e.Connection == _connection.Object), clients.Object, null,
+                new Mock<IFsgsSettingsService>().Object, locks.Object, null, new Mock<ILoggerFacade>().Object, _statistic.Object, null, _dal.Object, _uow.Object);
+
+            Assert.Throws<InvalidOperationException>(() => send.Run(_progress.Object));
             locks.Verify(l => l.ReleaseLock(ModuleType.Fsgs, It.IsAny<IMailExchangeLockKey>()));
         }
 

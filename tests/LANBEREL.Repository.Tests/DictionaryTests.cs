@@ -100,6 +100,19 @@ namespace LANBEREL.Repository.Tests
         }
 
         [Fact]
+        public void AnEmptyGroupLoadsWithoutChildren()
+        {
+            var folder = Path.Combine(_store, "Dictionaries");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "SONO.xml"),
+                "<Dictionary xmlns=\"http://www.quavomex.ru/Schema/dictionary\"><Group Key=\"77\"><Label>Москва</Label></Group></Dictionary>");
+
+            var group = NewService().GetDictionaryByName("SONO.xml").GroupsCollection.Single();
+            Assert.Equal("Москва", group.Label);
+            Assert.Null(group.GroupsCollection);
+        }
+
+        [Fact]
         public void ReaderTakesNamespacedEntriesAndTheirKnownParts()
         {
             var xml = "<Dictionary xmlns=\"http://www.quavomex.ru/Schema/dictionary\">" +

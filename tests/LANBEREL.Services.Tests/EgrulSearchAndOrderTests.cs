@@ -87,6 +87,36 @@ namespace LANBEREL.Services.Tests
         }
 
         [Fact]
+        public void AnOrderReplacedByANewOne_NeitherStoresItsExtractNorChangesTheNewOrdersState()
+        {
+            var register = new Mock<IEgrulSubsystem>();
+            foreach (var inn in new[] { "7707083893", "7736050003" })
+                register.Setup(r => r.StartSearchQueryAsync(It.Is<IInn>(i => i.StringRepresentation == inn), "", "", It.IsAny<Action<IEnumerable<ISearchQueryOrgInfo>>>(), _cert))
+                    .Callback((IInn i, string n, string r, Action<IEnumerable<ISearchQueryOrgInfo>> found, X509Certificate2 c) =>
+                        found(new[] { Mock.Of<ISearchQueryOrgInfo>(o => o.Ogrn == (inn == "7707083893" ? "1027700132195" : "1027700070518") && o.Inn == inn && o.FullName == inn) }))
+                    .Returns(inn);
+            var firstOrdered = new ManualResetEventSlim();
+            var secondStarted = new ManualResetEventSlim();
+            var firstChecked = false;
+            register.Setup(r => r.QueryStatementWithSignaturesByOgrn("1027700132195", _cert)).Returns(() => { firstOrdered.Set(); secondStarted.Wait(15000); return 7; });
+            register.Setup(r => r.GetQueryStatus(7, _cert)).Returns(() => { firstChecked = true; return EgrulQueryStatus.Success; });
+            register.Setup(r => r.DownloadStatementWithSignaturesPDF(7, _cert)).Returns(new byte[] { 1 });
+            register.Setup(r => r.QueryStatementWithSignaturesByOgrn("1027700070518", _cert)).Returns(8);
+            register.Setup(r => r.GetQueryStatus(8, _cert)).Returns(EgrulQueryStatus.InProcess);
+            var order = NewOrder(register.Object);
+
+            order.Setup(true, "7707083893", _cert);
+            WaitUntil(() => firstOrdered.IsSet);
+            order.Setup(true, "7736050003", _cert);
+            secondStarted.Set();
+
+            WaitUntil(() => firstChecked);
+            Thread.Sleep(500);
+            Assert.Empty(_saved);
+            Assert.Equal(EgrulQueryStatus.InProcess, order.RequestState);
+        }
+
+        [Fact]
         public void InTheDemoRegister_ASignedExtractCanNotBeOrdered_TheUserIsToldAndNothingIsStored()
         {
             var order = NewOrder(new EgrulSubsystemDemo());

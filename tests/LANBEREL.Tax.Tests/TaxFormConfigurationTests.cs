@@ -90,6 +90,17 @@ namespace LANBEREL.Tax.Tests
         }
 
         [Fact]
+        public void FormName_LeavesTheDocumentsStreamOpenForTheNextReader()
+        {
+            var forms = Resolve<IFormSchemasFacade>();
+            var declaration = Xml(Vat("5.08", "<НДС/>"));
+
+            forms.GetFormName(declaration);
+
+            Assert.Equal("1151001", forms.DetectForm(declaration).KND);
+        }
+
+        [Fact]
         public void FormsOfTheConfiguration_HaveTheirSchemas_TheirTaxTypes_TheirChecks_AndThePowerOfAttorneyItsForm()
         {
             var forms = Resolve<IFormSchemasFacade>();

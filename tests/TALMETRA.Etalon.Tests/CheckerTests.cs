@@ -66,6 +66,7 @@ namespace TALMETRA.Etalon.Tests
                 new object[] { t.Knd, t.Name, t.Version, t.InfoType, t.Year, t.Period, t.PeriodNum, t.CorrNum });
 
             HasError(Verify(TextWith("-КПП")), "Должен быть реквизит КПП.");
+            Assert.Empty(Verify(TextWith().Replace("\r\n", "\n")));
         }
 
         [Fact]
