@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Runtime.CompilerServices;
 using LANBEREL.Edo.Repository.ExchangeFlow.Core;
 
 namespace Edo.Repository.Xml.ExchangeFlow.Config
@@ -12,13 +11,12 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
     {
         private readonly ExchangeConfig _xmlRep;
 
-        private static readonly ConditionalWeakTable<ITransactionConfig, TransactionConfig> ProxyTargets =
-            new ConditionalWeakTable<ITransactionConfig, TransactionConfig>();
-
         public ExchangeConfigProxy(ExchangeConfig xmlRep)
         {
             _xmlRep = xmlRep;
         }
+
+        internal ExchangeConfig XmlRep { get { return _xmlRep; } }
 
         public System.Collections.Generic.IEnumerable<ITransactionConfig> Transactions
         {
@@ -26,22 +24,14 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
             {
                 // Lazy projection: each enumeration builds fresh proxies, so changes to the
                 // proxies still reach the same XML objects.
-                var collection = _xmlRep.TransactionsXml.Select(v =>
-                {
-                    ITransactionConfig proxy = new TransactionConfigProxy(v);
-                    ProxyTargets.Add(proxy, v);
-                    return proxy;
-                });
+                var collection = _xmlRep.TransactionsXml.Select(v => new TransactionConfigProxy(v));
                 return collection;
             }
             set
             {
-                // An item that is neither a TransactionConfig nor a proxy built here becomes null in the stored list.
-                var collection = value.Select(v =>
-                {
-                    TransactionConfig xml;
-                    return v != null && ProxyTargets.TryGetValue(v, out xml) ? xml : v as TransactionConfig;
-                });
+                // Proxies from the getter store their own transaction; an item that is not a
+                // TransactionConfig otherwise becomes null in the stored list.
+                var collection = value.Select(v => v is TransactionConfigProxy ? ((TransactionConfigProxy)v).XmlRep : v as TransactionConfig);
                 _xmlRep.TransactionsXml = collection.ToList();
             }
         }

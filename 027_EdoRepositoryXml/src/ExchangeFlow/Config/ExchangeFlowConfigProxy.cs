@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Runtime.CompilerServices;
 using LANBEREL.Edo.Repository.ExchangeFlow.Core;
 
 namespace Edo.Repository.Xml.ExchangeFlow.Config
@@ -11,17 +10,6 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
     {
         private readonly ExchangeFlowConfig _xmlRep;
 
-        private static readonly ConditionalWeakTable<IExchangeConfig, ExchangeConfig> ProxySources =
-            new ConditionalWeakTable<IExchangeConfig, ExchangeConfig>();
-
-        private static ExchangeConfig Unwrap(IExchangeConfig config)
-        {
-            var xml = config as ExchangeConfig;
-            if (xml == null && config != null)
-                ProxySources.TryGetValue(config, out xml);
-            return xml;
-        }
-
         public ExchangeFlowConfigProxy(ExchangeFlowConfig xmlRep)
         {
             _xmlRep = xmlRep;
@@ -31,18 +19,14 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
         {
             get
             {
-                var collection = _xmlRep.ExchangesXml.Select(v =>
-                {
-                    var proxy = new ExchangeConfigProxy(v);
-                    ProxySources.Add(proxy, v);
-                    return proxy;
-                });
+                var collection = _xmlRep.ExchangesXml.Select(v => new ExchangeConfigProxy(v));
                 return collection;
             }
             set
             {
-                // Items that are neither ExchangeConfig nor proxies produced by this class are stored as null entries.
-                var collection = value.Select(v => Unwrap(v));
+                // Proxies from the getter store their own exchange; other items that are not
+                // ExchangeConfig are stored as null entries.
+                var collection = value.Select(v => v is ExchangeConfigProxy ? ((ExchangeConfigProxy)v).XmlRep : v as ExchangeConfig);
                 _xmlRep.ExchangesXml = collection.ToList();
             }
         }

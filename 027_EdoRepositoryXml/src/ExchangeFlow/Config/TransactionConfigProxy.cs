@@ -20,6 +20,8 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
             _xmlRep = xmlRep;
         }
 
+        internal TransactionConfig XmlRep { get { return _xmlRep; } }
+
         public IEnumerable<IPackageRule> Rules
         {
             get
