@@ -185,13 +185,12 @@ namespace LANBEREL.Fsgs.Module.Services
             document.Content.Position = 0;
             // The letter theme is the first line of the content, decoded as Windows-1251. An empty
             // content gives a null theme.
-            using (var reader = new StreamReader(document.Content, Encodings.Windows1251))
+            var reader = new StreamReader(document.Content, Encodings.Windows1251);
             {
                 var theme = reader.ReadLine();
                 // Rewinds again after reading so the send activity that receives this document
-                // still sees the whole content. Disposing the reader below also disposes the
-                // underlying stream, so this position only holds if nothing reads the content
-                // through the same stream afterwards.
+                // still sees the whole content. The reader is not disposed, so the underlying
+                // stream stays open for the send activity.
                 document.Content.Position = 0;
                 return theme;
             } 
