@@ -266,9 +266,9 @@ namespace LANBEREL.Fsgs.Module.Views
                     stream.StreamCopyTo(fileStream);
 
                     fileStream.Close();
-                    // This closes the document's own content stream, so a second export or an XML
-                    // view of the same document may find it unusable.
-                    stream.Close();
+                    // The document's own content stream stays open and is rewound, so a second
+                    // export or an XML view of the same document can read it again.
+                    stream.Position = 0;
                 }
             }
         }
