@@ -338,11 +338,11 @@ namespace LANBEREL.Fsgs.Module.Views
             using (var infoProxy = _wcfFactory.CreateInfoServiceProxy(serverHost, serverPort,
                     _settingsService.ServerAlternativeHost, _settingsService.ServerAlternativePort))
             {
-                // Opening happens outside the try block, so failures while opening are not caught
+                // Opening happens inside the try block, so failures while opening are caught
                 // by the EndpointNotFoundException handler.
-                infoProxy.Proxy.Open();
                 try
                 {
+                    infoProxy.Proxy.Open();
                     serverInfo = infoProxy.Proxy.GetFsgsInfo(RegNum);
                 }
                 catch (EndpointNotFoundException)
@@ -407,10 +407,7 @@ namespace LANBEREL.Fsgs.Module.Views
 
             // Changing the registration number turns the save into an insert-style check, so the
             // new number must not already exist.
-            if (_originalRegNumber != _department.RegNumber)
-            {
-                _isEditMode = false;
-            }
+            bool keepsRegNumber = _isEditMode && _originalRegNumber == _department.RegNumber;
 
             // The certificate set is replaced rather than merged, so removals made in the dialog
             // persist.
@@ -431,7 +428,7 @@ namespace LANBEREL.Fsgs.Module.Views
                     param.RegNumber = _department.RegNumber;
                     // A save goes ahead when no department has this number, or when editing with
                     // the number unchanged.
-                    if (_dalFacade.Repositories.DepartmentRepository.Query(param).FirstOrDefault() == null || _isEditMode)
+                    if (_dalFacade.Repositories.DepartmentRepository.Query(param).FirstOrDefault() == null || keepsRegNumber)
                     {
                         _dalFacade.Repositories.DepartmentRepository.Save(_department);
                         scope.Commit();
