@@ -566,9 +566,9 @@ namespace LANBEREL.Fsgs.Module.Views
             {
                 stream.StreamCopyTo(fileStream);
                 fileStream.Close();
-                // The document's content stream is closed after copying, so later reads of the
-                // same content may fail.
-                stream.Close();
+                // The document's content stream stays open and is rewound after copying, so
+                // later reads of the same content start from the beginning.
+                stream.Position = 0;
             }
         }
 
