@@ -56,6 +56,8 @@ namespace LANBEREL.Fsgs.Module.Views
 		private int _itemsPerPage;
 		private FsgsDocumentQueryParam? _lastDocumentsQuery;
 		private bool _isAllPagesSelected;
+		// Number of the latest page load; results of older loads are discarded.
+		private int _loadVersion;
 		private NavigationPathInfo _navigationPathInfo;
 		private readonly IMetaFormRepository _metaFormRepository;
 		private readonly IHostContentFactory _hostFactory;
@@ -530,7 +532,7 @@ namespace LANBEREL.Fsgs.Module.Views
 						_dalFacade.Repositories.DocumentRepository.Save(adapter.Dirty);
 						scope.Commit();
 					}
-					var index = 0;
+					var index = -1;
 					// The last row with a matching identifier wins.
 					for (int i = 0; i < Documents.Count(); i++)
 					{
@@ -539,6 +541,8 @@ namespace LANBEREL.Fsgs.Module.Views
 							index = i;
 						}
 					}
+					if (index < 0)
+						return;
 					_dispatcherService.ExecuteInUIThread(() =>
 					{
 						// The row is rebuilt from the saved document, and its checkbox keeps its
@@ -690,9 +694,11 @@ namespace LANBEREL.Fsgs.Module.Views
 			{
 				return;
 			}
+			_isAllPagesSelected = isSelectAllDocument;
 
 			// Clearing and refilling go through the UI dispatcher because the load finishes on a
 			// worker thread and the collection is bound to the view.
+			var loadVersion = System.Threading.Interlocked.Increment(ref _loadVersion);
 			_dispatcherService.ExecuteInUIThread(() =>
 			{
 				Documents.Clear();
@@ -706,9 +712,12 @@ namespace LANBEREL.Fsgs.Module.Views
 						.Select<IDocument, IDirtyAdapter>(e => Map(e)).Cast<IDirtyAdapter>().ToList()))
 				.ContinueWith(t =>
 					{
+						if (loadVersion != System.Threading.Volatile.Read(ref _loadVersion))
+							return;
 						_dispatcherService.ExecuteInUIThread(() =>
 						{
-							Documents.AddRange(new List<IDirtyAdapter>(t.Result));
+							if (loadVersion == System.Threading.Volatile.Read(ref _loadVersion))
+								Documents.AddRange(new List<IDirtyAdapter>(t.Result));
 						});
 						RaisePropertyChanged(() => Documents);
 						RaisePropertyChanged(() => TotalItemsCount);

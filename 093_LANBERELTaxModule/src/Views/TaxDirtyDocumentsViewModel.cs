@@ -103,6 +103,11 @@ namespace LANBEREL.Tax.Module.Views
 
 		bool _isAllPagesSelected;
 
+		/// <summary>
+		/// Number of the latest page load. Results of older loads are discarded.
+		/// </summary>
+		int _loadVersion;
+
 		readonly ITaxUoWService _uowService;
 		readonly ITaxDalFacade _dalFacade;
 		readonly IFormSchemasFacade _formsFacade;
@@ -230,7 +235,9 @@ namespace LANBEREL.Tax.Module.Views
 			{
 				return;
 			}
+			_isAllPagesSelected = isSelectAllDocument;
 
+			var loadVersion = Interlocked.Increment(ref _loadVersion);
 			_dispatcherService.ExecuteInUIThread(() => { Documents.Clear(); });
 			RaisePropertyChanged(() => Documents);
 			IsBusy = true;
@@ -254,8 +261,13 @@ namespace LANBEREL.Tax.Module.Views
 					{
 						// t.Result rethrows if the query task faulted, so the list stays empty and
 						// the code below does not run; whether IsBusy is cleared then depends on
-						// how the error handler wraps the function.
-						_dispatcherService.ExecuteInUIThread(() => Documents.AddRange(new List<IDirtyAdapter>(t.Result)));
+						// how the error handler wraps the function. A load overtaken by a newer one
+						// adds nothing.
+						if (loadVersion != Volatile.Read(ref _loadVersion)) return;
+						_dispatcherService.ExecuteInUIThread(() =>
+						{
+							if (loadVersion == Volatile.Read(ref _loadVersion)) Documents.AddRange(new List<IDirtyAdapter>(t.Result));
+						});
 						RaisePropertyChanged(() => Documents);
 						RaisePropertyChanged(() => TotalItemsCount);
 						RaisePropertyChanged(() => IsAllDocsCurrentPageSelected);
@@ -388,9 +400,9 @@ namespace LANBEREL.Tax.Module.Views
 
 					foreach (var checkedDoc in docs)
 					{
-						int index = 0;
-						// If the document is no longer in the list, index stays 0 and the first
-						// row is replaced. When ids match more than once, the last match wins.
+						int index = -1;
+						// A document no longer in the list replaces no row. When ids match more
+						// than once, the last match wins.
 						for (int i = 0; i < Documents.Count(); i++)
 						{
 							if (Documents[i].Dirty.Identifier == checkedDoc.Identifier)
@@ -398,6 +410,8 @@ namespace LANBEREL.Tax.Module.Views
 								index = i;
 							}
 						}
+						if (index < 0)
+							continue;
 
 						_dispatcherService.ExecuteInUIThread(() =>
 						{
@@ -554,7 +568,7 @@ namespace LANBEREL.Tax.Module.Views
 
 				foreach (var doc in docs)
 				{
-					int index = 0;
+					int index = -1;
 					for (int i = 0; i < Documents.Count(); i++)
 					{
 						if (Documents[i].Dirty.Identifier == doc.Identifier)
@@ -562,6 +576,8 @@ namespace LANBEREL.Tax.Module.Views
 							index = i;
 						}
 					}
+					if (index < 0)
+						continue;
 
 					_dispatcherService.ExecuteInUIThread(() =>
 					{
@@ -639,9 +655,9 @@ namespace LANBEREL.Tax.Module.Views
 				var commandsToRun = new Dictionary<IActivity, Action>();
 				using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.Current))
 				{
-					var index = 0;
-					// Reloaded with its route so the remove activity has it; the row is remapped
-					// from this instance before the activity is built.
+					var index = -1;
+					// Reloaded with its route so the remove activity has it; the row, if still in
+					// the list, is remapped from this instance.
 					var doc = _dalFacade.Repositories.DocumentRepository.Reload(adapter.Dirty, _dalFacade.Includes.DocumentIncludes.IncludeRoute);
 					for (int i = 0; i < Documents.Count(); i++)
 					{
@@ -650,13 +666,12 @@ namespace LANBEREL.Tax.Module.Views
 							index = i;
 						}
 					}
-					_dispatcherService.ExecuteInUIThread(() =>
-					{
-						Documents[index] = Map(doc);
-					});
-					// Reads the row after the UI-thread replacement; this relies on
-					// ExecuteInUIThread having run by then.
-					var removeActivity = _taxActivities.GetRemoveDocumentsActivity(Documents[index].Dirty, _connection, true);
+					if (index >= 0)
+						_dispatcherService.ExecuteInUIThread(() =>
+						{
+							Documents[index] = Map(doc);
+						});
+					var removeActivity = _taxActivities.GetRemoveDocumentsActivity(doc, _connection, true);
 
 					commandsToRun.Add(removeActivity, () => { });
 				}
