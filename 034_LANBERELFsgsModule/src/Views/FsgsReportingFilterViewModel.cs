@@ -46,8 +46,8 @@ namespace LANBEREL.Fsgs.Module.Views
         private readonly IHostContentFactory _hostFactory;
         private readonly IRegionManager _regionManager;
         /// <summary>
-        /// This stays null until a ChangedDocumentsFilterEvent with a non-null argument arrives,
-        /// and FilterQuery writes into it, so applying the filter any earlier throws.
+        /// A struct, so never null: it holds default values until a ChangedDocumentsFilterEvent
+        /// with a non-null argument arrives, and FilterQuery writes into it.
         /// </summary>
         private ReportingInformationQueryParam _query;
         private string _userLogin;
@@ -229,10 +229,14 @@ namespace LANBEREL.Fsgs.Module.Views
                 _query.Description = Description;
                 _query.ForModules = new List<ModuleType> { ModuleType.Fsgs };
                 // EndDate is moved to the end of the chosen day, so records from that whole day
-                // are included. A cleared ToDate leaves the previous EndDate in place.
+                // are included. A cleared ToDate clears EndDate.
                 if (ToDate != null)
                 {
                     _query.EndDate = ((ToDate).Value).ToEndDay();
+                }
+                else
+                {
+                    _query.EndDate = null;
                 }
                 if (OnlyNew)
                 {
