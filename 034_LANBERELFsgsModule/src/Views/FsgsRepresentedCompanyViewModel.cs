@@ -143,6 +143,13 @@ namespace LANBEREL.Fsgs.Module.Views
                     }
                     if (!validationResults.IsValid)
                     {
+                        var emailResults = validationResults.FindAll(TagFilter.Include, "Email");
+                        emailErrors = !emailResults.IsValid;
+                        if (emailErrors)
+                        {
+                            adapter[() => adapter.Email] = emailResults.First().Message;
+                        }
+
                         okpoErrors = validationResults.GetValidationResultsFor(() => connection.Okpo).Any();
                         if (okpoErrors)
                         {
@@ -202,11 +209,12 @@ namespace LANBEREL.Fsgs.Module.Views
                             // only a count of 2 or more means a duplicate.
                             if (IsCreateMode ? foundConnections > 0 : foundConnections > 1)
                             {
-                                // This error is written to the shared errors info and does not set
+                                // This error is written to the shared errors info and sets
                                 // wrongDataFound, so a duplicate found in storage shows on screen
-                                // but does not make the method return false.
+                                // and makes the method return false.
                                 _errorsInfo[() => adapter.ConectionOkpo] = SresService.DuplicatesWereFound;
                                 RaisePropertyChanged(() => adapter.ConectionOkpo);
+                                wrongDataFound = true;
                             }
                         }
                     }
