@@ -356,7 +356,7 @@ namespace LANBEREL.Fsgs.Module.Views
             MetaFormTemplatesPath = _settingsService.GetSetting<string>("fsgs:MetaFormTemplatesPath");
             // Here a new path counts as a change only if it differs from the original, is not
             // blank and names an existing directory. Any other edit is ignored.
-            WatchForChanges(() => MetaFormTemplatesPath, value => _settingsService.SaveSetting("fsgs:MetaFormTemplatesPath", (string)value)).OverrideWatchChange((string originalValue, string currentValue) => !originalValue.Equals(currentValue) && !currentValue.IsNullEmptyOrWhiteSpace() && Directory.Exists(currentValue));
+            WatchForChanges(() => MetaFormTemplatesPath, value => _settingsService.SaveSetting("fsgs:MetaFormTemplatesPath", (string)value)).OverrideWatchChange((string originalValue, string currentValue) => !string.Equals(originalValue, currentValue) && !currentValue.IsNullEmptyOrWhiteSpace() && Directory.Exists(currentValue));
 
             // The mode is stored as an int and cast without a range check. An unknown stored
             // number becomes an enum value with no named member.
