@@ -76,7 +76,7 @@ namespace LANBEREL.Fsrar.DAL.Implementation.DataContext
 
             // The paths are computed even when the file store is off, so the related rows must be
             // loadable in either case.
-            if (_settings.GetSetting<bool>("inf:UseFileStore"))
+            if (_settings != null && _settings.GetSetting<bool>("inf:UseFileStore"))
             {
                 // File.Delete does not throw for a file that does not exist, so records that never
                 // had a file are harmless here.
