@@ -38,7 +38,7 @@ namespace LANBEREL.Fsrar.FormInfrastructure.SearchParams
 
             // The stream is opened only for this lookup and disposed here, so the caller never
             // owns it.
-            using (Stream fs = new FileStream(pathToFile, FileMode.Open))
+            using (Stream fs = new FileStream(pathToFile, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 return GetParamValueBase(fs, paramName);
             }
