@@ -98,6 +98,8 @@ namespace LANBEREL.Fsrar.LogicLayer.Activities.Documents
             // early.
             _canImport = false;
             _importDescription = string.Empty;
+            _companyName = string.Empty;
+            _importActivity = null;
             progress.ReportProgress(ModuleType.ToStringValue() + ". Анализ импортируемого файла...");
 
             // The file is opened here only to sniff XML and then reopened in CanImportDeclaration,

@@ -177,6 +177,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
       ImportDescription = string.Empty;
       CanImport = false;
       DocumentName = _filePath;
+      CompanyName = string.Empty;
+      ImportActivity = null;
 
       try
       {
