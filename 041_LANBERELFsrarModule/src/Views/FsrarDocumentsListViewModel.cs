@@ -260,6 +260,10 @@ namespace LANBEREL.Fsrar.Module.Views
         /// Признак выбора документов на всех страницах.
         /// </summary>
         private bool _isAllPagesSelected;
+        /// <summary>
+        /// Number of the latest page load; results of older loads are discarded.
+        /// </summary>
+        private int _loadVersion;
 
         /// <summary>
         /// Функция для показа окна сохранения файла
@@ -568,7 +572,7 @@ namespace LANBEREL.Fsrar.Module.Views
                     // row stays checked so the selection survives the refresh.
                     foreach (var targetDocument in targetDocuments)
                     {
-                        int index = 0;
+                        int index = -1;
                         for (var i = 0; i < Documents.Count(); i++)
                         {
                             if (Documents[i].AdaptedItem.Identifier == targetDocument.Identifier)
@@ -576,6 +580,10 @@ namespace LANBEREL.Fsrar.Module.Views
                                 index = i;
                             };
                         };
+                        if (index < 0)
+                        {
+                            continue;
+                        }
                         // The collection is bound to the view, so the replacement is made on the
                         // UI thread.
                         _dispatcherService.ExecuteInUIThread(() =>
@@ -627,11 +635,15 @@ namespace LANBEREL.Fsrar.Module.Views
                 {
                     // The row for the checked document is rebuilt from the same document instance,
                     // keeping its previous checked state.
-                    int index = 0;
+                    int index = -1;
                     for (int i = 0; i < Documents.Count(); i++)
                     {
                         if (Documents[i].AdaptedItem.Identifier == documentForCheck.Identifier) { index = i; };
                     };
+                    if (index < 0)
+                    {
+                        return;
+                    }
                     _dispatcherService.ExecuteInUIThread(() =>
                     {
                         Documents[index] = Map(documentForCheck);
@@ -738,6 +750,8 @@ namespace LANBEREL.Fsrar.Module.Views
             {
                 return;
             }
+            _isAllPagesSelected = isSelectAllDocuments;
+            var loadVersion = Interlocked.Increment(ref _loadVersion);
 
             _dispatcherService.ExecuteInUIThread(() =>
             {
@@ -771,8 +785,16 @@ namespace LANBEREL.Fsrar.Module.Views
                 tokenSource.Token
                 ).ContinueWith(t =>
                 {
+                    if (loadVersion != Volatile.Read(ref _loadVersion))
+                    {
+                        return;
+                    }
 
-                                   _dispatcherService.ExecuteInUIThread(() => Documents.AddRange(new List<IDocumentAdapter>(t.Result)));
+                                   _dispatcherService.ExecuteInUIThread(() =>
+                                   {
+                                       if (loadVersion == Volatile.Read(ref _loadVersion))
+                                           Documents.AddRange(new List<IDocumentAdapter>(t.Result));
+                                   });
 
                     RaisePropertyChanged(() => Documents);
                     RaisePropertyChanged(() => TotalItemsCount);
