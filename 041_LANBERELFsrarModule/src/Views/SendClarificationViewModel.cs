@@ -487,14 +487,15 @@ namespace LANBEREL.Fsrar.Module.Views
         /// </summary>
         private void SetupViewModel()
         {
-            // With no reporting company the form list is null and the previous connection is kept,
-            // because _connection is only reassigned inside the company branch.
+            // With no reporting company the form list is null and the connection is dropped, so
+            // Search is disabled.
             FormsCollection = _reportingCompany != null ? _formRepository.GetInfosForCompany(_reportingCompany.TaxpayerType).OrderBy(f => f.Identifier) : null;
             SetupReportingPeriods();
             ReportingYear = null;
             // Changing the company resets the filters and the list so documents of the previous
             // company are not shown.
             Documents = Enumerable.Empty<IDocumentAdapter>();
+            _connection = null;
 
             if (_reportingCompany != null)
             {
@@ -507,6 +508,8 @@ namespace LANBEREL.Fsrar.Module.Views
                     _connection = connections.Count() > 0 ? connections.FirstOrDefault() : null;
                 }
             }
+
+            ((DelegateCommand)_commands["Search"]).RaiseCanExecuteChanged();
         }
 
         /// <summary>
