@@ -108,6 +108,7 @@ namespace LANBEREL.Fsrar.Module.Views
                 TalmetraResult.Errors.Clear();
             }
 
+            IsTalmetraBusy = true;
             _checkTokenSource = new System.Threading.CancellationTokenSource();
             return System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
