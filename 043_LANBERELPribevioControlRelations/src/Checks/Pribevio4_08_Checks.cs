@@ -2198,7 +2198,7 @@ namespace LANBEREL.Pribevio.ControlRelationships.Checks
 				message = @"№88. Показатель ""Р1.Табл.4.стр.5 гр.3"" обязателен к заполнению , если показатель Титульного листа  ""шифр страхователя "" = 091 ";
 				if (!t1.ШифрСтрахователяЧ1.IsNullEmpty() && t1.ШифрСтрахователяЧ1 == "091")
 				{
-					if (t2.Т4стр5гр4 != null)
+					if (t2.Т4стр5гр3 != null)
 					{
 						checkResults.Add(Success(message));
 					}
@@ -2522,7 +2522,7 @@ namespace LANBEREL.Pribevio.ControlRelationships.Checks
 				// A null Период is not equal to "12", so a blank period makes this rule apply.
 				if (t1.Период != "12" && t2.IsNotNull())
 				{
-					if (t42_1_2 >= (t42_2_2 + t42_3_2 + t42_4_2))
+					if (t42_1_2 == 0)
 						checkResults.Add(Success(message));
 					else
 						checkResults.Add(Error(message));
