@@ -943,7 +943,7 @@ namespace LANBEREL.Pribevio.ControlRelationships.Checks
                     // rate is applied. The table 1.1 accruals are then added back at their own
                     // rates.
                     decimal m22 = (pribevio4.Таб_1.Т1_Строка_3_гр_5 - pribevio4.Таб_1.Т1_Строка_4_гр_5 - sum10 + sum12 + (decimal).6 * (pribevio4.Таб_1.Т1_Строка_4_гр_5 - sum12)) * sum5 / 100 + m2;
-                    decimal m33 = (pribevio4.Таб_1.Т1_Строка_3_гр_6 - pribevio4.Таб_1.Т1_Строка_4_гр_6 + (decimal).6 * pribevio4.Таб_1.Т1_Строка_4_гр_6) * sum5 / 100 + m3;
+                    decimal m33 = (pribevio4.Таб_1.Т1_Строка_3_гр_6 - pribevio4.Таб_1.Т1_Строка_4_гр_6 - sum11 + sum13 + (decimal).6 * (pribevio4.Таб_1.Т1_Строка_4_гр_6 - sum13)) * sum5 / 100 + m3;
 
                     if (pribevio4.Таб_1.Т_2_Строка_2_гр3 > m22 - 1
                         & pribevio4.Таб_1.Т_2_Строка_2_гр3 < m22 + 1
@@ -1309,13 +1309,13 @@ namespace LANBEREL.Pribevio.ControlRelationships.Checks
                                     + pribevio4.Таб_1.Т_2_Строка_15_гр2
                                     + pribevio4.Таб_1.Т_2_Строка_15_гр3
                                     + pribevio4.Таб_1.Т_2_Строка_15_гр4;
-                // From here on, sum14 holds the table 3 total of rows 1, 4, 7 and 9. Rules №59,
-                // №61 and №69 read this value, not the table 2 row 18 sum.
-                sum14 = pribevio4.Таб_1.Т_3_Строка_1_гр2
+                // sum16 holds the table 3 total of rows 1, 4, 7 and 9. Rule №69 reads this value;
+                // sum14 keeps the table 2 row 18 sum for №59 and №61.
+                decimal sum16 = pribevio4.Таб_1.Т_3_Строка_1_гр2
                              + pribevio4.Таб_1.Т_3_Строка_4_гр2
                              + pribevio4.Таб_1.Т_3_Строка_7_гр2
                              + pribevio4.Таб_1.Т_3_Строка_9;
-                if (sum8 == sum14)
+                if (sum8 == sum16)
                 {
                     res.Add(Success(CheckName));
                 }
@@ -1477,7 +1477,7 @@ namespace LANBEREL.Pribevio.ControlRelationships.Checks
 
 
                 CheckName = @"№69. Таблица 3 строка 11 графа 4 <= Таблица 3 строка 10 графа 4";
-                if (pribevio4.Таб_1.Т_3_Строка_11 <= sum14)
+                if (pribevio4.Таб_1.Т_3_Строка_11 <= sum16)
                 {
                     res.Add(Success(CheckName));
                 }
