@@ -262,7 +262,15 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Content.DataContext
 				{
 					this.SendPropertyChanging();
 					this._Store.Entity = value;
-
+					// The key is copied from the store; Store keeps no collection of these rows.
+					if ((value != null))
+					{
+						this._StoreID = value.ID;
+					}
+					else
+					{
+						this._StoreID = default(System.Nullable<long>);
+					}
 					this.SendPropertyChanged("Store");
 				}
 			}
