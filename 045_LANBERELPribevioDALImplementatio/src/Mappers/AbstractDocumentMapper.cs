@@ -116,8 +116,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Mappers
         /// <param name="bEntity">Объект бизнес слоя.</param>
         public override void MapStorageToBusines(Document sEntity, IDocument bEntity)
         {
-            // Everything here is read eagerly, including the content file, so a missing file fails
-            // this call.
+            // Everything here is read eagerly, including the content.
             SharedMapStorageToBusines(sEntity, bEntity);
             MapDocContentFromStore(sEntity, bEntity);
 
@@ -226,15 +225,12 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Mappers
         /// </summary>
         private void MapEmploeeDocBusinesToStorage(IDocument bEntity, Document sEntity)
         {
-            // Employee rows are matched by the identifier of their parent document, not by any
-            // identifier of their own. Every row on this document therefore compares against the
-            // same value.
-            var dWorkers = sEntity.EmploeeDocuments.Where(s => !bEntity.EmploeeDocuments.Any(x => x.Identifier.ToString() == s.Document.Identifier));
+            // Employee rows are matched by their worker identifier.
+            var dWorkers = sEntity.EmploeeDocuments.Where(s => !bEntity.EmploeeDocuments.Any(x => x.WorkerIdentifier == s.WorkerIdentifier));
             DataContext.EmploeeDocuments.DeleteAllOnSubmit(dWorkers);
 
-            // This query is deferred too. After the inserts below, it is empty when Except
-            // evaluates it.
-            var match = bEntity.EmploeeDocuments.Where(s => sEntity.EmploeeDocuments.All(x => x.Document.Identifier != s.Identifier.ToString()));
+            // ToList fixes the set of new workers before any rows are inserted.
+            var match = bEntity.EmploeeDocuments.Where(s => sEntity.EmploeeDocuments.All(x => x.WorkerIdentifier != s.WorkerIdentifier)).ToList();
             foreach (var worker in match)
             {
                 var entity = new EmploeeDocument();
@@ -246,7 +242,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Mappers
             foreach (var worker in bEntity.EmploeeDocuments.Except(match))
             {
                 string docIdent = worker.Identifier.ToString();
-                var entity = sEntity.EmploeeDocuments.First(s => s.Document.Identifier == docIdent);
+                var entity = sEntity.EmploeeDocuments.First(s => s.WorkerIdentifier == worker.WorkerIdentifier);
                 entity.WorkerIdentifier = worker.WorkerIdentifier;
 
             }
