@@ -44,9 +44,10 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Mappers
         /// </summary>
         protected override void MapDocContentFromStore(Document sEntity, IDocument bEntity)
         {
-            // Unlike the signature mapper, there is no null check: a document without a Store row
-            // throws NullReferenceException here.
-            var bytes = sEntity.Store.BinaryData.ToArray();
+            // A document without a Store row or binary data maps to empty content.
+            var bytes = sEntity.Store?.BinaryData == null
+                            ? new byte[] { }
+                            : sEntity.Store.BinaryData.ToArray();
             bEntity.Content.Write(bytes, 0, bytes.Length);
             // Rewound after writing so callers read the document from the start.
             bEntity.Content.Position = 0;
