@@ -46,9 +46,14 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Mappers
         protected override void MapDocContentFromStore(Document sEntity, IDocument bEntity)
         {
             string compIdent = GetRelatedCompanyIdentifier(sEntity);
-            // The lazy path checks that the file exists, but this eager read does not. A missing
-            // file throws FileNotFoundException.
-            using (var docStream = File.OpenRead(_pathBuilder.GetPathForDocument(compIdent, sEntity.Identifier, sEntity.CreationDate)))
+            // As on the lazy path, a missing file leaves the content empty.
+            string docPath = _pathBuilder.GetPathForDocument(compIdent, sEntity.Identifier, sEntity.CreationDate);
+            if (!File.Exists(docPath))
+            {
+                return;
+            }
+
+            using (var docStream = File.OpenRead(docPath))
             {
                 bEntity.Content.Position = 0;
                 docStream.Position = 0;

@@ -55,22 +55,29 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Mappers
         {
             var cmpIdent = sEntity.DocumentExchange.Connection.Company.Identifier;
 
-            // Unlike the lazy getters below, this opens the file without an existence check, so a
-            // missing MIME or zip file throws.
-            using (var fs = File.OpenRead(_pathBuilder.GetPathForMime(cmpIdent, sEntity.Subject ?? sEntity.PackageName ?? bEntity.Identifier.ToString(), (TransactionDirection)sEntity.Direction, sEntity.CreateDate)))
+            // Like the lazy getters below, a missing MIME or zip file leaves that content empty.
+            var mimePath = _pathBuilder.GetPathForMime(cmpIdent, sEntity.Subject ?? sEntity.PackageName ?? bEntity.Identifier.ToString(), (TransactionDirection)sEntity.Direction, sEntity.CreateDate);
+            if (File.Exists(mimePath))
             {
-                bEntity.MimeContent.Position = 0;
-                fs.Position = 0;
-                fs.StreamCopyTo(bEntity.MimeContent);
-                bEntity.MimeContent.Position = 0;
+                using (var fs = File.OpenRead(mimePath))
+                {
+                    bEntity.MimeContent.Position = 0;
+                    fs.Position = 0;
+                    fs.StreamCopyTo(bEntity.MimeContent);
+                    bEntity.MimeContent.Position = 0;
+                }
             }
 
-            using (var fs = File.OpenRead(_pathBuilder.GetPathForZip(cmpIdent, sEntity.Subject ?? sEntity.PackageName ?? bEntity.Identifier.ToString(), (TransactionDirection)sEntity.Direction, sEntity.CreateDate)))
+            var zipPath = _pathBuilder.GetPathForZip(cmpIdent, sEntity.Subject ?? sEntity.PackageName ?? bEntity.Identifier.ToString(), (TransactionDirection)sEntity.Direction, sEntity.CreateDate);
+            if (File.Exists(zipPath))
             {
-                bEntity.PackageContent.Position = 0;
-                fs.Position = 0;
-                fs.StreamCopyTo(bEntity.PackageContent);
-                bEntity.PackageContent.Position = 0;
+                using (var fs = File.OpenRead(zipPath))
+                {
+                    bEntity.PackageContent.Position = 0;
+                    fs.Position = 0;
+                    fs.StreamCopyTo(bEntity.PackageContent);
+                    bEntity.PackageContent.Position = 0;
+                }
             }
         }
 
