@@ -69,16 +69,17 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
 			// The rebuilt SQL keeps only the ID column of the generated query, so it can sit
 			// inside an IN (...) subquery; the generated parameter names (@p0, @p1...) stay in the
 			// text and are matched by position to the values collected above.
-			cSql = "SELECT t0.ID " + cSql.Substring(cSql.IndexOf("FROM [dbo]"));
+			cSql = "SELECT x.ID FROM (" + cSql + "\n) AS x";
 
-			// SQL Server rejects ORDER BY inside an IN subquery, so each ORDER BY is cut out up to
-			// the end of its line; text after that newline is kept so nothing but the ordering is
-			// lost.
-			int _oInd = cSql.IndexOf("ORDER BY");
+			// SQL Server rejects ORDER BY inside an IN subquery, so each ORDER BY that begins a line
+			// is cut out up to the end of its line; text after that newline is kept so nothing but
+			// the ordering is lost.
+			int _oInd = cSql.IndexOf("\nORDER BY");
 			while (_oInd > -1)
 			{
 				string _ends = cSql.Substring(_oInd);
-				int _endsR = _ends.IndexOf("\n");
+				// The search starts past the newline that opens the ORDER BY line.
+				int _endsR = _ends.IndexOf("\n", 1);
 
 				cSql = cSql.Substring(0, _oInd);
 				if (_endsR > -1)
@@ -86,7 +87,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
 					cSql += _ends.Substring(_endsR);
 				}
 
-				_oInd = cSql.IndexOf("ORDER BY");
+				_oInd = cSql.IndexOf("\nORDER BY");
 			}
 
 			// Only documents with Viewed = 0 are touched, so rows already marked viewed are not
