@@ -41,8 +41,13 @@ namespace LANBEREL.Pribevio.DocumentObjectModel
             }
             double result;
             // Invariant culture keeps the decimal point fixed whatever the machine's locale.
-            // NumberStyles.Number also accepts group separators, so "1,234.5" gives 1234.5 and
-            // "12,5" gives 125. Text that does not parse yields null instead of throwing.
+            // NumberStyles.Number also accepts group separators, so "1,234.5" gives 1234.5, while
+            // a comma in text without a point is read as the decimal separator, so "12,5" gives
+            // 12.5. Text that does not parse yields null instead of throwing.
+            if (value.IndexOf('.') < 0)
+            {
+                value = value.Replace(',', '.');
+            }
             if (double.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out result))
             {
                 return result;
