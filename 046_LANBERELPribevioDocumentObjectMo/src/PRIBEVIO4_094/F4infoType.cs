@@ -62,6 +62,8 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.PRIBEVIO4_094 {
         
         private decimal rATE_MISField;
         
+        private bool rATE_MISFieldSpecified;
+        
         private string rATE_DECField;
         
         private string rATE_INCField;
@@ -405,6 +407,17 @@ namespace LANBEREL.Pribevio.DocumentObjectModel.PRIBEVIO4_094 {
             }
             set {
                 this.rATE_MISField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RATE_MISSpecified {
+            get {
+                return this.rATE_MISFieldSpecified;
+            }
+            set {
+                this.rATE_MISFieldSpecified = value;
             }
         }
 
