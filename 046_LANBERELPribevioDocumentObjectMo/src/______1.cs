@@ -1076,14 +1076,13 @@ namespace LANBEREL.Pribevio.DocumentObjectModel
 
         /// <summary>
         /// Unlike the other figures, this getter does not go through a helper.
-        /// Convert.ToDateTime(string) returns DateTime.MinValue for a null string, so the getter
-        /// never yields null even though its type is nullable. Text that is not a date makes it
-        /// throw FormatException. Parsing uses the current culture, so the same text can read
+        /// A missing attribute or text that is not a date yields null. Parsing uses the current
+        /// culture, so the same text can read
         /// differently on machines with different regional settings.
         /// </summary>
         public DateTime? Т4стр5гр3
         {
-            get { return Convert.ToDateTime(_т4стр5гр3); }
+            get { DateTime date; return DateTime.TryParse(_т4стр5гр3, out date) ? date : (DateTime?)null; }
             // The setter uses the shared ToString helper, so the date's text form depends on that
             // helper and not on the culture used by the getter.
             set { _т4стр5гр3 = ToString(value); }
@@ -1348,13 +1347,13 @@ namespace LANBEREL.Pribevio.DocumentObjectModel
 
         public DateTime? Т43гр4
         {
-            get { return Convert.ToDateTime(_т43гр4); }
+            get { DateTime date; return DateTime.TryParse(_т43гр4, out date) ? date : (DateTime?)null; }
             set { _т43гр4 = ToString(value); }
         }
 
         public DateTime? Т43гр5
         {
-            get { return Convert.ToDateTime(_т43гр5); }
+            get { DateTime date; return DateTime.TryParse(_т43гр5, out date) ? date : (DateTime?)null; }
             set { _т43гр5 = ToString(value); }
         }
 
