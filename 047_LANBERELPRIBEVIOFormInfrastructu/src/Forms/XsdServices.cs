@@ -81,19 +81,18 @@ namespace LANBEREL.Pribevio.FormInfrastructure.Forms
             // This throws when formType has no single actual form, even when the date falls into
             // the fallback branch.
             var actual = this.GetActualForm(formType);
-            // The actual form is used only when the date falls in a later month than the form's
-            // Start. For a Start of 2020-04-01, a date in 2020-05 picks the actual form, while a
-            // date in 2020-04 falls through to the specification.
-            if (date.Year > actual.Start.Year || date.Year == actual.Start.Year && date.Month > actual.Start.Month)
+            // The actual form is used when the date falls on or after the day of the form's
+            // Start. For a Start of 2020-04-01, a date in 2020-04 or later picks the actual form,
+            // while an earlier date falls through to the specification.
+            if (date.Year > actual.Start.Year || date.Year == actual.Start.Year && (date.Month > actual.Start.Month || date.Month == actual.Start.Month && date.Day >= actual.Start.Day))
             {
                 retValue = actual;
             }
             else
             {
-                // This fallback query does not filter by formType, so it can return a form of
-                // another type, or null if nothing matches.
+                // The fallback takes a form of formType in force on the date, or null if none is.
                 ISpecification<IPribevioFormInfo> spec = this._specificationsSet.ByYearAndQuart(date);
-                retValue = _infoRepository.Query(spec).FirstOrDefault();
+                retValue = _infoRepository.Query(spec).FirstOrDefault(f => f.PribevioFormType == formType);
                 
             }
 
