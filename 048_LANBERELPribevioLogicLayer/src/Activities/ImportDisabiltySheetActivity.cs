@@ -116,7 +116,18 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
                                     // shorter serialized row leaves no trailing bytes.
                                     disabiltySheet.Content.SetLength(0);
                                     disabiltySheet.Content.Position = 0;
-                                    FillSheetFromRow(elnRow, disabiltySheet);
+                                    if (elnRow.lnDate != DateTime.MinValue && elnRow.treatPeriods != null &&
+                                        elnRow.treatPeriods.Any() && !string.IsNullOrEmpty(elnRow.lnState) &&
+                                        !string.IsNullOrEmpty(elnRow.surname) &&
+                                        !string.IsNullOrEmpty(elnRow.name))
+                                        FillSheetFromRow(elnRow, disabiltySheet);
+                                    else
+                                    {
+                                        progress.ReportProgress("Получение ЭЛН с сервера ФСС...");
+                                        FillSheetFromRow(_disabiltySheetService.GetDisabiltySheetFromPribevio(elnRow.lnCode,
+                                            string.IsNullOrEmpty(elnRow.snils) ? disabiltySheet.WorkerSnils : elnRow.snils,
+                                            connection, progress), disabiltySheet);
+                                    }
                                     editedCount++;
                                 }
                                 else
