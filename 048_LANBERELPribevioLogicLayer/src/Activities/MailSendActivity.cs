@@ -155,9 +155,11 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
                 catch (FaultException ex)
                 {
                     // The transfer is recreated only for faults whose message mentions "Transfer".
-                    // Other faults leave the stream at position 0 and the old id in place.
+                    // Other faults are rethrown.
                     if (IsTransferSpecifiedError(ex))
                         transaction.RemoteTransferId = sendMailClient.CreateTransfer();
+                    else
+                        throw;
                 }
 			}
 			else
