@@ -134,6 +134,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
                             _dalFacade.Repositories.ExchangeRepository.Save(firstExchange);
 
 							scope.Commit();
+							IsDocumentSendCorrect = true;
 						}
 						else
 						{
@@ -192,8 +193,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
             }
         }
 		/// <summary>
-		/// Reads false until set, and only the failure paths set it, so callers cannot tell success
-		/// from a run that never started.
+		/// Reads false until set; a committed send sets it true and the failure paths set it false.
 		/// </summary>
 		public bool IsDocumentSendCorrect { get; private set; }
 	}
