@@ -76,6 +76,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
                     // The serialized request stays in memory so the same bytes can be both sent
                     // and stored.
                     new XmlSerializer(typeof(ConfirmMessageReadRequestType)).Serialize(memory, request);
+                    memory.Position = 0;
                 
                     var response = (SedoUuidResponseType)
                         new XmlSerializer(typeof(SedoUuidResponseType))
