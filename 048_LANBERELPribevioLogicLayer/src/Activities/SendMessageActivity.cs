@@ -100,6 +100,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 							_dalFacade.Repositories.ExchangeRepository.Save(exchange);
 
 							scope.Commit();
+							IsDocumentSendCorrect = true;
 						}
 						else
 						{
@@ -156,7 +157,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
 			}
 		}
 		/// <summary>
-		/// Stays false on success too, since nothing sets it to true.
+		/// True once the document has been sent and its exchange saved and committed.
 		/// </summary>
 		public bool IsDocumentSendCorrect { get; private set; }
 	}
