@@ -128,6 +128,13 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.Signature
 
                 signedContent.CheckSignature(SignaturesCollection, true);
 
+                foreach (SignerInfo signerInfo in signedContent.SignerInfos)
+                {
+                    if (signerInfo.Certificate == null ||
+                        SignaturesCollection.Find(X509FindType.FindByThumbprint, signerInfo.Certificate.Thumbprint, false).Count == 0)
+                        return false;
+                }
+
                 result = true;
             }
             catch { }
