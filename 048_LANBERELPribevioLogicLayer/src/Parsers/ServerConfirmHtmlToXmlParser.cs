@@ -16,9 +16,9 @@ namespace LANBEREL.Pribevio.LogicLayer.Parsers{
         }
 
         public string GetDateConfirmCreated(){
-            // This reads the inner text of the first br node. That text is empty unless the parser
-            // nests content inside br.
-            return _documentForParse.DocumentNode.ChildNodes.First(n => n.Name == "br").InnerText.Replace("\r\n", "");
+            // This reads the inner text of the node that follows the first br node. The br node
+            // itself is parsed as empty.
+            return _documentForParse.DocumentNode.ChildNodes.First(n => n.Name == "br").NextSibling.InnerText.Replace("\r\n", "");
         }
 
         public string GetReportId(){
