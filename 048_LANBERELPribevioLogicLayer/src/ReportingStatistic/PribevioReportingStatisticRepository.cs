@@ -81,9 +81,11 @@ namespace LANBEREL.Pribevio.LogicLayer.ReportingStatistic
 					case DocumentExchangeStatus.Failed:
 						DecrementCounter(exchange.Connection.Company, CounterType.Accepted);
 						break;
+					case DocumentExchangeStatus.Error:
+						DecrementCounter(exchange.Connection.Company, CounterType.Processing);
+						break;
 					case DocumentExchangeStatus.Cancelled:
 					case DocumentExchangeStatus.Declined:
-					case DocumentExchangeStatus.Error:
 						DecrementCounter(exchange.Connection.Company, CounterType.Rejected);
 						break;
 					// Exchanges in these statuses were never counted on arrival, so there is
