@@ -197,9 +197,13 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
         {
             if (string.IsNullOrEmpty(sumString)) return;
 
-            // A sum without two decimals after a point gets ".00" appended; "12.5" becomes
-            // "12.5.00", since only the third-from-last character is checked.
-            if (sumString.Length < 3 || sumString[sumString.Length - 3] != '.')
+            // A sum with one decimal gets "0" appended, so "12.5" becomes "12.50"; a sum
+            // without decimals after a point gets ".00" appended.
+            if (sumString.Length >= 2 && sumString[sumString.Length - 2] == '.')
+            {
+                sumString += "0";
+            }
+            else if (sumString.Length < 3 || sumString[sumString.Length - 3] != '.')
             {
                 sumString += ".00";
             }
