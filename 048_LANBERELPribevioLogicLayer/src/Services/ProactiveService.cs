@@ -1652,8 +1652,11 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                     // payload.
                     var relatedExchange = _dalFacade.Repositories.ExchangeRepository.Query(new PribevioExchangeQueryParam() { ExchangeId = error.uuidInbound }).FirstOrDefault();
 
-                    // The save is committed by CreateDefaultDocument's own inner scope. The outer
+                    // The save is committed by the called method's own inner scope. The outer
                     // scope here is never committed.
+                    if (relatedExchange.IsNull())
+                        CreateStandaloneDocument(connection, sedoMessage.uuid, Convert.FromBase64String(sedoMessage.message), DocumentType.failDocGuid, TransactionType.failReceive);
+                    else
                     CreateDefaultDocument(relatedExchange,
                         sedoMessage.uuid,
                         Convert.FromBase64String(sedoMessage.message),
@@ -1675,6 +1678,9 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                     var confirmResult = response.confirmResults.First();
                     var relatedExchange = _dalFacade.Repositories.ExchangeRepository.Query(new PribevioExchangeQueryParam() { ExchangeId = confirmResult.uuid }).FirstOrDefault();
 
+                    if (relatedExchange.IsNull())
+                        CreateStandaloneDocument(connection, sedoMessage.uuid, Convert.FromBase64String(sedoMessage.message), DocumentType.confirmReadGuid, TransactionType.confirmationReceiveResult);
+                    else
                     CreateDefaultDocument(relatedExchange,
                         sedoMessage.uuid,
                         Convert.FromBase64String(sedoMessage.message),
@@ -1821,6 +1827,9 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                     var response = (insuredPersonResponse)new XmlSerializer(typeof(insuredPersonResponse)).Deserialize(stream);
                     var relatedExchange = _dalFacade.Repositories.ExchangeRepository.Query(new PribevioExchangeQueryParam() { ExchangeId = response.responseOn }).FirstOrDefault();
 
+                    if (relatedExchange.IsNull())
+                        CreateStandaloneDocument(connection, sedoMessage.uuid, Convert.FromBase64String(sedoMessage.message), DocumentType.insuredPersonResponseGuid, TransactionType.insuredPersonResponseReceive);
+                    else
                     CreateDefaultDocument(relatedExchange,
                         sedoMessage.uuid,
                         Convert.FromBase64String(sedoMessage.message),
@@ -1840,6 +1849,9 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                     var response = (approveSocialAssistResult)new XmlSerializer(typeof(approveSocialAssistResult)).Deserialize(stream);
                     var relatedExchange = _dalFacade.Repositories.ExchangeRepository.Query(new PribevioExchangeQueryParam() { ExchangeId = response.responseOn }).FirstOrDefault();
 
+                    if (relatedExchange.IsNull())
+                        CreateStandaloneDocument(connection, sedoMessage.uuid, Convert.FromBase64String(sedoMessage.message), DocumentType.approveSocialAssistResultGuid, TransactionType.approveSocialAssistResultReceive);
+                    else
                     CreateDefaultDocument(relatedExchange,
                         sedoMessage.uuid,
                         Convert.FromBase64String(sedoMessage.message),
@@ -1916,6 +1928,38 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                 // Status changes go through the status service instead of a direct assignment, so
                 // the exchange status follows the new transaction.
                 _statusService.UpdateStatus(exchange, transaction, TransactionStatus.Sent);
+                _dalFacade.Repositories.ExchangeRepository.Save(exchange);
+
+                scope.Commit();
+            }
+        }
+
+        /// <summary>
+        /// Stores an incoming document in its own new exchange, marked complete, when no related
+        /// exchange is stored locally.
+        /// </summary>
+        private void CreateStandaloneDocument(IConnection connection, string sedoIdentifier, byte[] content, DocumentType documentType, TransactionType transactionType)
+        {
+            using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiresNew))
+            {
+                var document = _dalFacade.Repositories.DocumentRepository.CreateNew()
+                   .SetTypeAndVersion(documentType, "1.00")
+                   .ForConnection(connection)
+                   .CreationDate(DateTime.Now)
+                   .Done();
+
+                document.Identifier = new Guid(sedoIdentifier);
+                document.FileName = String.Format("{0}_{1}.xml", connection.RegNumber, sedoIdentifier);
+                document.Content.WriteData(content);
+
+                var exchange = _exchangeFactory.CreateForDocument(document);
+                exchange.ExchangeID = exchange.Identifier.ToString();
+                var transaction = exchange.AddTransaction(transactionType);
+                transaction.Direction = TransactionDirection.In;
+                transaction.Status = TransactionStatus.Sent;
+                transaction.AddDocument(document);
+                exchange.Status = DocumentExchangeStatus.Sent;
+
                 _dalFacade.Repositories.ExchangeRepository.Save(exchange);
 
                 scope.Commit();
