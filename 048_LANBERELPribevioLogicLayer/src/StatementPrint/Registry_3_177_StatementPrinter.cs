@@ -228,7 +228,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
         {
             if (row.EMPL_FLAG == RegistryInfo_1_7_7.ROWSETROWEMPL_FLAG.Item1)
                 WriteCheck(worksheet, "H", 242); //последнего места работы
-            else if (row.EMPL_FLAG == RegistryInfo_1_7_7.ROWSETROWEMPL_FLAG.Item1)
+            else
                 WriteCheck(worksheet, "H", 243);
             if (!string.IsNullOrEmpty(row.SNILS))
             {
