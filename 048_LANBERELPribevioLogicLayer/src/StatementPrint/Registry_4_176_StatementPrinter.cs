@@ -261,11 +261,13 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
             WriteDate(worksheet, row.CERT_DT, "BO", 165);
             if (!string.IsNullOrEmpty(row.CERT_NO))
             {
-                // Both parts are taken by fixed position with no length check. The separator at
-                // index 5 is skipped, and a number shorter than 7 characters throws
-                // ArgumentOutOfRangeException.
-                WriteInSquares(row.CERT_NO.Substring(0, 5), worksheet, "L", 167, 7, 1);
-                WriteInSquares(row.CERT_NO.Substring(6), worksheet, "BO", 167, 11, 1);
+                // Both parts are taken by fixed position. The separator at index 5 is skipped,
+                // and a shorter number fills only the boxes it reaches.
+                WriteInSquares(row.CERT_NO.Substring(0, row.CERT_NO.Length >= 5 ? 5 : row.CERT_NO.Length), worksheet, "L", 167, 7, 1);
+                if (row.CERT_NO.Length > 6)
+                {
+                    WriteInSquares(row.CERT_NO.Substring(6), worksheet, "BO", 167, 11, 1);
+                }
             }
             WriteDate(worksheet, row.O_CERT_DT, "BO", 170);
             WriteInSquares(row.O_CERT_NO, worksheet, "BO", 172, 11, 1);
