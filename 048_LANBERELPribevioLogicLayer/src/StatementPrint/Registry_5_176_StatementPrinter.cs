@@ -245,11 +245,11 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
             if (!String.IsNullOrEmpty(row.CERT_NO))
             {
                 // CERT_NO is split at a fixed separator: characters 0–4 go to the series cells and
-                // everything from index 6 on to the number cells, so index 5 is dropped. A value
-                // shorter than 6 characters makes Substring throw, and nothing here checks the
-                // length.
-                WriteInSquares(row.CERT_NO.Substring(0, 5), worksheet, "L", 201, 7, 1);
-                WriteInSquares(row.CERT_NO.Substring(6), worksheet, "BO", 201, 11, 1);
+                // everything from index 6 on to the number cells, so index 5 is dropped. A shorter
+                // value fills only the series cells.
+                WriteInSquares(row.CERT_NO.Substring(0, row.CERT_NO.Length >= 5 ? 5 : row.CERT_NO.Length), worksheet, "L", 201, 7, 1);
+                if (row.CERT_NO.Length > 6)
+                    WriteInSquares(row.CERT_NO.Substring(6), worksheet, "BO", 201, 11, 1);
             }
 
             if (row.WARD_FLAG == "1")
@@ -367,9 +367,8 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
             WriteInSquares(row.YEAR2_OLD, worksheet, "BB", 251, 4, 1);
             WriteInSquares(row.YEAR2, worksheet, "CA", 251, 4, 1);
 
-            // The shortened-day checkbox is ticked for any text other than exactly "1.000". That
-            // includes an empty or null value and "1,000" written with a comma.
-            if (row.KF_SHORT_DAY != "1.000")
+            // Any present coefficient other than one ticks the box.
+            if (IsShortWorkingDay(row.KF_SHORT_DAY))
                 WriteCheck(worksheet, "AZ", 253);
             if (!String.IsNullOrEmpty(row.KF_SHORT_DAY))
             {
