@@ -312,10 +312,11 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
             {
                 // Assumes CERT_NO has a separator at index 4: the first four characters go to the
                 // series box and everything after index 5 to the number box. A value shorter than
-                // five characters throws here, and one of exactly five writes an empty number.
-                WriteInSquares(row.CERT_NO.Substring(0, 4), worksheet, "L", 201, 7, 1);
+                // five characters writes only its leading part to the series box, and one of exactly five writes an empty number.
+                WriteInSquares(row.CERT_NO.Substring(0, row.CERT_NO.Length >= 4 ? 4 : row.CERT_NO.Length), worksheet, "L", 201, 7, 1);
 
-                WriteInSquares(row.CERT_NO.Substring(5), worksheet, "BO", 201, 11, 1);
+                if (row.CERT_NO.Length >= 5)
+                    WriteInSquares(row.CERT_NO.Substring(5), worksheet, "BO", 201, 11, 1);
             }
 
             if (row.WARD_FLAG == ROWSETROWWARD_FLAG.Item0)
@@ -455,9 +456,8 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
                 WriteInSquares("    ", worksheet, "CA", 251, 4, 1);
             }
 
-            // The mark is set whenever the coefficient is not exactly "1.000", including when it
-            // is null or empty, so a value written as "1,000" or "1" also gets the mark.
-            if (row.KF_SHORT_DAY != "1.000")
+            // Any present coefficient other than one ticks the box.
+            if (IsShortWorkingDay(row.KF_SHORT_DAY))
                 WriteCheck(worksheet, "AZ", 253);
 
             if (!string.IsNullOrEmpty(row.KF_SHORT_DAY))
