@@ -1,3 +1,4 @@
+using System.Globalization;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using LANBEREL.Pribevio.DocumentObjectModel;
@@ -20,6 +21,17 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
 			// This is a manifest resource name. It must match the assembly's default namespace
 			// plus the folder path of the embedded xlsx, or the template will not load.
 			get { return "LANBEREL.Pribevio.LogicLayer.Services.PrintPribevioService.StatementPrint.StatementTemplate.xlsx"; }
+		}
+
+		/// <summary>
+		/// A present coefficient other than one marks a short working day; one may be written with
+		/// either decimal separator or without decimals ("1.000", "1,000", "1").
+		/// </summary>
+		protected static bool IsShortWorkingDay(string kfShortDay)
+		{
+			decimal value;
+			return !string.IsNullOrEmpty(kfShortDay) &&
+				!(decimal.TryParse(kfShortDay.Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out value) && value == 1m);
 		}
 	}
 }

@@ -356,9 +356,8 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
             WriteInSquares(row.YEAR2_OLD, worksheet, "BB", 251, 4, 1);
             WriteInSquares(row.YEAR2, worksheet, "CA", 251, 4, 1);
 
-            // This compares the raw string with "1.000" only, so a null, empty or comma-written
-            // value such as "1,000" still ticks the box.
-            if (row.KF_SHORT_DAY != "1.000")
+            // Any present coefficient other than one ticks the box.
+            if (IsShortWorkingDay(row.KF_SHORT_DAY))
             {
                 WriteCheck(worksheet, "AZ", 252);
             }

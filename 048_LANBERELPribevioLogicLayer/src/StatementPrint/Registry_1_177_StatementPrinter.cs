@@ -342,9 +342,8 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
                 WriteInSquares("    ", worksheet, "BB", 251, 4, 1);
                 WriteInSquares("    ", worksheet, "CA", 251, 4, 1);
             }
-            // Any value other than the exact text "1.000" ticks the box, including null or empty,
-            // and "1,000" or "1.0" as well.
-            if (row.KF_SHORT_DAY != "1.000")
+            // Any present coefficient other than one ticks the box.
+            if (IsShortWorkingDay(row.KF_SHORT_DAY))
             {
                 WriteCheck(worksheet, "AZ", 252);
             }

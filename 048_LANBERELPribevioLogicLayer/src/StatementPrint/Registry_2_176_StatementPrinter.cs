@@ -338,9 +338,8 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
             WriteInSquares(row.YEAR2_OLD, worksheet, "BB", 251, 4, 1);
             WriteInSquares(row.YEAR2, worksheet, "CA", 251, 4, 1);
 
-            // Any value other than exactly "1.000" ticks the reduced-working-day box, including
-            // null, empty or "1,000" with a comma.
-            if (row.KF_SHORT_DAY != "1.000")
+            // Any present coefficient other than one ticks the box.
+            if (IsShortWorkingDay(row.KF_SHORT_DAY))
             {
                 WriteCheck(worksheet, "AZ", 253);
             }

@@ -267,9 +267,8 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
                 WriteInSquares("    ", worksheet, "BB", 251, 4, 1);
                 WriteInSquares("    ", worksheet, "CA", 251, 4, 1);
             }
-            // The tick is set for any value that is not literally "1.000". That includes null,
-            // empty, and "1,000" written with a comma.
-            if (row.KF_SHORT_DAY != "1.000")
+            // Any present coefficient other than one ticks the box.
+            if (IsShortWorkingDay(row.KF_SHORT_DAY))
             {
                 WriteCheck(worksheet, "AZ", 253);
             }

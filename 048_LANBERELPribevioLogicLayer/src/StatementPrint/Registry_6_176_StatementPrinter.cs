@@ -315,9 +315,8 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
             WriteInSquares(row.YEAR2_OLD, worksheet, "BB", 251, 4);
             WriteInSquares(row.YEAR2, worksheet, "CA", 251, 4);
 
-            // Any value other than exactly "1.000", including null, empty, "1" or "1,000", ticks
-            // the short-working-day box.
-            if (row.KF_SHORT_DAY != "1.000")
+            // Any present coefficient other than one ticks the box.
+            if (IsShortWorkingDay(row.KF_SHORT_DAY))
             {
                 WriteCheck(worksheet, "AZ", 252);
             }

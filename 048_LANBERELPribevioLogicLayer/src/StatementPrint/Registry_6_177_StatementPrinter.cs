@@ -275,9 +275,8 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
             WriteInSquares(row.YEAR2_OLD, worksheet, "BB", 251, 4, 1);
             WriteInSquares(row.YEAR2, worksheet, "CA", 251, 4, 1);
 
-            // The shortened-day box is ticked for any value other than the exact string "1.000",
-            // including null, empty, "1" or "1,000".
-            if (row.KF_SHORT_DAY != "1.000")
+            // Any present coefficient other than one ticks the box.
+            if (IsShortWorkingDay(row.KF_SHORT_DAY))
                 WriteCheck(worksheet, "AZ", 252);
 
             if (!string.IsNullOrEmpty(row.KF_SHORT_DAY))
