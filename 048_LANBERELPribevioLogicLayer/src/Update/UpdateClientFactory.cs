@@ -198,7 +198,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Update
 				var currentElnCertificatesThumbprint = _settingsService.GetSetting<string>("pribevio:PribevioElnServiceCertificateThumbprint");
 				var elnCertificatesThumbprint = channel.Proxy.GetPribevioElnServiceCertThumbprint();
 
-				if (!string.Equals(currentElnCertificatesThumbprint.Replace(" ", ""), elnCertificatesThumbprint.Replace(" ", ""), StringComparison.InvariantCultureIgnoreCase))
+				if (!string.Equals((currentElnCertificatesThumbprint ?? string.Empty).Replace(" ", ""), elnCertificatesThumbprint.Replace(" ", ""), StringComparison.InvariantCultureIgnoreCase))
 				{
 					isNewElnCert = true;
 
