@@ -46,7 +46,19 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
             }
 
             int Param;
-            bool isCorrectYear = Int32.TryParse(GetYear(), out Param);
+            bool isCorrectYear;
+            try
+            {
+                isCorrectYear = Int32.TryParse(GetYear(), out Param);
+            }
+            catch (NullReferenceException)
+            {
+                isCorrectYear = false;
+            }
+            catch (IndexOutOfRangeException)
+            {
+                isCorrectYear = false;
+            }
             if (!isCorrectYear)
             {
                 Errors.Add(
