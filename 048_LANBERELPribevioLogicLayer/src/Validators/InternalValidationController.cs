@@ -190,7 +190,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 			{
 				var connections = _dalFacade.Repositories.ConnectionRepository.Query(
 					new PribevioConnectionQueryParam { IsAvailable = true, ForArchiveCompany = false });
-				RegNum = _chooseConnectionFunc(connections).RegNumber;
+				RegNum = _chooseConnectionFunc?.Invoke(connections).RegNumber;
 				Version = "1.00";
 			}
 			switch (DocType)
