@@ -67,23 +67,21 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 
             // Commas become dots so either decimal separator parses; an unparseable version gives
             // "0.00".
-            decimal.TryParse(_XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).Element(SYSTEMINFO_NAME).Element(VERSION).Value.Replace(',', '.'), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out version);
+            decimal.TryParse(_XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).Elements().Where(e => e.Name.LocalName == SYSTEMINFO_NAME).Elements().First(e => e.Name.LocalName == VERSION).Value.Replace(',', '.'), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out version);
 
             return version.ToString("0.00", CultureInfo.InvariantCulture);
         }
 
         public string GetRegNum()
         {
-            var element = _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).Element(INSURERINFO_NAME).Elements().FirstOrDefault(e => e.Name.LocalName == REGNUM);
+            var element = _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).Elements().Where(e => e.Name.LocalName == INSURERINFO_NAME).Elements().FirstOrDefault(e => e.Name.LocalName == REGNUM);
 
             return GetElementValue(element);
         }
 
         public string GetYear()
         {
-            // Element(INSURERINFO_NAME) matches the unqualified name only, so an insurerInfo in a
-            // namespace returns null and the chain throws.
-            XElement element = _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).Element(INSURERINFO_NAME).Elements().FirstOrDefault(e => e.Name.LocalName == YEAR);
+            XElement element = _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).Elements().Where(e => e.Name.LocalName == INSURERINFO_NAME).Elements().FirstOrDefault(e => e.Name.LocalName == YEAR);
 
             return GetElementValue(element);
         }
