@@ -132,6 +132,7 @@ namespace LANBEREL.Pribevio.Module.Activities
         /// </summary>
         private void ProcessingInsuredPerson(IProgressReport progress, int j, int count, IDocument doc)
         {
+            var addedWorkers = new List<IShortWorkerInfo>();
             try
             {  
                 // CreateNew gives each document its own transaction, so an exception rolls back
@@ -200,7 +201,9 @@ namespace LANBEREL.Pribevio.Module.Activities
                                     }
                                     // Added to the in-memory list so later documents in the same
                                     // run find this worker instead of creating a duplicate.
-                                    _workersInCompany.Add(new ShortWorkerInfo { Snils = fileObj.snils, Inn = inn, Identifier = guidNewWorker.ToString()});
+                                    var newWorker = new ShortWorkerInfo { Snils = fileObj.snils, Inn = inn, Identifier = guidNewWorker.ToString()};
+                                    _workersInCompany.Add(newWorker);
+                                    addedWorkers.Add(newWorker);
                                 }
                                 
                             }
@@ -241,6 +244,7 @@ namespace LANBEREL.Pribevio.Module.Activities
             }
             catch (Exception)
             {
+                foreach (var added in addedWorkers) _workersInCompany.Remove(added);
                 progress.ReportError(string.Format("Ошибка обработки реестра {0}", doc.FileName));
             }
         }
@@ -251,6 +255,7 @@ namespace LANBEREL.Pribevio.Module.Activities
         /// </summary>
         private void Processing1_7_6Registers(IProgressReport progress, int j, int count, IDocument doc)
         {
+            var addedWorkers = new List<IShortWorkerInfo>();
             try
             {  
                 using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.CreateNew))
@@ -307,7 +312,9 @@ namespace LANBEREL.Pribevio.Module.Activities
                                         {
                                             doc.AddEmploeeDocument(guidNewWorker.ToString());
                                         }
-                                        _workersInCompany.Add(new ShortWorkerInfo { Snils = rowsetrow.SNILS, Inn = rowsetrow.INN_PERSON, Identifier = guidNewWorker.ToString()});
+                                        var newWorker = new ShortWorkerInfo { Snils = rowsetrow.SNILS, Inn = rowsetrow.INN_PERSON, Identifier = guidNewWorker.ToString()};
+                                        _workersInCompany.Add(newWorker);
+                                        addedWorkers.Add(newWorker);
                                     }
                                 }
                                 else
@@ -355,6 +362,7 @@ namespace LANBEREL.Pribevio.Module.Activities
             }
             catch (Exception)
             {
+                foreach (var added in addedWorkers) _workersInCompany.Remove(added);
                 progress.ReportError(string.Format("Ошибка обработки реестра {0}", doc.FileName));
             }
         }
@@ -365,6 +373,7 @@ namespace LANBEREL.Pribevio.Module.Activities
         /// </summary>
         private void Processing1_7_7Registers(IProgressReport progress, int j, int count, IDocument doc)
         {
+            var addedWorkers = new List<IShortWorkerInfo>();
             try
             {
                 using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.CreateNew))
@@ -417,7 +426,9 @@ namespace LANBEREL.Pribevio.Module.Activities
                                         {
                                             doc.AddEmploeeDocument(guidNewWorker.ToString());
                                         }
-                                        _workersInCompany.Add(new ShortWorkerInfo { Snils = rowsetrow.SNILS, Inn = rowsetrow.INN_PERSON, Identifier = guidNewWorker.ToString()});
+                                        var newWorker = new ShortWorkerInfo { Snils = rowsetrow.SNILS, Inn = rowsetrow.INN_PERSON, Identifier = guidNewWorker.ToString()};
+                                        _workersInCompany.Add(newWorker);
+                                        addedWorkers.Add(newWorker);
                                     }
                                 }
                                 else
@@ -459,6 +470,7 @@ namespace LANBEREL.Pribevio.Module.Activities
             }
             catch (Exception ex)
             {
+                foreach (var added in addedWorkers) _workersInCompany.Remove(added);
                 progress.ReportError(string.Format("Ошибка обработки реестра {0}: {1}", doc.FileName, ex.Message));
             }
         }
