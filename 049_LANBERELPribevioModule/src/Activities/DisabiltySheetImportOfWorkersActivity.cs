@@ -117,6 +117,7 @@ namespace LANBEREL.Pribevio.Module.Activities
 						{
 							// Сотрудника нет в компании, добавляем сотрудника.
 							ImportWorkerFromRegisters(workerInfoFromEln, disabiltySheet.Connection.Company);
+							_workersInCompany = _workersDictionary.GetWorkersShortInfo(_disabiltySheets.First().Connection.Company.InnString);
 							progress.ReportProgress(string.Format("Добавление сотрудника СНИЛС {0}", workerInfoFromEln.SNILS));
 						}
 					}
