@@ -141,7 +141,8 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
         }
 
         /// <summary>
-        /// Deletes the queue item, then lowers the same processing-error counter as hiding does.
+        /// Deletes the queue item, then lowers the same processing-error counter as hiding does,
+        /// unless the item was hidden and so already taken off the counter.
         /// </summary>
         private void Remove(object mess)
         {
@@ -153,7 +154,8 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
                     _dalFacade.Repositories.ProcessingItemRepository.Delete(message);
                     scope.Commit();
                 }
-                _reportingStatistic.DecrementCounter(message.Connection, LogicLayer.Enums.CounterType.Error);
+                if (message.Status != ProcessingQueueItemStatus.Hide)
+                    _reportingStatistic.DecrementCounter(message.Connection, LogicLayer.Enums.CounterType.Error);
             }
         }
 

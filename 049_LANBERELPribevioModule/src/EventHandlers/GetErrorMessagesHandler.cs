@@ -159,7 +159,8 @@ namespace LANBEREL.Pribevio.Module.EventHandlers
         }
 
         /// <summary>
-        /// Deletes the item and lowers the unhandled-error counter once after the commit.
+        /// Deletes the item and lowers the unhandled-error counter once after the commit, unless the
+        /// item was hidden and so already taken off the counter.
         /// </summary>
         protected void Remove(object mess)
         {
@@ -174,7 +175,8 @@ namespace LANBEREL.Pribevio.Module.EventHandlers
                     scope.Commit();
                 }
 
-                _reportingStatistic.DecrementCounter(message.Connection.Company, CounterType.UnhandledError);
+                if (message.Status != ProcessingQueueItemStatus.Hide)
+                    _reportingStatistic.DecrementCounter(message.Connection.Company, CounterType.UnhandledError);
             }
         }
 

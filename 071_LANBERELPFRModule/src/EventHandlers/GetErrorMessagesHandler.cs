@@ -153,9 +153,11 @@ namespace LANBEREL.Pfr.Module.EventHandlers
                                                                                             }).First();                    
                     _dalFacade.Repositories.ProcessingQueueItemRepository.Delete(item);
                     // The counter is decremented only after the commit succeeds; if the commit
-                    // throws, the counter is left unchanged.
+                    // throws, the counter is left unchanged. A hidden item was already taken off the
+                    // counter when it was hidden.
                     scope.Commit();
-                    _reportingStatistic.DecrementCounter(connection.Company, CounterType.MsgsWithErrorsCount);
+                    if (item.Status != ProcessingStatus.Hide)
+                        _reportingStatistic.DecrementCounter(connection.Company, CounterType.MsgsWithErrorsCount);
                 }
             }
         }

@@ -125,7 +125,9 @@ namespace LANBEREL.Tax.Module.EventHandlers
                 _dalFacade.Repositories.MessageRepository.Delete(message);
                 scope.Commit();
             }
-            _reportingStatistic.DecrementCounter(message.RelatedConnection.Company, null, CounterType.ErrorMessagesCount);
+            // A hidden message was already taken off the counter when it was hidden.
+            if (!message.GetFlags(MessageFlags.Hidden, true))
+                _reportingStatistic.DecrementCounter(message.RelatedConnection.Company, null, CounterType.ErrorMessagesCount);
         }
 
         private void OpenMIME(object mess)
