@@ -57,12 +57,17 @@ namespace LANBEREL.Pribevio.Module.EventHandlers
           skipCount += batchIdentifiers.Count();
         } while (skipCount < allowedCompanies.Count());
 
-        // All related connection identifiers go into a single count query, and the result is added
-        // to SendedCount rather than replacing it, so other handlers' counts are kept.
-        parameter.SendedCount += _dalFacade.Repositories.ExchangeRepository.QueryCount(new PribevioExchangeQueryParam
-                                                                                       {
-                                                                                         RelatedConnections = exchanges
-                                                                                       });
+        // Related connection identifiers go into count queries in batches of the same size, and the
+        // results are added to SendedCount rather than replacing it, so other handlers' counts are kept.
+        int exchangeSkip = 0;
+        do
+        {
+          parameter.SendedCount += _dalFacade.Repositories.ExchangeRepository.QueryCount(new PribevioExchangeQueryParam
+                                                                                         {
+                                                                                           RelatedConnections = exchanges.Skip(exchangeSkip).Take(batch).ToList()
+                                                                                         });
+          exchangeSkip += batch;
+        } while (exchangeSkip < exchanges.Count);
 
       }
     }

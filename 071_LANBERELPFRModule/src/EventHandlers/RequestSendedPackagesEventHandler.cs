@@ -67,13 +67,18 @@ namespace LANBEREL.Pfr.Module.EventHandlers
                     skip += taken.Count();
                 } while (skip < guids.Count());
 
-                // Only outgoing exchanges over the collected connections are counted, and the
-                // count is added onto SendedCount.
-                parameter.SendedCount += _dalFacade.Repositories.ExchangeRepository.QueryCount(new PfrExchangeQueryParam()
+                // Only outgoing exchanges over the collected connections are counted, in batches of
+                // the same limit, and the counts are added onto SendedCount.
+                skip = 0;
+                do
                 {
-                    RelatedConnectionsIdentifiers = identifiers,
-                    Direction = Direction.Outgoing
-                });
+                    parameter.SendedCount += _dalFacade.Repositories.ExchangeRepository.QueryCount(new PfrExchangeQueryParam()
+                    {
+                        RelatedConnectionsIdentifiers = identifiers.Skip(skip).Take(limit).ToList(),
+                        Direction = Direction.Outgoing
+                    });
+                    skip += limit;
+                } while (skip < identifiers.Count);
             }
         }
 
