@@ -32,9 +32,9 @@ namespace LANBEREL.Pribevio.Module
 		{
 			get
 			{
-				// FirstOrDefault returns null when there are no transactions, and the member
-				// access then throws.
-				return AdaptedExchange.Transactions.FirstOrDefault().FromRegNumber;
+				// FirstOrDefault returns null when there are no transactions, and the row
+				// then shows no number.
+				return AdaptedExchange.Transactions.FirstOrDefault()?.FromRegNumber;
 			}
 		}
 
@@ -122,11 +122,10 @@ namespace LANBEREL.Pribevio.Module
         }
 
 	    /// <summary>
-	    /// UserLogin uses FirstOrDefault while FileName uses First, but both throw when the
-	    /// exchange has no transactions.
+	    /// UserLogin and FileName yield null when the exchange has no transactions.
 	    /// </summary>
-	    public string UserLogin => AdaptedExchange.Transactions.FirstOrDefault().MainDocument?.UserLogin;
+	    public string UserLogin => AdaptedExchange.Transactions.FirstOrDefault()?.MainDocument?.UserLogin;
 
-	    public string FileName => AdaptedExchange.Transactions.First().MainDocument?.FileName;
+	    public string FileName => AdaptedExchange.Transactions.FirstOrDefault()?.MainDocument?.FileName;
 	}
 }
