@@ -287,7 +287,7 @@ namespace LANBEREL.Pribevio.Module.Factories
                 }
             }
 
-            var workerInfo = _workersDictionary.GetWorkersInfo(new WorkersDictionaryQueryParam{ Snils = $"{Convert.ToDouble(eln.snils):###-###-### ##}" }).FirstOrDefault();
+            var workerInfo = _workersDictionary.GetWorkersInfo(new WorkersDictionaryQueryParam{ Snils = $"{Convert.ToDouble(eln.snils):000-000-000 00}" }).FirstOrDefault();
             // Without a directory match the ID document, residency and both address groups keep
             // the empty values from the initializer, and the document is still produced.
             if (workerInfo.IsNotNull())
