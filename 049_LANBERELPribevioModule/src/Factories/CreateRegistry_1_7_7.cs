@@ -120,7 +120,7 @@ namespace LANBEREL.Pribevio.Module.Factories {
                     SNILS = eln.snils,
                     INN_PERSON = eln.innPerson,
                     BIRTHDAY = eln.birthday.ToString("yyyy-MM-dd"),
-                    GENDER = eln.gender == 0 ? ROWSETROWGENDER.Item1 : ROWSETROWGENDER.Item0,
+                    GENDER = eln.gender == 0 ? ROWSETROWGENDER.Item0 : ROWSETROWGENDER.Item1,
                     EMPLOYER = eln.employer,
                     EMPL_FLAG = eln.emplFlag ? ROWSETROWEMPL_FLAG.Item1 : ROWSETROWEMPL_FLAG.Item0,
 
@@ -339,7 +339,7 @@ namespace LANBEREL.Pribevio.Module.Factories {
                 var roWsetROW = regInfo.ROW.FirstOrDefault();
 
                 // The directory gender replaces the value taken from the record. The two mappings
-                // run in opposite directions: record gender 0 gives Item1, while a directory Male
+                // run in the same direction: record gender 0 gives Item0, and a directory Male
                 // gives Item0. Compare both mappings before changing either one.
                 roWsetROW.GENDER = personInfo.Gender == Gender.Male ? ROWSETROWGENDER.Item0 : ROWSETROWGENDER.Item1;
                 roWsetROW.RESIDENT_FLAG = ((int)personInfo.Status).ToString();
