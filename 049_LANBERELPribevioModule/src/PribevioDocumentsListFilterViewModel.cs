@@ -44,8 +44,8 @@ namespace LANBEREL.Pribevio.Module
         private readonly IPribevioDalFacade _dalFacade;
         private readonly IPribevioUoWService _uowService;
         /// <summary>
-        /// The last query sent by the navigation tree. Panel criteria are written onto it before
-        /// each publish, and clearing republishes it.
+        /// The last query sent by the navigation tree. Panel criteria are written onto a copy of it
+        /// before each publish, and clearing republishes it.
         /// </summary>
         private PribevioExchangeQueryParam _cacheExchangeQuery;
         private PribevioDocumentsFilterChangedEvent _filterChangedEvent;
@@ -214,8 +214,8 @@ namespace LANBEREL.Pribevio.Module
 
 
         /// <summary>
-        /// Writes panel values straight into the object passed in; no copy is made. Criteria set by
-        /// an earlier apply stay on the cached query even when their panel field is later emptied.
+        /// Writes panel values into the copy passed in (the query is a struct), so the cached query
+        /// keeps only the criteria sent by the tree.
         /// </summary>
         private PribevioExchangeQueryParam FillExchangeQuery(PribevioExchangeQueryParam filter)
         {
