@@ -104,7 +104,7 @@ namespace LANBEREL.Pribevio.Module.ReportingInformationUpdaters
 			}
 
 			//Активна кнопка просмотр если существует схема по виду формы
-			var form = _formSchemasFacade.GetFormByTypeAndVersion((FormType)Convert.ToInt32(reportingInfo.Knd), reportingInfo.Version);
+			var form = _formSchemasFacade.GetFormByTypeAndVersion((FormType)Convert.ToInt32(string.IsNullOrEmpty(reportingInfo.Knd) ? null : reportingInfo.Knd), reportingInfo.Version);
 			// The form must exist and carry a resource; either missing makes the view unavailable.
 			var isDocumentHasTheForm = form.IsNotNull() && form.FormResource.IsNotNull();
 			reportingInfo.IsDocumentHasTheForm = isDocumentHasTheForm;
