@@ -109,12 +109,12 @@ namespace LANBEREL.Pribevio.Module.Views
 		}
 
 		/// <summary>
-		/// Reads from the transaction set by SelectedDocumentChanged, so reading it before that
-		/// event arrives dereferences a null transaction.
+		/// Reads from the transaction set by SelectedDocumentChanged; before that event arrives
+		/// it returns null.
 		/// </summary>
 		public string DateTransaction
 		{
-			get { return _transaction.CreateDateLocal; }
+			get { return _transaction != null ? _transaction.CreateDateLocal : null; }
 		}
 
 		public List<IterationAdapter> Iterations
@@ -252,6 +252,7 @@ namespace LANBEREL.Pribevio.Module.Views
 		private void SelectedDocumentChanged(ITransaction transaction)
 		{
 			_transaction = transaction;
+			RaisePropertyChanged(() => DateTransaction);
 
 
 			// MainDocument is taken from the event payload and may come without its content
