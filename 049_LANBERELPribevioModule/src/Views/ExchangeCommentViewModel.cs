@@ -127,7 +127,7 @@ namespace LANBEREL.Pribevio.Module.Views
 
     private bool CanHandleConfirm()
     {
-      return !CommentText.IsNullEmpty();
+      return IsNewMode && !CommentText.IsNullEmpty();
     }
 
     private void HandleConfirm()
