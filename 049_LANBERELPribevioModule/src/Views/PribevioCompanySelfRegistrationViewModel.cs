@@ -286,6 +286,10 @@ namespace LANBEREL.Pribevio.Module.Views
                     {
                         _dalFacade.Repositories.ConnectionRepository.Save(con.AdaptedItem);
                     }
+                    foreach (var removed in _connectionsToRemove)
+                    {
+                        _dalFacade.Repositories.ConnectionRepository.Delete(removed);
+                    }
                     scope.Commit();
                 }
 
