@@ -803,7 +803,8 @@ namespace LANBEREL.Pribevio.Module.Views
             Task.Factory.StartNew(_errorsHandlerService.CreateAction(this, "Формирование реестра", "Не удалось Сформировать реестр", () => { CanCloseDialog = true; }, () =>
             {
 
-                var _eln = ActualData;
+                Byte[] _eln = null;
+                _dispatcherService.ExecuteInUIThread(() => { _eln = ActualData; });
 
                 var registry = _registryCreatedFromElnFactory.Create(_eln, _connection, _disabiltySheet.Version);
 
