@@ -41,6 +41,7 @@ namespace LANBEREL.Pribevio.Module.Views
         {
             _selectConnectionAction = selectConnectionAction;
             _cancelAction = cancelAction;
+            CanCloseDialog = false;
             Connections = connections;
             RaisePropertyChanged(() => Connections);
             // Selecting is disabled until a connection is chosen. Either command sets
