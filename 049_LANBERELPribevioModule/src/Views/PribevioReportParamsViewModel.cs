@@ -289,6 +289,12 @@ namespace LANBEREL.Pribevio.Module.Views
             {
                 SelectedConnection = Connections.First();
             }
+            else if (SelectedConnection.IsNotNull())
+            {
+                // The list is read anew on each setup, so the choice is kept only when the new
+                // list holds the same connection, and then as its fresh copy.
+                SelectedConnection = Connections.FirstOrDefault(c => c.Identifier == SelectedConnection.Identifier);
+            }
             return true;
         }
         /// <summary>
@@ -342,6 +348,8 @@ namespace LANBEREL.Pribevio.Module.Views
             //Выбрать форму, если она только одна
             if (FormsCollection.Count() == 1)
                 SelectedForm = FormsCollection.First();
+            else if (SelectedForm.IsNotNull() && !FormsCollection.Contains(SelectedForm))
+                SelectedForm = null;
         }
 
         private void SetupReportingPeriods()
@@ -365,6 +373,8 @@ namespace LANBEREL.Pribevio.Module.Views
             //Выбрать период, если он только один
             if (ReportingPeriods.Count() == 1)
                 SelectedReportingPeriod = ReportingPeriods.First();
+            else if (SelectedReportingPeriod.IsNotNull() && !ReportingPeriods.Contains(SelectedReportingPeriod))
+                SelectedReportingPeriod = null;
         }
 
         private void SubscribeEvents()
