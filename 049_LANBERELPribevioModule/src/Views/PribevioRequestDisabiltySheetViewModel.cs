@@ -151,6 +151,11 @@ namespace LANBEREL.Pribevio.Module.Views
 
 		private void HandleChooseWorker(IRequestDisabiltySheetAdapter disabiltySheet)
 		{
+			if (disabiltySheet == null || disabiltySheet.SelectedConnection == null)
+			{
+				return;
+			}
+
 			var content = _hostFactory.CreateHost();
 			DialogRequest.Raise(content);
 			_regionManager.RequestNavigate(content.RegionName, FormConst.ViewNames.PribevioWorkersSelectionView);
