@@ -392,6 +392,7 @@ namespace LANBEREL.Pribevio.Module.Views
                             .ExchangeRepository
                             .Query(queryParam)
                             .Select(e => MapToAdapter(e))
+                            .Where(a => a != null)
                             .ToList();
                     }
                     return exchList;
@@ -492,6 +493,7 @@ namespace LANBEREL.Pribevio.Module.Views
         {
             if (_reportingCompany.IsNull())
             {
+                _connection = null;
                 ClearProperties();
                 return false;
             }

@@ -316,6 +316,7 @@ namespace LANBEREL.Pfr.Module.Views
             // the search command stays disabled.
             if (_reportingCompany.IsNull())
             {
+                _connections = null;
                 ClearProperties();
                 return false;
             }

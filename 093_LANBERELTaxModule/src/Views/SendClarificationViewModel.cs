@@ -502,9 +502,10 @@ namespace LANBEREL.Tax.Module.Views
 
         private bool SetupRoutes()
         {
-            // With no company the screen is emptied; _connection keeps its last value here.
+            // With no company the screen is emptied and the connection dropped, so search is off.
             if (_reportingCompany.IsNull())
             {
+                _connection = null;
                 ClearFields();
                 return false;
             }
