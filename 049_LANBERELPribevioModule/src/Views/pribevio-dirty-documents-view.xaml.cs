@@ -59,6 +59,10 @@ namespace LANBEREL.Pribevio.Module.Views {
     /// are then excluded from the selection.
     /// </summary>
     private bool _isAllPagesSelected;
+    /// <summary>
+    /// Number of the latest page load. Results of older loads are discarded.
+    /// </summary>
+    private int _loadVersion;
     private IEnumerable<DAL.Entities.IConnection> _connections;
     private readonly IPribevioUoWService _uowService;
     private readonly IPribevioDalFacade _dalFacade;
@@ -398,13 +402,14 @@ namespace LANBEREL.Pribevio.Module.Views {
       var activities = new Dictionary<IActivity, Action>();
       var listCompanyNames = new List<string>();
       foreach (var document in documents) {
-        // Every document is sent through the first connection.
-        var sendActivity = _pribevioActivities.GetSendActivity(document, _connections.First());
+        // Every document is sent through its own connection.
+        var connection = _connections.First(c => c.Identifier == document.RelatedConnectionIdentifier);
+        var sendActivity = _pribevioActivities.GetSendActivity(document, connection);
         if (sendActivity.IsNotNull()) {
           activities.Add(sendActivity, () => { });
         }
         else {
-          listCompanyNames.Add(_connections.First().Company.TitleWithComment);
+          listCompanyNames.Add(connection.Company.TitleWithComment);
         }
       }
 
@@ -451,13 +456,14 @@ namespace LANBEREL.Pribevio.Module.Views {
             _dalFacade.Repositories.DocumentRepository.Save(adapter.Dirty);
             scope.Commit();
           }
-          var index = 0;
-          // Finds the last row with the same identifier. If there is no match, index stays 0.
+          var index = -1;
+          // Finds the last row with the same identifier. A document no longer shown is not redrawn.
           for (int i = 0; i < Documents.Count(); i++) {
             if (Documents[i].Dirty.Identifier == adapter.Dirty.Identifier) {
               index = i;
             }
           }
+          if (index < 0) return;
           _dispatcherService.ExecuteInUIThread(() => {
             // The row is rebuilt from the updated document so its check state shows, and its
             // checkbox state is kept.
@@ -583,8 +589,10 @@ namespace LANBEREL.Pribevio.Module.Views {
       if (!_lastDocumentsQuery.HasValue) {
         return;
       }
+      _isAllPagesSelected = isSelectAllDocument;
       // Rows are cleared on the UI thread before the background load. The page therefore stays
       // empty while IsBusy is true.
+      var loadVersion = System.Threading.Interlocked.Increment(ref _loadVersion);
       _dispatcherService.ExecuteInUIThread(() => { Documents.Clear(); });
       RaisePropertyChanged(() => Documents);
       IsBusy = true;
@@ -597,7 +605,10 @@ namespace LANBEREL.Pribevio.Module.Views {
         return tmp;
       }))
       .ContinueWith(t => {
-        _dispatcherService.ExecuteInUIThread(() => Documents.AddRange(new List<IDirtyAdapter>(t.Result)));
+        if (loadVersion != System.Threading.Volatile.Read(ref _loadVersion)) return;
+        _dispatcherService.ExecuteInUIThread(() => {
+          if (loadVersion == System.Threading.Volatile.Read(ref _loadVersion)) Documents.AddRange(new List<IDirtyAdapter>(t.Result));
+        });
         RaisePropertyChanged(() => Documents);
         RaisePropertyChanged(() => TotalItemsCount);
         RaisePropertyChanged(() => IsAllDocsCurrentPageSelected);
