@@ -204,7 +204,7 @@ namespace LANBEREL.Pribevio.Repository.Enums
         /// Реестр сведений о пособии по оплате доп. 4 дней
         /// </summary>
         [EnumDescription("Реестр сведений о пособии по оплате доп. 4 дней")]
-        [StringValue("ReestrPosobPoPogr")]
+        [StringValue("ReestrDopOp4Day")]
         ReestrDopOp4Day,
 
         /// <summary>
