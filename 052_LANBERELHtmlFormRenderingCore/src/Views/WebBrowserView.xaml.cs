@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using System.Windows.Threading;
 using CefSharp;
 using CefSharp.Wpf;
 using Newtonsoft.Json;
@@ -447,10 +448,15 @@ namespace LANBEREL.HtmlFormRenderingCore.Views
         /// </summary>
         private void WaitingForLoading()
         {
-            // Polls every 50 ms and blocks the calling thread until loading is done. There is no
-            // timeout.
+            // Polls every 50 ms until loading is done. On the UI thread, pending dispatcher
+            // operations are processed between polls. There is no timeout.
             while (!IsLoadComplete())
             {
+                if (Dispatcher.CheckAccess())
+                {
+                    Dispatcher.Invoke(DispatcherPriority.Background, new Action(() => { }));
+                }
+
                 Thread.Sleep(50);
             }
         }
