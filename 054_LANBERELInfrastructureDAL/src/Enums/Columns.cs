@@ -76,7 +76,7 @@ namespace LANBEREL.Infrastructure.DAL.Enums
         /// <summary>
         /// Имя файла.
         /// </summary>
-        [StringValue("CorrectionNumber")]
+        [StringValue("FileName")]
         FileName = 13,
 
         /// <summary>
