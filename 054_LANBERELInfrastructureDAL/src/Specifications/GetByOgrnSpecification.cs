@@ -27,7 +27,7 @@ namespace LANBEREL.Infrastructure.DAL.Specifications
                 return false;
             }
 
-            return candidate.OgrnString.ToLower().Trim().Contains(_ogrn);
+            return _ogrn != null && candidate.OgrnString.ToLower().Trim().Contains(_ogrn);
         }
     }
 }
