@@ -15,8 +15,7 @@ namespace LANBEREL.Infrastructure.DAL.Validators
     }
 
     /// <summary>
-    /// Accepts exactly 9 characters made of digits, which may be surrounded by whitespace. A null
-    /// value is skipped.
+    /// Accepts exactly 9 digits. A null value is skipped.
     /// </summary>
     public class BIKValidator : Validator<string>
     {
@@ -24,15 +23,12 @@ namespace LANBEREL.Infrastructure.DAL.Validators
             : base(string.Empty, tag)
         { }
 
-        protected static Regex _isNumeric = new Regex("^\\s*[0-9]*\\s*$", RegexOptions.Compiled);
+        protected static Regex _isNumeric = new Regex("^[0-9]*\\z", RegexOptions.Compiled);
 
         protected override void DoValidate(string objectToValidate, object currentTarget, string key, ValidationResults validationResults)
         {
             if (objectToValidate != null)
             {
-                // Whitespace counts toward the 9 characters. For example, "12345678 " has 8 digits
-                // plus a space, which makes 9 and passes, while "123456789 " has length 10 and
-                // fails.
                 if (!_isNumeric.IsMatch(objectToValidate) || objectToValidate.Length != 9)
                     LogValidationResult(validationResults, "Неверный БИК", currentTarget, key);
             }

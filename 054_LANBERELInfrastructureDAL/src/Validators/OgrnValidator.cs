@@ -11,10 +11,9 @@ namespace LANBEREL.Infrastructure.DAL.Validators
 	public class OgrnValidator : Validator<string>
 	{
 		/// <summary>
-		/// This pattern allows surrounding whitespace, but the length check below counts that
-		/// whitespace too. A padded value therefore fails on length.
+		/// Digits only, so the length check below counts digits.
 		/// </summary>
-		private static System.Text.RegularExpressions.Regex _isNumeric = new System.Text.RegularExpressions.Regex(@"^\s*[0-9]*\s*$", System.Text.RegularExpressions.RegexOptions.Compiled);
+		private static System.Text.RegularExpressions.Regex _isNumeric = new System.Text.RegularExpressions.Regex(@"^[0-9]*\z", System.Text.RegularExpressions.RegexOptions.Compiled);
 
 		public OgrnValidator(string tag) : base(string.Empty, tag)
 		{			
