@@ -76,6 +76,12 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
             {
                 var ret = new List<IReportingInformation>();
                 var skip = 0;
+                var allCompanies = query.ForCompanies;
+                var skipCount = query.SkipCount;
+                var takeCount = query.TakeCount;
+                query.SkipCount = null;
+                if (skipCount.HasValue && skipCount.Value > 0 && takeCount.HasValue && takeCount.Value > 0)
+                    query.TakeCount = skipCount.Value + takeCount.Value;
                 do
                 {
                     var queryParam = new ReportingInformationQueryParam();
@@ -85,7 +91,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
                         // Each batch takes the next optimalCount companies. skip grows by the
                         // number actually taken, so with 4500 companies the batches are 2000, 2000
                         // and 500.
-                        queryParam.ForCompanies = query.ForCompanies.Skip(skip).Take(optimalCount).ToList();
+                        queryParam.ForCompanies = allCompanies.Skip(skip).Take(optimalCount).ToList();
                         skip += queryParam.ForCompanies.Count();
                     }
                     var res = ExecuteQuery(DataContext, queryParam);
@@ -96,7 +102,10 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
                     var resOpt = DataContext.ExecuteQuery<GetReportingInformationResult>(cmd.CommandText, cmd.Parameters.Cast<DbParameter>().Select(p => p.Value).ToArray());
                     var mapper = GetMapper();
                     ret.AddRange(resOpt.Select(s =>mapper.MapStorageToBusines(s)).ToArray());
-                } while (skip != 0 && skip < query.ForCompanies.Count());
+                } while (skip != 0 && skip < allCompanies.Count());
+                query.ForCompanies = allCompanies;
+                query.SkipCount = skipCount;
+                query.TakeCount = takeCount;
                 // Each batch was ordered only within itself, so the merged list is sorted again
                 // here by CreationDate.
                 if (query.OrderByCreationDate.HasValue)
@@ -108,7 +117,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
                 IEnumerable<IReportingInformation> paged = (query.SkipCount.HasValue && query.SkipCount.Value > 0) ? ret.Skip(query.SkipCount.Value) : ret;
                 if (query.TakeCount.HasValue && query.TakeCount.Value >= 0)
                     paged = query.TakeCount.Value != 0
-                        ? ret.Take(query.TakeCount.Value)
+                        ? paged.Take(query.TakeCount.Value)
                         : new List<IReportingInformation>();
                 return paged;
             }
@@ -130,6 +139,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
             // Ordering does not change a count, so it is cleared before the SQL is built.
             query.OrderByCreationDate = null;
             var retCount = 0;
+            var allCompanies = query.ForCompanies;
             const int optimalCount = 2000; //2000 - т.к. есть пример 2700 компаний. Замерял для 10к компаний при 3400 запросы начинают выполняться не очень, дальнейшее увеличение свыше бесполезно
             var skip = 0;
             do
@@ -138,7 +148,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
                 queryParam = query;
                 if (query.ForCompanies != null)
                 {
-                    queryParam.ForCompanies = query.ForCompanies.Skip(skip).Take(optimalCount).ToList();
+                    queryParam.ForCompanies = allCompanies.Skip(skip).Take(optimalCount).ToList();
                     skip += queryParam.ForCompanies.Count();
                 }
                 var result = ExecuteQuery(DataContext, queryParam);
@@ -149,7 +159,8 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
                 // Single() expects exactly one row, and select count(*) always returns one.
                 retCount += DataContext.ExecuteQuery<int>(cmd.CommandText,
                     cmd.Parameters.Cast<DbParameter>().Select(p => p.Value).ToArray()).Single();
-            } while (skip != 0 && skip < query.ForCompanies.Count());
+            } while (skip != 0 && skip < allCompanies.Count());
+            query.ForCompanies = allCompanies;
             return retCount;
         }
 
