@@ -41,9 +41,10 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
 
         public bool GraspLock(Int32 secoundsToExpire, out IBackupLock backuplock)
         {
-            // Counts locks whose expiry is still in the future, and any such lock blocks a new
-            // grasp.
-            var expiredLocksCount = Table.Count(b => b.ExpireDate >= DateTime.Now);
+            // Counts locks whose expiry is still in the future, stored or queued in this context,
+            // and any such lock blocks a new grasp.
+            var expiredLocksCount = Table.Count(b => b.ExpireDate >= DateTime.Now)
+                + DataContext.GetChangeSet().Inserts.OfType<BackupLock>().Count(b => b.ExpireDate >= DateTime.Now);
 
             if (expiredLocksCount > 0)
             {
@@ -57,8 +58,8 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
 
             var lockkey = new BackupLock { LockKey = key, ExpireDate = expireDate,  };
 
-            // The insert stays pending until the owning unit of work submits, and until then other
-            // callers do not see this lock.
+            // The insert stays pending until the owning unit of work submits, and until then
+            // callers on other contexts do not see this lock.
             Table.InsertOnSubmit(lockkey);
 
             backuplock = new BackupLockEntity { Key = lockkey.LockKey };

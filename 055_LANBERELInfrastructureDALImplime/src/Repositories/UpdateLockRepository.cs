@@ -48,7 +48,9 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
 		public bool GraspLock(int secoundsToExpire, Entities.UpdateLockType type, out Entities.IUpdateLock updatelock)
 		{
             var lockTypeCode = (int)type;
-			if (Table.Count(b => b.LockType == lockTypeCode && b.ExpireDate >= DateTime.Now) > 0)
+			if (Table.Count(b => b.LockType == lockTypeCode && b.ExpireDate >= DateTime.Now) > 0
+				|| DataContext.GetChangeSet().Inserts.OfType<Content.DataContext.UpdateLock>()
+					.Any(b => b.LockType == lockTypeCode && b.ExpireDate >= DateTime.Now))
 			{
 			    updatelock = null;
 				return false;
@@ -65,7 +67,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
 				ExpireDate = expireDate
 			};
 
-			// The row is only queued; other callers see it after the context is submitted.
+			// The row is only queued; callers on other contexts see it after it is submitted.
 			Table.InsertOnSubmit(data);
 
 		    updatelock = new UpdateLockEntity()
