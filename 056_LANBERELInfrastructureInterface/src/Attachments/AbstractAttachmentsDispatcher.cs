@@ -11,22 +11,30 @@ namespace LANBEREL.Infrastructure.Interface.Attachments
     public abstract class AbstractAttachmentsDispatcher
     {
         /// <summary>
-        /// Static, so after the first load the settings stay cached for the life of the process.
+        /// Static and shared by every derived type: the settings last read through Settings.
         /// </summary>
         protected static IAttachmentsSettings _settings;
+
+        private static readonly System.Collections.Generic.Dictionary<System.Type, IAttachmentsSettings> _settingsByType =
+            new System.Collections.Generic.Dictionary<System.Type, IAttachmentsSettings>();
 
         protected IAttachmentsSettings Settings
         {
             get
             {
-                // Lazy load on first access. There is no lock, so two threads reading at the same
-                // moment may both load.
-                if (_settings == null)
+                // Lazy load on first access, cached separately for each derived type.
+                lock (_settingsByType)
                 {
-                    _settings = LoadSettings();
-                }
+                    IAttachmentsSettings settings;
+                    if (!_settingsByType.TryGetValue(GetType(), out settings))
+                    {
+                        settings = LoadSettings();
+                        _settingsByType[GetType()] = settings;
+                    }
 
-                return _settings;
+                    _settings = settings;
+                    return settings;
+                }
             }
         }
 
