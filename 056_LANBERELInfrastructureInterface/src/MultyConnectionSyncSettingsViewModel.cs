@@ -143,9 +143,14 @@ namespace LANBEREL.Infrastructure.Interface
 
             IActivity synchro;
 
-            // The result is not checked for null here, unlike in DoSyncExchanges; it is passed on
+            // The result is checked for null here, as in DoSyncExchanges; it is passed on
             // as returned.
             var conAdapter = GetConnectionForCompany(companyWithState.Company, connection);
+            if (conAdapter == null)
+            {
+                UiDispatcher.Invoke(() => InfoDialog.Raise("Не найдено подключение ПФР для компании"));
+                return;
+            }
             ProgressReportNavigate();
 
             synchro = GetSyncParametrsActivity(conAdapter, companyWithState.Company);
