@@ -55,11 +55,13 @@ namespace LANBEREL.Infrastructure.Interface.Services
             else
                 do
                 {
-                    // Every chunk is a full 4 MB buffer, including the last one, and a short read
-                    // leaves zero bytes at its end.
+                    // Each chunk is read into a 4 MB buffer, which is trimmed to the bytes actually
+                    // read before it is sent.
                     var buff = new byte[_receiveChunkSizeInBytes];
                     // Progress depends on Position moving forward on each Read.
-                    content.Read(buff, 0, _receiveChunkSizeInBytes);
+                    var read = content.Read(buff, 0, _receiveChunkSizeInBytes);
+                    if (read < _receiveChunkSizeInBytes)
+                        Array.Resize(ref buff, read);
 
                     actionSend(buff);
                 }
