@@ -205,6 +205,10 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                     progress.ReportProgress(Text.AppUpdateDownloading);
                     using (System.IO.Stream updateFile = System.IO.File.Open(fileName, System.IO.FileMode.OpenOrCreate))
                     {
+                        // A partial download is resumed; a file longer than the update is not
+                        // this update, so it is cleared first.
+                        if (updateFile.Length > UpdateInfo.Size)
+                            updateFile.SetLength(0);
                         new LANBEREL.Repository.DTO.ContentReader().ReadContent(
                             updateFile,
                             offset =>
