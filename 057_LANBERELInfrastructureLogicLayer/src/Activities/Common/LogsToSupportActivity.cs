@@ -98,7 +98,11 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities.Common
 				var infos = new DirectoryInfo(this._pathToLogs).GetFileSystemInfos("*" + DateTime.Now.ToString("yyyy.MM.dd") + "*").ToList();
 				var name = infos.OrderBy(x => x.CreationTime).ToList().Last().Name;
 
-				filter = filter + "-" + Regex.Match(name, @"\[\d*\]").Value.Trim('[', ']');
+				var number = Regex.Match(name, @"\[\d*\]").Value.Trim('[', ']');
+				if (number.Length > 0)
+				{
+					filter = filter + "-" + number;
+				}
 			}
 
 			return filter;
