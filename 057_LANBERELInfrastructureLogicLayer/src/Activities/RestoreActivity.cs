@@ -234,7 +234,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
         /// <summary>
         /// Deletes a directory tree but keeps any subtree whose folder name is in ignoredFolders.
         /// Because the names are checked at every depth, an ignored folder nested inside a cleared
-        /// one survives the recursion, but then the Delete on its parent removes it anyway.
+        /// one survives, and any parent that still holds it is kept as well.
         /// </summary>
         protected void ClearFolder(string dir, List<string> ignoredFolders)
         {
@@ -245,7 +245,10 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
             {
                 ClearFolder(d, ignoredFolders);
             }
-            Directory.Delete(dir, true);
+            foreach (string f in Directory.GetFiles(dir))
+                File.Delete(f);
+            if (!Directory.EnumerateFileSystemEntries(dir).Any())
+                Directory.Delete(dir);
         }
     }
 }
