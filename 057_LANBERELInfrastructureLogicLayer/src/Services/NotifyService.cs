@@ -165,13 +165,20 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
                 Thread.Sleep(TimeSpan.FromSeconds(_messageDelay / 2));
                 return;
             }
-            // The queue is not locked while builders enqueue from other threads.
+            // The queue is locked while builders enqueue from other threads.
             while (messages.Count > 0)
             {
                 if(_isBusy)
                     return;
                 _tokenSource.Token.ThrowIfCancellationRequested(); 
-                ShowNotifyMessage(messages.Dequeue());
+                NotifyMessage next;
+                lock (messages)
+                {
+                    if (messages.Count == 0)
+                        return;
+                    next = messages.Dequeue();
+                }
+                ShowNotifyMessage(next);
             }
         }
 
@@ -262,7 +269,10 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
 
         private void AddQueue(NotifyMessage message)
         {
-            messages.Enqueue(message);
+            lock (messages)
+            {
+                messages.Enqueue(message);
+            }
         }
 
         #endregion// PrivateMethod
