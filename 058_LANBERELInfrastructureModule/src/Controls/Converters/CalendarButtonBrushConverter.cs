@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Data;
 using System.Windows.Media;
 using LANBEREL.Infrastructure.Interface.Entities.Calendar;
@@ -26,9 +27,9 @@ namespace LANBEREL.Infrastructure.Module.Controls.Converters
         /// <inheritdoc />
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Any event collection, even an empty one, gets the event brush; only null or another
-            // type gets the no-event brush.
-            if (value is IEnumerable<CalendarEvent>)
+            // Only a non-empty event collection gets the event brush; null, an empty collection or
+            // another type gets the no-event brush.
+            if (value is IEnumerable<CalendarEvent> && ((IEnumerable<CalendarEvent>)value).Any())
                 return DefaultEventBrush;
 
             return NoEventBrush;
