@@ -121,9 +121,8 @@ namespace LANBEREL.Infrastructure.Module
 			RunBackgroundWork();
 
 			var settings = _container.Resolve<IApplicationSettingsService>();
-			// The error text is cleared on every start; the update check and the startup backup
-			// may set it again when they fail.
-			settings.SaveSetting("inf:RunErrorText", string.Empty);
+			// The error text is cleared on every start in BackupOnStartup; the update check and
+			// the startup backup may set it again when they fail.
 
 			// In demo mode the update check is skipped whatever the setting says, and the demo
 			// activities set is never asked for an update activity.
@@ -737,6 +736,7 @@ namespace LANBEREL.Infrastructure.Module
 		private void BackupOnStartup()
 		{
 			var appSetting = _container.Resolve<IApplicationSettingsService>();
+			appSetting.SaveSetting("inf:RunErrorText", string.Empty);
 			var createBackupOnAppStart = appSetting.GetSetting<bool>("inf:CreateBackupOnAppStart");
 			var useFileStore = appSetting.GetSetting<bool>("inf:UseFileStore");
 
