@@ -331,8 +331,8 @@ namespace LANBEREL.Infrastructure.Module.Services
         {
             get
             {
-                // Only the Certificate column carries a validation error.
-                if (columnName == "Certificate")
+                // Only the Certificate and CertificateThumbprint columns carry a validation error.
+                if (columnName == "Certificate" || columnName == "CertificateThumbprint")
                 {
                     return Error;
                 }
