@@ -162,8 +162,9 @@ namespace LANBEREL.Infrastructure.Module.Services
                 {
                     var dicAdapter = new HierarhicalDictionaryAdapter(_dictionaryService.GetDictionaryByName(_dictionaryName), _showErrorAction);
                     DictionaryHeader = dicAdapter.DictionaryHeader;
-                    // Nodes is null after OnError, so this throws and the general handler reports
-                    // it.
+                    // Nodes is null after OnError, so a new collection is created before adding.
+                    if (Nodes == null)
+                        Nodes = new List<IDictionaryNode>().ToObservableCollection();
                     Nodes.AddRange(dicAdapter.Nodes.ToObservableCollection());
                 }
                 catch (DictionaryLoadException ex)
