@@ -172,7 +172,8 @@ namespace LANBEREL.Infrastructure.Module.Views
                                                                 reportingInfo.ReportIdentifier,
                                                                 reportingInfo.Companies.First())
                             {
-                                Year = reportingInfo.Date.Year,
+                                // A deadline early next year belongs to this year's period.
+                                Year = Math.Min(reportingInfo.Date.Year, DateTime.Now.Year),
                                 PeriodCode = reportingInfo.PeriodCode
                             });
                         }

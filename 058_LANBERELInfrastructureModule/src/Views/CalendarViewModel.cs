@@ -233,14 +233,15 @@ namespace LANBEREL.Infrastructure.Module.Views
 
                         // Parameters are sent after navigation to the creation state, so the
                         // creation screen is already active when they arrive. The year comes from
-                        // the event date, so a deadline in January next year produces next year.
+                        // the event date, capped at the current year, since deadlines early next
+                        // year belong to this year's periods.
                         _eventAggregator.GetEvent<FillReportingCreateParamsEvent>().Publish(
                             new FillReportingCreateParamsEventArgs(
                                 calendarEvent.Module,
                                 reportCalendarEvent.ReportIdentifier,
                                 currentCompany)
                                 {
-                                    Year = calendarEvent.Date.Year,
+                                    Year = Math.Min(calendarEvent.Date.Year, DateTime.Now.Year),
                                     PeriodCode = reportCalendarEvent.PeriodCode
                                 });
                     }
