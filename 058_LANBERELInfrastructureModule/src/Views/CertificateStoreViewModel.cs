@@ -559,6 +559,8 @@ namespace LANBEREL.Infrastructure.Module.Views
         /// </summary>
         private void InstallCertificateFromFile(string FileName, Action<X509Certificate2> saveToStoreAction)
         {
+            try
+            {
             switch (Path.GetExtension(FileName).ToLower())
             {
                 case ".cer":
@@ -582,6 +584,13 @@ namespace LANBEREL.Infrastructure.Module.Views
                     }
 
                     break;
+            }
+            }
+            catch (Exception ex)
+            {
+                // A file that cannot be read or decoded is reported as holding no valid
+                // certificates.
+                ErrorDialog.Raise(String.Format(Text.CertificateFromFileError, FileName, ex.Message));
             }
         }
 
