@@ -159,21 +159,18 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
                     ct.ThrowIfCancellationRequested();
 
                     // The next branch raises dialogs and adds views to regions, so it must run on
-                    // the UI thread.
-                    UIThreadDispatcher.Instance.Invoke(() => { IsSelfCompletionContract(needManagerCertificate); });
-
-                    // The finally block clears IsBusy as well, so the flag is false once this task
-                    // ends. A request started from the invoked branch sets it again.
-                    IsBusy = false;
+                    // the UI thread. IsBusy is cleared first; a request started from the invoked
+                    // branch sets it again and clears it when that request ends.
+                    UIThreadDispatcher.Instance.Invoke(() =>
+                    {
+                        IsBusy = false;
+                        IsSelfCompletionContract(needManagerCertificate);
+                    });
                 }
                 catch (Exception ex)
                 {
                     UIThreadDispatcher.Instance.Invoke(() => { ErrorDialog.Raise(ex.Message); });
                     _logger.Log(ex.FullMessage(), Category.Exception, Priority.High);
-                    IsBusy = false;
-                }
-                finally
-                {
                     IsBusy = false;
                 }
             }, ct);
@@ -295,12 +292,18 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
                         keyCarrierView.ViewModel.SelectMode = true;
 
                         BaseCanCloseContent host = _hostFactory.CreateHost();
-                        // Any property change on the host triggers a fetch with the current
-                        // selection. A null selection only clears IsBusy in
+                        // A property change on the host triggers a fetch with the current
+                        // selection; the handler is detached once a certificate is chosen, so the
+                        // request is made once. A null selection only clears IsBusy in
                         // GetRequisitesByCertificate.
-                        host.PropertyChanged +=
-                            (sender, e) =>
-                                GetRequisitesByCertificate(keyCarrierView.ViewModel.SelectedCertificate);
+                        System.ComponentModel.PropertyChangedEventHandler onHostChanged = null;
+                        onHostChanged = (sender, e) =>
+                        {
+                            if (keyCarrierView.ViewModel.SelectedCertificate != null)
+                                host.PropertyChanged -= onHostChanged;
+                            GetRequisitesByCertificate(keyCarrierView.ViewModel.SelectedCertificate);
+                        };
+                        host.PropertyChanged += onHostChanged;
 
                         KeyCarrierDialog.Raise(host);
                         // The view is added after the dialog is raised, so the host's region
@@ -399,6 +402,9 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
                     IsBusy = false;
                     return;
                 }
+
+                // Set until the request ends, as in GetRequisitesByInn.
+                IsBusy = true;
 
                 // Stored before the request so a retry can reuse it. On failure it is replaced
                 // with null, so the user has to choose again next time.
