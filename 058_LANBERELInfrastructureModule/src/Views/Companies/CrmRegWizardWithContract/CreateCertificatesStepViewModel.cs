@@ -802,10 +802,10 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
             //Тянем назад валидность приватного ключа
             if (privateKeyValidityPeriod)
             {
-                // The private-key usage period is a fixed calendar range and does not depend on
-                // the issue date.
+                // The private-key usage period starts at the request date and matches the
+                // 36-month validity-period attribute.
                 Result = Result + ", \"2.5.29.16\" : { \"critical\" : \"true\", \"value\" : \"" +
-                         RTEnrollUtils.GetPrivateKeyUsagePeriod(new DateTime(2017, 1, 1), new DateTime(2020, 12, 31)) 
+                         RTEnrollUtils.GetPrivateKeyUsagePeriod(DateTime.Today, DateTime.Today.AddMonths(36)) 
                          + "\" }";
             }
 
