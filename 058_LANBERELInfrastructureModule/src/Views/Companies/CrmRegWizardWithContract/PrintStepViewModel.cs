@@ -207,6 +207,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
                         using (var writer = XmlWriter.Create(certStream))
                         {
                             certDoc.Save(writer);
+                            writer.Flush();
                             // The stream is rewound so the PDF service reads from the start. This
                             // happens inside the writer's using block, before the writer is
                             // disposed.
