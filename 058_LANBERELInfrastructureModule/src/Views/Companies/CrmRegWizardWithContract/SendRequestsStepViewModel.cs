@@ -254,13 +254,26 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
 
 
                     BaseCanCloseContent hostViewStub = _hostFactory.CreateHost();
-                    // This fires on every host property change. Null selections are ignored in
-                    // SetManagerCertificate, so sending starts only when a certificate has been
-                    // selected.
-                    hostViewStub.PropertyChanged += (sender, e) =>
+                    // Sending starts once, when a certificate has been selected; the handler is
+                    // then detached. A dialog closed without a selection sends nothing and lifts
+                    // the freeze.
+                    System.ComponentModel.PropertyChangedEventHandler onHostChanged = null;
+                    onHostChanged = (sender, e) =>
                     {
-                        SetManagerCertificate(keyCarrierView.ViewModel.SelectedCertificate);
+                        X509Certificate2 selected = keyCarrierView.ViewModel.SelectedCertificate;
+                        if (selected == null)
+                        {
+                            if (hostViewStub.CanCloseDialog)
+                            {
+                                hostViewStub.PropertyChanged -= onHostChanged;
+                                _freezeIndicator.UnFreeze();
+                            }
+                            return;
+                        }
+                        hostViewStub.PropertyChanged -= onHostChanged;
+                        SetManagerCertificate(selected);
                     };
+                    hostViewStub.PropertyChanged += onHostChanged;
                     KeyCarrierDialog.Raise(hostViewStub);
                     _regionManager.AddToRegion(hostViewStub.RegionName, keyCarrierView);
 
@@ -271,6 +284,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
             catch (Exception ex)
             {
                 _eventAggregator.GetEvent<ErrorEvent>().Publish(ex.FullMessage());
+                _freezeIndicator.UnFreeze();
             }
         }
 
