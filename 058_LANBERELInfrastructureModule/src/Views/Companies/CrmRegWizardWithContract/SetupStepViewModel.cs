@@ -302,14 +302,16 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
 
         private void CreateCompany()
         {
-            // The first .cer file in the registration directory defines the company. Which file
-            // comes first depends on Directory.GetFiles ordering.
+            // The signer's .cer file in the registration directory defines the company. If no file
+            // matches a signer request, the first file returned by Directory.GetFiles is used.
             var certPath = Directory.GetFiles(Helper.RegDirPath, "*.cer");
             if (certPath.Length < 1)
             {
                 throw new InvalidOperationException("Сертификат для создания компании не найден.");
             }
-            var certificate = new System.Security.Cryptography.X509Certificates.X509Certificate2(certPath[0]);
+            var signerRequests = new CertificatesRequests(true);
+            var certificate = certPath.Select(p => new System.Security.Cryptography.X509Certificates.X509Certificate2(p)).FirstOrDefault(c => IsSignerCert(c, signerRequests))
+                ?? new System.Security.Cryptography.X509Certificates.X509Certificate2(certPath[0]);
 
             if (certificate == null)
             {
@@ -487,9 +489,9 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
             // treated as "not allowed", so the flow falls back to import.
             using (var serviceInfo = _wcfFactory.CreateInfoServiceProxy(ip, port, ipAlt, portAlt))
             {
-                serviceInfo.Proxy.Open();
                 try
                 {
+                    serviceInfo.Proxy.Open();
                     // The server decides free registration by certificate thumbprint.
                     result = serviceInfo.Proxy.IsFreeAbonentRegistration(certificate.Thumbprint);
                 }
@@ -520,8 +522,8 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
                     "При возникновении вопросов, пожалуйста, обратитесь в службу поддержки");
                 return result;
             }
-            // This assumes CompanyDataFromCRM is set whenever this check runs.
-            result = !this._companyImporter.CompanyDataFromCRM.TaxIdentifier.IsNullEmptyOrWhiteSpace();
+            // Missing CRM data is treated as a missing tax identifier.
+            result = this._companyImporter.CompanyDataFromCRM != null && !this._companyImporter.CompanyDataFromCRM.TaxIdentifier.IsNullEmptyOrWhiteSpace();
             if (!result)
             {
                 this.ErrorDialog.Raise("Не удалось получить идентификатор абонента для ФНС. Обратитесь в службу поддержки.");
