@@ -635,6 +635,8 @@ namespace LANBEREL.Fsgs.Module.Views
 		{
 			if ((_currentPageNumber != value) && needUpdateExchanges)
 			{
+				// Stored first: the background load reads CurrentPageNumber.
+				_currentPageNumber = value;
 				UpdateExchangesPerPage(false);
 			}
 

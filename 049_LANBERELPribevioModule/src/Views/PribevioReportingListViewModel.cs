@@ -472,10 +472,11 @@ namespace LANBEREL.Pribevio.Module.Views
 		/// </summary>
 		private void SetCurrentPageNumber(int value, bool needUpdateExchanges)
 		{
-			// The load is started before the field is assigned. The query is built on the task,
-			// which reads CurrentPageNumber when it runs.
+			// The field is assigned before the load starts, because the query is built on the
+			// task, which reads CurrentPageNumber when it runs.
 			if (this._currentPageNumber != value && needUpdateExchanges)
 			{
+				this._currentPageNumber = value;
 				this.UpdateExchangesPerPage(false);
 			}
 			this._currentPageNumber = value;

@@ -149,6 +149,7 @@ namespace LANBEREL.Infrastructure.Module.Views {
             get => _currentPageNumber;
             set {
                 if (_currentPageNumber != value) {
+                    _currentPageNumber = value;
                     UpdateDocumentsPerPage(
                         false,
                         _isAllPagesSelected);
@@ -807,7 +808,7 @@ namespace LANBEREL.Infrastructure.Module.Views {
                                         selectedReportingInfos.Where(r => r.SendActivity != null)
                                             .ToArray();
 
-                                    sendAction();
+                                    Task.Factory.StartNew(sendAction, TaskCreationOptions.LongRunning);
                                 })
                             );
                         });
@@ -862,6 +863,7 @@ namespace LANBEREL.Infrastructure.Module.Views {
         /// cancelled task leaves the list unchanged and IsBusy set.
         /// </summary>
         private void UpdateDocumentsPerPage(bool recalcItemsCount, bool isSelectAllDocument) {
+            _isAllPagesSelected = isSelectAllDocument;
             IsBusy = true;
             Func<IEnumerable<IReportingInformation>> function = _errorsHandlerService.CreateFunction(
                 this,
@@ -927,6 +929,7 @@ namespace LANBEREL.Infrastructure.Module.Views {
         private IEnumerable<IReportingInformation> GetReportingInfoToDisplay(bool recalcItemsCount, int? takeCount,
             int? skipCount) {
             IEnumerable<IReportingInformation> reportResults;
+            lock (_queryLock)
             using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiredOne)) {
                 IReportingInformationRepository repository = _dalFacade.Repositories.ReportingInfoRepository;
 
@@ -1004,6 +1007,7 @@ namespace LANBEREL.Infrastructure.Module.Views {
 
         private IErrorsHandlerService _errorsHandlerService;
         private ReportingInformationQueryParam _queryCache;
+        private readonly object _queryLock = new object();
 
         private int _currentPageNumber;
         private int _totalItemsCount;
