@@ -80,6 +80,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         private int _currentPageNumber;
         private int _totalItemsCount;
         private int _itemsPerPage;
+        private bool _isShowMainReportList;
 
         #endregion
 
@@ -864,18 +865,12 @@ namespace LANBEREL.Infrastructure.Module.Views
             Header = query.ForCompanies != null && query.ForCompanies.Any() && !query.ForCompanies.Skip(1).Any()
                 ? string.Format("{0} ({1})", query.ForCompanies.First().TitleWithComment, query.ForCompanies.First().InnString)
                 : null;
-            // The query is cached before loading, because the background load and CanShowCompany
-            // read _queryCache and not the argument.
-            _queryCache = query;
-            // A new query always goes back to page 1 without a load of its own; the next line does
-            // a single load that also recounts the total.
-            SetCurrentPageNumber(1, false);
-            UpdateExchangesPerPage(true);
-
             // The main report list counts as shown only when the query has no filter, paging or
             // ordering of any kind. Status entries equal to the enum default count as no status
-            // filter.
-            var isShowMainReportList = query.Comment.IsNull() && 
+            // filter. A reload with the cached query reuses the result computed for it, because
+            // loading fills in that query's ordering, paging and companies.
+            var isShowMainReportList = ReferenceEquals(query, _queryCache) ? _isShowMainReportList :
+                                       query.Comment.IsNull() && 
                                        query.DepartmentCode.IsNull() && 
                                        query.Description.IsNull() && 
                                        (query.EndDate == null) && 
@@ -897,6 +892,14 @@ namespace LANBEREL.Infrastructure.Module.Views
                                        (query.Types.Count() == 0) && 
                                        (query.Viewed == null) && 
                                        (query.Year == null);
+            _isShowMainReportList = isShowMainReportList;
+            // The query is cached before loading, because the background load and CanShowCompany
+            // read _queryCache and not the argument.
+            _queryCache = query;
+            // A new query always goes back to page 1 without a load of its own; the next line does
+            // a single load that also recounts the total.
+            SetCurrentPageNumber(1, false);
+            UpdateExchangesPerPage(true);
             _eventAggregator.GetEvent<ShowMainReportListEvent>().Publish(isShowMainReportList);
         }
 
