@@ -509,11 +509,10 @@ namespace LANBEREL.Infrastructure.Module.Views
             var altPort = _settingsService.GetSetting<int>("inf:SosServerAlternativePort");
             using (IWCFProxyHelper<InfoServiceClient, IInfoService> networkSosService = _wcfFactory.CreateInfoServiceProxy(host, port, altHost, altPort))
             {
-                // Open sits outside the try, so a failure to open is not turned into false and
-                // propagates to the caller.
-                networkSosService.Proxy.Open();
+                // A failure to open counts as "not allowed", like any other service failure.
                 try
                 {
+                    networkSosService.Proxy.Open();
                     retVal = networkSosService.Proxy.IsFreeAbonentRegistration(certificate.Thumbprint);
                 }
                 catch (Exception)

@@ -2414,6 +2414,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 }
                 catch (Exception exception)
                 {
+                    Errors = "Ошибка сохранения компании";
                     ShowError(exception);
                 }
                 finally
@@ -3380,9 +3381,9 @@ namespace LANBEREL.Infrastructure.Module.Views
             var alternatePort = _settings.GetSetting<int>("inf:SosServerAlternativePort");
             using (var helper = _wcfFactory.CreateInfoServiceProxy(host, port, alternateHost, alternatePort))
             {
-                helper.Proxy.Open();
                 try
                 {
+                    helper.Proxy.Open();
                     // Any service failure counts as "cannot register".
                     canRegister = helper.Proxy.IsFreeAbonentRegistration(certificate.Thumbprint);
                 }
