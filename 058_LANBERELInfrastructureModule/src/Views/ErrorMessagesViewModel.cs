@@ -42,6 +42,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         protected CancellationTokenSource _tokenSource;
         private readonly IErrorsHandlerService _errorsHandlerService;
         private readonly IHiddenErrorListViewFactory _errorListViewFactory;
+        private SubscriptionToken _progressWorkToken;
         #endregion
 
         public ErrorMessagesViewModel(IRegionManager regionManager,
@@ -200,7 +201,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private bool CanSaveMime(IMessageInfo messageInfo)
         {
-            return messageInfo.CanSaveMime;
+            return messageInfo != null && messageInfo.CanSaveMime;
         }
 
         private void SaveMIME(IMessageInfo messageInfo)
@@ -221,7 +222,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private bool CanSaveZip(IMessageInfo messageInfo)
         {
-            return messageInfo.CanSaveZip;
+            return messageInfo != null && messageInfo.CanSaveZip;
         }
 
         private void SaveZip(IMessageInfo messageInfo)
@@ -239,7 +240,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private bool CanOpenMime(IMessageInfo messageInfo)
         {
-            return messageInfo.CanOpenMime;
+            return messageInfo != null && messageInfo.CanOpenMime;
         }
 
         private void OpenMIME(IMessageInfo messageInfo)
@@ -257,7 +258,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private bool CanOpenZip(IMessageInfo messageInfo)
         {
-            return messageInfo.CanOpenZip;
+            return messageInfo != null && messageInfo.CanOpenZip;
         }
 
         private void OpenZip(IMessageInfo messageInfo)
@@ -300,7 +301,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private bool CanHideMessage(IMessageInfo messageInfo)
         {
-            return messageInfo.CanHide;
+            return messageInfo != null && messageInfo.CanHide;
         }
 
         private void HideHandler(IMessageInfo messageInfo)
@@ -360,7 +361,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private bool CanHandleReprocessMessage(IMessageInfo messageInfo)
         {
-            return messageInfo.ReprocessActivity.IsNotNull();
+            return messageInfo != null && messageInfo.ReprocessActivity.IsNotNull();
         }
 
         private void HandleReprocessMessage(IMessageInfo messageInfo)
@@ -386,8 +387,21 @@ namespace LANBEREL.Infrastructure.Module.Views
             // counters follow every reprocessed message.
             _eventAggregator.GetEvent<ActivityRunReportingEvent>().Publish(new ActivityRunReportingEventArg(title, message, activities));
             // The list is refreshed only when the progress event reports that work has stopped. It
-            // is not refreshed while the activities are still running.
-            _eventAggregator.GetEvent<ProgressReportWorkEvent>().Subscribe(isWork => { if (!isWork) this.UpdateMessages(); });
+            // is not refreshed while the activities are still running. A handler left from an
+            // earlier run is removed first, and the handler removes itself once work has stopped.
+            if (_progressWorkToken != null)
+            {
+                _eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(_progressWorkToken);
+            }
+            _progressWorkToken = _eventAggregator.GetEvent<ProgressReportWorkEvent>().Subscribe(isWork =>
+            {
+                if (!isWork)
+                {
+                    _eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(_progressWorkToken);
+                    _progressWorkToken = null;
+                    this.UpdateMessages();
+                }
+            });
         }
 
         private void RunReprocessActivities(IDictionary<IActivity, Action> activities)

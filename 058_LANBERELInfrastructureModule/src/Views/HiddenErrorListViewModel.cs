@@ -114,6 +114,11 @@ namespace LANBEREL.Infrastructure.Module.Views
 		private readonly IEnumerable<string> _connectionsIdentifiers;
 
 		/// <summary>
+		/// Subscription that reloads the list when the current run's progress work ends
+		/// </summary>
+		private SubscriptionToken _progressWorkToken;
+
+		/// <summary>
 		/// Hidden error list view model constructor
 		/// </summary>
 		public HiddenErrorListViewModel(IRegionManager regionManager, IEventAggregator eventAggregator, IApplicationState appState, IHostContentFactory hostFactory, IErrorsHandlerService errorsHandlerService,
@@ -261,8 +266,8 @@ namespace LANBEREL.Infrastructure.Module.Views
 			_commands["ReprocessMessage"] =
 				new AutoCanExecuteCommandWrapper(new DelegateCommand<IMessageInfo>(HandleReprocessMessage, CanHandleReprocessMessage));
 
-			// These four take the clicked item as parameter and read its flags directly, so a null
-			// parameter throws in can-execute.
+			// These four take the clicked item as parameter and read its flags; a null parameter
+			// gives false in can-execute.
 			_commands["OpenMIME"] =
 				new DelegateCommand<IMessageInfo>(OpenMIME, CanOpenMime);
 			
@@ -286,7 +291,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 		/// <returns></returns>
 		private bool CanSaveMime(IMessageInfo messageInfo)
 		{
-			return messageInfo.CanSaveMime;
+			return messageInfo != null && messageInfo.CanSaveMime;
 		}
 
 		/// <summary>
@@ -315,7 +320,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 		/// <returns></returns>
 		private bool CanSaveZip(IMessageInfo messageInfo)
 		{
-			return messageInfo.CanSaveZip;
+			return messageInfo != null && messageInfo.CanSaveZip;
 		}
 
 		/// <summary>
@@ -342,7 +347,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 		/// <returns></returns>
 		private bool CanOpenMime(IMessageInfo messageInfo)
 		{
-			return messageInfo.CanOpenMime;
+			return messageInfo != null && messageInfo.CanOpenMime;
 		}
 
 		/// <summary>
@@ -369,7 +374,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 		/// <returns></returns>
 		private bool CanOpenZip(IMessageInfo messageInfo)
 		{
-			return messageInfo.CanOpenZip;
+			return messageInfo != null && messageInfo.CanOpenZip;
 		}
 
 		/// <summary>
@@ -458,7 +463,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 		/// <returns></returns>
 		private bool CanHandleReprocessMessage(IMessageInfo messageInfo)
 		{
-			return messageInfo.ReprocessActivity.IsNotNull();
+			return messageInfo != null && messageInfo.ReprocessActivity.IsNotNull();
 		}
 
 		/// <summary>
@@ -493,12 +498,18 @@ namespace LANBEREL.Infrastructure.Module.Views
 			_regionManager.RequestNavigate(content.RegionName, CommonViewNames.ProgressReportView);
 			_eventAggregator.GetEvent<ActivityRunReportingEvent>()
 				.Publish(new ActivityRunReportingEventArg(title, message, activities));
-			// A new subscription is added on every run. Any end-of-work event then reloads the
-			// list, once per subscription that is still alive.
-			_eventAggregator.GetEvent<ProgressReportWorkEvent>().Subscribe(isWork =>
+			// A handler left from an earlier run is removed before a new one is added, and the
+			// handler removes itself once progress work ends.
+			if (_progressWorkToken != null)
+			{
+				_eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(_progressWorkToken);
+			}
+			_progressWorkToken = _eventAggregator.GetEvent<ProgressReportWorkEvent>().Subscribe(isWork =>
 			{
 				if (!isWork)
 				{
+					_eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(_progressWorkToken);
+					_progressWorkToken = null;
 					GetMessages();
 				}
 			});
