@@ -360,7 +360,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private bool CanHandleRemoveDocument(ImportReportViewUtility.IDocImportInfoAdapter arg)
         {
-            return arg.CanRemove;
+            return arg != null && arg.CanRemove;
         }
 
 		private void HandleRemoveDocument(ImportReportViewUtility.IDocImportInfoAdapter adapter)
