@@ -276,9 +276,12 @@ namespace LANBEREL.Infrastructure.Module.Views
             set
             {
                 _isGroupEditorMode = value;
-                // This needs _companiesListViewModel to be set. Before the first ViewCompanies
-                // call it is null, so setting this property would throw.
-                _companiesListViewModel.IsGroupEditorMode = value;
+                // Before the first ViewCompanies call _companiesListViewModel is null, so only
+                // the local flag is set.
+                if (_companiesListViewModel != null)
+                {
+                    _companiesListViewModel.IsGroupEditorMode = value;
+                }
                 RaisePropertyChanged(() => IsGroupEditorMode);
             }
         }
@@ -381,7 +384,13 @@ namespace LANBEREL.Infrastructure.Module.Views
         private void HandleSelectUnselectAllCompanies()
         {
             // The list view model's flag is the source of truth; this view model only mirrors it
-            // for binding. The value is applied to every company, archived ones included.
+            // for binding. The value is applied to every company, archived ones included. Before
+            // the first ViewCompanies call there is no list, so nothing is done.
+            if (_companiesListViewModel == null)
+            {
+                return;
+            }
+
             _companiesListViewModel.IsSelectedAllCompanies = !_companiesListViewModel.IsSelectedAllCompanies;
             IsSelectedAllCompanies = _companiesListViewModel.IsSelectedAllCompanies;
 
