@@ -138,8 +138,8 @@ namespace LANBEREL.Infrastructure.Module.Views
                 Text.MigrationActivityTitle,
                 () =>
                 {
-                    // Assumes RunMigration returned a result; a null result here would throw.
-                    if (!migrationResult.IsSuccess)
+                    // A null result means RunMigration did not return and is reported as errors.
+                    if (migrationResult == null || !migrationResult.IsSuccess)
                     {
                         return Text.MigrationActivityHasErrors;
                     }
