@@ -229,6 +229,9 @@ namespace LANBEREL.Infrastructure.Module.Views
 
             lock (_syncObject)
             {
+                if (_navigationTree == null)
+                    return;
+
                 // Modified is handled as remove then re-add so that a company which lost all
                 // visible modules disappears; a null work mode matches no case and changes
                 // nothing.
