@@ -47,6 +47,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         protected bool _isBusy;
         protected CancellationTokenSource _tokenSource;
         private IErrorsHandlerService _errorsHandlerService;
+        private SubscriptionToken _progressWorkToken;
         #endregion Fields
 
         #region Constructors
@@ -228,7 +229,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private bool CanSaveMime(IMessageInfo messageInfo)
         {
-            return messageInfo.CanSaveMime;
+            return messageInfo != null && messageInfo.CanSaveMime;
         }
 
         /// <summary>
@@ -249,7 +250,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private bool CanOpenMime(IMessageInfo messageInfo)
         {
-            return messageInfo.CanOpenMime;
+            return messageInfo != null && messageInfo.CanOpenMime;
         }
 
         /// <summary>
@@ -327,7 +328,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private bool CanHandleReprocessMessage(IMessageInfo messageInfo)
         {
-            return messageInfo.ReprocessActivity.IsNotNull();
+            return messageInfo != null && messageInfo.ReprocessActivity.IsNotNull();
         }
 
         /// <summary>
@@ -356,13 +357,19 @@ namespace LANBEREL.Infrastructure.Module.Views
             _regionManager.RequestNavigate(host.RegionName, CommonViewNames.ProgressReportView);
             _eventAggregator.GetEvent<ActivityRunReportingEvent>().Publish(new ActivityRunReportingEventArg(
                 title, message, activities));
-            // A new handler is added on every run and none is removed, so each later end of
-            // progress work reloads the list once for every earlier run.
-            _eventAggregator.GetEvent<ProgressReportWorkEvent>().Subscribe(isWork =>
+            // A handler left from an earlier run is removed before a new one is added, and the
+            // handler removes itself once progress work ends.
+            if (_progressWorkToken != null)
+            {
+                _eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(_progressWorkToken);
+            }
+            _progressWorkToken = _eventAggregator.GetEvent<ProgressReportWorkEvent>().Subscribe(isWork =>
                 {
                     // The list is reloaded only when progress work reports that it has stopped.
                     if (!isWork)
                     {
+                        _eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(_progressWorkToken);
+                        _progressWorkToken = null;
                         UpdateMessages();
                     }
                 });
