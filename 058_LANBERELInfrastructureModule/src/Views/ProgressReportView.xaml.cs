@@ -83,7 +83,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             {
                 // Height is taken from the Details pane, because the dialog height follows its
                 // content.
-                Details.Height = Details.ActualHeight + dialogHeight - maxHeight - margin.Top - margin.Bottom;
+                Details.Height = Math.Max(0, Details.ActualHeight - (dialogHeight - maxHeight));
             }
             if (dialogWidth > maxWidth)
             {
