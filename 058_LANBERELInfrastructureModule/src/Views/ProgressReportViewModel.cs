@@ -378,7 +378,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // example, 120 lines give 2 pages and 121 give 3.
             ProtocolPagesCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(_progressReportLines.Count) / MaxProtocolLinesPerPage));
             //Проверка в случае, если новая строка добавлена на последнюю используюемую страницу
-            if (CurrentProtocolPage * MaxProtocolLinesPerPage > _progressReportLines.Count)
+            if (CurrentProtocolPage * MaxProtocolLinesPerPage >= _progressReportLines.Count)
             {
                 SetProtocolForCurrentPage();
             }
@@ -517,11 +517,14 @@ namespace LANBEREL.Infrastructure.Module.Views
                 UserDialog.Raise("Протокол слишком велик для копирования в буфер обмена.");
                 return;
             }
+            if (_progressReportLines.IsEmpty)
+            {
+                return;
+            }
             try
             {
-                // Aggregate without a seed throws on an empty sequence, which the
-                // ExternalException catch does not cover. Clipboard failures such as a locked
-                // clipboard are swallowed.
+                // Aggregate without a seed throws on an empty sequence, so an empty protocol
+                // returns above. Clipboard failures such as a locked clipboard are swallowed.
                 Clipboard.SetText(_progressReportLines.Aggregate((acc, s) => acc + Environment.NewLine + s));
             }
             catch (ExternalException)
