@@ -133,9 +133,9 @@ namespace LANBEREL.Infrastructure.Module.Views
             get { return _text; }
             set
             {
-                // ProductInfo is appended on every assignment, so setting Text to its own value
-                // adds the product name and version a second time.
-                _text = value + ProductInfo;
+                // ProductInfo is appended unless the value already ends with it, so setting Text to
+                // its own value does not add the product name and version a second time.
+                _text = value != null && value.EndsWith(ProductInfo) ? value : value + ProductInfo;
                 RaisePropertyChanged(() => Text);
             }
         }
