@@ -82,7 +82,8 @@ namespace LANBEREL.Infrastructure.Module.Views {
         /// </summary>
         public TaxationSystemEnum[] Result {
             get {
-                return _taxationSystemList.Count == 0 ? new TaxationSystemEnum[] {TaxationSystemEnum.None} : _taxationSystemList.ToArray();
+                var selected = _taxationSystemList.Where(t => t != TaxationSystemEnum.None).ToArray();
+                return selected.Length == 0 ? new TaxationSystemEnum[] {TaxationSystemEnum.None} : selected;
             }
         }
         #endregion
