@@ -451,6 +451,8 @@ namespace LANBEREL.Infrastructure.Module.Views
 
             _commands["ViewAppUpdateChanges"] = new DelegateCommand(() =>
                 {
+                    if (_newAppVersion == null)
+                        return;
                     var host = _hostFactory.CreateHost();
                     AppUpdateChangesDialog.Raise(host);
                     // Uses the version found by the last check. It is compared with the installed
