@@ -37,7 +37,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         #region Private Properties
         private string _nameFilter;
         private string _loginFilter;
-        private bool _isEnabled;
+        private bool _isEnabled = true;
         #endregion
 
         public ObservableCollection<IUser> Users { get; } = new ObservableCollection<IUser>();
