@@ -285,8 +285,12 @@ namespace LANBEREL.Infrastructure.Module.Views
 			{
 				Modules = RequestModules(_selectedCompany);
 			}
-			// Runs even when no company is selected, so Modules then keeps its previous value
-			// while the chosen module is reset.
+			else
+			{
+				Modules = Enumerable.Empty<ModuleType>();
+			}
+			// Runs even when no company is selected, so the module list is emptied and the chosen
+			// module is reset.
 			SelectedReportingModule = null;
 		}
 
