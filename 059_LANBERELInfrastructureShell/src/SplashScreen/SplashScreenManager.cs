@@ -75,17 +75,11 @@ namespace LANBEREL.Infrastructure.Shell.SplashScreen
         /// </summary>
         public void ShowSplash()
         {
-            // A second call reuses the window already built on the splash thread, and it only
-            // works if that thread's dispatcher has stopped, since Dispatcher.Run then pumps the
-            // calling thread and blocks it.
+            // A second call reuses the window already built on the splash thread and shows it
+            // there through the splash dispatcher.
             if (null != _splash)
             {
-                AsyncRunInUIContext(() =>
-                {
-                    _splash.Show();
-                    _creationWaiter.Set();
-                });
-                Dispatcher.Run();
+                RunInSplashUIContext(() => _splash.Show());
             }
             else
                 CreateAndShowSplash();
