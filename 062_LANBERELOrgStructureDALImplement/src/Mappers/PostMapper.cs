@@ -28,7 +28,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
             // Load runs before the null check so Company is populated when the identifier is
             // copied.
             sEntity.CompanyReference.Load();
-            if (sEntity.CompanyReference != null)
+            if (sEntity.Company != null)
             {
                 bEntity.RelatedCompanyIdentifier = sEntity.Company.Identifier;
             }
