@@ -274,7 +274,11 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
             // маппинг должность
             if (bEntity.Post != null)
             {
-                // This writes into the post already on sEntity, with no lookup by identifier.
+                // Posts are shared: a known post is reused and updated, an unknown one becomes a
+                // new OS_Post.
+                string postIdentifier = bEntity.Post.Identifier.ToString();
+                OS_Post temp = _dataContext.OS_Post.FirstOrDefault(p => p.Identifier == postIdentifier);
+                sEntity.OS_Post = temp ?? new OS_Post();
                 _postMapper.MapBusinesToStorage(bEntity.Post, sEntity.OS_Post);
             }
             else
@@ -286,8 +290,16 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
             // маппинг места рождения
             if (bEntity.Birthplace != null)
             {
-                // This writes into the birthplace already on sEntity, with no lookup by
-                // identifier.
+                // This writes into the birthplace already linked to sEntity, or a new one, with no
+                // lookup by identifier.
+                if (this.IsNotNewEntity(sEntity))
+                {
+                    sEntity.OS_BirthplaceReference.Load();
+                }
+                if (sEntity.OS_Birthplace == null)
+                {
+                    sEntity.OS_Birthplace = new OS_Birthplace();
+                }
                 _birthplaceMapper.MapBusinesToStorage(bEntity.Birthplace, sEntity.OS_Birthplace);
             }
             else
@@ -309,7 +321,16 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Mappers
            // маппинг трудового контракта
             if (bEntity.EmploymentContract != null)
             {
-                // This writes into the contract already on sEntity, with no lookup by identifier.
+                // This writes into the contract already linked to sEntity, or a new one, with no
+                // lookup by identifier.
+                if (this.IsNotNewEntity(sEntity))
+                {
+                    sEntity.OS_EmploymentContractReference.Load();
+                }
+                if (sEntity.OS_EmploymentContract == null)
+                {
+                    sEntity.OS_EmploymentContract = new OS_EmploymentContract();
+                }
                 _employmentContractMapper.MapBusinesToStorage(bEntity.EmploymentContract, sEntity.OS_EmploymentContract);
             }
             else
