@@ -130,7 +130,7 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Repositories
             // A skip count that is absent, zero or negative skips nothing; for example, 10 drops
             // the first ten records.
             var queryObj = query.SkipCount.HasValue && query.SkipCount.Value > 0
-                               ? dataEntityQueryObj.Skip(query.SkipCount.Value)
+                               ? dataEntityQueryObj.OrderBy(d => d.Identifier).Skip(query.SkipCount.Value)
                                : dataEntityQueryObj;
 
             if (query.TakeCount.HasValue)
