@@ -113,10 +113,10 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Repositories
                 queryable = queryable.Where(p => p.Identifier == query.Identifier);
             }
 
-            // Skip is applied only when it is above zero; no ordering is set here, so the rows a
-            // page holds depend on the order the store returns.
+            // Skip is applied only when it is above zero; rows are then ordered by identifier so
+            // the provider can page them.
             var dataEntityQueryObj = 
-                query.SkipCount.HasValue && query.SkipCount.Value > 0 ? queryable.Skip(query.SkipCount.Value) : queryable;
+                query.SkipCount.HasValue && query.SkipCount.Value > 0 ? queryable.OrderBy(p => p.Identifier).Skip(query.SkipCount.Value) : queryable;
 
             if (query.TakeCount.HasValue)
             {
