@@ -173,10 +173,13 @@ namespace LANBEREL.OrgStructure.DAL.ImplementationDemo.Repositories
                     .ThenBy(w => w.Patronymic);
             }
 
-            // A skip count of zero or less skips nothing; without the sort above, the rows a page
-            // holds are not fixed.
+            // A skip count of zero or less skips nothing; without the sort above, the rows are
+            // ordered by identifier before skipping.
             var queryObj = query.SkipCount.HasValue && query.SkipCount.Value > 0
-                               ? dataEntityQueryObj.Skip(query.SkipCount.Value)
+                               ? (query.OrderByDivisionsAndWorkers
+                                      ? dataEntityQueryObj
+                                      : dataEntityQueryObj.OrderBy(w => w.Identifier))
+                                   .Skip(query.SkipCount.Value)
                                : dataEntityQueryObj;
 
             if (query.TakeCount.HasValue)
