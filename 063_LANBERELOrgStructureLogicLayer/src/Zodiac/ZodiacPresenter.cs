@@ -37,7 +37,7 @@ namespace LANBEREL.OrgStructure.LogicLayer.Zodiac
                 // A period whose day does not exist in this year, such as 29.02 in a non-leap
                 // year, makes the DateTime constructor throw.
                 DateTime periodStart = new DateTime(date.Year, info.Period.FromMonth, info.Period.FromDay);
-                DateTime periodEnd = new DateTime(date.Year, info.Period.ToMonth, info.Period.ToDay);
+                DateTime periodEnd = new DateTime(date.Year, info.Period.ToMonth, info.Period.ToDay).AddDays(1).AddTicks(-1);
 
                 // A period that stays inside one calendar year is a plain range check, e.g.
                 // 21.03–20.04.
