@@ -492,6 +492,7 @@ namespace LANBEREL.OrgStructure.Module.Views
                     dest.InhabitedLocality = source.InhabitedLocality;
                     dest.PlanningStructure = source.PlanningStructure;
                     dest.FiasIdentifier = source.FiasIdentifier;
+                    dest.KladrCode = source.KladrCode;
 
                     ActualAddress.Data = MapAddress(dest);
                 }
@@ -740,11 +741,21 @@ namespace LANBEREL.OrgStructure.Module.Views
             {
                 UIThreadDispatcher.Instance.Invoke(() =>
                 {
-                    var currentFIO = new FioEntity(getInnInput.LastName, getInnInput.FirstName, getInnInput.MiddleName);
-                    // BirthDate.Value is safe here because CanGetInn required DateBirth.HasValue
-                    // before the input was built.
-                    InnRequestResutProcessing(prevTask.Result, currentFIO, getInnInput.BirthDate.Value);
-                    EnabledFillInn = true;
+                    try
+                    {
+                        var currentFIO = new FioEntity(getInnInput.LastName, getInnInput.FirstName, getInnInput.MiddleName);
+                        // BirthDate.Value is safe here because CanGetInn required DateBirth.HasValue
+                        // before the input was built.
+                        InnRequestResutProcessing(prevTask.Result, currentFIO, getInnInput.BirthDate.Value);
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger.Log(ex.ToString(), Category.Exception, Priority.High);
+                    }
+                    finally
+                    {
+                        EnabledFillInn = true;
+                    }
                 }, DispatcherPriority.Normal);
             });
         }
