@@ -17,6 +17,7 @@ using System.Threading.Tasks;
 using System.Linq.Expressions;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Utility;
+using LANBEREL.Infrastructure.Interface.Events;
 
 namespace LANBEREL.OrgStructure.Module.Views
 {
@@ -162,19 +163,26 @@ namespace LANBEREL.OrgStructure.Module.Views
 
                 if (arg.IsValid)
                 {
-                    // The form is closed and the list refresh is published before the background
-                    // save has finished, so the list can reload without the new data.
-                    CanCloseDialog = true;
-
-                    // Any exception thrown by the save action stays inside the task, because
-                    // nothing here waits on it or observes it.
+                    // The form is closed and the list refresh is published only after the background
+                    // save has finished, so the list reloads with the new data.
+                    // Any exception thrown by the save action is observed by the continuation,
+                    // which runs on the UI thread, reports it and keeps the form open.
                     Task task = new Task(() =>
                         {
                             _saveAction(_worker);
                         });
-                    task.Start();
+                    task.ContinueWith(t =>
+                        {
+                            if (t.IsFaulted)
+                            {
+                                _eventAggregator.GetEvent<ApplicationErrorEvent>().Publish(t.Exception.GetBaseException());
+                                return;
+                            }
 
-                    _eventAggregator.GetEvent<UpdateWorkersEvent>().Publish(new UpdateWorkersEvent());
+                            CanCloseDialog = true;
+                            _eventAggregator.GetEvent<UpdateWorkersEvent>().Publish(new UpdateWorkersEvent());
+                        }, TaskScheduler.FromCurrentSynchronizationContext());
+                    task.Start();
                 }
                 else
                     HasErrors = true;
