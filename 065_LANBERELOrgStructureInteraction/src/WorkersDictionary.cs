@@ -194,8 +194,8 @@ namespace LANBEREL.OrgStructureInteraction
             worker.Status = workerInfo.Status;
             worker.Citizenship = workerInfo.Citizenship;
             // An 11-character SNILS is grouped as "XXX-XXX-XXX YY", e.g. 12345678901 becomes
-            // 123-456-789 01. Any other length is stored as given, and a null SNILS throws here.
-            worker.SNILS = workerInfo.SNILS.Length == 11 ? Regex.Replace(workerInfo.SNILS, @"(\d{3})(\d{3})(\d{3})(\d{2})", "$1-$2-$3 $4") : workerInfo.SNILS;
+            // 123-456-789 01. Any other length, or a null SNILS, is stored as given.
+            worker.SNILS = workerInfo.SNILS?.Length == 11 ? Regex.Replace(workerInfo.SNILS, @"(\d{3})(\d{3})(\d{3})(\d{2})", "$1-$2-$3 $4") : workerInfo.SNILS;
             worker.Birthday = workerInfo.Birthday;
             worker.Gender = workerInfo.Gender;
 
