@@ -75,6 +75,10 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories
 			// Reuses every filter, the ordering and the paging of the query, so only the exchanges
 			// the caller would see get their documents marked as viewed.
 			var sql = ExecuteQuery(DataContext, query);
+			if (sql is EnumerableQuery<DocumentExchange>)
+			{
+				return;
+			}
 			var _params = DataContext.GetCommand(sql).Parameters;
 
 			var collection = new List<object>();
@@ -89,11 +93,12 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories
 			// Narrows the generated query to the exchange IDs so it can serve as the IN list of
 			// the update below. This depends on the exact table text LINQ to SQL emits; if it is
 			// missing, IndexOf returns -1 and Substring throws.
-			result = "SELECT t0.ID " + result.Substring(result.IndexOf("FROM [dbo].[Pfr_DocumentExchange]"));
-			// SQL Server rejects ORDER BY inside an IN subquery unless TOP is present, so each
-			// ORDER BY clause is cut out, keeping the text from its next newline onward.
+			var top = result.StartsWith("SELECT TOP (") ? result.Substring(7, result.IndexOf(")") - 6) + " " : "";
+			result = "SELECT " + top + "t0.ID " + result.Substring(result.IndexOf("FROM [dbo].[Pfr_DocumentExchange]"));
+			// SQL Server rejects ORDER BY inside an IN subquery unless TOP is present, so without
+			// TOP each ORDER BY clause is cut out, keeping the text from its next newline onward.
 			var ordInx = result.IndexOf("ORDER BY");
-			while (ordInx > -1)
+			while (ordInx > -1 && top.Length == 0)
 			{
 				var x = result.Substring(ordInx);
 				var y = x.IndexOf("\n");
