@@ -124,7 +124,10 @@ namespace LANBEREL.Pfr.FormInfrastructure.Talmetra
 			try
 			{
 				if (hModule > 0)
+				{
 					FreeLibrary(hModule);
+					_dllInitialized = false;
+				}
 			}
 			finally
 			{
@@ -193,7 +196,9 @@ namespace LANBEREL.Pfr.FormInfrastructure.Talmetra
 				throw new Exception("CheckFileProxy");
 			uint errors = 0,
 				 warnings = 0;
-			CheckFileProxy(checkObject.FilePath, out errors, out warnings);
+			int checkResult = CheckFileProxy(checkObject.FilePath, out errors, out warnings);
+			if (checkResult != 0)
+				throw new PFRException("Error checking file " + checkObject.FilePath);
 			checkObject.CheckWarningNumber = warnings;
 			checkObject.CheckErrorNumber = errors;
 			// The log path is optional. The counts are already stored when this binding is
