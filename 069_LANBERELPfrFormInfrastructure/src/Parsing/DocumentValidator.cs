@@ -51,7 +51,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
             FileName = Path.GetFileName(filePath);
             // FileMode.Open never creates the file. The stream is disposed once parsing finishes,
             // so nothing keeps the file open afterwards.
-            using (var stream = File.Open(filePath, FileMode.Open))
+            using (var stream = File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 ParseDocument(stream);
             }

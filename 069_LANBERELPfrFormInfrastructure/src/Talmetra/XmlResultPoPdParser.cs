@@ -17,7 +17,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Talmetra
 
 		public XmlResultPoPdParser(string path)
 		{
-			using (var stream = File.Open(path, FileMode.Open))
+			using (var stream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 			{
 				Parse(stream);
 			}
