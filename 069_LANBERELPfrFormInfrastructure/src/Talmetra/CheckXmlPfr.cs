@@ -54,9 +54,19 @@ namespace LANBEREL.Pfr.FormInfrastructure.Talmetra
 			var process = Process.Start(checkPath, commandLineArgs);
 			process.EnableRaisingEvents = true;
 			// ждем 10 секунд
-			process.WaitForExit(10000);
-			// WaitForExit returns after 10000 ms even if the checker is still running, so the
-			// protocols may be read before they are complete.
+			if (!process.WaitForExit(10000))
+			{
+				try
+				{
+					process.Kill();
+					process.WaitForExit();
+				}
+				catch (InvalidOperationException)
+				{
+				}
+				return null;
+			}
+			// If the checker is still running after 10000 ms it is stopped and no protocols are read.
 			var xmlFilePath = tempDirectory.GetFileName(CheckPfrLogType.XML);
 
 			if (!xmlFilePath.IsNullEmptyOrWhiteSpace())
