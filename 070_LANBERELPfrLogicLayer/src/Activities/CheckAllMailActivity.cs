@@ -143,6 +143,8 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
           progress.ReportError(ex);
         }
       }
+      NewMessagesCount = newMailCount;
+      HaveNewMessages = newMailCount > 0;
       // Published once after all connections, even when none were available, with an argument that
       // has no entries.
       _eventAggregator.GetEvent<NewMailCountChangedEvent>().Publish(arg);
