@@ -45,6 +45,13 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
             try
             {
                 CounterType counterType;
+                if (_documentExchange.Status != DocumentExchangeStatus.NotValidate
+                    && _documentExchange.Status != DocumentExchangeStatus.Created
+                    && _documentExchange.Categories != DocumentExchangeCategories.ProviderLetter
+                    && _documentExchange.Categories != DocumentExchangeCategories.PFRMailing)
+                {
+                    throw new Exception("Документооборот нельзя удалить");
+                }
                 // The documents and the exchange are deleted in one new transaction, so neither is
                 // removed without the other.
                 using (IUnitOfWorkScope unitOfWork = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiredNew))
@@ -71,9 +78,10 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                 // committed.
                 _userHistoryService.WriteHistory(UserActionType.DeleteExchange, string.Format("Id={0},ExchangeID={1},FileName={2}",
                     _documentExchange.Identifier, _documentExchange.ExchangeID, _documentExchange.Transactions.First().MainDocument.FileName));
-                // The status check comes first, so a not-validated exchange always counts as Dirty
-                // whatever its category.
-                if (_documentExchange.Status == DocumentExchangeStatus.NotValidate)
+                // The status check comes first, so a not-validated or created exchange always counts
+                // as Dirty whatever its category.
+                if (_documentExchange.Status == DocumentExchangeStatus.NotValidate
+                    || _documentExchange.Status == DocumentExchangeStatus.Created)
                 {
                     counterType = CounterType.Dirty;
                 }
@@ -87,7 +95,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                 }
                 else
                 {
-                    // Other categories reach this point after the commit. The error goes to
+                    // Other categories are rejected before the delete. The error goes to
                     // progress and no counter is decremented.
                     throw new Exception("Документооборот нельзя удалить");
                 }
