@@ -50,7 +50,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Ut
             _pfrDocumentName = Path.GetFileName(filePath);
             // The whole document is loaded here and the stream closed; later lookups use only the
             // in-memory tree.
-            using (var fileStream = File.Open(filePath, FileMode.Open))
+            using (var fileStream = File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 _pfrDocument = XElement.Load(XmlReader.Create(fileStream));
             }
