@@ -63,8 +63,8 @@ namespace LANBEREL.Pfr.LogicLayer.Entities
 		}
 
 		/// <summary>
-		/// Writes the bytes to a temporary file named after originalFileName; two documents with
-		/// the same name share the path, and the later one overwrites the earlier.
+		/// Writes the bytes to a temporary file named after originalFileName, in a folder of its
+		/// own, so two documents with the same name do not share the path.
 		/// </summary>
 		public IDocumentInfo CreateDocumentInfo(byte[] documentContent, PFRDocumentType pfrType, bool? rsvZeroCalculated, string Year,
 			string RegNumber, string originalFileName, bool Correction, string correctionNumber, string periodCode)

@@ -47,8 +47,10 @@ namespace LANBEREL.Pfr.LogicLayer.Entities
 			this.PFRErrorNumber = -1;
 			this.PeriodCode = periodCode;
 			// Path.GetFileName keeps only the name part of originalFileName, so the file is always
-			// written directly in the temp folder.
-			_filePath = Path.Combine(Path.GetTempPath(), Path.GetFileName(originalFileName));
+			// written directly in its own folder under the temp folder.
+			string tempDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(tempDir);
+			_filePath = Path.Combine(tempDir, Path.GetFileName(originalFileName));
 			if (File.Exists(_filePath))
 				File.Delete(_filePath);
 
@@ -67,6 +69,9 @@ namespace LANBEREL.Pfr.LogicLayer.Entities
 		{
 			if (File.Exists(_filePath))
 				File.Delete(_filePath);
+			string tempDir = Path.GetDirectoryName(_filePath);
+			if (Directory.Exists(tempDir))
+				Directory.Delete(tempDir, true);
 		}
 
 		#endregion
