@@ -67,9 +67,10 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
 
             //Подписка на событие об возникшей ошибке
             _errorsCount = 0;
-            // This is a new subscription on every run with no unsubscribe, so repeated runs on one
-            // service multiply the error reports and counts.
-            _messageHandleService.ErrorEncounted += (sender, args) => { progress.ReportError(args.Exception); _errorsCount++; };
+            // The handler is removed when the run ends, so the shared service reports each error
+            // only to this run's progress and counter.
+            EventHandler<HandleErrorEventArgs> onError = (sender, args) => { progress.ReportError(args.Exception); _errorsCount++; };
+            _messageHandleService.ErrorEncounted += onError;
 
             IEnumerable<TransactionType> handled = Enumerable.Empty<TransactionType>();
             try
@@ -102,6 +103,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
             }
             finally
             {
+                _messageHandleService.ErrorEncounted -= onError;
                 //Подбиваем итоги обработки
                 if (handled.Any() || _errorsCount > 0)
                 {

@@ -57,10 +57,10 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
 
             //Подписка на событие об возникшей ошибке
             _errorsCount = 0;
-            // This subscribes a new handler on every run and never unsubscribes. If the same
-            // service instance runs this activity again, each error is reported and counted once
-            // per earlier run.
-            _messageHandleService.ErrorEncounted += (sender, args) => { progress.ReportError(args.Exception); _errorsCount++; };
+            // The handler is removed when the run ends, so the shared service reports each error
+            // only to this run's progress and counter.
+            EventHandler<HandleErrorEventArgs> onError = (sender, args) => { progress.ReportError(args.Exception); _errorsCount++; };
+            _messageHandleService.ErrorEncounted += onError;
 
             IEnumerable<TransactionType> handled = Enumerable.Empty<TransactionType>();
             try
@@ -91,6 +91,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
             }
             finally
             {
+                _messageHandleService.ErrorEncounted -= onError;
                 //Подбиваем итоги обработки
                 if (handled.Any() || _errorsCount > 0)
                 {
