@@ -28,8 +28,8 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
 {
     /// <summary>
     /// Handles an incoming version 1.2 protocol: records send date and error text, renames
-    /// attachments, checks confirmed against sent documents on success, and always sets the
-    /// exchange status to Error.
+    /// attachments, checks confirmed against sent documents on success, and sets the
+    /// exchange status to Confirmed on success or Error otherwise.
     /// </summary>
     internal class ProtocolMessageHandler_1_2 : TypedMessageHandler
     {
@@ -166,8 +166,8 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
             // empty string when no readable error documents arrived.
             Exchange.RenewNote(Transaction.Content);
 
-            // The status passed is Error in every case, including a successful protocol.
-            _statusUpdater.UpdateDocumentExchangeStatus(Exchange, DocumentExchangeStatus.Error, QueueItem);
+            // The status passed is Confirmed for a successful protocol and Error otherwise.
+            _statusUpdater.UpdateDocumentExchangeStatus(Exchange, Protocol.Success ? DocumentExchangeStatus.Confirmed : DocumentExchangeStatus.Error, QueueItem);
         }
 
         private void UpdateProtocolAttachesNames()
