@@ -517,7 +517,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
 
                             // Both main and additional departments are resolved by registration
                             // number against the departments loaded once above. A new department
-                            // saved in this loop is not added to that list.
+                            // saved in this loop is added to that list.
                             var serviceDepartments = connectionsNeedToSync
                                     .Select(c => c.MainPfrDepartment).ToList();
 
@@ -535,6 +535,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization {
                                 } else
                                 {
                                     _dalFacade.Repositories.PFRDepartmentRepository.Save(department);
+                                    pfrDepartments.Add(department);
                                 }
                             }
 
