@@ -57,7 +57,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
                 // The lock is keyed by the company sync identifier and lasts receive plus send
                 // minutes, e.g. 10 + 5 = 15.
                 if (_syncLockRepository.GraspLock(
-                        ModuleType.Infrastructure,
+                        ModuleType.Pfr,
                         _connection.Company.SyncIdentifier,
                         Settings.Default.SyncLockReceiveMinutes +
                         Settings.Default.SyncLockSendMinutes))
@@ -80,7 +80,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
                     {
                         // The lock is released in finally, so an exception does not leave it held
                         // until it times out.
-                        _syncLockRepository.ReleaseLock(ModuleType.Infrastructure, _connection.Company.SyncIdentifier);
+                        _syncLockRepository.ReleaseLock(ModuleType.Pfr, _connection.Company.SyncIdentifier);
                     }
                 }
                 else

@@ -54,7 +54,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
                 // This lock covers both directions, so it lasts receive plus send minutes, e.g. 10
                 // + 5 = 15.
                 if (_syncLockRepository.GraspLock(
-                        ModuleType.Infrastructure,
+                        ModuleType.Pfr,
                         _connection.Company.SyncIdentifier,
                         Settings.Default.SyncLockReceiveMinutes +
                         Settings.Default.SyncLockSendMinutes))
@@ -75,7 +75,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
                     finally
                     {
                         // The lock is released in finally even when sending or receiving throws.
-                        _syncLockRepository.ReleaseLock(ModuleType.Infrastructure, _connection.Company.SyncIdentifier);
+                        _syncLockRepository.ReleaseLock(ModuleType.Pfr, _connection.Company.SyncIdentifier);
                     }
                 }
                 else

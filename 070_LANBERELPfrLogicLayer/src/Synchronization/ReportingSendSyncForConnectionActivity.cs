@@ -60,7 +60,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
             {
                 // The lock uses only the send minutes, because this activity only sends.
                 if (_syncLockRepository.GraspLock(
-                    ModuleType.Infrastructure,
+                    ModuleType.Pfr,
                     _connection.Company.SyncIdentifier,
                     Settings.Default.SyncLockSendMinutes))
                 {
@@ -73,7 +73,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
                     finally
                     {
                         // The lock is always released, even when the send throws.
-                        _syncLockRepository.ReleaseLock(ModuleType.Infrastructure, _connection.Company.SyncIdentifier);
+                        _syncLockRepository.ReleaseLock(ModuleType.Pfr, _connection.Company.SyncIdentifier);
                     }
                 }
                 else
