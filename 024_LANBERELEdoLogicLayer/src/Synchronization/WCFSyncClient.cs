@@ -818,15 +818,22 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                 /// Replaces the proxy only when WCF has put it in the Faulted state, because a
                 /// faulted channel rejects every later call. After the swap it signs in again with
                 /// the client's own certificate. This runs inside catch blocks, so an exception
-                /// from the new proxy or from Authenticate (including the version exception) leaves
-                /// the surrounding method as a throw, not as an OperationStatus.
+                /// from the new proxy or from Authenticate (including the version exception) is
+                /// logged, and the surrounding method still returns an OperationStatus.
                 /// </summary>
                 private void ReconnectOnFault()
                 {
                         if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
                         {
-                                _wcfClient = _wcfProxyAccessor();
-                                Authenticate(_selfCert);
+                                try
+                                {
+                                        _wcfClient = _wcfProxyAccessor();
+                                        Authenticate(_selfCert);
+                                }
+                                catch (Exception authEx)
+                                {
+                                        _logger.Log(authEx.FullMessage(), Microsoft.Practices.Prism.Logging.Category.Exception, Microsoft.Practices.Prism.Logging.Priority.Medium);
+                                }
                         }
                 }
 

@@ -270,8 +270,8 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
                 GetContent(transaction.MimeContent, b => _wcfClient.Proxy.GetTransactionMimeContent(serialNimber, b), isHalted);
                 GetContent(transaction.PackageContent, b => _wcfClient.Proxy.GetTransactionZipContent(serialNimber, b), isHalted);
 
-                // GetContent returns quietly when halted, so the halt is turned into an exception
-                // here. That way a partial download is reported as a failure.
+                // GetContent throws on a halt during a download; a halt after it is turned into an
+                // exception here. Either way the transaction is reported as a failure.
                 if (isHalted())
                     throw new Exception("Прервано пользователем");
 
@@ -363,12 +363,19 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
 
                 // A faulted WCF channel cannot be used again. The proxy is replaced and the client
                 // signs in again with its own certificate, so later calls on this instance still
-                // work. If that sign-in throws here, the exception leaves this method instead of
-                // coming back as a status.
+                // work. If that sign-in throws here, the exception is logged and the failure still
+                // comes back as a status.
                 if (_wcfClient.Proxy.State == CommunicationState.Faulted)
                 {
-                    _wcfClient = _wcfProxyAccessor();
-                    Authenticate(_selfCert);
+                    try
+                    {
+                        _wcfClient = _wcfProxyAccessor();
+                        Authenticate(_selfCert);
+                    }
+                    catch (Exception authEx)
+                    {
+                        _logger.Log(authEx.FullMessage(), Category.Exception, Priority.High);
+                    }
                 }
 
                 return new OperationStatus { IsSuccess = false, ErrorDescription = exx.Message };
@@ -424,8 +431,15 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
                 // signed-in proxy before the failure status is returned.
                 if( _wcfClient.Proxy.State == CommunicationState.Faulted )
                 {
-                    _wcfClient = _wcfProxyAccessor();
-                    Authenticate( _selfCert );
+                    try
+                    {
+                        _wcfClient = _wcfProxyAccessor();
+                        Authenticate( _selfCert );
+                    }
+                    catch( Exception authEx )
+                    {
+                        _logger.Log( authEx.FullMessage(), Category.Exception, Priority.High );
+                    }
                 }
 
                 return new OperationStatus { IsSuccess = false, ErrorDescription = exx.Message };
@@ -468,8 +482,8 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
         /// from the stream length, so the stream has to be empty, or hold only bytes already
         /// received, when the call starts. For example, after chunks of 4096 and 4096 bytes the
         /// next request asks from offset 8192. The loop ends when the server reports no remaining
-        /// bytes, or when the user halts. In that case the stream keeps a partial copy and the
-        /// caller has to check isHalted itself.
+        /// bytes, or when the user halts. In that case the stream keeps a partial copy and an
+        /// exception is raised.
         /// </summary>
         private void GetContent(Stream content, Func<long, ContentDTO> getContent, Func<bool> isHalted)
         {
@@ -485,6 +499,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
                 leave = block.RemainingBytesCount == 0;
             }
             while (!leave && !isHalted());
+            if (!leave) throw new Exception("Прервано пользователем");
 
             // Rewinds the stream so consumers read the downloaded data from the start rather than
             // from the end left by the writes.

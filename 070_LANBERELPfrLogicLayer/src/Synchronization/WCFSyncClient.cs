@@ -378,8 +378,8 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
                     transaction.AddDocument(document);
                 }
                 // The transaction is marked synchronized after all its parts have been read.
-                // Because a halt inside GetContent does not throw, a halted transaction is still
-                // marked synchronized.
+                // A halt inside GetContent throws, so a halted transaction is not marked
+                // synchronized.
                 transaction.IsSynchronized = true;
                 return new OperationStatus { IsSuccess = true };
             }
@@ -425,11 +425,18 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
                 //переподключаемся в случае падения клиента WCF
                 if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
                 {
-                    _wcfClient = _wcfProxyAccessor();
-                    // Authenticate also re-checks the client version, so it can throw
-                    // SyncCriticalVersionException from inside this catch block. That exception
-                    // then escapes instead of being returned as an OperationStatus.
-                    Authenticate(_selfCert);
+                    try
+                    {
+                        _wcfClient = _wcfProxyAccessor();
+                        // Authenticate also re-checks the client version, so it can throw
+                        // SyncCriticalVersionException from inside this catch block. That exception
+                        // is logged and a failed OperationStatus is returned.
+                        Authenticate(_selfCert);
+                    }
+                    catch (Exception authEx)
+                    {
+                        _logger.Log(authEx.FullMessage(), Category.Exception, Priority.Medium);
+                    }
                 }
                 return new OperationStatus { IsSuccess = false, ErrorDescription = ex.Message };
             }
@@ -492,8 +499,15 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
                 //переподключаемся в случае падения клиента WCF
                 if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
                 {
-                    _wcfClient = _wcfProxyAccessor();
-                    Authenticate(_selfCert);
+                    try
+                    {
+                        _wcfClient = _wcfProxyAccessor();
+                        Authenticate(_selfCert);
+                    }
+                    catch (Exception authEx)
+                    {
+                        _logger.Log(authEx.FullMessage(), Category.Exception, Priority.Medium);
+                    }
                 }
                 return new OperationStatus { IsSuccess = false, ErrorDescription = ex.Message };
             }
@@ -562,10 +576,11 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
                 pos = content.Length;
                 // The loop stops only when the server reports no remaining bytes, or when the
                 // caller halts. On a halt the stream keeps whatever partial content it already
-                // has, and no error is raised here.
+                // has, and an exception is raised after the loop.
                 flag = part.RemainingBytesCount == 0;
             }
             while (!flag && !isHalted());
+            if (!flag) throw new Exception("Прервано пользователем");
             // The stream is rewound so that callers, for example AddSignature, read it from the
             // start rather than from the end.
             content.Position = 0;

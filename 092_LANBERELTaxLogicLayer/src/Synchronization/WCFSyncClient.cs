@@ -400,14 +400,21 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
             {
                 _logger.Log(ex.FullMessage(), Category.Exception, Priority.Medium);
                 // A faulted WCF channel cannot be reused, so a fresh proxy is taken and logged in
-                // again before returning the failure. The exception from re-authentication is not
-                // caught here and would escape instead of the status.
+                // again before returning the failure. An exception from re-authentication is
+                // logged, and the failure still comes back as a status.
                 if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
                 {
                     // Replacing the proxy also drops any half-built exchange on the server side,
                     // since the exchange code belonged to the old session.
-                    _wcfClient = _wcfProxyAccessor();
-                    Authenticate(_selfCert);
+                    try
+                    {
+                        _wcfClient = _wcfProxyAccessor();
+                        Authenticate(_selfCert);
+                    }
+                    catch (Exception authEx)
+                    {
+                        _logger.Log(authEx.FullMessage(), Category.Exception, Priority.Medium);
+                    }
                 }
                 return new OperationStatus { IsSuccess = false, ErrorDescription = ex.Message };
             }
@@ -429,8 +436,15 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                 _logger.Log(ex.FullMessage(), Category.Exception, Priority.Medium);
                 if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
                 {
-                    _wcfClient = _wcfProxyAccessor();
-                    Authenticate(_selfCert);
+                    try
+                    {
+                        _wcfClient = _wcfProxyAccessor();
+                        Authenticate(_selfCert);
+                    }
+                    catch (Exception authEx)
+                    {
+                        _logger.Log(authEx.FullMessage(), Category.Exception, Priority.Medium);
+                    }
                 }
                 return new OperationStatus { IsSuccess = false, ErrorDescription = ex.Message };
             }
@@ -512,8 +526,15 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                 _logger.Log(ex.FullMessage(), Category.Exception, Priority.Medium);
                 if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
                 {
-                    _wcfClient = _wcfProxyAccessor();
-                    Authenticate(_selfCert);
+                    try
+                    {
+                        _wcfClient = _wcfProxyAccessor();
+                        Authenticate(_selfCert);
+                    }
+                    catch (Exception authEx)
+                    {
+                        _logger.Log(authEx.FullMessage(), Category.Exception, Priority.Medium);
+                    }
                 }
                 return new OperationStatus { IsSuccess = false, ErrorDescription = ex.Message };
             }

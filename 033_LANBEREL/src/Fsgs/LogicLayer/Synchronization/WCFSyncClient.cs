@@ -457,8 +457,15 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
             _logger.Log(ex.FullMessage(), Category.Exception, Priority.Medium);
             if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
             {
-                _wcfClient = _wcfProxyAccessor();
-                Authenticate(_selfCert);
+                try
+                {
+                    _wcfClient = _wcfProxyAccessor();
+                    Authenticate(_selfCert);
+                }
+                catch (Exception authEx)
+                {
+                    _logger.Log(authEx.FullMessage(), Category.Exception, Priority.Medium);
+                }
             }
             return new OperationStatus { IsSuccess = false, ErrorDescription = ex.Message };
         }
@@ -496,7 +503,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
 
         /// <summary>
         /// The next chunk is asked from the current stream length until the server reports no
-        /// bytes remaining; the stream is rewound at the end.
+        /// bytes remaining; the stream is rewound at the end. A halt before that throws.
         /// </summary>
         private void GetContent(Stream content, Func<long, ContentDTO> getContent, Func<bool> isHalted)
         {
@@ -510,6 +517,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Synchronization
                 finished = part.RemainingBytesCount == 0;
             }
             while (!finished && !isHalted());
+            if (!finished) throw new Exception("Прервано пользователем");
             content.Position = 0;
         }
 
