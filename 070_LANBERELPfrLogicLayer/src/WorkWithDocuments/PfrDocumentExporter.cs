@@ -74,9 +74,7 @@ namespace LANBEREL.Pfr.LogicLayer.WorkWithDocuments
                 var targetDir = _dialogService.ExecuteSelectFolderDialog();
                 if (targetDir.First == System.Windows.Forms.DialogResult.OK)
                 {
-                    Export(exchangeIdentifier, targetDir.Second);
-
-                    return OperationStatus.Success;
+                    return Export(exchangeIdentifier, targetDir.Second);
                 }
 
                 // Null means the user cancelled the dialog. It is neither success nor error.
