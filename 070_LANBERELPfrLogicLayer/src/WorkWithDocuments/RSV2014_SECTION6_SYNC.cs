@@ -256,12 +256,11 @@ namespace LANBEREL.Pfr.LogicLayer.WorkWithDocuments
                 // pack is matched by one person even when it holds several.
                 try
                 {
-                // The outer Single requires the SNILS of the correcting pack to occur in exactly
-                // one original pack, and the inner Single requires exactly one payment record with
-                // that SNILS inside each original pack; a missing or duplicate match in either
-                // throws and is reported below as originals not found.
-                source_Single = sourceSection6.Values.Select(
-                    e => e.DescendantsByLocalName(sumInfo_Name).Single(
+                // The Single requires exactly one payment record with the SNILS of the correcting
+                // pack across all original packs; a missing or duplicate match throws and is
+                // reported below as originals not found.
+                source_Single = sourceSection6.Values.SelectMany(
+                    e => e.DescendantsByLocalName(sumInfo_Name).Where(
                         i => i.DescendantsByLocalName(snils).Any(s => currentSnils.Value == s.Value)))
                             .Single();
                 }//Процедура поиска исходной сведений
