@@ -42,9 +42,10 @@ namespace LANBEREL.Pfr.Module.EventHandlers
                 int skip = 0;
 
                 // The body runs at least once, even for an empty identifier list.
+                if (guids != null)
                 do
                 {
-                    // If CompaniesIdentifiers is null, guids is null and Skip throws here.
+                    // guids is not null here, since the loop is skipped when CompaniesIdentifiers is null.
                     var taken = guids.Skip(skip).Take(limit).ToList();
                     list.AddRange(_dalFacade.Repositories.DisabledReportsRepository.Query(new PfrDisabledReportingQueryParam(){ CompanyIdentifiers = taken?.ToArray() }));
                     // For example, 4500 identifiers give batches of 2000, 2000 and 500, with skip
