@@ -32,13 +32,13 @@ namespace LANBEREL.Pfr.Module.EventHandlers
                 };
 
                 var certFilterResult = _dalFacade.Repositories.ConnectionRepository.Query(query).ToList();
-                // One entry per found connection. Every entry receives the certificates of all
-                // requested companies, not just the one owning that connection; with two companies
-                // each entry holds two certificates.
+                // One entry per found connection. Every entry receives the certificate of the
+                // requested company owning that connection.
                 parameter.ExpiryInfo.Pfr = certFilterResult.Select(c => new PfrAbonentXml
                 {
                     Inn = c.Company.InnString,
-                    Certs = parameter.Companies.Select(comp => new CertXml(comp.CeoCertificate)).ToList(),
+                    Certs = parameter.Companies.Where(comp => comp.Identifier == c.Company.Identifier)
+                        .Select(comp => new CertXml(comp.CeoCertificate)).ToList(),
                     RegNumber = c.RegistrationNumber,
                     PfrRegNumber = c.MainPfrDepartment.RegistrationNumber
                 }).ToList();

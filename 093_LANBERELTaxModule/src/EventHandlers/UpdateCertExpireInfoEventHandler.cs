@@ -26,8 +26,7 @@ namespace LANBEREL.Tax.Module.EventHandlers
         {
             using (_uowService.GetReadonlyScope())
             {
-                // Every connection is given the certificates of all requested companies, not only
-                // its own company's.
+                // Every connection is given the certificate of its own requested company.
                 ConnectionQueryParam queryParam = new ConnectionQueryParam { CompanyIdentifiers = parameter.Companies.Select(c => c.Identifier).ToArray() };
                 var connections = _dalFacade.Repositories.ConnectionRepository.Query(queryParam).ToList();
                 // Tax codes must be numeric strings because int.Parse throws on anything else; an
@@ -35,7 +34,8 @@ namespace LANBEREL.Tax.Module.EventHandlers
                 parameter.ExpiryInfo.Tax = connections.Select(c => new TaxAbonentXml()
                 {
                     Inn = c.Company.InnString,
-                    Certs = parameter.Companies.Select(comp => new CertXml(comp.CeoCertificate)).ToList(),
+                    Certs = parameter.Companies.Where(comp => comp.Identifier == c.Company.Identifier)
+                        .Select(comp => new CertXml(comp.CeoCertificate)).ToList(),
                     Routes = c.Routes.Select(r => new TaxRouteXml()
                     {
                         Kpp = r.KppString,
