@@ -216,10 +216,10 @@ namespace LANBEREL.Pfr.Module.Views
 
         private string TransformHtml(string html)
         {
-            // The match is greedy and stops at the last quote on the same line. So
+            // The match stops at the first quote after charset. So
             // charset=windows-1251" /> becomes charset=utf-8" />. Every such match in the text is
             // replaced.
-            const string charsetElement = @"charset.*""";
+            const string charsetElement = @"charset[^""]*""";
 
             var regex = new Regex(charsetElement);
             if (regex.IsMatch(html))
