@@ -264,6 +264,24 @@ namespace LANBEREL.Fsgs.Tests
         }
 
         [Fact]
+        public void NewRepresentedCompany_WhoseOkpoIsStoredAlready_IsNotSaved()
+        {
+            var company = Mock.Of<LANBEREL.Infrastructure.DAL.Entities.ICompany>(c => c.Identifier == Guid.NewGuid());
+            _connection.Object.Company = company;
+            _connection.Object.Department = Mock.Of<IDepartment>();
+            _dal.Setup(d => d.Repositories.ConnectionRepository.Query(It.IsAny<FsgsConnectionQueryParam>())).Returns(new[] { _connection.Object });
+            _dal.Setup(d => d.Repositories.ConnectionRepository.QueryCount(It.Is<FsgsConnectionQueryParam>(q => q.Okpo == "12345678"))).Returns(1);
+            var events = new EventAggregator();
+            SetModuleEditingCompanyActionEvent actions = null;
+            events.GetEvent<SetModuleEditingCompanyActionEvent>().Subscribe(e => actions = e);
+            var edit = Start(s => s.Keep<IEventAggregator>(events)).Container.Resolve<IFsgsRepresentedCompanyViewModel>();
+
+            edit.Setup(new CompanyForEditLoadedEvent { Company = company, WorkMode = LANBEREL.Repository.Enums.WorkMode.Create });
+
+            Assert.False(actions.Validation());
+        }
+
+        [Fact]
         public void SelfRegisteredCompany_RegistersItsNewConnectionOnTheServer_BeforeItIsSaved()
         {
             var company = new Mock<LANBEREL.Infrastructure.DAL.Entities.ICompany>();

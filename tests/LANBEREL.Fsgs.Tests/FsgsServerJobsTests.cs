@@ -44,6 +44,7 @@ using TORDALOR.Utility.Common.Archiving;
 using Xunit;
 using static LANBEREL.Tests.FakeWcfClients;
 using CounterType = LANBEREL.Fsgs.LogicLayer.Enums.CounterType;
+using ContentDTO = LANBEREL.FsgsSyncServiceProxy.FsgsSyncService.ContentDTO;
 using IConnection = LANBEREL.Fsgs.DAL.Entities.IConnection;
 using ICompany = LANBEREL.Infrastructure.DAL.Entities.ICompany;
 
@@ -278,6 +279,28 @@ namespace LANBEREL.Fsgs.Tests
             Assert.Equal(12, _connection.Object.LastSyncExchangeNumber);
             Assert.Equal(SyncStates.Success, _connection.Object.SyncInfo.ExchangesSyncState);
             _progress.Verify(p => p.ReportError(It.IsAny<string>()), Times.Never());
+        }
+
+        /// <summary>
+        /// A transaction whose download the user halts midway fails and is not marked
+        /// synchronized, so its truncated content is not kept as complete.
+        /// </summary>
+        [Fact]
+        public void SyncGetTransaction_HaltedMidDownload_FailsAndLeavesTheTransactionUnsynced()
+        {
+            var server = new Mock<IFsgsSyncWCFService>();
+            server.Setup(s => s.GetTransactionMimeContent(4, 0)).Returns(new ContentDTO { Content = new byte[] { 1 }, RemainingBytesCount = 1 });
+            server.Setup(s => s.GetTransactionZipContent(4, It.IsAny<long>())).Returns(new ContentDTO { Content = new byte[0] });
+            server.Setup(s => s.GetDocumentsForTransaction(4)).Returns(new DocumentDTO[0]);
+            var transaction = new Mock<ITransaction> { DefaultValue = DefaultValue.Mock };
+            transaction.SetupAllProperties();
+            transaction.Setup(t => t.MimeContent).Returns(new MemoryStream());
+            transaction.Setup(t => t.ZipContent).Returns(new MemoryStream());
+            var client = new WCFSyncClient(() => Client<FsgsSyncWCFServiceClient, IFsgsSyncWCFService>(server), null, new Mock<ILoggerFacade>().Object,
+                null, _uow.Object, _dal.Object, _statistic.Object, new Version(1, 0));
+
+            Assert.False(client.GetTransaction(transaction.Object, 4, () => true, _connection.Object).IsSuccess);
+            Assert.False(transaction.Object.IsSynchronized);
         }
     }
 }

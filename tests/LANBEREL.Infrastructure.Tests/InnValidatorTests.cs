@@ -39,5 +39,16 @@ namespace LANBEREL.Infrastructure.Tests
             Assert.Equal(Text.InvalidCheckSummInn, InnError("77070838a3", TaxpayerTypeEnum.Organization));
             Assert.Equal("Не указан тип компании", InnError("7707083893", TaxpayerTypeEnum.None));
         }
+
+        [Fact]
+        public void AnOgrnPaddedWithASpaceToThirteenCharacters_IsReported()
+        {
+            ICompany company = new InfrastructureDalFacade(new AppState(), null).Repositories.CompaniesRepository
+                .CreateNew().SetRequiredParams("7707083893", " 102770013219").SetFullName("ООО Альфа").Done();
+            company.TaxpayerType = TaxpayerTypeEnum.Organization;
+
+            Assert.Equal("Некорректный формат поля \"ОГРН\"",
+                Validation.Validate(company).Where(r => r.Key == "OgrnString").Select(r => r.Message).SingleOrDefault());
+        }
     }
 }

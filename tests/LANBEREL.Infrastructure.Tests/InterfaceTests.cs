@@ -1,12 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.ServiceModel.Configuration;
 using LANBEREL.InfoServiceProxy.InfoService;
 using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.Interface.Utility;
+using LANBEREL.Tests;
+using Moq;
 using TORDALOR.Utility.Misc;
 using Xunit;
 
@@ -36,6 +41,16 @@ namespace LANBEREL.Infrastructure.Tests
             {
                 Values[name] = value;
             }
+        }
+
+        /// <summary>
+        /// A sync client over a fake service, sending content as every sync client does.
+        /// </summary>
+        private sealed class SyncClient : BaseWCFSyncClient<InfoServiceClient, IInfoService>
+        {
+            public SyncClient() : base(() => FakeWcfClients.Client<InfoServiceClient, IInfoService>(new Mock<IInfoService>()), null, null) { }
+
+            public void Send(Stream content, Action<byte[]> send) { SendContent(content, send, () => false); }
         }
 
         private readonly MemorySettings _settings = new MemorySettings();
@@ -81,6 +96,17 @@ namespace LANBEREL.Infrastructure.Tests
                 Assert.Equal("user", helper.Proxy.ClientCredentials.UserName.UserName);
                 Assert.Equal("secret", helper.Proxy.ClientCredentials.UserName.Password);
             }
+        }
+
+        [Fact]
+        public void SyncClient_ContentOverOneChunk_IsSentByteForByte()
+        {
+            var content = Enumerable.Range(0, 4096 * 1024 + 10).Select(i => (byte)(i % 251)).ToArray();
+            var sent = new List<byte>();
+
+            new SyncClient().Send(new MemoryStream(content), sent.AddRange);
+
+            Assert.Equal(content, sent.ToArray());
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using ICSharpCode.SharpZipLib.Zip;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Bacup;
@@ -9,7 +10,11 @@ using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Implimentation;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.LogicLayer.Activities;
+using LANBEREL.Infrastructure.LogicLayer.Services;
 using LANBEREL.Repository.ProgressReport;
+using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Prism.Logging;
+using Moq;
 using Xunit;
 
 namespace LANBEREL.Infrastructure.Tests
@@ -109,6 +114,21 @@ namespace LANBEREL.Infrastructure.Tests
         }
 
         [Fact]
+        public void Restore_KeepsALogsFolderInsideAClearedFolder()
+        {
+            var log = Path.Combine(_root, "data", "Documents", "Logs", "app.log");
+            Directory.CreateDirectory(Path.GetDirectoryName(log));
+            File.WriteAllText(log, "log");
+            _activities.GetBackupActivity().Run(_report);
+
+            _activities.GetRestoreBackupActivity(BackupFile, false).Run(_report);
+
+            Assert.Empty(_errors);
+            Assert.Equal("log", File.ReadAllText(log));
+            Assert.Equal("<report/>", File.ReadAllText(Path.Combine(_root, "data", "Documents", "report.xml")));
+        }
+
+        [Fact]
         public void Restore_OfADamagedArchive_IsRefusedAndLeavesTheDatabase()
         {
             _activities.GetBackupActivity().Run(_report);
@@ -153,6 +173,32 @@ namespace LANBEREL.Infrastructure.Tests
             Assert.Empty(_errors);
             using (var zip = new ZipFile(activity.LogsZipInfo.FullName))
                 Assert.Equal(new[] { "app.2020.01.02.log" }, zip.Cast<ZipEntry>().Select(e => e.Name).ToArray());
+        }
+
+        [Fact]
+        public void LogsToSupport_UpToToday_PacksTodaysUnnumberedLog()
+        {
+            var logs = Path.Combine(_root, "logs");
+            Directory.CreateDirectory(logs);
+            var name = "app." + DateTime.Today.ToString("yyyy.MM.dd") + ".log";
+            File.WriteAllText(Path.Combine(logs, name), "in");
+
+            var activity = _activities.GetLogsToSupportActivity(DateTime.Today, DateTime.Today, logs);
+            activity.Run(_report);
+
+            Assert.Empty(_errors);
+            using (var zip = new ZipFile(activity.LogsZipInfo.FullName))
+                Assert.Equal(new[] { name }, zip.Cast<ZipEntry>().Select(e => e.Name).ToArray());
+        }
+
+        [Fact]
+        public void ErrorsHandler_AFailingFunction_EndsWithTheDefaultValue()
+        {
+            var handler = new ErrorsHandlerService(new EventAggregator(), Mock.Of<ILoggerFacade>(), null);
+            var call = Task.Run(handler.CreateFunction<LogicLayerTests, string>(this, "Load", () => { throw new IOException("disk"); }));
+
+            Assert.True(call.Wait(TimeSpan.FromSeconds(10)));
+            Assert.Null(call.Result);
         }
     }
 }

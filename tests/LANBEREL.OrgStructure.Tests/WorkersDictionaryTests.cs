@@ -81,7 +81,7 @@ namespace LANBEREL.OrgStructure.Tests
         }
 
         [Fact]
-        public void WithoutADocumentTypeOrPostcodeTheWorkersPartsAreKeptAndAnOddSnilsIsStoredAsGiven()
+        public void WithoutADocumentTypeOrPostcodeTheWorkersPartsAreKeptAndAnOddOrMissingSnilsIsStoredAsGiven()
         {
             var worker = NewWorker("Сидоров");
             var document = new WorkerPartBuilder().GetIIdentityDocumentEntity();
@@ -96,6 +96,10 @@ namespace LANBEREL.OrgStructure.Tests
             Assert.Same(document, worker.IdentityDocument);
             Assert.Null(worker.RegistrationAddress);
             Assert.Equal(1, _units.Commits);
+
+            NewDictionary().UpdateWorker(new WorkerInfo { Identifier = worker.Identifier.ToString(), LastName = "Иванов" });
+            Assert.Null(worker.SNILS);
+            Assert.Equal(2, _units.Commits);
         }
 
         [Fact]

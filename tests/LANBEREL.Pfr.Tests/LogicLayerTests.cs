@@ -3,8 +3,16 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.DAL.Enums;
+using LANBEREL.Infrastructure.Interface.Services;
+using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Enums;
+using LANBEREL.Pfr.LogicLayer.Activities;
+using LANBEREL.Pfr.LogicLayer.Enums;
+using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
+using LANBEREL.Pfr.LogicLayer.WorkWithDocuments;
 using LANBEREL.Pfr.LogicLayer.Entities;
 using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Enums;
 using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Service;
@@ -14,6 +22,7 @@ using LANBEREL.Pfr.LogicLayer.Entities.RSV2015;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Pfr.Transport;
 using LANBEREL.Pfr.Transport.Packaging;
+using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources.Pfr;
 using Moq;
 using Xunit;
@@ -113,6 +122,46 @@ namespace LANBEREL.Pfr.Tests
             var package = new EDOPackage(TransactionType.Declaration);
 
             Assert.Null(factory.CreateTypedHandler(Mock.Of<IDocumentExchange>(), transaction.Object, package, Mock.Of<IProcessingQueueItem>()));
+        }
+
+        /// <summary>
+        /// A draft removed (as from its details) is removed without an error and leaves the
+        /// drafts count.
+        /// </summary>
+        [Fact]
+        public void RemovedDraftIsCountedOutOfTheDrafts()
+        {
+            var company = Mock.Of<ICompany>();
+            var draft = new Mock<IDocumentExchange> { DefaultValue = DefaultValue.Mock };
+            draft.Setup(e => e.Status).Returns(DocumentExchangeStatus.Created);
+            draft.Setup(e => e.Direction).Returns(Direction.Outgoing);
+            draft.Setup(e => e.Transactions).Returns(new[] { Mock.Of<ITransaction>(t => t.Documents == new IDocument[0] && t.MainDocument == Mock.Of<IDocument>()) });
+            var counters = new Mock<IPfrReportingStatisticRepository>();
+            var progress = new Mock<IProgressReport>();
+
+            new RemoveExchangeActivity(draft.Object, new Mock<IPfrDalFacade> { DefaultValue = DefaultValue.Mock }.Object,
+                new Mock<IPfrUoWService> { DefaultValue = DefaultValue.Mock }.Object, counters.Object,
+                Mock.Of<IConnection>(c => c.Company == company), Mock.Of<IUserHistoryService>()).Run(progress.Object);
+
+            progress.Verify(p => p.ReportError(It.IsAny<Exception>()), Times.Never());
+            counters.Verify(c => c.DecrementCounter(company, CounterType.Dirty));
+        }
+
+        /// <summary>
+        /// An export into the chosen folder that fails (here the exchange is gone) is reported as
+        /// failed, not as a successful export of nothing.
+        /// </summary>
+        [Fact]
+        public void FailedExportIntoTheChosenFolderIsReportedAsFailed()
+        {
+            var dialog = new Mock<LANBEREL.Utility.Services.IDialogService>();
+            dialog.Setup(d => d.ExecuteSelectFolderDialog())
+                .Returns(new LANBEREL.Utility.Services.Pair<System.Windows.Forms.DialogResult, string>(System.Windows.Forms.DialogResult.OK, _dir));
+            var exporter = new PfrDocumentExporter(new Mock<IPfrUoWService> { DefaultValue = DefaultValue.Mock }.Object,
+                new Mock<IPfrDalFacade> { DefaultValue = DefaultValue.Mock }.Object, Mock.Of<LANBEREL.Utility.IO.IFileService>(), dialog.Object,
+                Mock.Of<Microsoft.Practices.Prism.Logging.ILoggerFacade>());
+
+            Assert.False(exporter.Export(Guid.NewGuid()).IsSuccess);
         }
     }
 }

@@ -77,13 +77,28 @@ namespace LANBEREL.Pribevio.Tests
             Assert.True(result.ForEmployer);
         }
 
+        [Fact]
+        public void RulesOnTheAccidentDateAndOnTheContributionTotalsReadTheFiguresTheyName()
+        {
+            var v08 = _service.CheckRelationsFor(Report("0.8", "<TITLE TaxType=\"091\" YEAR_NUM=\"2010\"/><F4INF1 IT_ACC_NM=\"1\"/><F4INFO/>"));
+            var v092 = _service.CheckRelationsFor(Report("0.92", "<TITLE QUART_NUM=\"3\"/><F4INFO T7R18C1=\"150\" T7R19C1=\"50\" T7R21C1=\"100\" T6R3C2=\"100\"/>"));
+
+            Assert.Equal(ControlCheckStatus.Error, Assert.Single(v08, r => r.Description.StartsWith("№88.")).CheckStatus);
+            Assert.Equal(ControlCheckStatus.Success, Assert.Single(v092, r => r.Description.StartsWith("№61.")).CheckStatus);
+        }
+
         private static IDocument ImportReport(string version, string rateAttribute)
+        {
+            return Report(version, "<TITLE/><F4INFO " + rateAttribute + "/>");
+        }
+
+        private static IDocument Report(string version, string body)
         {
             var document = new DocumentBuilder(new DocumentEntity(false))
                 .SetTypeAndVersion(DocumentType.Pribevio4, version)
                 .CreationDate(DateTime.Today)
                 .Done();
-            var content = Encoding.UTF8.GetBytes("<F4REPORT xmlns=\"http://fz122.pribevio.ru\"><TITLE/><F4INFO " + rateAttribute + "/></F4REPORT>");
+            var content = Encoding.UTF8.GetBytes("<F4REPORT xmlns=\"http://fz122.pribevio.ru\">" + body + "</F4REPORT>");
             document.Content.Write(content, 0, content.Length);
             return document;
         }

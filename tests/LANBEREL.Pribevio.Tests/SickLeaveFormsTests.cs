@@ -114,6 +114,18 @@ namespace LANBEREL.Pribevio.Tests
             Assert.Equal(document.FileName, row.BATCH_NO);
         }
 
+        [Fact]
+        public void RegistryBuiltFromASheet_OfAMan_WritesTheMaleGenderCode()
+        {
+            _dal.Setup(d => d.Repositories.DocumentRepository.CreateNew()).Returns(() => new DocumentBuilder(new DocumentEntity(false)));
+
+            var document = Resolve<IRegistryCreatedFromElnFactory>().Create(Sheet("900000000001"), Connection(), "2.00");
+
+            document.Content.Position = 0;
+            var registry = (Registry177.ROWSET)new XmlSerializer(typeof(Registry177.ROWSET)).Deserialize(document.Content);
+            Assert.Equal(Registry177.ROWSETROWGENDER.Item0, Assert.Single(registry.ROW).GENDER);
+        }
+
         [Theory]
         [InlineData(4, "3")]
         [InlineData(10, "9")]

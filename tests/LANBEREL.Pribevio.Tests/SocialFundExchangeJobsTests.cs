@@ -219,6 +219,20 @@ namespace LANBEREL.Pribevio.Tests
         }
 
         [Fact]
+        public void WorkersImport_OfTwoSheetsOfOneUnknownWorker_AddsTheWorkerOnce()
+        {
+            var stored = new List<IShortWorkerInfo>();
+            _workers.Setup(w => w.GetWorkersShortInfo(_company.InnString)).Returns(() => stored.ToArray());
+            _workers.Setup(w => w.AddNewWorker(It.IsAny<IWorkerInfo>(), _company)).Returns(Guid.NewGuid())
+                .Callback<IWorkerInfo, ICompany>((i, c) => stored.Add(new ShortWorkerInfo { Snils = i.SNILS, Inn = i.INN }));
+
+            Set().GetDisabiltySheetImportOfWorkersActivity(new[] { SheetWith(Row("900000000001", "12345678901"), DisabiltySheetState.Filled), SheetWith(Row("900000000002", "12345678901"), DisabiltySheetState.Filled) })
+                .Run(_progress.Object);
+
+            _workers.Verify(w => w.AddNewWorker(It.IsAny<IWorkerInfo>(), _company), Times.Once());
+        }
+
+        [Fact]
         public void SheetSend_RejectedByTheFund_KeepsTheFundsErrorsOnTheSheet()
         {
             var sheet = SheetWith(Row("900000000001", "12345678901"), DisabiltySheetState.Draft);
