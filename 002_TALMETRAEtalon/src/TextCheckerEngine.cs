@@ -869,17 +869,13 @@ namespace TALMETRA.Etalon
           // "A,B" becomes ",A,B,", so key "A" matches but "AB" does not. Lines are skipped until
           // one of these keys or end of stream.
           var skipLine = ',' + node.Attributes["skip"].Value.ToUpper() + ',';
-          if (fix)
-            outputWriter.WriteLine(lineText.ToString());
-          NextLine();
-          while (source.Position < source.Length)
+          do
           {
-            if (Regex.IsMatch(skipLine, string.Format("^.*,{0},.*$", Regex.Escape(GetKey(lineText.ToString()).ToUpper()))))
-              break;
             if (fix)
               outputWriter.WriteLine(lineText.ToString());
             NextLine();
           }
+          while (source.Position < source.Length && !Regex.IsMatch(skipLine, string.Format("^.*,{0},.*$", Regex.Escape(GetKey(lineText.ToString()).ToUpper()))));
         }
       }
     }

@@ -728,7 +728,7 @@ namespace TALMETRA.Etalon
                 {
                     // When the tag's value sits on the same output line as the tag, the line was
                     // already counted by WriteLine in CheckPok; stepping back keeps errors on that
-                    // line, and 721 restores the count after the value.
+                    // line, and the end of this method restores the count.
                     lineNumber--;
                     console = false;
                 }
@@ -757,11 +757,6 @@ namespace TALMETRA.Etalon
                 {
                     AddError(lineNumber, string.Format("Нет значения тега {0}.", xmlRoot.Name)); // Missing value
                 }
-
-                if (!console)
-                {
-                    lineNumber++;
-                }
             }
             else
             {
@@ -780,12 +775,13 @@ namespace TALMETRA.Etalon
                 {
                     WriteXml(xmlRoot.ChildNodes[xmlIndex], level);
                 }
-                else
-                {
-                    lineNumber++;
-                }
 
                 xmlIndex++;
+            }
+
+            if (!console)
+            {
+                lineNumber++;
             }
         }
 

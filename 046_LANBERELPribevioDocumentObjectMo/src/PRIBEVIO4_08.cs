@@ -54,6 +54,17 @@ namespace LANBEREL.Pribevio.DocumentObjectModel
             }
             return null;
         }
+
+        protected DateTime? GetDateFromString(string value)
+        {
+            DateTime result;
+            // Current culture; a missing attribute or text that is not a date yields null.
+            if (DateTime.TryParse(value, out result))
+            {
+                return result;
+            }
+            return null;
+        }
     }
     
 

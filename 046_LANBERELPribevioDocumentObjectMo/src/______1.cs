@@ -1075,14 +1075,13 @@ namespace LANBEREL.Pribevio.DocumentObjectModel
         }
 
         /// <summary>
-        /// Unlike the other figures, this getter does not go through a helper.
         /// A missing attribute or text that is not a date yields null. Parsing uses the current
         /// culture, so the same text can read
         /// differently on machines with different regional settings.
         /// </summary>
         public DateTime? Т4стр5гр3
         {
-            get { DateTime date; return DateTime.TryParse(_т4стр5гр3, out date) ? date : (DateTime?)null; }
+            get { return GetDateFromString(_т4стр5гр3); }
             // The setter uses the shared ToString helper, so the date's text form depends on that
             // helper and not on the culture used by the getter.
             set { _т4стр5гр3 = ToString(value); }
@@ -1347,13 +1346,13 @@ namespace LANBEREL.Pribevio.DocumentObjectModel
 
         public DateTime? Т43гр4
         {
-            get { DateTime date; return DateTime.TryParse(_т43гр4, out date) ? date : (DateTime?)null; }
+            get { return GetDateFromString(_т43гр4); }
             set { _т43гр4 = ToString(value); }
         }
 
         public DateTime? Т43гр5
         {
-            get { DateTime date; return DateTime.TryParse(_т43гр5, out date) ? date : (DateTime?)null; }
+            get { return GetDateFromString(_т43гр5); }
             set { _т43гр5 = ToString(value); }
         }
 

@@ -184,7 +184,7 @@ namespace FinancialAnalysis.Module.Views
 
 					// The table is only built when the report has no errors; on errors the
 					// previous Adapter is kept and only the errors are refreshed.
-					if (!(report.IsNotNull() && report.HasErrors))
+					if (!report.HasErrors)
 						adapter = new BusinessActivityTableAdapter(report.Table);
 
 					if (t.IsCanceled)

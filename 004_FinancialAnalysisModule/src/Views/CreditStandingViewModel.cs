@@ -189,7 +189,6 @@ namespace FinancialAnalysis.Module.Views
 			if (_cts != null) { _cts.Cancel(); }
 			_cts = new CancellationTokenSource();
 			var token = _cts.Token;
-			ICompanyReport<ИТаблицаПоказателейСКС> report = null;
 
 			IsBusy = true;
 
@@ -197,7 +196,7 @@ namespace FinancialAnalysis.Module.Views
 				() =>
 				{
 					// Получаем данные
-					report = arg.Calculator.GetReport<ИТаблицаПоказателейСКС>();
+					return arg.Calculator.GetReport<ИТаблицаПоказателейСКС>();
 				}, _cts.Token)
  				.ContinueWith((t) =>
 				{
@@ -212,6 +211,7 @@ namespace FinancialAnalysis.Module.Views
 						return;
 					}
 
+					var report = t.Result;
 					// Table and chart updates must run on the UI thread because the
 					// ObservableCollection and the chart are bound to the view.
 					UIThreadDispatcher.Instance.BeginInvoke(DispatcherPriority.Normal, new Action(() =>

@@ -142,7 +142,7 @@ namespace FinancialAnalysis.Module.Views
                 {
                     // Cancellation may arrive after the report has been computed. Checking again
                     // here drops that stale result before the table is built.
-                    if (t.IsCanceled || token.IsCancellationRequested) return;
+                    if (token.IsCancellationRequested) return;
                     if (t.IsFaulted)
                     {
                         _eventAggregator.GetEvent<ApplicationErrorEvent>().Publish(t.Exception);
@@ -151,7 +151,7 @@ namespace FinancialAnalysis.Module.Views
 
                     var report = t.Result;
                     MarketStabilityTableAdapter adapter = null;
-                    if (!(report.IsNotNull() && report.HasErrors))
+                    if (!report.HasErrors)
                         adapter = new MarketStabilityTableAdapter(report.Table);
 
                     // Building the adapter can take a while, so cancellation is checked once more

@@ -520,21 +520,12 @@ namespace FinancialAnalysis.Module.Views
         private DocumentExchangeAdapter FirstOrDefaultByCorrectionNumberAndDate(IEnumerable<DocumentExchangeAdapter> adapters)
         {
             // Correction numbers are compared as numbers, and a null correction number sorts last
-            // in descending order.
-            var docExchs = adapters
-                                              .OrderByDescending(x => x.DocumentExchange.CorrectionNumber);
-
-            var docEx = docExchs.FirstOrDefault();
-            if (docEx != null)
-            {
-                // If the two highest-ranked adapters share a correction number, the newest of the
-                // tied documents by create date is taken.
-                var docEx2 = docExchs.Skip(1).FirstOrDefault();
-                if (docEx2 != null && string.Equals(docEx.CorrectionNumber, docEx2.CorrectionNumber))
-                {
-                    docEx = docExchs.Where(x => string.Equals(x.CorrectionNumber, docEx2.CorrectionNumber)).OrderByDescending(x => x.CreateDate).FirstOrDefault();
-                }
-            }
+            // in descending order. If the highest correction number is shared, the newest of the
+            // tied documents by create date is taken.
+            var docEx = adapters
+                                              .OrderByDescending(x => x.DocumentExchange.CorrectionNumber)
+                                              .ThenByDescending(x => x.CreateDate)
+                                              .FirstOrDefault();
             // This fallback is reached only when the group is empty. It returns null then too, and
             // the caller drops null with a Where filter.
             if (docEx == null)

@@ -979,7 +979,7 @@ namespace FinancialAnalysis.Module.Views
                     {
                         // When the top two correction numbers are equal, the newest of the tied
                         // documents wins.
-                        adapter = orderedList.Where(x => string.Equals(x.CorrectionNumber, secondAdapter.CorrectionNumber)).OrderByDescending(x => x.CreateDate).FirstOrDefault();
+                        adapter = orderedList.ThenByDescending(x => x.CreateDate).FirstOrDefault();
                     }
                 }
             }
@@ -1013,7 +1013,7 @@ namespace FinancialAnalysis.Module.Views
                 {
                     if (adapter.CorrectionNumber.Equals(secondAdapter.CorrectionNumber))
                     {
-                        adapter = orderedList.Where(x => string.Equals(x.CorrectionNumber, secondAdapter.CorrectionNumber)).OrderByDescending(x => x.CreationDate).FirstOrDefault();
+                        adapter = orderedList.ThenByDescending(x => x.CreationDate).FirstOrDefault();
                     }
                 }
             }
@@ -1032,20 +1032,7 @@ namespace FinancialAnalysis.Module.Views
         /// </summary>
         private IDocument PribevioFirstOrDefaultByPeriodAndDate(IEnumerable<IDocument> documents)
         {
-            var orderedList = documents.OrderByDescending(x => x.CorrectionNumber);
-            IDocument document = orderedList.FirstOrDefault();
-
-            if (document != null)
-            {
-                var secondDocument = orderedList.Skip(1).FirstOrDefault();
-                if (secondDocument != null)
-                {
-                    if (document.CorrectionNumber.Equals(secondDocument.CorrectionNumber))
-                    {
-                        document = orderedList.Where(x => x.CorrectionNumber.Equals(secondDocument.CorrectionNumber)).OrderByDescending(x => x.CreationDate).FirstOrDefault();
-                    }
-                }
-            }
+            IDocument document = documents.OrderByDescending(x => x.CorrectionNumber).ThenByDescending(x => x.CreationDate).FirstOrDefault();
 
             if (document == null)
             {

@@ -522,22 +522,9 @@ namespace FinancialAnalysis.Module.Views
         private DocumentExchangeAdapter FirstOrDefaultByCorrectionNumberAndDate(IEnumerable<DocumentExchangeAdapter> adapters)
         {
             // Null correction numbers sort after all values in descending order.
-            var adapterByCorrectionNumber = adapters.OrderByDescending(x => x.Document.CorrectionNumber).ToArray();
-            var adapter = adapterByCorrectionNumber.FirstOrDefault();
-            if (adapter != null)
-            {
-                var adapterBySameCorrectionNumber = adapterByCorrectionNumber.Skip(1).FirstOrDefault();
-                if (adapterBySameCorrectionNumber != null)
-                {
-                    if (adapter.Document.CorrectionNumber.Equals(adapterBySameCorrectionNumber.Document.CorrectionNumber))
-                    {
-                        adapter = adapterByCorrectionNumber
-                                        .Where(x => x.Document.CorrectionNumber.Equals(adapterBySameCorrectionNumber.Document.CorrectionNumber))
-                                        .OrderByDescending(x => x.Document.CreationDate)
+            var adapter = adapters.OrderByDescending(x => x.Document.CorrectionNumber)
+                                        .ThenByDescending(x => x.Document.CreationDate)
                                         .FirstOrDefault();
-                    }
-                }
-            }
 
             // The fallback runs only when adapters is empty, so it also yields null. Those nulls
             // are filtered out by the caller.

@@ -182,7 +182,7 @@ namespace FinancialAnalysis.Module.Views
 			}, cts.Token)
 				.ContinueWith(t =>
 				{
-					if (t.IsCanceled || cts.IsCancellationRequested)
+					if (cts.IsCancellationRequested)
 						return;
 
 					if (t.IsFaulted)
@@ -196,7 +196,7 @@ namespace FinancialAnalysis.Module.Views
 
 					// The table is only built when the report has no errors, so on errors the
 					// previous Adapter stays in place while the errors are shown.
-					if(!(report.IsNotNull() && report.HasErrors))
+					if(!report.HasErrors)
 						adapter = new RentabilityAnalysisTableAdapter(report.Table);
 
 					// Property change notices and the Adapter swap are sent to the UI thread

@@ -177,7 +177,7 @@ namespace FinancialAnalysis.Module.Views
                     var report = t.Result;
                     SolvencyTableAdapter adapter = null;
 
-                    if (!(report.IsNotNull() && report.HasErrors))
+                    if (!report.HasErrors)
                     {
                         adapter = new SolvencyTableAdapter(report.Table);
                     }

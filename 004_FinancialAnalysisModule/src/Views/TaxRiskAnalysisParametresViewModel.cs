@@ -318,8 +318,7 @@ namespace FinancialAnalysis.Module.Views
 																							{
 																								_regionManager.NavigateView<TaxRiskAnalysisParametresView>("an:RiskAnalisysPartRegion");
 																								// The region shows a new instance now, so the error goes to its dialog.
-																								_regionManager.Regions["an:RiskAnalisysPartRegion"].Views.OfType<IView<TaxRiskAnalysisParametresViewModel>>().FirstOrDefault()
-																									.With(x => x.ViewModel).Do(x => x.ErrorDialog.Raise(error.Message));
+																								_regionManager.GetViewModel<TaxRiskAnalysisParametresViewModel>("an:RiskAnalisysPartRegion").Do(x => x.ErrorDialog.Raise(error.Message));
 																							}));
 			                            });
 		}
@@ -458,20 +457,10 @@ namespace FinancialAnalysis.Module.Views
 											// Within one (form code, status) group only filings
 											// with tax data and Active status are candidates,
 											// highest correction number first; a group with no
-											// such filing yields nothing here.
-											var activeDocs = g.Where(d => d.Tax != null).Where(d => _docStatusService.GetStatementStatusOf(d) == StatementStatus.Accepted).OrderByDescending(x => x.Tax.CorrectionNumber);
-											var corrDoc = activeDocs.FirstOrDefault();
-											if (corrDoc != null)
-											{
-												var nextDoc = activeDocs.Skip(1).FirstOrDefault();
-												// When the two highest candidates share a correction
-												// number, the one with the latest creation date
-												// wins, so the chosen filing does not depend on
-												// repository order.
-												if (nextDoc != null)
-													if (corrDoc.Tax.CorrectionNumber.Equals(nextDoc.Tax.CorrectionNumber))
-														corrDoc = activeDocs.Where(x => x.Tax.CorrectionNumber.Equals(nextDoc.Tax.CorrectionNumber)).OrderByDescending(x => x.CreationDate).FirstOrDefault();
-											}
+											// such filing yields nothing here. When candidates
+											// share the highest correction number, the one with
+											// the latest creation date wins.
+											var corrDoc = g.Where(d => d.Tax != null).Where(d => _docStatusService.GetStatementStatusOf(d) == StatementStatus.Accepted).OrderByDescending(x => x.Tax.CorrectionNumber).ThenByDescending(x => x.CreationDate).FirstOrDefault();
 											// If the group has no active candidate with tax data,
 											// this falls back to the newest active filing across
 											// all loaded documents, not just this group, so one
@@ -492,9 +481,6 @@ namespace FinancialAnalysis.Module.Views
 						}
 						else
 						{
-							loadedDocuments = null;
-							loadedAutoDocuments = null;
-							loadedWarnings = null;
 							// Without a connection for the company the caches are cleared, but the
 							// flag is never reset to false once set.
 							ConectionNoExist = true;

@@ -280,25 +280,14 @@ namespace FinancialAnalysis.Module.Views
 								{
 									// Auto mode prefers an accepted filing with the highest
 									// correction number; filings without tax data are skipped.
-									var acceptedByCorrection = previousYearDocuments.Where(d => d.Tax != null)
+									// When several share the highest correction number, the one
+									// created last wins.
+									var previousYearDocument = previousYearDocuments.Where(d => d.Tax != null)
 										.Where(d => _docStatusService.GetStatementStatusOf(d) == StatementStatus.Accepted)
-										.OrderByDescending(x => x.Tax.CorrectionNumber);
-									var previousYearDocument = acceptedByCorrection.FirstOrDefault();
+										.OrderByDescending(x => x.Tax.CorrectionNumber)
+										.ThenByDescending(x => x.CreationDate).FirstOrDefault();
 
-									// в принятом максимальная корректировка
-									if(previousYearDocument != null)
-									{
-										var previousYearDocumentSecond = acceptedByCorrection.Skip(1).FirstOrDefault();
-										// When the top two share the highest correction number,
-										// the one created last wins.
-										if(previousYearDocumentSecond != null && previousYearDocument.Tax.CorrectionNumber.Equals(previousYearDocumentSecond.Tax.CorrectionNumber))
-										{
-											// выбираем из последней корректировки последний по дате
-											previousYearDocument = acceptedByCorrection.Where(x => x.Tax.CorrectionNumber.Equals(previousYearDocumentSecond.Tax.CorrectionNumber))
-											                                           .OrderByDescending(x => x.CreationDate).FirstOrDefault();
-										}
-									}
-									else
+									if(previousYearDocument == null)
 									{
 										// With no accepted filing that has tax data, the latest
 										// accepted filing by creation date is taken instead.

@@ -699,21 +699,14 @@ namespace FinancialAnalysis.Module.Views
         /// </summary>
         private IDocument FirstOrDefaultByCorrectionNumberAndDate(IEnumerable<IDocument> documents) 
         {
-            var orderdDocuments = documents.Where(d => d.Tax != null)
+            // When two or more Actual returns share the top correction number, the newest of them
+            // by creation date is taken. For example, corrections 2, 2 and 1 give the newer of the
+            // two number-2 returns.
+            var fstDoc = documents.Where(d => d.Tax != null)
                                             .Where(d => _docStatusService.GetStatementStatusOf(d) == StatementStatus.Accepted)
-                                            .OrderByDescending(x => x.Tax.CorrectionNumber);
-            var fstDoc = orderdDocuments.FirstOrDefault();
-            if (fstDoc != null) 
-            {
-                var scndDoc = orderdDocuments.Skip(1).FirstOrDefault();
-                if (scndDoc != null && fstDoc.Tax.CorrectionNumber.Equals(scndDoc.Tax.CorrectionNumber))
-                {
-                    // Two or more Actual returns share the top correction number here. Only then
-                    // is the newest of them by creation date taken. For example, corrections 2, 2
-                    // and 1 give the newer of the two number-2 returns.
-                    fstDoc = orderdDocuments.Where(x => x.Tax.CorrectionNumber.Equals(scndDoc.Tax.CorrectionNumber)).OrderByDescending(x => x.CreationDate).FirstOrDefault();
-                }
-            }
+                                            .OrderByDescending(x => x.Tax.CorrectionNumber)
+                                            .ThenByDescending(x => x.CreationDate)
+                                            .FirstOrDefault();
             
             // If no Actual return carries a Tax, this falls back to the newest Actual return by
             // creation date, whether it has a Tax or not. The result is null only when none of the

@@ -183,14 +183,14 @@ namespace LANBEREL.Admin.Module.Views
 				if (ConnectionString != null)
 				{
 					ConnectionString.IntegratedSecurity = _authenticationType == AuthenticationType.Windows;
-				}
 
-				// Windows login drops any SQL credentials. Switching to SQL login keeps whatever
-				// is already entered.
-				if (value == AuthenticationType.Windows && ConnectionString != null)
-				{
-					ConnectionString.UserName = "";
-					ConnectionString.Password = "";
+					// Windows login drops any SQL credentials. Switching to SQL login keeps whatever
+					// is already entered.
+					if (value == AuthenticationType.Windows)
+					{
+						ConnectionString.UserName = "";
+						ConnectionString.Password = "";
+					}
 				}
 
 				RaisePropertyChanged(() => AuthenticationType);

@@ -81,7 +81,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_IGBISND_1_021_00_05_02_01
         {
             // Checks Раздел1 for null, so reading this on a return that has no СумНалПУ
             // returns 0.
-            get { var razdel1 = Раздел1; return razdel1 != null ? razdel1.НалПУ : 0; }
+            get { return Раздел1.With(x => x.НалПУ); }
         }
 
         #endregion
@@ -437,12 +437,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_IGBISND_1_021_00_05_02_01
             get
             {
                 // Like Разделы_2_1, this returns an empty list when ИзмКолСтВс is absent.
-                if (_izmkolobper.ИзмКолСтВс == null)
-                {
-                    return new List<Раздел_3_1>();
-                }
-
-                return _izmkolobper.ИзмКолСтВс.ИзмКолСт.Select(a => new Раздел_3_1(a)).ToList();
+                return _izmkolobper.ИзмКолСтВс.With(x => x.ИзмКолСт.Select(a => new Раздел_3_1(a)).ToList()) ?? new List<Раздел_3_1>();
             }
         }
 
@@ -451,31 +446,31 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_IGBISND_1_021_00_05_02_01
         {
             // Like Строка_060 below, this checks ИзмКолСтВс for null, so a section 3 without
             // that element returns 0 here.
-            get { return XmlConvert.ToInt32((_izmkolobper.ИзмКолСтВс != null && _izmkolobper.ИзмКолСтВс.КолОбНачПер != null) ? _izmkolobper.ИзмКолСтВс.КолОбНачПер : "0"); }
+            get { return XmlConvert.ToInt32(_izmkolobper.ИзмКолСтВс.With(x => x.КолОбНачПер) ?? "0"); }
         }
 
         [InCameralCheckName("Строка_020")]
         public int Строка_020
         {
-            get { return XmlConvert.ToInt32((_izmkolobper.ИзмКолСтВс != null && _izmkolobper.ИзмКолСтВс.КолОбУстДо15 != null) ? _izmkolobper.ИзмКолСтВс.КолОбУстДо15 : "0"); }
+            get { return XmlConvert.ToInt32(_izmkolobper.ИзмКолСтВс.With(x => x.КолОбУстДо15) ?? "0"); }
         }
 
         [InCameralCheckName("Строка_030")]
         public int Строка_030
         {
-            get { return XmlConvert.ToInt32((_izmkolobper.ИзмКолСтВс != null && _izmkolobper.ИзмКолСтВс.КолОбВыбПос15 != null) ? _izmkolobper.ИзмКолСтВс.КолОбВыбПос15 : "0"); }
+            get { return XmlConvert.ToInt32(_izmkolobper.ИзмКолСтВс.With(x => x.КолОбВыбПос15) ?? "0"); }
         }
 
         [InCameralCheckName("Строка_040")]
         public int Строка_040
         {
-            get { return XmlConvert.ToInt32((_izmkolobper.ИзмКолСтВс != null && _izmkolobper.ИзмКолСтВс.КолОбУстПос15 != null) ? _izmkolobper.ИзмКолСтВс.КолОбУстПос15 : "0"); }
+            get { return XmlConvert.ToInt32(_izmkolobper.ИзмКолСтВс.With(x => x.КолОбУстПос15) ?? "0"); }
         }
 
         [InCameralCheckName("Строка_050")]
         public int Строка_050
         {
-            get { return XmlConvert.ToInt32((_izmkolobper.ИзмКолСтВс != null && _izmkolobper.ИзмКолСтВс.КолОбВыбДо15 != null) ? _izmkolobper.ИзмКолСтВс.КолОбВыбДо15 : "0"); }
+            get { return XmlConvert.ToInt32(_izmkolobper.ИзмКолСтВс.With(x => x.КолОбВыбДо15) ?? "0"); }
         }
 
         [InCameralCheckName("Строка_060")]

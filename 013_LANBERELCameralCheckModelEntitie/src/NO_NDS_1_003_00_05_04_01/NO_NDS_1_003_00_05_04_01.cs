@@ -90,13 +90,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01
         {
             get
             {
-                var result = 0;
-                if (Раздел1 != null && !String.IsNullOrEmpty(Раздел1.Строка030))
-                {
-                    var strVar = 0;
-                    Int32.TryParse(Раздел1.Строка030, out strVar);
-                    result = strVar;
-                }
+                int result;
+                Int32.TryParse(Раздел1.With(r => r.Строка030), out result);
                 return result;
             }
         }
@@ -105,13 +100,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01
         {
             get
             {
-                var result = 0;
-                if (Раздел1 != null && !String.IsNullOrEmpty(Раздел1.Строка040))
-                {
-                    var strVar = 0;
-                    Int32.TryParse(Раздел1.Строка040, out strVar);
-                    result = strVar;
-                }
+                int result;
+                Int32.TryParse(Раздел1.With(r => r.Строка040), out result);
                 return result;
             }
         }
@@ -120,13 +110,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01
         {
             get
             {
-                var result = 0;
-                if (Раздел1 != null && !String.IsNullOrEmpty(Раздел1.Строка050))
-                {
-                    var strVar = 0;
-                    Int32.TryParse(Раздел1.Строка050, out strVar);
-                    result = strVar;
-                }
+                int result;
+                Int32.TryParse(Раздел1.With(r => r.Строка050), out result);
                 return result;
             }
         }

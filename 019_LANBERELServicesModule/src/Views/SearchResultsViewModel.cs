@@ -403,17 +403,17 @@ namespace LANBEREL.Services.Module.Views
 					_downloadInfo = null;
 					break;
 				case RequestType.ResultRequest:
-					// ToList copies the adapters already built by Map, so every enumeration sees
-					// the same adapters with their statuses.
-					_downloadInfo = Map(arg.Result, arg.RequestCert).ToList();
+					// Map returns the list of adapters it built, so every enumeration sees the
+					// same adapters with their statuses.
+					_downloadInfo = Map(arg.Result, arg.RequestCert);
 					IsWaiting = false;
 					break;
 				case RequestType.IndividualResultRequest:
-					_downloadInfo = Map(arg.IndividualResult, arg.RequestCert).ToList();
+					_downloadInfo = Map(arg.IndividualResult, arg.RequestCert);
 					IsWaiting = false;
 					break;
 				case RequestType.ResultIPRequest:
-					_downloadInfo = Map(arg.ResultIP, arg.RequestCert).ToList();
+					_downloadInfo = Map(arg.ResultIP, arg.RequestCert);
 					IsWaiting = false;
 					break;
 			}
@@ -428,7 +428,7 @@ namespace LANBEREL.Services.Module.Views
 			arg.GetCommand.Execute(arg);
 		}
 
-		private IEnumerable<ISearchQueryInfoAdapter> Map(IEnumerable<ISearchQueryOrgInfo> source, X509Certificate2 requestCert)
+		private IList<ISearchQueryInfoAdapter> Map(IEnumerable<ISearchQueryOrgInfo> source, X509Certificate2 requestCert)
 		{
 			// Each row gets its own command that captures the certificate of the search that
 			// produced it, so a later extract order is sent with that same certificate.
@@ -440,7 +440,7 @@ namespace LANBEREL.Services.Module.Views
 			return dest;
 		}
 
-		private IEnumerable<ISearchQueryInfoAdapter> Map(IEnumerable<ISearchQueryPersonInfo> source, X509Certificate2 requestCert)
+		private IList<ISearchQueryInfoAdapter> Map(IEnumerable<ISearchQueryPersonInfo> source, X509Certificate2 requestCert)
 		{
 			var dest = source.Select(e => new SearchQueryInfoAdapter(e, OrgInfoStatus.No, new DelegateCommand<ISearchQueryInfoAdapter>(result => { OnProcess(result, requestCert); })).WithApplyAbbreviations(_orgTypesDictionary)).OfType<ISearchQueryInfoAdapter>().ToList();
 
@@ -449,7 +449,7 @@ namespace LANBEREL.Services.Module.Views
 			return dest;
 		}
 
-		private IEnumerable<ISearchQueryInfoAdapter> Map(IEnumerable<ISearchIPInfo> source, X509Certificate2 requestCert)
+		private IList<ISearchQueryInfoAdapter> Map(IEnumerable<ISearchIPInfo> source, X509Certificate2 requestCert)
 		{
 			var dest = source.Select(e => new SearchQueryInfoAdapter(e, OrgInfoStatus.No, new DelegateCommand<ISearchQueryInfoAdapter>(result => { OnProcess(result, requestCert); })).WithApplyAbbreviations(_orgTypesDictionary)).OfType<ISearchQueryInfoAdapter>().ToList();
 

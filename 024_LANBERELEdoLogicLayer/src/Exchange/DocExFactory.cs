@@ -47,7 +47,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
             createParams.Add(ExchangeCreateParam.IsOutput, true);
 
             //предполагаем, что у всех документов одинаковый тип, даже если не проверяем это
-            if(docs.Count() >= 1)
+            if(docs.Any())
             {
                 //ищем под какой обмен попадают документы
                 IDocument doc = docs.First();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
@@ -263,34 +264,10 @@ namespace LANBEREL.Edo.Module.Views
 			// Splits the subject or issuer text on ", " outside quotes and keeps only pieces with '=', keyed by
 			// the text before the first '='. Example: "CN=A, O=\"B, C\"" gives CN→A, O→B, C.
 			// For a repeated key such as two OU entries, the first value is kept.
-			var result = new Dictionary<string, string>();
-			foreach (var s in SplitCertField(certField).Where(s => s.Contains('=')))
-			{
-				var key = s.Substring(0, s.IndexOf('='));
-				if (!result.ContainsKey(key))
-					result[key] = FixQuotes(s.Substring(s.IndexOf('=') + 1));
-			}
-			return result;
-		}
-
-		private static List<string> SplitCertField(string certField)
-		{
-			var parts = new List<string>();
-			var inQuotes = false;
-			var start = 0;
-			for (var i = 0; i < certField.Length; i++)
-			{
-				if (certField[i] == '"')
-					inQuotes = !inQuotes;
-				else if (!inQuotes && certField[i] == ',' && i + 1 < certField.Length && certField[i + 1] == ' ')
-				{
-					parts.Add(certField.Substring(start, i - start));
-					start = i + 2;
-					i++;
-				}
-			}
-			parts.Add(certField.Substring(start));
-			return parts;
+			return Regex.Split(certField, ", (?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)")
+												 .Where(s => s.Contains('='))
+												 .GroupBy(s => s.Substring(0, s.IndexOf('=')))
+												 .ToDictionary(g => g.Key, g => FixQuotes(g.First().Substring(g.Key.Length + 1)));
 		}
 
 		private string FixQuotes(string source)

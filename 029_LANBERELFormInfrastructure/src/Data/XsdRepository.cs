@@ -67,9 +67,8 @@ namespace LANBEREL.FormInfrastructure.Data
         /// Only GetSchemaStream uses the given function; GetSchemaStreams still reads from the
         /// assembly.
         /// </summary>
-        public XsdRepository(Func<string, Stream> getStreamFunc)
+        public XsdRepository(Func<string, Stream> getStreamFunc) : this()
         {
-            _assembly = this.GetType().Assembly;
             GetStreamFunc = (xsdName, assembly) => getStreamFunc(xsdName);
         }
         
@@ -125,10 +124,7 @@ namespace LANBEREL.FormInfrastructure.Data
 
                 schema.IsInclude = true;
 
-                if (!schemasDictionary.ContainsKey(includeSchema.SchemaName))
-                {
-                    schemasDictionary.Add(includeSchema.SchemaName, schema);
-                }
+                schemasDictionary.Add(includeSchema.SchemaName, schema);
 
                 var includedSchemas = schema.IncludedSchemasElements;
                 var aliases = schema.AliasToNamespaceLinks;

@@ -287,7 +287,7 @@ namespace LANBEREL.Tax.FormInfrastructure.Forms
             // Rewinds before reading, and again after the lookup, so callers can reuse the stream.
             // The stream must be seekable.
             xml.Position = 0;
-            StreamReader sr = new StreamReader(xml, xml.GetEncoding());
+            using (StreamReader sr = new StreamReader(xml, xml.GetEncoding(), true, 1024, true))
             using (XmlReader reader = XmlReader.Create(sr))
             {
                 XDocument doc = XDocument.Load(reader);

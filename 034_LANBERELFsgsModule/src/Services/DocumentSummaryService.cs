@@ -185,12 +185,12 @@ namespace LANBEREL.Fsgs.Module.Services
             document.Content.Position = 0;
             // The letter theme is the first line of the content, decoded as Windows-1251. An empty
             // content gives a null theme.
-            var reader = new StreamReader(document.Content, Encodings.Windows1251);
+            using (var reader = new StreamReader(document.Content, Encodings.Windows1251, true, 1024, true))
             {
                 var theme = reader.ReadLine();
                 // Rewinds again after reading so the send activity that receives this document
-                // still sees the whole content. The reader is not disposed, so the underlying
-                // stream stays open for the send activity.
+                // still sees the whole content. The reader leaves the underlying stream open for
+                // the send activity.
                 document.Content.Position = 0;
                 return theme;
             } 

@@ -230,14 +230,7 @@ namespace LANBEREL.Fsgs.Module.Views
                 _query.ForModules = new List<ModuleType> { ModuleType.Fsgs };
                 // EndDate is moved to the end of the chosen day, so records from that whole day
                 // are included. A cleared ToDate clears EndDate.
-                if (ToDate != null)
-                {
-                    _query.EndDate = ((ToDate).Value).ToEndDay();
-                }
-                else
-                {
-                    _query.EndDate = null;
-                }
+                _query.EndDate = ToDate?.ToEndDay();
                 if (OnlyNew)
                 {
                     // Turning OnlyNew off does not reset Viewed, so the value from the outside

@@ -112,7 +112,6 @@ namespace LANBEREL.Fsrar.Module.Views
             _checkTokenSource = new System.Threading.CancellationTokenSource();
             return System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
-                IsTalmetraBusy = true;
                 try
                 {
                     // Rewinds the source, then truncates the document content before copying, so

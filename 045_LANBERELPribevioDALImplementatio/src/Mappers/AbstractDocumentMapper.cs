@@ -238,14 +238,6 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Mappers
                 entity.Document = sEntity;
                 DataContext.EmploeeDocuments.InsertOnSubmit(entity);
             }
-
-            foreach (var worker in bEntity.EmploeeDocuments.Except(match))
-            {
-                string docIdent = worker.Identifier.ToString();
-                var entity = sEntity.EmploeeDocuments.First(s => s.WorkerIdentifier == worker.WorkerIdentifier);
-                entity.WorkerIdentifier = worker.WorkerIdentifier;
-
-            }
         }
 
         /// <summary>

@@ -84,7 +84,7 @@ namespace LANBEREL.Pribevio.FormInfrastructure.Forms
             // The actual form is used when the date falls on or after the day of the form's
             // Start. For a Start of 2020-04-01, a date in 2020-04 or later picks the actual form,
             // while an earlier date falls through to the specification.
-            if (date.Year > actual.Start.Year || date.Year == actual.Start.Year && (date.Month > actual.Start.Month || date.Month == actual.Start.Month && date.Day >= actual.Start.Day))
+            if (date.Date >= actual.Start.Date)
             {
                 retValue = actual;
             }

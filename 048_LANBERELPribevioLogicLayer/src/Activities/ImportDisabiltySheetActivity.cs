@@ -116,10 +116,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
                                     // shorter serialized row leaves no trailing bytes.
                                     disabiltySheet.Content.SetLength(0);
                                     disabiltySheet.Content.Position = 0;
-                                    if (elnRow.lnDate != DateTime.MinValue && elnRow.treatPeriods != null &&
-                                        elnRow.treatPeriods.Any() && !string.IsNullOrEmpty(elnRow.lnState) &&
-                                        !string.IsNullOrEmpty(elnRow.surname) &&
-                                        !string.IsNullOrEmpty(elnRow.name))
+                                    if (IsCompleteRow(elnRow))
                                         FillSheetFromRow(elnRow, disabiltySheet);
                                     else
                                     {
@@ -149,10 +146,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
                                     // date, treatment periods, state and the worker's surname and
                                     // name. Otherwise the full certificate is fetched from the
                                     // fund by number and SNILS.
-                                    if (elnRow.lnDate != DateTime.MinValue && elnRow.treatPeriods != null &&
-                                        elnRow.treatPeriods.Any() && !string.IsNullOrEmpty(elnRow.lnState) &&
-                                        !string.IsNullOrEmpty(elnRow.surname) &&
-                                        !string.IsNullOrEmpty(elnRow.name))
+                                    if (IsCompleteRow(elnRow))
                                     {
                                         FillSheetFromRow(elnRow, disabiltySheet);
                                     }
@@ -244,6 +238,13 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
             }
 
             return connection;
+        }
+
+        private static bool IsCompleteRow(ResponseRow row)
+        {
+            return row.lnDate != DateTime.MinValue && row.treatPeriods != null &&
+                row.treatPeriods.Any() && !string.IsNullOrEmpty(row.lnState) &&
+                !string.IsNullOrEmpty(row.surname) && !string.IsNullOrEmpty(row.name);
         }
 
         /// <summary>

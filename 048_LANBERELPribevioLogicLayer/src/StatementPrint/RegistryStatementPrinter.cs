@@ -33,5 +33,17 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
 			return !string.IsNullOrEmpty(kfShortDay) &&
 				!(decimal.TryParse(kfShortDay.Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out value) && value == 1m);
 		}
+
+		/// <summary>
+		/// Splits a certificate number at the separator index <paramref name="sep"/>, which is
+		/// skipped: the part before it goes to the series squares, the rest to the number squares.
+		/// A shorter number fills only the squares it reaches.
+		/// </summary>
+		protected void WriteCertNo(string certNo, int sep, ExcelWorksheet ws, int row)
+		{
+			WriteInSquares(certNo.Substring(0, certNo.Length >= sep ? sep : certNo.Length), ws, "L", row, 7, 1);
+			if (certNo.Length > sep + 1)
+				WriteInSquares(certNo.Substring(sep + 1), ws, "BO", row, 11, 1);
+		}
 	}
 }

@@ -263,11 +263,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
             {
                 // Both parts are taken by fixed position. The separator at index 5 is skipped,
                 // and a shorter number fills only the boxes it reaches.
-                WriteInSquares(row.CERT_NO.Substring(0, row.CERT_NO.Length >= 5 ? 5 : row.CERT_NO.Length), worksheet, "L", 167, 7, 1);
-                if (row.CERT_NO.Length > 6)
-                {
-                    WriteInSquares(row.CERT_NO.Substring(6), worksheet, "BO", 167, 11, 1);
-                }
+                WriteCertNo(row.CERT_NO, 5, worksheet, 167);
             }
             WriteDate(worksheet, row.O_CERT_DT, "BO", 170);
             WriteInSquares(row.O_CERT_NO, worksheet, "BO", 172, 11, 1);

@@ -193,8 +193,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
                 // Takes the first four characters as one part and skips the fifth, so a separator
                 // is expected at index 4. A CERT_NO of five characters or fewer fills only the
                 // first part.
-                WriteInSquares(row.CERT_NO.Substring(0, row.CERT_NO.Length >= 4 ? 4 : row.CERT_NO.Length), worksheet, "L", 167, 7, 1);
-                if (row.CERT_NO.Length > 5) WriteInSquares(row.CERT_NO.Substring(5), worksheet, "BO", 167, 11, 1);
+                WriteCertNo(row.CERT_NO, 4, worksheet, 167);
             }
             WriteDate(worksheet, row.O_CERT_DT, "BO", 170);
             WriteInSquares(row.O_CERT_NO, worksheet, "BO", 172, 11, 1);

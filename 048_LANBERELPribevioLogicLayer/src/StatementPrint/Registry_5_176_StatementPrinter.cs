@@ -247,9 +247,7 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
                 // CERT_NO is split at a fixed separator: characters 0–4 go to the series cells and
                 // everything from index 6 on to the number cells, so index 5 is dropped. A shorter
                 // value fills only the series cells.
-                WriteInSquares(row.CERT_NO.Substring(0, row.CERT_NO.Length >= 5 ? 5 : row.CERT_NO.Length), worksheet, "L", 201, 7, 1);
-                if (row.CERT_NO.Length > 6)
-                    WriteInSquares(row.CERT_NO.Substring(6), worksheet, "BO", 201, 11, 1);
+                WriteCertNo(row.CERT_NO, 5, worksheet, 201);
             }
 
             if (row.WARD_FLAG == "1")

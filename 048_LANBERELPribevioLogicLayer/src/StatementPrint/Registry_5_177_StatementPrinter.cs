@@ -312,11 +312,8 @@ namespace LANBEREL.Pribevio.LogicLayer.StatementPrint
             {
                 // Assumes CERT_NO has a separator at index 4: the first four characters go to the
                 // series box and everything after index 5 to the number box. A value shorter than
-                // five characters writes only its leading part to the series box, and one of exactly five writes an empty number.
-                WriteInSquares(row.CERT_NO.Substring(0, row.CERT_NO.Length >= 4 ? 4 : row.CERT_NO.Length), worksheet, "L", 201, 7, 1);
-
-                if (row.CERT_NO.Length >= 5)
-                    WriteInSquares(row.CERT_NO.Substring(5), worksheet, "BO", 201, 11, 1);
+                // five characters writes only its leading part to the series box, and one of exactly five writes no number.
+                WriteCertNo(row.CERT_NO, 4, worksheet, 201);
             }
 
             if (row.WARD_FLAG == ROWSETROWWARD_FLAG.Item0)

@@ -365,18 +365,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
                 // signs in again with its own certificate, so later calls on this instance still
                 // work. If that sign-in throws here, the exception is logged and the failure still
                 // comes back as a status.
-                if (_wcfClient.Proxy.State == CommunicationState.Faulted)
-                {
-                    try
-                    {
-                        _wcfClient = _wcfProxyAccessor();
-                        Authenticate(_selfCert);
-                    }
-                    catch (Exception authEx)
-                    {
-                        _logger.Log(authEx.FullMessage(), Category.Exception, Priority.High);
-                    }
-                }
+                ReconnectOnFault();
 
                 return new OperationStatus { IsSuccess = false, ErrorDescription = exx.Message };
             }
@@ -429,18 +418,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
 
                 // Same recovery as in SendExchange: a faulted channel is swapped for a new
                 // signed-in proxy before the failure status is returned.
-                if( _wcfClient.Proxy.State == CommunicationState.Faulted )
-                {
-                    try
-                    {
-                        _wcfClient = _wcfProxyAccessor();
-                        Authenticate( _selfCert );
-                    }
-                    catch( Exception authEx )
-                    {
-                        _logger.Log( authEx.FullMessage(), Category.Exception, Priority.High );
-                    }
-                }
+                ReconnectOnFault();
 
                 return new OperationStatus { IsSuccess = false, ErrorDescription = exx.Message };
             }
@@ -504,6 +482,27 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
             // Rewinds the stream so consumers read the downloaded data from the start rather than
             // from the end left by the writes.
             content.Position = 0L;
+        }
+
+        /// <summary>
+        /// A faulted WCF channel cannot be reused, so a fresh proxy is taken and signed in again.
+        /// Authenticate also re-checks the client version, so it can throw; that exception is
+        /// logged, and the caller still returns its failure status.
+        /// </summary>
+        private void ReconnectOnFault()
+        {
+            if (_wcfClient.Proxy.State == CommunicationState.Faulted)
+            {
+                try
+                {
+                    _wcfClient = _wcfProxyAccessor();
+                    Authenticate(_selfCert);
+                }
+                catch (Exception authEx)
+                {
+                    _logger.Log(authEx.FullMessage(), Category.Exception, Priority.High);
+                }
+            }
         }
         #endregion
     }

@@ -46,19 +46,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
             }
 
             int Param;
-            bool isCorrectYear;
-            try
-            {
-                isCorrectYear = Int32.TryParse(GetYear(), out Param);
-            }
-            catch (NullReferenceException)
-            {
-                isCorrectYear = false;
-            }
-            catch (IndexOutOfRangeException)
-            {
-                isCorrectYear = false;
-            }
+            bool isCorrectYear = Int32.TryParse(GetYear(), out Param);
             if (!isCorrectYear)
             {
                 Errors.Add(
@@ -84,8 +72,9 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
         public string GetYear()
         {
             // The year is the third underscore-separated part of batchNo, e.g. "a_b_2020_x" gives
-            // "2020"; fewer than three parts throws IndexOutOfRange.
-            return _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == "submitCovidWorkerRegistrRequest").Elements().FirstOrDefault(e => e.Name.LocalName == "row").Elements().FirstOrDefault(e => e.Name.LocalName == "commonDocInfo").Elements().FirstOrDefault(e => e.Name.LocalName == "batchNo").Value.Split('_')[2];
+            // "2020"; a missing row/commonDocInfo/batchNo or fewer than three parts gives null.
+            var parts = _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == "submitCovidWorkerRegistrRequest").Elements().FirstOrDefault(e => e.Name.LocalName == "row")?.Elements().FirstOrDefault(e => e.Name.LocalName == "commonDocInfo")?.Elements().FirstOrDefault(e => e.Name.LocalName == "batchNo")?.Value.Split('_');
+            return parts != null && parts.Length > 2 ? parts[2] : null;
         }
 
         public string GetQuart()

@@ -5,6 +5,7 @@ using System.Linq;
 using LANBEREL.Pribevio.Repository.CommonTypes;
 using System.Xml.Linq;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.SystemXMLExtensions;
 using LANBEREL.Resources.Pribevio;
 
 
@@ -67,21 +68,21 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 
             // Commas become dots so either decimal separator parses; an unparseable version gives
             // "0.00".
-            decimal.TryParse(_XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).Elements().Where(e => e.Name.LocalName == SYSTEMINFO_NAME).Elements().First(e => e.Name.LocalName == VERSION).Value.Replace(',', '.'), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out version);
+            decimal.TryParse(_XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).ElementsByLocalName(SYSTEMINFO_NAME).Elements().First(e => e.Name.LocalName == VERSION).Value.Replace(',', '.'), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out version);
 
             return version.ToString("0.00", CultureInfo.InvariantCulture);
         }
 
         public string GetRegNum()
         {
-            var element = _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).Elements().Where(e => e.Name.LocalName == INSURERINFO_NAME).Elements().FirstOrDefault(e => e.Name.LocalName == REGNUM);
+            var element = _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).ElementsByLocalName(INSURERINFO_NAME).Elements().FirstOrDefault(e => e.Name.LocalName == REGNUM);
 
             return GetElementValue(element);
         }
 
         public string GetYear()
         {
-            XElement element = _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).Elements().Where(e => e.Name.LocalName == INSURERINFO_NAME).Elements().FirstOrDefault(e => e.Name.LocalName == YEAR);
+            XElement element = _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).ElementsByLocalName(INSURERINFO_NAME).Elements().FirstOrDefault(e => e.Name.LocalName == YEAR);
 
             return GetElementValue(element);
         }

@@ -5,6 +5,7 @@ using System.Linq;
 using LANBEREL.Pribevio.Repository.CommonTypes;
 using System.Xml.Linq;
 using LANBEREL.Utility.Extensions;
+using LANBEREL.Utility.SystemXMLExtensions;
 using LANBEREL.Resources.Pribevio;
 
 
@@ -99,7 +100,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 
             // Commas become dots so "1,5" and "1.5" both parse under the invariant culture; on
             // failure version stays 0 and "0.00" is returned.
-            decimal.TryParse(_XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).Elements().Where(e => e.Name.LocalName == SYSTEMINFO_NAME).Elements().First(e => e.Name.LocalName == VERSION).Value.Replace(',', '.'), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out version);
+            decimal.TryParse(_XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).ElementsByLocalName(SYSTEMINFO_NAME).Elements().First(e => e.Name.LocalName == VERSION).Value.Replace(',', '.'), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out version);
 
             // Always two decimals, e.g. "1" gives "1.00".
             return version.ToString("0.00", CultureInfo.InvariantCulture);
@@ -107,14 +108,14 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
 
         public string GetRegNum()
         {
-            var element = _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).Elements().Where(e => e.Name.LocalName == INSURERINFO_NAME).Elements().FirstOrDefault(e => e.Name.LocalName == REGNUM);
+            var element = _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).ElementsByLocalName(INSURERINFO_NAME).Elements().FirstOrDefault(e => e.Name.LocalName == REGNUM);
 
             return GetElementValue(element);
         }
 
         public string GetYear()
         {
-            XElement element = _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).Elements().Where(e => e.Name.LocalName == INSURERINFO_NAME).Elements().FirstOrDefault(e => e.Name.LocalName == YEAR);
+            XElement element = _XMLdocument.Descendants().First(e => e.Name.LocalName.ToString() == ROOT_ELEMENT_NAME).ElementsByLocalName(INSURERINFO_NAME).Elements().FirstOrDefault(e => e.Name.LocalName == YEAR);
 
             return GetElementValue(element);
         }

@@ -76,22 +76,22 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
             {
                 var ret = new List<IReportingInformation>();
                 var skip = 0;
-                var allCompanies = query.ForCompanies;
-                var skipCount = query.SkipCount;
-                var takeCount = query.TakeCount;
-                query.SkipCount = null;
-                if (skipCount.HasValue && skipCount.Value > 0 && takeCount.HasValue && takeCount.Value > 0)
-                    query.TakeCount = skipCount.Value + takeCount.Value;
+                // The merged rows are paged in memory below, so each batch is read from its start
+                // up to the last row the page needs.
+                var batchQuery = query;
+                batchQuery.SkipCount = null;
+                if (query.SkipCount.HasValue && query.SkipCount.Value > 0 && query.TakeCount.HasValue && query.TakeCount.Value > 0)
+                    batchQuery.TakeCount = query.SkipCount.Value + query.TakeCount.Value;
                 do
                 {
                     var queryParam = new ReportingInformationQueryParam();
-                    queryParam = query;
+                    queryParam = batchQuery;
                     if (query.ForCompanies != null)
                     {
                         // Each batch takes the next optimalCount companies. skip grows by the
                         // number actually taken, so with 4500 companies the batches are 2000, 2000
                         // and 500.
-                        queryParam.ForCompanies = allCompanies.Skip(skip).Take(optimalCount).ToList();
+                        queryParam.ForCompanies = query.ForCompanies.Skip(skip).Take(optimalCount).ToList();
                         skip += queryParam.ForCompanies.Count();
                     }
                     var res = ExecuteQuery(DataContext, queryParam);
@@ -102,10 +102,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
                     var resOpt = DataContext.ExecuteQuery<GetReportingInformationResult>(cmd.CommandText, cmd.Parameters.Cast<DbParameter>().Select(p => p.Value).ToArray());
                     var mapper = GetMapper();
                     ret.AddRange(resOpt.Select(s =>mapper.MapStorageToBusines(s)).ToArray());
-                } while (skip != 0 && skip < allCompanies.Count());
-                query.ForCompanies = allCompanies;
-                query.SkipCount = skipCount;
-                query.TakeCount = takeCount;
+                } while (skip != 0 && skip < query.ForCompanies.Count());
                 // Each batch was ordered only within itself, so the merged list is sorted again
                 // here by CreationDate.
                 if (query.OrderByCreationDate.HasValue)
@@ -139,7 +136,6 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
             // Ordering does not change a count, so it is cleared before the SQL is built.
             query.OrderByCreationDate = null;
             var retCount = 0;
-            var allCompanies = query.ForCompanies;
             const int optimalCount = 2000; //2000 - т.к. есть пример 2700 компаний. Замерял для 10к компаний при 3400 запросы начинают выполняться не очень, дальнейшее увеличение свыше бесполезно
             var skip = 0;
             do
@@ -148,7 +144,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
                 queryParam = query;
                 if (query.ForCompanies != null)
                 {
-                    queryParam.ForCompanies = allCompanies.Skip(skip).Take(optimalCount).ToList();
+                    queryParam.ForCompanies = query.ForCompanies.Skip(skip).Take(optimalCount).ToList();
                     skip += queryParam.ForCompanies.Count();
                 }
                 var result = ExecuteQuery(DataContext, queryParam);
@@ -159,8 +155,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
                 // Single() expects exactly one row, and select count(*) always returns one.
                 retCount += DataContext.ExecuteQuery<int>(cmd.CommandText,
                     cmd.Parameters.Cast<DbParameter>().Select(p => p.Value).ToArray()).Single();
-            } while (skip != 0 && skip < allCompanies.Count());
-            query.ForCompanies = allCompanies;
+            } while (skip != 0 && skip < query.ForCompanies.Count());
             return retCount;
         }
 

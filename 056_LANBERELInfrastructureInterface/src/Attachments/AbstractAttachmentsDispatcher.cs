@@ -10,11 +10,6 @@ namespace LANBEREL.Infrastructure.Interface.Attachments
     /// </summary>
     public abstract class AbstractAttachmentsDispatcher
     {
-        /// <summary>
-        /// Static and shared by every derived type: the settings last read through Settings.
-        /// </summary>
-        protected static IAttachmentsSettings _settings;
-
         private static readonly System.Collections.Generic.Dictionary<System.Type, IAttachmentsSettings> _settingsByType =
             new System.Collections.Generic.Dictionary<System.Type, IAttachmentsSettings>();
 
@@ -32,7 +27,6 @@ namespace LANBEREL.Infrastructure.Interface.Attachments
                         _settingsByType[GetType()] = settings;
                     }
 
-                    _settings = settings;
                     return settings;
                 }
             }

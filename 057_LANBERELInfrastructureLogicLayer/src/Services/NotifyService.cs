@@ -14,6 +14,7 @@ using LANBEREL.Utility.Temp;
 using LANBEREL.Utility.WPF;
 using LANBEREL.Utility.WPF.NotifyIcon;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -35,7 +36,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
         private IApplicationSettingsService _settings;
         private IVariableResources _varRes;
         private IShowTip _showTip;
-        private Queue<NotifyMessage> messages;
+        private ConcurrentQueue<NotifyMessage> messages;
         private List<INotificationWork> _registredWorks;
         private Timer _timer;
         private Timer _activityTimer;
@@ -58,7 +59,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
             _varRes = varRes;
             _settings = settings;
             _showTip = showTip;
-            messages = new Queue<NotifyMessage>();
+            messages = new ConcurrentQueue<NotifyMessage>();
             _registredWorks = new List<INotificationWork>();
             _tokenSource = new CancellationTokenSource();
             // A custom scheduler built with (1, 1) is passed to the factory that runs the
@@ -165,19 +166,15 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
                 Thread.Sleep(TimeSpan.FromSeconds(_messageDelay / 2));
                 return;
             }
-            // The queue is locked while builders enqueue from other threads.
-            while (messages.Count > 0)
+            // The queue is a concurrent one, because builders enqueue from other threads.
+            while (!messages.IsEmpty)
             {
                 if(_isBusy)
                     return;
                 _tokenSource.Token.ThrowIfCancellationRequested(); 
                 NotifyMessage next;
-                lock (messages)
-                {
-                    if (messages.Count == 0)
-                        return;
-                    next = messages.Dequeue();
-                }
+                if (!messages.TryDequeue(out next))
+                    return;
                 ShowNotifyMessage(next);
             }
         }
@@ -269,10 +266,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
 
         private void AddQueue(NotifyMessage message)
         {
-            lock (messages)
-            {
-                messages.Enqueue(message);
-            }
+            messages.Enqueue(message);
         }
 
         #endregion// PrivateMethod

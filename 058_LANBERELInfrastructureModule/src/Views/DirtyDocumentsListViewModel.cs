@@ -154,8 +154,6 @@ namespace LANBEREL.Infrastructure.Module.Views {
                         false,
                         _isAllPagesSelected);
                 }
-
-                _currentPageNumber = value;
             }
         }
 

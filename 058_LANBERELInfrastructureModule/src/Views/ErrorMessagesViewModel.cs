@@ -42,7 +42,6 @@ namespace LANBEREL.Infrastructure.Module.Views
         protected CancellationTokenSource _tokenSource;
         private readonly IErrorsHandlerService _errorsHandlerService;
         private readonly IHiddenErrorListViewFactory _errorListViewFactory;
-        private SubscriptionToken _progressWorkToken;
         #endregion
 
         public ErrorMessagesViewModel(IRegionManager regionManager,
@@ -389,19 +388,17 @@ namespace LANBEREL.Infrastructure.Module.Views
             // The list is refreshed only when the progress event reports that work has stopped. It
             // is not refreshed while the activities are still running. A handler left from an
             // earlier run is removed first, and the handler removes itself once work has stopped.
-            if (_progressWorkToken != null)
-            {
-                _eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(_progressWorkToken);
-            }
-            _progressWorkToken = _eventAggregator.GetEvent<ProgressReportWorkEvent>().Subscribe(isWork =>
-            {
-                if (!isWork)
-                {
-                    _eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(_progressWorkToken);
-                    _progressWorkToken = null;
-                    this.UpdateMessages();
-                }
-            });
+            var progressWork = _eventAggregator.GetEvent<ProgressReportWorkEvent>();
+            progressWork.Unsubscribe(UpdateOnProgressEnd);
+            progressWork.Subscribe(UpdateOnProgressEnd);
+        }
+
+        private void UpdateOnProgressEnd(bool isWork)
+        {
+            if (isWork)
+                return;
+            _eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(UpdateOnProgressEnd);
+            this.UpdateMessages();
         }
 
         private void RunReprocessActivities(IDictionary<IActivity, Action> activities)

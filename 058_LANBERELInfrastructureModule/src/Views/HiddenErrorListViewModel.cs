@@ -114,11 +114,6 @@ namespace LANBEREL.Infrastructure.Module.Views
 		private readonly IEnumerable<string> _connectionsIdentifiers;
 
 		/// <summary>
-		/// Subscription that reloads the list when the current run's progress work ends
-		/// </summary>
-		private SubscriptionToken _progressWorkToken;
-
-		/// <summary>
 		/// Hidden error list view model constructor
 		/// </summary>
 		public HiddenErrorListViewModel(IRegionManager regionManager, IEventAggregator eventAggregator, IApplicationState appState, IHostContentFactory hostFactory, IErrorsHandlerService errorsHandlerService,
@@ -500,19 +495,20 @@ namespace LANBEREL.Infrastructure.Module.Views
 				.Publish(new ActivityRunReportingEventArg(title, message, activities));
 			// A handler left from an earlier run is removed before a new one is added, and the
 			// handler removes itself once progress work ends.
-			if (_progressWorkToken != null)
-			{
-				_eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(_progressWorkToken);
-			}
-			_progressWorkToken = _eventAggregator.GetEvent<ProgressReportWorkEvent>().Subscribe(isWork =>
-			{
-				if (!isWork)
-				{
-					_eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(_progressWorkToken);
-					_progressWorkToken = null;
-					GetMessages();
-				}
-			});
+			var progressWork = _eventAggregator.GetEvent<ProgressReportWorkEvent>();
+			progressWork.Unsubscribe(GetMessagesOnProgressEnd);
+			progressWork.Subscribe(GetMessagesOnProgressEnd);
+		}
+
+		/// <summary>
+		/// Reloads the list when the current run's progress work ends
+		/// </summary>
+		private void GetMessagesOnProgressEnd(bool isWork)
+		{
+			if (isWork)
+				return;
+			_eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(GetMessagesOnProgressEnd);
+			GetMessages();
 		}
 
 		/// <summary>

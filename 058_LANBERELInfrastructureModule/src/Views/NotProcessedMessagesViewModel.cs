@@ -47,7 +47,6 @@ namespace LANBEREL.Infrastructure.Module.Views
         protected bool _isBusy;
         protected CancellationTokenSource _tokenSource;
         private IErrorsHandlerService _errorsHandlerService;
-        private SubscriptionToken _progressWorkToken;
         #endregion Fields
 
         #region Constructors
@@ -359,20 +358,20 @@ namespace LANBEREL.Infrastructure.Module.Views
                 title, message, activities));
             // A handler left from an earlier run is removed before a new one is added, and the
             // handler removes itself once progress work ends.
-            if (_progressWorkToken != null)
-            {
-                _eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(_progressWorkToken);
-            }
-            _progressWorkToken = _eventAggregator.GetEvent<ProgressReportWorkEvent>().Subscribe(isWork =>
-                {
-                    // The list is reloaded only when progress work reports that it has stopped.
-                    if (!isWork)
-                    {
-                        _eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(_progressWorkToken);
-                        _progressWorkToken = null;
-                        UpdateMessages();
-                    }
-                });
+            var progressWork = _eventAggregator.GetEvent<ProgressReportWorkEvent>();
+            progressWork.Unsubscribe(UpdateOnProgressEnd);
+            progressWork.Subscribe(UpdateOnProgressEnd);
+        }
+
+        /// <summary>
+        /// The list is reloaded only when progress work reports that it has stopped.
+        /// </summary>
+        private void UpdateOnProgressEnd(bool isWork)
+        {
+            if (isWork)
+                return;
+            _eventAggregator.GetEvent<ProgressReportWorkEvent>().Unsubscribe(UpdateOnProgressEnd);
+            UpdateMessages();
         }
 
         private void RunReprocessActivities(IDictionary<IActivity, Action> activities)

@@ -114,18 +114,16 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
 						actualDocument = _dalFacade.Repositories.DocumentRepository.Reload(document, doucmentConnectionInclude.With(documentContentInclude));
 					}
 
-					var creationDate = new DateTime(DateTime.UtcNow.Ticks, DateTimeKind.Utc);
 					var newDocument = _dalFacade.Repositories.DocumentRepository.CreateNew()
 												.SetTypeAndVersion(actualDocument.DocumentType, actualDocument.Version)
 												.ForConnection(_connection)
-												.CreationDate(creationDate)
+												.CreationDate(new DateTime(DateTime.UtcNow.Ticks, DateTimeKind.Utc))
 												.Done();
 					newDocument.ContentType = actualDocument.ContentType;
 					newDocument.Identifier = Guid.NewGuid();
 					newDocument.DocumentType = actualDocument.DocumentType;
 					newDocument.ExchangeDocType = actualDocument.ExchangeDocType;
 					newDocument.Version = actualDocument.Version;
-					newDocument.CreationDate = creationDate;
 					newDocument.RelatedConnectionIdentifier = actualDocument.RelatedConnectionIdentifier;
 					newDocument.InPackageID = actualDocument.InPackageID;
 					// The content is copied into a temporary stream so the original document's

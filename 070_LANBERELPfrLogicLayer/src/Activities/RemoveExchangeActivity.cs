@@ -45,11 +45,25 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
             try
             {
                 CounterType counterType;
-                if (_documentExchange.Status != DocumentExchangeStatus.NotValidate
-                    && _documentExchange.Status != DocumentExchangeStatus.Created
-                    && _documentExchange.Categories != DocumentExchangeCategories.ProviderLetter
-                    && _documentExchange.Categories != DocumentExchangeCategories.PFRMailing)
+                // The status check comes first, so a not-validated or created exchange always counts
+                // as Dirty whatever its category.
+                if (_documentExchange.Status == DocumentExchangeStatus.NotValidate
+                    || _documentExchange.Status == DocumentExchangeStatus.Created)
                 {
+                    counterType = CounterType.Dirty;
+                }
+                else if (_documentExchange.Categories == DocumentExchangeCategories.ProviderLetter)
+                {
+                    counterType = CounterType.InComingLetters;
+                }
+                else if (_documentExchange.Categories == DocumentExchangeCategories.PFRMailing)
+                {
+                    counterType = CounterType.InComingMalings;
+                }
+                else
+                {
+                    // Other categories are rejected before the delete. The error goes to
+                    // progress and no counter is decremented.
                     throw new Exception("Документооборот нельзя удалить");
                 }
                 // The documents and the exchange are deleted in one new transaction, so neither is
@@ -78,27 +92,6 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                 // committed.
                 _userHistoryService.WriteHistory(UserActionType.DeleteExchange, string.Format("Id={0},ExchangeID={1},FileName={2}",
                     _documentExchange.Identifier, _documentExchange.ExchangeID, _documentExchange.Transactions.First().MainDocument.FileName));
-                // The status check comes first, so a not-validated or created exchange always counts
-                // as Dirty whatever its category.
-                if (_documentExchange.Status == DocumentExchangeStatus.NotValidate
-                    || _documentExchange.Status == DocumentExchangeStatus.Created)
-                {
-                    counterType = CounterType.Dirty;
-                }
-                else if (_documentExchange.Categories == DocumentExchangeCategories.ProviderLetter)
-                {
-                    counterType = CounterType.InComingLetters;
-                }
-                else if (_documentExchange.Categories == DocumentExchangeCategories.PFRMailing)
-                {
-                    counterType = CounterType.InComingMalings;
-                }
-                else
-                {
-                    // Other categories are rejected before the delete. The error goes to
-                    // progress and no counter is decremented.
-                    throw new Exception("Документооборот нельзя удалить");
-                }
                 _reportingStatistic.DecrementCounter(_connection.Company, counterType);
                 progress.ReportProgress(Text.ExchangeDeleteSuccess);
             }

@@ -43,13 +43,10 @@ namespace LANBEREL.Pfr.LogicLayer.Entities
 		{
 			this.RsvZeroCalculated = rsvZeroCalculated;
 			this.PeriodCode = periodCode;
-			// The temporary file is placed in its own folder and named after the document file name,
-			// so an earlier copy with that name is deleted first; SaveToFile may return a different
-			// path, which is then kept.
+			// The temporary file is placed in its own new folder and named after the document file
+			// name; SaveToFile may return a different path, which is then kept.
 			this._filePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), Path.GetFileName(doc.FileName));
 			Directory.CreateDirectory(Path.GetDirectoryName(this._filePath));
-			if (File.Exists(_filePath))
-				File.Delete(_filePath);
 			this._filePath = this.DocumentFileService.SaveToFile(this._document, Path.GetDirectoryName(this._filePath), Path.GetFileName(this._filePath));
 		}
 

@@ -51,8 +51,6 @@ namespace LANBEREL.Pfr.LogicLayer.Entities
 			string tempDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(tempDir);
 			_filePath = Path.Combine(tempDir, Path.GetFileName(originalFileName));
-			if (File.Exists(_filePath))
-				File.Delete(_filePath);
 
 
 			using (FileStream fileStream = File.Create(_filePath))

@@ -423,21 +423,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
             {
                 _logger.Log(ex.FullMessage(), Category.Exception, Priority.Medium);
                 //переподключаемся в случае падения клиента WCF
-                if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
-                {
-                    try
-                    {
-                        _wcfClient = _wcfProxyAccessor();
-                        // Authenticate also re-checks the client version, so it can throw
-                        // SyncCriticalVersionException from inside this catch block. That exception
-                        // is logged and a failed OperationStatus is returned.
-                        Authenticate(_selfCert);
-                    }
-                    catch (Exception authEx)
-                    {
-                        _logger.Log(authEx.FullMessage(), Category.Exception, Priority.Medium);
-                    }
-                }
+                ReconnectOnFault();
                 return new OperationStatus { IsSuccess = false, ErrorDescription = ex.Message };
             }
         }
@@ -497,18 +483,7 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
             {
                 _logger.Log(ex.FullMessage(), Category.Exception, Priority.Medium);
                 //переподключаемся в случае падения клиента WCF
-                if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
-                {
-                    try
-                    {
-                        _wcfClient = _wcfProxyAccessor();
-                        Authenticate(_selfCert);
-                    }
-                    catch (Exception authEx)
-                    {
-                        _logger.Log(authEx.FullMessage(), Category.Exception, Priority.Medium);
-                    }
-                }
+                ReconnectOnFault();
                 return new OperationStatus { IsSuccess = false, ErrorDescription = ex.Message };
             }
         }
@@ -584,6 +559,27 @@ namespace LANBEREL.Pfr.LogicLayer.Synchronization
             // The stream is rewound so that callers, for example AddSignature, read it from the
             // start rather than from the end.
             content.Position = 0;
+        }
+
+        /// <summary>
+        /// A faulted WCF channel cannot be reused, so a fresh proxy is taken and signed in again.
+        /// Authenticate also re-checks the client version, so it can throw; that exception is
+        /// logged, and the caller still returns its failure status.
+        /// </summary>
+        private void ReconnectOnFault()
+        {
+            if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
+            {
+                try
+                {
+                    _wcfClient = _wcfProxyAccessor();
+                    Authenticate(_selfCert);
+                }
+                catch (Exception authEx)
+                {
+                    _logger.Log(authEx.FullMessage(), Category.Exception, Priority.Medium);
+                }
+            }
         }
 
         protected long GetConnectionSerialNumber(IConnection connection)

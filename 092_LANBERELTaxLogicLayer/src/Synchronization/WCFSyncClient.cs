@@ -400,22 +400,10 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
             {
                 _logger.Log(ex.FullMessage(), Category.Exception, Priority.Medium);
                 // A faulted WCF channel cannot be reused, so a fresh proxy is taken and logged in
-                // again before returning the failure. An exception from re-authentication is
-                // logged, and the failure still comes back as a status.
-                if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
-                {
-                    // Replacing the proxy also drops any half-built exchange on the server side,
-                    // since the exchange code belonged to the old session.
-                    try
-                    {
-                        _wcfClient = _wcfProxyAccessor();
-                        Authenticate(_selfCert);
-                    }
-                    catch (Exception authEx)
-                    {
-                        _logger.Log(authEx.FullMessage(), Category.Exception, Priority.Medium);
-                    }
-                }
+                // again before returning the failure. Replacing the proxy also drops any
+                // half-built exchange on the server side, since the exchange code belonged to the
+                // old session.
+                ReconnectOnFault();
                 return new OperationStatus { IsSuccess = false, ErrorDescription = ex.Message };
             }
         }
@@ -434,18 +422,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
             catch (Exception ex)
             {
                 _logger.Log(ex.FullMessage(), Category.Exception, Priority.Medium);
-                if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
-                {
-                    try
-                    {
-                        _wcfClient = _wcfProxyAccessor();
-                        Authenticate(_selfCert);
-                    }
-                    catch (Exception authEx)
-                    {
-                        _logger.Log(authEx.FullMessage(), Category.Exception, Priority.Medium);
-                    }
-                }
+                ReconnectOnFault();
                 return new OperationStatus { IsSuccess = false, ErrorDescription = ex.Message };
             }
         }
@@ -524,18 +501,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
             catch (Exception ex)
             {
                 _logger.Log(ex.FullMessage(), Category.Exception, Priority.Medium);
-                if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
-                {
-                    try
-                    {
-                        _wcfClient = _wcfProxyAccessor();
-                        Authenticate(_selfCert);
-                    }
-                    catch (Exception authEx)
-                    {
-                        _logger.Log(authEx.FullMessage(), Category.Exception, Priority.Medium);
-                    }
-                }
+                ReconnectOnFault();
                 return new OperationStatus { IsSuccess = false, ErrorDescription = ex.Message };
             }
         }
@@ -643,6 +609,27 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
             content.Position = 0;
         }
    
+
+        /// <summary>
+        /// A faulted WCF channel cannot be reused, so a fresh proxy is taken and signed in again.
+        /// Authenticate also re-checks the client version, so it can throw; that exception is
+        /// logged, and the caller still returns its failure status.
+        /// </summary>
+        private void ReconnectOnFault()
+        {
+            if (_wcfClient.Proxy.State == System.ServiceModel.CommunicationState.Faulted)
+            {
+                try
+                {
+                    _wcfClient = _wcfProxyAccessor();
+                    Authenticate(_selfCert);
+                }
+                catch (Exception authEx)
+                {
+                    _logger.Log(authEx.FullMessage(), Category.Exception, Priority.Medium);
+                }
+            }
+        }
 
     }
 }

@@ -20,7 +20,7 @@ namespace FinancialAnalysis.LogicLayer.FinancialResults.Calculation
             var empty = new Shared.NO_BUHOTCH_Empty( отчет );
 
             // A report gets the current-year column unless an earlier report already gave it as its previous year.
-            if ( !последнийОбработанный.Отсутствует() && последнийОбработанный is ФРПредыдущийГод )
+            if ( !последнийОбработанный.Отсутствует() )
             {
                 var ФРПрошлогоГода = new ФРПредыдущийГод( отчет );
                 последнийОбработанный = ФРПрошлогоГода;
@@ -30,7 +30,7 @@ namespace FinancialAnalysis.LogicLayer.FinancialResults.Calculation
             }
 
             // The previous-year column is emitted only when the Form 2 previous-year data is
-            // filled in. Otherwise the current year is the only and last processed entry.
+            // filled in. Otherwise the current year is the only entry.
             var ФРТекущегоГода = new ФРТекущийГод( отчет );
             if ( empty.ПредыдущийГодФормы2Заполнен )
             {
@@ -44,7 +44,6 @@ namespace FinancialAnalysis.LogicLayer.FinancialResults.Calculation
             }
             else
             {
-                последнийОбработанный = ФРТекущегоГода;
                 последнийОбработанныйГод = ФРТекущегоГода.Год;
                 yield return ФРТекущегоГода;
             }

@@ -338,23 +338,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                 case DocumentType.UPDCustomer:
                 case DocumentType.Acceptance:
                     {
-                        // The customer types get the same customer transforms as the params-catalog
-                        // path, filled from the seller document.
-                        switch (_knd)
-                        {
-                            case "1115126":
-                                {
-                                    if (_version != null && _version == 5.02m)
-                                    {
-                                        return new UPDCustomerTransform502(_serializationService, updateMode, _settingService, _varResources, _sellerDocumentFromAnswer);
-                                    }
-                                    return new UPDCustomerTransform(_serializationService, updateMode, _settingService, _varResources, _sellerDocumentFromAnswer);
-                                }
-                            default:
-                                {
-                                    return new UPDCustomerTransform1115131(_serializationService, updateMode, _settingService, _varResources, _sellerDocumentFromAnswer);
-                                }
-                        }
+                        return GetCustomerTransform(updateMode);
                     }
                 case DocumentType.InvoiceSeller:
                     {
@@ -689,25 +673,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                 case DocumentType.UPDCustomer:
                 case DocumentType.Acceptance:
                     {
-                        switch (_knd)
-                        {
-                            case "1115126":
-                                {
-                                    if (_version != null && _version == 5.02m)
-                                    {
-                                        return new UPDCustomerTransform502(_serializationService, updateMode, _settingService,
-                                                                    _varResources, _sellerDocumentFromAnswer);
-                                    }
-                                    return new UPDCustomerTransform(_serializationService, updateMode, _settingService,
-                                                                 _varResources, _sellerDocumentFromAnswer);
-                                }
-                            default:
-                                {
-                                    return new UPDCustomerTransform1115131(_serializationService, updateMode, _settingService,
-                                                                    _varResources, _sellerDocumentFromAnswer);
-                                }
-                        }
-                        
+                        return GetCustomerTransform(updateMode);
                     }
                 case DocumentType.InvoiceSeller:
                     {
@@ -738,6 +704,29 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                 default:
                     {
                         return null;
+                    }
+            }
+        }
+
+        /// <summary>
+        /// Customer transforms for UPDCustomer and Acceptance, filled from the seller document; shared
+        /// by GetBodyTransform and GetBodyTransformFromParamCatalog.
+        /// </summary>
+        private ITransform<Edo.DAL.Entities.IDocument> GetCustomerTransform(UpdateDocBodyMode updateMode)
+        {
+            switch (_knd)
+            {
+                case "1115126":
+                    {
+                        if (_version != null && _version == 5.02m)
+                        {
+                            return new UPDCustomerTransform502(_serializationService, updateMode, _settingService, _varResources, _sellerDocumentFromAnswer);
+                        }
+                        return new UPDCustomerTransform(_serializationService, updateMode, _settingService, _varResources, _sellerDocumentFromAnswer);
+                    }
+                default:
+                    {
+                        return new UPDCustomerTransform1115131(_serializationService, updateMode, _settingService, _varResources, _sellerDocumentFromAnswer);
                     }
             }
         }

@@ -468,6 +468,15 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types
     }
 
     /// <summary>
+    /// Part k of a row key; empty when the row has fewer parts.
+    /// </summary>
+    private static string
+      KeyPart(string[] row, int k)
+    {
+      return row.Length > k ? row[k] : string.Empty;
+    }
+
+    /// <summary>
     /// Свертка 1 по колонкам
     /// </summary>
     /// <param name="op">Операция свертки</param>
@@ -503,10 +512,10 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types
         // Grouping is by consecutive runs of equal first and second key parts, so rows must
         // already be ordered by these parts for each group to appear once.
         for (int row = 0; row < rowCount; row++)
-          if (Rows[row][0] != first || ((Rows[row].Length > 1) ? Rows[row][1] : string.Empty) != second)
+          if (Rows[row][0] != first || KeyPart(Rows[row], 1) != second)
           {
             first = Rows[row][0];
-            second = (Rows[row].Length > 1) ? Rows[row][1] : string.Empty;
+            second = KeyPart(Rows[row], 1);
             CoRows.Add(new string[] { first, second });
           }
         // This local hides the field; when true, all columns fold into a single column "_".
@@ -527,7 +536,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types
           int cur_row = 0;
           for (int row = 0; row < rowCount; row++)
           {
-            if (Rows[row][0] != first || ((Rows[row].Length > 1) ? Rows[row][1] : string.Empty) != second)
+            if (Rows[row][0] != first || KeyPart(Rows[row], 1) != second)
             {
               // A group is flushed only after one has started; an empty first key part would never
               // start a group.
@@ -543,7 +552,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types
                 value = default(T);
               }
               first = Rows[row][0];
-              second = (Rows[row].Length > 1) ? Rows[row][1] : string.Empty;
+              second = KeyPart(Rows[row], 1);
             }
             value = op(value, Values[row][column]);
           }
@@ -587,10 +596,10 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types
         string specN = string.Empty;
         List<string[]> CoRows = new List<string[]>();
         for (int row = 0; row < rowCount; row++)
-          if (Rows[row][0] != first || ((Rows[row].Length > n) ? Rows[row][n] : string.Empty) != specN)
+          if (Rows[row][0] != first || KeyPart(Rows[row], n) != specN)
           {
             first = Rows[row][0];
-            specN = (Rows[row].Length > n) ? Rows[row][n] : string.Empty;
+            specN = KeyPart(Rows[row], n);
             if (!CoRows.Exists(delegate(String[] x) { return x[0] == first && x[1] == specN; }))
               CoRows.Add(new string[] { first, specN });
           }
@@ -610,11 +619,12 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types
         for (int column = 0; column < colCount; column++)
           for (int row = 0; row < rowCount; row++)
           {
+            string key = KeyPart(Rows[row], n);
             // Each source row is looked up linearly among the groups, giving rows times groups
             // comparisons per column.
             int di = CoRows.FindIndex(delegate(String[] x)
             {
-              return ((String.CompareOrdinal(x[0], Rows[row][0]) == 0) && (String.CompareOrdinal(x[1], (Rows[row].Length > n) ? Rows[row][n] : string.Empty) == 0));
+              return ((String.CompareOrdinal(x[0], Rows[row][0]) == 0) && (String.CompareOrdinal(x[1], key) == 0));
             });
             // Every row should find its group since groups were built from the same keys; a miss
             // throws.

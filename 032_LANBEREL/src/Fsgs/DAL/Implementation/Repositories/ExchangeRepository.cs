@@ -72,7 +72,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
             // page are marked. A TakeCount of 0 or ReturnEmpty yields an empty query that selects no
             // exchange, so nothing is marked.
             var selectQuery = this.ExecuteQuery(DataContext, query);
-            if ((query.ReturnEmpty.HasValue && query.ReturnEmpty.Value) || query.TakeCount == 0)
+            if (selectQuery is EnumerableQuery<DocumentExchange>)
             {
                 return;
             }

@@ -331,16 +331,10 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
                 if (packageFile.Content.Length == 0)
                 {
                     FillContentFromExistingFile(packageFile, documentExchange);
-                    document.Content.Position = 0;
-                    document.Content.WriteData(packageFile.Content);
-                    document.Content.Position = 0;
                 }
-                else
-                {
-                    document.Content.Position = 0;
-                    document.Content.WriteData(packageFile.Content);
-                    document.Content.Position = 0;
-                }
+                document.Content.Position = 0;
+                document.Content.WriteData(packageFile.Content);
+                document.Content.Position = 0;
 
                 foreach (var signatureFile in packageFile.Signatures)
                 {
