@@ -526,9 +526,7 @@ namespace LANBEREL.Pribevio.Module
             _container.RegisterType<object, PribevioWorkersSelectionView>(ViewNames.PribevioWorkersSelectionView);
             _container.RegisterType<object, PribevioRequestDisabiltySheetView>(ViewNames.PribevioRequestDisabiltySheetView);
             _container.RegisterType<object, PribevioDisabiltySheetsListView>(ViewNames.PribevioDisabiltySheetsListView);
-            // This line registers the view model type, not a view, under the view name. Navigation
-            // to this name creates the view model object.
-            _container.RegisterType<object, PribevioDisabilitySheetDetailsViewModel>(ViewNames.PribevioDisabilitySheetDetailsView);            
+            _container.RegisterType<object, PribevioDisabilitySheetDetailsView>(ViewNames.PribevioDisabilitySheetDetailsView);            
             _container.RegisterType<object, PribevioDocumentCheckView>(ViewNames.PribevioDocumentCheckView);
 
             _container.RegisterType<object, PribevioImportChooseConnectionView>(ViewNames.PribevioImportChooseConnectionView);

@@ -686,7 +686,7 @@ namespace LANBEREL.Pfr.Module
 			_container.RegisterType<object, PensionAssignmenView>(LANBEREL.Pfr.Module.Constants.ViewNames.PensionAssignmentView);
 			_container.RegisterType<object, ConcesProfessionsView>(LANBEREL.Pfr.Module.Constants.ViewNames.ConcesProfessionsView);
 			_container.RegisterType<object, InformationCollectionFormView>(LANBEREL.Pfr.Module.Constants.ViewNames.InformationCollectionFormView);
-			_container.RegisterType<object, PfrResponceConfirmViewModel>(LANBEREL.Pfr.Module.Constants.ViewNames.PfrResponceConfirmView);
+			_container.RegisterType<object, PfrResponceConfirmView>(LANBEREL.Pfr.Module.Constants.ViewNames.PfrResponceConfirmView);
 			_container.RegisterType<object, AttachmentsListView>(LANBEREL.Pfr.Module.Constants.ViewNames.AttachmentsListView);
 			_container.RegisterType<object, AttachmentView>(LANBEREL.Pfr.Module.Constants.ViewNames.AttachmentView);
 			_container.RegisterType<object, PfrCompanyMailSettingsView>(LANBEREL.Pfr.Module.Constants.ViewNames.PfrCompanyMailSettingsView);
