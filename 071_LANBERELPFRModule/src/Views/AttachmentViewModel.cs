@@ -473,9 +473,9 @@ namespace LANBEREL.Pfr.Module.Views
                             {
                                 content.StreamCopyTo(fileStream);
                                 fileStream.Close();
-                                // The content stream is closed after export, so later reads of
-                                // _document.Content in this view may fail.
-                                content.Close();
+                                // The content stream stays open and is rewound after export, so
+                                // later reads of _document.Content in this view still work.
+                                content.Position = 0;
                             }
                         }
                         InfoDialog.Raise(Text.ExportSuccess);
