@@ -32,7 +32,7 @@ namespace LANBEREL.Pfr.Module.Views
                 _initialRegNumber = connection.RegistrationNumber;
                 // Null when there is no main department, so a connection without one and an empty
                 // code compare as different.
-                _initialDepCode = connection.MainPfrDepartment?.PFRCode;
+                _initialDepCode = connection.MainPfrDepartment?.RegistrationNumber;
             }
 
             AdaptedItem = connection;
@@ -115,8 +115,8 @@ namespace LANBEREL.Pfr.Module.Views
         {
             get
             {
-                // Note that DepartmentCode reads the department's RegistrationNumber while the
-                // initial value was taken from PFRCode.
+                // Note that DepartmentCode and the initial value both read the department's
+                // RegistrationNumber.
                 return IsEmptyCreated ||
                     ((ConectionRegNumber != _initialRegNumber) ||
                      (DepartmentCode != _initialDepCode));
