@@ -702,8 +702,6 @@ namespace LANBEREL.Pribevio.Module.Views
                     {
                         var filePath = sfd.FileName;
 
-                        // SaveStreamToFile closes the source stream, which is the document's
-                        // Content.
                         SaveStreamToFile(filePath, modifiedFile);
 
                         InfoDialog.Raise(Text.ExportSuccess);
@@ -732,7 +730,7 @@ namespace LANBEREL.Pribevio.Module.Views
                 {
                     stream.StreamCopyTo(dest, 4096);
                     dest.Close();
-                    stream.Close();
+                    stream.Position = 0;
                 }
             }
         }

@@ -612,13 +612,13 @@ namespace LANBEREL.Pfr.Module.Views
           this.SignValid = false;
         }
 
-        this.Signatur = Convert.ToBase64String(cert.RawData, Base64FormattingOptions.InsertLineBreaks);
+        this.Signatur = cert != null ? Convert.ToBase64String(cert.RawData, Base64FormattingOptions.InsertLineBreaks) : string.Empty;
         this.SignaturFileName = "";
         // An embedded signature is always shown as an organisation signature.
         this.Signer = SignerRole.OrgAllowDoc;
         // The previous catalog is passed in, and the result replaces it, so each document change
         // rebuilds the catalog from the last one.
-        this._catalog = this._paramsFactory.CreateCatalog(this._connection, document, ViewMode.Default, this._catalog, new[] { new SignatureEntity { CertThumbprint = cert.Thumbprint } }, this._transaction);
+        this._catalog = this._paramsFactory.CreateCatalog(this._connection, document, ViewMode.Default, this._catalog, cert != null ? new[] { new SignatureEntity { CertThumbprint = cert.Thumbprint } } : new SignatureEntity[0], this._transaction);
       }
       else
       {
@@ -839,7 +839,7 @@ namespace LANBEREL.Pfr.Module.Views
       {
         stream.StreamCopyTo(fileStream);
         fileStream.Close();
-        stream.Close();
+        stream.Position = 0;
       }
     }
 

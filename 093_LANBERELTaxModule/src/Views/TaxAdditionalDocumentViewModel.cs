@@ -859,9 +859,7 @@ namespace LANBEREL.Tax.Module.Views
                 {
                     stream.StreamCopyTo(fileStream);
                     fileStream.Close();
-                    // The source stream is closed too, so the attachment content cannot be read
-                    // again after export.
-                    stream.Close();
+                    stream.Position = 0;
                 }
             }
         }

@@ -652,9 +652,8 @@ namespace LANBEREL.Tax.Module.Views
 
             try
             {
-                // The document content is copied into a temporary stream before writing, because
-                // SaveStreamToFile closes the stream it is given. The document's own content
-                // stream therefore stays open.
+                // The document content is copied into a temporary stream before writing, and
+                // that copy is closed afterwards.
                 Stream memoryStream = new MemoryStream();
                 memoryStream = _document.Content;
 
@@ -666,7 +665,8 @@ namespace LANBEREL.Tax.Module.Views
                     if (saveFileDialog.ShowDialog() == true)
                     {
                         filename = saveFileDialog.FileName;
-                        SaveStreamToFile(filename, StreamLocator.GetTempStream(memoryStream.ReadAllBytes()));
+                        using (var tempStream = StreamLocator.GetTempStream(memoryStream.ReadAllBytes()))
+                            SaveStreamToFile(filename, tempStream);
                         // Attachments are written next to the exported file under their original
                         // names. File.Create replaces any file that already has the same name.
                         foreach (var attachment in _document.Attachments)
@@ -689,8 +689,8 @@ namespace LANBEREL.Tax.Module.Views
 	    }
 
 		/// <summary>
-		/// An empty stream produces no file at all. The source stream is rewound before copying and
-		/// closed afterwards, so the caller must not use it again.
+		/// An empty stream produces no file at all. The source stream is rewound before and after
+		/// copying, so the caller can read it again.
 		/// </summary>
 		private void SaveStreamToFile(string filename, Stream stream)
 		{
@@ -703,7 +703,7 @@ namespace LANBEREL.Tax.Module.Views
 				{
 					stream.StreamCopyTo(destination);
 					destination.Close();
-					stream.Close();
+					stream.Position = 0L;
 				}
 			}
 		}

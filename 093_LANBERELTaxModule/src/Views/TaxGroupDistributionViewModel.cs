@@ -296,9 +296,7 @@ namespace LANBEREL.Tax.Module.Views
             {
                 stream.StreamCopyTo(fileStream);
                 fileStream.Close();
-                // The source stream is closed here, so a second save of the same document fails
-                // until the document is reloaded.
-                stream.Close();
+                stream.Position = 0;
             }
         }
 
