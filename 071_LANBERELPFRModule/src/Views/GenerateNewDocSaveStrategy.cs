@@ -38,8 +38,11 @@ namespace LANBEREL.Pfr.Module.Views
 
             // First throws if no transaction of the exchange matches the document's related
             // transaction.
+            var relatedTransactionIdentifier = _dalFacade.Repositories.DocumentRepository
+                .Reload(document, _dalFacade.Includes.DocuemntIncludesSet.LoadTransaction)
+                .RelatedTransactionIdentifier;
             var transaction = exch.Transactions
-                .First(e => e.Identifier == document.RelatedTransactionIdentifier);
+                .First(e => e.Identifier == relatedTransactionIdentifier);
 
             // Union drops duplicates, so a document passed both as included and as attachment is
             // saved once.
