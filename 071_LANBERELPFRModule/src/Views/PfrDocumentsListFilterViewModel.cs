@@ -343,7 +343,7 @@ namespace LANBEREL.Pfr.Module.Views
                                                  exchange.MainDocument?.FileName,
                                                  _documentExchangeInfoService.GetDescription(exchange),
                                                  string.IsNullOrEmpty(exchange.PeriodCode) || 
-                                                 !exchange.Year.HasValue
+                                                 !exchange.Year.HasValue || exchange.MainDocument == null
                                                     ? null
                                                     : _documentExchangeInfoService
                                                           .GetPeriod(exchange.MainDocument.DocumentType, exchange.PeriodCode, exchange.Year.Value)
