@@ -96,14 +96,12 @@ namespace LANBEREL.Pfr.Module.Views.PfrExchange.PfrExchangeDetailsView.PfrDocume
         }
 
         /// <summary>
-        /// The argument only decides null versus a value; whenever it has a value, the
-        /// transaction's local create date is returned. So a received item with a receive date
-        /// still shows the local create date.
+        /// Returns the given date converted to local time, or null when it has no value.
         /// </summary>
         private DateTime? ConvertToLocal(DateTime? dateTime)
         {
             if (dateTime.HasValue)
-                return _transaction.CreateDateLocal;
+                return dateTime.Value.ToLocalTime();
             return null;
         }
 
