@@ -381,8 +381,7 @@ namespace LANBEREL.Pfr.Module.Views
             using (this._uowService.GetScope())
                 {
                 // FirstOrDefault leaves the connection null when the company has no available
-                // connection. The search dereferences it, so a search needs at least one available
-                // connection for the reporting company.
+                // connection. Without one, a search publishes an empty result.
                 this._editableConnection =
                     this._dalFacade.Repositories.ConnectionRepository
                         .Query(new PfrConnectionQueryParam
@@ -399,6 +398,12 @@ namespace LANBEREL.Pfr.Module.Views
         private void SendInfoAboutDocuments()
             {
             var result = new List<IDocumentInfo>();
+
+            if (this._editableConnection == null)
+                {
+                this._eventAggregator.GetEvent<DisplayDocumentsEvent>().Publish(result);
+                return;
+                }
 
             //Информация для документов передачи
             IEnumerable<IDocumentExchange> exchanges;
