@@ -458,9 +458,14 @@ namespace LANBEREL.Pfr.Module.Views
                         this.CanCloseDialog = true;
                     }, () =>
                     {
-                        // Only the visual form is replaced. _formRenderer still refers to the
-                        // previous renderer, which Save and ActualData go on using.
-                        this.VisualReportForm = t.Result.GetVisualForm();
+                        // The renderer and its visual form are replaced, so Save and ActualData
+                        // use the edited content; the previous renderer is disposed afterwards.
+                        var oldRenderer = this._formRenderer as IDisposable;
+                        this.SetRenderer(t.Result);
+                        if (oldRenderer != null)
+                        {
+                            this._dispatcherService.ExecuteInUIThread(() => oldRenderer.Dispose());
+                        }
                         this._freezeIndeicator.UnFreeze();
                     }));
                 }
