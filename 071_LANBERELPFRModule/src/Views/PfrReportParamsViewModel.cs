@@ -366,12 +366,18 @@ namespace LANBEREL.Pfr.Module.Views
 			{
 				SelectedConnection = _connections.First();
 			}
+			else
+			{
+				SelectedConnection = null;
+			}
 			return true;
 		}
 
 		private void ClearProperties()
 		{
 			FormsCollection = Enumerable.Empty<IPfrReportingInfo>();
+			SelectedConnection = null;
+			SelectedForm = null;
 			ReportingPeriods = Enumerable.Empty<CustomPeriod>();
 			ReportingYear = null;
 		}
@@ -456,7 +462,7 @@ namespace LANBEREL.Pfr.Module.Views
 
 		private void SetupReportingPeriods()
 		{
-			if (SelectedForm.IsNull())
+			if (SelectedForm.IsNull() || IsMonthlyReport || !(SelectedForm is IPfrCustomScheduleReporting))
 			{
 				ReportingPeriods = Enumerable.Empty<CustomPeriod>();
 				SelectedReportingPeriod = null;
@@ -467,7 +473,7 @@ namespace LANBEREL.Pfr.Module.Views
 			{
 				var periodForSelectedForm = SelectedForm.PeriodCodes;
 				// Periods are filled only for forms implementing IPfrCustomScheduleReporting. For
-				// other non-monthly forms ReportingPeriods keeps its previous value.
+				// other forms ReportingPeriods is emptied above.
 				if (SelectedForm is IPfrCustomScheduleReporting)
 				{
 					// SingleOrDefault throws if the form has two schedules for the same year.
@@ -519,9 +525,9 @@ namespace LANBEREL.Pfr.Module.Views
 			bool isFormNotNull = _selectedReportingForm != null;
 			// Если период указан, должны быть выбны период и год 
 			bool isDateCorrectForAnnaulReport = SelectedReportingPeriod.IsNotNull() && ReportingYear != null; 
-			bool isDateCorrectForMonthlyReport = SelectedReportingMonth != null;
+			bool isDateCorrectForMonthlyReport = SelectedReportingMonth != null && ReportingYear != null;
 			// A form with neither a reporting period nor a month needs only a connection and a
-			// form. Otherwise the month alone, or the period plus the year, must be set, depending
+			// form. Otherwise the month or the period, each with the year, must be set, depending
 			// on IsMonthlyReport.
 			bool isReportingEnabled = (IsHasPeriodOrMonth.Not()) || (IsMonthlyReport ? isDateCorrectForMonthlyReport : isDateCorrectForAnnaulReport);
 
