@@ -196,7 +196,10 @@ namespace LANBEREL.Pfr.Module.Views
                 }
                 // Runs only while ConnectionIsNeeded is still true, that is, unless a
                 // post-validation failure cleared it during registration.
-                base.RunConnectionSave();
+                if(ConnectionIsNeeded)
+                {
+                    base.RunConnectionSave();
+                }
             }                 
         }
 
