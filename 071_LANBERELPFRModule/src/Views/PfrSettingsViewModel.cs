@@ -610,7 +610,7 @@ namespace LANBEREL.Pfr.Module.Views
 						// and the external check is on. In that case the check is turned off and
 						// stored as false, and the path is not saved. A blank path is always saved
 						// as it is.
-						if (!File.Exists(Path.Combine(v, "run.cmd")) && v.IsNotNullEmptyOrWhiteSpace() && CheckPopd)
+						if (v.IsNotNullEmptyOrWhiteSpace() && !File.Exists(Path.Combine(v, "run.cmd")) && CheckPopd)
 						{
 							ErrorDialog.Raise(string.Format("Не найден исполняемый файл ПОПД по пути {0}", v));
 							CheckPopd = false;
