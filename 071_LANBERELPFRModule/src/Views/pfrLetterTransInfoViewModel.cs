@@ -228,18 +228,19 @@ namespace LANBEREL.Pfr.Module.Views
 			get
 			{
 				// Only the exact string "True" counts as valid; null, "true" or any other value
-				// shows the invalid text. The getter overwrites the field with display text, so a
-				// second read sees text rather than "True" and reports the signature as invalid.
+				// shows the invalid text. The display text is kept apart from the field, so every
+				// read gives the same result.
+				string signValidText;
 				if (_signValid == "True")
 				{
-					_signValid = "Подпись верна";
+					signValidText = "Подпись верна";
 				}
 				else
 				{
-					_signValid = "Подпись не верна";
+					signValidText = "Подпись не верна";
 
 				}
-				return _signValid;
+				return signValidText;
 
 
 			}
