@@ -230,8 +230,8 @@ namespace LANBEREL.Pfr.Module.Views
         }
         /// <summary>
         /// Only the exact, case-sensitive string "True" maps to the valid-signature text. Null,
-        /// "true" and every other value map to the invalid-signature text. The getter writes the
-        /// mapped text back into the field.
+        /// "true" and every other value map to the invalid-signature text. The field is left as
+        /// it is, so every read gives the same result.
         /// </summary>
         public string SignValid
         {
@@ -239,13 +239,12 @@ namespace LANBEREL.Pfr.Module.Views
             {
                 if (_signValid == "True")
                 {
-                    _signValid = "Подпись верна";
+                    return "Подпись верна";
                 }
                 else
                 {
-                    _signValid = "Подпись не верна";
+                    return "Подпись не верна";
                 }
-                return _signValid;
             }
             set
             {

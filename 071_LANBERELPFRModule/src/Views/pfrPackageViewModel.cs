@@ -225,18 +225,17 @@ namespace LANBEREL.Pfr.Module.Views
             get
             {
                 // Compares against the exact string "True", so any other value, null included,
-                // reads as an invalid signature. Because the getter writes display text back into
-                // the field, every read after the first returns the invalid text.
+                // reads as an invalid signature. The display text is returned without being
+                // written back into the field, so every read gives the same result.
                 if (_signValid == "True")
                 {
-                    _signValid = "Подпись верна";
+                    return "Подпись верна";
                 }
                 else
                 {
-                    _signValid = "Подпись не верна";
+                    return "Подпись не верна";
 
                 }
-                return _signValid;
 
 
             }
