@@ -359,6 +359,7 @@ namespace LANBEREL.Pfr.Transport.Packaging
 				// content.
 				if(StoreOnlyHashOfOriginalContent)
 				{
+					SaveOriginalContent();
 					var packageFileSign = new SignatureFile(certThumbprint, role, this, CryptoService)
                     {
 						Content = CryptoService.GetSignByHash(OriginalDataHash, certThumbprint, Constants.DigestAlgorithmOid, Constants.SignatureAlgorithmOid)
