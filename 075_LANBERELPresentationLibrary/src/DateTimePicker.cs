@@ -129,8 +129,8 @@ namespace LANBEREL.PresentationLibrary
                 }
 
                 var val = e.NewValue as DateTime?;
-                // Text is written in the current thread culture's short date format, while parsing
-                // on open uses the fixed culture in _cultInfo, so the two can differ.
+                // Text is written in the current thread culture's short date format, which is also
+                // the format used for parsing on open.
                 picker.PART_TextBox.Text = val.HasValue ? val.Value.ToShortDateString() : string.Empty;
             }
 
@@ -173,7 +173,7 @@ namespace LANBEREL.PresentationLibrary
             private void Init()
             {
                 selectedDate = DateTime.Now;
-                // Weekday names, month header and parsing always use this fixed culture, whatever
+                // Weekday names and month header always use this fixed culture, whatever
                 // the UI culture is.
                 _cultInfo = CultureInfo.GetCultureInfo("ru-RU");
                 Update();
@@ -211,7 +211,7 @@ namespace LANBEREL.PresentationLibrary
                     //not empty -> correct*
                     if (!string.IsNullOrEmpty(PART_TextBox.Text))
                     {
-                        var res = DateTimeHelper.GetDateTimeFromString(PART_TextBox.Text, _cultInfo.DateTimeFormat);
+                        var res = DateTimeHelper.GetDateTimeFromString(PART_TextBox.Text, CultureInfo.CurrentCulture.DateTimeFormat);
                         this.insertDate = res;
                         this.selectedDate = this.insertDate.Value;
                         PART_TextBox.Text = this.selectedDate.ToShortDateString();
