@@ -26,7 +26,7 @@ namespace LANBEREL.PresentationLibrary
         private ButtonBase DecreaseValue;
         private TextBox CurrentValue;
 
-        private static string initialValue;
+        private string initialValue;
 
         public static readonly DependencyProperty TextProperty;
 
@@ -48,7 +48,7 @@ namespace LANBEREL.PresentationLibrary
                                                        new PropertyMetadata(OnTextPropertyChanged));
 
             MinimalValueProperty = DependencyProperty.Register("MinimalValue", typeof(int), typeof(ExIncreasableTextBox),
-                                                               new PropertyMetadata(OnMinimalValueChanged));
+                                                               new PropertyMetadata(MinimalValueDefault, OnMinimalValueChanged));
         }
 
         ~ExIncreasableTextBox()
@@ -110,10 +110,11 @@ namespace LANBEREL.PresentationLibrary
                     }
                 }
 
-                if (string.IsNullOrEmpty((string)GetValue(TextProperty)) && string.IsNullOrEmpty(CurrentValue.Text))
+                if (string.IsNullOrEmpty((string)GetValue(TextProperty)) && (CurrentValue == null || string.IsNullOrEmpty(CurrentValue.Text)))
                 {
                     SetValue(TextProperty, MinValueString);
-                    CurrentValue.Text = MinValueString;
+                    if (CurrentValue != null)
+                        CurrentValue.Text = MinValueString;
                 }
             }
         }
@@ -226,7 +227,7 @@ namespace LANBEREL.PresentationLibrary
 
         /// <summary>
         /// Before the template is applied there is no inner text box, so a valid value is kept in
-        /// the static initialValue, which all instances share, and Init copies it in later.
+        /// this instance's initialValue field, and Init copies it in later.
         /// Anything empty, non-numeric or below the minimum falls back to the minimum.
         /// </summary>
         private static void OnTextPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -239,11 +240,11 @@ namespace LANBEREL.PresentationLibrary
                 int result = 0;
                 if (!string.IsNullOrEmpty(newValue) && int.TryParse(newValue, out result) && result >= owner.MinimalValue)
                 {
-                    initialValue = newValue;
+                    owner.initialValue = newValue;
                 }
                 else
                 {
-                    initialValue = owner.MinValueString;
+                    owner.initialValue = owner.MinValueString;
                 }
                 return;
             }
