@@ -389,8 +389,7 @@ namespace LANBEREL.PresentationLibrary
                 return;
             }
 
-            // Unlike the other control, this recompute also clamps CurrentPage to the new page
-            // count.
+            // This recompute also clamps CurrentPage to the new page count.
             ctrl.UpdatePageCount();
 
             ctrl.UpdateNavigationPagesRange();
@@ -427,7 +426,7 @@ namespace LANBEREL.PresentationLibrary
             {
                 this.NavigationPagesRange = Enumerable.Range(1, 1);
             }
-            else if (this.NavigationPagesRange.Contains(this.CurrentPage) && this.NavigationPagesRange.Count() == Math.Min(this.PagesCount, this.NavigationPagesCount))
+            else if (this.NavigationPagesRange.Contains(this.CurrentPage) && this.NavigationPagesRange.Count() == Math.Min(this.PagesCount, this.NavigationPagesCount) && this.NavigationPagesRange.Max() <= this.PagesCount)
             {
                 return;
             }
