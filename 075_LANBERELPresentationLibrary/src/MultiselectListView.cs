@@ -16,9 +16,9 @@ namespace LANBEREL.PresentationLibrary
         {
             SelectionChanged += (s, e) =>
                 {
-                    // Assigns the live SelectedItems collection itself, so the bound value and the
-                    // selection are the same object.
-                    this.SelectedItems2 = this.SelectedItems;
+                    // Assigns a fresh copy of the SelectedItems collection, so every selection
+                    // change produces a new bound value.
+                    this.SelectedItems2 = new ArrayList(this.SelectedItems);
                 };
         }
 
