@@ -226,7 +226,7 @@ namespace LANBEREL.PresentationLibrary
             }
             // Keeps the window when it already shows the current page at its full size, so moving
             // inside the window does not scroll it.
-            if (NavigationPagesRange.Contains(CurrentPage) && NavigationPagesRange.Count() == Math.Min(PagesCount, NavigationPagesCount))
+            if (NavigationPagesRange.Contains(CurrentPage) && NavigationPagesRange.Count() == Math.Min(PagesCount, NavigationPagesCount) && NavigationPagesRange.Last() <= PagesCount)
             {
                 return;
             }
