@@ -420,9 +420,14 @@ namespace LANBEREL.PresentationLibrary
                 return;
             }
 
-            // A new page size changes the page count. Only that count is updated here, so
-            // CurrentPage keeps its old number even if it is now past the last page.
+            // A new page size changes the page count. If CurrentPage is now past the last page,
+            // it is moved back to the last page.
             ctrl.UpdatePageCount();
+
+            if (ctrl.CurrentPage > ctrl.PagesCount)
+            {
+                ctrl.CurrentPage = ctrl.PagesCount;
+            }
 
             ctrl.UpdateNavigationPagesRange();
 
@@ -439,7 +444,7 @@ namespace LANBEREL.PresentationLibrary
             {
                 this.NavigationPagesRange = Enumerable.Range(1, 1);
             }
-            else if (this.NavigationPagesRange.Contains(this.CurrentPage) && this.NavigationPagesRange.Count() == Math.Min(this.PagesCount, this.NavigationPagesCount))
+            else if (this.NavigationPagesRange.Contains(this.CurrentPage) && this.NavigationPagesRange.Count() == Math.Min(this.PagesCount, this.NavigationPagesCount) && this.NavigationPagesRange.All(p => p <= this.PagesCount))
             {
                 return;
             }
