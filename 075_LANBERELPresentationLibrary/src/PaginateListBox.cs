@@ -282,8 +282,8 @@ namespace LANBEREL.PresentationLibrary
         }
 
         /// <summary>
-        /// CurrentPage is not reset, so after a larger page size it can exceed the new PagesCount
-        /// until a navigation command brings it back.
+        /// If CurrentPage is past the new PagesCount after a larger page size, it is moved back to
+        /// the last page.
         /// </summary>
         private static void OnItemsPerPagePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -292,6 +292,8 @@ namespace LANBEREL.PresentationLibrary
                 return;
 
             lb.UpdatePageCount();
+            if (lb.CurrentPage > lb.PagesCount)
+                lb.CurrentPage = lb.PagesCount;
             lb.UpdateNavigationPagesRange();
             lb.UpdateItemsSourceForPage();
         }
@@ -314,7 +316,8 @@ namespace LANBEREL.PresentationLibrary
 
             // If the navigation conditions are OK:
             if (NavigationPagesRange.Contains(CurrentPage) &&
-                NavigationPagesRange.Count() == Math.Min(PagesCount, NavigationPagesCount))
+                NavigationPagesRange.Count() == Math.Min(PagesCount, NavigationPagesCount) &&
+                NavigationPagesRange.All(p => p <= PagesCount))
                 return;
 
             // If CurrentPage is within the last NavigationPagesCount pages:
