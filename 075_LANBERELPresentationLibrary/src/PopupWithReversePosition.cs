@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Windows;
 using System.Windows.Controls.Primitives;
@@ -65,6 +66,21 @@ namespace LANBEREL.PresentationLibrary
             CustomPopupPlacementCallback = PlacePopup;
         }
 
+        [StructLayout(LayoutKind.Sequential)]
+        private struct NativePoint { public int X; public int Y; }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct NativeRect { public int Left; public int Top; public int Right; public int Bottom; }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct NativeMonitorInfo { public int Size; public NativeRect Monitor; public NativeRect Work; public int Flags; }
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr MonitorFromPoint(NativePoint pt, uint flags);
+
+        [DllImport("user32.dll")]
+        private static extern bool GetMonitorInfo(IntPtr monitor, ref NativeMonitorInfo info);
+
         /// <summary>
         /// Returns one placement, so WPF gets no fallback position. Points are relative to the
         /// target's top-left corner.
@@ -73,9 +89,11 @@ namespace LANBEREL.PresentationLibrary
         {
             // Parent must be a Visual connected to a presentation source, or PointToScreen fails.
             var parentGlobalPosition = ((Visual)(Parent)).PointToScreen(new Point(0, 0));
-            // Room is judged against the primary screen's full size.
-            var windowWidth = SystemParameters.FullPrimaryScreenWidth;
-            var windowHeight = SystemParameters.FullPrimaryScreenHeight;
+            // Room is judged against the work area of the monitor holding the parent, in device pixels.
+            var monitorInfo = new NativeMonitorInfo { Size = Marshal.SizeOf(typeof(NativeMonitorInfo)) };
+            GetMonitorInfo(MonitorFromPoint(new NativePoint { X = (int)parentGlobalPosition.X, Y = (int)parentGlobalPosition.Y }, 2), ref monitorInfo);
+            var windowWidth = (double)monitorInfo.Work.Right;
+            var windowHeight = (double)monitorInfo.Work.Bottom;
 
             CustomPopupPlacement placement;
             switch (DefaultPlacement)
@@ -124,9 +142,9 @@ namespace LANBEREL.PresentationLibrary
                 }
                 case PlacementMode.Left:
                 {
-                    // The left side fits while the popup's left edge stays to the right of screen
-                    // X 0.
-                    if (parentGlobalPosition.X - popupSize.Width + offset.X > 0)
+                    // The left side fits while the popup's left edge stays right of the work area's
+                    // left edge.
+                    if (parentGlobalPosition.X - popupSize.Width + offset.X > monitorInfo.Work.Left)
                     {
                         placement = new CustomPopupPlacement(
                             new Point(-popupSize.Width, 0),
@@ -145,7 +163,7 @@ namespace LANBEREL.PresentationLibrary
                 }
                 case PlacementMode.Top:
                 {
-                    if (parentGlobalPosition.Y - popupSize.Height + offset.Y > 0)
+                    if (parentGlobalPosition.Y - popupSize.Height + offset.Y > monitorInfo.Work.Top)
                     {
                         placement = new CustomPopupPlacement(
                             new Point(0, -popupSize.Height),
