@@ -38,9 +38,9 @@ namespace LANBEREL.PresentationLibrary
             {
                 DateTime dt = DateTime.Today;
 
-                dt = dt.AddMonths(ToMonths);
+                dt = dt.AddMonths(-ToMonths);
 
-                // ToMonths moves forward, but ToDays moves back.
+                // ToMonths and ToDays both move back.
                 return dt.AddDays(-ToDays);
             }
         }
