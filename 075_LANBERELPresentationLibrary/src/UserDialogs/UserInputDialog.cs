@@ -46,7 +46,7 @@ namespace LANBEREL.PresentationLibrary.UserDialogs
                         _commands[commnandName] = value;
                         if (PART_Confirm != null)
                         {
-                            PART_Confirm.Command = value;
+                            BindingConfirm(value);
                         }
                         break;
 
