@@ -252,7 +252,7 @@ namespace LANBEREL.PresentationLibrary
             if (PART_TextBox.Text.Length == TimeFormatPattern.Length)
             {
                 DateTime dt = DateTime.MinValue;
-                if (DateTime.TryParse(PART_TextBox.Text, out dt))
+                if (DateTime.TryParseExact(PART_TextBox.Text, TimeFormatPattern, CultureInfo.CurrentCulture, DateTimeStyles.None, out dt))
                 {
                     DateValue = dt;
                 }
@@ -285,7 +285,8 @@ namespace LANBEREL.PresentationLibrary
             try
             {
                 DateTime dt = DateTime.MinValue;
-                if (DateTime.TryParse(PART_TextBox.Text, out dt))
+                if (DateTime.TryParseExact(PART_TextBox.Text, TimeFormatPattern, CultureInfo.CurrentCulture, DateTimeStyles.None, out dt)
+                    || DateTime.TryParse(PART_TextBox.Text, out dt))
                 {
                     _insertDate = dt;
                     _selectedDate = _insertDate.Value;
