@@ -11,8 +11,8 @@ namespace LANBEREL.Repository.CommonTypes
 	public class OgrnFactory : IOgrnFactory
     {
         #region Consts
-        protected const string _ogrnPatternIndividual = "[0-9]{15}";
-        protected const string _ogrnPatternLegal = "[0-9]{13}";
+        protected const string _ogrnPatternIndividual = "^[0-9]{15}\\z";
+        protected const string _ogrnPatternLegal = "^[0-9]{13}\\z";
         #endregion
 
         #region Constructors
@@ -25,8 +25,8 @@ namespace LANBEREL.Repository.CommonTypes
             if (string.IsNullOrEmpty(ogrnString))
                 return false;
 
-            // Unanchored patterns match a digit run anywhere, so the fifteen-digit test must come
-            // first, or a fifteen-digit value would be typed Legal.
+            // Each pattern must match the whole value, so a fifteen-digit value is typed
+            // Individual and a thirteen-digit value Legal.
             if (Regex.IsMatch(ogrnString, _ogrnPatternIndividual))
                 return true;
 
@@ -44,7 +44,7 @@ namespace LANBEREL.Repository.CommonTypes
             if (Regex.IsMatch(ogrnString, _ogrnPatternLegal))
                 return new Ogrn(OgrnType.Legal, ogrnString);
 
-            // Thrown when no run of thirteen digits is found.
+            // Thrown when the value is not exactly thirteen or fifteen digits.
             throw new System.ApplicationException(Resources.InvalidOgrn);
         }
         #endregion
