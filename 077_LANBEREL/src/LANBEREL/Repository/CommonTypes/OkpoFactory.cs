@@ -10,8 +10,8 @@ namespace LANBEREL.Repository.CommonTypes
 	public class OkpoFactory : IOkpoFactory
     {
         #region Consts
-        protected const string _okpoPatternIndividual = "[0-9]{10}";
-        protected const string _okpoPatternLegal = "[0-9]{8}";
+        protected const string _okpoPatternIndividual = "^[0-9]{10}$";
+        protected const string _okpoPatternLegal = "^[0-9]{8}$";
         #endregion
 
         #region Constructors
@@ -24,8 +24,7 @@ namespace LANBEREL.Repository.CommonTypes
             if (string.IsNullOrEmpty(okpoString))
                 return false;
 
-            // Unanchored patterns: the ten-digit test goes first because any ten-digit run also
-            // contains an eight-digit run.
+            // Anchored patterns: the whole string must be exactly ten or exactly eight digits.
             if (Regex.IsMatch(okpoString, _okpoPatternIndividual))
                 return true;
 
@@ -43,7 +42,7 @@ namespace LANBEREL.Repository.CommonTypes
             if (Regex.IsMatch(okpoString, _okpoPatternLegal))
                 return new Okpo(OkpoType.Legal, okpoString);
 
-            // Thrown when no run of eight digits is found.
+            // Thrown when the string is neither eight nor ten digits.
             throw new System.ApplicationException(Resources.InvalidOKPO);
         }
         #endregion
