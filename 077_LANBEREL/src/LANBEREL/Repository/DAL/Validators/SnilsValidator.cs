@@ -43,9 +43,9 @@ namespace LANBEREL.Repository.DAL.Validators
                 return null;
             }
 
-            // The pattern is not anchored, so only a matching run is required; the substrings
-            // below assume the match starts at position 0.
-            if (!Regex.IsMatch(SNILS, SNILSRegularExpression))
+            // The match is anchored to the whole string, so the substrings below start at
+            // position 0.
+            if (!Regex.IsMatch(SNILS, "^" + SNILSRegularExpression + "$"))
                 return Resources.SnilsCheckSumError;
             
             
