@@ -135,9 +135,9 @@ namespace LANBEREL.Repository.DAL.Validators
         protected override void DoValidate(string objectToValidate, object currentTarget, string key, ValidationResults validationResults)
         {
             // Empty fails only for a positive lower bound without isLowerNotNeed; non-empty fails
-            // outside [lowerBound, upperBound] inclusive.
-            if ((objectToValidate.IsNullEmpty() && lowerBound > 0 && !isLowerNotNeed)
-                || (!objectToValidate.IsNullEmpty() && (objectToValidate.Length < lowerBound || objectToValidate.Length > upperBound)))
+            // outside [lowerBound, upperBound] inclusive. Negated inverts the outcome.
+            if (((objectToValidate.IsNullEmpty() && lowerBound > 0 && !isLowerNotNeed)
+                || (!objectToValidate.IsNullEmpty() && (objectToValidate.Length < lowerBound || objectToValidate.Length > upperBound))) != Negated)
             {
                 LogValidationResult(validationResults, GetMessage(objectToValidate, key), currentTarget, key);
             }
