@@ -16,6 +16,10 @@ namespace WindowsInstaller
     [Flags]
     public enum MsiReinstallMode
     {
+        msiReinstallModeFileOlderVersion = 4,
+        msiReinstallModeMachineData = 128,
+        msiReinstallModeUserData = 256,
+        msiReinstallModeShortcut = 512
     }
 
     public class Installer

@@ -5,7 +5,7 @@ namespace LANBEREL.Repository.Installer
 {
     public partial class InstallerClass
     {
-        private const WindowsInstaller.MsiReinstallMode ReinstallModeRepair = (WindowsInstaller.MsiReinstallMode)1;
+        private const WindowsInstaller.MsiReinstallMode ReinstallModeRepair = WindowsInstaller.MsiReinstallMode.msiReinstallModeFileOlderVersion | WindowsInstaller.MsiReinstallMode.msiReinstallModeMachineData | WindowsInstaller.MsiReinstallMode.msiReinstallModeUserData | WindowsInstaller.MsiReinstallMode.msiReinstallModeShortcut;
 
         public bool IsProductInstalled(string productGuid, string minimalProductVersion)
         {
