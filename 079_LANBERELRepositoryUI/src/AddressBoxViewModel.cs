@@ -155,7 +155,7 @@ namespace LANBEREL.Repository.UI
             {
                 SetDataInternal(null);
                 Text = null;
-                OnCountrySelectedResult(Countries.SelectedResult.AdaptedItem);
+                OnCountrySelectedResult(Countries.SelectedResult != null ? Countries.SelectedResult.AdaptedItem : null);
             });
         }
 #endregion
