@@ -430,6 +430,10 @@ namespace LANBEREL.Repository.UI
                 // above.
                 SelectedRegion = RegionsDictionary.FirstOrDefault(r => r.Key == data.RegionCode.Value);
             }
+            else
+            {
+                SelectedRegion = null;
+            }
 
             District = data.District;
             City = data.City;
