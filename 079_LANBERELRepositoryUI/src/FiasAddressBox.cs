@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using LANBEREL.Utility.Extensions.Exceptions;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
@@ -31,6 +32,8 @@ namespace LANBEREL.Repository.UI
         private string _flat;
         private string _postIndex;
         private bool _isBusy;
+        private int _pendingLoads;
+        private Task _loadTask = Task.Factory.StartNew(() => { });
 
         #region Интерфейс
 
@@ -104,8 +107,8 @@ namespace LANBEREL.Repository.UI
             _fiasRepository = fiasRepository;
             _setErrorAction = setErrorAction;
             _logger = logger;
-            // The command can run only while a region is selected, so Regions.SelectedResult is
-            // non-null when the body runs.
+            // The command can run only while a region is selected and the postcode is empty or a
+            // valid number, so Regions.SelectedResult is non-null when the body runs.
             _acceptCommand = new DelegateCommand(() =>
             {
                 // Copy of the old address taken before Data is replaced, so listeners get the
@@ -150,7 +153,7 @@ namespace LANBEREL.Repository.UI
                 if (SelectedAddressEvent != null)
                     SelectedAddressEvent(this, new SelectionChangedEventArgs<IAddressData>(previousAddress, newAddress));
             },
-            () => Regions.SelectedResult != null);
+            () => Regions.SelectedResult != null && IsPostIndexValid());
 
             // Clear builds the list adapters, so it must run before the region load below touches
             // Regions.Source.
@@ -164,9 +167,28 @@ namespace LANBEREL.Repository.UI
 
         #endregion
 
+        /// <summary>
+        /// Empties the form on new adapters that keep the regions already loaded, and tells the
+        /// bindings of the new adapters.
+        /// </summary>
         public void Flush()
         {
+            var regions = Regions.Source;
             Clear();
+            Regions.Source = regions;
+            RaisePropertyChanged(() => Regions);
+            RaisePropertyChanged(() => Districts);
+            RaisePropertyChanged(() => Cities);
+            RaisePropertyChanged(() => Localities);
+            RaisePropertyChanged(() => Streets);
+            RaisePropertyChanged(() => PlanningStructure);
+            RaisePropertyChanged(() => Houses);
+        }
+
+        private bool IsPostIndexValid()
+        {
+            uint value;
+            return PostIndex.IsNullEmptyOrWhiteSpace() || uint.TryParse(PostIndex, out value);
         }
 
         /// <summary>
@@ -472,13 +494,14 @@ namespace LANBEREL.Repository.UI
         /// <summary>
         /// Runs the repository calls on a worker task while IsBusy is true. A failure is reported
         /// through the error callback and logged, not rethrown. The postcode refresh, command
-        /// re-evaluation and IsBusy reset always run afterwards, on the worker thread. Overlapping
-        /// calls can end in any order, and the first to finish clears IsBusy.
+        /// re-evaluation and IsBusy reset always run afterwards, on the worker thread. Calls run one
+        /// after another in the order made, and IsBusy clears when the last pending one ends.
         /// </summary>
         private void OnSelectAddressObject(Action actionToExecute)
         {
+            Interlocked.Increment(ref _pendingLoads);
             IsBusy = true;
-            Task.Factory.StartNew(() =>
+            _loadTask = _loadTask.ContinueWith(previous =>
                                       {
                                           try
                                           {
@@ -491,7 +514,8 @@ namespace LANBEREL.Repository.UI
                                           }
                                           SetPostIndex();
                                           _acceptCommand.RaiseCanExecuteChanged();
-                                          IsBusy = false;
+                                          if (Interlocked.Decrement(ref _pendingLoads) == 0)
+                                              IsBusy = false;
                                       });
 
         }
