@@ -54,11 +54,13 @@ namespace LANBEREL.Repository.UI
                 var locality = Locality == null ? null : Locality.Trim();
                 var street = Street == null ? null : Street.Trim();
                 var house = House == null ? null : House.Trim();
+                var country = Country == null ? null : Country.Trim();
                 // Text fields are trimmed, while housing and flat are stored as typed. Region code
                 // is always empty because free-form input has no registry code.
                 _data = new AddressData
                             {
                                 RegionCode = null,
+                                Country = country,
                                 Region = region,
                                 District = district,
                                 City = city,
@@ -306,9 +308,7 @@ namespace LANBEREL.Repository.UI
         {
             PostIndex = data.PostIndex;
             Country = data.Country;
-            // An empty incoming region keeps whatever region the form already holds.
-            if (!string.IsNullOrEmpty(data.Region))
-                Region = data.Region;
+            Region = data.Region;
             District = data.District;
             City = data.City;
             Locality = data.Locality;
