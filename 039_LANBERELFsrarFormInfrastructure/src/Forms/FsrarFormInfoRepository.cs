@@ -33,6 +33,7 @@ namespace LANBEREL.Fsrar.FormInfrastructure
             return
                 GetAll()
                     .Select(i => i.ReportingInfo)
+                    .Where(i => i != null)
                     .Distinct();
         }
 

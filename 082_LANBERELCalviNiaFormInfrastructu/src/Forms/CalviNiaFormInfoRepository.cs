@@ -40,6 +40,7 @@ namespace LANBEREL.CalviNia.FormInfrastructure.Forms
             return
                 GetAll()
                     .Select(i => i.ReportingInfo)
+                    .Where(i => i != null)
                     .Distinct();
         }
 

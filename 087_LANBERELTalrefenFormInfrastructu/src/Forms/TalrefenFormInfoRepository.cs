@@ -46,7 +46,7 @@ namespace LANBEREL.Talrefen.FormInfrastructure.Forms
         {
             // Distinct removes duplicate reporting infos that several schema versions share. It
             // works by reference equality unless the type overrides Equals.
-            return GetAll().Select(i => i.ReportingInfo).Distinct();
+            return GetAll().Select(i => i.ReportingInfo).Where(i => i != null).Distinct();
         }
 
         /// <summary>
