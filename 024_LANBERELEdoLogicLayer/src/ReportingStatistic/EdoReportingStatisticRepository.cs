@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Threading;
 using LANBEREL.Edo.DAL;
@@ -118,33 +119,51 @@ namespace LANBEREL.Edo.LogicLayer.ReportingStatistic
 			using (var countdown = new CountdownEvent(connections.Count()))
 			{
 				var locker = new object();
+				Exception failure = null;
 				foreach (var connection in connections)
 				{
 					ThreadPool.QueueUserWorkItem(
 						s =>
 							{
-								_logger.Log(string.Format("Заполнение счётчиков для подключения {0}...", connection.Email), Category.Debug, Priority.Low);
-								var calculator = _getCountersCalculatorFunc();
-								calculator.Calculate(connection);
-								// Adds to _countersCache run under a local lock because the work
-								// items run at once. Handlers that lock _countersCache itself are
-								// not kept out by this lock.
-								lock (locker)
+								try
 								{
-									// Two connections with the same company share one entry; the
-									// item that adds first keeps it and later items skip the add.
-									if (!_countersCache.ContainsKey(connection.Company.Identifier))
+									_logger.Log(string.Format("Заполнение счётчиков для подключения {0}...", connection.Email), Category.Debug, Priority.Low);
+									var calculator = _getCountersCalculatorFunc();
+									calculator.Calculate(connection);
+									// Adds to _countersCache run under a local lock because the work
+									// items run at once. Handlers that lock _countersCache itself are
+									// not kept out by this lock.
+									lock (locker)
 									{
-										_countersCache.Add(connection.Company.Identifier, ConstructCountersData(counter => calculator.GetCounterValue(counter)));
+										// Two connections with the same company share one entry; the
+										// item that adds first keeps it and later items skip the add.
+										if (!_countersCache.ContainsKey(connection.Company.Identifier))
+										{
+											_countersCache.Add(connection.Company.Identifier, ConstructCountersData(counter => calculator.GetCounterValue(counter)));
+										}
+									}
+									_logger.Log(string.Format("Заполнение счётчиков для подключения {0} завершено.", connection.Email), Category.Debug, Priority.Low);
+								}
+								catch (Exception ex)
+								{
+									lock (locker)
+									{
+										failure = ex;
 									}
 								}
-								_logger.Log(string.Format("Заполнение счётчиков для подключения {0} завершено.", connection.Email), Category.Debug, Priority.Low);
-								// Signal is called only after a successful add. Any exception
-								// thrown above skips it.
-								countdown.Signal();
+								finally
+								{
+									// Signalled even when the calculation throws, so Wait
+									// below always returns.
+									countdown.Signal();
+								}
 							});
 				}
 				countdown.Wait();
+				if (failure != null)
+				{
+					throw new AggregateException(failure);
+				}
 			}
 			_logger.Log("Счётчики заполнены.", Category.Debug, Priority.Low);
 		}

@@ -244,24 +244,45 @@ namespace LANBEREL.Pribevio.LogicLayer.ReportingStatistic
 			{
 				// Serialises writes to the shared dictionary from the worker threads.
 				var locker = new object();
+				Exception failure = null;
 				foreach (var connectionGroup in companies)
 				{
 					ThreadPool.QueueUserWorkItem((s) =>
 					                             {
-						                             // Each work item gets its own calculator instance,
-						                             // so no calculator is shared across threads.
-						                             var calculator = _getCountersCalculatorFunc.Invoke();
-						                             calculator.CalculateForConnections(connectionGroup);
-						                             lock (locker)
+						                             try
 						                             {
-							                             _countersCache.Add(connectionGroup.Key, ConstructCountersData(calculator.GetCounterValue));
+							                             // Each work item gets its own calculator instance,
+							                             // so no calculator is shared across threads.
+							                             var calculator = _getCountersCalculatorFunc.Invoke();
+							                             calculator.CalculateForConnections(connectionGroup);
+							                             lock (locker)
+							                             {
+								                             _countersCache.Add(connectionGroup.Key, ConstructCountersData(calculator.GetCounterValue));
+							                             }
 						                             }
-						                             countdownEvent.Signal();
+						                             catch (Exception ex)
+						                             {
+							                             lock (locker)
+							                             {
+								                             failure = ex;
+							                             }
+						                             }
+						                             finally
+						                             {
+							                             // Signalled even when the calculation throws, so
+							                             // Wait below always returns.
+							                             countdownEvent.Signal();
+						                             }
 					                             }
 					                            );
 				}
 
 				countdownEvent.Wait();
+
+				if (failure != null)
+				{
+					throw new AggregateException(failure);
+				}
 			}
 		}
 

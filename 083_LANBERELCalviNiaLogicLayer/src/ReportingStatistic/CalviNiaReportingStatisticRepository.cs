@@ -63,28 +63,49 @@ namespace LANBEREL.CalviNia.LogicLayer.ReportingStatistic
             using (var finishCountingEvent = new CountdownEvent(connectionGroups.Count()))
             {
                 var syncLocker = new object();
+                Exception workerError = null;
                 foreach (var connectionGroup in connectionGroups)
                 {
                     // Each company is calculated on a pool thread with its own calculator from the
                     // accessor, so calculators are never shared between threads.
                     ThreadPool.QueueUserWorkItem(obj =>
                     {
-                        var countersCalculator = _countersCalculatorAccessor();
-                        countersCalculator.CalculateForConnections(connectionGroup);
-                        // The cache dictionary is not thread-safe, so concurrent adds from worker
-                        // threads are serialized here.
-                        lock (syncLocker)
+                        try
                         {
-                            // Add throws if the company already has an entry, so the cache is
-                            // expected to be empty for these companies before filling.
-                            _countersCache.Add(connectionGroup.Key, ConstructCountersData(counter => countersCalculator.GetCounterValue(counter)));
+                            var countersCalculator = _countersCalculatorAccessor();
+                            countersCalculator.CalculateForConnections(connectionGroup);
+                            // The cache dictionary is not thread-safe, so concurrent adds from worker
+                            // threads are serialized here.
+                            lock (syncLocker)
+                            {
+                                // Add throws if the company already has an entry, so the cache is
+                                // expected to be empty for these companies before filling.
+                                _countersCache.Add(connectionGroup.Key, ConstructCountersData(counter => countersCalculator.GetCounterValue(counter)));
+                            }
                         }
-                        // If the calculation throws on a pool thread this Signal is skipped and
-                        // Wait never returns.
-                        finishCountingEvent.Signal();
+                        catch (Exception ex)
+                        {
+                            lock (syncLocker)
+                            {
+                                if (workerError == null)
+                                {
+                                    workerError = ex;
+                                }
+                            }
+                        }
+                        finally
+                        {
+                            // Signal always runs, so Wait returns even if a calculation throws;
+                            // the first error is rethrown on the calling thread.
+                            finishCountingEvent.Signal();
+                        }
                     });
                 }
                 finishCountingEvent.Wait();
+                if (workerError != null)
+                {
+                    throw new AggregateException(workerError);
+                }
             }
         }
 
