@@ -386,6 +386,7 @@ namespace LANBEREL.Fsrar.Module.Views
 	    private void SaveDocument(Action afterSaveAction)
         {
             var actualData = GetActualData();
+			var saved = false;
 			_document.FileName = _formRenderer.GetDocumentName();
 			// The task below captures actualData and FileName, which are read here on the calling
 			// (UI) thread. GetActualData may need the renderer, so it must not run on the worker.
@@ -424,21 +425,19 @@ namespace LANBEREL.Fsrar.Module.Views
 						// new document. Saving an opened document does not count it again.
 						if (_viewMode == ViewMode.CreateNew)
 							_reportingStatistic.IncrementCounter(_connection.Company, CounterType.Dirty);
+						saved = true;
 					})).
 				ContinueWith(t =>
 				{
-					// The continuation runs on every outcome except cancellation. afterSaveAction
-					// is marshalled to the UI thread because it publishes events and may close the
-					// view.
-					if (t.IsCanceled)
+					_dispatcherService.ExecuteInUIThread(() => _freezeIndeicator.UnFreeze());
+					// afterSaveAction runs only when the save completed. It is marshalled to the UI
+					// thread because it publishes events and may close the view.
+					if (t.IsCanceled || !saved)
 						return;
 					_dispatcherService.ExecuteInUIThread(_errorsHandlerService.CreateAction(this, "SaveDocument", "Сохранение документа", "Не удалось сохранить документ. Продолжение",
 							() => { CanCloseDialog = true; },
 							afterSaveAction));
 				});
-			// This runs right after the task is queued, not after the save finishes. So the
-			// indicator is released while the save may still be running.
-			_dispatcherService.ExecuteInUIThread(() => _freezeIndeicator.UnFreeze());
 		}
 		#endregion
 

@@ -751,6 +751,7 @@ namespace LANBEREL.Pribevio.Module.Views
             // VisualReportForm and the renderer. The background save only receives this byte
             // array.
             Byte[] actualContent = ActualData;
+            var saved = false;
 
             _saveToken = new CancellationToken();
 
@@ -771,12 +772,14 @@ namespace LANBEREL.Pribevio.Module.Views
                         _dalFacade.Repositories.DisabiltySheetRepository.Save(_disabiltySheet);
                         unitOfWorkScope.Commit();
                     }
+                    saved = true;
                 }
                 ), _saveToken).ContinueWith(t =>
                 {
                     try
                     {
-                        if(t.IsCanceled)
+                        // A failed save is reported by the error handler; afterSaveAction is skipped.
+                        if(t.IsCanceled || !saved)
                         {
                             return;
                         }

@@ -849,6 +849,7 @@ namespace LANBEREL.Pribevio.Module.Views
             }
 
             _saveToken = new CancellationToken();
+            var finished = false;
             var taskSave = Task.Factory.StartNew(_errorsDocumentHandlerService.CreateAction<PribevioDocumentViewModel>(this,
                "SaveDocument", "Сохранение документа", "Не удалось сохранить документ. Начало",
                () =>
@@ -868,6 +869,7 @@ namespace LANBEREL.Pribevio.Module.Views
                                () => { ErrorDialog.Raise("Сохранение документа невозможно. Документ был изменен другим пользователем."); });
                            // Returning here leaves the document unsaved. The task still completes
                            // without error, so the continuation below still runs.
+                           finished = true;
                            return;
                        }
 
@@ -898,15 +900,16 @@ namespace LANBEREL.Pribevio.Module.Views
                        _reportingStatistic.IncrementCounter(_connection.Company, CounterType.CreatedDocument);
                        _viewMode = ViewMode.Edit;
                    }
+                   finished = true;
                }),
             _saveToken).ContinueWith(
                 (t) =>
                 {
                     try
                     {
-                        // A cancelled save skips afterSaveAction. The finally block still releases
-                        // the indicator.
-                        if (t.IsCanceled)
+                        // A cancelled save, or one that threw (the error handler has reported it),
+                        // skips afterSaveAction. The finally block still releases the indicator.
+                        if (t.IsCanceled || !finished)
                         {
                             return;
                         }

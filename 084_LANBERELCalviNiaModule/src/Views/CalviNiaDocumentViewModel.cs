@@ -584,6 +584,7 @@ namespace LANBEREL.CalviNia.Module.Views
         private void SaveDocument(Action afterSaveAction)
         {
            var actualData = GetActualData();
+           var saved = false;
        
            this._document.FileName = _formRenderer.GetDocumentName();
            Task.Factory.StartNew( _errorsHandlerService.CreateAction(this, "SaveDocument",
@@ -614,12 +615,14 @@ namespace LANBEREL.CalviNia.Module.Views
                                                                                               LANBEREL.CalviNia.LogicLayer.Enums.CounterType.Dirty);
                                                      }
                                                      _isSaved = true;
+                                                     saved = true;
                                                  })).ContinueWith(t =>
                                                                   {
                                                                       // The save's own errors are caught inside the task
-                                                                      // by the error handler, so this continuation and
-                                                                      // afterSaveAction still run after a failed save.
-                                                                      if(t.IsCanceled )
+                                                                      // by the error handler, so afterSaveAction runs only
+                                                                      // when the write completed.
+                                                                      _dispatcherService.ExecuteInUIThread(() =>_freezeIndeicator.UnFreeze());
+                                                                      if(t.IsCanceled || !saved)
                                                                       {
                                                                           return;
                                                                       }
@@ -629,9 +632,6 @@ namespace LANBEREL.CalviNia.Module.Views
                                                                                   () => CanCloseDialog = true,
                                                                                  afterSaveAction));
                                                                   });
-             // Runs right after the save task is queued, not when it finishes, so the UI unfreezes
-             // while the save may still be running.
-             _dispatcherService.ExecuteInUIThread(() =>_freezeIndeicator.UnFreeze());
         }
 
         #endregion

@@ -485,8 +485,8 @@ namespace LANBEREL.Talrefen.Module.Views
         /// </summary>
         private void HandleSave(bool isCloseAfterSave)
         {
-            // The UI is frozen here and unfrozen through the dispatcher at the end of
-            // SaveDocument.
+            // The UI is frozen here and unfrozen through the dispatcher when the save task of
+            // SaveDocument ends.
             _freezeIndeicator.Freeze();
             this.SaveDocument(() =>
             {
@@ -515,6 +515,7 @@ namespace LANBEREL.Talrefen.Module.Views
             // The content is taken before the background task starts, while the renderer is used
             // from this thread. The task only writes the prepared bytes.
             var clearData = this.GetActualData();
+            var saved = false;
 
             // The stored file name always follows the current form data, replacing any name the
             // document had before.
@@ -552,11 +553,13 @@ namespace LANBEREL.Talrefen.Module.Views
                     // the flag stays false and the next save of a created document tries the
                     // increment again.
                     _isSaved = true;
+                    saved = true;
                 })).ContinueWith(t =>
                 {
-                    // A cancelled save task skips afterSaveAction, so tree counters are not
+                    _dispatcherService.ExecuteInUIThread(() => _freezeIndeicator.UnFreeze());
+                    // A cancelled or failed save skips afterSaveAction, so tree counters are not
                     // recalculated and the form is not closed.
-                    if (t.IsCanceled)
+                    if (t.IsCanceled || !saved)
                     {
                         return;
                     }
@@ -568,7 +571,6 @@ namespace LANBEREL.Talrefen.Module.Views
                             "Не удалось сохранить документ. Продолжение", () => CanCloseDialog = true,
                             afterSaveAction));
                 });
-            _dispatcherService.ExecuteInUIThread(() => _freezeIndeicator.UnFreeze());
         }
 
         /// <summary>
