@@ -48,6 +48,8 @@ namespace LANBEREL.Fsgs.Module.Views
 
         private bool _isExpanded;
 
+        protected bool _isPublishingClear;
+
         protected readonly IFsgsReportingStatisticRepository _reportingStatistic;
 
         protected readonly IFsgsUoWService _uowService;
@@ -284,10 +286,18 @@ namespace LANBEREL.Fsgs.Module.Views
         protected void SetSelected()
         {
             var state = State;
-            // The module passed is FSGS, so HandleCleanTreeSelection in FSGS trees returns early
-            // for it. Only subscribers of other modules clear their selection.
-            _eventAggregator.GetEvent<CleanTreeSelectionEvent>()
-                .Publish(LANBEREL.Repository.Enums.ModuleType.Fsgs);
+            // The flag makes HandleCleanTreeSelection of this tree return early. Only the other
+            // trees clear their selection.
+            _isPublishingClear = true;
+            try
+            {
+                _eventAggregator.GetEvent<CleanTreeSelectionEvent>()
+                    .Publish(LANBEREL.Repository.Enums.ModuleType.Fsgs);
+            }
+            finally
+            {
+                _isPublishingClear = false;
+            }
             _eventAggregator.GetEvent<SelectedCompanyChangedEvent>()
                 .Publish(_company);
 
@@ -592,12 +602,13 @@ namespace LANBEREL.Fsgs.Module.Views
         }
 
         /// <summary>
-        /// FSGS is ignored, so selecting a node in this module does not clear the FSGS trees. Any
-        /// other module, or null, resets this tree to Closed and unselected.
+        /// This tree's own publication is ignored, so selecting a node here does not clear this
+        /// tree. Any other tree, also the FSGS tree of another company, or null, resets this tree
+        /// to Closed and unselected.
         /// </summary>
         private void HandleCleanTreeSelection(LANBEREL.Repository.Enums.ModuleType? arg)
         {
-            if (arg == LANBEREL.Repository.Enums.ModuleType.Fsgs) return;
+            if (_isPublishingClear) return;
             this.IsSelected = false;
             this.State = NavigationTreeNodes.None;
             RaisePropertyChanged(() => IsSelected);

@@ -279,9 +279,9 @@ namespace LANBEREL.Fsgs.Module.Views
 
         private void HandleCleanTreeSelection(ModuleType? arg)
         {
-            // A clear request coming from this module keeps the current group
+            // A clear request coming from this tree keeps the current group
             // selection.
-            if (arg == LANBEREL.Repository.Enums.ModuleType.Fsgs)
+            if (_isPublishingClear)
                 return;
 
             _groups.Foreach(t => t.IsSelected = false);

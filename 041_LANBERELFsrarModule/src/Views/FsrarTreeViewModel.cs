@@ -39,6 +39,7 @@ namespace LANBEREL.Fsrar.Module.Views
         private bool _isCompanyMode;
         protected bool _isBusy;
         private bool _isExpanded;
+        private bool _isPublishingClear;
         protected ICommandCollection<NavigationTreeNodes> _commands;
         protected CommandCollection _contextMenuCommands;
         protected long _dirtyCount;
@@ -259,12 +260,13 @@ namespace LANBEREL.Fsrar.Module.Views
         }
 
         /// <summary>
-        /// The event carries the module that just took the selection; this module's own publication
-        /// is ignored so it keeps its selection.
+        /// The event carries the module that just took the selection; only this tree's own
+        /// publication is ignored so it keeps its selection, while the trees of other companies drop
+        /// theirs.
         /// </summary>
         private void HandleCleanTreeSelection(ModuleType? arg)
         {
-            if (arg == LANBEREL.Repository.Enums.ModuleType.Fsrar)
+            if (_isPublishingClear)
             {
                 return;
             }
@@ -359,7 +361,15 @@ namespace LANBEREL.Fsrar.Module.Views
         {
             var state = State;
 
-            _eventAggregator.GetEvent<CleanTreeSelectionEvent>().Publish(LANBEREL.Repository.Enums.ModuleType.Fsrar);
+            _isPublishingClear = true;
+            try
+            {
+                _eventAggregator.GetEvent<CleanTreeSelectionEvent>().Publish(LANBEREL.Repository.Enums.ModuleType.Fsrar);
+            }
+            finally
+            {
+                _isPublishingClear = false;
+            }
             _eventAggregator.GetEvent<SelectedCompanyChangedEvent>().Publish(_company);
             IsSelected = true;
             State = state;

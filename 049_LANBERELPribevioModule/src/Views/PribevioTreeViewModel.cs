@@ -42,6 +42,7 @@ namespace LANBEREL.Pribevio.Module.Views {
 		private bool _isCompanyMode;
 
 		private bool _isExpanded = false;
+		private bool _isPublishingClear;
 
 		protected ICommandCollection<NavigationTreeNodes> _commands;
 		private CommandCollection _contextMenuCommands;
@@ -128,13 +129,13 @@ namespace LANBEREL.Pribevio.Module.Views {
 		}
 
 		/// <summary>
-		/// Every other module's tree clears its selection when one tree publishes its own module
-		/// type. The Pribevio tree therefore ignores only its own broadcast, which SetSelected sends
+		/// Every other tree, also the Pribevio tree of another company, clears its selection when
+		/// one tree publishes. This tree ignores only its own broadcast, which SetSelected sends
 		/// just before it marks itself selected.
 		/// </summary>
 		private void HandleCleanTreeSelection(ModuleType? arg)
 		{
-			if (arg == ModuleType.Pribevio)
+			if (_isPublishingClear)
 				return;
 
 			IsSelected = false;
@@ -601,12 +602,20 @@ namespace LANBEREL.Pribevio.Module.Views {
 
 		/// <summary>
 		/// Saves State before publishing CleanTreeSelectionEvent and puts it back afterward. The
-		/// event is published with Pribevio, so this class's own handler returns early, but other
+		/// event is published with the flag set, so this tree's own handler returns early, but other
 		/// subscribers can still run in between. Only the selection of this panel survives.
 		/// </summary>
 		private void SetSelected() {
 			var state = State;
-			_eventAggregator.GetEvent<CleanTreeSelectionEvent>().Publish(ModuleType.Pribevio);
+			_isPublishingClear = true;
+			try
+			{
+				_eventAggregator.GetEvent<CleanTreeSelectionEvent>().Publish(ModuleType.Pribevio);
+			}
+			finally
+			{
+				_isPublishingClear = false;
+			}
 			_eventAggregator.GetEvent<SelectedCompanyChangedEvent>().Publish(_company);
 
 			IsSelected = true;

@@ -263,6 +263,7 @@ namespace LANBEREL.Pfr.Module.Views
         }
 
         private bool _isExpanded;
+        private bool _isPublishingClear;
         public bool IsExpanded
         {
             get { return _isExpanded; }
@@ -289,9 +290,9 @@ namespace LANBEREL.Pfr.Module.Views
 
 		private void HandleCleanTreeSelection(ModuleType? moduleType)
 		{
-			// Events tagged with this module come from this tree's own SetSelected, so only
-			// another module's selection clears this tree.
-			if (moduleType == ModuleType.Pfr)
+			// The flag is set only while this tree's own SetSelected publishes, so any other tree's
+			// selection, also the PFR tree of another company, clears this tree.
+			if (_isPublishingClear)
 			{
 				return;
 			}
@@ -803,8 +804,16 @@ namespace LANBEREL.Pfr.Module.Views
             // handler reached through them may reset State to Root.
             var node = State;
             // Other trees clear their selection on this event, but this tree's handler ignores
-            // events tagged with ModuleType.Pfr, so this tree keeps its own selection.
-            _eventAggregator.GetEvent<CleanTreeSelectionEvent>().Publish(ModuleType.Pfr);
+            // it while the flag is set, so this tree keeps its own selection.
+            _isPublishingClear = true;
+            try
+            {
+                _eventAggregator.GetEvent<CleanTreeSelectionEvent>().Publish(ModuleType.Pfr);
+            }
+            finally
+            {
+                _isPublishingClear = false;
+            }
 			_eventAggregator.GetEvent<SelectedCompanyChangedEvent>().Publish(_company);
             IsSelected = true;
             State = node;

@@ -53,6 +53,7 @@ namespace LANBEREL.CalviNia.Module.Views
         private bool _isBusy;
         private bool _isCompanyMode;
         private bool _isExpanded;
+        private bool _isPublishingClear;
         private IErrorsHandlerService _errorsHandlerService;
 
         public CalviNiaTreeViewModel(
@@ -203,9 +204,9 @@ namespace LANBEREL.CalviNia.Module.Views
 
         private void HandleCleanTreeSelection(ModuleType? arg)
         {
-            // A clear published by a CalviNia tree is ignored here; a clear from any other module
+            // A clear published by this tree itself is ignored here; a clear from any other tree
             // resets this node to Company and drops its selection.
-            if (arg == ModuleType.CalviNia)
+            if (_isPublishingClear)
             {
                 return;
             }
@@ -393,9 +394,17 @@ namespace LANBEREL.CalviNia.Module.Views
         {
             var prevState = State;
 
-            // Passing CalviNia makes this tree's own HandleCleanTreeSelection return early, so only
+            // The flag makes this tree's own HandleCleanTreeSelection return early, so only
             // the other navigation trees drop their selection.
-            _eventAggregator.GetEvent<CleanTreeSelectionEvent>().Publish(ModuleType.CalviNia);
+            _isPublishingClear = true;
+            try
+            {
+                _eventAggregator.GetEvent<CleanTreeSelectionEvent>().Publish(ModuleType.CalviNia);
+            }
+            finally
+            {
+                _isPublishingClear = false;
+            }
             _eventAggregator.GetEvent<SelectedCompanyChangedEvent>().Publish(_company);
 
             IsSelected = true;

@@ -200,9 +200,10 @@ namespace LANBEREL.Talrefen.Module.Views
 
 		private void HandleCleanTreeSelection(ModuleType? arg)
 		{
-			// This module publishes the event with ModuleType.Talrefen from SetSelected, so it ignores
-			// its own message and keeps the selection it has just made.
-			if (arg == ModuleType.Talrefen) return;
+			// SetSelected of this tree publishes the event with the flag set, so the tree ignores its
+			// own message and keeps the selection it has just made; other trees, also Talrefen trees of
+			// other companies, drop theirs.
+			if (_isPublishingClear) return;
 
 			IsSelected = false;
 			State = NavigationTreeNodes.None;
@@ -355,7 +356,15 @@ namespace LANBEREL.Talrefen.Module.Views
 			// Publishing CleanTreeSelectionEvent resets selection in other trees; State is saved
 			// here so this tree's state can be restored after the publish.
 			var state = State;
-			_eventAggregator.GetEvent<CleanTreeSelectionEvent>().Publish(ModuleType.Talrefen);
+			_isPublishingClear = true;
+			try
+			{
+				_eventAggregator.GetEvent<CleanTreeSelectionEvent>().Publish(ModuleType.Talrefen);
+			}
+			finally
+			{
+				_isPublishingClear = false;
+			}
 			_eventAggregator.GetEvent<SelectedCompanyChangedEvent>().Publish(_company);
 
 			IsSelected = true;
@@ -391,6 +400,7 @@ namespace LANBEREL.Talrefen.Module.Views
 		private bool _isBusy;
 		private bool _isCompanyMode;
 		private bool _isExpanded;
+		private bool _isPublishingClear;
 		private IErrorsHandlerService _errorsHandlerService;
 		
 		#endregion

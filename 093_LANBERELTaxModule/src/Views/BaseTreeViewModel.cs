@@ -50,6 +50,7 @@ namespace LANBEREL.Tax.Module.Views
 
         protected IConnection _connection;
         protected IEnumerable<ITaxRoute> _routes;
+        protected bool _isPublishingClear;
         protected ICommandCollection<NavigationTreeNodes> _nodeCommands = new CommandCollection<NavigationTreeNodes>();
 
         private long _attentionDocumentsCount;
@@ -264,7 +265,17 @@ namespace LANBEREL.Tax.Module.Views
 
         private void SetSelected()
         {
-            _eventAggregatorBase.GetEvent<CleanTreeSelectionEvent>().Publish(ModuleType.Tax);
+            // The flag lets this tree ignore its own clear; the trees of other companies drop
+            // their selection.
+            _isPublishingClear = true;
+            try
+            {
+                _eventAggregatorBase.GetEvent<CleanTreeSelectionEvent>().Publish(ModuleType.Tax);
+            }
+            finally
+            {
+                _isPublishingClear = false;
+            }
             _eventAggregatorBase.GetEvent<SelectedCompanyChangedEvent>().Publish(_connection.Company);
         }
     }

@@ -142,9 +142,9 @@ namespace LANBEREL.Tax.Module.Views
 
         private void HandleCleanTreeSelection(ModuleType? obj)
         {
-            // Clear requests raised for TaxModule itself are ignored; only other modules clear
-            // this tree's selection.
-            if (obj == ModuleType.Tax)
+            // Clear requests raised by this tree itself are ignored; any other tree, also the Tax
+            // tree of another company, clears this tree's selection.
+            if (_isPublishingClear)
                 return;
             ClearSellectedRoute();
         }
