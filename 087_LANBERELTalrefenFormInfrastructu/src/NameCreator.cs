@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 using LANBEREL.FormInfrastructure.Enums;
 using LANBEREL.FormInfrastructure.Interfaces;
@@ -34,9 +35,9 @@ namespace LANBEREL.Talrefen.FormInfrastructure
 			// The timestamp has second resolution, so two names built within the same second for
 			// the same data collide.
 			var dateFrom = DateTime.Now.ToString ("dd-MM-yyyy_HH-mm-ss");
-			// Double quotes are stripped from the tax number only. The organisation name is
-			// inserted as it is. Example: 77_2тпо_7701234567_Org_год_05-03-2021_14-30-00.xml.
-			return String.Format ("{0}_{1}_{2}_{3}_{4}_{5}.xml", regionCode, report, inn.Replace ("\"", String.Empty), orgName.ToString (), reportPeriod, dateFrom);
+			// Double quotes are stripped from the tax number. Double quotes and characters not allowed
+			// in file names are stripped from the organisation name. Example: 77_2тпо_7701234567_Org_год_05-03-2021_14-30-00.xml.
+			return String.Format ("{0}_{1}_{2}_{3}_{4}_{5}.xml", regionCode, report, inn.Replace ("\"", String.Empty), RemoveInvalidFileNameChars (orgName.ToString ()), reportPeriod, dateFrom);
 		}
 
 		/// <summary>
@@ -67,6 +68,11 @@ namespace LANBEREL.Talrefen.FormInfrastructure
 			// Only period code "34" gives a label. Every other period leaves that segment empty.
 			var result = period == "34" ? "год" : string.Empty;
 			return result;
+		}
+
+		private static string RemoveInvalidFileNameChars (string value)
+		{
+			return string.Concat (value.Split (Path.GetInvalidFileNameChars ())).Replace ("\"", string.Empty);
 		}
 
 		#endregion Helper methods
