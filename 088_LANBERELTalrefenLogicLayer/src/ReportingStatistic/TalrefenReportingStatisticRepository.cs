@@ -86,33 +86,51 @@ namespace LANBEREL.Talrefen.LogicLayer.ReportingStatistic
 			using (var countDownEvent = new CountdownEvent(connectionsByCompanies.Count()))
 			{
 				object locker = new object();
+				Exception failure = null;
 				foreach (var connectionGroup in connectionsByCompanies)
 				{
 					// Each group gets its own calculator from the accessor, so work items never
 					// share calculator state.
 					ThreadPool.QueueUserWorkItem(s =>
 						                             {
-							                             var calculator = _countersCalculatorAccessor();
-							                             calculator.CalculateForConnections(connectionGroup);
-							                             // Work items run concurrently on pool threads and
-							                             // the cache dictionary is not synchronised, so adds
-							                             // are serialised here.
-							                             lock (locker)
+							                             try
 							                             {
-								                             _countersCache.Add(
-									                             connectionGroup.Key,
-									                             ConstructCountersData(counter => calculator.GetCounterValue(counter)));
+								                             var calculator = _countersCalculatorAccessor();
+								                             calculator.CalculateForConnections(connectionGroup);
+								                             // Work items run concurrently on pool threads and
+								                             // the cache dictionary is not synchronised, so adds
+								                             // are serialised here.
+								                             lock (locker)
+								                             {
+									                             _countersCache.Add(
+										                             connectionGroup.Key,
+										                             ConstructCountersData(counter => calculator.GetCounterValue(counter)));
+								                             }
 							                             }
-
-							                             // If the calculation throws, this signal is never
-							                             // sent and Wait below blocks.
-							                             countDownEvent.Signal();
+							                             catch (Exception ex)
+							                             {
+								                             lock (locker)
+								                             {
+									                             failure = ex;
+								                             }
+							                             }
+							                             finally
+							                             {
+								                             // Signalled even when the calculation throws, so
+								                             // Wait below always returns.
+								                             countDownEvent.Signal();
+							                             }
 						                             });
 				}
 
 				// Blocks until every company group has been cached, so callers see a complete
 				// cache on return.
 				countDownEvent.Wait();
+
+				if (failure != null)
+				{
+					throw new AggregateException(failure);
+				}
 			}
 		}
 
