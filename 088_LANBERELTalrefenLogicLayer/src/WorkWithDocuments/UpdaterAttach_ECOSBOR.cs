@@ -47,9 +47,9 @@ namespace LANBEREL.Talrefen.LogicLayer.WorkWithDocuments
 
         using (var stream = new MemoryStream())
         {
-          // Only the ORG_INFO section is converted, so the result holds that element as its root
-          // and nothing else from the document.
-          toBytesConverter.Convert(orgSection).StreamCopyTo(stream, 4096, null, null);
+          // The whole document is converted, so the result holds its root element
+          // together with the updated ORG_INFO section.
+          toBytesConverter.Convert(baseContent).StreamCopyTo(stream, 4096, null, null);
           contentToUpdate = stream.ReadAllBytes();
         }
       }
