@@ -309,6 +309,11 @@ namespace LANBEREL.CalviNia.Module.Views
     /// </summary>
     protected void CheckUncheckHandle()
     {
+      if (Documents == null)
+      {
+        return;
+      }
+
       StateSelection = !StateSelection;
 
       foreach (var doc in Documents)
