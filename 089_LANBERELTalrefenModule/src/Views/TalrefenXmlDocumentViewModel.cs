@@ -68,9 +68,18 @@ namespace LANBEREL.Talrefen.Module.Views
 
         private void SaveHandler()
         {
-            // Parsing invalid XML text throws here, before _onSaveAction runs and before the
-            // dialog is allowed to close.
-            var xElement = System.Xml.Linq.XElement.Parse(XmlReport);
+            // Invalid XML text is reported in the error dialog; _onSaveAction does not run and
+            // the dialog is not allowed to close.
+            System.Xml.Linq.XElement xElement;
+            try
+            {
+                xElement = System.Xml.Linq.XElement.Parse(XmlReport);
+            }
+            catch (XmlException ex)
+            {
+                ErrorDialog.Raise(ex.Message);
+                return;
+            }
             using (var stream = _converter.Convert(xElement))
             {
                 // The stream is read to a byte array inside the using block, so the callback gets
