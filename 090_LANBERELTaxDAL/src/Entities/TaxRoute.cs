@@ -78,7 +78,7 @@ namespace LANBEREL.Tax.DAL.Entities {
 	    {
 	        // Formats as "Code (KPP) - Comment", omitting empty parts; for code 7701, KPP 123 and
 	        // no comment it gives "7701 (123)".
-	        return (((KppString.IsNullEmpty() ? Comment.IsNullEmpty() ? TaxCode : $"{TaxCode} - {Comment}" : (Comment.IsNullEmpty() ? $"{TaxCode} ({KppString})" : $"{TaxCode} ({KppString}) - {Comment}")))).Trim();
+	        return (((KppString.IsNullEmpty() ? Comment.IsNullEmpty() ? (TaxCode ?? string.Empty) : $"{TaxCode} - {Comment}" : (Comment.IsNullEmpty() ? $"{TaxCode} ({KppString})" : $"{TaxCode} ({KppString}) - {Comment}")))).Trim();
 	    }
     }
 
