@@ -40,10 +40,9 @@ namespace LANBEREL.Tax.DAL.Validators
         /// <param name="validationResults">результат проверки</param>
         protected override void DoValidate(String objectToValidate, object currentTarget, String key, ValidationResults validationResults)
         {
-            // Null fails. The value must be exactly 4 characters and may contain only digits,
-            // apart from leading or trailing whitespace allowed by the regex. For example, "7701"
-            // passes and "770" fails.
-            if (objectToValidate == null || !_isNumeric.IsMatch(objectToValidate) || objectToValidate.Length != 4)
+            // Null fails. The value must be exactly 4 characters, all of them digits. For example,
+            // "7701" passes and "770" fails.
+            if (objectToValidate == null || !_isNumeric.IsMatch(objectToValidate) || objectToValidate.Length != 4 || objectToValidate.Trim().Length != 4)
                 LogValidationResult(validationResults, "Неверный код ИФНС", currentTarget, key);
         }
 
