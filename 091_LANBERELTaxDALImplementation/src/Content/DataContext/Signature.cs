@@ -267,6 +267,14 @@ namespace LANBEREL.Tax.DAL.Implementation.Content.DataContext
 				{
 					this.SendPropertyChanging();
 					this._Store.Entity = value;
+					if ((value != null))
+					{
+						this._StoreID = value.ID;
+					}
+					else
+					{
+						this._StoreID = default(System.Nullable<long>);
+					}
 					this.SendPropertyChanged("Store");
 				}
 			}
