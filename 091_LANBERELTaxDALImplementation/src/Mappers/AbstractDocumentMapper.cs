@@ -61,8 +61,8 @@ namespace LANBEREL.Tax.DAL.Implementation.Mappers
       // route, FirstOrDefault yields null and the route is cleared.
       if (bEntity.IsRelatedRouteChanged)
       {
-        var routeIdentifier = bEntity.RelatedRoute.Identifier.ToString();
-        var r = DataContext.TaxRoutes.FirstOrDefault(c => c.Identifier == routeIdentifier);
+        var routeIdentifier = bEntity.RelatedRoute.IsNotNull() ? bEntity.RelatedRoute.Identifier.ToString() : null;
+        var r = routeIdentifier == null ? null : DataContext.TaxRoutes.FirstOrDefault(c => c.Identifier == routeIdentifier);
         sEntity.Route = r;
       }
 
@@ -363,7 +363,11 @@ namespace LANBEREL.Tax.DAL.Implementation.Mappers
         tax.Document = sEntity;
         DataContext.Taxes.InsertOnSubmit(tax);
       }
-      if (tax != null)
+      if (tax != null && bTax == null)
+      {
+        DataContext.Taxes.DeleteOnSubmit(tax);
+      }
+      else if (tax != null)
       {
         _taxMapper.MapBusinesToStorage(bTax, tax);
       }
