@@ -26,10 +26,10 @@ namespace LANBEREL.Tax.DAL.Implementation.Mappers
 
         public override void MapBusinesToStorage(IIonOnlineReport bEntity, IonOnlineReport sEntity)
         {
-            string connIdentifier = bEntity.Connection.Identifier.ToString();
+            string connIdentifier = bEntity.Connection.IsNotNull() ? bEntity.Connection.Identifier.ToString() : null;
             // The connection is matched by identifier string; with no match the report is stored
             // without a connection.
-            var connection = DataContext.Connections.FirstOrDefault(c => c.Identifier == connIdentifier);
+            var connection = connIdentifier == null ? null : DataContext.Connections.FirstOrDefault(c => c.Identifier == connIdentifier);
 
             sEntity.Connection = connection;
 
