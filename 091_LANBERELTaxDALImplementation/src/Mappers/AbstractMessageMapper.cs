@@ -65,6 +65,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Mappers
             sEntity.XTaxCode = bEntity.XTaxCode;
             sEntity.XTaxReceiver = bEntity.XTaxReceiver;
             sEntity.XTaxSender = bEntity.XTaxSender;
+            sEntity.XTaxSystem = bEntity.XTaxSystem;
             sEntity.XTaxType = bEntity.XTaxType;
 
             // Must stay last: the content paths use the identifier, direction and date set on
