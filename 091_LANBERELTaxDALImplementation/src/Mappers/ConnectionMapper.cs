@@ -167,8 +167,11 @@ namespace LANBEREL.Tax.DAL.Implementation.Mappers
       if (!sEntity.Company.RepresentedByIdentifier.IsNullEmpty())
       {
         var mainConnEnt = DataContext.Connections.SingleOrDefault(e => e.Company.Identifier == sEntity.Company.RepresentedByIdentifier);
-        var conn = this.MapStorageToBusines(mainConnEnt);
-        bEntity.RepresentedBy = conn;
+        if (mainConnEnt.IsNotNull())
+        {
+          var conn = this.MapStorageToBusines(mainConnEnt);
+          bEntity.RepresentedBy = conn;
+        }
       }
     }
     #region Sync Maps
