@@ -57,9 +57,10 @@ namespace LANBEREL.Tax.DAL.Implementation.Mappers
     /// <param name="bEntity">Бизнес-сущность</param>
     protected override void MapSignContentFromStore(Signature sEntity, ISignature bEntity)
     {
-      // Null store or data gives nothing written; data is appended at the current position without
-      // truncating.
+      // Null store or data gives empty content; the stream is truncated first, so a shorter stored
+      // signature leaves no stale tail.
       var array = (sEntity.Store == null ? null : sEntity.Store.BinaryData) == null ? new byte[] { } : sEntity.Store.BinaryData.ToArray();
+      bEntity.Content.SetLength(0);
       bEntity.Content.Write(array, 0, array.Length);
       bEntity.Content.Position = 0;
     }

@@ -57,9 +57,10 @@ namespace LANBEREL.Tax.DAL.Implementation.Mappers
                 sEntity.Route.Connection.Company.Identifier, sEntity.Identifier,
                 (Direction)sEntity.Direction, sEntity.CreationDate)))
             {
-                // Writing starts at position zero, but the target is not truncated, so a longer
-                // previous content would leave trailing bytes.
+                // The target is truncated first, so a longer previous content leaves no trailing
+                // bytes.
                 bEntity.Content.Position = 0;
+                bEntity.Content.SetLength(0);
                 fs.Position = 0;
                 fs.StreamCopyTo(bEntity.Content);
                 // Rewinds so callers read the loaded content from the start.
@@ -111,6 +112,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Mappers
                 (Direction)sEntity.Direction, sEntity.CreationDate)))
             {
                 bEntity.ProcurationContent.Position = 0;
+                bEntity.ProcurationContent.SetLength(0);
                 fs.Position = 0;
 
                 fs.StreamCopyTo(bEntity.ProcurationContent);

@@ -48,6 +48,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Mappers
 			using (var signFile = File.OpenRead(_pathBuilder.GetPathForSignature(companyIdentifier, sEntity.Name, sEntity.Document.SignatureDate ?? sEntity.Document.CreationDate)))
 			{
 				bEntity.Content.Position = 0;
+				bEntity.Content.SetLength(0);
 				signFile.Position = 0;
 				signFile.StreamCopyTo(bEntity.Content);
 				// Rewound so that the caller reads the signature from its start.
