@@ -160,7 +160,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                             //небольшие проверки пройдены, теперь надо скопировать содержимое
                             var document = CreateDocument(fileName);
                             // The original bytes are copied unchanged, not the parsed XmlDocument.
-                            using (var fileStream = new FileStream(_filePath, FileMode.Open))
+                            using (var fileStream = new FileStream(_filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                             {
                                 fileStream.StreamCopyTo(document.Content);
                             }
