@@ -216,6 +216,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                                 throw ex;
                              _certicateUpdateActivity.Run(progress); // Обновим сертификаты
                              retry = true; // Попытаемся снова
+                             Error = null;
                          }
                 } while (retry);
 
