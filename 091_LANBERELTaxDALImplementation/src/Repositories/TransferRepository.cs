@@ -200,7 +200,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
             }
 
             // The flag pair means: when Second is true, the message must carry every bit in First;
-            // when false, at least one of them is enough. Transfers without a matching message are
+            // when false, it must carry none of them. Transfers without a matching message are
             // dropped in both cases.
             if ( query.WithMessageFlags != null )
             {
@@ -214,7 +214,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
                 else
                 {
                     result = result.Join( DataContext.Messages, t => t.MessageIdentifier, m => m.Identifier, ( t, m ) => new { t, m } )
-                                   .Where( h => ( h.m.Flags & flagCode ) != 0 )
+                                   .Where( h => ( h.m.Flags & flagCode ) == 0 )
                                    .Select( h => h.t );
                 }
             }

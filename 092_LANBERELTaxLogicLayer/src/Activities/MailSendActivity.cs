@@ -234,7 +234,8 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                             var portion = messages.Skip(pos).Take(batchSize).ToList();
                             transfers.AddRange(transferRepository.Query(new TaxTransferQueryParam
                             {
-                                    ForMessages = portion.Select(m => m.Identifier).ToArray()
+                                    ForMessages = portion.Select(m => m.Identifier).ToArray(),
+                                    WithMessageFlags = new TORDALOR.Utility.Misc.Tuple<MessageFlags, bool>(MessageFlags.Synchronized, false)
                             }, _dalFacade.Includes.TransferIncludes.IncludeContent).Where(x => x.Direction == Direction.Outgoing));
 
                             pos += portion.Count();
