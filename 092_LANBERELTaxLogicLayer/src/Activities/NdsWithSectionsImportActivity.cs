@@ -202,6 +202,8 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 // The declaration's own file name is removed from the section list, so the
                 // declaration is never attached to itself.
                 ndsDocument = CreateAndSaveNdsDocument(progress, sectionsNames.Except(_ndsFileName, false), knd, version, targetRoute, targetConnection);
+                if (ndsDocument == null)
+                    return;
 
                 _reportingStatistic.IncrementCounter(targetConnection.Company, targetRoute, CounterType.ImportedDocsCount);
             }
@@ -300,7 +302,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 ndsDocument.Content.WriteData(docContent);
                 ndsDocument.Content.Position = 0;
                 // If the activity is halted here, null is returned and nothing is saved. The
-                // caller then passes that null on to its counter and refresh steps.
+                // caller then stops without counting, refreshing or publishing.
                 if (this.IsHalted)
                     return null;
 
