@@ -93,7 +93,8 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                                 }
 
                                 _dalFacade.Repositories.DocumentRepository.Save(doc);
-                                skipCount++;
+                                if (doc.ContentType == DocumentContentType.UpdateDocument)
+                                    skipCount++;
                             }
                             catch
                             {
@@ -109,7 +110,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             }
             catch
             {
-
+                throw;
             }
         }
     }

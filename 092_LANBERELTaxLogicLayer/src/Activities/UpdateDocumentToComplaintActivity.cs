@@ -104,7 +104,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             }
             catch
             {
-
+                throw;
             }
         }
     }
