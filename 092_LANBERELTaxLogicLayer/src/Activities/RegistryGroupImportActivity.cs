@@ -124,6 +124,8 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             }
             IConnection targetConnection;
             IDocument newDocument = CreateAndSaveDocument(importParams, progress, out targetConnection);
+            if (newDocument == null)
+                return;
             // The document is reloaded inside a required scope after the read-write scope has
             // closed, so the success event gets the state as it was saved.
             using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.Required))
@@ -146,6 +148,11 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             {
                 IList<IDocument> attachments;
                 var document = CreateDocument(progress, importParams.RegistryFilePath, importParams.AttachFilePathes, importParams.Knd, importParams.Version, targetRoute, targetConnection, out attachments);
+                if (document == null)
+                {
+                    connection = targetConnection;
+                    return null;
+                }
 
                 var reportingDataInfos = _reportingDataManageService.GetReportingDataInfos(document);
                 // Existing reporting data is cleared before the service's values are added, so the
@@ -173,8 +180,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
         }
 
         /// <summary>
-        /// Returns null when the copy of the registry is halted. Callers after this point still
-        /// dereference the result.
+        /// Returns null when the copy of the registry is halted. Callers check the result for null.
         /// </summary>
         private IDocument CreateDocument(IProgressReport progress, string registryFilePath, IEnumerable<string> attachFilePathes, string knd, string version, ITaxRoute targetRoute, IConnection targetConnection, out IList<IDocument> includedDocuments)
         {
