@@ -221,7 +221,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                                     //Связанные документы (векселя к задолженностям)
                                     var relatedDocumentsInfo = client.GetRelatedDocuments(newExchange.Identifier.ToString());
 
-                                    newExchange.RelatedDocuments = new List<IDocument>();
+                                    var relatedDocuments = new List<IDocument>();
                                     foreach (var documentDTO in relatedDocumentsInfo)
                                     {
                                         IDocument newRelatedDoc = _dalFacade.Repositories.DocumentRepository.CreateNewExternalMigrated()
@@ -263,9 +263,15 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                                                 GetContent(newSign.Content, (offset) => client.GetDocumentSignatureContent(newRelatedDoc.Identifier.ToString(), newSign.Identifier.ToString(), offset));
                                             }
                                         }
+
+                                        newRelatedDoc.TopDocument = newExchange;
+                                        relatedDocuments.Add(newRelatedDoc);
                                     }
+                                    newExchange.RelatedDocuments = relatedDocuments;
 
                                     _dalFacade.Repositories.DocumentRepository.Save(newExchange);
+                                    foreach (var relatedDocument in relatedDocuments)
+                                        _dalFacade.Repositories.DocumentRepository.Save(relatedDocument);
                                     _statisticRep.UpdateCountersOnGetNewExchange(_company, newExchange);
                                 }
 
