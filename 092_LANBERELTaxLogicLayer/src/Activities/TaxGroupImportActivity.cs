@@ -211,11 +211,16 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             // run inside one read-write scope.
             using (var scope = _uowService.GetReadWriteScope(false))
             {
-                // CreateDocument returns null when the import is halted mid-copy. That null then
-                // reaches GetReportingDataInfos and document.ClearReportingDatas.
+                // CreateDocument returns null when the import is halted mid-copy. Then nothing
+                // further is done and null is returned.
                 document = CreateDocument(progress,
                     importParams.FilePath, importParams.Knd, importParams.Version,
                     targetRoute, targetConnection);
+                if (document == null)
+                {
+                    connection = targetConnection;
+                    return null;
+                }
 
                 var reportingDataInfos = _reportingDataManageService.GetReportingDataInfos(document);
                 // Existing reporting data is cleared first, so the data derived from this content
@@ -362,6 +367,8 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                 throw new Exception(Text.ErrImportDeclarationNotKpp);
             IConnection connection;
             IDocument document = CreateAndSaveDocument(importParams, progress, out connection);
+            if (document == null)
+                return;
             // The document is reloaded in a new scope after the read-write scope has closed. This
             // happens before the success event is published, so subscribers see the stored state.
             using (_uowService.GetScope())
