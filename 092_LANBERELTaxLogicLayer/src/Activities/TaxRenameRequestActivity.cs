@@ -116,7 +116,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
             }
             catch 
             {
-
+                throw;
             }
         }
     }
