@@ -186,14 +186,7 @@ namespace LANBEREL.Tax.LogicLayer.ReportingStatistic
                 {
                     if (doc.Direction == Direction.Incoming)
                     {
-                        if (doc.ContentType == DocumentContentType.NotificationOutRed)
-                        {
-                            IncrementCounter(company, doc.RelatedRoute, CounterType.UnviewedInformationRequests);
-                        }
-                        else
-                        {
-                            IncrementCounter(company, doc.RelatedRoute, CounterType.UnviewedInvoiceCancellationRequest);
-                        }
+                        IncrementCounter(company, doc.RelatedRoute, CounterType.UnviewedInformationRequests);
                     }
                     else
                     {
@@ -674,6 +667,7 @@ namespace LANBEREL.Tax.LogicLayer.ReportingStatistic
                     {
                         var cache = _countersRoutesCache.FirstOrDefault(i => i.Key == company.Identifier);
                         _countersRoutesCache.Remove(cache);
+                        _countersCache.Remove(_countersCache.FirstOrDefault(i => i.Key == company.Identifier));
                     }
                 }
                 _nextReportingInfosCache.ForEach(r =>
