@@ -164,6 +164,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
             local.Version = dto.Version;
             local.Viewed = dto.Viewed;
             local.Identifier = new Guid(dto.Identifier);
+            local.InitialDocumentIdentifier = dto.InitialDocumentIdentifier;
         }
 
         public DocumentDTO GetDTO(IDocument local)
