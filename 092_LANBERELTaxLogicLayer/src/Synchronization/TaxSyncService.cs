@@ -564,7 +564,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                     // transaction actually stored.
                     newTransactionDtoList = newTransactionDtoList.OrderBy(t => t.Key.SerialNumber).ToDictionary(t => t.Key, t => t.Value);
 					
-					var existinExchangesTimes = client.GetExchangesByIdentifiers(newTransactionDtoList.Select(t => t.Key.Identifier).GroupBy(t => t).Select(g => g.Key).ToArray());
+					var existinExchangesTimes = client.GetExchangesByIdentifiers(newTransactionDtoList.Select(t => t.Value).GroupBy(t => t).Select(g => g.Key).ToArray());
 					
                     
 
