@@ -102,11 +102,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation.ON_OPDOCNO_1_91
 
                         entityObject.Документ.СвНП = new ФайлДокументСвНП();
 
-                        // Unlike the lines above, this reads КПП without With, so a СведЮЛ element
-                        // with no КПП attribute throws NullReferenceException here.
+                        // Like the lines above, this reads КПП through With, so a СведЮЛ element
+                        // with no КПП attribute leaves it null.
                         entityObject.Документ.СвНП.Item = new СвЮЛТип()
                         {
-                            КПП = svUL.Attribute(XName.Get("КПП")).Value
+                            КПП = svUL.Attribute(XName.Get("КПП")).With(a => a.Value)
                         };
                     }
                 }

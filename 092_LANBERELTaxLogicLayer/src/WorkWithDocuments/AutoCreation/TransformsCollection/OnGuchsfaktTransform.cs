@@ -95,9 +95,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation.TransformsColle
                         };
                         entityObject.Документ.СвНП = new ФайлДокументСвНП();
                         entityObject.Документ.СвНП.НПЮЛ = new СвЮЛТип();
-                        // Unlike the other reads this one has no null guard, so a СведЮЛ without
-                        // КПП throws NullReferenceException.
-                        entityObject.Документ.СвНП.НПЮЛ.КПП = svlegal.Attribute(XName.Get("КПП")).Value;
+                        entityObject.Документ.СвНП.НПЮЛ.КПП = svlegal.Attribute(XName.Get("КПП")).With(a => a.Value);
                     }
                 }
             }
