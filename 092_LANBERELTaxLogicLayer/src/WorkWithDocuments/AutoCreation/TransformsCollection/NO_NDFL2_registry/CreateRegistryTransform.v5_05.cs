@@ -79,12 +79,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation.TransformsColle
 								? new ФайлДокументСвНАСвНАФЛ()
 								{
 									ИННФЛ = ОрганизацияИП.Element(XName.Get("СвНАФЛ")).With(e => e.Attribute(XName.Get("ИННФЛ")).With(a => a.Value)),
-									ФИО = docXml1.Element(XName.Get("ФИО")).IsNotNull()
+									ФИО = ОрганизацияИП.Element(XName.Get("СвНАФЛ")).Element(XName.Get("ФИО")).IsNotNull()
 										? new ФайлДокументСвНАСвНАФЛФИО()
 										{
-											Имя = docXml1.Element(XName.Get("ФИО")).With(e => e.Attribute(XName.Get("Имя")).With(a => a.Value)),
-											Фамилия = docXml1.Element(XName.Get("ФИО")).With(e => e.Attribute(XName.Get("Фамилия")).With(a => a.Value)),
-											Отчество = docXml1.Element(XName.Get("ФИО")).With(e => e.Attribute(XName.Get("Отчество")).With(a => a.Value)),
+											Имя = ОрганизацияИП.Element(XName.Get("СвНАФЛ")).Element(XName.Get("ФИО")).With(e => e.Attribute(XName.Get("Имя")).With(a => a.Value)),
+											Фамилия = ОрганизацияИП.Element(XName.Get("СвНАФЛ")).Element(XName.Get("ФИО")).With(e => e.Attribute(XName.Get("Фамилия")).With(a => a.Value)),
+											Отчество = ОрганизацияИП.Element(XName.Get("СвНАФЛ")).Element(XName.Get("ФИО")).With(e => e.Attribute(XName.Get("Отчество")).With(a => a.Value)),
 										}
 										: null,
 								}
