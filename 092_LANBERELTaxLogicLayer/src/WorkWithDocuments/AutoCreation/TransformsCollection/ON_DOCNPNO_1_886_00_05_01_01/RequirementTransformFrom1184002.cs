@@ -98,8 +98,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation.TransformsColle
                 ИННФЛ = fIndivInnfl,
                 ФИО = new ФИОТип()
                 {
-                  Имя      = _searchSvc.GetParamValue(sourceDocumentStream, TaxParamNames.SurnameSignerFl)?.ToString(),
-                  Фамилия  = _searchSvc.GetParamValue(sourceDocumentStream, TaxParamNames.NameSignerFl)?.ToString(),
+                  Имя      = _searchSvc.GetParamValue(sourceDocumentStream, TaxParamNames.NameSignerFl)?.ToString(),
+                  Фамилия  = _searchSvc.GetParamValue(sourceDocumentStream, TaxParamNames.SurnameSignerFl)?.ToString(),
                   Отчество = _searchSvc.GetParamValue(sourceDocumentStream, TaxParamNames.MiddleNameSignerFl)?.ToString()
                 }
               };
@@ -267,8 +267,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation.TransformsColle
               ИННФЛ = inn,
               ФИО = new ФИОТип()
               {
-                Имя = _searchSvc.GetParamValue(sourceDocumentStream, TaxParamNames.SurnameSignerFl)?.ToString(),
-                Фамилия = _searchSvc.GetParamValue(sourceDocumentStream, TaxParamNames.NameSignerFl)?.ToString(),
+                Имя = _searchSvc.GetParamValue(sourceDocumentStream, TaxParamNames.NameSignerFl)?.ToString(),
+                Фамилия = _searchSvc.GetParamValue(sourceDocumentStream, TaxParamNames.SurnameSignerFl)?.ToString(),
                 Отчество = _searchSvc.GetParamValue(sourceDocumentStream, TaxParamNames.MiddleNameSignerFl)?.ToString()
               }
             };
