@@ -259,15 +259,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                                     var razdel2OPTRF_KodPok = GetDoubleFromString(_razdel2OPTRF.КодПок);
 
                                     // Every pair of a section 2 operation and an annex 1 row is
-                                    // tested. A pair counts as an error unless it has product code
-                                    // 450 or 460 and matches the annex row on product code,
-                                    // operation code and calculated excise. The error count
-                                    // therefore grows with every annex row that does not match,
-                                    // not only with rows that disagree on the amount, and products
-                                    // other than 450 and 460 always add errors whenever annex 1
-                                    // has rows. With no annex rows or no operations, nothing is
-                                    // counted and 2.9 passes.
-                                    if ((razdel2_KodPT != 450 && razdel2_KodPT != 460) || !(razdel2_KodPT == prilogenie1_KodPT && razdel2OPTRF_KodPok == prilogenie1_KodPok && GetDoubleFromString(_razdel2OPTRF.ИсчислАкциз) == GetDoubleFromString(prilogenie1.СумАкцизПТ)))
+                                    // tested. A pair counts as an error only when it has product
+                                    // code 450 or 460, matches the annex row on product code and
+                                    // operation code, and differs on calculated excise. Pairs that
+                                    // do not match are skipped. With no annex rows or no
+                                    // operations, nothing is counted and 2.9 passes.
+                                    if ((razdel2_KodPT == 450 || razdel2_KodPT == 460) && razdel2_KodPT == prilogenie1_KodPT && razdel2OPTRF_KodPok == prilogenie1_KodPok && GetDoubleFromString(_razdel2OPTRF.ИсчислАкциз) != GetDoubleFromString(prilogenie1.СумАкцизПТ))
                                     {
                                         count_error++;
                                     }
@@ -466,9 +463,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
                                     // Uses the same all-pairs rule as 2.9, applied to the 2.2 list
                                     // and to volume. Volumes are compared as their raw field
-                                    // values. Any pair that is not a full match for product code
-                                    // 450 or 460 is counted as an error.
-                                    if ((razdel2_KodPT != 450 && razdel2_KodPT != 460) || !(razdel2_KodPT == prilogenie1_KodPT && razdel2OPTRF_KodPok == prilogenie1_KodPok && _razdel2OPTRF.ОбъемПТ == prilogenie1.ОбъемРеалВсего))
+                                    // values. Only a matching pair for product code 450 or 460
+                                    // whose volumes differ is counted as an error.
+                                    if ((razdel2_KodPT == 450 || razdel2_KodPT == 460) && razdel2_KodPT == prilogenie1_KodPT && razdel2OPTRF_KodPok == prilogenie1_KodPok && _razdel2OPTRF.ОбъемПТ != prilogenie1.ОбъемРеалВсего)
                                     {
                                         count_error++;
                                     }
@@ -558,7 +555,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
                                     // Uses the same all-pairs rule as 2.9, applied to the 2.2 list
                                     // and to calculated excise.
-                                    if ((razdel2_KodPT != 450 && razdel2_KodPT != 460) || !(razdel2_KodPT == prilogenie1_KodPT && razdel2OPTRF_KodPok == prilogenie1_KodPok && GetDoubleFromString(_razdel2OPTNeRF.ИсчислАкциз) == GetDoubleFromString(prilogenie1.СумАкцизПТ)))
+                                    if ((razdel2_KodPT == 450 || razdel2_KodPT == 460) && razdel2_KodPT == prilogenie1_KodPT && razdel2OPTRF_KodPok == prilogenie1_KodPok && GetDoubleFromString(_razdel2OPTNeRF.ИсчислАкциз) != GetDoubleFromString(prilogenie1.СумАкцизПТ))
                                     {
                                         count_error++;
                                     }
@@ -705,7 +702,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
                                     // Uses the same all-pairs rule as 2.9, applied to the 2.3
                                     // deductions and to volume.
-                                    if ((_razdel2_code_pt != 450 && _razdel2_code_pt != 460) || !(_razdel2_code_pt == prilogenie1_code_pt && _razdel2AV_code_pok == prilogenie1_code_pok && _razdel2AV.ОбъемРеал == prilogenie1.ОбъемРеалВсего))
+                                    if ((_razdel2_code_pt == 450 || _razdel2_code_pt == 460) && _razdel2_code_pt == prilogenie1_code_pt && _razdel2AV_code_pok == prilogenie1_code_pok && _razdel2AV.ОбъемРеал != prilogenie1.ОбъемРеалВсего)
                                     {
                                         error_count++;
                                     }
@@ -745,7 +742,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
                                     // Uses the same all-pairs rule as 2.9, applied to the 2.3
                                     // deductions and to the deduction amount.
-                                    if ((_razdel2_code_pt != 450 && _razdel2_code_pt != 460) || !(_razdel2_code_pt == prilogenie1_code_pt && _razdel2AV_code_pok == prilogenie1_code_pok &&GetDoubleFromString(_razdel2AV.СумВычет) == GetDoubleFromString(prilogenie1.СумАкцизПТ)))
+                                    if ((_razdel2_code_pt == 450 || _razdel2_code_pt == 460) && _razdel2_code_pt == prilogenie1_code_pt && _razdel2AV_code_pok == prilogenie1_code_pok && GetDoubleFromString(_razdel2AV.СумВычет) != GetDoubleFromString(prilogenie1.СумАкцизПТ))
                                     {
                                         count_error++;
                                     }
@@ -786,21 +783,20 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             if ((_razdel2Calc != null))
             {
                 var _razdel2OPTNeRF = new string[] { "20003", "20004", "20005", "20007", "20009", "20011", "20013", "20015" };
-                // The inner Where returns a sequence, never null, so this filter keeps every row
-                // that has a 2.2 list. The sum below then includes amounts for all 2.2 codes, not
-                // only the codes listed here.
-                var _razdel2OT1 = _razdel2Calc.РасчАкцПТ.Where(e => e.ОперПТНеРФ != null && e.ОперПТНеРФ.Where(x => _razdel2OPTNeRF.Contains(x.КодПок)) != null);
+                // This filter keeps every row that has a 2.2 operation with one of the codes
+                // listed here, and the sum below includes only the amounts for those codes.
+                var _razdel2OT1 = _razdel2Calc.РасчАкцПТ.Where(e => e.ОперПТНеРФ != null && e.ОперПТНеРФ.Any(x => _razdel2OPTNeRF.Contains(x.КодПок)));
                 // The total is the 2.1 amounts payable plus the 2.2 amounts payable, minus the 2.3
                 // deductions. Missing amounts count as 0. Example: 1050 + 200 − 300 = 950, so 950
                 // is the expected value on a 40001 row.
-                var _razdel2OTITOG1 = _razdel2OT1.Sum(e => e.ОперПТНеРФ.Sum(x => x.АкцизПУ != null ? GetDoubleFromString(x.АкцизПУ) : 0 ));
+                var _razdel2OTITOG1 = _razdel2OT1.Sum(e => e.ОперПТНеРФ.Where(x => _razdel2OPTNeRF.Contains(x.КодПок)).Sum(x => x.АкцизПУ != null ? GetDoubleFromString(x.АкцизПУ) : 0 ));
                 var _razdel2AV = _razdel2Calc.РасчАкцПТ.Sum(e => e.АкцизВыч != null ? e.АкцизВыч.Sum(x => x.СумВычет != null ? GetDoubleFromString(x.СумВычет) : 0) : 0); 
                 var _razdel2APU = _razdel2Calc.РасчАкцПТ.Sum(e => e.ОперПТРФ != null ? e.ОперПТРФ.Sum(x => x.АкцизПУ != null ? GetDoubleFromString(x.АкцизПУ) : 0) : 0);
 
-                // The && binds tighter than ||. A negative total therefore fails 2.25 on every
-                // row, while a non-negative total fails only a 40001 row whose amount text differs
-                // from the total's ToString(). Rows without a 2.4 block throw here.
-                if (_razdel2Calc.РасчАкцПТ.Count(e => (e.АкцизПУ.СумАкциз != (_razdel2APU + _razdel2OTITOG1 - _razdel2AV).ToString()) && e.АкцизПУ.КодПок =="40001" || _razdel2APU + _razdel2OTITOG1 - _razdel2AV < 0) ==0)
+                // Only 40001 rows are judged, and only when the total is zero or more; each such
+                // row's amount text must then equal the total's ToString(). Rows without a 2.4
+                // block are skipped, and a negative total passes 2.25.
+                if (_razdel2Calc.РасчАкцПТ.Count(e => e.АкцизПУ != null && (e.АкцизПУ.СумАкциз != (_razdel2APU + _razdel2OTITOG1 - _razdel2AV).ToString()) && e.АкцизПУ.КодПок =="40001" && _razdel2APU + _razdel2OTITOG1 - _razdel2AV >= 0) ==0)
                 {
                     AddSuccessResult(results, "2.25", "р.2 пр.2.4 гр.2 по коду 40001 р.2 пр.2.4 гр.1 = (Сумма р.2 пр.2.1 гр.4 + Сумма р.2 пр.2.2 гр.4 с кодами 20003 или 20004 или 20005 или 20007 или 20009 или 20011 или 20013 или 20015 р.2 пр.2.2 гр.1) - Сумма р.2 пр.2.3 гр.3, если результат >= 0");
                 }
@@ -814,15 +810,15 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             {
 
                 var _razdel2OPTNeRF = new string[] { "20003", "20004", "20005", "20007", "20009", "20011", "20013", "20015" };
-                var _razdel2OT1 = _razdel2Calc.РасчАкцПТ.Where(e => e.ОперПТНеРФ != null && e.ОперПТНеРФ.Where(x => _razdel2OPTNeRF.Contains(x.КодПок)) != null);
-                var _razdel2OTITOG1 = _razdel2OT1.Sum(e => e.ОперПТНеРФ.Sum(x => x.АкцизПУ != null ? GetDoubleFromString(x.АкцизПУ) : 0));
+                var _razdel2OT1 = _razdel2Calc.РасчАкцПТ.Where(e => e.ОперПТНеРФ != null && e.ОперПТНеРФ.Any(x => _razdel2OPTNeRF.Contains(x.КодПок)));
+                var _razdel2OTITOG1 = _razdel2OT1.Sum(e => e.ОперПТНеРФ.Where(x => _razdel2OPTNeRF.Contains(x.КодПок)).Sum(x => x.АкцизПУ != null ? GetDoubleFromString(x.АкцизПУ) : 0));
                 var _razdel2AV = _razdel2Calc.РасчАкцПТ.Sum(e => e.АкцизВыч != null ? e.АкцизВыч.Sum(x => x.СумВычет != null ? GetDoubleFromString(x.СумВычет) : 0) : 0);
                 var _razdel2APU = _razdel2Calc.РасчАкцПТ.Sum(e => e.ОперПТРФ != null ? e.ОперПТРФ.Sum(x => x.АкцизПУ != null ? GetDoubleFromString(x.АкцизПУ) : 0) : 0);
 
-                // This mirrors 2.25 with the condition reversed. Any non-negative total counts
-                // every row as an error, so 2.26 can only pass when the total is below zero and
-                // every 40002 row's amount text equals the negative total, for example "-150".
-                if (_razdel2Calc.РасчАкцПТ.Count(e => (e.АкцизПУ.СумАкциз != (_razdel2APU + _razdel2OTITOG1 - _razdel2AV).ToString()) && e.АкцизПУ.КодПок == "40002" || _razdel2APU + _razdel2OTITOG1 - _razdel2AV >= 0) == 0)
+                // This mirrors 2.25 for a negative total. Only 40002 rows are judged, and only when
+                // the total is below zero; each such row's amount text must then equal the
+                // negative total, for example "-150". A total of zero or more passes 2.26.
+                if (_razdel2Calc.РасчАкцПТ.Count(e => e.АкцизПУ != null && (e.АкцизПУ.СумАкциз != (_razdel2APU + _razdel2OTITOG1 - _razdel2AV).ToString()) && e.АкцизПУ.КодПок == "40002" && _razdel2APU + _razdel2OTITOG1 - _razdel2AV < 0) == 0)
                 {
                     AddSuccessResult(results, "2.26", "р.2 пр.2.4 гр.2 по коду 40002 р.2 пр.2.4 гр.1 = (Сумма р.2 пр.2.1 гр.4 + Сумма р.2 пр.2.2 гр.4 с кодами 20003 или 20004 или 20005 или 20007 или 20009 или 20011 или 20013 или 20015 р.2 пр.2.2 гр.1) - Сумма р.2 пр.2.3 гр.3, если результат < 0  ");
                 }
@@ -834,10 +830,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             
             if (_razdel2Calc != null)
             {
-                // The && binds tighter than ||. A row with a 2.4 block whose code is not 40002
-                // counts as an error. Every other row must have an amount above 0, and a row with
-                // no 2.4 block throws when its amount is read.
-                if (_razdel2Calc.РасчАкцПТ.Count(e => e.АкцизПУ != null && e.АкцизПУ.КодПок != "40002" || GetDoubleFromString(e.АкцизПУ.СумАкциз) <= 0) == 0)
+                // Rows without a 2.4 block and rows whose code is not 40002 are skipped. A 40002
+                // row must have an amount above 0.
+                if (_razdel2Calc.РасчАкцПТ.Count(e => e.АкцизПУ != null && e.АкцизПУ.КодПок == "40002" && GetDoubleFromString(e.АкцизПУ.СумАкциз) <= 0) == 0)
                 {
                     AddSuccessResult(results, "2.27", "р.2 пр.2.4 гр.2 по коду 40002 р.2 пр.2.4 гр.1 > 0 ");
                 }
@@ -889,13 +884,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                                     var _razdel2OE_Year = GetDoubleFromString(_razdel2OE.Год);
                                     var prilogenie1_Year = GetDoubleFromString(prilogenie1.Год);
 
-                                    // The product-code test accepts 450, 460 or a code equal to
-                                    // the annex row's code. Each pair must also match on year,
-                                    // operation code, period and volume. The volumes are compared
-                                    // after both are turned into text and parsed back into
-                                    // numbers. As in 2.9, every pair that does not match adds an
-                                    // error.
-                                    if (!(_razdel2_code_pt == 450 || _razdel2_code_pt == 460 || _razdel2_code_pt == prilogenie1_code_pt) || !(_razdel2OE_Year == prilogenie1_Year && _razdel2OE_code_pok == prilogenie1_code_pok && _razdel2OE_NalPer == prilogenie1_NalPer && GetDoubleFromString(_razdel2OE.ОбъемПТ.ToString()) == GetDoubleFromString(prilogenie1.ОбъемРеалВсего.ToString())))
+                                    // As in 2.9, a pair counts as an error only when it has
+                                    // product code 450 or 460, matches the annex row on product
+                                    // code, year, operation code and period, and differs on
+                                    // volume. The volumes are compared after both are turned into
+                                    // text and parsed back into numbers.
+                                    if ((_razdel2_code_pt == 450 || _razdel2_code_pt == 460) && _razdel2_code_pt == prilogenie1_code_pt && _razdel2OE_Year == prilogenie1_Year && _razdel2OE_code_pok == prilogenie1_code_pok && _razdel2OE_NalPer == prilogenie1_NalPer && GetDoubleFromString(_razdel2OE.ОбъемПТ.ToString()) != GetDoubleFromString(prilogenie1.ОбъемРеалВсего.ToString()))
                                     {
                                         count_error++;
                                     }
@@ -938,17 +932,15 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                                     var prilogenie1_NalPer = GetDoubleFromString(prilogenie1.НалПер);
                                     var _razdel2OE_Year = GetDoubleFromString(_razdel2OE.Год);
                                     var prilogenie1_Year = GetDoubleFromString(prilogenie1.Год);
-                                    // The period is turned into text from its parsed double, so
-                                    // period 1 becomes "1", not "01", and can never be found in
-                                    // this list of two-digit codes. Only a period that reads as 0
-                                    // is in the list.
-                                    if (mask.Contains(Convert.ToString(_razdel2OE_NalPer)))
+                                    // The period text is matched as written, so only the
+                                    // two-digit period codes "01" to "08" pass this filter.
+                                    if (mask.Contains(Convert.ToString(_razdel2OE.НалПер)))
                                     {
                                         // Only pairs that passed the filter above are judged. A
-                                        // pair counts unless it has product code 450 or 460 and
-                                        // matches on product code, year, operation code, period
-                                        // and excise amount.
-                                        if ((_razdel2_code_pt != 450 && _razdel2_code_pt != 460) ||  !(mask.Contains(Convert.ToString(_razdel2OE.НалПер)) && _razdel2_code_pt == prilogenie1_code_pt && _razdel2OE_Year == prilogenie1_Year && _razdel2OE_code_pok == prilogenie1_code_pok && _razdel2OE_NalPer == prilogenie1_NalPer && GetDoubleFromString(Convert.ToString(_razdel2OE.СумАкциз)) == GetDoubleFromString(Convert.ToString(prilogenie1.СумАкцизПТ))))
+                                        // pair counts as an error when it has product code 450 or
+                                        // 460, matches on product code, year, operation code and
+                                        // period, and differs on excise amount.
+                                        if ((_razdel2_code_pt == 450 || _razdel2_code_pt == 460) && mask.Contains(Convert.ToString(_razdel2OE.НалПер)) && _razdel2_code_pt == prilogenie1_code_pt && _razdel2OE_Year == prilogenie1_Year && _razdel2OE_code_pok == prilogenie1_code_pok && _razdel2OE_NalPer == prilogenie1_NalPer && GetDoubleFromString(Convert.ToString(_razdel2OE.СумАкциз)) != GetDoubleFromString(Convert.ToString(prilogenie1.СумАкцизПТ)))
                                         {
                                             count_error++;
                                         }
@@ -1144,11 +1136,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     var _prilogenie1_KodPok = prilogenie1.КодПок;
                     var _prilogenie1_NalPer = GetDoubleFromString(prilogenie1.НалПер);
                     var _prilogenie1_Year = GetDoubleFromString(prilogenie1.Год);
-                    // Every annex 1 row counts as an error unless it has an export code from 50001
-                    // to 50011 and both its period and year read above 0. A row with a 10xxx,
-                    // 20xxx or 30xxx code therefore fails this check even if those codes were
-                    // accepted by 3.2.
-                    if (!prilogenie1_mask.Contains(_prilogenie1_KodPok) || _prilogenie1_NalPer <= 0 || _prilogenie1_Year <= 0)
+                    // An annex 1 row with an export code from 50001 to 50011 counts as an error
+                    // unless both its period and year read above 0. Rows with a 10xxx, 20xxx or
+                    // 30xxx code are not judged by this check.
+                    if (prilogenie1_mask.Contains(_prilogenie1_KodPok) && (_prilogenie1_NalPer <= 0 || _prilogenie1_Year <= 0))
                     {
                         count_error++;
                     }
