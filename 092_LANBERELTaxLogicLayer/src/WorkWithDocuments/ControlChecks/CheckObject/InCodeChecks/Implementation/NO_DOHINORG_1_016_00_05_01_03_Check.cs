@@ -111,10 +111,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 					{
 						decimal Стр100 = Math.Round(ДохРасчНал.СумНалог, 2);
 						decimal Стр040 = ДохРасчНал.СумДохДоНал;
-						// Math.Round with no digits rounds to whole units, with ties going to the
-						// even number. For example, 1000 * 15 / 100 = 150, and 1001 * 15 / 100 =
-						// 150.15 rounds to 150.
-						if (Стр100 == Math.Round((Стр040 * Стр070) / 100))
+						// Both sides are rounded to two decimals, with ties going to the even
+						// number. For example, 1000 * 15 / 100 = 150, and 1001 * 15 / 100 =
+						// 150.15.
+						if (Стр100 == Math.Round((Стр040 * Стр070) / 100, 2))
 							AddSuccessResult(результат, "1.6", "ст. 100 Р. 3.2 = ст. 040 * ст. 070 / 100");
 						else
 							AddErrorResult(результат, "1.6", "ст. 100 Р. 3.2 <> ст. 040 * ст. 070 / 100");
