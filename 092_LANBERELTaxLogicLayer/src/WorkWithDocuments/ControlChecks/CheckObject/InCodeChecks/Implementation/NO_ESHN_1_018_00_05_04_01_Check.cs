@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 using LANBEREL.CameralCheckModel.Entities;
 using LANBEREL.Tax.DAL.Entities;
@@ -47,21 +48,21 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             if (declaration.Раздел1.IsNotNull())
                 {
-                // double.TryParse uses the current culture, so a decimal separator that does not
-                // match it parses as failure and yields 0.
-                Раздел1_стр002 = double.TryParse(declaration.Раздел1.Стр002, out tempValue) ? tempValue : 0;
-                Раздел1_стр004 = double.TryParse(declaration.Раздел1.Стр004, out tempValue) ? tempValue : 0;
-                Раздел1_стр005 = double.TryParse(declaration.Раздел1.Стр005, out tempValue) ? tempValue : 0;
+                // Values are parsed with the invariant culture (dot decimal separator); unparsable
+                // text yields 0.
+                Раздел1_стр002 = double.TryParse(declaration.Раздел1.Стр002, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0;
+                Раздел1_стр004 = double.TryParse(declaration.Раздел1.Стр004, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0;
+                Раздел1_стр005 = double.TryParse(declaration.Раздел1.Стр005, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0;
                 }
 
             if (declaration.Раздел2.IsNotNull())
                 {
-                Раздел2_стр010 = double.TryParse(declaration.Раздел2.Стр010, out tempValue) ? tempValue : 0;
-                Раздел2_стр020 = double.TryParse(declaration.Раздел2.Стр020, out tempValue) ? tempValue : 0;
-                Раздел2_стр030 = double.TryParse(declaration.Раздел2.Стр030, out tempValue) ? tempValue : 0;
-                Раздел2_стр040 = double.TryParse(declaration.Раздел2.Стр040, out tempValue) ? tempValue : 0;
-                Раздел2_стр045 = double.TryParse(declaration.Раздел2.Стр045, out tempValue) ? tempValue : 0;
-                Раздел2_стр050 = double.TryParse(declaration.Раздел2.Стр050, out tempValue) ? tempValue : 0;
+                Раздел2_стр010 = double.TryParse(declaration.Раздел2.Стр010, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0;
+                Раздел2_стр020 = double.TryParse(declaration.Раздел2.Стр020, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0;
+                Раздел2_стр030 = double.TryParse(declaration.Раздел2.Стр030, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0;
+                Раздел2_стр040 = double.TryParse(declaration.Раздел2.Стр040, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0;
+                Раздел2_стр045 = double.TryParse(declaration.Раздел2.Стр045, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0;
+                Раздел2_стр050 = double.TryParse(declaration.Раздел2.Стр050, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0;
                 }
 
 
@@ -69,14 +70,14 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             // empty section counts as absent.
             if (declaration.Раздел2_1.IsNotEmpty)
                 {
-                Раздел2_1_стр010 = double.TryParse(declaration.Раздел2_1.Стр010, out tempValue) ? tempValue : 0;
-                Раздел2_1_стр120 = double.TryParse(declaration.Раздел2_1.Стр120, out tempValue) ? tempValue : 0;
-                Раздел2_1_стр130 = double.TryParse(declaration.Раздел2_1.Стр130, out tempValue) ? tempValue : 0;
+                Раздел2_1_стр010 = double.TryParse(declaration.Раздел2_1.Стр010, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0;
+                Раздел2_1_стр120 = double.TryParse(declaration.Раздел2_1.Стр120, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0;
+                Раздел2_1_стр130 = double.TryParse(declaration.Раздел2_1.Стр130, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0;
 
                 // Each text line becomes one double, with 0 for unparsable lines, so the sum in
                 // 1.12 simply ignores them.
-                Раздел2_1_Строки020_110 = declaration.Раздел2_1.Строки020_110.With(o => { List<double> l = new List<double>(); foreach (string d in o) { l.Add(double.TryParse(d, out tempValue) ? tempValue : 0); } return l; });
-                Раздел2_1_Строки140_230 = declaration.Раздел2_1.Строки140_230.With(o => { List<double> l = new List<double>(); foreach (string d in o) { l.Add(double.TryParse(d, out tempValue) ? tempValue : 0); } return l; });
+                Раздел2_1_Строки020_110 = declaration.Раздел2_1.Строки020_110.With(o => { List<double> l = new List<double>(); foreach (string d in o) { l.Add(double.TryParse(d, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0); } return l; });
+                Раздел2_1_Строки140_230 = declaration.Раздел2_1.Строки140_230.With(o => { List<double> l = new List<double>(); foreach (string d in o) { l.Add(double.TryParse(d, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue) ? tempValue : 0); } return l; });
 
                 }
 
