@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using LANBEREL.CameralCheckModel.Entities;
 using NO_IMUD_1_084_00_05_06_01 = LANBEREL.CameralCheckModel.Entities.NO_IMUD_1_084_00_05_06_01;
@@ -61,10 +62,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         break;
                     }
 
-                    // Items with an empty НалИсчислПер add 0 to the sum instead of failing. The
-                    // same applies to any value GetDoubleFromString cannot parse.
+                    // Items without a calculation part or with an empty НалИсчислПер add 0 to the
+                    // sum instead of failing. The same applies to any value GetDoubleFromString
+                    // cannot parse.
                     foreach (var name in reg.РасОбДеятРФ)
-                        d1 += (!name.РасчНал.НалИсчислПер.IsNotNull()) ? 0 : GetDoubleFromString(name.РасчНал.НалИсчислПер);
+                        d1 += (name.РасчНал == null || !name.РасчНал.НалИсчислПер.IsNotNull()) ? 0 : GetDoubleFromString(name.РасчНал.НалИсчислПер);
 
                     double d2 = 0;
                     foreach (var name in reg.РасОБНедИО)
@@ -276,7 +278,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         // Only the part after the first '/' of the relief code is parsed, so
                         // "2012000/5" yields 5. A code without '/' is parsed whole, and
                         // non-numeric text yields 0.
-                        var r1 = (reg.РасчНал.КодНалЛьг == null || !reg.РасчНал.КодНалЛьг.IsNotNull()) ? 0 : reg.РасчНал.КодНалЛьг.Contains('/') ? GetDoubleFromString(reg.РасчНал.КодНалЛьг.Split('/')[1]) : GetDoubleFromString(reg.РасчНал.КодНалЛьг);
+                        var r1 = (reg.РасчНал == null || reg.РасчНал.КодНалЛьг == null || !reg.РасчНал.КодНалЛьг.IsNotNull()) ? 0 : reg.РасчНал.КодНалЛьг.Contains('/') ? GetDoubleFromString(reg.РасчНал.КодНалЛьг.Split('/')[1]) : GetDoubleFromString(reg.РасчНал.КодНалЛьг);
                         var r2 = (reg.РасчНал == null || !reg.РасчНал.СтИмущНеобл.IsNotNull()) ? 0 : GetDoubleFromString(reg.РасчНал.СтИмущНеобл);
 
                         // The check passes when both values are zero or both are non-zero, and
@@ -304,8 +306,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         var r1 = (reg.РасчНал == null || !reg.РасчНал.СтИмущ.IsNotNull()) ? 0 : GetDoubleFromString(reg.РасчНал.СтИмущ);
                         var r2 = (reg.РасчНал == null || !reg.РасчНал.СтИмущНеобл.IsNotNull()) ? 0 : GetDoubleFromString(reg.РасчНал.СтИмущНеобл);
                         // The part after the '/' of the share is used as the multiplier, so "1/2"
-                        // yields 2. A share that contains no '/' makes the index throw.
-                        var r3 = (reg.РасчНал.ДолСт == null) ? 0 : GetDoubleFromString(reg.РасчНал.ДолСт.Split('/')[1]);
+                        // yields 2. A share that contains no '/' is parsed whole.
+                        var r3 = (reg.РасчНал == null || reg.РасчНал.ДолСт == null) ? 0 : reg.РасчНал.ДолСт.Contains('/') ? GetDoubleFromString(reg.РасчНал.ДолСт.Split('/')[1]) : GetDoubleFromString(reg.РасчНал.ДолСт);
                         var r4 = (reg.РасчНал == null || !reg.РасчНал.НалБаза.IsNotNull()) ? 0 : GetDoubleFromString(reg.РасчНал.НалБаза);
 
                         // Property type "02" is checked here. Every other type is reported as not
@@ -373,8 +375,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         p = p + 1;
 
                         var r1 = (reg.РасчНал == null || !reg.РасчНал.НалБаза.IsNotNull()) ? 0 : GetDoubleFromString(reg.РасчНал.НалБаза);
-                        var r3 = (reg.РасчНал == null) ? 0 : Convert.ToDouble(reg.РасчНал.НалСтав);
-                        var r1215 = (reg.РасчНал == null) ? 0 : Convert.ToDouble(reg.РасчНал.Кжд);
+                        var r3 = (reg.РасчНал == null) ? 0 : Convert.ToDouble(reg.РасчНал.НалСтав, CultureInfo.InvariantCulture);
+                        var r1215 = (reg.РасчНал == null) ? 0 : Convert.ToDouble(reg.РасчНал.Кжд, CultureInfo.InvariantCulture);
                         var r4 = (reg.РасчНал == null || !reg.РасчНал.СумНалИсчисл.IsNotNull()) ? 0 : GetDoubleFromString(reg.РасчНал.СумНалИсчисл);
 
                         // Checks 1.11 and 1.12 are complementary on type "09", so each item is
@@ -409,7 +411,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         p = p + 1;
 
                         var r1 = (reg.РасчНал == null || !reg.РасчНал.НалБаза.IsNotNull()) ? 0 : GetDoubleFromString(reg.РасчНал.НалБаза);
-                        var r3 = (reg.РасчНал == null) ? 0 : Convert.ToDouble(reg.РасчНал.НалСтав);
+                        var r3 = (reg.РасчНал == null) ? 0 : Convert.ToDouble(reg.РасчНал.НалСтав, CultureInfo.InvariantCulture);
                         var r4 = (reg.РасчНал == null || !reg.РасчНал.СумНалИсчисл.IsNotNull()) ? 0 : GetDoubleFromString(reg.РасчНал.СумНалИсчисл);
 
                         if (reg.ВидИмущ != "09")
@@ -444,9 +446,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         // Only the part before the first '/' of the code is looked up in this
                         // list.
                         string[] list = { "2012500", "2010501", "2010502", "2010503", "2010504", "2010505", "2010506", "2010507", "2010508" };
-                        // A missing code is replaced with a text that never appears in the list,
-                        // so such items are reported as not performed.
-                        string rCheck = (reg.РасчНал.КодЛгУмен == null) ? "Нет значения" : reg.РасчНал.КодЛгУмен.Split('/')[0];
+                        // A missing calculation part or code is replaced with a text that never
+                        // appears in the list, so such items are reported as not performed.
+                        string rCheck = (reg.РасчНал == null || reg.РасчНал.КодЛгУмен == null) ? "Нет значения" : reg.РасчНал.КодЛгУмен.Split('/')[0];
                         // A non-zero 240 is all this check requires. Its amount is not compared
                         // with anything.
                         var r5 = (reg.РасчНал == null) ? 0 : GetDoubleFromString(reg.РасчНал.СумЛгУмен);
