@@ -22,16 +22,15 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 			{
 				#region NO_IMUR_1_085_00_05_04_02
 				var Docfil = declaration.Документ.ИмущАв;
-				// Each of these three counters ends up holding the count from the last row whose
-				// collection is non-null, not a total. A later row with an empty collection resets
-				// it to 0, and the nested loops below still dereference each row's own collection,
-				// which may be null even when the counter is positive.
+				// Each of these three counters holds the total count over all rows whose
+				// collection is non-null. The nested loops below also test each row's own
+				// collection for null before iterating it.
 				int CheckRasObDeAs = 0;
 				foreach (var Row in Docfil)
 				{
 					if (Row.РасОбДеятРФ != null)
 					{
-						CheckRasObDeAs = Row.РасОбДеятРФ.Count;
+						CheckRasObDeAs += Row.РасОбДеятРФ.Count;
 					}
 				}
 				int CheckОбъектОблНал = 0;
@@ -39,7 +38,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				{
 					if (Row.ОбъектОблНал != null)
 					{
-						CheckОбъектОблНал = Row.ОбъектОблНал.Count;
+						CheckОбъектОблНал += Row.ОбъектОблНал.Count;
 					}
 				}
 				int CheckРасОБНедИО = 0;
@@ -47,7 +46,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				{
 					if (Row.РасОБНедИО != null)
 					{
-						CheckРасОБНедИО = Row.РасОБНедИО.Count;
+						CheckРасОБНедИО += Row.РасОБНедИО.Count;
 					}
 				}
 
@@ -115,7 +114,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 					{
 						double value_1 = 0;
 						double value_2 = 0;
-						if (CheckRasObDeAs > 0)
+						if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 						{
 							foreach (var RasObs in Body.РасОбДеятРФ)
 							{
@@ -128,7 +127,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 								if (РасОбДеятСумАвИсчисл > РасОбДеятСумЛгУмен) value_1 = value_1 + (РасОбДеятСумАвИсчисл - РасОбДеятСумЛгУмен);
 							}
 						}
-						if (CheckРасОБНедИО > 0)
+						if (CheckРасОБНедИО > 0 && Body.РасОБНедИО != null)
 						{
 							foreach (var RasObsND in Body.РасОБНедИО)
 							{
@@ -168,7 +167,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				{
 					foreach (var Body in Docfil)
 					{
-						if (CheckRasObDeAs > 0)
+						if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 						{
 							foreach (var RasObsND in Body.РасОбДеятРФ)
 							{
@@ -222,7 +221,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				{
 					foreach (var Body in Docfil)
 					{
-						if (CheckRasObDeAs > 0)
+						if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 						{
 							foreach (var RasObsND in Body.РасОбДеятРФ)
 							{
@@ -278,7 +277,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				{
 					foreach (var Body in Docfil)
 					{
-						if (CheckRasObDeAs > 0)
+						if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 						{
 							foreach (var RasObsND in Body.РасОбДеятРФ)
 							{
@@ -337,7 +336,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				{
 					foreach (var Body in Docfil)
 					{
-						if (CheckRasObDeAs > 0)
+						if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 						{
 							foreach (var RasObsND in Body.РасОбДеятРФ)
 							{
@@ -384,7 +383,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				{
 					foreach (var Body in Docfil)
 					{
-						if (CheckRasObDeAs > 0)
+						if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 						{
 							foreach (var RasObsND in Body.РасОбДеятРФ)
 							{
@@ -438,7 +437,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				{
 					foreach (var Body in Docfil)
 					{
-						if (CheckRasObDeAs > 0)
+						if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 						{
 							foreach (var RasObsND in Body.РасОбДеятРФ)
 							{
@@ -495,7 +494,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
 				foreach (var Body in Docfil)
 				{
-					if (CheckRasObDeAs > 0)
+					if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 					{
 						foreach (var RasObsND in Body.РасОбДеятРФ)
 						{
@@ -526,7 +525,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				#region 1.9
 				foreach (var Body in Docfil)
 				{
-					if (CheckRasObDeAs > 0)
+					if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 					{
 						foreach (var RasObsND in Body.РасОбДеятРФ)
 						{
@@ -580,7 +579,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				#region 1.10
 				foreach (var Body in Docfil)
 				{
-					if (CheckRasObDeAs > 0)
+					if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 					{
 						foreach (var RasObsND in Body.РасОбДеятРФ)
 						{
@@ -650,7 +649,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				#region 1.11
 				foreach (var Body in Docfil)
 				{
-					if (CheckRasObDeAs > 0)
+					if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 					{
 						foreach (var RasObsND in Body.РасОбДеятРФ)
 						{
@@ -661,9 +660,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 										РасОбДеятСтИмущ = RasObsND.РасчАванПл.СтИмущ != null ? GetDoubleFromString(RasObsND.РасчАванПл.СтИмущ) : 0;
 										РасОбДеятСтИмуНеобл = RasObsND.РасчАванПл.СтИмущНеобл != null ? GetDoubleFromString(RasObsND.РасчАванПл.СтИмущНеобл) : 0;
 										РасОбДеятНалСтав = RasObsND.РасчАванПл.НалСтав;
-										// A coefficient at or below 1 is replaced by 1, so only
-										// values above 1 change the expected amount.
-										РасОбДеятКжд = (double)RasObsND.РасчАванПл.Кжд > 1 ? (double)RasObsND.РасчАванПл.Кжд : 1;
+										// A coefficient at or below 0 is replaced by 1, so any
+										// positive value changes the expected amount.
+										РасОбДеятКжд = (double)RasObsND.РасчАванПл.Кжд > 0 ? (double)RasObsND.РасчАванПл.Кжд : 1;
 										РасОбДеятСумАвИсчисл = RasObsND.РасчАванПл.СумАвИсчисл != null ? GetDoubleFromString(RasObsND.РасчАванПл.СумАвИсчисл) : 0;
 										double Result_1 = Math.Round((РасОбДеятСтИмущ - РасОбДеятСтИмуНеобл) * РасОбДеятНалСтав * РасОбДеятКжд / 100 / 4, MidpointRounding.AwayFromZero);
 										double Result = РасОбДеятСумАвИсчисл - Result_1;
@@ -697,7 +696,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				#region 1.12
 				foreach (var Body in Docfil)
 				{
-					if (CheckRasObDeAs > 0)
+					if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 					{
 						foreach (var RasObsND in Body.РасОбДеятРФ)
 						{
@@ -740,7 +739,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				#region 1.13,1.14
 				foreach (var Body in Docfil)
 				{
-					if (CheckRasObDeAs > 0)
+					if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 					{
 						foreach (var RasObsND in Body.РасОбДеятРФ)
 						{
@@ -770,7 +769,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				#region 1.15
 				foreach (var Body in Docfil)
 				{
-					if (CheckRasObDeAs > 0)
+					if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 					{
 						foreach (var RasObsND in Body.РасОбДеятРФ)
 						{
@@ -805,7 +804,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				#region 1.16
 				foreach (var Body in Docfil)
 				{
-					if (CheckRasObDeAs > 0)
+					if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 					{
 						foreach (var RasObsND in Body.РасОбДеятРФ)
 						{
@@ -835,7 +834,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				#region 1.17
 				foreach (var Body in Docfil)
 				{
-					if (CheckRasObDeAs > 0)
+					if (CheckRasObDeAs > 0 && Body.РасОбДеятРФ != null)
 					{
 						foreach (var RasObsND in Body.РасОбДеятРФ)
 						{
@@ -860,19 +859,19 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				#region 1.18-1.20
 				foreach (var Body in Docfil)
 				{
-					if (CheckРасОБНедИО > 0)
+					if (CheckРасОБНедИО > 0 && Body.РасОБНедИО != null)
 					{
 						foreach (var RasObsND in Body.РасОБНедИО)
 						{
 							РасОбНедСтКадастр = RasObsND.СтКадастр != null ? GetDoubleFromString(RasObsND.СтКадастр) : 0;
 							РасОбНедСтКадастрНеобл = RasObsND.СтКадастрНеобл != null ? GetDoubleFromString(RasObsND.СтКадастрНеобл) : 0;
 							// The ownership share, building share and coefficient are each
-							// replaced by 1 unless they exceed 1. Fractional shares such as 0.5
-							// are therefore ignored in the expected amount.
-							РасОбНедДольПравСоб = GetDoubleFromString(RasObsND.ДоляПравСоб) > 1 ? GetDoubleFromString(RasObsND.ДоляПравСоб) : 1;
-							РасОбНедДольСтроен = GetDoubleFromString(RasObsND.ДолСт) > 1 ? GetDoubleFromString(RasObsND.ДолСт) : 1;
+							// replaced by 1 unless they are positive. Fractional shares such as
+							// 0.5 are therefore applied in the expected amount.
+							РасОбНедДольПравСоб = GetDoubleFromString(RasObsND.ДоляПравСоб) > 0 ? GetDoubleFromString(RasObsND.ДоляПравСоб) : 1;
+							РасОбНедДольСтроен = GetDoubleFromString(RasObsND.ДолСт) > 0 ? GetDoubleFromString(RasObsND.ДолСт) : 1;
 							РасОбНедНалСтав = RasObsND.НалСтав;
-							РасОбНедКоэфК = GetDoubleFromString(RasObsND.КоэфК) > 1 ? GetDoubleFromString(RasObsND.КоэфК) : 1;
+							РасОбНедКоэфК = GetDoubleFromString(RasObsND.КоэфК) > 0 ? GetDoubleFromString(RasObsND.КоэфК) : 1;
 							РасОбНедСумАвИсчисл = RasObsND.СумАвИсчисл != null ? GetDoubleFromString(RasObsND.СумАвИсчисл) : 0;
 							double result_1 = 0;
 							// When the non-taxable value is at least the cadastral value, the
@@ -919,7 +918,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
 				foreach (var Body in Docfil)
 				{
-					if (CheckРасОБНедИО > 0)
+					if (CheckРасОБНедИО > 0 && Body.РасОБНедИО != null)
 					{
 						foreach (var RasObsND in Body.РасОБНедИО)
 						{
@@ -952,7 +951,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
 				foreach (var Body in Docfil)
 				{
-					if (CheckРасОБНедИО > 0)
+					if (CheckРасОБНедИО > 0 && Body.РасОБНедИО != null)
 					{
 						foreach (var RasObsND in Body.РасОБНедИО)
 						{
@@ -991,7 +990,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
 				foreach (var Body in Docfil)
 				{
-					if (CheckРасОБНедИО > 0)
+					if (CheckРасОБНедИО > 0 && Body.РасОБНедИО != null)
 					{
 						foreach (var RasObsND in Body.РасОБНедИО)
 						{
@@ -1030,7 +1029,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
 				foreach (var Body in Docfil)
 				{
-					if (CheckРасОБНедИО > 0)
+					if (CheckРасОБНедИО > 0 && Body.РасОБНедИО != null)
 					{
 						foreach (var RasObsND in Body.РасОБНедИО)
 						{
@@ -1073,7 +1072,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
 				foreach (var Body in Docfil)
 				{
-					if (CheckРасОБНедИО > 0)
+					if (CheckРасОБНедИО > 0 && Body.РасОБНедИО != null)
 					{
 						foreach (var RasObsND in Body.РасОБНедИО)
 						{
@@ -1103,7 +1102,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 				#region 1.26
 				foreach (var Body in Docfil)
 				{
-					if (CheckРасОБНедИО > 0)
+					if (CheckРасОБНедИО > 0 && Body.РасОБНедИО != null)
 					{
 						foreach (var RasObsND in Body.РасОБНедИО)
 						{
