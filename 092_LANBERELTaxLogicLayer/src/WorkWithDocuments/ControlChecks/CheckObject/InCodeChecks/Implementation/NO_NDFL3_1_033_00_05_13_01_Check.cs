@@ -99,11 +99,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             if (marchStringShouldBeEqual < aprStringShouldBeEqual)
             {
-                AddErrorResult(resList, "1.2", "сумма ст. 50 р. 1 > суммы ст. 160 р. 2, завышена сумма налога к возврату");
+                AddErrorResult(resList, "1.4", "сумма ст. 50 р. 1 > суммы ст. 160 р. 2, завышена сумма налога к возврату");
             }
             else if (marchStringShouldBeEqual > aprStringShouldBeEqual)
             {
-                AddErrorResult(resList, "1.3", "сумма ст. 50 р. 1 < суммы ст. 160 р. 2, занижена сумма налога к возврату");
+                AddErrorResult(resList, "1.5", "сумма ст. 50 р. 1 < суммы ст. 160 р. 2, занижена сумма налога к возврату");
             }
             else
             {
@@ -260,12 +260,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
             else if (sumOfChapter2String1Value1 > sumOfChapter3String51Value2)
             {
-                AddErrorResult(resList, "2.4", "сумма ст.020 р.2 < суммы ст.071+072 прил.2 + ст.120 прил.4, то занижена общая сумма доходов, не подлежащая налогообложению");
+                AddErrorResult(resList, "2.6", "сумма ст.020 р.2 < суммы ст.071+072 прил.2 + ст.120 прил.4, то занижена общая сумма доходов, не подлежащая налогообложению");
             }
             else
             {
-                AddSuccessResult(resList, "2.3", "сумма ст.020 р.2 = суммы ст.071+072 прил.2 + ст.120 прил.4");
-                AddSuccessResult(resList, "2.4", "сумма ст.020 р.2 = суммы ст.071+072 прил.2 + ст.120 прил.4");
+                AddSuccessResult(resList, "2.5", "сумма ст.020 р.2 = суммы ст.071+072 прил.2 + ст.120 прил.4");
+                AddSuccessResult(resList, "2.6", "сумма ст.020 р.2 = суммы ст.071+072 прил.2 + ст.120 прил.4");
             }
 
 
@@ -303,6 +303,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             // 2.9 
+            i = 0;
             foreach (var val in ФайлДокументНДФЛ3НалБаза)
             {
                 sumOfChapter2String1Value1 = default(decimal);
@@ -380,7 +381,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 sumOfChapter2String1Value1 = default(decimal);
                 i++;
 
-                sumOfChapter2String1Value1 = val.РасчНалБаза.ДоходОбщ;
+                sumOfChapter2String1Value1 = val.РасчНалБаза.СумНалВыч;
 
                 if (sumOfChapter2String1Value1 < sumOfChapter3String51Value2)
                 {
@@ -402,12 +403,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             foreach (var val in ФайлДокументНДФЛ3НалБаза)
             {
                 i++;
-                // Only rows taxed at 13 with a taxpayer status of Item1 are checked. The null test
+                // Only rows taxed at 13 with a taxpayer status of Item2 are checked. The null test
                 // comes first, so int.Parse never sees a null rate, and all other rows are
                 // recorded as not executed.
-                if (val.Ставка != null && int.Parse(val.Ставка) == 13 && duCorrectedDataChain.Документ.СвНП.НПФЛ3.Статус == NO_NDFL3_1_033_00_05_13_01.ФайлДокументСвНПНПФЛ3Статус.Item1)
+                if (val.Ставка != null && int.Parse(val.Ставка) == 13 && duCorrectedDataChain.Документ.СвНП.НПФЛ3.Статус == NO_NDFL3_1_033_00_05_13_01.ФайлДокументСвНПНПФЛ3Статус.Item2)
                 {
-                    sumOfChapter2String1Value1 = val.РасчНалБаза.ДоходОбщ;
+                    sumOfChapter2String1Value1 = val.РасчНалБаза.СумНалВыч;
 
                     // Any value above zero fails, and zero or a negative value passes.
                     if (sumOfChapter2String1Value1 > decimal.Zero)
@@ -449,7 +450,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     sumOfChapter2String1Value1 = default(decimal);
                     i++;
 
-                    sumOfChapter2String1Value1 = val.РасчНалБаза.ДоходОбщ;
+                    sumOfChapter2String1Value1 = val.РасчНалБаза.СумРасхУм;
 
                     // Here the excess direction gives 2.13 and the shortfall gives 2.14, the
                     // reverse of the order used in most checks.
@@ -489,6 +490,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 if (val.ВидДоход == NO_NDFL3_1_033_00_05_13_01.ФайлДокументНДФЛ3НалБазаВидДоход.Item1 && ФайлДокументНДФЛ3ДоходИстИно != null)
                 {
                     sumOfChapter2String1Value1 = val.РасчНалБаза.СумДохДивКИК;
+                    sumOfChapter3String51Value2 = default(decimal);
 
                     foreach (var sourceOfIncomeForeign in ФайлДокументНДФЛ3ДоходИстИно)
                     {
