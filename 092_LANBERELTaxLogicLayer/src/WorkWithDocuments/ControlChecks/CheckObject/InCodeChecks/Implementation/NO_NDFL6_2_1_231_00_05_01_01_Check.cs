@@ -80,10 +80,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     // instead.
                     if (item.СумНачислНач >= item.СумВыч)
                     {
-                        // This guard is needed because ОбязНА can be shorter than РасчСумНал.
-                        // Without it, the index would throw. When it fails, iddNalDoh is not
-                        // recomputed for this instance.
-                        if (employeeNaList.Length >= ex)
+                        // This guard is needed because ОбязНА can be absent or shorter than
+                        // РасчСумНал. Without it, the index would throw. When it fails, iddNalDoh
+                        // is not recomputed for this instance.
+                        if (employeeNaList != null && employeeNaList.Length >= ex)
                         {
                             if (employeeNaList[ex - 1].СведСумНалУд != null)
                             {
@@ -168,42 +168,31 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     {
                         ex += 1;
 
-                        // РасчСумНал entries and СправДох statements are paired by position:
-                        // instance N is compared with statement N. The statement array must be at
-                        // least as long as the rate list, otherwise this indexing throws
-                        // IndexOutOfRangeException.
-                        if (documentNdfl62SpravDohList[ex - 1].СведДох != null)
+                        // Each rate instance is compared with the total income of all statements
+                        // over all taxpayers at the same rate.
+                        dSum = 0;
+                        foreach (var spravDoh in documentNdfl62SpravDohList)
                         {
-                            ix = 0;
-                            foreach (var sih in documentNdfl62SpravDohList[ex - 1].СведДох)
+                            if (spravDoh.СведДох != null)
                             {
-                                ix += 1;
-                                // Rates are compared as strings, so "13" and "13.0" do not match.
-                                // A statement line with a null rate is recorded as not executed
-                                // rather than counted as a mismatch.
-                                if (sih.Ставка != null && item.Ставка == sih.Ставка)
+                                foreach (var sih in spravDoh.СведДох)
                                 {
-                                    // Each matching statement line is compared on its own with the
-                                    // declared total income. No running sum is built here, unlike
-                                    // in 1.9 and 1.10.
-                                    if (item.СумНачислНач == sih.СумИтНалПер.СумДохОбщ)
+                                    // Rates are compared as strings, so "13" and "13.0" do not match.
+                                    // A statement line with a null rate is not counted.
+                                    if (sih.Ставка != null && item.Ставка == sih.Ставка)
                                     {
-                                        AddSuccessResult(result, string.Format("1.5 - экземпляр {0}.{1}", ex, ix), @"если строка 110 по соответствующей ставке (строка 100) <,> сумме строк ""Общая сумма дохода"" по соответствующей ставке налога приложений N 1 к 6НДФЛ, представленных по всем налогоплательщикам этим налоговым агентом, то занижена/завышена сумма начисленного дохода");
+                                        dSum += sih.СумИтНалПер.СумДохОбщ;
                                     }
-                                    else
-                                    {
-                                        AddErrorResult(result, string.Format("1.5 - экземпляр {0}.{1}", ex, ix), @"если строка 110 по соответствующей ставке (строка 100) <,> сумме строк ""Общая сумма дохода"" по соответствующей ставке налога приложений N 1 к 6НДФЛ, представленных по всем налогоплательщикам этим налоговым агентом, то занижена/завышена сумма начисленного дохода");
-                                    }
-                                }
-                                else
-                                {
-                                    AddNotExecuteResult(result, string.Format("1.5 - экземпляр {0}.{1}", ex, ix));
                                 }
                             }
                         }
+                        if (item.СумНачислНач == dSum)
+                        {
+                            AddSuccessResult(result, string.Format("1.5 - экземпляр {0}", ex), @"если строка 110 по соответствующей ставке (строка 100) <,> сумме строк ""Общая сумма дохода"" по соответствующей ставке налога приложений N 1 к 6НДФЛ, представленных по всем налогоплательщикам этим налоговым агентом, то занижена/завышена сумма начисленного дохода");
+                        }
                         else
                         {
-                            AddNotExecuteResult(result, string.Format("1.5 - экземпляр {0}", ex));
+                            AddErrorResult(result, string.Format("1.5 - экземпляр {0}", ex), @"если строка 110 по соответствующей ставке (строка 100) <,> сумме строк ""Общая сумма дохода"" по соответствующей ставке налога приложений N 1 к 6НДФЛ, представленных по всем налогоплательщикам этим налоговым агентом, то занижена/завышена сумма начисленного дохода");
                         }
                     }
                 }
@@ -223,39 +212,39 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     {
                         ex += 1;
                         // The accumulator is reset for each rate instance, so sums never carry
-                        // over between instances.
+                        // over between instances. As in 1.5, the lines of all statements over all
+                        // taxpayers are summed.
                         dSum = 0;
-                        if (documentNdfl62SpravDohList[ex - 1].СведДох != null)
+                        foreach (var spravDoh in documentNdfl62SpravDohList)
                         {
-                            //список справок с указанной суммой. перебираем их и суммируем
-                            foreach (var sih in documentNdfl62SpravDohList[ex - 1].СведДох)
+                            if (spravDoh.СведДох != null)
                             {
-                                if (sih.Ставка != null)
+                                //список справок с указанной суммой. перебираем их и суммируем
+                                foreach (var sih in spravDoh.СведДох)
                                 {
-                                    if (item.Ставка == sih.Ставка)
+                                    if (sih.Ставка != null)
                                     {
-                                        // Only lines whose rate equals this instance's rate are
-                                        // summed. For example, lines taxed at 13, 13 and 30 give a
-                                        // total over the first two for the "13" instance.
-                                        dSum += Convert.ToDecimal(sih.СумИтНалПер.НалИсчисл);
+                                        if (item.Ставка == sih.Ставка)
+                                        {
+                                            // Only lines whose rate equals this instance's rate are
+                                            // summed. For example, lines taxed at 13, 13 and 30 give
+                                            // a total over the first two for the "13" instance.
+                                            dSum += Convert.ToDecimal(sih.СумИтНалПер.НалИсчисл);
+                                        }
                                     }
                                 }
                             }
+                        }
 
-                            // Exact equality is required here. Rule 1.9 allows no rounding
-                            // tolerance, unlike 1.3, 1.13 and 1.14.
-                            if (Convert.ToDecimal(item.СумНалИсч) == dSum)
-                            {
-                                AddSuccessResult(result, string.Format("1.9 - экземпляр {0}", ex), @"если строка 140 по соответствующей ставке налога (строка 100) <,> сумме строк ""Сумма налога исчисленная"" по соответствующей ставке налога приложений N 1 к 6НДФЛ, представленных по всем налогоплательщикам этим налоговым агентом, то возможно занижена/завышена сумма налога исчисленного");
-                            }
-                            else
-                            {
-                                AddErrorResult(result, string.Format("1.9 - экземпляр {0}", ex), @"если строка 140 по соответствующей ставке налога (строка 100) <,> сумме строк ""Сумма налога исчисленная"" по соответствующей ставке налога приложений N 1 к 6НДФЛ, представленных по всем налогоплательщикам этим налоговым агентом, то возможно занижена/завышена сумма налога исчисленного");
-                            }
+                        // Exact equality is required here. Rule 1.9 allows no rounding
+                        // tolerance, unlike 1.3, 1.13 and 1.14.
+                        if (Convert.ToDecimal(item.СумНалИсч) == dSum)
+                        {
+                            AddSuccessResult(result, string.Format("1.9 - экземпляр {0}", ex), @"если строка 140 по соответствующей ставке налога (строка 100) <,> сумме строк ""Сумма налога исчисленная"" по соответствующей ставке налога приложений N 1 к 6НДФЛ, представленных по всем налогоплательщикам этим налоговым агентом, то возможно занижена/завышена сумма налога исчисленного");
                         }
                         else
                         {
-                            AddNotExecuteResult(result, string.Format("1.9 - экземпляр {0}", ex));
+                            AddErrorResult(result, string.Format("1.9 - экземпляр {0}", ex), @"если строка 140 по соответствующей ставке налога (строка 100) <,> сумме строк ""Сумма налога исчисленная"" по соответствующей ставке налога приложений N 1 к 6НДФЛ, представленных по всем налогоплательщикам этим налоговым агентом, то возможно занижена/завышена сумма налога исчисленного");
                         }
                     }
                 }
@@ -272,33 +261,32 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     {
                         ex += 1;
                         dSum = 0;
-                        if (documentNdfl62SpravDohList[ex - 1].СведДох != null)
+                        foreach (var spravDoh in documentNdfl62SpravDohList)
                         {
-                            foreach (var sih in documentNdfl62SpravDohList[ex - 1].СведДох)
+                            if (spravDoh.СведДох != null)
                             {
-                                // Lines without an unwithheld-tax block add nothing but do not
-                                // cause a not-executed result. A statement with no such lines
-                                // therefore needs declared unwithheld tax of 0 to pass.
-                                if (sih.Ставка != null && sih.СумДохНеУд != null)
+                                foreach (var sih in spravDoh.СведДох)
                                 {
-                                    if (item.Ставка == sih.Ставка)
+                                    // Lines without an unwithheld-tax block add nothing but do not
+                                    // cause a not-executed result. Statements with no such lines
+                                    // therefore need declared unwithheld tax of 0 to pass.
+                                    if (sih.Ставка != null && sih.СумДохНеУд != null)
                                     {
-                                        dSum += Convert.ToDecimal(sih.СумДохНеУд.СумНеУдНал);
+                                        if (item.Ставка == sih.Ставка)
+                                        {
+                                            dSum += Convert.ToDecimal(sih.СумДохНеУд.СумНеУдНал);
+                                        }
                                     }
                                 }
                             }
-                            if (Convert.ToDecimal(item.СумНалНеУдерж) == dSum)
-                            {
-                                AddSuccessResult(result, string.Format("1.10 - экземпляр {0}", ex), @"Если строка 170 <,> сумме строк ""Сумма налога не удержанная налоговым агентом"" приложений N 1 к 6НДФЛ, представленных по всем налогоплательщикам этим налоговым агентом, то возможно занижена/завышена сумма налога не удержанная налоговым агентом");
-                            }
-                            else
-                            {
-                                AddErrorResult(result, string.Format("1.10 - экземпляр {0}", ex), @"Если строка 170 <,> сумме строк ""Сумма налога не удержанная налоговым агентом"" приложений N 1 к 6НДФЛ, представленных по всем налогоплательщикам этим налоговым агентом, то возможно занижена/завышена сумма налога не удержанная налоговым агентом");
-                            }
+                        }
+                        if (Convert.ToDecimal(item.СумНалНеУдерж) == dSum)
+                        {
+                            AddSuccessResult(result, string.Format("1.10 - экземпляр {0}", ex), @"Если строка 170 <,> сумме строк ""Сумма налога не удержанная налоговым агентом"" приложений N 1 к 6НДФЛ, представленных по всем налогоплательщикам этим налоговым агентом, то возможно занижена/завышена сумма налога не удержанная налоговым агентом");
                         }
                         else
                         {
-                            AddNotExecuteResult(result, string.Format("1.10 - экземпляр {0}", ex));
+                            AddErrorResult(result, string.Format("1.10 - экземпляр {0}", ex), @"Если строка 170 <,> сумме строк ""Сумма налога не удержанная налоговым агентом"" приложений N 1 к 6НДФЛ, представленных по всем налогоплательщикам этим налоговым агентом, то возможно занижена/завышена сумма налога не удержанная налоговым агентом");
                         }
                     }
                 }
@@ -719,34 +707,32 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     foreach (var item in rasSumNalList)
                     {
                         ex += 1;
-                        // This rule uses the same positional pairing as 1.5: rate instance N is
-                        // checked only against statement N.
-                        if (documentNdfl62SpravDohList[ex - 1].СведДох != null)
+                        // As in 1.5, the lines of all statements over all taxpayers are counted.
+                        dSum = 0;
+                        foreach (var spravDoh in documentNdfl62SpravDohList)
                         {
-                            dSum = 0;
-                            // Высчитывается количество элементов, относящихся к данной ставке
-                            foreach (var sih in documentNdfl62SpravDohList[ex - 1].СведДох)
+                            if (spravDoh.СведДох != null)
                             {
-                                // The comparison counts lines, not distinct persons, so two lines
-                                // at the same rate count twice. Two null rates compare equal under
-                                // string ==, so they are counted as a match.
-                                if (item.Ставка == sih.Ставка)
-                                    dSum += 1;
+                                // Высчитывается количество элементов, относящихся к данной ставке
+                                foreach (var sih in spravDoh.СведДох)
+                                {
+                                    // The comparison counts lines, not distinct persons, so two
+                                    // lines at the same rate count twice. Two null rates compare
+                                    // equal under string ==, so they are counted as a match.
+                                    if (item.Ставка == sih.Ставка)
+                                        dSum += 1;
+                                }
                             }
-                            // КолФЛ is parsed with Convert.ToInt32, which throws on non-numeric
-                            // text, and it must equal the count exactly.
-                            if (Convert.ToInt32(item.КолФЛ) == dSum)
-                            {
-                                AddSuccessResult(result, string.Format("1.18 - экземпляр {0}", ex), @"Если количество физических лиц, получивших доход (строка 120) по соответствующей ставке (строка 100) <,> количество разделов 2 приложений N 1 к 6НДФЛ по соответствующей ставке, то завышено/занижено количество физических лиц, получивших доход, облагаемый по соответствующей ставке или не в полном объеме представлены приложения N 1 к 6НДФЛ");
-                            }
-                            else
-                            {
-                                AddErrorResult(result, string.Format("1.18 - экземпляр {0}", ex), @"Если количество физических лиц, получивших доход (строка 120) по соответствующей ставке (строка 100) <,> количество разделов 2 приложений N 1 к 6НДФЛ по соответствующей ставке, то завышено/занижено количество физических лиц, получивших доход, облагаемый по соответствующей ставке или не в полном объеме представлены приложения N 1 к 6НДФЛ");
-                            }
+                        }
+                        // КолФЛ is parsed with Convert.ToInt32, which throws on non-numeric
+                        // text, and it must equal the count exactly.
+                        if (Convert.ToInt32(item.КолФЛ) == dSum)
+                        {
+                            AddSuccessResult(result, string.Format("1.18 - экземпляр {0}", ex), @"Если количество физических лиц, получивших доход (строка 120) по соответствующей ставке (строка 100) <,> количество разделов 2 приложений N 1 к 6НДФЛ по соответствующей ставке, то завышено/занижено количество физических лиц, получивших доход, облагаемый по соответствующей ставке или не в полном объеме представлены приложения N 1 к 6НДФЛ");
                         }
                         else
                         {
-                            AddNotExecuteResult(result, string.Format("1.18 - экземпляр {0}", ex));
+                            AddErrorResult(result, string.Format("1.18 - экземпляр {0}", ex), @"Если количество физических лиц, получивших доход (строка 120) по соответствующей ставке (строка 100) <,> количество разделов 2 приложений N 1 к 6НДФЛ по соответствующей ставке, то завышено/занижено количество физических лиц, получивших доход, облагаемый по соответствующей ставке или не в полном объеме представлены приложения N 1 к 6НДФЛ");
                         }
                     }
                 }
@@ -766,49 +752,49 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         // as a deduction sum, not as the computed tax from 1.3.
                         iDSNumInc = 0;
                         dVych = 0;
-                        if (documentNdfl62SpravDohList[ex - 1].СведДох != null)
+                        foreach (var spravDoh in documentNdfl62SpravDohList)
                         {
-                            // Deductions are summed over every line of the paired statement
-                            // regardless of rate, so a multi-rate statement contributes all its
-                            // deductions to each instance.
-                            foreach (var sih in documentNdfl62SpravDohList[ex - 1].СведДох)
+                            if (spravDoh.СведДох != null)
                             {
-                                if (sih.НалВычССИ != null)
+                                // Deductions are summed over the lines of all statements whose
+                                // rate equals this instance's rate, as in 1.5.
+                                foreach (var sih in spravDoh.СведДох)
                                 {
-                                    foreach (var ss in sih.НалВычССИ.ПредВычССИ)
+                                    if (item.Ставка != sih.Ставка)
+                                        continue;
+                                    if (sih.НалВычССИ != null)
                                     {
-                                        iDSNumInc += ss.СумВычет;
-                                    }
-                                }
-                                if (sih.ДохВыч != null)
-                                {
-                                    foreach (var ss in sih.ДохВыч)
-                                    {
-                                        if (ss.СвСумВыч != null)
+                                        foreach (var ss in sih.НалВычССИ.ПредВычССИ)
                                         {
-                                            foreach (var ss2 in ss.СвСумВыч)
+                                            iDSNumInc += ss.СумВычет;
+                                        }
+                                    }
+                                    if (sih.ДохВыч != null)
+                                    {
+                                        foreach (var ss in sih.ДохВыч)
+                                        {
+                                            if (ss.СвСумВыч != null)
                                             {
-                                                dVych += ss2.СумВычет;
+                                                foreach (var ss2 in ss.СвСумВыч)
+                                                {
+                                                    dVych += ss2.СумВычет;
+                                                }
                                             }
                                         }
                                     }
                                 }
                             }
-                            // Declared total deductions must equal standard/social/property
-                            // deductions plus monthly deductions exactly. For example, 1400 + 500
-                            // must equal 1900.
-                            if (item.СумВыч == (iDSNumInc + dVych))
-                            {
-                                AddSuccessResult(result, string.Format("1.19 - экземпляр {0}", ex), @"Если общая сумма вычетов не равна сумме всех вычетов, то данное значение не соответствует расчетному значению");
-                            }
-                            else
-                            {
-                                AddErrorResult(result, string.Format("1.19 - экземпляр {0}", ex), @"Если общая сумма вычетов не равна сумме всех вычетов, то данное значение не соответствует расчетному значению");
-                            }
+                        }
+                        // Declared total deductions must equal standard/social/property
+                        // deductions plus monthly deductions exactly. For example, 1400 + 500
+                        // must equal 1900.
+                        if (item.СумВыч == (iDSNumInc + dVych))
+                        {
+                            AddSuccessResult(result, string.Format("1.19 - экземпляр {0}", ex), @"Если общая сумма вычетов не равна сумме всех вычетов, то данное значение не соответствует расчетному значению");
                         }
                         else
                         {
-                            AddNotExecuteResult(result, string.Format("1.19 - экземпляр {0}", ex));
+                            AddErrorResult(result, string.Format("1.19 - экземпляр {0}", ex), @"Если общая сумма вычетов не равна сумме всех вычетов, то данное значение не соответствует расчетному значению");
                         }
                     }
                 }
@@ -825,33 +811,32 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     {
                         ex += 1;
                         dSum = 0;
-                        if (documentNdfl62SpravDohList[ex - 1].СведДох != null)
+                        foreach (var spravDoh in documentNdfl62SpravDohList)
                         {
-                            // Подсчитывается сумма, фиксированных авансовых платежей определённой ставки
-                            foreach (var sih in documentNdfl62SpravDohList[ex - 1].СведДох)
+                            if (spravDoh.СведДох != null)
                             {
-                                // Only lines with a matching rate contribute fixed advance
-                                // payments. A null АвансПлатФикс converts to 0 through
-                                // Convert.ToDecimal.
-                                if (item.Ставка == sih.Ставка)
+                                // Подсчитывается сумма, фиксированных авансовых платежей определённой ставки
+                                foreach (var sih in spravDoh.СведДох)
                                 {
-                                    dSum += Convert.ToDecimal(sih.СумИтНалПер.АвансПлатФикс);
+                                    // Only lines with a matching rate contribute fixed advance
+                                    // payments. A null АвансПлатФикс converts to 0 through
+                                    // Convert.ToDecimal.
+                                    if (item.Ставка == sih.Ставка)
+                                    {
+                                        dSum += Convert.ToDecimal(sih.СумИтНалПер.АвансПлатФикс);
+                                    }
                                 }
                             }
-                            // The fixed advance payments must match exactly, with no rounding
-                            // tolerance.
-                            if (Convert.ToDecimal(item.СумФикс) == dSum)
-                            {
-                                AddSuccessResult(result, string.Format("1.20 - экземпляр {0}", ex), @"Если общая сумма фиксированных авансовых платежей не равна сумме всех фиксированных авансовых платежей, то данное значение не соответствует расчетному значению.");
-                            }
-                            else
-                            {
-                                AddErrorResult(result, string.Format("1.20 - экземпляр {0}", ex), @"Если общая сумма фиксированных авансовых платежей не равна сумме всех фиксированных авансовых платежей, то данное значение не соответствует расчетному значению.");
-                            }
+                        }
+                        // The fixed advance payments must match exactly, with no rounding
+                        // tolerance.
+                        if (Convert.ToDecimal(item.СумФикс) == dSum)
+                        {
+                            AddSuccessResult(result, string.Format("1.20 - экземпляр {0}", ex), @"Если общая сумма фиксированных авансовых платежей не равна сумме всех фиксированных авансовых платежей, то данное значение не соответствует расчетному значению.");
                         }
                         else
                         {
-                            AddNotExecuteResult(result, string.Format("1.20 - экземпляр {0}", ex));
+                            AddErrorResult(result, string.Format("1.20 - экземпляр {0}", ex), @"Если общая сумма фиксированных авансовых платежей не равна сумме всех фиксированных авансовых платежей, то данное значение не соответствует расчетному значению.");
                         }
                     }
                 }
