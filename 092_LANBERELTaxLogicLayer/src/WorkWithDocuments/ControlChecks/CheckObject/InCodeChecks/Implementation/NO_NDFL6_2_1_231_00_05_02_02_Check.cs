@@ -74,7 +74,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         // entries across all obligation blocks. With КолФЛ = 5 and 3 entries the
                         // tolerance is 15. int.Parse throws on a non-numeric КолФЛ.
                         int кол = !string.IsNullOrEmpty(блок.КолФЛ)
-                            ? int.Parse(блок.КолФЛ) * calc.Sum(s => s.СведСумНалУд != null ? s.СведСумНалУд.Count() : 0)
+                            ? int.Parse(блок.КолФЛ) * (calc != null ? calc.Sum(s => s.СведСумНалУд != null ? s.СведСумНалУд.Count() : 0) : 0)
                             : 1;
                         // A product of zero would mean no difference is tolerated at all, so the
                         // tolerance is raised to 1.
@@ -345,17 +345,19 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                             {
                                 l++;
                                 // Check 1.12 mirrors 1.11 for every other non-null rate, except
-                                // that the per-month deductions under ДохВыч are not subtracted.
+                                // that the section 3 deductions under НалВычССИ are not subtracted.
                                 if (svd.Ставка != null && svd.Ставка != "13" && svd.Ставка != "15")
                                 {
                                     sumNach = 0;
                                     sum2 = svd.СумИтНалПер.СумДохОбщ;
                                     sum1 = svd.СумИтНалПер.НалБаза;
 
-                                    if (svd.НалВычССИ != null)
+                                    if (svd.ДохВыч != null)
                                     {
-                                        foreach (var section_ins6_5 in svd.НалВычССИ.ПредВычССИ)
-                                            sumNach += section_ins6_5.СумВычет;
+                                        foreach (var rechet in svd.ДохВыч)
+                                            if (rechet.СвСумВыч != null)
+                                                foreach (var calculRaz in rechet.СвСумВыч)
+                                                    sumNach += calculRaz.СумВычет;
                                     }
                                     sum2 -= sumNach;
 
@@ -689,7 +691,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                                     .Sum(doh => doh.СумВычет);
 
                             // Check 1.19 sums both deduction groups, then compares the total to
-                            // СумНалНеУдерж, not to a deductions field.
+                            // the block's deductions field СумВыч.
                             decimal num2 =
                                 sprDoh.Where(ins => ins.СведДох != null)
                                     .SelectMany(ins => ins.СведДох)
@@ -699,7 +701,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                                     .SelectMany(ss => ss.СвСумВыч)
                                     .Sum(doh => doh.СумВычет);
 
-                            if (Convert.ToDecimal(selectedSection.СумНалНеУдерж) == num + num2)
+                            if (selectedSection.СумВыч == num + num2)
                             {
                                 AddSuccessResult(result, "1.19", "Если общая сумма вычетов не равна сумме всех вычетов, то данное значение не соответствует расчетному значению");
                             }
