@@ -9,6 +9,7 @@ using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Repository.DAL.Entities;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
@@ -294,7 +295,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             //Проверка НДС1.6
 
-            if (ndssumupl164 != null && ndssumupl164sumvosupl !=null)
+            if (ndssumupl164sumnaob != null && ndssumupl164sumvosupl !=null)
             {
                 var s080whd5 = ndssumupl164sumnaob.СумНалВосст != null ? GetDoubleFromString(ndssumupl164sumnaob.СумНалВосст.СумНалВс) : 0;
                 var s090whd5 = ndssumupl164sumnaob.СумНалВосст != null ? GetDoubleFromString(ndssumupl164sumnaob.СумНалВосст.СумНал17033) : 0;
@@ -544,9 +545,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 double r4s3040 = 0;
                 double s050 = 0;
                 double s080 = 0;
-                // All three sums stay at 0 unless both collections are present. With only one of
-                // them present, line 120 is compared against 0.
-                if (ndsnalpodtv0.СумОпер4 != null && ndsnalpodtv0.КорНБВозврТов != null)
+                // A collection that is absent adds 0 to its sums.
+                if (ndsnalpodtv0.СумОпер4 != null)
                 {
                     foreach (var r4df in ndsnalpodtv0.СумОпер4)
                     {
@@ -554,6 +554,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         r4s3040 = r4s3040 + (r4df != null ? GetDoubleFromString(r4df.НалНеПод) : 0);
                         s050 = s050 + (r4df != null ? GetDoubleFromString(r4df.НалВосст) : 0);
                     }
+                }
+                if (ndsnalpodtv0.КорНБВозврТов != null)
+                {
                     foreach (var klk0920 in ndsnalpodtv0.КорНБВозврТов)
                     {
                         s080 = s080 + (klk0920 != null ? GetDoubleFromString(klk0920.НалВосст) : 0);
@@ -912,10 +915,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             if (ndssumupl!=null
                 && f1735 != null)
             {
-                // decimal.Parse uses the current culture and throws on text it cannot read.
+                // decimal.Parse here uses the invariant culture and throws on text it cannot read.
                 // Amounts read this way therefore behave differently from those read through
                 // GetDoubleFromString, which falls back to 0.
-                decimal s_040kf1med = ndssumupl.СумПУ_1735 != null ? decimal.Parse(ndssumupl.СумПУ_1735) : 0;
+                decimal s_040kf1med = ndssumupl.СумПУ_1735 != null ? decimal.Parse(ndssumupl.СумПУ_1735, CultureInfo.InvariantCulture) : 0;
                 decimal bl7_s_bl8 = 0;
 
                 foreach (var b17 in f1735)
@@ -1084,7 +1087,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 foreach (var sum in ndssusumupla)
                 {
 
-                    bl_m040sum =  sum.СумИсчисл != null ? decimal.Parse(sum.СумИсчисл) : 0;
+                    bl_m040sum =  sum.СумИсчисл != null ? decimal.Parse(sum.СумИсчисл, CultureInfo.InvariantCulture) : 0;
 
                     bl_m040 += bl_m040sum;
 
@@ -1180,8 +1183,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 && f9 != null
                 && f91 != null)
             {
-                decimal sf3_1 = ndssumupl164sumnaob.НалВосстОбщ != null ? decimal.Parse(ndssumupl164sumnaob.НалВосстОбщ) : 0;
-                decimal sf3_2 = ndsnalneptv0.СумНал164Ит != null ? decimal.Parse(ndsnalneptv0.СумНал164Ит) : 0;
+                decimal sf3_1 = ndssumupl164sumnaob.НалВосстОбщ != null ? decimal.Parse(ndssumupl164sumnaob.НалВосстОбщ, CultureInfo.InvariantCulture) : 0;
+                decimal sf3_2 = ndsnalneptv0.СумНал164Ит != null ? decimal.Parse(ndsnalneptv0.СумНал164Ит, CultureInfo.InvariantCulture) : 0;
 
                 decimal sf3_301;
                 sf3_301 = 0;
@@ -1189,7 +1192,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 {
                     foreach (var ds3 in ndsnalneptv0.КорНалИзмЦен)
                     {
-                        decimal sf3_301sum = ds3.КорИсч16423Ув != null ? decimal.Parse(ds3.КорИсч16423Ув) : 0;
+                        decimal sf3_301sum = ds3.КорИсч16423Ув != null ? decimal.Parse(ds3.КорИсч16423Ув, CultureInfo.InvariantCulture) : 0;
                         sf3_301 += sf3_301sum;
                     }
                 }
@@ -1198,7 +1201,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 sf3_303 = 0;
                 foreach (var sfs303 in ndssusumupla)
                 {
-                    decimal sf3301s040 = sfs303.СумИсчисл != null ? decimal.Parse(sfs303.СумИсчисл) : 0;
+                    decimal sf3301s040 = sfs303.СумИсчисл != null ? decimal.Parse(sfs303.СумИсчисл, CultureInfo.InvariantCulture) : 0;
                     sf3_303 += sf3301s040;
                 }
                 decimal sf3_304;
@@ -1207,7 +1210,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 {
                     foreach (var sf304 in ndsnalpodtv0.СумОпер4)
                     {
-                        decimal sf3304n = sf304.НалВосст != null ? decimal.Parse(sf304.НалВосст) : 0;
+                        decimal sf3304n = sf304.НалВосст != null ? decimal.Parse(sf304.НалВосст, CultureInfo.InvariantCulture) : 0;
                         sf3_304 += sf3304n;
                     }
                 }
@@ -1217,7 +1220,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 {
                     foreach (var sf305 in ndsnalpodtv0.КорНБВозврТов)
                     {
-                        decimal sf3305n = sf305.НалВосст != null ? decimal.Parse(sf305.НалВосст) : 0;
+                        decimal sf3305n = sf305.НалВосст != null ? decimal.Parse(sf305.НалВосст, CultureInfo.InvariantCulture) : 0;
                         sf3_305 += sf3305n;
                     }
                 }
@@ -1263,30 +1266,30 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 && f81 != null
                 && ndsnalneptv0 != null)
             {
-                decimal sn4s080 = ndssumupl164sumvychet.НалВычОбщ != null ? decimal.Parse(ndssumupl164sumvychet.НалВычОбщ) : 0;
+                decimal sn4s080 = ndssumupl164sumvychet.НалВычОбщ != null ? decimal.Parse(ndssumupl164sumvychet.НалВычОбщ, CultureInfo.InvariantCulture) : 0;
                 decimal sn4s050;
                 sn4s050 = 0;
                 if (ndsnalpodtv0.СумОпер4 != null)
                 {
                     foreach (var sn4 in ndsnalpodtv0.СумОпер4)
                     {
-                        decimal sn4s040_301 = sn4.НалВычПод != null ? decimal.Parse(sn4.НалВычПод) : 0;
-                        decimal sn4s040_325 = sn4.НалНеПод != null ? decimal.Parse(sn4.НалНеПод) : 0;
+                        decimal sn4s040_301 = sn4.НалВычПод != null ? decimal.Parse(sn4.НалВычПод, CultureInfo.InvariantCulture) : 0;
+                        decimal sn4s040_325 = sn4.НалНеПод != null ? decimal.Parse(sn4.НалНеПод, CultureInfo.InvariantCulture) : 0;
                         sn4s050 += sn4s040_301 + sn4s040_325;
                     }
                 }
                 // Section 5 is optional for 1.28 and counts as 0 when absent, unlike the other
                 // sections in the condition above.
-                decimal sn4s290 = ndsnalvychpred0 != null && ndsnalvychpred0.СумВозмПдтв != null ? decimal.Parse(ndsnalvychpred0.СумВозмПдтв) : 0;
-                decimal sn4s300 = ndsnalvychpred0 != null && ndsnalvychpred0.СумВозмНеПдтв != null ? decimal.Parse(ndsnalvychpred0.СумВозмНеПдтв) : 0;
-                decimal sn4s410 = ndsnalneptv0.НалВычНеПодИт != null ? decimal.Parse(ndsnalneptv0.НалВычНеПодИт) : 0;
+                decimal sn4s290 = ndsnalvychpred0 != null && ndsnalvychpred0.СумВозмПдтв != null ? decimal.Parse(ndsnalvychpred0.СумВозмПдтв, CultureInfo.InvariantCulture) : 0;
+                decimal sn4s300 = ndsnalvychpred0 != null && ndsnalvychpred0.СумВозмНеПдтв != null ? decimal.Parse(ndsnalvychpred0.СумВозмНеПдтв, CultureInfo.InvariantCulture) : 0;
+                decimal sn4s410 = ndsnalneptv0.НалВычНеПодИт != null ? decimal.Parse(ndsnalneptv0.НалВычНеПодИт, CultureInfo.InvariantCulture) : 0;
                 decimal sn4s4158;
                 sn4s4158 = 0;
                 if (ndsnalneptv0.КорНалВозврТов != null)
                 {
                     foreach (var sn4fn in ndsnalneptv0.КорНалВозврТов)
                     {
-                        decimal sn4s4158fn = sn4fn.КорИсч16423 != null ? decimal.Parse(sn4fn.КорИсч16423) : 0;
+                        decimal sn4s4158fn = sn4fn.КорИсч16423 != null ? decimal.Parse(sn4fn.КорИсч16423, CultureInfo.InvariantCulture) : 0;
                         sn4s4158 += sn4s4158fn;
                     }
                 }
@@ -1296,7 +1299,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 {
                     foreach (var sn4fnk in ndsnalneptv0.КорНалИзмЦен)
                     {
-                        decimal sn4s415u1 = sn4fnk.КорИсч16423Ум != null ? decimal.Parse(sn4fnk.КорИсч16423Ум) : 0;
+                        decimal sn4s415u1 = sn4fnk.КорИсч16423Ум != null ? decimal.Parse(sn4fnk.КорИсч16423Ум, CultureInfo.InvariantCulture) : 0;
                         sn4s415u += sn4s415u1;
                     }
                 }
@@ -1332,7 +1335,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 && f8 != null
                 && f81 != null)
             {
-                decimal ras290tb = ndssumupl164sumvychet.НалУплТамож != null ? decimal.Parse(ndssumupl164sumvychet.НалУплТамож) : 0;
+                decimal ras290tb = ndssumupl164sumvychet.НалУплТамож != null ? decimal.Parse(ndssumupl164sumvychet.НалУплТамож, CultureInfo.InvariantCulture) : 0;
                 decimal s307tb9;
                 s307tb9 = 0;
 
@@ -1409,7 +1412,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 && f8 != null
                 && f81 != null)
             {
-                decimal r3k3 = ndssumupl164sumvychet.НалУплНОТовТС != null ? decimal.Parse(ndssumupl164sumvychet.НалУплНОТовТС) : 0;
+                decimal r3k3 = ndssumupl164sumvychet.НалУплНОТовТС != null ? decimal.Parse(ndssumupl164sumvychet.НалУплНОТовТС, CultureInfo.InvariantCulture) : 0;
                 decimal r340xbkh8;
                 r340xbkh8 = 0;
 
@@ -1484,7 +1487,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 && f8 != null
                 && f81 != null)
             {
-                decimal u20j2 = ndssumupl164sumvychet.НалУплПокНА != null ? decimal.Parse(ndssumupl164sumvychet.НалУплПокНА) : 0;
+                decimal u20j2 = ndssumupl164sumvychet.НалУплПокНА != null ? decimal.Parse(ndssumupl164sumvychet.НалУплПокНА, CultureInfo.InvariantCulture) : 0;
                 decimal utf8;
                 utf8 = 0;
                 if (f8.КнПокСтр != null)
@@ -1493,7 +1496,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     {
                         bool flagtf8 = false;
 
-                        // These code loops have no null guard, unlike those in 1.29 and 1.30.
+                        // These code loops skip a missing code list, like those in 1.29 and 1.30.
+                        if (tf8.КодВидОпер != null)
                         foreach (var tf8cod in tf8.КодВидОпер)
                         {
                             if (tf8cod == NO_NDS_8_1_003_01_05_05_02.ФайлДокументКнигаПокупКнПокСтрКодВидОпер.Значение2)
@@ -1519,6 +1523,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     {
                         bool k81 = false;
 
+                        if (k8.КодВидОпер != null)
                         foreach (var cod81 in k8.КодВидОпер)
                         {
                             if (cod81 == NO_NDS_81_1_003_02_05_05_02.ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер.Значение2)
