@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using LANBEREL.CameralCheckModel.Entities;
 using LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_08_01;
@@ -212,9 +213,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
             else AddNotExecuteResult(errorList, "1.5");
 
-            // This guards on Nds218 rather than Nds2118, but reads Nds2118.СумНалВосст below. It
-            // relies on Nds2118 being non-null whenever Nds218 is.
-            if (Nds218 != null && Nds2120 != null)          //1.6
+            // This guards on Nds218 and Nds2118, since Nds2118.СумНалВосст is read below.
+            if (Nds218 != null && Nds2118 != null && Nds2120 != null)          //1.6
             {
                 double val0 = Nds2118.СумНалВосст != null ? GetDoubleFromString(Nds2118.СумНалВосст.СумНалВс) : 0;
                 double val1 = Nds2118.СумНалВосст != null ? GetDoubleFromString(Nds2118.СумНалВосст.СумНал17033) : 0;
@@ -413,9 +413,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 double val2 = 0;
                 double val3 = 0;
                 double val4 = 0;
-                // Both collections must be present before any row is summed. If either is absent,
-                // all four parts stay 0 and only СумИсчислИтог == 0 passes.
-                if (Nds215.СумОпер4 != null && Nds215.КорНБВозврТов != null)
+                // Each collection is summed only when present. An absent one contributes 0.
+                if (Nds215.СумОпер4 != null)
                 {
                     foreach (ФайлДокументНДСНалПодтв0СумОпер4 row in Nds215.СумОпер4)
                     {
@@ -424,9 +423,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         val3 += row != null ? GetDoubleFromString(row.НалНеПод) : 0;
                         val4 += row != null ? GetDoubleFromString(row.НалВосст) : 0;
                     }
+                }
+                if (Nds215.КорНБВозврТов != null)
                     foreach (ФайлДокументНДСНалПодтв0КорНБВозврТов row in Nds215.КорНБВозврТов)
                         val1 += row != null ? GetDoubleFromString(row.НалВосст) : 0;
-                }
                 // Example: 030 = 200, 040 = 50, 050 = 30 and 080 = 20 give 200 + 50 - (30 + 20) =
                 // 200.
                 if (val0 == val2 + val3 - (val4 + val1))
@@ -621,10 +621,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             if (Nds212 != null && Schet1735 != null)        //1.24
             {
                 decimal val1;
-                // decimal.Parse uses the current culture and throws on text it cannot read, which
+                // decimal.Parse uses the invariant culture and throws on text it cannot read, which
                 // aborts every remaining check.
                 if (Nds212.СумПУ_1735 != null)
-                    val1 = decimal.Parse(Nds212.СумПУ_1735);
+                    val1 = decimal.Parse(Nds212.СумПУ_1735, CultureInfo.InvariantCulture);
                 else val1 = 0;
                 decimal val2 = 0;
                 // The journal sum covers every invoice. An empty journal sums to 0.
@@ -748,9 +748,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 decimal val4 = 0;
                 foreach (ФайлДокументНДССумУплНА row in Nds212x)
                 {
-                    // decimal.Parse uses the current culture, so text that GetDoubleFromString
-                    // would accept can throw here.
-                    val2 = row.СумИсчисл != null ? decimal.Parse(row.СумИсчисл) : 0;
+                    // decimal.Parse throws on malformed text, which GetDoubleFromString would
+                    // read as 0.
+                    val2 = row.СумИсчисл != null ? decimal.Parse(row.СумИсчисл, CultureInfo.InvariantCulture) : 0;
                     val4 += val2;
                 }
                 decimal ttl3 = 0;
@@ -818,20 +818,20 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             if (Nds2118 != null && Nds217 != null && Nds212x != null && Nds215 != null && SaleKnig != null && SaleKnigDl != null)
             {                                               //1.27
                 // Absent amounts count as 0. Present ones go through decimal.Parse with the
-                // current culture and throw on malformed text.
-                var val2 = Nds2118.НалВосстОбщ != null ? decimal.Parse(Nds2118.НалВосстОбщ) : 0;
-                var val3 = Nds217.СумНал164Ит != null ? decimal.Parse(Nds217.СумНал164Ит) : 0;
+                // invariant culture and throw on malformed text.
+                var val2 = Nds2118.НалВосстОбщ != null ? decimal.Parse(Nds2118.НалВосстОбщ, CultureInfo.InvariantCulture) : 0;
+                var val3 = Nds217.СумНал164Ит != null ? decimal.Parse(Nds217.СумНал164Ит, CultureInfo.InvariantCulture) : 0;
                 decimal val4 = 0;
                 if (Nds217.КорНалИзмЦен != null)
                     foreach (ФайлДокументНДСНалНеПодтв0КорНалИзмЦен b in Nds217.КорНалИзмЦен)
                     {
-                        var val1 = b.КорИсч16423Ув != null ? decimal.Parse(b.КорИсч16423Ув) : 0;
+                        var val1 = b.КорИсч16423Ув != null ? decimal.Parse(b.КорИсч16423Ув, CultureInfo.InvariantCulture) : 0;
                         val4 += val1;
                     }
                 decimal val5 = 0;
                 foreach (ФайлДокументНДССумУплНА y in Nds212x)
                 {
-                    decimal val0 = y.СумИсчисл != null ? decimal.Parse(y.СумИсчисл) : 0;
+                    decimal val0 = y.СумИсчисл != null ? decimal.Parse(y.СумИсчисл, CultureInfo.InvariantCulture) : 0;
                     val5 += val0;
                 }
 
@@ -839,7 +839,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 if (Nds215.СумОпер4 != null)
                     foreach (var y in Nds215.СумОпер4)
                     {
-                        var val0 = y.НалВосст != null ? decimal.Parse(y.НалВосст) : 0;
+                        var val0 = y.НалВосст != null ? decimal.Parse(y.НалВосст, CultureInfo.InvariantCulture) : 0;
                         val6 += val0;
                     }
                 
@@ -847,7 +847,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 if (Nds215.КорНБВозврТов != null)
                     foreach (var y in Nds215.КорНБВозврТов)
                     {
-                        var val0 = y.НалВосст != null ? decimal.Parse(y.НалВосст) : 0;
+                        var val0 = y.НалВосст != null ? decimal.Parse(y.НалВосст, CultureInfo.InvariantCulture) : 0;
                         val7 += val0;
                     }
                 var val8 = SaleKnig.СумНДСВсКПр18;
@@ -874,30 +874,30 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             #region Раздел 1 190 Графа 3
             if (Nds2119 != null && Nds215 != null && Nds216 != null && BuyKnigDl != null && BuyKnig != null && Nds217 != null)
             {                                              //1.28
-                var val0 = Nds2119.НалВычОбщ != null ? decimal.Parse(Nds2119.НалВычОбщ) : 0;
+                var val0 = Nds2119.НалВычОбщ != null ? decimal.Parse(Nds2119.НалВычОбщ, CultureInfo.InvariantCulture) : 0;
                 decimal val1 = 0;
                 if (Nds215.СумОпер4 != null)
                     foreach (ФайлДокументНДСНалПодтв0СумОпер4 y in Nds215.СумОпер4)
                     {
-                        var a = y.НалВычПод != null ? decimal.Parse(y.НалВычПод) : 0;
-                        var b = y.НалНеПод != null ? decimal.Parse(y.НалНеПод) : 0;
+                        var a = y.НалВычПод != null ? decimal.Parse(y.НалВычПод, CultureInfo.InvariantCulture) : 0;
+                        var b = y.НалНеПод != null ? decimal.Parse(y.НалНеПод, CultureInfo.InvariantCulture) : 0;
                         val1 += a + b;
                     }
-                var val2 = Nds216.СумВозмПдтв != null ? decimal.Parse(Nds216.СумВозмПдтв) : 0;
-                var val3 = Nds216.СумВозмНеПдтв != null ? decimal.Parse(Nds216.СумВозмНеПдтв) : 0;
-                var val4 = Nds217.НалВычНеПодИт != null ? decimal.Parse(Nds217.НалВычНеПодИт) : 0;
+                var val2 = Nds216.СумВозмПдтв != null ? decimal.Parse(Nds216.СумВозмПдтв, CultureInfo.InvariantCulture) : 0;
+                var val3 = Nds216.СумВозмНеПдтв != null ? decimal.Parse(Nds216.СумВозмНеПдтв, CultureInfo.InvariantCulture) : 0;
+                var val4 = Nds217.НалВычНеПодИт != null ? decimal.Parse(Nds217.НалВычНеПодИт, CultureInfo.InvariantCulture) : 0;
                 decimal val5 = 0;
                 if (Nds217.КорНалВозврТов != null)
                     foreach (ФайлДокументНДСНалНеПодтв0КорНалВозврТов y in Nds217.КорНалВозврТов)
                     {
-                        var cor = y.КорИсч16423 != null ? decimal.Parse(y.КорИсч16423) : 0;
+                        var cor = y.КорИсч16423 != null ? decimal.Parse(y.КорИсч16423, CultureInfo.InvariantCulture) : 0;
                         val5 += cor;
                     }
                 decimal val6 = 0;
                 if (Nds217.КорНалИзмЦен != null)
                     foreach (ФайлДокументНДСНалНеПодтв0КорНалИзмЦен y in Nds217.КорНалИзмЦен)
                     {
-                        decimal val7 = y.КорИсч16423Ум != null ? decimal.Parse(y.КорИсч16423Ум) : 0;
+                        decimal val7 = y.КорИсч16423Ум != null ? decimal.Parse(y.КорИсч16423Ум, CultureInfo.InvariantCulture) : 0;
                         val6 += val7;
                     }
                 var val10 = BuyKnig.СумНДСВсКПк;
@@ -921,7 +921,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             #region Раздел 1 210 Стр. Графа 3
             if (Nds2119 != null && BuyKnig != null && BuyKnigDl != null)    //1.29
             {
-                var v0 = Nds2119.НалУплТамож != null ? decimal.Parse(Nds2119.НалУплТамож) : 0;
+                var v0 = Nds2119.НалУплТамож != null ? decimal.Parse(Nds2119.НалУплТамож, CultureInfo.InvariantCulture) : 0;
                 decimal v1 = 0;
                 if (BuyKnig.КнПокСтр != null)
                     foreach (ФайлДокументКнигаПокупКнПокСтр rows in BuyKnig.КнПокСтр)
@@ -981,7 +981,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             #region Раздел 1 211 Стр.
             if (Nds2119 != null && BuyKnig != null && BuyKnigDl != null)    //1.30
             {
-                var v0 = Nds2119.НалУплНОТовТС != null ? decimal.Parse(Nds2119.НалУплНОТовТС) : 0;
+                var v0 = Nds2119.НалУплНОТовТС != null ? decimal.Parse(Nds2119.НалУплНОТовТС, CultureInfo.InvariantCulture) : 0;
                 decimal v1 = 0;
                 if (BuyKnig.КнПокСтр != null)
                     foreach (ФайлДокументКнигаПокупКнПокСтр rows in BuyKnig.КнПокСтр)
@@ -1042,7 +1042,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             #region Раздел 1 195 Стр.
             if (Nds2119 != null && BuyKnig != null && BuyKnigDl != null)    //1.31
             {
-                var v0 = Nds2119.НалУплПокНА != null ? decimal.Parse(Nds2119.НалУплПокНА) : 0;
+                var v0 = Nds2119.НалУплПокНА != null ? decimal.Parse(Nds2119.НалУплПокНА, CultureInfo.InvariantCulture) : 0;
                 decimal v1 = 0;
                 if (BuyKnig.КнПокСтр != null)
                     foreach (ФайлДокументКнигаПокупКнПокСтр rows in BuyKnig.КнПокСтр)
@@ -1384,15 +1384,15 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             if (Nds212 != null || Nds218 != null || Nds215 != null || Nds216 != null || Nds217 != null) //2.2
             {
                 var val0 = GetDoubleFromString(Nds218?.НалПУ164) > 0 ? GetDoubleFromString(Nds218?.НалПУ164) : 0;
-                // Unlike 1.20, the negative parts keep their sign here, so a negative figure
-                // lowers the side it sits on. Example: СумИсчислИтог = -30 gives val1 = -30.
-                var val1 = GetDoubleFromString(Nds215?.СумИсчислИтог) < 0 ? GetDoubleFromString(Nds215?.СумИсчислИтог) : 0;
+                // As in 1.20, a negative part is made positive with Math.Abs. Example:
+                // СумИсчислИтог = -30 gives val1 = 30.
+                var val1 = GetDoubleFromString(Nds215?.СумИсчислИтог) < 0 ? Math.Abs(GetDoubleFromString(Nds215?.СумИсчислИтог)) : 0;
                 var val2 = GetDoubleFromString(Nds217?.НалИсчислИт) > 0 ? GetDoubleFromString(Nds217?.НалИсчислИт) : 0;
-                var val3 = GetDoubleFromString(Nds218?.НалПУ164) < 0 ? GetDoubleFromString(Nds218?.НалПУ164) : 0;
+                var val3 = GetDoubleFromString(Nds218?.НалПУ164) < 0 ? Math.Abs(GetDoubleFromString(Nds218?.НалПУ164)) : 0;
                 var val4 = GetDoubleFromString(Nds215?.СумИсчислИтог) > 0 ? GetDoubleFromString(Nds215?.СумИсчислИтог) : 0;
                 var val5 = GetDoubleFromString(Nds216?.СумВозмПдтв);
                 var val6 = GetDoubleFromString(Nds216?.СумВозмНеПдтв);
-                var val7 = GetDoubleFromString(Nds217?.НалИсчислИт) < 0 ? GetDoubleFromString(Nds217?.НалИсчислИт) : 0;
+                var val7 = GetDoubleFromString(Nds217?.НалИсчислИт) < 0 ? Math.Abs(GetDoubleFromString(Nds217?.НалИсчислИт)) : 0;
                 // A non-positive line 040 counts as 0. With sum1 >= sum2 that is still a pass when
                 // the difference is 0.
                 var val8 = GetDoubleFromString(Nds212?.СумПУ_1731) > 0 ? GetDoubleFromString(Nds212?.СумПУ_1731) : 0;
@@ -1640,8 +1640,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         val1 += Convert.ToDecimal(row.СумНалПокуп);
 
                 // Convert.ToDecimal returns 0 for a null string and parses other text with the
-                // current culture. Malformed text throws.
-                if (Convert.ToDecimal(Nds212?.СумПУ_1735) == val1)
+                // invariant culture. Malformed text throws.
+                if (Convert.ToDecimal(Nds212?.СумПУ_1735, CultureInfo.InvariantCulture) == val1)
                     AddSuccessResult(errorList, "2.13", "Раздел 1. строка 030 графа 3 = Сумма Раздел 12. строка 070 графа 3");
                 else
                     AddErrorResult(errorList, "2.13", "Раздел 1. строка 030 графа 3 = Сумма Раздел 12. строка 070 графа 3");
