@@ -228,9 +228,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.5");
             }
 
-            if (sum116 != null && sumvosst != null)
+            if (sumnal_ob != null && sumvosst != null)
             {
-                // Ratio 1.6 is guarded by sum116, but it reads sumnal_ob.
+                // Ratio 1.6 is guarded by sumnal_ob, which it reads.
                 var summV5PO = sumnal_ob.СумНалВосст != null ? GetDoubleFromString(sumnal_ob.СумНалВосст.СумНалВс) : 0.00;
                 var summV5OT = sumnal_ob.СумНалВосст != null ? GetDoubleFromString(sumnal_ob.СумНалВосст.СумНал17033) : 0.00;
                 var summV5OP = sumnal_ob.СумНалВосст != null ? GetDoubleFromString(sumnal_ob.СумНалВосст.СумНалОперСт0) : 0.00;
@@ -824,9 +824,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             if (utproverka != null && sf != null)
             {
-                // decimal.Parse uses the current culture and throws on a malformed value. This
+                // decimal.Parse uses the invariant culture and throws on a malformed value. This
                 // differs from GetDoubleFromString, which maps malformed values to 0.
-                decimal sumpu1735 = utproverka.СумПУ_1735 != null ? decimal.Parse(utproverka.СумПУ_1735) : 0.00M;
+                decimal sumpu1735 = utproverka.СумПУ_1735 != null ? decimal.Parse(utproverka.СумПУ_1735, CultureInfo.InvariantCulture) : 0.00M;
                 decimal nowknmctFl = 0.00M;
                 foreach (var item in sf)
                 {
@@ -963,7 +963,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 foreach (var item in p1)
                 {
                     // A null СумИсчисл counts as 0.00, but a malformed one throws.
-                    var rowIschisl = item.СумИсчисл != null ? decimal.Parse(item.СумИсчисл) : 0.00M;
+                    var rowIschisl = item.СумИсчисл != null ? decimal.Parse(item.СумИсчисл, CultureInfo.InvariantCulture) : 0.00M;
                     sumIschisl += rowIschisl;
                 }
 
@@ -1039,21 +1039,21 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             {
                 // Every amount here is parsed with decimal.Parse: a null string becomes 0.00,
                 // while a malformed string throws and aborts the whole method.
-                decimal p3_118 = sumnal_ob.НалВосстОбщ != null ? decimal.Parse(sumnal_ob.НалВосстОбщ) : 0.00M;
-                decimal p6_050 = nalNePodtv.СумНал164Ит != null ? decimal.Parse(nalNePodtv.СумНал164Ит) : 0.00M;
+                decimal p3_118 = sumnal_ob.НалВосстОбщ != null ? decimal.Parse(sumnal_ob.НалВосстОбщ, CultureInfo.InvariantCulture) : 0.00M;
+                decimal p6_050 = nalNePodtv.СумНал164Ит != null ? decimal.Parse(nalNePodtv.СумНал164Ит, CultureInfo.InvariantCulture) : 0.00M;
                 decimal p6_130 = 0.00M;
                 if (nalNePodtv.КорНалИзмЦен != null)
                 {
                     foreach (var item in nalNePodtv.КорНалИзмЦен)
                     {
-                        p6_130 += item.КорИсч16423Ув != null ? decimal.Parse(item.КорИсч16423Ув) : 0.00M;
+                        p6_130 += item.КорИсч16423Ув != null ? decimal.Parse(item.КорИсч16423Ув, CultureInfo.InvariantCulture) : 0.00M;
                     }
                 }
 
                 decimal p2_060 = 0.00M;
                 foreach (var item in p1)
                 {
-                    p2_060 += item.СумИсчисл != null ? decimal.Parse(item.СумИсчисл) : 0.00M;
+                    p2_060 += item.СумИсчисл != null ? decimal.Parse(item.СумИсчисл, CultureInfo.InvariantCulture) : 0.00M;
                 }
 
                 decimal p4_050 = 0.00M;
@@ -1061,7 +1061,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 {
                     foreach (var item in nalPodtv.СумОпер4)
                     {
-                        p4_050 += item.НалВосст != null ? decimal.Parse(item.НалВосст) : 0.00M;
+                        p4_050 += item.НалВосст != null ? decimal.Parse(item.НалВосст, CultureInfo.InvariantCulture) : 0.00M;
                     }
                 }
 
@@ -1070,7 +1070,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 {
                     foreach (var item in nalPodtv.КорНБВозврТов)
                     {
-                        p4_080 += item.НалВосст != null ? decimal.Parse(item.НалВосст) : 0.00M;
+                        p4_080 += item.НалВосст != null ? decimal.Parse(item.НалВосст, CultureInfo.InvariantCulture) : 0.00M;
                     }
                 }
 
@@ -1097,31 +1097,31 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.27");
             }
 
-            // nalVyschet is read at line 1009 but is not among the guarded values.
-            if (sumnal_v != null && nalPodtv != null && k8dl != null && k8 != null && nalNePodtv != null)
+            // nalVyschet is read below and is among the guarded values.
+            if (sumnal_v != null && nalPodtv != null && nalVyschet != null && k8dl != null && k8 != null && nalNePodtv != null)
             {
-                decimal p3_190 = sumnal_v.НалВычОбщ != null ? decimal.Parse(sumnal_v.НалВычОбщ) : 0.00M;
+                decimal p3_190 = sumnal_v.НалВычОбщ != null ? decimal.Parse(sumnal_v.НалВычОбщ, CultureInfo.InvariantCulture) : 0.00M;
                 decimal p4_030_040 = 0.00M;
                 if (nalPodtv.СумОпер4 != null)
                 {
                     foreach (var item in nalPodtv.СумОпер4)
                     {
-                        var p4_030 = item.НалВычПод != null ? decimal.Parse(item.НалВычПод) : 0.00M;
-                        var p4_040 = item.НалНеПод != null ? decimal.Parse(item.НалНеПод) : 0.00M;
+                        var p4_030 = item.НалВычПод != null ? decimal.Parse(item.НалВычПод, CultureInfo.InvariantCulture) : 0.00M;
+                        var p4_040 = item.НалНеПод != null ? decimal.Parse(item.НалНеПод, CultureInfo.InvariantCulture) : 0.00M;
                         p4_030_040 += p4_030 + p4_040;
                     }
                 }
 
-                decimal p5_080 = nalVyschet.СумВозмПдтв != null ? decimal.Parse(nalVyschet.СумВозмПдтв) : 0.00M;
-                decimal p5_090 = nalVyschet.СумВозмНеПдтв != null ? decimal.Parse(nalVyschet.СумВозмНеПдтв) : 0.00M;
-                decimal p6_060 = nalNePodtv.НалВычНеПодИт != null ? decimal.Parse(nalNePodtv.НалВычНеПодИт) : 0.00M;
+                decimal p5_080 = nalVyschet.СумВозмПдтв != null ? decimal.Parse(nalVyschet.СумВозмПдтв, CultureInfo.InvariantCulture) : 0.00M;
+                decimal p5_090 = nalVyschet.СумВозмНеПдтв != null ? decimal.Parse(nalVyschet.СумВозмНеПдтв, CultureInfo.InvariantCulture) : 0.00M;
+                decimal p6_060 = nalNePodtv.НалВычНеПодИт != null ? decimal.Parse(nalNePodtv.НалВычНеПодИт, CultureInfo.InvariantCulture) : 0.00M;
 
                 decimal p6_090 = 0.00M;
                 if (nalNePodtv.КорНалВозврТов != null)
                 {
                     foreach (var item in nalNePodtv.КорНалВозврТов)
                     {
-                        p6_090 += item.КорИсч16423 != null ? decimal.Parse(item.КорИсч16423) : 0.00M;
+                        p6_090 += item.КорИсч16423 != null ? decimal.Parse(item.КорИсч16423, CultureInfo.InvariantCulture) : 0.00M;
                     }
                 }
 
@@ -1130,7 +1130,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 {
                     foreach (var item in nalNePodtv.КорНалИзмЦен)
                     {
-                        p6_150 += item.КорИсч16423Ум != null ? decimal.Parse(item.КорИсч16423Ум) : 0.00M;
+                        p6_150 += item.КорИсч16423Ум != null ? decimal.Parse(item.КорИсч16423Ум, CultureInfo.InvariantCulture) : 0.00M;
                     }
                 }
 
@@ -1159,7 +1159,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             if (sumnal_v != null && k8 != null && k8dl != null)
             {
-                decimal p3_150 = sumnal_v.НалУплТамож != null ? decimal.Parse(sumnal_v.НалУплТамож) : 0.00M;
+                decimal p3_150 = sumnal_v.НалУплТамож != null ? decimal.Parse(sumnal_v.НалУплТамож, CultureInfo.InvariantCulture) : 0.00M;
                 decimal k8_8 = 0.00M;
                 if (k8.КнПокСтр != null)
                 {
@@ -1231,7 +1231,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             if (sumnal_v != null && k8 != null && k8dl != null)
             {
-                decimal p3_160 = sumnal_v.НалУплНОТовТС != null ? decimal.Parse(sumnal_v.НалУплНОТовТС) : 0.00M;
+                decimal p3_160 = sumnal_v.НалУплНОТовТС != null ? decimal.Parse(sumnal_v.НалУплНОТовТС, CultureInfo.InvariantCulture) : 0.00M;
                 decimal k8_8 = 0.00M;
                 if (k8.КнПокСтр != null)
                 {
@@ -1302,7 +1302,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             if (sumnal_v != null && k8 != null && k8dl != null)
             {
-                decimal p3_180 = sumnal_v.НалУплПокНА != null ? decimal.Parse(sumnal_v.НалУплПокНА) : 0.00M;
+                decimal p3_180 = sumnal_v.НалУплПокНА != null ? decimal.Parse(sumnal_v.НалУплПокНА, CultureInfo.InvariantCulture) : 0.00M;
                 decimal k8_8 = 0.00M;
                 if (k8.КнПокСтр != null)
                 {
@@ -1778,18 +1778,17 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "2.1");
 
             // The 2.x ratios run if any one section is present, and absent sections contribute 0.
-            // Unlike 1.20, a negative part keeps its sign here instead of being made positive with
-            // Math.Abs.
+            // As in 1.20, a negative part is made positive with Math.Abs.
             if (utproverka != null || sum116 != null || nalPodtv != null || nalVyschet != null || nalNePodtv != null)
             {
                 double p3_200 = GetDoubleFromString(sum116?.НалПУ164) > 0 ? GetDoubleFromString(sum116?.НалПУ164) : 0.0;
-                double p4_130 = GetDoubleFromString(nalPodtv?.СумИсчислИтог) < 0 ? GetDoubleFromString(nalPodtv?.СумИсчислИтог) : 0.0;
+                double p4_130 = GetDoubleFromString(nalPodtv?.СумИсчислИтог) < 0 ? Math.Abs(GetDoubleFromString(nalPodtv?.СумИсчислИтог)) : 0.0;
                 double p6_160 = GetDoubleFromString(nalNePodtv?.НалИсчислИт) > 0 ? GetDoubleFromString(nalNePodtv?.НалИсчислИт) : 0.0;
-                double p3_210 = GetDoubleFromString(sum116?.НалПУ164) < 0 ? GetDoubleFromString(sum116?.НалПУ164) : 0.0;
+                double p3_210 = GetDoubleFromString(sum116?.НалПУ164) < 0 ? Math.Abs(GetDoubleFromString(sum116?.НалПУ164)) : 0.0;
                 double p4_120 = GetDoubleFromString(nalPodtv?.СумИсчислИтог) > 0 ? GetDoubleFromString(nalPodtv?.СумИсчислИтог) : 0.0;
                 double p5_080 = GetDoubleFromString(nalVyschet?.СумВозмПдтв);
                 double p5_090 = GetDoubleFromString(nalVyschet?.СумВозмНеПдтв);
-                double p6_170 = GetDoubleFromString(nalNePodtv?.НалИсчислИт) < 0 ? GetDoubleFromString(nalNePodtv?.НалИсчислИт) : 0.0;
+                double p6_170 = GetDoubleFromString(nalNePodtv?.НалИсчислИт) < 0 ? Math.Abs(GetDoubleFromString(nalNePodtv?.НалИсчислИт)) : 0.0;
                 // Line 040 is taken only when positive; zero or a negative value becomes 0.0.
                 double p1_040 = GetDoubleFromString(utproverka?.СумПУ_1731) > 0 ? GetDoubleFromString(utproverka?.СумПУ_1731) : 0.0;
 
@@ -2106,8 +2105,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     }
 
                 // Convert.ToDecimal(string) returns 0 for null, so a missing section 1 compares as
-                // 0. It parses with the current culture and throws on malformed text.
-                if (Convert.ToDecimal(utproverka?.СумПУ_1735) == k510)
+                // 0. It parses with the invariant culture and throws on malformed text.
+                if (Convert.ToDecimal(utproverka?.СумПУ_1735, CultureInfo.InvariantCulture) == k510)
                     AddSuccessResult(results, "2.13", "Раздел 1. строка 030 графа 3 = Сумма Раздел 12. строка 070 графа 3");
                 else
                     AddErrorResult(results, "2.13", "Раздел 1. строка 030 графа 3 = Сумма Раздел 12. строка 070 графа 3");
