@@ -96,15 +96,14 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             {
                 Раздел1_1Стр020 = Double.TryParse(сheckingObject.Раздел1_1.Стр020, out double temp) ? temp : 0;
                 Раздел1_1Стр040 = Double.TryParse(сheckingObject.Раздел1_1.Стр040, out temp) ? temp : 0;
-                // Lines 040, 070 and 100 are kept at zero or above and lines 050, 080 and 110 at
-                // zero or below; the formulas in checks 1.2 to 1.10 rely on these signs, and a
-                // value of the other sign is compared as zero.
+                // Lines 040, 050, 070, 080, 100 and 110 are kept at zero or above; the formulas in
+                // checks 1.2 to 1.10 rely on these signs, and a negative value is compared as zero.
                 if (Раздел1_1Стр040 < 0)
                 {
                     Раздел1_1Стр040 = 0;
                 }
                 Раздел1_1Стр050 = Double.TryParse(сheckingObject.Раздел1_1.Стр050, out temp) ? temp : 0;
-                if (Раздел1_1Стр050 > 0)
+                if (Раздел1_1Стр050 < 0)
                 {
                     Раздел1_1Стр050 = 0;
                 }
@@ -114,7 +113,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     Раздел1_1Стр070 = 0;
                 }
                 Раздел1_1Стр080 = Double.TryParse(сheckingObject.Раздел1_1.Стр080, out temp) ? temp : 0;
-                if (Раздел1_1Стр080 > 0)
+                if (Раздел1_1Стр080 < 0)
                 {
                     Раздел1_1Стр080 = 0;
                 }
@@ -124,7 +123,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     Раздел1_1Стр100 = 0;
                 }
                 Раздел1_1Стр110 = Double.TryParse(сheckingObject.Раздел1_1.Стр110, out temp) ? temp : 0;
-                if (Раздел1_1Стр110 > 0)
+                if (Раздел1_1Стр110 < 0)
                 {
                     Раздел1_1Стр110 = 0;
                 }
@@ -140,7 +139,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     Раздел1_2Стр040 = 0;
                 }
                 Раздел1_2Стр050 = Double.TryParse(сheckingObject.Раздел1_2.Стр050, out temp) ? temp : 0;
-                if (Раздел1_2Стр050 > 0)
+                if (Раздел1_2Стр050 < 0)
                 {
                     Раздел1_2Стр050 = 0;
                 }
@@ -150,7 +149,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     Раздел1_2Стр070 = 0;
                 }
                 Раздел1_2Стр080 = Double.TryParse(сheckingObject.Раздел1_2.Стр080, out temp) ? temp : 0;
-                if (Раздел1_2Стр080 > 0)
+                if (Раздел1_2Стр080 < 0)
                 {
                     Раздел1_2Стр080 = 0;
                 }
@@ -160,7 +159,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     Раздел1_2Стр100 = 0;
                 }
                 Раздел1_2Стр110 = Double.TryParse(сheckingObject.Раздел1_2.Стр110, out temp) ? temp : 0;
-                if (Раздел1_2Стр110 > 0)
+                if (Раздел1_2Стр110 < 0)
                 {
                     Раздел1_2Стр110 = 0;
                 }
@@ -197,9 +196,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 Раздел2_2Стр273 = Double.TryParse(сheckingObject.Раздел2_2.Стр273, out temp) ? temp : 0;
                 Раздел2_2Стр280 = Double.TryParse(сheckingObject.Раздел2_2.Стр280, out temp) ? temp : 0;
                 Раздел2_2Стр240 = Double.TryParse(сheckingObject.Раздел2_2.Стр240, out temp) ? temp : 0;
-                // Lines 240, 241, 211 and 221 are kept at zero or above, and lines 250 to 253 at
-                // zero or below, before any check reads them; lines 242, 212, 222, 243, 213, 223
-                // and 230 are taken as parsed.
+                // Lines 240, 241, 211, 221 and 250 to 253 are kept at zero or above before any
+                // check reads them; lines 242, 212, 222, 243, 213, 223 and 230 are taken as parsed.
                 if (Раздел2_2Стр240 < 0)
                 {
                     Раздел2_2Стр240 = 0;
@@ -227,22 +225,22 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 Раздел2_2Стр223 = Double.TryParse(сheckingObject.Раздел2_2.Стр223, out temp) ? temp : 0;
                 Раздел2_2Стр230 = Double.TryParse(сheckingObject.Раздел2_2.Стр230, out temp) ? temp : 0;
                 Раздел2_2Стр250 = Double.TryParse(сheckingObject.Раздел2_2.Стр250, out temp) ? temp : 0;
-                if (Раздел2_2Стр250 > 0)
+                if (Раздел2_2Стр250 < 0)
                 {
                     Раздел2_2Стр250 = 0;
                 }
                 Раздел2_2Стр251 = Double.TryParse(сheckingObject.Раздел2_2.Стр251, out temp) ? temp : 0;
-                if (Раздел2_2Стр251 > 0)
+                if (Раздел2_2Стр251 < 0)
                 {
                     Раздел2_2Стр251 = 0;
                 }
                 Раздел2_2Стр252 = Double.TryParse(сheckingObject.Раздел2_2.Стр252, out temp) ? temp : 0;
-                if (Раздел2_2Стр252 > 0)
+                if (Раздел2_2Стр252 < 0)
                 {
                     Раздел2_2Стр252 = 0;
                 }
                 Раздел2_2Стр253 = Double.TryParse(сheckingObject.Раздел2_2.Стр253, out temp) ? temp : 0;
-                if (Раздел2_2Стр253 > 0)
+                if (Раздел2_2Стр253 < 0)
                 {
                     Раздел2_2Стр253 = 0;
                 }
@@ -368,8 +366,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             if (сheckingObject.Раздел1_1 != null && сheckingObject.Раздел2_1 != null)
             {
                 // Only strictly negative values reach here. Example: 131 = 1000, 141 = 0, 020 =
-                // 1500 gives -500, so line 050 is expected to be 1500 - 1000 = 500; since 050 was
-                // capped at zero when read, this case compares against zero.
+                // 1500 gives -500, so line 050 is expected to be 1500 - 1000 = 500.
                 if (Раздел2_1Стр131 - Раздел2_1Стр141 - Раздел1_1Стр020 < 0)
                 {
                     if (Раздел1_1Стр050 == Раздел1_1Стр020 - Раздел2_1Стр131 + Раздел2_1Стр141)
@@ -397,10 +394,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             // downstream readers can expect each code to appear even on an empty return.
             if (сheckingObject.Раздел1_1 != null && сheckingObject.Раздел2_1 != null)
             {
-                // Line 050 was already capped at zero when it was read, so this second cap changes
-                // nothing for the values produced above; any edit to the reading step has to keep
-                // 050 non-positive for the formulas below to match their messages.
-                if (Раздел1_1Стр050 > 0)
+                // Line 050 was already kept at zero or above when it was read, so this second
+                // limit changes nothing for the values produced above; any edit to the reading step
+                // has to keep 050 non-negative for the formulas below to match their messages.
+                if (Раздел1_1Стр050 < 0)
                 {
                     Раздел1_1Стр050 = 0;
                 }
@@ -460,7 +457,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 if (Раздел2_1Стр132 - Раздел2_1Стр142 - Раздел1_1Стр020 - Раздел1_1Стр040 + Раздел1_1Стр050 <= 0)
                 {
                     // Example: 020 = 300, 040 = 200, 050 = 0, 132 = 400, 142 = 0 gives an expected
-                    // 080 of 100; line 080 was capped at zero when read, so a positive entry
+                    // 080 of 100; line 080 was kept at zero or above when read, so a negative entry
                     // compares as zero.
                     if (Раздел1_1Стр080 == Раздел1_1Стр020 + Раздел1_1Стр040 - Раздел1_1Стр050 - Раздел2_1Стр132 + Раздел2_1Стр142)
                     {
@@ -488,7 +485,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 // run. Example: 133 = 900, 143 = 100, 020 = 300, 040 = 200, 050 = 0, 070 = 100,
                 // 080 = 0 gives 900 - 100 - 300 - 200 + 0 - 100 + 0 = 200, so 1.8 expects line 100
                 // to be 200.
-                if (Раздел1_1Стр070 >= 0 && Раздел1_1Стр080 <= 0 && Раздел1_1Стр100 >= 0 && Раздел2_1Стр133 - Раздел2_1Стр143 - Раздел1_1Стр020 - Раздел1_1Стр040 + Раздел1_1Стр050 - Раздел1_1Стр070 + Раздел1_1Стр080 >= 0)
+                if (Раздел1_1Стр070 >= 0 && Раздел1_1Стр080 >= 0 && Раздел1_1Стр100 >= 0 && Раздел2_1Стр133 - Раздел2_1Стр143 - Раздел1_1Стр020 - Раздел1_1Стр040 + Раздел1_1Стр050 - Раздел1_1Стр070 + Раздел1_1Стр080 >= 0)
                 {
                     if (Раздел1_1Стр100 == Раздел2_1Стр133 - Раздел2_1Стр143 - Раздел1_1Стр020 - Раздел1_1Стр040 + Раздел1_1Стр050 - Раздел1_1Стр070 + Раздел1_1Стр080)
                     {
@@ -511,17 +508,17 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             if (сheckingObject.Раздел1_1 != null && сheckingObject.Раздел2_1 != null)
             {
-                // Check 1.9 runs under exactly the same condition as 1.8, so whenever both apply
-                // they can pass together only if the expected amount is itself zero.
-                if (Раздел1_1Стр070 >= 0 && Раздел1_1Стр080 <= 0 && Раздел1_1Стр100 >= 0 && Раздел2_1Стр133 - Раздел2_1Стр143 - Раздел1_1Стр020 - Раздел1_1Стр040 + Раздел1_1Стр050 - Раздел1_1Стр070 + Раздел1_1Стр080 >= 0)
+                // Check 1.9 runs when the 1.8 balance is zero or below, as 1.20 does for section
+                // 1.2. At exactly zero both 1.8 and 1.9 run, and both expect line 100 to be 0.
+                if (Раздел1_1Стр070 >= 0 && Раздел1_1Стр080 >= 0 && Раздел1_1Стр100 >= 0 && Раздел2_1Стр133 - Раздел2_1Стр143 - Раздел1_1Стр020 - Раздел1_1Стр040 + Раздел1_1Стр050 - Раздел1_1Стр070 + Раздел1_1Стр080 <= 0)
                 {
                     if (Раздел1_1Стр100 == 0)
                     {
-                        AddSuccessResult(results, "1.9", "р. 1.1 ст. 100 = 0, если р. 2.1 ст. 133 - р. 2.1 ст. 143 - р. 1.1 ст. 020 - р. 1.1 ст. 040 + р. 1.1 ст. 050 - р. 1.1 ст. 070 + р. 1.1 ст. 080 => 0");
+                        AddSuccessResult(results, "1.9", "р. 1.1 ст. 100 = 0, если р. 2.1 ст. 133 - р. 2.1 ст. 143 - р. 1.1 ст. 020 - р. 1.1 ст. 040 + р. 1.1 ст. 050 - р. 1.1 ст. 070 + р. 1.1 ст. 080 <= 0");
                     }
                     else
                     {
-                        AddErrorResult(results, "1.9", "р. 1.1 ст. 100 <> 0, если р. 2.1 ст. 133 - р. 2.1 ст. 143 - р. 1.1 ст. 020 - р. 1.1 ст. 040 + р. 1.1 ст. 050 - р. 1.1 ст. 070 + р. 1.1 ст. 080 => 0");
+                        AddErrorResult(results, "1.9", "р. 1.1 ст. 100 <> 0, если р. 2.1 ст. 133 - р. 2.1 ст. 143 - р. 1.1 ст. 020 - р. 1.1 ст. 040 + р. 1.1 ст. 050 - р. 1.1 ст. 070 + р. 1.1 ст. 080 <= 0");
                     }
                 }
                 else
@@ -652,8 +649,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             if (сheckingObject.Раздел1_2 != null && сheckingObject.Раздел2_2 != null)
             {
-                // Example: 271 = 800 and 020 = 1000 give -200, so line 050 is expected to be 200;
-                // line 050 was capped at zero when read, so it compares as zero here.
+                // Example: 271 = 800 and 020 = 1000 give -200, so line 050 is expected to be 200.
                 if (Раздел2_2Стр271 - Раздел1_2Стр020 < 0)
                 {
                     if (Раздел1_2Стр050 == Раздел1_2Стр020 - Раздел2_2Стр271)
@@ -727,7 +723,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             if (сheckingObject.Раздел1_2 != null && сheckingObject.Раздел2_2 != null)
             {
                 // Example: 272 = 1000, 020 = 800, 040 = 400, 050 = 0 gives -200, so line 080 is
-                // expected to be 200, while the stored 080 is never above zero after reading.
+                // expected to be 200, and the stored 080 is never below zero after reading.
                 if (Раздел2_2Стр272 - Раздел1_2Стр020 - Раздел1_2Стр040 + Раздел1_2Стр050 < 0)
                 {
                     if (Раздел1_2Стр080 == Раздел1_2Стр020 + Раздел1_2Стр040 - Раздел1_2Стр050 - Раздел2_2Стр272)
@@ -888,10 +884,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             if (сheckingObject.Раздел2_1 != null)
             {
-                // Equality here is exact floating-point comparison with no rounding. Example: 110
-                // = 1234567 and 120 = 6 give 74074.02, so a line 130 entered as 74074 is reported
-                // as an error.
-                if (Раздел2_1Стр130 == Раздел2_1Стр110 * Раздел2_1Стр120 / 100)
+                // The computed amount is rounded to whole units before comparison. Example: 110
+                // = 1234567 and 120 = 6 give 74074.02, so a line 130 entered as 74074 passes.
+                if (Раздел2_1Стр130 == Math.Round(Раздел2_1Стр110 * Раздел2_1Стр120 / 100, MidpointRounding.AwayFromZero))
                 {
                     AddSuccessResult(results, "1.24", "р. 2.1 ст. 130 = р. 2.1 ст. 110 x р. 2.1 ст. 120/100");
                 }
@@ -907,9 +902,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             if (сheckingObject.Раздел2_1 != null)
             {
-                // Like 1.24, this multiplies by the rate from line 120 and divides by 100,
-                // comparing exactly, with no tolerance for rounding to whole units.
-                if (Раздел2_1Стр131 == Раздел2_1Стр111 * Раздел2_1Стр120 / 100)
+                // Like 1.24, this multiplies by the rate from line 120, divides by 100 and rounds
+                // to whole units before comparison.
+                if (Раздел2_1Стр131 == Math.Round(Раздел2_1Стр111 * Раздел2_1Стр120 / 100, MidpointRounding.AwayFromZero))
                 {
                     AddSuccessResult(results, "1.25", "р. 2.1 ст. 131 = р. 2.1 ст. 111 x р. 2.1 ст. 120/100");
                 }
@@ -925,7 +920,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             if (сheckingObject.Раздел2_1 != null)
             {
-                if (Раздел2_1Стр132 == Раздел2_1Стр112 * Раздел2_1Стр120 / 100)
+                if (Раздел2_1Стр132 == Math.Round(Раздел2_1Стр112 * Раздел2_1Стр120 / 100, MidpointRounding.AwayFromZero))
                 {
                     AddSuccessResult(results, "1.26", "р. 2.1 ст. 132 = р. 2.1 ст. 112 x р. 2.1 ст. 120/100");
                 }
@@ -941,7 +936,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             if (сheckingObject.Раздел2_1 != null)
             {
-                if (Раздел2_1Стр133 == Раздел2_1Стр113 * Раздел2_1Стр120 / 100)
+                if (Раздел2_1Стр133 == Math.Round(Раздел2_1Стр113 * Раздел2_1Стр120 / 100, MidpointRounding.AwayFromZero))
                 {
                     AddSuccessResult(results, "1.27", "р. 2.1 ст. 133 = р. 2.1 ст. 113 x р. 2.1 ст. 120/100");
                 }
@@ -1095,7 +1090,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.31");
             }
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
                 // Line 240 was clamped at zero when read, so a negative value entered in the
                 // return is treated as zero here. Example: 210 = 500000 and 220 = 300000 give
@@ -1121,7 +1116,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.32");
             }
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
                 if (Раздел2_2Стр211 - Раздел2_2Стр221 > 0)
                 {
@@ -1144,7 +1139,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.33");
             }
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
                 if (Раздел2_2Стр212 - Раздел2_2Стр222 > 0)
                 {
@@ -1167,7 +1162,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.34");
             }
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
                 if (Раздел2_2Стр212 - Раздел2_2Стр222 > 0)
                 {
@@ -1190,7 +1185,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.34");
             }
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
                 // Line 230 is subtracted only for this third period. Example: 213 = 900, 223 =
                 // 500, 230 = 100 gives an expected 243 of 300.
@@ -1215,11 +1210,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.35");
             }
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
-                // Line 250 cannot pass here if it was entered as a positive amount, because it was
-                // capped at zero when read, while the expected difference 220 - 210 is positive
-                // whenever this check runs.
+                // Line 250 was kept at zero or above when read, and the expected difference
+                // 220 - 210 is positive whenever this check runs.
                 if (Раздел2_2Стр210 < Раздел2_2Стр220)
                 {
                     if (Раздел2_2Стр250 == Раздел2_2Стр220 - Раздел2_2Стр210)
@@ -1241,10 +1235,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.36");
             }
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
-                // As with 1.36, line 251 was capped at zero when read, so a positive value entered
-                // in the return compares as zero against a positive expected difference.
+                // As with 1.36, line 251 was kept at zero or above when read, so a negative value
+                // entered in the return compares as zero against a positive expected difference.
                 if (Раздел2_2Стр211 < Раздел2_2Стр221)
                 {
                     if (Раздел2_2Стр251 == Раздел2_2Стр221 - Раздел2_2Стр211)
@@ -1266,7 +1260,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.37");
             }
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
                 if (Раздел2_2Стр212 < Раздел2_2Стр222)
                 {
@@ -1289,7 +1283,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.38");
             }
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
                 if (Раздел2_2Стр213 < Раздел2_2Стр223)
                 {
@@ -1313,14 +1307,14 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
                 if (Раздел2_2Стр240 > 0)
                 {
                     // Rates in lines 260 to 263 are percentages, so 240 = 200000 at rate 6 gives
-                    // an expected 270 of 12000. Like the other equality checks, this one compares
-                    // exactly.
-                    if (Раздел2_2Стр270 == Раздел2_2Стр240 * Раздел2_2Стр260 / 100)
+                    // an expected 270 of 12000. Like 1.24, the computed amount is rounded to whole
+                    // units before comparison.
+                    if (Раздел2_2Стр270 == Math.Round(Раздел2_2Стр240 * Раздел2_2Стр260 / 100, MidpointRounding.AwayFromZero))
                     {
                         AddSuccessResult(results, "1.40", "р. 2.2 ст. 270 = р. 2.2 ст. 240 x р. 2.2 ст. 260/100, если р. 2.2 ст. 240 > 0");
                     }
@@ -1340,11 +1334,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
                 if (Раздел2_2Стр241 > 0)
                 {
-                    if (Раздел2_2Стр271 == Раздел2_2Стр241 * Раздел2_2Стр261 / 100)
+                    if (Раздел2_2Стр271 == Math.Round(Раздел2_2Стр241 * Раздел2_2Стр261 / 100, MidpointRounding.AwayFromZero))
                     {
                         AddSuccessResult(results, "1.41", "р. 2.2 ст. 271 = р. 2.2 ст. 241 x р. 2.2 ст. 261/100, если р. 2.2 ст. 241 > 0");
                     }
@@ -1363,11 +1357,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.41");
             }
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
                 if (Раздел2_2Стр242 > 0)
                 {
-                    if (Раздел2_2Стр272 == Раздел2_2Стр242 * Раздел2_2Стр262 / 100)
+                    if (Раздел2_2Стр272 == Math.Round(Раздел2_2Стр242 * Раздел2_2Стр262 / 100, MidpointRounding.AwayFromZero))
                     {
                         AddSuccessResult(results, "1.42", "р. 2.2 ст. 272 = р. 2.2 ст. 242 x р. 2.2 ст. 262/100, если р. 2.2 ст. 242 > 0");
                     }
@@ -1387,13 +1381,13 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
                 // Unlike 1.40 to 1.42, this guard admits zero, so a zero base in line 243 still
                 // runs the check and expects line 273 to be zero.
                 if (Раздел2_2Стр243 >= 0)
                 {
-                    if (Раздел2_2Стр273 == Раздел2_2Стр243 * Раздел2_2Стр263 / 100)
+                    if (Раздел2_2Стр273 == Math.Round(Раздел2_2Стр243 * Раздел2_2Стр263 / 100, MidpointRounding.AwayFromZero))
                     {
                         AddSuccessResult(results, "1.43", "р. 2.2 ст. 273 = р. 2.2 ст. 243 x р. 2.2 ст. 263/100, если р. 2.2 ст. 243 >= 0");
                     }
@@ -1412,11 +1406,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.43");
             }
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
                 // With 213 = 150000, the expected line 280 is 150000 * 1 / 100 = 1500. This check
                 // applies whenever the section is present, with no threshold on line 213.
-                if (Раздел2_2Стр280 == Раздел2_2Стр213 * 1 / 100)
+                if (Раздел2_2Стр280 == Math.Round(Раздел2_2Стр213 * 1 / 100, MidpointRounding.AwayFromZero))
                 {
                     AddSuccessResult(results, "1.44", "р. 2.2 ст. 280 = р. 2 ст. 213 x 1/100");
                 }
@@ -1431,7 +1425,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 AddNotExecuteResult(results, "1.44");
             }
 
-            if (сheckingObject.Раздел2_1 != null)
+            if (сheckingObject.Раздел2_2 != null)
             {
                 // When line 213 is zero, check 1.44 already expects line 280 to be zero, so 1.45
                 // repeats that outcome on the zero case.
