@@ -407,7 +407,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 && (decl.Строка040Раздел12 != null || decl.Строка050Раздел12 != null))
             {
                 // Example: 272 = 1 000, 020 = 300, 040 = 200 gives 500, so 070 must be 500. A sum
-                // of exactly 0 also runs 1.17 when both 040 and 050 are filled.
+                // of exactly 0 also runs 1.17.
                 var sum = decl.Строка272Раздел22 - decl.Строка020Раздел12 - (decl.Строка040Раздел12 ?? decl.Строка050Раздел12);
                 if (sum >= 0)
                 {
@@ -426,11 +426,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             //1.17
             if (decl.Строка070Раздел12 != null && decl.Строка272Раздел22 != null && decl.Строка020Раздел12 != null
-                && decl.Строка040Раздел12 != null && decl.Строка050Раздел12 != null)
+                && (decl.Строка040Раздел12 != null || decl.Строка050Раздел12 != null))
             {
-                // Needs 040 and 050 both filled, and subtracts 040 while adding 050. A return with
-                // only one of them filled gets not-executed here.
-                var sum = decl.Строка272Раздел22 - decl.Строка020Раздел12 - decl.Строка040Раздел12 + decl.Строка050Раздел12;
+                // Same sum as 1.16: 040 is subtracted, or 050 when 040 is null.
+                var sum = decl.Строка272Раздел22 - decl.Строка020Раздел12 - (decl.Строка040Раздел12 ?? decl.Строка050Раздел12);
                 if (sum <= 0L)
                 {
                     if (decl.Строка070Раздел12 == 0L)
@@ -501,13 +500,13 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             //1.20
             if (decl.Строка100Раздел12 != null && decl.Строка273Раздел22 != null && decl.Строка020Раздел12 != null
-                && decl.Строка040Раздел12 != null && decl.Строка050Раздел12 != null && decl.Строка070Раздел12 != null
-                && decl.Строка080Раздел12 != null)
+                && (decl.Строка040Раздел12 != null || decl.Строка050Раздел12 != null)
+                && (decl.Строка070Раздел12 != null || decl.Строка080Раздел12 != null))
             {
-                // Needs all of 040, 050, 070 and 080 filled. It subtracts 040 and 070 and adds 050
-                // and 080. Missing any one of them gives not-executed.
-                var sum = decl.Строка273Раздел22 - decl.Строка020Раздел12 - decl.Строка040Раздел12 + decl.Строка050Раздел12 -
-                          decl.Строка070Раздел12 + decl.Строка080Раздел12;
+                // Same sum as 1.19: 040, else 050, and 070, else 080, are subtracted. Missing both
+                // values of a pair gives not-executed.
+                var sum = decl.Строка273Раздел22 - decl.Строка020Раздел12 - (decl.Строка040Раздел12 ?? decl.Строка050Раздел12) -
+                          (decl.Строка070Раздел12 ?? decl.Строка080Раздел12);
                 if (sum <= 0)
                 {
                     if (decl.Строка100Раздел12 == 0L)
@@ -653,11 +652,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             {
                 if (decl.Строка121Раздел211 != null)
                 {
-                    // Math.Round without a MidpointRounding argument rounds a half to the nearest
-                    // even value. 61.5 becomes 62, and 62.5 becomes 62. 131 is checked against
-                    // that result.
+                    // Halves round away from zero, as in 1.24. 61.5 becomes 62, and 62.5 becomes
+                    // 63. 131 is checked against that result.
                     if (decl.Строка131Раздел211 ==
-                        Math.Round(decl.Строка111Раздел211.Value * decl.Строка121Раздел211.Value / 100))
+                        Math.Round(decl.Строка111Раздел211.Value * decl.Строка121Раздел211.Value / 100, MidpointRounding.AwayFromZero))
                         AddSuccessResult(checkResult, "1.25", "р. 2.1.1 ст. 131 = р. 2.1.1 ст. 111 x р. 2.1.1 ст. 121 / 100");
                     else
                         AddErrorResult(checkResult, "1.25", "р. 2.1.1 ст. 131 <> р. 2.1.1 ст. 111 x р. 2.1.1 ст. 121 / 100");
@@ -675,9 +673,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             {
                 if (decl.Строка122Раздел211 != null)
                 {
-                    // Rounds like 1.25: halves go to the nearest even value.
+                    // Halves round away from zero, as in 1.24.
                     if (decl.Строка132Раздел211 ==
-                        Math.Round(decl.Строка112Раздел211.Value * decl.Строка122Раздел211.Value / 100))
+                        Math.Round(decl.Строка112Раздел211.Value * decl.Строка122Раздел211.Value / 100, MidpointRounding.AwayFromZero))
                         AddSuccessResult(checkResult, "1.26", "р. 2.1.1 ст. 132 = р. 2.1.1 ст. 112 x р. 2.1.1 ст. 122 / 100");
                     else
                         AddErrorResult(checkResult, "1.26", "р. 2.1.1 ст. 132 <> р. 2.1.1 ст. 112 x р. 2.1.1 ст. 122 / 100");
@@ -695,9 +693,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             {
                 if (decl.Строка123Раздел211 != null)
                 {
-                    // Rounds like 1.25: halves go to the nearest even value.
+                    // Halves round away from zero, as in 1.24.
                     if (decl.Строка133Раздел211 ==
-                        Math.Round(decl.Строка113Раздел211.Value * decl.Строка123Раздел211.Value / 100))
+                        Math.Round(decl.Строка113Раздел211.Value * decl.Строка123Раздел211.Value / 100, MidpointRounding.AwayFromZero))
                         AddSuccessResult(checkResult, "1.27", "р. 2.1.1 ст. 133 = р. 2.1.1 ст. 113 x р. 2.1.1 ст. 123 / 100");
                     else
                         AddErrorResult(checkResult, "1.27", "р. 2.1.1 ст. 133 <> р. 2.1.1 ст. 113 x р. 2.1.1 ст. 123 / 100");
@@ -845,7 +843,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     // 120. A missing rate gives not-executed even when 110 and 130 of р. 2.1.2 are
                     // filled.
                     if (decl.Строка130Раздел212 ==
-                        Math.Round(decl.Строка110Раздел212.Value * decl.Строка120Раздел211.Value / 100))
+                        Math.Round(decl.Строка110Раздел212.Value * decl.Строка120Раздел211.Value / 100, MidpointRounding.AwayFromZero))
                         AddSuccessResult(checkResult, "1.31.1", "р. 2.1.2 ст. 130 = р. 2.1.2 ст. 110 x р. 2.1.1 ст. 120 / 100");
                     else
                         AddErrorResult(checkResult, "1.31.1", "р. 2.1.2 ст. 130 <> р. 2.1.2 ст. 110 x р. 2.1.1 ст. 120 / 100");
@@ -863,9 +861,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             {
                 if (decl.Строка121Раздел211 != null)
                 {
-                    // Uses the rate from р. 2.1.1 ст. 121; halves round to the nearest even value.
+                    // Uses the rate from р. 2.1.1 ст. 121; halves round away from zero, as in 1.24.
                     if (decl.Строка131Раздел212 ==
-                        Math.Round(decl.Строка111Раздел212.Value * decl.Строка121Раздел211.Value / 100))
+                        Math.Round(decl.Строка111Раздел212.Value * decl.Строка121Раздел211.Value / 100, MidpointRounding.AwayFromZero))
                         AddSuccessResult(checkResult, "1.31.2", "р. 2.1.2 ст. 131 = р. 2.1.2 ст. 111 x р. 2.1.1 ст. 121 / 100");
                     else
                         AddErrorResult(checkResult, "1.31.2", "р. 2.1.2 ст. 131 <> р. 2.1.2 ст. 111 x р. 2.1.1 ст. 121 / 100");
@@ -883,9 +881,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             {
                 if (decl.Строка122Раздел211 != null)
                 {
-                    // Uses the rate from р. 2.1.1 ст. 122; halves round to the nearest even value.
+                    // Uses the rate from р. 2.1.1 ст. 122; halves round away from zero, as in 1.24.
                     if (decl.Строка132Раздел212 ==
-                        Math.Round(decl.Строка112Раздел212.Value * decl.Строка122Раздел211.Value / 100))
+                        Math.Round(decl.Строка112Раздел212.Value * decl.Строка122Раздел211.Value / 100, MidpointRounding.AwayFromZero))
                         AddSuccessResult(checkResult, "1.31.3", "р. 2.1.2 ст. 132 = р. 2.1.2 ст. 112 x р. 2.1.1 ст. 122 / 100");
                     else
                         AddErrorResult(checkResult, "1.31.3", "р. 2.1.2 ст. 132 <> р. 2.1.2 ст. 112 x р. 2.1.1 ст. 122 / 100");
@@ -903,9 +901,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             {
                 if (decl.Строка123Раздел211 != null)
                 {
-                    // Uses the rate from р. 2.1.1 ст. 123; halves round to the nearest even value.
+                    // Uses the rate from р. 2.1.1 ст. 123; halves round away from zero, as in 1.24.
                     if (decl.Строка133Раздел212 ==
-                        Math.Round(decl.Строка113Раздел212.Value * decl.Строка123Раздел211.Value / 100))
+                        Math.Round(decl.Строка113Раздел212.Value * decl.Строка123Раздел211.Value / 100, MidpointRounding.AwayFromZero))
                         AddSuccessResult(checkResult, "1.31.4", "р. 2.1.2 ст. 133 = р. 2.1.2 ст. 113 x р. 2.1.1 ст. 123 / 100");
                     else
                         AddErrorResult(checkResult, "1.31.4", "р. 2.1.2 ст. 133 <> р. 2.1.2 ст. 113 x р. 2.1.1 ст. 123 / 100");
@@ -1414,11 +1412,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             //1.41
             if (decl.Строка271Раздел22 != null && decl.Строка241Раздел22 != null && decl.Строка261Раздел22 != null)
             {
-                // Runs only for a positive base; halves round to the nearest even value.
+                // Runs only for a positive base; halves round away from zero, as in 1.40.
                 if (decl.Строка241Раздел22 > 0)
                 {
                     if (decl.Строка271Раздел22 ==
-                        Math.Round(decl.Строка241Раздел22.Value * decl.Строка261Раздел22.Value / 100))
+                        Math.Round(decl.Строка241Раздел22.Value * decl.Строка261Раздел22.Value / 100, MidpointRounding.AwayFromZero))
                         AddSuccessResult(checkResult, "1.41", "р. 2.2 ст. 271 = р. 2.2 ст. 241 x р. 2.2 ст. 261 / 100, если р. 2.2 ст. 241 > 0");
                     else
                         AddErrorResult(checkResult, "1.41", "р. 2.2 ст. 271 <> р. 2.2 ст. 241 x р. 2.2 ст. 261 / 100, если р. 2.2 ст. 241 > 0");
@@ -1437,7 +1435,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 if (decl.Строка242Раздел22 > 0)
                 {
                     if (decl.Строка272Раздел22 ==
-                        Math.Round(decl.Строка242Раздел22.Value * decl.Строка262Раздел22.Value / 100))
+                        Math.Round(decl.Строка242Раздел22.Value * decl.Строка262Раздел22.Value / 100, MidpointRounding.AwayFromZero))
                         AddSuccessResult(checkResult, "1.42", "р. 2.2 ст. 272 = р. 2.2 ст. 242 x р. 2.2 ст. 262 / 100, если р. 2.2 ст. 242 > 0");
                     else
                         AddErrorResult(checkResult, "1.42", "р. 2.2 ст. 272 <> р. 2.2 ст. 242 x р. 2.2 ст. 262 / 100, если р. 2.2 ст. 242 > 0");
@@ -1457,7 +1455,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 if (decl.Строка243Раздел22 >= 0)
                 {
                     if (decl.Строка273Раздел22 ==
-                        Math.Round(decl.Строка243Раздел22.Value * decl.Строка263Раздел22.Value / 100))
+                        Math.Round(decl.Строка243Раздел22.Value * decl.Строка263Раздел22.Value / 100, MidpointRounding.AwayFromZero))
                         AddSuccessResult(checkResult, "1.43", "р. 2.2 ст. 273 = р. 2.2 ст. 243 x р. 2.2 ст. 263 / 100, если р. 2.2 ст. 243 >= 0");
                     else
                         AddErrorResult(checkResult, "1.43", "р. 2.2 ст. 273 <> р. 2.2 ст. 243 x р. 2.2 ст. 263 / 100, если р. 2.2 ст. 243 >= 0");
@@ -1474,10 +1472,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             if (decl.Строка280Раздел22 != null && decl.Строка213Раздел22 != null)
             {
                 // Both sides are compared as double within 0.001, so only an exact whole-number
-                // match passes. Math.Round without a mode rounds halves to even. Example: 213 = 12
-                // 345 gives 123.45, which becomes 123. 213 = 250 gives 2.5, which becomes 2, and
-                // 350 gives 3.5, which becomes 4.
-                if (Math.Abs((double)decl.Строка280Раздел22 - Math.Round(decl.Строка213Раздел22.Value * 1 / 100.0)) < 0.001)
+                // match passes. Halves round away from zero, as in 1.24. Example: 213 = 12 345
+                // gives 123.45, which becomes 123. 213 = 250 gives 2.5, which becomes 3, and 350
+                // gives 3.5, which becomes 4.
+                if (Math.Abs((double)decl.Строка280Раздел22 - Math.Round(decl.Строка213Раздел22.Value * 1 / 100.0, MidpointRounding.AwayFromZero)) < 0.001)
                     AddSuccessResult(checkResult, "1.44", "р. 2.2 ст. 280 = р. 2 ст. 213 x 1 / 100");
                 else
                     AddErrorResult(checkResult, "1.44", "р. 2.2 ст. 280 <> р. 2 ст. 213 x 1 / 100");
