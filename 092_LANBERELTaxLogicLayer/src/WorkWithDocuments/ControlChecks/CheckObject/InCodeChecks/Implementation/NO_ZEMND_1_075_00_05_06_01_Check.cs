@@ -225,7 +225,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                                 : 0;
 
                             var v2 = p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ != null ?
-                                p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[1] != "0" ? p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Contains(separator) ? Math.Round(GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[0]) / GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[1]), 2) : GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ) : 0 : 0;
+                                (!p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Contains(separator) || p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[1] != "0") ? p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Contains(separator) ? Math.Round(GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[0]) / GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[1]), 2) : GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ) : 0 : 0;
                             isThisControlExecuted = true;
                             // A non-taxable area share greater than 0 requires a benefit code.
                             if (v1 == 0 && v2 > 0)
@@ -268,7 +268,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                                 : 0;
 
                             var v2 = p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ != null ?
-                                p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[1] != "0" ? p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Contains(separator) ? Math.Round(GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[0]) / GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[1]), 2) : GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ) : 0 : 0;
+                                (!p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Contains(separator) || p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[1] != "0") ? p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Contains(separator) ? Math.Round(GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[0]) / GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[1]), 2) : GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ) : 0 : 0;
                             isThisControlExecuted = true;
                             // A benefit code requires a non-zero area share. A share whose
                             // denominator is "0" counts as 0 and fails this check.
@@ -562,7 +562,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                             var v2 = p.СумНалИсчисл.Льгот395 != null ? GetDoubleFromString(p.СумНалИсчисл.Льгот395.КодНалЛьгот) : 0;
                             var v3 = p.СумНалИсчисл.Льгот395 != null ? GetDoubleFromString(p.СумНалИсчисл.Льгот395.СумЛьг) : 0;
                             var v4 = p.СумНалИсчисл.Льгот387_2Осв != null ? GetDoubleFromString(p.СумНалИсчисл.Льгот387_2Осв.СумЛьг) : 0;
-                            var v5 = p.СумНалИсчисл.Льгот387_2Осв != null ? p.СумНалИсчисл.Льгот387_2Осв.КодНалЛьгот.Contains(separator) ?
+                            var v5 = p.СумНалИсчисл.Льгот387_2Осв != null && p.СумНалИсчисл.Льгот387_2Осв.КодНалЛьгот != null ? p.СумНалИсчисл.Льгот387_2Осв.КодНалЛьгот.Contains(separator) ?
                                 GetDoubleFromString(p.СумНалИсчисл.Льгот387_2Осв.КодНалЛьгот.Split(separator)[1])
                                 : GetDoubleFromString(p.СумНалИсчисл.Льгот387_2Осв.КодНалЛьгот) : 0;
                             // Кл is converted directly rather than through GetDoubleFromString, so
@@ -704,7 +704,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                             // The land-plot share uses the same "a/b" rule as the benefit share,
                             // so "1/2" gives 0.5. A null share, or a denominator of "0", gives 0,
                             // which zeroes the expected base below.
-                            var v2 = p.ДоляЗУ != null && p.ДоляЗУ.Split(separator)[1] != "0"
+                            var v2 = p.ДоляЗУ != null && (!p.ДоляЗУ.Contains(separator) || p.ДоляЗУ.Split(separator)[1] != "0")
                                 ? p.ДоляЗУ.Contains(separator)
                                     ? Math.Round(GetDoubleFromString(p.ДоляЗУ.Split(separator)[0]) /
                                                  GetDoubleFromString(p.ДоляЗУ.Split(separator)[1]),
@@ -715,7 +715,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                             var d2 = p.ОпрНалБаза.Льгот387_2Сум != null && p.ОпрНалБаза.Льгот387_2Сум.СумНеОбл1 != null ? GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Сум.СумНеОбл1) : 0;
                             var d3 = Convert.ToDouble(p.СтКадастрЗУ);
                             var v1 = p.ОпрНалБаза.Льгот387_2Пл != null && p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ != null &&
-                                     p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[1] != "0"
+                                     (!p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Contains(separator) || p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[1] != "0")
                                 ? p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Contains(separator)
                                     ? Math.Round(
                                         GetDoubleFromString(p.ОпрНалБаза.Льгот387_2Пл.ДоляПлЗУ.Split(separator)[0]) /
@@ -898,10 +898,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                                 {
                                     var v1 = p.СумНалИсчисл.Кв;
                                     // Unlike the earlier controls, these amounts go through
-                                    // Convert.ToDecimal, so they follow the current culture and a
+                                    // Convert.ToDecimal with the invariant culture, so a
                                     // malformed value throws instead of becoming 0.
-                                    var v2 = p.ОпрНалБаза.НалБаза != null ? Convert.ToDecimal(p.ОпрНалБаза.НалБаза) : 0;
-                                    var v3 = p.СумНалИсчисл.СумНалИсчисл != null ? Convert.ToDecimal(p.СумНалИсчисл.СумНалИсчисл) : 0;
+                                    var v2 = p.ОпрНалБаза.НалБаза != null ? Convert.ToDecimal(p.ОпрНалБаза.НалБаза, CultureInfo.InvariantCulture) : 0;
+                                    var v3 = p.СумНалИсчисл.СумНалИсчисл != null ? Convert.ToDecimal(p.СумНалИсчисл.СумНалИсчисл, CultureInfo.InvariantCulture) : 0;
                                     var v4 = p.НалСтав;
                                     // A missing ПерСтр is read as "0", so the ×2 check applies
                                     // only to rows marked 1. Convert.ToDecimal here uses the
@@ -939,8 +939,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                                 {
                                     var v1 = p.СумНалИсчисл.Кв;
                                     var v2 = p.СумНалИсчисл.Ки;
-                                    var v3 = p.ОпрНалБаза.НалБаза != null ? Convert.ToDecimal(p.ОпрНалБаза.НалБаза) : 0;
-                                    var v4 = p.СумНалИсчисл.СумНалИсчисл != null ? Convert.ToDecimal(p.СумНалИсчисл.СумНалИсчисл) : 0;
+                                    var v3 = p.ОпрНалБаза.НалБаза != null ? Convert.ToDecimal(p.ОпрНалБаза.НалБаза, CultureInfo.InvariantCulture) : 0;
+                                    var v4 = p.СумНалИсчисл.СумНалИсчисл != null ? Convert.ToDecimal(p.СумНалИсчисл.СумНалИсчисл, CultureInfo.InvariantCulture) : 0;
                                     var v5 = p.НалСтав;
                                     if (Convert.ToDecimal(p.ПерСтр != null ? p.ПерСтр : "0") == 1)
                                         if (v4 != v3 * v5 * v1 * v2 / 100 * 2)
@@ -972,8 +972,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                                 if (p.СумНалИсчисл.Ки == 0)
                                 {
                                     var v1 = p.СумНалИсчисл.Кв;
-                                    var v2 = p.ОпрНалБаза.НалБаза != null ? Convert.ToDecimal(p.ОпрНалБаза.НалБаза) : 0;
-                                    var v3 = p.СумНалИсчисл.СумНалИсчисл != null ? Convert.ToDecimal(p.СумНалИсчисл.СумНалИсчисл) : 0;
+                                    var v2 = p.ОпрНалБаза.НалБаза != null ? Convert.ToDecimal(p.ОпрНалБаза.НалБаза, CultureInfo.InvariantCulture) : 0;
+                                    var v3 = p.СумНалИсчисл.СумНалИсчисл != null ? Convert.ToDecimal(p.СумНалИсчисл.СумНалИсчисл, CultureInfo.InvariantCulture) : 0;
                                     var v4 = p.НалСтав;
                                     // Rows marked 2 are expected to carry four times the plain
                                     // computed tax. Example: 3 000 × 4 = 12 000.
@@ -1009,8 +1009,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                                 {
                                     var v1 = p.СумНалИсчисл.Кв;
                                     var v2 = p.СумНалИсчисл.Ки;
-                                    var v3 = p.ОпрНалБаза.НалБаза != null ? Convert.ToDecimal(p.ОпрНалБаза.НалБаза) : 0;
-                                    var v4 = p.СумНалИсчисл.СумНалИсчисл != null ? Convert.ToDecimal(p.СумНалИсчисл.СумНалИсчисл) : 0;
+                                    var v3 = p.ОпрНалБаза.НалБаза != null ? Convert.ToDecimal(p.ОпрНалБаза.НалБаза, CultureInfo.InvariantCulture) : 0;
+                                    var v4 = p.СумНалИсчисл.СумНалИсчисл != null ? Convert.ToDecimal(p.СумНалИсчисл.СумНалИсчисл, CultureInfo.InvariantCulture) : 0;
                                     var v5 = p.НалСтав;
                                     if (Convert.ToDecimal(p.ПерСтр != null ? p.ПерСтр : "0") == 2)
                                         if (v4 != v3 * v5 * v1 * v2 / 100 * 4)
