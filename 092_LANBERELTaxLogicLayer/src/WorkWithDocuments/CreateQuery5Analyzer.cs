@@ -152,8 +152,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
             // the period can be passed to the database without overflow.
             _startDate = navigator.XPathDate(START_DATE_PATH, "dd.MM.yyyy", null) ?? SqlDateTime.MinValue.Value;
             _endDate = navigator.XPathDate(END_DATE_PATH, "dd.MM.yyyy", null) ?? SqlDateTime.MaxValue.Value;
-            // This uses the service 2 caption, not the service 3 one.
-            _description = string.Format(Text.XmlQueryFileCreateViewPeriod_Desription, Text.XmlQueryService_2, _startDate.Value.ToShortDateString(), _endDate.Value.ToShortDateString());
+            // This uses the service 3 caption.
+            _description = string.Format(Text.XmlQueryFileCreateViewPeriod_Desription, Text.XmlQueryService_3, _startDate.Value.ToShortDateString(), _endDate.Value.ToShortDateString());
         }
 
         private void FillAct()
