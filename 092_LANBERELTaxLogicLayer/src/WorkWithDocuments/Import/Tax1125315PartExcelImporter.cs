@@ -85,7 +85,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
                 {
                     for (i = firstRow + 1; i <= lastRow; i++)
                     {
-                        if (string.IsNullOrEmpty(table.Cells[i, 1].ToString()))
+                        if (string.IsNullOrEmpty(table.Cells[i, 1].Text))
                         {
                             continue;
                         }
