@@ -67,7 +67,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
                     if (att.IsNull() && el.ToString().Contains("NO_EDUPR"))
                     {
                         el.Add(new XAttribute(ns + "noNamespaceSchemaLocation", "NO_EDUPR_1_083_00_04_02_01.XSD"));
-                        el.Add(new XAttribute(XNamespace.Xmlns + "xsi", ns));
+                        if (el.Attribute(XNamespace.Xmlns + "xsi").IsNull())
+                            el.Add(new XAttribute(XNamespace.Xmlns + "xsi", ns));
                     }
                     el.Save(writer);
                     writer.Close();
