@@ -225,8 +225,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
             // A stored related document is deleted only if its KND matches an included form, its
             // version matches or the form has no version, and it is not in the current set.
             var docsToDelete = from d in _dalFacade.Repositories.DocumentRepository.Query(relatedDocPram)
-                               where mainDocFormInfo.Includs.Any(f => f.KND == d.Knd)
-                               where mainDocFormInfo.Includs.Any(f => !f.Version.HasValue || f.Version.Value == d.Version)
+                               where mainDocFormInfo.Includs.Any(f => f.KND == d.Knd
+                                   && (!f.Version.HasValue || f.Version.Value == d.Version))
                                where !includedDocuments.Any(x => x.Identifier == d.Identifier)
                                select d;
 

@@ -72,11 +72,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
                 IDocumentRepository docRepo = _dalFacade.Repositories.DocumentRepository;
                 var includedDocuments = _saveParameters.GetParameter(DocumentSaveParams.IncludedDocuments) as IEnumerable<IDocument>;
                 //Синхронизируем содержимое основного документа с включаемыми документами
+                SaveIncludedDocuments(document, includedDocuments);
                 _syncStrategy.SyncDocumentContent(document, includedDocuments);
                 docRepo.Save(document);
-                // Here the main document is saved before its attachments; the other overload saves
-                // the attachments first.
-                SaveIncludedDocuments(document, includedDocuments);
                 scope.Commit();
                 // Runs only after a successful commit; if the commit throws, it is skipped.
                 afterUpdateAction(document);
@@ -92,8 +90,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
                 IDocumentRepository docRepo = _dalFacade.Repositories.DocumentRepository;
                 var includedDocuments = _saveParameters.GetParameter(DocumentSaveParams.IncludedDocuments) as IEnumerable<IDocument>;
                 //Синхронизируем содержимое основного документа с включаемыми документами
-                _syncStrategy.SyncDocumentContent(document, includedDocuments);
                 SaveIncludedDocuments(document, includedDocuments);
+                _syncStrategy.SyncDocumentContent(document, includedDocuments);
                 docRepo.Save(document);
                 scope.Commit();
                 afterUpdateAction(document);
@@ -158,8 +156,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
             // form but which are no longer among the included documents. An include with no
             // version matches any version.
             foreach (var document in _dalFacade.Repositories.DocumentRepository.Query(queryParams)
-                .Where(d => mainDocFormInfo.Includs.Any(f => f.KND == d.Knd))
-                .Where(d => mainDocFormInfo.Includs.Any(f => !f.Version.HasValue || f.Version.Value == d.Version))
+                .Where(d => mainDocFormInfo.Includs.Any(f => f.KND == d.Knd
+                    && (!f.Version.HasValue || f.Version.Value == d.Version)))
                 .Where(d => !includedDocuments.Any(x => x.Identifier == d.Identifier)))
             {
                 _dalFacade.Repositories.DocumentRepository.Delete(document);
