@@ -55,6 +55,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Send
                     return OperationStatus.Error(string.Empty);
                 }
 
+                var needRereleaseCert = false;
                 // Iterates a snapshot because a document may be removed here.
                 foreach (var docToSend in docsToSend.ToArray())
                 {
@@ -63,12 +64,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Send
                         progress.ReportError(
                             $"ФНС. Отправка и подпись документа {docToSend.Document.Name} отменена. Необходимо перевыпустить сертификат ключа проверки электронной подписи (СКПЭП, ЭП)");
 
-                        // Only the first document with a certificate that needs reissue is
-                        // removed, and the loop then stops. Documents after it get no procuration
-                        // substitution in this pass.
+                        // Each document with a certificate that needs reissue is removed, and the
+                        // loop goes on to check the documents after it.
                         docsToSend.Remove(docToSend);
-                        _checkNeedRereleaseCertificate.ShowCompaniesForRereleaseCert(new List<string> { _connection.Company.TitleWithComment });
-                        break;
+                        needRereleaseCert = true;
+                        continue;
                     }
                     
                     // Подставляем доверенность если для транспорта нужно
@@ -78,6 +78,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Send
                         docToSend.Document.ProcurationContent.WriteData(docToSend.SignInfo.ProcurationContent);
                         docToSend.Document.ProcurationContent.Position = 0;
                     }
+                }
+
+                if (needRereleaseCert)
+                {
+                    _checkNeedRereleaseCertificate.ShowCompaniesForRereleaseCert(new List<string> { _connection.Company.TitleWithComment });
                 }
 
                 // The sign activity is built from the filtered collection, so documents removed
