@@ -17,12 +17,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
 	public class Trnds504ToOttrnds502Conversion : BaseXmlConversion<Trnds.Файл, Файл>
 	{
 		/// <summary>
-		/// Held in a static field, so every instance shares it: constructing a second converter
-		/// replaces the data the first one reads, and CoreTransform clears it to null after each
-		/// run. One instance must finish CoreTransform before another is constructed, and a
-		/// converter can transform only once without being constructed again.
+		/// Held per instance, so each converter reads only the data it was constructed with.
+		/// CoreTransform clears it to null after each run, so a converter can transform only once
+		/// without being constructed again.
 		/// </summary>
-		private static IDataAnswerForInventory _dataAnswer;
+		private IDataAnswerForInventory _dataAnswer;
 			
 		/** <summary>Инициализирует новый экземпляр <see cref = "Trnds504ToOttrnds502Conversion" />.</summary> <param name = "dataAnswer">The data answer.</param> */
 		public Trnds504ToOttrnds502Conversion(IDataAnswerForInventory dataAnswer)
@@ -77,7 +76,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
 			if (trNds.Документ.ПрилТребНДС.СведКС.IsNotNull())
 				FillKC(trNds, response);
 			
-			// Clears the shared answer data so it is not kept after this transform. Any later
+			// Clears this instance's answer data so it is not kept after this transform. Any later
 			// CoreTransform on this instance finds it null and throws on the first section it
 			// tries to fill.
 			_dataAnswer = null;
@@ -955,10 +954,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
 		}
 
 		/// <summary>
-		/// Static, unlike the other section fillers, and it reaches the user's data only through
-		/// the shared static field, so it sees whatever answer data was set last.
+		/// Reaches the user's data through this instance's answer data field, like the other
+		/// section fillers.
 		/// </summary>
-		private static void FillPart8(Trnds.Файл trNds, Файл demandAnswer)
+		private void FillPart8(Trnds.Файл trNds, Файл demandAnswer)
 		{
 			var enumerablePrimary8 = _dataAnswer.Section8.Where(x => x.IsPrimaryFlag);
 			int countDA8 = enumerablePrimary8.Count();

@@ -36,10 +36,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
         Файл502>
     {
         /// <summary>
-        /// This is static, so every instance shares it. The constructor overwrites it, and
+        /// Held per instance, so each converter reads only the data it was constructed with.
         /// CoreTransform resets it to null when it finishes.
         /// </summary>
-        private static IDataAnswerForInventory _dataAnswer;
+        private IDataAnswerForInventory _dataAnswer;
 
         public Trnds503ToOttrnds502Conversion(
             IDataAnswerForInventory dataAnswer)
@@ -116,10 +116,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
                 FillKC(trNds, res);
             }
 
-            // The dependency lives in a static field and is cleared here after one transform. A
-            // second CoreTransform on the same instance, or any other instance created in the
-            // meantime, therefore sees null or another caller's data. Construct a fresh converter
-            // right before each call, and never run two at once.
+            // The dependency is cleared here after one transform, so a second CoreTransform on the
+            // same instance sees null. Construct a fresh converter for each call.
             _dataAnswer = null;
 
             return res;
@@ -1109,10 +1107,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
         }
 
         /// <summary>
-        /// This is static, unlike its siblings, and it can be because it reads only the static
-        /// dependency.
+        /// Reads the answer data held by this instance, like its siblings.
         /// </summary>
-        private static void FillPart8(Файл503 trNds, Файл502 demandAnswer)
+        private void FillPart8(Файл503 trNds, Файл502 demandAnswer)
         {
             // Заполняем раздел 8
             var a = _dataAnswer.Section8.Where(x => x.IsPrimaryFlag);
