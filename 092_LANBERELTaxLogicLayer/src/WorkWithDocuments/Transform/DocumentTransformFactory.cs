@@ -106,7 +106,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Transform
                             // apart from encoding.
                             if (idFile.IsNotNull())
                             {
-                                idFile.Value = docName;
+                                idFile.Value = Path.GetFileNameWithoutExtension(docName);
                             }
 
                             docNode.Save(writer);
