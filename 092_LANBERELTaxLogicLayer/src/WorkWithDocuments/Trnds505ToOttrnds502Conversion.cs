@@ -19,10 +19,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
     public class Trnds505ToOttrnds502Conversion : BaseXmlConversion<Файл, ON_OTTRNDS_1_887_00_05_02_01.Файл>
     {
         /// <summary>
-        /// Static, so the value is shared across all instances of this class, not held per
-        /// instance.
+        /// Held per instance, so conversions on different instances do not share it.
         /// </summary>
-        private static IDataAnswerForInventory _dataAnswer;
+        private readonly IDataAnswerForInventory _dataAnswer;
 
         public Trnds505ToOttrnds502Conversion(IDataAnswerForInventory dataAnswer)
         {
@@ -89,12 +88,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
                 FillKC(trNds, demandAnswer);
             }
 
-            // The answer data sits in a static field that the constructor sets and this line
-            // clears. Each conversion therefore needs a new instance built right before
-            // CoreTransform runs, and two conversions must not overlap. After this line the static
-            // field is null until the next constructor call.
-            _dataAnswer = null;
-
+            // The answer data is held per instance and stays set, so the instance can be reused.
             return demandAnswer;
         }
 
@@ -881,10 +875,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
         #region Полный FillPart8
 
         /// <summary>
-        /// Static, unlike the other Fill methods. It still reads the same static answer data, so it
-        /// must run before CoreTransform clears that data.
+        /// Reads the answer data held by this instance, like the other Fill methods.
         /// </summary>
-        private static void FillPart8(Файл trNds, ON_OTTRNDS_1_887_00_05_02_01.Файл demandAnswer)
+        private void FillPart8(Файл trNds, ON_OTTRNDS_1_887_00_05_02_01.Файл demandAnswer)
         {
             var countAdd = _dataAnswer.Section8.Where(x => x.IsPrimaryFlag).Count();
             demandAnswer.Документ.СведТреб.КнигаПокуп = new ON_OTTRNDS_1_887_00_05_02_01.ФайлДокументСведТребКнигаПокуп();
