@@ -74,8 +74,8 @@ namespace LANBEREL.Tax.Module.Actions
                             throw new Exception($"Длина строки не соответсвует формату! Строка {i + 1} столбец {1 + 5}");
                         if (importResult[i][6].Length > NaimPril)
                             throw new Exception($"Длина строки не соответсвует формату! Строка {i + 1} столбец {1 + 6}");
-                        // Column 9 has an inline limit of 1000 characters and no named constant.
-                        if (importResult[i][8].Length > 1000)
+                        // Column 9 holds the row name and uses the row-name limit.
+                        if (importResult[i][8].Length > NaimStrok)
                             throw new Exception($"Длина строки не соответсвует формату! Строка {i + 1} столбец {1 + 8}");
                         if (importResult[i][10].Length > KodRegNY)
                             throw new Exception($"Длина строки не соответсвует формату! Строка {i + 1} столбец {1 + 10}");
