@@ -176,13 +176,21 @@ namespace LANBEREL.Tax.Module.Activities
 								var viewModel = _regionManager.GetViewModel<ITaxCompanySelectImportViewModel>(regionName);
 
 								// The callback receives null when the user picks nothing.
-								// Parameters then stay empty, but the wait still ends.
+								// The run then records an error, but the wait still ends.
 								viewModel.Configure(abonents,
 									a =>
 									{
 										if (a != null)
+										{
 											MapAbonentToParams(a);
-										progress.ReportProgress("ФНС. " + Text.GotParameters);
+											progress.ReportProgress("ФНС. " + Text.GotParameters);
+										}
+										else
+										{
+											TaxConnectionParams.AddError(Text.ZendatraParametersNotFound);
+											progress.ReportProgress(Text.ZendatraParametersNotFound);
+											IsRepresentative = false;
+										}
 										// Set must be reached on every path. Otherwise WaitOne
 										// below blocks the worker forever.
 										waiter.Set();
@@ -237,6 +245,7 @@ namespace LANBEREL.Tax.Module.Activities
 		{
 			TaxConnectionParams.Email = a.Email;
 			TaxConnectionParams.Order693Guid = a.AbonentIdentifier;
+			IsRepresentative = a.AuthRepresentative;
 			TaxConnectionParams.Routes =
 				a.Routes.Select(r => new RoutInfo { Kpp = r.Kpp, TaxCode = r.TaxCode }).ToList();
 		}
