@@ -87,6 +87,9 @@ namespace LANBEREL.Tax.Module.Activities
 		/// <summary>The progress.</summary>
 		private IProgressReport _progress;
 
+		/// <summary>The PDF file names already written by this export.</summary>
+		private readonly HashSet<string> _exportedPdfNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
 		/// <summary>Initializes a new instance of the <see cref="UnloadDocumentsActivity"/> class.</summary>
 		/// <param name="connection">The connection.</param>
 		/// <param name="routes">The routes.</param>
@@ -301,9 +304,16 @@ namespace LANBEREL.Tax.Module.Activities
 						doc.Content.Position = 0L;
 						var result =
 						this._printFacade.GetPdfContent(doc.Content.ReadAllBytes(), key, catalog: parameters);
-						// The file is named after the document's original name, so documents with
-						// the same name may write to the same path.
-						using (var outStream = this._fileService.CreateFile(Path.Combine(this._filePath, $"{doc.OriginalName}.pdf")))
+						// The file is named after the document's original name; a name already
+						// used in this export gets the document identifier appended.
+						var fileName = doc.OriginalName;
+						if (!this._exportedPdfNames.Add(fileName))
+						{
+							fileName = $"{doc.OriginalName}_{docIdentifier}";
+							this._exportedPdfNames.Add(fileName);
+						}
+
+						using (var outStream = this._fileService.CreateFile(Path.Combine(this._filePath, $"{fileName}.pdf")))
 						{
 							outStream.WriteData(result);
 						}
