@@ -60,9 +60,9 @@ namespace LANBEREL.Tax.Module.Entities
 
         public ITalmetraError Clone()
         {
-            // The copy shares the same wrapped error, so changing a property on either instance
-            // changes both.
-            return new IncludeTalmetraError(_talmetraError, IncludeDocument, _formInfo);
+            // The copy wraps its own copy of the error, so changing a property on one instance
+            // leaves the other as it was.
+            return new IncludeTalmetraError((IXsdTalmetraError)_talmetraError.Clone(), IncludeDocument, _formInfo);
         }
 
         public void SetTranslatedText(string translatedText)
