@@ -115,6 +115,8 @@ namespace LANBEREL.Tax.Module.Views
                     // The removed document is still held in the field but is hidden through the
                     // deleted flag.
                     _isDeletedState = true;
+                    RaisePropertyChanged(() => IsExist);
+                    RaisePropertyChanged(() => Document);
                     
                 }, arg => arg != null && arg.IsExist == true && _canRemove()));
             }
