@@ -161,15 +161,15 @@ namespace LANBEREL.Tax.Module.Views
         {
             if (Data != null)
             {
-                if (!Data.Section8.IsNotNull().And(Data.Section8.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
-                    if (!Data.Section8_1.IsNotNull().And(Data.Section8_1.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
-                        if (!Data.Section9.IsNotNull().And(Data.Section9.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
-                            if (!Data.Section9_1.IsNotNull().And(Data.Section9_1.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
-                                if (!Data.Section10.IsNotNull().And(Data.Section10.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
-                                    if (!Data.Section11.IsNotNull().And(Data.Section11.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
-                                        if (!Data.Section12.IsNotNull().And(Data.Section12.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
-                                            if (!Data.SalesBook.IsNotNull().And(Data.SalesBook.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
-                                                return !Data.KontrolRatiosData.IsNotNull().And(Data.KontrolRatiosData.Any(a => a.IsSendDataToAnswer == false));
+                if (!(Data.Section8.IsNotNull() && Data.Section8.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
+                    if (!(Data.Section8_1.IsNotNull() && Data.Section8_1.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
+                        if (!(Data.Section9.IsNotNull() && Data.Section9.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
+                            if (!(Data.Section9_1.IsNotNull() && Data.Section9_1.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
+                                if (!(Data.Section10.IsNotNull() && Data.Section10.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
+                                    if (!(Data.Section11.IsNotNull() && Data.Section11.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
+                                        if (!(Data.Section12.IsNotNull() && Data.Section12.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
+                                            if (!(Data.SalesBook.IsNotNull() && Data.SalesBook.Any(a => a.IsPrimaryFlag == a.IsSpecifyFlag)))
+                                                return !(Data.KontrolRatiosData.IsNotNull() && Data.KontrolRatiosData.Any(a => a.IsSendDataToAnswer == false));
             }
             return false;
         }
