@@ -17,6 +17,7 @@ using LANBEREL.Pfr.Transport.Packaging;
 using LANBEREL.Pfr.Transport.Packaging.Builders;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Tests;
+using Moq;
 using Xunit;
 
 namespace LANBEREL.Pfr.Tests
@@ -121,6 +122,20 @@ namespace LANBEREL.Pfr.Tests
             var signing = Assert.Throws<PFRException>(() => report.AddSign(gostSigner.Thumbprint, SignerRole.CEO));
             Assert.IsType<GostProviderNotAvailableException>(signing.InnerException);
             Assert.Empty(report.Signatures);
+        }
+
+        [Fact]
+        public void HashOnlyFileSignedBeforeZipIsSignedOverTheHashOfItsContent()
+        {
+            var hash = new byte[] { 1, 2, 3 };
+            var sign = new byte[] { 4, 5, 6 };
+            var crypto = new Mock<ICryptoService>();
+            crypto.Setup(c => c.CertLocator).Returns(new MemoryCertificateLocator(new[] { Insurer }, new X509Certificate2[0]));
+            crypto.Setup(c => c.ComputeHash(It.Is<byte[]>(b => b.SequenceEqual(Report)), It.IsAny<System.Security.Cryptography.Oid>())).Returns(hash);
+            crypto.Setup(c => c.GetSignByHash(hash, Insurer.Thumbprint, It.IsAny<System.Security.Cryptography.Oid>(), It.IsAny<System.Security.Cryptography.Oid>())).Returns(sign);
+            var report = new PackageFile(ContentType.Xml, DocumentType.PackageADV, crypto.Object) { Content = Report, StoreOnlyHashOfOriginalContent = true };
+
+            Assert.Equal(sign, report.AddSign(Insurer.Thumbprint, SignerRole.CEO).Content);
         }
 
         public class DamagedPackages
