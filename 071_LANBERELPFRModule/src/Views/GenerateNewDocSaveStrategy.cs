@@ -29,20 +29,20 @@ namespace LANBEREL.Pfr.Module.Views
                                              System.Collections.Generic.IEnumerable<LANBEREL.Pfr.DAL.Entities.IDocument> includeDocuemnts,
                                              System.Collections.Generic.IEnumerable<LANBEREL.Pfr.DAL.Entities.IDocument> attachments)
         {
-            // The exchange is looked up from a reloaded copy, so the caller's document instance is
-            // not the one used to find it.
-            var exch = GetExchange(document);
+            // The document is reloaded with its transaction include, so RelatedTransactionIdentifier
+            // is filled even when the caller's copy was loaded without it. The exchange and the
+            // transaction are looked up from that copy.
+            var reloaded = _dalFacade.Repositories.DocumentRepository
+                .Reload(document, _dalFacade.Includes.DocuemntIncludesSet.LoadTransaction);
+            var exch = GetExchange(reloaded);
 
             // Every save gets a fresh session id, even when nothing else in the exchange changed.
             exch.SessionIdentifier = Guid.NewGuid().ToString();
 
             // First throws if no transaction of the exchange matches the document's related
             // transaction.
-            var relatedTransactionIdentifier = _dalFacade.Repositories.DocumentRepository
-                .Reload(document, _dalFacade.Includes.DocuemntIncludesSet.LoadTransaction)
-                .RelatedTransactionIdentifier;
             var transaction = exch.Transactions
-                .First(e => e.Identifier == relatedTransactionIdentifier);
+                .First(e => e.Identifier == reloaded.RelatedTransactionIdentifier);
 
             // Union drops duplicates, so a document passed both as included and as attachment is
             // saved once.
@@ -55,11 +55,7 @@ namespace LANBEREL.Pfr.Module.Views
 
         private LANBEREL.Pfr.DAL.Entities.IDocumentExchange GetExchange(LANBEREL.Pfr.DAL.Entities.IDocument document)
         {
-            // Reload with the transaction include so RelatedTransactionIdentifier is filled; Value
-            // throws if it is still null.
-            document = _dalFacade.Repositories.DocumentRepository
-                .Reload(document, _dalFacade.Includes.DocuemntIncludesSet.LoadTransaction);
-
+            // Value throws if the document has no related transaction.
             IDocumentExchangeRepository repository = _dalFacade.Repositories.ExchangeRepository;
             PfrExchangeQueryParam qp = new PfrExchangeQueryParam
             { ByRelatedTransactionIdentifier = document.RelatedTransactionIdentifier.Value.ToString() };
