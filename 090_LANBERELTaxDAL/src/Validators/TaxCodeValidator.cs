@@ -42,7 +42,7 @@ namespace LANBEREL.Tax.DAL.Validators
         {
             // Null fails. The value must be exactly 4 characters, all of them digits. For example,
             // "7701" passes and "770" fails.
-            if (objectToValidate == null || !_isNumeric.IsMatch(objectToValidate) || objectToValidate.Length != 4 || objectToValidate.Trim().Length != 4)
+            if (objectToValidate == null || !_isNumeric.IsMatch(objectToValidate) || objectToValidate.Length != 4)
                 LogValidationResult(validationResults, "Неверный код ИФНС", currentTarget, key);
         }
 
@@ -60,6 +60,6 @@ namespace LANBEREL.Tax.DAL.Validators
         /// <summary>
         /// Регулярное выражение для проверки 
         /// </summary>
-        protected static Regex _isNumeric = new Regex(@"^\s*[0-9]*\s*$", RegexOptions.Compiled);
+        protected static Regex _isNumeric = new Regex(@"^[0-9]*\z", RegexOptions.Compiled);
     }
 }
