@@ -45,7 +45,7 @@ namespace LANBEREL.Tax.Module.Views
 
             SetupAttachments();
             // Must follow SetupAttachments, because the snapshot is built from the grouped list;
-            // attachments without a catalog key are therefore left out of the snapshot.
+            // attachments without a catalog key are added to the snapshot separately.
             SetAttachmentStateBeforeEdit();
             ConfigureCommands();
         }
@@ -117,7 +117,7 @@ namespace LANBEREL.Tax.Module.Views
 
         private void SetAttachmentStateBeforeEdit()
         {
-            _attachmentsListBeforeEdit = new List<IAttachment>();
+            _attachmentsListBeforeEdit = _document.Attachments.Where(a => !a.CommonAttachData.ContainsKey(AttachmentParam.AttachmentCatalog)).ToList();
             foreach (var attach in AttachmentGroupsList)
             {
                 _attachmentsListBeforeEdit.AddRange(attach.Attachments);
@@ -152,13 +152,13 @@ namespace LANBEREL.Tax.Module.Views
         private void HandleDeleteAttachmentCommand(IAttachmentGroupsListAdapter adapter)
         {
             AttachmentGroupsList.Remove(adapter);
-            var attList = new List<IAttachment>();
+            var attList = _document.Attachments.Where(a => !a.CommonAttachData.ContainsKey(AttachmentParam.AttachmentCatalog)).ToList();
             foreach (var attach in AttachmentGroupsList)
             {
                 attList.AddRange(attach.Attachments);
             }
-            // Rebuilt only from the displayed groups, so attachments without a catalog key are
-            // dropped from the document here.
+            // Rebuilt from the displayed groups plus the attachments without a catalog key, which
+            // are kept in the document here.
             _document.Attachments = attList;
             ConfigureCommands();
         }
