@@ -891,11 +891,12 @@ namespace LANBEREL.Tax.Module.Views
       }
       else
       {
-        // Without a detected form, KND and version are read from the content itself; ToString
-        // throws if a value is missing.
-        string tempKND = _searchParamservice.GetParamValue(_document.Content, TaxParamNames.KND).ToString();
-        string tempVersion = _searchParamservice.GetParamValue(_document.Content, TaxParamNames.KNDVersion).ToString();
-        DeclarationInfo = Dictionary.NameByKndAndVersion(tempKND, tempVersion);
+        // Without a detected form, KND and version are read from the content itself; if a value
+        // is missing the header info is left unset.
+        string tempKND = _searchParamservice.GetParamValue(_document.Content, TaxParamNames.KND)?.ToString();
+        string tempVersion = _searchParamservice.GetParamValue(_document.Content, TaxParamNames.KNDVersion)?.ToString();
+        if (tempKND != null && tempVersion != null)
+          DeclarationInfo = Dictionary.NameByKndAndVersion(tempKND, tempVersion);
       }
     }
 
