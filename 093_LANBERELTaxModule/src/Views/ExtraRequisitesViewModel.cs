@@ -152,10 +152,9 @@ namespace LANBEREL.Tax.Module.Views
             {
                 if (!NonUseAdditionalParams)
                 {
-                    // For the detalization service the printable-version box must be ticked, and
-                    // for grouping the group box must be ticked, or GoNext stays disabled.
-                    if ((UseDetalization && (SelectedDetalizationType == null ||  !IsPrintableVersion)) 
-                        || (UsePaymentGrouping && !GroupByPaymentType) 
+                    // For the detalization service a detalization type must be selected, or GoNext
+                    // stays disabled; the printable and grouping boxes are optional.
+                    if ((UseDetalization && SelectedDetalizationType == null) 
                         || (UseKBK && (SelectedKBKList == null ||  SelectedKBKList.Count  == 0)))
                         return false;
                 }
