@@ -299,9 +299,8 @@ namespace LANBEREL.Tax.Module.Views
         private void SaveHandler()
         {
             _attachmentsService.SyncAttachments(_document);
-            // If no save action was supplied, _document becomes null, and the following
-            // SetupAttachments then fails on _document.Attachments.
-            _document = _saveMainDocumentAction?.Invoke();
+            // If no save action was supplied, the current document is kept.
+            _document = _saveMainDocumentAction?.Invoke() ?? _document;
             SetupAttachments();
             // The baseline is reset after a save, so a later Close returns to the saved state
             // rather than the initial one.
