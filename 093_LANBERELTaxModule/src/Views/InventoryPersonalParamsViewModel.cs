@@ -307,12 +307,20 @@ namespace LANBEREL.Tax.Module.Views
 		}
 
 		/// <summary>
-		/// When a contractor arrives without a prior add event, an empty RequisitesPerson is made
-		/// here. CloseView then adds a new entry to it instead of writing back into the
-		/// contractor's record.
+		/// When a contractor arrives during an edit of the same kind, only its values are shown and
+		/// the edited record stays the target. Otherwise, without a prior add event, an empty
+		/// RequisitesPerson is made here. CloseView then adds a new entry to it instead of writing
+		/// back into the contractor's record.
 		/// </summary>
 		private void HandleAddFromContractorLegalInfo(AddPersonInfoFromContractorEvent<InformationAboutOrganization> args)
 		{
+			if (_requisitesPerson == null && _legalInfo != null)
+			{
+				_continuation = args.Continuation;
+				MapLegalInfoToUI(args.Requisite);
+				return;
+			}
+
 			// Kept if already set, so a contractor picked during an add goes into the list the
 			// caller supplied.
 			if (_requisitesPerson == null) { _requisitesPerson = new RequisitesPerson(); }
@@ -329,6 +337,13 @@ namespace LANBEREL.Tax.Module.Views
 
 		private void HandleAddFromContractorIndividualInfo(AddPersonInfoFromContractorEvent<InformationAboutIndividual> args)
 		{
+			if (_requisitesPerson == null && _individualInfo != null)
+			{
+				_continuation = args.Continuation;
+				MapIndividualInfoToUI(args.Requisite);
+				return;
+			}
+
 			if (_requisitesPerson == null) { _requisitesPerson = new RequisitesPerson(); }
 
 			_individualInfo = args.Requisite;
