@@ -60,6 +60,7 @@ namespace LANBEREL.Tax.Module.Views
             _htmlFormRendererFactory = htmlFormRendererFactory;
             
             _errorsHandlerService = errorsHandlerService;
+            ErrorDialog = new UserDialogRequest();
 
             ConfigureCommands();
         }
