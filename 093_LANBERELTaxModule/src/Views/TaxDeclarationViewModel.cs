@@ -371,6 +371,7 @@ namespace LANBEREL.Tax.Module.Views
 			_saveToken = new CancellationToken();
 			Task.Factory.StartNew(() =>
 				{
+					bool saved = false;
 					_dispatcherService.ExecuteInUIThread(_errorsHandlerService.CreateAction(
 						this, "OnSave", "Сохранение документа. Начало.", "Не удалось сохранить документ",
 						() =>
@@ -415,7 +416,11 @@ namespace LANBEREL.Tax.Module.Views
 								// This flag is cleared only after a successful save. Export relies
 								// on it to decide whether it must save first.
 								_isDeclarationModified = false;
+								saved = true;
 							}));
+
+					if (!saved)
+						return;
 
 					// When sending, SendHandler overwrites closeAfterAction, so the caller's value
 					// only applies to a plain save. A cancelled or closed send confirmation keeps
@@ -439,7 +444,7 @@ namespace LANBEREL.Tax.Module.Views
                     // closeAfterAction = false (as export does) still has the view and the saved
                     // document available.
                     if(saveCallBack.IsNotNull())
-                        saveCallBack();
+                        _dispatcherService.ExecuteInUIThread(() => saveCallBack());
 
 				}, TaskCreationOptions.LongRunning);
 		}
