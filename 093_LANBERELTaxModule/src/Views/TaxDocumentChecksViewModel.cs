@@ -5,6 +5,7 @@ using System.Linq.Expressions;
 using System.Threading.Tasks;
 using LANBEREL.CameralCheckModel.Entities;
 using LANBEREL.Infrastructure.DAL.Services;
+using LANBEREL.Repository.Enums;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
 using Microsoft.Practices.Prism.Commands;
@@ -162,14 +163,7 @@ namespace LANBEREL.Tax.Module.Views
                       if (camTask != null)
                           Task.WaitAll(camTask);
                   }
-              }).ContinueWith(task =>
-                  {
-                      RefreshInfo();
-                      if(callback != null)
-                      {
-                          callback();
-                      }
-                  });
+              }).ContinueWith(task => Complete(task, document, callback));
         }
 
         /// <summary>
@@ -211,14 +205,25 @@ namespace LANBEREL.Tax.Module.Views
                       if (camTask != null)
                           Task.WaitAll(camTask);
                   }
-              }).ContinueWith(task =>
-                  {
-                      RefreshInfo();
-                      if(callback != null)
-                      {
-                          callback();
-                      }
-                  });
+              }).ContinueWith(task => Complete(task, document, callback));
+        }
+
+        /// <summary>
+        /// The callback runs however the check ended, so the caller can release what it holds. A
+        /// check that threw leaves the document unchecked and shows its error.
+        /// </summary>
+        private void Complete(Task check, IDocument document, Action callback)
+        {
+            RefreshInfo();
+            if(callback != null)
+            {
+                callback();
+            }
+            if (check.IsFaulted)
+            {
+                document.CheckState = CheckDocumentState.None;
+                _runInUI(() => InfoDialog.Raise(check.Exception.GetBaseException().Message));
+            }
         }
 
         private void ConfigureCommands()
