@@ -388,6 +388,10 @@ namespace LANBEREL.Tax.Module.Views
 
 						document = _dalFacade.Repositories.DocumentRepository.CreateNew().Knd(obrKND).Version(5.03m).ForRoute(_document.RelatedRoute).Done();
 						// With no result stream the document is saved with empty content.
+						if (res.DataStream != null)
+						{
+							res.DataStream.Position = 0;
+						}
 						res.DataStream?.StreamCopyTo(document.Content);
 
 						var name = "{0}.xml".SetParams(fileName);
