@@ -181,7 +181,7 @@ namespace LANBEREL.Tax.Module.Views
                 var activity = _taxActivities.GetMailSendAllActivity();
                 activity.ForCompany(_connection.Company);
                 activities.Add(activity,
-                    () => { afterSendAction.IfNotNullExecute(action => action(activity.HasErrorsWithSend)); });
+                    () => { afterSendAction.IfNotNullExecute(action => action(!activity.HasErrorsWithSend)); });
             }
             else
             {
