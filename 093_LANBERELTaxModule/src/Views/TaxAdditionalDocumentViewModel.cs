@@ -1049,6 +1049,10 @@ namespace LANBEREL.Tax.Module.Views
                     };
                     this._connection = connectionRepository.Query(connectionQuery,
                                                                   _dalFacade.Includes.ConnectionIncludesSet.IncludeProcuration).SingleOrDefault();
+                    if (this._connection == null)
+                    {
+                        throw new InvalidOperationException("Не найдено доступное подключение для маршрута документа.");
+                    }
                 }
             }
             this._catalog = this._paramsFactory.CreateCatalogForAttachment(this._connection,
@@ -1177,6 +1181,10 @@ namespace LANBEREL.Tax.Module.Views
                                 RouteIdentifier = this._mainDocument.RelatedRoute.Identifier.ToString()
                             },
                         _dalFacade.Includes.ConnectionIncludesSet.IncludeProcuration).SingleOrDefault();
+                    if (this._connection == null)
+                    {
+                        throw new InvalidOperationException("Не найдено доступное подключение для маршрута документа.");
+                    }
                 }
             }
 

@@ -105,6 +105,10 @@ namespace LANBEREL.Tax.Module.Views
                         RouteIdentifier = _document.RelatedRoute.Identifier.ToString()
                     };
                     _connection = connectionRepository.Query(arguments, _dalFacade.Includes.ConnectionIncludesSet.IncludeProcuration).SingleOrDefault();
+                    if (_connection == null)
+                    {
+                        throw new InvalidOperationException("Не найдено доступное подключение для маршрута документа.");
+                    }
                 }
 
                 // The catalog gets a delegate rather than a value, so current data is read lazily.
