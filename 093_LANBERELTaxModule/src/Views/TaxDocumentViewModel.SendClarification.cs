@@ -102,7 +102,7 @@ namespace LANBEREL.Tax.Module.Views
                 {
                     // Set when the error branch cancelled the token. The continuation then returns
                     // early without reading Result or unfreezing the screen.
-                    if (t.IsCanceled)
+                    if (t.IsCanceled || cancellationTokenSource.IsCancellationRequested)
                     {
                         return;
                     }
