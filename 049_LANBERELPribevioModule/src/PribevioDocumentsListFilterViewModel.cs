@@ -195,6 +195,7 @@ namespace LANBEREL.Pribevio.Module
         public void OnNavigatedTo(NavigationContext navigationContext)
         {
             ClearFilter();
+            UserLogin = null;
 
             IsFilterExpanded = false;
             IsFilterAccepted = false;
@@ -209,6 +210,7 @@ namespace LANBEREL.Pribevio.Module
         protected override void OnClearFilter()
         {
             ClearFilter();
+            UserLogin = null;
             PublishFilterChanged(_cacheExchangeQuery, _navigationPath);
         }
 

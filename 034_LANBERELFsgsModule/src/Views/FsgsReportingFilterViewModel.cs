@@ -125,6 +125,7 @@ namespace LANBEREL.Fsgs.Module.Views
             // The defaults are restored before the query is rebuilt, so the published query holds
             // the cleared values.
             ClearFilter();
+            UserLogin = null;
             _eventAggregator.GetEvent<ReportingFilterChangedEvent>().Publish(FilterQuery);
         }
 
@@ -149,6 +150,7 @@ namespace LANBEREL.Fsgs.Module.Views
             // Returning here always resets the filter and collapses it, because the same instance
             // is reused for every navigation request.
             ClearFilter();
+            UserLogin = null;
 
             IsFilterExpanded = false;
             IsFilterAccepted = false;

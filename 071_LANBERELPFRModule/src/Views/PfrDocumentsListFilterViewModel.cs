@@ -215,6 +215,7 @@ namespace LANBEREL.Pfr.Module.Views
 			SubscribeEvents();
 			// Every navigation to this view starts with a cleared and collapsed filter.
 			this.ClearFilter();
+			UserLogin = null;
 			IsFilterExpanded = false;
 			IsFilterAccepted = false;
 		}
@@ -237,6 +238,7 @@ namespace LANBEREL.Pfr.Module.Views
 		protected override void OnClearFilter()
 		{
 			ClearFilter();
+			UserLogin = null;
 			PublishFilterChanged(_cacheQuery, _navigationPath, _company);
 		}
 

@@ -375,9 +375,11 @@ namespace LANBEREL.Tax.Module.Views
         protected override void ClearFilter()
         { 
             base.ClearFilter();
-            // Resets the flag defined here on top of the base reset and notifies the checkbox.
+            // Resets the flag and the login defined here on top of the base reset and notifies
+            // their fields.
             OnlyRequirementsWithoutAnswer = false;
             RaisePropertyChanged(() => OnlyRequirementsWithoutAnswer);
+            UserLogin = null;
         }
     }
 }
