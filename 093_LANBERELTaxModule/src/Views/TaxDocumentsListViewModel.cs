@@ -93,6 +93,9 @@ namespace LANBEREL.Tax.Module.Views
         private int _totalItemsCount;
         private int _itemsPerPage;
 
+        private readonly object _loadLock = new object();
+        private int _loadVersion;
+
         private bool _canUnHighLightDoc;
 
         private TaxDocumentQueryParam? _lastDocumentsQuery;
@@ -1135,8 +1138,15 @@ namespace LANBEREL.Tax.Module.Views
 
             // The list is emptied and announced before the background load starts, so the grid
             // shows no stale rows from the previous page while IsBusy is set.
-            _documents = new List<IExchangeAdapter>();
+            int loadVersion;
+            lock (_loadLock)
+            {
+                loadVersion = ++_loadVersion;
+                _documents = new List<IExchangeAdapter>();
+            }
             RaisePropertyChanged(() => Documents);
+            List<IExchangeAdapter> loadedDocuments = null;
+            int? loadedCount = null;
             // The page query runs on a background task, and the continuation raises Documents,
             // TotalItemsCount and the column flags together, so the grid sees the new page only
             // once loading finishes; IsBusy is cleared only in that continuation.
@@ -1159,7 +1169,7 @@ namespace LANBEREL.Tax.Module.Views
                             // filter event set it.
                             queryParam.SkipCount = null;
                             queryParam.TakeCount = null;
-                            TotalItemsCount = (int)repository.QueryCount(queryParam);
+                            loadedCount = (int)repository.QueryCount(queryParam);
                         }
 
                         // Each page is ordered by send and creation date descending on the server.
@@ -1171,10 +1181,30 @@ namespace LANBEREL.Tax.Module.Views
                         // negative skip.
                         queryParam.SkipCount = (CurrentPageNumber - 1) * ItemsPerPage;
                         var taxDataInclude = this._dalFacade.Includes.DocumentIncludes.IncludeRoute.With(this._dalFacade.Includes.DocumentIncludes.IncludeTax);
-                        _documents = repository.Query(queryParam, taxDataInclude).Select(e => MapToAdapter(e)).ToList();
+                        loadedDocuments = repository.Query(queryParam, taxDataInclude).Select(e => MapToAdapter(e)).ToList();
                     }
                 }), TaskCreationOptions.LongRunning).ContinueWith(t =>
                     {
+                        lock (_loadLock)
+                        {
+                            // A load superseded by a later one leaves the list, the total and
+                            // IsBusy to that later load.
+                            if (loadVersion != _loadVersion)
+                            {
+                                return;
+                            }
+
+                            if (loadedDocuments != null)
+                            {
+                                _documents = loadedDocuments;
+                            }
+
+                            if (loadedCount.HasValue)
+                            {
+                                _totalItemsCount = loadedCount.Value;
+                            }
+                        }
+
                         RaisePropertyChanged(() => Documents);
                         RaisePropertyChanged(() => TotalItemsCount);
                         RaiseShowProperties();
