@@ -314,12 +314,11 @@ namespace LANBEREL.Tax.Module.Views
                     };
 
                 // Only a connection marked available for the reporting company is taken, and the
-                // first one is used if there are several. If none exists, the next line fails on
-                // null.
+                // first one is used if there are several. If none exists, the route list is empty.
                 var connection = _dalFacade.Repositories.ConnectionRepository.Query(queryParams).FirstOrDefault();
 
                 // Получаем маршруты отправки из подключения, оставляя только активные маршруты.
-                Routes = connection.Routes.Where(route => !route.IsNotActive);
+                Routes = connection?.Routes.Where(route => !route.IsNotActive) ?? Enumerable.Empty<ITaxRoute>();
             }
 
             // Если активный маршрут один, то выбираем его сразу.
@@ -394,8 +393,9 @@ namespace LANBEREL.Tax.Module.Views
         /// </summary>
         private bool CanHandleGoNext()
         {
-            // Only the route gates the command, not the form or the period.
-            return SelectedRoute.IsNotNull();
+            // The route, the form and the year gate the command; the period is optional, the form
+            // is then looked up by year alone.
+            return SelectedRoute.IsNotNull() && SelectedForm != null && _reportingYear.HasValue;
         }
 
         /// <summary>
@@ -416,14 +416,15 @@ namespace LANBEREL.Tax.Module.Views
                 ViewNames.TaxDocumentView);
 
             ViewDocumentEventArg data;
-            // Unlike the route lookup, this one does not filter by availability, so it may return
-            // a different connection than the one the routes came from.
+            // Like the route lookup, this one filters by availability, so it returns the same
+            // connection the routes came from.
             using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.ReadCommitted))
             {
                 var queryParams =
                     new ConnectionQueryParam
                         {
-                            CompanyIdentifier = _reportingCompany.Identifier
+                            CompanyIdentifier = _reportingCompany.Identifier,
+                            IsAvailable = true
                         };
 
                 _connection =
