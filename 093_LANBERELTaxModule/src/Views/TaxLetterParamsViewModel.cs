@@ -178,11 +178,15 @@ namespace LANBEREL.Tax.Module.Views
 				_connection = _dalFacade.Repositories.ConnectionRepository.Query(queryParam).Single();
 			}
 			// Only a single active route is preselected; with several the user must choose. A
-			// route chosen on an earlier visit is not cleared, because this instance is reused and
-			// SelectedRoute is never reset here.
+			// route chosen on an earlier visit is cleared otherwise, because this instance is
+			// reused.
 			if (Routes.Count() == 1)
 			{
 				SelectedRoute = Routes.First();
+			}
+			else
+			{
+				SelectedRoute = null;
 			}
 			// Raised after _connection is replaced so that bound lists re-read the routes of the
 			// new connection.
