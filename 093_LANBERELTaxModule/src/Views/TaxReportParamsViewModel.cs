@@ -277,6 +277,7 @@ namespace LANBEREL.Tax.Module.Views
         
         private bool SetupRoutes()
         {
+            SelectedRoute = null;
             if (_reportingCompany.IsNull())
             {
                 ClearProperties();
@@ -485,7 +486,8 @@ namespace LANBEREL.Tax.Module.Views
             {
                 var queryObj = new ConnectionQueryParam
                 {
-                    CompanyIdentifier = company.Identifier
+                    CompanyIdentifier = company.Identifier,
+                    IsAvailable = true
                 };
                 return _dalDacade.Repositories.ConnectionRepository.Query(queryObj)
                     .FirstOrDefault();
