@@ -307,16 +307,18 @@ namespace LANBEREL.Tax.Module.Views
         }
 
         /// <summary>
-        /// The delete and the counter decrement commit together in one scope. Reports is reassigned
-        /// rather than mutated, so the list and ReportsIsEmpty are notified.
+        /// The delete and, for a report not yet viewed, the counter decrement commit together in
+        /// one scope. Reports is reassigned rather than mutated, so the list and ReportsIsEmpty are
+        /// notified.
         /// </summary>
         private void Remove(IIonOnlineReport obj)
         {
             using (IUnitOfWorkScope scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.Required))
             {
                 _dalFacade.Repositories.IonOnlineReportRepository.Delete(obj);
-                _reportingStatistic.DecrementCounter(_currentConnection.Company, null, 
-                    CounterType.OnlineNotViewedCounter);
+                if(!obj.Viewed)
+                    _reportingStatistic.DecrementCounter(_currentConnection.Company, null, 
+                        CounterType.OnlineNotViewedCounter);
 
                 scope.Commit();
             }
