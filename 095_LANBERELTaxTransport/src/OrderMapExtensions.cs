@@ -13,7 +13,7 @@ namespace LANBEREL.Tax.Transport {
         public static string ToXmlEnumValue(this Enum value) {
             // Looks up the public static field for the enum member. Combined flag values have no
             // such field, so GetField returns null.
-            var attributes = value.GetType().GetField(value.ToString(), BindingFlags.Static | BindingFlags.Public).GetCustomAttributes(
+            var attributes = value.GetType().GetField(value.ToString(), BindingFlags.Static | BindingFlags.Public)?.GetCustomAttributes(
                 typeof(XmlEnumAttribute), false);
             // Members without XmlEnum fall back to their C# name.
             if (attributes == null || attributes.Length == 0) return value.ToString();
