@@ -94,7 +94,9 @@ namespace LANBEREL.Tax.Transport.Processing
 
             // The document type is published in the environment before the note is created, so
             // later steps can read it. SaveDocument leaves document null when a package has no
-            // registry; this line would then throw.
+            // registry; the protocol is then used in its place.
+            if (document == null)
+                document = protocolDocument;
             cntx.Environment.PutData("DocumentType", document.ContentType);
             _createAcceptNoteAction(facade, connection, topDoc, cntx, document, varResources, settings, transportFacade, procurationService);
 
@@ -204,7 +206,8 @@ namespace LANBEREL.Tax.Transport.Processing
                     protocolDocument = TaxTransportHelper.SaveIncomingDocument(bu.Package, packageProtocol, topDoc, message, db, DocumentContentType.Ndfl2AcceptProtocolHtml);
                     TaxTransportHelper.SaveSignatures(db, connection, bu, packageProtocol, protocolDocument, checker, settings);
 
-                    // The protocol is saved here because Execute saves only the registry document.
+                    // The protocol is saved here because Execute saves the registry document when
+                    // there is one.
                     db.Repositories.DocumentRepository.Save(protocolDocument);
 
                     protocolDocument.Content.Position = 0;
