@@ -17,7 +17,7 @@ namespace LANBEREL.Tax.Transport
                                CloseInput = false //Поток освободим самостоятельно
                            };
             XmlReader xmlReader = XmlReader.Create(data, settings);
-            var serializer = new CommonSerializerFactory().GetSerializer(typeof(T));
+            var serializer = new CommonSerializerFactory().GetSerializer(typeof(T)) ?? new XmlSerializer(typeof(T));
             // The cast throws if the serializer returns an object of another type.
             return (T)serializer.Deserialize(xmlReader);
         }
