@@ -25,6 +25,7 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
+            WriteStartElement(n, ns, o, false, null);
             if (needType) WriteXsiType(@"PackageXml", @"");
             WriteAttribute(@"версияФормата", @"", ((string)(o.Version)));
             WriteAttribute(@"ВерсПрог", @"", ((string)(o.ProgramVersion)));
@@ -33,7 +34,6 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
             WriteAttribute(@"кодТипаТранзакции", @"", ((string)(o.TransactionCodeString)));
             WriteAttribute(@"идентификаторДокументооборота", @"", ((string)(o.ExсhangeGuid)));
             WriteAttribute(@"типТранзакции", @"", ((string)(o.TransactionType)));
-            WriteStartElement(n, ns, o, false, null);
             // Children must be written in the order the reader's state check expects: отправитель,
             // спецоператор, получатель, ДопСв, then документ. A null party or null AdditionalData
             // is omitted, and the reader leaves that property null.
@@ -67,6 +67,7 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
+            WriteStartElement(n, ns, o, false, null);
             if (needType) WriteXsiType(@"DocumentInfoXml", @"");
             WriteAttribute(@"идентификаторДокумента", @"", ((string)(o.Guid)));
             WriteAttribute(@"исходноеИмяФайла", @"", ((string)(o.OriginalFileName)));
@@ -76,7 +77,6 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
             // XmlConvert.ToString writes "true" or "false", which the reader's ToBoolean accepts.
             WriteAttribute(@"зашифрован", @"", System.Xml.XmlConvert.ToString(((bool)(o.IsCrypted))));
             WriteAttribute(@"сжат", @"", System.Xml.XmlConvert.ToString(((bool)(o.IsZipped))));
-            WriteStartElement(n, ns, o, false, null);
             // содержимое must come before every подпись to satisfy the reader's order check.
             if (((object)(o.File)) != null) {
                 Write6_FileInfoXml(@"содержимое", @"", ((LANBEREL.Tax.Transport.Packages.Xml.FileInfoXml)(o.File)), false, false);
@@ -95,12 +95,12 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
+            WriteStartElement(n, ns, o, false, null);
             if (needType) WriteXsiType(@"SignatureInfoXml", @"");
             WriteAttribute(@"имяФайла", @"", ((string)(o.Name)));
             // Every SignerRole member needs a case in Write7_SignerRole, and an unlisted value
             // throws while writing.
             WriteAttribute(@"роль", @"", Write7_SignerRole(((LANBEREL.Tax.Repository.Enums.SignerRole)(o.Role))));
-            WriteStartElement(n, ns, o, false, null);
             WriteEndElement(o);
         }
         
@@ -161,9 +161,9 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
                     throw CreateUnknownTypeException(o);
                 }
             }
+            WriteStartElement(n, ns, o, false, null);
             if (needType) WriteXsiType(@"FileInfoXml", @"");
             WriteAttribute(@"имяФайла", @"", ((string)(o.Name)));
-            WriteStartElement(n, ns, o, false, null);
             WriteEndElement(o);
         }
         
@@ -263,7 +263,7 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
             if ((a17 != null)) {
                 for (int ia17 = 0; (ia17 < ((System.Xml.XmlElement[])(a17)).Length); ia17 += 1) {
                     if ((((System.Xml.XmlElement[])(a17))[ia17] != null)) {
-                        WriteElementLiteral(((System.Xml.XmlNode)(((System.Xml.XmlElement[])(a17))[ia17])), @"", @"", false, false);
+                        WriteElementLiteral(((System.Xml.XmlNode)(((System.Xml.XmlElement[])(a17))[ia17])), @"", @"", false, true);
                     }
                 }
             }
@@ -275,10 +275,10 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.PackageXml {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
+            WriteStartElement(n, ns, o, false, null);
             if (needType) WriteXsiType(@"СorrespondencePartyXml", @"");
             WriteAttribute(@"идентификаторСубъекта", @"", ((string)(o.ID)));
             WriteAttribute(@"типСубъекта", @"", Write1_ParticipantRole(((LANBEREL.Tax.Repository.Enums.ParticipantRole)(o.Role))));
-            WriteStartElement(n, ns, o, false, null);
             WriteEndElement(o);
         }
         
