@@ -118,7 +118,7 @@ namespace LANBEREL.Utility.Log.Log4Net.FormatProviders
             string result = fmt == null ? null : fmt.Format(format, arg, provider);
             if (result == null && arg is IFormattable)
                 result = ((IFormattable) arg).ToString(format, provider);
-            return result ?? arg.ToString();
+            return result ?? (arg == null ? null : arg.ToString());
         }
 
         public static string ToString(object arg, IFormatProvider provider)
