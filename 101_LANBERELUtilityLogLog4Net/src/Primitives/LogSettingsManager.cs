@@ -193,7 +193,7 @@ namespace LANBEREL.Utility.Log.Log4Net.Primitives
                             string parentName = logger.Additivity && logger.Parent != null ? logger.Parent.Name : null;
                             var loggerInfo = new LoggerInfo(loggerName, parentName,
                                                             Logger.Levels.FindBelow(
-                                                                (logger.Level ?? log4net.Core.Level.All).Value),
+                                                                (logger.Level ?? logger.EffectiveLevel ?? log4net.Core.Level.All).Value),
                                                             loggerAppenderInfos.ToArray());
                             // Marked as inherited from the logger itself, so it shows up in the
                             // display but is excluded from save and apply.
