@@ -28,7 +28,7 @@ namespace LANBEREL.Utility.Extensions.Validation
 				int i = 1;
 				foreach (var result in results)
 				{
-					builder.AppendLine(i++ + ". " + result);
+					builder.AppendLine(i++ + ". " + result.Message);
 				}
 				return builder.ToString();
 			}
