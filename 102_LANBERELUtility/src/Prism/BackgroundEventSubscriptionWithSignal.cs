@@ -55,10 +55,20 @@ namespace LANBEREL.Utility.Prism
 			ThreadPool.QueueUserWorkItem(
 				o =>
 					{
-						action(argument);
-						// Set only after the action returns, so Publish resumes only once this
-						// subscriber has finished.
-						signal?.Set();
+						try
+						{
+							action(argument);
+						}
+						catch (Exception ex)
+						{
+							System.Diagnostics.Trace.TraceError(ex.ToString());
+						}
+						finally
+						{
+							// Set only after the action has finished, so Publish resumes only once this
+							// subscriber has finished.
+							signal?.Set();
+						}
 					});
 		}
 	}
