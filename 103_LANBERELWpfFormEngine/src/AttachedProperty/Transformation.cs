@@ -22,7 +22,7 @@ namespace LANBEREL.WpfFormEngine.AttachedProperty {
 				"XslTransformator",
 				typeof(string),
 				typeof(Transformation),
-				ContentPresenter.ContentProperty.DefaultMetadata);
+				new PropertyMetadata(null));
 
 		public static string GetXslTransformator(DependencyObject obj) {
 			return (string)obj.GetValue(XslTransformatorProperty);
