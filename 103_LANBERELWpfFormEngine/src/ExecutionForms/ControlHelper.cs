@@ -118,7 +118,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
             // Walks logical parents only; stops at the first ancestor that is not a
             // FrameworkElement.
             DependencyObject source = null;
-            if (element.Parent != null)
+            if (element.Parent is FrameworkElement)
             {
                 source = FindRootParent(element.Parent as FrameworkElement);
             }
@@ -157,19 +157,19 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
             if (position == null || position == 0) return;
             if (dOb is HeaderedContentControl)
             {
-                (dOb as HeaderedContentControl).Header = AddPositionToHeader((dOb as HeaderedContentControl).Header.ToString(), position);
+                (dOb as HeaderedContentControl).Header = AddPositionToHeader(Convert.ToString((dOb as HeaderedContentControl).Header), position);
             }
             else
 
                 if (dOb is HeaderedItemsControl)
                 {
-                    (dOb as HeaderedItemsControl).Header = AddPositionToHeader((dOb as HeaderedItemsControl).Header.ToString(), position);
+                    (dOb as HeaderedItemsControl).Header = AddPositionToHeader(Convert.ToString((dOb as HeaderedItemsControl).Header), position);
                 }
                 else
 
                     if (dOb is ContentControl)
                     {
-                        (dOb as ContentControl).Content = AddPositionToHeader((dOb as ContentControl).Content.ToString(), position);
+                        (dOb as ContentControl).Content = AddPositionToHeader(Convert.ToString((dOb as ContentControl).Content), position);
                     }
         }
 

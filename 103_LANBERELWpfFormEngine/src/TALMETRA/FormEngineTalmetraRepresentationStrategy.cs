@@ -546,9 +546,8 @@ namespace LANBEREL.WpfFormEngine.TALMETRA
                 return (FrameworkElement)source.Parent;
             }
 
-            // Walks logical parents only; the cast throws if a parent is a FrameworkContentElement
-            // rather than a FrameworkElement.
-            return GetRootVisualParent((FrameworkElement)source.Parent);
+            // Walks logical parents only; a parent that is not a FrameworkElement ends the walk.
+            return GetRootVisualParent(source.Parent as FrameworkElement);
         }
 
         #endregion
