@@ -78,9 +78,9 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms.DataPicker
         /// <returns></returns>
         public int GetDaysInMonth(DateTime datetime, Calendar calendar)
         {
-            // Year and Month are read from the DateTime itself, then passed to the given calendar
-            // for the day count.
-            return calendar.GetDaysInMonth(datetime.Year, datetime.Month);
+            // Year and Month are read through the given calendar, then passed to it for the day
+            // count.
+            return calendar.GetDaysInMonth(calendar.GetYear(datetime), calendar.GetMonth(datetime));
         }
 
         /// <summary>
