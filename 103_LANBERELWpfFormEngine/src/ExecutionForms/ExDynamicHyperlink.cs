@@ -281,9 +281,10 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms {
         }
 
         private void RaiseAddEvent() {
-            // A set Position at or above MaxOccurs blocks the add and only refreshes the state. A
-            // null Position always adds. With MaxOccurs 3, Position 3 adds nothing.
-            if (!(Position < MaxOccurs && Position != null) && Position != null) {
+            // With a set Position, the add is blocked and only the state is refreshed when the
+            // command cannot run. A null Position always adds. With MaxOccurs 3, three numbered
+            // copies add nothing.
+            if (Position != null && !CanExecuteAddAction()) {
                 ItemsChange();
                 return;
             }
