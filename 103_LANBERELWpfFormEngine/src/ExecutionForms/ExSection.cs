@@ -70,7 +70,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
             ViewModeProperty = DependencyProperty.Register("ViewMode", typeof(bool), typeof(ExSection), new UIPropertyMetadata(false));
             TemplateElementsProperty = DependencyProperty.Register("TemplateElements", typeof(UIElement[]), typeof(ExSection), new UIPropertyMetadata(null));
             IsLoadedDataProperty = DependencyProperty.Register("IsLoadedData", typeof(bool), typeof(ExSection), new UIPropertyMetadata(false));
-            MakePathProperty = DependencyProperty.Register("MakePath", typeof(bool), typeof(ExSection), new UIPropertyMetadata(null));
+            MakePathProperty = DependencyProperty.Register("MakePath", typeof(bool), typeof(ExSection), new UIPropertyMetadata(false));
             ModeProperty = DependencyProperty.Register("Mode", typeof(SectionMode), typeof(ExSection), new UIPropertyMetadata(SectionMode.Xsd));
             // This shares ExControl's property identity, and any change refills section info from
             // this section.
