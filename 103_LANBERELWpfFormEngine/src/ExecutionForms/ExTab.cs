@@ -88,7 +88,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
             // only when the value becomes true.
             IsSelectedProperty = DependencyProperty.Register("IsSelected", typeof(bool), typeof(ExTab), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.AffectsParentMeasure, new PropertyChangedCallback(OnSelectedChange)));
             IsLoadedDataProperty = DependencyProperty.Register("IsLoadedData", typeof(bool), typeof(ExTab), new UIPropertyMetadata(false));
-            MakePathProperty = DependencyProperty.Register("MakePath", typeof(bool), typeof(ExTab), new UIPropertyMetadata(null));
+            MakePathProperty = DependencyProperty.Register("MakePath", typeof(bool), typeof(ExTab), new UIPropertyMetadata(false));
             ModeProperty = DependencyProperty.Register("Mode", typeof(SectionMode), typeof(ExTab), new UIPropertyMetadata(SectionMode.Xsd));
             // The tab shares the xsdEqual property of ExControl rather than registering its own.
             // Every change passes the tab to ControlHelper.FillSectionInfo.
