@@ -135,6 +135,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms.Models
       {
         _reportingYear = value;
         RaisePropertyChanged(() => ReportingYear);
+        SetupReportingPeriods();
       }
     }
 
