@@ -444,7 +444,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms.Models {
 				if (IsForeignAddress) {
 					return ForeignCountryCode;
 				}
-				return Address.Data.Country;
+				return Address.Data.With(x => x.Country);
 			}
 		}
 
