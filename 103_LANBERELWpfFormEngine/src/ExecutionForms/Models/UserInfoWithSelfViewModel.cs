@@ -59,7 +59,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms.Models {
                     // Written to the field directly so the SelfIndicator setter does not call back
                     // into IsSelf.
                     _selfIndicator = _isSelf ? "он же" : string.Empty;
-                    RaisePropertyChanged(() => IsSelf);
+                    RaisePropertyChanged(() => SelfIndicator);
                 }
             }
         }
