@@ -100,7 +100,9 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
         {
             // Only reports RemoveCommand to subscribers. Taking the row out is left to whoever
             // handles OnCommandRaise.
-            OnCommandRaise(this, new RowContainerArgs() { RaisedCommand = RowContainerCommands.RemoveCommand });
+            var handler = OnCommandRaise;
+            if (handler != null)
+                handler(this, new RowContainerArgs() { RaisedCommand = RowContainerCommands.RemoveCommand });
         }
         #endregion
 
