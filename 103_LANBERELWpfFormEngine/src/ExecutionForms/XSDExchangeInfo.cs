@@ -26,7 +26,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
         /// Marks an element whose value list should not be taken from the schema enumeration.
         /// </summary>
         public static readonly DependencyProperty IsNotUseEnumerationFromXSDProperty =
-      DependencyProperty.RegisterAttached("IsNotUseEnumerationFromXSD", typeof(bool), typeof(XSDExchangeInfo), new PropertyMetadata(null));
+      DependencyProperty.RegisterAttached("IsNotUseEnumerationFromXSD", typeof(bool), typeof(XSDExchangeInfo), new PropertyMetadata(false));
 
         public static bool GetIsNotUseEnumerationFromXSD(DependencyObject obj)
         {

@@ -42,7 +42,7 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction
                     "ViewMode",
                     typeof(bool),
                     typeof(Predicate),
-                    new PropertyMetadata(null));
+                    new PropertyMetadata(false));
         }
 
         public Predicate()
