@@ -9,8 +9,8 @@ namespace LANBEREL.WpfFormEngine.Fabrics
     {
         private string _attributeName;
         /// <summary>
-        /// Captured once. A value written later through AddValue is read back correctly only if the
-        /// helper updates this same attribute object rather than replacing it.
+        /// Captured at construction and looked up again after each AddValue, so a value written
+        /// later is read back whether the helper updates or replaces the attribute.
         /// </summary>
         private XAttribute _keyValue;
         
@@ -48,6 +48,7 @@ namespace LANBEREL.WpfFormEngine.Fabrics
         public override void AddValue(string value)
         {
             XamlParsing.AddValueToAttributeWithName(_xaml, value, _attributeName);
+            _keyValue = _xaml.Attribute(_attributeName);
         }
 
         public override void AddValue(XElement xml)
