@@ -71,12 +71,11 @@ namespace LANBEREL.WpfFormEngine.FormBuild
             if (!_canAdd && !IsViewMode && _info.IsDynamic && IsEnabled)
             {
                 var par = Parent;
-                if (par != null && par is DynamicLink)
+                if (par != null && par is DynamicLink && Header != null && Header.IndexOf("(") >= 0)
                 {
                     var itms = par.Links;
-                    // Counts sibling copies by the caption text before "(", so the header must
-                    // already be numbered; an unnumbered header makes IndexOf return -1 and Remove
-                    // throw.
+                    // Counts sibling copies by the caption text before "(", so only a numbered
+                    // header is counted here.
                     var clearLinkName = Header.Remove(Header.IndexOf("("));
                     int count = itms.Count(l => l.Header.Contains(clearLinkName));
                     // Otherwise a lower copy can still be deleted while the total number of copies
