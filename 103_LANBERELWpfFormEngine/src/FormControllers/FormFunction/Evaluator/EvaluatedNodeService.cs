@@ -112,12 +112,12 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction.Evaluator
         }
 
         /// <summary>
-        /// Because the guard uses &amp;&amp;, it only returns false for a node that is neither an
-        /// operator nor "+"; any operator node goes on to the branch check.
+        /// Returns false for any node that is not an operator with Symbol "+"; only such a node
+        /// goes on to the branch check.
         /// </summary>
         public static bool CanConcat(IEvaluatedNode node)
         {
-            if (node.NodeType != TreeNodeType.Operator && node.Symbol != "+")
+            if (node.NodeType != TreeNodeType.Operator || node.Symbol != "+")
                 return false;
 
             if (IsStringNode(node.LeftBrunch) || IsStringNode(node.RightBrunch))
@@ -131,7 +131,7 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction.Evaluator
         /// </summary>
         public static bool CanPlusAsNumbers(IEvaluatedNode node)
         {
-            if (node.NodeType != TreeNodeType.Operator && node.Symbol != "+")
+            if (node.NodeType != TreeNodeType.Operator || node.Symbol != "+")
                 return false;
 
             var lFirst = EvaluatorHelper.IsDouble(node.LeftBrunch);
