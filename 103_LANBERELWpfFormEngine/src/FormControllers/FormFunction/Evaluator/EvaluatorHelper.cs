@@ -130,8 +130,9 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction.Evaluator
             if (constantsDoc == null)
             {
                 constantsDoc = LoadResourcesService.GetEvolutorConfigDocument(CONST_DOC_NAME);
-                Constants = new System.Collections.Generic.Dictionary<string, object>();
             }
+            if (Constants == null)
+                Constants = new System.Collections.Generic.Dictionary<string, object>();
         }
 
         private static void LoadConstant(string con)
