@@ -174,10 +174,10 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction.Evaluator
                 {
                     string rigthOper = Convert.ToString(RightBrunch.Value);
                     int rigthPriority = EvaluatorHelper.GetOperatorPriority(rigthOper);
-                    // For "-", a right child of equal priority but a different operator gets
-                    // brackets so that a-(b+c) keeps its meaning.
+                    // For "-", a right child of equal priority gets brackets so that a-(b+c)
+                    // and a-(b-c) keep their meaning.
                     if (priorityOperators > rigthPriority ||
-                        (stringOperator == "-" && stringOperator != rigthOper && priorityOperators == rigthPriority))
+                        (stringOperator == "-" && priorityOperators == rigthPriority))
                         rigthBrunchStr = '(' + rigthBrunchStr + ')';
                 }
             }
