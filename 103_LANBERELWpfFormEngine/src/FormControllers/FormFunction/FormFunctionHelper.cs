@@ -277,9 +277,9 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction
         /// <returns></returns>
         public static DependencyObject GetElementByName(DependencyObject root, string name)
         {
-            // Searches outward: each ancestor, then the direct children of that ancestor other
-            // than the branch it came from. It throws once the top of the tree is reached without
-            // a match.
+            // Searches outward: each ancestor, then the children of that ancestor and their
+            // descendants, other than the branch it came from. It throws once the top of the tree
+            // is reached without a match.
             var parent = LogicalTreeHelper.GetParent(root);
             if (parent == null)
                 throw new Exception("Не найден элемент с именем " + name);
@@ -292,7 +292,9 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction
                 {
                     if (CompareNames(item as FrameworkElement, name))
                         return item as DependencyObject;
-                    GetChildrenByName(item as DependencyObject, name);
+                    var found = GetChildrenByName(item as DependencyObject, name);
+                    if (found.Count > 0)
+                        return found[0];
                 }
             }
             return GetElementByName(parent, name);
@@ -326,7 +328,7 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction
             var logicalTree = LogicalTreeHelper.GetChildren(parent).OfType<FrameworkElement>();
             foreach (var child in logicalTree)
             {
-                if (exclude != null && child != exclude)
+                if (child != exclude)
                 {
                     string shortName = null;
                     shortName = ControlHelper.GetShortName(child);
@@ -452,7 +454,7 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction
         {
             decimal? resF = (value is decimal)
                           ? new decimal?((decimal)value)
-                          : new decimal?((decimal)EvaluatorHelper.ObjectToDouble(value).Value);
+                          : (decimal?)EvaluatorHelper.ObjectToDouble(value);
             if (!resF.HasValue)
                 return null;
             var res = resF.Value;
@@ -521,7 +523,7 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction
                 c = pattern.Max();
             // "F" formatting follows the current culture, so GetValueFormat turns a comma
             // separator back into a dot.
-            return GetValueFormat(Convert.ToDecimal(round).ToString("F" + c));
+            return GetValueFormat(XmlConvert.ToDecimal(round).ToString("F" + c));
         }
     }
 }
