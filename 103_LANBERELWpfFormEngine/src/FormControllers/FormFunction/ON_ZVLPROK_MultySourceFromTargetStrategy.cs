@@ -37,7 +37,7 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction
             // three parts.
             string[] targetValue = str.Split(_separator.ToCharArray());
             //Проверка, что целевое поле заполнено значениями из Российского адереса
-            if ((((ExPopupPanel)_parent).Setters.Where(x => x.SetterName != null && x.SetterName.Contains(RussianAdresSetter)).First().Target.GetValue() as string).Contains("643"))
+            if ((((ExPopupPanel)_parent).Setters.Where(x => x.SetterName != null && x.SetterName.Contains(RussianAdresSetter)).First().Target.GetValue() as string ?? string.Empty).Contains("643"))
             {
                 // If there are more parts than sources, ElementAt throws. The catch then clears
                 // every source, so the fields are never left half filled.
