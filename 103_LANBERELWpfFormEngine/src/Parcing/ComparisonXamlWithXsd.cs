@@ -226,9 +226,10 @@ namespace LANBEREL.WpfFormEngine.Parcing
 
             if (restriction != null && typeElement != null)
             {
-                // Local facets are appended after the base facets and nothing is removed. A base
-                // with 3 enumerations and a derived type with 1 gives 4, so no single static value
-                // is found.
+                // Local facets are appended after the base facets, and base facets of the same
+                // kind are removed first, so the derived type narrows its base.
+                var localNames = typeElement.Elements().Select(e => e.Name).ToList();
+                restriction.Elements().Where(e => localNames.Contains(e.Name)).Remove();
                 foreach (var node in typeElement.Elements().ToList())
                 {
                     XElement xsdRestrictionValue = new XElement(node);
@@ -319,13 +320,9 @@ namespace LANBEREL.WpfFormEngine.Parcing
                 else
                 {
                     // Other values drop a prefix: "xs:string" becomes "string". A value with no
-                    // colon is kept as is.
+                    // colon or with several colons is kept as is.
                     string[] parts = value.Split(new char[] { ':' });
-                    if (parts.Count() == 1)
-                    {
-                        value = parts.First();
-                    }
-                    else
+                    if (parts.Count() == 2)
                     {
                         value = parts[1];
                     }
