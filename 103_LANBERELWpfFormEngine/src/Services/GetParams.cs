@@ -217,7 +217,7 @@ namespace LANBEREL.WpfFormEngine.Services
         }
 
         /// <summary>
-        /// Anchoring makes the pattern match the whole value, so "\d{3}" becomes "^\d{3}$" and
+        /// Anchoring makes the pattern match the whole value, so "\d{3}" becomes "^(?:\d{3})$" and
         /// "1234" no longer passes on a substring.
         /// </summary>
         public static List<Regex> GetPatterns(XElement restriction)
@@ -230,15 +230,12 @@ namespace LANBEREL.WpfFormEngine.Services
                 foreach (var patternElement in patternElements)
                 {
                     var value = GetValue(patternElement);
-                    // If either anchor character appears anywhere, even escaped or inside a class,
-                    // the pattern is used as written and may match only part of the value.
-                    if (!value.Contains('^') && !value.Contains('$'))
-                    {
-                        value = string.Format("^{0}$", value);
-                    }
+                    // The pattern is always wrapped in a group so the anchors apply to every
+                    // alternative and the whole value must match.
+                    value = string.Format("^(?:{0})$", value);
 
-                    // A missing value attribute makes value null and Contains throws; an invalid
-                    // pattern throws ArgumentException here.
+                    // A missing value attribute yields a pattern matching only the empty value; an
+                    // invalid pattern throws ArgumentException here.
                     var regex = new Regex(value, RegexOptions.Compiled);
                     patterns.Add(regex);
                 }
