@@ -58,7 +58,7 @@ namespace LANBEREL.WpfFormEngine.Services
                 DiagnosticStack.Start("Загрузка файла");
 
                 // Only opening is timed here, since the stream is read later by the caller.
-                FileStream fs = new FileStream(path, FileMode.Open);
+                FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
                 stream = fs;
 
                 DiagnosticStack.End();
