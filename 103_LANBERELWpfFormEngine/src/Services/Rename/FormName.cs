@@ -18,7 +18,7 @@ namespace LANBEREL.WpfFormEngine.Services.Rename
         /// The name group excludes spaces and underscores; Position is only captured when the
         /// string ends with "_Position_&lt;x&gt;_".
         /// </summary>
-        private static readonly string RegularString = string.Format("(?<{0}>^\\w[^ _]+)(_Parent__(?<{1}>\\w+_)(?(?=_Position_\\w[^_]*_$)_Position_(?<{2}>\\w[^_]*)_$|_$))?", NAME_GROUP, PARENT_GROUP, POSITION_GROUP);
+        private static readonly string RegularString = string.Format("(?<{0}>^\\w[^ _]+)((_Parent__(?<{1}>\\w+_))?(?(?=_Position_\\w[^_]*_$)_Position_(?<{2}>\\w[^_]*)_$|_$))?", NAME_GROUP, PARENT_GROUP, POSITION_GROUP);
 
         private Regex _nameMatching = new Regex(FormName.RegularString, RegexOptions.Compiled | RegexOptions.Singleline);
 
