@@ -202,7 +202,7 @@ namespace LANBEREL.WpfFormEngine.Services.Rename
                     }
                     nameAttr.Value = newName;
                 }
-                if (ElemenstWithPosition.Contains(item.Name.LocalName))
+                if (ElemenstWithPosition.Contains(item.Name))
                 {
                     // Positional elements such as sections, tabs and grids open a new namescope.
                     // References found inside them and below them are resolved against that scope.
