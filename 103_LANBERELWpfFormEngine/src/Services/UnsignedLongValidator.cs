@@ -9,10 +9,10 @@ namespace LANBEREL.WpfFormEngine.Services
         /// <returns>Соответствует ли.</returns>
         bool IValidateItem.Validate(string value)
         {
-            uint x;
-            // This parses uint, not ulong, so the accepted range is 0 to 4294967295 and negative
+            ulong x;
+            // This parses ulong, so the accepted range is 0 to 18446744073709551615 and negative
             // values fail.
-            return uint.TryParse(value, out x);
+            return ulong.TryParse(value, out x);
         }
     }
 }
