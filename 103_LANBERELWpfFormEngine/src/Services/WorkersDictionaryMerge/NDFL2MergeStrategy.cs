@@ -30,7 +30,7 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
             catalog.AddParameter(WorkerDictionaryParams.IdDocDocumentType, worker.IdDoc_DocumentType);
 
             //аналогично идет параметр с SerialNumber
-            if (!worker.IdDoc_DocumentType.IsNullEmptyOrWhiteSpace() && !worker.IdDoc_DocumentType.Contains("паспорт"))
+            if (!worker.IdDoc_DocumentType.IsNullEmptyOrWhiteSpace() && !worker.IdDoc_DocumentType.ToLowerInvariant().Contains("паспорт"))
                 catalog.AddParameter(WorkerDictionaryParams.IdDocSeriesAndNumber,
                                      worker.IdDoc_SeriesPart1 + " " + worker.IdDoc_SeriesPart2 + " " +
                                      worker.IdDoc_SerialNumber); //Добавляется любая серия из двух, не только паспортная
