@@ -91,8 +91,8 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
             // A document type that is set and does not contain "паспорт" keeps its series parts
             // and number separated by spaces, e.g. "II" "АБ" "123456" gives "II АБ 123456". A
             // passport, or an empty type, gets them joined with no separators: "45" "01" "123456"
-            // gives "4501123456". The check is case-sensitive.
-            if (!worker.IdDoc_DocumentType.IsNullEmptyOrWhiteSpace() && !worker.IdDoc_DocumentType.Contains("паспорт"))
+            // gives "4501123456". The check ignores case.
+            if (!worker.IdDoc_DocumentType.IsNullEmptyOrWhiteSpace() && !worker.IdDoc_DocumentType.ToLowerInvariant().Contains("паспорт"))
                 catalog.AddParameter(WorkerDictionaryParams.IdDocSeriesAndNumber,
                                      worker.IdDoc_SeriesPart1 + " " + worker.IdDoc_SeriesPart2 + " " +
                                      worker.IdDoc_SerialNumber); //Добавляется любая серия из двух, не только паспортная
