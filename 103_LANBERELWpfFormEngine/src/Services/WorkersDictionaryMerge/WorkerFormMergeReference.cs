@@ -181,12 +181,12 @@ namespace LANBEREL.WpfFormEngine.Services.WorkersDictionaryMerge
             paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Inn_Patronymic, worker.Patronymic);
             paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Inn_Birthday, worker.Birthday);
             paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Inn_Citizenship, worker.Citizenship);
-            // Male maps to "2", female to "1", any other value to an empty string.
-            paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Inn_Gender, worker.Gender == Gender.Male ? "2" : worker.Gender == Gender.Female ? "1" : "");
+            // Male maps to "1", female to "2", any other value to an empty string.
+            paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Inn_Gender, worker.Gender == Gender.Male ? "1" : worker.Gender == Gender.Female ? "2" : "");
             paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Inn_IdDoc_Type, worker.IdDoc_DocumentType);
             // Series and number are joined with spaces when a document type is set and does not
-            // contain "паспорт"; otherwise the three parts are glued together.
-            if (!worker.IdDoc_DocumentType.IsNullEmptyOrWhiteSpace() && !worker.IdDoc_DocumentType.Contains("паспорт"))
+            // contain "паспорт" in any case; otherwise the three parts are glued together.
+            if (!worker.IdDoc_DocumentType.IsNullEmptyOrWhiteSpace() && !worker.IdDoc_DocumentType.ToLowerInvariant().Contains("паспорт"))
             {
                 // For series "12", "34" and number "567890" this gives "12 34 567890".
                 paramsCatalog.AddParameter(FormParams.WorkerDictionaryParams.Inn_IdDoc_SeriesNumber, worker.IdDoc_SeriesPart1 + " " + worker.IdDoc_SeriesPart2 + " " + worker.IdDoc_SerialNumber);
