@@ -183,10 +183,12 @@ namespace LANBEREL.WpfFormEngine.TALMETRA
         private Dictionary<FrameworkElementWithTagProgress, TalmetraTagNode> SelectNodeWithError(IList<FrameworkElementWithTagProgress> ancesteredControls, TalmetraTagNode currentNode)
         {
             var validNodes = new Dictionary<FrameworkElementWithTagProgress, TalmetraTagNode>();
-            // currentNode is reassigned inside the loop and never reset, so each later control
-            // starts its search from where the previous one stopped.
+            var startNode = currentNode;
+            // currentNode is reassigned inside the loop and reset for each control, so every
+            // control starts its search from the same node.
             foreach (var ancestered in ancesteredControls)
             {
+                currentNode = startNode;
                 // текущий тэг элемента
                 var targetTag = ancestered.GetLastTag();
                 // уровень ancestor-родителя
