@@ -78,6 +78,11 @@ namespace LANBEREL.WpfFormEngine.VOC
             // Items must be set before the first load, because a null array throws here.
             foreach (var item in Items)
             {
+                if (_hosts.Exists(h => ((DictionaryHost)h).DicItem == item))
+                {
+                    continue;
+                }
+
                 var host = new DictionaryHost();
                 host.DicItem = item;
                 host.xsdEqual = xsdEqual;
