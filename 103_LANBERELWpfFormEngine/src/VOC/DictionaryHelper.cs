@@ -159,13 +159,13 @@ namespace LANBEREL.WpfFormEngine.VOC
     {
       var keys = new List<string>();
 
-      // "08..11" becomes the nodes "08" and "11". The format is the start text followed by as many
-      // zeros as it has characters ("080" here). Numbers shorter than the format are formatted
+      // "08..11" becomes the nodes "08" and "11". The format is as many zeros as the start text
+      // has characters ("00" here). Numbers shorter than the format are formatted
       // with it; the others are written as they are.
       var nodes = GetKeyNodes(value.Replace("..", ","));
 
       var count = nodes[0].Length;
-      var format = nodes[0];
+      var format = "";
       for (int i = 0; i < count; i++)
         format += "0";
 
