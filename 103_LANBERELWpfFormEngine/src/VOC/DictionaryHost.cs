@@ -133,14 +133,16 @@ namespace LANBEREL.WpfFormEngine.VOC
 
         private void Find_Click(object sender, RoutedEventArgs e)
         {
-            // The filter ignores case and matches on key or description. A null description
-            // throws, and every keystroke filters again.
-            PART_RowControl.ItemsSource = _dictionaryItems.Where(row =>
+            // The filter ignores case and matches on key or description. An entry without a
+            // description matches on key only, and every keystroke filters again.
+            PART_RowControl.ItemsSource = _dictionaryItems;
+            PART_RowControl.Items.Filter = o =>
             {
+                var row = (IDictionaryValue)o;
                 var keyValueOrg = row.KeyValue;
                 var specification = (String)row.GetValueByName(DefaultDicEnum.Specification.ToStringValue());
-                return (keyValueOrg.ToLower().Contains(PART_Find.Text.ToLower()) || specification.ToLower().Contains(PART_Find.Text.ToLower()));
-            });
+                return (keyValueOrg.ToLower().Contains(PART_Find.Text.ToLower()) || (specification != null && specification.ToLower().Contains(PART_Find.Text.ToLower())));
+            };
         }
 
         #region OnApplyTemplate
