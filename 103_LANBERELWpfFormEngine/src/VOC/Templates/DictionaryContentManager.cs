@@ -158,7 +158,7 @@ namespace LANBEREL.WpfFormEngine.VOC.Templates
             IDictionaryItem<MultiLevelDicEnum> _result = new DictionaryMultylevalTemplate();
 
             XAttribute _key = value.Attribute(DictionaryHelper.DICTIONARY_ATTRIBUTE_KEY);
-            _result.SetValue(MultiLevelDicEnum.Key, _key.Value);
+            if (_key != null) _result.SetValue(MultiLevelDicEnum.Key, _key.Value);
 
             XElement _label = value.Element(DictionaryHelper.DICTIONARY_LABEL);
             if (_label != null) _result.SetValue(MultiLevelDicEnum.Specification, _label.Value);
