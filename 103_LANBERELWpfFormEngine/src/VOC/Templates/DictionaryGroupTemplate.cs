@@ -172,7 +172,8 @@ namespace LANBEREL.WpfFormEngine.VOC.Templates
         private void PART_Expand_Checked(object sender, RoutedEventArgs e)
         {
             // Both Checked and Unchecked come here; the new state is read from the toggle itself.
-            SetExpand(PART_Expand.IsChecked.Value);
+            _IsExpand = PART_Expand.IsChecked.Value;
+            SetExpand(_IsExpand);
         }
 
         private void SetExpand(bool expand)

@@ -138,7 +138,8 @@ namespace LANBEREL.WpfFormEngine.VOC.Templates
         /// </summary>
         private void PART_Expand_Check(object sender, RoutedEventArgs e)
         {
-            SetExpand((Boolean)PART_Expand.IsChecked);
+            _IsExpand = (Boolean)PART_Expand.IsChecked;
+            SetExpand(_IsExpand);
         }
 
         /// <summary>
