@@ -74,7 +74,8 @@ namespace LANBEREL.WpfFormEngine.XAML
                 XamlParsing.AddValueToAttributeWithName(child, pos.parentRow.Value, pos.parentRow.Name.ToString());
                 XamlParsing.AddValueToAttributeWithName(child, pos.parentColumn.Value, pos.parentColumn.Name.ToString());
 
-                pos.content.Remove();
+                if (pos.content.Parent != null)
+                    pos.content.Remove();
                 parent.Add(child);
                 return;
             }
