@@ -289,6 +289,17 @@ namespace LANBEREL.WpfFormEngine.XAML
 				}
 				else
 				{
+					foreach (XElement descendant in element.Descendants())
+					{
+						foreach (PropertyUsingElementName property in GetPropertiesUsingName(descendant))
+						{
+							if (!requireChangesProperties.ContainsKey(namescopeID))
+							{
+								requireChangesProperties[namescopeID] = new List<PropertyUsingElementName>();
+							}
+							requireChangesProperties[namescopeID].Add(property);
+						}
+					}
 					AfterLoaded(element, formName, chachedChangedNames, requireChangesProperties, namescopeID);
 				}
 			}
@@ -355,13 +366,18 @@ namespace LANBEREL.WpfFormEngine.XAML
                 {
                     fnChild.Position = fnChild.Position ?? ((child.Ancestors().Any(e => e.Name.LocalName.EndsWith(XamlNamespace.XAML_EX_DYNAMICGRID_ROWTEMPLATE))) ? 0.ToString() : 1.ToString());
                 }
+				if (!chachedChangedNames.ContainsKey(namescopeID))
+				{
+					chachedChangedNames[namescopeID] = new List<RenameInfo>();
+				}
+				chachedChangedNames[namescopeID].Add(new RenameInfo(xNameAtr.Value, fnChild.GenerateName));
 				xNameAtr.Value = fnChild.GenerateName;
 
-				// This recursion also runs for every named child whenever the outer element is a
-				// worker section, because that part of the test looks at element and not at child.
+				// This recursion runs for named children that are themselves sections, tabs,
+				// grids or worker sections.
 				if (child.Name == XamlNamespace.XAML_EX_SECTION || child.Name == XamlNamespace.XAML_EX_TAB || 
                     child.Name == XamlNamespace.XAML_EX_DYNAMICGRID || child.Name == XamlNamespace.XAML_SELECTINGEXSECTION ||
-                    element.Name == XamlNamespace.XAML_NAME_SELECTINGWORKERSECTION)
+                    child.Name == XamlNamespace.XAML_SELECTINGWORKERSECTION)
 				{
 					AfterLoaded(child, fnChild, chachedChangedNames, requireChangesProperties, namescopeID);
 				}
