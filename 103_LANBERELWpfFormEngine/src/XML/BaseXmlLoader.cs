@@ -370,8 +370,9 @@ namespace LANBEREL.WpfFormEngine.XML
             var valueAtr = rule.Attribute(XamlNamespace.XAML_EX_ATR_VALUE);
             if (rule.Name == XamlNamespace.XAML_EX_ATTRIBUTEMAP)
             {
-                // This throws when the data element lacks the named attribute.
-                return xml.Attribute(nodeNameAtr.Value).Value == valueAtr.Value;
+                // A data element that lacks the named attribute does not match.
+                var checkAtr = xml.Attribute(nodeNameAtr.Value);
+                return checkAtr != null && checkAtr.Value == valueAtr.Value;
             }
             else if (rule.Name == XamlNamespace.XAML_EX_ELEMENTMAP)
             {
