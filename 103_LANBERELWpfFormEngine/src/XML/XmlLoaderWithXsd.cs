@@ -357,12 +357,14 @@ namespace LANBEREL.WpfFormEngine.XML
                 var xfoTemplate = ControlHelper.infoFabric.GetXsdInfo(template);
                 if (xfoTemplate.IsNull) { isExistStaticChildren = true; continue; }
 
-                int minOccurs = (xfoTemplate.GetMinOccurs == null) ? 0 : (int)xfoTemplate.GetMinOccurs;
+                int minOccurs = (xfoTemplate.GetMinOccurs == null) ? 1 : (int)xfoTemplate.GetMinOccurs;
                 double maxOccurs = 0;
                 // An unparsable maxOccurs leaves 0, so "unbounded" has to be handled next.
                 double.TryParse(xfoTemplate.GetMaxOccurs, out maxOccurs);
                 if (xfoTemplate.GetMaxOccurs == "unbounded")
                     maxOccurs = double.MaxValue;
+                else if (xfoTemplate.GetMaxOccurs == null)
+                    maxOccurs = 1;
 
                 if (!(maxOccurs <= 1 && minOccurs >= maxOccurs))
                 {
