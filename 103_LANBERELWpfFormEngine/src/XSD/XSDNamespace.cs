@@ -37,7 +37,7 @@ namespace LANBEREL.WpfFormEngine.XSD
         /// The casing differs from the other names here and must match the schema exactly, because
         /// comparisons are case-sensitive.
         /// </summary>
-        public static readonly string XSD_APPINFO = "appInfo";
+        public static readonly string XSD_APPINFO = "appinfo";
         public static readonly string XSD_TYPE = "type";
         public static readonly string XSD_SIMPLETYPE = "simpleType";
         public static readonly string XSD_COMPLEXTYPE = "complexType";
