@@ -81,12 +81,12 @@ namespace LANBEREL.WpfFormEngine.XSD
                 // It counts only when its nearest named ancestor is xsdNode itself, so matches
                 // inside nested named types are skipped.
                 foundedElements = xsdNode.Descendants().Where(e =>
-                    (e.Name.LocalName == nodeTypeName && e.Attribute(XSDNamespace.XSD_NAME) != null && e.Attribute(XSDNamespace.XSD_NAME).Value == path) ||
+                    ((e.Name.LocalName == nodeTypeName && e.Attribute(XSDNamespace.XSD_NAME) != null && e.Attribute(XSDNamespace.XSD_NAME).Value == path) ||
                     (e.Attribute(XSDNamespace.XSD_REF) != null &&
                         !e.Attribute(XSDNamespace.XSD_REF).Value.IsNullEmpty() &&
                         GetTagWithoutNamespaceAlias(e.Attribute(XSDNamespace.XSD_REF).Value) == GetTagWithoutNamespaceAlias(path)||
                         e.Name.LocalName == XSDNamespace.XSD_GROUP && e.Attribute(XSDNamespace.XSD_REF).Value == GetGroupFromTagPath(path)
-                    ) && e.Ancestors().First(el => el.Attribute(XSDNamespace.XSD_NAME) != null) == xsdNode
+                    )) && e.Ancestors().First(el => el.Attribute(XSDNamespace.XSD_NAME) != null) == xsdNode
                 ).ToList();
             }
             else
@@ -312,7 +312,7 @@ namespace LANBEREL.WpfFormEngine.XSD
                         if (rootGrops.Descendants().Any(e => e.Name.LocalName == XSDNamespace.XSD_ELEMENT && e.Attribute(XSDNamespace.XSD_REF) != null && e.Attribute(XSDNamespace.XSD_REF).Value == tagName))
                         {
                             XElement result = schema
-                                .FirstLevelElements.Single(e => e.Attribute(XSDNamespace.XSD_NAME).Value == tagName);
+                                .FirstLevelElements.Single(e => e.Attribute(XSDNamespace.XSD_NAME) != null && e.Attribute(XSDNamespace.XSD_NAME).Value == tagName);
                             return result;
                         }
                     }
@@ -336,7 +336,7 @@ namespace LANBEREL.WpfFormEngine.XSD
                         if (rootGrops.Descendants().Any(e => e.Name.LocalName == XSDNamespace.XSD_ELEMENT && e.Attribute(XSDNamespace.XSD_REF) != null && e.Attribute(XSDNamespace.XSD_REF).Value == tagName))
                         {
                             XElement result = document.Root.Elements().Union(elements).SingleOrDefault(
-                                e => e.Attribute(XSDNamespace.XSD_NAME).Value == tagName
+                                e => e.Attribute(XSDNamespace.XSD_NAME) != null && e.Attribute(XSDNamespace.XSD_NAME).Value == tagName
                                 );
                             return result;
                         }
@@ -555,22 +555,26 @@ namespace LANBEREL.WpfFormEngine.XSD
                 {
                     int? maximum = 0;
                     XElement answer = null;
+                    bool tie = false;
                     foreach (var element in prokbearElements)
                     {
-                        // A tie with the current maximum gives null, but only when it is met while
-                        // scanning. A tie with a value that is later beaten still resolves to the
-                        // higher score.
+                        // A tie at the final maximum gives null. A tie with a value that is later
+                        // beaten still resolves to the higher score.
                         if (maximum != 0 && element.Value == maximum)
                         {
-                            return null;
+                            tie = true;
                         }
 
                         if (element.Value > maximum)
                         {
                             maximum = element.Value;
                             answer = element.Key;
+                            tie = false;
                         }
                     }
+
+                    if (tie)
+                        return null;
 
                     return answer;
                 }
