@@ -534,11 +534,15 @@ namespace LANBEREL.Tax.Module.Views
                 Routes = _connection.Routes.Where(route => !route.IsNotActive);
             }
 
-            // With exactly one active route, it is chosen for the user; with several,
-            // SelectedRoute keeps its previous value.
+            // With exactly one active route, it is chosen for the user; otherwise
+            // no route is selected.
             if (Routes.Count() == 1)
             {
                 SelectedRoute = Routes.First();
+            }
+            else
+            {
+                SelectedRoute = null;
             }
 
             return true;
