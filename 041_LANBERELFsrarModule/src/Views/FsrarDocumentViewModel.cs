@@ -746,7 +746,8 @@ namespace LANBEREL.Fsrar.Module.Views
 														   // renderer is left unchanged.
 														   if (t.IsCanceled)
 															   return;
-														   SetRenderer(t.Result);
+														   if (t.Result != null)
+															   SetRenderer(t.Result);
 														   _dispatcherService.ExecuteInUIThread(() =>
 														   {
 															   _freezeIndeicator.UnFreeze();

@@ -1020,8 +1020,8 @@ namespace LANBEREL.Pribevio.Module.Views
             // Read-only mode keeps the current renderer.
             if (_viewMode == ViewMode.View)
                 return;
-            // The indicator is released only after the new renderer is set. A failure closes the
-            // view instead.
+            // The indicator is released once the new renderer is set; a renderer that failed to
+            // build (null) leaves the old one in place.
             _freezeIndeicator.Freeze();
             var cancellationTokenSource = new CancellationTokenSource();
 
@@ -1052,7 +1052,8 @@ namespace LANBEREL.Pribevio.Module.Views
                                      },
                                      () =>
                                      {
-                                         SetRenderer(t.Result);
+                                         if (t.Result != null)
+                                             SetRenderer(t.Result);
                                          _freezeIndeicator.UnFreeze();
                                      }
                                     )

@@ -372,7 +372,8 @@ namespace LANBEREL.CalviNia.Module.Views
                                                                                {
                                                                                    return;
                                                                                }
-                                                                               SetRenderer(t.Result);
+                                                                               if (t.Result != null)
+                                                                                   SetRenderer(t.Result);
                                                                                _dispatcherService.ExecuteInUIThread(() => _freezeIndeicator.UnFreeze());
                                                                            }).Invoke();
                                        });

@@ -936,13 +936,14 @@ namespace LANBEREL.Talrefen.Module.Views
                 "Обновление визуальной формы",
                 "Произошла ошибка при обновлении формы. Продолжение", () => CanCloseDialog = true, () =>
                 {
-                    // On cancellation or error the freeze is not lifted here. Errors go to the
-                    // handler, whose failure action allows closing.
+                    // On cancellation the freeze is not lifted here. A renderer that failed to
+                    // build (null) leaves the old one in place.
                     if (t.IsCanceled)
                     {
                         return;
                     }
-                    SetRenderer(t.Result);
+                    if (t.Result != null)
+                        SetRenderer(t.Result);
                     _dispatcherService.ExecuteInUIThread(() => _freezeIndeicator.UnFreeze());
                 })());
         }

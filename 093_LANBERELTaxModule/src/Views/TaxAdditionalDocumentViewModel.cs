@@ -487,7 +487,8 @@ namespace LANBEREL.Tax.Module.Views
             _freezeIndeicator.Freeze();
 
             // The renderer is built on the view model's own scheduler with two threads, and the UI
-            // stays frozen until the continuation sets the renderer on the UI thread.
+            // stays frozen until the continuation sets the renderer on the UI thread; a renderer
+            // that failed to build (null) leaves the old one in place.
             _taskFactory.StartNew(_errorsHandlerService
                 .CreateFunction(this, "RefreshVisualForm", "Обновление визуальной формы", "Произошла ошибка при обновлении формы. " +
                     "Начало",
@@ -514,7 +515,8 @@ namespace LANBEREL.Tax.Module.Views
 
                              _dispatcherService.ExecuteInUIThread(() =>
                               {
-                                  SetRenderer(t.Result);
+                                  if (t.Result != null)
+                                      SetRenderer(t.Result);
                                   _freezeIndeicator.UnFreeze();
                               });
                          })();
