@@ -343,8 +343,9 @@ namespace LANBEREL.Tax.Module.Views
             CreationDate = _document.CreationDate;
 
             // The order matters: LoadDocument reloads the document with content, attachments and
-            // history, which SetDistributionView and AddHistory read after it.
-            LoadDocument();
+            // history, which SetDistributionView and AddHistory read after it. A failed reload
+            // stops here: the error's close action closes the dialog.
+            if (!LoadDocument()) { return; }
             SetDistributionView();
             SetViewed();
             AddHistory();
@@ -399,9 +400,16 @@ namespace LANBEREL.Tax.Module.Views
 
             // The content is decoded as windows-1251 regardless of its actual encoding. The reader
             // starts at the stream's current position, so OnSave rewinds the stream before copying
-            // it.
-            var sr = new StreamReader(_document.Content, System.Text.Encoding.GetEncoding("windows-1251"));
-            DistributionText = sr.ReadToEnd();
+            // it. A document without content shows an empty text.
+            if (_document.Content != null)
+            {
+                var sr = new StreamReader(_document.Content, System.Text.Encoding.GetEncoding("windows-1251"));
+                DistributionText = sr.ReadToEnd();
+            }
+            else
+            {
+                DistributionText = string.Empty;
+            }
 
             // The attachments area is shown only when at least one attachment exists.
             AttachmentsVisible = _document.Attachments.Count() > 0;
@@ -439,8 +447,9 @@ namespace LANBEREL.Tax.Module.Views
 
         #region Методы работы с документом
 
-        private void LoadDocument()
+        private bool LoadDocument()
         {
+            var loaded = false;
             _errorsDocumentHandlerService.CreateAction(this, "LoadDocument", "Загрузка документа", "Произошла ошибка при загрузке документа.",
                                                          () => { CanCloseDialog = true; }, () =>
                                                          {
@@ -476,8 +485,10 @@ namespace LANBEREL.Tax.Module.Views
                                                                                                        .With(includes.IncludeHistory));
                                                               
                                                                    scope.Commit();
+                                                                   loaded = true;
                                                              }
                                                          }).Invoke();
+            return loaded;
         }
 
         private IConnection GetConnectionForDocument(IDocument document)

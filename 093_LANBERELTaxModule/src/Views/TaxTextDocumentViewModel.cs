@@ -89,7 +89,9 @@ namespace LANBEREL.Tax.Module.Views
                 scope.Commit();
             }
 
-            // The content is decoded as windows-1251, as the other text views of the module do.
+            // The content is decoded as windows-1251, as the other text views of the module do. A
+            // document without content shows an empty text.
+            if (document.Content == null) { Report = string.Empty; return; }
             document.Content.Position = 0;
             using (var reader = new StreamReader(document.Content, System.Text.Encoding.GetEncoding("windows-1251"), true, 1024, true))
             {
