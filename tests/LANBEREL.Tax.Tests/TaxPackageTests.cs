@@ -100,6 +100,18 @@ namespace LANBEREL.Tax.Tests
         }
 
         [Fact]
+        public void ReceiptConfirmation_OfTheTaxOffice_IsReadBackFromItsFile()
+        {
+            // A type without a dedicated serializer, as SendDateConfirmAction reads it.
+            var confirm = new TaxDepSendDateConfirmXml();
+            confirm.Document.Confirm.DateTime = new DateTime(2021, 3, 5, 10, 20, 30);
+
+            var read = PackageFile.From("confirm.xml", confirm).To<TaxDepSendDateConfirmXml>();
+
+            Assert.Equal(new DateTime(2021, 3, 5, 10, 20, 30), read.Document.Confirm.DateTime);
+        }
+
+        [Fact]
         public void TaxFileName_IsParsed_AndAnUnknownFormatRefused()
         {
             var company = XmlTaxFileName.Parse("NO_NDS_7701_7702_7701234567770101001_20210305_0a1b2c3d-4e5f.xml");
