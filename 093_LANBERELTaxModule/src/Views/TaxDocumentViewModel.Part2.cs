@@ -391,8 +391,8 @@ namespace LANBEREL.Tax.Module.Views
 						if (res.DataStream != null)
 						{
 							res.DataStream.Position = 0;
+							res.DataStream.StreamCopyTo(document.Content);
 						}
-						res.DataStream?.StreamCopyTo(document.Content);
 
 						var name = "{0}.xml".SetParams(fileName);
 						document.Name = name;
