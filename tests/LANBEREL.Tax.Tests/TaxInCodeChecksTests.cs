@@ -1,47 +1,12 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Text;
-using LANBEREL.CameralCheckModel.Entities;
 using LANBEREL.CameralCheckModel.Enums;
-using LANBEREL.CameralCheckModel.Services;
-using LANBEREL.FormInfrastructure.SearchParamEngine;
-using LANBEREL.Tax.DAL.Entities;
-using LANBEREL.Tax.FormInfrastructure.Forms;
-using LANBEREL.Tax.FormInfrastructure.Forms.Entities;
-using LANBEREL.Tax.LogicLayer.ControlChecks;
 using LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.InCodeChecks.Implementation;
-using Microsoft.Practices.Unity;
-using Moq;
 using Xunit;
+using static LANBEREL.Tax.Tests.ZemndChecksTests;
 
 namespace LANBEREL.Tax.Tests
 {
     public class TaxInCodeChecksTests
     {
-        // The program's path, as in ZemndChecksTests: the schema gives the format, the document is
-        // deserialized, and InCodeCheckProxy resolves and runs the check class by name.
-        private static List<ICameralCheckResult> Run(string format, Type checkType, string xml)
-        {
-            var form = new Mock<IFormInfo>();
-            form.Setup(f => f.SchemaResource).Returns("Schemas/" + format + ".xsd");
-            var schemas = new Mock<IFormSchemasFacade>();
-            schemas.Setup(f => f.DetectForm(It.IsAny<Stream>())).Returns(form.Object);
-            var document = new Mock<IDocument>();
-            document.Setup(d => d.Content).Returns(new MemoryStream(Encoding.UTF8.GetBytes(xml)));
-            var searchParams = new Mock<ISearchParamEngineService>();
-            var env = new ControlRelationsEnvironment(new DocumentRepresentationService(schemas.Object, searchParams.Object), null, null, searchParams.Object, null);
-            env.SetDocument(document.Object);
-            var check = new InCodeCheckProxy(checkType.AssemblyQualifiedName, new string[0], new UnityContainer());
-            return check.Execute(env, document.Object, new IDocument[0]).ToList();
-        }
-
-        private static ControlCheckStatus Status(IEnumerable<ICameralCheckResult> results, string number)
-        {
-            return results.Single(r => r.CheckNumber == number).CheckStatus;
-        }
-
         [Fact]
         public void Akctabak_CorrectDeclarationWithTwoOperations_PassesAnnexChecks()
         {

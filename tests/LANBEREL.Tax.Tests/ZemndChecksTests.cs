@@ -22,7 +22,7 @@ namespace LANBEREL.Tax.Tests
     {
         // The program's path: the document's schema gives the format, DocumentRepresentationService
         // deserializes its Файл, and InCodeCheckProxy resolves and runs the check class by name.
-        private static List<ICameralCheckResult> Run(string format, Type checkType, string xml)
+        internal static List<ICameralCheckResult> Run(string format, Type checkType, string xml)
         {
             var form = new Mock<IFormInfo>();
             form.Setup(f => f.SchemaResource).Returns("Schemas/" + format + ".xsd");
@@ -37,7 +37,7 @@ namespace LANBEREL.Tax.Tests
             return check.Execute(env, document.Object, new IDocument[0]).ToList();
         }
 
-        private static ControlCheckStatus Status(IEnumerable<ICameralCheckResult> results, string number)
+        internal static ControlCheckStatus Status(IEnumerable<ICameralCheckResult> results, string number)
         {
             return results.Single(r => r.CheckNumber == number).CheckStatus;
         }
