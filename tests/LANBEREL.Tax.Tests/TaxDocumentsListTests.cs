@@ -51,7 +51,7 @@ namespace LANBEREL.Tax.Tests
             TaxDraftDetailsTests.RegisterActivitySet(container);
             var list = container.Resolve<ITaxDocumentsListViewModel>();
             // the test assembly runs from artifacts/bin/LANBEREL.Tax.Tests/release
-            var view = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "093_LANBERELTaxModule", "src", "Views", "TaxDocumentsListView.xaml"));
+            var view = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "LANBEREL.Tax.Module", "src", "Views", "TaxDocumentsListView.xaml"));
             var toolbar = view.Descendants().Where(e => !e.Ancestors().Any(a => a.Name.LocalName == "DataTemplate"))
                 .Select(e => Regex.Match((string)e.Attribute("Command") ?? "", @"Commands\[(\w+)\]")).Where(m => m.Success).Select(m => m.Groups[1].Value).ToList();
 

@@ -79,7 +79,7 @@ namespace LANBEREL.Tax.Tests
             Assert.True(SpinWait.SpinUntil(() => list.Documents.Any() && !list.IsBusy, TimeSpan.FromSeconds(30)));
             var details = container.Resolve<IExchangeDetailsViewModel>();
             // the test assembly runs from artifacts/bin/LANBEREL.Tax.Tests/release
-            var view = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "093_LANBERELTaxModule", "src", "Views", "ExchangeDetailsView.xaml"));
+            var view = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "LANBEREL.Tax.Module", "src", "Views", "ExchangeDetailsView.xaml"));
             var open = view.Descendants().Single(e => (string)e.Attribute("Content") == "Открыть");
             var rowsList = open.Ancestors().First(e => e.Attribute("ItemsSource") != null);
             Func<XElement, string, string> path = (e, attribute) => Regex.Match((string)e.Attribute(attribute), @"\{Binding (\w+)").Groups[1].Value;
