@@ -86,11 +86,11 @@ namespace LANBEREL.Tax.DAL.Implementation.Mappers
     {
       // Writes at the current stream position without truncating, so the target streams are
       // expected to be empty.
-      var array = (sEntity.ZipStore == null ? null : sEntity.ZipStore.BinaryData) == null ? new byte[] { } : sEntity.ZipStore.BinaryData.ToArray();
-      bEntity.ArchivedContent.Write(array, 0, array.Length);
+      var archivedBytes = (sEntity.ZipStore == null ? null : sEntity.ZipStore.BinaryData) == null ? new byte[] { } : sEntity.ZipStore.BinaryData.ToArray();
+      bEntity.ArchivedContent.Write(archivedBytes, 0, archivedBytes.Length);
       bEntity.ArchivedContent.Position = 0;
-      var array2 = (sEntity.Store == null ? null : sEntity.Store.BinaryData) == null ? new byte[] { } : sEntity.Store.BinaryData.ToArray();
-      bEntity.Content.Write(array2, 0, array2.Length);
+      var contentBytes = (sEntity.Store == null ? null : sEntity.Store.BinaryData) == null ? new byte[] { } : sEntity.Store.BinaryData.ToArray();
+      bEntity.Content.Write(contentBytes, 0, contentBytes.Length);
       bEntity.Content.Position = 0;
       return;
     }

@@ -22,42 +22,42 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
 	{
 		public void SyncDocumentContent(IDocument mainDocument, IEnumerable<IDocument> includedDocuments)
 		{
-			var document1155123 = (IContentEntity)mainDocument;
-			document1155123.Content.Position = 0;
-			var file = new XmlSerializer(typeof(Файл)).Deserialize(document1155123.Content) as Файл;
+			var mainContent = (IContentEntity)mainDocument;
+			mainContent.Content.Position = 0;
+			var file = new XmlSerializer(typeof(Файл)).Deserialize(mainContent.Content) as Файл;
 
 			// An empty attachment list leaves the report untouched. Two or more attachments make
 			// SingleOrDefault throw.
 			var includedDoc = includedDocuments.SingleOrDefault();
 			if (includedDoc == null)
 				return;
-			var document123213 = (IContentEntity) includedDoc;
-			document123213.Content.Position = 0;
-			var file2 = new XmlSerializer(typeof(KO_RRAVPRVZNDS_2_1_823_02_05_03_01.Файл)).Deserialize(document123213.Content) as KO_RRAVPRVZNDS_2_1_823_02_05_03_01.Файл;
+			var includedContent = (IContentEntity) includedDoc;
+			includedContent.Content.Position = 0;
+			var includedFile = new XmlSerializer(typeof(KO_RRAVPRVZNDS_2_1_823_02_05_03_01.Файл)).Deserialize(includedContent.Content) as KO_RRAVPRVZNDS_2_1_823_02_05_03_01.Файл;
 			// The file name of the attachment is its file id with ".xml" appended.
-			file.Документ.НаимРеестрАвПер_12 = file2.ИдФайл + ".xml";
+			file.Документ.НаимРеестрАвПер_12 = includedFile.ИдФайл + ".xml";
 
 			// The operation code is mapped by its XML name because the two schemas declare
 			// separate enum types. The report's row list is replaced rather than merged.
-			file.Документ.РеестрАвПер_12 = file2.Документ.РеестрАвПер_12.Select(r => new ФайлДокументРеестрАвПер_12
+			file.Документ.РеестрАвПер_12 = includedFile.Документ.РеестрАвПер_12.Select(r => new ФайлДокументРеестрАвПер_12
 			{
                 КодОпер = r.КодОпер.ToXmlEnumName().GetXmlEnumValue<ФайлДокументРеестрАвПер_12КодОпер>(),
                 НалБазаИт = r.НалБазаИт,
 			}).ToArray();
 
 			// The stream is truncated so that a shorter new document leaves no stale tail.
-			document1155123.Content.SetLength(0);
+			mainContent.Content.SetLength(0);
 
 			XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
 			ns.Add(string.Empty, string.Empty);
             // An empty namespace mapping keeps xsi and xsd declarations out of the output. Code
             // page 1251 sets the XML declaration's encoding.
-            using (XmlWriter xmlWriter = XmlWriter.Create(document1155123.Content, new XmlWriterSettings()
+            using (XmlWriter xmlWriter = XmlWriter.Create(mainContent.Content, new XmlWriterSettings()
                                                                                     {
                                                                                         Encoding = Encoding.GetEncoding(1251),
                                                                                     }))
                 new XmlSerializer(typeof(Файл)).Serialize(xmlWriter, file, ns);
-			document1155123.Content.Position = 0;
+			mainContent.Content.Position = 0;
 		}
 	}
 }

@@ -22,24 +22,24 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
 	{
 		public void SyncDocumentContent(IDocument mainDocument, IEnumerable<IDocument> includedDocuments)
 		{
-			var document1155121 = (IContentEntity)mainDocument;
-			document1155121.Content.Position = 0;
-			var file = new XmlSerializer(typeof(Файл)).Deserialize(document1155121.Content) as Файл;
+			var mainContent = (IContentEntity)mainDocument;
+			mainContent.Content.Position = 0;
+			var file = new XmlSerializer(typeof(Файл)).Deserialize(mainContent.Content) as Файл;
 
 			// With no attachment the report is left unchanged. SingleOrDefault throws when more
 			// than one attachment is passed.
 			var includedDoc = includedDocuments.SingleOrDefault();
 			if (includedDoc == null)
 				return;
-			var document123211 = (IContentEntity) includedDoc;
-			document123211.Content.Position = 0;
-			var file2 = new XmlSerializer(typeof(KO_RRGAZNDS_2_1_821_02_05_03_01.Файл)).Deserialize(document123211.Content) as KO_RRGAZNDS_2_1_821_02_05_03_01.Файл;
+			var includedContent = (IContentEntity) includedDoc;
+			includedContent.Content.Position = 0;
+			var includedFile = new XmlSerializer(typeof(KO_RRGAZNDS_2_1_821_02_05_03_01.Файл)).Deserialize(includedContent.Content) as KO_RRGAZNDS_2_1_821_02_05_03_01.Файл;
 			// The report stores the attachment's file name, which is its file id plus ".xml".
-			file.Документ.НаимРеестрТрГаз_3 = file2.ИдФайл + ".xml";
+			file.Документ.НаимРеестрТрГаз_3 = includedFile.ИдФайл + ".xml";
 
 			// The code enum is converted through its XML name, so both schemas must share the same
 			// code strings. Any code that exists only in the attachment will fail here.
-			file.Документ.РеестрТрГаз_3 = file2.Документ.РеестрТрГаз_3.Select(r => new ФайлДокументРеестрТрГаз_3
+			file.Документ.РеестрТрГаз_3 = includedFile.Документ.РеестрТрГаз_3.Select(r => new ФайлДокументРеестрТрГаз_3
 			{
                     КодОпер = r.КодОпер.ToXmlEnumName().GetXmlEnumValue<ФайлДокументРеестрТрГаз_3КодОпер>(),
                     НалБазаИт = r.НалБазаИт,                    
@@ -47,18 +47,18 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
 
 			// The stream is cleared before writing so that no bytes from the longer old content
 			// remain.
-			document1155121.Content.SetLength(0);
+			mainContent.Content.SetLength(0);
 
 			XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
 			ns.Add(string.Empty, string.Empty);
-            using (XmlWriter xmlWriter = XmlWriter.Create(document1155121.Content, new XmlWriterSettings()
+            using (XmlWriter xmlWriter = XmlWriter.Create(mainContent.Content, new XmlWriterSettings()
                                                                                     {
                                                                                         Encoding = Encoding.GetEncoding(1251),
                                                                                     }))
                 new XmlSerializer(typeof(Файл)).Serialize(xmlWriter, file, ns);
 			// The position is rewound so the next reader starts at the new XML rather than at its
 			// end.
-			document1155121.Content.Position = 0;
+			mainContent.Content.Position = 0;
 		}
 	}
 }

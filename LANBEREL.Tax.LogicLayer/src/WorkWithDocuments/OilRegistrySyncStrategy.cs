@@ -22,23 +22,23 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
 	{
 		public void SyncDocumentContent(IDocument mainDocument, IEnumerable<IDocument> includedDocuments)
 		{
-			var document1155120 = (IContentEntity)mainDocument;
-			document1155120.Content.Position = 0;
-			Файл file = new XmlSerializer(typeof(Файл)).Deserialize(document1155120.Content) as Файл;
+			var mainContent = (IContentEntity)mainDocument;
+			mainContent.Content.Position = 0;
+			Файл file = new XmlSerializer(typeof(Файл)).Deserialize(mainContent.Content) as Файл;
 
 			var includedDoc = includedDocuments.SingleOrDefault();
 			if (includedDoc == null)
 				return;
-			var document123211 = (IContentEntity)includedDoc;
-			document123211.Content.Position = 0;
-			var file2 = new XmlSerializer(typeof(KO_RRNEFTNDS_2_1_820_02_05_03_01.Файл)).Deserialize(document123211.Content) as KO_RRNEFTNDS_2_1_820_02_05_03_01.Файл;
+			var includedContent = (IContentEntity)includedDoc;
+			includedContent.Content.Position = 0;
+			var includedFile = new XmlSerializer(typeof(KO_RRNEFTNDS_2_1_820_02_05_03_01.Файл)).Deserialize(includedContent.Content) as KO_RRNEFTNDS_2_1_820_02_05_03_01.Файл;
 			// The main report names its attachment by file name, so the attachment's file id plus
 			// ".xml" is stored, e.g. id "ABC" gives "ABC.xml".
-			file.Документ.НаимРеестрТрНефт_4 = file2.ИдФайл + ".xml";
+			file.Документ.НаимРеестрТрНефт_4 = includedFile.ИдФайл + ".xml";
 
 			// Rows are mapped by the XML name of their operation code, because the attachment and
 			// the report use distinct enum types. Any rows already in the report are replaced.
-			file.Документ.РеестрТрНефт_4 = file2.Документ.РеестрТрНефт_4.Select(r => new ФайлДокументРеестрТрНефт_4
+			file.Документ.РеестрТрНефт_4 = includedFile.Документ.РеестрТрНефт_4.Select(r => new ФайлДокументРеестрТрНефт_4
 				{
                     КодОпер = r.КодОпер.ToXmlEnumName().GetXmlEnumValue<ФайлДокументРеестрТрНефт_4КодОпер>(),
                     НалБазаИт = r.НалБазаИт,
@@ -46,15 +46,15 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
 
 			// Truncating is needed because a shorter new XML would otherwise leave old trailing
 			// bytes in the stream.
-			document1155120.Content.SetLength(0);
+			mainContent.Content.SetLength(0);
 
 			XmlSerializerNamespaces spaces = new XmlSerializerNamespaces();
 			spaces.Add(string.Empty, string.Empty);
 			// The blank prefix and namespace stop the serializer from adding xsi and xsd
 			// declarations to the root.
-			using (XmlWriter xmlWriter = XmlWriter.Create(document1155120.Content, new XmlWriterSettings(){Encoding = Encoding.GetEncoding(1251)}))
+			using (XmlWriter xmlWriter = XmlWriter.Create(mainContent.Content, new XmlWriterSettings(){Encoding = Encoding.GetEncoding(1251)}))
 				new XmlSerializer(typeof(Файл)).Serialize(xmlWriter, file, spaces);
-			document1155120.Content.Position = 0;
+			mainContent.Content.Position = 0;
 		}
 	}
 }

@@ -22,24 +22,24 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
 	{
 		public void SyncDocumentContent(IDocument mainDocument, IEnumerable<IDocument> includedDocuments)
 		{
-			var document1155122 = (IContentEntity)mainDocument;
-			document1155122.Content.Position = 0;
+			var mainContent = (IContentEntity)mainDocument;
+			mainContent.Content.Position = 0;
 			// The main report is read before the attachment is checked, so a malformed report
 			// throws even when there is nothing to sync.
-			var file = new XmlSerializer(typeof(Файл)).Deserialize(document1155122.Content) as Файл;
+			var file = new XmlSerializer(typeof(Файл)).Deserialize(mainContent.Content) as Файл;
 
 			var includedDoc = includedDocuments.SingleOrDefault();
 			if (includedDoc == null)
 				return;
-			var document123212 = (IContentEntity) includedDoc;
-			document123212.Content.Position = 0;
-			var file2 = new XmlSerializer(typeof(KO_RRGDPRVZNDS_2_1_822_02_05_03_01.Файл)).Deserialize(document123212.Content) as KO_RRGDPRVZNDS_2_1_822_02_05_03_01.Файл;
+			var includedContent = (IContentEntity) includedDoc;
+			includedContent.Content.Position = 0;
+			var includedFile = new XmlSerializer(typeof(KO_RRGDPRVZNDS_2_1_822_02_05_03_01.Файл)).Deserialize(includedContent.Content) as KO_RRGDPRVZNDS_2_1_822_02_05_03_01.Файл;
 			// The report refers to the attachment by file name, built as the file id plus ".xml".
-			file.Документ.НаимРеестрЖДПер_11 = file2.ИдФайл + ".xml";
+			file.Документ.НаимРеестрЖДПер_11 = includedFile.ИдФайл + ".xml";
 
 			// Only the operation code and the total tax base are carried over. The code is matched
 			// by XML name between the two enum types, and earlier rows in the report are replaced.
-			file.Документ.РеестрЖДПер_11 = file2.Документ.РеестрЖДПер_11.Select(r => new ФайлДокументРеестрЖДПер_11
+			file.Документ.РеестрЖДПер_11 = includedFile.Документ.РеестрЖДПер_11.Select(r => new ФайлДокументРеестрЖДПер_11
 			{
                     КодОпер = r.КодОпер.ToXmlEnumName().GetXmlEnumValue<ФайлДокументРеестрЖДПер_11КодОпер>(),                    
                     НалБазаИт = r.НалБазаИт,
@@ -47,17 +47,17 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
 
 			// Clearing must happen after both documents are read, because the report's stream is
 			// the source being overwritten.
-			document1155122.Content.SetLength(0);
+			mainContent.Content.SetLength(0);
 
 			XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
 			ns.Add(string.Empty, string.Empty);
-            using (XmlWriter xmlWriter = XmlWriter.Create(document1155122.Content, new XmlWriterSettings()
+            using (XmlWriter xmlWriter = XmlWriter.Create(mainContent.Content, new XmlWriterSettings()
                                                                                     {
                                                                                         Encoding = Encoding.GetEncoding(1251),
                                                                                     }))
                 new XmlSerializer(typeof(Файл)).Serialize(xmlWriter, file, ns);
 			// Rewinding leaves the stream ready for whoever reads the saved report next.
-			document1155122.Content.Position = 0;
+			mainContent.Content.Position = 0;
 		}
 	}
 }

@@ -21,22 +21,22 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
 	{
 		public void SyncDocumentContent(IDocument mainDocument, IEnumerable<IDocument> includedDocuments)
 		{
-			var document1155124 = (IContentEntity)mainDocument;
-			document1155124.Content.Position = 0;
-			var file = new XmlSerializer(typeof(Файл)).Deserialize(document1155124.Content) as Файл;
+			var mainContent = (IContentEntity)mainDocument;
+			mainContent.Content.Position = 0;
+			var file = new XmlSerializer(typeof(Файл)).Deserialize(mainContent.Content) as Файл;
 
 			var includedDoc = includedDocuments.SingleOrDefault();
 			if (includedDoc == null)
 				return;
-			var document123214 = (IContentEntity) includedDoc;
-			document123214.Content.Position = 0;
-			var file2 = new XmlSerializer(typeof(KO_RR198_7_3TD_2_1_828_01_05_03_01.Файл)).Deserialize(document123214.Content) as KO_RR198_7_3TD_2_1_828_01_05_03_01.Файл;
+			var includedContent = (IContentEntity) includedDoc;
+			includedContent.Content.Position = 0;
+			var includedFile = new XmlSerializer(typeof(KO_RR198_7_3TD_2_1_828_01_05_03_01.Файл)).Deserialize(includedContent.Content) as KO_RR198_7_3TD_2_1_828_01_05_03_01.Файл;
 			// The report holds the attachment's file name, which is its file id plus ".xml".
-			file.Документ.НаимРеестрТД_37198 = file2.ИдФайл + ".xml";
+			file.Документ.НаимРеестрТД_37198 = includedFile.ИдФайл + ".xml";
 
 			// Rows carry only the three excise totals, copied as they are with no enum mapping.
 			// Existing report rows are replaced.
-			file.Документ.РеестрТД_37198 = file2.Документ.РеестрТД_37198.Select(r => new ФайлДокументРеестрТД_37198
+			file.Документ.РеестрТД_37198 = includedFile.Документ.РеестрТД_37198.Select(r => new ФайлДокументРеестрТД_37198
 			{
 				ИтАкцОсвУпл = r.ИтАкцОсвУпл,
 				ИтАкцУплВозм = r.ИтАкцУплВозм,
@@ -44,14 +44,14 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
 			}).ToArray();
 
 			// The stream is cleared after both reads so that old bytes cannot trail the new XML.
-			document1155124.Content.SetLength(0);
+			mainContent.Content.SetLength(0);
 
 			XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
 			ns.Add(string.Empty, string.Empty);
-            using (XmlWriter xmlWriter = XmlWriter.Create(document1155124.Content, new XmlWriterSettings(){Encoding = Encoding.GetEncoding(1251)}))
+            using (XmlWriter xmlWriter = XmlWriter.Create(mainContent.Content, new XmlWriterSettings(){Encoding = Encoding.GetEncoding(1251)}))
                 new XmlSerializer(typeof(Файл)).Serialize(xmlWriter, file, ns);
 			// Rewinding lets later readers see the saved report from its start.
-			document1155124.Content.Position = 0;
+			mainContent.Content.Position = 0;
 		}
 	}
 }

@@ -655,12 +655,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                             // Matching uses EndsWith, not equality. Block rate "13" matches entry
                             // rates "13" and "3", and an empty entry rate matches every block. A
                             // null entry rate throws.
-                            decimal num = sprDoh.Where(i => i.СведДох != null)
+                            decimal matchingIncomeCount = sprDoh.Where(i => i.СведДох != null)
                                 .SelectMany(i => i.СведДох)
                                 .Count(revSum => selectedSection.Ставка.EndsWith(revSum.Ставка));
                             // Convert.ToInt32 returns 0 for a null КолФЛ, so a block with no count
                             // passes only when no entries match.
-                            if (Convert.ToInt32(selectedSection.КолФЛ) == num)
+                            if (Convert.ToInt32(selectedSection.КолФЛ) == matchingIncomeCount)
                             {
                                 AddSuccessResult(result, "1.18", 
                                     "Если количество физических лиц, получивших доход (строка 120) по соответствующей ставке (строка 100) <,> количество разделов 2 приложений N 1 к 6НДФЛ по соответствующей ставке, то завышено/занижено количество физических лиц, получивших доход, облагаемый по соответствующей ставке или не в полном объеме представлены приложения N 1 к 6НДФЛ");
@@ -683,7 +683,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         for (int i = 1; i <= raschSum.Count(); i++)
                         {
                             var selectedSection = raschSum[i - 1];
-                            decimal num =
+                            decimal ssiDeductionSum =
                                 sprDoh.Where(ins => ins.СведДох != null)
                                     .SelectMany(ins => ins.СведДох)
                                     .Where(svd => svd != null && selectedSection.Ставка == svd.Ставка && svd.НалВычССИ != null)
@@ -692,7 +692,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
                             // Check 1.19 sums both deduction groups, then compares the total to
                             // the block's deductions field СумВыч.
-                            decimal num2 =
+                            decimal incomeDeductionSum =
                                 sprDoh.Where(ins => ins.СведДох != null)
                                     .SelectMany(ins => ins.СведДох)
                                     .Where(svd => svd != null && selectedSection.Ставка == svd.Ставка && svd.ДохВыч != null)
@@ -701,7 +701,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                                     .SelectMany(ss => ss.СвСумВыч)
                                     .Sum(doh => doh.СумВычет);
 
-                            if (selectedSection.СумВыч == num + num2)
+                            if (selectedSection.СумВыч == ssiDeductionSum + incomeDeductionSum)
                             {
                                 AddSuccessResult(result, "1.19", "Если общая сумма вычетов не равна сумме всех вычетов, то данное значение не соответствует расчетному значению");
                             }

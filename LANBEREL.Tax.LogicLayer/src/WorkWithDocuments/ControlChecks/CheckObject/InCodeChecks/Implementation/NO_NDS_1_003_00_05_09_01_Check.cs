@@ -883,9 +883,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                             bool ko2cond = false;
                             if (item.КодВидОпер != null)
                             {
-                                foreach (var item1 in item.КодВидОпер)
+                                foreach (var operationCode in item.КодВидОпер)
                                 {
-                                    if (item1 == LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_09_01.ФайлДокументКнигаПродКнПродСтрКодВидОпер.Item2)
+                                    if (operationCode == LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_09_01.ФайлДокументКнигаПродКнПродСтрКодВидОпер.Item2)
                                     {
                                         ko2cond = true;
                                         break;
@@ -916,9 +916,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                             bool ko2cond = false;
                             if (item.КодВидОпер != null)
                             {
-                                foreach (var item1 in item.КодВидОпер)
+                                foreach (var operationCode in item.КодВидОпер)
                                 {
-                                    if (item1 == LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_09_01.ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер.Item2)
+                                    if (operationCode == LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_09_01.ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер.Item2)
                                     {
                                         ko2cond = true;
                                         break;
@@ -975,9 +975,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         bool ko2cond = false;
                         if (item.КодВидОпер != null)
                         {
-                            foreach (var item1 in item.КодВидОпер)
+                            foreach (var operationCode in item.КодВидОпер)
                             {
-                                if (item1 == LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_09_01.ФайлДокументКнигаПродКнПродСтрКодВидОпер.Item2)
+                                if (operationCode == LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_09_01.ФайлДокументКнигаПродКнПродСтрКодВидОпер.Item2)
                                 {
                                     ko2cond = true;
                                     break;
@@ -999,9 +999,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         bool ko2cond = false;
                         if (item.КодВидОпер != null)
                         {
-                            foreach (var item1 in item.КодВидОпер)
+                            foreach (var operationCode in item.КодВидОпер)
                             {
-                                if (item1 == LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_09_01.ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер.Item2)
+                                if (operationCode == LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_09_01.ФайлДокументКнигаПродДЛКнПродДЛСтрКодВидОпер.Item2)
                                 {
                                     ko2cond = true;
                                     break;
@@ -1171,9 +1171,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         bool ko9cond = false;
                         if (item.КодВидОпер != null)
                         {
-                            foreach (var item1 in item.КодВидОпер)
+                            foreach (var operationCode in item.КодВидОпер)
                             {
-                                if (item1 == ФайлДокументКнигаПокупКнПокСтрКодВидОпер.Item9)
+                                if (operationCode == ФайлДокументКнигаПокупКнПокСтрКодВидОпер.Item9)
                                 {
                                     ko9cond = true;
                                     break;
@@ -1195,9 +1195,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         bool ko9cond = false;
                         if (item.КодВидОпер != null)
                         {
-                            foreach (var item1 in item.КодВидОпер)
+                            foreach (var operationCode in item.КодВидОпер)
                             {
-                                if (item1 == ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер.Item9)
+                                if (operationCode == ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер.Item9)
                                 {
                                     ko9cond = true;
                                     break;
@@ -1242,9 +1242,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         bool ko8cond = false;
                         if (item.КодВидОпер != null)
                         {
-                            foreach (var item1 in item.КодВидОпер)
+                            foreach (var operationCode in item.КодВидОпер)
                             {
-                                if (item1 == ФайлДокументКнигаПокупКнПокСтрКодВидОпер.Item8)
+                                if (operationCode == ФайлДокументКнигаПокупКнПокСтрКодВидОпер.Item8)
                                 {
                                     ko8cond = true;
                                     break;
@@ -1266,9 +1266,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         bool ko8cond = false;
                         if (item.КодВидОпер != null)
                         {
-                            foreach (var item1 in item.КодВидОпер)
+                            foreach (var operationCode in item.КодВидОпер)
                             {
-                                if (item1 == ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер.Item8)
+                                if (operationCode == ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер.Item8)
                                 {
                                     ko8cond = true;
                                     break;
@@ -1313,9 +1313,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         bool ko2cond = false;
                         if (item.КодВидОпер != null)
                         {
-                            foreach (var item1 in item.КодВидОпер)
+                            foreach (var operationCode in item.КодВидОпер)
                             {
-                                if (item1 == ФайлДокументКнигаПокупКнПокСтрКодВидОпер.Item2)
+                                if (operationCode == ФайлДокументКнигаПокупКнПокСтрКодВидОпер.Item2)
                                 {
                                     ko2cond = true;
                                     break;
@@ -1337,9 +1337,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         bool ko2cond = false;
                         if (item.КодВидОпер != null)
                         {
-                            foreach (var item1 in item.КодВидОпер)
+                            foreach (var operationCode in item.КодВидОпер)
                             {
-                                if (item1 == ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер.Item2)
+                                if (operationCode == ФайлДокументКнигаПокупДЛКнПокДЛСтрКодВидОпер.Item2)
                                 {
                                     ko2cond = true;
                                     break;

@@ -16,12 +16,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             var dwm = (CameralCheckModel.Entities.NO_ZEMND_1_075_00_05_06_01.Файл)env.GetDeclaration(d => true).DeserializedRepresentation;
             IList<ICameralCheckResult> results = new List<ICameralCheckResult>();
             // контроль 1.1
-            var array1 = dwm.Документ.ЗемНалНД.СумПУ;
-            var results1 = array1;
-            if (results1 != null)
+            var payableSums = dwm.Документ.ЗемНалНД.СумПУ;
+            if (payableSums != null)
             {
                 var fallResult = 0;
-                foreach (var s in results1)
+                foreach (var s in payableSums)
                 {
                     // The tax computed in section 1 for a group must equal the sum of the payable
                     // amounts of all its section-2 rows. A missing section-1 value counts as 0,
@@ -38,11 +37,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
             }
             // контроль 1.2
-            var results2 = array1;
-            if (results2 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
-                foreach (var s in results2)
+                foreach (var s in payableSums)
                 {
                     // The three quarterly advances count only when all three are present. If any
                     // one is missing, the advances are taken as 0 in total, not summed partially.
@@ -62,8 +60,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     AddErrorResult(results, "1.2", "Если по соответствующим кодам ОКТМО и КБК Р1ст. 030 ≠ сумме всех Р1 ст.021 - (Р1 ст. 023 +Р1 ст. 025 + Р1 ст. 027 (с соответствующими кодами ОКТМО и КБК), то некорректно исчислена сумма земельного налога, подлежащая уплате в бюджет");
             }
             //контроль 1.3
-            var results3 = array1;
-            if (results3 != null)
+            if (payableSums != null)
             {
 
 
@@ -72,7 +69,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                 // condition. This differs from success, which means rows were checked and none
                 // failed.
                 var isThisControlExecuted = false;
-                foreach (var s in results3)
+                foreach (var s in payableSums)
                 {
                     // Groups whose payable string is literally "0" are skipped. A value like
                     // "0.00" still takes part, because this is a string comparison.
@@ -108,13 +105,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.4
-            var results4 = array1;
-            if (results4 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 char separator = '/';
                 var isThisControlExecuted = false;
-                foreach (var s in results4)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -158,13 +154,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.5
-            var results5 = array1;
-            if (results5 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 char separator = '/';
                 var isThisControlExecuted = false;
-                foreach (var s in results5)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -206,13 +201,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.6
-            var results6 = array1;
-            if (results6 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 char separator = '/';
                 var isThisControlExecuted = false;
-                foreach (var s in results6)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -249,13 +243,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.7
-            var results7 = array1;
-            if (results7 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 char separator = '/';
                 var isThisControlExecuted = false;
-                foreach (var s in results7)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -293,13 +286,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.8
-            var results8 = array1;
-            if (results8 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 char separator = '/';
                 var isThisControlExecuted = false;
-                foreach (var s in results8)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -332,13 +324,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.9
-            var results9 = array1;
-            if (results9 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 char separator = '/';
                 var isThisControlExecuted = false;
-                foreach (var s in results9)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -369,12 +360,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.10
-            var results10 = array1;
-            if (results10 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 var isThisControlExecuted = false;
-                foreach (var s in results10)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -402,12 +392,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.11
-            var results11 = array1;
-            if (results11 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 var isThisControlExecuted = false;
-                foreach (var s in results11)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -435,13 +424,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.12
-            var results12 = array1;
-            if (results12 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 char separator = '/';
                 var isThisControlExecuted = false;
-                foreach (var s in results12)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -476,13 +464,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.13
-            var results13 = array1;
-            if (results13 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 char separator = '/';
                 var isThisControlExecuted = false;
-                foreach (var s in results13)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -517,12 +504,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.14
-            var results14 = array1;
-            if (results14 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 char separator = '/';
-                foreach (var s in results14)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -546,13 +532,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             // контроль 1.15
-            var results15 = array1;
-            if (results15 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 var isThisControlExecuted = false;
                 char separator = '/';
-                foreach (var s in results15)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -609,12 +594,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             // контроль 1.16
-            var results16 = array1;
-            if (results16 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 var isThisControlExecuted = false;
-                foreach (var s in results16)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -649,12 +633,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.17
-            var results17 = array1;
-            if (results17 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 var isThisControlExecuted = false;
-                foreach (var s in results17)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -688,14 +671,13 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.18-1.23
-            var results18 = array1;
-            if (results18 != null)
+            if (payableSums != null)
             {
 
                 var fallResult = 0;
                 char separator = '/';
                 var isThisControlExecuted = false;
-                foreach (var s in results18)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -755,11 +737,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.24
-            var results19 = array1;
-            if (results19 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
-                foreach (var s in results19)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -779,12 +760,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.25
-            var results20 = array1;
-            if (results20 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 var isThisControlExecuted = false;
-                foreach (var s in results20)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -832,12 +812,11 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.26
-            var results21 = array1;
-            if (results21 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
                 var isThisControlExecuted = false;
-                foreach (var s in results21)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -879,11 +858,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.27
-            var results22 = array1;
-            if (results22 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
-                foreach (var s in results22)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -923,11 +901,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.28
-            var results23 = array1;
-            if (results23 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
-                foreach (var s in results23)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -957,11 +934,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.29
-            var results24 = array1;
-            if (results24 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
-                foreach (var s in results24)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -993,11 +969,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.30
-            var results25 = array1;
-            if (results25 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
-                foreach (var s in results25)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
@@ -1028,11 +1003,10 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             }
 
             //контроль 1.34-1.37
-            var results26 = array1;
-            if (results26 != null)
+            if (payableSums != null)
             {
                 var fallResult = 0;
-                foreach (var s in results26)
+                foreach (var s in payableSums)
                 {
                     foreach (var p in s.РасчПлатЗН)
                     {
