@@ -33,8 +33,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation
         {
             return new Файл()
             {
-                ВерсФорм = (ФайлВерсФорм)0,
-                КНД = (ФайлКНД)0,
+                ВерсФорм = ФайлВерсФорм.Item505,
+                КНД = ФайлКНД.Item1151078,
                 СвРекв = new ФайлСвРекв(),
                 Документ = new ФайлДокумент[1]
             };

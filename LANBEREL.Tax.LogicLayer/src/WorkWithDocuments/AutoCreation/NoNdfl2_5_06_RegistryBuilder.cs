@@ -33,8 +33,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation
         {
             return new Файл()
             {
-                ВерсФорм = (ФайлВерсФорм)0,
-                КНД = (ФайлКНД)0,
+                ВерсФорм = ФайлВерсФорм.Item506,
+                КНД = ФайлКНД.Item1151078,
                 Документ = new ФайлДокумент()
             };
         }

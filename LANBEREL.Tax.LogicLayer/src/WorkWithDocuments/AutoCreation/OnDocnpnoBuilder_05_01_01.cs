@@ -57,12 +57,12 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation
             Файл output = new Файл();
 
             output.ВерсПрог = _variableResorces.XTaxSystem;
-            output.ВерсФорм = (ФайлВерсФорм)0;
+            output.ВерсФорм = ФайлВерсФорм.Item501;
             output.ИдФайл = this._fileId;
             output.Документ = new ФайлДокумент();
 
             output.Документ.ДатаДок = string.Format("{0}.{1}.{2}", DateTime.Now.Day.ToString("00"), DateTime.Now.Month.ToString("00"), DateTime.Now.Year.ToString("0000"));
-            output.Документ.КНД = (ФайлДокументКНД)0;
+            output.Документ.КНД = ФайлДокументКНД.Item1184002;
 
             // A new ФайлДокумент may already carry an Item; only a missing one is replaced, and
             // the cast that follows requires it to be ФайлДокументДокПредстНО.

@@ -44,13 +44,13 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation
             Файл output = new Файл()
             {
                 ВерсПрог = _variableResorces.XTaxSystem,
-                ВерсФорм = (ФайлВерсФорм)0,
+                ВерсФорм = ФайлВерсФорм.Item503,
                 ИдФайл = this._fileId,
                 Документ = new ФайлДокумент()
             };
 
             output.Документ.ДатаДок = string.Format("{0}.{1}.{2}", DateTime.Now.Day.ToString("00"), DateTime.Now.Month.ToString("00"), DateTime.Now.Year.ToString("0000"));
-            output.Документ.КНД = (ФайлДокументКНД)0;
+            output.Документ.КНД = ФайлДокументКНД.Item1165034;
             output.Документ.ИдФайлОсн = new ФайлДокументИдФайлОсн();
             output.Документ.ДокНапрНО = new ФайлДокументДокНапрНО();
 

@@ -40,14 +40,14 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation
             Файл output = new Файл()
             {
                 ВерсПрог = _variableResorces.XTaxSystem,
-                ВерсФорм = (ФайлВерсФорм)0,
+                ВерсФорм = ФайлВерсФорм.Item501,
                 ИдФайл = this._fileId
             };
 
             // Date goes to Дата in dd.MM.yyyy form, e.g. "05.03.2024". Unlike the 5.02 builder,
             // this version also creates an empty СвПолуч for the recipient tax office.
             output.Документ.Дата = string.Format("{0}.{1}.{2}", DateTime.Now.Day.ToString("00"), DateTime.Now.Month.ToString("00"), DateTime.Now.Year.ToString("0000"));
-            output.Документ.КНД = (ФайлДокументКНД)0;
+            output.Документ.КНД = ФайлДокументКНД.Item1125045;
             output.Документ.ИдФайлОсн = new ФайлДокументИдФайлОсн();
             output.Документ.СвПолуч = new СвНОТип();
 

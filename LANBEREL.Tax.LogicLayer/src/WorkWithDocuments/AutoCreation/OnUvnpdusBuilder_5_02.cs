@@ -40,7 +40,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation
             Файл output = new Файл()
             {
                 ВерсПрог = _variableResorces.XTaxSystem,
-                ВерсФорм = (ФайлВерсФорм)0,
+                ВерсФорм = ФайлВерсФорм.Item502,
                 ИдФайл = this._fileId
             };
 
@@ -48,7 +48,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation
             // "05.03.2024". Документ is expected to be created by Файл itself, since it is not
             // assigned here.
             output.Документ.Дата = string.Format("{0}.{1}.{2}", DateTime.Now.Day.ToString("00"), DateTime.Now.Month.ToString("00"), DateTime.Now.Year.ToString("0000"));
-            output.Документ.КНД = (ФайлДокументКНД)0;
+            output.Документ.КНД = ФайлДокументКНД.Item1125045;
             output.Документ.ИдФайлОсн = new ФайлДокументИдФайлОсн();
 
             return output;
