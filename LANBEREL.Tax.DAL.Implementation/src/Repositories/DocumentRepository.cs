@@ -499,7 +499,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
         public void SaveAfterSend(IDocument document, IMessage message, ITransfer transfer)
         {
             var messageIdentifier = message.Identifier.ToString();
-            DataContext.Messages.First(m => m.Identifier == messageIdentifier).Flags = (int)message.Flags;
+            DataContext.Messages.First(m => m.Identifier == messageIdentifier).Flags = message.Flags;
 
             var transferIdentifier = transfer.Identifier.ToString();
             DataContext.Transfers.First(t => t.Identifier == transferIdentifier).RemoteTransferID = transfer.RemoteTransferId;

@@ -86,7 +86,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
 
         public ITransfer CreateIncomingTransfer( IConnection connection )
         {
-            ITransfer entity = ( ( IEntityBuilder<ITransfer> )( this as IRepository<ITransfer, ITransferBuilder> ).CreateNew().ForConnection( connection ) ).Done();
+            ITransfer entity = ( this as IRepository<ITransfer, ITransferBuilder> ).CreateNew().ForConnection( connection ).Done();
             entity.Date = DateTime.Now;
             entity.Direction = Direction.Incoming;
             // An incoming transfer starts with empty addresses, not null ones.
@@ -97,7 +97,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
 
         public ITransfer CreateOutgoingTransfer( IMessage msg )
         {
-            ITransfer entity = ( ( IEntityBuilder<ITransfer> )( this as IRepository<ITransfer, ITransferBuilder> ).CreateNew().ForConnection( msg.RelatedConnection ) ).Done();
+            ITransfer entity = ( this as IRepository<ITransfer, ITransferBuilder> ).CreateNew().ForConnection( msg.RelatedConnection ).Done();
             entity.Date = DateTime.Now;
             entity.Direction = Direction.Outgoing;
             entity.RecipientEmail = msg.ToEmail;

@@ -99,7 +99,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 			// The counters are reset only after every pack has run, and the config version is
 			// saved so that later runs can compare against it.
 			_settingsService.SaveSetting(NeedToProcessDocumentsCount, (long)0);
-			_settingsService.SaveSetting<long>(ProcessedDocumentsCount, (long)0);
+			_settingsService.SaveSetting<long>(ProcessedDocumentsCount, 0);
 			_settingsService.SaveSetting("tax:ReportingDataManageConfigVersion", _reportingDataManageService.Config.Version.ToString());
 		}
 

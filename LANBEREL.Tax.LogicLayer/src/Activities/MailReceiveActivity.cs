@@ -329,11 +329,11 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                             
                             // The body streams straight into the entity's content stream. The
                             // lambda lets a halt stop a long download part way through.
-                            client.Receive(messageGuids[index], ((IContentEntity)message).Content,
+                            client.Receive(messageGuids[index], message.Content,
                                 () => IsHalted);
 
                             // Сбрасываем поток
-                            ((IContentEntity)message).Content.Position = 0;
+                            message.Content.Position = 0;
                             // Можем сохранить и закрыть транзакцию
                             messageRepository.Save(message);
                             // The commit comes before CompleteReceive. If the confirmation fails,

@@ -35,7 +35,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
             mainDoc.Документ.НаимРеестрТСДПр_6 = incDoc.ИдФайл + ".xml";
             // Rows are rebuilt as the return's type. Each code maps through its XML name, since
             // the enums come from separate schemas.
-            mainDoc.Документ.РеестрТСДПр_6 = ((LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRDPRNDS_2_1_817_02_05_03_01.ФайлДокументРеестрТСДПр_6[])incDoc.Документ.РеестрТСДПр_6).Select(r => new LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRDPRNDS_1_817_01_05_03_01.ФайлДокументРеестрТСДПр_6()
+            mainDoc.Документ.РеестрТСДПр_6 = incDoc.Документ.РеестрТСДПр_6.Select(r => new LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRDPRNDS_1_817_01_05_03_01.ФайлДокументРеестрТСДПр_6()
             {
                 КодОпер = r.КодОпер.ToXmlEnumName().GetXmlEnumValue<LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRDPRNDS_1_817_01_05_03_01.ФайлДокументРеестрТСДПр_6КодОпер>(),
                 НалБазаИт = r.НалБазаИт

@@ -34,7 +34,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
             mainDoc.Документ.НаимРеестрЖДТр_13 = incDoc.ИдФайл + ".xml";
             // Operation codes convert by XML enum name between the two generated schemas. Only
             // СтоимУслугИт is copied for each row.
-            mainDoc.Документ.РеестрЖДТр_13 = ((LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRGDTRNDS_2_1_816_02_05_03_01.ФайлДокументРеестрЖДТр_13[])incDoc.Документ.РеестрЖДТр_13).Select(r => new LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRGDTRNDS_1_816_01_05_03_01.ФайлДокументРеестрЖДТр_13()
+            mainDoc.Документ.РеестрЖДТр_13 = incDoc.Документ.РеестрЖДТр_13.Select(r => new LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRGDTRNDS_1_816_01_05_03_01.ФайлДокументРеестрЖДТр_13()
             {
                 КодОпер = r.КодОпер.ToXmlEnumName().GetXmlEnumValue<LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRGDTRNDS_1_816_01_05_03_01.ФайлДокументРеестрЖДТр_13КодОпер>(),
                 СтоимУслугИт = r.СтоимУслугИт

@@ -35,7 +35,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
             mainDoc.Документ.НаимРеестрМор_10 = incDoc.ИдФайл + ".xml";
             // Each code is mapped by its XML name into the return's own enum type, since the two
             // schemas generate separate types.
-            mainDoc.Документ.РеестрМор_10 = ((LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRMORNDS_2_1_815_02_05_03_01.ФайлДокументРеестрМор_10[])incDoc.Документ.РеестрМор_10).Select(r => new LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRMORNDS_1_815_01_05_03_01.ФайлДокументРеестрМор_10()
+            mainDoc.Документ.РеестрМор_10 = incDoc.Документ.РеестрМор_10.Select(r => new LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRMORNDS_1_815_01_05_03_01.ФайлДокументРеестрМор_10()
             {
                 КодОпер = r.КодОпер.ToXmlEnumName().GetXmlEnumValue<LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRMORNDS_1_815_01_05_03_01.ФайлДокументРеестрМор_10КодОпер>(),
                 НалБазаИт = r.НалБазаИт

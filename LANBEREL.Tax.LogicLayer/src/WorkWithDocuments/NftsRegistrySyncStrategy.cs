@@ -35,7 +35,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
             mainDoc.Документ.НаимРеестрТрНеф_2 = incDoc.ИдФайл + ".xml";
             // Each operation code is moved by its XML enum name into the return's enum; a code the
             // return does not define cannot convert.
-            mainDoc.Документ.РеестрТрНеф_2 = ((LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRNFTSNDS_2_1_819_02_05_03_01.ФайлДокументРеестрТрНеф_2[])incDoc.Документ.РеестрТрНеф_2).Select(r => new LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRNFTSNDS_1_819_01_05_03_01.ФайлДокументРеестрТрНеф_2()
+            mainDoc.Документ.РеестрТрНеф_2 = incDoc.Документ.РеестрТрНеф_2.Select(r => new LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRNFTSNDS_1_819_01_05_03_01.ФайлДокументРеестрТрНеф_2()
             {
                 КодОпер = r.КодОпер.ToXmlEnumName().GetXmlEnumValue<LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRNFTSNDS_1_819_01_05_03_01.ФайлДокументРеестрТрНеф_2КодОпер>(),
                 НалБазаИт = r.НалБазаИт

@@ -36,7 +36,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
             // code goes through its XML enum name to reach the return's enum. A code the return's
             // schema lacks cannot map. The cast fails if the attachment holds a different element
             // type.
-            mainDoc.Документ.РеестрАВН_9 = ((LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRAVNNDS_2_1_814_02_05_03_01.ФайлДокументРеестрАВН_9[])incDoc.Документ.РеестрАВН_9).Select(r => new LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRAVNNDS_1_814_01_05_03_01.ФайлДокументРеестрАВН_9()
+            mainDoc.Документ.РеестрАВН_9 = incDoc.Документ.РеестрАВН_9.Select(r => new LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRAVNNDS_1_814_01_05_03_01.ФайлДокументРеестрАВН_9()
             {
                 КодОпер = r.КодОпер.ToXmlEnumName().GetXmlEnumValue<LANBEREL.Tax.FormInfrastructure.XmlRepresentation.NdsRegistry.KO_RRAVNNDS_1_814_01_05_03_01.ФайлДокументРеестрАВН_9КодОпер>(),
                 НалБазаИт = r.НалБазаИт

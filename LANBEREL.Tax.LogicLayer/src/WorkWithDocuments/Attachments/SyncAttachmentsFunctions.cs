@@ -51,7 +51,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Attachments
 
 					index++;
 				}
-				((XmlNode)node.Attributes["КолФайл"]).Value = doc.Attachments.Count().ToString();
+				node.Attributes["КолФайл"].Value = doc.Attachments.Count().ToString();
 				// Truncate before writing so no trailing bytes from a longer earlier content
 				// remain.
 				doc.Content.SetLength(0);
@@ -79,7 +79,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Attachments
 					node.RemoveChild(nodeICPE);
 				var nodeTPP = node.AppendChild(xmlDoc.CreateElement("Прил"));
 				nodeTPP.Attributes.Append(xmlDoc.CreateAttribute("КолФайл"));
-				((XmlNode)nodeTPP.Attributes["КолФайл"]).Value = doc.Attachments.Count().ToString();
+				nodeTPP.Attributes["КолФайл"].Value = doc.Attachments.Count().ToString();
 
 				foreach (var ar in doc.Attachments)
 				{

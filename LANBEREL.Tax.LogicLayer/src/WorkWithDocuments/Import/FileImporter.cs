@@ -114,9 +114,9 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
         decimal version;
         using (FileStream stream = File.OpenRead(filePath))
         {
-          knd = this._searchService.GetParamValue((Stream) stream, TaxParamNames.KND) as string;
+          knd = this._searchService.GetParamValue(stream, TaxParamNames.KND) as string;
           stream.Position = 0L;
-          version = Convert.ToString(this._searchService.GetParamValue((Stream) stream, TaxParamNames.FormVersion), CultureInfo.InvariantCulture).ToDecimal();
+          version = Convert.ToString(this._searchService.GetParamValue(stream, TaxParamNames.FormVersion), CultureInfo.InvariantCulture).ToDecimal();
         }
         this.ImportedDocument = this._dalFacade.Repositories.DocumentRepository.CreateNew()
           .CreationDate(DateTime.Now)

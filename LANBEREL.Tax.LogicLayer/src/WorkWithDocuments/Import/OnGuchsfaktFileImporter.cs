@@ -85,7 +85,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
         string edo_id = string.Empty;
         // The builder reads the file to the end, so the file is opened again below rather than
         // reusing this stream.
-        result = this._autoCreationFactory.GetBuilderByKndAndVersion("1184002", edo_id, fileName, formName1, targetConnection, targetRoute).Initialize().FillFromDocument((Stream) stream, fileName).GetResult();
+        result = this._autoCreationFactory.GetBuilderByKndAndVersion("1184002", edo_id, fileName, formName1, targetConnection, targetRoute).Initialize().FillFromDocument(stream, fileName).GetResult();
       }
       // A halted generation has no usable cover content, so nothing is written to the store.
       if (result.Status == AutoGenerationStatus.Halted)
@@ -103,8 +103,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
             // would not fit the entity.
             decimal version = 5.01M;
             IDocument entity = this._dalFacade.Repositories.DocumentRepository.CreateNew().Knd(knd).Version(version).ForRoute(targetRoute).Done();
-            result.DataStream.StreamCopyTo((Stream) entity.Content);
-            string formName2 = "{0}.xml".SetParams((object) formName1);
+            result.DataStream.StreamCopyTo(entity.Content);
+            string formName2 = "{0}.xml".SetParams(formName1);
             entity.Name = entity.OriginalName = formName2;
             entity.ContentType = DocumentContentType.DeclarationXml;
             entity.Order693ContentType = ContentType.Xml;
@@ -116,13 +116,13 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
             IAttachment entity1 = entity.AddAttachments(fileName, AttachmentType.Inventory);
             // This copy leaves the stream at its end; GetParamValue below reads from that same
             // stream.
-            stream.StreamCopyTo(entity1.Content, 4096, (Action<int>) null, (Func<bool>) null);
+            stream.StreamCopyTo(entity1.Content, 4096, null, null);
             entity1.ContentType = ContentType.Xml;
-            object paramValue1 = this._searchService.GetParamValue((Stream) stream, TaxParamNames.DocKnd);
+            object paramValue1 = this._searchService.GetParamValue(stream, TaxParamNames.DocKnd);
             string paramValue2 = paramValue1 as string;
             entity1.Knd = paramValue2;
-            entity1.CommonAttachData.Add(AttachmentParam.KNDCode, (object) paramValue2);
-            entity1.CommonAttachData.Add(AttachmentParam.InventoryDocumentCode, (object) InventoryDocumentCodes.Code_OtherKnd);
+            entity1.CommonAttachData.Add(AttachmentParam.KNDCode, paramValue2);
+            entity1.CommonAttachData.Add(AttachmentParam.InventoryDocumentCode, InventoryDocumentCodes.Code_OtherKnd);
             // Adds the second attachment, the signature, which the count check below requires.
             this.AddSignatureToInventory(entity, filePath, targetConnection, entity1);
             this._attachmentsService.SyncAttachments(entity);
@@ -133,7 +133,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
             if (entity.Attachments == null || !entity.Attachments.Any<IAttachment>())
               throw new Exception("Нельзя импортировать опись, вложения у описи отсутствуют!");
             // Exactly two attachments are allowed: one XML file and one signature file.
-            if (entity.Attachments.Count<IAttachment>() != 2 || !entity.Attachments.Any<IAttachment>((Func<IAttachment, bool>) (e => Path.GetExtension(e.OriginalName) == _xmlExtension)) || !entity.Attachments.Any<IAttachment>((Func<IAttachment, bool>) (e => Path.GetExtension(e.OriginalName) == this._sgnExtension)))
+            if (entity.Attachments.Count<IAttachment>() != 2 || !entity.Attachments.Any<IAttachment>(e => Path.GetExtension(e.OriginalName) == _xmlExtension) || !entity.Attachments.Any<IAttachment>(e => Path.GetExtension(e.OriginalName) == this._sgnExtension))
               throw new Exception("Нельзя импортировать опись, состав вложений описи не соответствует требованиям!");
             this._dalFacade.Repositories.DocumentRepository.Save(entity);
             scope.Commit();
@@ -153,7 +153,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
       using (MemoryStream signature = new MemoryStream())
       {
         using (FileStream data = new FileStream(pathToXml, FileMode.Open, FileAccess.Read))
-          CMS.Sign(targetConnection.Company.CeoCertificate, (Stream) data, (Stream) signature, true, X509IncludeOption.EndCertOnly, (CMS.ProgressNotifier) null);
+          CMS.Sign(targetConnection.Company.CeoCertificate, data, signature, true, X509IncludeOption.EndCertOnly, null);
         Guid newGuid = Guid.NewGuid();
         // The same GUID names the signature file and becomes its identifier, keeping the two
         // linked.
@@ -163,7 +163,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
         // signature.
         signature.Position = 0L;
         entity.Identifier = newGuid;
-        entity.Content.WriteData((Stream) signature);
+        entity.Content.WriteData(signature);
         entity.ContentType = ContentType.Sgn;
       }
     }

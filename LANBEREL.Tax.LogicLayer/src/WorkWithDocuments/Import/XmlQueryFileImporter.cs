@@ -37,7 +37,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
       : base(dalFacade, uowService, searchService, formFacade, windowsIdentifyService)
     {
       this.IsCounter = false;
-      this.analyzerCreator = (ICreateQuery5Analyzer) new CreateQuery5Analyzer();
+      this.analyzerCreator = new CreateQuery5Analyzer();
       this._fileNameTransforms = fileNameTransforms;
     }
 
@@ -55,7 +55,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
       {
         // A format error is rethrown as a plain Exception, keeping the original as its inner
         // exception.
-        throw new Exception(ex.Message, (Exception) ex);
+        throw new Exception(ex.Message, ex);
       }
       this.AssignedFileName = this.fileName.ToString();
       // A zero relay code or an IU_ZAPR_ prefix marks request data; anything else is a request
@@ -74,7 +74,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
         {
           // Any analysis failure is reported through the localized message, with the cause text
           // inserted into it.
-          throw new Exception(string.Format(Resources.Tax.Text.XmlQueryFileCreateView_ErrCantAnalizeQuery, (object) ex.Message));
+          throw new Exception(string.Format(Resources.Tax.Text.XmlQueryFileCreateView_ErrCantAnalizeQuery, ex.Message));
         }
       }
     }
@@ -98,13 +98,13 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
         using (BufferedStream tempStream = new BufferedStream(StreamLocator.GetTempStream((int) stream.Length)))
         {
           string assignedFileId = this.AssignedFileId;
-          FileTransforms.TransformXmlQueryFile(stream, (Stream) tempStream, ref assignedFileId, this.ChangeFileId, this._representative);
+          FileTransforms.TransformXmlQueryFile(stream, tempStream, ref assignedFileId, this.ChangeFileId, this._representative);
           this.AssignedFileId = assignedFileId;
           // The file name follows the rewritten ID so the two stay identical.
           if (this.ChangeFileId)
             this.AssignedFileName = this.AssignedFileId + ".xml";
           tempStream.Position = 0L;
-          tempStream.StreamCopyTo((Stream) this.ImportedDocument.Content);
+          tempStream.StreamCopyTo(this.ImportedDocument.Content);
         }
       }
     }

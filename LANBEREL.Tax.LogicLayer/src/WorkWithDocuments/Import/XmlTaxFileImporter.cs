@@ -41,7 +41,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
         using (BufferedStream tempStream = new BufferedStream(StreamLocator.GetTempStream((int) stream.Length)))
         {
           string assignedFileId = this.AssignedFileId;
-          this.TransformXmlContent((Stream) stream, (Stream) tempStream, ref assignedFileId);
+          this.TransformXmlContent(stream, tempStream, ref assignedFileId);
           this.AssignedFileId = assignedFileId;
           tempStream.Position = 0L;
           tempStream.StreamCopyTo(this.ImportedDocument.Content);

@@ -74,7 +74,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation.TransformsColle
                                                                    {
                                                                        ИННФЛ = sveip.Attribute(XName.Get("ИННФЛ")).With(a => a.Value),
                                                                        ФИО = !sveip.Element(XName.Get("ФИОИП")).IsNotNull()
-                                                                                 ? (ФИОТип) null
+                                                                                 ? null
                                                                                  : new ФИОТип
                                                                                        {
                                                                                            Имя = sveip.Element(XName.Get("ФИОИП")).With(e => e.Attribute(XName.Get("Имя")).With(a => a.Value)),

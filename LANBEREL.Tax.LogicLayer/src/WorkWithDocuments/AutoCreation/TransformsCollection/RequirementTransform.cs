@@ -60,7 +60,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.AutoCreation.TransformsColle
                                                                 {
                                                                     ИННФЛ = otprfl.Attribute(XName.Get("ИННФЛ")).With(a => a.Value),
                                                                     ФИО = !otprfl.Element(XName.Get("ФИО")).IsNotNull()
-                                                                                ? (ФИОТип)null
+                                                                                ? null
                                                                                 : new ФИОТип
                                                                                 {
                                                                                     Имя = otprfl.Element(XName.Get("ФИО")).With(e => e.Attribute(XName.Get("Имя")).With(a => a.Value)),

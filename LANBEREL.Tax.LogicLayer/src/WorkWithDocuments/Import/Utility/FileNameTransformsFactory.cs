@@ -74,7 +74,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import.Utility
     {
       // A CEO signs for the company directly, so no name rewrite is needed.
       if (connection.IsCeo)
-        return (Representative) null;
+        return null;
       return Representative.GetRepresentative(this._procurationService.GetProcurationContent(connection, route));
     }
 

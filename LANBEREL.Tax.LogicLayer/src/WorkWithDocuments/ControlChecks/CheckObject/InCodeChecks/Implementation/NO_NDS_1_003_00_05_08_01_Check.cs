@@ -69,27 +69,27 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                         // A new XmlSerializer is built for every matching document. The cast of
                         // doc to IContentEntity throws if the document does not carry raw content.
                         XmlSerializer Serializer80 = new XmlSerializer(typeof(NO_NDS_8_1_003_01_05_08_01.Файл));
-                        BuyKnig = ((NO_NDS_8_1_003_01_05_08_01.Файл)Serializer80.Deserialize(((IContentEntity)doc).Content)).Документ.КнигаПокуп;
+                        BuyKnig = ((NO_NDS_8_1_003_01_05_08_01.Файл)Serializer80.Deserialize(doc.Content)).Документ.КнигаПокуп;
                     }
                     if (doc.Knd == "0000081")
                     {
                         XmlSerializer Serializer81 = new XmlSerializer(typeof(NO_NDS_81_1_003_02_05_08_01.Файл));
-                        BuyKnigDl = ((NO_NDS_81_1_003_02_05_08_01.Файл)Serializer81.Deserialize(((IContentEntity)doc).Content)).Документ.КнигаПокупДЛ;
+                        BuyKnigDl = ((NO_NDS_81_1_003_02_05_08_01.Файл)Serializer81.Deserialize(doc.Content)).Документ.КнигаПокупДЛ;
                     }
                     if (doc.Knd == "0000090")
                     {
                         XmlSerializer Serializer90 = new XmlSerializer(typeof(NO_NDS_9_1_003_03_05_08_01.Файл));
-                        SaleKnig = ((NO_NDS_9_1_003_03_05_08_01.Файл)Serializer90.Deserialize(((IContentEntity)doc).Content)).Документ.КнигаПрод;
+                        SaleKnig = ((NO_NDS_9_1_003_03_05_08_01.Файл)Serializer90.Deserialize(doc.Content)).Документ.КнигаПрод;
                     }
                     if (doc.Knd == "0000091")
                     {
                         XmlSerializer Serializer91 = new XmlSerializer(typeof(NO_NDS_91_1_003_04_05_08_01.Файл));
-                        SaleKnigDl = ((NO_NDS_91_1_003_04_05_08_01.Файл)Serializer91.Deserialize(((IContentEntity)doc).Content)).Документ.КнигаПродДЛ;
+                        SaleKnigDl = ((NO_NDS_91_1_003_04_05_08_01.Файл)Serializer91.Deserialize(doc.Content)).Документ.КнигаПродДЛ;
                     }                                        
                     if (doc.Knd == "0000120")
                     {
                         XmlSerializer Serializer12 = new XmlSerializer(typeof(NO_NDS_12_1_003_07_05_08_01.Файл));
-                        Schet1735 = ((NO_NDS_12_1_003_07_05_08_01.Файл)Serializer12.Deserialize(((IContentEntity)doc).Content)).Документ.ВыстСчФ_1735;
+                        Schet1735 = ((NO_NDS_12_1_003_07_05_08_01.Файл)Serializer12.Deserialize(doc.Content)).Документ.ВыстСчФ_1735;
                     }
                 }
             }
@@ -1511,7 +1511,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
                 // This is the same comparison as 1.32, but any mismatch fails instead of being
                 // split by direction.
-                if (val1 == (decimal)BuyKnig.СумНДСВсКПк)
+                if (val1 == BuyKnig.СумНДСВсКПк)
                     AddSuccessResult(errorList, "2.5", "Сумма Раздел 8 строка 180 графа 3 = Раздел 8 строка 190 графа 3 (на последней странице Раздела 8)");
                 else
                     AddErrorResult(errorList, "2.5", "Сумма Раздел 8 строка 180 графа 3 = Раздел 8 строка 190 графа 3 (на последней странице Раздела 8)");
@@ -1527,7 +1527,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
                     foreach (ФайлДокументКнигаПокупДЛКнПокДЛСтр x in BuyKnigDl.КнПокДЛСтр)
                         val1 += Convert.ToDecimal(x.СумНДС);
 
-                if ((decimal)BuyKnigDl.СумНДСИтКПк + val1 == (decimal)BuyKnigDl.СумНДСИтП1Р8)
+                if (BuyKnigDl.СумНДСИтКПк + val1 == BuyKnigDl.СумНДСИтП1Р8)
                     AddSuccessResult(errorList, "2.6", "Приложение 1 к Разд. 8. строка 005 графа 3 (на первой странице Приложения 1 к Разд. 8.) + Сумма Приложение 1 к Разд. 8. строка 180 графа 3 = Приложение 1 к Разд. 8. строка 190 графа 3 (на последней странице Приложения 1 к Разд. 8.)");
                 else
                     AddErrorResult(errorList, "2.6", "Приложение 1 к Разд. 8. строка 005 графа 3 (на первой странице Приложения 1 к Разд. 8.) + Сумма Приложение 1 к Разд. 8. строка 180 графа 3 = Приложение 1 к Разд. 8. строка 190 графа 3 (на последней странице Приложения 1 к Разд. 8.)");

@@ -45,27 +45,27 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
                         // Only the book node is kept. A malformed document throws here, and no
                         // results are returned for the whole return.
-                        k8 = ((LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_09_01.Файл)xmlSerializer.Deserialize(((IContentEntity)doc).Content)).Документ.КнигаПокуп;
+                        k8 = ((LANBEREL.CameralCheckModel.Entities.NO_NDS_8_1_003_01_05_09_01.Файл)xmlSerializer.Deserialize(doc.Content)).Документ.КнигаПокуп;
                     }
 
                     if (doc.Knd == "0000081")
                     {
                         var xmlSerializer = new XmlSerializer(typeof(LANBEREL.CameralCheckModel.Entities.NO_NDS_81_1_003_02_05_09_01.Файл));
 
-                        k8dl = ((LANBEREL.CameralCheckModel.Entities.NO_NDS_81_1_003_02_05_09_01.Файл)xmlSerializer.Deserialize(((IContentEntity)doc).Content)).Документ.КнигаПокупДЛ;
+                        k8dl = ((LANBEREL.CameralCheckModel.Entities.NO_NDS_81_1_003_02_05_09_01.Файл)xmlSerializer.Deserialize(doc.Content)).Документ.КнигаПокупДЛ;
                     }
 
                     if (doc.Knd == "0000090")
                     {
                         var xmlSerializer = new XmlSerializer(typeof(LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_09_01.Файл));
 
-                        k9 = ((LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_09_01.Файл)xmlSerializer.Deserialize(((IContentEntity)doc).Content)).Документ.КнигаПрод;
+                        k9 = ((LANBEREL.CameralCheckModel.Entities.NO_NDS_9_1_003_03_05_09_01.Файл)xmlSerializer.Deserialize(doc.Content)).Документ.КнигаПрод;
                     }
                     if (doc.Knd == "0000091")
                     {
                         var xmlSerializer = new XmlSerializer(typeof(LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_09_01.Файл));
 
-                        k9dl = ((LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_09_01.Файл)xmlSerializer.Deserialize(((IContentEntity)doc).Content)).Документ.КнигаПродДЛ;
+                        k9dl = ((LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_09_01.Файл)xmlSerializer.Deserialize(doc.Content)).Документ.КнигаПродДЛ;
                     }
                     if (doc.Knd == "0000120")
                     {
@@ -73,7 +73,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
 
                         // The invoice journal is kept as an array of issued invoices. Ratios 1.24,
                         // 1.44 and 2.13 sum over all of its entries.
-                        sf = ((LANBEREL.CameralCheckModel.Entities.NO_NDS_12_1_003_07_05_09_01.Файл)xmlSerializer.Deserialize(((IContentEntity)doc).Content)).Документ.ВыстСчФ_1735;
+                        sf = ((LANBEREL.CameralCheckModel.Entities.NO_NDS_12_1_003_07_05_09_01.Файл)xmlSerializer.Deserialize(doc.Content)).Документ.ВыстСчФ_1735;
                     }
                 }
 

@@ -35,7 +35,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.ControlChecks.CheckObject.In
             int outInt;
             if (int.TryParse(value, out outInt))
             {
-                return (int?)outInt;
+                return outInt;
             }
             else
                 return null;
