@@ -67,9 +67,7 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
 
                             // The route mapper takes the accessor rather than the context, while
                             // the connection mapper takes the context resolved just above.
-                            var mapper = new ConnectionMapper(GetRouteMapper(dataContextAccessor), _appState, dataContext);
-
-                            return mapper;
+                            return new ConnectionMapper(GetRouteMapper(dataContextAccessor), _appState, dataContext);
                         }), _appState);
             }
         }

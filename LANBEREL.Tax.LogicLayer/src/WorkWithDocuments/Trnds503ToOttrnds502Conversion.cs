@@ -476,7 +476,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
 
             // КодВидСдSpecified is always true, so a deal kind is always written even when it is
             // only the fallback.
-            var bookSales = new ЖУчПСтрТип()
+            return new ЖУчПСтрТип()
             {
                 НомСчФПрод = ЖУчПолучСчФСтр.НомСчФПрод,
                 ДатаСчФПрод = ЖУчПолучСчФСтр.ДатаСчФПрод,
@@ -528,8 +528,6 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
                             }
                 }
             };
-
-            return bookSales;
         }
 
         /// <summary>
@@ -614,7 +612,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
         private ЖУчВСтрТип FillBookSalesFromPart10(
             ФайлДокументПрилТребНДССведРазд10ЖУчВыстСчФСтр ЖУчВыстСчФСтр)
         {
-            var bookSales = new ЖУчВСтрТип()
+            return new ЖУчВСтрТип()
             {
                 НомСчФПрод = ЖУчВыстСчФСтр.НомСчФПрод,
                 ДатаСчФПрод = ЖУчВыстСчФСтр.ДатаСчФПрод,
@@ -673,7 +671,6 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
                             }
                         }).ToArray()
             };
-            return bookSales;
         }
 
         /// <summary>
@@ -757,7 +754,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
         private КнПродСтрТип FillBookSalesFromPart9_1(
             ФайлДокументПрилТребНДССведРазд91КнПродДЛСтр КнПродДЛСтр)
         {
-            var bookSales = new КнПродСтрТип()
+            return new КнПродСтрТип()
             {
                 НомСчФПрод = КнПродДЛСтр.НомСчФПрод,
                 ДатаСчФПрод = КнПродДЛСтр.ДатаСчФПрод,
@@ -817,7 +814,6 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
                             }
                 }
             };
-            return bookSales;
         }
 
         /// <summary>
@@ -897,7 +893,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
         private КнПродСтрТип FillBookSalesFromPart9(
             ФайлДокументПрилТребНДССведРазд9КнПродСтр КнПродСтр)
         {
-            var bookSales = new КнПродСтрТип()
+            return new КнПродСтрТип()
             {
                 НомСчФПрод = КнПродСтр.НомСчФПрод,
                 ДатаСчФПрод = КнПродСтр.ДатаСчФПрод,
@@ -957,7 +953,6 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
                             }
                 }
             };
-            return bookSales;
         }
 
         /// <summary>
@@ -1041,7 +1036,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
         private КнПокСтрТип FillBookSalesFromPart8_1(
             ФайлДокументПрилТребНДССведРазд81КнПокДЛСтр КнПокДлСтр)
         {
-            var bookSales = new КнПокСтрТип()
+            return new КнПокСтрТип()
             {
                 НомСчФПрод = КнПокДлСтр.НомСчФПрод,
                 ДатаСчФПрод = КнПокДлСтр.ДатаСчФПрод,
@@ -1103,7 +1098,6 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
                             }
                 }
             };
-            return bookSales;
         }
 
         /// <summary>
@@ -1185,7 +1179,7 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
         private static КнПокСтрТип FillBookSalesFromPart8(
             ФайлДокументПрилТребНДССведРазд8КнПокСтр КнПокСтр)
         {
-            var bookSales = new КнПокСтрТип()
+            return new КнПокСтрТип()
             {
                 НомСчФПрод = КнПокСтр.НомСчФПрод,
                 ДатаСчФПрод = КнПокСтр.ДатаСчФПрод,
@@ -1248,7 +1242,6 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments
                             }
                 }
             };
-            return bookSales;
         }
     }
 }
