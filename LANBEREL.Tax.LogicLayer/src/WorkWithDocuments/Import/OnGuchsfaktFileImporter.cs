@@ -78,14 +78,14 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
       // The parse result is discarded, so only exceptions thrown by TryParse can affect the
       // import.
       OnGuchsfaktFileName.TryParse(fileName);
-      string formName1 = new TaxNameCreator().CreateFormName(new ParamsCatalog<FormNameCreateParams>().AddParameter(FormNameCreateParams.IsIndividual, targetConnection.IsIndividual).AddParameter(FormNameCreateParams.Inn, targetConnection.Company.InnString).AddParameter(FormNameCreateParams.Kpp, targetRoute.KppString).AddParameter(FormNameCreateParams.RelayTaxCode, targetRoute.TaxCode).AddParameter(FormNameCreateParams.TargetTaxCode, targetRoute.TaxCode).AddParameter(FormNameCreateParams.Date, DateTime.Now).AddParameter(FormNameCreateParams.Guid, Guid.NewGuid().ToString("D").ToUpper()).AddParameter(FormNameCreateParams.Prefix, "ON").AddParameter(FormNameCreateParams.SubPrefix, "DOCNPNO"));
+      string formName = new TaxNameCreator().CreateFormName(new ParamsCatalog<FormNameCreateParams>().AddParameter(FormNameCreateParams.IsIndividual, targetConnection.IsIndividual).AddParameter(FormNameCreateParams.Inn, targetConnection.Company.InnString).AddParameter(FormNameCreateParams.Kpp, targetRoute.KppString).AddParameter(FormNameCreateParams.RelayTaxCode, targetRoute.TaxCode).AddParameter(FormNameCreateParams.TargetTaxCode, targetRoute.TaxCode).AddParameter(FormNameCreateParams.Date, DateTime.Now).AddParameter(FormNameCreateParams.Guid, Guid.NewGuid().ToString("D").ToUpper()).AddParameter(FormNameCreateParams.Prefix, "ON").AddParameter(FormNameCreateParams.SubPrefix, "DOCNPNO"));
       AutoGenerationResult result;
       using (FileStream stream = File.OpenRead(filePath))
       {
         string edo_id = string.Empty;
         // The builder reads the file to the end, so the file is opened again below rather than
         // reusing this stream.
-        result = this._autoCreationFactory.GetBuilderByKndAndVersion("1184002", edo_id, fileName, formName1, targetConnection, targetRoute).Initialize().FillFromDocument(stream, fileName).GetResult();
+        result = this._autoCreationFactory.GetBuilderByKndAndVersion("1184002", edo_id, fileName, formName, targetConnection, targetRoute).Initialize().FillFromDocument(stream, fileName).GetResult();
       }
       // A halted generation has no usable cover content, so nothing is written to the store.
       if (result.Status == AutoGenerationStatus.Halted)
@@ -104,8 +104,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
             decimal version = 5.01M;
             IDocument entity = this._dalFacade.Repositories.DocumentRepository.CreateNew().Knd(knd).Version(version).ForRoute(targetRoute).Done();
             result.DataStream.StreamCopyTo(entity.Content);
-            string formName2 = "{0}.xml".SetParams(formName1);
-            entity.Name = entity.OriginalName = formName2;
+            string xmlFileName = "{0}.xml".SetParams(formName);
+            entity.Name = entity.OriginalName = xmlFileName;
             entity.ContentType = DocumentContentType.DeclarationXml;
             entity.Order693ContentType = ContentType.Xml;
             entity.TaxDepartmentCode = int.Parse(targetRoute.TaxCode);
@@ -113,18 +113,18 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
             entity.RelayTaxDepartmentCode = !string.IsNullOrEmpty(targetConnection.OneWindowTaxCode) ? int.Parse(targetConnection.OneWindowTaxCode) : 0;
             string name = this._docInfoFactory.GetName(entity);
             entity.CreateTax().Name(name).Build().Knd = knd;
-            IAttachment entity1 = entity.AddAttachments(fileName, AttachmentType.Inventory);
+            IAttachment inventoryAttachment = entity.AddAttachments(fileName, AttachmentType.Inventory);
             // This copy leaves the stream at its end; GetParamValue below reads from that same
             // stream.
-            stream.StreamCopyTo(entity1.Content, 4096, null, null);
-            entity1.ContentType = ContentType.Xml;
-            object paramValue1 = this._searchService.GetParamValue(stream, TaxParamNames.DocKnd);
-            string paramValue2 = paramValue1 as string;
-            entity1.Knd = paramValue2;
-            entity1.CommonAttachData.Add(AttachmentParam.KNDCode, paramValue2);
-            entity1.CommonAttachData.Add(AttachmentParam.InventoryDocumentCode, InventoryDocumentCodes.Code_OtherKnd);
+            stream.StreamCopyTo(inventoryAttachment.Content, 4096, null, null);
+            inventoryAttachment.ContentType = ContentType.Xml;
+            object docKndValue = this._searchService.GetParamValue(stream, TaxParamNames.DocKnd);
+            string docKnd = docKndValue as string;
+            inventoryAttachment.Knd = docKnd;
+            inventoryAttachment.CommonAttachData.Add(AttachmentParam.KNDCode, docKnd);
+            inventoryAttachment.CommonAttachData.Add(AttachmentParam.InventoryDocumentCode, InventoryDocumentCodes.Code_OtherKnd);
             // Adds the second attachment, the signature, which the count check below requires.
-            this.AddSignatureToInventory(entity, filePath, targetConnection, entity1);
+            this.AddSignatureToInventory(entity, filePath, targetConnection, inventoryAttachment);
             this._attachmentsService.SyncAttachments(entity);
             // Rewind after the content was written so the search reads from the start.
             entity.Content.Position = 0L;
