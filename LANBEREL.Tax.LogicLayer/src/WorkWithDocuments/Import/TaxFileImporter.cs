@@ -34,8 +34,8 @@ namespace LANBEREL.Tax.LogicLayer.WorkWithDocuments.Import
     {
       // Only XML declarations and statements count as XML tax declarations; text returns get
       // Unknown.
-      bool flag = this._contentType == DocumentContentType.DeclarationXml || this._contentType == DocumentContentType.Declaration2Ndfl || this._contentType == DocumentContentType.StatementXml;
-      this.ImportedDocument.Order693ContentType = flag ? ContentType.Xml : ContentType.Unknown;
+      bool isXmlDeclaration = this._contentType == DocumentContentType.DeclarationXml || this._contentType == DocumentContentType.Declaration2Ndfl || this._contentType == DocumentContentType.StatementXml;
+      this.ImportedDocument.Order693ContentType = isXmlDeclaration ? ContentType.Xml : ContentType.Unknown;
     }
 
     /// <summary>
