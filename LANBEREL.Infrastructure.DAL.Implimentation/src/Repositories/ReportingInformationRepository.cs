@@ -201,7 +201,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
             }
             // A status with value 0 stands for "All". The status filter is applied only when at
             // least one status other than 0 is in the list.
-            if (query.Statuses.Any(s => (int)s != 0)) //Появился признак "Все" в списке статусов
+            if (query.Statuses.Any(s => s != 0)) //Появился признак "Все" в списке статусов
             {
                 var predicate = ExpressionExtensions.BuildContainsExpression<GetReportingInformationResult, int?>(c => c.Status, query.Statuses.Select(v => (int?)v));
                 res = res.Where(predicate);
@@ -297,7 +297,7 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
             // Unless archived companies are asked for, rows whose CompFlag has the Archived bit
             // set are dropped.
             if (query.ShowArchived == null || query.ShowArchived == false)
-                res = res.Where(c => ((CompanyFlags)((CompanyFlags)c.CompFlag & CompanyFlags.IsArchive)) != CompanyFlags.IsArchive);
+                res = res.Where(c => ((CompanyFlags)c.CompFlag & CompanyFlags.IsArchive) != CompanyFlags.IsArchive);
             if (query.OrderByCreationDate.HasValue)
                 res = query.OrderByCreationDate.Value == OrderBy.Asc
                     ? res.OrderBy(x => x.CreationDate)

@@ -232,7 +232,7 @@ namespace LANBEREL.Infrastructure.DAL.Services
 				// This is the reverse of ConvertSettingTo. The converter's ConvertBack result must
 				// be a string, or the cast throws.
 				if (_converters.ContainsKey(type))
-					settingValue = (string) ((ISettingsConverter<T>) _converters[type]).ConvertBack(value);
+					settingValue = ((ISettingsConverter<T>) _converters[type]).ConvertBack(value);
 				else
 					settingValue = DefaultSettingsConverter<string>.ChangeType(value);
 			}

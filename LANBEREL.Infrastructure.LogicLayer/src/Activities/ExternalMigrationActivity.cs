@@ -83,7 +83,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
 
                 var proxy = new WebProxy(proxyHost, proxyPort);
                 proxy.Credentials = new NetworkCredential(proxyLogin, proxyPassword);
-                ((HttpWebClientProtocol)client).Proxy = proxy;
+                client.Proxy = proxy;
             }
 
             return client;

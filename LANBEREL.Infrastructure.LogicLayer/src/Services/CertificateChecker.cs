@@ -51,7 +51,7 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
             {
                 throw new ArgumentNullException("cert");
             }
-            return this.Check(cert, ((string[])(null)));
+            return this.Check(cert, null);
         }
 
         /// <summary>    

@@ -149,7 +149,7 @@ namespace LANBEREL.Infrastructure.Module.EventHandlers
 				// representative mode, and hold a valid or soon-expiring certificate count here;
 				// ToList evaluates the filter once.
 				IEnumerable<ICompany> companies =
-					((IApplicationDataState)_appState).CompaniesAvailableForCurrentUser
+					_appState.CompaniesAvailableForCurrentUser
 						.Where(c => !c.IsArchive &&
 									c.RepresentativeMode != RepresentativeModeEnum.ArchivedCert &&
 									(
@@ -208,7 +208,7 @@ namespace LANBEREL.Infrastructure.Module.EventHandlers
 
 				string lastReminder = _settingsService.GetSetting<string>("inf:LastReminderDateUpdateCsp");
 				bool isLocalCertsUsed =
-					((IApplicationDataState)_appState).CompaniesAvailableForCurrentUser.Any(c => c.InnString.StartsWith("77") || c.InnString.StartsWith("50"));
+					_appState.CompaniesAvailableForCurrentUser.Any(c => c.InnString.StartsWith("77") || c.InnString.StartsWith("50"));
 				// At most one check per day. A null setting means this is the first run; a stored
 				// value that cannot be parsed throws.
 				if(isLocalCertsUsed &&

@@ -18,7 +18,7 @@ namespace LANBEREL.Infrastructure.Module.Services
             DictionaryHeader = dictionary.Label;
             // The dictionary must also implement IEntryWithChilds, or this cast throws
             // InvalidCastException.
-            _nodes = ((IEntryWithChilds)dictionary).Childs;
+            _nodes = dictionary.Childs;
             _showErrorAction = showErrorAction;
         }
 

@@ -140,7 +140,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 	        // are never matched here.
 	        var reportingInfo = (ActualReportingAdapter)ActualEvents.FirstOrDefault(r => r is ActualReportingAdapter && ((ActualReportingAdapter)r).ReportIdentifier == docId);
             UIThreadDispatcher.Instance.Invoke(() => IsBusy = true, System.Windows.Threading.DispatcherPriority.Normal);
-            _goToCreationTaskFactory.StartNew(_errorsHandlerService.CreateFunction(this, "GoToCreatingReport", "Start Task", (Func<FormExistEventArg>) (() =>
+            _goToCreationTaskFactory.StartNew(_errorsHandlerService.CreateFunction(this, "GoToCreatingReport", "Start Task", () =>
                 {
                     // The first company of the item is the one used both for the existence check
                     // and for the creation parameters below.
@@ -152,7 +152,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                     // which the continuation reads after Publish returns.
                     _eventAggregator.GetEvent<FormExistEvent>().Publish(e);
                     return e;
-                }))).ContinueWith(t =>
+                })).ContinueWith(t =>
             {
                 // A cancelled task leaves IsBusy set to true, because the reset only happens
                 // inside this branch.

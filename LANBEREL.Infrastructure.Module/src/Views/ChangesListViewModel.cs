@@ -130,7 +130,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             }
             catch (Exception ex)
             {
-                if (wcf.IsNotNull()) ((IDisposable)wcf).Dispose();
+                if (wcf.IsNotNull()) wcf.Dispose();
                 DisplayErrorAndClose(ex.Message);
             }
         }

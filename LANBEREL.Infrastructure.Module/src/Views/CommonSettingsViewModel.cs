@@ -698,7 +698,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             this.AutoCheckMail = this._settingsService.GetSetting<bool>(SettingsNames.AutoCheckMail);
             this.WatchForChanges(() => this.AutoCheckMail, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.AutoCheckMail, (bool) value);
+                this._settingsService.SaveSetting(SettingsNames.AutoCheckMail, value);
             });
 
             // The setting is stored in seconds and shown in minutes. A stored 300 shows as 5. The
@@ -708,73 +708,73 @@ namespace LANBEREL.Infrastructure.Module.Views
             this.WatchForChanges(() => this.AutoCheckMailInterval, value =>
             {
                 // Converts minutes back to seconds, so 5 is stored as 300.
-                this._settingsService.SaveSetting(SettingsNames.AutoCheckMailInterval_Seconds, (int) value * 60);
+                this._settingsService.SaveSetting(SettingsNames.AutoCheckMailInterval_Seconds, value * 60);
             });
 
             this.AutoExchangeMail = this._settingsService.GetSetting<bool>(SettingsNames.AutoExchangeMail);
             this.WatchForChanges(() => this.AutoExchangeMail, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.AutoExchangeMail, (bool) value);
+                this._settingsService.SaveSetting(SettingsNames.AutoExchangeMail, value);
             });
 
             this.RunningMultipleInstancesProgramm = this._settingsService.GetSetting<bool>(SettingsNames.RunningMultipleInstancesProgramm);
             this.WatchForChanges(() => this.RunningMultipleInstancesProgramm, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.RunningMultipleInstancesProgramm, (bool) value);
+                this._settingsService.SaveSetting(SettingsNames.RunningMultipleInstancesProgramm, value);
             });
 
             this.UseMultithreadingOnStartup = this._settingsService.GetSetting<bool>(SettingsNames.UseMultithreadingOnStartup);
             this.WatchForChanges(() => this.UseMultithreadingOnStartup, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.UseMultithreadingOnStartup, (bool) value);
+                this._settingsService.SaveSetting(SettingsNames.UseMultithreadingOnStartup, value);
             });
 
             this.CloseProtocolOnSuccess = this._settingsService.GetSetting<bool>(SettingsNames.CloseProtocolOnSuccess);
             this.WatchForChanges(() => this.CloseProtocolOnSuccess, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.CloseProtocolOnSuccess, (bool) value);
+                this._settingsService.SaveSetting(SettingsNames.CloseProtocolOnSuccess, value);
             });
 
             this.AllowNotifyAboutNewMessages = this._settingsService.GetSetting<bool>(SettingsNames.AllowNotifyAboutNewMessages);
             this.WatchForChanges(() => this.AllowNotifyAboutNewMessages, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.AllowNotifyAboutNewMessages, (bool) value);
+                this._settingsService.SaveSetting(SettingsNames.AllowNotifyAboutNewMessages, value);
             });
 
             this.PeriodCheckNewsInMinutes = this._settingsService.GetSetting<int>(SettingsNames.PeriodCheckNewsInMinutes);
             this.WatchForChanges(() => this.PeriodCheckNewsInMinutes, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.PeriodCheckNewsInMinutes, (int)value);
+                this._settingsService.SaveSetting(SettingsNames.PeriodCheckNewsInMinutes, value);
             });
 
             this.EnableCameralChecks = this._settingsService.GetSetting<bool>(SettingsNames.EnableCameralChecks);
             this.WatchForChanges(() => this.EnableCameralChecks, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.EnableCameralChecks, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.EnableCameralChecks, value);
             });
 
             this.IsAutoImport = this._settingsService.GetSetting<bool>(SettingsNames.IsAutoImport);
             this.WatchForChanges(() => this.IsAutoImport, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.IsAutoImport, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.IsAutoImport, value);
             });
             
             this.PathToImportFolder = this._settingsService.GetSetting<string>(SettingsNames.PathToImportFolder);
             this.WatchForChanges(() => this.PathToImportFolder, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.PathToImportFolder, (string)value);
+                this._settingsService.SaveSetting(SettingsNames.PathToImportFolder, value);
             });
 
             this.AutoImportInterval = this._settingsService.GetSetting<int>(SettingsNames.AutoImportInterval);
             this.WatchForChanges(() => this.AutoImportInterval, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.AutoImportInterval, (int)value);
+                this._settingsService.SaveSetting(SettingsNames.AutoImportInterval, value);
             });
 
             this.IsShowNotifications = this._settingsService.GetSetting<bool>(SettingsNames.IsShowNotifications);
             this.WatchForChanges(() => this.IsShowNotifications, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.IsShowNotifications, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.IsShowNotifications, value);
             });
 
             // The mode is stored as a byte and cast to the enum both when reading and when
@@ -787,13 +787,13 @@ namespace LANBEREL.Infrastructure.Module.Views
                 // shuts the job down. Entering Period schedules it. Changing between two other
                 // modes only saves the value.
                 var currentMode = (RecalcCountersMode)this._settingsService.GetSetting<byte>(SettingsNames.RecalcCountersMode);
-                if ((RecalcCountersMode)value != currentMode)
+                if (value != currentMode)
                 {
                     if (currentMode == RecalcCountersMode.Auto)
                     {
                         this._sheduler.ShutdownJob(ModuleConstants.CountersUpdateWorkName, string.Empty);
                     }
-                    else if ((RecalcCountersMode) value == RecalcCountersMode.Auto)
+                    else if (value == RecalcCountersMode.Auto)
                     {
                         // Both the first delay and the repeat period are the interval in seconds.
                         // The byte is widened to int before multiplying, so 255 minutes gives
@@ -809,7 +809,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             this.RecalcCountersIntervalMinutes = this._settingsService.GetSetting<byte>(SettingsNames.RecalcCountersIntervalMinutes);
             this.WatchForChanges(() => this.RecalcCountersIntervalMinutes, value =>
             {
-                var newValue = (byte)value;
+                var newValue = value;
                 var currentValue = this._settingsService.GetSetting<byte>(SettingsNames.RecalcCountersIntervalMinutes);
                 if (newValue != currentValue)
                 {
@@ -833,7 +833,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             this.IsExitOnClose = this._settingsService.GetSetting<bool>(SettingsNames.IsExitOnClose);
             this.WatchForChanges(() => this.IsExitOnClose, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.IsExitOnClose, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.IsExitOnClose, value);
             });
 
 
@@ -843,7 +843,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 				// A path is saved only if the directory exists now. Otherwise the user is told,
 				// and the property is set back to the stored path through the setter.
 				if(Directory.Exists(value.ToString()))
-					this._settingsService.SaveSetting(SettingsNames.BackupPath, (string)value);
+					this._settingsService.SaveSetting(SettingsNames.BackupPath, value);
 				else
 				{
 					this.InfoDialog.Raise(Text.Backup_DirectoryNotExist);
@@ -856,19 +856,19 @@ namespace LANBEREL.Infrastructure.Module.Views
             this.CreateBackupOnAppStart = this._settingsService.GetSetting<bool>(SettingsNames.CreateBackupOnAppStart);
             this.WatchForChanges(() => this.CreateBackupOnAppStart, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.CreateBackupOnAppStart, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.CreateBackupOnAppStart, value);
             });
 
             this.CreateBackupOnAppStop = this._settingsService.GetSetting<bool>(SettingsNames.CreateBackupOnAppStop);
             this.WatchForChanges(() => this.CreateBackupOnAppStop, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.CreateBackupOnAppStop, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.CreateBackupOnAppStop, value);
             });
 
             this.IsRewriteBackup = this._settingsService.GetSetting<bool>(SettingsNames.IsRewriteBackup);
             this.WatchForChanges(() => this.IsRewriteBackup, value =>
             {
-                this._settingsService.SaveSetting(SettingsNames.IsRewriteBackup, (bool)value);
+                this._settingsService.SaveSetting(SettingsNames.IsRewriteBackup, value);
             });
 
             // Hour and minute are kept as strings so they can be edited as text. They are checked
@@ -885,7 +885,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             {
                 // The periodic backup settings are saved through ChangeSettingWithNotifyRestart,
                 // unlike the settings above.
-                base.ChangeSettingWithNotifyRestart(()=>this._settingsService.SaveSetting(SettingsNames.Use_Periodical_Backup, (bool)value));
+                base.ChangeSettingWithNotifyRestart(()=>this._settingsService.SaveSetting(SettingsNames.Use_Periodical_Backup, value));
             });
             this.WatchForChanges(() => AutoBackup.Hour, value =>
             {
@@ -893,7 +893,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                     int valHour;
                     // An hour that does not parse or is above 23 is not saved. The text is reset
                     // to the stored hour, so "25" shows the previous value again.
-                    if (int.TryParse((string)value, out valHour) && valHour <= 23)
+                    if (int.TryParse(value, out valHour) && valHour <= 23)
                         this._settingsService.SaveSetting(SettingsNames.Backup_Plan_Hour, valHour);
                     else
                         AutoBackup.Hour = this._settingsService.GetSetting<int>(SettingsNames.Backup_Plan_Hour).ToString();
@@ -905,7 +905,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 {
                     int valHour;
                     // The same rule applies to minutes, with 59 as the upper bound.
-                    if (int.TryParse((string)value, out valHour) && valHour <= 59)
+                    if (int.TryParse(value, out valHour) && valHour <= 59)
                         this._settingsService.SaveSetting(SettingsNames.Backup_Plan_Minute, valHour);
                     else
                         AutoBackup.Minute = this._settingsService.GetSetting<int>(SettingsNames.Backup_Plan_Minute).ToString();
@@ -954,19 +954,19 @@ namespace LANBEREL.Infrastructure.Module.Views
             DisableAutocalculationDialog = _settingsService.GetSetting<bool>(SettingsNames.DisableAutocalculationDialog);
             WatchForChanges(() => DisableAutocalculationDialog, value =>
                                                                  {
-                                                                     _settingsService.SaveSetting(SettingsNames.DisableAutocalculationDialog, (bool)value);
+                                                                     _settingsService.SaveSetting(SettingsNames.DisableAutocalculationDialog, value);
                                                                  });
 
             EnableAutocalculation = _settingsService.GetSetting<bool>(SettingsNames.CalcModule);
             WatchForChanges(() => EnableAutocalculation, value =>
             {
-                _settingsService.SaveSetting(SettingsNames.CalcModule, (bool)value);
+                _settingsService.SaveSetting(SettingsNames.CalcModule, value);
             });
 
             EnableGroupSections = _settingsService.GetSetting<bool>(SettingsNames.GroupSection);
             WatchForChanges(() => EnableGroupSections, value =>
                                                            {
-                                                               _settingsService.SaveSetting(SettingsNames.GroupSection, (bool)value);
+                                                               _settingsService.SaveSetting(SettingsNames.GroupSection, value);
                                                            });
 
             // ConfigureCommands must stay after the ILogInfo check above, because it decides from

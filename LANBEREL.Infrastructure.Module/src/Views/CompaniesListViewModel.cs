@@ -415,12 +415,12 @@ namespace LANBEREL.Infrastructure.Module.Views
 			dictionary.Add(_activitiesSet.GetRemoveCompanyActivity(company),
 				() =>
 				{
-					_dispatcherService.ExecuteInUIThread((Action)(
+					_dispatcherService.ExecuteInUIThread(
 						() =>
 						{
 							_eventAggregator.GetEvent<CompanyEditCompleteEvent>()
 								.Publish(new CompanyEditCompleteEventArgs(company, WorkMode.Delete));
-						}));
+						});
 				});
 			return dictionary;
 		}
@@ -629,11 +629,11 @@ namespace LANBEREL.Infrastructure.Module.Views
 						return;
 					}
 					// Companies is bound to the view, so it is only changed on the UI thread.
-					_dispatcherService.ExecuteInUIThread((Action)(() =>
+					_dispatcherService.ExecuteInUIThread(() =>
 					{
 						Companies.Clear();
 						Companies.AddRange(t.Result);
-					}));
+					});
 					IsBusy = false;
 					_logger.Log("Список компаний установлен.", Category.Debug, Priority.Low);
 				}, _tokenSource.Token);

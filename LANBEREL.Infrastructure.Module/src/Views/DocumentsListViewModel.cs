@@ -826,7 +826,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                                 // Progress is reported before each export starts. For example,
                                 // with 8 documents and i = 2 the report is 2 * 100 / 8 = 25, and
                                 // 100 is sent only after the loop.
-                                progress.ReportProgress((int)(i * 100.0 / (double)reports.Length));
+                                progress.ReportProgress((int)(i * 100.0 / reports.Length));
                                 var operationStatus = _documentExporterSet.GetExporterFor(reporting.Identifier)
                                     .Export(reporting.Identifier, dialogResult.Second);
                                 // The first failed export throws, which ends the activity and

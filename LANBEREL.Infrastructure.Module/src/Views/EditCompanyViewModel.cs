@@ -953,7 +953,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         public string Error
         {
-            get { return ((IDataErrorInfo)_errorsInfo).Error; }
+            get { return _errorsInfo.Error; }
         }
 
         public string this[string columnName]
@@ -1468,7 +1468,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             var certDir = Path.Combine(tempPath, "cert.html");
             if (File.Exists(certDir))
             {
-                docList.Add((File.ReadAllBytes(certDir), (byte[])null));
+                docList.Add((File.ReadAllBytes(certDir), null));
             }
             #endregion
             if (docList.Any())

@@ -220,7 +220,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             this.ProxyServerHost = _settingsService.GetSetting<String>("inf:ProxyServerHost");
             this.WatchForChanges(() => this.ProxyServerHost, value =>
                 {
-                    _settingsService.SaveSetting("inf:ProxyServerHost", (String)value);
+                    _settingsService.SaveSetting("inf:ProxyServerHost", value);
                 });
             #endregion
 
@@ -229,7 +229,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             this.ProxyServerPort = _settingsService.GetSetting<Int32>("inf:ProxyServerPort");
             this.WatchForChanges(() => this.ProxyServerPort, value =>
             {
-                    _settingsService.SaveSetting("inf:ProxyServerPort", (Int32)value);
+                    _settingsService.SaveSetting("inf:ProxyServerPort", value);
                 });
             #endregion
 
@@ -237,7 +237,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             this.ProxyServerLogin = _settingsService.GetSetting<String>("inf:ProxyServerLogin");
             this.WatchForChanges(() => this.ProxyServerLogin, value =>
                 {
-                    _settingsService.SaveSetting("inf:ProxyServerLogin", (String)value);
+                    _settingsService.SaveSetting("inf:ProxyServerLogin", value);
                 });
             #endregion
 
@@ -246,7 +246,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             this.ProxyServerPass = _settingsService.GetSetting<String>("inf:ProxyServerPass");
             this.WatchForChanges(() => this.ProxyServerPass, value =>
                 {
-                    _settingsService.SaveSetting("inf:ProxyServerPass", (String)value);
+                    _settingsService.SaveSetting("inf:ProxyServerPass", value);
                 });
             #endregion            
         }

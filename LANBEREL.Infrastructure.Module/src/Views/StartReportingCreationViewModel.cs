@@ -297,7 +297,7 @@ namespace LANBEREL.Infrastructure.Module.Views {
         private ICompany GetCompany(ShortCompanyInfo info) {
             // First throws if the company is not among CompaniesAvailableForCurrentUser. The cast
             // requires the IApplicationState instance to also implement IApplicationDataState.
-            return info == null ? null : ((IApplicationDataState)this._appState).CompaniesAvailableForCurrentUser.First(c => c.Identifier == info.Identifier);
+            return info == null ? null : this._appState.CompaniesAvailableForCurrentUser.First(c => c.Identifier == info.Identifier);
         }
 
         #endregion

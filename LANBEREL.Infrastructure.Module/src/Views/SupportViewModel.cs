@@ -354,10 +354,10 @@ namespace LANBEREL.Infrastructure.Module.Views
             // The value is assigned before WatchForChanges is attached, so this initial load does
             // not trigger a write back to settings.
             Contact = _settingsService.GetSetting<string>("inf:ContactPerson");
-            WatchForChanges(() => Contact, (value) => _settingsService.SaveSetting("inf:ContactPerson", (string) value));
+            WatchForChanges(() => Contact, (value) => _settingsService.SaveSetting("inf:ContactPerson", value));
 
             Phone = _settingsService.GetSetting<string>("inf:ContactPhoneNumber");
-            WatchForChanges(() => Phone, (value) => _settingsService.SaveSetting("inf:ContactPhoneNumber", (string)value));
+            WatchForChanges(() => Phone, (value) => _settingsService.SaveSetting("inf:ContactPhoneNumber", value));
 
             return (Contact, Phone);
         }

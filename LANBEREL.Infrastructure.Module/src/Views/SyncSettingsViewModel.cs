@@ -134,13 +134,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             // the baseline and loading alone is not an edit.
             SyncServerHost = _settingsService.GetSetting<string>("inf:SyncServerHost");
             WatchForChanges(() => SyncServerHost, value => 
-                _settingsService.SaveSetting<string>("inf:SyncServerHost", (string)value));
+                _settingsService.SaveSetting<string>("inf:SyncServerHost", value));
 
             // The int setting is cast back from object inside the save callback, so the watched
             // value must stay an int.
             SyncServerPort = _settingsService.GetSetting<int>("inf:SyncServerPort");
             WatchForChanges(() => SyncServerPort, value => 
-                _settingsService.SaveSetting<int>("inf:SyncServerPort", (int)value));
+                _settingsService.SaveSetting<int>("inf:SyncServerPort", value));
         }
 
         private void IsSettingChangeHandler(IsSettingChangedEventArgs arg)

@@ -61,7 +61,7 @@ namespace LANBEREL.Infrastructure.Module.Views
         /// </summary>
         public void Dispose()
         {
-            ((IDisposable)ViewModel).Dispose();
+            ViewModel.Dispose();
         }
     }
 }

@@ -1627,7 +1627,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // this order for every new entry.
             WatchForChanges(() => CurrentTheme, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeType", ((ThemeType)value).ToStringValue()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeType", value.ToStringValue()));
             });
 
             // A stored font family must equal the stored value of exactly one entry in
@@ -1637,7 +1637,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             {
                 // The adapter's value is saved, not its display name, so GetFontFamilyAdapter can
                 // find it on the next load.
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.MainTabsThemeSettings.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.MainTabsThemeSettings.FontFamily", value.Value));
             });
             // Font sizes are read and saved as numbers, not strings, unlike colours.
             MainPagesFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.MainTabsThemeSettings.FontSize");
@@ -1651,18 +1651,18 @@ namespace LANBEREL.Infrastructure.Module.Views
                 // Colours are saved through Color.ToString(), which gives the "#AARRGGBB" form.
                 // For example, opaque red 255, green 0, blue 128 is written as "#FFFF0080", and
                 // GetColor reads that form back.
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.MainTabsThemeSettings.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.MainTabsThemeSettings.TextColor", value.ToString()));
             });
             MainPagesBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.MainTabsThemeSettings.Background"));
             WatchForChanges(() => MainPagesBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.MainTabsThemeSettings.Background", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.MainTabsThemeSettings.Background", value.ToString()));
             });
 
             AdditionalTabsFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.AdditionalTabsThemeSettings.FontFamily"));
             WatchForChanges(() => AdditionalTabsFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.AdditionalTabsThemeSettings.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.AdditionalTabsThemeSettings.FontFamily", value.Value));
             });
             AdditionalPagesFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.AdditionalTabsThemeSettings.FontSize");
             WatchForChanges(() => AdditionalPagesFontSize, value =>
@@ -1672,23 +1672,23 @@ namespace LANBEREL.Infrastructure.Module.Views
             AdditionalPagesForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.AdditionalTabsThemeSettings.TextColor"));
             WatchForChanges(() => AdditionalPagesForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.AdditionalTabsThemeSettings.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.AdditionalTabsThemeSettings.TextColor", value.ToString()));
             });
             AdditionalPagesActiveForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.AdditionalTabsThemeSettings.ActiveTextColor"));
             WatchForChanges(() => AdditionalPagesActiveForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.AdditionalTabsThemeSettings.ActiveTextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.AdditionalTabsThemeSettings.ActiveTextColor", value.ToString()));
             });
             AdditionalPagesBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.AdditionalTabsThemeSettings.Background"));
             WatchForChanges(() => AdditionalPagesBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.AdditionalTabsThemeSettings.Background", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.AdditionalTabsThemeSettings.Background", value.ToString()));
             });
 
             LeftMenuFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.LeftMenuButtonsThemeSettings.FontFamily"));
             WatchForChanges(() => LeftMenuFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftMenuButtonsThemeSettings.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftMenuButtonsThemeSettings.FontFamily", value.Value));
             });
             LeftMenuFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.LeftMenuButtonsThemeSettings.FontSize");
             WatchForChanges(() => LeftMenuFontSize, value =>
@@ -1698,30 +1698,30 @@ namespace LANBEREL.Infrastructure.Module.Views
             LeftMenuForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.LeftMenuButtonsThemeSettings.TextColor"));
             WatchForChanges(() => LeftMenuForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftMenuButtonsThemeSettings.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftMenuButtonsThemeSettings.TextColor", value.ToString()));
             });
             LeftMenuStartBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.LeftMenuButtonsThemeSettings.StartBackgroundColor"));
             WatchForChanges(() => LeftMenuStartBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftMenuButtonsThemeSettings.StartBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftMenuButtonsThemeSettings.StartBackgroundColor", value.ToString()));
             });
             LeftMenuEndBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.LeftMenuButtonsThemeSettings.EndBackgroundColor"));
             WatchForChanges(() => LeftMenuEndBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftMenuButtonsThemeSettings.EndBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftMenuButtonsThemeSettings.EndBackgroundColor", value.ToString()));
             });
             // LeftMenuIconColor is grouped with the left menu keys here, even though its property
             // is declared among the icon colours.
             LeftMenuIconColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.LeftMenuButtonsThemeSettings.IconColor"));
             WatchForChanges(() => LeftMenuIconColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftMenuButtonsThemeSettings.IconColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftMenuButtonsThemeSettings.IconColor", value.ToString()));
             });
 
             LeftSubMenuFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.LeftSubMenuButtonsThemeSettings.FontFamily"));
             WatchForChanges(() => LeftSubMenuFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftSubMenuButtonsThemeSettings.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftSubMenuButtonsThemeSettings.FontFamily", value.Value));
             });
             LeftSubMenuFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.LeftSubMenuButtonsThemeSettings.FontSize");
             WatchForChanges(() => LeftSubMenuFontSize, value =>
@@ -1731,13 +1731,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             LeftSubMenuForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.LeftSubMenuButtonsThemeSettings.TextColor"));
             WatchForChanges(() => LeftSubMenuForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftSubMenuButtonsThemeSettings.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftSubMenuButtonsThemeSettings.TextColor", value.ToString()));
             });
 
             TreeCaptionFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.TreesThemeSettings.TreeCaption.FontFamily"));
             WatchForChanges(() => TreeCaptionFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeCaption.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeCaption.FontFamily", value.Value));
             });
             TreeCaptionFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.TreesThemeSettings.TreeCaption.FontSize");
             WatchForChanges(() => TreeCaptionFontSize, value =>
@@ -1747,18 +1747,18 @@ namespace LANBEREL.Infrastructure.Module.Views
             TreeCaptionForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TreesThemeSettings.TreeCaption.TextColor"));
             WatchForChanges(() => TreeCaptionForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeCaption.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeCaption.TextColor", value.ToString()));
             });
             TreeCaptionBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TreesThemeSettings.TreeCaption.BackgroundColor"));
             WatchForChanges(() => TreeCaptionBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeCaption.BackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeCaption.BackgroundColor", value.ToString()));
             });
 
             ModuleTreeHeaderFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.TreesThemeSettings.ModuleTreeHeader.FontFamily"));
             WatchForChanges(() => ModuleTreeHeaderFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.ModuleTreeHeader.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.ModuleTreeHeader.FontFamily", value.Value));
             });
             ModuleTreeHeaderFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.TreesThemeSettings.ModuleTreeHeader.FontSize");
             WatchForChanges(() => ModuleTreeHeaderFontSize, value =>
@@ -1768,13 +1768,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             ModuleTreeHeaderForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TreesThemeSettings.ModuleTreeHeader.TextColor"));
             WatchForChanges(() => ModuleTreeHeaderForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.ModuleTreeHeader.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.ModuleTreeHeader.TextColor", value.ToString()));
             });
 
             TreeNodeHeaderFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.TreesThemeSettings.TreeNode.FontFamily"));
             WatchForChanges(() => TreeNodeHeaderFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeNode.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeNode.FontFamily", value.Value));
             });
             TreeNodeHeaderFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.TreesThemeSettings.TreeNode.FontSize");
             WatchForChanges(() => TreeNodeHeaderFontSize, value =>
@@ -1784,25 +1784,25 @@ namespace LANBEREL.Infrastructure.Module.Views
             TreeNodeHeaderForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TreesThemeSettings.TreeNode.TextColor"));
             WatchForChanges(() => TreeNodeHeaderForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeNode.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeNode.TextColor", value.ToString()));
             });
             // TreeNodeBackground and TreeMenuButtonColor sit directly under TreesThemeSettings,
             // not under a TreeNode sub-key.
             TreeNodeBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TreesThemeSettings.TreeNodeBackground"));
             WatchForChanges(() => TreeNodeBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeNodeBackground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeNodeBackground", value.ToString()));
             });
             TreeMenuButtonColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TreesThemeSettings.TreeMenuButtonColor"));
             WatchForChanges(() => TreeMenuButtonColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeMenuButtonColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.TreeMenuButtonColor", value.ToString()));
             });
 
             DirtyTreeNodeHeaderFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.TreesThemeSettings.DirtyTreeNodeHeader.FontFamily"));
             WatchForChanges(() => DirtyTreeNodeHeaderFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.DirtyTreeNodeHeader.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.DirtyTreeNodeHeader.FontFamily", value.Value));
             });
             DirtyTreeNodeHeaderFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.TreesThemeSettings.DirtyTreeNodeHeader.FontSize");
             WatchForChanges(() => DirtyTreeNodeHeaderFontSize, value =>
@@ -1812,13 +1812,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             DirtyTreeNodeHeaderForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TreesThemeSettings.DirtyTreeNodeHeader.TextColor"));
             WatchForChanges(() => DirtyTreeNodeHeaderForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.DirtyTreeNodeHeader.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TreesThemeSettings.DirtyTreeNodeHeader.TextColor", value.ToString()));
             });
 
             HeadersFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.HeadersThemeSettings.FontFamily"));
             WatchForChanges(() => HeadersFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.HeadersThemeSettings.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.HeadersThemeSettings.FontFamily", value.Value));
             });
             HeadersFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.HeadersThemeSettings.FontSize");
             WatchForChanges(() => HeadersFontSize, value =>
@@ -1828,18 +1828,18 @@ namespace LANBEREL.Infrastructure.Module.Views
             HeadersForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.HeadersThemeSettings.TextColor"));
             WatchForChanges(() => HeadersForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.HeadersThemeSettings.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.HeadersThemeSettings.TextColor", value.ToString()));
             });
             SubHeadersForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.HeadersThemeSettings.SubHeadersForeground"));
             WatchForChanges(() => SubHeadersForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.HeadersThemeSettings.SubHeadersForeground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.HeadersThemeSettings.SubHeadersForeground", value.ToString()));
             });
 
             FieldsCaptionFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.FieldsThemeSettings.FieldsCaption.FontFamily"));
             WatchForChanges(() => FieldsCaptionFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FieldsThemeSettings.FieldsCaption.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FieldsThemeSettings.FieldsCaption.FontFamily", value.Value));
             });
             FieldsCaptionFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.FieldsThemeSettings.FieldsCaption.FontSize");
             WatchForChanges(() => FieldsCaptionFontSize, value =>
@@ -1849,13 +1849,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             FieldsCaptionForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FieldsThemeSettings.FieldsCaption.TextColor"));
             WatchForChanges(() => FieldsCaptionForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FieldsThemeSettings.FieldsCaption.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FieldsThemeSettings.FieldsCaption.TextColor", value.ToString()));
             });
 
             WatermarkFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.FieldsThemeSettings.Watermark.FontFamily"));
             WatchForChanges(() => WatermarkFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FieldsThemeSettings.Watermark.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FieldsThemeSettings.Watermark.FontFamily", value.Value));
             });
             WatermarkFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.FieldsThemeSettings.Watermark.FontSize");
             WatchForChanges(() => WatermarkFontSize, value =>
@@ -1865,13 +1865,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             WatermarkForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FieldsThemeSettings.Watermark.TextColor"));
             WatchForChanges(() => WatermarkForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FieldsThemeSettings.Watermark.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FieldsThemeSettings.Watermark.TextColor", value.ToString()));
             });
 
             FieldsTextFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.FieldsThemeSettings.FieldsText.FontFamily"));
             WatchForChanges(() => FieldsTextFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FieldsThemeSettings.FieldsText.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FieldsThemeSettings.FieldsText.FontFamily", value.Value));
             });
             FieldsTextFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.FieldsThemeSettings.FieldsText.FontSize");
             WatchForChanges(() => FieldsTextFontSize, value =>
@@ -1881,13 +1881,13 @@ namespace LANBEREL.Infrastructure.Module.Views
             FieldsTextForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FieldsThemeSettings.FieldsText.TextColor"));
             WatchForChanges(() => FieldsTextForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FieldsThemeSettings.FieldsText.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FieldsThemeSettings.FieldsText.TextColor", value.ToString()));
             });
 
             TableCaptionFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.TableThemeSettings.Caption.FontFamily"));
             WatchForChanges(() => TableCaptionFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.Caption.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.Caption.FontFamily", value.Value));
             });
             TableCaptionFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.TableThemeSettings.Caption.FontSize");
             WatchForChanges(() => TableCaptionFontSize, value =>
@@ -1897,18 +1897,18 @@ namespace LANBEREL.Infrastructure.Module.Views
             TableCaptionForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TableThemeSettings.Caption.TextColor"));
             WatchForChanges(() => TableCaptionForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.Caption.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.Caption.TextColor", value.ToString()));
             });
             TableCaptionBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TableThemeSettings.Caption.BackgroundColor"));
             WatchForChanges(() => TableCaptionBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.Caption.BackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.Caption.BackgroundColor", value.ToString()));
             });
 
             TableFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.TableThemeSettings.FontFamily"));
             WatchForChanges(() => TableFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.FontFamily", value.Value));
             });
             TableFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.TableThemeSettings.FontSize");
             WatchForChanges(() => TableFontSize, value =>
@@ -1918,55 +1918,55 @@ namespace LANBEREL.Infrastructure.Module.Views
             TableForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TableThemeSettings.TextColor"));
             WatchForChanges(() => TableForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.TextColor", value.ToString()));
             });
             TableBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TableThemeSettings.BackgroundColor"));
             WatchForChanges(() => TableBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.BackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.BackgroundColor", value.ToString()));
             });
             ViewedDocInListForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TableThemeSettings.ViewedDocTextColor"));
             WatchForChanges(() => ViewedDocInListForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.ViewedDocTextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.ViewedDocTextColor", value.ToString()));
             });
             SelectedTableRowForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TableThemeSettings.SelectedTextColor"));
             WatchForChanges(() => SelectedTableRowForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.SelectedTextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.SelectedTextColor", value.ToString()));
             });
             NotViewedDocInListForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TableThemeSettings.NotViewedDocTextColor"));
             WatchForChanges(() => NotViewedDocInListForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.NotViewedDocTextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.NotViewedDocTextColor", value.ToString()));
             });
             SelectedTableRowBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TableThemeSettings.SelectedBackground"));
             WatchForChanges(() => SelectedTableRowBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.SelectedBackground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.SelectedBackground", value.ToString()));
             });
             // The table icon colours and link colour are stored under TableThemeSettings,
             // separately from the general ActiveIconColor and InactiveIconColor keys below.
             TableActiveIconColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TableThemeSettings.ActiveIconColor"));
             WatchForChanges(() => TableActiveIconColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.ActiveIconColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.ActiveIconColor", value.ToString()));
             });
             TableInactiveIconColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TableThemeSettings.InactiveIconColor"));
             WatchForChanges(() => TableInactiveIconColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.InactiveIconColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.InactiveIconColor", value.ToString()));
             });
             TableLinkColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.TableThemeSettings.LinkColor"));
             WatchForChanges(() => TableLinkColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.LinkColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.TableThemeSettings.LinkColor", value.ToString()));
             });
 
             LinksFontFamily = GetFontFamilyAdapter(_settingsService.GetSetting<string>("inf:ThemeSettings.LinksThemeSettings.FontFamily"));
             WatchForChanges(() => LinksFontFamily, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LinksThemeSettings.FontFamily", ((FontFamilyAdapter)value).Value));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LinksThemeSettings.FontFamily", value.Value));
             });
             LinksFontSize = _settingsService.GetSetting<double>("inf:ThemeSettings.LinksThemeSettings.FontSize");
             WatchForChanges(() => LinksFontSize, value =>
@@ -1976,61 +1976,61 @@ namespace LANBEREL.Infrastructure.Module.Views
             LinksForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.LinksThemeSettings.TextColor"));
             WatchForChanges(() => LinksForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LinksThemeSettings.TextColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LinksThemeSettings.TextColor", value.ToString()));
             });
             DisabledLinksForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.LinksThemeSettings.DisabledLinkColor"));
             WatchForChanges(() => DisabledLinksForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LinksThemeSettings.DisabledLinkColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LinksThemeSettings.DisabledLinkColor", value.ToString()));
             });
 
             LeftBlockBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.LeftBlockBackgroundColor"));
             WatchForChanges(() => LeftBlockBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftBlockBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.LeftBlockBackgroundColor", value.ToString()));
             });
             CentralBlockBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.CentralBlockBackgroundColor"));
             WatchForChanges(() => CentralBlockBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CentralBlockBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CentralBlockBackgroundColor", value.ToString()));
             });
             ModalWindowBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.ModalWindowBackgroundColor"));            
             WatchForChanges(() => ModalWindowBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ModalWindowBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ModalWindowBackgroundColor", value.ToString()));
             });
             RightBlockBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.RightBlockBackgroundColor"));
             WatchForChanges(() => RightBlockBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightBlockBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightBlockBackgroundColor", value.ToString()));
             });
             RightPanelItemsBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.RightPanelItemsBackgroundColor"));            
             WatchForChanges(() => RightPanelItemsBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanelItemsBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanelItemsBackgroundColor", value.ToString()));
             });
             RightPanelTriangleBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.RightPanelTriangleBackgroundColor"));
             WatchForChanges(() => RightPanelTriangleBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanelTriangleBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanelTriangleBackgroundColor", value.ToString()));
             });
 
             RightPanelTriangleIconColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.RightPanelTriangleIconColor"));
             WatchForChanges(() => RightPanelTriangleIconColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanelTriangleIconColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanelTriangleIconColor", value.ToString()));
             });
 
             RightPanelTriangleSelectedBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.RightPanelTriangleSelectedBackgroundColor"));
             WatchForChanges(() => RightPanelTriangleSelectedBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanelTriangleSelectedBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanelTriangleSelectedBackgroundColor", value.ToString()));
             });
 
             RightPanelTriangleSelectedIconColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.RightPanelTriangleSelectedIconColor"));
             WatchForChanges(() => RightPanelTriangleSelectedIconColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanelTriangleSelectedIconColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanelTriangleSelectedIconColor", value.ToString()));
             });
 
             // The right panel text colours use the "RightPanel." sub-key, while the other right
@@ -2038,184 +2038,184 @@ namespace LANBEREL.Infrastructure.Module.Views
             RightPanelForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.RightPanel.Foreground"));
             WatchForChanges(() => RightPanelForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanel.Foreground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanel.Foreground", value.ToString()));
             });
 
 
             RightPanelItemsForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.RightPanel.ItemsForeground"));
             WatchForChanges(() => RightPanelItemsForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanel.ItemsForeground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.RightPanel.ItemsForeground", value.ToString()));
             });
 
             MainTitleStartBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.MainTitleBackgroundStartColor"));
             WatchForChanges(() => MainTitleStartBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.MainTitleBackgroundStartColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.MainTitleBackgroundStartColor", value.ToString()));
             });
             MainTitleEndBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.MainTitleBackgroundEndColor"));
             WatchForChanges(() => MainTitleEndBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.MainTitleBackgroundEndColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.MainTitleBackgroundEndColor", value.ToString()));
             });
             ModalTitleStartBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.ModalTitleBackgroundStartColor"));
             WatchForChanges(() => ModalTitleStartBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ModalTitleBackgroundStartColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ModalTitleBackgroundStartColor", value.ToString()));
             });
             ModalTitleEndBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.ModalTitleBackgroundEndColor"));
             WatchForChanges(() => ModalTitleEndBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ModalTitleBackgroundEndColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ModalTitleBackgroundEndColor", value.ToString()));
             });
 
             SplashBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.SplashThemeSettings.Background"));
             WatchForChanges(() => SplashBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SplashThemeSettings.Background", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SplashThemeSettings.Background", value.ToString()));
             });
 
             SplashBorderColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.SplashThemeSettings.BorderColor"));
             WatchForChanges(() => SplashBorderColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SplashThemeSettings.BorderColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SplashThemeSettings.BorderColor", value.ToString()));
             });
 
             SplashPicturesColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.SplashThemeSettings.PicturesColor"));
             WatchForChanges(() => SplashPicturesColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SplashThemeSettings.PicturesColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SplashThemeSettings.PicturesColor", value.ToString()));
             });
 
             SplashInactivePicturesColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.SplashThemeSettings.InactivePicturesColor"));
             WatchForChanges(() => SplashInactivePicturesColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SplashThemeSettings.InactivePicturesColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SplashThemeSettings.InactivePicturesColor", value.ToString()));
             });
 
             SplashTextForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.SplashThemeSettings.TextForeground"));
             WatchForChanges(() => SplashTextForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SplashThemeSettings.TextForeground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SplashThemeSettings.TextForeground", value.ToString()));
             });
 
             ActiveIconColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.ActiveIconColor"));
             WatchForChanges(() => ActiveIconColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ActiveIconColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ActiveIconColor", value.ToString()));
             });
 
             InactiveIconColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.InactiveIconColor"));
             WatchForChanges(() => InactiveIconColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.InactiveIconColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.InactiveIconColor", value.ToString()));
             });
 
 
             ButtonStartBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.ButtonsSettings.StartBackgroundColor"));
             WatchForChanges(() => ButtonStartBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ButtonsSettings.StartBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ButtonsSettings.StartBackgroundColor", value.ToString()));
             });
             ButtonEndBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.ButtonsSettings.EndBackgroundColor"));
             WatchForChanges(() => ButtonEndBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ButtonsSettings.EndBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ButtonsSettings.EndBackgroundColor", value.ToString()));
             });
             ButtonForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.ButtonsSettings.Foreground"));
             WatchForChanges(() => ButtonForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ButtonsSettings.Foreground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ButtonsSettings.Foreground", value.ToString()));
             });
             ButtonDisabledStartBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.ButtonsSettings.DisabledStartBackgroundColor"));
             WatchForChanges(() => ButtonDisabledStartBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ButtonsSettings.DisabledStartBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ButtonsSettings.DisabledStartBackgroundColor", value.ToString()));
             });
             ButtonDisabledEndBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.ButtonsSettings.DisabledEndBackgroundColor"));
             WatchForChanges(() => ButtonDisabledEndBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ButtonsSettings.DisabledEndBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.ButtonsSettings.DisabledEndBackgroundColor", value.ToString()));
             });
 
             CalendarEventsBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.CalendarSettings.EventsBackground"));
             WatchForChanges(() => CalendarEventsBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CalendarSettings.EventsBackground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CalendarSettings.EventsBackground", value.ToString()));
             });
             CalendarForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.CalendarSettings.Foreground"));
             WatchForChanges(() => CalendarForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CalendarSettings.Foreground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CalendarSettings.Foreground", value.ToString()));
             });
             CalendarGridColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.CalendarSettings.GridColor"));
             WatchForChanges(() => CalendarGridColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CalendarSettings.GridColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CalendarSettings.GridColor", value.ToString()));
             });
             CalendarPopupBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.CalendarSettings.PopupBackground"));
             WatchForChanges(() => CalendarPopupBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CalendarSettings.PopupBackground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CalendarSettings.PopupBackground", value.ToString()));
             });
 
             PopupBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.PopupSettings.Background"));
             WatchForChanges(() => PopupBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.PopupSettings.Background", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.PopupSettings.Background", value.ToString()));
             });
             PopupForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.PopupSettings.Foreground"));
             WatchForChanges(() => PopupForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.PopupSettings.Foreground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.PopupSettings.Foreground", value.ToString()));
             });
             PopupSelectedItemBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.PopupSettings.SelectedBackground"));
             WatchForChanges(() => PopupSelectedItemBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.PopupSettings.SelectedBackground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.PopupSettings.SelectedBackground", value.ToString()));
             });
             PopupSelectedItemForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.PopupSettings.SelectedForeground"));
             WatchForChanges(() => PopupSelectedItemForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.PopupSettings.SelectedForeground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.PopupSettings.SelectedForeground", value.ToString()));
             });
 
             CertBoxBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.CertBoxSettings.Background"));
             WatchForChanges(() => CertBoxBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CertBoxSettings.Background", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CertBoxSettings.Background", value.ToString()));
             });
             CertBoxForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.CertBoxSettings.Foreground"));
             WatchForChanges(() => CertBoxForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CertBoxSettings.Foreground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CertBoxSettings.Foreground", value.ToString()));
             });
             CertBoxIconColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.CertBoxSettings.IconColor"));
             WatchForChanges(() => CertBoxIconColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CertBoxSettings.IconColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.CertBoxSettings.IconColor", value.ToString()));
             });
 
             SelectedPageNumberBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.SelectedPageNumberBackground"));
             WatchForChanges(() => SelectedPageNumberBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SelectedPageNumberBackground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SelectedPageNumberBackground", value.ToString()));
             });
             SelectedPageNumberForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.SelectedPageNumberForeground"));
             WatchForChanges(() => SelectedPageNumberForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SelectedPageNumberForeground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.SelectedPageNumberForeground", value.ToString()));
             });
 
             WarningBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.WarningSettings.Background"));
             WatchForChanges(() => WarningBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.WarningSettings.Background", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.WarningSettings.Background", value.ToString()));
             });
             WarningForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.WarningSettings.Foreground"));
             WatchForChanges(() => WarningForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.WarningSettings.Foreground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.WarningSettings.Foreground", value.ToString()));
             });
 
             // The FormsSettings keys use an underscore for sub-areas, such as
@@ -2224,93 +2224,93 @@ namespace LANBEREL.Infrastructure.Module.Views
             Forms_CentralPanelBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.CentralPanelBackground"));
             WatchForChanges(() => Forms_CentralPanelBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.CentralPanelBackground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.CentralPanelBackground", value.ToString()));
             });
             Forms_DateForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.DateForeground"));
             WatchForChanges(() => Forms_DateForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.DateForeground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.DateForeground", value.ToString()));
             });
             Forms_IconColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.IconColor"));
             WatchForChanges(() => Forms_IconColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.IconColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.IconColor", value.ToString()));
             });
             Forms_LeftPanel_Background = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.LeftPanel_Background"));
             WatchForChanges(() => Forms_LeftPanel_Background, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.LeftPanel_Background", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.LeftPanel_Background", value.ToString()));
             });
             Forms_LeftPanel_ButtonsBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.LeftPanel_ButtonsBackground"));
             WatchForChanges(() => Forms_LeftPanel_ButtonsBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.LeftPanel_ButtonsBackground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.LeftPanel_ButtonsBackground", value.ToString()));
             });
             Forms_LeftPanel_ButtonsDisabledBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.LeftPanel_ButtonsDisabledBackground"));
             WatchForChanges(() => Forms_LeftPanel_ButtonsDisabledBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.LeftPanel_ButtonsDisabledBackground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.LeftPanel_ButtonsDisabledBackground", value.ToString()));
             });
             Forms_LeftPanel_ButtonsForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.LeftPanel_ButtonsForeground"));
             WatchForChanges(() => Forms_LeftPanel_ButtonsForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.LeftPanel_ButtonsForeground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.LeftPanel_ButtonsForeground", value.ToString()));
             });
             Forms_LinkColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.LinkColor"));
             WatchForChanges(() => Forms_LinkColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.LinkColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.LinkColor", value.ToString()));
             });
             Forms_DisabledLinkColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.DisabledLinkColor"));
             WatchForChanges(() => Forms_DisabledLinkColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.DisabledLinkColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.DisabledLinkColor", value.ToString()));
             });
             Forms_ModalBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.ModalBackground"));
             WatchForChanges(() => Forms_ModalBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.ModalBackground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.ModalBackground", value.ToString()));
             });
             Forms_NameForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.NameForeground"));
             WatchForChanges(() => Forms_NameForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.NameForeground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.NameForeground", value.ToString()));
             });
 
             Forms_TopPanel_Background = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.TopPanel_Background"));
             WatchForChanges(() => Forms_TopPanel_Background, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.TopPanel_Background", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.TopPanel_Background", value.ToString()));
             });
             Forms_TopPanel_ButtonDisabledEndBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.TopPanel_ButtonDisabledEndBackgroundColor"));
             WatchForChanges(() => Forms_TopPanel_ButtonDisabledEndBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.TopPanel_ButtonDisabledEndBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.TopPanel_ButtonDisabledEndBackgroundColor", value.ToString()));
             });
             Forms_TopPanel_ButtonDisabledStartBackgroundColor = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.TopPanel_ButtonDisabledStartBackgroundColor"));
             WatchForChanges(() => Forms_TopPanel_ButtonDisabledStartBackgroundColor, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.TopPanel_ButtonDisabledStartBackgroundColor", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.TopPanel_ButtonDisabledStartBackgroundColor", value.ToString()));
             });
             Forms_TopPanel_ButtonEndBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.TopPanel_ButtonEndBackground"));
             WatchForChanges(() => Forms_TopPanel_ButtonEndBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.TopPanel_ButtonEndBackground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.TopPanel_ButtonEndBackground", value.ToString()));
             });
             Forms_TopPanel_ButtonForeground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.TopPanel_ButtonForeground"));
             WatchForChanges(() => Forms_TopPanel_ButtonForeground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.TopPanel_ButtonForeground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.TopPanel_ButtonForeground", value.ToString()));
             });
             Forms_TopPanel_ButtonStartBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.TopPanel_ButtonStartBackground"));
             WatchForChanges(() => Forms_TopPanel_ButtonStartBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.TopPanel_ButtonStartBackground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.TopPanel_ButtonStartBackground", value.ToString()));
             });
             Forms_ModalTitleBackground = GetColor(_settingsService.GetSetting<string>("inf:ThemeSettings.FormsSettings.ModalTitleBackground"));
             WatchForChanges(() => Forms_ModalTitleBackground, value =>
             {
-                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.ModalTitleBackground", ((Color)value).ToString()));
+                ChangeSettingWithNotifyRestart(() => _settingsService.SaveSetting("inf:ThemeSettings.FormsSettings.ModalTitleBackground", value.ToString()));
             });
         }
         #endregion

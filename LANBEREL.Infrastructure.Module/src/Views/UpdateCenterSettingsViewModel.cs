@@ -417,20 +417,20 @@ namespace LANBEREL.Infrastructure.Module.Views
             // Each setting is first loaded into its property and then passed to WatchForChanges
             // with the action that writes it back. The key and the type must match in both calls.
             UpdateServerHost = _settingsService.GetSetting<string>("inf:UpdateServerHost");
-            WatchForChanges(() => UpdateServerHost, value => _settingsService.SaveSetting("inf:UpdateServerHost", (string)value));
+            WatchForChanges(() => UpdateServerHost, value => _settingsService.SaveSetting("inf:UpdateServerHost", value));
 
             // The main port is stored as an int, while the alternative port below is stored and
             // edited as a string. Each key must keep its own type.
             UpdateServerPort = _settingsService.GetSetting<int>("inf:UpdateServerPort");
-            WatchForChanges(() => UpdateServerPort, value => _settingsService.SaveSetting("inf:UpdateServerPort", (int)value));
+            WatchForChanges(() => UpdateServerPort, value => _settingsService.SaveSetting("inf:UpdateServerPort", value));
             
             UpdateServerAlternativeHost = _settingsService.GetSetting<string>("inf:UpdateServerAlternativeHost");
             WatchForChanges(() => UpdateServerAlternativeHost,
-                value => _settingsService.SaveSetting("inf:UpdateServerAlternativeHost", (string)value));
+                value => _settingsService.SaveSetting("inf:UpdateServerAlternativeHost", value));
             
             UpdateServerAlternativePort = _settingsService.GetSetting<string>("inf:UpdateServerAlternativePort");
             WatchForChanges(() => UpdateServerAlternativePort,
-                value => _settingsService.SaveSetting("inf:UpdateServerAlternativePort", (string)value));
+                value => _settingsService.SaveSetting("inf:UpdateServerAlternativePort", value));
 
             // Hour and Minute are held as text for editing. Stored ints are turned into text with
             // ToString, so 7 becomes "7" with no leading zero.
@@ -444,7 +444,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // built, before the day watchers below are registered.
             AutoUpdateDictionariesSettings.FillDays(_settingsService.GetSetting<IEnumerable<DayOfWeek>>("inf:DictionariesUpdateDays"));
             WatchForChanges(() => AutoUpdateDictionariesSettings.IsUsed,
-                value => _settingsService.SaveSetting("inf:UseAutoUpdateDictionaries", (bool)value));
+                value => _settingsService.SaveSetting("inf:UseAutoUpdateDictionaries", value));
             // Hour text is saved only when it parses as an int no greater than 23. Otherwise the
             // box is reset to the stored hour, so typing "24" or "ab" shows "7" again if 7 was
             // last saved.
@@ -452,7 +452,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 value =>
                 {
                     int checkValue;
-                    if (int.TryParse((string)value, out checkValue) && checkValue <= 23)
+                    if (int.TryParse(value, out checkValue) && checkValue <= 23)
                         _settingsService.SaveSetting("inf:UpdateDictionariesHour", checkValue);
                     else
                         AutoUpdateDictionariesSettings.Hour =
@@ -464,7 +464,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 value =>
                 {
                     int checkValue;
-                    if (int.TryParse((string)value, out checkValue) && checkValue <= 59)
+                    if (int.TryParse(value, out checkValue) && checkValue <= 59)
                         _settingsService.SaveSetting("inf:UpdateDictionariesMinute", checkValue);
                     else
                         AutoUpdateDictionariesSettings.Minute =
@@ -497,12 +497,12 @@ namespace LANBEREL.Infrastructure.Module.Views
             };
             AutoUpdateTaxTemplatesSettings.FillDays(_settingsService.GetSetting<IEnumerable<DayOfWeek>>("inf:TaxTemplatesUpdateDays"));
             WatchForChanges(() => AutoUpdateTaxTemplatesSettings.IsUsed,
-                value => _settingsService.SaveSetting("inf:UseAutoUpdateTaxTemplates", (bool)value));
+                value => _settingsService.SaveSetting("inf:UseAutoUpdateTaxTemplates", value));
             WatchForChanges(() => AutoUpdateTaxTemplatesSettings.Hour,
                 value =>
                 {
                     int checkValue;
-                    if (int.TryParse((string)value, out checkValue) && checkValue <= 23)
+                    if (int.TryParse(value, out checkValue) && checkValue <= 23)
                         _settingsService.SaveSetting("inf:UpdateTaxTemplatesHour", checkValue);
                     else
                         AutoUpdateTaxTemplatesSettings.Hour =
@@ -512,7 +512,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 value =>
                 {
                     int checkValue;
-                    if (int.TryParse((string)value, out checkValue) && checkValue <= 59)
+                    if (int.TryParse(value, out checkValue) && checkValue <= 59)
                         _settingsService.SaveSetting("inf:UpdateTaxTemplatesMinute", checkValue);
                     else
                         AutoUpdateTaxTemplatesSettings.Minute =
@@ -543,12 +543,12 @@ namespace LANBEREL.Infrastructure.Module.Views
             };
             AutoUpdateFsgsFormsSettings.FillDays(_settingsService.GetSetting<IEnumerable<DayOfWeek>>("inf:FsgsFormsUpdateDays"));
             WatchForChanges(() => AutoUpdateFsgsFormsSettings.IsUsed,
-                value => _settingsService.SaveSetting("inf:UseAutoUpdateFsgsForms", (bool)value));
+                value => _settingsService.SaveSetting("inf:UseAutoUpdateFsgsForms", value));
             WatchForChanges(() => AutoUpdateFsgsFormsSettings.Hour,
                 value =>
                 {
                     int checkValue;
-                    if (int.TryParse((string)value, out checkValue) && checkValue <= 23)
+                    if (int.TryParse(value, out checkValue) && checkValue <= 23)
                         _settingsService.SaveSetting("inf:UpdateFsgsFormsHour", checkValue);
                     else
                         AutoUpdateFsgsFormsSettings.Hour =
@@ -558,7 +558,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 value =>
                 {
                     int checkValue;
-                    if (int.TryParse((string)value, out checkValue) && checkValue <= 59)
+                    if (int.TryParse(value, out checkValue) && checkValue <= 59)
                         _settingsService.SaveSetting("inf:UpdateFsgsFormsMinute", checkValue);
                     else
                         AutoUpdateFsgsFormsSettings.Minute =
@@ -589,12 +589,12 @@ namespace LANBEREL.Infrastructure.Module.Views
             };
             AutoUpdateConnectionsSettings.FillDays(_settingsService.GetSetting<IEnumerable<DayOfWeek>>("inf:ConnectionsSettingsUpdateDays"));
             WatchForChanges(() => AutoUpdateConnectionsSettings.IsUsed,
-                value => _settingsService.SaveSetting("inf:UseAutoUpdateConnectionsSettings", (bool)value));
+                value => _settingsService.SaveSetting("inf:UseAutoUpdateConnectionsSettings", value));
             WatchForChanges(() => AutoUpdateConnectionsSettings.Hour,
                 value =>
                 {
                     int checkValue;
-                    if (int.TryParse((string)value, out checkValue) && checkValue <= 23)
+                    if (int.TryParse(value, out checkValue) && checkValue <= 23)
                         _settingsService.SaveSetting("inf:UpdateConnectionsSettingsHour", checkValue);
                     else
                         AutoUpdateConnectionsSettings.Hour =
@@ -604,7 +604,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                 value =>
                 {
                     int checkValue;
-                    if (int.TryParse((string)value, out checkValue) && checkValue <= 59)
+                    if (int.TryParse(value, out checkValue) && checkValue <= 59)
                         _settingsService.SaveSetting("inf:UpdateConnectionsSettingsMinute", checkValue);
                     else
                         AutoUpdateConnectionsSettings.Minute =
@@ -628,7 +628,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // The interval is a plain number. Its unit comes from UpdatesMode: hours for
             // Automatic, days for WithConfirmation.
             CheckUpdatesInterval = _settingsService.GetSetting<int>("inf:CheckUpdatesInterval");
-            WatchForChanges(() => CheckUpdatesInterval, value => _settingsService.SaveSetting("inf:CheckUpdatesInterval", (int)value));
+            WatchForChanges(() => CheckUpdatesInterval, value => _settingsService.SaveSetting("inf:CheckUpdatesInterval", value));
 
             // The stored int is cast without a range check. A number that is not an UpdatesMode
             // member is still assigned, matches no switch branch and none of the checks below, so
@@ -665,17 +665,17 @@ namespace LANBEREL.Infrastructure.Module.Views
             // whatever the mode switch forced during load. If they were loaded before UpdatesMode,
             // the switch would overwrite them.
             ConfirmNotificationUpdateCenterOpened = _settingsService.GetSetting<bool>("inf:ConfirmNotificationUpdateCenterOpened");
-            WatchForChanges(() => ConfirmNotificationUpdateCenterOpened, value => _settingsService.SaveSetting("inf:ConfirmNotificationUpdateCenterOpened", (bool)value));
+            WatchForChanges(() => ConfirmNotificationUpdateCenterOpened, value => _settingsService.SaveSetting("inf:ConfirmNotificationUpdateCenterOpened", value));
 
             AutoCloseUpdateCenter = _settingsService.GetSetting<bool>("inf:AutoCloseUpdateCenter");
-            WatchForChanges(() => AutoCloseUpdateCenter, value => _settingsService.SaveSetting("inf:AutoCloseUpdateCenter", (bool)value));
+            WatchForChanges(() => AutoCloseUpdateCenter, value => _settingsService.SaveSetting("inf:AutoCloseUpdateCenter", value));
 
             UpdateTaxFormsOnRequest = _settingsService.GetSetting<bool>("inf:UpdateTaxFormsOnRequest");
-            WatchForChanges(() => UpdateTaxFormsOnRequest, value => _settingsService.SaveSetting("inf:UpdateTaxFormsOnRequest", (bool)value));
+            WatchForChanges(() => UpdateTaxFormsOnRequest, value => _settingsService.SaveSetting("inf:UpdateTaxFormsOnRequest", value));
 
 
             AutoUpdateOnStartup = _settingsService.GetSetting<bool>("inf:AutoUpdateOnStartup");
-            WatchForChanges(() => AutoUpdateOnStartup, value => _settingsService.SaveSetting("inf:AutoUpdateOnStartup", (bool)value));
+            WatchForChanges(() => AutoUpdateOnStartup, value => _settingsService.SaveSetting("inf:AutoUpdateOnStartup", value));
         }
 
         #endregion SetupViewModel

@@ -133,10 +133,10 @@ namespace LANBEREL.Infrastructure.Module.ViewModels.Settings {
       // The initial value is loaded before WatchForChanges is called, so loading it is not counted
       // as a user edit that needs saving.
       ServerHost = _settingsService.GetSetting<string>("inf:ExternalMigrationServerHost");
-      WatchForChanges(() => ServerHost, value => _settingsService.SaveSetting("inf:ExternalMigrationServerHost", (string)value));
+      WatchForChanges(() => ServerHost, value => _settingsService.SaveSetting("inf:ExternalMigrationServerHost", value));
 
       ServerPort = _settingsService.GetSetting<int>("inf:ExternalMigrationServerPort");
-      WatchForChanges(() => ServerPort, value => _settingsService.SaveSetting("inf:ExternalMigrationServerPort", (int)value));
+      WatchForChanges(() => ServerPort, value => _settingsService.SaveSetting("inf:ExternalMigrationServerPort", value));
     }
 
     /// <summary>

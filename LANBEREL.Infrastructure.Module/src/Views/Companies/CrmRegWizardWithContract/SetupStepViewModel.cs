@@ -342,13 +342,13 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
                  // The abonent selection dialog is raised on the UI thread and its region name is
                  // returned to the import activity. This assumes ExecuteInUIThread runs
                  // synchronously.
-                 _dispatcherService.ExecuteInUIThread((Action)(() =>
+                 _dispatcherService.ExecuteInUIThread(() =>
                  {
                      var host2 = _hostFactory.CreateHost();
                      SelectAbonentRequest.Raise(host2);
                      regionName = host2.RegionName;
 
-                 }));
+                 });
                  return regionName;
              }), null);
 
@@ -730,7 +730,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
 
             // SharpZipLib stores entry names with the code page set here, which is a process-wide
             // static. Every zip made afterwards in this process is affected, not only signed.zip.
-            ICSharpCode.SharpZipLib.Zip.ZipStrings.CodePage = (int)System.Text.Encoding.GetEncoding(1251).CodePage;
+            ICSharpCode.SharpZipLib.Zip.ZipStrings.CodePage = System.Text.Encoding.GetEncoding(1251).CodePage;
             var fastZip = new ICSharpCode.SharpZipLib.Zip.FastZip();
 
             if (createFormalSigs)

@@ -160,10 +160,10 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
             SmsValidationState = ValidationState.Validation;
             // The check runs off the UI thread through the error handler; SmsValidationState is
             // set from that worker thread when the service answers.
-            Task.Factory.StartNew(_errorsHandlerService.CreateAction(this, "ValidateSms", "Start Task", (Action)(() => {
+            Task.Factory.StartNew(_errorsHandlerService.CreateAction(this, "ValidateSms", "Start Task", () => {
                 using (var client = _wcfFactory.CreateSPSClientServiceProxy(host, port))
                     SmsValidationState = client.Proxy.CheckSMSCode(_contractN, _lastName, _firstName, _middleName, _confirmCode) ? ValidationState.Valid : ValidationState.NotValidate;
-            })));
+            }));
         }
 
         #endregion

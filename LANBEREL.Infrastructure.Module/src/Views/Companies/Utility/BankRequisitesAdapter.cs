@@ -27,7 +27,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.Utility
 
         string IDataErrorInfo.Error
         {
-            get { return ((IDataErrorInfo)_errorsInfo).Error; }
+            get { return _errorsInfo.Error; }
         }
 
         string IDataErrorInfo.this[string columnName]
