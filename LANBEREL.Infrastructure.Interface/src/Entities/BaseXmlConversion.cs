@@ -70,8 +70,7 @@ namespace LANBEREL.Infrastructure.Interface.Entities
         protected virtual TSourceXmlType DeserializeSource(Stream source)
         {
             var serSource = new XmlSerializer(typeof(TSourceXmlType));
-            var objSource = (TSourceXmlType)serSource.Deserialize(source);
-            return objSource;
+            return (TSourceXmlType)serSource.Deserialize(source);
         }
 
         protected virtual Stream SerializeResult(TOutXmlType transformedResult)

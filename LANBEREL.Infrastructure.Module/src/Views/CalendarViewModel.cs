@@ -210,10 +210,9 @@ namespace LANBEREL.Infrastructure.Module.Views
                                                  _eventAggregator.GetEvent<RequestTaxationSystemEvent>().Publish(requestArg);
 
                                                  // Сравним системы.
-                                                 var condition = (calendarEvent.TaxationSystem.All(s => s == TaxationSystemEnum.None) ||
-                                                                  calendarEvent.TaxationSystem.Any(s => requestArg.TaxationSystem.Contains(s))) &&
-                                                                  calendarEvent.OtherTaxes.All(t => t == OtherTaxesEnum.None || requestArg.OtherTaxes.Contains(t));
-                                                 return condition;
+                                                 return (calendarEvent.TaxationSystem.All(s => s == TaxationSystemEnum.None) ||
+                                                         calendarEvent.TaxationSystem.Any(s => requestArg.TaxationSystem.Contains(s))) &&
+                                                         calendarEvent.OtherTaxes.All(t => t == OtherTaxesEnum.None || requestArg.OtherTaxes.Contains(t));
                                              });
                     
                     var formExistEventArg = new FormExistEventArg(currentCompany, reportCalendarEvent.ReportIdentifier, reportCalendarEvent.Module);

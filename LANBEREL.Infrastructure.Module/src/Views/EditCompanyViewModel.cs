@@ -1980,12 +1980,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             // With no company or no collection, adding is disabled.
             if (_targetCompany.IsNotNull() && BankRequisites.IsNotNull() && BankRequisites.Count < 6)
             {
-                return BankRequisites.All(r =>
-                                          {
-                                              var res = !r.Account.IsNullEmpty() || !r.BankName.IsNullEmpty() || !r.BIK.IsNullEmpty() || !r.KorrAccount.IsNullEmpty();
-                                              return res;
-                                          }
-                                          );
+                return BankRequisites.All(r => !r.Account.IsNullEmpty() || !r.BankName.IsNullEmpty() || !r.BIK.IsNullEmpty() || !r.KorrAccount.IsNullEmpty());
             }
             return false;
         }

@@ -275,8 +275,7 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private bool CanHideHandlerCommand()
         {
-            var res = Messages.Any(m => m.IsChecked);
-            return res;
+            return Messages.Any(m => m.IsChecked);
         }
 
         private void HideSelectedHandler()

@@ -817,8 +817,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
                          + "\" }";
             }
 
-            Result = Result + " }";
-            return Result;
+            return Result + " }";
         }
 
         private void ChooseKeyCarrier(CertificatesRequisites.Requisite requisite, Action<CertificatesRequisites.Requisite> onOk, Action onCancel)

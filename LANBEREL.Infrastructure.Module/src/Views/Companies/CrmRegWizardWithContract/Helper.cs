@@ -196,8 +196,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
             var inputStream = new MemoryStream(Encoding.UTF8.GetBytes(str));
             var outputStream = new MemoryStream();
             CMS.Sign(certificate, inputStream, outputStream, false, X509IncludeOption.EndCertOnly, null);
-            var base64Data = Convert.ToBase64String(outputStream.ToArray());
-            return base64Data;
+            return Convert.ToBase64String(outputStream.ToArray());
         }
     }
 }
