@@ -120,11 +120,11 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
             }
             // Short or missing company lists are sent to the database as a single query.
             var result = ExecuteQuery(DataContext, query);
-            var cmd1 = DataContext.GetCommand(result);
-            cmd1.CommandText = GetOptimizedCommandText(cmd1.CommandText);
-            var resOpt1 = DataContext.ExecuteQuery<GetReportingInformationResult>(cmd1.CommandText, cmd1.Parameters.Cast<DbParameter>().Select(p => p.Value).ToArray());
-            var mapper1 = GetMapper();
-            return resOpt1.Select(s => mapper1.MapStorageToBusines(s)).ToArray();
+            var command = DataContext.GetCommand(result);
+            command.CommandText = GetOptimizedCommandText(command.CommandText);
+            var optimizedResult = DataContext.ExecuteQuery<GetReportingInformationResult>(command.CommandText, command.Parameters.Cast<DbParameter>().Select(p => p.Value).ToArray());
+            var storageMapper = GetMapper();
+            return optimizedResult.Select(s => storageMapper.MapStorageToBusines(s)).ToArray();
         }
 
         /// <summary>

@@ -242,19 +242,19 @@ namespace LANBEREL.Infrastructure.Module.Views
                 if (_appState.CurrentSelectedCompany != null) { query.CompanyIdentifier = _appState.CurrentSelectedCompany.Identifier; }
                 else query.ForArchiveCompany = false;
 
-                var params2 = _dalFacade.Repositories.TaxparamsRepository.Query(query)
+                var taxParams = _dalFacade.Repositories.TaxparamsRepository.Query(query)
                     .ToArray();
                 // A selected company with no stored parameters gets one default parameter set, so
                 // later lookups still find an entry for it.
-                if (params2.Any() == false && _appState.CurrentSelectedCompany != null)
+                if (taxParams.Any() == false && _appState.CurrentSelectedCompany != null)
                 {
                     var param = _dalFacade.Repositories.TaxparamsRepository.CreateNew()
                         .ForCompany(_appState.CurrentSelectedCompany)
                         .Done();
-                    params2.Add(param);
+                    taxParams.Add(param);
                 }
                 
-                return params2;
+                return taxParams;
             }
         }
 

@@ -391,8 +391,8 @@ namespace LANBEREL.Infrastructure.Module.Views
 						activities.AddRange(ConfigureRemoveActivitiForCompany(filial, activity));
 					}
 				}
-				var company0 = GetRemoveConnectionActivity();
-				activities.AddRange(ConfigureRemoveActivitiForCompany(company.AdaptedCompany, company0));
+				var companyActivities = GetRemoveConnectionActivity();
+				activities.AddRange(ConfigureRemoveActivitiForCompany(company.AdaptedCompany, companyActivities));
 				_eventAggregator.GetEvent<ActivityRunReportingEvent>().Publish(new ActivityRunReportingEventArg("Удаление", "Удаление завершено", activities));
 			}));
 		}

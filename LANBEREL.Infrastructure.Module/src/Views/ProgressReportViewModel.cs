@@ -569,7 +569,7 @@ namespace LANBEREL.Infrastructure.Module.Views
             {
                 try
                 {
-                    foreach (var arg1 in arg.ActivitiesWithCallback)
+                    foreach (var activityWithCallback in arg.ActivitiesWithCallback)
                     {
 
                         // State is reset to InProgress before each activity, so a later activity
@@ -577,7 +577,7 @@ namespace LANBEREL.Infrastructure.Module.Views
                         State = ProgressReportState.InProgress;
                         try
                         {
-                            _executedActivity = arg1.Key;
+                            _executedActivity = activityWithCallback.Key;
 
                             _executedActivity.Run(this);
                         }
@@ -599,14 +599,14 @@ namespace LANBEREL.Infrastructure.Module.Views
 
                         // A halted activity stops the whole sequence, and its callback is not
                         // invoked.
-                        if (arg1.Key.IsHalted)
+                        if (activityWithCallback.Key.IsHalted)
                         {
                             resultBuff.Add(ProgressReportState.Halted);
                             break;
                         }
-                        if (arg1.Value != null)
+                        if (activityWithCallback.Value != null)
                         {
-                            arg1.Value();
+                            activityWithCallback.Value();
                         }
                         resultBuff.Add(ProgressReportState.Completed);
                     }

@@ -344,9 +344,9 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
                  // synchronously.
                  _dispatcherService.ExecuteInUIThread(() =>
                  {
-                     var host2 = _hostFactory.CreateHost();
-                     SelectAbonentRequest.Raise(host2);
-                     regionName = host2.RegionName;
+                     var abonentHost = _hostFactory.CreateHost();
+                     SelectAbonentRequest.Raise(abonentHost);
+                     regionName = abonentHost.RegionName;
 
                  });
                  return regionName;
