@@ -575,17 +575,16 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
                     bool isCurrentCert = false;
                     foreach (var r in requests.Requests)
                     {
-                        var r2 = r;
-                        if (r2.Container.Contains(request))
+                        if (r.Container.Contains(request))
                         {
                             RTEnrollUtils.InstallCertificateInContainer(certBase64,
-                                        r2.Requisite.UserPIN,
+                                        r.Requisite.UserPIN,
                                         request);
                             TORDALOR.Crypto.CertificateHelper.InstallCertificateInStore(cert, System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser);
                             isCurrentCert = true;
                             try
                             {
-                                RTEnrollUtils.OpenKey(r2.Container, r2.Requisite.UserPIN);
+                                RTEnrollUtils.OpenKey(r.Container, r.Requisite.UserPIN);
                             }
                             catch
                             {
