@@ -18,6 +18,7 @@ namespace LANBEREL.Infrastructure.Module
     using LANBEREL.Repository.Activities.ActivitiesScheduling;
     using LANBEREL.Repository.Activities;
     using LANBEREL.Repository.Enums;
+    using LANBEREL.Infrastructure.DAL.Enums;
     using LANBEREL.Infrastructure.DAL.Services;
     using LANBEREL.Utility.MVVM;
     using LANBEREL.Utility.WPF;
@@ -123,8 +124,8 @@ namespace LANBEREL.Infrastructure.Module
             var infraActivitiesSet = _container.Resolve<IInfrastructureActivitiesSet>();
             var appSettingsService = _container.Resolve<IApplicationSettingsService>();
 
-            // Counters are scheduled only in mode 2; any other value schedules nothing.
-            if (appSettingsService.GetSetting<byte>("inf:RecalcCountersMode") == 2)
+            // Counters are scheduled only in mode Auto; any other value schedules nothing.
+            if (appSettingsService.GetSetting<byte>("inf:RecalcCountersMode") == (byte)RecalcCountersMode.Auto)
             {
                 var updateStepMinutes = appSettingsService.GetSetting<byte>("inf:RecalcCountersIntervalMinutes");
                 // The byte is promoted to int, so this cannot overflow: 255 minutes gives 15300

@@ -347,9 +347,9 @@ namespace LANBEREL.Infrastructure.Module.Views
 
         private bool CanRecalCounters()
         {
-            // Manual recount is available only when the mode setting is exactly 1; any other byte
-            // value disables the command.
-            return _settingsService.GetSetting<byte>("inf:RecalcCountersMode") == 1;
+            // Manual recount is available only when the mode setting is exactly Manual; any other
+            // byte value disables the command.
+            return _settingsService.GetSetting<byte>("inf:RecalcCountersMode") == (byte)RecalcCountersMode.Manual;
         }
 
         #region работа с компаниями
