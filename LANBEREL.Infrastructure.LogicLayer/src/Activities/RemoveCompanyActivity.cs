@@ -48,12 +48,12 @@ namespace LANBEREL.Infrastructure.LogicLayer.Activities
                 scope.Commit();
             }
 
-            // #84085: После удаления компании удаляем из кэша
+            // После удаления компании удаляем из кэша
             _appState.CompaniesAvailableForCurrentUser.RemoveAll(c => c.Identifier == _company.Identifier);
 
             _userHistoryService.WriteHistory(UserActionType.DeleteCompany, String.Format("Id={0},Inn={1}", _company.Identifier, _company.InnString));
 
-            //#42314: Необходимо удалить папку компании из файлового хранилища
+            //Необходимо удалить папку компании из файлового хранилища
             var pathToCompany = Path.Combine(_settingsService.GetSetting<string>("inf:DatabaseDirrectoryPath"), _company.Identifier.ToString());
             // The company's folder is named by its identifier under the store root and is deleted
             // together with everything inside it.

@@ -131,7 +131,7 @@ namespace LANBEREL.Infrastructure.Module.Views.Companies.CrmRegWizardWithContrac
         }
 
         /// <summary>
-        /// It is for Task 86588: Banning of old versions of eToken
+        /// Banning of old versions of eToken
         /// </summary>
         /// <returns>It is outdated version or not</returns>
         public static bool IsEtokOutdated()
