@@ -477,7 +477,7 @@ namespace LANBEREL.Pfr.Module
 			long totalCount;
 			using (uowService.GetScope())
 			{
-				totalCount = (long)dalFacade.Repositories.ExchangeRepository.QueryCount(
+				totalCount = dalFacade.Repositories.ExchangeRepository.QueryCount(
 						new PfrExchangeQueryParam
 						{
 							HasYearQuarterCorrection = false

@@ -389,7 +389,7 @@ namespace LANBEREL.Fsgs.Module.Activities
             // The settings service is cast to IApplicationSettingsService here rather than taken
             // from _appSettings. The injected settings instance must implement both interfaces, or
             // this call throws InvalidCastException when it runs, not when the set is built.
-            return new FsgsExternalMigrationActivity(_logger, (IApplicationSettingsService)_settingsService, _dalFacade, _uowService, _reportingStatistic);
+            return new FsgsExternalMigrationActivity(_logger, _settingsService, _dalFacade, _uowService, _reportingStatistic);
         }
 
         public virtual IForCompanyActivity GetRemoveCompanyDataActivity()

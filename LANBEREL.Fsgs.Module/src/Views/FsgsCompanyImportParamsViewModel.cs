@@ -73,7 +73,7 @@ namespace LANBEREL.Fsgs.Module.Views
                 {
                     connections = _dalFacade.Repositories.ConnectionRepository.Query(new FsgsConnectionQueryParam()
                     {
-                        CompanyIdentifiers = new[] { ((IEntity) company).Identifier }
+                        CompanyIdentifiers = new[] { company.Identifier }
                     }).ToArray();
                 }
 

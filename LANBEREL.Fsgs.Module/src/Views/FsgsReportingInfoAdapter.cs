@@ -101,7 +101,7 @@ namespace LANBEREL.Fsgs.Module.Views
         {
             // A stored year of 0 counts as not set and is returned as null, so the grid shows a
             // blank cell instead of "0".
-            get { return _reportInfo.ReportingYear == 0 ? (int?) null : _reportInfo.ReportingYear; }
+            get { return _reportInfo.ReportingYear == 0 ? null : _reportInfo.ReportingYear; }
         }
 
         /// <summary>

@@ -348,15 +348,15 @@ namespace LANBEREL.Fsgs.Module.Views
         private void SetupViewModel()
         {
             AskConfirmationOnSigning = _settingsService.GetSetting<bool>("fsgs:AskConfirmationOnSigning");
-            WatchForChanges(() => AskConfirmationOnSigning, value => _settingsService.SaveSetting("fsgs:AskConfirmationOnSigning", (bool)value));
+            WatchForChanges(() => AskConfirmationOnSigning, value => _settingsService.SaveSetting("fsgs:AskConfirmationOnSigning", value));
 
             CheckConnectionOnCreateOrSendPackage = _settingsService.GetSetting<bool>("fsgs:CheckConnectionOnCreateOrSendPackage");
-            WatchForChanges(() => CheckConnectionOnCreateOrSendPackage, value => _settingsService.SaveSetting("fsgs:CheckConnectionOnCreateOrSendPackage", (bool)value));
+            WatchForChanges(() => CheckConnectionOnCreateOrSendPackage, value => _settingsService.SaveSetting("fsgs:CheckConnectionOnCreateOrSendPackage", value));
 
             MetaFormTemplatesPath = _settingsService.GetSetting<string>("fsgs:MetaFormTemplatesPath");
             // Here a new path counts as a change only if it differs from the original, is not
             // blank and names an existing directory. Any other edit is ignored.
-            WatchForChanges(() => MetaFormTemplatesPath, value => _settingsService.SaveSetting("fsgs:MetaFormTemplatesPath", (string)value)).OverrideWatchChange((string originalValue, string currentValue) => !string.Equals(originalValue, currentValue) && !currentValue.IsNullEmptyOrWhiteSpace() && Directory.Exists(currentValue));
+            WatchForChanges(() => MetaFormTemplatesPath, value => _settingsService.SaveSetting("fsgs:MetaFormTemplatesPath", value)).OverrideWatchChange((string originalValue, string currentValue) => !string.Equals(originalValue, currentValue) && !currentValue.IsNullEmptyOrWhiteSpace() && Directory.Exists(currentValue));
 
             // The mode is stored as an int and cast without a range check. An unknown stored
             // number becomes an enum value with no named member.
@@ -364,23 +364,23 @@ namespace LANBEREL.Fsgs.Module.Views
             WatchForChanges(() => PeriodMode, value => _settingsService.SaveSetting("fsgs:ReportingPeriodMode", (int)value));
 
             FsgsServerHost = _settingsService.GetSetting<string>("fsgs:FsgsServerHost");
-            WatchForChanges(() => FsgsServerHost, value => _settingsService.SaveSetting("fsgs:FsgsServerHost", (string)value));
+            WatchForChanges(() => FsgsServerHost, value => _settingsService.SaveSetting("fsgs:FsgsServerHost", value));
 
             FsgsServerPort = _settingsService.GetSetting<int>("fsgs:FsgsServerPort");
-            WatchForChanges(() => FsgsServerPort, value => _settingsService.SaveSetting("fsgs:FsgsServerPort", (int)value));
+            WatchForChanges(() => FsgsServerPort, value => _settingsService.SaveSetting("fsgs:FsgsServerPort", value));
 
             FsgsServerAlternativeHost = _settingsService.GetSetting<string>("fsgs:FsgsServerAlternativeHost");
-            WatchForChanges(() => FsgsServerAlternativeHost, value => _settingsService.SaveSetting("fsgs:FsgsServerAlternativeHost", (string)value));
+            WatchForChanges(() => FsgsServerAlternativeHost, value => _settingsService.SaveSetting("fsgs:FsgsServerAlternativeHost", value));
 
             FsgsServerAlternativePort = _settingsService.GetSetting<int>("fsgs:FsgsServerAlternativePort");
-            WatchForChanges(() => FsgsServerAlternativePort, value => _settingsService.SaveSetting("fsgs:FsgsServerAlternativePort", (int)value));
+            WatchForChanges(() => FsgsServerAlternativePort, value => _settingsService.SaveSetting("fsgs:FsgsServerAlternativePort", value));
 
             FsgsServerEMail = _settingsService.GetSetting<string>("fsgs:FsgsServerEMail");
-            WatchForChanges(() => FsgsServerEMail, value => _settingsService.SaveSetting("fsgs:FsgsServerEMail", (string)value));
+            WatchForChanges(() => FsgsServerEMail, value => _settingsService.SaveSetting("fsgs:FsgsServerEMail", value));
 
             FsgsServerCertificateBox = _certBoxFactory.CreateCertificateBox(_settingsService.GetSetting<string>("fsgs:FsgsCertificate"), StoreType.Public);
             // A cleared certificate is stored as an empty string, never as null.
-            WatchForChanges(() => FsgsServerCertificateBox.CertificateThumbprint, value => _settingsService.SaveSetting("fsgs:FsgsCertificate", value == null ? string.Empty : (string)value));
+            WatchForChanges(() => FsgsServerCertificateBox.CertificateThumbprint, value => _settingsService.SaveSetting("fsgs:FsgsCertificate", value == null ? string.Empty : value));
             
             // Unlike the other setters, TreeGroupMode and PeriodMode raise PropertyChanged even
             // when the value is unchanged.

@@ -74,7 +74,7 @@ namespace LANBEREL.Fsrar.DAL.Implementation.Mappers
 				}
 				
 				// Update Signatures
-				foreach (ISignature updateEntity in ((IEnumerable<ISignature>) bEntity.Signatures).Except(newSignatureEntities))
+				foreach (ISignature updateEntity in bEntity.Signatures.Except(newSignatureEntities))
 				{
 					Signature sign = sEntity.Signatures.First(s => s.Identifier == updateEntity.Identifier.ToString());
 					_signMapper.MapBusinesToStorage(updateEntity, sign);

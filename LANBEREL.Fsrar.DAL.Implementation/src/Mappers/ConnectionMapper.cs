@@ -59,7 +59,7 @@ namespace LANBEREL.Fsrar.DAL.Implementation.Mappers
 				}
 				
 				// Update licenses
-				foreach (ILicense updateEntity in ((IEnumerable<ILicense>) bEntity.Licenses).Except(newLicenseEntities))
+				foreach (ILicense updateEntity in bEntity.Licenses.Except(newLicenseEntities))
 				{
 					// The new-items query is lazy and read again here after the inserts above, so
 					// it may no longer hold the items just added.
@@ -87,7 +87,7 @@ namespace LANBEREL.Fsrar.DAL.Implementation.Mappers
 				}
 				
 				// Update areas
-				foreach (IActivityArea updateEntity in ((IEnumerable<IActivityArea>) bEntity.ActivityAreas).Except(newActivityAreaEntities))
+				foreach (IActivityArea updateEntity in bEntity.ActivityAreas.Except(newActivityAreaEntities))
 				{
 					ActivityArea activityArea = sEntity.ActivityAreas.First(s => s.Identifier == updateEntity.Identifier.ToString());
 					_activityAreaMapper.MapBusinesToStorage(updateEntity, activityArea);

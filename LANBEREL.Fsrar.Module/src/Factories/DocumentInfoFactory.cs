@@ -64,7 +64,7 @@ namespace LANBEREL.Fsrar.Module.Factories
             return new DocumentInfo(
                 document.CreationDate,
                 document.ReportInfo != null ? document.ReportInfo.FormName : document.FileName,
-                ((IEntity)document).Identifier.ToString(),
+                document.Identifier.ToString(),
                 ModuleType.Fsrar,
                 connection.Company,
                 document.State == DocumentState.Created ? StatementStatus.Dirty : StatementStatus.ReadyToSend,

@@ -112,7 +112,7 @@ namespace LANBEREL.Fsrar.Module.Views
             RaisePropertyChanged(() => Name);
         }
 
-        public string Error { get { return ((IDataErrorInfo)_errorInfo).Error; } }
+        public string Error { get { return _errorInfo.Error; } }
         #endregion // Методы
         #endregion // IFsrarActivityAreaAdapter Members
 

@@ -483,7 +483,7 @@ namespace LANBEREL.Fsrar.Module.Views
 
 			var actions = new Dictionary<IActivity, Action>
 				{
-					{(IActivity) checkActivity, () => { }}
+					{checkActivity, () => { }}
 				};
 			var eventArgs = new ActivityRunReportingEventArg("Проверка документов", "Проверка документов завершена!", actions);
 

@@ -101,7 +101,7 @@ namespace LANBEREL.Fsrar.Module.Views
             RaisePropertyChanged(() => Type);
         }
 
-        public string Error { get { return ((IDataErrorInfo)_errorInfo).Error; } }
+        public string Error { get { return _errorInfo.Error; } }
 
         #endregion // IViewModelErrorsInfo Members
     }

@@ -176,7 +176,7 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories
 											  ,[IsSynchronized] = {7}
 										 WHERE [Identifier]={8}"
 				, (int)transaction.Status, transaction.SendDate.Value, transaction.RemoteTransferID, transaction.Identifier.ToString(),
-				(object)documentExchange.FinishDate,
+				documentExchange.FinishDate,
 				(int)documentExchange.Status, documentExchange.StartDate.Value, Convert.ToInt32(documentExchange.IsSynchronized), documentExchange.Identifier.ToString());
 		}
 
@@ -218,7 +218,7 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories
 			var result = context.DocumentExchanges.AsQueryable();
 
 			if (query.GetWithCreatedStatus != null)
-				result = result.Where(p => ((int)p.Status == 0) == query.GetWithCreatedStatus);
+				result = result.Where(p => (p.Status == 0) == query.GetWithCreatedStatus);
 
 			if (query.RelatedConnectionsIdentifiers != null)
 			{

@@ -36,7 +36,7 @@ namespace LANBEREL.Pfr.DAL.Entities
             {
                 _certificate = value;
                 // Keeps the thumbprint in step with the certificate; assigning null clears both.
-                _thumbprint = _certificate == null ? (string)null : _certificate.Thumbprint;
+                _thumbprint = _certificate == null ? null : _certificate.Thumbprint;
             }
         }
 

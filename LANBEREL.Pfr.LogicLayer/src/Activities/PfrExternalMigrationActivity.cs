@@ -170,7 +170,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                   var docDtos = client.GetDocumentsForTransaction(transaction.Identifier.ToString());
                   foreach (var docDto in docDtos)
                   {
-                    var newDoc = _dalFacade.Repositories.DocumentRepository.CreateNew().ForConnection(conn).CreationDate(docDto.CreationDate).Done() as IDocument;
+                    var newDoc = _dalFacade.Repositories.DocumentRepository.CreateNew().ForConnection(conn).CreationDate(docDto.CreationDate).Done();
                     MapDocumentFromDto(newDoc, docDto);
 
                     GetContent(newDoc.Content, (offset) => client.GetDocumentContent(newDoc.Identifier.ToString(), offset));

@@ -235,7 +235,7 @@ namespace LANBEREL.Pfr.Module.Factories
                         if (!string.IsNullOrEmpty(snils))
                         {
                             catalog.AddParameter(FormParams.Representative.representativeSnils,
-                                ((Snils) VerifiableSnils.Parse(snils)).ToString(true, true));
+                                VerifiableSnils.Parse(snils).ToString(true, true));
                         }
                     }
                 }
@@ -339,7 +339,7 @@ namespace LANBEREL.Pfr.Module.Factories
 
                     if (!string.IsNullOrEmpty(snils))
                     {
-                        snils = ((Snils) VerifiableSnils.Parse(snils)).ToString(true, true);
+                        snils = VerifiableSnils.Parse(snils).ToString(true, true);
                     }
                 }
                 else

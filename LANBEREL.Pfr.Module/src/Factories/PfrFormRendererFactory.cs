@@ -49,7 +49,7 @@ namespace LANBEREL.Pfr.Module.Factories
                                                  // branch, so HTML forms never raise it.
                                                  renderer =
                                                      _htmlRendererFactory.CreateRenderer(formInfo.NameCreator, formParams,
-                                                         formInfo.FormResource, (System.Collections.Generic.IEnumerable<IExternalAction>)null);
+                                                         formInfo.FormResource, null);
                                              }
                                              else
                                              {
@@ -83,7 +83,7 @@ namespace LANBEREL.Pfr.Module.Factories
                                              {
                                                  renderer =
                                                      _htmlRendererFactory.CreateRenderer(formInfo.NameCreator, formParams,
-                                                         formInfo.FormResource, xml, mode, (System.Collections.Generic.IEnumerable<IExternalAction>)null);
+                                                         formInfo.FormResource, xml, mode, null);
                                              }
                                              else
                                              {
@@ -113,12 +113,12 @@ namespace LANBEREL.Pfr.Module.Factories
                 if (formName.Substring(formName.Length - 4) == "html")
                 {
                     renderer =
-                    _htmlRendererFactory.CreateRenderer((IFormNameCreator)null, formParams,
-                        formName, xml, mode, (System.Collections.Generic.IEnumerable<IExternalAction>)null);
+                    _htmlRendererFactory.CreateRenderer(null, formParams,
+                        formName, xml, mode, null);
                 }
                 else
                 {
-                    renderer = _wpfRendererFactory.CreateRenderer((System.Collections.Generic.IEnumerable<IXsdSchema>)null, (IFormNameCreator)null,
+                    renderer = _wpfRendererFactory.CreateRenderer(null, null,
                         formName, formParams, mode, xml, validationCallback);
                 }
 

@@ -173,7 +173,7 @@ namespace LANBEREL.Pfr.Module.Views
 
         public string Error
         {
-            get { return ((IDataErrorInfo)_errorInfo).Error; }
+            get { return _errorInfo.Error; }
         }
         #endregion
 

@@ -697,7 +697,7 @@ namespace LANBEREL.Pfr.Module.Views
       // viewed already, which avoids sending the status again.
       if (!adapter.GetAdaptedItem().Viewed)
       {
-        _exchangeStatusService.SendStatusViewed(((IEntity)adapter.GetAdaptedItem()).Identifier, true);
+        _exchangeStatusService.SendStatusViewed(adapter.GetAdaptedItem().Identifier, true);
       }
     }
 
@@ -707,7 +707,7 @@ namespace LANBEREL.Pfr.Module.Views
 
       if (!adapter.GetAdaptedItem().Viewed)
       {
-        _exchangeStatusService.SendStatusViewed(((IEntity)adapter.GetAdaptedItem()).Identifier, true);
+        _exchangeStatusService.SendStatusViewed(adapter.GetAdaptedItem().Identifier, true);
       }
     }
 

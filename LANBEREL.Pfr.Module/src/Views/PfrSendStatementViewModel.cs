@@ -129,7 +129,7 @@ namespace LANBEREL.Pfr.Module.Views
                         throw new Exception("В сертификате не указан СНИЛС");
                     // Parsing checks the SNILS, and an invalid value throws here; the flags passed
                     // to ToString set the printed form that goes into the XML.
-                    snils = ((Snils) VerifiableSnils.Parse(snils)).ToString(true, true);
+                    snils = VerifiableSnils.Parse(snils).ToString(true, true);
                 }
                 else
                 {
@@ -201,8 +201,8 @@ namespace LANBEREL.Pfr.Module.Views
                                                          },
                                               Abonent = new EDOStatementAbonent_2_00
                                                         {
-                                                            Individual = _connection.Company.TaxpayerType != TaxpayerTypeEnum.Organization ? MapIndividualToStatement_2_00(_connection.Company, _connection.RegistrationNumber, snils): (EDOIndividualInfo_2_00)null,
-                                                            Juridical = _connection.Company.TaxpayerType == TaxpayerTypeEnum.Organization ? MapJuridicalToStatement_2_00(_connection.Company, kpp, _connection.RegistrationNumber): (EDOJuridicalInfo_2_00)null,
+                                                            Individual = _connection.Company.TaxpayerType != TaxpayerTypeEnum.Organization ? MapIndividualToStatement_2_00(_connection.Company, _connection.RegistrationNumber, snils): null,
+                                                            Juridical = _connection.Company.TaxpayerType == TaxpayerTypeEnum.Organization ? MapJuridicalToStatement_2_00(_connection.Company, kpp, _connection.RegistrationNumber): null,
                                                         },
                                               Supervisor = new StatementSupervisor
                                                            {
@@ -350,15 +350,15 @@ namespace LANBEREL.Pfr.Module.Views
         {
             return new EDOAddress
                    {
-                       City = string.IsNullOrEmpty(address.City) ? (EDOAddressObject)null : new EDOAddressObject { Name = address.City },
-                       District = string.IsNullOrEmpty(address.Region) ? (EDOAddressObject)null : new EDOAddressObject { Name = address.Region },
+                       City = string.IsNullOrEmpty(address.City) ? null : new EDOAddressObject { Name = address.City },
+                       District = string.IsNullOrEmpty(address.Region) ? null : new EDOAddressObject { Name = address.Region },
                        Flat = address.Office.NullIfEmpty(),
                        House = address.House.NullIfEmpty(),
                        Housing = address.Housing.NullIfEmpty(),
-                       Locality = string.IsNullOrEmpty(address.Locality) ? (EDOAddressObject)null : new EDOAddressObject { Name = address.Locality },
+                       Locality = string.IsNullOrEmpty(address.Locality) ? null : new EDOAddressObject { Name = address.Locality },
                        PostCode = address.Postcode.NullIfEmpty(),
-                       Region = string.IsNullOrEmpty(address.RegionCode) ? (EDOAddressObject)null : new EDOAddressObject { Name = address.RegionCode },
-                       Street = string.IsNullOrEmpty(address.Street) ? (EDOAddressObject)null : new EDOAddressObject { Name = address.Street }
+                       Region = string.IsNullOrEmpty(address.RegionCode) ? null : new EDOAddressObject { Name = address.RegionCode },
+                       Street = string.IsNullOrEmpty(address.Street) ? null : new EDOAddressObject { Name = address.Street }
                    };
         }
 

@@ -559,25 +559,25 @@ namespace LANBEREL.Pfr.Module.Views
 			// the same key. Several keys differ from the property names, such as pfr:UseCheckPOPD
 			// and pfr:CheckXmlPOPDPath, so renaming a property must keep its key.
 			DisplayLocalTimePfrMessages = _settingsService.GetSetting<bool>("pfr:DisplayLocalTimePfrMessages");
-			WatchForChanges(() => DisplayLocalTimePfrMessages, value => _settingsService.SaveSetting("pfr:DisplayLocalTimePfrMessages", (bool)value));
+			WatchForChanges(() => DisplayLocalTimePfrMessages, value => _settingsService.SaveSetting("pfr:DisplayLocalTimePfrMessages", value));
 
 			CheckPfrDepartmentCertOnSigning = _settingsService.GetSetting<bool>("pfr:CheckPfrDepartmentCertOnSigning");
-			WatchForChanges(() => CheckPfrDepartmentCertOnSigning, value => _settingsService.SaveSetting("pfr:CheckPfrDepartmentCertOnSigning", (bool)value));
+			WatchForChanges(() => CheckPfrDepartmentCertOnSigning, value => _settingsService.SaveSetting("pfr:CheckPfrDepartmentCertOnSigning", value));
 
 			CheckXmlPfr = _settingsService.GetSetting<bool>("pfr:CheckXmlPfr");
-			WatchForChanges(() => CheckXmlPfr, value => _settingsService.SaveSetting("pfr:CheckXmlPfr", (bool)value));
+			WatchForChanges(() => CheckXmlPfr, value => _settingsService.SaveSetting("pfr:CheckXmlPfr", value));
 
 			CheckXmlPfrPath = _settingsService.GetSetting<string>("pfr:CheckXmlPfrPath");
-			WatchForChanges(() => CheckXmlPfrPath, value => _settingsService.SaveSetting("pfr:CheckXmlPfrPath", (string)value));
+			WatchForChanges(() => CheckXmlPfrPath, value => _settingsService.SaveSetting("pfr:CheckXmlPfrPath", value));
 
 			CheckXml = _settingsService.GetSetting<bool>("pfr:CheckXml");
-			WatchForChanges(() => CheckXml, value => _settingsService.SaveSetting("pfr:CheckXml", (bool)value));
+			WatchForChanges(() => CheckXml, value => _settingsService.SaveSetting("pfr:CheckXml", value));
 
 			CheckUpDateXml = _settingsService.GetSetting<bool>("pfr:CheckUpDateXml");
-			WatchForChanges(() => CheckUpDateXml, value => _settingsService.SaveSetting("pfr:CheckUpDateXml", (bool)value));
+			WatchForChanges(() => CheckUpDateXml, value => _settingsService.SaveSetting("pfr:CheckUpDateXml", value));
 
 			CheckXmlPath = _settingsService.GetSetting<string>("pfr:CheckXmlPath");
-			WatchForChanges(() => CheckXmlPath, value => _settingsService.SaveSetting("pfr:CheckXmlPath", (string)value));
+			WatchForChanges(() => CheckXmlPath, value => _settingsService.SaveSetting("pfr:CheckXmlPath", value));
 
 			// Load order matters: CheckPopd is read before CheckPopdOnline. If both are stored as
 			// true, loading CheckPopdOnline clears CheckPopd, so only the online check survives.
@@ -587,7 +587,7 @@ namespace LANBEREL.Pfr.Module.Views
 			WatchForChanges(
 				() => CheckPopd, value =>
 					{
-						var v = (bool)value;
+						var v = value;
 						if (v && CheckPopdPath.IsNullEmptyOrWhiteSpace())
 						{
 							ErrorDialog.Raise("Необходимо указать путь к исполняемому файлу ПОПД");
@@ -599,13 +599,13 @@ namespace LANBEREL.Pfr.Module.Views
 					});
 
 			CheckPopdOnline = _settingsService.GetSetting<bool>("pfr:UseOnlineCheckPOPD");
-			WatchForChanges(() => CheckPopdOnline, value => _settingsService.SaveSetting("pfr:UseOnlineCheckPOPD", (bool)value));
+			WatchForChanges(() => CheckPopdOnline, value => _settingsService.SaveSetting("pfr:UseOnlineCheckPOPD", value));
 
 			CheckPopdPath = _settingsService.GetSetting<string>("pfr:CheckXmlPOPDPath");
 			WatchForChanges(
 				() => CheckPopdPath, value =>
 					{
-						var v = (string)value;
+						var v = value;
 						// The path is rejected only when it is non-blank, has no run.cmd inside,
 						// and the external check is on. In that case the check is turned off and
 						// stored as false, and the path is not saved. A blank path is always saved
@@ -623,24 +623,24 @@ namespace LANBEREL.Pfr.Module.Views
 					});
 
 			PfrServerHost = _settingsService.GetSetting<string>("pfr:PfrServerHost");
-			WatchForChanges(() => PfrServerHost, value => _settingsService.SaveSetting("pfr:PfrServerHost", (string)value));
+			WatchForChanges(() => PfrServerHost, value => _settingsService.SaveSetting("pfr:PfrServerHost", value));
 
 			PfrServerPort = _settingsService.GetSetting<int>("pfr:PfrServerPort");
-			WatchForChanges(() => PfrServerPort, value => _settingsService.SaveSetting("pfr:PfrServerPort", (int)value));
+			WatchForChanges(() => PfrServerPort, value => _settingsService.SaveSetting("pfr:PfrServerPort", value));
 
 			PfrServerAlternativeHost = _settingsService.GetSetting<string>("pfr:PfrServerAlternativeHost");
-			WatchForChanges(() => PfrServerAlternativeHost, value => _settingsService.SaveSetting("pfr:PfrServerAlternativeHost", (string)value));
+			WatchForChanges(() => PfrServerAlternativeHost, value => _settingsService.SaveSetting("pfr:PfrServerAlternativeHost", value));
 
 			PfrServerAlternativePort = _settingsService.GetSetting<int>("pfr:PfrServerAlternativePort");
-			WatchForChanges(() => PfrServerAlternativePort, value => _settingsService.SaveSetting("pfr:PfrServerAlternativePort", (int)value));
+			WatchForChanges(() => PfrServerAlternativePort, value => _settingsService.SaveSetting("pfr:PfrServerAlternativePort", value));
 
 			PfrServerEMail = _settingsService.GetSetting<string>("pfr:PfrServerEMail");
-			WatchForChanges(() => PfrServerEMail, value => _settingsService.SaveSetting("pfr:PfrServerEMail", (string)value));
+			WatchForChanges(() => PfrServerEMail, value => _settingsService.SaveSetting("pfr:PfrServerEMail", value));
 
 			// The certificate is looked up in the local machine store, not the current user store.
 			PfrCertificateBox = _certBoxFactory.CreateCertificateBox(_settingsService.GetSetting<string>("pfr:PfrCertificateThumbprint"), StoreType.LocalMachine);
 			// A null thumbprint is stored as an empty string.
-			WatchForChanges(() => PfrCertificateBox.CertificateThumbprint, value => _settingsService.SaveSetting("pfr:PfrCertificateThumbprint", (string)value ?? string.Empty));
+			WatchForChanges(() => PfrCertificateBox.CertificateThumbprint, value => _settingsService.SaveSetting("pfr:PfrCertificateThumbprint", value ?? string.Empty));
 
 			// Clearing the flag means the first OnNavigatedTo subscribes the settings and discard
 			// handlers.

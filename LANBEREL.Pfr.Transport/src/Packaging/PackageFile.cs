@@ -143,7 +143,7 @@ namespace LANBEREL.Pfr.Transport.Packaging
 
 		public bool Verify(bool verifyCert)
 		{
-		    return Verify((X509Certificate2)null, verifyCert);
+		    return Verify(null, verifyCert);
 		}
 
 		public bool Verify(X509Certificate2 signatureCert, bool verifyCert)

@@ -117,13 +117,13 @@ namespace LANBEREL.Pfr.DAL.Implementation.Content.Mappers
         /// </summary>
         private void MapSyncInfoStorageToBusiness(Implementation.Content.DataContext.Connection sEntity, IConnection bEntity)
         {
-            ((IConnectionWithSync)bEntity).SyncInfo = new ConnectionSyncInfo();
+            bEntity.SyncInfo = new ConnectionSyncInfo();
             if (sEntity.SyncInfo != null)
             {
-                ((IConnectionWithSync)bEntity).SyncInfo.ExchangesSyncState = (SyncStates)sEntity.SyncInfo.ExchangesSyncState;
-                ((IConnectionWithSync)bEntity).SyncInfo.LastExchangesSyncDate = sEntity.SyncInfo.LastExchangesSyncDate;
-                ((IConnectionWithSync)bEntity).SyncInfo.LastParametersSyncDate = sEntity.SyncInfo.LastParametersSyncDate;
-                ((IConnectionWithSync)bEntity).SyncInfo.ParametersSyncState = (SyncStates)sEntity.SyncInfo.ParametersSyncState;
+                bEntity.SyncInfo.ExchangesSyncState = (SyncStates)sEntity.SyncInfo.ExchangesSyncState;
+                bEntity.SyncInfo.LastExchangesSyncDate = sEntity.SyncInfo.LastExchangesSyncDate;
+                bEntity.SyncInfo.LastParametersSyncDate = sEntity.SyncInfo.LastParametersSyncDate;
+                bEntity.SyncInfo.ParametersSyncState = (SyncStates)sEntity.SyncInfo.ParametersSyncState;
 
             }
         }
@@ -138,10 +138,10 @@ namespace LANBEREL.Pfr.DAL.Implementation.Content.Mappers
             {
                 sEntity.SyncInfo = new DataContext.SyncInfo();
             }
-            sEntity.SyncInfo.ExchangesSyncState = (int)((IConnectionWithSync)bEntity).SyncInfo.ExchangesSyncState;
-            sEntity.SyncInfo.LastExchangesSyncDate = ((IConnectionWithSync)bEntity).SyncInfo.LastExchangesSyncDate;
-            sEntity.SyncInfo.LastParametersSyncDate = ((IConnectionWithSync)bEntity).SyncInfo.LastParametersSyncDate;
-            sEntity.SyncInfo.ParametersSyncState = (int)((IConnectionWithSync)bEntity).SyncInfo.ParametersSyncState;
+            sEntity.SyncInfo.ExchangesSyncState = (int)bEntity.SyncInfo.ExchangesSyncState;
+            sEntity.SyncInfo.LastExchangesSyncDate = bEntity.SyncInfo.LastExchangesSyncDate;
+            sEntity.SyncInfo.LastParametersSyncDate = bEntity.SyncInfo.LastParametersSyncDate;
+            sEntity.SyncInfo.ParametersSyncState = (int)bEntity.SyncInfo.ParametersSyncState;
         }
     }
 }

@@ -62,9 +62,9 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
             {
                 var param = new FsgsConnectionQueryParam()
                 {
-                    ForArchiveCompany = (bool?)false, 
-                    IsAvailable = (bool?)true, 
-                    CanExchangeMail = (bool?)true
+                    ForArchiveCompany = false, 
+                    IsAvailable = true, 
+                    CanExchangeMail = true
                 };
                 
                 connections = _dalFacade.Repositories.ConnectionRepository.Query(param).ToList();

@@ -95,8 +95,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                 {
                     var param = new FsgsConnectionQueryParam()
                     {
-                        ForArchiveCompany = (bool?)false, 
-                        IsAvailable = (bool?)true
+                        ForArchiveCompany = false, 
+                        IsAvailable = true
                     };
                 
                     connections = _dalFacade.Repositories.ConnectionRepository.Query(param).ToList();

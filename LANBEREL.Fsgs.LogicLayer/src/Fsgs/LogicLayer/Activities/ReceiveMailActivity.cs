@@ -84,7 +84,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
             // If the lock cannot be taken, nothing is received and only the "connection in use"
             // progress message is reported. The return statements inside skip that message when
             // the lock was held.
-            if (_mailExchangeLockService.GraspLock(ModuleType.Fsgs, (IMailExchangeLockKey)ConnectionMailLockKey.Create(_connection), 120))
+            if (_mailExchangeLockService.GraspLock(ModuleType.Fsgs, ConnectionMailLockKey.Create(_connection), 120))
             {
                 try
                 {
@@ -121,7 +121,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                     }
                     // The lock is always released once taken, whether receiving succeeded or
                     // failed.
-                    _mailExchangeLockService.ReleaseLock(ModuleType.Fsgs, (IMailExchangeLockKey)ConnectionMailLockKey.Create(_connection));
+                    _mailExchangeLockService.ReleaseLock(ModuleType.Fsgs, ConnectionMailLockKey.Create(_connection));
                 }
             }
             progress.ReportProgress(Resources.Infrastructure.Text.ConnectionInUse);

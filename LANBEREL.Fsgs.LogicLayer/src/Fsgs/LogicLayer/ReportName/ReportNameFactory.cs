@@ -36,7 +36,7 @@ namespace LANBEREL.Fsgs.LogicLayer.ReportName
 
             // OKUD is padded to seven digits and IdF to three, e.g. OKUD 60001 gives "0060001" and
             // IdF 5 gives "005".
-            receiverService.Initialize(((UInt32) metaForm.OKUD).ToString("D7"), ((UInt32) metaForm.IdF).ToString("D3"),
+            receiverService.Initialize(metaForm.OKUD.ToString("D7"), metaForm.IdF.ToString("D3"),
                                         metaForm.IdP.ToStringValue(), conn.Okpo,
                                         reportNumber, extraInfo, dt, Guid.NewGuid().ToString("D"));
 

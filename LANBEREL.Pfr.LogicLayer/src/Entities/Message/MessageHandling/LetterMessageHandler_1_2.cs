@@ -65,7 +65,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
                     if (letterDescriptionFile == null)
                         throw new Repository.PFRException(String.Format(Text.ErrFileNotFound,
                                                                 DocumentType.LetterDescription.FriendlyName()));
-                    _letterDescription = (LetterDescriptionXml_1_2)letterDescriptionFile.PackageFileToXml<LetterDescriptionXml_1_2>();
+                    _letterDescription = letterDescriptionFile.PackageFileToXml<LetterDescriptionXml_1_2>();
                 }
                 return _letterDescription;
             }
@@ -108,7 +108,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
             }
             else
             {
-                TransportInformationXml transportInformationXml = (TransportInformationXml)Package.GetFile(transportInformation.Content.FileName).PackageFileToXml<TransportInformationXml>();
+                TransportInformationXml transportInformationXml = Package.GetFile(transportInformation.Content.FileName).PackageFileToXml<TransportInformationXml>();
                 var cert = new System.Security.Cryptography.X509Certificates.X509Certificate2(Convert.FromBase64String(transportInformationXml.Certificate));
                 // The package must be signed with the company's CEO certificate; thumbprints are
                 // compared as strings, so any other certificate, even a valid one, only raises a
@@ -130,7 +130,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
                 throw new Repository.PFRException(Text.ErrNoTransportInfoInPacket);
             }
             
-            LetterDescriptionXml_1_2 description = (LetterDescriptionXml_1_2)Package.GetFile(letterDescriptionInfo.Content.FileName).PackageFileToXml<LetterDescriptionXml_1_2>();
+            LetterDescriptionXml_1_2 description = Package.GetFile(letterDescriptionInfo.Content.FileName).PackageFileToXml<LetterDescriptionXml_1_2>();
             if (description == null)
             {
                 throw new Repository.PFRException(Text.ErrNoLetterDescriptionInPacket);

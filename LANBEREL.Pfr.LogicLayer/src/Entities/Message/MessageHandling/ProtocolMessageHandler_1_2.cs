@@ -72,7 +72,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
 
                     if (protocolFile == null)
                         throw new Repository.PFRException(String.Format(Text.ErrFileNotFound, DocumentType.Protocol.FriendlyName()));
-                    _protocol = (ProtocolInformationXml_1_2)protocolFile.PackageFileToXml<ProtocolInformationXml_1_2>();
+                    _protocol = protocolFile.PackageFileToXml<ProtocolInformationXml_1_2>();
                 }
                 return _protocol;
             }

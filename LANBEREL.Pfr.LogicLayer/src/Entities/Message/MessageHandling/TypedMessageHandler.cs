@@ -405,7 +405,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling
                 string depNum =
                     !string.IsNullOrEmpty(tran.ToRegNumber) && tran.ToRegNumber.Length == 7 ? tran.ToRegNumber :
                     !string.IsNullOrEmpty(tran.FromRegNumber) && tran.FromRegNumber.Length == 7 ? tran.FromRegNumber :
-                    (string)null;
+                    null;
 
                 if (string.IsNullOrEmpty(depNum))
                     throw new Exception("Не удалось определить привязку ДО к органу ПФР");

@@ -186,7 +186,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
                 // into the SQL filter.
                 var filteredTypes = descr.FilterEnumByFriendlyName<DocumentType>().Select(t => (int)t);
 
-                response = response.Where(d => filteredTypes.Contains((int)d.Type) ||
+                response = response.Where(d => filteredTypes.Contains(d.Type) ||
                                                   d.FileName.ToLower().Contains(descr) ||
                                                   d.Store.Connection.Department.RegNumber == descr);
             }

@@ -318,7 +318,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
                 // not lowercased.
                 var filteredTypes = descr.FilterEnumByFriendlyName<ExchangeType>().Select(t => ((int)t));
                 result = result.Where(d => d.Comment != null && d.Comment.ToLower().Contains(descr) ||
-                    filteredTypes.Contains((int)d.Type) ||
+                    filteredTypes.Contains(d.Type) ||
                     d.Connection.Department.RegNumber == descr);
             }
 

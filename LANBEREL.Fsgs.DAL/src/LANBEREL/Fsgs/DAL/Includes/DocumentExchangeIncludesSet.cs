@@ -18,7 +18,7 @@ namespace LANBEREL.Fsgs.DAL.Includes
             {
                 // Both transaction includes rewind stream positions to zero before content is
                 // read.
-                return new ExchangeLoadMimeTransactions().With((IInclude<IDocumentExchange>)new ExchangeLoadZipTransactions());
+                return new ExchangeLoadMimeTransactions().With(new ExchangeLoadZipTransactions());
             }
         }
 

@@ -133,7 +133,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities
             get
             {
                 // An absent or empty idp yields null; any other non-numeric text throws.
-                return string.IsNullOrEmpty(Attributes[MetaFormSummaryAttributes.Idp]) ? (ulong?)null : ulong.Parse(Attributes[MetaFormSummaryAttributes.Idp]);
+                return string.IsNullOrEmpty(Attributes[MetaFormSummaryAttributes.Idp]) ? null : ulong.Parse(Attributes[MetaFormSummaryAttributes.Idp]);
             }
         }
 
@@ -154,7 +154,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities
                 var version = Attributes[MetaFormSummaryAttributes.Version];
                 // The version attribute holds a date such as "27072012" in the sample, read here
                 // as the form's start date; empty gives null.
-                return string.IsNullOrEmpty(version) ? (DateTime?)null : version.ParceDate();
+                return string.IsNullOrEmpty(version) ? null : version.ParceDate();
             }
         }
 

@@ -183,7 +183,7 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization
                 }
 
                 //Если раздел в отчете еще не создан, создаем его.
-                var reportRows = reportSection == null ? (new ReportRows(new ReportSectionXML())) as IReportRows : reportSection.Rows;
+                var reportRows = reportSection == null ? new ReportRows(new ReportSectionXML()) : reportSection.Rows;
 
                 //Добавляем строчку в отчет, если это новый отчет
                 if (mode == ViewMode.CreateNew)

@@ -113,7 +113,7 @@ namespace TORDALOR.FSGS.Repository.Xml
             }
 
             var exchangeElement = _xmlDocumentExchangeStructure.Elements()
-                .Where(doc => doc.Attribute("тип").Value == ((Enum)type).ToDescription())
+                .Where(doc => doc.Attribute("тип").Value == type.ToDescription())
                 .FirstOrDefault();
             if (exchangeElement == null)
             {

@@ -28,7 +28,7 @@ namespace LANBEREL.Pfr.Module.Views
         /// </summary>
         public void Dispose()
         {
-            ((IDisposable)this.ViewModel).Dispose();
+            this.ViewModel.Dispose();
         }
 
         #endregion

@@ -130,17 +130,17 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Content.Mappers
 		/// <param name="bEntity">бизнес-сущность</param>
 		private void MapSyncInfoStorageToBusiness( Connection sEntity, IConnection bEntity )
 		{
-			( (IConnectionWithSync)bEntity ).SyncInfo = new ConnectionSyncInfo();
+			bEntity.SyncInfo = new ConnectionSyncInfo();
 
 			// Sync info is always replaced with a fresh object before this check, so a connection
 			// without a stored row gets default states instead of values left from earlier use.
 			// The casts throw if the entity does not implement IConnectionWithSync.
 			if ( sEntity.SyncInfo != null )
 			{
-				( (IConnectionWithSync)bEntity ).SyncInfo.ExchangesSyncState = (SyncStates)sEntity.SyncInfo.ExchangesSyncState;
-				( (IConnectionWithSync)bEntity ).SyncInfo.LastExchangesSyncDate = sEntity.SyncInfo.LastExchangesSyncDate;
-				( (IConnectionWithSync)bEntity ).SyncInfo.LastParametersSyncDate = sEntity.SyncInfo.LastParametersSyncDate;
-				( (IConnectionWithSync)bEntity ).SyncInfo.ParametersSyncState = (SyncStates)sEntity.SyncInfo.ParametersSyncState;
+				bEntity.SyncInfo.ExchangesSyncState = (SyncStates)sEntity.SyncInfo.ExchangesSyncState;
+				bEntity.SyncInfo.LastExchangesSyncDate = sEntity.SyncInfo.LastExchangesSyncDate;
+				bEntity.SyncInfo.LastParametersSyncDate = sEntity.SyncInfo.LastParametersSyncDate;
+				bEntity.SyncInfo.ParametersSyncState = (SyncStates)sEntity.SyncInfo.ParametersSyncState;
 			}
 		}
 
@@ -157,10 +157,10 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Content.Mappers
 			}
 			// States are stored as ints and cast back to SyncStates on read, so enum values must
 			// stay stable.
-			sEntity.SyncInfo.ExchangesSyncState = (int)( (IConnectionWithSync)bEntity ).SyncInfo.ExchangesSyncState;
-			sEntity.SyncInfo.LastExchangesSyncDate = ( (IConnectionWithSync)bEntity ).SyncInfo.LastExchangesSyncDate;
-			sEntity.SyncInfo.LastParametersSyncDate = ( (IConnectionWithSync)bEntity ).SyncInfo.LastParametersSyncDate;
-			sEntity.SyncInfo.ParametersSyncState = (int)( (IConnectionWithSync)bEntity ).SyncInfo.ParametersSyncState;
+			sEntity.SyncInfo.ExchangesSyncState = (int)bEntity.SyncInfo.ExchangesSyncState;
+			sEntity.SyncInfo.LastExchangesSyncDate = bEntity.SyncInfo.LastExchangesSyncDate;
+			sEntity.SyncInfo.LastParametersSyncDate = bEntity.SyncInfo.LastParametersSyncDate;
+			sEntity.SyncInfo.ParametersSyncState = (int)bEntity.SyncInfo.ParametersSyncState;
 		}
 	}
 }

@@ -68,7 +68,7 @@ public class ClearRowViewModel : BaseViewModel
   {
     this._settingsService = settingsService;
     this._mode = mode;
-    this.AddRowCommand = new InputCommand((Action) (() => this.AddRow()));
+    this.AddRowCommand = new InputCommand(() => this.AddRow());
   }
 
   public void SetContent(
@@ -95,17 +95,17 @@ public class ClearRowViewModel : BaseViewModel
     foreach (IMetaFormColumn column in (IEnumerable<IMetaFormColumn>) this._metaFormSection.Columns)
     {
       CellUI cellUi = new CellUI(column, this._metaForm.Dictionaries, this._settingsService);
-      list.Add((FrameworkElement) cellUi.GetUI(this._metaFormRow, this._reportRow, ViewMode.CreateNew));
+      list.Add(cellUi.GetUI(this._metaFormRow, this._reportRow, ViewMode.CreateNew));
     }
     RowUI rowUi = new RowUI(this._metaForm.Dictionaries, this._reportRow);
-    rowUi.AddChildren((IEnumerable<FrameworkElement>) list);
+    rowUi.AddChildren(list);
     FullRowViewModel rowViewModel = new FullRowViewModel(this._mode);
     rowViewModel.RowContent = rowUi.GetUI(this._metaFormRow, this._reportRows, ViewMode.CreateNew);
     FullRow row = new FullRow(rowViewModel);
     // The lambda captures this row's own control, so removing it drops exactly this element from
     // RowList and not one added later.
-    rowViewModel.RemoveRowCommand = new InputCommand((Action) (() => this.RemoveRow((FrameworkElement) row, this._reportRow)));
-    this.RowList.Add((FrameworkElement) row);
+    rowViewModel.RemoveRowCommand = new InputCommand(() => this.RemoveRow(row, this._reportRow));
+    this.RowList.Add(row);
   }
 
   /// <summary>
@@ -120,17 +120,17 @@ public class ClearRowViewModel : BaseViewModel
       foreach (IMetaFormColumn column in (IEnumerable<IMetaFormColumn>) this._metaFormSection.Columns)
       {
         CellUI cellUi = new CellUI(column, this._metaForm.Dictionaries, this._settingsService);
-        list.Add((FrameworkElement) cellUi.GetUI(this._metaFormRow, reportRow, ViewMode.CreateNew));
+        list.Add(cellUi.GetUI(this._metaFormRow, reportRow, ViewMode.CreateNew));
       }
       RowUI rowUi = new RowUI(this._metaForm.Dictionaries, reportRow);
-      rowUi.AddChildren((IEnumerable<FrameworkElement>) list);
+      rowUi.AddChildren(list);
       FullRowViewModel rowViewModel = new FullRowViewModel(this._mode);
       rowViewModel.RowContent = rowUi.GetUI(this._metaFormRow, this._reportRows, ViewMode.CreateNew);
       FullRow row = new FullRow(rowViewModel);
       // reportRow is the foreach variable; C# 5 and later give each iteration its own copy, so
       // each remove command targets its own row.
-      rowViewModel.RemoveRowCommand = new InputCommand((Action) (() => this.RemoveRow((FrameworkElement) row, reportRow)));
-      this.RowList.Add((FrameworkElement) row);
+      rowViewModel.RemoveRowCommand = new InputCommand(() => this.RemoveRow(row, reportRow));
+      this.RowList.Add(row);
     }
   }
 
@@ -142,23 +142,23 @@ public class ClearRowViewModel : BaseViewModel
   {
     FullRowViewModel rowViewModel = new FullRowViewModel(this._mode);
     IReportCells cells = this._reportRow.Cells;
-    this._reportRows.AddRow(this._reportRow.Code, cells, (string) null, (string) null, (string) null);
+    this._reportRows.AddRow(this._reportRow.Code, cells, null, null, null);
     // AddRow returns nothing here, so the new row is found again as the last row with the
     // template's code. This relies on AddRow appending at the end; Last throws if no row has that
     // code.
-    IReportRow newRow = ((IEnumerable<IReportRow>) this._reportRows).Last<IReportRow>((Func<IReportRow, bool>) (r => r.Code == this._reportRow.Code));
+    IReportRow newRow = this._reportRows.Last<IReportRow>(r => r.Code == this._reportRow.Code);
     List<FrameworkElement> list = new List<FrameworkElement>();
     RowUI rowUi = new RowUI(this._metaForm.Dictionaries, newRow);
     foreach (IMetaFormColumn column in (IEnumerable<IMetaFormColumn>) this._metaFormSection.Columns)
     {
       CellUI cellUi = new CellUI(column, this._metaForm.Dictionaries, this._settingsService);
-      list.Add((FrameworkElement) cellUi.GetUI(this._metaFormRow, newRow, ViewMode.CreateNew));
+      list.Add(cellUi.GetUI(this._metaFormRow, newRow, ViewMode.CreateNew));
     }
-    rowUi.AddChildren((IEnumerable<FrameworkElement>) list);
+    rowUi.AddChildren(list);
     rowViewModel.RowContent = rowUi.GetUI(this._metaFormRow, this._reportRows, ViewMode.CreateNew);
     FullRow row = new FullRow(rowViewModel);
-    rowViewModel.RemoveRowCommand = new InputCommand((Action) (() => this.RemoveRow((FrameworkElement) row, newRow)));
-    this.RowList.Add((FrameworkElement) row);
+    rowViewModel.RemoveRowCommand = new InputCommand(() => this.RemoveRow(row, newRow));
+    this.RowList.Add(row);
   }
 
   /// <summary>

@@ -12,6 +12,6 @@ public partial class CollapsedPagingDic : UserControl
   public CollapsedPagingDic(ICollapsedPagingViewModel viewModel)
   {
     this.InitializeComponent();
-    this.DataContext = (object) viewModel;
+    this.DataContext = viewModel;
   }
 }

@@ -71,9 +71,9 @@ public sealed class CollapsedPagingViewModel : BaseViewModel, ICollapsedPagingVi
     {
       if (this._dictionaryViewModel == null)
       {
-        this._dictionaryViewModel = (IPagingDictionaryViewModel) new PagingDictionaryViewModel(this.Source, this._settingsService);
-        this._dictionaryViewModel.AcceptCommand = (ICommand) new InputCommand((Action) (() => this.Accept()));
-        this._dictionaryViewModel.CancelCommand = (ICommand) new InputCommand((Action) (() => this.Cancel()));
+        this._dictionaryViewModel = new PagingDictionaryViewModel(this.Source, this._settingsService);
+        this._dictionaryViewModel.AcceptCommand = new InputCommand(() => this.Accept());
+        this._dictionaryViewModel.CancelCommand = new InputCommand(() => this.Cancel());
       }
       return this._dictionaryViewModel;
     }
@@ -85,8 +85,8 @@ public sealed class CollapsedPagingViewModel : BaseViewModel, ICollapsedPagingVi
   {
     this._settingsService = settingsService;
     this.Source = source;
-    this.OpenDictionaryCommand = (ICommand) new AutoCanExecuteCommandWrapper((ICommand) new InputCommand((Action) (() => this.OpenDictionary())));
-    this.ClearSelectedValueCommand = (ICommand) new AutoCanExecuteCommandWrapper((ICommand) new InputCommand((Action) (() => this.ClearSelectedDictionaryValue())));
+    this.OpenDictionaryCommand = new AutoCanExecuteCommandWrapper(new InputCommand(() => this.OpenDictionary()));
+    this.ClearSelectedValueCommand = new AutoCanExecuteCommandWrapper(new InputCommand(() => this.ClearSelectedDictionaryValue()));
   }
 
   /// <summary>
@@ -104,7 +104,7 @@ public sealed class CollapsedPagingViewModel : BaseViewModel, ICollapsedPagingVi
   /// <summary>
   /// Clearing sets null, not the initial empty string, so consumers must treat both as "no value".
   /// </summary>
-  private void ClearSelectedDictionaryValue() => this.SelectedItemID = (string) null;
+  private void ClearSelectedDictionaryValue() => this.SelectedItemID = null;
 
   /// <summary>
   /// The view is built once on first open. The button toggles, so a second press closes the popup
@@ -113,7 +113,7 @@ public sealed class CollapsedPagingViewModel : BaseViewModel, ICollapsedPagingVi
   private void OpenDictionary()
   {
     if (this.DictionaryView == null)
-      this.DictionaryView = (FrameworkElement) new PagingDictionary((IPagingDictionaryViewModel) this.DictionaryViewModel);
+      this.DictionaryView = new PagingDictionary(this.DictionaryViewModel);
     this.IsDictionaryOpen = !this.IsDictionaryOpen;
   }
 }

@@ -11,6 +11,6 @@ public partial class PagingDictionary : UserControl
   public PagingDictionary(IPagingDictionaryViewModel viewModel)
   {
     this.InitializeComponent();
-    this.DataContext = (object) viewModel;
+    this.DataContext = viewModel;
   }
 }
