@@ -64,8 +64,7 @@ namespace LANBEREL.Pfr.Module {
                 var treeVm = new PfrTreeViewModel(_dalFacade, _eventAggregator, _regionManager, _uowService,
                     _appState, _reportingStatistic, _errorsHandlerService, _viewFactory, _notProcessedListFactory,_dispatcherService);
                 treeVm.SetupViewModel(company, connections);
-                var tree = new PfrTreeView(treeVm);
-                return tree;
+                return new PfrTreeView(treeVm);
             }
             else
                 return null;

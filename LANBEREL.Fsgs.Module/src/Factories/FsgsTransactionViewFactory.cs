@@ -31,20 +31,17 @@ namespace LANBEREL.Fsgs.Module.Factories
 				case TransactionType.ProtocolNotification:
 					// The view model must exist before the publish, because it subscribes in its
 					// constructor. Publishing first would leave the view empty.
-					var model = new FsgsNotificationViewModel(_eventAggregator);
+					var notificationModel = new FsgsNotificationViewModel(_eventAggregator);
 					_eventAggregator.GetEvent<FsgsShowTransactionDocumentEvent>().Publish(mainTransactionDocument);
-					var view = new FsgsNotificationView(model);
-					return view;
+					return new FsgsNotificationView(notificationModel);
 				case TransactionType.Protocol:
-					var model2 = new FsgsProtocolViewModel(_eventAggregator);
+					var protocolModel = new FsgsProtocolViewModel(_eventAggregator);
 					_eventAggregator.GetEvent<FsgsShowTransactionDocumentEvent>().Publish(mainTransactionDocument);
-					var view2 = new FsgsProtocolView(model2);
-					return view2;
+					return new FsgsProtocolView(protocolModel);
 				case TransactionType.ErrorNotification:
-					var model3 = new FsgsErrorNotificationViewModel(_eventAggregator);
+					var errorNotificationModel = new FsgsErrorNotificationViewModel(_eventAggregator);
 					_eventAggregator.GetEvent<FsgsShowTransactionDocumentEvent>().Publish(mainTransactionDocument);
-					var view3 = new FsgsErrorNotificationView(model3);
-					return view3;
+					return new FsgsErrorNotificationView(errorNotificationModel);
 
 				// Types with no dedicated view return null, and callers must handle that.
 				default:

@@ -62,8 +62,7 @@ namespace LANBEREL.Fsgs.Module.Views
         FsgsDepartmentListView IFsgsDepartmentDialogFactory.Create(Action<IDepartment> selectedAction)
         {
             var viewModel = new FsgsDepartmentListViewModel(selectedAction, _uowService, _dalFacade, _regionManager, _hostFactory, _certBoxFactory, _settingsService, _certDlgFactory, _errorsInfo, _wcfFactory, _appSettings);
-            var dialog = new FsgsDepartmentListView(viewModel);
-            return dialog;
+            return new FsgsDepartmentListView(viewModel);
         }
     }
 }

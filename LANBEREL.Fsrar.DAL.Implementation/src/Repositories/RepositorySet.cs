@@ -35,8 +35,7 @@ namespace LANBEREL.Fsrar.DAL.Implementation.Repositories
                     var addressMapper = new AddressMapper(d);
                     var licenseMapper = new LicenseMapper(d);
                     var activityAreaMapper = new ActivityAreaMapper(addressMapper, d);
-                    var connectionMapper = new ConnectionMapper(_appState, licenseMapper, activityAreaMapper, d);
-                    return connectionMapper;
+                    return new ConnectionMapper(_appState, licenseMapper, activityAreaMapper, d);
                 }, _appState);
             }
         }

@@ -65,8 +65,7 @@ namespace LANBEREL.Fsrar.Module.Factories
             FsrarTreeViewModel treeViewModel = new FsrarTreeViewModel(_eventAggregator, _regionManager,
                 _dalFacade, _uowService, _reportingStatistic, _errorsHandlerService);
             ((IFsrarTreeViewModel)treeViewModel).Initialize(company, availableConnections);
-            FsrarTreeView treeView = new FsrarTreeView(treeViewModel);
-            return treeView;
+            return new FsrarTreeView(treeViewModel);
         }
     }
 }

@@ -855,8 +855,7 @@ namespace LANBEREL.Fsrar.Module.Views
             // form existing.
             bool hasForm = (form.IsNotNull() && (form.FormResource.IsNotNull()));
 
-            IDocumentAdapter adapterDocument = new DocumentAdapter(doc, hasForm);
-            return adapterDocument;
+            return new DocumentAdapter(doc, hasForm);
         }
         #endregion
     }

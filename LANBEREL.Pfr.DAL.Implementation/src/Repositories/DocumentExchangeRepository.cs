@@ -519,8 +519,7 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories
 
 			// The name is taken from the first document of the first transaction, which may not be
 			// the document that matched. One name can appear more than once.
-			var result = DataContext.DocumentExchanges.Where(exPred.And(validReports)).Select(e => e.Transactions.First().Documents.First().DocumentType);
-			return result;
+			return DataContext.DocumentExchanges.Where(exPred.And(validReports)).Select(e => e.Transactions.First().Documents.First().DocumentType);
 		}
 
 		/// <summary>

@@ -48,8 +48,7 @@ namespace LANBEREL.Pfr.FormInfrastructure.Parsing
 
             // Both lines must be all zeros. Because of &&, line 144 is checked only when line 114
             // is already all zeros.
-            var result = LineZeroCalculated(lineCode114) && LineZeroCalculated(lineCode144);
-            return result;
+            return LineZeroCalculated(lineCode114) && LineZeroCalculated(lineCode144);
         }
 
         /// <summary>Получить значение конечного календарного квартала

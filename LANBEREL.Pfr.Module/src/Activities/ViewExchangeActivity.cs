@@ -119,8 +119,7 @@ namespace LANBEREL.Pfr.Module.Activities
 			// callback reuses them instead of querying the status and connection again; its
 			// callback argument is ignored.
 			OpenDocumentInfoDelegate openFunc = (action, isView, callback) => OpenExchange(exchange, viewMode, connection, action, isView);
-			IDocumentInfo openInfo = new PfrDocumentInfo(exchange, status, connection.Company, openFunc, null);
-			return openInfo;
+			return new PfrDocumentInfo(exchange, status, connection.Company, openFunc, null);
 		}
 
 		private IConnection GetConnectionForExchange(IDocumentExchange exchange)
@@ -131,8 +130,7 @@ namespace LANBEREL.Pfr.Module.Activities
 				// First() throws when no connection matches the exchange's
 				// RelatedConnectionIdentifier, so opening fails for an exchange without a stored
 				// connection.
-				IConnection connection = _dalFacade.Repositories.ConnectionRepository.Query(connectionQueryParam).First();
-				return connection;
+				return _dalFacade.Repositories.ConnectionRepository.Query(connectionQueryParam).First();
 			}
 		}
 

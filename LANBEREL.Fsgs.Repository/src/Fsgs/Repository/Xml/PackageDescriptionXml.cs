@@ -89,13 +89,12 @@ namespace LANBEREL.Fsgs.Repository.Xml
         {
             try
             {
-                var ret = new PackageFile(cryptoService)
+                return new PackageFile(cryptoService)
                 {
                     Content = Utils.XmlToByteArray(this),
                     IsSpecialFile = true,
                     Name = Constants.PackageDescriptionFileName
                 };
-                return ret;
             }
             catch (Exception ex)
             {

@@ -64,8 +64,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
                 Func<FsgsDataContext, IRepositoryMapper<IConnection, Connection>> mapperFactory =
                     d => new ConnectionMapper(new DepartmentMapper1(d), _appState, d);
 
-                var connRepo = new ConnectionRepository(mapperFactory, _appState);
-                return connRepo;
+                return new ConnectionRepository(mapperFactory, _appState);
             }
         }
 
@@ -132,8 +131,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
                     d =>
                     {
                         var connMapper = new ConnectionMapper(new DepartmentMapper1(d), _appState, d);
-                        var itemMapper = new ProcessingItemMapper(connMapper, d);
-                        return itemMapper;
+                        return new ProcessingItemMapper(connMapper, d);
                     };
                 return new ProcessingItemRepository(mapFact);
             }

@@ -561,8 +561,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
             {
                 // The company's CEO certificate is the only certificate passed in. Any loading
                 // failure is wrapped with the unpacking error text, keeping the inner message.
-                var result = Package.Load(stream, true, out _, false, _cryptoService, new[] { conn.Company.CeoCertificate }, false);
-                return result;
+                return Package.Load(stream, true, out _, false, _cryptoService, new[] { conn.Company.CeoCertificate }, false);
             }
             catch (Exception ex)
             {

@@ -83,11 +83,10 @@ namespace LANBEREL.Fsgs.LogicLayer.Infrastructure.Managers
 
             // "{0}" appears twice, so RegNumber fills both positions. The date is yyyyMMdd,
             // followed by a new uuid.
-            var fileName = "SO_BUH_{0}_{0}_{1}_{2}_{3}.xml".SetParams(dept.RegNumber,
+            return "SO_BUH_{0}_{0}_{1}_{2}_{3}.xml".SetParams(dept.RegNumber,
                                                               connection.Company.InnString,
                                                               GetFormattedDate(),
                                                               Utils.GenerateNewUuid());
-            return fileName;
         }
 
         private string GetFormattedDate()

@@ -51,13 +51,12 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Entities.MetaForm
             {
                 // Matches the stored string against each enum member's XmlEnum name, ignoring
                 // case, so the text used in the XML file is what maps to a mode.
-                var mode = _metaFormSettingsXML.Validation
+                return _metaFormSettingsXML.Validation
                     .FromAttributeBase<ReportValidationMode, XmlEnumAttribute>(
                         StringComparison.InvariantCultureIgnoreCase,
                         p => p,
                         (a, s) => a.Name == s
                         );
-                return mode;
             }
         }
 

@@ -160,13 +160,12 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.UIInfo
 
         FrameworkElement AddBorderTo(FrameworkElement child)
         {
-            Border brdr = new Border
+            return new Border
             {
                 BorderBrush = Brushes.LightBlue,
                 BorderThickness = new Thickness(0, 0, 1, 0),
                 Child = child
             };
-            return brdr;
         }
 
         TextBlock CreateTextBlock()

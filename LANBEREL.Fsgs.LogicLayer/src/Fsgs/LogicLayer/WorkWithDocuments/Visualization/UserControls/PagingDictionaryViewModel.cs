@@ -224,15 +224,13 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.UserControls
         private IEnumerable<IDicElement> ApplyIDFilter(IEnumerable<IDicElement> filteredCollection)
         {
             // Ordinary case-sensitive substring match on Id.
-            filteredCollection = filteredCollection.Where(s => s.Id.Contains(IDFilter));
-            return filteredCollection;
+            return filteredCollection.Where(s => s.Id.Contains(IDFilter));
         }
 
         private IEnumerable<IDicElement> ApplyValueFilter(IEnumerable<IDicElement> filteredCollection)
         {
             // Elements with a null or empty Value always pass the value filter.
-            filteredCollection = filteredCollection.Where(s => s.Value.IsNullEmpty() || s.Value.ToLower().Contains(ValueFilter.ToLower()));
-            return filteredCollection;
+            return filteredCollection.Where(s => s.Value.IsNullEmpty() || s.Value.ToLower().Contains(ValueFilter.ToLower()));
         }
 
         private bool CanApplyValueFilter()
