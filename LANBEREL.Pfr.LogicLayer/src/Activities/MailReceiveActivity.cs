@@ -72,10 +72,10 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                             ReceivedMessagesCount = _client.Receive(UpdateActivityState);
                             repeat = false;
                         }
-                        catch (ServerCertificateErrorException ex1)
+                        catch (ServerCertificateErrorException certificateError)
                         {
                             if (repeat)
-                                throw ex1;
+                                throw certificateError;
                             _certicateUpdateActivity.Run(progress);
                             repeat = true;
                         }

@@ -56,7 +56,7 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                 // Assumes the exchange has at least one transaction; an empty list throws here and
                 // is recorded as an error.
                 progress.ReportProgress(string.Format("Отправка {0}...", _exchangeToSend.Transactions.First().MainDocument.DocumentType.ToDescription()));
-                int c = 0;
+                int sentCount = 0;
 
                 {
                     var repeat = false;
@@ -68,20 +68,20 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                         {
                             // Holds the count the client returns, which is used in the finished
                             // message.
-                            c = _client.Send(_exchangeToSend, null);
+                            sentCount = _client.Send(_exchangeToSend, null);
                             repeat = false;
                         }
-                        catch (ServerCertificateErrorException ex1)
+                        catch (ServerCertificateErrorException certificateError)
                         {
                             if (repeat)
-                                throw ex1;
+                                throw certificateError;
                             _certicateUpdateActivity.Run(progress);
 							repeat = true;
                         }
                     } while (repeat);
                 }
 
-                output = LANBEREL.Resources.Pfr.Text.MailExchange_MessageSendFinished.SetParams(_connection.Company.TitleWithComment, c);
+                output = LANBEREL.Resources.Pfr.Text.MailExchange_MessageSendFinished.SetParams(_connection.Company.TitleWithComment, sentCount);
             }
             catch (Exception ex)
             {

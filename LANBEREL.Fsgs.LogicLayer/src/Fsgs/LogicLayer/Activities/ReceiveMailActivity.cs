@@ -79,8 +79,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
         {
             _logger.Log($"{_connection.Company.TitleWithComment}, ФСГС : Прием почты.", Category.Info, Priority.High);
             _progressNotifier = progress;
-            DateTime now = DateTime.Now;
-            Exception ex2 = null;
+            DateTime startTime = DateTime.Now;
+            Exception receiveError = null;
             // If the lock cannot be taken, nothing is received and only the "connection in use"
             // progress message is reported. The return statements inside skip that message when
             // the lock was held.
@@ -104,7 +104,7 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                 {
                     string text = $"{_connection.Company.TitleWithComment}. ФСГС : {ex.FullMessage()}";
                     _logger.Log(text, Category.Exception, Priority.High);
-                    ex2 = ex;
+                    receiveError = ex;
                     _progressNotifier.ReportError(ex.Message);
                     Halt();
                     return;
@@ -113,11 +113,11 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
                 {
                     // A session is logged only when something was to be received or an error
                     // occurred; an empty check leaves no session record.
-                    if (_messagesToReceive > 0 || ex2.IsNotNull())
+                    if (_messagesToReceive > 0 || receiveError.IsNotNull())
                     {
-                        DateTime now2 = DateTime.Now;
-                        string text2 = ex2.IsNotNull() ? string.Format(Resources.Common.Text.ErrorText, ex2.Message) : Text.MailExchange_MessageReceiveFinished.SetParams(_connection.Company.TitleWithComment, _messagesToReceive);
-                        _registerSessionService.Registrate(now, now2, _connection.Company.Identifier, text2, ModuleType.Fsgs, SessionMode.Receive);
+                        DateTime finishTime = DateTime.Now;
+                        string sessionText = receiveError.IsNotNull() ? string.Format(Resources.Common.Text.ErrorText, receiveError.Message) : Text.MailExchange_MessageReceiveFinished.SetParams(_connection.Company.TitleWithComment, _messagesToReceive);
+                        _registerSessionService.Registrate(startTime, finishTime, _connection.Company.Identifier, sessionText, ModuleType.Fsgs, SessionMode.Receive);
                     }
                     // The lock is always released once taken, whether receiving succeeded or
                     // failed.
