@@ -96,9 +96,7 @@ namespace LANBEREL.Fsgs.Module.Factories
                             _errorsViewFactory,
                             _notProcessedListViewFactory);
 		                model.Initialize(company, connections);
-		                var view = new FsgsStandartTreeView(model);
-
-		                return view;
+		                return new FsgsStandartTreeView(model);
 		            // ByRegion mode groups by region and is the only mode that also needs the
 		            // dictionaries service.
 		            case TreeGroupMode.ByRegion:
@@ -114,9 +112,7 @@ namespace LANBEREL.Fsgs.Module.Factories
                             _errorsViewFactory,
                             _notProcessedListViewFactory);
 		                model2.Initialize(company, connections);
-		                var view2 = new FsgsGroupTreeView(model2);
-
-		                return view2;
+		                return new FsgsGroupTreeView(model2);
 		            // ByDepartment mode shares FsgsGroupTreeView with region grouping; only the view
 		            // model differs.
 		            case TreeGroupMode.ByDepartment:
@@ -131,9 +127,7 @@ namespace LANBEREL.Fsgs.Module.Factories
                             _errorsViewFactory,
                             _notProcessedListViewFactory);
 		                model3.Initialize(company, connections);
-		                var view3 = new FsgsGroupTreeView(model3);
-
-		                return view3;
+		                return new FsgsGroupTreeView(model3);
 		            default:
 		                throw new NotImplementedException("Неизвестный режим отображения дерева отчётности: " + groupMode);
 		        }
