@@ -218,7 +218,7 @@ namespace LANBEREL.Pfr.DAL.Implementation.Repositories
 			var result = context.DocumentExchanges.AsQueryable();
 
 			if (query.GetWithCreatedStatus != null)
-				result = result.Where(p => (p.Status == 0) == query.GetWithCreatedStatus);
+				result = result.Where(p => (p.Status == (byte)DocumentExchangeStatus.Created) == query.GetWithCreatedStatus);
 
 			if (query.RelatedConnectionsIdentifiers != null)
 			{
