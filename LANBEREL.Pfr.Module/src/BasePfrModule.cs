@@ -31,16 +31,16 @@ namespace LANBEREL.Pfr.Module {
             var settingsService = _container.Resolve<IApplicationSettingsService>();
             if (settingsService.GetSetting<bool>("inf:UseAutoUpdateConnectionsSettings")) {
                 // название работы, в котором будет выполняться задача
-                var wortTask1 = "pfr:PfrConnectionsSettingsUpdateWorkName";
-                var schedule1 = settingsService.GetSetting<IEnumerable<DayOfWeek>>("inf:ConnectionsSettingsUpdateDays");
-                int hour1 = settingsService.GetSetting<int>("inf:UpdateConnectionsSettingsHour");
-                int minute1 = settingsService.GetSetting<int>("inf:UpdateConnectionsSettingsMinute");
-                var activity1 = new CompoundActivity(false,
+                var workName = "pfr:PfrConnectionsSettingsUpdateWorkName";
+                var schedule = settingsService.GetSetting<IEnumerable<DayOfWeek>>("inf:ConnectionsSettingsUpdateDays");
+                int hour = settingsService.GetSetting<int>("inf:UpdateConnectionsSettingsHour");
+                int minute = settingsService.GetSetting<int>("inf:UpdateConnectionsSettingsMinute");
+                var activity = new CompoundActivity(false,
                     servicesApi.GetUpdatePostServerSettingsActivity(UpdateMode.Update), 
                     servicesApi.GetUpdateAllConnectionsActivity(UpdateMode.Update),
                     servicesApi.GetUpdateDepartmentsActivity(UpdateMode.Update)
                     );
-                backScheduler.SchedulePeriodicalActivity(wortTask1, String.Empty, activity1, schedule1,hour1,minute1);
+                backScheduler.SchedulePeriodicalActivity(workName, String.Empty, activity, schedule,hour,minute);
             }
         }
     }

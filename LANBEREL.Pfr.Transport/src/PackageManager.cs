@@ -134,9 +134,9 @@ namespace LANBEREL.Pfr.Transport
             // The first thumbprint is the encryption certificate; every other thumbprint goes to
             // ExtraPFRCertThumbprints. First() throws if the sequence is empty, so at least one
             // certificate is required.
-            var cert1 = (IEnumerable<string>)additionalInfo.GetValueWithKey(AdditionalDocFlowParams.TargetCErtificatesThumbprints);
-            var cryptThumbprint = cert1.First();
-            packageBuilder.ExtraPFRCertThumbprints.AddRange(cert1.Except(new[] {cryptThumbprint}));
+            var targetThumbprints = (IEnumerable<string>)additionalInfo.GetValueWithKey(AdditionalDocFlowParams.TargetCErtificatesThumbprints);
+            var cryptThumbprint = targetThumbprints.First();
+            packageBuilder.ExtraPFRCertThumbprints.AddRange(targetThumbprints.Except(new[] {cryptThumbprint}));
 
             foreach (var mtd in _mainTransaction.Documents)
             {

@@ -50,31 +50,31 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
         private void FillInfoForCompany(ICompany company, GetReportingCountEventArg parameter)
         {
             long accepted = _reportingStatistic.GetCounter(company, CounterType.Accepted);
-            long notViewed1 = _reportingStatistic.GetCounter(company, CounterType.InComingLetters);
-            long notViewed2 = _reportingStatistic.GetCounter(company, CounterType.InComingMalings);
+            long incomingLetters = _reportingStatistic.GetCounter(company, CounterType.InComingLetters);
+            long incomingMailings = _reportingStatistic.GetCounter(company, CounterType.InComingMalings);
             long dirty = _reportingStatistic.GetCounter(company, CounterType.Dirty);
             long error = _reportingStatistic.GetCounter(company, CounterType.Error);
-            long processing1 = _reportingStatistic.GetCounter(company, CounterType.Processing);
-            long rejected1 = _reportingStatistic.GetCounter(company, CounterType.Rejected);
-            long notViewed3 = _reportingStatistic.GetCounter(company, CounterType.OutInfoRequest);
-            long processing2 = _reportingStatistic.GetCounter(company, CounterType.ProcessingOutgoingLetters);
-            long rejected2 = _reportingStatistic.GetCounter(company, CounterType.RejectedLetters);
+            long processing = _reportingStatistic.GetCounter(company, CounterType.Processing);
+            long rejected = _reportingStatistic.GetCounter(company, CounterType.Rejected);
+            long outInfoRequests = _reportingStatistic.GetCounter(company, CounterType.OutInfoRequest);
+            long processingOutgoingLetters = _reportingStatistic.GetCounter(company, CounterType.ProcessingOutgoingLetters);
+            long rejectedLetters = _reportingStatistic.GetCounter(company, CounterType.RejectedLetters);
             long notProcessed = _reportingStatistic.GetCounter(company, CounterType.NotProcessed);
             parameter.AddAccepted(accepted);
-            parameter.AddComingLetters(notViewed1);
-            parameter.AddComingMaling(notViewed2);
+            parameter.AddComingLetters(incomingLetters);
+            parameter.AddComingMaling(incomingMailings);
             parameter.AddDirty(dirty);
             parameter.AddError(error);
             parameter.AddNotProcessed(notProcessed);
-            parameter.AddProcessing(processing1 + processing2);
-            parameter.AddRejected(rejected1 + rejected2);
+            parameter.AddProcessing(processing + processingOutgoingLetters);
+            parameter.AddRejected(rejected + rejectedLetters);
             // Not-viewed sums accepted, first-stage rejected, both incoming kinds and
             // processing-accepted; processing-rejected is left out. Example: 2+1+3+0+4 gives 10.
-            long notViewed = accepted + rejected1 + notViewed1 + notViewed2 + notViewed3;
+            long notViewed = accepted + rejected + incomingLetters + incomingMailings + outInfoRequests;
             parameter.AddNotViewed(notViewed);
             // Total adds only first-stage processing to not-viewed, errors, dirty and
             // not-processed; processing-processing and processing-rejected are not counted here.
-            long total = notViewed + error + dirty + processing1 + notProcessed;
+            long total = notViewed + error + dirty + processing + notProcessed;
             parameter.AddTotal(total);
         }
     }

@@ -56,12 +56,12 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
                 } while (skip < allCompaniesId.Count());
 
                 //выбрать документы с этими подключениями
-                int skip1 = 0;
-                int take1 = 2000;
+                int connectionsSkip = 0;
+                int connectionsTake = 2000;
                 // With no connections, one count query still runs with an empty identifier list.
                 do
                 {
-                    var identifiersPart = connectionIdentifiers.Skip(skip1).Take(take1);
+                    var identifiersPart = connectionIdentifiers.Skip(connectionsSkip).Take(connectionsTake);
                     FsgsExchangeQueryParam param = new FsgsExchangeQueryParam()
                     {
                         RelatedConnectionsIdentifiers = identifiersPart.ToList(),
@@ -69,8 +69,8 @@ namespace LANBEREL.Fsgs.Module.EventHandlers
                     };
                     // The count is added to SendedCount, so any value set beforehand is kept.
                     parameter.SendedCount += _dalFacade.Repositories.ExchangeRepository.QueryCount(param);
-                    skip1 = skip1 + identifiersPart.Count();
-                } while (skip1 < connectionIdentifiers.Count);
+                    connectionsSkip = connectionsSkip + identifiersPart.Count();
+                } while (connectionsSkip < connectionIdentifiers.Count);
             }
         }
 

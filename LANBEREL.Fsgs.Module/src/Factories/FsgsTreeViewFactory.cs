@@ -101,7 +101,7 @@ namespace LANBEREL.Fsgs.Module.Factories
 		            // dictionaries service.
 		            case TreeGroupMode.ByRegion:
 
-		                var model2 = new FsgsRegionGroupTreeViewModel(
+		                var regionGroupModel = new FsgsRegionGroupTreeViewModel(
 		                    _eventAggregator, 
 		                    _regionManager,
 		                    _dalFacade, 
@@ -111,13 +111,13 @@ namespace LANBEREL.Fsgs.Module.Factories
                             _dictionariesService,
                             _errorsViewFactory,
                             _notProcessedListViewFactory);
-		                model2.Initialize(company, connections);
-		                return new FsgsGroupTreeView(model2);
+		                regionGroupModel.Initialize(company, connections);
+		                return new FsgsGroupTreeView(regionGroupModel);
 		            // ByDepartment mode shares FsgsGroupTreeView with region grouping; only the view
 		            // model differs.
 		            case TreeGroupMode.ByDepartment:
 
-		                var model3 = new FsgsRoutesGroupTreeViewModel(
+		                var routesGroupModel = new FsgsRoutesGroupTreeViewModel(
 		                    _eventAggregator, 
 		                    _regionManager,
 		                    _dalFacade, 
@@ -126,8 +126,8 @@ namespace LANBEREL.Fsgs.Module.Factories
                             _reportingStatistic,
                             _errorsViewFactory,
                             _notProcessedListViewFactory);
-		                model3.Initialize(company, connections);
-		                return new FsgsGroupTreeView(model3);
+		                routesGroupModel.Initialize(company, connections);
+		                return new FsgsGroupTreeView(routesGroupModel);
 		            default:
 		                throw new NotImplementedException("Неизвестный режим отображения дерева отчётности: " + groupMode);
 		        }

@@ -616,29 +616,29 @@ namespace LANBEREL.Fsgs.Module.Views
             var signsInfo = new List<SignInfo>();
             foreach (var sign in doc.Signatures)
             {
-                X509Certificate2 certificate2=null;
+                X509Certificate2 signerCertificate=null;
                 try
                 {
-                    _cryptoService.VerifySign(doc.Content, sign.Content, out certificate2);
+                    _cryptoService.VerifySign(doc.Content, sign.Content, out signerCertificate);
                 }
                 catch (Exception e)
                 {
                    _logger.Log(string.Format("Ошибка проверки подписи: {0}", e.FullMessage()), Category.Exception, Priority.Low);
                 }
-                if (certificate2 != null)
+                if (signerCertificate != null)
                 {
                     // The certificate date strings are in the local culture format and are parsed
                     // back with the current culture.
-                    var dateEnd = DateTime.Parse(certificate2.GetExpirationDateString());
-                    var dateStart = DateTime.Parse(certificate2.GetEffectiveDateString());
+                    var dateEnd = DateTime.Parse(signerCertificate.GetExpirationDateString());
+                    var dateStart = DateTime.Parse(signerCertificate.GetEffectiveDateString());
                     signsInfo.Add(
                         new SignInfo
                         {
                             CertificateDateEnd = dateEnd,
                             CertificateDateStart = dateStart,
-                            CertificateIssuer = certificate2.Issuer,
-                            CertificateOwner = certificate2.Subject,
-                            CertificateSerialNumber = certificate2.SerialNumber
+                            CertificateIssuer = signerCertificate.Issuer,
+                            CertificateOwner = signerCertificate.Subject,
+                            CertificateSerialNumber = signerCertificate.SerialNumber
                         }
                     );
                 }

@@ -168,12 +168,12 @@ namespace LANBEREL.Pfr.FormInfrastructure.Forms
                 FillEditorParams(schema);
                 return schema;
             }
-            var serializer1 = new XmlSerializer(typeof(ConfigurationSchemasHtmlSchemaNonCreate));
-            var schema1 = (ConfigurationSchemasHtmlSchemaNonCreate)serializer1.Deserialize(reader);
-            schema1.SetCanCreateByUser(false);
-            schema1.SetType(schema1.DocumentType.FromStringValue<PFRDocumentType>());
-            FillEditorParams(schema1);
-            return schema1;
+            var nonCreateHtmlSerializer = new XmlSerializer(typeof(ConfigurationSchemasHtmlSchemaNonCreate));
+            var nonCreateHtmlSchema = (ConfigurationSchemasHtmlSchemaNonCreate)nonCreateHtmlSerializer.Deserialize(reader);
+            nonCreateHtmlSchema.SetCanCreateByUser(false);
+            nonCreateHtmlSchema.SetType(nonCreateHtmlSchema.DocumentType.FromStringValue<PFRDocumentType>());
+            FillEditorParams(nonCreateHtmlSchema);
+            return nonCreateHtmlSchema;
         }
 
         protected override bool MoveToEntity(XmlReader reader)

@@ -9,8 +9,8 @@ using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.UnitOfWork;
 using Connection = LANBEREL.Fsgs.DAL.Implementation.Content.DataContext.Connection;
 using ConnectionMapper = LANBEREL.Fsgs.DAL.Implementation.Content.Mappers.ConnectionMapper;
-using DepartmentMapper1 = LANBEREL.Fsgs.DAL.Implementation.Content.Mappers.DepartmentMapper;
-using DepartmentRepository1 = LANBEREL.Fsgs.DAL.Implementation.Content.Repositories.DepartmentRepository;
+using DepartmentMapper = LANBEREL.Fsgs.DAL.Implementation.Content.Mappers.DepartmentMapper;
+using DepartmentRepository = LANBEREL.Fsgs.DAL.Implementation.Content.Repositories.DepartmentRepository;
 
 namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
 {
@@ -62,7 +62,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
                 // Department mapping is nested inside the connection mapper, and both share the
                 // same context d.
                 Func<FsgsDataContext, IRepositoryMapper<IConnection, Connection>> mapperFactory =
-                    d => new ConnectionMapper(new DepartmentMapper1(d), _appState, d);
+                    d => new ConnectionMapper(new DepartmentMapper(d), _appState, d);
 
                 return new ConnectionRepository(mapperFactory, _appState);
             }
@@ -100,7 +100,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
                 Func<FsgsDataContext, IRepositoryMapper<IDocumentExchange, DocumentExchange>> mapperFactory =
                     d =>
                     {
-                        var datastateMapper = new ConnectionMapper(new DepartmentMapper1(d), _appState, d);
+                        var datastateMapper = new ConnectionMapper(new DepartmentMapper(d), _appState, d);
                         var attributeMapper = new ExchangeAttributeMapper(d);
                         // The transaction mapper needs a document mapper of the same storage kind,
                         // so the whole chain is chosen by _useFileStore.
@@ -130,7 +130,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
                 Func<FsgsDataContext, IRepositoryMapper<IProcessingQueueItem, ProcessingQueueItem>> mapFact =
                     d =>
                     {
-                        var connMapper = new ConnectionMapper(new DepartmentMapper1(d), _appState, d);
+                        var connMapper = new ConnectionMapper(new DepartmentMapper(d), _appState, d);
                         return new ProcessingItemMapper(connMapper, d);
                     };
                 return new ProcessingItemRepository(mapFact);
@@ -142,7 +142,7 @@ namespace LANBEREL.Fsgs.DAL.Implementation.Repositories
             get
             {
                 // Departments need no other mappers and no application state.
-                return new DepartmentRepository1(d => new DepartmentMapper1(d));
+                return new DepartmentRepository(d => new DepartmentMapper(d));
             }
         }
 

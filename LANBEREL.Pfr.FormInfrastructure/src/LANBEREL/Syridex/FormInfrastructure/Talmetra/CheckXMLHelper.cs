@@ -155,8 +155,8 @@ namespace LANBEREL.Pfr.FormInfrastructure.Talmetra
 			if (hModule <= 0)
 				throw new PFRException("Error loading dll " + DllPath);
 
-			IntPtr intPtr = GetProcAddress(hModule, "cpsnInitLib");
-			InitCheckXMLLibraryProxy = (InitCheckXMLLibraryDelegate)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(InitCheckXMLLibraryDelegate));
+			IntPtr initLibProc = GetProcAddress(hModule, "cpsnInitLib");
+			InitCheckXMLLibraryProxy = (InitCheckXMLLibraryDelegate)Marshal.GetDelegateForFunctionPointer(initLibProc, typeof(InitCheckXMLLibraryDelegate));
 
 			// The flag is static, so the native init runs once per process. Later instances only
 			// load the module and bind the entry points.
@@ -178,14 +178,14 @@ namespace LANBEREL.Pfr.FormInfrastructure.Talmetra
 				_dllInitialized = true;
 			}
 
-			IntPtr intPtr2 = GetProcAddress(hModule, "cpsnValidate");
-			CheckFileProxy = (CheckFileDelegate)Marshal.GetDelegateForFunctionPointer(intPtr2, typeof(CheckFileDelegate));
+			IntPtr validateProc = GetProcAddress(hModule, "cpsnValidate");
+			CheckFileProxy = (CheckFileDelegate)Marshal.GetDelegateForFunctionPointer(validateProc, typeof(CheckFileDelegate));
 
-			IntPtr intPtr3 = GetProcAddress(hModule, "cpsnGetLogFileName");
-			GetLogFileInfoProxy = (GetLogFileInfoDelegate)Marshal.GetDelegateForFunctionPointer(intPtr3, typeof(GetLogFileInfoDelegate));
+			IntPtr getLogFileNameProc = GetProcAddress(hModule, "cpsnGetLogFileName");
+			GetLogFileInfoProxy = (GetLogFileInfoDelegate)Marshal.GetDelegateForFunctionPointer(getLogFileNameProc, typeof(GetLogFileInfoDelegate));
 
-			IntPtr intPtrlib = GetProcAddress(hModule, "cpsnFreeLib");
-			FreeLib = (FreeLibDelegate)Marshal.GetDelegateForFunctionPointer(intPtrlib, typeof(FreeLibDelegate));
+			IntPtr freeLibProc = GetProcAddress(hModule, "cpsnFreeLib");
+			FreeLib = (FreeLibDelegate)Marshal.GetDelegateForFunctionPointer(freeLibProc, typeof(FreeLibDelegate));
 
 		}
 

@@ -184,16 +184,16 @@ namespace LANBEREL.Fsgs.LogicLayer.WorkWithDocuments.Visualization.UIInfo
         }
 
         /// <summary>
-        /// Splits p1 on commas and compares each part exactly to p2, with no trimming. A null p1
+        /// Splits values on commas and compares each part exactly to value, with no trimming. A null values
         /// gives false.
         /// </summary>
-        private bool IsSpecific(string p1, string p2)
+        private bool IsSpecific(string values, string value)
         {
-            if (p1 != null)
+            if (values != null)
             {
-                foreach (var x in p1.Split(','))
+                foreach (var x in values.Split(','))
                 {
-                    if (x == p2)
+                    if (x == value)
                         return true;
                 }
                 return false;

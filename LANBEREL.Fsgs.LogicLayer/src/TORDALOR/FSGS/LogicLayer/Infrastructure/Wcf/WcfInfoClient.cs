@@ -55,13 +55,13 @@ namespace TORDALOR.FSGS.LogicLayer.Infrastructure.Wcf
                 settings.SaveSetting<string>("fsgs:FsgsServerName", serverInfo.FsgsName);
                 settings.SaveSetting<string>("fsgs:FsgsServerEMail", serverInfo.Email);
 
-                var cert1 = new X509Certificate2(serverInfo.CertificateData);
+                var serverCert = new X509Certificate2(serverInfo.CertificateData);
                 // The certificate is only reinstalled and saved when no thumbprint is stored or it
                 // differs, ignoring case.
-                if ( string.IsNullOrEmpty(fsgsCert) || fsgsCert.ToLower() != cert1.Thumbprint.ToLower())
+                if ( string.IsNullOrEmpty(fsgsCert) || fsgsCert.ToLower() != serverCert.Thumbprint.ToLower())
                 {
-                    cert1.InstallToAll("AddressBook");
-                    settings.SaveSetting<string>("fsgs:FsgsCertificate", cert1.Thumbprint);
+                    serverCert.InstallToAll("AddressBook");
+                    settings.SaveSetting<string>("fsgs:FsgsCertificate", serverCert.Thumbprint);
                 }
             }
         }
