@@ -56,7 +56,7 @@ namespace LANBEREL.Fsrar.DAL.Implementation.Repositories
             {
                 // State 0 counts as dirty: IsDirty = true keeps State 0, and false keeps every
                 // other state.
-                var dirtyState = 0;
+                var dirtyState = (int)DocumentState.Created;
 
                 // This reads as ((c.State == dirtyState) == query.IsDirty).
                 res = res.Where(c => (c.State == dirtyState == query.IsDirty));
