@@ -165,7 +165,7 @@ namespace Edo.Repository.Xml.Package
       {
          var signatureXml = new PackageSignatureInfoXml()
          {
-            Name = ((IPackageFileInfo)signature).Name,
+            Name = signature.Name,
             Role = signature.Role
          };
 

@@ -60,7 +60,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
         {
             // The connection identifier is passed as a command parameter, so it is sent as a
             // string value rather than being spliced into the SQL text.
-            string identifier = Convert.ToString((object)connection.Identifier);
+            string identifier = Convert.ToString(connection.Identifier);
 
             // Exchanges are reset first and then their transactions. Both statements only match
             // rows through the connection's Identifier, not its database ID.

@@ -13,7 +13,7 @@ namespace LANBEREL.Edo.DAL.Builders
         public ConnectionBuilder(IConnection connection) : base(connection)
         {
             _entity.CanExchangeMail = true;
-            ((IConnectionWithSync)_entity).SyncInfo = new ConnectionSyncInfo();
+            _entity.SyncInfo = new ConnectionSyncInfo();
         }
 
         public IConnectionBuilder ForCompany(ICompany company)

@@ -27,7 +27,7 @@ namespace LANBEREL.Edo.DAL.Builders
         /// </summary>
         public IContractingPartyBuilder SetAbonentLegal(String inn, String organizationName, string kpp, string ogrn)
         {
-            ((IHasLegalInfo)_entity).SetLegal(inn, organizationName, kpp, ogrn);
+            _entity.SetLegal(inn, organizationName, kpp, ogrn);
             return this;
         }
 
@@ -37,7 +37,7 @@ namespace LANBEREL.Edo.DAL.Builders
         /// </summary>
         public IContractingPartyBuilder SetAbonentIndividual(String inn, String firstName, String lastName, String middleName, string ogrn)
         {
-            ((IHasLegalInfo)_entity).SetIndividual(inn, firstName, lastName, middleName, ogrn);
+            _entity.SetIndividual(inn, firstName, lastName, middleName, ogrn);
             return this;
         }
     }

@@ -59,7 +59,7 @@ namespace LANBEREL.Edo.DAL.Entities
                 AttachmentStatus = Enums.AttachmentStatus.None,
             };
             if (Connection != null)
-                attachment.ConnectionIdentifier = ((IEntity)Connection).Identifier;
+                attachment.ConnectionIdentifier = Connection.Identifier;
             if (AssociateContractingParty != null)
                 attachment.ContractorIdentifier = AssociateContractingParty.Identifier;
             _attachments.Add(attachment);

@@ -16,7 +16,6 @@ namespace LANBEREL.Edo.FormInfrastructure.SearchParam
             // resource name must match the embedded file's namespace and path exactly.
             SearchEngine =
                 new SearchParamEngine(
-                    (ISearchParamEngineConfig)
                     SearchParamEngineConfig.LoadFrom("LANBEREL.Edo.FormInfrastructure.SearchParamEngine.ParamsConfiguration.EdoParamMap.xml", GetType().Assembly));
         }
     }

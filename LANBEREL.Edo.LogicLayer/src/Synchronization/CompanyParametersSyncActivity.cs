@@ -39,9 +39,9 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                         // Local data is pushed to the server only for a connection that has never
                         // synced parameters or exchanges. After that the server data is always
                         // pulled.
-                        if (!((IConnectionWithSync)_connection).SyncInfo.LastParametersSyncDate.HasValue)
+                        if (!_connection.SyncInfo.LastParametersSyncDate.HasValue)
                         {
-                            if (!((IConnectionWithSync)_connection).SyncInfo.LastExchangesSyncDate.HasValue)
+                            if (!_connection.SyncInfo.LastExchangesSyncDate.HasValue)
                                 _syncService.SetDataToServer(_connection.Company, null);
                         }
                         _syncService.GetDataFromServer(_connection.Company, progress, _showView);

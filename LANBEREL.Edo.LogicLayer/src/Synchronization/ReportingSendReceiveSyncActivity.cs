@@ -46,8 +46,8 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                         // data is pushed to the server first so it exists there before the
                         // exchange. The cast assumes the connection implements IConnectionWithSync
                         // and throws otherwise.
-                        if (!((IConnectionWithSync)_connection).SyncInfo.LastParametersSyncDate.HasValue &&
-                        !((IConnectionWithSync)_connection).SyncInfo.LastExchangesSyncDate.HasValue)
+                        if (!_connection.SyncInfo.LastParametersSyncDate.HasValue &&
+                        !_connection.SyncInfo.LastExchangesSyncDate.HasValue)
                         {
                             _syncService.SetDataToServer(_connection.Company, null);
                         }

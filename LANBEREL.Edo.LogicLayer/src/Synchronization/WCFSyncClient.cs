@@ -433,7 +433,7 @@ namespace LANBEREL.Edo.LogicLayer.Synchronization
                                         // Actions are compared through their integer values
                                         // because the local and service enums are different types.
                                         // The two enums must keep the same numbering.
-                                        if (!histories.Any(h => (h.CreationDate == history.CreationDate && (int)h.Action == (int)history.Action)))
+                                        if (!histories.Any(h => (h.CreationDate == history.CreationDate && h.Action == (int)history.Action)))
                                         {
                                                 _wcfClient.Proxy.AddHistoryActionToExistingExchange(exchange.AssociatedConnection.Company.SyncIdentifier,
                                                                                                     dto, _historyMapper.GetDTO(history));

@@ -177,7 +177,7 @@ namespace LANBEREL.Edo.Module.Activities {
                                                MailExchangeInitiator initiator) {
             // This one update activity is handed to every send and receive activity added below,
             // so they all share the same instance.
-            IUpdateActivity specopUpdateActivity = this.GetUpdateSpecopSettingsActivity((UpdateMode) UpdateMode.Update);
+            IUpdateActivity specopUpdateActivity = this.GetUpdateSpecopSettingsActivity(UpdateMode.Update);
             // This has the same shape as the factory in GetCheckMailActivity. It is rebuilt here
             // because it closes over this call's connection.
             Func<MailExchangeMode, IMailClient> mailClient = x =>
@@ -319,7 +319,7 @@ namespace LANBEREL.Edo.Module.Activities {
         /// one.
         /// </summary>
         public virtual IMailReceiveForCompanyActivity GetMailReceiveAllActivity() {
-            IUpdateActivity specopUpdateActivity = this.GetUpdateSpecopSettingsActivity((UpdateMode) UpdateMode.Update);
+            IUpdateActivity specopUpdateActivity = this.GetUpdateSpecopSettingsActivity(UpdateMode.Update);
             return new ReceiveAllMailActivity(_settingsService,              
                 _mailLockService,
                 _dalFacade,
@@ -353,7 +353,7 @@ namespace LANBEREL.Edo.Module.Activities {
         }
 
         public virtual IForCompanyActivity GetMailSendAllActivity() {
-            IUpdateActivity specopUpdateActivity = this.GetUpdateSpecopSettingsActivity((UpdateMode) UpdateMode.Update);
+            IUpdateActivity specopUpdateActivity = this.GetUpdateSpecopSettingsActivity(UpdateMode.Update);
             return new SendAllMailActivity(_settingsService,               
                 _mailLockService,
                 _dalFacade,

@@ -233,19 +233,19 @@ namespace LANBEREL.Edo.Module.ViewModels
             ServerHost = _settingsService.GetSetting<string>("Edo:PostServerHost");
             WatchForChanges(
                 () => ServerHost,
-                value => _settingsService.SaveSetting("Edo:PostServerHost", (string)value));
+                value => _settingsService.SaveSetting("Edo:PostServerHost", value));
             ServerPort = _settingsService.GetSetting<int>("Edo:PostServerWcfPort");
             WatchForChanges(
                 () => ServerPort,
-                value => _settingsService.SaveSetting("Edo:PostServerWcfPort", (int)value));
+                value => _settingsService.SaveSetting("Edo:PostServerWcfPort", value));
             ServerAlternativeHost = _settingsService.GetSetting<string>("Edo:PostServerAlternativeHost");
             WatchForChanges(
                 () => ServerAlternativeHost,
-                value => _settingsService.SaveSetting("Edo:PostServerAlternativeHost", (string)value));
+                value => _settingsService.SaveSetting("Edo:PostServerAlternativeHost", value));
             ServerAlternativePort = _settingsService.GetSetting<int>("Edo:PostServerAlternativeWcfPort");
             WatchForChanges(
                 () => ServerAlternativePort,
-                value => _settingsService.SaveSetting("Edo:PostServerAlternativeWcfPort", (int)value));
+                value => _settingsService.SaveSetting("Edo:PostServerAlternativeWcfPort", value));
 
             // The search certificate is looked up in the current user's personal store, while the
             // server certificate below comes from the local machine store.
@@ -254,23 +254,23 @@ namespace LANBEREL.Edo.Module.ViewModels
                     , StoreType.Private);
             WatchForChanges(
                 () => EdoServerSearchCertificateBox.CertificateThumbprint,
-                value => _settingsService.SaveSetting("Edo:PostServerThumbprint", (value != null ? (string) value : string.Empty)));
+                value => _settingsService.SaveSetting("Edo:PostServerThumbprint", (value != null ? value : string.Empty)));
 
             EdoServerCertificateBox =
                 _certBoxFactory.CreateCertificateBox(_settingsService.EDOServerThumbprint, StoreType.Public);
             WatchForChanges(
                 () => EdoServerCertificateBox.CertificateThumbprint,
-                value => _settingsService.EDOServerThumbprint = (value != null ? (string)value : string.Empty));
+                value => _settingsService.EDOServerThumbprint = (value != null ? value : string.Empty));
 
             //Подписание УПД
             AutoUpdateSellerDocContent = _settingsService.GetSetting<bool>("Edo:UpdateContent1115131Auto");
             WatchForChanges(
                 () => AutoUpdateSellerDocContent,
-                value => _settingsService.SaveSetting("Edo:UpdateContent1115131Auto", (bool)value));
+                value => _settingsService.SaveSetting("Edo:UpdateContent1115131Auto", value));
             ManualUpdateSellerDocContent = _settingsService.GetSetting<bool>("Edo:UpdateContent1115131Manual");
             WatchForChanges(
                 () => ManualUpdateSellerDocContent,
-                value => _settingsService.SaveSetting("Edo:UpdateContent1115131Manual", (bool)value));
+                value => _settingsService.SaveSetting("Edo:UpdateContent1115131Manual", value));
 
             // Bound by name from the view to start the bulk fill of document dates and numbers.
             _commands["SetDateAndNumberInDocsCommand"] = new DelegateCommand(SetDateAndNumberInDocs);

@@ -175,7 +175,7 @@ namespace LANBEREL.Edo.Module.Views
         {
             get
             {
-                return ((System.ComponentModel.IDataErrorInfo)ErrorsInfo).Error;
+                return ErrorsInfo.Error;
             }
         }
 

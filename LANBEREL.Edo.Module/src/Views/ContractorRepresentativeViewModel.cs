@@ -46,7 +46,7 @@ namespace LANBEREL.Edo.Module.Views
 
         public string Error
         {
-            get { return ((IDataErrorInfo)_errorsInfo).Error; }
+            get { return _errorsInfo.Error; }
         }
 
         public string this[string columnName]

@@ -45,7 +45,7 @@ namespace LANBEREL.Edo.Module.Views
 
         string IDataErrorInfo.Error
         {
-            get { return ((IDataErrorInfo)_errorsInfo).Error; }
+            get { return _errorsInfo.Error; }
         }
 
         string IDataErrorInfo.this[string columnName]

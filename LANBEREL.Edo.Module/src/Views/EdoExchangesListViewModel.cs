@@ -514,7 +514,7 @@ namespace LANBEREL.Edo.Module.Views
             {
                 doc = _dalfacade.Repositories.DocumentRepository.Reload(doc,
                                                                         _dalfacade.Includes.DocumentIncludesSet.IncludeContent);
-                entity = (IContentEntity) doc;
+                entity = doc;
                 // The content stream is rewound before form detection reads it.
                 entity.Content.Position = 0;
                 if (entity.Content.IsXml())
@@ -538,10 +538,10 @@ namespace LANBEREL.Edo.Module.Views
             // The content stream is rewound before it is copied to the temp file.
             HideDetails();
             using (_uowService.GetReadonlyScope())
-                ((IContentEntity) adapter.AdaptedDocument).Content.Position = 0;
+                adapter.AdaptedDocument.Content.Position = 0;
 
             OpenDocumentExternal(adapter.AdaptedDocument.OriginalName,
-                                 ((IContentEntity) adapter.AdaptedDocument).Content);
+                                 adapter.AdaptedDocument.Content);
         }
 
         private void OpenInternal(IDocument doc)

@@ -523,16 +523,16 @@ namespace LANBEREL.Edo.Module.Views
                 // In view mode the renderer is never asked, so this is safe to read before a
                 // renderer is set. In any other mode _formRenderer must already be assigned and
                 // implement IControlState, or the cast or the null access throws.
-                return _viewMode == ViewMode.View ? false : ((IControlState)_formRenderer).FormHasChanged;
+                return _viewMode == ViewMode.View ? false : _formRenderer.FormHasChanged;
             }
             set
             {
                 // Only one of the two branches runs for a given value. The renderer must implement
                 // IControlState in both cases.
                 if (!value)
-                    ((IControlState)_formRenderer).SetToNotChangedState();
+                    _formRenderer.SetToNotChangedState();
                 if (value)
-                    ((IControlState)_formRenderer).SetToChangedState();
+                    _formRenderer.SetToChangedState();
             }
         }
 

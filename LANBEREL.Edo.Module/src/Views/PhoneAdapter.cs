@@ -106,7 +106,7 @@ namespace LANBEREL.Edo.Module.Views
         {
             get
             {
-                return ((IDataErrorInfo)_errorsInfo).Error;
+                return _errorsInfo.Error;
             }
         }
 

@@ -36,7 +36,7 @@ namespace LANBEREL.Edo.Module.Views
 		{
 			get
 			{
-				return ((IDataErrorInfo)_errorsInfo).Error;
+				return _errorsInfo.Error;
 			}
 		}
 

@@ -48,7 +48,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Utility
             // The folder is month then year with no padding, so March 2015 gives "3_2015".
             var dirName = "{0}_{1}".SetParams(creationDate.Month, creationDate.Year);
 
-            string dirPath = ((string)"{0}\\{1}\\{2}\\Documents\\{3}")
+            string dirPath = "{0}\\{1}\\{2}\\Documents\\{3}"
                 .SetParams(DbRootDir, companyName, LANBEREL.Repository.Enums.ModuleType.Pribevio.ToDescription(), dirName);
             // Invalid path characters are stripped from the whole path, including the company
             // name. Separators are valid path characters and survive.
@@ -68,7 +68,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Utility
         {
             var dirName = "{0}_{1}".SetParams(creationDate.Month, creationDate.Year);
 
-            string dirPath = ((string)"{0}\\{1}\\{2}\\Signatures\\{3}")
+            string dirPath = "{0}\\{1}\\{2}\\Signatures\\{3}"
                 .SetParams(DbRootDir, companyName, LANBEREL.Repository.Enums.ModuleType.Pribevio.ToDescription(), dirName);
             dirPath = CleanDirectoryName(dirPath);
 
@@ -96,7 +96,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Utility
             // Attachments go in the Documents folder for the top document's month, next to that
             // document.
             var dirName = "{0}_{1}".SetParams(topDocCreationDate.Month, topDocCreationDate.Year);
-            string dirPath = ((string)"{0}\\{1}\\{2}\\Documents\\{3}")
+            string dirPath = "{0}\\{1}\\{2}\\Documents\\{3}"
                 .SetParams(DbRootDir, companyIdentifier, LANBEREL.Repository.Enums.ModuleType.Pribevio.ToDescription(), dirName);
             dirPath = CleanDirectoryName(dirPath);
             
@@ -148,7 +148,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Utility
         {
             var dirName = "{0}_{1}".SetParams(creationDate.Month, creationDate.Year);
             // Messages are split into separate folders by direction, then by month.
-            string dirPath = ((string)"{0}\\{1}\\{2}\\Messages_{3}\\{4}")
+            string dirPath = "{0}\\{1}\\{2}\\Messages_{3}\\{4}"
                 .SetParams(DbRootDir, companyName, LANBEREL.Repository.Enums.ModuleType.Pribevio.ToDescription(),
                     direction.ToDescription(), dirName);
             dirPath = CleanDirectoryName(dirPath);

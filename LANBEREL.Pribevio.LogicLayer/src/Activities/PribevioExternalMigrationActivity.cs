@@ -288,7 +288,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
             tran.CreateDate = dto.CreateDate;
             // Direction and Status are cast by numeric value, so the local and service enums must
             // keep matching underlying values. An unmatched value is stored without any error.
-            tran.Direction = (TransactionDirection)dto.Direction;
+            tran.Direction = dto.Direction;
             tran.FromEmail = dto.FromEmail;
             tran.FromRegNumber = dto.FromRegNumber;
             tran.Identifier = new Guid(dto.Identifier);
@@ -296,7 +296,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
             tran.ReceiveDate = dto.ReceiveDate;
             tran.RemoteTransferId = dto.RemoteTransferId;
             tran.SendDate = dto.SendDate;
-            tran.Status = (TransactionStatus)dto.Status;
+            tran.Status = dto.Status;
             tran.Subject = dto.Subject;
             tran.ToEmail = dto.ToEmail;
             tran.ToRegNumber = dto.ToRegNumber;
@@ -314,7 +314,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
             exchange.IsSignaturesOk = dto.IsSignaturesOk;
             exchange.Quart = GetPeriod(dto.Quart);
             exchange.StartDate = dto.StartDate;
-            exchange.Status = (DocumentExchangeStatus)dto.Status;
+            exchange.Status = dto.Status;
             exchange.Viewed = dto.Viewed;
             exchange.Year = dto.Year;
         }
@@ -337,7 +337,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Activities
             doc.Identifier = new Guid(dto.Identifier);
             doc.Quart = GetPeriod(dto.Quart);
             // Type is cast numerically, so its values must match the service enum in the same way.
-            doc.Type = (DocumentType)dto.Type;
+            doc.Type = dto.Type;
             doc.Version = dto.Version;
             doc.Viewed = dto.Viewed;
             doc.Year = dto.Year;

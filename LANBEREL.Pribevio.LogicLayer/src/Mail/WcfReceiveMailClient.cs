@@ -102,7 +102,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Mail
         {
             if (_infoClient != null)
             {
-                ((IDisposable)_infoClient).Dispose();
+                _infoClient.Dispose();
             }
         }
 

@@ -285,7 +285,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
 
                 progress.ReportProgress($"Подготовка ЭЛН {disabiltySheetForSend.Number} к отправке в ФСС...");
 
-                ((IContentEntity)disabiltySheetForSend).Content.Position = 0;
+                disabiltySheetForSend.Content.Position = 0;
 
                 //В системе в двух разных форматах есть контент ЛН - старый (1.00) и новый (2.00). Преобразовываем старый формат к новому
                 ResponseRow newDisabiltySheetContent;
@@ -295,13 +295,13 @@ namespace LANBEREL.Pribevio.LogicLayer.Services
                 if (disabiltySheetForSend.Version == "1.00")
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(ROW));
-                    ROW oldDisabiltySheetContent = (ROW)serializer.Deserialize(((IContentEntity)disabiltySheetForSend).Content);
+                    ROW oldDisabiltySheetContent = (ROW)serializer.Deserialize(disabiltySheetForSend.Content);
                     newDisabiltySheetContent = ConvertDisabiltySheetContent(oldDisabiltySheetContent);
                 }
                 else
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(ResponseRow));
-                    newDisabiltySheetContent = (ResponseRow)serializer.Deserialize(((IContentEntity)disabiltySheetForSend).Content);
+                    newDisabiltySheetContent = (ResponseRow)serializer.Deserialize(disabiltySheetForSend.Content);
                 }
 
                 // This Id is the target that the per-sheet signatures reference later, so it must

@@ -22,7 +22,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
 			dto.Identifier = local.Identifier.ToString();
             // The period enum is cast through the local enum type so a null quarter stays null and
             // the value carries over by number.
-            dto.Quart = (PribevioSyncServiceProxy.PribevioSyncService.PribevioReportingPeriodType?)(Pribevio.DAL.Enums.PribevioReportingPeriodType?)local.Quart;
+            dto.Quart = (PribevioSyncServiceProxy.PribevioSyncService.PribevioReportingPeriodType?)local.Quart;
 			dto.Type = local.Type;
 			dto.Version = local.Version;
 			dto.Viewed = local.Viewed;
@@ -40,7 +40,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
 			// new Guid throws on a null or malformed Identifier, so a DTO must carry a valid GUID
 			// string.
 			local.Identifier = new Guid(dto.Identifier);
-			local.Quart = (Pribevio.DAL.Enums.PribevioReportingPeriodType?)(PribevioSyncServiceProxy.PribevioSyncService.PribevioReportingPeriodType?)dto.Quart;
+			local.Quart = (Pribevio.DAL.Enums.PribevioReportingPeriodType?)dto.Quart;
 			local.Type = dto.Type;
 			local.Version = dto.Version;
 			local.Viewed = dto.Viewed;

@@ -30,7 +30,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
 			dto.IsArchive = local.IsArchive;
 			dto.IsDeleted = local.IsDeleted;
 			dto.IsSignaturesOk = local.IsSignaturesOk;
-			dto.Quart = (PribevioSyncServiceProxy.PribevioSyncService.PribevioReportingPeriodType?)(Pribevio.DAL.Enums.PribevioReportingPeriodType?)local.Quart;
+			dto.Quart = (PribevioSyncServiceProxy.PribevioSyncService.PribevioReportingPeriodType?)local.Quart;
 			dto.StartDate = local.StartDate;
 			dto.Status = local.Status;
 			dto.Viewed = local.Viewed;

@@ -40,9 +40,9 @@ namespace LANBEREL.Pribevio.LogicLayer.Synchronization
             progress.ReportProgress("Подключение к серверу синхронизации ...");
             // The cast assumes the connection implements IConnectionWithSync; any other connection
             // throws here, inside the lock, and the lock is still released.
-            if (((IConnectionWithSync)_connection).SyncInfo.LastParametersSyncDate == null)
+            if (_connection.SyncInfo.LastParametersSyncDate == null)
             { //Если синхронизация по параметрам еще не проводилась, то проводим ее до первой синхронизации по прогрессу
-              if (((IConnectionWithSync)_connection).SyncInfo.LastExchangesSyncDate == null)
+              if (_connection.SyncInfo.LastExchangesSyncDate == null)
               {//Если и синхронизация по прогрессам еще не проводилась, то отправляем локальные данные компании на сервера
                  // Local data is uploaded only when neither a parameters sync nor an exchanges
                  // sync has ever been recorded.

@@ -157,7 +157,7 @@ namespace LANBEREL.Pribevio.Module.Activities
                     {
                         // The INN is taken as the first string among Items; if none is a string,
                         // inn is null and the file is reported as missing INN and SNILS.
-                        var innNode = ((object[]) fileObj.Items).FirstOrDefault(e => e is string);
+                        var innNode = fileObj.Items.FirstOrDefault(e => e is string);
 
                         var inn = innNode as string;
 
@@ -572,7 +572,7 @@ namespace LANBEREL.Pribevio.Module.Activities
         /// </summary>
         private IWorkerInfo FillWorkerFromInsuredPerson(InsuredPersonType insuredPerson, IWorkerInfo workerInfoNew)
         {
-            var innNode = ((object[])insuredPerson.Items).FirstOrDefault(e => e is string);
+            var innNode = insuredPerson.Items.FirstOrDefault(e => e is string);
 
             var inn = innNode as string;
             workerInfoNew.LastName = insuredPerson.fullName.lastName;

@@ -88,7 +88,7 @@ namespace LANBEREL.Pribevio.Module.Activities
                 {
 					progress.ReportProgress(string.Format("Обработка ЭЛН № {0}", disabiltySheet.Number));
 
-                    ((IContentEntity)disabiltySheet).Content.Position = 0;
+                    disabiltySheet.Content.Position = 0;
                     // The content stream is rewound first so the factory always reads the sheet
                     // from its start, even if it was read before.
                     IDisabiltySheetInfoAdapter workerInfoFromEln = _disabiltySheetInfoFactory.Create(disabiltySheet);

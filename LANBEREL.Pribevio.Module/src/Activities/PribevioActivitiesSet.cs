@@ -316,12 +316,12 @@ namespace LANBEREL.Pribevio.Module.Activities
                     return new SendMessageActivity(connection, doc, _gostCryptoService,
                         _soapRequestService, _soapFactory, _settings, _dalFacade, _uowService, _logger, _cryptStrategyFactory,
                         _updateClientFactory, _variableResources, _exchangeFactory,
-                        bindDocumentt, (Func<string, X509Certificate2>)null);
+                        bindDocumentt, null);
                 // This type has its own send activity, which takes no worker-binding step.
                 case DocumentType.InformationForSocialAssistance490:
                     return new SendApproveSocialAssistActivity(connection, doc, _gostCryptoService,
                         _soapRequestService, _soapFactory, _settings, _dalFacade, _uowService, _logger, _cryptStrategyFactory,
-                        _updateClientFactory, _variableResources, (Func<string, X509Certificate2>)null);
+                        _updateClientFactory, _variableResources, null);
             }
             // A new Documents-mode update activity is created for each call, so send activities
             // never share update state.
@@ -506,7 +506,7 @@ namespace LANBEREL.Pribevio.Module.Activities
         {
             return new SendConfirmMessageReadActivity(connection, document, _gostCryptoService, _soapRequestService,
                 _soapFactory, _settings, _dalFacade, _uowService, _logger, _cryptStrategyFactory,
-                _updateClientFactory, _variableResources, (Func<string, X509Certificate2>)null);
+                _updateClientFactory, _variableResources, null);
         }
 
         public virtual IActivity GetSendDisabiltySheetsActivity(IEnumerable<IDisabiltySheet> disabiltySheets)

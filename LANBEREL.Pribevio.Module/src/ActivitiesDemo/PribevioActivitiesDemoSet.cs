@@ -155,7 +155,7 @@ namespace LANBEREL.Pribevio.Module.ActivitiesDemo
         {
 	        // Casts the stored settings to IApplicationSettingsService. This throws
 	        // InvalidCastException if the injected settings object does not implement it.
-	        return new PribevioExternalMigrationDemoActivity(_logger, (IApplicationSettingsService)_settings);
+	        return new PribevioExternalMigrationDemoActivity(_logger, _settings);
         }
     }
 }

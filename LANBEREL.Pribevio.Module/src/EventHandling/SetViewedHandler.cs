@@ -45,7 +45,7 @@ namespace LANBEREL.Pribevio.Module.EventHandling
                 var connection = _dalFacade.Repositories.ConnectionRepository
                                            .Query(new PribevioConnectionQueryParam()
                                                {
-                                                   CompanyIdentifier = (company as ICompany).Identifier
+                                                   CompanyIdentifier = company.Identifier
                                                })
                                            .FirstOrDefault();
                 if (connection != null)

@@ -196,7 +196,7 @@ namespace LANBEREL.Pribevio.Module.Views
         case DocumentExchangeStatus.NotAccepted:
           return DocumentHistoryAction.MarkedRejected;
         default:
-          return (DocumentHistoryAction?)null;
+          return null;
       }
     }
 

@@ -147,7 +147,7 @@ namespace LANBEREL.Pribevio.Module.Views
 
         public string Error
         {
-            get { return ((IDataErrorInfo)_errorInfo).Error; }
+            get { return _errorInfo.Error; }
         }
     }
 }

@@ -42,7 +42,7 @@ namespace LANBEREL.Pribevio.Module.Views
       // Cancels the context menu unless it was opened over an element bound to an exchange
       // adapter, so empty grid areas and headers show no menu.
       if (!(e.OriginalSource is FrameworkElement) ||
-          !(((e.OriginalSource as FrameworkElement).DataContext as object) is IExchangeAdapter))
+          !((e.OriginalSource as FrameworkElement).DataContext is IExchangeAdapter))
       {
         e.Handled = true;
       }

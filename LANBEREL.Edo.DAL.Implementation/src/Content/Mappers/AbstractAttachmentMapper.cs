@@ -116,7 +116,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
 			bEntity.OriginalName = sEntity.OriginalName;
 			// Explicit cast from a nullable column: a null IsMarking throws
 			// InvalidOperationException here.
-			bEntity.IsMarking = (bool)sEntity.IsMarking;
+			bEntity.IsMarking = sEntity.IsMarking;
 			bEntity.IsTraceable = sEntity.IsTraceable;
 			// Enum casts accept any stored number, so out-of-range values pass through unchecked.
 			bEntity.CancellationState = (CancellationState)sEntity.CancellingState;

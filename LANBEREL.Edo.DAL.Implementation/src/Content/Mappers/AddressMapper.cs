@@ -49,7 +49,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
             bEntity.Street = sEntity.Street;
             // A stored type outside the AddressType members still casts and yields an undefined
             // enum value.
-            bEntity.AddressType = (AddressType)(int)sEntity.Type;
+            bEntity.AddressType = (AddressType)sEntity.Type;
         }
 
         /// <summary>

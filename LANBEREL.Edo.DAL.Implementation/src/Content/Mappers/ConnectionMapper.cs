@@ -100,15 +100,15 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
         private void MapSyncInfoStorageToBusiness(Connection sEntity, IConnection bEntity)
         {
 
-            ((IConnectionWithSync)bEntity).SyncInfo = new ConnectionSyncInfo();
+            bEntity.SyncInfo = new ConnectionSyncInfo();
             // A row without sync data still yields a non-null SyncInfo holding default states and
             // dates, so callers never see null.
             if (sEntity.SyncInfo != null)
             {
-                ((IConnectionWithSync)bEntity).SyncInfo.ExchangesSyncState = (SyncStates)sEntity.SyncInfo.ExchangesSyncState;
-                ((IConnectionWithSync)bEntity).SyncInfo.LastExchangesSyncDate = sEntity.SyncInfo.LastExchangesSyncDate;
-                ((IConnectionWithSync)bEntity).SyncInfo.LastParametersSyncDate = sEntity.SyncInfo.LastParametersSyncDate;
-                ((IConnectionWithSync)bEntity).SyncInfo.ParametersSyncState = (SyncStates)sEntity.SyncInfo.ParametersSyncState;
+                bEntity.SyncInfo.ExchangesSyncState = (SyncStates)sEntity.SyncInfo.ExchangesSyncState;
+                bEntity.SyncInfo.LastExchangesSyncDate = sEntity.SyncInfo.LastExchangesSyncDate;
+                bEntity.SyncInfo.LastParametersSyncDate = sEntity.SyncInfo.LastParametersSyncDate;
+                bEntity.SyncInfo.ParametersSyncState = (SyncStates)sEntity.SyncInfo.ParametersSyncState;
             }
         }
         private void MapSyncInfoBusinessToStorage(Connection sEntity, IConnection bEntity)
@@ -122,11 +122,11 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
                 // Assumes the business entity implements IConnectionWithSync with a non-null
                 // SyncInfo; otherwise the cast or access throws. States are stored as their
                 // integer enum values.
-                sEntity.SyncInfo.ExchangesSyncState = (int)((IConnectionWithSync)bEntity).SyncInfo.ExchangesSyncState;
+                sEntity.SyncInfo.ExchangesSyncState = (int)bEntity.SyncInfo.ExchangesSyncState;
 
-                sEntity.SyncInfo.LastExchangesSyncDate = ((IConnectionWithSync)bEntity).SyncInfo.LastExchangesSyncDate;
-                sEntity.SyncInfo.LastParametersSyncDate = ((IConnectionWithSync)bEntity).SyncInfo.LastParametersSyncDate;
-                sEntity.SyncInfo.ParametersSyncState = (int)((IConnectionWithSync)bEntity).SyncInfo.ParametersSyncState;
+                sEntity.SyncInfo.LastExchangesSyncDate = bEntity.SyncInfo.LastExchangesSyncDate;
+                sEntity.SyncInfo.LastParametersSyncDate = bEntity.SyncInfo.LastParametersSyncDate;
+                sEntity.SyncInfo.ParametersSyncState = (int)bEntity.SyncInfo.ParametersSyncState;
 
         }
     }

@@ -65,7 +65,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.Mappers
             bEntity.OrganizationName = sEntity.OrganizationName;
             // Stored integer is cast straight to LawType; an unknown value becomes an undefined
             // enum member, not an error.
-            bEntity.PartyLawType = (LawType)(int)sEntity.Type;
+            bEntity.PartyLawType = (LawType)sEntity.Type;
             
             
             // Requisites are rebuilt only when at least one bank column holds non-blank text;

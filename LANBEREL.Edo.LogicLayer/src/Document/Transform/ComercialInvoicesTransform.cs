@@ -135,7 +135,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 
             #region Заполнение информации о получателе
             // A direct cast is used, so a party without IHasLegalInfo throws InvalidCastException.
-            var contruactingPartyLegalInfo = ((IHasLegalInfo)document.AssociateContractingParty).LegalInfo;
+            var contruactingPartyLegalInfo = document.AssociateContractingParty.LegalInfo;
             object Recivername = null;
             //Присвоение значений полю "НаимГОП"
             switch (contruactingPartyLegalInfo.PartyLawType)

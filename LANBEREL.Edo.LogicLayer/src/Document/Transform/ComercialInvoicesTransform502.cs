@@ -142,7 +142,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             #region Заполнение информации о получателе
             // The contracting party is cast directly, so a party that does not implement
             // IHasLegalInfo throws InvalidCastException.
-            var contruactingPartyLegalInfo = ((IHasLegalInfo)document.AssociateContractingParty).LegalInfo;
+            var contruactingPartyLegalInfo = document.AssociateContractingParty.LegalInfo;
             object Recivername = null;
             //Присвоение значений полю "НаимГОП"
             switch (contruactingPartyLegalInfo.PartyLawType)

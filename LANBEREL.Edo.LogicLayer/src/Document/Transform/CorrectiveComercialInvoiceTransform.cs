@@ -145,7 +145,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             }
 
             // Throws InvalidCastException if the party does not implement IHasLegalInfo.
-            ILegalInfo legalInfo = ((IHasLegalInfo)document.AssociateContractingParty).LegalInfo;
+            ILegalInfo legalInfo = document.AssociateContractingParty.LegalInfo;
 
             object IDSVInfo = null;
 

@@ -162,7 +162,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 
             // The cast throws InvalidCastException if the associated party does not implement
             // IHasLegalInfo.
-            ILegalInfo legalInfo = ((IHasLegalInfo)document.AssociateContractingParty).LegalInfo;
+            ILegalInfo legalInfo = document.AssociateContractingParty.LegalInfo;
 
             object IDSVInfo = null;
 

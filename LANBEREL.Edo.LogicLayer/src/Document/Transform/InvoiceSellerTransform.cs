@@ -158,7 +158,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 
             // The counterparty is cast to IHasLegalInfo without a check, so this method assumes
             // every counterparty carries legal info.
-            ILegalInfo legalInfo = ((IHasLegalInfo)document.AssociateContractingParty).LegalInfo;
+            ILegalInfo legalInfo = document.AssociateContractingParty.LegalInfo;
             object СвИПTypeItem = null;
 
             // For any law type other than Physical or Legal, the identification item stays null.
@@ -193,7 +193,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             // Only the first phone number is used. With no numbers at all, the phone is written as
             // an empty string.
             IPhoneNumberWithNote phoneNumbers = document.AssociateContractingParty.PhoneNumbers.FirstOrDefault();
-            IRequisites requisites = ((IHasLegalInfo)document.AssociateContractingParty).LegalInfo.Requisites;
+            IRequisites requisites = document.AssociateContractingParty.LegalInfo.Requisites;
 
             // The path down to СодФХЖ1 is created step by step so that a seller block already
             // built, for example by the connection step, is kept. Only the buyer is then replaced.

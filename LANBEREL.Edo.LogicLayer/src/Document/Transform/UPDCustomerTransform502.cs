@@ -177,7 +177,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             documentBody.СвУчДокОбор = documentBody.СвУчДокОбор ?? new ФайлСвУчДокОбор();
             documentBody.СвУчДокОбор.ИдПол = document.AssociateContractingParty.AbonentIdentifier;
 
-            ILegalInfo legalInfo = ((IHasLegalInfo)document.AssociateContractingParty).LegalInfo;
+            ILegalInfo legalInfo = document.AssociateContractingParty.LegalInfo;
             switch (legalInfo.PartyLawType)
             {
                 case LawType.Individual:

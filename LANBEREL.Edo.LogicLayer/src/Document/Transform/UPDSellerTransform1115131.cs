@@ -143,7 +143,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                            };
 
          // The counterparty must implement IHasLegalInfo, otherwise this cast throws.
-         var legalInfo = ((IHasLegalInfo)(document.AssociateContractingParty)).LegalInfo;
+         var legalInfo = document.AssociateContractingParty.LegalInfo;
 
          object identifier = null;
          // The default element name stays in place when the law type matches neither case, and
@@ -182,7 +182,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
          var firstPhone = document.AssociateContractingParty.PhoneNumbers.FirstOrDefault();
 
          //  Реквизиты
-         var bankRequisites = ((IHasLegalInfo)(document.AssociateContractingParty)).LegalInfo.Requisites;
+         var bankRequisites = document.AssociateContractingParty.LegalInfo.Requisites;
 
          // The buyer list is always replaced with a single entry, so any buyers already in the
          // body are discarded.

@@ -70,7 +70,7 @@ namespace LANBEREL.Pribevio.Module.Views.PribevioDisabilitySheets
 
         public string Error
         {
-            get { return ((IDataErrorInfo)_errorInfo).Error; }
+            get { return _errorInfo.Error; }
         }
     }
 }

@@ -208,7 +208,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                                                                     _packFileService.CreatePackageFile(
                                                                         docFile.First.Name, responseDoc.Content));
 
-                var signInfo = responseDoc.AddSignature(((IPackageFile)signFile).ContentAsStream, _targetConn.Company.CeoCertificateThumbprint);
+                var signInfo = responseDoc.AddSignature(signFile.ContentAsStream, _targetConn.Company.CeoCertificateThumbprint);
                 signInfo.Type = SignatureType.Default;
                 // AddSignature reads the content stream, so it is rewound once more for whoever
                 // reads the document next.
@@ -347,7 +347,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             var result = Context.InputBuilder.PackageDescription
                 .AnyFirstDocumentByType(Context.Environment.TransactionRule.MainDocuments)
                 .Signatures.Select(s =>
-                                   Convert.ToBase64String(inputPackage[((IPackageFileInfo)s).Name].ContentAsArray))
+                                   Convert.ToBase64String(inputPackage[s.Name].ContentAsArray))
                 .ToArray();
 
             return result.Any() ? result : new[] { String.Empty };
