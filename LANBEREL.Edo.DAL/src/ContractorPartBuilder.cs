@@ -15,20 +15,18 @@ namespace LANBEREL.Edo.DAL
         /// </summary>
         public IPhoneNumberWithNote GetPhoneNumberEntity()
         {
-            IPhoneNumberWithNote phone = new PhoneNumberWithNoteEntity()
+            return new PhoneNumberWithNoteEntity()
                                              {
                                                  Identifier = Guid.NewGuid()
                                              };
-            return phone;
         }
 
         public IRepresentative GetRepresentativeEntity()
         {
-            IRepresentative representative = new RepresentativeEntity()
+            return new RepresentativeEntity()
                                                  {
                                                      Identifier = Guid.NewGuid()
                                                  };
-            return representative;
         }
 
         /// <summary>
@@ -36,17 +34,15 @@ namespace LANBEREL.Edo.DAL
         /// </summary>
         public IAddress GetAddressEntity()
         {
-            IAddress address = new AddressEntity();
-            return address;
+            return new AddressEntity();
         }
 
         public IRequisites GetRequisitesEntity()
         {
-            IRequisites requisites = new RequisitesEntity()
+            return new RequisitesEntity()
             {
                 Identifier = Guid.NewGuid()
             };
-            return requisites;
         }
         #endregion
     }

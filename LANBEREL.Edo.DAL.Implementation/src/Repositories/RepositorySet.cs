@@ -149,11 +149,9 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
                         var connectionMapper = new ConnectionMapper(_appState, contractorMapper, d);
                         if (_useFileStore)
                         {
-                            var fmscmapper = new FilestoreMessageMapper(GetPathBuilder(), connectionMapper, dataContextAccessor);
-                            return fmscmapper;
+                            return new FilestoreMessageMapper(GetPathBuilder(), connectionMapper, dataContextAccessor);
                         }
-                        var mscmapper = new DatabaseMessageMapper(connectionMapper, dataContextAccessor);
-                        return mscmapper;
+                        return new DatabaseMessageMapper(connectionMapper, dataContextAccessor);
                     }, _mimeStrategy);
             }
         }

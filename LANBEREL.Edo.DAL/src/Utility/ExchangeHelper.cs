@@ -22,8 +22,7 @@ namespace LANBEREL.Edo.DAL.Utility
                 case DocumentExchangeType.CorrectionCommercialInvoice:
                     // For these types the start is the Outgoing transaction that the invoice
                     // creators put first, in sequence order, not the earliest one by date.
-                    T first = transaction.First(t => t.Type == TransactionType.Outgoing);
-                    return first;
+                    return transaction.First(t => t.Type == TransactionType.Outgoing);
 
                 case DocumentExchangeType.OuterCommercialInvoice:
                     return transaction.First(t => t.Type == TransactionType.MainDocument);

@@ -224,8 +224,7 @@ namespace LANBEREL.Edo.LogicLayer.Mail
 				var includes = _dalFacade.Includes.MessageIncludesSet.IncludeMimeContent.With(
                         _dalFacade.Includes.MessageIncludesSet.IncludeZipContent);
 
-				var mess = repoMessage.Query(queryParams, includes).ToArray();
-				return mess;
+				return repoMessage.Query(queryParams, includes).ToArray();
 			}
 		}
     }

@@ -107,8 +107,7 @@ namespace LANBEREL.Edo.LogicLayer.Services
                        _settingsService.EDOServerAlternativePort))
             {
                 var wcf = wrapper.Proxy;
-                bool canLetterText = wcf.CanLetterText(contractor.AbonentIdentifier);
-                return canLetterText;
+                return wcf.CanLetterText(contractor.AbonentIdentifier);
             }
         }
 
@@ -125,8 +124,7 @@ namespace LANBEREL.Edo.LogicLayer.Services
                        _settingsService.EDOServerAlternativePort))
             {
                 var wcf = wrapper.Proxy;
-                bool canCancellation = wcf.CanCancellation(contractor.AbonentIdentifier);
-                return canCancellation;
+                return wcf.CanCancellation(contractor.AbonentIdentifier);
             }
         }
 
@@ -141,8 +139,7 @@ namespace LANBEREL.Edo.LogicLayer.Services
                        _settingsService.EDOServerAlternativePort))
             {
                 var wcf = wrapper.Proxy;
-                bool canInvite = wcf.NeedSendInviteToRoamingAbonent(contractor.AbonentIdentifier);
-                return canInvite;
+                return wcf.NeedSendInviteToRoamingAbonent(contractor.AbonentIdentifier);
             }
         }
     }

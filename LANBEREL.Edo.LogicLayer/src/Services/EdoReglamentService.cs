@@ -56,8 +56,7 @@ namespace LANBEREL.Edo.LogicLayer.Services
                     // been created.
                     if ((connection == null) || (connection.AbonentIdentifier == null))
                         return false;
-                    bool joined = wcf.IsJoinReglamentSigned(connection.AbonentIdentifier, cert.Thumbprint);
-                    return joined;
+                    return wcf.IsJoinReglamentSigned(connection.AbonentIdentifier, cert.Thumbprint);
                 }
             }
             catch (Exception ex)

@@ -73,8 +73,7 @@ namespace LANBEREL.Edo.Module.Views
                 }
                 // The label depends only on the direction given at construction: Outcoming gets
                 // "От: ", every other direction gets "Кому: ".
-                contractingParty = (_direction == MessageDirection.Out ? "От: " : "Кому: ") + contractingParty;
-                return contractingParty;
+                return (_direction == MessageDirection.Out ? "От: " : "Кому: ") + contractingParty;
             }
         }
 

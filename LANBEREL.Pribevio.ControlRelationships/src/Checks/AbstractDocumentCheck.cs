@@ -25,8 +25,7 @@ namespace LANBEREL.Pribevio.ControlRelationships.Checks
             var settings = new XmlReaderSettings {DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null};
             using (var reader = XmlReader.Create(sourceData, settings))
             {
-                var control = (T) dser.Deserialize(reader);
-                return control;
+                return (T) dser.Deserialize(reader);
             }
         }
 

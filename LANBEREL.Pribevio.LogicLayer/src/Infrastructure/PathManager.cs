@@ -67,8 +67,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Infrastructure
 
         public static Stream GetTempStream()
         {
-            Stream temp = new MemoryStream();
-            return temp;
+            return new MemoryStream();
         }
 
         /// <summary>

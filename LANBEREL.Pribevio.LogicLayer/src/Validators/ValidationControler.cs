@@ -46,9 +46,8 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
             string filePath,
             Func<IEnumerable<IConnection>, IConnection> chooseConnectionFunc)
         {
-            var result = new InternalValidationController(filePath, _infoFacade, _schemaFacade, _documentFormDetector, _uowService, _dalFacade,
+            return new InternalValidationController(filePath, _infoFacade, _schemaFacade, _documentFormDetector, _uowService, _dalFacade,
                                                           chooseConnectionFunc).Validate();
-            return result;
         }
 
         /// <summary>
@@ -57,8 +56,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
         /// </summary>
         public IValidationDocumentResult Validate(Stream dataStream, bool isStreamSigned, string originalFileName)
         {
-            var result = new InternalValidationController(dataStream, isStreamSigned, originalFileName, _infoFacade, _schemaFacade, _documentFormDetector, _uowService, _dalFacade).Validate();
-            return result;
+            return new InternalValidationController(dataStream, isStreamSigned, originalFileName, _infoFacade, _schemaFacade, _documentFormDetector, _uowService, _dalFacade).Validate();
         }
         #endregion
     }

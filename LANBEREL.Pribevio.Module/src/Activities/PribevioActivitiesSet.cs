@@ -339,11 +339,10 @@ namespace LANBEREL.Pribevio.Module.Activities
             
             // Every document type not caught by the switch goes here. This includes the update,
             // sync, package check, certificate re-release check and worker binding built above.
-            var sendAnyDocument = new ExpressSendActivity(doc, _dalFacade, _uowService, _exchangeFactory,
+            return new ExpressSendActivity(doc, _dalFacade, _uowService, _exchangeFactory,
                 _cryptSignService, _mimeService, _statusService, _mailClients, _settings, _registerSessionService, _logger,
                 _reportingStatistic, synFactory, updateActivity, _correctorFactory, checkPackagesActivity, _checkNeedRereleaseCertificate,
                 _userHistoryService, _updateClientFactory, bindDocumentt);
-            return sendAnyDocument;
         }
 
         public ICanDocImportActivity<string> GetCanDocImportActivity(

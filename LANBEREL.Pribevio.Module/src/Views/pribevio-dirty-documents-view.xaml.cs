@@ -601,8 +601,7 @@ namespace LANBEREL.Pribevio.Module.Views {
       _errorsHandlerService.CreateFunction<PribevioDirtyDocumentsViewModel, IEnumerable<IDirtyAdapter>>
       (this, "UpdateDocumentsPerPage", "Start Task", () => {
         // Pages are 1-based. For example, page 3 with 20 per page skips 40 and takes 20.
-        var tmp = GetDirties(recalcItemsCount, ItemsPerPage, (CurrentPageNumber - 1) * ItemsPerPage).Select(e => Map(e));
-        return tmp;
+        return GetDirties(recalcItemsCount, ItemsPerPage, (CurrentPageNumber - 1) * ItemsPerPage).Select(e => Map(e));
       }))
       .ContinueWith(t => {
         if (loadVersion != System.Threading.Volatile.Read(ref _loadVersion)) return;

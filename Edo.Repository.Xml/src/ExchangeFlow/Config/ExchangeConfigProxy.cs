@@ -24,8 +24,7 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
             {
                 // Lazy projection: each enumeration builds fresh proxies, so changes to the
                 // proxies still reach the same XML objects.
-                var collection = _xmlRep.TransactionsXml.Select(v => new TransactionConfigProxy(v));
-                return collection;
+                return _xmlRep.TransactionsXml.Select(v => new TransactionConfigProxy(v));
             }
             set
             {

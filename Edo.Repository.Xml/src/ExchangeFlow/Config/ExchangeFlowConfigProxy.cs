@@ -19,8 +19,7 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
         {
             get
             {
-                var collection = _xmlRep.ExchangesXml.Select(v => new ExchangeConfigProxy(v));
-                return collection;
+                return _xmlRep.ExchangesXml.Select(v => new ExchangeConfigProxy(v));
             }
             set
             {

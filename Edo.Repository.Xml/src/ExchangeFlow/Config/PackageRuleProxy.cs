@@ -64,8 +64,7 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
             get
             {
                 // Each action is wrapped so its real type is loaded only when it first runs.
-                var collection = _xmlRep.ActionsXml.Select(v => new ProcessActionProxyLogic(v));
-                return collection;
+                return _xmlRep.ActionsXml.Select(v => new ProcessActionProxyLogic(v));
             }
             set
             {

@@ -26,8 +26,7 @@ namespace Edo.Repository.Xml.ExchangeFlow.Config
         {
             get
             {
-                var transactions = _xmlRep.RulesXml.Select(v => new PackageRuleProxy(v));
-                return transactions;
+                return _xmlRep.RulesXml.Select(v => new PackageRuleProxy(v));
             }
             set
             {

@@ -30,10 +30,9 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.DocumentExchange
                 _dalFacade.Repositories.ConnectionRepository.Query(
                     new PribevioConnectionQueryParam
                         {Identifier = document.RelatedConnectionIdentifier.ToString()}).FirstOrDefault();
-            var documentExchange = _dalFacade.Repositories.ExchangeRepository.CreateNew()
+            return _dalFacade.Repositories.ExchangeRepository.CreateNew()
                 .CreationDate(DateTime.Now)
                 .ForConnection(connection).Done();
-            return documentExchange;
         }
 
         #endregion
