@@ -143,12 +143,12 @@ namespace LANBEREL.Pribevio.Module.ReportingInformationUpdaters
 					{
 						// Single throws if the identifier matches no document or more than one,
 						// for example when the draft was removed meanwhile.
-						var result1 = _dalFacade.Repositories.DocumentRepository
+						var document = _dalFacade.Repositories.DocumentRepository
 							.Query(new PribevioDocumentQueryParam
 							{
 								Identifier = reportingInfo.Identifier.ToString()
 							}).Single();
-						result = _docFactory.GetProactiveDocName(result1);
+						result = _docFactory.GetProactiveDocName(document);
 					}
 				}
 			}
