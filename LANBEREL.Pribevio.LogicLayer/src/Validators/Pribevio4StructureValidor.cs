@@ -42,24 +42,24 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
             ICollection<Exception> errors,
             bool isCorrection)
         {
-            bool validResult1 = false;
-            bool validResult2 = false;
-            bool validResult3 = false;
+            bool hasSection2 = false;
+            bool hasSection1 = false;
+            bool hasTitle = false;
             
             try
             {
                 if (!isCorrection)
                 {
-                    validResult3 =
+                    hasTitle =
                         rootElement.Elements(XName.Get(_titleElementName, _xmlns)).Count() > 0;
 
-                    validResult1 =
+                    hasSection2 =
                         rootElement.
                         Elements(XName.
                                  Get(_section2ElementName, _xmlns)).
                         Count() > 0;
                     
-                    validResult2 =
+                    hasSection1 =
                         rootElement.
                         Elements(XName.Get(_section1ElementName, _xmlns)).
                         Count() > 0;
@@ -77,17 +77,17 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
                     // any error recorded.
                     if (rootElement.IsNotNull())
                     {
-                        validResult3 =
+                        hasTitle =
                             rootElement.
                                 Elements().
                                 Any(e => e.Name.LocalName == _titleElementName);
 
-                        validResult1 =
+                        hasSection2 =
                             rootElement.
                                 Elements().
                                 Any(e => e.Name.LocalName == _section2ElementName);
 
-                        validResult2 =
+                        hasSection1 =
                             rootElement.
                                 Elements().
                                 Any(e => e.Name.LocalName == _section1ElementName);
@@ -101,7 +101,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
                 errors.Add(ex);
             }
 
-            return validResult3 && validResult2 && validResult1;
+            return hasTitle && hasSection1 && hasSection2;
         }
         #endregion
     }

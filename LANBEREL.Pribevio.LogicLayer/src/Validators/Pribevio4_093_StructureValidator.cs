@@ -32,14 +32,14 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
         /// </summary>
         public bool IsValid(XDocument document, XElement rootElement, ICollection<Exception> errors, bool isCorrection)
         {
-            bool validResult1 = false,
-                 validResult2 = false;
+            bool hasTitle = false,
+                 hasSection = false;
             try
             {
                 if (!isCorrection)
                 {
-                    validResult1 = rootElement.Elements(XName.Get(_titleElementName, _xmlns)).Count() > 0;
-                    validResult2 = rootElement.Elements(XName.Get(_sectionElementName, _xmlns)).Count() > 0;
+                    hasTitle = rootElement.Elements(XName.Get(_titleElementName, _xmlns)).Count() > 0;
+                    hasSection = rootElement.Elements(XName.Get(_sectionElementName, _xmlns)).Count() > 0;
                 }
                 else
                 {
@@ -52,8 +52,8 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
                     // errors.
                     if (rootElement.IsNotNull())
                     {
-                        validResult1 = rootElement.Elements().Any(e => e.Name.LocalName == _titleElementName);
-                        validResult2 = rootElement.Elements().Any(e => e.Name.LocalName == _sectionElementName);
+                        hasTitle = rootElement.Elements().Any(e => e.Name.LocalName == _titleElementName);
+                        hasSection = rootElement.Elements().Any(e => e.Name.LocalName == _sectionElementName);
                     }
                 }
             }
@@ -62,7 +62,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Validators
                 // Exceptions are kept in errors rather than thrown, and the result stays false.
                 errors.Add(ex);
             }
-            return validResult1 && validResult2;
+            return hasTitle && hasSection;
         }
     }
 }

@@ -126,7 +126,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 			documentBody.СвУчДокОбор = documentBody.СвУчДокОбор ?? new ФайлСвУчДокОбор();
 			documentBody.СвУчДокОбор.ИдПол = document.AssociateContractingParty.AbonentIdentifier; //Идентификат получателя
 			var address = document.AssociateContractingParty.JuridicalAddress;  //Адресс
-      object address2 = null;
+      object addressItem = null;
 			// With no address, or with an address type that is neither Foreign nor Russian, the
 			// buyer's Адрес element is still written, but with an empty Item.
 			if (address != null)
@@ -135,14 +135,14 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 				switch (address.AddressType)
 				{
 					case AddressType.Foreign:
-						address2 = new АдрИнфТип
+						addressItem = new АдрИнфТип
 						{								
 							КодСтр = address.Country,
 							АдрТекст = address.ForeignAddress
             };
 						break;
 					case AddressType.Russian:
-						address2 = new АдрРФТип
+						addressItem = new АдрРФТип
 						{
 							Город = address.City,
 							Дом = address.Home,
@@ -204,7 +204,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 			{
 				Адрес = new АдресТип
 				{
-					Item = address2 //Данные из адресса контрагента
+					Item = addressItem //Данные из адресса контрагента
 				},
 				Контакт = new КонтактТип { Тлф = phoneNumber == null ? "" : phoneNumber.PhoneNumber },//Данные из телефона контрагента
 				ИдСв = new УчастникТипИдСв
@@ -239,10 +239,10 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 			// The own address is always written as a Russian address; there is no branch for a
 			// foreign one.
 			var address = document.Connection.Address; //Адресс
-			object address2 = null;
+			object addressItem = null;
 			if (address != null)
 			{
-				address2 = new АдрРФТип
+				addressItem = new АдрРФТип
 				{
 					Город = address.City,
 					Дом = address.House,
@@ -301,7 +301,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 							{
 								Адрес = new АдресТип
 								{
-									Item = address2 //Данные из адресса
+									Item = addressItem //Данные из адресса
 								},
 								ИдСв = new УчастникТипИдСв
 								{

@@ -246,10 +246,10 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 
             // The connection address is always written as a Russian address. With no address the
             // item stays null.
-            object addr1 = null;
+            object addressItem = null;
             if (addr != null)
             {
-                addr1 = new АдрРФТип
+                addressItem = new АдрРФТип
                 {
                     Город = addr.City,
                     Дом = addr.House,
@@ -265,14 +265,14 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             #endregion
 
             #region Сведения об участнике - Индивидуальный предприниматель или Юридическое лицо
-            object addr2 = null;
+            object identityItem = null;
             switch (document.Connection.Company.TaxpayerType)
             {
                 // Both Ip and Individual taxpayers are written as an individual entrepreneur with
                 // a personal INN.
                 case TaxpayerTypeEnum.IndividualWithoutWorkers:
                 case TaxpayerTypeEnum.IndividualWithWorkers:
-                    addr2 = new СвИПТип
+                    identityItem = new СвИПТип
                     {
                         ФИО = new ФИОТип
                         {
@@ -284,7 +284,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                     };
                     break;
                 case TaxpayerTypeEnum.Organization:
-                    addr2 = new УчастникТипИдСвСвОрг
+                    identityItem = new УчастникТипИдСвСвОрг
                     {
                         Item = new УчастникТипИдСвСвОргСвЮЛ
                         {
@@ -305,8 +305,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         {
                             Исполнитель = new УчастникТип
                             {
-                                Адрес = new АдресТип {Item = addr1},
-                                ИдСв = new УчастникТипИдСв {Item = addr2},
+                                Адрес = new АдресТип {Item = addressItem},
+                                ИдСв = new УчастникТипИдСв {Item = identityItem},
                                 Контакт = new КонтактТип {Тлф = document.Connection.Company.PhoneNumber},
                                 ОКПО = _formParamsCatalog != null ? _formParamsCatalog.GetParameter(FormParams.OrgCodes.OKPO).With(_=>_.ToString()) : string.Empty
                             }

@@ -240,10 +240,10 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
 
             // The connection address is always written as a Russian address, and stays null when
             // absent.
-            object addr1 = null;
+            object addressItem = null;
             if (addr != null)
             {
-                addr1 = new АдрРФТип
+                addressItem = new АдрРФТип
                 {
                     Город = addr.City,
                     Дом = addr.House,
@@ -259,13 +259,13 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             #endregion
 
             #region Сведения об участнике - Индивидуальный предприниматель или Юридическое лицо
-            object addr2 = null;
+            object identityItem = null;
             switch (document.Connection.Company.TaxpayerType)
             {
                 // Ip and Individual are both written as an individual entrepreneur.
                 case TaxpayerTypeEnum.IndividualWithoutWorkers:
                 case TaxpayerTypeEnum.IndividualWithWorkers:
-                    addr2 = new СвИПТип
+                    identityItem = new СвИПТип
                     {
                         ФИО = new ФИОТип
                         {
@@ -277,7 +277,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                     };
                     break;
                 case TaxpayerTypeEnum.Organization:
-                    addr2 = new УчастникТипИдСвСвОрг
+                    identityItem = new УчастникТипИдСвСвОрг
                     {
                         Item = new УчастникТипИдСвСвОргСвЮЛ
                         {
@@ -298,8 +298,8 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                         {
                             Исполнитель = new УчастникТип
                             {
-                                Адрес = new АдресТип {Item = addr1},
-                                ИдСв = new УчастникТипИдСв {Item = addr2},
+                                Адрес = new АдресТип {Item = addressItem},
+                                ИдСв = new УчастникТипИдСв {Item = identityItem},
                                 Контакт = new КонтактТип {Тлф = document.Connection.Company.PhoneNumber},
                                 ОКПО = _formParamsCatalog != null ? _formParamsCatalog.GetParameter(FormParams.OrgCodes.OKPO).With(_=>_.ToString()) : string.Empty
                             }

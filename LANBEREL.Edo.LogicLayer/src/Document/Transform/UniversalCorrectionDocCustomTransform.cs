@@ -127,10 +127,10 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                 string base64String = "";
                 foreach (ISignature signature in _sellerDocument.DocumentSignatures)
                 {
-                    var stream1 = signature.Content;
-                    stream1.Position = 0;
+                    var signatureStream = signature.Content;
+                    signatureStream.Position = 0;
                     base64String = Convert.ToBase64String(
-                        stream1.ReadAllBytes(), Base64FormattingOptions.InsertLineBreaks);
+                        signatureStream.ReadAllBytes(), Base64FormattingOptions.InsertLineBreaks);
 
                     if (documentBody.ИнфПок.ИдИнфПрод.ЭП == null)
                     {

@@ -122,7 +122,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 
             // The company is placed as the participant and the counterparty as the sender, since
             // the notice answers a document the counterparty sent.
-            var t2 = new Файл
+            var noteBody = new Файл
                      {
                          ИдФайл =
                              Path.GetFileNameWithoutExtension(document.Name),
@@ -183,12 +183,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 
             // Lets the typed subclass fill the invoice reference block from the received document
             // body.
-            ModifyNoteContent(doc.Content, t2);
+            ModifyNoteContent(doc.Content, noteBody);
 
             // Serialized in Windows-1251; content is cleared first so no earlier bytes remain
             // after the new data.
             using (
-                var newDocumentContentStream = _serializationService.Serialize(t2, Encodings.Windows1251)
+                var newDocumentContentStream = _serializationService.Serialize(noteBody, Encodings.Windows1251)
                 )
             {
                 document.ClearContent();

@@ -58,12 +58,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 
             builder.SetupVersions("ЭДО:1.0", _varResources.XTaxSystem);
 
-            var version = docEx.AssociatedConnection.AbonentIdentifier;
-            var version1 = docEx.TargetContractingParty.AbonentIdentifier;
+            var ownAbonentIdentifier = docEx.AssociatedConnection.AbonentIdentifier;
+            var contractorAbonentIdentifier = docEx.TargetContractingParty.AbonentIdentifier;
 
             // Our connection is the Receiver; the counterparty's role comes from the role
             // detector, and the group identifier is passed through.
-            builder.SetupParticipants(ParticipantRole.Recipient, version, _roleDetector.GetContractorRole(docEx), version1, docEx.GroupExchangeIdentifier);
+            builder.SetupParticipants(ParticipantRole.Recipient, ownAbonentIdentifier, _roleDetector.GetContractorRole(docEx), contractorAbonentIdentifier, docEx.GroupExchangeIdentifier);
 
             return builder;
         }

@@ -63,12 +63,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 
             builder.SetupVersions("ЭДО:1.0", _varResources.XTaxSystem);
 
-            var version = docEx.AssociatedConnection.AbonentIdentifier;
-            var version1 = docEx.TargetContractingParty.AbonentIdentifier;
+            var ownAbonentIdentifier = docEx.AssociatedConnection.AbonentIdentifier;
+            var contractorAbonentIdentifier = docEx.TargetContractingParty.AbonentIdentifier;
 
             // Unlike the clarification package, no group exchange identifier is passed to the
             // participants.
-            builder.SetupParticipants(ParticipantRole.Recipient, version, _roleDetector.GetContractorRole(docEx), version1);
+            builder.SetupParticipants(ParticipantRole.Recipient, ownAbonentIdentifier, _roleDetector.GetContractorRole(docEx), contractorAbonentIdentifier);
 
             return builder;
         }

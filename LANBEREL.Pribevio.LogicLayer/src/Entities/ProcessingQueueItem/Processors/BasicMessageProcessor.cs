@@ -112,20 +112,20 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.ProcessingQueueItem.Processors
 
 			// Only the first MIME attachment is taken as the package; an envelope without
 			// attachments fails here.
-			using(var stream1 = StreamLocator.GetTempStream())
+			using(var attachmentStream = StreamLocator.GetTempStream())
 			{
 				//Копируем содержимое вложения во временный поток
-				MyMime.Attachments[0].DataToStream(stream1);
+				MyMime.Attachments[0].DataToStream(attachmentStream);
 
-				stream1.Seek(0, SeekOrigin.Begin);
+				attachmentStream.Seek(0, SeekOrigin.Begin);
 				//ставим поток в нужную позицию
-				stream1.Position = 0;
+				attachmentStream.Position = 0;
 
 				//Копируем содержимое в TranPackage
-				stream1.StreamCopyTo(tran.PackageContent);
+				attachmentStream.StreamCopyTo(tran.PackageContent);
 				
 				//Возвращяем поток в исходное состояние
-				stream1.Position = 0;
+				attachmentStream.Position = 0;
 				//Возвращяем поток в исходное состояние
 				tran.PackageContent.Position = 0;
 			}
