@@ -60,7 +60,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Repositories
 
             // The bit 4 is ORed in, so other flag bits survive and running the method twice gives
             // the same result. It is the same bit that the Viewed filter in ExecuteQuery tests.
-            string updateCommand = string.Format("UPDATE t0 SET t0.Flags = (t0.Flags | {0}) FROM [dbo].[Edo_Document] AS [t0] WHERE [t0].[ID] IN (SELECT [q].[ID] FROM ({1}) AS [q])", 4.ToString(), selectCommand);
+            string updateCommand = string.Format("UPDATE t0 SET t0.Flags = (t0.Flags | {0}) FROM [dbo].[Edo_Document] AS [t0] WHERE [t0].[ID] IN (SELECT [q].[ID] FROM ({1}) AS [q])", ((int)DocumentFlags.Viewed).ToString(), selectCommand);
 
             // Parameter values are passed in the order GetCommand produced them. The SELECT text
             // still names them @p0, @p1 and so on, which ExecuteCommand binds by position. The

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using LANBEREL.Repository.DAL.Repositories;
 using LANBEREL.Pribevio.DAL.Builders;
 using LANBEREL.Pribevio.DAL.Entities;
+using LANBEREL.Pribevio.DAL.Enums;
 using LANBEREL.Pribevio.DAL.Repositories;
 using LANBEREL.Pribevio.DAL.Implementation.Content.DataContext;
 using LANBEREL.UnitOfWork;
@@ -53,10 +54,10 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
         {
             IQueryable<ProcessingQueueItem> res = context.ProcessingQueueItems.AsQueryable();
             if (query.Errors.HasValue)
-                res = res.Where(d => (d.Status == 2) == query.Errors.Value);
+                res = res.Where(d => (d.Status == (byte)ProcessingQueueItemStatus.Error) == query.Errors.Value);
 
             if (query.Hidden.HasValue)
-                res = res.Where(d => (d.Status == 3) == query.Hidden.Value);
+                res = res.Where(d => (d.Status == (byte)ProcessingQueueItemStatus.Hide) == query.Hidden.Value);
 
             if (query.NotProcessed.HasValue)
                 res = res.Where(d => (d.Status == 1) == query.NotProcessed.Value);
