@@ -13,6 +13,7 @@ using LANBEREL.FormInfrastructure.Enums;
 using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Collections;
+using LANBEREL.Utility.Common;
 using LANBEREL.Utility.Extensions;
 using LANBEREL.Utility.Services;
 using LANBEREL.Utility.Streams;
@@ -92,7 +93,7 @@ namespace LANBEREL.Pribevio.Module.Factories
                         // 1251 when it says so, otherwise UTF-8 without a byte order mark.
                         if (xmlString.Contains("windows-1251"))
                         {
-                            document.Content.WriteData(Encoding.GetEncoding(1251).GetBytes(xmlString));
+                            document.Content.WriteData(Encodings.Windows1251.GetBytes(xmlString));
                         }
                         else
                         {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using System.Text;
+using LANBEREL.Utility.Common;
 using LANBEREL.Utility.Extensions;
 
 namespace LANBEREL.Pribevio.LogicLayer.Entities.Document
@@ -60,7 +61,7 @@ namespace LANBEREL.Pribevio.LogicLayer.Entities.Document
                         // Writes in windows-1251 with an XML declaration, so the declared encoding
                         // matches the bytes.
                         using (XmlWriter writer = XmlWriter.Create(newStream,
-                            new XmlWriterSettings() { OmitXmlDeclaration = false, Encoding = Encoding.GetEncoding(1251) }))
+                            new XmlWriterSettings() { OmitXmlDeclaration = false, Encoding = Encodings.Windows1251 }))
                         {
                             xml.WriteTo(writer);
                         }
