@@ -186,7 +186,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Repositories
 			{
 				// Compares "status is 0" with the flag: true selects only status 0, false selects
 				// every other status.
-				result = result.Where(p => p.Status == 0 == query.GetWithCreatedStatus);
+				result = result.Where(p => p.Status == (byte)DocumentExchangeStatus.Created == query.GetWithCreatedStatus);
 			}
 			if (query.RelatedConnections != null)
 			{
