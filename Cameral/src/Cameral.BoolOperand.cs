@@ -93,7 +93,7 @@ public static partial class Cameral
                 {
                     BoolVALUEOP self = (BoolVALUEOP)this;
                     BoolVALUEOP that = (BoolVALUEOP)other;
-                    return self.item.Equals((object)that.item, comp);
+                    return self.item.Equals(that.item, comp);
                 }
                 case 2:
                 {
@@ -101,27 +101,27 @@ public static partial class Cameral
                     BoolRelation that = (BoolRelation)other;
                     // The checks stop at the first field that differs. The operator and the right
                     // side are only compared once the left sides match.
-                    if (!self.item1.Equals((object)that.item1, comp))
+                    if (!self.item1.Equals(that.item1, comp))
                     {
                         return false;
                     }
-                    if (!self.item2.Equals((object)that.item2, comp))
+                    if (!self.item2.Equals(that.item2, comp))
                     {
                         return false;
                     }
-                    return self.item3.Equals((object)that.item3, comp);
+                    return self.item3.Equals(that.item3, comp);
                 }
                 case 3:
                 {
                     BoolExistOp self = (BoolExistOp)this;
                     BoolExistOp that = (BoolExistOp)other;
-                    return self.item.Equals((object)that.item, comp);
+                    return self.item.Equals(that.item, comp);
                 }
                 default:
                 {
                     BoolSUBEXPROP self = (BoolSUBEXPROP)this;
                     BoolSUBEXPROP that = (BoolSUBEXPROP)other;
-                    return self.item.Equals((object)that.item, comp);
+                    return self.item.Equals(that.item, comp);
                 }
             }
         }
@@ -587,27 +587,27 @@ public static partial class Cameral
                     DIVIDEOP that = (DIVIDEOP)other;
                     // The left term is compared first. The operand is only compared when the left
                     // terms match.
-                    if (!self.item1.Equals((object)that.item1, comp))
+                    if (!self.item1.Equals(that.item1, comp))
                     {
                         return false;
                     }
-                    return self.item2.Equals((object)that.item2, comp);
+                    return self.item2.Equals(that.item2, comp);
                 }
                 case 2:
                 {
                     OPERANDOP self = (OPERANDOP)this;
                     OPERANDOP that = (OPERANDOP)other;
-                    return self.item.Equals((object)that.item, comp);
+                    return self.item.Equals(that.item, comp);
                 }
                 default:
                 {
                     MULTIPLY self = (MULTIPLY)this;
                     MULTIPLY that = (MULTIPLY)other;
-                    if (!self.item1.Equals((object)that.item1, comp))
+                    if (!self.item1.Equals(that.item1, comp))
                     {
                         return false;
                     }
-                    return self.item2.Equals((object)that.item2, comp);
+                    return self.item2.Equals(that.item2, comp);
                 }
             }
         }

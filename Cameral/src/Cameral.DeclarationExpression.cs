@@ -212,23 +212,23 @@ public static partial class Cameral
                     }
                     // Sub-expressions are compared with the caller's comparer, so custom equality
                     // reaches nested nodes.
-                    if (!left.item3.Equals((object)right.item3, comp))
+                    if (!left.item3.Equals(right.item3, comp))
                     {
                         return false;
                     }
-                    return left.item4.Equals((object)right.item4, comp);
+                    return left.item4.Equals(right.item4, comp);
                 }
                 case 3:
                 {
                     var left = (GetDocElementExpression)this;
                     var right = (GetDocElementExpression)other;
-                    if (!left.item1.Equals((object)right.item1, comp))
+                    if (!left.item1.Equals(right.item1, comp))
                     {
                         return false;
                     }
                     // Here the path list is compared with the supplied comparer, while the typed
                     // Equals uses F# ER equality for it.
-                    return left.item2.Equals((object)right.item2, comp);
+                    return left.item2.Equals(right.item2, comp);
                 }
                 default:
                     return string.Equals(((GetDocsExpression)this).item, ((GetDocsExpression)other).item);

@@ -55,7 +55,7 @@ public static partial class Cameral
             // This overload passes comp down to both items so that a caller-supplied comparer
             // reaches the nested nodes. The plain Equals below uses each item's own equality
             // instead.
-            return item1.Equals((object)other.item1, comp) && item2.Equals((object)other.item2, comp);
+            return item1.Equals(other.item1, comp) && item2.Equals(other.item2, comp);
         }
 
         public bool Equals(Cameral.ListOp obj)
@@ -210,14 +210,14 @@ public static partial class Cameral
             switch (Tag)
             {
                 case 1:
-                    return ((Cameral.Operand.CALLOP)this).item.Equals((object)((Cameral.Operand.CALLOP)other).item, comp);
+                    return ((Cameral.Operand.CALLOP)this).item.Equals(((Cameral.Operand.CALLOP)other).item, comp);
                 case 2:
-                    return ((Cameral.Operand.VALUEOP)this).item.Equals((object)((Cameral.Operand.VALUEOP)other).item, comp);
+                    return ((Cameral.Operand.VALUEOP)this).item.Equals(((Cameral.Operand.VALUEOP)other).item, comp);
                 case 3:
-                    return ((Cameral.Operand.LISTOP)this).item.Equals((object)((Cameral.Operand.LISTOP)other).item, comp);
+                    return ((Cameral.Operand.LISTOP)this).item.Equals(((Cameral.Operand.LISTOP)other).item, comp);
                 // As in the hash, tag 0 and any unknown tag share this branch.
                 default:
-                    return ((Cameral.Operand.SUBEXPROP)this).item.Equals((object)((Cameral.Operand.SUBEXPROP)other).item, comp);
+                    return ((Cameral.Operand.SUBEXPROP)this).item.Equals(((Cameral.Operand.SUBEXPROP)other).item, comp);
             }
         }
 

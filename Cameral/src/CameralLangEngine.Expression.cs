@@ -315,7 +315,7 @@ public static partial class Cameral
         public sealed override bool Equals(object obj) {
             HighExpression res;
             res = (obj as HighExpression);
-            if (((object)res) == null) {
+            if (res == null) {
                 return false;
             }
             else {
@@ -500,7 +500,7 @@ public static partial class Cameral
                 // An object that is not an ArithmeticExpression, including null, is unequal, not
                 // an error.
                 other = (obj as ArithmeticExpression);
-                if (((object)other) != null) {
+                if (other != null) {
                     ArithmeticExpression other2;
                     int tag1;
                     ArithmeticExpression self;
@@ -541,8 +541,8 @@ public static partial class Cameral
                         if ((selfCase is ArithmeticExpression.SUB)) {
                             ArithmeticExpression.SUB sub = ((ArithmeticExpression.SUB)(object)this);
                             ArithmeticExpression.SUB otherSub = ((ArithmeticExpression.SUB)(object)other2);
-                            if (sub.item1.Equals((object)otherSub.item1, comp)) {
-                                return sub.item2.Equals((object)otherSub.item2, comp);
+                            if (sub.item1.Equals(otherSub.item1, comp)) {
+                                return sub.item2.Equals(otherSub.item2, comp);
                             }
                             else {
                                 return false;
@@ -552,15 +552,15 @@ public static partial class Cameral
                             if ((selfCase is ArithmeticExpression.HighExpression)) {
                                 ArithmeticExpression.HighExpression high = ((ArithmeticExpression.HighExpression)(object)this);
                                 ArithmeticExpression.HighExpression otherHigh = ((ArithmeticExpression.HighExpression)(object)other2);
-                                return high.item.Equals((object)otherHigh.item, comp);
+                                return high.item.Equals(otherHigh.item, comp);
                             }
                             else {
                                 // SUMM is the fallback case. It is reached for any tag that is not
                                 // SUB or HighExpression.
                                 ArithmeticExpression.SUMM sum = ((ArithmeticExpression.SUMM)(object)this);
                                 ArithmeticExpression.SUMM otherSum = ((ArithmeticExpression.SUMM)(object)other2);
-                                if (sum.item1.Equals((object)otherSum.item1, comp)) {
-                                    return sum.item2.Equals((object)otherSum.item2, comp);
+                                if (sum.item1.Equals(otherSum.item1, comp)) {
+                                    return sum.item2.Equals(otherSum.item2, comp);
                                 }
                                 else {
                                     return false;
@@ -673,7 +673,7 @@ public static partial class Cameral
         public sealed override bool Equals(object obj) {
             ArithmeticExpression res;
             res = (obj as ArithmeticExpression);
-            if (((object)res) == null) {
+            if (res == null) {
                 return false;
             }
             else {

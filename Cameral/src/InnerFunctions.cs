@@ -18,7 +18,7 @@ public static class InnerFunctions
   {
     Cameral.CameralType a = InterpretatorUtility.GetValueType(v);
 
-    if((object)a is Cameral.CameralType.Single)
+    if(a is Cameral.CameralType.Single)
     {
       Cameral.CameralType.Single b = (Cameral.CameralType.Single)(object)a;
 
@@ -33,7 +33,7 @@ public static class InnerFunctions
   [CompilationArgumentCounts(new int[]{1, 1})]
   public static string callErrText(string fName, string errText)
   {
-    Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, string>> a = Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, string>>>((Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, string>>, Unit, string, string>)new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, string>>, Microsoft.FSharp.Core.Unit, string, string, System.Tuple<string, string>>("Ошибка вызова функции '%s'. %s."));
+    Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, string>> a = Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, string>>>(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, string>>, Microsoft.FSharp.Core.Unit, string, string, System.Tuple<string, string>>("Ошибка вызова функции '%s'. %s."));
 
     // The printf result is curried, taking the function name first and the error text second, so
     // the argument order must match the format.

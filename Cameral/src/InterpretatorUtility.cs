@@ -211,7 +211,7 @@ public static partial class InterpretatorUtility
                         return TypeCastResult.NewError(
                             ExtraTopLevelOperators.PrintFormatToString(
                                 new PrintfFormat<FSharpFunc<string, string>, Unit, string, string, string>("Для типа '%s' не поддерживается преобразование в коллекцию")
-                                ).Invoke(((SingleCameralType)vType).ToString())
+                                ).Invoke(vType.ToString())
                             );
                 }                    
 
@@ -221,7 +221,7 @@ public static partial class InterpretatorUtility
                 // The conversion is chosen by the target type's tag, not by the source type. The
                 // default label falls through to Int, so an unrecognised tag is handled as an
                 // integer cast.
-                switch (((SingleCameralType)((CameralType.Single)declType).item).Tag)
+                switch (((CameralType.Single)declType).item.Tag)
                 {
                     default:
                     case 0: //Int
@@ -766,7 +766,7 @@ public static partial class InterpretatorUtility
             var vp = obj as ValueTypeCheckResult;
             if (vp != null)
             {
-                var valp = (ValueTypeCheckResult)vp;
+                var valp = vp;
                 return this.Equals(valp);
             }
             else
@@ -1053,7 +1053,7 @@ public static partial class InterpretatorUtility
             var vp = obj as TypeCastResult;
             if (vp != null)
             {
-                var valp = (TypeCastResult)vp;
+                var valp = vp;
                 return this.Equals(valp);
             }
             else
@@ -1151,7 +1151,7 @@ public static partial class InterpretatorUtility
             // with no separator: ("a","b") gives "ab", and an empty list gives "". Null elements
             // add nothing.
             var strings = ListModule.Map(new PairToStringMapper(new SecondItemSelector(), new ObjectToStringCast()), vListValues);
-            return string.Concat((IEnumerable<string>)strings);
+            return string.Concat(strings);
         }
     }
 
@@ -1409,7 +1409,7 @@ public static partial class InterpretatorUtility
             if(this!=null)
             {
                 int num = 0;
-                string data = ((InterpretationException)this).Data0;
+                string data = this.Data0;
                 int dataHash;
                 if (data != null)
                 {
@@ -1432,7 +1432,7 @@ public static partial class InterpretatorUtility
         }
         public bool Equals(object obj, IEqualityComparer comp)
         {
-            if(((InterpretationException)this)!=null)
+            if(this!=null)
             {
                 Exception other = obj as Exception;
                 if(other!=null)
@@ -1441,7 +1441,7 @@ public static partial class InterpretatorUtility
                     // gives false even if its message matches.
                     if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InterpretationException>(other))
                     {
-                        return string.Equals(((InterpretationException)this).Data0, ((InterpretationException)other).Data0);
+                        return string.Equals(this.Data0, ((InterpretationException)other).Data0);
                     }
                     return false;
                 }
@@ -1451,13 +1451,13 @@ public static partial class InterpretatorUtility
         }
         public bool Equals(Exception obj)
         {
-            if(((InterpretationException)this)!=null)
+            if(this!=null)
             {
                 if(obj!=null)
                 {
                     if (LanguagePrimitives.IntrinsicFunctions.TypeTestGeneric<InterpretationException>(obj))
                     {
-                        return string.Equals(((InterpretationException)this).Data0, ((InterpretationException)obj).Data0);
+                        return string.Equals(this.Data0, ((InterpretationException)obj).Data0);
                     }
                     return false;
                 }

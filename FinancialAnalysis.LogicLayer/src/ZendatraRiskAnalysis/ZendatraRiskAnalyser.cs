@@ -58,7 +58,7 @@ namespace FinancialAnalysis.LogicLayer.ZendatraRiskAnalysis
             // The loss and expense/income checks run only for legal entities, and the deduction check only
             // for individual entrepreneurs. For the other types, including any value not
             // listed, those result properties are left as the result constructor set them.
-            switch ((TaxpayerTypeEnum)company.TaxpayerType)
+            switch (company.TaxpayerType)
             {
                 case LANBEREL.Repository.Enums.TaxpayerTypeEnum.Organization:
                     result.ПоУбыточнойДеятельности = УбыточностьДеятельностиРасчетРиска(тек4КварДекларации, year);

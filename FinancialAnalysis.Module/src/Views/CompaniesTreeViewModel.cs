@@ -124,7 +124,7 @@ namespace FinancialAnalysis.Module.Views
 
 				// Reads run with the ambient transaction suppressed, so the background query does
 				// not join a transaction opened elsewhere.
-				using (((IUnitOfWorkService)_uowService).GetScope(UnitOfWorkScopeTransactionOptions.Suppress))
+				using ((_uowService).GetScope(UnitOfWorkScopeTransactionOptions.Suppress))
 				{
 					ICompaniesRepository companiesRepository = _dalFacade.Repositories.CompaniesRepository;
 					var queryParam = new CompanyQueryParam 

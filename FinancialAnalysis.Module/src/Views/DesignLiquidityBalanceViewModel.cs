@@ -19,7 +19,7 @@ namespace FinancialAnalysis.Module.Views
             Random r = new Random();
             // Random.Next's upper bound is exclusive, so the most recent year falls between 2001
             // and 2029.
-            int БольшийГод = (int)(2015 + r.Next(1, 30) - 15);
+            int БольшийГод = (2015 + r.Next(1, 30) - 15);
             // Between 1 and 14 consecutive years, counting down from the most recent year, so the
             // adapter sees both full and partial three-year pages.
             int Количество = r.Next(1, 15);

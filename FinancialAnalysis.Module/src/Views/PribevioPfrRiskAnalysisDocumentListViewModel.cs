@@ -785,7 +785,7 @@ namespace FinancialAnalysis.Module.Views
                         // Documents from the document repository get Requirements status.
                         // DirtyDocuments is passed to that query.
                         _cachedPribevioDocumentsEx =
-                            _cachedPribevioDocumentsEx.Union((IEnumerable<DocumentPribevioExchangeAdapter>)(docRepo.Query(queryDocParam, include)
+                            _cachedPribevioDocumentsEx.Union((docRepo.Query(queryDocParam, include)
                             .Select(a => new DocumentPribevioExchangeAdapter(a, StatementStatus.Requirements, a.Type.FriendlyName().ToString()))))
                             .ToList();
                     }

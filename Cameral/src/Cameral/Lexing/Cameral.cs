@@ -162,7 +162,7 @@ public static partial class Cameral
                 // Ast payloads are compared structurally with the supplied comparer, so functions,
                 // parameters and statements are matched element by element rather than by
                 // reference.
-                return left.Equals((object)right, comparer);
+                return left.Equals(right, comparer);
               }
             }
           }

@@ -63,19 +63,19 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime
       // A fresh table replaces any previously registered operators, so only the operators below
       // exist in period conditions.
       _baseOperatorImplementations = new Irony.Interpreter.OperatorImplementationTable();
-      AddImplementation("and", typeof(bool), delegate(object x, object y) { return (Object)((bool)x && (bool)y); });
-      AddImplementation("or", typeof(bool), delegate(object x, object y) { return (Object)((bool)x || (bool)y); });
+      AddImplementation("and", typeof(bool), delegate(object x, object y) { return (bool)x && (bool)y; });
+      AddImplementation("or", typeof(bool), delegate(object x, object y) { return (bool)x || (bool)y; });
       // Comparisons take ints and yield bool, with the result converted through
       // BoolResultConverter so it can feed "and" and "or".
-      AddImplementation("<", typeof(int), delegate(object x, object y) { return (Object)((int)x < (int)y); }, BoolResultConverter);
-      AddImplementation(">", typeof(int), delegate(object x, object y) { return (Object)((int)x > (int)y); }, BoolResultConverter);
-      AddImplementation("<=", typeof(int), delegate(object x, object y) { return (Object)((int)x <= (int)y); }, BoolResultConverter);
-      AddImplementation(">=", typeof(int), delegate(object x, object y) { return (Object)((int)x >= (int)y); }, BoolResultConverter);
-      AddImplementation("=", typeof(int), delegate(object x, object y) { return (Object)((int)x == (int)y); }, BoolResultConverter);
-      AddImplementation("<>", typeof(int), delegate(object x, object y) { return (Object)((int)x != (int)y); }, BoolResultConverter);
+      AddImplementation("<", typeof(int), delegate(object x, object y) { return (int)x < (int)y; }, BoolResultConverter);
+      AddImplementation(">", typeof(int), delegate(object x, object y) { return (int)x > (int)y; }, BoolResultConverter);
+      AddImplementation("<=", typeof(int), delegate(object x, object y) { return (int)x <= (int)y; }, BoolResultConverter);
+      AddImplementation(">=", typeof(int), delegate(object x, object y) { return (int)x >= (int)y; }, BoolResultConverter);
+      AddImplementation("=", typeof(int), delegate(object x, object y) { return (int)x == (int)y; }, BoolResultConverter);
+      AddImplementation("<>", typeof(int), delegate(object x, object y) { return (int)x != (int)y; }, BoolResultConverter);
       // Membership is registered for the mixed pair int and PeriodList, so "x in list" dispatches
       // only with the period on the left.
-      AddImplementation("in", typeof(int), typeof(Types.PeriodList), delegate(object x, object y) { return (Object)((Types.PeriodList)y).Contains((int)x); }, BoolResultConverter);
+      AddImplementation("in", typeof(int), typeof(Types.PeriodList), delegate(object x, object y) { return ((Types.PeriodList)y).Contains((int)x); }, BoolResultConverter);
     }
 
     /// <summary>

@@ -299,14 +299,14 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Templates.Exchange
         // Every row cell is cast to WsrtSectionColumnDefaultCell, and an invalid cast throws.
         // ToDictionary throws on a repeated ColumnCode, so each column code appears at most once
         // per row.
-        Cells = row.Cells.Select(a => new WsrtCellData((WsrtSectionColumnDefaultCell)a)).ToDictionary(a => a.ColumnCode, a => a);
+        Cells = row.Cells.Select(a => new WsrtCellData(a)).ToDictionary(a => a.ColumnCode, a => a);
       }
       catch (Exception e)
       {
         // Rebuilds the cells to list only the duplicated column codes, for example "[3], [5]". It
         // keeps the original exception as the inner exception, and reports a failure of any kind
         // as a duplicate.
-        throw new Exception(string.Format("В шаблоне форм обнаружены дублирующися ячейки [{0}]", string.Join("], [", row.Cells.Select(a => new WsrtCellData((WsrtSectionColumnDefaultCell)a)).GroupBy(a => a.ColumnCode).Where(a => a.Count() > 1).Select(a => a.Key).ToArray())), e);
+        throw new Exception(string.Format("В шаблоне форм обнаружены дублирующися ячейки [{0}]", string.Join("], [", row.Cells.Select(a => new WsrtCellData(a)).GroupBy(a => a.ColumnCode).Where(a => a.Count() > 1).Select(a => a.Key).ToArray())), e);
       }
     }
 

@@ -91,7 +91,7 @@ namespace LANBEREL.TalmetraTranslation
                     return talmetraErrors;
                 }
 
-                var translatedError = ((ITalmetraError)schematronError).Clone();
+                var translatedError = (schematronError).Clone();
                 var translatedSchemaError = translatedError as ISchematronTalmetraError;
 
                 translatedSchemaError.SetTranslatedText(schemaCheck.Description);

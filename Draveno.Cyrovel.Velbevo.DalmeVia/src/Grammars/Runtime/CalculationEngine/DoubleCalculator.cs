@@ -87,17 +87,17 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.CalculationEngine
 
         public Double? Abs(Double? a)
         {
-            return a.HasValue ? (Double?)Math.Abs(a.Value) : a;
+            return a.HasValue ? Math.Abs(a.Value) : a;
         }
 
         public Double? Floor(Double? a)
         {
-            return a.HasValue ? (Double?)(double)Math.Floor(a.Value) : a;
+            return a.HasValue ? (double)Math.Floor(a.Value) : a;
         }
 
         public Double? Round(Double? a, int precision, int function)
         {
-            return a.HasValue ? (Double?)Utils.Round(a.Value, precision, function) : a;
+            return a.HasValue ? Utils.Round(a.Value, precision, function) : a;
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.CalculationEngine
         /// </summary>
         public Double? Nullif(Double? a, Double? b)
         {
-            return a.GetValueOrDefault() == b.GetValueOrDefault() ? (Double?)NullValue : a;
+            return a.GetValueOrDefault() == b.GetValueOrDefault() ? NullValue : a;
         }
 
         public Double? Isnull(Double? a, Double? b)
@@ -115,7 +115,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.CalculationEngine
 
         #region InternalUtils
 
-        private static readonly Double? NullValue = (double?)null;
+        private static readonly Double? NullValue = null;
         /// <summary>
         /// A gap within epsilon counts as equal: with epsilon 0.5, Less(1.0, 1.3) is false unless
         /// orequal.

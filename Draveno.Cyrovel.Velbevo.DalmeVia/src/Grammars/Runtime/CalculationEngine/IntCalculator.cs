@@ -75,7 +75,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.CalculationEngine
 
         public Int32? Abs(Int32? a)
         {
-            return a.HasValue ? (Int32?)Math.Abs(a.Value) : a;
+            return a.HasValue ? Math.Abs(a.Value) : a;
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.CalculationEngine
 
         public Int32? Nullif(Int32? a, Int32? b)
         {
-            return a.GetValueOrDefault() == b.GetValueOrDefault() ? (Int32?)null : a;
+            return a.GetValueOrDefault() == b.GetValueOrDefault() ? null : a;
         }
 
         public Int32? Isnull(Int32? a, Int32? b)
