@@ -779,8 +779,7 @@ namespace FinancialAnalysis.LogicLayer.ZendatraRiskAnalysis
                 }
             }
 
-            var res = new АнализРиска(проверка, ошибки);
-            return res;
+            return new АнализРиска(проверка, ошибки);
         }
 
         #endregion
