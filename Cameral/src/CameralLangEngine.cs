@@ -102,16 +102,16 @@ public static partial class Cameral
           CameralType.Single single1 = (CameralType.Single)this;
           CameralType.Single single2 = (CameralType.Single)obj;
           IComparer genericComparer = LanguagePrimitives.GenericComparer;
-          SingleCameralType local1 = single1.item;
-          SingleCameralType local2 = single2.item;
-          return local1.CompareTo(local2, genericComparer);
+          SingleCameralType thisType = single1.item;
+          SingleCameralType otherType = single2.item;
+          return thisType.CompareTo(otherType, genericComparer);
         }
         CameralType.Collection collection1 = (CameralType.Collection)this;
         CameralType.Collection collection2 = (CameralType.Collection)obj;
         IComparer genericComparer1 = LanguagePrimitives.GenericComparer;
-        SingleCameralType local3 = collection1.item;
-        SingleCameralType local4 = collection2.item;
-        return local3.CompareTo(local4, genericComparer1);
+        SingleCameralType thisElementType = collection1.item;
+        SingleCameralType otherElementType = collection2.item;
+        return thisElementType.CompareTo(otherElementType, genericComparer1);
       }
       else
         return tag1 - tag2;
@@ -142,16 +142,16 @@ public static partial class Cameral
           CameralType.Single single1 = (CameralType.Single)this;
           CameralType.Single single2 = (CameralType.Single)cameralType;
           System.Collections.IComparer comp1 = comp;
-          SingleCameralType local1 = single1.item;
-          SingleCameralType local2 = single2.item;
-          return local1.CompareTo(local2, comp1);
+          SingleCameralType thisType = single1.item;
+          SingleCameralType otherType = single2.item;
+          return thisType.CompareTo(otherType, comp1);
         }
         CameralType.Collection collection1 = (CameralType.Collection)this;
         CameralType.Collection collection2 = (CameralType.Collection)cameralType;
         System.Collections.IComparer comp2 = comp;
-        SingleCameralType local3 = collection1.item;
-        SingleCameralType local4 = collection2.item;
-        return local3.CompareTo(local4, comp2);
+        SingleCameralType thisElementType = collection1.item;
+        SingleCameralType otherElementType = collection2.item;
+        return thisElementType.CompareTo(otherElementType, comp2);
       }
       else
         return tag1 - tag2;
@@ -202,16 +202,16 @@ public static partial class Cameral
             CameralType.Single single1 = (CameralType.Single)this;
             CameralType.Single single2 = (CameralType.Single)cameralType1;
             System.Collections.IEqualityComparer comp1 = comp;
-            SingleCameralType local1 = single1.item;
-            SingleCameralType local2 = single2.item;
-            return local1.Equals(local2, comp1);
+            SingleCameralType thisType = single1.item;
+            SingleCameralType otherType = single2.item;
+            return thisType.Equals(otherType, comp1);
           }
           CameralType.Collection collection1 = (CameralType.Collection)this;
           CameralType.Collection collection2 = (CameralType.Collection)cameralType1;
           System.Collections.IEqualityComparer comp2 = comp;
-          SingleCameralType local3 = collection1.item;
-          SingleCameralType local4 = collection2.item;
-          return local3.Equals(local4, comp2);
+          SingleCameralType thisElementType = collection1.item;
+          SingleCameralType otherElementType = collection2.item;
+          return thisElementType.Equals(otherElementType, comp2);
         }
         // Same-typed values with different cases are never equal, even when they hold the same
         // element.

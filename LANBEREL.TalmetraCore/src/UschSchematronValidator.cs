@@ -36,21 +36,21 @@ namespace LANBEREL.TalmetraCore
 
             var step1StyleSheet = new XslCompiledTransform();
             step1StyleSheet.Load(XmlReader.Create(GetResource("ExtractSchFromXSD.xsl")), new XsltSettings(true, true), resolver);
-            var step1 = new MemoryStream();
-            step1StyleSheet.Transform(XmlReader.Create(xsdStream), null, XmlWriter.Create(step1), resolver);
-            step1.Position = 0;
+            var stepOutput = new MemoryStream();
+            step1StyleSheet.Transform(XmlReader.Create(xsdStream), null, XmlWriter.Create(stepOutput), resolver);
+            stepOutput.Position = 0;
 
             var step2StyleSheet = new XslCompiledTransform();
             step2StyleSheet.Load(XmlReader.Create(GetResource("uschReady.xsl")), new XsltSettings(true, true), resolver);
             // Each step writes into a fresh MemoryStream and rewinds it, because the next step
             // reads from the beginning.
-            step2StyleSheet.Transform(XmlReader.Create(step1), null, XmlWriter.Create(step1 = new MemoryStream()), resolver);
-            step1.Position = 0;
+            step2StyleSheet.Transform(XmlReader.Create(stepOutput), null, XmlWriter.Create(stepOutput = new MemoryStream()), resolver);
+            stepOutput.Position = 0;
 
             var step3StyleSheet = new XslCompiledTransform();
             step3StyleSheet.Load(XmlReader.Create(GetResource("iso_dsdl_include.xsl")), new XsltSettings(true, true), resolver);
-            step3StyleSheet.Transform(XmlReader.Create(step1), null, XmlWriter.Create(step1 = new MemoryStream()), resolver);
-            step1.Position = 0;
+            step3StyleSheet.Transform(XmlReader.Create(stepOutput), null, XmlWriter.Create(stepOutput = new MemoryStream()), resolver);
+            stepOutput.Position = 0;
             
             var step4StyleSheet = new XslCompiledTransform();
             step4StyleSheet.Load(XmlReader.Create(GetResource("iso_svrl_for_xslt1.xsl")), new XsltSettings(true, true), resolver);
@@ -58,19 +58,19 @@ namespace LANBEREL.TalmetraCore
             // Lets foreign (non-Schematron) elements from the schema pass into the generated
             // stylesheet.
             args.AddParam("allow-foreign", "", "true");
-            step4StyleSheet.Transform(XmlReader.Create(step1), args, XmlWriter.Create(step1 = new MemoryStream()), resolver);
-            step1.Position = 0;
+            step4StyleSheet.Transform(XmlReader.Create(stepOutput), args, XmlWriter.Create(stepOutput = new MemoryStream()), resolver);
+            stepOutput.Position = 0;
             
             var step5StyleSheet = new XslCompiledTransform();
             // The output of step four is itself a stylesheet, and it is loaded as the validator
             // for the document.
-            step5StyleSheet.Load(XmlReader.Create(step1), new XsltSettings(true, true), resolver);
+            step5StyleSheet.Load(XmlReader.Create(stepOutput), new XsltSettings(true, true), resolver);
             // The document stream is rewound again before the compiled rules are applied to it.
             xmlStream.Position = 0;
-            step5StyleSheet.Transform(XmlReader.Create(xmlStream), null, XmlWriter.Create(step1 = new MemoryStream()), resolver);
-            step1.Position = 0;
+            step5StyleSheet.Transform(XmlReader.Create(xmlStream), null, XmlWriter.Create(stepOutput = new MemoryStream()), resolver);
+            stepOutput.Position = 0;
 
-            var report = XDocument.Load(XmlReader.Create(step1));
+            var report = XDocument.Load(XmlReader.Create(stepOutput));
             List<ITalmetraError> errors = new List<ITalmetraError>();
             foreach (var error in report.Descendants().Where(e => e.Name.LocalName == "failed-assert"))
             {

@@ -27,10 +27,10 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                         foreach (var document in documents)
                         {
                             var envd = NO_ENVD_1_029_00_05_05_01.Create(document.Content);
-                            var errors1 = new NO_ENVD_1_029_00_05_05_01_Validator().Validate(envd);
-                            if (!string.IsNullOrEmpty(errors1))
+                            var validationErrors = new NO_ENVD_1_029_00_05_05_01_Validator().Validate(envd);
+                            if (!string.IsNullOrEmpty(validationErrors))
                             {
-                                errors.Add(string.Format("В декларации ЕНВД обнаружены ошибки: {0}", errors1));
+                                errors.Add(string.Format("В декларации ЕНВД обнаружены ошибки: {0}", validationErrors));
                                 // A faulty return is reported and left out, so the sum covers only
                                 // valid returns.
                                 continue;

@@ -27,10 +27,10 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                         foreach (var document in documents)
                         {
                             var eshn = NO_ESHN_1_018_00_05_03_01.Create(document.Content);
-                            var errors1 = new NO_ESHN_1_018_00_05_03_01_Validator().Validate(eshn);
-                            if (!string.IsNullOrEmpty(errors1))
+                            var validationErrors = new NO_ESHN_1_018_00_05_03_01_Validator().Validate(eshn);
+                            if (!string.IsNullOrEmpty(validationErrors))
                             {
-                                errors.Add(string.Format("В декларации ЕСХН обнаружены ошибки: {0}", errors1));
+                                errors.Add(string.Format("В декларации ЕСХН обнаружены ошибки: {0}", validationErrors));
                                 // A faulty return is reported and left out, so the sum covers only
                                 // valid returns.
                                 continue;

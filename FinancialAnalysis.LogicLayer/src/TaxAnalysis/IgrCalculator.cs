@@ -27,10 +27,10 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                         foreach (var document in documents)
                         {
                             var igr = NO_IGBISND_1_021_00_05_02_01.Create(document.Content);
-                            var errors1 = new NO_IGBISND_1_021_00_05_02_01_Validator().Validate(igr);
-                            if (!string.IsNullOrEmpty(errors1))
+                            var validationErrors = new NO_IGBISND_1_021_00_05_02_01_Validator().Validate(igr);
+                            if (!string.IsNullOrEmpty(validationErrors))
                             {
-                                errors.Add(string.Format("В декларации по игорному бизнесу обнаружены ошибки: {0}", errors1));
+                                errors.Add(string.Format("В декларации по игорному бизнесу обнаружены ошибки: {0}", validationErrors));
                                 // A faulty return is reported and left out, so the sum covers only
                                 // valid returns.
                                 continue;

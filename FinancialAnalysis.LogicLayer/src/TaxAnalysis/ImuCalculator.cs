@@ -44,10 +44,10 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                     foreach (var document in documents)
                     {
                         var imud = NO_IMUD_1_084_00_05_03_01.Create(document.Content);
-                        var errors1 = new NO_IMUD_1_084_00_05_03_01_Validator().Validate(imud);
-                        if (!string.IsNullOrEmpty(errors1))
+                        var validationErrors = new NO_IMUD_1_084_00_05_03_01_Validator().Validate(imud);
+                        if (!string.IsNullOrEmpty(validationErrors))
                         {
-                            errors.Add(string.Format("В декларации по налогу на имущество обнаружены ошибки: {0}", errors1));
+                            errors.Add(string.Format("В декларации по налогу на имущество обнаружены ошибки: {0}", validationErrors));
                             // A faulty return is reported and left out, so the sum covers only
                             // valid returns.
                             continue;
@@ -74,11 +74,11 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                     foreach (var document in documents)
                     {
                         var imur = NO_IMUR_1_085_00_05_03_01.Create(document.Content);
-                        var errors1 = new NO_IMUR_1_085_00_05_03_01_Validator().Validate(imur);
-                        if (!string.IsNullOrEmpty(errors1))
+                        var validationErrors = new NO_IMUR_1_085_00_05_03_01_Validator().Validate(imur);
+                        if (!string.IsNullOrEmpty(validationErrors))
                         {
                             errors.Add(string.Format("В декларации по авансовому платежу по налогу на имущество обнаружены ошибки: {0}",
-                                errors1));
+                                validationErrors));
                             // A faulty return is reported and left out, so the sum covers only
                             // valid returns.
                             continue;

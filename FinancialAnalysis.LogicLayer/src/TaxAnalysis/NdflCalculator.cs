@@ -27,10 +27,10 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                         foreach (var document in documents)
                         {
                             var ndfl = NO_NDFL3_1_033_00_05_09_01.Create(document.Content);
-                            var errors1 = new NO_NDFL3_1_033_00_05_09_01_Validator().Validate(ndfl);
-                            if (!string.IsNullOrEmpty(errors1))
+                            var validationErrors = new NO_NDFL3_1_033_00_05_09_01_Validator().Validate(ndfl);
+                            if (!string.IsNullOrEmpty(validationErrors))
                             {
-                                errors.Add(string.Format("В декларации 3-НДФЛ обнаружены ошибки: {0}", errors1));
+                                errors.Add(string.Format("В декларации 3-НДФЛ обнаружены ошибки: {0}", validationErrors));
                                 // A faulty return is reported and left out, so the sum covers only
                                 // valid returns.
                                 continue;

@@ -27,10 +27,10 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                         foreach (var document in documents)
                         {
                             var ndpi = NO_NDPI_1_010_00_05_04_02.Create(document.Content);
-                            var errors1 = new NO_NDPI_1_010_00_05_04_02_Validator().Validate(ndpi);
-                            if (!string.IsNullOrEmpty(errors1))
+                            var validationErrors = new NO_NDPI_1_010_00_05_04_02_Validator().Validate(ndpi);
+                            if (!string.IsNullOrEmpty(validationErrors))
                             {
-                                errors.Add(string.Format("В декларации НДПИ обнаружены ошибки: {0}", errors1));
+                                errors.Add(string.Format("В декларации НДПИ обнаружены ошибки: {0}", validationErrors));
                                 // A faulty return is reported and left out, so the sum covers only
                                 // valid returns.
                                 continue;

@@ -27,10 +27,10 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                         foreach (var document in documents)
                         {
                             var nds3Kl = NO_NDS_1_003_00_05_04_01.Create(document.Content);
-                            var errors1 = new NO_NDS_1_003_00_05_04_01_Validator().Validate(nds3Kl);
-                            if (!string.IsNullOrEmpty(errors1))
+                            var validationErrors = new NO_NDS_1_003_00_05_04_01_Validator().Validate(nds3Kl);
+                            if (!string.IsNullOrEmpty(validationErrors))
                             {
-                                errors.Add(string.Format("В НДС обнаружены ошибки: {0}", errors1));
+                                errors.Add(string.Format("В НДС обнаружены ошибки: {0}", validationErrors));
                                 // A faulty return is reported and left out, so the sum covers only
                                 // valid returns.
                                 continue;

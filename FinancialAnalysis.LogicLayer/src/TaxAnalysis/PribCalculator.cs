@@ -27,10 +27,10 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                         foreach (var document in documents)
                         {
                             var prib = NO_PRIB_1_002_00_05_06_04.Create(document.Content);
-                            var errors1 = new NO_PRIB_1_002_00_05_06_04_Validator().Validate(prib);
-                            if (!string.IsNullOrEmpty(errors1))
+                            var validationErrors = new NO_PRIB_1_002_00_05_06_04_Validator().Validate(prib);
+                            if (!string.IsNullOrEmpty(validationErrors))
                             {
-                                errors.Add(string.Format("В декларации по прибыли обнаружены ошибки: {0}", errors1));
+                                errors.Add(string.Format("В декларации по прибыли обнаружены ошибки: {0}", validationErrors));
                                 // A faulty return is reported and left out, so the sum covers only
                                 // valid returns.
                                 continue;

@@ -27,10 +27,10 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                         foreach (var document in documents)
                         {
                             var srchis = NO_SRCHIS_1_082_00_04_01_01.Create(document.Content);
-                            var errors1 = new NO_SRCHIS_1_082_00_04_01_01_Validator().Validate(srchis);
-                            if (!string.IsNullOrEmpty(errors1))
+                            var validationErrors = new NO_SRCHIS_1_082_00_04_01_01_Validator().Validate(srchis);
+                            if (!string.IsNullOrEmpty(validationErrors))
                             {
-                                errors.Add(string.Format("В декларации «Сведения о среднесписочной численности работников» обнаружены ошибки: {0}", errors1));
+                                errors.Add(string.Format("В декларации «Сведения о среднесписочной численности работников» обнаружены ошибки: {0}", validationErrors));
                                 // A faulty report is reported and left out, so the total covers
                                 // only valid reports.
                                 continue;

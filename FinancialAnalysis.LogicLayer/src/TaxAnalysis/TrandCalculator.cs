@@ -27,10 +27,10 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                         foreach (var document in documents)
                         {
                             var trand = NO_TRAND_1_054_00_05_03_02.Create(document.Content);
-                            var errors1 = new NO_TRAND_1_054_00_05_03_02_Validator().Validate(trand);
-                            if (!string.IsNullOrEmpty(errors1))
+                            var validationErrors = new NO_TRAND_1_054_00_05_03_02_Validator().Validate(trand);
+                            if (!string.IsNullOrEmpty(validationErrors))
                             {
-                                errors.Add(string.Format("В декларации по транспортному налогу обнаружены ошибки: {0}", errors1));
+                                errors.Add(string.Format("В декларации по транспортному налогу обнаружены ошибки: {0}", validationErrors));
                                 // A faulty return is reported and left out, so the sum covers only
                                 // valid returns.
                                 continue;

@@ -27,10 +27,10 @@ namespace FinancialAnalysis.LogicLayer.TaxAnalysis
                         foreach (var document in documents)
                         {
                             var usn = NO_USN_1_030_00_05_04_01.Create(document.Content);
-                            var errors1 = new NO_USN_1_030_00_05_04_01_Validator().Validate(usn);
-                            if (!string.IsNullOrEmpty(errors1))
+                            var validationErrors = new NO_USN_1_030_00_05_04_01_Validator().Validate(usn);
+                            if (!string.IsNullOrEmpty(validationErrors))
                             {
-                                errors.Add(string.Format("В декларации УСН обнаружены ошибки: {0}", errors1));
+                                errors.Add(string.Format("В декларации УСН обнаружены ошибки: {0}", validationErrors));
                                 // A faulty return is reported and left out, so the sum covers only
                                 // valid returns.
                                 continue;
