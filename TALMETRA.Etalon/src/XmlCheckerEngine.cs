@@ -816,11 +816,11 @@ namespace TALMETRA.Etalon
                     }
 
                     ret = CheckNumber(value, dec, false);
-                    if (ret == 1)
+                    if (ret == taxService.checkNumberResult.NotCorrect)
                     {
                         AddError(lineNumber, string.Format("{0} значение не соответствует числовому формату.", pref));  // not match numeric format
                     }
-                    else if (ret == 2)
+                    else if (ret == taxService.checkNumberResult.IncorrectDecimalPart)
                     {
                         AddError(lineNumber, string.Format("{0} значение не соответствует числовому формату {1}", pref,  // not match numeric format
                             dec == 0 ? "без дробной части" : string.Format(" {0} знаками в дробной части", dec)));
@@ -837,17 +837,17 @@ namespace TALMETRA.Etalon
                 else if (type.Attributes["type"].Value == "INN")
                 {
                     ret = CheckINN(value);
-                    if (ret == 1)
+                    if (ret == taxService.checkINNResult.InvalidLength)
                     {
                         // длина менее 12 или 10 знаков
                         AddError(lineNumber, string.Format("{0} значение не соответствует ИНН, неправильная длина.", pref));
                     }
-                    else if (ret == 2)
+                    else if (ret == taxService.checkINNResult.InvalidChar)
                     {
                         // не допустимые символы
                         AddError(lineNumber, string.Format("{0} значение не соответствует ИНН, недопустимые символы.", pref));
                     }
-                    else if (ret == 3)
+                    else if (ret == taxService.checkINNResult.InvalidControlSum)
                     {
                         // не правильная контрольная сумма
                         AddError(lineNumber, string.Format("{0} значение не соответствует ИНН, неправильная контрольная сумма.", pref));
@@ -856,15 +856,15 @@ namespace TALMETRA.Etalon
                 else if (type.Attributes["type"].Value == "INNUL")
                 {
                     ret = CheckINNUL(value);
-                    if (ret == 1)
+                    if (ret == taxService.checkINNResult.InvalidLength)
                     {
                         AddError(lineNumber, string.Format("{0} значение не соответствует ИНН ЮЛ, неправильная длина.", pref));       // длина менее 10 знаков
                     }
-                    else if (ret == 2)
+                    else if (ret == taxService.checkINNResult.InvalidChar)
                     {
                         AddError(lineNumber, string.Format("{0} значение не соответствует ИНН ЮЛ, недопустимые символы.", pref));    // не допустимые символы
                     }
-                    else if (ret == 3)
+                    else if (ret == taxService.checkINNResult.InvalidControlSum)
                     {
                         AddError(lineNumber, string.Format("{0} значение не соответствует ИНН ЮЛ, неправильная контрольная сумма.", pref));   // не правильная контрольная сумма
                     }
@@ -872,15 +872,15 @@ namespace TALMETRA.Etalon
                 else if (type.Attributes["type"].Value == "INNFL")
                 {
                     ret = CheckINNFL(value);
-                    if (ret == 1)
+                    if (ret == taxService.checkINNResult.InvalidLength)
                     {
                         AddError(lineNumber, string.Format("{0} значение не соответствует ИНН ФЛ, неправильная длина.", pref));       // длина менее 12 знаков
                     }
-                    else if (ret == 2)
+                    else if (ret == taxService.checkINNResult.InvalidChar)
                     {
                         AddError(lineNumber, string.Format("{0} значение не соответствует ИНН ФЛ, недопустимые символы.", pref));    // не допустимые символы
                     }
-                    else if (ret == 3)
+                    else if (ret == taxService.checkINNResult.InvalidControlSum)
                     {
                         AddError(lineNumber, string.Format("{0} значение не соответствует ИНН ФЛ, неправильная контрольная сумма.", pref));   // не правильная контрольная сумма
                     }
@@ -888,15 +888,15 @@ namespace TALMETRA.Etalon
                 else if (type.Attributes["type"].Value == "INNFL0")
                 {
                     ret = CheckINNFL0(value);
-                    if (ret == 1)
+                    if (ret == taxService.checkINNResult.InvalidLength)
                     {
                         AddError(lineNumber, string.Format("{0} значение не соответствует ИНН ФЛ, неправильная длина.", pref));       // длина менее 12 знаков
                     }
-                    else if (ret == 2)
+                    else if (ret == taxService.checkINNResult.InvalidChar)
                     {
                         AddError(lineNumber, string.Format("{0} значение не соответствует ИНН ФЛ, недопустимые символы.", pref));    // не допустимые символы
                     }
-                    else if (ret == 3)
+                    else if (ret == taxService.checkINNResult.InvalidControlSum)
                     {
                         AddError(lineNumber, string.Format("{0} значение не соответствует ИНН ФЛ, неправильная контрольная сумма.", pref));   // не правильная контрольная сумма
                     }
