@@ -16,15 +16,15 @@ public static class InnerFunctions
   /// </summary>
   public static bool isStringValue(Cameral.Value v)
   {
-    Cameral.CameralType a = InterpretatorUtility.GetValueType(v);
+    Cameral.CameralType valueType = InterpretatorUtility.GetValueType(v);
 
-    if(a is Cameral.CameralType.Single)
+    if(valueType is Cameral.CameralType.Single)
     {
-      Cameral.CameralType.Single b = (Cameral.CameralType.Single)(object)a;
+      Cameral.CameralType.Single singleType = (Cameral.CameralType.Single)(object)valueType;
 
       // Tag 2 is the single-value type tag that this check treats as a string; list or other
       // compound types are never strings here.
-      return b.item.Tag == 2;
+      return singleType.item.Tag == 2;
     }
 
     return false;
@@ -33,11 +33,11 @@ public static class InnerFunctions
   [CompilationArgumentCounts(new int[]{1, 1})]
   public static string callErrText(string fName, string errText)
   {
-    Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, string>> a = Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, string>>>(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, string>>, Microsoft.FSharp.Core.Unit, string, string, System.Tuple<string, string>>("Ошибка вызова функции '%s'. %s."));
+    Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, string>> format = Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, string>>>(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, string>>, Microsoft.FSharp.Core.Unit, string, string, System.Tuple<string, string>>("Ошибка вызова функции '%s'. %s."));
 
     // The printf result is curried, taking the function name first and the error text second, so
     // the argument order must match the format.
-    return Microsoft.FSharp.Core.FSharpFunc<string, string>.InvokeFast<string>(new InnerFunctions.CurriedErrorFormatter(a), fName, errText);
+    return Microsoft.FSharp.Core.FSharpFunc<string, string>.InvokeFast<string>(new InnerFunctions.CurriedErrorFormatter(format), fName, errText);
   }
 
   [CompilationArgumentCounts(new int[]{1, 1})]
@@ -53,9 +53,9 @@ public static class InnerFunctions
       )
     )
     {
-      string[] a = ArrayModule.OfList<string>(ListModule.Map<Cameral.Value, string>(new InnerFunctions.ValueToStringConverter(), args));
+      string[] strings = ArrayModule.OfList<string>(ListModule.Map<Cameral.Value, string>(new InnerFunctions.ValueToStringConverter(), args));
 
-      return Cameral.Value.NewSingleValue(Cameral.SingleCameralType.STR, string.Concat(a));
+      return Cameral.Value.NewSingleValue(Cameral.SingleCameralType.STR, string.Concat(strings));
     }
 
     return Operators.Raise<Cameral.Value>(new InterpretatorUtility.InterpretationException(callErrText("СоединитьСтроки", "Каждый аргумент функции должен быть строкой")));
@@ -66,11 +66,11 @@ public static class InnerFunctions
   {
     if(args.Length == 1)
     {
-      Cameral.Value a = args.Head;
+      Cameral.Value argument = args.Head;
 
-      if(isStringValue(a))
+      if(isStringValue(argument))
       {
-        env.SelectDocDialogText = InterpretatorUtility.ValueToString(a);
+        env.SelectDocDialogText = InterpretatorUtility.ValueToString(argument);
       }
       else
       {
@@ -91,18 +91,18 @@ public static class InnerFunctions
   {
     if(args.Length == 1)
     {
-      Cameral.Value a = args.Head;
+      Cameral.Value argument = args.Head;
 
-      if(isStringValue(a))
+      if(isStringValue(argument))
       {
-        string b = InterpretatorUtility.ValueToString(a);
+        string code = InterpretatorUtility.ValueToString(argument);
 
         // The argument is read as hexadecimal with no prefix, e.g. "41" gives 65 and the character
         // "A", and "1F600" gives a surrogate pair, so the result can be two UTF-16 chars. A
         // non-hex string makes int.Parse throw FormatException, and a value outside the Unicode
         // range or in the surrogate range makes ConvertFromUtf32 throw
         // ArgumentOutOfRangeException; neither is an InterpretationException.
-        return Cameral.Value.NewSingleValue(Cameral.SingleCameralType.STR, (char.ConvertFromUtf32(int.Parse(b, NumberStyles.HexNumber))).ToString());
+        return Cameral.Value.NewSingleValue(Cameral.SingleCameralType.STR, (char.ConvertFromUtf32(int.Parse(code, NumberStyles.HexNumber))).ToString());
       }
 
       return Operators.Raise<Cameral.Value>(new InterpretatorUtility.InterpretationException(callErrText("СимволПоКоду", "Аргументом функции должно быть выражение строкового типа")));
@@ -122,9 +122,9 @@ public static class InnerFunctions
       this.Function = function;
     }
 
-    public override string Invoke(string arg20)
+    public override string Invoke(string errorText)
     {
-      return this.Function.Invoke(arg20);
+      return this.Function.Invoke(errorText);
     }
   }
 
@@ -139,11 +139,11 @@ public static class InnerFunctions
       this.Formatter = formatter;
     }
 
-    public override Microsoft.FSharp.Core.FSharpFunc<string, string> Invoke(string arg10)
+    public override Microsoft.FSharp.Core.FSharpFunc<string, string> Invoke(string functionName)
     {
-      Microsoft.FSharp.Core.FSharpFunc<string, string> a = this.Formatter.Invoke(arg10);
+      Microsoft.FSharp.Core.FSharpFunc<string, string> formatWithName = this.Formatter.Invoke(functionName);
 
-      return new InnerFunctions.StringFunctionAdapter(a);
+      return new InnerFunctions.StringFunctionAdapter(formatWithName);
     }
   }
 
