@@ -264,8 +264,8 @@ public static partial class Cameral
                         HighExpression selfCase;
                         selfCase = this;
                         if ((selfCase is HighExpression.DIVIDEOP)) {
-                            divide = ((HighExpression.DIVIDEOP)(object)this);
-                            otherDivide = ((HighExpression.DIVIDEOP)(object)obj);
+                            divide = ((HighExpression.DIVIDEOP)this);
+                            otherDivide = ((HighExpression.DIVIDEOP)obj);
                             // The right operand is compared only when the left sides match. For a
                             // chain like a*b*c, that walks down the nested left side first.
                             if (divide.item1.Equals(otherDivide.item1)) {
@@ -277,15 +277,15 @@ public static partial class Cameral
                         }
                         else {
                             if ((selfCase is HighExpression.OPERANDOP)) {
-                                operand = ((HighExpression.OPERANDOP)(object)this);
-                                otherOperand = ((HighExpression.OPERANDOP)(object)obj);
+                                operand = ((HighExpression.OPERANDOP)this);
+                                otherOperand = ((HighExpression.OPERANDOP)obj);
                                 return operand.item.Equals(otherOperand.item);
                             }
                             else {
                                 // MULTIPLY is the fallback branch, so a new case added without its
                                 // own branch here would be cast to MULTIPLY and throw.
-                                multiply = ((HighExpression.MULTIPLY)(object)this);
-                                otherMultiply = ((HighExpression.MULTIPLY)(object)obj);
+                                multiply = ((HighExpression.MULTIPLY)this);
+                                otherMultiply = ((HighExpression.MULTIPLY)obj);
                                 if (multiply.item1.Equals(otherMultiply.item1)) {
                                     return multiply.item2.Equals(otherMultiply.item2);
                                 }
@@ -451,7 +451,7 @@ public static partial class Cameral
                 }
                 // Tag 0 is SUMM here, matching the Tag property and the UnionCase index.
                 if ((tag1 == 0)) {
-                    sum = ((ArithmeticExpression.SUMM)(object)this);
+                    sum = ((ArithmeticExpression.SUMM)this);
                     num = 0;
                     // Item2 is mixed in before item1. Changing this order changes every hash, so
                     // any stored hashes would no longer match.
@@ -461,7 +461,7 @@ public static partial class Cameral
                 }
                 else {
                     if ((tag1 == 1)) {
-                        sub = ((ArithmeticExpression.SUB)(object)this);
+                        sub = ((ArithmeticExpression.SUB)this);
                         num = 1;
                         num = -1640531527 + (sub.item2.GetHashCode(comp) + ((num << 6) + (num >> 2)));
                         num = -1640531527 + (sub.item1.GetHashCode(comp) + ((num << 6) + (num >> 2)));
@@ -470,7 +470,7 @@ public static partial class Cameral
                     else {
                         // Only one field to mix, so the result depends on the seed 2 and the
                         // wrapped expression's hash.
-                        high = ((ArithmeticExpression.HighExpression)(object)this);
+                        high = ((ArithmeticExpression.HighExpression)this);
                         num = 2;
                         num = -1640531527 + (high.item.GetHashCode(comp) + ((num << 6) + (num >> 2)));
                         return num;
@@ -539,8 +539,8 @@ public static partial class Cameral
                         // Left side first. The right side is compared only if the left sides are
                         // equal.
                         if ((selfCase is ArithmeticExpression.SUB)) {
-                            ArithmeticExpression.SUB sub = ((ArithmeticExpression.SUB)(object)this);
-                            ArithmeticExpression.SUB otherSub = ((ArithmeticExpression.SUB)(object)other2);
+                            ArithmeticExpression.SUB sub = ((ArithmeticExpression.SUB)this);
+                            ArithmeticExpression.SUB otherSub = ((ArithmeticExpression.SUB)other2);
                             if (sub.item1.Equals(otherSub.item1, comp)) {
                                 return sub.item2.Equals(otherSub.item2, comp);
                             }
@@ -550,15 +550,15 @@ public static partial class Cameral
                         }
                         else {
                             if ((selfCase is ArithmeticExpression.HighExpression)) {
-                                ArithmeticExpression.HighExpression high = ((ArithmeticExpression.HighExpression)(object)this);
-                                ArithmeticExpression.HighExpression otherHigh = ((ArithmeticExpression.HighExpression)(object)other2);
+                                ArithmeticExpression.HighExpression high = ((ArithmeticExpression.HighExpression)this);
+                                ArithmeticExpression.HighExpression otherHigh = ((ArithmeticExpression.HighExpression)other2);
                                 return high.item.Equals(otherHigh.item, comp);
                             }
                             else {
                                 // SUMM is the fallback case. It is reached for any tag that is not
                                 // SUB or HighExpression.
-                                ArithmeticExpression.SUMM sum = ((ArithmeticExpression.SUMM)(object)this);
-                                ArithmeticExpression.SUMM otherSum = ((ArithmeticExpression.SUMM)(object)other2);
+                                ArithmeticExpression.SUMM sum = ((ArithmeticExpression.SUMM)this);
+                                ArithmeticExpression.SUMM otherSum = ((ArithmeticExpression.SUMM)other2);
                                 if (sum.item1.Equals(otherSum.item1, comp)) {
                                     return sum.item2.Equals(otherSum.item2, comp);
                                 }
@@ -626,8 +626,8 @@ public static partial class Cameral
                         ArithmeticExpression selfCase;
                         selfCase = this;
                         if ((selfCase is ArithmeticExpression.SUB)) {
-                            sub = ((ArithmeticExpression.SUB)(object)this);
-                            otherSub = ((ArithmeticExpression.SUB)(object)obj);
+                            sub = ((ArithmeticExpression.SUB)this);
+                            otherSub = ((ArithmeticExpression.SUB)obj);
                             if (sub.item1.Equals(otherSub.item1)) {
                                 return sub.item2.Equals(otherSub.item2);
                             }
@@ -637,13 +637,13 @@ public static partial class Cameral
                         }
                         else {
                             if ((selfCase is ArithmeticExpression.HighExpression)) {
-                                high = ((ArithmeticExpression.HighExpression)(object)this);
-                                otherHigh = ((ArithmeticExpression.HighExpression)(object)obj);
+                                high = ((ArithmeticExpression.HighExpression)this);
+                                otherHigh = ((ArithmeticExpression.HighExpression)obj);
                                 return high.item.Equals(otherHigh.item);
                             }
                             else {
-                                sum = ((ArithmeticExpression.SUMM)(object)this);
-                                otherSum = ((ArithmeticExpression.SUMM)(object)obj);
+                                sum = ((ArithmeticExpression.SUMM)this);
+                                otherSum = ((ArithmeticExpression.SUMM)obj);
                                 if (sum.item1.Equals(otherSum.item1)) {
                                     return sum.item2.Equals(otherSum.item2);
                                 }

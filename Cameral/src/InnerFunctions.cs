@@ -20,7 +20,7 @@ public static class InnerFunctions
 
     if(valueType is Cameral.CameralType.Single)
     {
-      Cameral.CameralType.Single singleType = (Cameral.CameralType.Single)(object)valueType;
+      Cameral.CameralType.Single singleType = (Cameral.CameralType.Single)valueType;
 
       // Tag 2 is the single-value type tag that this check treats as a string; list or other
       // compound types are never strings here.

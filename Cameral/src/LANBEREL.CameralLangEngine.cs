@@ -212,12 +212,12 @@ public static partial class Cameral
           {
             if (this is Cameral.CallingExpression.VarNameExpression) {
               Cameral.CallingExpression.VarNameExpression thisCase = (Cameral.CallingExpression.VarNameExpression)this;
-              Cameral.CallingExpression.VarNameExpression otherCase = (Cameral.CallingExpression.VarNameExpression)(object)other;
+              Cameral.CallingExpression.VarNameExpression otherCase = (Cameral.CallingExpression.VarNameExpression)other;
               return global::System.String.Equals(thisCase.item, otherCase.item);
             } else 
             if (this is Cameral.CallingExpression.FuncCallExpression) {
               Cameral.CallingExpression.FuncCallExpression thisCase = (Cameral.CallingExpression.FuncCallExpression)this;
-              Cameral.CallingExpression.FuncCallExpression otherCase = (Cameral.CallingExpression.FuncCallExpression)(object)other;
+              Cameral.CallingExpression.FuncCallExpression otherCase = (Cameral.CallingExpression.FuncCallExpression)other;
               global::System.Tuple<global::System.String, global::Microsoft.FSharp.Collections.FSharpList<Expression>> thisCall = thisCase.item;
               global::System.Tuple<global::System.String, global::Microsoft.FSharp.Collections.FSharpList<Expression>> otherCall = otherCase.item;
               // Names are compared ordinally with String.Equals, which treats two nulls as equal.
@@ -255,12 +255,12 @@ public static partial class Cameral
           {
             if (this is Cameral.CallingExpression.VarNameExpression) {
               Cameral.CallingExpression.VarNameExpression thisCase = (Cameral.CallingExpression.VarNameExpression)this;
-              Cameral.CallingExpression.VarNameExpression otherCase = (Cameral.CallingExpression.VarNameExpression)(object)obj;
+              Cameral.CallingExpression.VarNameExpression otherCase = (Cameral.CallingExpression.VarNameExpression)obj;
               return global::System.String.Equals(thisCase.item, otherCase.item);
             } else 
             if (this is Cameral.CallingExpression.FuncCallExpression) {
               Cameral.CallingExpression.FuncCallExpression thisCase = (Cameral.CallingExpression.FuncCallExpression)this;
-              Cameral.CallingExpression.FuncCallExpression otherCase = (Cameral.CallingExpression.FuncCallExpression)(object)obj;
+              Cameral.CallingExpression.FuncCallExpression otherCase = (Cameral.CallingExpression.FuncCallExpression)obj;
               // This typed overload compares the whole tuple with F# generic equality rather than
               // with a supplied comparer. The two Equals overloads can therefore disagree for
               // comparers that are not the default one.
@@ -638,13 +638,13 @@ public static partial class Cameral
               case 1:
               {
                 Cameral.Expression.BoolExpression thisCase = (Cameral.Expression.BoolExpression)this;
-                Cameral.Expression.BoolExpression otherCase = (Cameral.Expression.BoolExpression)(object)other;
+                Cameral.Expression.BoolExpression otherCase = (Cameral.Expression.BoolExpression)other;
                 return thisCase.item.Equals(otherCase.item, comp);
               }
               case 2:
               {
                 Cameral.Expression.CastExpression thisCase = (Cameral.Expression.CastExpression)this;
-                Cameral.Expression.CastExpression otherCase = (Cameral.Expression.CastExpression)(object)other;
+                Cameral.Expression.CastExpression otherCase = (Cameral.Expression.CastExpression)other;
                 // The operand is compared before the target type, so the comparison stops early
                 // when the operands differ.
                 if (thisCase.item1.Equals(otherCase.item1, comp))
@@ -659,19 +659,19 @@ public static partial class Cameral
               case 3:
               {
                 Cameral.Expression.DeclExpression thisCase = (Cameral.Expression.DeclExpression)this;
-                Cameral.Expression.DeclExpression otherCase = (Cameral.Expression.DeclExpression)(object)other;
+                Cameral.Expression.DeclExpression otherCase = (Cameral.Expression.DeclExpression)other;
                 return thisCase.item.Equals(otherCase.item, comp);
               }
               case 4:
               {
                 Cameral.Expression.CallExpression thisCase = (Cameral.Expression.CallExpression)this;
-                Cameral.Expression.CallExpression otherCase = (Cameral.Expression.CallExpression)(object)other;
+                Cameral.Expression.CallExpression otherCase = (Cameral.Expression.CallExpression)other;
                 return thisCase.item.Equals(otherCase.item, comp);
               }
               case 5:
               {
                 Cameral.Expression.ParamExpression thisCase = (Cameral.Expression.ParamExpression)this;
-                Cameral.Expression.ParamExpression otherCase = (Cameral.Expression.ParamExpression)(object)other;
+                Cameral.Expression.ParamExpression otherCase = (Cameral.Expression.ParamExpression)other;
                 return thisCase.item.Equals(otherCase.item, comp);
               }
               case 0:
@@ -680,7 +680,7 @@ public static partial class Cameral
               default:
               {
                 Cameral.Expression.ArithmExpression thisCase = (Cameral.Expression.ArithmExpression)this;
-                Cameral.Expression.ArithmExpression otherCase = (Cameral.Expression.ArithmExpression)(object)other;
+                Cameral.Expression.ArithmExpression otherCase = (Cameral.Expression.ArithmExpression)other;
                 return thisCase.item.Equals(otherCase.item, comp);
               }
             }
