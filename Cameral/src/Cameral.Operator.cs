@@ -21,85 +21,85 @@ public static partial class Cameral
     public int GetHashCode(IEqualityComparer comp)
     {
       {
-        int num = 0;
+        int hash = 0;
         switch (Tag)
         {
           case 0:
             {
               VarOperator varOperator = (VarOperator)this;
-              num = 0;
+              hash = 0;
               // Seeding with the tag keeps cases with equal field hashes apart. For a VarOperator
               // the seed is 0, so the first step is just -1640531527 plus the hash of item3.
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Value>(comp, varOperator.item3));
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<CameralType>(comp, varOperator.item2));
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Value>(comp, varOperator.item3));
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<CameralType>(comp, varOperator.item2));
               // The string name goes through the comparer-free generic hash, so a custom comparer
               // passed in never affects how names hash, matching the ordinal string.Equals used in
               // Equals.
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashIntrinsic(varOperator.item1));
-              return num;
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashIntrinsic(varOperator.item1));
+              return hash;
             }
           case 1:
             {
               DeclVarOperator declVarOperator = (DeclVarOperator)this;
-              num = 1;
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<DeclarationExpression>(comp, declVarOperator.item3));
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<CameralType>(comp, declVarOperator.item2));
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashIntrinsic(declVarOperator.item1));
-              return num;
+              hash = 1;
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<DeclarationExpression>(comp, declVarOperator.item3));
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<CameralType>(comp, declVarOperator.item2));
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashIntrinsic(declVarOperator.item1));
+              return hash;
             }
           case 2:
             {
               AssignOperator assignOperator = (AssignOperator)this;
-              num = 2;
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Expression>(comp, assignOperator.item2));
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashIntrinsic(assignOperator.item1));
-              return num;
+              hash = 2;
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Expression>(comp, assignOperator.item2));
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashIntrinsic(assignOperator.item1));
+              return hash;
             }
           case 3:
             {
               ConditionalOperator conditionalOperator = (ConditionalOperator)this;
-              num = 3;
+              hash = 3;
               // An absent else-branch (None) is part of the hash, so an empty else list and a
               // missing one can hash differently.
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<FSharpList<Operator>>>(comp, conditionalOperator.item3));
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpList<Operator>>(comp, conditionalOperator.item2));
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<BooleanExpression>(comp, conditionalOperator.item1));
-              return num;
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<FSharpList<Operator>>>(comp, conditionalOperator.item3));
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpList<Operator>>(comp, conditionalOperator.item2));
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<BooleanExpression>(comp, conditionalOperator.item1));
+              return hash;
             }
           case 4:
             {
               ForeachLoopOperator foreachLoopOperator = (ForeachLoopOperator)this;
-              num = 4;
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpList<Operator>>(comp, foreachLoopOperator.item3));
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Expression>(comp, foreachLoopOperator.item2));
+              hash = 4;
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpList<Operator>>(comp, foreachLoopOperator.item3));
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Expression>(comp, foreachLoopOperator.item2));
               // The loop's (type, name) tuple is hashed through its own IStructuralEquatable so
               // the comparer reaches the CameralType inside it.
-              num = -1640531527 + (((num << 6) + (num >> 2)) + ((IStructuralEquatable)foreachLoopOperator.item1).GetHashCode(comp));
-              return num;
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + ((IStructuralEquatable)foreachLoopOperator.item1).GetHashCode(comp));
+              return hash;
             }
           case 5:
             {
               ReturnOperator returnOperator = (ReturnOperator)this;
-              num = 5;
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Expression>(comp, returnOperator.item));
-              return num;
+              hash = 5;
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Expression>(comp, returnOperator.item));
+              return hash;
             }
           case 6:
             {
               CheckResultReturnOperator checkResultReturnOperator = (CheckResultReturnOperator)this;
-              num = 6;
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Expression>(comp, checkResultReturnOperator.item3));
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashIntrinsic(checkResultReturnOperator.item2));
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Expression>(comp, checkResultReturnOperator.item1));
-              return num;
+              hash = 6;
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Expression>(comp, checkResultReturnOperator.item3));
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashIntrinsic(checkResultReturnOperator.item2));
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Expression>(comp, checkResultReturnOperator.item1));
+              return hash;
             }
           case 7:
             {
               FunctionCallOperator functionCallOperator = (FunctionCallOperator)this;
-              num = 7;
+              hash = 7;
               // The call's name and argument list hash as one tuple, so argument order matters.
-              num = -1640531527 + (((num << 6) + (num >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Tuple<string, FSharpList<Expression>>>(comp, functionCallOperator.item));
-              return num;
+              hash = -1640531527 + (((hash << 6) + (hash >> 2)) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Tuple<string, FSharpList<Expression>>>(comp, functionCallOperator.item));
+              return hash;
             }
           // Only reached if the tag falls outside 0 to 7, which the shown constructors never
           // produce.

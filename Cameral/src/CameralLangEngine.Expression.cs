@@ -430,13 +430,13 @@ public static partial class Cameral
         /// </summary>
         public int GetHashCode(global::System.Collections.IEqualityComparer comp) {
             if (this != null) {
-                int num;
+                int hash;
                 int tag1;
                 ArithmeticExpression self;
                 ArithmeticExpression.SUMM sum;
                 ArithmeticExpression.SUB sub;
                 ArithmeticExpression.HighExpression high;
-                num = 0;
+                hash = 0;
                 self = this;
                 if ((self is ArithmeticExpression.SUB)) {
                     tag1 = 1;
@@ -452,28 +452,28 @@ public static partial class Cameral
                 // Tag 0 is SUMM here, matching the Tag property and the UnionCase index.
                 if ((tag1 == 0)) {
                     sum = ((ArithmeticExpression.SUMM)this);
-                    num = 0;
+                    hash = 0;
                     // Item2 is mixed in before item1. Changing this order changes every hash, so
                     // any stored hashes would no longer match.
-                    num = -1640531527 + (sum.item2.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                    num = -1640531527 + (sum.item1.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                    return num;
+                    hash = -1640531527 + (sum.item2.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+                    hash = -1640531527 + (sum.item1.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+                    return hash;
                 }
                 else {
                     if ((tag1 == 1)) {
                         sub = ((ArithmeticExpression.SUB)this);
-                        num = 1;
-                        num = -1640531527 + (sub.item2.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                        num = -1640531527 + (sub.item1.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                        return num;
+                        hash = 1;
+                        hash = -1640531527 + (sub.item2.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+                        hash = -1640531527 + (sub.item1.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+                        return hash;
                     }
                     else {
                         // Only one field to mix, so the result depends on the seed 2 and the
                         // wrapped expression's hash.
                         high = ((ArithmeticExpression.HighExpression)this);
-                        num = 2;
-                        num = -1640531527 + (high.item.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                        return num;
+                        hash = 2;
+                        hash = -1640531527 + (high.item.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+                        return hash;
                     }
                 }
             }

@@ -161,20 +161,20 @@ public static partial class Cameral
     {
       if (this == null)
         return 0;
-      int num = 0;
+      int hash = 0;
       if (this is CameralType.Single)
       {
         CameralType.Single single = (CameralType.Single)this;
-        num = 0;
-        // Mixes the case index into the element's hash: 0 for Single, 1 for Collection. With num =
-        // 0 the shift term is 0, so a Single hashes to -1640531527 plus the element hash. With num
+        hash = 0;
+        // Mixes the case index into the element's hash: 0 for Single, 1 for Collection. With hash =
+        // 0 the shift term is 0, so a Single hashes to -1640531527 plus the element hash. With hash
         // = 1 it is (1 << 6) + (1 >> 2) = 64, so a Collection of the same element hashes 64
         // higher. Equal values must keep equal hashes, so any change here must match Equals.
-        return -1640531527 + (single.item.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+        return -1640531527 + (single.item.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
       }
       CameralType.Collection collection = (CameralType.Collection)this;
-      num = 1;
-      return -1640531527 + (collection.item.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+      hash = 1;
+      return -1640531527 + (collection.item.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
     }
 
     public override sealed int GetHashCode()

@@ -662,14 +662,14 @@ public static partial class InterpretatorUtility
         {
             if (this != null)
             {
-                int num = 0;
+                int hash = 0;
                 if (this is ValueTypeCheckResult._Correct)
                 {
-                    num = 0;
-                    return num;
+                    hash = 0;
+                    return hash;
                 }
                 ValueTypeCheckResult.Incorrect incorrect = (ValueTypeCheckResult.Incorrect)this;
-                num = 1;
+                hash = 1;
                 string item = incorrect.item;
                 int itemHash;
                 if (item != null)
@@ -680,8 +680,8 @@ public static partial class InterpretatorUtility
                 {
                     itemHash = 0;
                 }
-                num = -1640531527 + (itemHash + ((num << 6) + (num >> 2)));
-                return num;
+                hash = -1640531527 + (itemHash + ((hash << 6) + (hash >> 2)));
+                return hash;
             }
             return 0;
         }
@@ -942,16 +942,16 @@ public static partial class InterpretatorUtility
         {
             if (this != null)
             {
-                int num = 0;
+                int hash = 0;
                 if (this is TypeCastResult.Success)
                 {
                     TypeCastResult.Success success = (TypeCastResult.Success)this;
-                    num = 0;
-                    num = -1640531527 + (success.item.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                    return num;
+                    hash = 0;
+                    hash = -1640531527 + (success.item.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+                    return hash;
                 }
                 TypeCastResult.Error error = (TypeCastResult.Error)this;
-                num = 1;
+                hash = 1;
                 string item = error.item;
                 int itemHash;
                 if (item != null)
@@ -962,8 +962,8 @@ public static partial class InterpretatorUtility
                 {
                     itemHash = 0;
                 }
-                num = -1640531527 + (itemHash + ((num << 6) + (num >> 2)));
-                return num;
+                hash = -1640531527 + (itemHash + ((hash << 6) + (hash >> 2)));
+                return hash;
             }
             return 0;
         }
@@ -1408,7 +1408,7 @@ public static partial class InterpretatorUtility
         {
             if(this!=null)
             {
-                int num = 0;
+                int hash = 0;
                 string data = this.Data0;
                 int dataHash;
                 if (data != null)
@@ -1421,8 +1421,8 @@ public static partial class InterpretatorUtility
                 }
                 // With the seed 0 the shifted part is 0, so the hash is -1640531527 + the Data0
                 // hash, or just -1640531527 when Data0 is null.
-                num = -1640531527 + (dataHash + ((num << 6) + (num >> 2)));
-                return num;
+                hash = -1640531527 + (dataHash + ((hash << 6) + (hash >> 2)));
+                return hash;
             }
             return 0;
         }
