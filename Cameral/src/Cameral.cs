@@ -203,9 +203,9 @@ public static partial class Cameral
                     Value value2 = value;
                     // The tags are compared before any cast. The casts at 192-193 and 203-204 are
                     // valid only because both sides are then known to be the same case.
-                    int num = (this is Value.CollectionValue) ? 1 : 0;
-                    int num2 = (value2 is Value.CollectionValue) ? 1 : 0;
-                    if (num == num2)
+                    int tag = (this is Value.CollectionValue) ? 1 : 0;
+                    int otherTag = (value2 is Value.CollectionValue) ? 1 : 0;
+                    if (tag == otherTag)
                     {
                         if (this is Value.SingleValue)
                         {
@@ -246,9 +246,9 @@ public static partial class Cameral
             {
                 if (obj != null)
                 {
-                    int num = (this is Value.CollectionValue) ? 1 : 0;
-                    int num2 = (obj is Value.CollectionValue) ? 1 : 0;
-                    if (num == num2)
+                    int tag = (this is Value.CollectionValue) ? 1 : 0;
+                    int otherTag = (obj is Value.CollectionValue) ? 1 : 0;
+                    if (tag == otherTag)
                     {
                         if (this is Value.SingleValue)
                         {
@@ -526,14 +526,14 @@ public static partial class Cameral
             {
                 if (obj != null)
                 {
-                    int num = this._tag;
-                    int num2 = obj._tag;
-                    if (num != num2)
+                    int tag = this._tag;
+                    int otherTag = obj._tag;
+                    if (tag != otherTag)
                     {
                         // The order follows declaration order Eq < Neq < Lt < Le < Gt < Ge. Tags
                         // only run from 0 to 5, so the subtraction cannot overflow. For Gt against
                         // Lt the result is 4 - 2 = 2.
-                        return (num - num2);
+                        return (tag - otherTag);
                     }
                     return 0;
                 }
@@ -563,11 +563,11 @@ public static partial class Cameral
             {
                 if ((RelationOp)obj != null)
                 {
-                    int num = this._tag;
-                    int num2 = obj2._tag;
-                    if (num != num2)
+                    int tag = this._tag;
+                    int otherTag = obj2._tag;
+                    if (tag != otherTag)
                     {
-                        return (num - num2);
+                        return (tag - otherTag);
                     }
                     return 0;
                 }
@@ -623,11 +623,11 @@ public static partial class Cameral
                 if (relationOp != null)
                 {
                     RelationOp other = relationOp;
-                    int num = this._tag;
-                    int num2 = other._tag;
+                    int tag = this._tag;
+                    int otherTag = other._tag;
                     // Equality is by tag alone, so it matches CompareTo returning 0 and
                     // GetHashCode returning the tag.
-                    return (num == num2);
+                    return (tag == otherTag);
                 }
                 return false;
             }
@@ -640,9 +640,9 @@ public static partial class Cameral
             {
                 if (obj != null)
                 {
-                    int num = this._tag;
-                    int num2 =  obj._tag;
-                    return (num == num2);
+                    int tag = this._tag;
+                    int otherTag =  obj._tag;
+                    return (tag == otherTag);
                 }
                 return false;
             }

@@ -572,9 +572,9 @@ public static partial class InterpretatorUtility
             {
                 if (obj != null)
                 {
-                    int num = (!(this is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
-                    int num2 = (!(obj is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
-                    if (num == num2)
+                    int tag = (!(this is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
+                    int otherTag = (!(obj is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
+                    if (tag == otherTag)
                     {
                         if (this is ValueTypeCheckResult.Incorrect)
                         {
@@ -588,7 +588,7 @@ public static partial class InterpretatorUtility
                     {
                         // Case ranks are 0 for Correct and 1 for Incorrect, so the result is -1 or
                         // 1 when the cases differ.
-                        return num - num2;
+                        return tag - otherTag;
                     }
                 }
                 else
@@ -621,9 +621,9 @@ public static partial class InterpretatorUtility
             {
                 if((ValueTypeCheckResult)obj!=null)
                 {
-                   int num = (!(this is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
-                   int num2 = (!(valueTypeCheckResult is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
-                   if (num == num2)
+                   int tag = (!(this is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
+                   int otherTag = (!(valueTypeCheckResult is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
+                   if (tag == otherTag)
                    {
                        if (this is ValueTypeCheckResult.Incorrect)
                        {
@@ -635,7 +635,7 @@ public static partial class InterpretatorUtility
                    }
                    else
                    {
-                       return num - num2;
+                       return tag - otherTag;
                    }
 
                 }
@@ -701,9 +701,9 @@ public static partial class InterpretatorUtility
                 if (valueTypeCheckResult != null)
                 {
                     ValueTypeCheckResult valueTypeCheckResult2 = valueTypeCheckResult;
-                    int num = (!(this is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
-                    int num2 = (!(valueTypeCheckResult2 is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
-                    if (num == num2)
+                    int tag = (!(this is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
+                    int otherTag = (!(valueTypeCheckResult2 is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
+                    if (tag == otherTag)
                     {
                         if (this is ValueTypeCheckResult.Incorrect)
                         {
@@ -734,9 +734,9 @@ public static partial class InterpretatorUtility
             {
                 if (obj != null)
                 {
-                    int num = (!(this is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
-                    int num2 = (!(obj is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
-                    if (num == num2)
+                    int tag = (!(this is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
+                    int otherTag = (!(obj is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
+                    if (tag == otherTag)
                     {
                         if (this is ValueTypeCheckResult.Incorrect)
                         {
@@ -984,9 +984,9 @@ public static partial class InterpretatorUtility
                 if (typeCastResult != null)
                 {
                     TypeCastResult typeCastResult2 = typeCastResult;
-                    int num = (!(this is TypeCastResult.Error)) ? 0 : 1;
-                    int num2 = (!(typeCastResult2 is TypeCastResult.Error)) ? 0 : 1;
-                    if (num == num2)
+                    int tag = (!(this is TypeCastResult.Error)) ? 0 : 1;
+                    int otherTag = (!(typeCastResult2 is TypeCastResult.Error)) ? 0 : 1;
+                    if (tag == otherTag)
                     {
                         if (this is TypeCastResult.Success)
                         {
@@ -1019,9 +1019,9 @@ public static partial class InterpretatorUtility
             {
                 if (obj != null)
                 {
-                    int num = (!(this is TypeCastResult.Error)) ? 0 : 1;
-                    int num2 = (!(obj is TypeCastResult.Error)) ? 0 : 1;
-                    if (num == num2)
+                    int tag = (!(this is TypeCastResult.Error)) ? 0 : 1;
+                    int otherTag = (!(obj is TypeCastResult.Error)) ? 0 : 1;
+                    if (tag == otherTag)
                     {
                         if (this is TypeCastResult.Success)
                         {
