@@ -710,8 +710,8 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime.Types
         {
             chosenIndex = -1;
             BooleanMatrix<Matrix<T, C>, T> boolResult = null;
-            // When Kind is 0, only the scalar fallback at the end is tried.
-            if (matrix.Kind != 0)
+            // When Kind is Scalar, only the scalar fallback at the end is tried.
+            if (matrix.Kind != MatrixKind.Scalar)
             {
                 for (int i = 0; i < matrixToTest.Matrixes.Count; i++)
                 {
