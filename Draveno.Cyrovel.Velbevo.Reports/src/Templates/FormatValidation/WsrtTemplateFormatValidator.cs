@@ -363,22 +363,22 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Templates.FormatValidation
                     // message.
                     switch (xpCodePeridTemplate)
                     {
-                        case 1:
+                        case (int)WsrtPeriodType.Annual:
                             validationResult.Periodicity = "год";
                             break;
-                        case 2:
+                        case (int)WsrtPeriodType.Biannual:
                             validationResult.Periodicity = "полугодие";
                             break;
-                        case 4:
+                        case (int)WsrtPeriodType.Quarterly:
                             validationResult.Periodicity = "квартал";
                             break;
-                        case 12:
+                        case (int)WsrtPeriodType.Monthly:
                             validationResult.Periodicity = "месяц";
                             break;
-                        case 36:
+                        case (int)WsrtPeriodType.Decadely:
                             validationResult.Periodicity = "декада";
                             break;
-                        case 56:
+                        case (int)WsrtPeriodType.Weekly:
                             validationResult.Periodicity = "неделя";
                             break;
                         default:
