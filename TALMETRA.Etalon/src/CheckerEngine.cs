@@ -446,25 +446,25 @@ namespace TALMETRA.Etalon
         protected int CheckNumber(string value, int dec, bool exact)
         {
             if (!Regex.IsMatch(value, @"^-?\d+(\.\d+)?$"))
-                return 1;
+                return taxService.checkNumberResult.NotCorrect;
             else
             {
                 if (dec == 0)
                 {
                     if (!Regex.IsMatch(value, @"^-?\d+$"))
-                        return 2;
+                        return taxService.checkNumberResult.IncorrectDecimalPart;
                 }
                 else
                 {
                     if (exact)
                     {
                         if (!Regex.IsMatch(value, @"^-?\d+\.\d{" + dec.ToString() + "}$"))
-                            return 2;
+                            return taxService.checkNumberResult.IncorrectDecimalPart;
                     }
                     else
                     {
                         if (!Regex.IsMatch(value, @"^-?\d+(\.\d{1," + dec.ToString() + "})?$"))
-                            return 2;
+                            return taxService.checkNumberResult.IncorrectDecimalPart;
                     }
                 }
             }
@@ -491,23 +491,23 @@ namespace TALMETRA.Etalon
         protected int CheckINNUL(string value)
         {
             if (value.Length != 10)
-                return 1;
+                return taxService.checkINNResult.InvalidLength;
             else if (!CheckCode(value))
-                return 2;
+                return taxService.checkINNResult.InvalidChar;
             else if (value[0] == '0' && value[1] == '0')
-                return 2;
+                return taxService.checkINNResult.InvalidChar;
             else if (!CheckINNCS(value))
-                return 3;
+                return taxService.checkINNResult.InvalidControlSum;
             return 0;
         }
         protected int CheckINNFL(string value)
         {
             if (value.Length != 12)
-                return 1;
+                return taxService.checkINNResult.InvalidLength;
             else if (!CheckCode(value))
-                return 2;
+                return taxService.checkINNResult.InvalidChar;
             else if (!CheckINNCS(value))
-                return 3;
+                return taxService.checkINNResult.InvalidControlSum;
             return 0;
         }
         /// <summary>
