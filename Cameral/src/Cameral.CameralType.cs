@@ -101,17 +101,11 @@ public static partial class Cameral
         {
           CameralType.Single single1 = (CameralType.Single)this;
           CameralType.Single single2 = (CameralType.Single)obj;
-          IComparer genericComparer = LanguagePrimitives.GenericComparer;
-          SingleCameralType thisType = single1.item;
-          SingleCameralType otherType = single2.item;
-          return thisType.CompareTo(otherType, genericComparer);
+          return single1.item.CompareTo(single2.item, LanguagePrimitives.GenericComparer);
         }
         CameralType.Collection collection1 = (CameralType.Collection)this;
         CameralType.Collection collection2 = (CameralType.Collection)obj;
-        IComparer genericComparer1 = LanguagePrimitives.GenericComparer;
-        SingleCameralType thisElementType = collection1.item;
-        SingleCameralType otherElementType = collection2.item;
-        return thisElementType.CompareTo(otherElementType, genericComparer1);
+        return collection1.item.CompareTo(collection2.item, LanguagePrimitives.GenericComparer);
       }
       else
         return tag1 - tag2;
@@ -141,17 +135,11 @@ public static partial class Cameral
         {
           CameralType.Single single1 = (CameralType.Single)this;
           CameralType.Single single2 = (CameralType.Single)cameralType;
-          System.Collections.IComparer comp1 = comp;
-          SingleCameralType thisType = single1.item;
-          SingleCameralType otherType = single2.item;
-          return thisType.CompareTo(otherType, comp1);
+          return single1.item.CompareTo(single2.item, comp);
         }
         CameralType.Collection collection1 = (CameralType.Collection)this;
         CameralType.Collection collection2 = (CameralType.Collection)cameralType;
-        System.Collections.IComparer comp2 = comp;
-        SingleCameralType thisElementType = collection1.item;
-        SingleCameralType otherElementType = collection2.item;
-        return thisElementType.CompareTo(otherElementType, comp2);
+        return collection1.item.CompareTo(collection2.item, comp);
       }
       else
         return tag1 - tag2;
@@ -192,26 +180,19 @@ public static partial class Cameral
       CameralType cameralType = obj as CameralType;
       if (cameralType != null)
       {
-        CameralType cameralType1 = cameralType;
         int tag1 = this.Tag;
-        int tag2 = cameralType1.Tag;
+        int tag2 = cameralType.Tag;
         if (tag1 == tag2)
         {
           if (this is CameralType.Single)
           {
             CameralType.Single single1 = (CameralType.Single)this;
-            CameralType.Single single2 = (CameralType.Single)cameralType1;
-            System.Collections.IEqualityComparer comp1 = comp;
-            SingleCameralType thisType = single1.item;
-            SingleCameralType otherType = single2.item;
-            return thisType.Equals(otherType, comp1);
+            CameralType.Single single2 = (CameralType.Single)cameralType;
+            return single1.item.Equals(single2.item, comp);
           }
           CameralType.Collection collection1 = (CameralType.Collection)this;
-          CameralType.Collection collection2 = (CameralType.Collection)cameralType1;
-          System.Collections.IEqualityComparer comp2 = comp;
-          SingleCameralType thisElementType = collection1.item;
-          SingleCameralType otherElementType = collection2.item;
-          return thisElementType.Equals(otherElementType, comp2);
+          CameralType.Collection collection2 = (CameralType.Collection)cameralType;
+          return collection1.item.Equals(collection2.item, comp);
         }
         // Same-typed values with different cases are never equal, even when they hold the same
         // element.

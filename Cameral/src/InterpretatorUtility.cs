@@ -766,8 +766,7 @@ public static partial class InterpretatorUtility
             var vp = obj as ValueTypeCheckResult;
             if (vp != null)
             {
-                var valp = vp;
-                return this.Equals(valp);
+                return this.Equals(vp);
             }
             else
                 return false;
@@ -1053,8 +1052,7 @@ public static partial class InterpretatorUtility
             var vp = obj as TypeCastResult;
             if (vp != null)
             {
-                var valp = vp;
-                return this.Equals(valp);
+                return this.Equals(vp);
             }
             else
                 return false;
