@@ -247,7 +247,6 @@ public static partial class Cameral
                 Cameral.BooleanExpression booleanExpression = obj as Cameral.BooleanExpression;
                 if (booleanExpression != null)
                 {
-                    Cameral.BooleanExpression other = booleanExpression;
                     int num;
                     // Case tags are worked out by type test against the last case only; everything
                     // that is not a HighBoolExpression counts as tag 0. A new subclass would
@@ -262,9 +261,8 @@ public static partial class Cameral
                     }
 
                     int num2 = num;
-                    Cameral.BooleanExpression booleanExpression2 = other;
                     int num3;
-                    if (booleanExpression2 is Cameral.BooleanExpression.HighBoolExpression)
+                    if (booleanExpression is Cameral.BooleanExpression.HighBoolExpression)
                     {
                         num3 = 1;
                     }
@@ -281,14 +279,14 @@ public static partial class Cameral
                         if (this is Cameral.BooleanExpression.OrExpression)
                         {
                             Cameral.BooleanExpression.OrExpression orExpression = (Cameral.BooleanExpression.OrExpression)this;
-                            Cameral.BooleanExpression.OrExpression orExpression2 = (Cameral.BooleanExpression.OrExpression)other;
+                            Cameral.BooleanExpression.OrExpression orExpression2 = (Cameral.BooleanExpression.OrExpression)booleanExpression;
                             // Children are compared positionally, so "a or b" and "b or a" are not
                             // equal; the && stops early and skips item2 when item1 differs.
                             return orExpression.item1.Equals(orExpression2.item1, comp) && orExpression.item2.Equals(orExpression2.item2, comp);
                         }
 
                         Cameral.BooleanExpression.HighBoolExpression highBoolExpression = (Cameral.BooleanExpression.HighBoolExpression)this;
-                        Cameral.BooleanExpression.HighBoolExpression highBoolExpression2 = (Cameral.BooleanExpression.HighBoolExpression)other;
+                        Cameral.BooleanExpression.HighBoolExpression highBoolExpression2 = (Cameral.BooleanExpression.HighBoolExpression)booleanExpression;
                         return highBoolExpression.item.Equals(highBoolExpression2.item, comp);
                     }
 
@@ -605,7 +603,6 @@ public static partial class Cameral
                 Cameral.HighBooleanExpression highBooleanExpression = obj as Cameral.HighBooleanExpression;
                 if (highBooleanExpression != null)
                 {
-                    Cameral.HighBooleanExpression other = highBooleanExpression;
                     int num;
                     // Tag by type test on BOOLOPERANDOP only; any other case is treated as
                     // AndExpression in the cast below.
@@ -619,9 +616,8 @@ public static partial class Cameral
                     }
 
                     int num2 = num;
-                    Cameral.HighBooleanExpression highBooleanExpression2 = other;
                     int num3;
-                    if (highBooleanExpression2 is Cameral.HighBooleanExpression.BOOLOPERANDOP)
+                    if (highBooleanExpression is Cameral.HighBooleanExpression.BOOLOPERANDOP)
                     {
                         num3 = 1;
                     }
@@ -637,14 +633,14 @@ public static partial class Cameral
                         if (this is Cameral.HighBooleanExpression.AndExpression)
                         {
                             Cameral.HighBooleanExpression.AndExpression andExpression = (Cameral.HighBooleanExpression.AndExpression)this;
-                            Cameral.HighBooleanExpression.AndExpression andExpression2 = (Cameral.HighBooleanExpression.AndExpression)other;
+                            Cameral.HighBooleanExpression.AndExpression andExpression2 = (Cameral.HighBooleanExpression.AndExpression)highBooleanExpression;
                             // Operands are compared in order, so "and" is not treated as
                             // commutative here.
                             return andExpression.item1.Equals(andExpression2.item1, comp) && andExpression.item2.Equals(andExpression2.item2, comp);
                         }
 
                         Cameral.HighBooleanExpression.BOOLOPERANDOP bOOLOPERANDOP = (Cameral.HighBooleanExpression.BOOLOPERANDOP)this;
-                        Cameral.HighBooleanExpression.BOOLOPERANDOP bOOLOPERANDOP2 = (Cameral.HighBooleanExpression.BOOLOPERANDOP)other;
+                        Cameral.HighBooleanExpression.BOOLOPERANDOP bOOLOPERANDOP2 = (Cameral.HighBooleanExpression.BOOLOPERANDOP)highBooleanExpression;
                         return bOOLOPERANDOP.item.Equals(bOOLOPERANDOP2.item, comp);
                     }
 

@@ -585,9 +585,8 @@ public static partial class Cameral
       SingleCameralType singleCameralType = obj as SingleCameralType;
       if (singleCameralType != null)
       {
-        SingleCameralType cameralType = singleCameralType;
         int tag1 = this._tag;
-        int tag2 = cameralType._tag;
+        int tag2 = singleCameralType._tag;
         return tag1 == tag2;
       }
       else

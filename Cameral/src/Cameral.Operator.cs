@@ -125,11 +125,10 @@ public static partial class Cameral
       Operator op;
       if ((op = obj as Operator) != null)
       {
-        Operator op2 = op;
         // The tag comparison must stay ahead of the switch: the casts to the concrete case type
         // would throw if the two operators were different cases.
         int tag = _tag;
-        int tag2 = op2._tag;
+        int tag2 = op._tag;
         if (tag == tag2)
         {
           switch (Tag)
@@ -137,7 +136,7 @@ public static partial class Cameral
             case 0:
               {
                 VarOperator varOperator = (VarOperator)this;
-                VarOperator varOperator2 = (VarOperator)op2;
+                VarOperator varOperator2 = (VarOperator)op;
                 // Fields are compared in declared order and stop at the first mismatch. The cheap
                 // ordinal name check comes before the nested structures.
                 return
@@ -149,7 +148,7 @@ public static partial class Cameral
             case 1:
               {
                 DeclVarOperator declVarOperator = (DeclVarOperator)this;
-                DeclVarOperator declVarOperator2 = (DeclVarOperator)op2;
+                DeclVarOperator declVarOperator2 = (DeclVarOperator)op;
                 return
                   true &&
                   string.Equals(declVarOperator.item1, declVarOperator2.item1) &&
@@ -159,7 +158,7 @@ public static partial class Cameral
             case 2:
               {
                 AssignOperator assignOperator = (AssignOperator)this;
-                AssignOperator assignOperator2 = (AssignOperator)op2;
+                AssignOperator assignOperator2 = (AssignOperator)op;
                 return
                   true &&
                   string.Equals(assignOperator.item1, assignOperator2.item1) &&
@@ -168,7 +167,7 @@ public static partial class Cameral
             case 3:
               {
                 ConditionalOperator conditionalOperator = (ConditionalOperator)this;
-                ConditionalOperator conditionalOperator2 = (ConditionalOperator)op2;
+                ConditionalOperator conditionalOperator2 = (ConditionalOperator)op;
                 return
                   true &&
                   LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<BooleanExpression>(comp, conditionalOperator.item1, conditionalOperator2.item1) &&
@@ -178,7 +177,7 @@ public static partial class Cameral
             case 4:
               {
                 ForeachLoopOperator foreachLoopOperator = (ForeachLoopOperator)this;
-                ForeachLoopOperator foreachLoopOperator2 = (ForeachLoopOperator)op2;
+                ForeachLoopOperator foreachLoopOperator2 = (ForeachLoopOperator)op;
                 return
                   true &&
                   ((IStructuralEquatable)foreachLoopOperator.item1).Equals(foreachLoopOperator2.item1, comp) &&
@@ -188,7 +187,7 @@ public static partial class Cameral
             case 5:
               {
                 ReturnOperator returnOperator = (ReturnOperator)this;
-                ReturnOperator returnOperator2 = (ReturnOperator)op2;
+                ReturnOperator returnOperator2 = (ReturnOperator)op;
                 return
                   true &&
                   LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Expression>(comp, returnOperator.item, returnOperator2.item);
@@ -196,7 +195,7 @@ public static partial class Cameral
             case 6:
               {
                 CheckResultReturnOperator checkResultReturnOperator = (CheckResultReturnOperator)this;
-                CheckResultReturnOperator checkResultReturnOperator2 = (CheckResultReturnOperator)op2;
+                CheckResultReturnOperator checkResultReturnOperator2 = (CheckResultReturnOperator)op;
                 return
                   true &&
                   LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Expression>(comp, checkResultReturnOperator.item1, checkResultReturnOperator2.item1) &&
@@ -206,7 +205,7 @@ public static partial class Cameral
             case 7:
               {
                 FunctionCallOperator functionCallOperator = (FunctionCallOperator)this;
-                FunctionCallOperator functionCallOperator2 = (FunctionCallOperator)op2;
+                FunctionCallOperator functionCallOperator2 = (FunctionCallOperator)op;
                 return
                   true &&
                   ((IStructuralEquatable)functionCallOperator.item).Equals(functionCallOperator2.item, comp);

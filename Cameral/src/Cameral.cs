@@ -200,17 +200,16 @@ public static partial class Cameral
                 Value value = obj as Value;
                 if (value != null)
                 {
-                    Value value2 = value;
                     // The tags are compared before any cast. The casts at 192-193 and 203-204 are
                     // valid only because both sides are then known to be the same case.
                     int tag = (this is Value.CollectionValue) ? 1 : 0;
-                    int otherTag = (value2 is Value.CollectionValue) ? 1 : 0;
+                    int otherTag = (value is Value.CollectionValue) ? 1 : 0;
                     if (tag == otherTag)
                     {
                         if (this is Value.SingleValue)
                         {
                             Value.SingleValue singleValue = (Value.SingleValue)this;
-                            Value.SingleValue singleValue2 = (Value.SingleValue)value2;
+                            Value.SingleValue singleValue2 = (Value.SingleValue)value;
                             IEqualityComparer comp2 = comp;
                             SingleCameralType item = singleValue.item1;
                             SingleCameralType item2 = singleValue2.item1;
@@ -224,7 +223,7 @@ public static partial class Cameral
                             return false;
                         }
                         Value.CollectionValue collectionValue = (Value.CollectionValue)this;
-                        Value.CollectionValue collectionValue2 = (Value.CollectionValue)value2;
+                        Value.CollectionValue collectionValue2 = (Value.CollectionValue)value;
                         FSharpList<Tuple<SingleCameralType, object>> item3 = collectionValue.item;
                         FSharpList<Tuple<SingleCameralType, object>> item4 = collectionValue2.item;
                         // This compares the F# list element by element. The tuples and their
@@ -622,9 +621,8 @@ public static partial class Cameral
                 RelationOp relationOp = obj as RelationOp;
                 if (relationOp != null)
                 {
-                    RelationOp other = relationOp;
                     int tag = this._tag;
-                    int otherTag = other._tag;
+                    int otherTag = relationOp._tag;
                     // Equality is by tag alone, so it matches CompareTo returning 0 and
                     // GetHashCode returning the tag.
                     return (tag == otherTag);

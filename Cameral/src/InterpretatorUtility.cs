@@ -700,15 +700,14 @@ public static partial class InterpretatorUtility
                 ValueTypeCheckResult valueTypeCheckResult = obj as ValueTypeCheckResult;
                 if (valueTypeCheckResult != null)
                 {
-                    ValueTypeCheckResult valueTypeCheckResult2 = valueTypeCheckResult;
                     int tag = (!(this is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
-                    int otherTag = (!(valueTypeCheckResult2 is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
+                    int otherTag = (!(valueTypeCheckResult is ValueTypeCheckResult.Incorrect)) ? 0 : 1;
                     if (tag == otherTag)
                     {
                         if (this is ValueTypeCheckResult.Incorrect)
                         {
                             ValueTypeCheckResult.Incorrect incorrect = (ValueTypeCheckResult.Incorrect)this;
-                            ValueTypeCheckResult.Incorrect incorrect2 = (ValueTypeCheckResult.Incorrect)valueTypeCheckResult2;
+                            ValueTypeCheckResult.Incorrect incorrect2 = (ValueTypeCheckResult.Incorrect)valueTypeCheckResult;
                             return string.Equals(incorrect.item, incorrect2.item);
                         }
                         return true;
@@ -982,19 +981,18 @@ public static partial class InterpretatorUtility
                 TypeCastResult typeCastResult = obj as TypeCastResult;
                 if (typeCastResult != null)
                 {
-                    TypeCastResult typeCastResult2 = typeCastResult;
                     int tag = (!(this is TypeCastResult.Error)) ? 0 : 1;
-                    int otherTag = (!(typeCastResult2 is TypeCastResult.Error)) ? 0 : 1;
+                    int otherTag = (!(typeCastResult is TypeCastResult.Error)) ? 0 : 1;
                     if (tag == otherTag)
                     {
                         if (this is TypeCastResult.Success)
                         {
                             TypeCastResult.Success success = (TypeCastResult.Success)this;
-                            TypeCastResult.Success success2 = (TypeCastResult.Success)typeCastResult2;
+                            TypeCastResult.Success success2 = (TypeCastResult.Success)typeCastResult;
                             return success.item.Equals(success2.item, comp);
                         }
                         TypeCastResult.Error error = (TypeCastResult.Error)this;
-                        TypeCastResult.Error error2 = (TypeCastResult.Error)typeCastResult2;
+                        TypeCastResult.Error error2 = (TypeCastResult.Error)typeCastResult;
                         return string.Equals(error.item, error2.item);
                     }
                     else

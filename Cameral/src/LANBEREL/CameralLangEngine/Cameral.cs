@@ -584,13 +584,12 @@ namespace LANBEREL.CameralLangEngine
                     Ast astCase = current as Ast;
                     if (astCase != null)
                     {
-                        Ast ast = astCase;
                         result = 0;
                         // The Ast case seeds the hash with its tag 0 and folds in the structural
                         // hash of the function list; -1640531527 is added as a fixed constant to
                         // spread the bits. With result 0 the shift terms are both 0, so the hash
                         // is -1640531527 plus the list hash.
-                        result = -1640531527 + (ast.item.GetHashCode(comp) + ((result << 6) + (result >> 2)));
+                        result = -1640531527 + (astCase.item.GetHashCode(comp) + ((result << 6) + (result >> 2)));
                     }
                     else
                     {
