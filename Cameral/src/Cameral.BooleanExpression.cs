@@ -181,8 +181,7 @@ public static partial class Cameral
                 // Same tag rule as in Equals: 1 for HighBoolExpression, 0 for every other case.
                 // The values match the UnionCase indexes on the factory methods and must stay in
                 // step with them.
-                Cameral.BooleanExpression booleanExpression = this;
-                if (booleanExpression is Cameral.BooleanExpression.HighBoolExpression)
+                if (this is Cameral.BooleanExpression.HighBoolExpression)
                 {
                     return 1;
                 }
@@ -547,10 +546,9 @@ public static partial class Cameral
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                Cameral.HighBooleanExpression highBooleanExpression = this;
                 // Tag 1 for BOOLOPERANDOP, 0 otherwise, matching the UnionCase indexes of the
                 // factories.
-                if (highBooleanExpression is Cameral.HighBooleanExpression.BOOLOPERANDOP)
+                if (this is Cameral.HighBooleanExpression.BOOLOPERANDOP)
                 {
                     return 1;
                 }

@@ -96,10 +96,9 @@ public static partial class Cameral
       {
          // Cases are recognised by their runtime subclass. 0 is the variable case and 1 is the
          // function call. An unknown subclass falls back to 0.
-         Cameral.CallingExpression test = this;
         {
-        	if (test is Cameral.CallingExpression.VarNameExpression) return 0; else
-        	if (test is Cameral.CallingExpression.FuncCallExpression) return 1; else
+        	if (this is Cameral.CallingExpression.VarNameExpression) return 0; else
+        	if (this is Cameral.CallingExpression.FuncCallExpression) return 1; else
         
           return 0;
         }

@@ -37,14 +37,13 @@ public static partial class Cameral
 
         public int GetHashCode(IEqualityComparer comp)
         {
-            Value value = this;
             // this is never null inside an instance call made through C#, so this branch is
             // reached only by a direct IL call on a null reference.
-            if (value == null)
+            if (this == null)
             {
                 return 0;
             }
-            if (value is Value.SingleValue)
+            if (this is Value.SingleValue)
             {
                 int num = 0;
                 Value.SingleValue singleValue = (Value.SingleValue)this;

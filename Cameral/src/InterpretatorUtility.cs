@@ -476,9 +476,8 @@ public static partial class InterpretatorUtility
             [DebuggerNonUserCode]
             get
             {
-                ValueTypeCheckResult valueTypeCheckResult = this;
                 int result;
-                if (valueTypeCheckResult is ValueTypeCheckResult.Incorrect)
+                if (this is ValueTypeCheckResult.Incorrect)
                 {
                     result = 1;
                 }
@@ -821,9 +820,8 @@ public static partial class InterpretatorUtility
             [DebuggerNonUserCode]
             get
             {
-                TypeCastResult typeCastResult = this;
                 int result;
-                if (typeCastResult is TypeCastResult.Error)
+                if (this is TypeCastResult.Error)
                 {
                     result = 1;
                 }
@@ -1463,11 +1461,10 @@ public static partial class InterpretatorUtility
          }
         public override bool Equals(object obj)
         {
-            InterpretationException vO = this;
             var vP = obj as Exception;
-            if(vO!=null)
+            if(this!=null)
             {
-                return vO.Equals(vP);
+                return this.Equals(vP);
             }
             else
                 return false;

@@ -548,12 +548,11 @@ namespace LANBEREL.CameralLangEngine
                 [DebuggerNonUserCode]
                 get
                 {
-                    ParsingResult current = this;
                     int result;
                     // The tag is 1 only for ErrorMessage and 0 for everything else, so it must
                     // match the UnionCase numbers on NewAst (0) and NewErrorMessage (1); a new
                     // case would be reported as 0 until this test is extended.
-                    if (current is ErrorMessage) {
+                    if (this is ErrorMessage) {
                         result = 1;
                     } else {
                         result = 0;
@@ -579,9 +578,8 @@ namespace LANBEREL.CameralLangEngine
                 // through reflection or IL.
                 if (!(this is null))
                 {
-                    ParsingResult current = this;
                     int result = 0;
-                    Ast astCase = current as Ast;
+                    Ast astCase = this as Ast;
                     if (astCase != null)
                     {
                         result = 0;
@@ -596,7 +594,7 @@ namespace LANBEREL.CameralLangEngine
                         // The cast cannot fail while Ast and ErrorMessage are the only cases;
                         // adding a third case without extending this branch would throw
                         // InvalidCastException here.
-                        ErrorMessage error = (ErrorMessage)current;
+                        ErrorMessage error = (ErrorMessage)this;
                         result = 1;
                         // The ErrorMessage case seeds with its tag 1, so (1 << 6) + (1 >> 2) = 64
                         // + 0 adds 64 before the message hash. A null message hashes as 0, giving
