@@ -246,34 +246,33 @@ public static partial class Cameral
                 Cameral.BooleanExpression booleanExpression = obj as Cameral.BooleanExpression;
                 if (booleanExpression != null)
                 {
-                    int num;
+                    int tag;
                     // Case tags are worked out by type test against the last case only; everything
                     // that is not a HighBoolExpression counts as tag 0. A new subclass would
                     // silently be treated as an OrExpression and fail the cast below.
                     if (this is Cameral.BooleanExpression.HighBoolExpression)
                     {
-                        num = 1;
+                        tag = 1;
                     }
                     else
                     {
-                        num = 0;
+                        tag = 0;
                     }
 
-                    int num2 = num;
-                    int num3;
+                    int otherTag;
                     if (booleanExpression is Cameral.BooleanExpression.HighBoolExpression)
                     {
-                        num3 = 1;
+                        otherTag = 1;
                     }
                     else
                     {
-                        num3 = 0;
+                        otherTag = 0;
                     }
 
                     // The casts below are safe only because equal tags mean both sides are the
                     // same case; removing this check would let an "or" be cast to
                     // HighBoolExpression and throw.
-                    if (num2 == num3)
+                    if (tag == otherTag)
                     {
                         if (this is Cameral.BooleanExpression.OrExpression)
                         {
@@ -306,28 +305,27 @@ public static partial class Cameral
             {
                 if (obj != null)
                 {
-                    int num;
+                    int tag;
                     if (this is Cameral.BooleanExpression.HighBoolExpression)
                     {
-                        num = 1;
+                        tag = 1;
                     }
                     else
                     {
-                        num = 0;
+                        tag = 0;
                     }
 
-                    int num2 = num;
-                    int num3;
+                    int otherTag;
                     if (obj is Cameral.BooleanExpression.HighBoolExpression)
                     {
-                        num3 = 1;
+                        otherTag = 1;
                     }
                     else
                     {
-                        num3 = 0;
+                        otherTag = 0;
                     }
 
-                    if (num2 == num3)
+                    if (tag == otherTag)
                     {
                         if (this is Cameral.BooleanExpression.OrExpression)
                         {
@@ -601,32 +599,31 @@ public static partial class Cameral
                 Cameral.HighBooleanExpression highBooleanExpression = obj as Cameral.HighBooleanExpression;
                 if (highBooleanExpression != null)
                 {
-                    int num;
+                    int tag;
                     // Tag by type test on BOOLOPERANDOP only; any other case is treated as
                     // AndExpression in the cast below.
                     if (this is Cameral.HighBooleanExpression.BOOLOPERANDOP)
                     {
-                        num = 1;
+                        tag = 1;
                     }
                     else
                     {
-                        num = 0;
+                        tag = 0;
                     }
 
-                    int num2 = num;
-                    int num3;
+                    int otherTag;
                     if (highBooleanExpression is Cameral.HighBooleanExpression.BOOLOPERANDOP)
                     {
-                        num3 = 1;
+                        otherTag = 1;
                     }
                     else
                     {
-                        num3 = 0;
+                        otherTag = 0;
                     }
 
                     // Equal tags are required before casting; otherwise the cast to the other case
                     // would throw.
-                    if (num2 == num3)
+                    if (tag == otherTag)
                     {
                         if (this is Cameral.HighBooleanExpression.AndExpression)
                         {
@@ -657,28 +654,27 @@ public static partial class Cameral
             {
                 if (obj != null)
                 {
-                    int num;
+                    int tag;
                     if (this is Cameral.HighBooleanExpression.BOOLOPERANDOP)
                     {
-                        num = 1;
+                        tag = 1;
                     }
                     else
                     {
-                        num = 0;
+                        tag = 0;
                     }
 
-                    int num2 = num;
-                    int num3;
+                    int otherTag;
                     if (obj is Cameral.HighBooleanExpression.BOOLOPERANDOP)
                     {
-                        num3 = 1;
+                        otherTag = 1;
                     }
                     else
                     {
-                        num3 = 0;
+                        otherTag = 0;
                     }
 
-                    if (num2 == num3)
+                    if (tag == otherTag)
                     {
                         if (this is Cameral.HighBooleanExpression.AndExpression)
                         {
