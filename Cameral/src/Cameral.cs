@@ -209,10 +209,7 @@ public static partial class Cameral
                         {
                             Value.SingleValue singleValue = (Value.SingleValue)this;
                             Value.SingleValue singleValue2 = (Value.SingleValue)value;
-                            IEqualityComparer comp2 = comp;
-                            SingleCameralType item = singleValue.item1;
-                            SingleCameralType item2 = singleValue2.item1;
-                            if (item.Equals(item2, comp2))
+                            if (singleValue.item1.Equals(singleValue2.item1, comp))
                             {
                                 // The payload is an untyped object. Its equality is left to the F#
                                 // generic comparer passed in, so arrays and tuples compare
@@ -223,12 +220,10 @@ public static partial class Cameral
                         }
                         Value.CollectionValue collectionValue = (Value.CollectionValue)this;
                         Value.CollectionValue collectionValue2 = (Value.CollectionValue)value;
-                        FSharpList<Tuple<SingleCameralType, object>> item3 = collectionValue.item;
-                        FSharpList<Tuple<SingleCameralType, object>> item4 = collectionValue2.item;
                         // This compares the F# list element by element. The tuples and their
                         // objects are compared with the same comparer, so two lists that differ in
                         // length or order are never equal.
-                        return item3.Equals(item4, comp);
+                        return collectionValue.item.Equals(collectionValue2.item, comp);
                     }
                 }
                 return false;
