@@ -199,7 +199,7 @@ public static partial class Cameral
                 Value value = obj as Value;
                 if (value != null)
                 {
-                    // The tags are compared before any cast. The casts at 192-193 and 203-204 are
+                    // The tags are compared before any cast. The casts below are
                     // valid only because both sides are then known to be the same case.
                     int tag = (this is Value.CollectionValue) ? 1 : 0;
                     int otherTag = (value is Value.CollectionValue) ? 1 : 0;
@@ -250,7 +250,7 @@ public static partial class Cameral
                             if (singleValue.item1.Equals(singleValue2.item1))
                             {
                                 // The ER form treats NaN as equal to NaN, unlike the
-                                // comparer-based overload at 199. The typed and untyped Equals
+                                // comparer-based overload above. The typed and untyped Equals
                                 // paths can therefore disagree on floating payloads.
                                 return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<object>(singleValue.item2, singleValue2.item2);
                             }

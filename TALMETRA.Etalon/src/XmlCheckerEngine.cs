@@ -671,7 +671,7 @@ namespace TALMETRA.Etalon
             {
                 sb.Append(">");
                 // A tag with a single text child is written on one line with its value and closing
-                // tag; otherwise the closing tag is written after the children at 654.
+                // tag; otherwise the closing tag is written after the children below.
                 if (xmlNode.ChildNodes.Count == 1 && xmlNode.ChildNodes[0].NodeType == XmlNodeType.Text)
                 {
                     sb.Append(TextValue(xmlNode.ChildNodes[0].InnerText));
