@@ -209,24 +209,24 @@ public static partial class Cameral
                 if (this is Cameral.BooleanExpression.OrExpression)
                 {
                     Cameral.BooleanExpression.OrExpression orExpression = (Cameral.BooleanExpression.OrExpression)this;
-                    int num = 0;
+                    int orHash = 0;
                     // Folds item2 before item1, so swapping the operands of an "or" gives a
                     // different hash; keep this order in step with Equals, which compares item1
                     // then item2. Each step is h = 0x9E3779B9 + (child + (h << 6) + (h >> 2)),
                     // written as the signed int -1640531527, with unchecked wraparound on
                     // overflow.
-                    num = -1640531527 + (orExpression.item2.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                    num = -1640531527 + (orExpression.item1.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                    return num;
+                    orHash = -1640531527 + (orExpression.item2.GetHashCode(comp) + ((orHash << 6) + (orHash >> 2)));
+                    orHash = -1640531527 + (orExpression.item1.GetHashCode(comp) + ((orHash << 6) + (orHash >> 2)));
+                    return orHash;
                 }
 
                 Cameral.BooleanExpression.HighBoolExpression highBoolExpression = (Cameral.BooleanExpression.HighBoolExpression)this;
-                int num3 = 1;
+                int hash = 1;
                 // The seed is the case tag (1 here, 0 for OrExpression), so a wrapper and an "or"
                 // holding the same children still start from different states. Example: with child
                 // hash 0 this gives -1640531527 + (0 + (4 + 0)) = -1640531523.
-                num3 = -1640531527 + (highBoolExpression.item.GetHashCode(comp) + ((num3 << 6) + (num3 >> 2)));
-                return num3;
+                hash = -1640531527 + (highBoolExpression.item.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+                return hash;
             }
 
             return 0;
@@ -569,19 +569,19 @@ public static partial class Cameral
                 if (this is Cameral.HighBooleanExpression.AndExpression)
                 {
                     Cameral.HighBooleanExpression.AndExpression andExpression = (Cameral.HighBooleanExpression.AndExpression)this;
-                    int num = 0;
+                    int andHash = 0;
                     // Same fold as for "or": item2 first, then item1, seed 0 for AndExpression and
                     // 1 for BOOLOPERANDOP. Changing the order or the seeds changes every stored
                     // hash.
-                    num = -1640531527 + (andExpression.item2.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                    num = -1640531527 + (andExpression.item1.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                    return num;
+                    andHash = -1640531527 + (andExpression.item2.GetHashCode(comp) + ((andHash << 6) + (andHash >> 2)));
+                    andHash = -1640531527 + (andExpression.item1.GetHashCode(comp) + ((andHash << 6) + (andHash >> 2)));
+                    return andHash;
                 }
 
                 Cameral.HighBooleanExpression.BOOLOPERANDOP bOOLOPERANDOP = (Cameral.HighBooleanExpression.BOOLOPERANDOP)this;
-                int num3 = 1;
-                num3 = -1640531527 + (bOOLOPERANDOP.item.GetHashCode(comp) + ((num3 << 6) + (num3 >> 2)));
-                return num3;
+                int hash = 1;
+                hash = -1640531527 + (bOOLOPERANDOP.item.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+                return hash;
             }
 
             return 0;

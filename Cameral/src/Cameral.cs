@@ -45,23 +45,23 @@ public static partial class Cameral
             }
             if (this is Value.SingleValue)
             {
-                int num = 0;
+                int hash = 0;
                 Value.SingleValue singleValue = (Value.SingleValue)this;
-                num = 0;
+                hash = 0;
                 // Each step mixes the running hash as h = -1640531527 + (x + (h << 6) + (h >> 2)).
-                // The constant is the signed form of 0x9E3779B9. With num = 0 the shift terms add
+                // The constant is the signed form of 0x9E3779B9. With hash = 0 the shift terms add
                 // nothing, so this first step is just the payload hash plus the constant.
-                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<object>(comp, singleValue.item2) + ((num << 6) + (num >> 2)));
+                hash = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<object>(comp, singleValue.item2) + ((hash << 6) + (hash >> 2)));
                 // item1 is hashed after item2, so it is the field with the most weight in the
                 // mixed result. Swapping the order changes every hash. Values are only consistent
                 // within one field order.
-                return (-1640531527 + (singleValue.item1.GetHashCode(comp) + ((num << 6) + (num >> 2))));
+                return (-1640531527 + (singleValue.item1.GetHashCode(comp) + ((hash << 6) + (hash >> 2))));
             }
             Value.CollectionValue collectionValue = (Value.CollectionValue)this;
-            int num2 = 1;
+            int seed = 1;
             // The seed 1 stands for the CollectionValue tag. A SingleValue starts from 0 instead,
             // so the two cases mix differently even when their payloads hash alike.
-            return (-1640531527 + (collectionValue.item.GetHashCode(comp) + ((num2 << 6) + (num2 >> 2))));
+            return (-1640531527 + (collectionValue.item.GetHashCode(comp) + ((seed << 6) + (seed >> 2))));
         }
 
         public sealed override int GetHashCode()
