@@ -102,7 +102,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime
             // ConditionalRows gives false, not true. Every comparison below passes it the same
             // way.
             return Matrix<double, CalculationEngine.DoubleCalculator>.OperatorLt(
-                Matrix<double, CalculationEngine.DoubleCalculator>.CreateScalarMatrix((double)(int)x),
+                Matrix<double, CalculationEngine.DoubleCalculator>.CreateScalarMatrix((int)x),
                 (int)y
                 , _doubleMatrixArithmeticSetup, _doubleMatrixWeak, ConditionalRows != null && ConditionalRows.Count == 0
             );
@@ -217,7 +217,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime
                 return y;
             }
             return Matrix<double, CalculationEngine.DoubleCalculator>.OperatorLt(
-                Matrix<double, CalculationEngine.DoubleCalculator>.CreateScalarMatrix((double)((int)x)),
+                Matrix<double, CalculationEngine.DoubleCalculator>.CreateScalarMatrix((int)x),
                 ((BooleanMatrix<Matrix<double, CalculationEngine.DoubleCalculator>, double>)y).LeftOperand
                 , _doubleMatrixArithmeticSetup, _doubleMatrixWeak, ConditionalRows != null && ConditionalRows.Count == 0
             );
@@ -269,7 +269,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime
             }
             return Matrix<double, CalculationEngine.DoubleCalculator>.OperatorLt(
                 ((BooleanMatrix<Matrix<double, CalculationEngine.DoubleCalculator>, double>)x).LeftOperand,
-                Matrix<double, CalculationEngine.DoubleCalculator>.CreateScalarMatrix((double)((int)y))
+                Matrix<double, CalculationEngine.DoubleCalculator>.CreateScalarMatrix((int)y)
                 , _doubleMatrixArithmeticSetup, _doubleMatrixWeak, ConditionalRows != null && ConditionalRows.Count == 0
             );
         }
@@ -281,7 +281,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime
         private object GreaterIntInt(object x, object y)
         {
             return Matrix<double, CalculationEngine.DoubleCalculator>.OperatorGt(
-                Matrix<double, CalculationEngine.DoubleCalculator>.CreateScalarMatrix((double)((int)x)),
+                Matrix<double, CalculationEngine.DoubleCalculator>.CreateScalarMatrix((int)x),
                 (int)y
                 , _doubleMatrixArithmeticSetup, _doubleMatrixWeak, ConditionalRows != null && ConditionalRows.Count == 0
             );
@@ -377,7 +377,7 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime
                 return y;
             }
             return Matrix<double, CalculationEngine.DoubleCalculator>.OperatorGt(
-                Matrix<double, CalculationEngine.DoubleCalculator>.CreateScalarMatrix((double)((int)x)),
+                Matrix<double, CalculationEngine.DoubleCalculator>.CreateScalarMatrix((int)x),
                 ((BooleanMatrix<Matrix<double, CalculationEngine.DoubleCalculator>, double>)y).LeftOperand
                 , _doubleMatrixArithmeticSetup, _doubleMatrixWeak, ConditionalRows != null && ConditionalRows.Count == 0
             );

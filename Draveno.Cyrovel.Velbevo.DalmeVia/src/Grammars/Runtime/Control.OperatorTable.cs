@@ -511,10 +511,10 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime
             AddImplementation("+", typeof(Matrix<double, DoubleCalculator>), typeof(double), (x, y) => (Matrix<double, DoubleCalculator>)x + (double)y);
             // The int is cast to double first, because the Matrix overloads used here take a
             // double; for example 2 + m calls (2.0) + m.
-            AddImplementation("+", typeof(int), typeof(Matrix<double, DoubleCalculator>), (x, y) => (double)(int)x + (Matrix<double, DoubleCalculator>)y);
+            AddImplementation("+", typeof(int), typeof(Matrix<double, DoubleCalculator>), (x, y) => (int)x + (Matrix<double, DoubleCalculator>)y);
             // Mirror of the previous entry: the int on the right is widened to double before the
             // matrix operation.
-            AddImplementation("+", typeof(Matrix<double, DoubleCalculator>), typeof(int), (x, y) => (Matrix<double, DoubleCalculator>)x + (double)(int)y);
+            AddImplementation("+", typeof(Matrix<double, DoubleCalculator>), typeof(int), (x, y) => (Matrix<double, DoubleCalculator>)x + (int)y);
 
             // -
             AddImplementation("-", typeof(int), (x, y) => checked((int)x - (int)y));
@@ -527,9 +527,9 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime
             AddImplementation("-", typeof(double), typeof(Matrix<double, DoubleCalculator>), (x, y) => (double)x - (Matrix<double, DoubleCalculator>)y);
             AddImplementation("-", typeof(Matrix<double, DoubleCalculator>), typeof(double), (x, y) => (Matrix<double, DoubleCalculator>)x - (double)y);
             // The int is widened to double before calling the Matrix operator.
-            AddImplementation("-", typeof(int), typeof(Matrix<double, DoubleCalculator>), (x, y) => (double)(int)x - (Matrix<double, DoubleCalculator>)y);
+            AddImplementation("-", typeof(int), typeof(Matrix<double, DoubleCalculator>), (x, y) => (int)x - (Matrix<double, DoubleCalculator>)y);
             // Mirror of the previous entry with the int on the right, widened to double.
-            AddImplementation("-", typeof(Matrix<double, DoubleCalculator>), typeof(int), (x, y) => (Matrix<double, DoubleCalculator>)x - (double)(int)y);
+            AddImplementation("-", typeof(Matrix<double, DoubleCalculator>), typeof(int), (x, y) => (Matrix<double, DoubleCalculator>)x - (int)y);
 
             // *
             AddImplementation("*", typeof(int), (x, y) => checked((int)x * (int)y));
@@ -542,9 +542,9 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime
             AddImplementation("*", typeof(double), typeof(Matrix<double, DoubleCalculator>), (x, y) => (double)x * (Matrix<double, DoubleCalculator>)y);
             AddImplementation("*", typeof(Matrix<double, DoubleCalculator>), typeof(double), (x, y) => (Matrix<double, DoubleCalculator>)x * (double)y);
             // The int is widened to double for the matrix overload.
-            AddImplementation("*", typeof(int), typeof(Matrix<double, DoubleCalculator>), (x, y) => (double)(int)x * (Matrix<double, DoubleCalculator>)y);
+            AddImplementation("*", typeof(int), typeof(Matrix<double, DoubleCalculator>), (x, y) => (int)x * (Matrix<double, DoubleCalculator>)y);
             // Mirror of the previous entry with the int on the right, widened to double.
-            AddImplementation("*", typeof(Matrix<double, DoubleCalculator>), typeof(int), (x, y) => (Matrix<double, DoubleCalculator>)x * (double)(int)y);
+            AddImplementation("*", typeof(Matrix<double, DoubleCalculator>), typeof(int), (x, y) => (Matrix<double, DoubleCalculator>)x * (int)y);
 
             // /
             AddImplementation("/", typeof(int), (x, y) => (int)x / (int)y);
@@ -559,9 +559,9 @@ namespace Draveno.Cyrovel.Velbevo.DalmeVia.Grammars.Runtime
             AddImplementation("/", typeof(Matrix<double, DoubleCalculator>), typeof(double), (x, y) => (Matrix<double, DoubleCalculator>)x / (double)y);
             // The int is widened to double, so this is floating-point division; 7 / m with m
             // holding 2 gives 3.5, unlike the int / int entry.
-            AddImplementation("/", typeof(int), typeof(Matrix<double, DoubleCalculator>), (x, y) => (double)(int)x / (Matrix<double, DoubleCalculator>)y);
+            AddImplementation("/", typeof(int), typeof(Matrix<double, DoubleCalculator>), (x, y) => (int)x / (Matrix<double, DoubleCalculator>)y);
             // Mirror of the previous entry with the int divisor widened to double.
-            AddImplementation("/", typeof(Matrix<double, DoubleCalculator>), typeof(int), (x, y) => (Matrix<double, DoubleCalculator>)x / (double)(int)y);
+            AddImplementation("/", typeof(Matrix<double, DoubleCalculator>), typeof(int), (x, y) => (Matrix<double, DoubleCalculator>)x / (int)y);
 
             // in
             AddImplementation("in", typeof(int), typeof(Runtime.Types.PeriodList), (x, y) => ((Runtime.Types.PeriodList)y).Contains((int)x), BoolResultConverter); // true(1)/false(0)
