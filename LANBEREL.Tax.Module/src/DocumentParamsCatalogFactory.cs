@@ -635,7 +635,7 @@ namespace LANBEREL.Tax.Module
             // Flags are passed as the strings "true" and "false", which forms compare as text.
             catalog.AddParameter(FormParams.Tax.AreIndividualsPresented, connection.Company.RepresentedBy.IsNull() ? "false" : "true")
                 .AddParameter(FormParams.Shared.abonentinn, connection.Company.InnString)
-                .AddParameter(FormParams.Other.ExternalCompanyIdentifier, ((IEntity)connection.Company).Identifier)
+                .AddParameter(FormParams.Other.ExternalCompanyIdentifier, connection.Company.Identifier)
                 .AddParameter(FormParams.Shared.abonentlawtype, connection.IsIndividual ? "individual" : "legal");
         }
 

@@ -44,11 +44,11 @@ namespace LANBEREL.Tax.Transport {
             int iC;
             if (Char.IsDigit(c))
             {
-                iC = (int) c - (int) '0';
+                iC = c - '0';
             }
             else
             {
-                iC = (int) c - (int) 'A';
+                iC = c - 'A';
             }
             return iC % 2 != 0;
         }

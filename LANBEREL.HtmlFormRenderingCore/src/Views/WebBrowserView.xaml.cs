@@ -385,7 +385,7 @@ namespace LANBEREL.HtmlFormRenderingCore.Views
                     action.Invoke();
                 }
                 // Костыль: настраиваем всплывающее окно браузера через рефлексию
-                Dispatcher.Invoke((Action) (() =>
+                Dispatcher.Invoke(() =>
                 {
                     // The private field _popup is read by reflection. If the field is renamed in
                     // CefSharp, GetField returns null and this line throws.
@@ -393,7 +393,7 @@ namespace LANBEREL.HtmlFormRenderingCore.Views
                         .GetField("_popup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(WebView);
                     popup.StaysOpen = false;
                     popup.AllowsTransparency = true;
-                }));
+                });
             }
         }
 

@@ -856,9 +856,8 @@ namespace LANBEREL.Tax.Module.Activities
             {
                 // Without an injected search function, the certificate is looked up by thumbprint
                 // and role in the "My" store. Taking element [0] means an empty search result
-                // throws instead of returning null. A result that is not an X509Certificate2
-                // becomes null through the "as" cast.
-                return _searchCertificate ?? ((thumprint, role) => new TORDALOR.Tax.RepositoryXml.CertificateSearch().Add("My", thumprint, role).Certificates()[0] as X509Certificate2);
+                // throws instead of returning null.
+                return _searchCertificate ?? ((thumprint, role) => new TORDALOR.Tax.RepositoryXml.CertificateSearch().Add("My", thumprint, role).Certificates()[0]);
             }
         }
 

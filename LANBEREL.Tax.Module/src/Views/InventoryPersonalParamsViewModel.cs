@@ -50,7 +50,7 @@ namespace LANBEREL.Tax.Module.Views
 			SubscribeEvents();
 		}
 
-		string IDataErrorInfo.Error { get { return (_errorsInfo as IDataErrorInfo).Error; } }
+		string IDataErrorInfo.Error { get { return _errorsInfo.Error; } }
 
 		string IDataErrorInfo.this[string columnName] { get { return _errorsInfo[columnName]; } }
 
@@ -225,7 +225,7 @@ namespace LANBEREL.Tax.Module.Views
 
 			// Error is treated as an aggregate of every field message. Any non-empty text keeps
 			// the dialog open.
-			if ((_errorsInfo as IDataErrorInfo).Error.IsNullEmpty().Not()) { return; }
+			if (_errorsInfo.Error.IsNullEmpty().Not()) { return; }
 
 			if (_requisitesPerson.IsNotNull() == true) { CreateNewRequisites(); }
 			else if (_individualInfo.IsNotNull() == true) { SaveIndividualRequisites(); }

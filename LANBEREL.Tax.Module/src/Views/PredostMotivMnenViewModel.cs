@@ -316,7 +316,7 @@ namespace LANBEREL.Tax.Module.Views
                     {
                         // The whole file is copied into the attachment in 4096-byte chunks, with
                         // no progress callback and no cancellation.
-                        fileStream.StreamCopyTo(attach.Content, 4096, (Action<int>)null, (Func<bool>)null);
+                        fileStream.StreamCopyTo(attach.Content, 4096, null, null);
                     }
                     AttachmentFiles.Add(new TaxMonitoringAttachAdapter(attach));
                 }

@@ -1278,9 +1278,7 @@ namespace LANBEREL.Tax.Module.Views
 
         protected Boolean IsFormLoadComplete
         {
-            // The renderer is expected to implement IControlState; if it does not, the cast gives
-            // null and this throws.
-            get { return _formRenderer.IsNotNull() && (_formRenderer as IControlState).IsLoadComplete; }
+            get { return _formRenderer.IsNotNull() && _formRenderer.IsLoadComplete; }
         }
 
         private Boolean FormChanged
@@ -1289,13 +1287,13 @@ namespace LANBEREL.Tax.Module.Views
             {
                 //В режиме только просмотра нельзя установить признак того, что форма была изменена
                 if (_viewMode == ViewMode.View) return false;
-                return (_formRenderer as IControlState).FormHasChanged;
+                return _formRenderer.FormHasChanged;
             }
             set
             {
                 // Exactly one of the two state calls runs, depending on the value.
-                if (!value) ((IControlState)_formRenderer).SetToNotChangedState();
-                if (value) ((IControlState)_formRenderer).SetToChangedState();
+                if (!value) _formRenderer.SetToNotChangedState();
+                if (value) _formRenderer.SetToChangedState();
             }
         }
 

@@ -50,7 +50,7 @@ namespace LANBEREL.Tax.Module.Views
             {
                 var docs = _dalFacade.Repositories.DocumentRepository.Query(new TaxDocumentQueryParam
                 {
-                    RelatedConnectionsIdentifiers = new List<string> { ((LANBEREL.Repository.DAL.Entities.IEntity)connection).Identifier.ToString() },
+                    RelatedConnectionsIdentifiers = new List<string> { connection.Identifier.ToString() },
 
                     KndCollection = new[] {
                         "1110301"

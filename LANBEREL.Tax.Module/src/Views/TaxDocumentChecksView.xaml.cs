@@ -24,7 +24,7 @@ namespace LANBEREL.Tax.Module.Views
         /// </summary>
         private void LoadTalmetraHost()
         {
-            var lastFrameworkElement = (FrameworkElement)((TabItem)TalmetraHost.Items.OfType<TabItem>().LastOrDefault()).Content;
+            var lastFrameworkElement = (FrameworkElement)TalmetraHost.Items.OfType<TabItem>().LastOrDefault().Content;
             lastFrameworkElement.Loaded += last_Loaded;
 
             foreach (TabItem item in TalmetraHost.Items)

@@ -205,7 +205,7 @@ namespace LANBEREL.Tax.Module.Views
                     // The renderer is swapped only on cancellation or when the new renderer
                     // reports content; an empty result leaves the old renderer and form in place
                     // and skips afterAction.
-                    if(t.IsCanceled || ((IControlState) t.Result).IsNotEmpty)
+                    if(t.IsCanceled || t.Result.IsNotEmpty)
                     {
                         SetRenderer(t.Result);
                         _dispatcherService.ExecuteInUIThread(() => afterAction?.Invoke());
@@ -530,7 +530,7 @@ namespace LANBEREL.Tax.Module.Views
                 return null;
             }
 
-            var connRepo = (IConnectionRepository)_dalFacade.Repositories.ConnectionRepository;
+            var connRepo = _dalFacade.Repositories.ConnectionRepository;
 
             var connParams = new ConnectionQueryParam()
             {
@@ -632,18 +632,18 @@ namespace LANBEREL.Tax.Module.Views
                     return false;
                 }
 
-                return ((IControlState) _formRenderer).FormHasChanged;
+                return _formRenderer.FormHasChanged;
             }
 
             set
             {
                 if (!value)
                 {
-                    ((IControlState) _formRenderer).SetToNotChangedState();
+                    _formRenderer.SetToNotChangedState();
                 }
                 if (value)
                 {
-                    ((IControlState) _formRenderer).SetToChangedState();
+                    _formRenderer.SetToChangedState();
                 }
             }
         }
@@ -726,7 +726,7 @@ namespace LANBEREL.Tax.Module.Views
                     // Polls every 50 ms until the renderer finishes loading, so continueAction
                     // never sees a half-built form; if loading never completes, this loop never
                     // ends.
-                    while (!((IControlState)_formRenderer).IsLoadComplete)
+                    while (!_formRenderer.IsLoadComplete)
                     {
                         Thread.Sleep(50);
                     }

@@ -140,7 +140,7 @@ namespace LANBEREL.Tax.Module.Views
 
         private void OnClose()
         {
-            if (_formRenderer != null && _arg.ViewMode != ViewMode.View && ((IControlState)_formRenderer).FormHasChanged)
+            if (_formRenderer != null && _arg.ViewMode != ViewMode.View && _formRenderer.FormHasChanged)
             {
                 ConfirmCloseDialog.Raise(
                     CommandInfo.GetInfo("utility:OKCommand", OnSave),

@@ -270,44 +270,44 @@ namespace LANBEREL.Tax.Module.Views
         private void SetupViewModel()
         {
             AutoAddRouteInImport = _settingsService.GetSetting<bool>("tax:AutoAddRouteInImport");
-            WatchForChanges(() => AutoAddRouteInImport, (value) => _settingsService.SaveSetting("tax:AutoAddRouteInImport", (bool)value));
+            WatchForChanges(() => AutoAddRouteInImport, (value) => _settingsService.SaveSetting("tax:AutoAddRouteInImport", value));
             TaxServerHost = _settingsService.GetSetting<string>("inf:PostServerHost");
             // Host and port are written to two stores under different keys, so both must be kept
             // in step when either key changes.
             WatchForChanges(() => TaxServerHost, (value) =>
             {
-                _settingsService.SaveSetting("inf:PostServerHost", (string)value);
-                _appSettings.SaveSetting("inf:SosServerHost", (string) value);
+                _settingsService.SaveSetting("inf:PostServerHost", value);
+                _appSettings.SaveSetting("inf:SosServerHost", value);
             });
             TaxServerPort = _settingsService.GetSetting<int>("inf:PostServerWcfPort");
             WatchForChanges(() => TaxServerPort, (value) =>
             {
-                _settingsService.SaveSetting("inf:PostServerWcfPort", (int)value);
-                _appSettings.SaveSetting("inf:SosServerPort", (int)value);
+                _settingsService.SaveSetting("inf:PostServerWcfPort", value);
+                _appSettings.SaveSetting("inf:SosServerPort", value);
             });
             TaxServerAlternativeHost = _settingsService.GetSetting<string>("inf:PostServerAlternativeHost");
             WatchForChanges(() => TaxServerAlternativeHost, (value) =>
             {
-                _settingsService.SaveSetting("inf:PostServerAlternativeHost", (string)value);
-                _appSettings.SaveSetting("inf:SosServerAlternativeHost", (string)value);
+                _settingsService.SaveSetting("inf:PostServerAlternativeHost", value);
+                _appSettings.SaveSetting("inf:SosServerAlternativeHost", value);
             });
             TaxServerAlternativePort = _settingsService.GetSetting<int>("inf:PostServerWcfAlternativePort");
             WatchForChanges(() => TaxServerAlternativePort, (value) =>
             {
-                _settingsService.SaveSetting("inf:PostServerWcfAlternativePort", (int)value);
-                _appSettings.SaveSetting("inf:SosServerAlternativePort", (int)value);
+                _settingsService.SaveSetting("inf:PostServerWcfAlternativePort", value);
+                _appSettings.SaveSetting("inf:SosServerAlternativePort", value);
             });
             TaxServerEmail = _settingsService.GetSetting<string>("tax:PostServerEmail");
-            WatchForChanges(() => TaxServerEmail, (value) => _settingsService.SaveSetting("tax:PostServerEmail", (string)value));
+            WatchForChanges(() => TaxServerEmail, (value) => _settingsService.SaveSetting("tax:PostServerEmail", value));
             // The server certificate is read from the tax settings service but saved to the
             // application settings service under the same key.
             TaxServerCertificateBox = _certBoxFactory.CreateCertificateBox(_settingsService.GetSetting<string>("inf:SosServerThumbprint"), LANBEREL.Repository.Enums.StoreType.Root);
             // A cleared certificate is saved as an empty string, never as null.
-            WatchForChanges(() => TaxServerCertificateBox.CertificateThumbprint, (value) => _appSettings.SaveSetting("inf:SosServerThumbprint",value == null ? string.Empty : (string)value));
+            WatchForChanges(() => TaxServerCertificateBox.CertificateThumbprint, (value) => _appSettings.SaveSetting("inf:SosServerThumbprint",value == null ? string.Empty : value));
 
 
             TaxCryptCertificateBox = _certBoxFactory.CreateCertificateBox(_settingsService.GetSetting<string>("tax:GPR3Thumbprint"), LANBEREL.Repository.Enums.StoreType.Root);
-            WatchForChanges(() => TaxCryptCertificateBox.CertificateThumbprint, (value) => _settingsService.SaveSetting("tax:GPR3Thumbprint", value == null ? string.Empty : (string)value));
+            WatchForChanges(() => TaxCryptCertificateBox.CertificateThumbprint, (value) => _settingsService.SaveSetting("tax:GPR3Thumbprint", value == null ? string.Empty : value));
 
             // The stored int is cast straight to the enum; an int with no matching member is kept
             // as is.
@@ -320,7 +320,7 @@ namespace LANBEREL.Tax.Module.Views
             });
 
             CanShowTaxpayerInfoInConfirm = _settingsService.GetSetting<bool>("tax:CanShowTaxpayerInfoInConfirm");
-            WatchForChanges(() => CanShowTaxpayerInfoInConfirm, (value) => _settingsService.SaveSetting("tax:CanShowTaxpayerInfoInConfirm", (bool)value));
+            WatchForChanges(() => CanShowTaxpayerInfoInConfirm, (value) => _settingsService.SaveSetting("tax:CanShowTaxpayerInfoInConfirm", value));
 
             _isSubscribed = false;
 
@@ -328,7 +328,7 @@ namespace LANBEREL.Tax.Module.Views
             IsCERepMode = _settingsService.GetSetting<bool>("inf:IsCERepMode");
 
             HideDistributions = _settingsService.GetSetting<bool>("tax:HideDistributions");
-            WatchForChanges(() => HideDistributions, (value) => _settingsService.SaveSetting("tax:HideDistributions", (bool)value));
+            WatchForChanges(() => HideDistributions, (value) => _settingsService.SaveSetting("tax:HideDistributions", value));
 
             InventoryAttachmentSignMode = (InventoryAttachmentSignMode)_settingsService.GetSetting<int>("tax:InventoryAttachmentSignMode");
             WatchForChanges(() => InventoryAttachmentSignMode, (value) => _settingsService.SaveSetting("tax:InventoryAttachmentSignMode", (int)value));

@@ -273,7 +273,7 @@ namespace LANBEREL.Tax.Module.Views
             }
         }
 
-        public String Error => ((IDataErrorInfo)_errorsInfo).Error;
+        public String Error => _errorsInfo.Error;
 
         public string this[string columnName] => _errorsInfo[columnName];
 

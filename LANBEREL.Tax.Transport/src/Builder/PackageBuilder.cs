@@ -80,7 +80,7 @@ namespace LANBEREL.Tax.Transport.Builder
 
 		public void SetupParticipants(ParticipantRole senderRole, string senderId, ParticipantRole recipientRole, string recipientId)
 		{
-			((IPackageBuilder) this).SetupParticipants(senderRole, senderId, recipientRole, recipientId, null);
+			SetupParticipants(senderRole, senderId, recipientRole, recipientId, null);
 		}
 
 		public void SetupParticipants (ParticipantRole senderRole, string senderId, 
@@ -113,7 +113,7 @@ namespace LANBEREL.Tax.Transport.Builder
 
 			PackageFile file = new PackageFile(PackageFile.NewName(), data);
 
-			DocumentInfoXml documentXml = ((IPackageBuilder) this).AddFile(file, zip, crypt, certificates);
+			DocumentInfoXml documentXml = AddFile(file, zip, crypt, certificates);
 
 			return new Tuple<PackageFile, DocumentInfoXml> (file, documentXml);       
 		}
@@ -164,7 +164,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			// already added through AddFile.
 			var signFile = new SignatureFile(PackageFile.NewName(), signData.ReadAllBytes(), package[ownerXml.File.Name]);
 
-			SignatureInfoXml signatureXml = ((IPackageBuilder) this).AddSignature(ownerXml, signFile, role);
+			SignatureInfoXml signatureXml = AddSignature(ownerXml, signFile, role);
 
 			return new Tuple<SignatureFile, SignatureInfoXml>(signFile, signatureXml);
 		}
@@ -180,7 +180,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			// rather than from ready signature bytes.
 			var signFile = SignatureFile.Create(PackageFile.NewName(), dataToSign, cert);
 
-			SignatureInfoXml signatureInfoXml = ((IPackageBuilder) this).AddSignature(ownerXml, signFile, role);
+			SignatureInfoXml signatureInfoXml = AddSignature(ownerXml, signFile, role);
 
 			return new Tuple<SignatureFile, SignatureInfoXml>(signFile, signatureInfoXml);
 		}
@@ -222,7 +222,7 @@ namespace LANBEREL.Tax.Transport.Builder
 
 			// Like the other standard descriptions, this file is zipped but not encrypted, and it
 			// is typed as a common file with type code 2.
-			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
+			DocumentInfoXml info = AddFile(file, true, false, null);
 			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
@@ -238,7 +238,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			description.TaxCode = taxCode;
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
-			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
+			DocumentInfoXml info = AddFile(file, true, false, null);
 			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
@@ -255,7 +255,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			description.Year = year;
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
-			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
+			DocumentInfoXml info = AddFile(file, true, false, null);
 			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
@@ -271,7 +271,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			description.TargetTaxDepartment = taxCode.ToString("0000");
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
-			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
+			DocumentInfoXml info = AddFile(file, true, false, null);
 			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
@@ -291,7 +291,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			description.Category = category;
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
-			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
+			DocumentInfoXml info = AddFile(file, true, false, null);
 			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
@@ -308,7 +308,7 @@ namespace LANBEREL.Tax.Transport.Builder
             cfmXml.NotNull("cfmXml");
 
 		    PackageFile file = PackageFile.From(PackageFile.NewName(), cfmXml);
-		    DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, false, false, null);
+		    DocumentInfoXml info = AddFile(file, false, false, null);
 			return new Tuple<PackageFile, DocumentInfoXml>(file, info);
 		}
 
@@ -321,7 +321,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			description.TaxDepartmentCode = taxDepartmentCode.ToString("0000");
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
-			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
+			DocumentInfoXml info = AddFile(file, true, false, null);
 			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
@@ -336,7 +336,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			description.TaxDepartmentCode = taxDepartmentCode.ToString("0000");
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
-			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
+			DocumentInfoXml info = AddFile(file, true, false, null);
 			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;
@@ -353,7 +353,7 @@ namespace LANBEREL.Tax.Transport.Builder
 			description.TaxDepartmentCode = taxDepartmentCode.ToString("0000");
 			PackageFile file = PackageFile.From(PackageFile.NewName(), description);
 
-			DocumentInfoXml info = ((IPackageBuilder)this).AddFile(file, true, false, null);
+			DocumentInfoXml info = AddFile(file, true, false, null);
 			info.ContentType = ContentType.Xml;
 			info.DocumentType = "описание";
 			info.DocumentTypeCode = 2;

@@ -430,7 +430,7 @@ namespace LANBEREL.Tax.Transport.Processing
 			AcceptNotificationXml acceptNoteXml = CreateAcceptNote(docFileNameParts, rep);
 
 			var fileDocXml = outputPackageBuilder.AddAcceptNoteXml(acceptNoteXml);
-			fileDocXml.Second.Setup(packageRule.DocumentType, (int)packageRule.DocumentTypeCode, ContentType.Xml, acceptNoteXml.FileId + ".xml");
+			fileDocXml.Second.Setup(packageRule.DocumentType, packageRule.DocumentTypeCode, ContentType.Xml, acceptNoteXml.FileId + ".xml");
 			// The note is signed with the certificate chosen above, including the CEO certificate
 			// when that was chosen, while the stored signature entity records the additional
 			// signer's thumbprint and the chosen role.
