@@ -153,10 +153,9 @@ namespace LANBEREL.Tax.Module
                 // sign; otherwise null is returned and no activity runs.
                 if (signer1.IsNotNull() && _checkNeedRereleaseCertificate.CanSign(signer1.Certificate))
                 {
-                    var express = _getActivitySetFunc().GetExpressSendActivity(connection, new List<IDocumentWithSign>
+                    return _getActivitySetFunc().GetExpressSendActivity(connection, new List<IDocumentWithSign>
                             {new DocumentWithSign(doc, signer1)},
                         text => confirmView(text));
-                    return express;
                 }
                 return null;
                 #endregion
@@ -635,9 +634,8 @@ namespace LANBEREL.Tax.Module
             // Формируем аргументы для окна
             using (_uowService.GetReadonlyScope())
             {
-                var arg = new ViewDocumentEventArg(document, viewMode, connection,
+                return new ViewDocumentEventArg(document, viewMode, connection,
                     formInfo, document.RelatedRoute, false, callback);
-                return arg;
             }
         }
         /// <summary>

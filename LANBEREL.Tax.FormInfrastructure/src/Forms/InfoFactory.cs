@@ -259,11 +259,10 @@ namespace LANBEREL.Tax.FormInfrastructure.Forms
 		/// </summary>
 		private IFormNameCreator ActivateNameCreator(string typeName)
 		{ 
-			var activator = (IFormNameCreator)
+			return (IFormNameCreator)
 			Activator.CreateInstance(
 					typeof(TaxNameCreator).Assembly.FullName,
 					typeName).Unwrap();
-			return activator;
 		}
 
 		/// <summary>

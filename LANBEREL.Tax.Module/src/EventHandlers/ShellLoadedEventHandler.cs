@@ -84,8 +84,7 @@ namespace LANBEREL.Tax.Module.EventHandlers
             IActivity syncronizerActivity = _activitiesSet.GetBackgroundSyncAndMailActivity(backgroundMailCompleteEvent);
             // The interval is used both as the first delay and as the period, so with a value of
             // 15 the first run comes after 15 minutes and then every 15 minutes.
-            backScheduler = backScheduler.SchedulePeriodicalActivity(ModuleConstants.MailBackgroundWorkName, string.Empty, syncronizerActivity, periodInMinutes, periodInMinutes);
-            return backScheduler;
+            return backScheduler.SchedulePeriodicalActivity(ModuleConstants.MailBackgroundWorkName, string.Empty, syncronizerActivity, periodInMinutes, periodInMinutes);
         }
 
 

@@ -345,9 +345,7 @@ namespace LANBEREL.Tax.Module.Views
                 {
                     //метод формирует документ для проверок
                     GenerateContent();
-                    var validator = _validatioHandlerService as TaxDocumentEveryValidationHandlerService;
-                    var resultCollection3 = validator.DoValidation(_connection, _document, _document.RelatedRoute);
-                    return resultCollection3;
+                    return _validatioHandlerService.DoValidation(_connection, _document, _document.RelatedRoute);
                 });
 
                 task2.ContinueWith(t =>

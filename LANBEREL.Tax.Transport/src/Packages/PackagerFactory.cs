@@ -99,9 +99,8 @@ namespace LANBEREL.Tax.Transport.Packages
                         ExchangeContentTypeEnum ec = _chooseExchangePackageContent.ChooseContentType();
                         if (ec == ExchangeContentTypeEnum.PdfA)
                         {
-                            result = new PdfAPackager(_dalFacade, _settings, _pdfAService, _formSchemasFacade,
+                            return new PdfAPackager(_dalFacade, _settings, _pdfAService, _formSchemasFacade,
                                 _cryptoService);
-                            return result;
                         }
                         else if (ec == ExchangeContentTypeEnum.Uncnown)
                         {
