@@ -51,15 +51,15 @@ namespace LANBEREL.FormInfrastructure
             }
             this._taxSystemNamesCache = new Dictionary<TaxationSystemEnum, string>();
             values = Enum.GetValues(typeof(TaxationSystemEnum));
-            foreach (TaxationSystemEnum item2 in values)
+            foreach (TaxationSystemEnum item in values)
             {
-                this._taxSystemNamesCache.Add(item2, item2.ToString());
+                this._taxSystemNamesCache.Add(item, item.ToString());
             }
             this._otherTaxesNamesCache = new Dictionary<OtherTaxesEnum, string>();
             values = Enum.GetValues(typeof(OtherTaxesEnum));
-            foreach (OtherTaxesEnum item3 in values)
+            foreach (OtherTaxesEnum item in values)
             {
-                this._otherTaxesNamesCache.Add(item3, item3.ToString());
+                this._otherTaxesNamesCache.Add(item, item.ToString());
             }
             // ToList forces the lazy readers to run now, so XML errors surface in the constructor
             // and the reader is disposed afterwards.

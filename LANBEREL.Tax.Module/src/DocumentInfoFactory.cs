@@ -146,15 +146,15 @@ namespace LANBEREL.Tax.Module
                 // Document and connection are reloaded when the action is invoked, not when it is
                 // built, so a later deletion is caught at that point.
                 GetDocumentAndConnectionByReportingInfo(repInfo, out doc, out connection);
-                SignerInfo signer1 = GetSignerFor(doc, connection);
+                SignerInfo signer = GetSignerFor(doc, connection);
                 #endregion
                 #region отправка документа
                 // Sending goes ahead only when a signer was chosen and the certificate can still
                 // sign; otherwise null is returned and no activity runs.
-                if (signer1.IsNotNull() && _checkNeedRereleaseCertificate.CanSign(signer1.Certificate))
+                if (signer.IsNotNull() && _checkNeedRereleaseCertificate.CanSign(signer.Certificate))
                 {
                     return _getActivitySetFunc().GetExpressSendActivity(connection, new List<IDocumentWithSign>
-                            {new DocumentWithSign(doc, signer1)},
+                            {new DocumentWithSign(doc, signer)},
                         text => confirmView(text));
                 }
                 return null;

@@ -79,8 +79,8 @@ namespace LANBEREL.Tax.Module.Actions
                         _regionManager.RequestNavigate(loginHost.RegionName, ViewNames.Tax1110304PartImportView);
                         // Single() throws unless exactly one view is active in the new host
                         // region, so navigation must have completed synchronously.
-                        var view2 = (IView<ITax1110304PartImportViewModel>)_regionManager.Regions[loginHost.RegionName].ActiveViews.Single();
-                        view2.ViewModel.Init(uniqIS, selectedIS => { selectISResult = selectedIS; waiter.Set(); });
+                        var view = (IView<ITax1110304PartImportViewModel>)_regionManager.Regions[loginHost.RegionName].ActiveViews.Single();
+                        view.ViewModel.Init(uniqIS, selectedIS => { selectISResult = selectedIS; waiter.Set(); });
                     }));
                     // If the callback is never invoked, this wait never returns.
                     waiter.WaitOne();

@@ -71,8 +71,8 @@ namespace LANBEREL.Tax.Module.Actions
                         var loginHost = _hostFactory.CreateHost();
                         _eventAggregator.GetEvent<ShowModalDialogEvent>().Publish(loginHost);
                         _regionManager.RequestNavigate(loginHost.RegionName, ViewNames.Tax1110304PartImportView);
-                        var view2 = (IView<ITax1110304PartImportViewModel>)_regionManager.Regions[loginHost.RegionName].ActiveViews.Single();
-                        view2.ViewModel.Init(uniqIS, selectedIS => { selectISResult = selectedIS; waiter.Set(); });
+                        var view = (IView<ITax1110304PartImportViewModel>)_regionManager.Regions[loginHost.RegionName].ActiveViews.Single();
+                        view.ViewModel.Init(uniqIS, selectedIS => { selectISResult = selectedIS; waiter.Set(); });
                     }));
                     waiter.WaitOne();
                     // A cancel or any selection that is not a code and name pair returns an empty

@@ -33,10 +33,10 @@ namespace LANBEREL.Tax.Module.Views
         {
             // The last "Kpp" field is taken as the new route's; if none is found, nothing is
             // focused.
-            var maskedTextBox1 = RoutesList.FindVisualChildrens<MaskedTextBox>().LastOrDefault(t => t.Name == "Kpp");
-            if (maskedTextBox1 != null)
+            var kppTextBox = RoutesList.FindVisualChildrens<MaskedTextBox>().LastOrDefault(t => t.Name == "Kpp");
+            if (kppTextBox != null)
             {
-                maskedTextBox1.Focus();
+                kppTextBox.Focus();
             }
         }
     }

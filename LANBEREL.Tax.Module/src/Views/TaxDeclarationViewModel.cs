@@ -775,60 +775,60 @@ namespace LANBEREL.Tax.Module.Views
 				() =>
 				{
 					DrawString[] inputDrawString;
-					var helperDrawString = new DrawString(
+					var titleLine = new DrawString(
 						this._infoAdapter.DeclarationInfo, true, 15, 10, 5);
-					var helperDrawString1 = new DrawString(
+					var formVersionLine = new DrawString(
 						"Версия формы отчётности: " + this._infoAdapter.VersForm,
 						false, 12, 10, 25);
-					var helperDrawString2 = new DrawString(
+					var fileIdLine = new DrawString(
 						"Идентификатор файла: " + this._infoAdapter.FileId, false, 10, 10, 0);
-					var helperDrawString3 = new DrawString(
+					var kndLine = new DrawString(
 						"Код формы по КНД: " + this._infoAdapter.KND, false, 12, 10, 0);
-					var helperDrawString4 = new DrawString(
+					var creationDateLine = new DrawString(
 						"Дата формирования документа: " + this._infoAdapter.DateDoc, false, 12, 10, 0);
 
-					var helperDrawString5 = new DrawString("Информация об отправителе", true, 14, 10, 15);
+					var senderHeaderLine = new DrawString("Информация об отправителе", true, 14, 10, 15);
 
 					// Organisations print name, INN and KPP. Individuals print full name and INN
 					// only, so their array has eight lines instead of nine.
 					if (this._infoAdapter.IsJuridical)
 					{
-						var helperDrawString6 = new DrawString(
+						var senderNameLine = new DrawString(
 							"Наименование организации: " + this._infoAdapter.SenderName,
 							false, 12, 10, 0);
-						var helperDrawString7 = new DrawString(
+						var innLine = new DrawString(
 							"Инн организации: " + this._infoAdapter.INN, false, 12, 10, 0);
-						var helperDrawString8 = new DrawString(
+						var kppLine = new DrawString(
 							"КПП организации: " + this._infoAdapter.KPP, false, 12, 10, 0);
 						inputDrawString = new DrawString[]
 						{
-							helperDrawString,
-							helperDrawString1,
-							helperDrawString2,
-							helperDrawString3,
-							helperDrawString4,
-							helperDrawString5,
-							helperDrawString6,
-							helperDrawString7,
-							helperDrawString8
+							titleLine,
+							formVersionLine,
+							fileIdLine,
+							kndLine,
+							creationDateLine,
+							senderHeaderLine,
+							senderNameLine,
+							innLine,
+							kppLine
 						};
 					}
 					else
 					{
-						var helperDrawString6 = new DrawString(
+						var senderNameLine = new DrawString(
 							"ФИО отправителя: " + this._infoAdapter.SenderName, false, 12, 10, 0);
-						var helperDrawString7 = new DrawString(
+						var innLine = new DrawString(
 							"Инн отправителя: " + this._infoAdapter.INN, false, 12, 10, 0);
 						inputDrawString = new DrawString[]
 						{
-							helperDrawString,
-							helperDrawString1,
-							helperDrawString2,
-							helperDrawString3,
-							helperDrawString4,
-							helperDrawString5,
-							helperDrawString6,
-							helperDrawString7
+							titleLine,
+							formVersionLine,
+							fileIdLine,
+							kndLine,
+							creationDateLine,
+							senderHeaderLine,
+							senderNameLine,
+							innLine
 						};
 					}
 					this._printFacade.PrintText(inputDrawString, null);

@@ -341,16 +341,16 @@ namespace LANBEREL.Tax.Module.Views
             {
                 // Validation runs on a worker task, and its results go back to the form through
                 // the dispatcher.
-                var task2 = new Task<ValidationResultCollection>(() =>
+                var validationTask = new Task<ValidationResultCollection>(() =>
                 {
                     //метод формирует документ для проверок
                     GenerateContent();
                     return _validatioHandlerService.DoValidation(_connection, _document, _document.RelatedRoute);
                 });
 
-                task2.ContinueWith(t =>
+                validationTask.ContinueWith(t =>
                 {
-                    task2.Dispose();
+                    validationTask.Dispose();
                     _dispatcherService.ExecuteInUIThread(() =>
                     {
                         if (!t.IsFaulted)
@@ -382,7 +382,7 @@ namespace LANBEREL.Tax.Module.Views
                     });
 
                 });
-                task2.Start();
+                validationTask.Start();
             });
         }
 

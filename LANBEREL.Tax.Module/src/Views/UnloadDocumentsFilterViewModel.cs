@@ -347,13 +347,13 @@ namespace LANBEREL.Tax.Module.Views
         {
             // The Windows Forms folder picker is used because WPF has no folder browser. It starts
             // from the current path when one is set.
-            var folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
+            var folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             if (UnloadDocumentsPath != null)
-                folderBrowserDialog1.SelectedPath = UnloadDocumentsPath;
+                folderBrowserDialog.SelectedPath = UnloadDocumentsPath;
 
             // Any result other than OK leaves the path as it was.
-            if (folderBrowserDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                UnloadDocumentsPath = folderBrowserDialog1.SelectedPath;
+            if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                UnloadDocumentsPath = folderBrowserDialog.SelectedPath;
         }
         /// <summary>
         /// Настраивает коллекцию форм.

@@ -90,8 +90,8 @@ namespace LANBEREL.Tax.Transport.Packages
             }
             else
             {
-                var ttnsfer2 = repo.CreateWaitingFakeDocument(doc, DocumentContentType.NalogNakladnayaSfer, Direction.Incoming);
-                repo.Save(ttnsfer2);
+                var ttnsfer = repo.CreateWaitingFakeDocument(doc, DocumentContentType.NalogNakladnayaSfer, Direction.Incoming);
+                repo.Save(ttnsfer);
             }
 
 
