@@ -168,9 +168,8 @@ namespace LANBEREL.Tax.Transport {
                 case LANBEREL.Tax.Repository.Enums.SignerRole.SpecOp:
                     return SignerRole.PostServer;
                 default:
-                    // 255 is a role with no name, so SaveSignatures takes the unknown-signer
-                    // branch.
-                    return (SignerRole)255;
+                    // An unknown role, so SaveSignatures takes the unknown-signer branch.
+                    return SignerRole.Unknown;
             }
         }
 

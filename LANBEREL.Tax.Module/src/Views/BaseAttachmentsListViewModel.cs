@@ -282,7 +282,7 @@ namespace LANBEREL.Tax.Module.Views
             {
                 // Native error 1223 is the Windows "operation cancelled by the user" code, raised
                 // when the user dismisses the open-with prompt; it is ignored.
-                if (exception.NativeErrorCode != 1223)
+                if (exception.NativeErrorCode != (int)LANBEREL.Utility.WinErrorCodes.ERROR_CANCELLED)
                 {
                     ErrorDialog.Raise(exception.Message);
                     _logger.Log(exception.FullMessage(), Category.Exception, Priority.Low);
