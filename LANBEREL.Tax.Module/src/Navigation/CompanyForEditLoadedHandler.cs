@@ -70,13 +70,13 @@ namespace LANBEREL.Tax.Module.Navigation
                 return;
             }
             // Only Represented companies that are not self-registering reach this branch.
-            ITaxRepresentedCompanyEditViewModel viewModel1 = null;
+            ITaxRepresentedCompanyEditViewModel representedViewModel = null;
             _dispatcherService.ExecuteInUIThread(() =>
             {
                 _regionManager.RequestNavigate("inf:CompanyEditTaxRegion", ViewNames.TaxRepresentedCompanyEditView);
-                viewModel1 = _regionManager.GetViewModel<ITaxRepresentedCompanyEditViewModel>("inf:CompanyEditTaxRegion");
+                representedViewModel = _regionManager.GetViewModel<ITaxRepresentedCompanyEditViewModel>("inf:CompanyEditTaxRegion");
             });
-            viewModel1.Setup(handledEvent);
+            representedViewModel.Setup(handledEvent);
         }
     }
 }
