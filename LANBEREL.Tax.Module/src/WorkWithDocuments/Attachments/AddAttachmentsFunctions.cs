@@ -61,13 +61,13 @@ namespace LANBEREL.Tax.Module.WorkWithDocuments.Attachments
             // search scans the whole document; without this the lookup can miss the value and take
             // the wrong branch.
             document.Content.Position = 0;
-            object obability = spes.GetParamValue(document.Content, LANBEREL.FormInfrastructure.SearchParamEngine.TaxParamNames.ЭлектрРеэстрИдПредИЮЛ_01);
+            object registryId = spes.GetParamValue(document.Content, LANBEREL.FormInfrastructure.SearchParamEngine.TaxParamNames.ЭлектрРеэстрИдПредИЮЛ_01);
             // Only the presence of this parameter decides the branch; its value is never checked.
             // A document that carries it skips the type-choice step and opens the inventory view
             // directly.
-            bool flag = (obability != null);
+            bool hasRegistryId = (registryId != null);
 
-            if (!flag)
+            if (!hasRegistryId)
             {
                 // Without the parameter, the user picks the attachment type. The view model gets
                 // the document and continuation, plus a callback that navigates inside this same
