@@ -9,7 +9,7 @@ namespace LANBEREL.CalviNia.DAL.Implementation
         /// Passes the CalviNia factory to the base class as a plain IUnitOfWorkFactory.
         /// </summary>
         public CalviNiaUoWService(ICalviNiaUoWFactory uowFactory)
-            : base((IUnitOfWorkFactory)uowFactory)
+            : base(uowFactory)
         { 
         
         }

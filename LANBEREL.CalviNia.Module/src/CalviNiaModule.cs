@@ -278,7 +278,7 @@ namespace LANBEREL.CalviNia.Module
         private void FillCache()
         {
             this.ReportProgress("Сбор информации об отчетности...");
-            ((Infrastructure.Interface.ReportingStatistic.IReportingStatisticRepository<IDocument, IConnection>)this._container.Resolve<ICalviNiaReportingStatisticRepository>()).Init();
+            this._container.Resolve<ICalviNiaReportingStatisticRepository>().Init();
         }
     }
 }

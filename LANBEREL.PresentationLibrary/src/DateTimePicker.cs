@@ -64,7 +64,7 @@ namespace LANBEREL.PresentationLibrary
         #region "Dependency Properties"
 
             public static readonly DependencyProperty xsdEqualProperty;
-            public static readonly DependencyProperty ViewModeProperty = DependencyProperty.Register("ViewMode", typeof(Boolean), typeof( DateTimePicker ), new PropertyMetadata((bool)false) );
+            public static readonly DependencyProperty ViewModeProperty = DependencyProperty.Register("ViewMode", typeof(Boolean), typeof( DateTimePicker ), new PropertyMetadata(false) );
             public static readonly DependencyProperty FunctionProperty;
             /// <summary>
             /// Changing the value rewrites the text box; before the template is applied only the

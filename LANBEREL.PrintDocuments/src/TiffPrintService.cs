@@ -44,11 +44,11 @@ namespace LANBEREL.PrintDocuments
             Text = text;
             if (IsBold)
             {
-                Font = new System.Drawing.Font(new System.Drawing.FontFamily("Times New Roman"), (float)fontSize, System.Drawing.FontStyle.Bold);
+                Font = new System.Drawing.Font(new System.Drawing.FontFamily("Times New Roman"), fontSize, System.Drawing.FontStyle.Bold);
             }
             else
             {
-                Font = new System.Drawing.Font(new System.Drawing.FontFamily("Times New Roman"), (float)fontSize);
+                Font = new System.Drawing.Font(new System.Drawing.FontFamily("Times New Roman"), fontSize);
             }
         }
 

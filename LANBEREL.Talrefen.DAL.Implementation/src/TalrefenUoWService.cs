@@ -9,7 +9,7 @@ namespace LANBEREL.Talrefen.DAL.Implementation
         /// Passes the Talrefen factory to the base class as a plain IUnitOfWorkFactory.
         /// </summary>
         public TalrefenUoWService(ITalrefenUoWFactory uowFactory)
-            : base((IUnitOfWorkFactory)uowFactory)
+            : base(uowFactory)
         { 
         
         }

@@ -203,7 +203,7 @@ namespace LANBEREL.WpfFormEngine
 
                     // A cached form skips compiling, but the continuation still reapplies mode and
                     // parameters to it.
-                    return new AsyncFormResult(form) as IFormAsyncResult;
+                    return new AsyncFormResult(form);
                 }
                 catch (Exception ex)
                 {

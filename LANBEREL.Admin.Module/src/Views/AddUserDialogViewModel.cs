@@ -324,7 +324,7 @@ namespace LANBEREL.Admin.Module.Views
 
 		string IDataErrorInfo.Error
 		{
-			get { return ((IDataErrorInfo)_errorsInfo).Error; }
+			get { return _errorsInfo.Error; }
 		}
 
 		string IDataErrorInfo.this[string columnName]

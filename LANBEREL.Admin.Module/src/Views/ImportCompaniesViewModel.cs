@@ -260,7 +260,7 @@ namespace LANBEREL.Admin.Module.Views
         {
             get
             {
-                return ((IDataErrorInfo)this._errorsInfo).Error;
+                return this._errorsInfo.Error;
             }
         }
 

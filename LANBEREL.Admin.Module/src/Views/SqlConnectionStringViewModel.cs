@@ -305,7 +305,7 @@ namespace LANBEREL.Admin.Module.Views
 		{
 			get
 			{
-				return ((IDataErrorInfo)_errorsInfo).Error;
+				return _errorsInfo.Error;
 			}
 		}
 

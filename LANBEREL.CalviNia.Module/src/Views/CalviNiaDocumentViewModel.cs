@@ -354,7 +354,7 @@ namespace LANBEREL.CalviNia.Module.Views
                                                             var taskRen = _formRendererFactory.CreateRenderer(this._formInfo,
                                                                                                               _paramsCatalog,
                                                                                                               ViewMode.View, 
-                                                                                                              ((Stream)_document.Content).ReadAllBytes());
+                                                                                                              _document.Content.ReadAllBytes());
                                                             Task.WaitAll(taskRen);
                                                             return taskRen.Result;
                                                         }), cancellationTokenSource.Token)

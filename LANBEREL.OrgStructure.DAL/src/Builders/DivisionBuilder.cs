@@ -23,7 +23,7 @@ namespace LANBEREL.OrgStructure.DAL.Builders
 		{
 			// The company must be an IEntity and not null, or this throws; the identifier is kept
 			// as a string.
-			_entity.RelatedCompanyIdentifier = ((IEntity)company).Identifier.ToString();
+			_entity.RelatedCompanyIdentifier = company.Identifier.ToString();
 
 			return this;
 		}

@@ -22,7 +22,7 @@ namespace LANBEREL.OrgStructure.DAL.Builders
 		public IPostBuilder ForCompany(ICompany company)
 		{
 			// The cast throws for a null company or one that is not an IEntity.
-			_entity.RelatedCompanyIdentifier = ((IEntity)company).Identifier.ToString();
+			_entity.RelatedCompanyIdentifier = company.Identifier.ToString();
 
 			return this;
 		}

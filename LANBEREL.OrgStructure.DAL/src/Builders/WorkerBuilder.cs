@@ -25,7 +25,7 @@ namespace LANBEREL.OrgStructure.DAL.Builders
 		{
 			// Stores the identifier of the company as text. The company must also implement
 			// IEntity, or the cast throws; a null company throws as well.
-			_entity.RelatedCompanyIdentifier = ((IEntity)company).Identifier.ToString();
+			_entity.RelatedCompanyIdentifier = company.Identifier.ToString();
 
 			return this;
 		}

@@ -28,7 +28,7 @@ namespace LANBEREL.OrgStructure.LogicLayer.Activities
 
             // The version is read from the same stream, which moves its position; a missing value
             // becomes null and is rejected by the factory.
-            var version = ((object)_searchParamEngineService.GetParamValue(_ndfl2Content, TaxParamNames.NdflVersion))?.ToString();
+            var version = _searchParamEngineService.GetParamValue(_ndfl2Content, TaxParamNames.NdflVersion)?.ToString();
 
             var importer = _workersFrom2NdflImporterFactory.GetImporter(version);
             // Rewinding is required because reading the version consumed the stream; without it

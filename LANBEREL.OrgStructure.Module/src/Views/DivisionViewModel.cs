@@ -129,7 +129,7 @@ namespace LANBEREL.OrgStructure.Module.Views
 
         string System.ComponentModel.IDataErrorInfo.Error
         {
-            get { return ((System.ComponentModel.IDataErrorInfo)_errorsInfo).Error; }
+            get { return _errorsInfo.Error; }
         }
 
         string System.ComponentModel.IDataErrorInfo.this[string columnName]
@@ -201,7 +201,7 @@ namespace LANBEREL.OrgStructure.Module.Views
             RaisePropertyChanged("");
             // Success is judged by the aggregate Error text, so any message stored above makes
             // this false.
-            return string.IsNullOrEmpty(((System.ComponentModel.IDataErrorInfo)_errorsInfo).Error);
+            return string.IsNullOrEmpty(_errorsInfo.Error);
         }
 
         #endregion

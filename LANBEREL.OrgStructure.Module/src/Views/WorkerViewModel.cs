@@ -212,7 +212,7 @@ namespace LANBEREL.OrgStructure.Module.Views
         {
             var w = args.Worker;
             var c = args.ForCompany;
-            _worker = (IWorker)((ICloneable)w).Clone();
+            _worker = (IWorker)w.Clone();
             _company = c;
             // Sets Personal on every open; if Personal is already the current tab, nothing is
             // navigated and nothing is published.

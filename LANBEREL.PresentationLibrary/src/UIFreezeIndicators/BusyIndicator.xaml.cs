@@ -23,10 +23,10 @@ namespace LANBEREL.PresentationLibrary.UIFreezeIndicators
             // value. Bindings and styles call SetValue directly and bypass this wrapper.
             set {
                 // 解决非ui主线程设置IsBusy属性会导致已有的UI数据丢失。
-                this.Dispatcher.Invoke((Action)(() =>
+                this.Dispatcher.Invoke(() =>
                     {
                         SetValue(IsBusyProperty, value);
-                    }));
+                    });
                 }
         }
 

@@ -124,8 +124,8 @@ namespace LANBEREL.Services.Module.Views
 			ServerHost = _settingsService.GetSetting<string>("inf:ContractorsServerHost");
 		    ServerPort = _settingsService.GetSetting<string>("inf:ContractorsServerPort");
 			// Both values are loaded before the watchers are registered.
-			WatchForChanges(() => ServerHost, value => _settingsService.SaveSetting("inf:ContractorsServerHost", (string)value));
-            WatchForChanges(() => ServerPort, value => _settingsService.SaveSetting("inf:ContractorsServerPort", (string)value));
+			WatchForChanges(() => ServerHost, value => _settingsService.SaveSetting("inf:ContractorsServerHost", value));
+            WatchForChanges(() => ServerPort, value => _settingsService.SaveSetting("inf:ContractorsServerPort", value));
 
 			// A new instance starts unsubscribed; OnNavigatedTo adds the handlers.
 			_isSubscribed = false;

@@ -378,7 +378,7 @@ namespace LANBEREL.Services.Module.Views
             // that. The cast to object makes the null check a reference comparison, bypassing any
             // overloaded ==. The OGRN names the file, and the INN is used only when the OGRN is
             // null.
-            var fileName = (object)_receivedStatement.Ogrn != null ? _receivedStatement.Ogrn.StringRepresentation : _receivedStatement.Inn.StringRepresentation;
+            var fileName = _receivedStatement.Ogrn != null ? _receivedStatement.Ogrn.StringRepresentation : _receivedStatement.Inn.StringRepresentation;
             // The file extension comes from the string value attribute on the statement's format.
             var extension = StringValueAttribute.GetStringValueFrom(_receivedStatement.FormatType);
             _executeHelper.CreateAndOpenTemp(fileName, extension, _receivedStatement.Content);

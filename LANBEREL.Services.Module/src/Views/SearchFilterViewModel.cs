@@ -679,7 +679,7 @@ namespace LANBEREL.Services.Module.Views
         string IDataErrorInfo.this[string columnName] => _errorsInfo[columnName];
         string IDataErrorInfo.Error
         {
-            get { return ((IDataErrorInfo)_errorsInfo).Error; }
+            get { return _errorsInfo.Error; }
         }
         private readonly IViewModelErrorsInfo _errorsInfo;
         private readonly IRegionManager _regionManager;

@@ -102,7 +102,7 @@
                       // The dictionary must be an IEntryWithChilds or this cast throws. The first
                       // child in dictionary order whose label matches wins, and later entries are
                       // not tried.
-                      var correctDictionaryEntry = ((IEntryWithChilds)_orgTypesDictionary).Childs.Where(y =>
+                      var correctDictionaryEntry = _orgTypesDictionary.Childs.Where(y =>
                       {
                           // Each space in a label may match any run of whitespace, case ignored:
                           // label "X Y" becomes "X\s{1,}Y" and matches "x   y".

@@ -63,7 +63,7 @@ namespace LANBEREL.Talrefen.LogicLayer.WorkWithDocuments
         IDocument document = GetDocument(documentIdentifier);
         var dialogResult = _dialogService.ExecuteSaveFileDialog(document.FileName);
         // First holds the dialog result and Second holds the chosen path.
-        if ((DialogResult)dialogResult.First == DialogResult.OK)
+        if (dialogResult.First == DialogResult.OK)
         {
           this.Export(document, dialogResult.Second);
 
@@ -111,7 +111,7 @@ namespace LANBEREL.Talrefen.LogicLayer.WorkWithDocuments
       {
         var dialogResult = _dialogService.ExecuteSaveFileDialog(fileName);
 
-        if ((DialogResult)dialogResult.First == DialogResult.OK)
+        if (dialogResult.First == DialogResult.OK)
         {
           using (var contentStream = StreamLocator.GetTempStream(content))
           {

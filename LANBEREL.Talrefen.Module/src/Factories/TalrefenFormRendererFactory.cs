@@ -23,7 +23,7 @@ namespace LANBEREL.Talrefen.Module.Factories
 		/// </summary>
 		public Task<IFormRenderer> CreateRenderer(ITalrefenFormInfo formInfo, IParamsCatalog<object> formParams, EventHandler<ValidationCallbackArgs> validationCallback)
 		{
-			return Task.Factory.StartNew(() => (IFormRenderer)_htmlRendererFactory.CreateRenderer(
+			return Task.Factory.StartNew(() => _htmlRendererFactory.CreateRenderer(
 				formInfo.NameCreator, formParams, formInfo.FormResource));
 		}
 
@@ -32,7 +32,7 @@ namespace LANBEREL.Talrefen.Module.Factories
 		/// </summary>
 		public Task<IFormRenderer> CreateRenderer(ITalrefenFormInfo formInfo, IParamsCatalog<object> formParams, ViewMode mode, byte[] xml, EventHandler<ValidationCallbackArgs> validationCallback)
 		{
-			return Task.Factory.StartNew(() => (IFormRenderer)_htmlRendererFactory.CreateRenderer(
+			return Task.Factory.StartNew(() => _htmlRendererFactory.CreateRenderer(
 				formInfo.NameCreator, formParams, formInfo.FormResource, xml, mode));
 		}
 	}

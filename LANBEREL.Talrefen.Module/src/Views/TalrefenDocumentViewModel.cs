@@ -799,7 +799,7 @@ namespace LANBEREL.Talrefen.Module.Views
                                          // repository fails with the error just below.
                                          _formInfo =
                                              this._formRep.GetAll()
-                                                 .FirstOrDefault(f => f.ReportingInfo.Identifier == _document.ReportInfo.FormCode && ((ITalrefenFormInfo)f).Version == _document.ReportInfo.Version);
+                                                 .FirstOrDefault(f => f.ReportingInfo.Identifier == _document.ReportInfo.FormCode && f.Version == _document.ReportInfo.Version);
 
                                          // Attachments are copied into a separate list, so edits
                                          // in the dialog do not reach the document until the next

@@ -108,7 +108,7 @@ namespace LANBEREL.Utility.Log.Log4Net.Primitives
 
         private void LoadLog4Net()
         {
-            ILoggerRepository repository = Logger.Repository as ILoggerRepository;
+            ILoggerRepository repository = Logger.Repository;
             if (repository == null)
                 return;
 

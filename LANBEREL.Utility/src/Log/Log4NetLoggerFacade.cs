@@ -38,7 +38,7 @@ namespace LANBEREL.Utility.Log
 			string path = string.Empty;
 			// Takes the first rolling file appender; its directory is returned, or an empty string
 			// if none is configured.
-			var fileAppender = (Logger.Repository as ILoggerRepository).GetAppenders().OfType<RollingFileAppender>().FirstOrDefault();
+			var fileAppender = Logger.Repository.GetAppenders().OfType<RollingFileAppender>().FirstOrDefault();
 			if (!ReferenceEquals(fileAppender, null))
 				path = Path.GetDirectoryName(fileAppender.File);
 			return path;

@@ -39,7 +39,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
 
                     if (!this.DesignMode)
                     {
-                        ISectionInfo secInfo = section as ISectionInfo;
+                        ISectionInfo secInfo = section;
                         if (!secInfo.IsDynamic)
                         {
                             // Non-dynamic sections always occupy position 1.

@@ -71,7 +71,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
             // are no section buttons at all.
             if (PART_Sections.Items.OfType<RadioButton>().FirstOrDefault(e => e.IsChecked == true) == null)
             {
-                ((RadioButton)PART_Sections.Items.OfType<RadioButton>().First()).IsChecked = true;
+                PART_Sections.Items.OfType<RadioButton>().First().IsChecked = true;
             }
 
             ChooseSelection();

@@ -129,7 +129,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
 			var resultCollection = new List<IWorkerShortInfoAdapter>();
 			foreach (var worker in workers)
 			{
-				resultCollection.Add((IWorkerShortInfoAdapter) (new WorkerShortInfoAdapter(worker,
+				resultCollection.Add(new WorkerShortInfoAdapter(worker,
 					new System.Action<bool>(isSelected =>
 					{
 						// In single-select mode, checking one worker clears every other;
@@ -149,7 +149,7 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms
 						
 						RaisePropertyChanged(()=> IsAllSelected);
 					})
-					)));
+					));
 			}
 
 			// The callbacks read _workers, so they work only once this sorted list has been

@@ -40,7 +40,7 @@ namespace LANBEREL.WpfFormEngine.FormBuild
         {
             // Removing a copy lowers the count by one; the builder then drops the matching form
             // content.
-            Position = Position == null ? (int?)null : Position - 1;
+            Position = Position == null ? null : Position - 1;
             _builder.RemoveLink(link);
         }
 

@@ -541,7 +541,7 @@ namespace LANBEREL.WpfFormEngine.TALMETRA
             }
             if (source is EXMODEL.ExTab)
             {
-                return source as FrameworkElement;
+                return source;
             }
             if (source.Parent != null && source.Parent is EXMODEL.ExTab)
             {

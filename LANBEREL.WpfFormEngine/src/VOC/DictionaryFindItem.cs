@@ -89,7 +89,7 @@ namespace LANBEREL.WpfFormEngine.VOC
             return item;
           // Each nested level that is entered is recorded in FindPath. The path is reset on every
           // public Find call.
-          _path.Add((IMultiLevelDictionary)item);
+          _path.Add(item);
           return Find(Key, item.GetContent(), item.LoadedContent);
         }
       }

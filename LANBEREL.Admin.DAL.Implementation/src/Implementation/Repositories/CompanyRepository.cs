@@ -36,7 +36,7 @@ namespace LANBEREL.Admin.DAL.Implementation.Repositories
         {
             // The entity is cast to the infrastructure ICompany before building; an entity not
             // implementing that interface throws InvalidCastException here.
-            return new CompanyBuilder((LANBEREL.Infrastructure.DAL.Entities.ICompany)entity);
+            return new CompanyBuilder(entity);
         }
 
         protected override ICompany GetNewBusinessEntity()

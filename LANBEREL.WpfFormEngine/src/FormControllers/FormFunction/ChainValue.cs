@@ -248,7 +248,7 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction {
         private void RegistrateItemsCollection(ItemsControl ic) {
 			// Weak listener, so this object does not keep the items collection alive and is not
 			// kept alive by it.
-			CollectionChangedEventManager.AddListener(ic.Items as INotifyCollectionChanged, this);
+			CollectionChangedEventManager.AddListener(ic.Items, this);
 		}
 
 		#endregion

@@ -68,7 +68,7 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction
 
         public IEnumerable<IValueChange> LinkedValues
         {
-            get { return _tracker == null ? Enumerable.Empty<IValueChange>() : (IEnumerable<IValueChange>)_tracker.GetChildren(); }
+            get { return _tracker == null ? Enumerable.Empty<IValueChange>() : _tracker.GetChildren(); }
         }
 
         public bool IsEvaluate { get; private set; }

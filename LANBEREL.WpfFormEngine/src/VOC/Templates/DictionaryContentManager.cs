@@ -73,12 +73,12 @@ namespace LANBEREL.WpfFormEngine.VOC.Templates
                 if (!GetIsMultyLevelState(item))
                 {
                     var _tplItem = CreateDefaultTemplate(item, level);
-                    _items.Add((IDictionaryValue)_tplItem);
+                    _items.Add(_tplItem);
                 }
                 else
                 {
                     var _tplItem = CreateMultyLevelTemplate(item, level);
-                    _items.Add((IDictionaryValue)_tplItem);
+                    _items.Add(_tplItem);
                 }
             }
         }

@@ -38,7 +38,7 @@ namespace LANBEREL.WpfFormEngine.VOC.Templates
             DependencyProperty.Register("Note", typeof(string), typeof(DictionaryDefaultTemplate), new UIPropertyMetadata(String.Empty));
 
         public static readonly DependencyProperty LevelProperty =
-            DependencyProperty.Register("Level", typeof(Int32), typeof(DictionaryDefaultTemplate), new UIPropertyMetadata((int)0));
+            DependencyProperty.Register("Level", typeof(Int32), typeof(DictionaryDefaultTemplate), new UIPropertyMetadata(0));
 
         #endregion
 

@@ -163,7 +163,7 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction.Evaluator
         {
             // The zero divisor check comes first, so 7 / 0 gives null instead of Infinity; 7 / 2
             // gives 3.5.
-            return y == 0.0 ? (double?)null : x != null && y != null ? x / y : null;            
+            return y == 0.0 ? null : x != null && y != null ? x / y : null;            
         }
 
         private static double? doubleMod(double? x, double? y)
