@@ -101,8 +101,7 @@ namespace LANBEREL.OrgStructureInteraction
             // The single INN is wrapped in a list because the worker query filters by a set of
             // company INNs.
             var listInn = new List<string> { companyInn };
-            var result = GetWorkersForCompany(listInn);
-            return result;
+            return GetWorkersForCompany(listInn);
         }
 
         /// <summary>
@@ -123,8 +122,7 @@ namespace LANBEREL.OrgStructureInteraction
                 ForCompanyInns = queryParam.ForCompanyInns
             };
 
-            var result = GetWorkers(workerQueryParam);
-            return result;
+            return GetWorkers(workerQueryParam);
         }
 
         /// <summary>

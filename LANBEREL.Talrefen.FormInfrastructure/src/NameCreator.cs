@@ -66,8 +66,7 @@ namespace LANBEREL.Talrefen.FormInfrastructure
 			// ToString throws.
 			var period = (paramsCatalog.GetParameter (FormNameCreateParams.ReportPeriod))?.ToString () ?? (paramsCatalog.GetParameter (FormNameCreateParams.ReportPeriodCode)).ToString ();
 			// Only period code "34" gives a label. Every other period leaves that segment empty.
-			var result = period == "34" ? "год" : string.Empty;
-			return result;
+			return period == "34" ? "год" : string.Empty;
 		}
 
 		private static string RemoveInvalidFileNameChars (string value)

@@ -104,8 +104,7 @@ namespace LANBEREL.Admin.Bootstrapping
 
         protected override RegionAdapterMappings ConfigureRegionAdapterMappings()
         {
-            RegionAdapterMappings regionAdapterMappings = base.ConfigureRegionAdapterMappings();
-            return regionAdapterMappings;
+            return base.ConfigureRegionAdapterMappings();
         }
 
         public override void Run(bool runWithDefaultConfiguration)

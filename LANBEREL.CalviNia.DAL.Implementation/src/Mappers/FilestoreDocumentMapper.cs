@@ -50,8 +50,7 @@ namespace LANBEREL.CalviNia.DAL.Implementation.Mappers
 
             using (var stream = File.OpenRead(path))
             {
-                var result = stream.ReadAllBytes();
-                return result; 
+                return stream.ReadAllBytes();
             }
         }
     }

@@ -29,8 +29,7 @@ namespace LANBEREL.Talrefen.DAL.Implementation.Mappers
 
 			using (var stream = File.OpenRead(_pathBuilder.GetPathForAttachment(companyIdent, sEntity.Identifier, date)))
 			{
-				var result = stream.ReadAllBytes();
-				return result;
+				return stream.ReadAllBytes();
 			}
 		}
 

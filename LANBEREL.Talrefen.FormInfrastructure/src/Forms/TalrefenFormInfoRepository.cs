@@ -168,9 +168,8 @@ namespace LANBEREL.Talrefen.FormInfrastructure.Forms
         {
             // The type name is resolved only within this assembly, so the configured name must be
             // a full type name from it.
-            var r = (IFormNameCreator) Activator
+            return (IFormNameCreator) Activator
                 .CreateInstance(typeof (TalrefenFormInfoRepository).Assembly.FullName, typeName).Unwrap();
-            return r;
         }
     }
 }

@@ -69,8 +69,7 @@ namespace LANBEREL.WpfFormEngine.Fabrics
         /// </summary>
         public IGetXsdInfo GetXsdInfo(string textInfo)
         {
-            IGetXsdInfo info = new GetDefaultInfoXsd(textInfo);
-            return info;
+            return new GetDefaultInfoXsd(textInfo);
         }
     }
 }

@@ -160,8 +160,7 @@ namespace LANBEREL.WpfFormEngine.Parcing
             // facets.
             if (seartch.IsBaseType(ref baseType))
             {
-                restriction = CreateRestrictionByBaseType(baseType);
-                return restriction;
+                return CreateRestrictionByBaseType(baseType);
             }
 
             XElement restrictionInfo = seartch.GetRestrictionFromNode();
@@ -173,8 +172,7 @@ namespace LANBEREL.WpfFormEngine.Parcing
             //Проверим, не является ли ограничение типом xsd:типа
             if (restrictionInfo.IsRestrictionBaseType())
             {
-                restriction = restrictionInfo;
-                return restriction;
+                return restrictionInfo;
             }
 
             //Если ограничение расширяет существующий тип,

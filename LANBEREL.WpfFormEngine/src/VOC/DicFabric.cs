@@ -118,8 +118,7 @@ namespace LANBEREL.WpfFormEngine.VOC
             // example "Name\\part.xml" gives "Name".
             var dictionaryName = relatedPath.Split('\\').First();
             var storeType = GetDictionaryStoreType(dictionaryName);
-            var stream = _DRep.GetDictionaryFromFile(relatedPath, storeType);
-            return stream;
+            return _DRep.GetDictionaryFromFile(relatedPath, storeType);
     }
 
         private DictionaryStoreType GetDictionaryStoreType(string dictionaryName)

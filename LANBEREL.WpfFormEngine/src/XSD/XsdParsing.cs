@@ -120,8 +120,7 @@ namespace LANBEREL.WpfFormEngine.XSD
             // The pattern is greedy, so everything from the first "(" to the last ")" is taken.
             // "(Grp)Item" gives "Grp". A path without brackets gives an empty string.
             string pattern = @"\(.*\)";
-            string result = Regex.Match(path, pattern).Value.Trim('(', ')');
-            return result;
+            return Regex.Match(path, pattern).Value.Trim('(', ')');
         }
 
         private static string GetTagPathWithoutGroup(string path)
@@ -311,9 +310,8 @@ namespace LANBEREL.WpfFormEngine.XSD
                         // name in the aliased schema is returned in place of the reference.
                         if (rootGrops.Descendants().Any(e => e.Name.LocalName == XSDNamespace.XSD_ELEMENT && e.Attribute(XSDNamespace.XSD_REF) != null && e.Attribute(XSDNamespace.XSD_REF).Value == tagName))
                         {
-                            XElement result = schema
+                            return schema
                                 .FirstLevelElements.Single(e => e.Attribute(XSDNamespace.XSD_NAME) != null && e.Attribute(XSDNamespace.XSD_NAME).Value == tagName);
-                            return result;
                         }
                     }
                     else
@@ -335,10 +333,9 @@ namespace LANBEREL.WpfFormEngine.XSD
                         // null check below runs.
                         if (rootGrops.Descendants().Any(e => e.Name.LocalName == XSDNamespace.XSD_ELEMENT && e.Attribute(XSDNamespace.XSD_REF) != null && e.Attribute(XSDNamespace.XSD_REF).Value == tagName))
                         {
-                            XElement result = document.Root.Elements().Union(elements).SingleOrDefault(
+                            return document.Root.Elements().Union(elements).SingleOrDefault(
                                 e => e.Attribute(XSDNamespace.XSD_NAME) != null && e.Attribute(XSDNamespace.XSD_NAME).Value == tagName
                                 );
-                            return result;
                         }
                     }
 

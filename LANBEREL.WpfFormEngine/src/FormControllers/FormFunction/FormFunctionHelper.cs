@@ -146,7 +146,6 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction
         /// <returns></returns>
         public static T GetParent<T>(DependencyObject child) where T : DependencyObject
         {
-            T parent = null;
             var parentObj = GetParent(child);
 
             // The exact runtime type must match, so subclasses of T are walked past.
@@ -154,8 +153,7 @@ namespace LANBEREL.WpfFormEngine.FormControllers.FormFunction
             {
                 return parentObj as T;
             }
-            parent = GetParent<T>(parentObj);
-            return parent;
+            return GetParent<T>(parentObj);
         }
 
         /// <summary>
