@@ -358,9 +358,9 @@ namespace LANBEREL.PrintDocuments
             {
                 return false;
             }
-            var text = match.Groups["knd"].Value;
-            var text2 = match.Groups["version"].Value.TrimEnd(new char[] { '0' });
-            return text == knd && version == text2;
+            var fileKnd = match.Groups["knd"].Value;
+            var fileVersion = match.Groups["version"].Value.TrimEnd(new char[] { '0' });
+            return fileKnd == knd && version == fileVersion;
         }
     }
 }
