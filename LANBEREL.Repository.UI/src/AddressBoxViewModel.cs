@@ -69,28 +69,28 @@ namespace LANBEREL.Repository.UI
             _logger = logger;
             // Prefix match on the trimmed query; an empty or whitespace-only query matches
             // nothing, so the prefix group stays empty rather than listing every country.
-            Func<string, string, bool> defaultTextSearch = (value1, value2) =>
+            Func<string, string, bool> defaultTextSearch = (query, label) =>
             {
-                var text = value1.With(x => x.Trim());
+                var text = query.With(x => x.Trim());
                 if (string.IsNullOrEmpty(text))
                 {
                     return false;
                 }
 
-                return value2.StartsWith(text, StringComparison.OrdinalIgnoreCase);
+                return label.StartsWith(text, StringComparison.OrdinalIgnoreCase);
             };
 
             // Candidates must share the first letter case-insensitively and the query must be at
             // least three characters, otherwise short typos would pull in large parts of the list.
-            Func<string, string, bool> fuzzyTextSearch = (value1, value2) =>
+            Func<string, string, bool> fuzzyTextSearch = (query, label) =>
             {
-                var text = value1.With(x => x.Trim());
+                var text = query.With(x => x.Trim());
                 if (string.IsNullOrEmpty(text))
                 {
                     return false;
                 }
 
-                if (text.Length <= 2 || !value2[0].ToString().Equals(text[0].ToString(), StringComparison.OrdinalIgnoreCase))
+                if (text.Length <= 2 || !label[0].ToString().Equals(text[0].ToString(), StringComparison.OrdinalIgnoreCase))
                 {
                     return false;
                 }
@@ -98,17 +98,17 @@ namespace LANBEREL.Repository.UI
                 // The Dice coefficient is taken from the shorter string; difference is the missing
                 // share of length. Example: query of 10 chars against a 5-char label gives
                 // difference 0.5 and threshold 0.4 + 0.5 * 0.3 = 0.55.
-                if (text.Length >= value2.Length)
+                if (text.Length >= label.Length)
                 {
-                    var difference = 1 - (double)value2.Length / text.Length;
+                    var difference = 1 - (double)label.Length / text.Length;
                     var closeness = MinAcceptableDiceCoefficient + difference * (MaxAcceptableDiceCoefficient - MinAcceptableDiceCoefficient);
-                    return value2.DiceCoefficient(text, StringComparison.OrdinalIgnoreCase) >= closeness;
+                    return label.DiceCoefficient(text, StringComparison.OrdinalIgnoreCase) >= closeness;
                 }
                 else
                 {
-                    var difference = 1 - (double)text.Length / value2.Length;
+                    var difference = 1 - (double)text.Length / label.Length;
                     var closeness = MinAcceptableDiceCoefficient + difference * (MaxAcceptableDiceCoefficient - MinAcceptableDiceCoefficient);
-                    return text.DiceCoefficient(value2, StringComparison.OrdinalIgnoreCase) >= closeness;
+                    return text.DiceCoefficient(label, StringComparison.OrdinalIgnoreCase) >= closeness;
                 }
             };
 

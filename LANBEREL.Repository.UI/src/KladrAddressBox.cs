@@ -356,40 +356,40 @@ namespace LANBEREL.Repository.UI
 
 		private void InternalInitialize()
 		{
-			Func<String, String, Boolean> defaultTextSearch = new Func<string, string, bool>((value1, value2) =>
-				value2.StartsWith(value1.Trim(), StringComparison.OrdinalIgnoreCase));
+			Func<String, String, Boolean> defaultTextSearch = new Func<string, string, bool>((query, label) =>
+				label.StartsWith(query.Trim(), StringComparison.OrdinalIgnoreCase));
 
 			// Fuzzy match. The required Dice score grows from 0.40 to 0.70 as the two lengths
 			// drift apart. Example: a 10-character query against a 5-character name gives index 1
 			// - 5/10 = 0.5, so it needs 0.40 + 0.30 * 0.5 = 0.55. Equal lengths need only 0.40.
-			Func<String, String, Boolean> fuzzyTextSearch = new Func<string, string, bool>((value1, value2) =>
+			Func<String, String, Boolean> fuzzyTextSearch = new Func<string, string, bool>((query, label) =>
 			{
-				value1 = value1.Trim();
+				query = query.Trim();
 
 				// Queries of two characters or fewer never produce fuzzy suggestions, so short
 				// input shows only prefix hits.
-				if (value1.Length <= 2)
+				if (query.Length <= 2)
 					return false;
 
 				// The longer string is always the second argument to DiceCoefficient. The ratio is
 				// longer over shorter, so index stays in [0, 1).
-				if (value1.Length >= value2.Length)
+				if (query.Length >= label.Length)
 				{
-					var index = 1d - value2.Length / (Double)value1.Length;
+					var index = 1d - label.Length / (Double)query.Length;
 					var necessaryValue = MinAcceptableDiceCoefficient +
 										 ((MaxAcceptableDiceCoefficient - MinAcceptableDiceCoefficient)*index);
 
-					return value2.DiceCoefficient(value1, StringComparison.OrdinalIgnoreCase) >= necessaryValue;
+					return label.DiceCoefficient(query, StringComparison.OrdinalIgnoreCase) >= necessaryValue;
 				}
 
-				var other = 1d - value1.Length / (Double)value2.Length;
+				var other = 1d - query.Length / (Double)label.Length;
 				var necessaryRevertedValue = MinAcceptableDiceCoefficient + (MaxAcceptableDiceCoefficient - MinAcceptableDiceCoefficient)*other;
 
-				return value1.DiceCoefficient(value2, StringComparison.OrdinalIgnoreCase) >= necessaryRevertedValue;
+				return query.DiceCoefficient(label, StringComparison.OrdinalIgnoreCase) >= necessaryRevertedValue;
 			});
 
-			Func<String, String, String, Boolean> doubleTextSearch = new Func<string, string, string, bool>((value1, value2, value3) =>
-				value2.StartsWith(value1.Trim(), StringComparison.OrdinalIgnoreCase) || value3.StartsWith(value1.Trim(), StringComparison.OrdinalIgnoreCase));
+			Func<String, String, String, Boolean> doubleTextSearch = new Func<string, string, string, bool>((query, label, code) =>
+				label.StartsWith(query.Trim(), StringComparison.OrdinalIgnoreCase) || code.StartsWith(query.Trim(), StringComparison.OrdinalIgnoreCase));
 
 			var regions = new CollectionTextFilterAdapter<Domain, RegionAdapter>(MaxResultCount);
 			Regions = regions;

@@ -71,46 +71,46 @@ namespace LANBEREL.WpfFormEngine.ExecutionForms.Models {
 		private void Init() {
 			// Prefix match on the country label, ignoring case. Null, empty or blank input matches
 			// nothing.
-			Func<string, string, bool> defaultTextSearch = (value1, value2) => {
-				var v1 = value1.With(x => value1.Trim());
-				if (string.IsNullOrEmpty(v1)) {
+			Func<string, string, bool> defaultTextSearch = (query, label) => {
+				var text = query.With(x => query.Trim());
+				if (string.IsNullOrEmpty(text)) {
 					return false;
 				}
 
-				return value2.StartsWith(v1, StringComparison.OrdinalIgnoreCase);
+				return label.StartsWith(text, StringComparison.OrdinalIgnoreCase);
 			};
 
 			// Near-match search. The shorter string is compared against the longer one, and the
 			// required Dice score grows with the length gap.
-			Func<string, string, bool> fuzzyTextSearch = (value1, value2) => {
-				var v1 = value1.With(x => value1.Trim());
-				if (string.IsNullOrEmpty(v1)) {
+			Func<string, string, bool> fuzzyTextSearch = (query, label) => {
+				var text = query.With(x => query.Trim());
+				if (string.IsNullOrEmpty(text)) {
 					return false;
 				}
 
 				// 1) Первый символ должен совпадать, иначе считать сравнение ненужным
-				if (v1.Length <= 2 || value2[0].ToString().Equals(v1[0].ToString(), StringComparison.OrdinalIgnoreCase) == false) {
+				if (text.Length <= 2 || label[0].ToString().Equals(text[0].ToString(), StringComparison.OrdinalIgnoreCase) == false) {
 					return false;
 				}
 
 				// 2) Длина str1 определяет порог подобия str1 и str2
 				// 	  Чем короче str1, тем выше уровень подобия str1 и str2.
-				if (v1.Length >= value2.Length) {
+				if (text.Length >= label.Length) {
 					// строка, с которой поступает сравнение больше, сравниваемой строки
-					var penalty = (1 - (value2.Length / (double)v1.Length));
+					var penalty = (1 - (label.Length / (double)text.Length));
 					// Example: a 10-char query against a 5-char label gives penalty 0.5 and
 					// threshold 0.4 + 0.5 * 0.3 = 0.55.
 					var myMinAcceptableDiceCoefficient = MinAcceptableDiceCoefficient + (penalty * (MaxAcceptableDiceCoefficient - MinAcceptableDiceCoefficient));
 
-					return value2.DiceCoefficient(v1, StringComparison.OrdinalIgnoreCase) >= myMinAcceptableDiceCoefficient;
+					return label.DiceCoefficient(text, StringComparison.OrdinalIgnoreCase) >= myMinAcceptableDiceCoefficient;
 				} else {
 					// строка, с которой поступает сравнение меньше, сравниваемой строки
-					var penalty = (1 - (v1.Length / (double)value2.Length));
+					var penalty = (1 - (text.Length / (double)label.Length));
 					// Example: a 4-char query against an 8-char label gives the same 0.55. Equal
 					// lengths give 0.4.
 					var myMinAcceptableDiceCoefficient = MinAcceptableDiceCoefficient + (penalty * (MaxAcceptableDiceCoefficient - MinAcceptableDiceCoefficient));
 
-					return v1.DiceCoefficient(value2, StringComparison.OrdinalIgnoreCase) >= myMinAcceptableDiceCoefficient;
+					return text.DiceCoefficient(label, StringComparison.OrdinalIgnoreCase) >= myMinAcceptableDiceCoefficient;
 				}
 			};
 
