@@ -809,9 +809,8 @@ namespace LANBEREL.Infrastructure.Module.Views
             this.RecalcCountersIntervalMinutes = this._settingsService.GetSetting<byte>(SettingsNames.RecalcCountersIntervalMinutes);
             this.WatchForChanges(() => this.RecalcCountersIntervalMinutes, value =>
             {
-                var newValue = value;
                 var currentValue = this._settingsService.GetSetting<byte>(SettingsNames.RecalcCountersIntervalMinutes);
-                if (newValue != currentValue)
+                if (value != currentValue)
                 {
                     // The job is rescheduled only while the current view mode is Period. Otherwise
                     // only the interval is saved, and entering Period later picks it up from
@@ -821,11 +820,11 @@ namespace LANBEREL.Infrastructure.Module.Views
                         // The running job is shut down before a new one is scheduled under the
                         // same name and empty group.
                         this._sheduler.ShutdownJob(ModuleConstants.CountersUpdateWorkName, string.Empty);
-                        var seconds = newValue * 60;
+                        var seconds = value * 60;
                         this._sheduler.SchedulePeriodicalActivity(ModuleConstants.CountersUpdateWorkName, string.Empty, this._activitesSet.GetUpdateCountersActivity(), seconds,
                                                                   seconds);
                     }
-                    this._settingsService.SaveSetting(SettingsNames.RecalcCountersIntervalMinutes, newValue);
+                    this._settingsService.SaveSetting(SettingsNames.RecalcCountersIntervalMinutes, value);
                 }
             });
 

@@ -587,14 +587,13 @@ namespace LANBEREL.Pfr.Module.Views
 			WatchForChanges(
 				() => CheckPopd, value =>
 					{
-						var v = value;
-						if (v && CheckPopdPath.IsNullEmptyOrWhiteSpace())
+						if (value && CheckPopdPath.IsNullEmptyOrWhiteSpace())
 						{
 							ErrorDialog.Raise("Необходимо указать путь к исполняемому файлу ПОПД");
 						}
 						else
 						{
-							_settingsService.SaveSetting("pfr:UseCheckPOPD", v);
+							_settingsService.SaveSetting("pfr:UseCheckPOPD", value);
 						}
 					});
 
@@ -605,20 +604,19 @@ namespace LANBEREL.Pfr.Module.Views
 			WatchForChanges(
 				() => CheckPopdPath, value =>
 					{
-						var v = value;
 						// The path is rejected only when it is non-blank, has no run.cmd inside,
 						// and the external check is on. In that case the check is turned off and
 						// stored as false, and the path is not saved. A blank path is always saved
 						// as it is.
-						if (v.IsNotNullEmptyOrWhiteSpace() && !File.Exists(Path.Combine(v, "run.cmd")) && CheckPopd)
+						if (value.IsNotNullEmptyOrWhiteSpace() && !File.Exists(Path.Combine(value, "run.cmd")) && CheckPopd)
 						{
-							ErrorDialog.Raise(string.Format("Не найден исполняемый файл ПОПД по пути {0}", v));
+							ErrorDialog.Raise(string.Format("Не найден исполняемый файл ПОПД по пути {0}", value));
 							CheckPopd = false;
 							_settingsService.SaveSetting("pfr:UseCheckPOPD", false);
 						}
 						else
 						{
-							_settingsService.SaveSetting("pfr:CheckXmlPOPDPath", v);
+							_settingsService.SaveSetting("pfr:CheckXmlPOPDPath", value);
 						}
 					});
 
