@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.ServiceModel;
 using System.Text;
 using LANBEREL.Infrastructure.DAL.Entities;
@@ -10,6 +12,7 @@ using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Tax.DAL;
 using LANBEREL.Tax.DAL.Entities;
+using LANBEREL.Tax.DAL.Enums;
 using LANBEREL.Tax.DAL.QueryObjects;
 using LANBEREL.Tax.DAL.Repositories;
 using LANBEREL.Tax.DAL.Services;
@@ -94,6 +97,38 @@ namespace LANBEREL.Tax.Tests
             _service.Verify(s => s.EndCreateExchange(5));
             Assert.True(exchange.IsSynchronized);
             _documents.Verify(r => r.Save(exchange));
+        }
+
+        [Fact]
+        public void AReceivedAttachmentsParameters_AreReadBackAsTheStoreKeepsThem_AndOneOfAnotherTypeIsRefused()
+        {
+            var group = Guid.NewGuid();
+            _service.Setup(s => s.GetAttachmentsFor(1)).Returns(new[] { new AttachmentDTO { Identifier = Guid.NewGuid().ToString(), SerialNumber = 10,
+                CommonAttachData = new[] { Parameter(AttachmentParam.GroupId, group), Parameter(AttachmentParam.DocName, "Акт 1"),
+                    Parameter(AttachmentParam.InventoryDocumentCode, InventoryDocumentCodes.Attachment), Parameter(AttachmentParam.BelongsToMainDoc, true) } } });
+            _service.Setup(s => s.GetAttachmentsFor(2)).Returns(new[] { new AttachmentDTO { Identifier = Guid.NewGuid().ToString(), SerialNumber = 20,
+                CommonAttachData = new[] { Parameter(AttachmentParam.DocName, new Version(1, 0)) } } });
+            var empty = new ContentDTO { Content = new byte[0] };
+            _service.Setup(s => s.GetDocumentContent(It.IsAny<long>(), It.IsAny<long>())).Returns(empty);
+            _service.Setup(s => s.GetDocumentProcurationContent(It.IsAny<long>(), It.IsAny<long>())).Returns(empty);
+            _service.Setup(s => s.GetAttachmentContent(It.IsAny<long>(), It.IsAny<long>())).Returns(empty);
+            var client = new WCFSyncClient(Client, null, new Mock<ILoggerFacade>().Object, null, _dal.Object, _uow.Object, new Mock<ITaxReportingStatisticRepository>().Object, new Version(1, 0));
+            var received = new DocumentEntity(false, new Mock<ILoggerFacade>().Object);
+
+            Assert.True(client.GetDocument(received, 1, _connection.Object).IsSuccess);
+            Assert.Equal(group, received.Attachments.Single().CommonAttachData[AttachmentParam.GroupId]);
+            Assert.Equal("Акт 1", received.Attachments.Single().CommonAttachData[AttachmentParam.DocName]);
+            Assert.False(client.GetDocument(new DocumentEntity(false, new Mock<ILoggerFacade>().Object), 2, _connection.Object).IsSuccess);
+        }
+
+        /// <summary>A parameter as the sending side puts it into the message.</summary>
+        private static AdditionalAttachmentDataDTO Parameter(AttachmentParam type, object value)
+        {
+            using (var stream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(stream, value);
+                return new AdditionalAttachmentDataDTO { Type = type, Content = stream.ToArray() };
+            }
         }
     }
 }

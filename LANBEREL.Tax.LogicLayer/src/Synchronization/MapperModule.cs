@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using LANBEREL.Tax.DAL.Entities;
 using LANBEREL.TaxSyncServiceProxy.TaxSyncService;
 
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
@@ -222,7 +223,7 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
                 {
                     using (MemoryStream stream = new MemoryStream(el.Content))
                     {
-                        BinaryFormatter formatter = new BinaryFormatter();
+                        BinaryFormatter formatter = new BinaryFormatter { Binder = new AttachmentDataBinder() };
                         local.CommonAttachData.Add(el.Type, formatter.Deserialize(stream));
                     }
                 }
@@ -242,6 +243,22 @@ namespace LANBEREL.Tax.LogicLayer.Synchronization
             var dto = new AttachmentDTO();
             MapToDTO(local, dto);
             return dto;
+        }
+    }
+
+    /// <summary>
+    /// Reads received attachment parameters back only as the values the store keeps for them:
+    /// primitives, strings, decimals, dates, times, GUIDs and enums.
+    /// </summary>
+    internal class AttachmentDataBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (type != null && (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime)
+                || type == typeof(DateTimeOffset) || type == typeof(TimeSpan) || type == typeof(Guid)))
+                return type;
+            throw new SerializationException("Недопустимый тип параметра приложенного файла: " + typeName);
         }
     }
 
