@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Security.Cryptography.X509Certificates;
+using System.Text;
 using System.Threading;
+using LANBEREL.Repository.Activities.ActivitiesScheduling;
 using LANBEREL.Repository.CommonTypes;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Services.DAL;
@@ -11,6 +14,7 @@ using LANBEREL.Services.DAL.EGRUL.Entities;
 using LANBEREL.Services.DAL.EGRUL.Repositories;
 using LANBEREL.Services.DAL.Implementation;
 using LANBEREL.Services.DAL.Services;
+using LANBEREL.Services.LogicLayer;
 using LANBEREL.Services.LogicLayer.EGRUL;
 using LANBEREL.Services.LogicLayer.EGRUL.Enums;
 using LANBEREL.Infrastructure.LogicLayer.Services;
@@ -23,6 +27,7 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using Moq;
 using Xunit;
+using EgrulService = LANBEREL.EgrulServiceProxy.EgrulServiceReference.EgrulService;
 
 namespace LANBEREL.Services.Tests
 {
@@ -129,6 +134,43 @@ namespace LANBEREL.Services.Tests
             Assert.Equal("В демо версии недоступно", told);
             Assert.Empty(_saved);
             Assert.Equal(0, _units.Commits);
+        }
+
+        [Fact]
+        public void AnExtractAskedForByAnInnTheRegisterDoesNotFind_IsRefusedWithThatReason()
+        {
+            // The register's web service: the search is taken, done at once and finds nothing.
+            var listener = new HttpListener();
+            var url = "http://localhost:" + new Random().Next(20000, 40000) + "/";
+            listener.Prefixes.Add(url);
+            listener.Start();
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                while (true)
+                {
+                    HttpListenerContext context;
+                    try { context = listener.GetContext(); } catch { return; }
+                    var operation = context.Request.Headers["SOAPAction"].Trim('"').Replace("http://tempuri.org/", "");
+                    var body = Encoding.UTF8.GetBytes("<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><" + operation + "Response xmlns=\"http://tempuri.org/\"><"
+                        + operation + "Result>" + (operation == "Search" ? "1" : operation == "GetQueryStatus" ? "Ok" : "") + "</" + operation + "Result></" + operation + "Response></soap:Body></soap:Envelope>");
+                    context.Response.ContentType = "text/xml; charset=utf-8";
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            });
+            var services = new Mock<IEgrulServiceFactory>();
+            services.Setup(f => f.CreateEgrulService(_cert)).Returns(() =>
+            {
+                var service = new EgrulService();
+                typeof(EgrulService).GetProperty("Url").SetValue(service, url);
+                return service;
+            });
+            var register = new EgrulSubsystem(Mock.Of<ILoggerFacade>(), null, null, services.Object, Mock.Of<IBackgroundScheduler>());
+
+            var refused = Assert.Throws<Exception>(() => register.DownloadStatementAsync("7707083893", OrderedStatementFormat.Pdf, b => { }, _cert));
+            listener.Close();
+
+            Assert.Equal("Организация с таким ИНН не найдена", refused.Message);
         }
 
         private class Inline : IDispatcherService

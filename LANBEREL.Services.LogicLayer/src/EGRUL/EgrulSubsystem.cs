@@ -321,9 +321,10 @@ namespace LANBEREL.Services.LogicLayer.EGRUL
                         , (e, i) => e.GetSearchResults(i)
                         , x => new SearchQueryOrgInfo(x.Ogrn, x.Inn, x.FullName, x.ShortName, x.Status)
                         , clientCert).FirstOrDefault();
-                // FirstOrDefault yields null when the search finds nothing, so this dereference
-                // throws; it runs on the caller's thread, so the exception reaches the caller
-                // directly and is not routed to error subscribers.
+                // The search runs on the caller's thread, so an INN that is not found is reported
+                // to the caller directly and is not routed to error subscribers.
+                if (info == null)
+                    throw new Exception("Организация с таким ИНН не найдена");
                 string ogrn_Inn_search = info.Ogrn;
 
                 string queryIdentifier = Guid.NewGuid().ToString();
