@@ -185,6 +185,7 @@ namespace LANBEREL.Services.Module.Views
 				    catch (Exception ex)
 				    {
 					    _logger.Log(ex.FullMessage(), Category.Exception, Priority.Medium);
+					    adapter.IsBusy = false;
                         SetErrorStatusAndShowMessage(adapter, "Произошла ошибка при обновлении статуса выписки. Проверьте настройки модуля контрагенты либо повторите позже.");
 				    }
 			    });
