@@ -7,7 +7,7 @@ namespace LANBEREL.Services.Module.Enums
     /// </summary>
     public enum FinReportSearchQueryStatus
     {
-        Unknown = 0,
+        Unknown = -1,
 
         /// <summary>
         /// The StringValue text is what the user sees for the status.
