@@ -23,7 +23,9 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity;
 using Moq;
 using Xunit;
+using PfrConnection = LANBEREL.Pfr.DAL.Entities.IConnection;
 using PfrDocumentExchange = LANBEREL.Pfr.DAL.Entities.IDocumentExchange;
+using PfrTransaction = LANBEREL.Pfr.DAL.Entities.ITransaction;
 using PribevioDocument = LANBEREL.Pribevio.DAL.Entities.IDocument;
 
 namespace FinancialAnalysis.Tests
@@ -167,6 +169,45 @@ namespace FinancialAnalysis.Tests
             WaitUntil(() => (soundness.Adapter != null || soundness.HasErrors) && !soundness.IsBusy);
             Assert.False(soundness.HasErrors);
             Assert.NotNull(soundness.Adapter);
+        }
+
+        [Fact]
+        public void TheListOfAnEarlierChosenPfrConnection_FinishingLate_DoesNotReplaceTheListOfTheChosenOne()
+        {
+            var earlier = Mock.Of<PfrConnection>(c => c.Identifier == Guid.NewGuid());
+            var chosen = Mock.Of<PfrConnection>(c => c.Identifier == Guid.NewGuid());
+            Func<PfrDocumentExchange> rsv1 = () => Mock.Of<PfrDocumentExchange>(e => e.PeriodCode == "1"
+                && e.Transactions == new[] { Mock.Of<PfrTransaction>(t => t.MainDocument.DocumentType == LANBEREL.Pfr.Repository.Enums.PFRDocumentType.RSV_1) });
+            PfrDocumentExchange earlierReport = rsv1(), chosenReport = rsv1();
+            var earlierAsked = new ManualResetEventSlim();
+            var earlierGo = new ManualResetEventSlim();
+            var earlierRead = new ManualResetEventSlim();
+            var pfr = new Mock<LANBEREL.Pfr.DAL.IPfrDalFacade> { DefaultValue = DefaultValue.Mock };
+            pfr.Setup(f => f.Repositories.ExchangeRepository.Query(It.IsAny<LANBEREL.Pfr.DAL.PfrExchangeQueryParam>(), It.IsAny<IInclude<PfrDocumentExchange>[]>()))
+                .Returns((LANBEREL.Pfr.DAL.PfrExchangeQueryParam p, IInclude<PfrDocumentExchange>[] i) =>
+                {
+                    if (p.RelatedConnectionsIdentifiers.Single() == chosen.Identifier.ToString())
+                        return new[] { chosenReport };
+                    earlierAsked.Set();
+                    earlierGo.Wait(5000);
+                    return new[] { earlierReport };
+                });
+            var statuses = new Mock<LANBEREL.Pfr.LogicLayer.IDocumentStatusDetector>();
+            statuses.Setup(d => d.Get(It.IsAny<PfrDocumentExchange>())).Returns(LANBEREL.Infrastructure.DAL.Enums.StatementStatus.New);
+            statuses.Setup(d => d.Get(earlierReport)).Callback(() => earlierRead.Set()).Returns(LANBEREL.Infrastructure.DAL.Enums.StatementStatus.New);
+            var list = new PribevioPfrRiskAnalysisDocumentListViewModel(pfr.Object, new Mock<LANBEREL.Pfr.DAL.IPfrUoWService> { DefaultValue = DefaultValue.Mock }.Object,
+                null, null, null, null, null, statuses.Object, null, null, null, null);
+
+            // The user picks one connection and, while its reports are still being read, another.
+            list.SelectedPfrConnection = earlier;
+            earlierAsked.Wait(5000);
+            list.SelectedPfrConnection = chosen;
+            WaitUntil(() => list.PfrDocuments != null && list.PfrDocuments.Any() && !list.IsBusy);
+            earlierGo.Set();
+            earlierRead.Wait(5000);
+            Thread.Sleep(200);
+
+            Assert.Same(chosenReport, list.PfrDocuments.Single().DocumentExchange);
         }
 
         [Fact]

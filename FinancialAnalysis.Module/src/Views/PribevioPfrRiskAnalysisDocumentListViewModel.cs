@@ -594,13 +594,15 @@ namespace FinancialAnalysis.Module.Views
 
             // Cancelling prevents a task that has not started yet from running, and skips its
             // continuation. The queries inside the task do not observe the token, so a load
-            // already running completes its work.
+            // already running completes its queries, but keeps its list only if it has not been
+            // cancelled.
             if (_ctsLoadDocumentsPfr != null)
             {
                 _ctsLoadDocumentsPfr.Cancel();
             }
 
             _ctsLoadDocumentsPfr = new CancellationTokenSource();
+            var token = _ctsLoadDocumentsPfr.Token;
             IsBusy = true;
 
 
@@ -641,9 +643,13 @@ namespace FinancialAnalysis.Module.Views
                             RelatedConnectionsIdentifiers = new List<string> { SelectedPfrConnection.Identifier.ToString() },
                         };
 
-                        _cachedPfrDocumentsEx = _cachedPfrDocumentsEx.Union(exchangeRepo.Query(queryParam, include)
+                        var loaded = _cachedPfrDocumentsEx.Union(exchangeRepo.Query(queryParam, include)
                             .Where(ex => ex.Transactions.First().MainDocument.DocumentType.ToString().StartsWith("RSV_1"))
                             .Select(a => new DocumentPfrExchangeAdapter(a, a.Type.FriendlyName(), _statusDetector.Get(a))).ToArray());
+
+                        // A load cancelled by a newer one leaves the list to the newer load.
+                        if (!token.IsCancellationRequested)
+                            _cachedPfrDocumentsEx = loaded;
                     }
                 }
             }, _ctsLoadDocumentsPfr.Token).ContinueWith(t =>
@@ -728,6 +734,7 @@ namespace FinancialAnalysis.Module.Views
             }
 
             _ctsLoadDocumentsPribevio = new CancellationTokenSource();
+            var token = _ctsLoadDocumentsPribevio.Token;
             IsBusy = true;
 
             Task.Factory.StartNew(() =>
@@ -780,14 +787,18 @@ namespace FinancialAnalysis.Module.Views
                         // document, with its status taken from the exchange status detector.
                         // FirstOrDefault followed by a member access throws if an exchange has no
                         // transactions.
-                        _cachedPribevioDocumentsEx = exEx
+                        var loaded = exEx
                             .Select(a => new DocumentPribevioExchangeAdapter(a.Transactions.FirstOrDefault().Documents.First(), _pribevioStatusDetector.Get(a), a.Transactions.FirstOrDefault().Documents.First().Type.FriendlyName().ToString())).Cast<DocumentPribevioExchangeAdapter>().ToList();
                         // Documents from the document repository get Requirements status.
                         // DirtyDocuments is passed to that query.
-                        _cachedPribevioDocumentsEx =
-                            _cachedPribevioDocumentsEx.Union((docRepo.Query(queryDocParam, include)
+                        loaded =
+                            loaded.Union((docRepo.Query(queryDocParam, include)
                             .Select(a => new DocumentPribevioExchangeAdapter(a, StatementStatus.Requirements, a.Type.FriendlyName().ToString()))))
                             .ToList();
+
+                        // A load cancelled by a newer one leaves the list to the newer load.
+                        if (!token.IsCancellationRequested)
+                            _cachedPribevioDocumentsEx = loaded;
                     }
                 }
             }, _ctsLoadDocumentsPribevio.Token).ContinueWith(t =>
