@@ -722,10 +722,9 @@ namespace Draveno.Cyrovel.Velbevo.Reports
 			get
 			{
 				// The check is true for cells with a non-empty value, no input type Optional, and a
-				// column that is not a value or view column, or no template column at all.
+				// column that is not a header column, or no template column at all.
 				return (this.TemplateColumn == null
-					|| (this.TemplateColumn.ColumnType != WsrtSectionColumnType.Value
-					&& this.TemplateColumn.ColumnType != WsrtSectionColumnType.View))
+					|| this.TemplateColumn.ColumnType != WsrtSectionColumnType.Header)
 					&& (this.TemplateCell == null
 					|| this.TemplateCell.InputType != Templates.WsrtInputType.Optional)
 					&& string.IsNullOrEmpty(this.Value) == false;

@@ -217,6 +217,16 @@ namespace Draveno.Cyrovel.Velbevo.Tests
 
             Assert.Equal(2, WsrReport.LoadFromBytes(saved, template, true).PeriodNumber);
         }
+
+        [Fact]
+        public void SavedReport_LoadsBackItsValueCells()
+        {
+            var template = Forms.Template();
+
+            var saved = Forms.Report(template, "10", "4").GetXmlBytes(false, false);
+
+            Assert.Equal("4", WsrReport.LoadFromBytes(saved, template, true).Sections.GetByCode(1).Rows.GetByCode(2)[0].Cols.GetByCode("3").Value);
+        }
     }
 
     public class ControlSyntaxTests
