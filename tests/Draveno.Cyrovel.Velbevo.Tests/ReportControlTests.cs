@@ -101,6 +101,16 @@ namespace Draveno.Cyrovel.Velbevo.Tests
             var error = Assert.Throws<FormatException>(() => WsrtTemplate.LoadFromBytes(Encoding.UTF8.GetBytes(xml)));
             Assert.StartsWith("Ошибки при проверке формата шаблона", error.Message);
         }
+
+        [Fact]
+        public void RowRange_EndingBetweenRowCodes_KeepsTheRowsBelowItsEnd()
+        {
+            var xml = Forms.Xml().Replace("<row code='3' type='F' name='b'/>", "");
+
+            var rows = WsrtTemplate.LoadFromBytes(Encoding.UTF8.GetBytes(xml)).Sections[0].GetValueRows("1", "3");
+
+            Assert.Equal(new[] { "1", "2" }, rows);
+        }
     }
 
     public class ControlRuleTests

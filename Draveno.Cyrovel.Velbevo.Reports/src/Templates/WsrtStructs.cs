@@ -1225,7 +1225,7 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Templates
         /// <summary>
         /// Cuts a sorted id list to the inclusive range [from, to]; a null bound means open on that
         /// side. Exact matches are found by binary search, a missing bound falls back to a linear
-        /// scan for the first id not below from and the first id not above to. When no valid range
+        /// scan for the first id not below from and the last id not above to. When no valid range
         /// results and the list is not empty, the given bounds themselves are returned instead of
         /// list items.
         /// </summary>
@@ -1245,9 +1245,9 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Templates
                     {
                         if (wlr < 0 && list[i].CompareTo(whr) >= 0)
                             wlr = i;
-                        // This takes the first index whose id is at or below to, so with list
-                        // 1,2,5 and to = 3 it stops at index 0 and the range ends at 1, not at 2.
-                        if (wlj < 0 && list[i].CompareTo(whj) <= 0)
+                        // The last index whose id is at or below to is the one whose next id is
+                        // above to, so with list 1,2,5 and to = 3 the range ends at 2.
+                        if (wlj < 0 && list[i].CompareTo(whj) <= 0 && (i + 1 == list.Count || list[i + 1].CompareTo(whj) > 0))
                             wlj = i;
                         if (wlr >=0 && wlj >= 0)
                             break;
