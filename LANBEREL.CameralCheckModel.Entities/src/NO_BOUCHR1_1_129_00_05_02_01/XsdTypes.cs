@@ -372,6 +372,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_BOUCHR1_1_129_00_05_02_01
     public class ФайлДокументБалансПассивОбязатПрРасчКредитРасчВремСр
     {
         public СумБалК2Тип НачГод { get; set; }
+
+        public СумБалК2Тип КонПер { get; set; }
     }
 
     public class ФайлДокументБалансПассивОбязатРасчКДолгОбяз

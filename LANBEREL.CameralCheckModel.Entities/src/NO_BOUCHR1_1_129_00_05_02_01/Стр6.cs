@@ -27,7 +27,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_BOUCHR1_1_129_00_05_02_01
     	/// two-column БалансТ2ип.
     	/// </summary>
     	[InCameralCheckName("Строка531Н")] public СБалK2Тип      Строка531Н { get { return _str6.Обязат.ПрРасчКредит.РасчВремСр.НачГод.With( e => new СБалK2Тип(e)); } }
-    	[InCameralCheckName("Строка531К")] public СБалK2Тип      Строка531К { get { return _str6.Обязат.ПрРасчКредит.РасчВремСр.НачГод.With( e => new СБалK2Тип(e)); } }
+    	[InCameralCheckName("Строка531К")] public СБалK2Тип      Строка531К { get { return _str6.Обязат.ПрРасчКредит.РасчВремСр.КонПер.With( e => new СБалK2Тип(e)); } }
     	[InCameralCheckName("Строка532")]  public БалансТ2ип     Строка532  { get { return _str6.Обязат.ПрРасчКредит.РасчДепонент.With( e => new БалансТ2ип(e)); } }
     	[InCameralCheckName("Строка533")]  public БалансТ2ип     Строка533  { get { return _str6.Обязат.ПрРасчКредит.РасчУдержОТ.With( e => new БалансТ2ип(e)); } }
     	[InCameralCheckName("Строка534")]  public БалансТ2ип     Строка534  { get { return _str6.Обязат.ПрРасчКредит.РасчВнВедоств.With( e => new БалансТ2ип(e)); } }
