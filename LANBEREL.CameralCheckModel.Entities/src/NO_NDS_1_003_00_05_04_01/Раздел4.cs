@@ -41,8 +41,15 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01
         [InCameralCheckName("Строка120")]
         public string Строка120
         {
-            // Line 120 passes the filed signed total through unchanged.
-            get { return _data.СумИсчислИтог ?? "0"; }
+            // Line 120 passes the filed total through unless it is negative; a negative total goes
+            // to line 130, and line 120 then reads "0".
+            get
+            {
+                int newVal;
+                if (int.TryParse(_data.СумИсчислИтог, out newVal) && newVal < 0)
+                    return "0";
+                return _data.СумИсчислИтог ?? "0";
+            }
         }
 
         [InCameralCheckName("Строка130")]
