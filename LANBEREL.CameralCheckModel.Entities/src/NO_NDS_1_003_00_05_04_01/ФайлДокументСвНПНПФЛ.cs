@@ -1,8 +1,8 @@
 namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01 {
 
     /// <summary>
-    /// Taxpayer data for a person: the name plus a tax number, both written as child elements
-    /// because neither carries an attribute.
+    /// Taxpayer data for a person: the name as a child element plus the tax number as an
+    /// attribute.
     /// </summary>
     public class ФайлДокументСвНПНПФЛ {
         private ФИОТип фИОField;
@@ -18,6 +18,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01 {
             }
         }
 
+        [System.Xml.Serialization.XmlAttributeAttribute("ИННФЛ")]
         public string ИННФЛ {
             get {
                 return иННФЛField;

@@ -1,8 +1,7 @@
 namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01 {
 
     /// <summary>
-    /// Taxpayer data for an organization; its three values are written as child elements, not
-    /// attributes.
+    /// Taxpayer data for an organization; its three values are written as attributes.
     /// </summary>
     public class ФайлДокументСвНПНПЮЛ {
         private string наимОргField;
@@ -11,6 +10,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01 {
 
         private string кППField;
 
+        [System.Xml.Serialization.XmlAttributeAttribute("НаимОрг")]
         public string НаимОрг {
             get {
                 return наимОргField;
@@ -20,6 +20,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01 {
             }
         }
 
+        [System.Xml.Serialization.XmlAttributeAttribute("ИННЮЛ")]
         public string ИННЮЛ {
             get {
                 return иННЮЛField;
@@ -29,6 +30,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01 {
             }
         }
 
+        [System.Xml.Serialization.XmlAttributeAttribute("КПП")]
         public string КПП {
             get {
                 return кППField;
