@@ -255,7 +255,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_04_01
 		}
 
 		[Attributes.InCameralCheckName("ОКАТО")]
-		public int ОКАТО { get { return XmlConvert.ToInt32(_rnGroup.ОКАТО ?? "0"); } }
+		public long ОКАТО { get { return XmlConvert.ToInt64(_rnGroup.ОКАТО ?? "0"); } }
 
 		[Attributes.InCameralCheckName("Строка030")]
 		public int Строка030 { get { var result = 0; Int32.TryParse(_rnGroup.НалБазаГр, out result); return result; } }
@@ -320,7 +320,7 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_04_01
 		}
 
 		[Attributes.InCameralCheckName("ОКАТО")]
-		public int ОКАТО { get { return XmlConvert.ToInt32(_rGroup.ОКАТО ?? "0"); } }
+		public long ОКАТО { get { return XmlConvert.ToInt64(_rGroup.ОКАТО ?? "0"); } }
 
 		[Attributes.InCameralCheckName("ОбъектРасчета")]
 		public string ОбъектРасчета { get { return _rGroup.ОбРасч ?? String.Empty; } }

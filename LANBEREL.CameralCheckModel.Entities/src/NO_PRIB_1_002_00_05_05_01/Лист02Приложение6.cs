@@ -25,13 +25,13 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_05_01
         /// Код ОКТМО.
         /// </summary>
         [InCameralCheckName("ОКТМО")]
-        public int ОКТМО
+        public long ОКТМО
         {
-            // XmlConvert.ToInt32 throws FormatException on empty or non-numeric text and
-            // OverflowException above 2,147,483,647, unlike the TryParse lines. Only null is
-            // mapped to 0. As an int the code loses leading zeros ("04701000" becomes 4701000), so
-            // compare it as a number, not as text.
-            get { return XmlConvert.ToInt32(_rnGroup.ОКТМО ?? "0"); }
+            // XmlConvert.ToInt64 throws FormatException on empty or non-numeric text, unlike the
+            // TryParse lines; an eleven-digit code fits. Only null is mapped to 0. As a number the
+            // code loses leading zeros ("04701000" becomes 4701000), so compare it as a number,
+            // not as text.
+            get { return XmlConvert.ToInt64(_rnGroup.ОКТМО ?? "0"); }
         }
 
         /// <summary>
@@ -239,11 +239,11 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_05_01
         /// Код ОКТМО.
         /// </summary>
         [InCameralCheckName("ОКТМО")]
-        public int ОКТМО
+        public long ОКТМО
         {
-            // Same conversion as the group ОКТМО: throws on malformed or oversized text, maps null
-            // to 0 and drops leading zeros.
-            get { return XmlConvert.ToInt32(_rGroup.ОКТМО ?? "0"); }
+            // Same conversion as the group ОКТМО: throws on malformed text, maps null to 0 and
+            // drops leading zeros.
+            get { return XmlConvert.ToInt64(_rGroup.ОКТМО ?? "0"); }
         }
 
         /// <summary>
