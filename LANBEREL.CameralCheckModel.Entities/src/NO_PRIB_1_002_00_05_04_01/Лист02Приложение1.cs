@@ -4,8 +4,8 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_04_01
 {
 	/// <summary>
 	/// Read-only view of the revenue appendix lines for desk-audit checks. Every numeric line reads
-	/// a string field from the wrapped document and returns it as an int, falling back to 0 when
-	/// any link in the path is null or the text is not a valid int.
+	/// a string field from the wrapped document and returns it as a long, falling back to 0 when
+	/// any link in the path is null or the text is not a valid long.
 	/// </summary>
 	public class Лист02Приложение1
 	{
@@ -35,64 +35,64 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_04_01
 		#region Доходы
 
 		[Attributes.InCameralCheckName("Строка010")]
-		public int Строка10
+		public long Строка10
 		{
 			get
 			{
                 // TryParse overwrites value with 0 on failure, so this initializer does not act as
                 // the fallback; the 0 comes from TryParse itself.
-                int value = 0;
+                long value = 0;
                 // Each With step stops the chain when its input is null, so a missing section or
                 // field ends as a null string, which TryParse rejects, giving 0.
-                int.TryParse(_dohReal.With(d => d.ДохРеал)
+                long.TryParse(_dohReal.With(d => d.ДохРеал)
                                 .With(r => r.ВырРеал).With(x => x.ВырРеалВс), out value);
                 return value;
 			}
 		}
 
 		[Attributes.InCameralCheckName("Строка011")]
-		public int Строка11
+		public long Строка11
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохРеал)
                                 .With(r => r.ВырРеал).With(x => x.ВырРеалТовСоб), out value);
                 return value;
 			}
 		}
 
 		[Attributes.InCameralCheckName("Строка012")]
-		public int Строка12
+		public long Строка12
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохРеал)
                                 .With(r => r.ВырРеал).With(x => x.ВырРеалТовПок), out value);
                 return value;
 			}
 		}
 
 		[Attributes.InCameralCheckName("Строка013")]
-		public int Строка13
+		public long Строка13
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохРеал)
                                 .With(r => r.ВырРеал).With(x => x.ВырРеалИмПрав), out value);
                 return value;
 			}
 		}
 
 		[Attributes.InCameralCheckName("Строка014")]
-		public int Строка14
+		public long Строка14
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохРеал)
                                 .With(r => r.ВырРеал).With(x => x.ВырРеалИмПроч), out value);
 				return value;
 			}
@@ -108,74 +108,74 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_04_01
 		/// name, is what must match.
 		/// </summary>
 		[Attributes.InCameralCheckName("Строка020")]
-		public int Строка020
+		public long Строка020
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохРеал)
                                 .With(r => r.ВырРеалЦБ).With(x => x.ВырРеалЦБВс), out value);
                 return value;
 			}
 		}
 
 		[Attributes.InCameralCheckName("Строка021")]
-		public int Строка021
+		public long Строка021
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохРеал)
                                 .With(r => r.ВырРеалЦБ).With(x => x.ОтклВырЦБМин), out value);
                 return value;
 			}
 		}
 
 		[Attributes.InCameralCheckName("Строка022")]
-		public int Строка022
+		public long Строка022
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохРеал)
                                 .With(r => r.ВырРеалЦБ).With(x => x.ОтклВырЦБРасч), out value);
                 return value;
 			}
 		}
 
 		[Attributes.InCameralCheckName("Строка023")]
-		public int Строка023
+		public long Строка023
 		{
 			get
 			{
-                int value = 0;
+                long value = 0;
                 // This line and the next two read fields directly on ДохРеал rather than inside a
                 // nested group, so the chain is one step shorter.
-                int.TryParse(_dohReal.With(d => d.ДохРеал)
+                long.TryParse(_dohReal.With(d => d.ДохРеал)
                                 .With(r => r.ВырРеалПред), out value);
                 return value;
 			}
 		}
 
 		[Attributes.InCameralCheckName("Строка030")]
-		public int Строка030
+		public long Строка030
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохРеал)
                                 .With(r => r.ВырРеалОпер32), out value);
                 return value;
 			}
 		}
 
 		[Attributes.InCameralCheckName("Строка040")]
-		public int Строка040
+		public long Строка040
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохРеал)
                                 .With(r => r.ВырРеалИтог), out value);
                 return value;
 			}
@@ -186,95 +186,94 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_04_01
 		#region Страница 02 (Продолжение) 'Расчет налоговой базы при реализации товаров (работ, услуг) и иных активов'
 		#region Внереализационные доходы
 		[Attributes.InCameralCheckName("Строка100")]
-		public int Строка100
+		public long Строка100
 		{
 			get
 			{
-                int value = 0;
+                long value = 0;
                 // The non-operating lines read from ДохВнеРеал instead of ДохРеал; a null there
                 // zeroes all of 100 to 107 together.
-                int.TryParse(_dohReal.With(d => d.ДохВнеРеал)
+                long.TryParse(_dohReal.With(d => d.ДохВнеРеал)
                                 .With(r => r.ВнеРеалДохВс), out value);
                 return value;
 			}
 		}
 		[Attributes.InCameralCheckName("Строка101")]
-		public int Строка101
+		public long Строка101
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохВнеРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохВнеРеал)
                                 .With(r => r.ВнеРеалДохПр), out value);
                 return value;
 			}
 		}
 		[Attributes.InCameralCheckName("Строка102")]
-		public int Строка102
+		public long Строка102
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохВнеРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохВнеРеал)
                                 .With(r => r.ВнеРеалДохСт), out value);
                 return value;
 			}
 		}
 		[Attributes.InCameralCheckName("Строка103")]
-		public int Строка103
+		public long Строка103
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохВнеРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохВнеРеал)
                                 .With(r => r.ВнеРеалДохБезв), out value);
                 return value;
 			}
 		}
 		[Attributes.InCameralCheckName("Строка104")]
-		public int Строка104
+		public long Строка104
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохВнеРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохВнеРеал)
                                 .With(r => r.ВнеРеалДохИзл), out value);
                 return value;
 			}
 		}
 		[Attributes.InCameralCheckName("Строка105")]
-		public int Строка105
+		public long Строка105
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохВнеРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохВнеРеал)
                                 .With(r => r.ВнеРеалДохВРасх), out value);
                 return value;
 			}
 		}
 		[Attributes.InCameralCheckName("Строка106")]
-		public int Строка106
+		public long Строка106
 		{
 			get
 			{
-                int value = 0;
-                int.TryParse(_dohReal.With(d => d.ДохВнеРеал)
+                long value = 0;
+                long.TryParse(_dohReal.With(d => d.ДохВнеРеал)
                                 .With(r => r.ВнеРеалДохРынЦБДД), out value);
                 return value;
 			}
 		}
 
 		[Attributes.InCameralCheckName("Строка107")]
-		public int Строка107
+		public long Строка107
 		{
 			get
 			{
-                int value = 0;
-                // Int parsing uses the current culture and rejects decimals and values beyond int
-                // range, so "12.50" or a sum above 2147483647 reads as 0 rather than being
-                // truncated.
-                int.TryParse(_dohReal.With(d => d.ДохВнеРеал)
+                long value = 0;
+                // Long parsing uses the current culture and rejects decimals, so "12.50" reads as 0
+                // rather than being truncated.
+                long.TryParse(_dohReal.With(d => d.ДохВнеРеал)
                                 .With(r => r.ВнеРеалДохКор), out value);
                 return value;
 			}

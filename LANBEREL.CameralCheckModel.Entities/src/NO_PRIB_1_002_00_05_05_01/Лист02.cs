@@ -35,27 +35,27 @@ namespace LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_05_01
         }
 
         [InCameralCheckName("Строка010")]
-        public int Строка010
+        public long Строка010
         {
             get
             {
-                int result = 0;
+                long result = 0;
                 // TryParse sets result to 0 whenever it fails, so null, empty, fractional text
-                // such as "12.5", or a value outside the Int32 range all read as 0 and are
+                // such as "12.5", or a value outside the Int64 range all read as 0 and are
                 // indistinguishable from a reported zero. It parses with the current culture and
                 // accepts a leading minus sign, so a loss such as "-1500" reads as -1500.
-                int.TryParse(_rNal.ДохРеал, out result);
+                long.TryParse(_rNal.ДохРеал, out result);
                 return result;
             }
         }
 
         [InCameralCheckName("Строка020")]
-        public int Строка020
+        public long Строка020
         {
             get
             {
-                int result = 0;
-                int.TryParse(_rNal.ДохВнереал, out result);
+                long result = 0;
+                long.TryParse(_rNal.ДохВнереал, out result);
                 return result;
             }
         }
