@@ -5,12 +5,15 @@ using System.Threading;
 using System.Xml.Serialization;
 using Xunit;
 using Bonpf = LANBEREL.CameralCheckModel.Entities.NO_BONPF5_1_052_00_05_03_01;
+using Bouchr1 = LANBEREL.CameralCheckModel.Entities.NO_BOUCHR1_1_129_00_05_02_01;
 using Imud = LANBEREL.CameralCheckModel.Entities.NO_IMUD_1_084_00_05_03_01;
 using Imur = LANBEREL.CameralCheckModel.Entities.NO_IMUR_1_085_00_05_03_01;
 using Ndfl = LANBEREL.CameralCheckModel.Entities.NO_NDFL3_1_033_00_05_07_01;
 using Ndpi = LANBEREL.CameralCheckModel.Entities.NO_NDPI_1_010_00_05_03_01;
 using Nds = LANBEREL.CameralCheckModel.Entities.NO_NDS_1_003_00_05_04_01;
 using Nds91 = LANBEREL.CameralCheckModel.Entities.NO_NDS_91_1_003_04_05_04_01;
+using Prib4 = LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_04_01;
+using Prib5 = LANBEREL.CameralCheckModel.Entities.NO_PRIB_1_002_00_05_05_01;
 
 namespace LANBEREL.CamLangEngine.Tests
 {
@@ -62,6 +65,40 @@ namespace LANBEREL.CamLangEngine.Tests
             Assert.Equal("773601001", company.КПП);
 
             Assert.Equal("1000", Read<Nds.НДСНалНеПодтв0>("<R НалБазаИт=\"1000\"/>").НалБазаИт);
+
+            var taxpayer = Read<Nds.ФайлДокументСвНП>("<R ОКВЭД=\"46.90\"><НПЮЛ НаимОрг=\"Альфа\" ИННЮЛ=\"7707083893\" КПП=\"773601001\"/></R>");
+            Assert.Equal("7707083893", Assert.IsType<Nds.ФайлДокументСвНПНПЮЛ>(taxpayer.Item).ИННЮЛ);
+            Assert.Equal("46.90", taxpayer.ОКВЭД);
+        }
+
+        [Fact]
+        public void Line531К_ReadsTheEndOfYearValue()
+        {
+            var liabilities = Read<Bouchr1.ФайлДокументБалансПассив>("<R><Обязат><ПрРасчКредит><РасчВремСр><КонПер/></РасчВремСр></ПрРасчКредит></Обязат></R>");
+            Assert.NotNull(new Bouchr1.Стр6(liabilities).Строка531К);
+        }
+
+        [Fact]
+        public void ANegativeSection4Total_GoesToLine130Alone()
+        {
+            var section = new Nds.Раздел4(new Nds.НДСНалПодтв0 { СумИсчислИтог = "-700" });
+            Assert.Equal("0", section.Строка120);
+            Assert.Equal("700", section.Строка130);
+        }
+
+        [Fact]
+        public void ElevenDigitTerritoryCodes_AreRead()
+        {
+            Assert.Equal(45286560000, new Prib4.Лист02Приложение6(new Prib4.ФайлДокументПрибыльРасчНалРасчНалГруп { ОКАТО = "45286560000" }).ОКАТО);
+            Assert.Equal(45382000001, new Prib5.Лист02Приложение6(new Prib5.ФайлДокументПрибыльРасчНалРасчНалГруп { ОКТМО = "45382000001" }).ОКТМО);
+        }
+
+        [Fact]
+        public void RevenueBeyondTheIntRange_IsRead()
+        {
+            var revenue = Read<Prib4.ФайлДокументПрибыльРасчНалДохРеалВнеРеал>("<R><ДохРеал><ВырРеал ВырРеалВс=\"3000000000\"/></ДохРеал></R>");
+            Assert.Equal(3000000000L, new Prib4.Лист02Приложение1(revenue).Строка10);
+            Assert.Equal(3000000000L, new Prib5.Лист02(new Prib5.ФайлДокументПрибыльРасчНал { ДохРеал = "3000000000" }).Строка010);
         }
 
         [Fact]
