@@ -140,5 +140,11 @@ namespace LANBEREL.Edo.Tests
             // The invitation screen's dialog host is WPF's, which Mono lacks: «Открыть» gets as far as opening it.
             Assert.Throws<TypeLoadException>(() => list.Commands["OpenExchange"].Execute(row));
         }
+
+        [Fact]
+        public void IncomingTransaction_ReadsAsIncoming()
+        {
+            Assert.Equal("Входящее", TransactionDirection.In.ToStringValue());
+        }
     }
 }

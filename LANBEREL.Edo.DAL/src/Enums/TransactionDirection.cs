@@ -11,14 +11,14 @@ namespace LANBEREL.Edo.DAL.Enums
         /// Входящая документы и уведомления пришли в адрес владельца  АЯ
         /// </summary>
         [EnumDescription("Получена")]
-        [StringValue("Исходящее")]
+        [StringValue("Входящее")]
         In = 0,
 
         /// <summary>
         /// В направлении от владельца к контрагенту
         /// </summary>
         [EnumDescription("Отправлена")]
-        [StringValue("Входящее")]
+        [StringValue("Исходящее")]
         Out = 1,
 
         Internal = 2,
