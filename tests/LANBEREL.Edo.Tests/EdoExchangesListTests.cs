@@ -29,6 +29,7 @@ using Microsoft.Practices.Unity;
 using Moq;
 using Xunit;
 using ModuleType = LANBEREL.Repository.Enums.ModuleType;
+using Stored = LANBEREL.Edo.DAL.Implementation.Content.DataContext;
 
 namespace LANBEREL.Edo.Tests
 {
@@ -145,6 +146,16 @@ namespace LANBEREL.Edo.Tests
         public void IncomingTransaction_ReadsAsIncoming()
         {
             Assert.Equal("Входящее", TransactionDirection.In.ToStringValue());
+        }
+
+        [Fact]
+        public void StoredExchange_ClearedOfItsCounterparty_HoldsNoPartyKey()
+        {
+            var exchange = new Stored.DocumentExchange { Edo_ContractingParty = new Stored.Edo_ContractingParty { ID = 7 } };
+
+            exchange.Edo_ContractingParty = null;
+
+            Assert.Null(exchange.ContractingPartyID);
         }
     }
 }

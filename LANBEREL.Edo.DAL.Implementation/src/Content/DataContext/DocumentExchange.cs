@@ -30,7 +30,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.DataContext
 		
 		private byte _Type;
 
-        private long _ContractingPartyID;
+        private System.Nullable<long> _ContractingPartyID;
 
 		private string _ExchangeID;
 
@@ -196,7 +196,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.DataContext
 		}
 
         [Column(Storage = "_ContractingPartyID", DbType = "BigInt")]
-        public long ContractingPartyID
+        public System.Nullable<long> ContractingPartyID
 		{
 			get
 			{
@@ -376,7 +376,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.DataContext
 			{
                 Edo_ContractingParty previousValue = this._Edo_ContractingParty.Entity;
 				// This lets null through on an unloaded reference. ContractingPartyID is then
-				// reset to 0 and the reference counts as assigned.
+				// reset to null and the reference counts as assigned.
 				if (((previousValue != value) 
 							|| (this._Edo_ContractingParty.HasLoadedOrAssignedValue == false)))
 				{
@@ -394,7 +394,7 @@ namespace LANBEREL.Edo.DAL.Implementation.Content.DataContext
 					}
 					else
 					{
-                        this._ContractingPartyID = default(long);
+                        this._ContractingPartyID = default(System.Nullable<long>);
 					}
 					this.SendPropertyChanged("Edo_ContractingParty");
 				}
