@@ -4,10 +4,20 @@ using System.Text;
 using Edo.Repository.Xml;
 using Edo.Repository.Xml.DocumentContentParsing;
 using Edo.Repository.Xml.Services;
+using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.FormInfrastructure.SearchParam;
+using LANBEREL.Edo.LogicLayer.Document.Transform;
+using LANBEREL.Edo.LogicLayer.Enums;
+using LANBEREL.Edo.LogicLayer.Services;
+using LANBEREL.Edo.Repository.Services;
+using LANBEREL.Repository;
+using Moq;
 using Xunit;
 using IZVPOL = Edo.Repository.Xml.Format.IZVPOL;
+using SFAKT501 = Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_01_01;
 using SFAKT = Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01;
+using KORSFAKT501 = Edo.Repository.Xml.Format.ON_KORSFAKT_1_911_01_05_01_03;
+using KORSFAKT = Edo.Repository.Xml.Format.ON_KORSFAKT_1_911_01_05_02_01;
 
 namespace LANBEREL.Edo.Tests
 {
@@ -119,6 +129,37 @@ namespace LANBEREL.Edo.Tests
             Assert.Equal("03.02.2024", doc.ДатаИспрКСФ);
             Assert.Null(doc.НомДок);
             Assert.Null(doc.ДатаДок);
+        }
+
+        // The body a transform fills with the seller from the own connection, whose address holds region 77 and district "Тверской".
+        static T SellerFilled<T>(Func<ISerializationService, AbstractBodyTransform<T>> transform) where T : class, new()
+        {
+            var body = new T();
+            var serializer = new Mock<ISerializationService>();
+            serializer.Setup(s => s.Deserialize<T>(It.IsAny<Stream>())).Returns(body);
+            serializer.Setup(s => s.Serialize(body, It.IsAny<Encoding>())).Returns(() => new MemoryStream());
+            var document = new Mock<IDocument> { DefaultValue = DefaultValue.Mock };
+            document.SetupGet(d => d.Content).Returns(new MemoryStream());
+            document.SetupGet(d => d.Connection.Address.RegionCode).Returns("77");
+            document.SetupGet(d => d.Connection.Address.Region).Returns("Тверской");
+            transform(serializer.Object).Transform(document.Object);
+            return body;
+        }
+
+        [Fact]
+        public void InvoiceAndCorrection_TheSellerAddressTakesTheRegionCodeAndTheDistrictOfTheOwnCompany()
+        {
+            var settings = new Mock<IEdoSettingsService>().Object;
+            var resources = new Mock<IVariableResources>().Object;
+            const UpdateDocBodyMode seller = UpdateDocBodyMode.ConectionInfoUpdate;
+
+            var invoice501 = (SFAKT501.АдрРФТип)SellerFilled(s => new ComercialInvoicesTransform(s, seller, settings, resources)).Документ.СвСчФакт.СвПрод.Адрес.Item;
+            var invoice = (SFAKT.АдрРФТип)SellerFilled(s => new ComercialInvoicesTransform502(s, seller, settings, resources)).Документ.СвСчФакт.СвПрод.Адрес.Item;
+            var correction501 = (KORSFAKT501.АдрРФТип)SellerFilled(s => new CorrectiveComercialInvoiceTransform(s, seller, settings, resources)).Документ.СвКСчФ.СвПрод.Адрес.Item;
+            var correction = (KORSFAKT.АдрРФТип)SellerFilled(s => new CorrectiveComercialInvoiceTransform502(s, seller, settings, resources)).Документ.СвКСчФ.СвПрод.Адрес.Item;
+
+            Assert.Equal(new[] { "77", "77", "77", "77" }, new[] { invoice501.КодРегион, invoice.КодРегион, correction501.КодРегион, correction.КодРегион });
+            Assert.Equal(new[] { "Тверской", "Тверской", "Тверской", "Тверской" }, new[] { invoice501.Район, invoice.Район, correction501.Район, correction.Район });
         }
 
         [Fact]

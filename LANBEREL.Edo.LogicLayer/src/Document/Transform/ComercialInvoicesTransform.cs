@@ -200,7 +200,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                                             Дом = senderAddress.House,
                                             Индекс = senderAddress.Postcode,
                                             Кварт = senderAddress.Office,
-                                            КодРегион = senderAddress.Region,
+                                            КодРегион = senderAddress.RegionCode,
                                             Корпус = senderAddress.Housing,
                                             НаселПункт = senderAddress.Locality,
                                             Район = senderAddress.Region,

@@ -234,7 +234,7 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                     Дом = address.House,
                     Индекс = address.Postcode,
                     Кварт = address.Office,
-                    КодРегион = address.Region,
+                    КодРегион = address.RegionCode,
                     Корпус = address.Housing,
                     НаселПункт = address.Locality,
                     Район = address.Region,
