@@ -4,11 +4,18 @@ using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.LogicLayer.Activities;
+using LANBEREL.Edo.LogicLayer.Enums;
+using LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions;
 using LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing;
+using LANBEREL.Edo.LogicLayer.ReportingStatistic;
 using LANBEREL.Edo.Repository.Enums;
+using LANBEREL.Edo.Repository.ExchangeFlow.Core;
+using LANBEREL.Edo.Repository.ExchangeFlow.ExchangeActions;
+using LANBEREL.Edo.Repository.PackageBuilder;
 using LANBEREL.Repository.Activities.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.UnitOfWork;
+using LANBEREL.Utility.Extensions.EnumExtensions;
 using Moq;
 using TORDALOR.EDO.LogicLayer.Utility;
 using Xunit;
@@ -67,6 +74,35 @@ namespace LANBEREL.Edo.Tests
 
             var rejected = Tr(TransactionType.Rejection, TransactionDirection.In, TransactionStatus.Delivered, 6);
             Assert.Equal(EdoStatementStatus.Rejected, Status(DocumentExchangeType.Unknown, sent, signed, rejected));
+        }
+
+        [Fact]
+        public void Counterparty_AcceptsOurInvitation_TheRouteWaitingForItStartsWorking()
+        {
+            var connection = new Mock<IConnection>();
+            connection.SetupGet(c => c.Identifier).Returns(Guid.NewGuid());
+            var route = new Mock<IContractorRoute>();
+            route.SetupGet(r => r.ConnectionIdentifier).Returns(connection.Object.Identifier);
+            route.SetupProperty(r => r.State, ContractorRouteState.WaitingConfirm);
+            var acceptance = new Mock<IDocExTransaction>();
+            acceptance.SetupGet(t => t.Type).Returns(TransactionType.APPROVE);
+            acceptance.SetupGet(t => t.SerialNumber).Returns(129);
+            var exchange = new Mock<IDocumentExchange> { DefaultValue = DefaultValue.Mock };
+            exchange.SetupGet(e => e.Type).Returns(DocumentExchangeType.Invitation);
+            exchange.SetupGet(e => e.TargetContractingParty.Routes).Returns(new[] { route.Object });
+            exchange.SetupGet(e => e.RelatedTransactions).Returns(new[] { acceptance.Object });
+            var rule = new Mock<ITransactionConfig>();
+            rule.SetupGet(r => r.TypeString).Returns("APPROVE");
+            rule.SetupGet(r => r.TypeCode).Returns(129);
+            var environment = new DictionaryFlowContext { TransactionRule = rule.Object };
+            environment.PutData(ExchangeActionsContextParams.DalFacade.ToStringValue(), new Mock<IEdoDalFacade> { DefaultValue = DefaultValue.Mock }.Object);
+            environment.PutData(ExchangeActionsContextParams.Connection.ToStringValue(), connection.Object);
+            environment.PutData(ExchangeActionsContextParams.TargetExchange.ToStringValue(), exchange.Object);
+            environment.PutData(ExchangeActionsContextParams.ReportingStatistic.ToStringValue(), new Mock<IEdoReportingStatisticRepository>().Object);
+
+            new ParceAcceptInvite().Execute(new ActionContext(new Mock<INewPackageBuilder> { DefaultValue = DefaultValue.Mock }.Object, environment));
+
+            Assert.Equal(ContractorRouteState.Active, route.Object.State);
         }
 
         sealed class ReInvite

@@ -23,8 +23,8 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                 this._targetExchange.TargetContractingParty.Routes.FirstOrDefault(
                     r => r.ConnectionIdentifier == this._targetConn.Identifier);
 
-            // A missing route is created as working, a stopped one is resumed, and a waiting one
-            // moves to awaiting disconnect confirmation; any other state is left unchanged.
+            // A missing route is created as working, and a stopped or waiting one starts working;
+            // any other state is left unchanged.
             if (route == null)
             {
                 this._targetExchange.TargetContractingParty.AddRoute(
@@ -36,7 +36,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             }
             else if (route.State == ContractorRouteState.WaitingConfirm)
             {
-                route.State = ContractorRouteState.ОжиданиеПодтверждОтключения;
+                route.State = ContractorRouteState.Active;
             }
 
             // The contracting party is saved in every branch, including when no route changed.
