@@ -93,7 +93,7 @@ namespace LANBEREL.Edo.Tests
             Assert.Equal(new[] { "sign", "message" }, steps);
             Assert.Equal(exchange.Object.Identifier.ToString(), exchange.Object.GroupExchangeIdentifier);
             Mock.Get(_dal.Object.Repositories.DocumentExchangeRepository).Verify(r => r.Save(exchange.Object));
-            _contractor.Verify(c => c.AddRoute(_connection.Object.Identifier, ContractorRouteState.InviteNotReceived));
+            _contractor.Verify(c => c.AddRoute(_connection.Object.Identifier, ContractorRouteState.WaitingConfirm));
             _scope.Verify(s => s.Commit());
         }
 

@@ -168,9 +168,9 @@ namespace LANBEREL.Edo.LogicLayer.Activities
 
                 docExchangeRep.Save(сhosenExchange);
    
-                // The route starts as InviteNotReceived; the contractor is saved after the
+                // The route starts as WaitingConfirm; the contractor is saved after the
                 // exchange inside the same scope.
-                _contractor.AddRoute(_connection.Identifier, ContractorRouteState.InviteNotReceived);
+                _contractor.AddRoute(_connection.Identifier, ContractorRouteState.WaitingConfirm);
                 _dalFacade.Repositories.ContractingPartyRepository.Save(_contractor);
 
                 _.Commit();
