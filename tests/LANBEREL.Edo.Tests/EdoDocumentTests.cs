@@ -5,6 +5,7 @@ using Edo.Repository.Xml;
 using Edo.Repository.Xml.DocumentContentParsing;
 using Edo.Repository.Xml.Services;
 using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.FormInfrastructure.SearchParam;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
 using LANBEREL.Edo.LogicLayer.Enums;
@@ -131,8 +132,9 @@ namespace LANBEREL.Edo.Tests
             Assert.Null(doc.ДатаДок);
         }
 
-        // The body a transform fills with the seller from the own connection, whose address holds region 77 and district "Тверской".
-        static T SellerFilled<T>(Func<ISerializationService, AbstractBodyTransform<T>> transform) where T : class, new()
+        // The body a transform fills from the own connection, whose address holds region 77 and district "Тверской",
+        // and from the buyer, whose Russian address has a house but neither flat nor building.
+        static T Filled<T>(UpdateDocBodyMode mode, Func<ISerializationService, UpdateDocBodyMode, AbstractBodyTransform<T>> transform) where T : class, new()
         {
             var body = new T();
             var serializer = new Mock<ISerializationService>();
@@ -142,7 +144,9 @@ namespace LANBEREL.Edo.Tests
             document.SetupGet(d => d.Content).Returns(new MemoryStream());
             document.SetupGet(d => d.Connection.Address.RegionCode).Returns("77");
             document.SetupGet(d => d.Connection.Address.Region).Returns("Тверской");
-            transform(serializer.Object).Transform(document.Object);
+            document.SetupGet(d => d.AssociateContractingParty.JuridicalAddress.AddressType).Returns(AddressType.Russian);
+            document.SetupGet(d => d.AssociateContractingParty.JuridicalAddress.Home).Returns("5");
+            transform(serializer.Object, mode).Transform(document.Object);
             return body;
         }
 
@@ -153,13 +157,30 @@ namespace LANBEREL.Edo.Tests
             var resources = new Mock<IVariableResources>().Object;
             const UpdateDocBodyMode seller = UpdateDocBodyMode.ConectionInfoUpdate;
 
-            var invoice501 = (SFAKT501.АдрРФТип)SellerFilled(s => new ComercialInvoicesTransform(s, seller, settings, resources)).Документ.СвСчФакт.СвПрод.Адрес.Item;
-            var invoice = (SFAKT.АдрРФТип)SellerFilled(s => new ComercialInvoicesTransform502(s, seller, settings, resources)).Документ.СвСчФакт.СвПрод.Адрес.Item;
-            var correction501 = (KORSFAKT501.АдрРФТип)SellerFilled(s => new CorrectiveComercialInvoiceTransform(s, seller, settings, resources)).Документ.СвКСчФ.СвПрод.Адрес.Item;
-            var correction = (KORSFAKT.АдрРФТип)SellerFilled(s => new CorrectiveComercialInvoiceTransform502(s, seller, settings, resources)).Документ.СвКСчФ.СвПрод.Адрес.Item;
+            var invoice501 = (SFAKT501.АдрРФТип)Filled(seller, (s, m) => new ComercialInvoicesTransform(s, m, settings, resources)).Документ.СвСчФакт.СвПрод.Адрес.Item;
+            var invoice = (SFAKT.АдрРФТип)Filled(seller, (s, m) => new ComercialInvoicesTransform502(s, m, settings, resources)).Документ.СвСчФакт.СвПрод.Адрес.Item;
+            var correction501 = (KORSFAKT501.АдрРФТип)Filled(seller, (s, m) => new CorrectiveComercialInvoiceTransform(s, m, settings, resources)).Документ.СвКСчФ.СвПрод.Адрес.Item;
+            var correction = (KORSFAKT.АдрРФТип)Filled(seller, (s, m) => new CorrectiveComercialInvoiceTransform502(s, m, settings, resources)).Документ.СвКСчФ.СвПрод.Адрес.Item;
 
             Assert.Equal(new[] { "77", "77", "77", "77" }, new[] { invoice501.КодРегион, invoice.КодРегион, correction501.КодРегион, correction.КодРегион });
             Assert.Equal(new[] { "Тверской", "Тверской", "Тверской", "Тверской" }, new[] { invoice501.Район, invoice.Район, correction501.Район, correction.Район });
+        }
+
+        [Fact]
+        public void InvoiceAndCorrection_ABuyerAddressWithoutFlatOrBuildingIsWrittenWithoutThem()
+        {
+            var settings = new Mock<IEdoSettingsService>().Object;
+            var resources = new Mock<IVariableResources>().Object;
+            const UpdateDocBodyMode both = UpdateDocBodyMode.ConectionInfoUpdate | UpdateDocBodyMode.ContractingPartyInfoUpdate;
+
+            var invoice501 = (SFAKT501.АдрРФТип)Filled(both, (s, m) => new ComercialInvoicesTransform(s, m, settings, resources)).Документ.СвСчФакт.СвПокуп.Адрес.Item;
+            var invoice = (SFAKT.АдрРФТип)Filled(both, (s, m) => new ComercialInvoicesTransform502(s, m, settings, resources)).Документ.СвСчФакт.СвПокуп.Адрес.Item;
+            var correction501 = (KORSFAKT501.АдрРФТип)Filled(both, (s, m) => new CorrectiveComercialInvoiceTransform(s, m, settings, resources)).Документ.СвКСчФ.СвПокуп.Адрес.Item;
+            var correction = (KORSFAKT.АдрРФТип)Filled(both, (s, m) => new CorrectiveComercialInvoiceTransform502(s, m, settings, resources)).Документ.СвКСчФ.СвПокуп.Адрес.Item;
+
+            Assert.Equal(new[] { "5", "5", "5", "5" }, new[] { invoice501.Дом, invoice.Дом, correction501.Дом, correction.Дом });
+            Assert.Equal(new string[4], new[] { invoice501.Кварт, invoice.Кварт, correction501.Кварт, correction.Кварт });
+            Assert.Equal(new string[4], new[] { invoice501.Корпус, invoice.Корпус, correction501.Корпус, correction.Корпус });
         }
 
         [Fact]

@@ -107,17 +107,17 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             {
                 switch (juridicalAddress.AddressType)
                 {
-                    // Home, apartment and housing are converted with ToString, so null values in
-                    // them throw.
+                    // Home, apartment and housing are converted with ToString; a missing one stays
+                    // null.
                     case AddressType.Russian:
                         receiverAddress = new АдрРФТип()
                         {
                             Город = juridicalAddress.City,
-                            Дом = juridicalAddress.Home.ToString(),
+                            Дом = juridicalAddress.Home?.ToString(),
                             Индекс = juridicalAddress.Index,
-                            Кварт = juridicalAddress.Apartment.ToString(),
+                            Кварт = juridicalAddress.Apartment?.ToString(),
                             КодРегион = juridicalAddress.Region,
-                            Корпус = juridicalAddress.Housing.ToString(),
+                            Корпус = juridicalAddress.Housing?.ToString(),
                             НаселПункт = juridicalAddress.InhabitedLocality,
                             Район = juridicalAddress.Area,
                             Улица = juridicalAddress.Street

@@ -113,17 +113,16 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             {
                 switch (juridicalAddress.AddressType)
                 {
-                    // Apartment, house and housing go through ToString, so a null value in any of
-                    // them throws here.
+                    // Apartment, house and housing go through ToString; a missing one stays null.
                     case AddressType.Russian:
                         receiverAddress = new АдрРФТип()
                         {
                             Город = juridicalAddress.City,
-                            Дом = juridicalAddress.Home.ToString(),
+                            Дом = juridicalAddress.Home?.ToString(),
                             Индекс = juridicalAddress.Index,
-                            Кварт = juridicalAddress.Apartment.ToString(),
+                            Кварт = juridicalAddress.Apartment?.ToString(),
                             КодРегион = juridicalAddress.Region,
-                            Корпус = juridicalAddress.Housing.ToString(),
+                            Корпус = juridicalAddress.Housing?.ToString(),
                             НаселПункт = juridicalAddress.InhabitedLocality,
                             Район = juridicalAddress.Area,
                             Улица = juridicalAddress.Street

@@ -121,11 +121,11 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                             addressModel = new EdoTypes.АдрРФТип
                             {
                                 Город = address.City,
-                                Дом = address.Home.ToString(),
+                                Дом = address.Home?.ToString(),
                                 Индекс = address.Index,
-                                Кварт = address.Apartment.ToString(),
+                                Кварт = address.Apartment?.ToString(),
                                 КодРегион = address.Region,
-                                Корпус = address.Housing.ToString(),
+                                Корпус = address.Housing?.ToString(),
                                 НаселПункт = address.InhabitedLocality,
                                 Район = address.Area,
                                 Улица = address.Street

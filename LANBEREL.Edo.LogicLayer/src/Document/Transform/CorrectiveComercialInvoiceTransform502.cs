@@ -137,11 +137,11 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
                             addressModel = new АдрРФТип
                             {
                                 Город = address.City,
-                                Дом = address.Home.ToString(),
+                                Дом = address.Home?.ToString(),
                                 Индекс = address.Index,
-                                Кварт = address.Apartment.ToString(),
+                                Кварт = address.Apartment?.ToString(),
                                 КодРегион = address.Region,
-                                Корпус = address.Housing.ToString(),
+                                Корпус = address.Housing?.ToString(),
                                 НаселПункт = address.InhabitedLocality,
                                 Район = address.Area,
                                 Улица = address.Street
