@@ -133,7 +133,7 @@ namespace LANBEREL.Edo.Tests
         }
 
         // The body a transform fills from the own connection, whose address holds region 77 and district "Тверской",
-        // and from the buyer, whose Russian address has a house but neither flat nor building.
+        // and from the buyer, an individual whose Russian address has a house but neither flat nor building.
         static T Filled<T>(UpdateDocBodyMode mode, Func<ISerializationService, UpdateDocBodyMode, AbstractBodyTransform<T>> transform) where T : class, new()
         {
             var body = new T();
@@ -146,6 +146,9 @@ namespace LANBEREL.Edo.Tests
             document.SetupGet(d => d.Connection.Address.Region).Returns("Тверской");
             document.SetupGet(d => d.AssociateContractingParty.JuridicalAddress.AddressType).Returns(AddressType.Russian);
             document.SetupGet(d => d.AssociateContractingParty.JuridicalAddress.Home).Returns("5");
+            document.SetupGet(d => d.AssociateContractingParty.LegalInfo.PartyLawType).Returns(LawType.Individual);
+            document.SetupGet(d => d.AssociateContractingParty.LegalInfo.LastName).Returns("Иванов");
+            document.SetupGet(d => d.AssociateContractingParty.LegalInfo.Inn).Returns("500100732259");
             transform(serializer.Object, mode).Transform(document.Object);
             return body;
         }
@@ -181,6 +184,22 @@ namespace LANBEREL.Edo.Tests
             Assert.Equal(new[] { "5", "5", "5", "5" }, new[] { invoice501.Дом, invoice.Дом, correction501.Дом, correction.Дом });
             Assert.Equal(new string[4], new[] { invoice501.Кварт, invoice.Кварт, correction501.Кварт, correction.Кварт });
             Assert.Equal(new string[4], new[] { invoice501.Корпус, invoice.Корпус, correction501.Корпус, correction.Корпус });
+        }
+
+        [Fact]
+        public void Invoice_AnIndividualBuyerIsWrittenWithItsNameAndInn()
+        {
+            var settings = new Mock<IEdoSettingsService>().Object;
+            var resources = new Mock<IVariableResources>().Object;
+            const UpdateDocBodyMode both = UpdateDocBodyMode.ConectionInfoUpdate | UpdateDocBodyMode.ContractingPartyInfoUpdate;
+
+            var invoice501 = Filled(both, (s, m) => new ComercialInvoicesTransform(s, m, settings, resources)).Документ.СвСчФакт;
+            var invoice = Filled(both, (s, m) => new ComercialInvoicesTransform502(s, m, settings, resources)).Документ.СвСчФакт;
+
+            Assert.Equal("Иванов", ((SFAKT501.ФИОТип)invoice501.ГрузПолуч.НаимГОП.Item).Фамилия);
+            Assert.Equal("500100732259", ((SFAKT501.СвПродПокТипИдСвСвФЛ)invoice501.СвПокуп.ИдСв.Item).ИННФЛ);
+            Assert.Equal("Иванов", ((SFAKT.ФИОТип)invoice.ГрузПолуч.НаимГОП.Item).Фамилия);
+            Assert.Equal("500100732259", ((SFAKT.СвПродПокТипИдСвСвФЛ)invoice.СвПокуп.ИдСв.Item).ИННФЛ);
         }
 
         [Fact]

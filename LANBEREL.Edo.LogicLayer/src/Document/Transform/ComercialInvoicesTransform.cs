@@ -142,14 +142,14 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             {
                 // A person gets a name structure and a company gets a plain string; other law
                 // types leave the name null.
-                case LawType.Abonent: Recivername = new ФИОТип { Имя = contruactingPartyLegalInfo.FirstName, Фамилия = contruactingPartyLegalInfo.LastName, Отчество = contruactingPartyLegalInfo.MiddleName }; break;
+                case LawType.Individual: Recivername = new ФИОТип { Имя = contruactingPartyLegalInfo.FirstName, Фамилия = contruactingPartyLegalInfo.LastName, Отчество = contruactingPartyLegalInfo.MiddleName }; break;
                 case LawType.Legal: Recivername = contruactingPartyLegalInfo.OrganizationName; break;
             }
 
             object ReciverInfo = null;
             switch (contruactingPartyLegalInfo.PartyLawType)//Заполнение тега "ИдСв"
             {
-                case LawType.Abonent:
+                case LawType.Individual:
                     ReciverInfo = new СвПродПокТипИдСвСвФЛ()
                     {
                         ФИОИП = new ФИОТип() { Имя = contruactingPartyLegalInfo.FirstName, Фамилия = contruactingPartyLegalInfo.LastName, Отчество = contruactingPartyLegalInfo.MiddleName },

@@ -148,14 +148,14 @@ namespace LANBEREL.Edo.LogicLayer.Document.Transform
             {
                 // A person is written as a name structure and a company as its plain name; any
                 // other law type leaves the name null.
-                case LawType.Abonent: Recivername = new ФИОТип { Имя = contruactingPartyLegalInfo.FirstName, Фамилия = contruactingPartyLegalInfo.LastName, Отчество = contruactingPartyLegalInfo.MiddleName }; break;
+                case LawType.Individual: Recivername = new ФИОТип { Имя = contruactingPartyLegalInfo.FirstName, Фамилия = contruactingPartyLegalInfo.LastName, Отчество = contruactingPartyLegalInfo.MiddleName }; break;
                 case LawType.Legal: Recivername = contruactingPartyLegalInfo.OrganizationName; break;
             }
 
             object ReciverInfo = null;
             switch (contruactingPartyLegalInfo.PartyLawType)//Заполнение тега "ИдСв"
             {
-                case LawType.Abonent:
+                case LawType.Individual:
                     ReciverInfo = new СвПродПокТипИдСвСвФЛ()
                     {
                         ФИОИП = new ФИОТип() { Имя = contruactingPartyLegalInfo.FirstName, Фамилия = contruactingPartyLegalInfo.LastName, Отчество = contruactingPartyLegalInfo.MiddleName },
