@@ -130,6 +130,16 @@ namespace LANBEREL.Edo.Tests
         }
 
         [Fact]
+        public void CorrectionInvoicePackage_KeepsItsMainDocumentCode_WhenCloned()
+        {
+            var builder = _container.Resolve<IPackageBuildService>().GetBuilderBy(DocumentExchangeType.CommercialInvoice)
+                .CreateNew<CorrectionCommercialInvoicePackage>();
+            builder.SetupMainDocCode((int)DocumentType.NoteConfirm);
+
+            Assert.Equal((int)DocumentType.NoteConfirm, builder.GetResult().Clone().MainDocumentTypeCode);
+        }
+
+        [Fact]
         public void PackedFile_IsUnzippedWhole_AfterItsContentWasReadToTheEnd()
         {
             var files = _container.Resolve<IPackageFileFacadeService>();

@@ -34,9 +34,9 @@ namespace LANBEREL.Edo.Repository.Package
     /// </summary>
     public override IPackage Clone()
     {
-      // The new package keeps main document code 1 from the constructor, not any later value set
-      // on the original.
+      // The new package keeps the main document code of the original.
       CommercialInvoicePackage package = new CommercialInvoicePackage();
+      package.MainDocumentTypeCode = MainDocumentTypeCode;
       foreach (KeyValuePair<string, IPackageFile> file in _files)
       {
         package.AddFile(file.Value.Clone());

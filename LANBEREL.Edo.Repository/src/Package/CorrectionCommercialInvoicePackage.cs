@@ -7,9 +7,10 @@ namespace LANBEREL.Edo.Repository.Package {
       }
     }
     public override IPackage Clone() {
-      // The copy gets the type code passed in this constructor, not the code of the package being
-      // cloned; each file is cloned through its own Clone.
+      // The copy keeps the main document type code of the package being cloned; each file is
+      // cloned through its own Clone.
       CorrectionCommercialInvoicePackage newPackage = new CorrectionCommercialInvoicePackage();
+      newPackage.MainDocumentTypeCode = MainDocumentTypeCode;
       foreach (var fileEntry in _files) {
         newPackage.AddFile(fileEntry.Value.Clone());
       }

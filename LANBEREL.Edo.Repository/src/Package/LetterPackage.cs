@@ -14,6 +14,7 @@ namespace LANBEREL.Edo.Repository.Package {
       // The copy gets fresh clones of each file; a file whose Clone returns itself stays shared
       // with this package.
       LetterPackage newPackage = new LetterPackage();
+      newPackage.MainDocumentTypeCode = MainDocumentTypeCode;
       foreach (var fileEntry in _files) {
         newPackage.AddFile(fileEntry.Value.Clone());
       }
@@ -33,6 +34,7 @@ namespace LANBEREL.Edo.Repository.Package {
     }
     public override IPackage Clone() {
       TitleCustomerPackage newPackage = new TitleCustomerPackage();
+      newPackage.MainDocumentTypeCode = MainDocumentTypeCode;
       foreach (var fileEntry in _files) {
         newPackage.AddFile(fileEntry.Value.Clone());
       }
@@ -52,6 +54,7 @@ namespace LANBEREL.Edo.Repository.Package {
     }
     public override IPackage Clone() {
       NoteConfirmPackage newPackage = new NoteConfirmPackage();
+      newPackage.MainDocumentTypeCode = MainDocumentTypeCode;
       foreach (var fileEntry in _files) {
         newPackage.AddFile(fileEntry.Value.Clone());
       }
@@ -72,6 +75,7 @@ namespace LANBEREL.Edo.Repository.Package {
     }
     public override IPackage Clone() {
       NoteOfClarificationPackage newPackage = new NoteOfClarificationPackage();
+      newPackage.MainDocumentTypeCode = MainDocumentTypeCode;
       foreach (var fileEntry in _files) {
         newPackage.AddFile(fileEntry.Value.Clone());
       }
@@ -91,6 +95,7 @@ namespace LANBEREL.Edo.Repository.Package {
     }
     public override IPackage Clone() {
       CancellationPackage newPackage = new CancellationPackage();
+      newPackage.MainDocumentTypeCode = MainDocumentTypeCode;
       foreach (var fileEntry in _files) {
         newPackage.AddFile(fileEntry.Value.Clone());
       }
@@ -107,6 +112,7 @@ namespace LANBEREL.Edo.Repository.Package {
     }
     public override IPackage Clone() {
       NoteSignAcceptPackage newPackage = new NoteSignAcceptPackage();
+      newPackage.MainDocumentTypeCode = MainDocumentTypeCode;
       foreach (var fileEntry in _files) {
         newPackage.AddFile(fileEntry.Value.Clone());
       }
@@ -126,6 +132,7 @@ namespace LANBEREL.Edo.Repository.Package {
     }
     public override IPackage Clone() {
       NoteSignRejectPackage newPackage = new NoteSignRejectPackage();
+      newPackage.MainDocumentTypeCode = MainDocumentTypeCode;
       foreach (var fileEntry in _files) {
         newPackage.AddFile(fileEntry.Value.Clone());
       }
