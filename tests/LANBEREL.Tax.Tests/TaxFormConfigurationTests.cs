@@ -101,6 +101,16 @@ namespace LANBEREL.Tax.Tests
         }
 
         [Fact]
+        public void SectionsOfTheVatDeclaration_TakeTheDeclarationsReportingInfo()
+        {
+            var vat = Resolve<IFormSchemasFacade>().GetFormInfo("1151001", 5.08m);
+
+            Assert.NotNull(vat.ReportingInfo);
+            Assert.NotEmpty(vat.Includs);
+            Assert.All(vat.Includs, section => Assert.Same(vat.ReportingInfo, section.ReportingInfo));
+        }
+
+        [Fact]
         public void FormsOfTheConfiguration_HaveTheirSchemas_TheirTaxTypes_TheirChecks_AndThePowerOfAttorneyItsForm()
         {
             var forms = Resolve<IFormSchemasFacade>();

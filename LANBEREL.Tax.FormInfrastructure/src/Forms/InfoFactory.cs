@@ -71,13 +71,6 @@ namespace LANBEREL.Tax.FormInfrastructure.Forms
 				FillEditorParams(schema);
 				schema.SetCanCreateByUser(true);
 
-				// Includes copy the parent's reporting info when they are built, so any include
-				// built before SetReportingInfo keeps a null reporting info.
-				if (schema.Includs.IsNotNull())
-				{
-					schema.SetIncluds(
-						SetIncluds(schema.Includs, schema));
-				}
 				// Matching is by Identifier. With no match, the form keeps no reporting info and
 				// KND stays unset, so its label comes from the dictionary lookup with a null KND.
 				var rInfo =
@@ -87,6 +80,14 @@ namespace LANBEREL.Tax.FormInfrastructure.Forms
 				{ 
 					schema.SetReportingInfo(rInfo);
 					schema.SetKnd(rInfo.Knd);
+				}
+
+				// Includes copy the parent's reporting info when they are built, so they are built
+				// after SetReportingInfo.
+				if (schema.Includs.IsNotNull())
+				{
+					schema.SetIncluds(
+						SetIncluds(schema.Includs, schema));
 				}
 
 				return schema;
@@ -99,11 +100,6 @@ namespace LANBEREL.Tax.FormInfrastructure.Forms
 				FillEditorParams(schema);				
 				schema.SetCanCreateByUser(true);
 
-				if (schema.Includs.IsNotNull())
-				{
-					schema.SetIncluds(
-						SetIncluds(schema.Includs, schema));
-				}
 				var rInfo =
 					_reportingInfosCache.FirstOrDefault(i => i.Identifier == schema.ReportingInfo);
 
@@ -111,6 +107,12 @@ namespace LANBEREL.Tax.FormInfrastructure.Forms
 				{
 					schema.SetReportingInfo(rInfo);
 					schema.SetKnd(rInfo.Knd);
+				}
+
+				if (schema.Includs.IsNotNull())
+				{
+					schema.SetIncluds(
+						SetIncluds(schema.Includs, schema));
 				}
 				return schema;
 			}
