@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
 using System.Text;
 using LANBEREL.Fsgs.DAL;
@@ -29,6 +31,7 @@ using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.ProgressReport;
+using LANBEREL.Tests;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.IO;
 using LANBEREL.Utility.Services;
@@ -198,15 +201,11 @@ namespace LANBEREL.Fsgs.Tests
             _statistic.Verify(s => s.DecrementCounter(It.IsAny<IConnection>(), CounterType.Dirty), Times.Never());
         }
 
-        [Fact]
-        public void UpdateDepartments_TakesTheChangedDepartmentFromTheInfoServer_AndSavesIt()
+        /// <summary>Runs the departments' update against an info server that holds changed data of 045-001.</summary>
+        private IUpdateActivity UpdateDepartments(IDepartment department)
         {
-            var department = new Mock<IDepartment>();
-            department.SetupAllProperties();
-            department.Object.RegNumber = "045-001";
-            department.Setup(d => d.Certificates).Returns(new IDepartmentCertificate[0]);
             _dal.Setup(d => d.Repositories.ConnectionRepository.QueryCount(It.IsAny<FsgsConnectionQueryParam>())).Returns(1);
-            _dal.Setup(d => d.Repositories.DepartmentRepository.Query(It.IsAny<FsgsDepartmentQueryParam>())).Returns(new[] { department.Object });
+            _dal.Setup(d => d.Repositories.DepartmentRepository.Query(It.IsAny<FsgsDepartmentQueryParam>())).Returns(new[] { department });
             IUpdateLock updateLock = new Mock<IUpdateLock>().Object;
             _infrastructure.Setup(i => i.Repositories.UpdateLockRepository.GraspLock(It.IsAny<int>(), UpdateLockType.FsgsConnectionParams, out updateLock)).Returns(true);
             var info = new Mock<IInfoService>();
@@ -221,13 +220,55 @@ namespace LANBEREL.Fsgs.Tests
                     new Mock<IInfrastructureUoWService> { DefaultValue = DefaultValue.Mock }.Object)
                 .GetUpdateDepartmentsInfoActivity(UpdateMode.Update);
             update.Run(_progress.Object);
+            _infrastructure.Verify(i => i.Repositories.UpdateLockRepository.ReleaseLock(updateLock));
+            return update;
+        }
+
+        [Fact]
+        public void UpdateDepartments_TakesTheChangedDepartmentFromTheInfoServer_AndSavesIt()
+        {
+            var department = new Mock<IDepartment>();
+            department.SetupAllProperties();
+            department.Object.RegNumber = "045-001";
+            department.Setup(d => d.Certificates).Returns(new IDepartmentCertificate[0]);
+
+            var update = UpdateDepartments(department.Object);
 
             Assert.False(update.IsHalted);
             Assert.Equal("togs45@stat.example", department.Object.Email);
             Assert.Equal((short?)3, department.Object.TimeZone);
             Assert.Equal(1, department.Object.WorkMode);
             _dal.Verify(d => d.Repositories.DepartmentRepository.Save(department.Object));
-            _infrastructure.Verify(i => i.Repositories.UpdateLockRepository.ReleaseLock(updateLock));
+        }
+
+        /// <summary>
+        /// A stored department, read by its certificates' stored thumbprints, whose certificate the
+        /// info server no longer names is saved without it, and reading it again doesn't bring it back.
+        /// </summary>
+        [Fact]
+        public void UpdateDepartments_OfAStoredDepartmentWhoseCertificateTheServerDropped_SavesItWithout()
+        {
+            var certificate = TestCertificates.Rsa("CN=ТОГС 045-001");
+            var store = new X509Store(StoreName.AddressBook, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadWrite);
+            store.Add(certificate);
+            try
+            {
+                var department = (IDepartment)Activator.CreateInstance(typeof(IDepartment).Assembly.GetType("LANBEREL.Fsgs.DAL.Entities.ProxyDepartmentEntity", true),
+                    new List<string> { certificate.Thumbprint });
+                department.RegNumber = "045-001";
+
+                UpdateDepartments(department);
+
+                _dal.Verify(d => d.Repositories.DepartmentRepository.Save(department));
+                Assert.True(department.IsCertificatesChanged);
+                Assert.Empty(department.Certificates);
+            }
+            finally
+            {
+                store.Remove(certificate);
+                store.Close();
+            }
         }
 
         [Fact]

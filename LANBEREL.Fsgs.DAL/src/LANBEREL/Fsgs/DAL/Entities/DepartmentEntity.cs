@@ -82,6 +82,7 @@ namespace LANBEREL.Fsgs.DAL.Entities
 
 		#region Certificate's methods
 		protected List<IDepartmentCertificate> _certificates;
+		protected bool _certificatesCleared;
 
 		public void AddCertificate(X509Certificate2 certificate)
 		{
@@ -108,6 +109,7 @@ namespace LANBEREL.Fsgs.DAL.Entities
 		public void ClearCertificates()
 		{
 			_certificates.Clear();
+			_certificatesCleared = true;
 		}
 		#endregion
 
@@ -218,9 +220,9 @@ namespace LANBEREL.Fsgs.DAL.Entities
 		{
 			get 
 			{
-				// Resolves only while the list is empty, so it runs again on each read if no
-				// thumbprint matched any certificate.
-				if (!_certificates.Any() && _certificatesThumbprints.Any())
+				// Resolves only while the list is empty and was never cleared, so it runs again on
+				// each read if no thumbprint matched any certificate.
+				if (!_certificatesCleared && !_certificates.Any() && _certificatesThumbprints.Any())
 				{
 					_certificates = new List<IDepartmentCertificate>();
 					foreach (var cert in _certificatesThumbprints)
@@ -236,11 +238,11 @@ namespace LANBEREL.Fsgs.DAL.Entities
 		}
 
 		/// <summary>
-		/// True only once certificates exist, whether resolved or added.
+		/// True once certificates exist, whether resolved or added, or once the list was cleared.
 		/// </summary>
 		public override bool IsCertificatesChanged
 		{
-			get { return _certificates.Any(); }
+			get { return _certificatesCleared || _certificates.Any(); }
 		}
 		#endregion
 	}
