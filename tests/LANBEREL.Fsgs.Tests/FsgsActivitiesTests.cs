@@ -158,6 +158,21 @@ namespace LANBEREL.Fsgs.Tests
         }
 
         [Fact]
+        public void RemoveExchange_OfAReport_IsRefusedAndNotDeleted()
+        {
+            var exchanges = new Mock<IDocumentExchangeRepository>();
+            Mock.Get(_dal.Object.Repositories).Setup(r => r.ExchangeRepository).Returns(exchanges.Object);
+            var exchange = new Mock<IDocumentExchange>();
+            exchange.Setup(e => e.Type).Returns(ExchangeType.Report);
+
+            Assert.ThrowsAny<Exception>(() => new RemoveExchangeActivity(exchange.Object, _dal.Object, _uow.Object, _statistic.Object, _history.Object)
+                .Run(new Mock<IProgressReport>().Object));
+
+            exchanges.Verify(r => r.Delete(It.IsAny<IDocumentExchange>()), Times.Never());
+            _scope.Verify(s => s.Commit(), Times.Never());
+        }
+
+        [Fact]
         public void StatusDetector_ReceivedExchangeOfAReportIsAccepted()
         {
             var exchange = new Mock<IDocumentExchange>();

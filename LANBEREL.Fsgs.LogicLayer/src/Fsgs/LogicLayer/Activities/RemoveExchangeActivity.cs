@@ -41,18 +41,8 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
             progress.ReportProgress("Удаление документооборота...");
 
             CounterType counter;
-            using(var scope = _uowService.GetScope())
-            {
-                // Deletion is committed before the type is checked, so any other exchange type is
-                // still deleted and then throws; the counters and the progress report are then
-                // skipped.
-                _dalFacade.Repositories.ExchangeRepository.Delete(_exchangeToRemove);
-                scope.Commit();
-            }
-            _userHistoryService.WriteHistory(UserActionType.DeleteExchange, $"Id={_exchangeToRemove.Identifier}");
-
             // Only incoming letters and mailings have a counter to lower; every other type ends in
-            // the exception below.
+            // the exception below, before anything is deleted.
             if (_exchangeToRemove.Type == DAL.Enums.ExchangeType.FsgsLetter)
             {
                 counter = CounterType.InComingLetters;
@@ -65,6 +55,14 @@ namespace LANBEREL.Fsgs.LogicLayer.Activities
             {
                 throw new System.Exception("Документооборот нельзя удалить");
             }
+
+            using(var scope = _uowService.GetScope())
+            {
+                _dalFacade.Repositories.ExchangeRepository.Delete(_exchangeToRemove);
+                scope.Commit();
+            }
+            _userHistoryService.WriteHistory(UserActionType.DeleteExchange, $"Id={_exchangeToRemove.Identifier}");
+
             _reportingStatistic.DecrementCounter(_exchangeToRemove.Connection, counter);
             progress.ReportProgress("Удаление завершено.");
         }
