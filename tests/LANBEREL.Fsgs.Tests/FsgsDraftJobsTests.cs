@@ -167,6 +167,27 @@ namespace LANBEREL.Fsgs.Tests
             Assert.Equal(ControlCheckResultType.Warning, results.OfType<IControlCheckResult>().Single().CheckResultType);
         }
 
+        /// <summary>
+        /// An OKUD typed into the template list while its templates are still loading filters the
+        /// list once they are in.
+        /// </summary>
+        [Fact]
+        public void TemplateList_FilteredWhileItsTemplatesLoad_ListsTheMatchingTemplateOnceLoaded()
+        {
+            var templates = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            foreach (var okud in new[] { "601009", "601010" })
+                File.WriteAllText(Path.Combine(templates, okud + ".xml"),
+                    $"<metaForm code='{okud}' idp='4' idf='1' shifr='0{okud}' name='П-{okud}' OKUD='{okud}' version='01012024'><title/></metaForm>");
+            var container = Start(s => s.Keep<IErrorsHandlerService>(new ErrorsHandlerService(new EventAggregator(), Mock.Of<ILoggerFacade>(), null))).Container;
+            container.Resolve<IFsgsSettingsService>().SaveSetting("fsgs:MetaFormTemplatesPath", templates);
+            var list = container.Resolve<IReportListViewModel>();
+
+            list.OkudFilter = "601010";
+
+            Assert.True(SpinWait.SpinUntil(() => list.MetaForms.Count == 1 && !list.IsBusy, 5000));
+            Assert.Equal("601010", list.MetaForms.Single().Okud);
+        }
+
         [Fact]
         public void Draft_SentFromItsDetails_GoesToItsConnection_AndLeavesTheDetails()
         {

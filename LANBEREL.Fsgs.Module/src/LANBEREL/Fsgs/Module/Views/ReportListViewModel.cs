@@ -46,7 +46,7 @@ namespace LANBEREL.Fsgs.Module.Views
         private readonly IDispatcherService _dispatcherService;
         private CancellationTokenSource _tokenSource;
         private IMetaFormSummary _selectedMetaForm;
-        private IEnumerable<IMetaFormSummary> _allMetaForms;
+        private IEnumerable<IMetaFormSummary> _allMetaForms = Enumerable.Empty<IMetaFormSummary>();
         private string _okudFilter;
         private string _formNameFilter;
         private bool _isShowOldTemplates;
@@ -390,8 +390,8 @@ namespace LANBEREL.Fsgs.Module.Views
         /// </summary>
         private void AcceptFilter()
         {
-            // _allMetaForms is null until the first background load assigns it, so a filter setter
-            // fired before that reaches this query with a null source.
+            // _allMetaForms is empty until the first background load assigns it, so a filter setter
+            // fired before that shows an empty list until the load filters again.
             var filteredMetaforms = _allMetaForms
                                    .Where(m => ContainsIsNullOrEmptyTrimmed(m.Okud, _okudFilter)
                                                && ContainsIsNullOrEmptyTrimmed(m.Name, _formNameFilter))
