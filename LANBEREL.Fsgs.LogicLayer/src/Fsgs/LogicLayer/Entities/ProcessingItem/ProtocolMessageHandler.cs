@@ -10,7 +10,7 @@ using LANBEREL.Fsgs.LogicLayer.Entities.Exchange;
 namespace LANBEREL.Fsgs.LogicLayer.Entities.ProcessingItem
 {
     /// <summary>
-    /// Handles receipt protocol packages of version V40: sets the exchange category from the
+    /// Handles receipt protocol packages of version 1.0 (Ver_1_1): sets the exchange category from the
     /// documents present, then always replies with a confirmation.
     /// </summary>
     internal class ProtocolMessageHandler : TypedMessageHandler
