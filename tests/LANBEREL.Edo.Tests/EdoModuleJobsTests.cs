@@ -1,24 +1,41 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.ServiceModel;
+using System.Threading.Tasks;
 using Edo.Repository.Xml;
 using Edo.Repository.Xml.Services;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Builders;
 using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.LogicLayer.ActivitiesSet;
+using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.DAL.QueryObjects;
 using LANBEREL.Edo.DAL.Repositories;
+using LANBEREL.Edo.Module;
 using LANBEREL.Edo.Module.Views;
 using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Edo.Repository.Package;
 using LANBEREL.Edo.Repository.Services;
 using LANBEREL.Edo.Repository.Services.PackageFileServices;
+using LANBEREL.InfoServiceProxy.AbonentRegService;
+using LANBEREL.InfoServiceProxy.EDOServiceReference;
+using LANBEREL.InfoServiceProxy.InfoService;
+using LANBEREL.Infrastructure.DAL.Entities;
+using LANBEREL.Infrastructure.Interface.Events;
+using LANBEREL.Infrastructure.Interface.Utility;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.ProgressReport;
+using LANBEREL.Tests;
 using LANBEREL.UnitOfWork;
+using LANBEREL.Utility.Crypto;
+using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Prism.Logging;
+using Microsoft.Practices.Unity;
 using Moq;
 using Xunit;
+using static LANBEREL.Tests.FakeWcfClients;
 
 namespace LANBEREL.Edo.Tests
 {
@@ -107,6 +124,54 @@ namespace LANBEREL.Edo.Tests
 
             Assert.Contains("Текст", System.Text.Encoding.GetEncoding(1251).GetString(content.ToArray()));
             activity.Verify(a => a.Run(It.IsAny<IProgressReport>()));
+        }
+
+        /// <summary>
+        /// A new connection registered from the company editor's registration step: the operator's
+        /// servers (hosts we lack) register the subscriber, then fail the join to the exchange rules
+        /// that follows; the registration still ends, as registered.
+        /// </summary>
+        [Fact]
+        public void Registration_WhoseJoinToTheRulesFails_StillEnds()
+        {
+            var certificate = TestCertificates.Rsa("EDO registration test");
+            var company = Mock.Of<ICompany>(c => c.InnString == "7701234567" && c.TaxpayerType == LANBEREL.Repository.Enums.TaxpayerTypeEnum.IndividualWithoutWorkers
+                && c.CeoCertificate == certificate && c.CeoCertificateThumbprint == certificate.Thumbprint && c.Codes.MainKpp == null);
+            var connection = new Mock<IConnection>().SetupAllProperties().Object;
+            connection.Company = company;
+            var dal = new Mock<IEdoDalFacade> { DefaultValue = DefaultValue.Mock };
+            dal.Setup(f => f.Repositories.ConnectionRepository.Query(It.IsAny<EdoConnectionQueryParam>())).Returns(new IConnection[0]);
+            dal.Setup(f => f.Repositories.ConnectionRepository.CreateNew().ForCompany(company).Done()).Returns(connection);
+            var registration = new Mock<IAbonentRegService>();
+            registration.Setup(r => r.RegisterEdoAbonent(It.IsAny<EdoRegData>()))
+                .Returns(new EdoRegResult { IsSuccess = true, Email = "abonent@example.org", AbonentIdentifier = "2BE1234567890" });
+            var edo = new Mock<IEDOService>();
+            edo.Setup(e => e.IsJoinReglamentSigned("2BE1234567890", certificate.Thumbprint)).Throws(new CommunicationException("Сервер недоступен"));
+            var wcf = new Mock<IWcfFactory> { DefaultValue = DefaultValue.Mock };
+            wcf.Setup(f => f.CreateInfoServiceProxy(It.IsAny<string>(), It.IsAny<int>(), It.IsAny<string>(), It.IsAny<int?>()))
+                .Returns(() => Client<InfoServiceClient, IInfoService>(new Mock<IInfoService>()));
+            wcf.Setup(f => f.CreateEDOServiceProxy(It.IsAny<string>(), It.IsAny<int>(), It.IsAny<string>(), It.IsAny<int?>()))
+                .Returns(() => Client<EDOServiceClient, IEDOService>(edo));
+            wcf.Setup(f => f.CreateAbonentRegServiceProxy(It.IsAny<string>(), It.IsAny<int>(), certificate.Thumbprint, It.IsAny<string>(), false, CERepEntityType.EDO))
+                .Returns(() => Client<AbonentRegServiceClient, IAbonentRegService>(registration));
+            var settings = new Mock<IEdoSettingsService>().Object;
+            var events = new EventAggregator();
+            SetModuleEditingCompanyActionEvent actions = null;
+            events.GetEvent<SetModuleEditingCompanyActionEvent>().Subscribe(e => actions = e);
+            var editor = (IEdoCompanyEditViewModel)typeof(EdoModule).Assembly.GetType("LANBEREL.Edo.Module.Views.EdoCompanyEditViewModel")
+                .GetConstructors().Single(c => c.IsDefined(typeof(InjectionConstructorAttribute), false))
+                .Invoke(new object[] { events, new Mock<IEdoUoWService> { DefaultValue = DefaultValue.Mock }.Object, dal.Object, null, new ViewModelErrorsInfo(), settings,
+                    new EdoReglamentService(settings, wcf.Object, Mock.Of<ILoggerFacade>(), Mock.Of<ICryptoService>()), null, null, null,
+                    new Mock<IEdoActivitiesSet> { DefaultValue = DefaultValue.Mock }.Object, null, null, wcf.Object, Mock.Of<ILoggerFacade>() });
+            editor.Setup(new CompanyForEditLoadedEvent { Company = company, CanRegistrateOnServer = true, ChangeObserver = new PropertyChangeObserver(() => { }) });
+            editor.ConnectionIsNeeded = true;
+            editor.MainTaxCode = "7701";
+
+            var registering = Task.Run(() => actions.RegistrationAction());
+
+            Assert.True(registering.Wait(TimeSpan.FromSeconds(10)));
+            Assert.True(registering.Result);
+            Assert.Equal("2BE1234567890", connection.AbonentIdentifier);
         }
     }
 }

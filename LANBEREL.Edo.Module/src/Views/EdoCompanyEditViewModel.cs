@@ -335,6 +335,8 @@ namespace LANBEREL.Edo.Module.Views {
                             AllowJoinToReglament = true;
                         });
 
+                    // No join answer will come, so a registration waiting for one goes on.
+                    waiter.Set();
                     ErrorDialog.Raise(ex.Message, closeCommand);
                 }
             }
