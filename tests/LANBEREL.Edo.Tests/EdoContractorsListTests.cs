@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using LANBEREL.Edo.DAL;
 using LANBEREL.Edo.DAL.Entities;
+using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.DAL.QueryObjects;
 using LANBEREL.Edo.LogicLayer.ActivitiesSet;
+using LANBEREL.Edo.Module.Events;
 using LANBEREL.Edo.Module.Views;
 using LANBEREL.Repository.Activities;
 using LANBEREL.UnitOfWork;
@@ -89,6 +92,29 @@ namespace LANBEREL.Edo.Tests
             Assert.Null(_contractor.Object.ContractorGroup);
             _dal.Verify(f => f.Repositories.ContractorsGroupRepository.Delete(_group.Object));
             _scope.Verify(s => s.Commit(), Times.Exactly(3));
+        }
+
+        /// <summary>
+        /// An invitation this company sent names the company as its sender and the counterparty as
+        /// its recipient, on its screen and on its row of the exchanges list.
+        /// </summary>
+        [Fact]
+        public void SentInvitation_NamesTheCompanyAsSender_AndTheCounterpartyAsRecipient()
+        {
+            var connection = Mock.Of<IConnection>(c => c.Identifier == Guid.NewGuid() && c.Company.TitleWithComment == "ООО Своя");
+            _contractor.SetupGet(c => c.LegalInfo.OrganizationName).Returns("ООО Партнёр");
+            _contractor.SetupGet(c => c.LegalInfo.PartyLawType).Returns(LawType.Legal);
+            _contractor.SetupGet(c => c.Routes).Returns(new[] { Mock.Of<IContractorRoute>(r => r.ConnectionIdentifier == connection.Identifier) });
+            var invitation = Mock.Of<IDocument>(d => d.RelatedMessageIdentifier == Guid.NewGuid() && d.Connection == connection && d.AssociateContractingParty == _contractor.Object);
+            _dal.Setup(f => f.Repositories.MessageRepository.Query(It.IsAny<EdoMessageQueryParam>())).Returns(new[] { Mock.Of<IMessage>(m => m.Direction == MessageDirection.Out) });
+            var events = new EventAggregator();
+            var screen = (IEdoInvitationViewModel)Activator.CreateInstance(typeof(ContractorsListViewModel).Assembly.GetType("LANBEREL.Edo.Module.Views.EdoInvitationViewModel"),
+                events, null, new Mock<IEdoUoWService> { DefaultValue = DefaultValue.Mock }.Object, _dal.Object, _activities.Object, null, null, null);
+
+            events.GetEvent<ViewMessageEvent>().Publish(new ViewMessageEvent { Document = invitation });
+
+            Assert.Equal(new[] { "ООО Своя", "ООО Партнёр" }, new[] { screen.SenderName, screen.RecipientName });
+            Assert.Equal("Кому: ООО Партнёр", new ExchangeAdapter(MessageDirection.Out, invitation, new List<IDocumentAdapter>()).ContractingParty);
         }
     }
 }

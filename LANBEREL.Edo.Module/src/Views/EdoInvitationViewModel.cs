@@ -101,9 +101,9 @@ namespace LANBEREL.Edo.Module.Views
 				message = _dalFacade.Repositories.MessageRepository.Query(new EdoMessageQueryParam { Identifier = _invitationDocument.RelatedMessageIdentifier.ToString() }).First();
 			}
 
-			// For an outgoing message the partner organization is the sender and the own company
-			// is the recipient; for an incoming one the roles are reversed.
-			if (message.Direction == MessageDirection.Out)
+			// For an incoming message the partner organization is the sender and the own company
+			// is the recipient; for an outgoing one the roles are reversed.
+			if (message.Direction == MessageDirection.In)
 			{
 				SenderName = _invitationDocument.AssociateContractingParty.LegalInfo.OrganizationName;
 				RecipientName = _invitationDocument.Connection.Company.TitleWithComment;

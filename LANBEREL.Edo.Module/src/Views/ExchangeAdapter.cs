@@ -72,8 +72,8 @@ namespace LANBEREL.Edo.Module.Views
                         throw new Exception(string.Format("Некорректный тип контрагента {0}", legalInfo.PartyLawType));
                 }
                 // The label depends only on the direction given at construction: Outcoming gets
-                // "От: ", every other direction gets "Кому: ".
-                return (_direction == MessageDirection.Out ? "От: " : "Кому: ") + contractingParty;
+                // "Кому: ", every other direction gets "От: ".
+                return (_direction == MessageDirection.Out ? "Кому: " : "От: ") + contractingParty;
             }
         }
 
