@@ -11,6 +11,7 @@ using LANBEREL.Edo.Module.Views;
 using LANBEREL.Repository.Activities;
 using LANBEREL.UnitOfWork;
 using LANBEREL.Utility.Interactions;
+using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Regions;
@@ -115,6 +116,34 @@ namespace LANBEREL.Edo.Tests
 
             Assert.Equal(new[] { "ООО Своя", "ООО Партнёр" }, new[] { screen.SenderName, screen.RecipientName });
             Assert.Equal("Кому: ООО Партнёр", new ExchangeAdapter(MessageDirection.Out, invitation, new List<IDocumentAdapter>()).ContractingParty);
+        }
+
+        /// <summary>
+        /// The phone numbers dialog saved with two wrong rows: each row shows its own error, and a
+        /// right row none. The dialog's view is WPF's: its view model is made as the container makes it.
+        /// </summary>
+        [Fact]
+        public void Phones_SavedWithTwoWrongRows_EachRowShowsItsOwnError()
+        {
+            var type = typeof(ContractorsListViewModel).Assembly.GetType("LANBEREL.Edo.Module.Views.PhoneNumbersViewModel");
+            var dialog = Activator.CreateInstance(type);
+            var saved = false;
+            type.GetMethod("ConfigureViewModel").Invoke(dialog, new object[] { new IPhoneNumberWithNote[0], new ViewModelErrorsInfo(), (Action<IEnumerable<IPhoneNumberWithNote>>)(p => saved = true) });
+            var commands = ((IWithCommandsViewModel)dialog).Commands;
+            commands["AddPhone"].Execute(null);
+            commands["AddPhone"].Execute(null);
+            var rows = (IList<IPhoneAdapter>)type.GetProperty("Phones").GetValue(dialog);
+            rows[0].PhoneNumber = new string('1', 31);
+            rows[1].PhoneNumber = "+7 495 123-45-67";
+            rows[1].Comment = new string('x', 256);
+            rows[2].PhoneNumber = "+7 495 765-43-21";
+
+            commands["Save"].Execute(null);
+
+            Assert.False(saved);
+            Assert.NotEmpty(rows[0]["PhoneNumber"]);
+            Assert.NotEmpty(rows[1]["Comment"]);
+            Assert.True(string.IsNullOrEmpty(rows[2]["Comment"]));
         }
     }
 }

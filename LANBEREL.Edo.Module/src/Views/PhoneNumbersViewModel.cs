@@ -94,15 +94,15 @@ namespace LANBEREL.Edo.Module.Views
 			_errorsInfo = errorsInfo;
 			_saveAction = saveAction;
 
-			// Each adapter shares the one errors store, so a field error set on any phone is read
-			// back through this view model's indexer.
-			Phones = phones.Select(p => new PhoneAdapter(p, _errorsInfo))
+			// Each adapter keeps its own errors store, so a field error set on one phone is shown on
+			// that row only.
+			Phones = phones.Select(p => new PhoneAdapter(p, new ViewModelErrorsInfo()))
 								.With(adaptedItems => adaptedItems.Cast<IPhoneAdapter>())
 								.ToObservableCollection();
 			// An empty list still opens with one blank row to type into.
 			if (Phones.Count == 0)
 			{
-				Phones.Add(new PhoneAdapter(_errorsInfo));
+				Phones.Add(new PhoneAdapter(new ViewModelErrorsInfo()));
 			}
 		}
 
@@ -160,7 +160,7 @@ namespace LANBEREL.Edo.Module.Views
 
 		private void AddPhoneHandler()
 		{
-			var phone = new PhoneAdapter(_errorsInfo);
+			var phone = new PhoneAdapter(new ViewModelErrorsInfo());
 			Phones.Add(phone);
 			this.RaisePropertyChanged(() => this.Phones);
 		}
