@@ -144,6 +144,12 @@ namespace LANBEREL.Edo.Tests
             Assert.NotEmpty(rows[0]["PhoneNumber"]);
             Assert.NotEmpty(rows[1]["Comment"]);
             Assert.True(string.IsNullOrEmpty(rows[2]["Comment"]));
+
+            rows[0].PhoneNumber = "+7 495 111-22-33";
+            commands["Save"].Execute(null);
+
+            Assert.True(string.IsNullOrEmpty(rows[0]["PhoneNumber"]));
+            Assert.NotEmpty(rows[1]["Comment"]);
         }
     }
 }

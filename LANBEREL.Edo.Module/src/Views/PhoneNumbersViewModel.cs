@@ -169,9 +169,8 @@ namespace LANBEREL.Edo.Module.Views
 		{
 			foreach (IPhoneAdapter target in targets)
 			{
-				// The store is shared, so clearing it once per phone has the same effect as
-				// clearing it once.
-				_errorsInfo.Clear();
+				// Each phone keeps its own store, so each one is cleared.
+				target.Errorinfo.Clear();
 
 				// нотифай для всех св-в адаптера
 
