@@ -17,6 +17,8 @@ using LANBEREL.Edo.LogicLayer.ActivitiesSet;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
 using LANBEREL.Edo.LogicLayer.Enums;
 using LANBEREL.Edo.LogicLayer.Exchange;
+using LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions;
+using LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing;
 using LANBEREL.Edo.LogicLayer.Mail;
 using LANBEREL.Edo.LogicLayer.Package;
 using LANBEREL.Edo.LogicLayer.ReportingStatistic;
@@ -26,6 +28,7 @@ using LANBEREL.Edo.Module.Events;
 using LANBEREL.Edo.Module.Views;
 using LANBEREL.Edo.Repository.Enums;
 using LANBEREL.Edo.Repository.ExchangeFlow.Core;
+using LANBEREL.Edo.Repository.ExchangeFlow.ExchangeActions;
 using LANBEREL.Edo.Repository.Package;
 using LANBEREL.Edo.Repository.PackageBuilder;
 using LANBEREL.Edo.Repository.Services;
@@ -43,6 +46,7 @@ using LANBEREL.Utility.Services;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Unity;
 using Moq;
+using TORDALOR.Repository.EDO;
 using Xunit;
 using SFAKT = Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01;
 using Letter = Edo.Repository.Xml.Format.LETTER;
@@ -357,6 +361,81 @@ namespace LANBEREL.Edo.Tests
 
             var error = Assert.Throws<ApplicationException>(() => Flow().Run(input, Context()));
             Assert.Contains("Обмен 4 ", error.Message);
+        }
+
+
+        /// <summary>The exchange the flow made for an invoice received from the partner, with what the answers to it need:
+        /// the operator's info service knowing the partner's address, and the messages the DAL would store.</summary>
+        IDocumentExchange ReceivedInvoice()
+        {
+            var context = Context();
+            Flow().Run(Received(DocumentExchangeType.CommercialInvoice, 1, TransactionType.Original.ToStringValue(),
+                ParticipantRole.Sender, ParticipantRole.Sender, DocumentType.CommercialInvoice, Invoice()), context);
+            _contractors.Setup(c => c.GetSettingsFromServerByCode("partner-id")).Returns(new AbonentSettingsDto { Email = "partner@edo" });
+            _dal.Setup(f => f.Repositories.MessageRepository.CreateNew()).Returns(() =>
+            {
+                var message = (IMessage)Activator.CreateInstance(typeof(IMessage).Assembly.GetType("LANBEREL.Edo.DAL.Entities.MessageEntity"));
+                message.SetMimeStrategy(new MessageMimeStrategy());
+                return new MessageBuilder(message);
+            });
+            return context.GetData<IDocumentExchange>(ExchangeActionsContextParams.TargetExchange.ToStringValue());
+        }
+
+        /// <summary>The partner's proposal to cancel the invoice, naming the invoice's file.</summary>
+        IDocument CancellationRequest()
+        {
+            var request = Document(DocumentType.LetterCancel, "ON_PRANNUL.xml", Encoding.UTF8.GetBytes("<Файл ИдФайл=\"document\"/>"));
+            request.InPackageId = Guid.NewGuid();
+            request.Content.Position = 0;
+            return request;
+        }
+
+        [Fact]
+        public void CancellationRequest_AcceptedByTheUser_TheConfirmationIsStoredAsOutgoing()
+        {
+            var exchange = ReceivedInvoice();
+
+            _container.Resolve<IExchangeUserProcessingFactory>().GetAcceptCancellationProcessor(CancellationRequest()).Run(exchange);
+
+            Assert.Equal(TransactionDirection.Out, exchange.RelatedTransactions.Single(t => t.Type == TransactionType.ConfirmationCancellation).Direction);
+        }
+
+        [Fact]
+        public void CancellationRequest_RefusedByTheUser_TheRefusalIsStoredAsOutgoing()
+        {
+            var exchange = ReceivedInvoice();
+
+            _container.Resolve<IExchangeUserProcessingFactory>().GetRejectCancellationProcessor(CancellationRequest(), "Поставка принята").Run(exchange);
+
+            Assert.Equal(TransactionDirection.Out, exchange.RelatedTransactions.Single(t => t.Type == TransactionType.RejectCancellation).Direction);
+        }
+
+        [Fact]
+        public void ReceiptNotice_TheUserSendsForAReceivedInvoice_IsStoredAsOutgoing()
+        {
+            var exchange = ReceivedInvoice();
+
+            _container.Resolve<IExchangeUserProcessingFactory>().GetNoteConfirmProcessor().Run(exchange);
+
+            var notice = exchange.RelatedTransactions.Single(t => t.Type == TransactionType.NoteConfirm);
+            Assert.Equal(TransactionDirection.Out, notice.Direction);
+        }
+
+        [Fact]
+        public void Title_WhoseSendingFailed_IsSentAgainAsOutgoing()
+        {
+            var exchange = ReceivedInvoice();
+            var failed = exchange.AddTransaction(_connection.Object.Email, _partner.Object.Email, string.Empty, string.Empty,
+                TransactionDirection.Out, TransactionStatus.Failed, TransactionType.UPD, 42);
+            failed.AddDocument(Document(DocumentType.CustomerInvoice, "ON_SCHFDOPPOK.xml", Encoding.UTF8.GetBytes("<Файл><Документ КНД=\"1115132\"/></Файл>")));
+            var context = Context();
+            context.PutData(ExchangeActionsContextParams.TargetExchange.ToStringValue(), exchange);
+
+            new RecreateTitleCustomerAction().Execute(new ActionContext(null, context));
+
+            var again = exchange.RelatedTransactions.Last(t => t.Type == TransactionType.UPD);
+            Assert.NotSame(failed, again);
+            Assert.Equal(TransactionDirection.Out, again.Direction);
         }
     }
 }

@@ -40,7 +40,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
             {
                 // The new transaction goes from the connection's address to the counterparty's and
                 // starts as New, so the flow picks it up again.
-                var currentTrans = targetExchange.AddTransaction(targetExchange.AssociatedConnection.Email, targetExchange.TargetContractingParty.Email, string.Empty, string.Empty, TransactionDirection.In, TransactionStatus.Created, TransactionType.UPD, 42);
+                var currentTrans = targetExchange.AddTransaction(targetExchange.AssociatedConnection.Email, targetExchange.TargetContractingParty.Email, string.Empty, string.Empty, TransactionDirection.Out, TransactionStatus.Created, TransactionType.UPD, 42);
                 var copyActivity = new CopyDocumentsActivity(previousTransaction.RelatedDocuments, dalFacade);
                 ((IActivity)copyActivity).Run(new ProgressReportBackground());
                 // Only clones are renamed and attached; the documents of the failed transaction

@@ -115,7 +115,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			if (transaction == null)
 			{
 				transaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty,
-												 TransactionDirection.In, TransactionStatus.Created,
+												 TransactionDirection.Out, TransactionStatus.Created,
 												 Repository.Enums.TransactionType.NoteConfirm, (byte) Repository.Enums.TransactionType.NoteConfirm);
 			}
 			transaction.Status = TransactionStatus.Delivered;

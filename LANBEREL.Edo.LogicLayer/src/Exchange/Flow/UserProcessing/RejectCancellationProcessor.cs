@@ -112,7 +112,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
             if (tran == null)
             {
                 tran = docExchange.AddTransaction(conn.Email, party.Email, string.Empty,
-                    string.Empty, TransactionDirection.In, TransactionStatus.Awaiting,
+                    string.Empty, TransactionDirection.Out, TransactionStatus.Awaiting,
                     TransactionType.RejectCancellation,
                     (byte)TransactionType.RejectCancellation);
             }

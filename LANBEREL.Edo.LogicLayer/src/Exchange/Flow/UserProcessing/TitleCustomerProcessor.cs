@@ -105,7 +105,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			if (transaction == null)
 			{
 				transaction = docExchange.AddTransaction(conn.Email, party.Email, string.Empty, string.Empty,
-								TransactionDirection.In, TransactionStatus.Created, Repository.Enums.TransactionType.SendResponse,
+								TransactionDirection.Out, TransactionStatus.Created, Repository.Enums.TransactionType.SendResponse,
 								(byte)Repository.Enums.TransactionType.SendResponse);
 			}
 			// The transaction is confirmed before HandleAnswer runs. HandleAnswer reads its
