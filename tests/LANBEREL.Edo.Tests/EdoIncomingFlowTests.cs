@@ -437,5 +437,19 @@ namespace LANBEREL.Edo.Tests
             Assert.NotSame(failed, again);
             Assert.Equal(TransactionDirection.Out, again.Direction);
         }
+
+        [Fact]
+        public void TorgDocument_ThisProgramSent_TheCounterpartysSupplementaryDeliveryIsStoredAsIncoming()
+        {
+            var torg = Document(DocumentType.TitleBuer, "DP_TOVTORGPR_A_B_20240131_F1.xml", Encoding.UTF8.GetBytes("<Файл ИдФайл=\"DP_TOVTORGPR_A_B_20240131_F1\"/>"));
+            var factory = _container.Resolve<IDocExFactory>();
+            var exchange = factory.GetDocExchangeCreator(new[] { torg }).For(_self.Object).Create(torg);
+            Assert.Equal(DocumentExchangeType.OuterTorg, exchange.Type);
+
+            var creator = (IWithUpdateTransactionsCreator)factory.GetDocExchangeCreator(exchange.Type, _sender.Object,
+                new Dictionary<ExchangeCreateParam, object> { { ExchangeCreateParam.IsOutput, true } });
+
+            Assert.Equal(TransactionDirection.In, creator.UpdateTransactions(exchange, TransactionType.SupplementaryDelivery).Direction);
+        }
     }
 }

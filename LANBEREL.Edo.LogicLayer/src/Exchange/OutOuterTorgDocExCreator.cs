@@ -92,12 +92,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange
                         TransactionDirection.In, TransactionStatus.Delivered, TransType,
                         (byte) TransType);
 
-                // Supplementary delivery and invitation change use the same addresses as the
-                // replies above but are marked Outgoing.
+                // Supplementary delivery and invitation change come from the counterparty as
+                // well, so they are stored like the replies above.
                 case TransactionType.SupplementaryDelivery:
                 case TransactionType.PersonalInvitationChanges:
                     return newDocEx.AddTransaction(contEmail, orgEmail, string.Empty, string.Empty,
-                        TransactionDirection.Out, TransactionStatus.Delivered, TransType,
+                        TransactionDirection.In, TransactionStatus.Delivered, TransType,
                         (byte) TransType);
                 // A cancellation is Incoming with status NA, unlike the other replies, which are
                 // Delivered.
