@@ -451,5 +451,18 @@ namespace LANBEREL.Edo.Tests
 
             Assert.Equal(TransactionDirection.In, creator.UpdateTransactions(exchange, TransactionType.SupplementaryDelivery).Direction);
         }
+
+        [Fact]
+        public void CustomerTitle_ReadyToSend_IsSignedForTheSeller()
+        {
+            var exchange = ReceivedInvoice();
+            var answer = exchange.AddTransaction(_connection.Object.Email, _partner.Object.Email, string.Empty, string.Empty,
+                TransactionDirection.Out, TransactionStatus.Created, TransactionType.SendResponse, (byte)TransactionType.SendResponse);
+            answer.AddDocument(Document(DocumentType.CustomerInvoice, "ON_SCHFDOPPOK.xml", Encoding.UTF8.GetBytes("<Файл><Документ КНД=\"1115132\"/></Файл>")));
+
+            _container.Resolve<IExchangeUserProcessingFactory>().GetTitleCustomerProcessor().Run(exchange);
+
+            Assert.True(answer.RelatedDocuments.Single().DocumentSignatures.Single().IsCorrect);
+        }
     }
 }

@@ -91,12 +91,12 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			// counterparty.
 			var nameCreateParams = CreateNameParams(party.AbonentIdentifier, conn.AbonentIdentifier, seller.IsMarking, seller.IsTraceable);
 
-			// The Amendment parameter value serves as the key for choosing the transform factory.
-			var kndValue = _searchSrv.GetParamValue(customerInvoice.Content, TaxParamNames.Amendment);
+			// The document's form code serves as the key for choosing the transform factory.
+			var kndValue = _searchSrv.GetParamValue(customerInvoice.Content, TaxParamNames.DocKnd);
 
 			// GetResult may return null when no transform matches this key and document. In that
 			// case the document keeps its current name.
-			var docTransform = _docTransformFactory.ForKnd(kndValue.ToString()).ForDocument(customerInvoice).UpdateName(nameCreateParams).GetResult();
+			var docTransform = _docTransformFactory.ForKnd(kndValue as string).ForDocument(customerInvoice).UpdateName(nameCreateParams).GetResult();
 
 			customerInvoice = docTransform == null ? customerInvoice : docTransform.Transform(customerInvoice);
 
