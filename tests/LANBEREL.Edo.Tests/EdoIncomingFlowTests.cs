@@ -50,6 +50,7 @@ using TORDALOR.Repository.EDO;
 using Xunit;
 using SFAKT = Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01;
 using Letter = Edo.Repository.Xml.Format.LETTER;
+using Uvutoch = Edo.Repository.Xml.Format.UVUTOCH;
 
 namespace LANBEREL.Edo.Tests
 {
@@ -463,6 +464,22 @@ namespace LANBEREL.Edo.Tests
             _container.Resolve<IExchangeUserProcessingFactory>().GetTitleCustomerProcessor().Run(exchange);
 
             Assert.True(answer.RelatedDocuments.Single().DocumentSignatures.Single().IsCorrect);
+        }
+
+        [Fact]
+        public void ClarificationNotice_ToALegalEntity_DescribesItAsAnOrganization()
+        {
+            var exchange = ReceivedInvoice();
+            _partner.SetupGet(p => p.LegalInfo.PartyLawType).Returns(LawType.Legal);
+            _partner.SetupGet(p => p.LegalInfo.Kpp).Returns("770001001");
+            var clarification = exchange.AddTransaction(_connection.Object.Email, _partner.Object.Email, string.Empty, string.Empty,
+                TransactionDirection.Out, TransactionStatus.Created, TransactionType.RearrangementAccepted, (byte)TransactionType.RearrangementAccepted);
+
+            new CommonNoteOfClarificationCreateProcessor(_dal.Object, _container.Resolve<IVariableResources>(), _container.Resolve<ISerializationService>(),
+                _container.Resolve<IDocumentTransformFactory>(), "Нет подписи", DocumentType.CommercialInvoice).Run(exchange);
+
+            var notice = _container.Resolve<ISerializationService>().Deserialize<Uvutoch.Файл>(clarification.RelatedDocuments.Single().Content);
+            Assert.Equal("770001001", Assert.IsType<Uvutoch.СвУчастЭДОЮЛ>(notice.Документ.ОтпрДок.Item).КПП);
         }
     }
 }

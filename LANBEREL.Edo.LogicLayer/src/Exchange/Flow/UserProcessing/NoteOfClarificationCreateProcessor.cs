@@ -225,10 +225,9 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 
         private object GetPartyInfo(ILegalInfo abn)
         {
-            // Note the branch: a party that is not LawType.Legal gets the legal-entity
-            // block with INN, KPP and name, and an Organization gets the individual block with a
-            // personal name.
-            return abn.PartyLawType != LawType.Legal
+            // A LawType.Legal party gets the legal-entity block with INN, KPP and name; any other
+            // law type gets the individual block with a personal name.
+            return abn.PartyLawType == LawType.Legal
                        ? (object)
                          new СвУчастЭДОЮЛ
                          {
