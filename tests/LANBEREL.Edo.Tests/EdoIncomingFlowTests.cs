@@ -51,6 +51,7 @@ using Xunit;
 using SFAKT = Edo.Repository.Xml.Format.ON_SFAKT_1_897_01_05_02_01;
 using Letter = Edo.Repository.Xml.Format.LETTER;
 using Uvutoch = Edo.Repository.Xml.Format.UVUTOCH;
+using Izvpol = Edo.Repository.Xml.Format.IZVPOL;
 
 namespace LANBEREL.Edo.Tests
 {
@@ -191,6 +192,12 @@ namespace LANBEREL.Edo.Tests
             return notice;
         }
 
+        /// <summary>The participant a receipt notice of the transaction names as the sender of the received document.</summary>
+        string SenderIn(IDocExTransaction notice)
+        {
+            return _container.Resolve<ISerializationService>().Deserialize<Izvpol.Файл>(notice.RelatedDocuments.Single().Content).Документ.ОтпрДок.ИдУчастЭДО;
+        }
+
         /// <summary>What the dispatcher of a connection (this one unless given) puts into the flow's context.</summary>
         internal DictionaryFlowContext Context(IConnection connection = null)
         {
@@ -268,6 +275,7 @@ namespace LANBEREL.Edo.Tests
             Assert.Equal(1, reply.ExchangeTypeCode);
             Assert.Equal(TransactionType.ReceiptNotice.ToStringValue(), reply.TransactionType);
             Assert.Equal(SignerRole.CEO, reply.Documents.Single().Signatures.Single().Role);
+            Assert.Equal("partner-id", SenderIn(exchange.RelatedTransactions.Single(t => t.Type == TransactionType.ReceiptNotice)));
         }
 
         [Fact]
@@ -351,6 +359,8 @@ namespace LANBEREL.Edo.Tests
             var reply = Flow().Run(Sent(torg), context).Single();
 
             Assert.Equal("DP_TOVTORGPR_A_B_20240131_F1.xml", Stored(context, DocumentExchangeType.OuterTorg, torg).Name);
+            Assert.Equal("partner-id", SenderIn(context.GetData<IDocumentExchange>(ExchangeActionsContextParams.TargetExchange.ToStringValue())
+                .RelatedTransactions.Last(t => t.Type == TransactionType.Confirm)));
             Notice(reply, TransactionType.Confirm);
         }
 
@@ -412,7 +422,7 @@ namespace LANBEREL.Edo.Tests
         }
 
         [Fact]
-        public void ReceiptNotice_TheUserSendsForAReceivedInvoice_IsStoredAsOutgoing()
+        public void ReceiptNotice_TheUserSendsForAReceivedInvoice_IsStoredAsOutgoing_AndNamesThePartnerAsTheInvoicesSender()
         {
             var exchange = ReceivedInvoice();
 
@@ -420,6 +430,7 @@ namespace LANBEREL.Edo.Tests
 
             var notice = exchange.RelatedTransactions.Single(t => t.Type == TransactionType.NoteConfirm);
             Assert.Equal(TransactionDirection.Out, notice.Direction);
+            Assert.Equal("partner-id", SenderIn(notice));
         }
 
         [Fact]

@@ -328,6 +328,31 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
                     };
         }
 
+        /// <summary>
+        /// A counterparty of LawType.Legal is described by INN, KPP and organization name; any
+        /// other law type is described as a person by INN and full name.
+        /// </summary>
+        protected object GetLegalInfoToNote(ILegalInfo party)
+        {
+            return party.PartyLawType == LawType.Legal
+                ? (object)new ЮЛТип
+                    {
+                        ИННЮЛ = party.Inn,
+                        КПП = party.Kpp,
+                        НаимОрг = party.OrganizationName
+                    }
+                : new ФЛТип
+                    {
+                        ИННФЛ = party.Inn,
+                        ФИО = new ФИОТип
+                            {
+                                Имя = party.FirstName,
+                                Фамилия = party.LastName,
+                                Отчество = party.MiddleName
+                            }
+                    };
+        }
+
         protected Enums.ParticipantRole ContractorRole
         {
             get

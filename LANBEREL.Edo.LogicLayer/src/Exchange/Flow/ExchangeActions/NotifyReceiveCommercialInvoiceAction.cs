@@ -60,13 +60,13 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
 							// Указывается время подписания электронной подписью уведомления о получении файла.
 							ВремяПол = DateTime.Now.ToString("HH.mm.ss")
 						},
-						//	Сведения об организации, отправившей извещение о получении файла
+						//	Сведения об организации, отправившей полученный файл
 						ОтпрДок = new ФайлДокументОтпрДок
 						{
-							// Указывается идентификатор ЭДО организации, которая отправляет извещение о получении файла.
-							ИдУчастЭДО = _targetConn.AbonentIdentifier,
-							// Указывается наименование и ИНН ЮЛ или ФИО и ИНН ИП ЭДО организации, которая отправляет извещение о получении файла.
-							Item = GetLegalInfoToNote(_targetConn)
+							// Указывается идентификатор ЭДО организации, которая отправила полученный файл.
+							ИдУчастЭДО = _targetExchange.TargetContractingParty.AbonentIdentifier,
+							// Указывается наименование и ИНН ЮЛ или ФИО и ИНН ИП ЭДО организации, которая отправила полученный файл.
+							Item = GetLegalInfoToNote(_targetExchange.TargetContractingParty.LegalInfo)
 						},
 						Подписант = GetIzvSignerInfo(_targetConn.Company.CeoCertificate)
 					},

@@ -66,8 +66,8 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions {
                         },
                         ОтпрДок = new ФайлДокументОтпрДок
                         {
-                            ИдУчастЭДО = _targetConn.AbonentIdentifier,
-                            Item = GetLegalInfoToNote(_targetConn)
+                            ИдУчастЭДО = _targetExchange.TargetContractingParty.AbonentIdentifier,
+                            Item = GetLegalInfoToNote(_targetExchange.TargetContractingParty.LegalInfo)
                         },
                         Подписант = GetIzvSignerInfo(_targetConn.Company.CeoCertificate)
                     }

@@ -144,7 +144,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 				{
 					УчастЭДО = new ФайлДокументУчастЭДО { ИдУчастЭДО = conn.AbonentIdentifier, Item = GetLegalInfoToNote(conn) },
 					СвИзвПолуч = new ФайлДокументСвИзвПолуч { ВремяПол = DateTime.Now.ToString("HH.mm.ss"), ДатаПол = DateTime.Now.ToString("dd.MM.yyyy")},
-					ОтпрДок = new ФайлДокументОтпрДок { ИдУчастЭДО = conn.AbonentIdentifier, Item = GetLegalInfoToNote(conn) },
+					ОтпрДок = new ФайлДокументОтпрДок { ИдУчастЭДО = party.AbonentIdentifier, Item = GetLegalInfoToNote(party.LegalInfo) },
 					Подписант = GetIzvSignerInfo(conn.Company.CeoCertificate),
 				}
 			};
@@ -208,6 +208,27 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			{
 				ИННФЛ = conn.Company.InnString,
 				ФИО = new ФИОТип{Имя = conn.Company.FirstName, Фамилия = conn.Company.LastName, Отчество = conn.Company.MiddleName},
+			};
+		}
+
+		private object GetLegalInfoToNote(ILegalInfo party)
+		{
+			// The counterparty is described as a legal entity only for LawType.Legal; any other
+			// law type gets the individual's details.
+			if (party.PartyLawType == LawType.Legal)
+			{
+				return new ЮЛТип
+				{
+					ИННЮЛ = party.Inn,
+					КПП = party.Kpp,
+					НаимОрг = party.OrganizationName
+				};
+			}
+
+			return new ФЛТип
+			{
+				ИННФЛ = party.Inn,
+				ФИО = new ФИОТип{Имя = party.FirstName, Фамилия = party.LastName, Отчество = party.MiddleName},
 			};
 		}
 
