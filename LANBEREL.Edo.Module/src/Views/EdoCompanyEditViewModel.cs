@@ -1075,8 +1075,8 @@ namespace LANBEREL.Edo.Module.Views {
 
                         // A new event is created before the join, so a signal left over from an
                         // earlier join cannot release the wait. If joining is still possible, this
-                        // thread blocks until the user answers the rules dialog, so it must not be
-                        // the UI thread.
+                        // thread blocks until the user answers the rules dialog or the join fails,
+                        // so it must not be the UI thread.
                         waiter = new AutoResetEvent(false);
                         if (GetCanJoinToReglament())
                         {
