@@ -332,7 +332,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions
         /// A counterparty of LawType.Legal is described by INN, KPP and organization name; any
         /// other law type is described as a person by INN and full name.
         /// </summary>
-        protected object GetLegalInfoToNote(ILegalInfo party)
+        internal static object GetLegalInfoToNote(ILegalInfo party)
         {
             return party.PartyLawType == LawType.Legal
                 ? (object)new ЮЛТип

@@ -10,6 +10,7 @@ using LANBEREL.Edo.DAL.Entities;
 using LANBEREL.Edo.DAL.Enums;
 using LANBEREL.Edo.LogicLayer.Document.Transform;
 using LANBEREL.Edo.LogicLayer.Enums;
+using LANBEREL.Edo.LogicLayer.Exchange.Flow.ExchangeActions;
 using LANBEREL.Edo.LogicLayer.Package;
 using LANBEREL.Edo.LogicLayer.Services;
 using LANBEREL.Edo.LogicLayer.Utility;
@@ -144,7 +145,7 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 				{
 					УчастЭДО = new ФайлДокументУчастЭДО { ИдУчастЭДО = conn.AbonentIdentifier, Item = GetLegalInfoToNote(conn) },
 					СвИзвПолуч = new ФайлДокументСвИзвПолуч { ВремяПол = DateTime.Now.ToString("HH.mm.ss"), ДатаПол = DateTime.Now.ToString("dd.MM.yyyy")},
-					ОтпрДок = new ФайлДокументОтпрДок { ИдУчастЭДО = party.AbonentIdentifier, Item = GetLegalInfoToNote(party.LegalInfo) },
+					ОтпрДок = new ФайлДокументОтпрДок { ИдУчастЭДО = party.AbonentIdentifier, Item = NotifyConfirmAction.GetLegalInfoToNote(party.LegalInfo) },
 					Подписант = GetIzvSignerInfo(conn.Company.CeoCertificate),
 				}
 			};
@@ -208,27 +209,6 @@ namespace LANBEREL.Edo.LogicLayer.Exchange.Flow.UserProcessing
 			{
 				ИННФЛ = conn.Company.InnString,
 				ФИО = new ФИОТип{Имя = conn.Company.FirstName, Фамилия = conn.Company.LastName, Отчество = conn.Company.MiddleName},
-			};
-		}
-
-		private object GetLegalInfoToNote(ILegalInfo party)
-		{
-			// The counterparty is described as a legal entity only for LawType.Legal; any other
-			// law type gets the individual's details.
-			if (party.PartyLawType == LawType.Legal)
-			{
-				return new ЮЛТип
-				{
-					ИННЮЛ = party.Inn,
-					КПП = party.Kpp,
-					НаимОрг = party.OrganizationName
-				};
-			}
-
-			return new ФЛТип
-			{
-				ИННФЛ = party.Inn,
-				ФИО = new ФИОТип{Имя = party.FirstName, Фамилия = party.LastName, Отчество = party.MiddleName},
 			};
 		}
 
