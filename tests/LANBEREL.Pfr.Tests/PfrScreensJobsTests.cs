@@ -217,5 +217,24 @@ namespace LANBEREL.Pfr.Tests
 			Assert.Equal(items.Select(i => i.Note), request.Messages.Select(m => m.Title));
 			Assert.All(request.Messages, m => Assert.True(m.CanHide));
 		}
+
+		/// <summary>
+		/// A reporting-list record whose department code starts with its region's pension fund
+		/// number shows that region's code and the name of that same region.
+		/// </summary>
+		[Fact]
+		public void ReportingRecordNamesTheRegionOfItsDepartmentCode()
+		{
+			var container = Start().Initialize(typeof(PfrModule), "ConfigureContainerCommonAfter").Container;
+			container.RegisterInstance(Mock.Of<IPfrCodesRepository>(c => c.GetRegionCode("087") == "11"));
+			container.RegisterInstance(Mock.Of<LANBEREL.Infrastructure.LogicLayer.Services.ICountryRegionsRepository>(r =>
+				r.GetRegionName("11") == "Республика Коми" && r.GetRegionName("77") == "Москва"));
+			var record = new ReportingInformationEntity { Type = (int)ExchangeType.Letter, DepartmentCode = "087-001", RegionCode = "77" };
+
+			container.Resolve<LANBEREL.Pfr.Module.ReportingInformationUpdaters.ExchangeInformationUpdater>().Update(record);
+
+			Assert.Equal("11", record.RegionCode);
+			Assert.Equal("Республика Коми", record.RegionName);
+		}
 	}
 }

@@ -178,9 +178,12 @@ namespace LANBEREL.Pfr.Module.ReportingInformationUpdaters
                 // shorter than three characters makes Substring throw.
                 var pointCode = reportingInfo.DepartmentCode.Substring(0, 3);
                 // The region code is looked up only when all three characters are digits, and it
-                // then overrides the code used for RegionName above. RegionName is not recomputed.
+                // then overrides the code used for RegionName above, so the name is looked up again.
                 if (pointCode.All(c => char.IsDigit(c)))
+                {
                     reportingInfo.RegionCode = _codesRep.GetRegionCode(pointCode);
+                    reportingInfo.RegionName = _regionsRep.GetRegionName(reportingInfo.RegionCode);
+                }
             }
 
             //Получить период
