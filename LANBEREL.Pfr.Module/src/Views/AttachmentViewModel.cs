@@ -292,11 +292,11 @@ namespace LANBEREL.Pfr.Module.Views
         {
             get
             {
-                // In demo mode the stored verification flag is shown inverted; the backing field
-                // keeps the real value, and the setter writes it unchanged.
+                // Demo mode shows the stored verification flag as it is too; the setter writes it
+                // unchanged.
                 if (_varRes.IsDemoMode)
                 {
-                    return !_signValid;
+                    return _signValid;
                 }
                 else
                 {

@@ -376,9 +376,7 @@ namespace LANBEREL.Pfr.Module.Views
     {
       get
       {
-        // In demo mode the stored flag is inverted on read, so the view shows the opposite of the
-        // verification result. The setter still stores the real result.
-        return this._varRes.IsDemoMode ? !this._signValid : this._signValid;
+        return this._signValid;
       }
       
       set
