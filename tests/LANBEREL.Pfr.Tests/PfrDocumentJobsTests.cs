@@ -115,5 +115,54 @@ namespace LANBEREL.Pfr.Tests
 			connections.Verify(r => r.Delete(It.IsAny<IConnection>()), Times.Never());
 			connections.Verify(r => r.Save(It.IsAny<IConnection>()), Times.Never());
 		}
+
+		/// <summary>
+		/// Two signatures of one document saved into the file store each read back their own
+		/// content.
+		/// </summary>
+		[Fact]
+		public void EachSignatureOfADocumentInTheFileStoreKeepsItsOwnContent()
+		{
+			var root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(root);
+			try
+			{
+				var dal = typeof(LANBEREL.Pfr.DAL.Implementation.Utility.FilePathBuilder).Assembly;
+				Func<string, object[], object> row = (name, values) =>
+				{
+					var type = dal.GetType("LANBEREL.Pfr.DAL.Implementation.Content.DataContext." + name, true);
+					var o = Activator.CreateInstance(type, true);
+					for (int i = 0; i < values.Length; i += 2)
+						type.GetProperty((string)values[i]).SetValue(o, values[i + 1]);
+					return o;
+				};
+				var company = row("Company", new object[] { "Identifier", "company" });
+				var store = row("Store", new object[] { "Connection", row("Connection", new object[] { "Company", company }) });
+				var document = row("Document", new object[] { "Identifier", Guid.NewGuid().ToString(), "CreationDate", new DateTime(2015, 3, 1), "Store", store });
+				var mapperType = dal.GetType("LANBEREL.Pfr.DAL.Implementation.Mappers.FilestoreSignatureMapper", true);
+				var mapper = Activator.CreateInstance(mapperType, new LANBEREL.Pfr.DAL.Implementation.Utility.FilePathBuilder(root), null);
+				var rows = new[] { "first", "second" }.Select(text =>
+				{
+					var signature = new SignatureEntity { Identifier = Guid.NewGuid() };
+					signature.Content.Write(System.Text.Encoding.UTF8.GetBytes(text), 0, text.Length);
+					var stored = row("Signature", new object[] { "Document", document, "Store", store });
+					mapperType.GetMethod("MapBusinesToStorage").Invoke(mapper, new[] { signature, stored });
+					return stored;
+				}).ToList();
+
+				var read = rows.Select(stored =>
+				{
+					var signature = new SignatureEntity();
+					mapperType.GetMethod("MapStorageToBusines", new[] { stored.GetType(), typeof(ISignature) }).Invoke(mapper, new[] { stored, signature });
+					return new StreamReader(signature.Content).ReadToEnd();
+				});
+
+				Assert.Equal(new[] { "first", "second" }, read);
+			}
+			finally
+			{
+				Directory.Delete(root, true);
+			}
+		}
 	}
 }

@@ -9,8 +9,7 @@ using LANBEREL.Utility.Extensions;
 namespace LANBEREL.Pfr.DAL.Implementation.Mappers
 {
 	/// <summary>
-	/// Keeps one signature file per document, so a second signature on the same document overwrites
-	/// the first file.
+	/// Keeps one signature file per signature, in the folder of its document's creation date.
 	/// </summary>
 	internal class FilestoreSignatureMapper : AbstractSignatureMapper
 	{
@@ -26,8 +25,8 @@ namespace LANBEREL.Pfr.DAL.Implementation.Mappers
 		{
 			string company = sEntity.Store.Connection.Company.Identifier;
 
-			// The path uses the document identifier and date, not the signature identifier.
-			using (FileStream dms = File.Create(_pathBuilder.GetPathForSignature(company, sEntity.Document.Identifier, sEntity.Document.CreationDate)))
+			// The path uses the signature identifier and the document's creation date.
+			using (FileStream dms = File.Create(_pathBuilder.GetPathForSignature(company, sEntity.Identifier, sEntity.Document.CreationDate)))
 			{
 				bEntity.Content.Position = 0;
 				bEntity.Content.StreamCopyTo(dms);
@@ -38,7 +37,7 @@ namespace LANBEREL.Pfr.DAL.Implementation.Mappers
 		{
 			string company = sEntity.Store.Connection.Company.Identifier;
 
-			string path = _pathBuilder.GetPathForSignature(company, sEntity.Document.Identifier, sEntity.Document.CreationDate);
+			string path = _pathBuilder.GetPathForSignature(company, sEntity.Identifier, sEntity.Document.CreationDate);
 
 			// A missing file leaves the content stream untouched instead of throwing.
 			if (!File.Exists(path))

@@ -63,7 +63,7 @@ namespace LANBEREL.Pfr.DAL.Implementation.Content.DataContext
 				documentsPathes = deletedDocuments.Select(d => _pathBuilder.GetPathForDocument(d.Store.Connection.Company.Identifier, d.Identifier, d.CreationDate)).ToList();
 			
 				var deletedSignatures = GetChangeSet().Deletes.OfType<Signature>();
-				documentSignaturesPathes = deletedSignatures.Select(s => _pathBuilder.GetPathForSignature(s.Document.Store.Connection.Company.Identifier, s.Document.Identifier, s.Document.CreationDate)).ToList();
+				documentSignaturesPathes = deletedSignatures.Select(s => _pathBuilder.GetPathForSignature(s.Document.Store.Connection.Company.Identifier, s.Identifier, s.Document.CreationDate)).ToList();
 
 				var deletedTransactions = GetChangeSet().Deletes.OfType<Transaction>();
 			    transactionMimesPathes = deletedTransactions.Select(t => _pathBuilder.GetPathForMime(t.DocumentExchange.Connection.Company.Identifier, t.Identifier, t.CreateDate)).ToList();
