@@ -18,6 +18,7 @@ using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Enums;
 using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Service;
 using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Utility;
 using LANBEREL.Pfr.LogicLayer.Entities.Message;
+using LANBEREL.Pfr.LogicLayer.Entities.Message.MessageHandling;
 using LANBEREL.Pfr.LogicLayer.Entities.RSV2015;
 using LANBEREL.Pfr.Repository.Enums;
 using LANBEREL.Pfr.Transport;
@@ -122,6 +123,26 @@ namespace LANBEREL.Pfr.Tests
             var package = new EDOPackage(TransactionType.Declaration);
 
             Assert.Null(factory.CreateTypedHandler(Mock.Of<IDocumentExchange>(), transaction.Object, package, Mock.Of<IProcessingQueueItem>()));
+        }
+
+        /// <summary>
+        /// Mail processed for a connection that can exchange mail is kept: the connection's unit of
+        /// work is committed.
+        /// </summary>
+        [Fact]
+        public void ProcessedMailOfAConnectionIsCommitted()
+        {
+            var dal = new Mock<IPfrDalFacade> { DefaultValue = DefaultValue.Mock };
+            Mock.Get(dal.Object.Repositories.ConnectionRepository).Setup(r => r.Query(It.IsAny<PfrConnectionQueryParam>()))
+                .Returns(new[] { Mock.Of<IConnection>(c => c.CanExchangeMail && c.Identifier == Guid.NewGuid()) });
+            var scope = new Mock<LANBEREL.UnitOfWork.IUnitOfWorkScope>();
+            var uow = new Mock<IPfrUoWService>();
+            uow.Setup(u => u.GetScope(It.IsAny<LANBEREL.UnitOfWork.UnitOfWorkScopeTransactionOptions>())).Returns(scope.Object);
+
+            new ProcessAllMailActivity(dal.Object, uow.Object, Mock.Of<IMessageHandleService>(), Mock.Of<LANBEREL.Repository.Activities.IActivity>())
+                .Run(Mock.Of<IProgressReport>());
+
+            scope.Verify(s => s.Commit(), Times.Once());
         }
 
         /// <summary>

@@ -65,10 +65,11 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                 {
                     // Each connection gets its own new transaction, so a failure in one leaves the
                     // others untouched.
-                    using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiredNew))
+                    using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiredNew))
                     {
                         var processActivity = new MailProcessActivity(conn, _dalFacade, _messagehandleService, _serverSettingsCertActivities);
                         processActivity.Run(progress);
+                        scope.Commit();
                     }
                 }
                 catch (Exception exc)
