@@ -14,6 +14,7 @@ using LANBEREL.Pfr.LogicLayer.Enums;
 using LANBEREL.Pfr.LogicLayer.ReportingStatistic;
 using LANBEREL.Pfr.LogicLayer.WorkWithDocuments;
 using LANBEREL.Pfr.LogicLayer.Entities;
+using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.BySpecification.PackSpecifications;
 using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Enums;
 using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Service;
 using LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.Utility;
@@ -45,11 +46,11 @@ namespace LANBEREL.Pfr.Tests
             Directory.Delete(_dir, true);
         }
 
-        private IDocumentInfo File(string name, PFRDocumentType type)
+        private IDocumentInfo File(string name, PFRDocumentType type, string xml = "<ФайлПФР/>")
         {
             var path = Path.Combine(_dir, Guid.NewGuid().ToString("N"), name);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            System.IO.File.WriteAllText(path, "<ФайлПФР/>", Encoding.UTF8);
+            System.IO.File.WriteAllText(path, xml, Encoding.UTF8);
             return new DocumentInfoFactory(null).CreateDocumentInfo(path, type);
         }
 
@@ -98,6 +99,19 @@ namespace LANBEREL.Pfr.Tests
             Assert.False(Validate(files, errors, out error));
             Assert.NotNull(error);
             Assert.Single(errors);
+        }
+
+        /// <summary>
+        /// An SZV-6-4 file with a cancelling and an initial entry needs RSV-1 in its package.
+        /// </summary>
+        [Fact]
+        public void Szv64WithAnEntryThatDoesNotCancelNeedsRsv1()
+        {
+            const string entry = "<СВЕДЕНИЯ_О_СУММЕ_ВЫПЛАТ_О_СТРАХОВЫХ_ВЗНОСАХ_И_СТРАХОВОМ_СТАЖЕ_ЗЛ><ТипСведений>{0}</ТипСведений></СВЕДЕНИЯ_О_СУММЕ_ВЫПЛАТ_О_СТРАХОВЫХ_ВЗНОСАХ_И_СТРАХОВОМ_СТАЖЕ_ЗЛ>";
+            var szv64 = File("PFR-SZV64.XML", PFRDocumentType.SZV_6_4_ADV_6_5, "<ФайлПФР><ПачкаВходящихДокументов>" +
+                string.Format(entry, "ОТМЕНЯЮЩАЯ") + string.Format(entry, "ИСХОДНАЯ") + "</ПачкаВходящихДокументов></ФайлПФР>");
+
+            Assert.False(new CorrectSendSZV64(q => UserDialogResult.UserReject).SatisfiedBy(new[] { szv64 }));
         }
 
         [Fact]

@@ -28,7 +28,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.DocumentExchange.PackageValidation.By
 				// RSV-1 is required only when some SZV-6-4 entry is not cancelling; a file made
 				// only of cancelling entries passes without RSV-1. This loads and parses the file
 				// from disk on every check.
-				if (new SZV64WithADV65().Load(candidate.GetFileByType(PFRDocumentType.SZV_6_4_ADV_6_5).FilePath).DocumentBody.SZV_6_4.All(s => s.TypeOfInformation != PFRInformationType.Cancels.ToStringValue()) && !hasRSV1)
+				if (new SZV64WithADV65().Load(candidate.GetFileByType(PFRDocumentType.SZV_6_4_ADV_6_5).FilePath).DocumentBody.SZV_6_4.Any(s => s.TypeOfInformation != PFRInformationType.Cancels.ToStringValue()) && !hasRSV1)
 				{
 					ErrMessage = Text.ErrRSV1NeedWithSZV6_4;
 					return false;
