@@ -114,6 +114,22 @@ namespace LANBEREL.Pfr.Tests
             Assert.False(new CorrectSendSZV64(q => UserDialogResult.UserReject).SatisfiedBy(new[] { szv64 }));
         }
 
+        /// <summary>
+        /// A payer's identity document number read from a report file is written back with its
+        /// leading zeros.
+        /// </summary>
+        [Fact]
+        public void IdentityDocumentNumberKeepsItsLeadingZeros()
+        {
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(LANBEREL.Pfr.LogicLayer.Entities.RSV.ТипДокумент));
+            var document = serializer.Deserialize(new StringReader("<Документ><НомерУдостоверяющего>012345</НомерУдостоверяющего></Документ>"));
+            var written = new StringWriter();
+
+            serializer.Serialize(written, document);
+
+            Assert.Contains("<НомерУдостоверяющего>012345</НомерУдостоверяющего>", written.ToString());
+        }
+
         [Fact]
         public void ReceivedProtocolNamesTheConfirmedDocuments()
         {

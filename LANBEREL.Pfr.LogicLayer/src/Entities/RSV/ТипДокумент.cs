@@ -28,7 +28,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.RSV
 
 		private string серияРусскиеБуквыField;
 
-		private ulong номерУдостоверяющегоField;
+		private string номерУдостоверяющегоField;
 
 		private bool номерУдостоверяющегоFieldSpecified;
 
@@ -124,7 +124,7 @@ namespace LANBEREL.Pfr.LogicLayer.Entities.RSV
 		/// Номер документа, удостоверяющего личность плательщика страховых взносов
 		/// </summary>
 		[System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public ulong НомерУдостоверяющего
+		public string НомерУдостоверяющего
 		{
 			get
 			{
