@@ -3,9 +3,13 @@ using System.Linq;
 using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Events;
+using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.Module.Views;
 using LANBEREL.Repository;
+using LANBEREL.Repository.Activities;
+using LANBEREL.Repository.Activities.ActivitiesScheduling;
 using LANBEREL.Repository.Enums;
+using LANBEREL.Repository.ProgressReport;
 using Microsoft.Practices.Prism.Events;
 using Moq;
 using Xunit;
@@ -83,6 +87,21 @@ namespace LANBEREL.Infrastructure.Tests
             support.Text = support.Text;
 
             Assert.Equal("Вопрос" + support.ProductInfo, support.Text);
+        }
+
+        [Fact]
+        public void TheUpdaterDialog_SchedulesEachManualUpdateOnce_AndStartsOnce()
+        {
+            var update = Mock.Of<IUpdateActivity>();
+            var requests = new Mock<IUpdateRequestService> { DefaultValue = DefaultValue.Mock };
+            requests.Setup(r => r.RequestSet(UpdateMode.Manual).Request(It.IsAny<UpdateRequestNames>()).Request(It.IsAny<UpdateRequestNames>())
+                .Request(It.IsAny<UpdateRequestNames>()).Request(It.IsAny<UpdateRequestNames>()).Done()).Returns(new[] { update });
+            var scheduler = new Mock<IUpdateActivityScheduler>();
+
+            Make<UpdaterProcessDialogViewModel>(requests.Object, scheduler.Object);
+
+            scheduler.Verify(s => s.Shedule(update, It.IsAny<IShedulProgressReport>()), Times.Once());
+            scheduler.Verify(s => s.Start(), Times.Once());
         }
     }
 }

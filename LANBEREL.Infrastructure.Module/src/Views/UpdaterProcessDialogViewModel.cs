@@ -46,10 +46,6 @@ namespace LANBEREL.Infrastructure.Module.Views
             _settingsService = settingsService;
             _updateService = updateService;
             _scheduler = scheduler;
-            // These two calls run twice. Each SetupViewModel schedules the requests again, adds
-            // another WorkDone handler, and starts the scheduler again.
-            SetupViewModel();
-            ConfigureCommands();
             SetupViewModel();
             ConfigureCommands();
         }
