@@ -7,10 +7,12 @@ using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.DAL.Specifications;
 using LANBEREL.Infrastructure.Interface.Entities;
+using LANBEREL.Infrastructure.Interface.Events;
 using LANBEREL.Infrastructure.Interface.Services;
 using LANBEREL.Infrastructure.LogicLayer.Entities;
 using LANBEREL.Infrastructure.Module;
 using LANBEREL.Infrastructure.Module.Views;
+using LANBEREL.Repository.Enums;
 using LANBEREL.Tests;
 using LANBEREL.Utility.WPF;
 using Microsoft.Practices.Prism.Events;
@@ -68,6 +70,46 @@ namespace LANBEREL.Infrastructure.Tests
         public void CompaniesList_WithItsViewsPageSize_Lists25CompaniesOnTwoPages()
         {
             var companies = Enumerable.Range(1, 25).Select(i => Mock.Of<ICompany>(c => c.Identifier == Guid.NewGuid() && c.Title == "Компания " + i.ToString("00"))).ToList();
+            var list = ListOf(companies, out _);
+            var pageSize = PageSizeOf("LANBEREL.Infrastructure.Module.Views.CompaniesListView", 700);
+
+            list.ItemsPerPage = pageSize;
+            Assert.True(SpinWait.SpinUntil(() => !list.IsBusy, TimeSpan.FromSeconds(30)));
+            var first = list.Companies.Select(c => c.FullTitle).ToList();
+            list.CurrentPageNumber = 2;
+            Assert.True(SpinWait.SpinUntil(() => !list.IsBusy, TimeSpan.FromSeconds(30)));
+            var second = list.Companies.Select(c => c.FullTitle).ToList();
+
+            Assert.Equal(15, pageSize);
+            Assert.Equal(new[] { 15, 10 }, new[] { first.Count, second.Count });
+            Assert.Equal(companies.Select(c => c.Title).OrderBy(t => t), first.Concat(second));
+            Assert.Equal(25, list.TotalItemsCount);
+        }
+
+        /// <summary>
+        /// Deleting the only company of the last page, while that page is shown, lists the page
+        /// before it.
+        /// </summary>
+        [Fact]
+        public void CompaniesList_AfterTheLastPagesOnlyCompanyIsDeleted_ListsThePageBefore()
+        {
+            var companies = Enumerable.Range(1, 16).Select(i => Mock.Of<ICompany>(c => c.Identifier == Guid.NewGuid() && c.Title == "Компания " + i.ToString("00"))).ToList();
+            var list = ListOf(companies, out var events);
+            list.ItemsPerPage = 15;
+            Assert.True(SpinWait.SpinUntil(() => !list.IsBusy, TimeSpan.FromSeconds(30)));
+            list.CurrentPageNumber = 2;
+            Assert.True(SpinWait.SpinUntil(() => !list.IsBusy, TimeSpan.FromSeconds(30)));
+
+            events.GetEvent<CompanyEditCompleteEvent>().Publish(new CompanyEditCompleteEventArgs(companies.Last(), WorkMode.Delete));
+
+            Assert.True(SpinWait.SpinUntil(() => !list.IsBusy, TimeSpan.FromSeconds(10)));
+            Assert.Equal(1, list.CurrentPageNumber);
+            Assert.Equal(15, list.Companies.Count);
+        }
+
+        /// <summary>The companies list over the user's companies, with the module's events.</summary>
+        private static ICompaniesListViewModel ListOf(List<ICompany> companies, out IEventAggregator events)
+        {
             var start = ModuleStart.MainShell();
             var state = new ApplicationState(start.Container.Resolve<IEventAggregator>()) { CompaniesAvailableForCurrentUser = companies, WindowStartHeight = 700 };
             var database = new Mock<IInfrastructureDalFacade> { DefaultValue = DefaultValue.Mock };
@@ -81,20 +123,8 @@ namespace LANBEREL.Infrastructure.Tests
                 // module's start test does when xunit runs it first, Mono refuses it for the process.
                 .Keep<IHostContentFactory>(null)
                 .Initialize(typeof(InfrastructureModule), "ConfigureContainerCommon", "ConfigureContainerServices", "ConfigureContainerServicesHeavy", "ConfigureContainerViewModels").Container;
-            var list = container.Resolve<ICompaniesListViewModel>();
-            var pageSize = PageSizeOf("LANBEREL.Infrastructure.Module.Views.CompaniesListView", state.WindowStartHeight);
-
-            list.ItemsPerPage = pageSize;
-            Assert.True(SpinWait.SpinUntil(() => !list.IsBusy, TimeSpan.FromSeconds(30)));
-            var first = list.Companies.Select(c => c.FullTitle).ToList();
-            list.CurrentPageNumber = 2;
-            Assert.True(SpinWait.SpinUntil(() => !list.IsBusy, TimeSpan.FromSeconds(30)));
-            var second = list.Companies.Select(c => c.FullTitle).ToList();
-
-            Assert.Equal(15, pageSize);
-            Assert.Equal(new[] { 15, 10 }, new[] { first.Count, second.Count });
-            Assert.Equal(companies.Select(c => c.Title).OrderBy(t => t), first.Concat(second));
-            Assert.Equal(25, list.TotalItemsCount);
+            events = container.Resolve<IEventAggregator>();
+            return container.Resolve<ICompaniesListViewModel>();
         }
     }
 }

@@ -690,7 +690,13 @@ namespace LANBEREL.Infrastructure.Module.Views
 				{
 					return new List<CompanyAdapter>();
 				}
-				// Page keys start at 1, matching CurrentPageNumber.
+				// Page keys start at 1, matching CurrentPageNumber. A page that no longer exists
+				// after the pages were rebuilt (its last company removed) gives way to the last one.
+				if (!_pagedCompanies.ContainsKey(CurrentPageNumber))
+				{
+					_currentPageNumber = _pagedCompanies.Keys.Max();
+					RaisePropertyChanged(() => CurrentPageNumber);
+				}
 				var companies = _pagedCompanies[CurrentPageNumber].ToList();
 				_logger.Log("Возврат списка компаний...", Category.Debug, Priority.Low);
 				return companies;
