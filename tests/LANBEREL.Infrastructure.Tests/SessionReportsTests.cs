@@ -8,8 +8,10 @@ using LANBEREL.Infrastructure.DAL.Entities;
 using LANBEREL.Infrastructure.DAL.Facade;
 using LANBEREL.Infrastructure.DAL.Services;
 using LANBEREL.Infrastructure.Interface.Entities;
+using LANBEREL.Infrastructure.LogicLayer.Services;
 using LANBEREL.Infrastructure.Module;
 using LANBEREL.Infrastructure.Module.Views;
+using LANBEREL.Repository;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Tests;
 using LANBEREL.UnitOfWork;
@@ -62,6 +64,22 @@ namespace LANBEREL.Infrastructure.Tests
             Assert.Equal(company.Identifier, queries.Single().CompanyIdentifier.Value);
             Assert.Equal(new DateTime(2026, 4, 1), queries.Single().ToDate);
             Assert.Contains("NO_NDS sent", opened);
+        }
+
+        [Fact]
+        public void TheSessionsReport_ForNoCompany_ListsTheSessionsOfAll()
+        {
+            var database = new Mock<IInfrastructureDalFacade> { DefaultValue = DefaultValue.Mock };
+            database.Setup(f => f.Repositories.SessionRepository.Query(It.Is<SessionReportQueryParam>(q => q.CompanyIdentifier == null)))
+                .Returns(new[] { Mock.Of<ISession>(s => s.LogMessage == "NO_NDS sent" && s.StartDate == new DateTime(2026, 3, 2)) });
+            var service = new CreateReportService(new Mock<IInfrastructureUoWService> { DefaultValue = DefaultValue.Mock }.Object, database.Object,
+                null, Mock.Of<IVariableResources>());
+
+            using (var report = service.CreateSessionReportFor(null, null, new DateTime(2026, 3, 1), new DateTime(2026, 4, 1), ReportFormat.Html, "user"))
+            {
+                report.Position = 0;
+                Assert.Contains("NO_NDS sent", new StreamReader(report, Encoding.UTF8).ReadToEnd());
+            }
         }
     }
 }

@@ -262,7 +262,9 @@ namespace LANBEREL.Infrastructure.LogicLayer.Services
             ReportFormat format)
         {
             //строим полноту имени компании 
-            var companyName = forCompany.TaxpayerType == TaxpayerTypeEnum.Organization
+            var companyName = forCompany == null
+                ? string.Empty
+                : forCompany.TaxpayerType == TaxpayerTypeEnum.Organization
                 ? forCompany.CompanyFullName
                 : $"{forCompany.LastName} {forCompany.FirstName} {forCompany.MiddleName}.";
 
