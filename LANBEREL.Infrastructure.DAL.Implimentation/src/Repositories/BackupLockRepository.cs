@@ -42,8 +42,11 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
         public bool GraspLock(Int32 secoundsToExpire, out IBackupLock backuplock)
         {
             // Counts locks whose expiry is still in the future, stored or queued in this context,
-            // and any such lock blocks a new grasp.
-            var expiredLocksCount = Table.Count(b => b.ExpireDate >= DateTime.Now)
+            // and any such lock blocks a new grasp. The stored ones are counted under an update
+            // range lock held to the end of the caller's transaction, so a concurrent grasp waits
+            // here until this one's insert is committed, and then sees it.
+            var expiredLocksCount = DataContext.ExecuteQuery<int>(
+                    "SELECT COUNT(*) FROM dbo.BackupLock WITH (UPDLOCK, HOLDLOCK) WHERE ExpireDate >= GETDATE()").Single()
                 + DataContext.GetChangeSet().Inserts.OfType<BackupLock>().Count(b => b.ExpireDate >= DateTime.Now);
 
             if (expiredLocksCount > 0)
@@ -58,8 +61,8 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
 
             var lockkey = new BackupLock { LockKey = key, ExpireDate = expireDate,  };
 
-            // The insert stays pending until the owning unit of work submits, and until then
-            // callers on other contexts do not see this lock.
+            // The insert stays pending until the owning unit of work submits; until its transaction
+            // ends, callers on other contexts wait at the count above.
             Table.InsertOnSubmit(lockkey);
 
             backuplock = new BackupLockEntity { Key = lockkey.LockKey };

@@ -48,7 +48,11 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
 		public bool GraspLock(int secoundsToExpire, Entities.UpdateLockType type, out Entities.IUpdateLock updatelock)
 		{
             var lockTypeCode = (int)type;
-			if (Table.Count(b => b.LockType == lockTypeCode && b.ExpireDate >= DateTime.Now) > 0
+			// Stored locks are counted under an update range lock held to the end of the caller's
+			// transaction, so a concurrent grasp waits here until this one's row is committed.
+			if (DataContext.ExecuteQuery<int>(
+					"SELECT COUNT(*) FROM dbo.UpdateLock WITH (UPDLOCK, HOLDLOCK) WHERE LockType = {0} AND ExpireDate >= GETDATE()",
+					lockTypeCode).Single() > 0
 				|| DataContext.GetChangeSet().Inserts.OfType<Content.DataContext.UpdateLock>()
 					.Any(b => b.LockType == lockTypeCode && b.ExpireDate >= DateTime.Now))
 			{
@@ -67,7 +71,8 @@ namespace LANBEREL.Infrastructure.DAL.Implimentation.Repositories
 				ExpireDate = expireDate
 			};
 
-			// The row is only queued; callers on other contexts see it after it is submitted.
+			// The row is only queued; callers on other contexts wait at the count above until the
+			// caller's transaction ends, and then see it.
 			Table.InsertOnSubmit(data);
 
 		    updatelock = new UpdateLockEntity()
