@@ -18,6 +18,7 @@ using LANBEREL.Repository.Enums;
 using LANBEREL.Tests;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
+using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using Moq;
 using Xunit;
@@ -37,10 +38,40 @@ namespace LANBEREL.Fsgs.Tests
         {
             var draft = new ReportingInformationEntity { ModuleType = ModuleType.Fsgs, IsDocument = true, RegionCode = "45" };
             var sent = new ReportingInformationEntity { ModuleType = ModuleType.Fsgs, IsExchange = true, RegionCode = "45" };
+            var list = LoadedList(draft, sent, out _);
+
+            var viewed = list.Commands["SetViewed"];
+            Assert.False(viewed.CanExecute(list.Reports.Single(r => r.AdaptedItem == draft)));
+            Assert.True(viewed.CanExecute(list.Reports.Single(r => r.AdaptedItem == sent)));
+        }
+
+        /// <summary>
+        /// A second click on the row whose details are shown hides them: the details region of the
+        /// list's view is emptied.
+        /// </summary>
+        [Fact]
+        public void ReportsList_ClickOnTheRowWhoseDetailsAreShown_EmptiesTheDetailsRegion()
+        {
+            var draft = new ReportingInformationEntity { ModuleType = ModuleType.Fsgs, IsDocument = true, RegionCode = "45" };
+            var list = LoadedList(draft, new ReportingInformationEntity { ModuleType = ModuleType.Fsgs, IsExchange = true, RegionCode = "45" }, out var container);
+            var details = new Region { Name = "fsgs:ReportDetailsRegion" };
+            container.Resolve<IRegionManager>().Regions.Add(details);
+            details.Add(new object());
+            var row = list.Reports.Single(r => r.AdaptedItem == draft);
+            row.IsSelected = true;
+
+            list.Commands["ViewDetails"].Execute(row);
+
+            Assert.Empty(details.Views);
+        }
+
+        /// <summary>The list as the module makes it, once the tree's filter has loaded the two rows.</summary>
+        private static IFsgsReportingListViewModel LoadedList(IReportingInformation draft, IReportingInformation sent, out IUnityContainer container)
+        {
             var database = new Mock<IInfrastructureDalFacade> { DefaultValue = DefaultValue.Mock };
             database.Setup(f => f.Repositories.ReportingInfoRepository.Query(It.IsAny<ReportingInformationQueryParam>())).Returns(new IReportingInformation[] { draft, sent });
             // The first instance kept stays: the list's database goes before the settings' own.
-            var container = ModuleStart.MainShell().Keep(database.Object).WithInfrastructureSettings()
+            container = ModuleStart.MainShell().Keep(database.Object).WithInfrastructureSettings()
                 .Keep(new Mock<IFsgsDalFacade> { DefaultValue = DefaultValue.Mock }.Object)
                 .Keep(new Mock<IFsgsUoWService> { DefaultValue = DefaultValue.Mock }.Object)
                 .Keep<IReportingInfoUpdatersSet>(new ReportingInfoUpdatersSet()) // as the infrastructure module registers it
@@ -57,10 +88,7 @@ namespace LANBEREL.Fsgs.Tests
 
             container.Resolve<IEventAggregator>().GetEvent<ReportingFilterChangedEvent>().Publish(new ReportingInformationQueryParam { ForCompanies = new[] { Mock.Of<ICompany>() }.ToList() });
             SpinWait.SpinUntil(() => list.Reports.Count() == 2 && !list.IsBusy, TimeSpan.FromSeconds(30));
-
-            var viewed = list.Commands["SetViewed"];
-            Assert.False(viewed.CanExecute(list.Reports.Single(r => r.AdaptedItem == draft)));
-            Assert.True(viewed.CanExecute(list.Reports.Single(r => r.AdaptedItem == sent)));
+            return list;
         }
     }
 }

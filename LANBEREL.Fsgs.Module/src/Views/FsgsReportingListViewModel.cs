@@ -802,8 +802,8 @@ namespace LANBEREL.Fsgs.Module.Views
 					item.IsSelected = false;
 				}
 
-				// This region name is not one of those passed to ShowDetailsAction below.
-				var regionName = "fsgs:ExchangeDetailsRegion";
+				// The region that ShowDetailsAction below shows the details in.
+				var regionName = "fsgs:ReportDetailsRegion";
 				if (_regionManager.Regions.ContainsRegionWithName(regionName))
 				{
 					// The region is cleared before it is removed from the manager, so the views
