@@ -13,6 +13,7 @@ using LANBEREL.Fsgs.Repository;
 using LANBEREL.Fsgs.Repository.Enums;
 using LANBEREL.Fsgs.Repository.Infrastructure;
 using LANBEREL.Fsgs.Repository.Packaging;
+using LANBEREL.Fsgs.Repository.Utility;
 using LANBEREL.Fsgs.Repository.Xml;
 using LANBEREL.Utility.Crypto;
 using LANBEREL.Fsgs.DAL;
@@ -272,6 +273,12 @@ namespace LANBEREL.Fsgs.Tests
             var package = Pack(exchange, new FakeCrypto(), new Mock<IExchangeStatusService>().Object);
 
             Assert.Equal("О сроках сдачи П-1", package.FirstDocumentOfType<LetterDescriptionXml>(DocumentType.LetterDescription).Subject);
+        }
+
+        [Fact]
+        public void AccountantReport_IsXmlContent_AsItsImportSavesIt()
+        {
+            Assert.Equal(ContentType.Xml, DocumentTypeClass.GetDocumentTypeContent(DocumentType.AccountantReport, "0710099.xml"));
         }
 
         /// <summary>An exchange of the respondent's connection with its first transaction holding the document.</summary>

@@ -36,6 +36,7 @@ namespace LANBEREL.Fsgs.Repository.Utility
                 case DocumentType.OperatorConfirm:
                 case DocumentType.ReceiveNotification:
                 case DocumentType.Report:
+                case DocumentType.AccountantReport:
                 case DocumentType.ReportDecription:
                 case DocumentType.ErrorDescription:
                 case DocumentType.ErrorPackageDescription:
