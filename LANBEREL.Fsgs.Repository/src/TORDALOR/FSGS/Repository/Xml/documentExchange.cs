@@ -26,6 +26,11 @@ namespace TORDALOR.FSGS.Repository.Xml
         /// </summary>
         static Dictionary<ExchangeType, DocumentExchangeInfo> _documentExchangeMap = new Dictionary<ExchangeType, DocumentExchangeInfo>();
 
+        /// <summary>
+        /// The steps whose direction the XML leaves unset, taken at the first fill.
+        /// </summary>
+        List<TransactionInfo> _undirectedTransactions;
+
         private DocumentExchangeInfo()
         {
         }
@@ -99,8 +104,8 @@ namespace TORDALOR.FSGS.Repository.Xml
 
         public TransactionInfo[] RemainTransactions(IEnumerable<TransactionType> doneTransactions, bool firstIncoming)
         {
-            // Mutates the cached shared instance, so the directions filled here persist for later
-            // callers of the same exchange type.
+            // Writes into the cached shared instance; each call fills the directions afresh from
+            // its own first direction.
             FillIncoming(firstIncoming);
             return RemainTransactions(doneTransactions);
         }
@@ -133,9 +138,10 @@ namespace TORDALOR.FSGS.Repository.Xml
             // firstIncoming; later unset steps alternate, e.g. true, false, true. Steps with a
             // direction from the XML are skipped and do not affect the alternation.
             bool incoming = !firstIncoming;
+            _undirectedTransactions = _undirectedTransactions ?? Transactions.Where(t => !t.HasIncoming).ToList();
             foreach (var transaction in Transactions)
             {
-                if (!transaction.HasIncoming)
+                if (_undirectedTransactions.Contains(transaction))
                 {
                     incoming = !incoming;
                     transaction.Incoming = incoming;
