@@ -581,8 +581,9 @@ namespace LANBEREL.Pribevio.Module
             //Use query loop by 50
             int loopCount = 50;
             // Paging offset into the set of documents still lacking year/quarter correction. It is
-            // incremented for every record handled, whether saved, skipped as bad, or failed, so
-            // the next query skips past all of them rather than refetching the same page.
+            // incremented for every record skipped as bad or failed, so the next query skips past
+            // them rather than refetching them; saved records leave the filter on commit, so they
+            // are not counted.
             int overRecord = 0; //to skip already treaten records
             // All connections are read once, outside any unit-of-work scope. The result is not
             // used further in this method.
@@ -633,7 +634,6 @@ namespace LANBEREL.Pribevio.Module
                             if (!res.CorrectionNumber.IsNullEmpty())
                                 rec.CorrectionNumber = int.Parse(res.CorrectionNumber);
                             repo.Repositories.DocumentRepository.Save(rec);
-                            overRecord++;
                         }
                         catch
                         {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using LANBEREL.Infrastructure.DAL;
 using LANBEREL.Infrastructure.DAL.Entities;
@@ -13,6 +14,8 @@ using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.FormInfrastructure.Forms;
 using LANBEREL.Pribevio.LogicLayer.Activities;
 using LANBEREL.Pribevio.LogicLayer.ReportingPeriod;
+using LANBEREL.Pribevio.LogicLayer.Validators;
+using LANBEREL.Pribevio.Module;
 using LANBEREL.Pribevio.Module.EventHandling;
 using LANBEREL.Pribevio.Module.Events;
 using LANBEREL.Pribevio.Module.ReportingQueryUpdate;
@@ -23,6 +26,7 @@ using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
+using Microsoft.Practices.Unity;
 using Moq;
 using Xunit;
 using AbonentInfo = LANBEREL.InfoServiceProxy.InfoService.PribevioAbonentInfo;
@@ -135,6 +139,30 @@ namespace LANBEREL.Pribevio.Tests
             Assert.False(query.Viewed);
             Assert.Equal(new DateTime(2024, 3, 6).AddTicks(-1), query.CreatedBeforeDate);
             Assert.Equal("4-ФСС", query.Description);
+        }
+
+        /// <summary>
+        /// The start's year/quarter fill over more than one batch: the documents it saves leave the
+        /// uncorrected set, so the next batch starts again at its head and reaches the rest.
+        /// </summary>
+        [Fact]
+        public void YearQuarterFill_CorrectsTheDocumentsOfEveryBatch()
+        {
+            var documents = Enumerable.Range(0, 51).Select(i => Mock.Of<IDocument>()).ToList();
+            var repository = Mock.Get(_dal.Object.Repositories.DocumentRepository);
+            repository.Setup(r => r.QueryCount(It.IsAny<PribevioDocumentQueryParam>())).Returns(() => documents.Count(d => d.Year == null));
+            repository.Setup(r => r.Query(It.IsAny<PribevioDocumentQueryParam>(), It.IsAny<LANBEREL.UnitOfWork.IInclude<IDocument>[]>()))
+                .Returns((PribevioDocumentQueryParam q, LANBEREL.UnitOfWork.IInclude<IDocument>[] i) => documents.Where(d => d.Year == null).Skip(q.SkipCount.Value).Take(q.TakeCount.Value).ToArray());
+            var result = Mock.Of<IValidationDocumentResult>(r => r.Year == "2023" && r.Quart == "3" && r.CorrectionNumber == "0");
+            var container = new UnityContainer();
+            container.RegisterInstance(_uow);
+            container.RegisterInstance(_dal.Object);
+            container.RegisterInstance(Mock.Of<IValidationControler>(v => v.Validate(It.IsAny<Stream>(), false, It.IsAny<string>()) == result));
+            var module = new PribevioModule(container, null, null, null, null);
+
+            typeof(PribevioModule).GetMethod("LongFillYearQuarter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, null);
+
+            Assert.All(documents, d => Assert.Equal(2023, d.Year));
         }
 
         [Fact]
