@@ -24,6 +24,7 @@ using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Repository.Activities;
 using LANBEREL.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
+using LANBEREL.Utility.MVVM;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Unity;
@@ -82,6 +83,33 @@ namespace LANBEREL.Pribevio.Tests
             new RemoveCompanyEventHandler(_activities.Object).Handle(activities);
 
             Assert.Equal(new[] { _activities.Object.GetRemoveCompanyDataActivity() }, activities);
+        }
+
+        /// <summary>
+        /// Editing a represented organisation: its connection given the registration number of
+        /// another organisation's stored connection is a duplicate, though that number is stored
+        /// only once.
+        /// </summary>
+        [Fact]
+        public void RepresentedCompanyEdit_FlagsANumberStoredForAnotherCompany()
+        {
+            var company = Mock.Of<ICompany>(c => c.Identifier == Guid.NewGuid() && c.TaxpayerType == TaxpayerTypeEnum.Organization);
+            var other = Mock.Of<IConnection>(c => c.Company == _company && c.RegNumber == "7701000002");
+            var connections = Mock.Get(_dal.Object.Repositories.ConnectionRepository);
+            connections.Setup(r => r.Query(It.Is<PribevioConnectionQueryParam>(q => q.CompanyIdentifier == company.Identifier)))
+                .Returns(new[] { Mock.Of<IConnection>(c => c.Company == company && c.RegNumber == "7701000001") });
+            connections.Setup(r => r.Query(It.Is<PribevioConnectionQueryParam>(q => q.RegNumber == "7701000002"))).Returns(new[] { other });
+            connections.Setup(r => r.QueryCount(It.Is<PribevioConnectionQueryParam>(q => q.RegNumber == "7701000002"))).Returns(1);
+            var events = new EventAggregator();
+            SetModuleEditingCompanyActionEvent actions = null;
+            events.GetEvent<SetModuleEditingCompanyActionEvent>().Subscribe(e => actions = e);
+            var card = new PribevioRepresentedCompanyViewModel(events, _uow, _dal.Object, null, Mock.Of<IViewModelErrorsInfo>(),
+                null, null, null, null, null, null, null, null, null, null, null);
+            card.Setup(new CompanyForEditLoadedEvent { Company = company });
+
+            card.ConnectionAdapters.Single().ConectionRegNumber = "7701000002";
+
+            Assert.False(actions.Validation());
         }
 
         [Fact]

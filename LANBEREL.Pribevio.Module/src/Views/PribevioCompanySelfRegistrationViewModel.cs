@@ -233,11 +233,12 @@ namespace LANBEREL.Pribevio.Module.Views
                             {
                                 RegNumber = adapter.ConectionRegNumber
                             };
-                            long queryCount = repo.QueryCount(queryParam);
+                            long queryCount = IsCreateMode ? repo.QueryCount(queryParam)
+                                : repo.Query(queryParam).Count(c => c.Company.Identifier != _editableCompany.Identifier);
                             // При создании будет найден элемент, который сейчас введен
-                            // При редактировании - следует проверить, что найденный элемент - не тот, который загружен для редактирования,
-                            // поэтому в этом случае смотрим, не больше ли 1й элемент найдено
-                            if (IsCreateMode ? queryCount > 0 : queryCount > 1)
+                            // При редактировании - подключения самой редактируемой организации не считаются,
+                            // поэтому любое найденное - чужое
+                            if (queryCount > 0)
                             {
                                 adapter[() => adapter.ConectionRegNumber] = Common.Text.DuplicatesWereFound;
                                 connectionHasErrors = true;
@@ -293,8 +294,8 @@ namespace LANBEREL.Pribevio.Module.Views
                     scope.Commit();
                 }
 
-                // After a save the records exist, so further checks use the edit rule that allows
-                // one match.
+                // After a save the records exist, so further checks use the edit rule that leaves
+                // the organisation's own connections out.
                 IsCreateMode = false;
 
                 _connectionsToRemove.Clear();

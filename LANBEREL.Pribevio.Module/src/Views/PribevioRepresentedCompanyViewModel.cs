@@ -150,11 +150,13 @@ namespace LANBEREL.Pribevio.Module.Views
                         foreach (var adapter in ConnectionAdapters)
                         {
                             var queryParam = new PribevioConnectionQueryParam { RegNumber = adapter.ConectionRegNumber };
-                            var qCount = repository.QueryCount(queryParam);
+                            var qCount = IsCreateMode ? repository.QueryCount(queryParam)
+                                : repository.Query(queryParam).Count(c => c.Company.Identifier != _editableCompany.Identifier);
                             // In create mode the organisation's own rows are not yet in the
-                            // database, so any match is a duplicate; when editing, the stored copy
-                            // of this number counts once, so only a second match is.
-                            if (IsCreateMode ? qCount > 0 : qCount > 1)
+                            // database, so any match is a duplicate; when editing, the
+                            // organisation's own stored connections are left out, so any other
+                            // match is.
+                            if (qCount > 0)
                             {
                                 adapter[() => adapter.ConectionRegNumber] = Resources.Common.Text.DuplicatesWereFound;
                                 thereAreErrors = true;
