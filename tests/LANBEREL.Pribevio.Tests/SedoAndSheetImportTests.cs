@@ -10,6 +10,7 @@ using LANBEREL.Pribevio.DAL.Enums;
 using LANBEREL.Pribevio.LogicLayer.Activities;
 using LANBEREL.Pribevio.LogicLayer.DocumentExchanges;
 using LANBEREL.Pribevio.LogicLayer.Services;
+using LANBEREL.Pribevio.LogicLayer.Work;
 using LANBEREL.Pribevio.Repository.Enums;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Utility.IO;
@@ -68,6 +69,20 @@ namespace LANBEREL.Pribevio.Tests
 
             Mock.Get(_dal.Object.Repositories.ExchangeRepository).Verify(r => r.Save(exchange.Object), Times.Once());
             Mock.Get(exchange.Object).Verify(e => e.AddTransaction(TransactionType.failReceive), Times.Once());
+        }
+
+        /// <summary>
+        /// A fund answer holding an activity code confirmation request: the importer's content is
+        /// that request, read from its start.
+        /// </summary>
+        [Fact]
+        public void PovedImport_HandsOnTheConfirmationRequest()
+        {
+            var file = Encoding.UTF8.GetBytes("<Answer><OKVEDConfirmationRequest Year=\"2024\" /></Answer>");
+
+            var content = new StreamReader(new PovedImporter(new MemoryStream(file)).Content).ReadToEnd();
+
+            Assert.EndsWith("<OKVEDConfirmationRequest Year=\"2024\" />", content);
         }
     }
 }

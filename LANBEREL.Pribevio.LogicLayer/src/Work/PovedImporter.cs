@@ -17,11 +17,11 @@ namespace LANBEREL.Pribevio.LogicLayer.Work
             // Content is a separate buffer, so the caller's stream is never changed; the input is
             // only read from.
             Content = new MemoryStream();
-            Content.Position = 0;
 
             // The input is read from its start whatever position the caller left it at.
             content.Position = 0;
             ValidateContent(content);
+            Content.Position = 0;
         }
 
         public Stream Content { get; private set; }
