@@ -147,6 +147,35 @@ namespace LANBEREL.Pribevio.Tests
             Assert.Equal(FormType.Pribevio4.ToString(), new DocumentFormDetector(Mock.Of<IPribevioFormInfoFacade>()).GetFormName(new MemoryStream(report)));
         }
 
+        /// <summary>
+        /// An HTML form that users cannot create keeps the reporting info the program's own
+        /// documents find it by, but that info is not offered for creation.
+        /// </summary>
+        [Fact]
+        public void FormConfiguration_OffersNoHtmlFormThatUsersCannotCreate()
+        {
+            var forms = new ConfigurationWithAnHtmlFormNonCreate();
+
+            Assert.NotNull(forms.GetAll().Single().ReportingInfo);
+            Assert.Empty(forms.GetAllInfosForCreating());
+        }
+
+        private class ConfigurationWithAnHtmlFormNonCreate : PribevioFormInfoRepository
+        {
+            protected override Stream FormInfoXmlStream
+            {
+                get
+                {
+                    return new MemoryStream(Encoding.UTF8.GetBytes(
+                        "<Configuration xmlns=\"http://www.quavomex.ru/Schema/pribevio/configuration\">" +
+                        "<DefaultConfiguration NameCreator=\"LANBEREL.Pribevio.FormInfrastructure.NameCreation.PRIBEVIONameCreator\" />" +
+                        "<ReportingInfos><ReportingInfo FormType=\"ApproveSocialAssist\"><Label>Подтверждение</Label><TaxSystems /><TaxpayerTypes /></ReportingInfo></ReportingInfos>" +
+                        "<Schemas><HtmlSchemaNonCreate FormType=\"ApproveSocialAssist\" Version=\"1.0\" Start=\"2023-01-01\" Form=\"ApproveSocialAssist.html\" /></Schemas>" +
+                        "</Configuration>"));
+                }
+            }
+        }
+
         [Fact]
         public void DraftsFilter_AddsTheUserCriteriaToTheTreeQuery()
         {

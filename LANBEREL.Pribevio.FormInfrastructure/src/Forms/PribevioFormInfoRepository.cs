@@ -27,9 +27,10 @@ namespace LANBEREL.Pribevio.FormInfrastructure.Forms
         public IEnumerable<IReportingInfo> GetAllInfosForCreating()
         {
             // Many forms share one cached reporting info instance. Distinct collapses them so each
-            // reporting kind is listed once, under the default equality of the info type.
+            // reporting kind is listed once, under the default equality of the info type. Forms
+            // users cannot create are left out, though they may carry a reporting info.
             return GetAll()
-                .Where(f=>f.ReportingInfo != null)
+                .Where(f=>f.CanCreatedByUser && f.ReportingInfo != null)
                 .Select(i=>i.ReportingInfo)
                 .OfType<IReportingInfo>()
                 .Distinct();
@@ -115,7 +116,7 @@ namespace LANBEREL.Pribevio.FormInfrastructure.Forms
             {
                 var serializer = new XmlSerializer(typeof(HtmlSchemaNonCreate));
                 var schema = (HtmlSchemaNonCreate)serializer.Deserialize(reader);
-                schema.SetCanCreateByUser(true);
+                schema.SetCanCreateByUser(false);
                 var reportingInfo = _reportingInfosCache.FirstOrDefault(i => i.FormType == schema.FormType);
                 if (reportingInfo != null)
                 {
