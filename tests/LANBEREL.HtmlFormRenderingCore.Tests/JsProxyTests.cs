@@ -106,6 +106,18 @@ namespace LANBEREL.HtmlFormRenderingCore.Tests
             Assert.Equal("Действие epgu не задано!", Assert.ThrowsAny<Exception>(() => _factory.GetExternalActionsProxy(null).Run("epgu", "")).Message);
         }
 
+        /// <summary>
+        /// A check result read back with an empty error list has no error, and goes to the page
+        /// script as such.
+        /// </summary>
+        [Fact]
+        public void TalmetraResult_WithAnEmptyErrorList_HasNoError()
+        {
+            var result = Newtonsoft.Json.JsonConvert.DeserializeObject<TALMETRAResultDto>("{\"Errors\":{}}");
+
+            Assert.Contains("\"HasError\":false", Newtonsoft.Json.JsonConvert.SerializeObject(result));
+        }
+
         [Fact]
         public void MissingResource_IsNotFound()
         {

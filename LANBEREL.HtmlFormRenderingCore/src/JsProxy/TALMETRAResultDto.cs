@@ -15,8 +15,8 @@ namespace LANBEREL.HtmlFormRenderingCore.JsProxy
         {
             // Computed from Errors. The empty setter lets deserialization assign the property
             // without changing the value. It is false when Errors is null and true only when there
-            // is at least one error. A null error array inside Errors throws here.
-            get { return Errors.IsNotNull() && Errors.TALMETRAErrorDto.Length != 0; }
+            // is at least one error. A null error array inside Errors is false as well.
+            get { return Errors.IsNotNull() && Errors.TALMETRAErrorDto.IsNotNull() && Errors.TALMETRAErrorDto.Length != 0; }
             set { }
         }
 
