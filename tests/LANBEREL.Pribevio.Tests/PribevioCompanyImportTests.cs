@@ -4,6 +4,7 @@ using System.IO;
 using LANBEREL.Pribevio.DAL;
 using LANBEREL.Pribevio.DAL.Entities;
 using LANBEREL.Pribevio.DAL.Implementation;
+using LANBEREL.Pribevio.DAL.Implementation.Utility;
 using LANBEREL.Pribevio.DAL.Repositories;
 using LANBEREL.Repository.DAL.Entities;
 using LANBEREL.Repository.ProgressReport;
@@ -59,6 +60,56 @@ namespace LANBEREL.Pribevio.Tests
                 "документ транзакции работники", "черновик", "черновик соединение", "черновик подпись", "черновик вложение", "черновик работники", "лист", "очередь"
             }, _readInSource);
             Assert.Empty(_readAfter);
+        }
+
+        /// <summary>
+        /// Two signatures of one document saved into the file store each read back their own
+        /// content.
+        /// </summary>
+        [Fact]
+        public void EachSignatureOfADocumentInTheFileStoreKeepsItsOwnContent()
+        {
+            var root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(root);
+            try
+            {
+                var dal = typeof(FilePathBuilder).Assembly;
+                Func<string, object[], object> row = (name, values) =>
+                {
+                    var type = dal.GetType("LANBEREL.Pribevio.DAL.Implementation.Content.DataContext." + name, true);
+                    var o = Activator.CreateInstance(type, true);
+                    for (int i = 0; i < values.Length; i += 2)
+                        type.GetProperty((string)values[i]).SetValue(o, values[i + 1]);
+                    return o;
+                };
+                var company = row("Company", new object[] { "Identifier", "company" });
+                var store = row("Store", new object[] { "Connection", row("Connection", new object[] { "Company", company }) });
+                var document = row("Document", new object[] { "Identifier", Guid.NewGuid().ToString(), "CreationDate", new DateTime(2015, 3, 1), "Store", store });
+                var mapperType = dal.GetType("LANBEREL.Pribevio.DAL.Implementation.Mappers.FilestoreSignatureMapper", true);
+                var mapper = Activator.CreateInstance(mapperType, new FilePathBuilder(root), null);
+                var rows = new List<object>();
+                foreach (var text in new[] { "first", "second" })
+                {
+                    var signature = new SignatureEntity { Identifier = Guid.NewGuid() };
+                    signature.Content.Write(System.Text.Encoding.UTF8.GetBytes(text), 0, text.Length);
+                    var stored = row("Signature", new object[] { "Document", document, "Store", store });
+                    mapperType.GetMethod("MapBusinesToStorage").Invoke(mapper, new[] { signature, stored });
+                    rows.Add(stored);
+                }
+
+                var read = rows.ConvertAll(stored =>
+                {
+                    var signature = new SignatureEntity();
+                    mapperType.GetMethod("MapStorageToBusines", new[] { stored.GetType(), typeof(ISignature) }).Invoke(mapper, new[] { stored, signature });
+                    return new StreamReader(signature.Content).ReadToEnd();
+                });
+
+                Assert.Equal(new[] { "first", "second" }, read);
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
         }
 
         private T Row<T>(string name) where T : class

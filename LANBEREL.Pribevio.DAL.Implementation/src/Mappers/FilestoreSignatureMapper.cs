@@ -7,8 +7,8 @@ using LANBEREL.Utility.Extensions;
 namespace LANBEREL.Pribevio.DAL.Implementation.Mappers
 {
     /// <summary>
-    /// Signature mapper that keeps signature content in a file per document instead of a database
-    /// blob; the path comes from the company, document identifier and document creation date.
+    /// Signature mapper that keeps signature content in a file per signature instead of a database
+    /// blob; the path comes from the company, signature identifier and document creation date.
     /// </summary>
     internal class FilestoreSignatureMapper : AbstractSignatureMapper
     {
@@ -24,9 +24,8 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Mappers
         {
             var cmpIdent = GetCompanyIdentifier(sEntity);
 
-            // File.Create truncates an existing file, so a second save for the same document
-            // overwrites the earlier signature.
-            using (var fs = File.Create(_pathBuilder.GetPathForSignature(cmpIdent, sEntity.Document.Identifier, sEntity.Document.CreationDate)))
+            // Each signature has its own file, named by the signature's identifier.
+            using (var fs = File.Create(_pathBuilder.GetPathForSignature(cmpIdent, sEntity.Identifier, sEntity.Document.CreationDate)))
             {
                 // Rewinds the source so the whole stream is written even if it was read before.
                 bEntity.Content.Position = 0;
@@ -38,7 +37,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Mappers
         {
             var cmpIdent = GetCompanyIdentifier(sEntity);
 
-            var filePath = _pathBuilder.GetPathForSignature(cmpIdent, sEntity.Document.Identifier, sEntity.Document.CreationDate);
+            var filePath = _pathBuilder.GetPathForSignature(cmpIdent, sEntity.Identifier, sEntity.Document.CreationDate);
             // A missing file is not an error here: the business content is left as it was.
             if (File.Exists(filePath))
             {

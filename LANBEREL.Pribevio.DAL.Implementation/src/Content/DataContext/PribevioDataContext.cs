@@ -79,7 +79,7 @@ namespace LANBEREL.Pribevio.DAL.Implementation.Content.DataContext
             // set no longer lists the deleted rows. ToList walks the store, connection and company
             // links now. If any of these links is null, this throws before anything is written.
             var deletedFilesDocument = GetChangeSet().Deletes.OfType<Document>().Select(dm => _pathBuilder.GetPathForDocument(dm.Store.Connection.Company.Identifier, dm.Identifier, dm.CreationDate)).ToList();
-            var deletedFilesSignature = GetChangeSet().Deletes.OfType<Signature>().Select(s => _pathBuilder.GetPathForSignature(s.Document.Store.Connection.Company.Identifier, s.Document.Identifier, s.Document.CreationDate)).ToList();
+            var deletedFilesSignature = GetChangeSet().Deletes.OfType<Signature>().Select(s => _pathBuilder.GetPathForSignature(s.Document.Store.Connection.Company.Identifier, s.Identifier, s.Document.CreationDate)).ToList();
                
             // This query is not materialised on its own; only the two ToList calls below read it,
             // and both run before the save.
