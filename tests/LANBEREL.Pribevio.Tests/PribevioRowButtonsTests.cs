@@ -18,6 +18,7 @@ using LANBEREL.Tests;
 using LANBEREL.UnitOfWork;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
+using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using Moq;
 using Xunit;
@@ -53,8 +54,38 @@ namespace LANBEREL.Pribevio.Tests
         {
             var draft = new ReportingInformationEntity { ModuleType = ModuleType.Pribevio, IsDocument = true };
             var sent = new ReportingInformationEntity { ModuleType = ModuleType.Pribevio, IsExchange = true };
+            var list = LoadedList(draft, sent, out _);
+
+            var viewed = list.Commands["SetViewed"];
+            Assert.False(viewed.CanExecute(list.Reports.Single(r => r.AdaptedItem == draft)));
+            Assert.True(viewed.CanExecute(list.Reports.Single(r => r.AdaptedItem == sent)));
+        }
+
+        /// <summary>
+        /// A second click on the row whose details are shown hides them: the details region of the
+        /// list's view is emptied.
+        /// </summary>
+        [Fact]
+        public void ReportingList_ClickOnTheRowWhoseDetailsAreShown_EmptiesTheDetailsRegion()
+        {
+            var draft = new ReportingInformationEntity { ModuleType = ModuleType.Pribevio, IsDocument = true };
+            var list = LoadedList(draft, new ReportingInformationEntity { ModuleType = ModuleType.Pribevio, IsExchange = true }, out var container);
+            var details = new Region { Name = "pribevio:ReportDetailsRegion" };
+            container.Resolve<IRegionManager>().Regions.Add(details);
+            details.Add(new object());
+            var row = list.Reports.Single(r => r.AdaptedItem == draft);
+            row.IsSelected = true;
+
+            list.Commands["ViewDetails"].Execute(row);
+
+            Assert.Empty(details.Views);
+        }
+
+        /// <summary>The reporting list, once the tree's filter has loaded the two rows.</summary>
+        private IPribevioReportingListViewModel LoadedList(IReportingInformation draft, IReportingInformation sent, out IUnityContainer container)
+        {
             _database.Setup(f => f.Repositories.ReportingInfoRepository.Query(It.IsAny<ReportingInformationQueryParam>())).Returns(new IReportingInformation[] { draft, sent });
-            var container = Start();
+            container = Start();
             var list = container.Resolve<IPribevioReportingListViewModel>();
             list.ItemsPerPage = 20;
             // WPF's dispatcher, to which the list hands its page, runs the page here at once.
@@ -62,10 +93,7 @@ namespace LANBEREL.Pribevio.Tests
 
             container.Resolve<IEventAggregator>().GetEvent<ReportingFilterChangedEvent>().Publish(new ReportingInformationQueryParam { ForCompanies = new[] { Mock.Of<ICompany>() }.ToList() });
             SpinWait.SpinUntil(() => list.Reports.Count() == 2 && !list.IsBusy, TimeSpan.FromSeconds(30));
-
-            var viewed = list.Commands["SetViewed"];
-            Assert.False(viewed.CanExecute(list.Reports.Single(r => r.AdaptedItem == draft)));
-            Assert.True(viewed.CanExecute(list.Reports.Single(r => r.AdaptedItem == sent)));
+            return list;
         }
 
         /// <summary>

@@ -697,7 +697,7 @@ namespace LANBEREL.Pribevio.Module.Views
 				{
 					report.IsSelected = false;
 				}
-				const string regionToRemove = "pribevio:ExchangeDetailsRegion";
+				const string regionToRemove = "pribevio:ReportDetailsRegion";
 				// The region is cleared and then removed by name, so the next ShowDetails can
 				// register it again. Both steps are skipped if it is not registered.
 				if (_regionManager.Regions.ContainsRegionWithName(regionToRemove))
