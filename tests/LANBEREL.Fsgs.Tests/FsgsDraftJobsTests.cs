@@ -302,6 +302,31 @@ namespace LANBEREL.Fsgs.Tests
             Assert.False(actions.Validation());
         }
 
+        /// <summary>
+        /// Editing a represented company: its connection given the OKPO of another company's
+        /// stored connection is a duplicate, though that OKPO is stored only once.
+        /// </summary>
+        [Fact]
+        public void EditedRepresentedCompany_GivenTheOkpoOfAnotherCompanysConnection_IsNotSaved()
+        {
+            var company = Mock.Of<LANBEREL.Infrastructure.DAL.Entities.ICompany>(c => c.Identifier == Guid.NewGuid());
+            _connection.Object.Company = company;
+            _connection.Object.Department = Mock.Of<IDepartment>();
+            var other = Mock.Of<IConnection>(c => c.Okpo == "23456783" && c.Company == Mock.Of<LANBEREL.Infrastructure.DAL.Entities.ICompany>(o => o.Identifier == Guid.NewGuid()));
+            _dal.Setup(d => d.Repositories.ConnectionRepository.Query(It.IsAny<FsgsConnectionQueryParam>())).Returns(new[] { _connection.Object });
+            _dal.Setup(d => d.Repositories.ConnectionRepository.Query(It.Is<FsgsConnectionQueryParam>(q => q.Okpo == "23456783"))).Returns(new[] { other });
+            _dal.Setup(d => d.Repositories.ConnectionRepository.QueryCount(It.Is<FsgsConnectionQueryParam>(q => q.Okpo == "23456783"))).Returns(1);
+            var events = new EventAggregator();
+            SetModuleEditingCompanyActionEvent actions = null;
+            events.GetEvent<SetModuleEditingCompanyActionEvent>().Subscribe(e => actions = e);
+            var edit = Start(s => s.Keep<IEventAggregator>(events)).Container.Resolve<IFsgsRepresentedCompanyViewModel>();
+            edit.Setup(new CompanyForEditLoadedEvent { Company = company, WorkMode = LANBEREL.Repository.Enums.WorkMode.Edit });
+
+            edit.ConnectionAdapters.Single().ConectionOkpo = "23456783";
+
+            Assert.False(actions.Validation());
+        }
+
         [Fact]
         public void SelfRegisteredCompany_RegistersItsNewConnectionOnTheServer_BeforeItIsSaved()
         {

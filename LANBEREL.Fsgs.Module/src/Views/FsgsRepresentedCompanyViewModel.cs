@@ -203,11 +203,12 @@ namespace LANBEREL.Fsgs.Module.Views
                                 Okpo = adapter.ConectionOkpo
                             };
 
-                            var foundConnections = _dalFacade.Repositories.ConnectionRepository.QueryCount(connectionQueryParam);
+                            var foundConnections = IsCreateMode ? _dalFacade.Repositories.ConnectionRepository.QueryCount(connectionQueryParam)
+                                : _dalFacade.Repositories.ConnectionRepository.Query(connectionQueryParam).Count(c => c.Company.Identifier != _editableCompany.Identifier);
                             // In create mode nothing is saved yet, so any stored match is a
-                            // duplicate. When editing, the row being edited is already stored, so
-                            // only a count of 2 or more means a duplicate.
-                            if (IsCreateMode ? foundConnections > 0 : foundConnections > 1)
+                            // duplicate. When editing, the organisation's own stored connections
+                            // are left out, so any other match is a duplicate.
+                            if (foundConnections > 0)
                             {
                                 // This error is written to the shared errors info and sets
                                 // wrongDataFound, so a duplicate found in storage shows on screen
