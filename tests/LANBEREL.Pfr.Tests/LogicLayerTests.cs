@@ -26,6 +26,7 @@ using LANBEREL.Pfr.Transport;
 using LANBEREL.Pfr.Transport.Packaging;
 using LANBEREL.Repository.ProgressReport;
 using LANBEREL.Resources.Pfr;
+using Microsoft.Practices.Prism.Logging;
 using Moq;
 using Xunit;
 
@@ -172,6 +173,32 @@ namespace LANBEREL.Pfr.Tests
             new ProcessAllMailActivity(dal.Object, uow.Object, Mock.Of<IMessageHandleService>(), Mock.Of<LANBEREL.Repository.Activities.IActivity>())
                 .Run(Mock.Of<IProgressReport>());
 
+            scope.Verify(s => s.Commit(), Times.Once());
+        }
+
+        /// <summary>
+        /// An exchange sent for a connection that can exchange mail keeps its sent state: the
+        /// exchange's unit of work is committed.
+        /// </summary>
+        [Fact]
+        public void SentExchangeOfAConnectionIsCommitted()
+        {
+            var dal = new Mock<IPfrDalFacade> { DefaultValue = DefaultValue.Mock };
+            Mock.Get(dal.Object.Repositories.ConnectionRepository).Setup(r => r.Query(It.IsAny<PfrConnectionQueryParam>()))
+                .Returns(new[] { Mock.Of<IConnection>(c => c.CanExchangeMail && c.Identifier == Guid.NewGuid()) });
+            Mock.Get(dal.Object.Repositories.ExchangeRepository).Setup(r => r.Query(It.IsAny<PfrExchangeQueryParam>()))
+                .Returns(new[] { Mock.Of<IDocumentExchange>() });
+            var scope = new Mock<LANBEREL.UnitOfWork.IUnitOfWorkScope>();
+            var uow = new Mock<IPfrUoWService>();
+            uow.Setup(u => u.GetScope(It.IsAny<LANBEREL.UnitOfWork.UnitOfWorkScopeTransactionOptions>())).Returns(scope.Object);
+            var send = new Mock<LANBEREL.Repository.Activities.IActivity>();
+            var activities = new Mock<IPfrActivitiesSet> { DefaultValue = DefaultValue.Mock };
+            activities.Setup(a => a.GetSendActivity(It.IsAny<IDocumentExchange>(), It.IsAny<IConnection>(), false)).Returns(send.Object);
+
+            new SendAllMailActivity(dal.Object, uow.Object, activities.Object, Mock.Of<IRegisterSessionService>(), Mock.Of<ILoggerFacade>(), false)
+                .Run(Mock.Of<IProgressReport>());
+
+            send.Verify(a => a.Run(It.IsAny<IProgressReport>()));
             scope.Verify(s => s.Commit(), Times.Once());
         }
 

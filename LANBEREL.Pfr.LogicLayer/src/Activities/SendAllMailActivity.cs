@@ -95,12 +95,13 @@ namespace LANBEREL.Pfr.LogicLayer.Activities
                             // The exchange is reloaded with its transactions inside a new
                             // transaction before sending, so each send works on fresh data and a
                             // failure affects only that exchange.
-                            using (_uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiredNew))
+                            using (var scope = _uowService.GetScope(UnitOfWorkScopeTransactionOptions.RequiredNew))
                             {
                                 var inc = _dalFacade.Includes.DocumentExchangeIncludesSet.LoadTransactions;
                                 var reloaded = _dalFacade.Repositories.ExchangeRepository.Reload(docExchange, inc);
                                 IActivity sendAct = _pfrActivities.GetSendActivity(reloaded, conn, false);
                                 sendAct.Run(progress);
+                                scope.Commit();
                             }
                         }
                         catch (Exception exc)
