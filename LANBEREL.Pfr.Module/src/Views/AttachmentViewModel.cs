@@ -292,16 +292,7 @@ namespace LANBEREL.Pfr.Module.Views
         {
             get
             {
-                // Demo mode shows the stored verification flag as it is too; the setter writes it
-                // unchanged.
-                if (_varRes.IsDemoMode)
-                {
-                    return _signValid;
-                }
-                else
-                {
-                    return _signValid;
-                }
+                return _signValid;
             }
             protected set
             {
