@@ -64,7 +64,8 @@ namespace TORDALOR.Repository.KLADR
         }
 
         /// <summary>
-        /// Unlike the overload above, this one adds no trailing zeros after a street code.
+        /// Builds the same classifier code as the overload above from one selected domain plus the
+        /// street.
         /// </summary>
         public static string GetKladrCode(Domain selectedDomain, Street selectedStreet)
         {
@@ -80,6 +81,7 @@ namespace TORDALOR.Repository.KLADR
             else
             {
                 sb.Append(string.Format("{0:0000}", selectedStreet.Code));
+                sb.Append(string.Format("{0:00}", 0));
             }
 
             return sb.ToString();
