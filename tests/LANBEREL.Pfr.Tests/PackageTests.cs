@@ -245,6 +245,16 @@ namespace LANBEREL.Pfr.Tests
                 Assert.Equal(TransactionType.Declaration, package.TransactionType);
                 Assert.Equal(PackageVersion.Ver_1_3, package.Version);
             }
+
+            [Fact]
+            public void ResponseConfirmBuilderStampsTheRequestedVersion()
+            {
+                var builder = PackageBuilder.Create<Transport.Packaging.Builders._1_3.ResponseConfirmBuilder>(RegNumber, ParticipantRole.Abonent,
+                    PfrCode, ParticipantRole.PFR, null, PackageVersion.Ver_1_3, Crypto(), "sys");
+
+                Assert.Equal(PackageVersion.Ver_1_3, builder.Version);
+                Assert.Equal(PackageVersion.Ver_1_3, Assert.IsType<Package>(builder.Package).Version);
+            }
         }
 
         public class ExchangeFormats

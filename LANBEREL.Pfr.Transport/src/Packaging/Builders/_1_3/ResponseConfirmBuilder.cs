@@ -15,7 +15,8 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
     public class ResponseConfirmBuilder : PackageBuilder
     {
         /// <summary>
-        /// Defaults to Ver_1_2. Only the constructor that takes a version overrides it.
+        /// Defaults to Ver_1_2. Only the constructor that takes a version overrides it, for the
+        /// builder and for its package.
         /// </summary>
         readonly PackageVersion _version = PackageVersion.Ver_1_2;
 
@@ -26,6 +27,8 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
             : base(senderID, senderRole, recipientID, recipientRole, pfrTimeZone, cryptoService, senderSystem)
         {
             _version = version;
+            // The base constructor made the package while the version still read Ver_1_2.
+            _package.Version = version;
         }
 
         public ResponseConfirmBuilder(string senderID, ParticipantRole senderRole, string recipientID,
@@ -92,7 +95,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
         }
 
         /// <summary>
-        /// The version argument is not passed on, so the builder always reports Ver_1_2.
+        /// The builder and its package take the given version.
         /// </summary>
         public static ResponseConfirmBuilder Create
                             (
@@ -107,7 +110,7 @@ namespace LANBEREL.Pfr.Transport.Packaging.Builders._1_3
         {
             return new ResponseConfirmBuilder(
                 senderID, senderRole, recipientID, recipientRole, pfrTimeZone,
-                                           cryptoService, senderSystem);
+                                           version, cryptoService, senderSystem);
         }
     }
 }
