@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.Entities;
@@ -14,9 +15,12 @@ namespace LANBEREL.Pfr.Transport
     /// </summary>
     internal class CommonPackageManager : PackageManager
     {
-        public CommonPackageManager(ITransaction mainTransaction, IDocumentExchange docEx, IConnection connection, ICryptoService cryptoService, IPackageFactory packageFactory)
+        private readonly IPfrDalFacade _dalFacade;
+
+        public CommonPackageManager(ITransaction mainTransaction, IDocumentExchange docEx, IConnection connection, ICryptoService cryptoService, IPackageFactory packageFactory, IPfrDalFacade dalFacade)
             : base(mainTransaction, docEx, connection, cryptoService, packageFactory)
         {
+            _dalFacade = dalFacade;
         }
 
         protected override PFRLetterKind GetLetterCategory(string responseExchangeID)
@@ -24,14 +28,13 @@ namespace LANBEREL.Pfr.Transport
             PFRLetterKind category = PFRLetterKind.None;
             if (String.IsNullOrEmpty(responseExchangeID))//это транзакция с документом Responded. Не нужно узнавать категорию письма следующим образом.
                 return category;
-            // The ID is only checked for emptiness. The exchange being answered is the one this
-            // manager already holds.
-            var exRequest = _documentExchange;
+            // The exchange being answered is looked up by its exchange ID.
+            var exRequest = _dalFacade.Repositories.ExchangeRepository.Query(new PfrExchangeQueryParam { ExchangeId = responseExchangeID }).FirstOrDefault();
             if (exRequest == null)//если документооборота, на который представляется ответ в нашей базе не существует, то это ситуация ошибочная, транспортная и здесь о ней не нужно сообщать
                 return category;
             // The reply takes that exchange's category and is marked outbound. Both writes happen
-            // only when an ID is given and an exchange is held. Otherwise None is returned and the
-            // direction stays as it was.
+            // only when an ID is given and that exchange is found. Otherwise None is returned and
+            // the direction stays as it was.
             category = exRequest.GetLetterCategory();
             _documentExchange.SetLetterCategory(category);
             _documentExchange.Direction = LANBEREL.Infrastructure.DAL.Enums.Direction.Outgoing;

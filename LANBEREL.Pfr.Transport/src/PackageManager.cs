@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using LANBEREL.Resources;
+using LANBEREL.Pfr.DAL;
 using LANBEREL.Pfr.DAL.DocFlow.Enums;
 using LANBEREL.Pfr.DAL.Entities;
 using LANBEREL.Pfr.DAL.Enums;
@@ -245,13 +246,14 @@ namespace LANBEREL.Pfr.Transport
             IConnection connection,
             ICryptoService cryptoService,
             IPackageFactory packageFactory,
-            IDictionary<AdditionalDocFlowParams, object> additionalInfo)
+            IDictionary<AdditionalDocFlowParams, object> additionalInfo,
+            IPfrDalFacade dalFacade)
         {
             if (docEx.Type == ExchangeType.EDO)
                 return new EDOPackageManager(mainTransaction, docEx, connection, cryptoService, packageFactory);
 
             if (additionalInfo.IsNull())
-                return new CommonPackageManager(mainTransaction, docEx, connection, cryptoService, packageFactory);
+                return new CommonPackageManager(mainTransaction, docEx, connection, cryptoService, packageFactory, dalFacade);
 
             //определяем необходлимость создания специализированного менеджера
             var letterKind = additionalInfo.GetValueWithKey(AdditionalDocFlowParams.PFRLetterKind);
@@ -259,7 +261,7 @@ namespace LANBEREL.Pfr.Transport
             // A missing entry or a value of another type is treated as a plain, non-letter
             // exchange.
             if (letterKind.IsNull() || !(letterKind is PFRLetterKind))
-                return new CommonPackageManager(mainTransaction, docEx, connection, cryptoService, packageFactory);
+                return new CommonPackageManager(mainTransaction, docEx, connection, cryptoService, packageFactory, dalFacade);
 
             var lk = (PFRLetterKind)letterKind;
 
@@ -273,7 +275,7 @@ namespace LANBEREL.Pfr.Transport
                 case PFRLetterKind.WorkerStateRequest:
                     return new LetterPackageManager(mainTransaction, docEx, connection, cryptoService, packageFactory, lk);
                 default:
-                    return new CommonPackageManager(mainTransaction, docEx, connection, cryptoService, packageFactory);
+                    return new CommonPackageManager(mainTransaction, docEx, connection, cryptoService, packageFactory, dalFacade);
             }
         }
 

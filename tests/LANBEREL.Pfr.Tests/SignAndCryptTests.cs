@@ -41,12 +41,10 @@ namespace LANBEREL.Pfr.Tests
 		}
 
 		/// <summary>
-		/// A worker state request letter, as its view model saves it, is signed, packed and
-		/// encrypted by SignAndCryptActivity through the transport service: the package's letter
-		/// description names the request's letter kind, so that the department tells it apart.
+		/// A letter of the given exchange is signed, packed and encrypted by SignAndCryptActivity
+		/// through the transport service, and the package is opened as the department would.
 		/// </summary>
-		[Fact]
-		public void WorkerStateRequestLetterIsSignedAndPackedWithItsLetterKind()
+		private static Package SignAndPackLetter(IDocumentExchange exchange, IPfrDalFacade dalFacade, out List<ISignature> signatures)
 		{
 			var crypto = new StreamPkcsCryptoService(new MemoryCertificateLocator(new[] { Insurer, PfrDepartment }, new[] { PfrDepartment, Insurer }));
 
@@ -69,7 +67,7 @@ namespace LANBEREL.Pfr.Tests
 			connection.MainPfrDepartment = department.Object;
 			connection.CryptMode = CryptMode.ToDepartment;
 
-			var signatures = new List<ISignature>();
+			var bodySignatures = signatures = new List<ISignature>();
 			var body = new Mock<IDocument> { DefaultValue = DefaultValue.Mock };
 			body.SetupAllProperties();
 			body.Setup(d => d.Content).Returns(new MemoryStream(Encoding.GetEncoding(1251).GetBytes("Прошу сообщить о статусе работника")));
@@ -79,7 +77,7 @@ namespace LANBEREL.Pfr.Tests
 				var signature = new Mock<ISignature>();
 				signature.SetupAllProperties();
 				signature.Setup(s => s.Content).Returns(new MemoryStream());
-				signatures.Add(signature.Object);
+				bodySignatures.Add(signature.Object);
 				return signature.Object;
 			});
 			body.Object.FileName = "0a1b2c.bin";
@@ -92,14 +90,12 @@ namespace LANBEREL.Pfr.Tests
 			transaction.Setup(t => t.ZipContent).Returns(new MemoryStream());
 			transaction.Object.Type = TransactionType.Letter;
 			transaction.Object.Subject = "Запрос_пенс_предпенс_087-001-123456";
-			var exchange = Props<IDocumentExchange>();
 			exchange.Type = ExchangeType.Letter;
-			exchange.IsWorkerStateRequest = true;
 			exchange.Transactions = new[] { transaction.Object };
 
 			var settings = new Mock<IExchangesSettingsService>();
-			settings.Setup(s => s.GetDepartmentForExchange(connection, ExchangeType.Letter, true)).Returns(department.Object);
-			var transport = new PfrTransportService(new StatusUpdater(new ExchangeConfiguration()), Mock.Of<IPfrDalFacade>(), Mock.Of<IPfrUoWService>(),
+			settings.Setup(s => s.GetDepartmentForExchange(connection, ExchangeType.Letter, exchange.IsWorkerStateRequest)).Returns(department.Object);
+			var transport = new PfrTransportService(new StatusUpdater(new ExchangeConfiguration()), dalFacade, Mock.Of<IPfrUoWService>(),
 				settings.Object, new Mock<IPfrSettingsService> { DefaultValue = DefaultValue.Mock }.Object, new PackageFactory(crypto), crypto);
 			var errors = new List<Exception>();
 			var progress = new Mock<IProgressReport>();
@@ -110,12 +106,50 @@ namespace LANBEREL.Pfr.Tests
 
 			Assert.Empty(errors);
 			Assert.Equal(TransactionStatus.SendReady, transaction.Object.Status);
-			var package = Package.Load(transaction.Object.ZipContent, true, true, false, crypto, PfrDepartment);
+			return Package.Load(transaction.Object.ZipContent, true, true, false, crypto, PfrDepartment);
+		}
+
+		/// <summary>
+		/// A worker state request letter, as its view model saves it, is signed, packed and
+		/// encrypted by SignAndCryptActivity through the transport service: the package's letter
+		/// description names the request's letter kind, so that the department tells it apart.
+		/// </summary>
+		[Fact]
+		public void WorkerStateRequestLetterIsSignedAndPackedWithItsLetterKind()
+		{
+			var exchange = Props<IDocumentExchange>();
+			exchange.IsWorkerStateRequest = true;
+			List<ISignature> signatures;
+
+			var package = SignAndPackLetter(exchange, Mock.Of<IPfrDalFacade>(), out signatures);
+
 			Assert.Equal(exchange.ExchangeID, package.ExchangeID);
 			Assert.Equal(TransactionType.Letter, package.TransactionType);
 			Assert.Equal(LetterExchangeCategoryAttribute.GetLetterExchangeCategoryFrom(PFRLetterKind.WorkerStateRequest),
 				package.FirstDocumentOfType(DocumentType.LetterDescription).PackageFileToXml<LetterDescriptionXml_1_2>().Category);
 			Assert.Equal(SignerRole.CEO, signatures.Single().Type);
+		}
+
+		/// <summary>
+		/// A letter answering a stored exchange takes that exchange's letter kind into its
+		/// package's letter description.
+		/// </summary>
+		[Fact]
+		public void ReplyLetterIsPackedWithTheLetterKindOfTheExchangeItAnswers()
+		{
+			var request = new Mock<IDocumentExchange>();
+			request.Setup(e => e.GetLetterCategory()).Returns(PFRLetterKind.RetroConvertion);
+			var dalFacade = new Mock<IPfrDalFacade> { DefaultValue = DefaultValue.Mock };
+			dalFacade.Setup(d => d.Repositories.ExchangeRepository.Query(It.Is<PfrExchangeQueryParam>(q => q.ExchangeId == "request-id")))
+				.Returns(new[] { request.Object });
+			var exchange = Props<IDocumentExchange>();
+			exchange.ResponseTo = "request-id";
+			List<ISignature> signatures;
+
+			var package = SignAndPackLetter(exchange, dalFacade.Object, out signatures);
+
+			Assert.Equal(LetterExchangeCategoryAttribute.GetLetterExchangeCategoryFrom(PFRLetterKind.RetroConvertion),
+				package.FirstDocumentOfType(DocumentType.LetterDescription).PackageFileToXml<LetterDescriptionXml_1_2>().Category);
 		}
 	}
 }

@@ -104,7 +104,7 @@ namespace LANBEREL.Pfr.LogicLayer.Services
 			additParams.Add(AdditionalDocFlowParams.MainKPP, kpp);
 
 			// The packet is signed with the CEO certificate of the connection company.
-			PackageManager.CreateManager(transaction, docEx, connection, _cryptoService, _packageFactory, additParams)
+			PackageManager.CreateManager(transaction, docEx, connection, _cryptoService, _packageFactory, additParams, _dalFacade)
 				.BuildPacket(role, thumprint, responseTo, additParams, false);
 			_statusUpdater.UpdateTransactionStatus(docEx, transaction, global::LANBEREL.Pfr.DAL.Enums.TransactionStatus.SendReady);
 		}
