@@ -58,20 +58,18 @@ namespace LANBEREL.Tax.DAL.Implementation.Repositories
 
             var update = exContext.ToString();
 
-            // Keeps the generated SQL from its FROM clause onward so the same joins and filters
-            // become the WHERE of an UPDATE on alias t0; if the SQL has no "FROM [dbo]" text,
-            // IndexOf returns -1 and Substring throws.
-            update = update.Substring(update.IndexOf("FROM [dbo]"));
-            int exInd = update.IndexOf("ORDER BY");
+            // The whole generated SQL becomes a derived table whose IDs the UPDATE matches, so
+            // its filters and any TOP or row-number paging still limit which rows are updated.
+            int exInd = update.LastIndexOf("ORDER BY");
 
-            if (exInd > -1)
+            if (exInd > -1 && !update.StartsWith("SELECT TOP"))
             {
-                // SQL Server rejects ORDER BY in an UPDATE, so the ordering appended by
-                // ExecuteQuery is removed.
+                // SQL Server rejects ORDER BY in a derived table without TOP, so the trailing
+                // ordering appended by ExecuteQuery is removed.
                 update = update.Substring(0, exInd);
             }
 
-            update = "UPDATE t0 SET t0.Viewed = 1 " + update;
+            update = "UPDATE t0 SET t0.Viewed = 1 FROM [dbo].[Tax_IonOnlineReport] AS [t0] WHERE [t0].[ID] IN (SELECT [q].[ID] FROM (" + update + ") AS [q])";
 
             this.DataContext.ExecuteCommand(update, values.ToArray());
         }
