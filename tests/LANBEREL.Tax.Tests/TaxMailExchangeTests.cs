@@ -161,7 +161,9 @@ namespace LANBEREL.Tax.Tests
         private byte[] SendOne(MessageEntity message, TransferEntity transfer, IDocument document)
         {
             transfer.Content.Write(Packed, 0, Packed.Length);
-            _transfers.Setup(r => r.Query(It.IsAny<TaxTransferQueryParam>(), It.IsAny<IInclude<ITransfer>[]>())).Returns(new[] { transfer });
+            // As the repository does: a transfer whose message carries none of the excluded flags.
+            _transfers.Setup(r => r.Query(It.IsAny<TaxTransferQueryParam>(), It.IsAny<IInclude<ITransfer>[]>()))
+                .Returns<TaxTransferQueryParam, IInclude<ITransfer>[]>((q, i) => (message.Flags & (int)q.WithMessageFlags.First) == 0 ? new[] { transfer } : new ITransfer[0]);
             _messages.Setup(r => r.Query(It.Is<TaxMessageQueryParam>(q => q.Identifier == message.Identifier.ToString()))).Returns(new[] { message });
             _documents.Setup(r => r.GetTopDocumentFor(message, true)).Returns(document);
             _service.Setup(s => s.CreateTransfer()).Returns(77);
@@ -193,6 +195,21 @@ namespace LANBEREL.Tax.Tests
             _documents.Verify(r => r.SaveAfterSend(document, message, transfer));
             _statistic.Verify(r => r.IncrementCounter(_company.Object, document.RelatedRoute, CounterType.Sent));
             _progress.Verify(p => p.ReportError(It.IsAny<Exception>()), Times.Never());
+        }
+
+        [Fact]
+        public void TransferCutOffAfterItsStart_IsResumedByTheNextRun()
+        {
+            var message = new MessageEntity { Identifier = Guid.NewGuid(), Direction = Direction.Outgoing, Flags = (int)MessageFlags.SendReady };
+            var transfer = new TransferEntity { RelatedMessageIdentifier = message.Identifier, Direction = Direction.Outgoing };
+            _service.SetupSequence(s => s.CompleteTransfer(It.IsAny<byte[]>())).Throws(new CommunicationException("connection lost")).Pass();
+
+            Record.Exception(() => SendOne(message, transfer, new DocumentEntity(false, null)));
+            SendOne(message, transfer, new DocumentEntity(false, null));
+
+            _service.Verify(s => s.CreateTransfer(), Times.Once());
+            _service.Verify(s => s.CompleteTransfer(It.IsAny<byte[]>()), Times.Exactly(2));
+            Assert.Equal((int)MessageFlags.Synchronized, message.Flags);
         }
 
         [Fact]

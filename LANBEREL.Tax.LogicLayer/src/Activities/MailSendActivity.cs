@@ -174,7 +174,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
         /// <summary>
         /// Collects the outgoing transfers to send. With no documents set, these are the transfers
         /// of this connection and, in representative mode, of the represented companies'
-        /// connections that have neither flag set.
+        /// connections whose message is not yet synchronized, started transfers included.
         /// </summary>
         private ITransfer[] GetTransfers2Send(IProgressReport progress)
         {
@@ -210,7 +210,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                             transfers.AddRange(transferRepository.Query(new TaxTransferQueryParam
                                                                             {
                                                                                 RelatedConnectionsIdentifiers = portion.ToArray(),
-                                                                                WithMessageFlags = new TORDALOR.Utility.Misc.Tuple<MessageFlags, bool>(MessageFlags.ReadinessToSendCamtasiaConfirmation | MessageFlags.Synchronized, false)
+                                                                                WithMessageFlags = new TORDALOR.Utility.Misc.Tuple<MessageFlags, bool>(MessageFlags.Synchronized, false)
                                                                             }, _dalFacade.Includes.TransferIncludes.IncludeContent));
 
                             pos += portion.Count();
