@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using LANBEREL.Tax.DAL.Enums;
 
 namespace LANBEREL.Tax.DAL.Attributes
@@ -20,13 +21,13 @@ namespace LANBEREL.Tax.DAL.Attributes
         protected DocCodeParamsAttribute() { }
 
         /// <summary>
-        /// Reads all P attributes on the enum field named by value; a value without its own named
-        /// field makes GetField return null and this throws.
+        /// Reads all P attributes on the enum fields of value's number, so an alias name that
+        /// value.ToString() may give does not hide them; a value without a field gives none.
         /// </summary>
         protected static (KeyValuePair<InventoryDocumentCodes, List<AttachmentParam>>? ParamsSet, string ForKnd)[] GetAttachParamsFor<T, P>(T value) where P : DocCodeParamsAttribute
         {
-            return ((P[])value.GetType().GetField(value.ToString())
-                .GetCustomAttributes(typeof(P), false))
+            return value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.GetValue(null).Equals(value))
+                .SelectMany(f => (P[])f.GetCustomAttributes(typeof(P), false))
                 .Select(a=> (a.ParamsSet, a.ForKnd)).ToArray();
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using LANBEREL.Tax.DAL.Enums;
 
 namespace LANBEREL.Tax.DAL.Attributes 
@@ -35,8 +36,8 @@ namespace LANBEREL.Tax.DAL.Attributes
         /// </summary>
         protected static (List<AttachmentParam> ForAllParams, string ForKnd)[] GetForAllAttachParams<T, P>(T value) where P : ForAllDocCodesParamsAttribute
         {
-            var rawParams = ((P[])value.GetType().GetField(value.ToString())
-                .GetCustomAttributes(typeof(P), false));
+            var rawParams = value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.GetValue(null).Equals(value))
+                .SelectMany(f => (P[])f.GetCustomAttributes(typeof(P), false)).ToArray();
 
             if (rawParams == null || rawParams.Length == 0)
             {
