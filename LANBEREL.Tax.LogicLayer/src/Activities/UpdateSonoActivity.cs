@@ -95,7 +95,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
                     var sonoFileName = Path.Combine(dictionaryDir, "SONO.xml");
                     // Without a file there is nothing to compare against, so a fresh dictionary is
-                    // built from the server list.
+                    // built from the server list, or only counted in check mode.
                     if (!File.Exists(sonoFileName))
                     {
                         if (!Directory.Exists(dictionaryDir))
@@ -111,7 +111,7 @@ namespace LANBEREL.Tax.LogicLayer.Activities
                         }
                         catch (DictionaryLoadException)
                         {
-                            if (File.Exists(sonoFileName))
+                            if (UpdateMode != UpdateMode.CheckOnly && File.Exists(sonoFileName))
                                 File.Delete(sonoFileName);
                             ProcessNewSonoDictionary(progress, taxAllDepartmentCodes, sonoFileName);
                         }
@@ -180,6 +180,13 @@ namespace LANBEREL.Tax.LogicLayer.Activities
 
         private void ProcessNewSonoDictionary(IProgressReport progress, List<SonoDictionaryElement> taxAllDepartmentCodes, string sonoFileName)
         {
+            // In check mode a missing or unreadable dictionary only adds one to UpdatesCount; no
+            // file is written.
+            if (UpdateMode == UpdateMode.CheckOnly)
+            {
+                UpdatesCount = UpdatesCount + 1;
+                return;
+            }
             var newDictionary = CreateNewSonoDictionary(progress, @"SONO.xml");
             FillNewSonoDic(newDictionary, taxAllDepartmentCodes);
 
