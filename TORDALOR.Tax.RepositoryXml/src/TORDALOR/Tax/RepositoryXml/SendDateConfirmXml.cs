@@ -24,7 +24,7 @@ namespace TORDALOR.Tax.RepositoryXml
             public DocumentXml()
             {
                 this.Knd = "1166004";
-                this.Confirmer = new ConfirmerXml();
+                this.Confirmer = new ConfirmerXml("", "", true);
                 this.Confirm = new ConfirmXml();
                 this.Sender = new SenderRecipientXml();
                 this.Recipient = new SenderRecipientXml();
@@ -51,16 +51,16 @@ namespace TORDALOR.Tax.RepositoryXml
         }
 
         /// <summary>
-        /// Exactly one of SpecOp and TaxDep is created, so only that one is written, unless a
-        /// caller sets both.
+        /// The three-argument constructor creates exactly one of SpecOp and TaxDep, so only that one
+        /// is written, unless a caller sets both.
         /// </summary>
         public sealed class ConfirmerXml
         {
             /// <summary>
-            /// The default is an empty special-operator confirmer, not a tax office confirmer.
+            /// The default has neither confirmer, so a document read back keeps only the one it
+            /// holds.
             /// </summary>
             public ConfirmerXml()
-                : this("", "", true)
             { }
 
             /// <summary>
