@@ -112,6 +112,29 @@ namespace LANBEREL.Tax.Tests
         }
 
         [Fact]
+        public void SendDateConfirmation_ByATaxOffice_IsReadBackWithThatConfirmerAlone()
+        {
+            var confirm = new SendDateConfirmXml();
+            confirm.Document.Confirmer = new SendDateConfirmXml.ConfirmerXml("7701", "ИФНС", false);
+
+            var read = PackageFile.From("confirm.xml", confirm).To<SendDateConfirmXml>();
+
+            Assert.Null(read.Document.Confirmer.SpecOp);
+            Assert.Equal("7701", read.Document.Confirmer.TaxDep.Code);
+        }
+
+        [Fact]
+        public void TaxDescription_IsReadBackWithEachTaxOfficeInItsOwnField()
+        {
+            var description = new TaxDescriptionXml { RelayTaxDepartment = "7701", TargetTaxDepartment = "7702" };
+
+            var read = PackageFile.From("description.xml", description).To<TaxDescriptionXml>();
+
+            Assert.Equal("7701", read.RelayTaxDepartment);
+            Assert.Equal("7702", read.TargetTaxDepartment);
+        }
+
+        [Fact]
         public void TaxFileName_IsParsed_AndAnUnknownFormatRefused()
         {
             var company = XmlTaxFileName.Parse("NO_NDS_7701_7702_7701234567770101001_20210305_0a1b2c3d-4e5f.xml");

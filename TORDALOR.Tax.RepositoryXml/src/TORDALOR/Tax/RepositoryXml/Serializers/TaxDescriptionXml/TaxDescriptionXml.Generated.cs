@@ -192,14 +192,14 @@ namespace TORDALOR.Tax.RepositoryXml.Serializers.TaxDescriptionXml {
                         case 5:
                             if (((object) (Reader.LocalName) == (object)(id9_НОПоМестуУчета) 
                                         && (object) (Reader.NamespaceURI) == (object)(id2_Item))) {
-                                o.TargetTaxDepartment = Reader.ReadElementString();
+                                o.RelayTaxDepartment = Reader.ReadElementString();
                             }
                             state = 6;
                             break;
                         case 6:
                             if (((object) (Reader.LocalName) == (object)(id10_НОПоМестуНахождения) 
                                         && (object) (Reader.NamespaceURI) == (object)(id2_Item))) {
-                                o.RelayTaxDepartment = Reader.ReadElementString();
+                                o.TargetTaxDepartment = Reader.ReadElementString();
                             }
                             state = 7;
                             break;
