@@ -43,12 +43,12 @@ namespace LANBEREL.WpfFormEngine.VOC.Repository
         {
             // The cache key is only the name, so a stream opened from one store is returned for
             // any other store under the same name.
-            return _chanel.ContainsKey(name) && _chanel[name].CanRead ? _chanel[name] : LoadDictionary(name, DictionaryStoreType.Resource);
+            return _chanel.ContainsKey(name) && _chanel[name] != null && _chanel[name].CanRead ? _chanel[name] : LoadDictionary(name, DictionaryStoreType.Resource);
         }
 
         public Stream GetDictionaryFromFile(string name, DictionaryStoreType storeType)
         {
-            return _chanel.ContainsKey(name) && _chanel[name].CanRead ? _chanel[name] : LoadDictionary(name, storeType);
+            return _chanel.ContainsKey(name) && _chanel[name] != null && _chanel[name].CanRead ? _chanel[name] : LoadDictionary(name, storeType);
         }
 
 
@@ -74,7 +74,8 @@ namespace LANBEREL.WpfFormEngine.VOC.Repository
 
         private Stream LoadDictionary(string name, DictionaryStoreType storeType)
         {
-            // A null stream from the assembly lookup is stored as well and then returned.
+            // A null stream from the assembly lookup is stored as well and then returned; the
+            // next request for that name looks it up again.
             _chanel[name] = GetDicFromRep(name, storeType);
             return _chanel[name];
         }
