@@ -167,9 +167,8 @@ namespace LANBEREL.WpfFormEngine.XML
                             conteiner.AddElement(element);
                         }
 
-                        // With Count equal to 1, a new row requested at the last item returns at
-                        // once, so that item is never merged and the row still open is never
-                        // added.
+                        // With Count equal to 1, a new row requested at the last item is started
+                        // as well, so that item is merged and added after the loop.
                         if (k != 1)
                         {
                             element = new XElement(template);
@@ -180,7 +179,7 @@ namespace LANBEREL.WpfFormEngine.XML
                         }
                         else
                         {
-                            return;
+                            element = new XElement(template);
                         }
                     }
                     // This assumes the rule asks for a row at index 0; otherwise element is still
