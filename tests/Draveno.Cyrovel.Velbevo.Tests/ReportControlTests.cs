@@ -111,6 +111,26 @@ namespace Draveno.Cyrovel.Velbevo.Tests
 
             Assert.Equal(new[] { "1", "2" }, rows);
         }
+
+        [Fact]
+        public void ValueRows_AskedForByTwoThreadsAtOnce_AreAllTheRowsForBoth()
+        {
+            var xml = Forms.Xml().Replace("</rows>", string.Concat(Enumerable.Range(5, 3000).Select(i => "<row code='" + i + "' type='F' name='r'/>")) + "</rows>");
+            var rows = WsrtTemplate.LoadFromBytes(Encoding.UTF8.GetBytes(xml)).Sections[0].Rows;
+
+            for (int attempt = 0; attempt < 20; attempt++)
+            {
+                var section = new WsrtSection { Rows = rows };
+                var start = new System.Threading.Barrier(2);
+                var both = Enumerable.Range(0, 2).Select(_ => System.Threading.Tasks.Task.Factory.StartNew(() =>
+                {
+                    start.SignalAndWait();
+                    return section.GetValueRows(null, null).Count;
+                }, System.Threading.Tasks.TaskCreationOptions.LongRunning)).ToArray();
+
+                Assert.Equal(new[] { 3004, 3004 }, both.Select(t => t.Result));
+            }
+        }
     }
 
     public class ControlRuleTests

@@ -1093,24 +1093,25 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Templates
         private List<WsrtTermId> _valueRows;
         public List<string> GetValueRows(string from, string to)
         {
-            // Built once on first use under double-checked locking; later calls reuse the cached
-            // sorted list.
+            // Built once on first use under double-checked locking and cached only once it is
+            // filled and sorted; later calls reuse the cached sorted list.
             if (_valueRows == null)
             {
                 lock (this._initValueRowsSyncObj)
                 {
                     if (_valueRows == null)
                     {
-                        _valueRows = new List<WsrtTermId>();
+                        List<WsrtTermId> valueRows = new List<WsrtTermId>();
                         foreach (WsrtSectionRow row in Rows)
                         {
                             // Only rows with a type other than ReadOnly and a code are counted.
                             if (row.RowType != WsrtSectionRowType.ReadOnly && row.Code.HasValue)
                             {
-                                _valueRows.Add(new WsrtTermId(row.Code.ToString()));
+                                valueRows.Add(new WsrtTermId(row.Code.ToString()));
                             }
                         }
-                        _valueRows.Sort();
+                        valueRows.Sort();
+                        _valueRows = valueRows;
                     }
                 }
             }
@@ -1137,16 +1138,17 @@ namespace Draveno.Cyrovel.Velbevo.Reports.Templates
                 {
                     if (_valueColumns == null)
                     {
-                        _valueColumns = new List<WsrtTermId>();
+                        List<WsrtTermId> valueColumns = new List<WsrtTermId>();
                         foreach (WsrtSectionColumn column in Columns)
                         {
                             // Only value columns are listed.
                             if (column.ColumnType == WsrtSectionColumnType.Value)
                             {
-                                _valueColumns.Add(new WsrtTermId(column.Code));
+                                valueColumns.Add(new WsrtTermId(column.Code));
                             }
                         }
-                        _valueColumns.Sort();
+                        valueColumns.Sort();
+                        _valueColumns = valueColumns;
                     }
                 }
             }
