@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
+using LANBEREL.Utility.Reflection;
 using LANBEREL.Tax.DAL.Enums;
 
 namespace LANBEREL.Tax.DAL.Attributes
@@ -26,7 +26,7 @@ namespace LANBEREL.Tax.DAL.Attributes
         /// </summary>
         protected static (KeyValuePair<InventoryDocumentCodes, List<AttachmentParam>>? ParamsSet, string ForKnd)[] GetAttachParamsFor<T, P>(T value) where P : DocCodeParamsAttribute
         {
-            return value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.GetValue(null).Equals(value))
+            return EnumAttributeReader.GetMembers(value.GetType()).Where(f => f.GetValue(null).Equals(value))
                 .SelectMany(f => (P[])f.GetCustomAttributes(typeof(P), false))
                 .Select(a=> (a.ParamsSet, a.ForKnd)).ToArray();
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
+using LANBEREL.Utility.Reflection;
 using LANBEREL.Tax.DAL.Enums;
 
 namespace LANBEREL.Tax.DAL.Attributes 
@@ -36,7 +36,7 @@ namespace LANBEREL.Tax.DAL.Attributes
         /// </summary>
         protected static (List<AttachmentParam> ForAllParams, string ForKnd)[] GetForAllAttachParams<T, P>(T value) where P : ForAllDocCodesParamsAttribute
         {
-            var rawParams = value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.GetValue(null).Equals(value))
+            var rawParams = EnumAttributeReader.GetMembers(value.GetType()).Where(f => f.GetValue(null).Equals(value))
                 .SelectMany(f => (P[])f.GetCustomAttributes(typeof(P), false)).ToArray();
 
             if (rawParams == null || rawParams.Length == 0)

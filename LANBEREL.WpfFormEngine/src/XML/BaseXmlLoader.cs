@@ -167,20 +167,7 @@ namespace LANBEREL.WpfFormEngine.XML
                             conteiner.AddElement(element);
                         }
 
-                        // With Count equal to 1, a new row requested at the last item is started
-                        // as well, so that item is merged and added after the loop.
-                        if (k != 1)
-                        {
-                            element = new XElement(template);
-                        }
-                        else if (i != xmlCollection.Count - 1)
-                        {
-                            element = new XElement(template);
-                        }
-                        else
-                        {
-                            element = new XElement(template);
-                        }
+                        element = new XElement(template);
                     }
                     // This assumes the rule asks for a row at index 0; otherwise element is still
                     // null when the first item is merged.
